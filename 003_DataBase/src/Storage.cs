@@ -1,0 +1,7 @@
+namespace DataBase
+{
+    public partial class Storage
+    {
+       
+    }
+}

@@ -1,0 +1,13 @@
+namespace Design.DefinitionsWindows.fld_CRM
+{
+    /// <summary>
+    /// Has no members beyond an empty constructor.
+    /// </summary>
+    class XamlFormatProvider
+    {
+        public XamlFormatProvider()
+        {
+
+        }
+    }
+}

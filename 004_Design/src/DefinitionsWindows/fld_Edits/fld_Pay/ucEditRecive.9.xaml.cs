@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
+{
+    public partial class ucEditRecive : UserControl
+    {
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Linq;
+using AccountingDataContext;
+using SharedDLL.DatabaseContext;
+using System.Windows;
+using SharedDLL;
+
+namespace Design.fld_Dashboard
+{
+    /// <summary>
+    /// Access checks for the dashboard; every method swallows exceptions and falls back to false,
+    /// an empty string or an empty config.
+    /// </summary>
+    public class PublicReuestManagement
+    {
+        /// <summary>
+        /// کاربر را بررسی میکند که آیا مشمول گروه مدیریت است یا خیر 
+        /// </summary>
+        public bool IsGroupManagementForRequestedVacation(int requestUser)
+        {
+            bool ret = false;
+            try
+            {
+                using (AccountingDataContextDataContext dataBase = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                {
+
+
+                    User requestUserSearch = dataBase.Users.FirstOrDefault(y => y.Users_ID == requestUser);
+
+                    if (requestUserSearch != null)
+                    {
+                        // The null test only matters for readability; a null GroupManagementUserID
+                        // can never equal the int USID.
+                        if (requestUserSearch.GroupManagementUserID == SharedClassStatic.USID && requestUserSearch.GroupManagementUserID != null)
+                        {
+                            ret = true;
+
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+            // False also when the user row is missing or the query throws.
+            return ret;
+        }
+
+        /// <summary>
+        /// مرخصی که کاربر درخواست کرده مال خودشه یا خیر
+        /// </summary>
+        public bool IsMyVacation(int requestUser)
+        {
+            bool ret = false;
+            try
+            {
+                using (AccountingDataContextDataContext dataBase = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                {
+                    // Pure comparison with the logged-in user; the opened data context takes no
+                    // part in the result.
+                    if (requestUser == SharedClassStatic.USID)
+                        ret = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// کاربری که وارد شده آیا دسترسی به مدیریت مرخصی ها را دارد یا خیر
+        /// </summary>
+        public bool IsVacationManagement()
+        {
+            bool ret = false;
+            try
+            {
+                using (AccountingDataContextDataContext dataBase = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                {
+                   // Only the first config row with TypeID 2 is consulted; further rows of that
+                   // type are ignored.
+                   DashBoardConfig dashBoardConfig = dataBase.DashBoardConfigs.FirstOrDefault(y => y.TypeID == 2);
+
+                    if (dashBoardConfig != null)
+                    {
+                        if (dashBoardConfig.SecoundCustomerID == SharedClassStatic.USID && dashBoardConfig.SecoundCustomerID != null)
+                        {
+                            ret = true;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+            return ret;
+        }
+
+
+
+        /// <summary>
+        /// Unknown ids give an empty string; each check overwrites the previous one, so the last
+        /// match wins.
+        /// </summary>
+        private string TypeStatus(int StatusId)
+        {
+            string StatusType = ""; 
+            try
+            {
+                if (StatusId == (int)SharedClassStatic.StatusActionType.NotConfirmed)
+                    StatusType = "تایید نشده";
+                if (StatusId == (int)SharedClassStatic.StatusActionType.Confirmed)
+                    StatusType = "تایید شده";
+                if (StatusId == (int)SharedClassStatic.StatusActionType.Definitioned)
+                    StatusType = " قطعی شده ";
+                // Literal 3 is used here in place of a named status value.
+                if (StatusId == 3)
+                    StatusType = "رد شده";
+            }
+            catch (Exception ex )
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+            return StatusType;
+        }
+
+
+        /// <summary>
+        /// در صورتی که میخواهد درخواست مساعده خود را تین کند آیا سطح کاربر کاربری یست که بتواند آن را در یافت یا خیر
+        /// </summary>
+        /// <returns></returns>
+        public bool AccessUserToVerifyVacation()
+        {
+            bool ret = false;
+            try
+            {
+                using (AccountingDataContextDataContext dataBase = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                {
+                    // Any of the three configured approver slots on any TypeID 2 row grants
+                    // access.
+                    if (dataBase.DashBoardConfigs.Any(X => X.TypeID == 2 && (X.FirstConfirmCustomerID == SharedClassStatic.USID || X.SecoundCustomerID == SharedClassStatic.USID ||
+                         X.ThirdCustomerID==SharedClassStatic.USID)))
+                    {
+                        ret = true;
+                        return ret;
+                    }
+
+                    return ret;
+
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+
+            }
+            return ret;
+        }
+
+
+
+
+        /// <summary>
+        /// مقدار های اکانفیکجر را میخواند
+        /// </summary>
+        /// <returns></returns>
+        public DashBoardConfig GetDashBoardConfigType2()
+        {
+            // Returns this empty instance only if the query throws; when no TypeID 2 row exists
+            // the result is null.
+            DashBoardConfig DashBoardConfig = new DashBoardConfig();
+          
+            try
+            {
+                using (AccountingDataContextDataContext dataBase = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                {
+                    DashBoardConfig = dataBase.DashBoardConfigs.Where(X => X.TypeID == 2).FirstOrDefault();
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+           
+            return DashBoardConfig;
+        }
+
+    
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Threading;
+using RestSharp;
+using DataBase;
+using SharedDLL;
+
+namespace PrintClasses.SMS
+{
+    public class SendSMS
+    {
+        /// <summary>
+        /// The gateway line and credentials are read once, when the instance is built.
+        /// </summary>
+        string line = ClassDataBaseAsan7.smsLine;
+        string userName = ClassDataBaseAsan7.smsUserName;
+        string password = ClassDataBaseAsan7.smsPassword;
+        string text_to_send, Receiver;
+        Object obj = new Object();
+
+        public void Send(string _text_to_send, String _Receiver)
+        {
+            try
+            {
+                // The lock only covers storing the text and receiver and starting the thread; the
+                // thread reads the fields later, so two quick calls on one instance can both send
+                // the second message.
+                lock (obj)
+                {
+                    this.text_to_send = _text_to_send; this.Receiver = _Receiver;
+                    Thread myThread = new Thread(mySend);
+                    myThread.Start();
+                }
+            }
+            catch (Exception s)
+            {
+                SharedDLL.ClassExceptions.exeption(s, "");
+            }
+        }
+
+        /// <summary>
+        /// Runs on its own thread; the response content is read but never returned, and an
+        /// exception thrown here is outside the try in Send.
+        /// </summary>
+        void mySend()
+        {
+            RestClient restClient;
+            restClient = new RestClient("http://sms-asan.ir/");
+
+            RestRequest restRequest = new RestRequest("api/SMSsendList", Method.POST);
+            restRequest.AddParameter("userName", userName);
+            restRequest.AddParameter("password", password);
+            restRequest.AddParameter("smsNumber", line);
+            restRequest.AddParameter("message", text_to_send);
+            restRequest.AddParameter("destination", Receiver);
+            restRequest.AddParameter("isFlash", "false");
+            // "0" for min1 here, where Send_with_Delay passes its _Time value.
+            restRequest.AddParameter("min1", "0");
+
+            var responsse = restClient.Execute(restRequest);
+            var content = responsse.Content;
+        }
+
+        /// <summary>
+        /// Runs on the caller's thread and returns the gateway's raw response text.
+        /// </summary>
+        public string Send_with_Delay(string text_to_send, String Receiver, int _Time)
+        {
+            RestClient restClient;
+            restClient = new RestClient("http://sms-asan.ir/");
+
+            RestRequest restRequest = new RestRequest("api/SMSsendList", Method.POST);
+            restRequest.AddParameter("userName", userName);
+            restRequest.AddParameter("password", password);
+            restRequest.AddParameter("smsNumber", line);
+            restRequest.AddParameter("message", text_to_send);
+            restRequest.AddParameter("destination", Receiver);
+            restRequest.AddParameter("isFlash", "false");
+            restRequest.AddParameter("min1", _Time.ToString());
+
+            var responsse = restClient.Execute(restRequest);
+            var content = responsse.Content;
+
+            return content;
+        }
+    }
+}

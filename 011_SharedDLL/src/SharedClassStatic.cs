@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Data.SqlClient;
+using System.Windows.Media;
+using System.Windows;
+using Microsoft.AspNet.SignalR.Client;
+using System.Windows.Controls;
+
+namespace SharedDLL
+{
+    public static class SharedClassStatic
+    {
+        #region --Tables DataContax Used
+        /// <summary>
+        /// Identifies which database context a caller wants; values start at 1, so
+        /// default(DataContax) matches no member.
+        /// </summary>
+        public enum DataContax
+        {
+            Accounting = 1,
+            EventLog = 2,
+            InstallmentCurrency = 3,
+            PayRoll = 4,
+            Store = 5,
+            Attachment = 6
+        }
+        #endregion
+        #region ----------------------------Special Dashboards----------------------------
+
+        public static UserControl DashboardVerifyPishfactor { get; set; }
+        public static UserControl DashboardVerifyPishfactorOrder { get; set; }
+        public static UserControl DashboardConfirmPishfactor { get; set; }
+        public static UserControl DashboardFactors { get; set; }
+        public static UserControl DashboardOrderList { get; set; }
+        public static UserControl DashboardOrderReport { get; set; }
+        public static UserControl DashboardVerifyOrder { get; set; }
+        public static UserControl DashboardConfirmOrder { get; set; }
+        public static UserControl DashboardCourier { get; set; }
+        public static UserControl DashboardPublicRequest { get; set; }
+        public static UserControl DashboardSalesReport { get; set; }
+        public static UserControl DashboardArchives { get; set; }
+
+        #endregion
+        #region ----------------------------LOGIN INFORMATIONs----------------------------
+
+        public static HubConnection LoginHubConnection { get; set; }
+
+        public static long VisitorCompanyID { get; set; }
+        public static string VisitorUserName { get; set; }
+        public static string VisitorPassword { get; set; }
+        public static string UserName { get; set; }
+
+        public static DateTime? OperationDatetime { get; set; }
+
+        public static int USID { get; set; }
+        public static int CompanyID { get; set; }
+        public static int? LanguageId { get; set; }
+        public static int FontSizeP { get; set; }
+        public static string FontNameP { get; set; }
+        public static string AccountName { get; set; }
+        #endregion
+
+        #region --Software Types
+
+        // 1 = Accounting
+        // 2 = InstallmentCurrency
+        // 3 = PayRoll
+        // 4 = Store
+        // 5 = Bongah
+        // 6 = Currency 
+        // 7 = Produce
+        // 8 = Message
+        // 9 = Setting
+        public static int? softwareType { get; set; }
+
+        /// <summary>
+        /// Numbering differs from softwareType above and from DataContax, so values must be mapped,
+        /// not cast, between them.
+        /// </summary>
+        public enum TypeMenu
+        {
+            Accounting = 1,
+            PayRoll = 2,
+            Store = 3,
+            Bongah = 4,
+            Currency = 5,
+            Produce = 6,
+            Message = 7,
+            Setting = 8,
+            AllMenu = 9,
+            AccountingDefault = 10,                   //حسابداری بدون کالا
+            AccountingPayRoll = 11,                  //حسابداری بدون حقوق
+            Distribution = 12,
+            /// <summary>
+            /// Alias with the same value as AccountingDefault, so both names compare equal and
+            /// ToString may print either.
+            /// </summary>
+            DefaultMenu = AccountingDefault          //به " منوی پیش‌فرض " تغییر نام داده شود منوی حسابداری
+        }
+
+        #endregion
+        #region --Connection String
+
+        public static string GartevelConnectionString { get; set; }
+
+        public static string GartevelAttachConnectionString { get; set; }
+
+        public static int? EmployeeCount { get; set; }
+
+        public static string LockPort { get; set; }
+        public static string DataBaseName { get; set; }
+        public static string SqlServerAddress { get; set; }
+
+        public static SqlConnection BaseConnectionAttach = new SqlConnection();
+        public static SqlConnection BaseConnection = new SqlConnection();
+
+
+        public const string plain = "YOUR_ENCRYPTION_KEY";
+
+        private static SharedDatabaseDataContext _gartevel_dbGartevel7_Shared;
+        public static SharedDatabaseDataContext gartevel_dbGartevel7_Shared
+        {
+            get
+            {
+                // A new data context is built from GartevelConnectionString on every read, so each
+                // access gets its own change tracker; objects from one read cannot be submitted
+                // through another. The backing field set below is never returned here.
+                SharedDatabaseDataContext C = new SharedDatabaseDataContext(GartevelConnectionString);
+                // Zero removes the command timeout, so long queries run until the server finishes
+                // them.
+                C.CommandTimeout = 0;
+                return C;
+            }
+            set
+            {
+                _gartevel_dbGartevel7_Shared = value;
+            }
+        }
+        private static SharedAttachmentDataBaseDataContext _gartevel_dbGartevel7_Shared_Attach;
+        public static SharedAttachmentDataBaseDataContext gartevel_dbGartevel7_Shared_Attach
+        {
+            get
+            {
+                // Returns the assigned context when one is set; otherwise a fresh context over the
+                // shared BaseConnectionAttach object on each read.
+                return _gartevel_dbGartevel7_Shared_Attach == null
+                       ? new SharedAttachmentDataBaseDataContext(BaseConnectionAttach)
+                       : _gartevel_dbGartevel7_Shared_Attach;
+            }
+            set
+            {
+                _gartevel_dbGartevel7_Shared_Attach = value;
+            }
+        }
+        public static SharedAttachmentDataBaseDataContext gartevel_dbGartevel7_AttachShared;
+
+        public static void readAddressStaticTest()
+        {
+            try
+            {
+
+                // Only reads the file while no shared context has been assigned through the
+                // setter; the getter above never fills this field.
+                if (_gartevel_dbGartevel7_Shared == null)
+                {
+                    if (File.Exists(@"c:\\ConnectionStringStatic.txt"))
+                    {
+                        // The file must hold at least two lines: the main connection string first,
+                        // the attachment one second. A shorter file throws and is handed to the
+                        // exception handler.
+                        string[] stringConnect = File.ReadAllLines(@"c:\\ConnectionStringStatic.txt");
+                        // Replaces the shared connection objects, so contexts built earlier keep
+                        // the old connections.
+                        BaseConnection = new SqlConnection(stringConnect[0].ToString());
+                        BaseConnectionAttach = new SqlConnection(stringConnect[1].ToString());
+
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+        #endregion
+
+        public static bool is_BastanHesab_in_Progress { get; set; }
+
+        public static string UserFullName { get; set; }
+
+        public static bool WallIsOpen { get; set; }
+
+        public static string ChatServerUrl { get; set; }
+
+        public static bool? isDemo = false;
+
+        public static System.Windows.Media.FontFamily fontfamily { get; set; }
+        public static double fontsize { get; set; }
+        /// <summary>
+        /// Re-checks the file in the working directory on every read, so creating or deleting
+        /// Debug.txt switches the mode while running.
+        /// </summary>
+        public static bool isDebugMode
+        {
+            get
+            {
+                if (File.Exists("Debug.txt"))
+                    return true;
+                else
+                    return false;
+            }
+        }
+
+        public static int MaxPishFactorID { get; set; }
+        public static List<AccountingDataContext.CustomerAccessUser> lstLimitUser { get; set; }
+        public static List<AccountingDataContext.UserOptionDetail> lstUserOptionDetail { get; set; }
+
+        /// <summary>
+        /// Closes a view by its host: clears the central dock panel, removes the hosting tab from
+        /// its tab control, or otherwise closes the owning window. Null does nothing.
+        /// </summary>
+        public static void closeWin(UserControl uc)
+        {
+            try
+            {
+                if (uc != null)
+                {
+                    if (uc.Parent is DockPanel)
+                    {
+                        // Only the panel named dkpCenter is emptied in place; any other dock panel
+                        // host closes its whole window.
+                        if ((uc.Parent as DockPanel).Name == "dkpCenter")
+                        {
+                            (uc.Parent as DockPanel).Children.Clear();
+                        }
+                        else
+                        {
+                            // GetWindow returns null when the control is not inside a window,
+                            // which would throw here.
+                            var parentWindow = Window.GetWindow(uc);
+                            parentWindow.Close();
+                        }
+                    }
+                    else
+                    {
+                        if (uc.Parent is TabItem)
+                        {
+                            ((uc.Parent as TabItem).Parent as TabControl).Items.Remove((uc.Parent as TabItem));
+                        }
+                        else
+                        {
+                            var parentWindow = Window.GetWindow(uc);
+                            parentWindow.Close();
+                        }
+                    }
+                }
+            }
+            finally
+            {
+
+            }
+        }
+    }
+}

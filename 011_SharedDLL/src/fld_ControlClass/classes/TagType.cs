@@ -1,0 +1,31 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using Microsoft.Win32;
+using System.Windows.Forms;
+using AccountingDataContext;
+using Kiccc.Ing.PcPos.Printing.Common.PrinterUtils;
+using Kiccc.Ing.PcPos.Printing.Common.Printer;
+using Kiccc.Ing.PcPos.Printing.Common.Printer.Commands;
+using Kiccc.Ing.PcPos.Printing.Common.Printer.Exceptions;
+using Kiccc.Ing.PcPos.Printing.Common.Printer.Port;
+using Location.TaxServiceLibrary;
+using SharedDLL.fld_ControlClass.fld_BaseInformation;
+using SharedDLL.fld_ControlClass.fld_Products;
+using Binding = System.Windows.Data.Binding;
+using DataGridContextDataContext = SharedDLL.fld_ControlClass.fld_DataBase.DataGridContextDataContext;
+using Point = System.Drawing.Point;
+
+
+namespace SharedDLL.fld_ControlClass.classes
+{
+    /// <summary>
+    /// Values start at 1, so default(TagType) is 0 and equals no member. An unset field never
+    /// matches Produce.
+    /// </summary>
+    public enum TagType
+    {
+        Produce = 1,
+        Factor = 2
+    }
+
+}

@@ -1,0 +1,5 @@
+using System.Transactions;
+
+namespace SharedDLL.fld_ControlClass.fld_BorrowCheque
+{
+}

@@ -1,0 +1,116 @@
+using AccountingDataContext;
+using AccountingForDataBase;
+using Intek.PcPosLibrary;
+using Kiccc.Ing.PcPos.BankServices;
+using Kiccc.Ing.PcPos.DTO;
+using Kiccc.Ing.PcPos.DTOs;
+using Kiccc.Ing.PcPos.MasterPos;
+using Kiccc.Ing.PcPos.ReportHandler;
+using Kiccc.Ing.PcPos.ResponsObject;
+using Kiccc.Ing.PcPos.ServicePos;
+using Microsoft.Win32;
+using SharedDLL;
+using SharedDLL.AsanMessageBox;
+using SharedDLL.Bank;
+using SharedDLL.ControlClass.fld_Contract;
+using SharedDLL.DatabaseContext;
+using SharedDLL.DocumentEngine;
+using SharedDLL.DocumentEngine.OperationLoad;
+using SharedDLL.Enums;
+using SharedDLL.fld_ControlClass;
+using SharedDLL.fld_ControlClass.fld_AccountDocument;
+using SharedDLL.fld_ControlClass.fld_Repository;
+using SharedDLL.fld_ControlClass.fld_RepositoryDocument;
+using SharedDLL.fld_ControlClass.fld_Salary;
+using SharedDLL.fld_ControlClass.fld_Sanad;
+using SharedDLL.fld_ControlClass.fld_TajHesab;
+using SharedDLL.fld_Resource;
+using SharedDLL.Model.Bongah;
+using SharedDLL.OperationLog;
+using SharedDLL.Repeaton;
+using SharedDLL.Repositories;
+using SharedDLL.Safe;
+using SharedDLL.Search;
+using SharedDLL.Serialize;
+using SharedDLL.Service;
+using SharedDLL.Web;
+using SharedDLL.Web.Models;
+using SharedDLL.winAccountingDocument;
+using System.Collections.Generic;
+using System.Dynamic;
+using System.IO.Compression;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+
+namespace SharedDLL.fld_ControlClass.fld_Repository
+{
+   public sealed partial class RepositoryService
+    {
+
+        #region CodeConfig
+
+        /// <summary>
+        /// Looks up one code setting by its ID on a context the caller owns, so the caller controls
+        /// its lifetime. Returns null when no row matches.
+        /// </summary>
+        public CodeConfig GetCodeConfig(int id,AccountingDataContextDataContext dbCon)
+        {
+            return (from p in dbCon.CodeConfigs
+                    where p.CodeConfig_ID == id
+                    select p).FirstOrDefault();
+        }
+        /// <summary>
+        /// Opens its own context and disposes it before returning. The entity it returns is then
+        /// detached, so lazy-loaded relations can no longer be read from it.
+        /// </summary>
+        public CodeConfig GetCodeConfig(int id)
+        {
+            using (  AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+            {
+                return GetCodeConfig(id,dbCon);
+            }
+        }
+        #endregion  
+        #region Bonghah
+        /// <summary>
+        /// Returns the vehicle detail rows for one store, skipping rows whose parent record is in
+        /// the recycle bin. A null recycle flag counts as not recycled.
+        /// </summary>
+        public List<BonghahDetail> GetBongahDetail(int _storeId)
+        {
+            List<BonghahDetail> bonghahDetail = new List<BonghahDetail>();
+            CarDriver bonghah = new CarDriver();
+            using (BongahDataContext db = new BongahDataContext())
+            {
+                // ToList runs the query inside the using block. A deferred query would fail once
+                // the context is disposed.
+                bonghahDetail = db.BongahDetail.Where(a => (a.Bonghah.Bonghah_Recycle == false || a.Bonghah.Bonghah_Recycle == null) && a.BonghahDetail_StoreID == _storeId).ToList();
+            }
+            return bonghahDetail;
+        }
+        #endregion
+        #region Discount
+        /// <summary>
+        /// Returns the first discount card that is not recycled for the given invoice, or null when
+        /// there is none.
+        /// </summary>
+        public DiscountCard getDiscountCard(int _factorId)
+        {
+            using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+            {
+                // Only rows whose recycle flag equals false match. Rows where the flag is null are
+                // left out.
+                return dbCon.DiscountCards.Where(a => a.DiscountCard_FactorID == _factorId && a.DiscountCard_Recycle == false).FirstOrDefault();
+
+            }
+
+        }
+
+
+        #endregion
+    }
+
+
+   
+}
