@@ -40,7 +40,7 @@ namespace Clock
         private bool _continueReservePcChecking;
         private StFace face;
         List<ClassFillDevicePersonal> listrecive = new List<ClassFillDevicePersonal>();
-        private List<DataBase.PayRollPersonal> personald = new List<DataBase.PayRollPersonal>();
+        private List<AccountingDataContext.PayRollPersonal> personald = new List<AccountingDataContext.PayRollPersonal>();
         private List<PayRollDeviceEOC> GetlistinOut = new List<PayRollDeviceEOC>();
         private Class.ConvertorDateAndTime DTconvert = new Class.ConvertorDateAndTime();
         private Boolean flagisForlag = false;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using TimaxDev.Time;
 using DataBase;
 using Stimulsoft.Report;
 

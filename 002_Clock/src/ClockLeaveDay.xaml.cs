@@ -9,7 +9,6 @@ using System.Data.Linq.SqlClient;
 using System.Data;
 using DataBase;
 using FarsiLibrary.WPF.Commands;
-using TimaxDev.FarsiDate;
 using System.Text.RegularExpressions;
 using Clock.FolderClockDataGrids;
 using System.Windows.Automation.Provider;

@@ -114,14 +114,14 @@ namespace Clock
         private void BTNLoad_Click(object sender, RoutedEventArgs e)
         {
             ChangeTime ct = new Class.ChangeTime();
-            using (Gartevel_dbGartevel7 dbclock = new DataBase.Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+            using (Gartevel_dbGartevel7 dbclock = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
             {
                 try
                 {
                     // The card shown is for ClassDataBaseGartevel7.IDPersonal, set elsewhere;
                     // First throws when no row matches, and the empty catch below then leaves the
                     // labels from the previous run in place.
-                    DataBase.PayRollPersonal personalinfo = dbclock.PayRollPersonals.Where(n => n.PERSONALID == ClassDataBaseGartevel7.IDPersonal).First();
+                    AccountingDataContext.PayRollPersonal personalinfo = dbclock.PayRollPersonals.Where(n => n.PERSONALID == ClassDataBaseGartevel7.IDPersonal).First();
                     LabelNpersonal.Content = personalinfo.PERSONAL_NPERSSONAL.ToString();
                     LabelName.Content = personalinfo.PERSONAL_NAME.ToString();
                     LabelFamily.Content = personalinfo.PERSONAL_FAMILY.ToString();

@@ -23,7 +23,7 @@ namespace Clock
         /// </summary>
         public bool flagload = false;
         string dictioneryname = "";
-        DataBase.PayRollPersonal op = new DataBase.PayRollPersonal();
+        AccountingDataContext.PayRollPersonal op = new AccountingDataContext.PayRollPersonal();
         /// <summary>
         /// Starts as an empty list rather than null.
         /// </summary>

@@ -508,7 +508,7 @@ namespace Clock
                                             {
                                                 if (two[w + 1].TIMINGPRIVATE_DESCRIPTION == "00" || two[w + 1].TIMINGPRIVATE_DESCRIPTION == "80" || two[w + 1].TIMINGPRIVATE_DESCRIPTION == "84")
                                                 {
-                                                    DataBase.PayRollTimeEntryAndExit vps = new PayRollTimeEntryAndExit();
+                                                    AccountingDataContext.PayRollTimeEntryAndExit vps = new PayRollTimeEntryAndExit();
                                                     vps.PERSONALID = reclist[i].key;
                                                     // When the day's shift has a second period (IN2 set)
                                                     // and there are more than two punches, one record
@@ -551,7 +551,7 @@ namespace Clock
                                                     // database, so rows dropped in memory are marked as
                                                     // well.
                                                     var list = db.PayRollDeviceEOCs.Where(eoc => eoc.DEVICE_PersonalId == reclist[i].key && eoc.DEVICE_DATETIME.Value.Date == savedate[j].date.Date);
-                                                    foreach (DataBase.PayRollDeviceEOC row in list)
+                                                    foreach (AccountingDataContext.PayRollDeviceEOC row in list)
                                                     {
                                                         row.DEVICE_ISSAVE = true;
                                                     }
@@ -563,7 +563,7 @@ namespace Clock
                                                 }
                                                 else if (two[w + 1].TIMINGPRIVATE_DESCRIPTION == "01" || two[w + 1].TIMINGPRIVATE_DESCRIPTION == "81" || two[w + 1].TIMINGPRIVATE_DESCRIPTION == "85")
                                                 {
-                                                    DataBase.PayRollTimeEntryAndExit vps = new PayRollTimeEntryAndExit();
+                                                    AccountingDataContext.PayRollTimeEntryAndExit vps = new PayRollTimeEntryAndExit();
                                                     vps.PERSONALID = reclist[i].key;
                                                     if (two.FirstOrDefault().SETSHIFT_IN2 != null)
                                                     {
@@ -594,7 +594,7 @@ namespace Clock
 
 
                                                     var list = db.PayRollDeviceEOCs.Where(eoc => eoc.DEVICE_PersonalId == reclist[i].key && eoc.DEVICE_DATETIME.Value.Date == savedate[j].date.Date);
-                                                    foreach (DataBase.PayRollDeviceEOC row in list)
+                                                    foreach (AccountingDataContext.PayRollDeviceEOC row in list)
                                                     {
                                                         row.DEVICE_ISSAVE = true;
                                                     }
@@ -611,7 +611,7 @@ namespace Clock
 
                                             else if (two[w].TIMINGPRIVATE_DESCRIPTION == "01" || two[w].TIMINGPRIVATE_DESCRIPTION == "81" || two[w].TIMINGPRIVATE_DESCRIPTION == "85")
                                             {
-                                                DataBase.PayRollLeave vps = new PayRollLeave();
+                                                AccountingDataContext.PayRollLeave vps = new PayRollLeave();
                                                 vps.LEAVE_DATESET = DateTime.Now;
                                                 vps.LEAVE_DATESTART = savedate[j].date;
                                                 vps.LEAVE_DATEEND = savedate[j].date;
@@ -629,7 +629,7 @@ namespace Clock
 
 
                                                 var list = db.PayRollDeviceEOCs.Where(eoc => eoc.DEVICE_PersonalId == reclist[i].key && eoc.DEVICE_DATETIME.Value.Date == savedate[j].date.Date);
-                                                foreach (DataBase.PayRollDeviceEOC row in list)
+                                                foreach (AccountingDataContext.PayRollDeviceEOC row in list)
                                                 {
                                                     row.DEVICE_ISSAVE = true;
                                                 }
@@ -637,7 +637,7 @@ namespace Clock
                                             }
                                             else if (two[w].TIMINGPRIVATE_DESCRIPTION == "02" || two[w].TIMINGPRIVATE_DESCRIPTION == "82" || two[w].TIMINGPRIVATE_DESCRIPTION == "86")
                                             {
-                                                DataBase.PayRollMission vps = new PayRollMission();
+                                                AccountingDataContext.PayRollMission vps = new PayRollMission();
                                                 vps.MISSION_DATESET = DateTime.Now;
                                                 vps.MISSION_TYPE = 0;
                                                 // Mission dates come from
@@ -657,7 +657,7 @@ namespace Clock
 
 
                                                 var list = db.PayRollDeviceEOCs.Where(eoc => eoc.DEVICE_PersonalId == reclist[i].key && eoc.DEVICE_DATETIME.Value.Date == savedate[j].date.Date);
-                                                foreach (DataBase.PayRollDeviceEOC row in list)
+                                                foreach (AccountingDataContext.PayRollDeviceEOC row in list)
                                                 {
                                                     row.DEVICE_ISSAVE = true;
                                                 }

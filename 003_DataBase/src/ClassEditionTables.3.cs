@@ -325,7 +325,7 @@ namespace DataBase
 
                 // FirstOrDefault returns null for an unknown invoice, so the next line throws. The
                 // exception is logged and nothing is saved.
-                DataBase.Factor _Factor = ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_ID == FactorID).FirstOrDefault();
+                AccountingDataContext.Factor _Factor = ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_ID == FactorID).FirstOrDefault();
                 _Factor.Factor_ClearStatus = ClearState;
 
 

@@ -9,7 +9,7 @@ using DataBase.Document;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
 using SharedDLL.TranslateLanguage.Classes;
-using Cash = DataBase.Cash;
+using Cash = AccountingDataContext.Cash;
 
 #endregion
 

@@ -250,10 +250,10 @@ namespace Design
         private void TestAllShortcuts()
         {
             
-            List<DataBase.AllControl> read = DataBase.ClassDataBaseAsan7.asan_dbAsan7.AllControls.ToList();
+            List<AccountingDataContext.AllControl> read = DataBase.ClassDataBaseAsan7.asan_dbAsan7.AllControls.ToList();
             for (int i=0;i<read.Count;i++)
             {
-                DataBase.AllControl o = read[i];
+                AccountingDataContext.AllControl o = read[i];
                 System.Reflection.Assembly assem = System.Reflection.Assembly.Load(o.Control_Assembly);
                 System.Type _type = assem.GetType(o.Control_Name);
                 var values = new object[0];
@@ -652,7 +652,7 @@ namespace Design
             // The list is created empty and nothing fills it, so the Count check is false and the
             // panel is never collapsed here. Setting 301 set to true would collapse the right
             // panel if the list were loaded.
-            List<DataBase.SettingsGeneral> defaultsetting = new List<DataBase.SettingsGeneral>();
+            List<AccountingDataContext.SettingsGeneral> defaultsetting = new List<AccountingDataContext.SettingsGeneral>();
 
             try
             {

@@ -447,7 +447,7 @@ namespace Design
                     BarSubItemLanguage.Content = brw1.Content.ToString();
                 }
 
-                foreach (DataBase.Language Lang in ClassDataBaseGartevel7.gartevel_dbGartevel7.Languages)
+                foreach (AccountingDataContext.Language Lang in ClassDataBaseGartevel7.gartevel_dbGartevel7.Languages)
                 {
                     if (Lang.Language_ID > 2)
                     {

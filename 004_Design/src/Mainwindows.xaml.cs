@@ -60,7 +60,7 @@ namespace Design
         {
             try
             {
-                List<DataBase.SettingsGeneral> load = new List<DataBase.SettingsGeneral>();
+                List<AccountingDataContext.SettingsGeneral> load = new List<AccountingDataContext.SettingsGeneral>();
                 if (load.Where(w => w.SettingsGeneral_Code == 301).FirstOrDefault() != null)
                 {                                                                             //آیا فرم های راست در ابتدای ورود باز باشند
                     if (load.Where(w => w.SettingsGeneral_Code == 301).FirstOrDefault().SettingsGeneral_boolValue == false)

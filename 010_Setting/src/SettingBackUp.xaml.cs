@@ -20,7 +20,7 @@ namespace Setting
         /// <summary>
         /// Single company instance held for the page's lifetime.
         /// </summary>
-        DataBase.PayRollCompany company = new DataBase.PayRollCompany();
+        AccountingDataContext.PayRollCompany company = new AccountingDataContext.PayRollCompany();
 
         /// <summary>
         /// Persian calendar kept for converting dates shown in the Farsi date picker.

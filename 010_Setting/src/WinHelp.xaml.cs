@@ -52,7 +52,7 @@ namespace Setting
                 chechPermission_Settings();
                 chechPermission_Standard();
 
-                System.Collections.Generic.List<DataBase.PayRollKeyAccess> q;
+                System.Collections.Generic.List<AccountingDataContext.PayRollKeyAccess> q;
 
                 // The user's saved shortcuts are loaded after the permission combos are filled.
                 // The rebuilt rows take their label and Tag straight from the stored Form_name and
@@ -771,11 +771,11 @@ namespace Setting
             {
                 // This second data context is never used. All queries and submits go through the
                 // shared gartevel_dbGartevel7.
-                DataBase.Gartevel_dbGartevel7 gartevel_dbGartevel = new DataBase.Gartevel_dbGartevel7();
+                Gartevel_dbGartevel7 gartevel_dbGartevel = new Gartevel_dbGartevel7();
 
                 foreach (var item in stpKey.Children)
                 {
-                    DataBase.PayRollKeyAccess pay = new DataBase.PayRollKeyAccess();
+                    AccountingDataContext.PayRollKeyAccess pay = new AccountingDataContext.PayRollKeyAccess();
                     if (item == null) return;
 
                     if (item is UCshortkey)

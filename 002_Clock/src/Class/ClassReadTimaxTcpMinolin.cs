@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Globalization;
 using System.Net.Sockets;
-using Timax;
 using SharedDLL;
 using TimaxDev;
 using DataBase;

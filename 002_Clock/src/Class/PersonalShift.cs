@@ -135,7 +135,7 @@ namespace Clock.Class
         {
             // Loads every row of the table on each call, and the context is disposed when the
             // using block ends, so the list is materialised with ToList before the return.
-            using (DataBase.Gartevel_dbGartevel7 gartevelPersonalShiftcontext = new DataBase.Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
+            using (Gartevel_dbGartevel7 gartevelPersonalShiftcontext = new Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
             {
                 // Each column is turned into a string and parsed back as a DateTime so that only
                 // its time of day is kept; a null or unparsable value throws and the whole load

@@ -294,7 +294,7 @@ namespace Clock.FolderClockDataGrids
         public void DeleteDayLeave(PersonalTableNew pt)
         {
             ClassDataBaseGartevel7.dateTime = dateTimeAll;
-            using (DataBase.Gartevel_dbGartevel7 db = new DataBase.Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+            using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
             {
                 // Matches LEAVE_DATESTART against the full dateTimeAll value, including its time
                 // of day, unlike the date-only comparisons used when listing. So only a daily

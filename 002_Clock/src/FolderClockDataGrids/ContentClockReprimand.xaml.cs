@@ -77,7 +77,7 @@ namespace Clock.FolderClockDataGrids
             {
                 ChangeTime change = new ChangeTime();
                 ClassDataBaseAsan7.dateTime = dateTimeAll;
-                IQueryable<DataBase.PayRollPersonal> personals;
+                IQueryable<AccountingDataContext.PayRollPersonal> personals;
                 List<PersonalTableNew> PersonalTable = new List<PersonalTableNew>();
 
                 // Builds a Dynamic LINQ filter from the search boxes. The placeholders @0, @1 and

@@ -345,7 +345,7 @@ namespace Clock.FolderClockDataGrids {
                     List<PayRollLeave> dtPayRollLeave = Gartevel_dbGartevel7.PayRollLeaves.Where(w => w.PERSONALID == personalID && w.LEAVE_DATESTART.Value.Date <= dtpto.SelectedDateTime.Value.Date && w.LEAVE_DATEEND.Value.Date >= dtpFrom.SelectedDateTime.Value.Date && (w.LEAVE_Recycle == false || w.LEAVE_Recycle == null)).ToList();
                     if (dtPayRollLeave.Count > 0)
                     {
-                        foreach (DataBase.PayRollLeave p in dtPayRollLeave)
+                        foreach (AccountingDataContext.PayRollLeave p in dtPayRollLeave)
                         {
                             ClassCheckMissionLeave clm = new ClassCheckMissionLeave();
                             clm.personalid = personalID;
@@ -391,7 +391,7 @@ namespace Clock.FolderClockDataGrids {
                     List<PayRollMission> dtPayRollMissions = Gartevel_dbGartevel7.PayRollMissions.Where(n1 => n1.PERSONALID == personalID && n1.MISSION_EDATE.Value.Date >= dtpFrom.SelectedDateTime.Value.Date && n1.MISSION_SDATE.Value.Date <= dtpto.SelectedDateTime.Value.Date && (n1.MISSION_Recycle == false || n1.MISSION_Recycle == null)).ToList();
                     if (dtPayRollMissions.Count > 0)
                     {
-                        foreach (DataBase.PayRollMission p in dtPayRollMissions)
+                        foreach (AccountingDataContext.PayRollMission p in dtPayRollMissions)
                         {                           
                             ClassCheckMissionLeave clm = new ClassCheckMissionLeave();
                             clm.personalid = personalID;
@@ -449,7 +449,7 @@ namespace Clock.FolderClockDataGrids {
                     List<PayRollInOutCycle> dtPayRollLeave = Gartevel_dbGartevel7.PayRollInOutCycles.Where(w => w.INOUTCTCLE_OUT != null).Where(w => w.PERSONALID == personalID && w.INOUTCTCLE_OUT.Value.Date >= dtpFrom.SelectedDateTime.Value.Date && w.INOUTCTCLE_IN.Value.Date <= dtpto.SelectedDateTime.Value.Date && (w.INOUTCTCLE_Recycle == false || w.INOUTCTCLE_Recycle == null)).ToList();
                     if (dtPayRollLeave.Count > 0)
                     {
-                        foreach (DataBase.PayRollInOutCycle p in dtPayRollLeave)
+                        foreach (AccountingDataContext.PayRollInOutCycle p in dtPayRollLeave)
                         {
                             ClassCheckMissionLeave clm = new ClassCheckMissionLeave();
                             clm.personalid = personalID;
@@ -470,7 +470,7 @@ namespace Clock.FolderClockDataGrids {
                     List<PayRollLeave> dtPayRollDaily = Gartevel_dbGartevel7.PayRollLeaves.Where(w => w.PERSONALID == personalID && w.LEAVE_DATESTART.Value.Date <= dtpto.SelectedDateTime.Value.Date && w.LEAVE_DATEEND.Value.Date >= dtpFrom.SelectedDateTime.Value.Date && (w.LEAVE_Recycle == false || w.LEAVE_Recycle == null)).ToList();
                     if (dtPayRollDaily.Count > 0)
                     {
-                        foreach (DataBase.PayRollLeave p in dtPayRollDaily)
+                        foreach (AccountingDataContext.PayRollLeave p in dtPayRollDaily)
                         {
                             ClassCheckMissionLeave clm = new ClassCheckMissionLeave();
                             clm.personalid = personalID;
@@ -509,7 +509,7 @@ namespace Clock.FolderClockDataGrids {
                     List<PayRollMission> dtPayRollMissions = Gartevel_dbGartevel7.PayRollMissions.Where(n1 => n1.PERSONALID == personalID && n1.MISSION_EDATE.Value.Date >= dtpFrom.SelectedDateTime.Value.Date && n1.MISSION_SDATE.Value.Date <= dtpto.SelectedDateTime.Value.Date && (n1.MISSION_Recycle == false || n1.MISSION_Recycle == null)).ToList();
                     if (dtPayRollMissions.Count > 0)
                     {
-                        foreach (DataBase.PayRollMission p in dtPayRollMissions)
+                        foreach (AccountingDataContext.PayRollMission p in dtPayRollMissions)
                         {
                             ClassCheckMissionLeave clm = new ClassCheckMissionLeave();
                             clm.personalid = personalID;

@@ -58,7 +58,7 @@ namespace Clock.FolderClockDataGrids
         {
             try
             {
-                using (DataBase.Gartevel_dbGartevel7 db = new DataBase.Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
                 {
                     // A new list is made on every call, so rows from an earlier range never carry
                     // over.
@@ -317,7 +317,7 @@ namespace Clock.FolderClockDataGrids
         {
             try
             {
-                using (DataBase.Gartevel_dbGartevel7 db = new DataBase.Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
                 {
                     Class.ClassCheckMissionLeave s = dtgLeavesave.SelectedItem as Class.ClassCheckMissionLeave;
                     // Routing depends on the display text in Typelm. Any label containing the

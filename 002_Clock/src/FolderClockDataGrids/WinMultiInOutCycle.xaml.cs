@@ -35,10 +35,10 @@ namespace Clock.FolderClockDataGrids
             {
                 // Only rows whose entry falls on the chosen day are loaded. Rows with a recycle
                 // flag of false or null both count as live.
-                List<DataBase.PayRollInOutCycle> lst=db.PayRollInOutCycles.Where(w => w.PERSONALID == personalIdall && w.INOUTCTCLE_IN.Value.Date==datetimen.Date && (w.INOUTCTCLE_Recycle==false || w.INOUTCTCLE_Recycle==null)).ToList();
+                List<AccountingDataContext.PayRollInOutCycle> lst=db.PayRollInOutCycles.Where(w => w.PERSONALID == personalIdall && w.INOUTCTCLE_IN.Value.Date==datetimen.Date && (w.INOUTCTCLE_Recycle==false || w.INOUTCTCLE_Recycle==null)).ToList();
                 if (lst.Count > 0)
                 { 
-                    foreach (DataBase.PayRollInOutCycle item in lst)
+                    foreach (AccountingDataContext.PayRollInOutCycle item in lst)
                     {
                         Clock.Class.SetTimeclassw sit = new Class.SetTimeclassw();
                         sit.id = item.INOUTCTCLE_ID;

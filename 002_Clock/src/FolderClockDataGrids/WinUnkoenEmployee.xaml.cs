@@ -18,7 +18,7 @@ namespace Clock.FolderClockDataGrids
         /// Not read by the shown code; the window works through Source, CardId and the per-call
         /// data contexts.
         /// </summary>
-        DataBase.PayRollPersonal op = new DataBase.PayRollPersonal();
+        AccountingDataContext.PayRollPersonal op = new AccountingDataContext.PayRollPersonal();
         List<PersonalTableNew> Source = new List<PersonalTableNew>();
         /// <summary>
         /// Not read by the shown code; the employee id used on save comes from
@@ -56,7 +56,7 @@ namespace Clock.FolderClockDataGrids
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
                     // Grouping by DEVICE_CARDID makes the card list distinct; a card with ten
                     // unlinked punches still appears once.
@@ -88,14 +88,14 @@ namespace Clock.FolderClockDataGrids
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
                     // Source is replaced on each call so rows from a previously selected card
                     // never stay in the grid or reach the save.
                     Source = new List<PersonalTableNew>();
 
-                    List<DataBase.PayRollPersonal> payrollpersonal = new List<DataBase.PayRollPersonal>();
-                    List<DataBase.PayRollDeviceEOC> payrolldeviceeocC = new List<DataBase.PayRollDeviceEOC>();
+                    List<AccountingDataContext.PayRollPersonal> payrollpersonal = new List<AccountingDataContext.PayRollPersonal>();
+                    List<AccountingDataContext.PayRollDeviceEOC> payrolldeviceeocC = new List<AccountingDataContext.PayRollDeviceEOC>();
                     // Same filter as LoadUnknonp, narrowed to one card, so the right grid shows
                     // exactly the punches counted for the row clicked.
                     payrolldeviceeocC = (from d in db.PayRollDeviceEOCs
@@ -344,7 +344,7 @@ namespace Clock.FolderClockDataGrids
                         MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
                 }
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
                     // Unlike the load query this has no DEVICE_ISSAVE or DEVICE_PersonalId filter,
                     // so every punch on the card, linked or not, gets the new PERSONALID.

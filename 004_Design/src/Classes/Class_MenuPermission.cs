@@ -19,7 +19,7 @@ namespace Design.Classes
 	{
 		SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
 
-		public static System.Linq.IQueryable<DataBase.TranslateTable> trans = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.TranslateTables;
+		public static System.Linq.IQueryable<AccountingDataContext.TranslateTable> trans = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.TranslateTables;
 
 		//گرفتن تمام فرمها و رویدادها
 		public List<AllEventAccess> LoadAccessUserMenuDev(RibbonDefaultPageCategory lstRadRibbontab)

@@ -25,14 +25,14 @@ namespace Design.Classes
             try
             {
 
-                DataBase.EmailSend _EmailAttachment = new EmailSend();
+                AccountingDataContext.EmailSend _EmailAttachment = new EmailSend();
                 _EmailAttachment.EmailSend_AttachFileCount = lstAttachment.Count;
                 _EmailAttachment.EmailSend_Recycle = false;
                 _EmailAttachment.EmailSend_SendDate = DateTime.Now;
                 _EmailAttachment.EmailSend_Title = TitleEmail;
                 _EmailAttachment.EmailSend_UserId = ClassDataBaseAsan7.USID;
 
-                DataBase.EmailContent _EmailContent = new EmailContent();
+                AccountingDataContext.EmailContent _EmailContent = new EmailContent();
                 _EmailContent.EmailContent_Content = DataContent;
                 // Linking each record to the send entity lets one SubmitChanges insert the parent
                 // first and fill in its key for every child.
@@ -42,7 +42,7 @@ namespace Design.Classes
 
                 for (int i = 0; i < lstCustomeremail.Count; i++)
                 {
-                    DataBase.EmailRecivePerson _EmailRecivePerson = new EmailRecivePerson();
+                    AccountingDataContext.EmailRecivePerson _EmailRecivePerson = new EmailRecivePerson();
                     _EmailRecivePerson.EmailRecivePerson_CustomerId = lstCustomeremail[i].CustomerId;
                     _EmailRecivePerson.EmailSend = _EmailAttachment;
                     _EmailRecivePerson.EmailRecivePerson_Recyle = false;
@@ -52,7 +52,7 @@ namespace Design.Classes
 
                 for (int i = 0; i < lstAttachment.Count; i++)
                 {
-                    DataBase.EmailAttachment _EmailAttachments = new EmailAttachment();
+                    AccountingDataContext.EmailAttachment _EmailAttachments = new EmailAttachment();
                     _EmailAttachments.EmailAttachment_AttachmentFile = lstAttachment[i].FileBinary;
                     _EmailAttachments.EmailSend = _EmailAttachment;
                     _EmailAttachments.EmailAttachment_FileExtention = lstAttachment[i].FileExtention;

@@ -124,7 +124,7 @@ namespace Design.ConvertAsan6ToAsan7
                     parent = CodeCu;
                 // Recycled customers are left out, so their codes can be handed out again. The
                 // sort by code is what the gap scan below relies on.
-                List<DataBase.Customer> lstCustomer = lstCustomerAsan7.Where(w => w.Customer_ParentNum == Convert.ToInt64(parent) && (w.Customer_Recycle == false || w.Customer_Recycle == null)).OrderBy(c => c.Customer_CustomerCode).ToList();
+                List<AccountingDataContext.Customer> lstCustomer = lstCustomerAsan7.Where(w => w.Customer_ParentNum == Convert.ToInt64(parent) && (w.Customer_Recycle == false || w.Customer_Recycle == null)).OrderBy(c => c.Customer_CustomerCode).ToList();
 
                 // Start values for the scan: 101 for customers with no parent, a three-digit
                 // suffix when the parent number has fewer than 12 digits, and a six-digit suffix
@@ -413,7 +413,7 @@ namespace Design.ConvertAsan6ToAsan7
             {
                 #region کدینگ بانک
 
-                Table<DataBase.Coding> Coder = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Codings;
+                Table<AccountingDataContext.Coding> Coder = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Codings;
                 List<long?> CodingForBank = Coder.Where(w => w.Coding_Parent == Convert.ToInt64("10102"))
                       .Select(s => s.Coding_Coding).OrderBy(o => o.Value).ToList();
                 // The first bank account under 10102 is 1010200001.
@@ -483,7 +483,7 @@ namespace Design.ConvertAsan6ToAsan7
                     // lists, are dropped.
                     if (item2.PersonID != 0)
                     {
-                        DataBase.Customer cus = lstCustomerAsan7.Where(w => w.Customer_CustomerCode == item2.PersonID).FirstOrDefault();
+                        AccountingDataContext.Customer cus = lstCustomerAsan7.Where(w => w.Customer_CustomerCode == item2.PersonID).FirstOrDefault();
                         if (cus != null)
                         {
                             csProduceDetail detail2 = new csProduceDetail();
@@ -520,7 +520,7 @@ namespace Design.ConvertAsan6ToAsan7
                     }
                     else if (item2.KalaID != 0)
                     {
-                        DataBase.Product prd = lstProductAsan7.Where(w => w.Product_Code == item2.KalaID).FirstOrDefault();
+                        AccountingDataContext.Product prd = lstProductAsan7.Where(w => w.Product_Code == item2.KalaID).FirstOrDefault();
 
                         if (prd != null)
                         {

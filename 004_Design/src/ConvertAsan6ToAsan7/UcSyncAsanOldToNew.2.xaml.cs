@@ -393,7 +393,7 @@ namespace Design.ConvertAsan6ToAsan7
         /// <summary>
         /// Copies product serial rows with the same source and destination column names.
         /// </summary>
-        private static void InsertDataUsingSqlBulkCopySerialProduct(IEnumerable<DataBase.ProductSerial> _customerc, SqlConnection connection)
+        private static void InsertDataUsingSqlBulkCopySerialProduct(IEnumerable<AccountingDataContext.ProductSerial> _customerc, SqlConnection connection)
         {
             var bulkCopy = new SqlBulkCopy(DataBase.ClassDataBaseAsan7.ConnectionString)
             {
@@ -404,7 +404,7 @@ namespace Design.ConvertAsan6ToAsan7
             bulkCopy.ColumnMappings.Add("ProductSerial_ReferID", "ProductSerial_ReferID");
             bulkCopy.ColumnMappings.Add("ProductSerial_Serial", "ProductSerial_Serial");
 
-            using (DataBase.Class.ObjectDataReader<DataBase.ProductSerial> reader = new DataBase.Class.ObjectDataReader<DataBase.ProductSerial>(_customerc))
+            using (DataBase.Class.ObjectDataReader<AccountingDataContext.ProductSerial> reader = new DataBase.Class.ObjectDataReader<AccountingDataContext.ProductSerial>(_customerc))
             {
                 bulkCopy.WriteToServer(reader);
             }
@@ -542,7 +542,7 @@ namespace Design.ConvertAsan6ToAsan7
         /// Writes accounting document headers, including an explicit id column taken from the
         /// source objects.
         /// </summary>
-        private static void InsertFactorDocument(IEnumerable<DataBase.AccountingDocument> _Factordoc, SqlConnection connection)
+        private static void InsertFactorDocument(IEnumerable<AccountingDataContext.AccountingDocument> _Factordoc, SqlConnection connection)
         {
             var connection1 = new SqlConnection();
             connection1.ConnectionString = DataBase.ClassDataBaseAsan7.ConnectionString;
@@ -566,7 +566,7 @@ namespace Design.ConvertAsan6ToAsan7
 
 
 
-            using (DataBase.Class.ObjectDataReader<DataBase.AccountingDocument> reader = new DataBase.Class.ObjectDataReader<DataBase.AccountingDocument>(_Factordoc))
+            using (DataBase.Class.ObjectDataReader<AccountingDataContext.AccountingDocument> reader = new DataBase.Class.ObjectDataReader<AccountingDataContext.AccountingDocument>(_Factordoc))
             {
                 bulkCopy.WriteToServer(reader);
             }
@@ -575,7 +575,7 @@ namespace Design.ConvertAsan6ToAsan7
         /// Writes bank operation headers, each tied to a receive or payment id and an accounting
         /// document id.
         /// </summary>
-        private static void InsertBulkBankOperation(IEnumerable<DataBase.BankOperation> _Bankop, SqlConnection connection)
+        private static void InsertBulkBankOperation(IEnumerable<AccountingDataContext.BankOperation> _Bankop, SqlConnection connection)
         {
             var bulkCopy = new SqlBulkCopy(DataBase.ClassDataBaseAsan7.ConnectionString)
             {
@@ -590,7 +590,7 @@ namespace Design.ConvertAsan6ToAsan7
             bulkCopy.ColumnMappings.Add("BankOperation_AccDocumentID", "BankOperation_AccDocumentID");
 
 
-            using (DataBase.Class.ObjectDataReader<DataBase.BankOperation> reader = new DataBase.Class.ObjectDataReader<DataBase.BankOperation>(_Bankop))
+            using (DataBase.Class.ObjectDataReader<AccountingDataContext.BankOperation> reader = new DataBase.Class.ObjectDataReader<AccountingDataContext.BankOperation>(_Bankop))
             {
                 bulkCopy.WriteToServer(reader);
             }
@@ -599,7 +599,7 @@ namespace Design.ConvertAsan6ToAsan7
         /// Writes bank operation lines. Each line carries its parent operation id, customer, bank
         /// and amount.
         /// </summary>
-        private static void InsertBulkBankOperationdetail(IEnumerable<DataBase.BankOperationDetail> _Bankopdt, SqlConnection connection)
+        private static void InsertBulkBankOperationdetail(IEnumerable<AccountingDataContext.BankOperationDetail> _Bankopdt, SqlConnection connection)
         {
             var bulkCopy = new SqlBulkCopy(DataBase.ClassDataBaseAsan7.ConnectionString)
             {
@@ -616,7 +616,7 @@ namespace Design.ConvertAsan6ToAsan7
 
 
 
-            using (DataBase.Class.ObjectDataReader<DataBase.BankOperationDetail> reader = new DataBase.Class.ObjectDataReader<DataBase.BankOperationDetail>(_Bankopdt))
+            using (DataBase.Class.ObjectDataReader<AccountingDataContext.BankOperationDetail> reader = new DataBase.Class.ObjectDataReader<AccountingDataContext.BankOperationDetail>(_Bankopdt))
             {
                 bulkCopy.WriteToServer(reader);
             }

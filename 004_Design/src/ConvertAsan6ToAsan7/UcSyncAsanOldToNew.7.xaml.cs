@@ -23,7 +23,6 @@ using Stimulsoft.Report;
 using Stimulsoft.Report.Dictionary;
 using DataBase;
 using Microsoft.Win32;
-using SmsGhasedak;
 using WPFTaskbarNotifier;
 using TelMes;
 using System.Diagnostics;
@@ -49,7 +48,7 @@ namespace Design.ConvertAsan6ToAsan7
                 lstRoznameDescription6 = lstSescriptionAll;
                 // Every cash receipt and cash payment is booked against this single first cash
                 // box, whatever the source row says.
-                DataBase.Cash itemcash = ClassDataBaseAsan7.asan_dbAsan7.Cashes.FirstOrDefault();
+                AccountingDataContext.Cash itemcash = ClassDataBaseAsan7.asan_dbAsan7.Cashes.FirstOrDefault();
                 // Document IDs are handed out here, not by the database. They continue from the
                 // highest existing AccountingDocument_ID and rise by one for each document
                 // created, across all three stages. The bulk insert must therefore keep these
@@ -64,7 +63,7 @@ namespace Design.ConvertAsan6ToAsan7
                 int operationcount = 0;int revicePaymentcount = 0;int checkcount = 0;
                 // With an empty document table, accdocid stays 0 and the first new document gets
                 // ID 1.
-                DataBase.AccountingDocument itemAccountingDoc = ClassDataBaseAsan7.asan_dbAsan7.AccountingDocuments.FirstOrDefault();
+                AccountingDataContext.AccountingDocument itemAccountingDoc = ClassDataBaseAsan7.asan_dbAsan7.AccountingDocuments.FirstOrDefault();
                 if (itemAccountingDoc != null)
                     accdocid = ClassDataBaseAsan7.asan_dbAsan7.AccountingDocuments.Max(p => p.AccountingDocument_ID);
 
@@ -86,7 +85,7 @@ namespace Design.ConvertAsan6ToAsan7
                     if (lstAllBank7.Where(p => p.AllBank_ID == (byte)item).FirstOrDefault() == null)
                     {
                         isadd = true;
-                        DataBase.AllBank objallBank = new DataBase.AllBank();
+                        AccountingDataContext.AllBank objallBank = new AccountingDataContext.AllBank();
                         objallBank.AllBank_ID = (byte)item;
                         objallBank.AllBank_Name = (byte)item + "";
                         DataBase.ClassDataBaseAsan7.asan_dbAsan7.AllBanks.InsertOnSubmit(objallBank);
@@ -144,14 +143,14 @@ namespace Design.ConvertAsan6ToAsan7
                 // without the cheque expansion.
                 var lstOpening = lstRozname.Where(p => p.AnbarID == 1 || p.AnbarID == 2 || p.AnbarID == 4 || p.AnbarID == 5 || p.AnbarID == 10).ToList();
 
-                List<DataBase.BankOperation> lstBankOperaTion = new List<DataBase.BankOperation>();
-                List<DataBase.RecivePayment> lstrecivepayment = new List<DataBase.RecivePayment>();
-                List<DataBase.RecivePaymentDetail> lstrecivepaymentdetail = new List<DataBase.RecivePaymentDetail>();
-                List<DataBase.BankOperationDetail> lstBankOperationdetail = new List<DataBase.BankOperationDetail>();
-                List<DataBase.CheckPerformance> lstcheckpe = new List<DataBase.CheckPerformance>();
-                List<DataBase.Check> lstCheck = new List<DataBase.Check>();
+                List<AccountingDataContext.BankOperation> lstBankOperaTion = new List<AccountingDataContext.BankOperation>();
+                List<AccountingDataContext.RecivePayment> lstrecivepayment = new List<AccountingDataContext.RecivePayment>();
+                List<AccountingDataContext.RecivePaymentDetail> lstrecivepaymentdetail = new List<AccountingDataContext.RecivePaymentDetail>();
+                List<AccountingDataContext.BankOperationDetail> lstBankOperationdetail = new List<AccountingDataContext.BankOperationDetail>();
+                List<AccountingDataContext.CheckPerformance> lstcheckpe = new List<AccountingDataContext.CheckPerformance>();
+                List<AccountingDataContext.Check> lstCheck = new List<AccountingDataContext.Check>();
                 List<RowDoc> lstDoc = new List<RowDoc>();
-                List<DataBase.AccountingDocument> lstAccountingDocument = new List<DataBase.AccountingDocument>();
+                List<AccountingDataContext.AccountingDocument> lstAccountingDocument = new List<AccountingDataContext.AccountingDocument>();
 
                 // A single connection object is shared by all the bulk-insert helpers at the end.
                 System.Data.SqlClient.SqlConnection connetionString = new System.Data.SqlClient.SqlConnection();
@@ -168,7 +167,7 @@ namespace Design.ConvertAsan6ToAsan7
                     // The ID is consumed before the customer check, so a row with no customer
                     // still uses up a document ID, and no document is created for it.
                     accdocid++;
-                    DataBase.Customer customer = lstCustomerAsan7.Where(x => x.Customer_Code == item.CodingID).FirstOrDefault();
+                    AccountingDataContext.Customer customer = lstCustomerAsan7.Where(x => x.Customer_Code == item.CodingID).FirstOrDefault();
                     if (customer == null)
                     {
                         MessageBox.Show("customerF is null!!!!");
@@ -187,7 +186,7 @@ namespace Design.ConvertAsan6ToAsan7
                         // message box.
                         long coding = (long)bank.Bank_Coding;
 
-                        DataBase.BankOperation objBankOperation = new DataBase.BankOperation();
+                        AccountingDataContext.BankOperation objBankOperation = new AccountingDataContext.BankOperation();
                         objBankOperation.BankOperation_Date = item.ActionDate;
                         objBankOperation.BankOperation_USID = ClassDataBaseAsan7.USID;
                         objBankOperation.BankOperation_DateSet = DateTime.Now;
@@ -198,7 +197,7 @@ namespace Design.ConvertAsan6ToAsan7
                         lstBankOperaTion.Add(objBankOperation);
 
                         operationcount++;
-                        DataBase.BankOperationDetail objBankOperationDetail = new DataBase.BankOperationDetail();
+                        AccountingDataContext.BankOperationDetail objBankOperationDetail = new AccountingDataContext.BankOperationDetail();
                         // This points at the operation just added, through its position in
                         // lstBankOperaTion.
                         objBankOperationDetail.BankOperationDetail_BankOperationID = operationcount;
@@ -230,7 +229,7 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdoc.Row = null;
                         lstDoc.Add(rowdoc);
 
-                        itemAccountingDoc = new DataBase.AccountingDocument();
+                        itemAccountingDoc = new AccountingDataContext.AccountingDocument();
                         // In the opening stage the document number follows the bank operation
                         // count, not the document ID.
                         itemAccountingDoc.AccountingDocument_Number = operationcount;
@@ -271,7 +270,7 @@ namespace Design.ConvertAsan6ToAsan7
                         // total after the loop.
                         if (item.ActionDbc == 3)
                         {
-                            DataBase.RecivePaymentDetail objcashdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objcashdetail = new AccountingDataContext.RecivePaymentDetail();
                             objcashdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objcashdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objcashdetail.RecivePaymentDetail_ReferID = 6;
@@ -295,7 +294,7 @@ namespace Design.ConvertAsan6ToAsan7
                             var bank = _Banks.Where(c => Convert.ToInt64(c.Bank_Number) == Convert.ToInt64(item.cBarcode)).FirstOrDefault();
                             coding = (long)bank.Bank_Coding;
 
-                            DataBase.BankOperation objBankOperation = new DataBase.BankOperation();
+                            AccountingDataContext.BankOperation objBankOperation = new AccountingDataContext.BankOperation();
                             objBankOperation.BankOperation_Date = item.ActionDate;
                             objBankOperation.BankOperation_USID = ClassDataBaseAsan7.USID;
                             objBankOperation.BankOperation_DateSet = DateTime.Now;
@@ -308,7 +307,7 @@ namespace Design.ConvertAsan6ToAsan7
                             lstBankOperaTion.Add(objBankOperation);
 
                             operationcount++;
-                            DataBase.BankOperationDetail objBankOperationDetail = new DataBase.BankOperationDetail();
+                            AccountingDataContext.BankOperationDetail objBankOperationDetail = new AccountingDataContext.BankOperationDetail();
                             objBankOperationDetail.BankOperationDetail_BankOperationID = operationcount;
                             objBankOperationDetail.BankOperationDetail_Amount = Convert.ToDecimal(item.Price);
                             objBankOperationDetail.BankOperationDetail_CustomerID = iteminvoice.customerid;
@@ -318,7 +317,7 @@ namespace Design.ConvertAsan6ToAsan7
                             objBankOperationDetail.BankOperationDetail_Description = "";
                             lstBankOperationdetail.Add(objBankOperationDetail);
 
-                            DataBase.RecivePaymentDetail objrevicepaymentdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymentdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymentdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymentdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymentdetail.RecivePaymentDetail_ReferID = 11;
@@ -337,7 +336,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 // The check ID is taken from checkcount before the check is added,
                                 // so Check_ID equals its 1-based position in lstCheck.
                                 checkcount++;
-                                DataBase.Check itemCheck = new DataBase.Check();
+                                AccountingDataContext.Check itemCheck = new AccountingDataContext.Check();
                                 // Only the first matching cheque is used, even when the row
                                 // matched several.
                                 itemCheck.Check_AllBankID =(int) item.chkall.FirstOrDefault().IdBank;
@@ -355,7 +354,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 itemCheck.Check_DateSet = DateTime.Now;
                                 lstCheck.Add(itemCheck);
 
-                                DataBase.CheckPerformance itemCheckPerformance = new DataBase.CheckPerformance();
+                                AccountingDataContext.CheckPerformance itemCheckPerformance = new AccountingDataContext.CheckPerformance();
                                 itemCheckPerformance.CheckPerformance_CheckID = checkcount;
                                 itemCheckPerformance.CheckPerformance_ReferID = 20;
                                 itemCheckPerformance.CheckPerformance_PerformanceDate = item.ActionDate;
@@ -369,7 +368,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 itemCheckPerformance.CheckPerformance_BankID = Convert.ToInt32(item.chkall.FirstOrDefault().IdBank);
                                 lstcheckpe.Add(itemCheckPerformance);
 
-                                DataBase.RecivePaymentDetail objrevicepaymetdetail = new DataBase.RecivePaymentDetail();
+                                AccountingDataContext.RecivePaymentDetail objrevicepaymetdetail = new AccountingDataContext.RecivePaymentDetail();
                                 objrevicepaymetdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                                 objrevicepaymetdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                                 objrevicepaymetdetail.RecivePaymentDetail_ReferID = 20;
@@ -381,7 +380,7 @@ namespace Design.ConvertAsan6ToAsan7
                         }
                         else if (item.ActionDbc == 10)
                         {
-                            DataBase.RecivePaymentDetail objrevicepaymetdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymetdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymetdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymetdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymetdetail.RecivePaymentDetail_ReferID = 7;
@@ -434,7 +433,7 @@ namespace Design.ConvertAsan6ToAsan7
                         objrowdoc.Description = "";
                         lstDoc.Add(objrowdoc);
 
-                        itemAccountingDoc = new DataBase.AccountingDocument();
+                        itemAccountingDoc = new AccountingDataContext.AccountingDocument();
                         // Receipt documents are numbered by the receipt counter.
                         itemAccountingDoc.AccountingDocument_Number = revicePaymentcount;
                         itemAccountingDoc.AccountingDocument_ReferID = 3;
@@ -450,7 +449,7 @@ namespace Design.ConvertAsan6ToAsan7
                     // A receipt record is created for every group, with or without a document. Its
                     // FishID and document link are the shared document ID, before any transfer
                     // increment.
-                    DataBase.RecivePayment objreviceepayment = new DataBase.RecivePayment();
+                    AccountingDataContext.RecivePayment objreviceepayment = new AccountingDataContext.RecivePayment();
                     objreviceepayment.RecivePayment_CustomerID = iteminvoice.customerid;
                     objreviceepayment.RecivePayment_VisitorID = null;
                     objreviceepayment.RecivePayment_USID = ClassDataBaseAsan7.USID;
@@ -491,7 +490,7 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdoc.Description = "";
                         lstDoc.Add(rowdoc);
 
-                        itemAccountingDoc = new DataBase.AccountingDocument();
+                        itemAccountingDoc = new AccountingDataContext.AccountingDocument();
                         // This is numbered by the latest bank operation count.
                         itemAccountingDoc.AccountingDocument_Number = operationcount;
                         itemAccountingDoc.AccountingDocument_ReferID = 11;
@@ -565,7 +564,7 @@ namespace Design.ConvertAsan6ToAsan7
                             var bank58 = _Banks.Where(c => Convert.ToInt64(c.Bank_Number) == Convert.ToInt64(item.cBarcode)).FirstOrDefault();
                             coding = (long)bank58.Bank_Coding;
 
-                            DataBase.BankOperation objBankOperation = new DataBase.BankOperation();
+                            AccountingDataContext.BankOperation objBankOperation = new AccountingDataContext.BankOperation();
                             objBankOperation.BankOperation_Date = item.ActionDate;
                             objBankOperation.BankOperation_USID = ClassDataBaseAsan7.USID;
                             objBankOperation.BankOperation_DateSet = DateTime.Now;
@@ -577,7 +576,7 @@ namespace Design.ConvertAsan6ToAsan7
                             lstBankOperaTion.Add(objBankOperation);
 
                             operationcount++;
-                            DataBase.BankOperationDetail objBankOperationDetail = new DataBase.BankOperationDetail();
+                            AccountingDataContext.BankOperationDetail objBankOperationDetail = new AccountingDataContext.BankOperationDetail();
                             objBankOperationDetail.BankOperationDetail_BankOperationID = operationcount;
                             objBankOperationDetail.BankOperationDetail_Amount = Convert.ToDecimal(item.Price);
                             objBankOperationDetail.BankOperationDetail_CustomerID = iteminvoice.customerid;
@@ -588,7 +587,7 @@ namespace Design.ConvertAsan6ToAsan7
                             objBankOperationDetail.BankOperationDetail_Description = "";
                             lstBankOperationdetail.Add(objBankOperationDetail);
 
-                            DataBase.RecivePaymentDetail objrevicepaymentdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymentdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymentdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymentdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymentdetail.RecivePaymentDetail_ReferID = 8;
@@ -599,7 +598,7 @@ namespace Design.ConvertAsan6ToAsan7
                         }
                         else if (item.ActionDbc == 4)
                         {
-                            DataBase.RecivePaymentDetail objrevicepaymentdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymentdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymentdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymentdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymentdetail.RecivePaymentDetail_ReferID = 9;
@@ -627,7 +626,7 @@ namespace Design.ConvertAsan6ToAsan7
                             if (tmpalldoc == null)
                                 continue;
 
-                            DataBase.CheckPerformance objCheckPerformance = new DataBase.CheckPerformance();
+                            AccountingDataContext.CheckPerformance objCheckPerformance = new AccountingDataContext.CheckPerformance();
                             objCheckPerformance.CheckPerformance_CheckID = tmpalldoc.Check_ID;
                             // The check's state moves to 21, paid out.
                             objCheckPerformance.CheckPerformance_ReferID = 21;
@@ -640,7 +639,7 @@ namespace Design.ConvertAsan6ToAsan7
                             objCheckPerformance.CheckPerformance_BankID = tmpalldoc.Check_AllBankID;
                             lstcheckpe.Add(objCheckPerformance);
 
-                            DataBase.RecivePaymentDetail objrevicepaymentdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymentdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymentdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymentdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymentdetail.RecivePaymentDetail_ReferID = 21;
@@ -657,7 +656,7 @@ namespace Design.ConvertAsan6ToAsan7
                             if (tmpalldoc == null)
                                 continue;
 
-                            DataBase.CheckPerformance objCheckPerformance = new DataBase.CheckPerformance();
+                            AccountingDataContext.CheckPerformance objCheckPerformance = new AccountingDataContext.CheckPerformance();
                             objCheckPerformance.CheckPerformance_CheckID = tmpalldoc.Check_ID;
                             objCheckPerformance.CheckPerformance_ReferID = 21;
                             objCheckPerformance.CheckPerformance_PerformanceDate = item.ActionDate;
@@ -669,7 +668,7 @@ namespace Design.ConvertAsan6ToAsan7
                             objCheckPerformance.CheckPerformance_AccountingDocID = accdocid;
                             lstcheckpe.Add(objCheckPerformance);
 
-                            DataBase.RecivePaymentDetail objrevicepaymentdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymentdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymentdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymentdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymentdetail.RecivePaymentDetail_ReferID = 21;
@@ -692,7 +691,7 @@ namespace Design.ConvertAsan6ToAsan7
                             }
                             // This check takes the bank's Bank_ID as its AllBankID, unlike the
                             // incoming checks, which take the AllBank ID from the cheque join.
-                            DataBase.Check itemCheck = new DataBase.Check();
+                            AccountingDataContext.Check itemCheck = new AccountingDataContext.Check();
                             itemCheck.Check_AllBankID = bank6.Bank_ID;
                             itemCheck.Check_ReferID = 22;//20: چک وارده       21: پرداخت شده      22: چک دریافتی
                             itemCheck.Check_Recycle = false;
@@ -711,7 +710,7 @@ namespace Design.ConvertAsan6ToAsan7
                             // The counter is raised after the check was added, and the performance
                             // and detail rows take the new value as the check ID.
                             checkcount++;
-                            DataBase.CheckPerformance itemCheckPerformance = new DataBase.CheckPerformance();
+                            AccountingDataContext.CheckPerformance itemCheckPerformance = new AccountingDataContext.CheckPerformance();
                             itemCheckPerformance.CheckPerformance_CheckID = checkcount;
                             itemCheckPerformance.CheckPerformance_ReferID = 22;
                             itemCheckPerformance.CheckPerformance_PerformanceDate = item.ActionDate;
@@ -723,7 +722,7 @@ namespace Design.ConvertAsan6ToAsan7
                             itemCheckPerformance.CheckPerformance_BankID = null;
                             lstcheckpe.Add(itemCheckPerformance);
 
-                            DataBase.RecivePaymentDetail objrevicepaymentdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymentdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymentdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymentdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymentdetail.RecivePaymentDetail_ReferID = 22;
@@ -733,7 +732,7 @@ namespace Design.ConvertAsan6ToAsan7
                         }
                         else if (item.ActionDbc == 9)
                         {
-                            DataBase.RecivePaymentDetail objrevicepaymentdetail = new DataBase.RecivePaymentDetail();
+                            AccountingDataContext.RecivePaymentDetail objrevicepaymentdetail = new AccountingDataContext.RecivePaymentDetail();
                             objrevicepaymentdetail.RecivePaymentDetail_RecivePaymentID = revicePaymentcount;
                             objrevicepaymentdetail.RecivePaymentDetail_Amount = Convert.ToDecimal(item.Price);
                             objrevicepaymentdetail.RecivePaymentDetail_ReferID = 10;
@@ -806,7 +805,7 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdoc2.Description = "";
                         lstDoc.Add(rowdoc2);
 
-                        DataBase.AccountingDocument itemAccountingDoc2 = new DataBase.AccountingDocument();
+                        AccountingDataContext.AccountingDocument itemAccountingDoc2 = new AccountingDataContext.AccountingDocument();
                         itemAccountingDoc2.AccountingDocument_Number = revicePaymentcount;
                         // Payment documents and records use ReferID 4, while receipts use 3.
                         itemAccountingDoc2.AccountingDocument_ReferID = 4;
@@ -821,7 +820,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                     // As in the receipt stage, a payment record exists for every group and points
                     // at the shared document ID.
-                    DataBase.RecivePayment objreviceepayment = new DataBase.RecivePayment();
+                    AccountingDataContext.RecivePayment objreviceepayment = new AccountingDataContext.RecivePayment();
                     objreviceepayment.RecivePayment_CustomerID = iteminvoice.customerid;
                     objreviceepayment.RecivePayment_VisitorID = null;
                     objreviceepayment.RecivePayment_USID = ClassDataBaseAsan7.USID;
@@ -861,7 +860,7 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdoc.Description = "";
                         lstDoc.Add(rowdoc);
 
-                        itemAccountingDoc = new DataBase.AccountingDocument();
+                        itemAccountingDoc = new AccountingDataContext.AccountingDocument();
                         itemAccountingDoc.AccountingDocument_Number = operationcount;
                         itemAccountingDoc.AccountingDocument_ReferID = 8;
                         itemAccountingDoc.AccountingDocument_IDCode = (decimal)revicePaymentcount;

@@ -281,7 +281,7 @@ namespace Design.ConvertAsan6ToAsan7
             {
                 // Code 1 and nameless storages are skipped; they are not inserted.
                 if (item.Code == 1 || item.Name == "") continue;
-                DataBase.Storage st = new DataBase.Storage();
+                AccountingDataContext.Storage st = new AccountingDataContext.Storage();
                 st.Storage_Name = item.Name;
                 st.Storage_DateSet = DateTime.Now;
                 st.Storage_USID = DataBase.ClassDataBaseAsan7.USID;
@@ -347,7 +347,7 @@ namespace Design.ConvertAsan6ToAsan7
             {
                 if (item.Vahed == "") continue;
 
-                DataBase.Unit Unit = new DataBase.Unit();
+                AccountingDataContext.Unit Unit = new AccountingDataContext.Unit();
                 Unit.Unit_Unit = item.Vahed;
                 DataBase.ClassDataBaseAsan7.asan_dbAsan7.Units.InsertOnSubmit(Unit);
 

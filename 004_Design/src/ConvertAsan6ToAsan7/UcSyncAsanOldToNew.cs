@@ -23,40 +23,40 @@ namespace Design.ConvertAsan6ToAsan7
             // Fills lstAnbar7, which the store mapping in the detail loop relies on, so it must
             // run before the loop.
             this.FillAnbarlistasn7();
-            DataBase.Cash cash = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Cashes.FirstOrDefault<DataBase.Cash>();
+            AccountingDataContext.Cash cash = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Cashes.FirstOrDefault<AccountingDataContext.Cash>();
             // All eight code settings are read in one query. Each lookup below dereferences
             // FirstOrDefault directly, so every one of these IDs must exist in the target
             // database.
-            List<DataBase.CodeConfig> lstCodeConfig = (from c in DataBase.ClassDataBaseAsan7.asan_dbAsan7.CodeConfigs
+            List<AccountingDataContext.CodeConfig> lstCodeConfig = (from c in DataBase.ClassDataBaseAsan7.asan_dbAsan7.CodeConfigs
                 where ((c.CodeConfig_ID == 2) || ((c.CodeConfig_ID == 3) || ((c.CodeConfig_ID == 13) || ((c.CodeConfig_ID == 14) || ((c.CodeConfig_ID == 0x11) || ((c.CodeConfig_ID == 0x12) || ((c.CodeConfig_ID == 0x16) || (c.CodeConfig_ID == 0x17))))))))
-                select c).ToList<DataBase.CodeConfig>();
+                select c).ToList<AccountingDataContext.CodeConfig>();
             long? c3Byer = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 3
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             long? c2Seler = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 2
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             long? c13DistCostBuy = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 13
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             long? c14DistCostSell = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 14
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             long? c17TaxBuy = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 0x11
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             long? c18TaxSell = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 0x12
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             long? c22Sell = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 0x16
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             long? c22Buy = ((from w in lstCodeConfig
                 where w.CodeConfig_ID == 0x17
-                select w).FirstOrDefault<DataBase.CodeConfig>()).CodeConfig_Coding;
+                select w).FirstOrDefault<AccountingDataContext.CodeConfig>()).CodeConfig_Coding;
             // Fallback store for lines whose old warehouse has no mapping: the first storage in
             // the new database, or ID 1 when there is none.
-            int anbarAsan7 = (DataBase.ClassDataBaseAsan7.asan_dbAsan7.Storages.FirstOrDefault<DataBase.Storage>() != null) ? DataBase.ClassDataBaseAsan7.asan_dbAsan7.Storages.FirstOrDefault<DataBase.Storage>().Storage_ID : 1;
+            int anbarAsan7 = (DataBase.ClassDataBaseAsan7.asan_dbAsan7.Storages.FirstOrDefault<AccountingDataContext.Storage>() != null) ? DataBase.ClassDataBaseAsan7.asan_dbAsan7.Storages.FirstOrDefault<AccountingDataContext.Storage>().Storage_ID : 1;
             // One invoice is one group of Factor, Atf, ActionDate and PersonID, limited to Atf 1,
             // 2, 14 and 15. The inner join on PersonID as a string against
             // Customer_SubscriptionCode drops any group with no matching customer. The group join
@@ -85,7 +85,7 @@ namespace Design.ConvertAsan6ToAsan7
             List<ClassFactorDetail> factorsdetailasan7 = new List<ClassFactorDetail>();
             List<CsFactormainconvert> factorsasan7 = new List<CsFactormainconvert>();
             List<DocumentEngine.RowDoc> rowdocitems = new List<DocumentEngine.RowDoc>();
-            List<DataBase.AccountingDocument> lstacdocasan7 = new List<DataBase.AccountingDocument>();
+            List<AccountingDataContext.AccountingDocument> lstacdocasan7 = new List<AccountingDataContext.AccountingDocument>();
             TimeSpan timeee = new TimeSpan();
             Stopwatch sw = new Stopwatch();
             sw.Start();
@@ -224,7 +224,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         clfd.FactorDetail_StoreID = new int?(anbarAsan7);
                     }
-                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<DataBase.Product>(w => w.Product_Code == ((long?) item.KalaID)).FirstOrDefault<DataBase.Product>().Product_ID;
+                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == ((long?) item.KalaID)).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
                     clfd.FactorDetail_ReferFactoDetailID = new int?(this.referDetailIdFactor(item.KalaID));
                     clfd.FactorDetail_TotalAmount = decimal.Parse(item.Price.ToString());
                     clfd.FactorDetail_VisitorPercent = (double) item.VisitorPercent;
@@ -268,7 +268,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         clfd.FactorDetail_StoreID = new int?(anbarAsan7);
                     }
-                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<DataBase.Product>(w => w.Product_Code == ((long?) DiscountBuyse.KalaID)).FirstOrDefault<DataBase.Product>().Product_ID;
+                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == ((long?) DiscountBuyse.KalaID)).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
                     // Discount lines use a fixed refer-detail ID instead of referDetailIdFactor.
                     clfd.FactorDetail_ReferFactoDetailID = 0x2a;
                     clfd.FactorDetail_TotalAmount = -decimal.Parse(DiscountBuyse.Price.ToString());
@@ -302,7 +302,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         clfd.FactorDetail_StoreID = new int?(anbarAsan7);
                     }
-                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<DataBase.Product>(w => w.Product_Code == ((long?) DiscountSalese.KalaID)).FirstOrDefault<DataBase.Product>().Product_ID;
+                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == ((long?) DiscountSalese.KalaID)).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
                     clfd.FactorDetail_ReferFactoDetailID = 0x2a;
                     clfd.FactorDetail_TotalAmount = -decimal.Parse(DiscountSalese.Price.ToString());
                     clfd.FactorDetail_VisitorPercent = (double) DiscountSalese.VisitorPercent;
@@ -346,7 +346,7 @@ namespace Design.ConvertAsan6ToAsan7
                 });
                 // The voucher header takes its ID from accdocmainid, the same value the rows and
                 // the invoice header carry.
-                DataBase.AccountingDocument accDocx = new DataBase.AccountingDocument {
+                AccountingDataContext.AccountingDocument accDocx = new AccountingDataContext.AccountingDocument {
                     AccountingDocument_Number = new int?(countfactgroup),
                     AccountingDocument_ReferID = rferfactorid,
                     AccountingDocument_IDCode = new decimal?(accdocmainid),

@@ -58,17 +58,17 @@ namespace Design.ConvertAsan6ToAsan7
         List<Asan.RoznameDescription> lstSescriptionAll = new List<Asan.RoznameDescription>();
         List<Asan.VahedKala> lstAsan6Vahed = new List<Asan.VahedKala>();
 
-        List<DataBase.CustomerType> lstMahiat = new List<DataBase.CustomerType>();
-        List<DataBase.Refer> lstRefer7 = new List<DataBase.Refer>();
+        List<AccountingDataContext.CustomerType> lstMahiat = new List<AccountingDataContext.CustomerType>();
+        List<AccountingDataContext.Refer> lstRefer7 = new List<AccountingDataContext.Refer>();
 
-        List<DataBase.Product> lstProductAsan7 = new List<DataBase.Product>();
+        List<AccountingDataContext.Product> lstProductAsan7 = new List<AccountingDataContext.Product>();
 
-        List<DataBase.Customer> lstCustomerAsan7 = new List<DataBase.Customer>();
-        List<DataBase.Visitor> lstVisitotAsan7 = new List<DataBase.Visitor>();
+        List<AccountingDataContext.Customer> lstCustomerAsan7 = new List<AccountingDataContext.Customer>();
+        List<AccountingDataContext.Visitor> lstVisitotAsan7 = new List<AccountingDataContext.Visitor>();
 
-        List<DataBase.AllBank> lstAllBank7 = new List<DataBase.AllBank>();
-        List<DataBase.Bank> lstOwnBank7 = new List<DataBase.Bank>();
-        List<DataBase.Check> lstAllcheck7 = new List<DataBase.Check>();
+        List<AccountingDataContext.AllBank> lstAllBank7 = new List<AccountingDataContext.AllBank>();
+        List<AccountingDataContext.Bank> lstOwnBank7 = new List<AccountingDataContext.Bank>();
+        List<AccountingDataContext.Check> lstAllcheck7 = new List<AccountingDataContext.Check>();
 
         #region Accounts
         public int codingAcc = 103;
@@ -106,17 +106,17 @@ namespace Design.ConvertAsan6ToAsan7
             // The three parent selectors start on fixed codings from the new database.
             // FirstOrDefault returns null when a coding is missing, and reading its fields would
             // then throw in the constructor.
-            DataBase.Coding ac = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == 1040400001).FirstOrDefault();
+            AccountingDataContext.Coding ac = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == 1040400001).FirstOrDefault();
             // The selection must be the instance held in the tree's ItemsSource, matched by ID,
             // not a new object.
             ucParentAccount.SelectCoding = (((DevExpress.Xpf.Grid.DataControlBase)ucParentAccount.treeDevSearchCoding).ItemsSource as List<SharedDLL.fld_ControlClass.csCoding>).Where(w => w.ID == ac.Coding_ID).FirstOrDefault();
             ucParentAccount.txbCodingName.Text = ac.Coding_Title + " " + ac.Coding_Coding;
 
-            DataBase.Coding ac986 = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == 6010100001).FirstOrDefault();
+            AccountingDataContext.Coding ac986 = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == 6010100001).FirstOrDefault();
             ucParentAccount986.SelectCoding = (((DevExpress.Xpf.Grid.DataControlBase)ucParentAccount.treeDevSearchCoding).ItemsSource as List<SharedDLL.fld_ControlClass.csCoding>).Where(w => w.ID == ac986.Coding_ID).FirstOrDefault();
             ucParentAccount986.txbCodingName.Text = ac986.Coding_Title + " " + ac986.Coding_Coding;
 
-            DataBase.Coding ac990 = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == 80401).FirstOrDefault();
+            AccountingDataContext.Coding ac990 = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == 80401).FirstOrDefault();
             ucParentAccount990.SelectCoding = (((DevExpress.Xpf.Grid.DataControlBase)ucParentAccount.treeDevSearchCoding).ItemsSource as List<SharedDLL.fld_ControlClass.csCoding>).Where(w => w.ID == ac990.Coding_ID).FirstOrDefault();
             ucParentAccount990.txbCodingName.Text = ac990.Coding_Title + " " + ac990.Coding_Coding;
         }

@@ -68,12 +68,12 @@ namespace Design.ConvertAsan6ToAsan7
             docid = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.sp_AccountingDocumentMaxId().FirstOrDefault().maxId ?? 0;
             opbank = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.sp_BankOperationeMaxId().FirstOrDefault().maxId ?? 0;
             perid = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.sp_ChequePerformanceMaxId().FirstOrDefault().maxId ?? 0;
-            var lstbankop = new List<DataBase.BankOperation>();
-            var lstbankopdet = new List<DataBase.BankOperationDetail>();
-            var lstperf = new List<DataBase.CheckPerformance>();
-            var lstchk = new List<DataBase.Check>();
+            var lstbankop = new List<AccountingDataContext.BankOperation>();
+            var lstbankopdet = new List<AccountingDataContext.BankOperationDetail>();
+            var lstperf = new List<AccountingDataContext.CheckPerformance>();
+            var lstchk = new List<AccountingDataContext.Check>();
             var lstrowdoc = new List<RowDoc>();
-            var lstdoc = new List<DataBase.AccountingDocument>();
+            var lstdoc = new List<AccountingDataContext.AccountingDocument>();
             // One connection is passed to every bulk insert below, and the inserts run one after
             // another on it.
             var myConnection = new SqlConnection(DataBase.ClassDataBaseAsan7.ConnectionString);
@@ -132,7 +132,7 @@ namespace Design.ConvertAsan6ToAsan7
                             }
                             #region Bank Operation
 
-                            var lstBop = new DataBase.BankOperation();
+                            var lstBop = new AccountingDataContext.BankOperation();
                             // The bank operation gets no explicit id. Its detail row points to it
                             // through opbank, so operations must be inserted in the same order the
                             // counter was raised.
@@ -147,7 +147,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                             #region bank opershion detail
 
-                            var lstBopdet = new DataBase.BankOperationDetail();
+                            var lstBopdet = new AccountingDataContext.BankOperationDetail();
                             // opbank was raised once for this event, so it equals the id the
                             // matching bank operation is expected to receive.
                             lstBopdet.BankOperationDetail_BankOperationID = opbank;
@@ -164,7 +164,7 @@ namespace Design.ConvertAsan6ToAsan7
                             #endregion
 
                             #region chanceperformance
-                            var lstPer = new DataBase.CheckPerformance();
+                            var lstPer = new AccountingDataContext.CheckPerformance();
                             lstPer.CheckPerformance_CheckID = query_Check.Check_ID;
                             // The performance row, the voucher rows and the voucher header all
                             // share docid. This shared value is the link between them.
@@ -210,7 +210,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 string.Format(Lang.ChangLanguage("FixedText.ProceedsFromCheque", "بابت وصولی چک") + " {0} " + Lang.ChangLanguage("FixedText.BeNumber", "به شماره") + " {1}", customerCheck != null ? customerCheck.Customer_Name + " " + customerCheck.Customer_family : "", query_Check.Check_SerialID);
                             lstrowdoc.Add(row2sharedone);
 
-                            var lstAccDoc = new DataBase.AccountingDocument();
+                            var lstAccDoc = new AccountingDataContext.AccountingDocument();
                             // The voucher number uses the performance counter, while its id and
                             // IDCode use docid. After branches that add a second voucher, these
                             // two counters no longer share a single offset.
@@ -248,7 +248,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                             #region Bank Operation
 
-                            var lstBop = new DataBase.BankOperation();
+                            var lstBop = new AccountingDataContext.BankOperation();
                             lstBop.BankOperation_Date =
                                 DateTimeConvert(itemch.Date.ToString()).Value;
                             lstBop.BankOperation_USID = DataBase.ClassDataBaseAsan7.USID;
@@ -260,7 +260,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                             #region bank opershion detail
 
-                            var lstBopdet = new DataBase.BankOperationDetail();
+                            var lstBopdet = new AccountingDataContext.BankOperationDetail();
                             lstBopdet.BankOperationDetail_BankOperationID = opbank;
                             lstBopdet.BankOperationDetail_Amount = query_Check.Check_Amount.Value;
                             lstBopdet.BankOperationDetail_CustomerID = query_Check.Check_CustomerID;
@@ -276,7 +276,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                             #region chanceperformance
 
-                            var lstPer = new DataBase.CheckPerformance();
+                            var lstPer = new AccountingDataContext.CheckPerformance();
                             lstPer.CheckPerformance_CheckID = query_Check.Check_ID;
                             lstPer.CheckPerformance_AccountingDocID = docid;
                             lstPer.CheckPerformance_ReferID = 24;
@@ -312,7 +312,7 @@ namespace Design.ConvertAsan6ToAsan7
                             rowShared2second.Description = Lang.ChangLanguage("FixedText.ChequePassTheNo", "پاس کردن چک خودمان به شماره") + " " + query_Check.Check_SerialID;
                             lstrowdoc.Add(rowShared2second);
 
-                            var lstAccDoc = new DataBase.AccountingDocument();
+                            var lstAccDoc = new AccountingDataContext.AccountingDocument();
                             lstAccDoc.AccountingDocument_Number = perid;
                             lstAccDoc.AccountingDocument_ReferID = 24;
                             lstAccDoc.AccountingDocument_IDCode = docid;
@@ -369,7 +369,7 @@ namespace Design.ConvertAsan6ToAsan7
                             // This value replaces the recipient read above, so the recipient id is
                             // never used after this point.
                             customerIdReceipent = query_Check.Check_CustomerID.Value;
-                            var lstPer = new DataBase.CheckPerformance();
+                            var lstPer = new AccountingDataContext.CheckPerformance();
                             lstPer.CheckPerformance_CheckID = query_Check.Check_ID;
                             lstPer.CheckPerformance_AccountingDocID = docid;
                             lstPer.CheckPerformance_ReferID = 26;
@@ -407,7 +407,7 @@ namespace Design.ConvertAsan6ToAsan7
                             rowShared5.Description = "";
                             lstrowdoc.Add(rowShared5);
 
-                            var lstAccDoc = new DataBase.AccountingDocument();
+                            var lstAccDoc = new AccountingDataContext.AccountingDocument();
                             lstAccDoc.AccountingDocument_Number = perid;
                             lstAccDoc.AccountingDocument_ReferID = 26;
                             lstAccDoc.AccountingDocument_IDCode = docid;
@@ -453,7 +453,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                                 #region chanceperformance
 
-                                var lstPer2 = new DataBase.CheckPerformance();
+                                var lstPer2 = new AccountingDataContext.CheckPerformance();
                                 lstPer2.CheckPerformance_CheckID = query_Check.Check_ID;
                                 lstPer2.CheckPerformance_AccountingDocID = docid;
                                 // Refer id 21 marks the follow-up voucher that carries the
@@ -496,7 +496,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 rowShared52.CreditorAmount = null;
                                 rowShared52.Description = "";
                                 lstrowdoc.Add(rowShared52);
-                                var lstAccDoc6 = new DataBase.AccountingDocument();
+                                var lstAccDoc6 = new AccountingDataContext.AccountingDocument();
                                 lstAccDoc6.AccountingDocument_Number = perid;
                                 lstAccDoc6.AccountingDocument_ReferID = 21;
                                 lstAccDoc6.AccountingDocument_IDCode = docid;
@@ -535,7 +535,7 @@ namespace Design.ConvertAsan6ToAsan7
                             // address matches, this line throws.
                             query_Check.Check_Recipient = bank.Bank_ID;
 
-                            var lstPerf = new DataBase.CheckPerformance();
+                            var lstPerf = new AccountingDataContext.CheckPerformance();
                             lstPerf.CheckPerformance_CheckID = query_Check.Check_ID;
                             lstPerf.CheckPerformance_AccountingDocID = docid;
                             lstPerf.CheckPerformance_ReferID = 23;
@@ -573,7 +573,7 @@ namespace Design.ConvertAsan6ToAsan7
                             row212sharedone.Description = string.Format(Lang.ChangLanguage("FixedText.IntoAccountChequeNo", "به حساب گذاشتن چک شماره") + " {0} " + Lang.ChangLanguage("FixedText.InDate", "در تاریخ") + " {1}", query_Check.Check_SerialID, DateTimeConvert(itemch.Date.ToString()).Value.Date);
                             lstrowdoc.Add(row212sharedone);
 
-                            var lstAccDoccc = new DataBase.AccountingDocument();
+                            var lstAccDoccc = new AccountingDataContext.AccountingDocument();
                             lstAccDoccc.AccountingDocument_Number = perid;
                             lstAccDoccc.AccountingDocument_ReferID = 23;
                             lstAccDoccc.AccountingDocument_IDCode = docid;
@@ -615,7 +615,7 @@ namespace Design.ConvertAsan6ToAsan7
 
 
 
-                            var lstPer2 = new DataBase.CheckPerformance();
+                            var lstPer2 = new AccountingDataContext.CheckPerformance();
                             lstPer2.CheckPerformance_CheckID = query_Check.Check_ID;
                             lstPer2.CheckPerformance_AccountingDocID = docid;
                             lstPer2.CheckPerformance_ReferID = 26;
@@ -644,7 +644,7 @@ namespace Design.ConvertAsan6ToAsan7
                             row212shared.CreditorAmount = null;
                             row212shared.Description = "";
                             lstrowdoc.Add(row212shared);
-                            var lstAccDoc7 = new DataBase.AccountingDocument();
+                            var lstAccDoc7 = new AccountingDataContext.AccountingDocument();
                             lstAccDoc7.AccountingDocument_Number = perid;
                             lstAccDoc7.AccountingDocument_ReferID = 26;
                             lstAccDoc7.AccountingDocument_IDCode = docid;
@@ -666,7 +666,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 perid = perid + 1;
                                 #region chanceperformance
 
-                                var lstPer2f = new DataBase.CheckPerformance();
+                                var lstPer2f = new AccountingDataContext.CheckPerformance();
                                 lstPer2f.CheckPerformance_CheckID = query_Check.Check_ID;
                                 lstPer2f.CheckPerformance_AccountingDocID = docid;
                                 lstPer2f.CheckPerformance_ReferID = 21;
@@ -696,7 +696,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 row212sharedsss.CreditorAmount = null;
                                 row212sharedsss.Description = "";
                                 lstrowdoc.Add(row212sharedsss);
-                                var lstAccDoc8 = new DataBase.AccountingDocument();
+                                var lstAccDoc8 = new AccountingDataContext.AccountingDocument();
                                 lstAccDoc8.AccountingDocument_Number = perid;
                                 lstAccDoc8.AccountingDocument_ReferID = 21;
                                 lstAccDoc8.AccountingDocument_IDCode = docid;
@@ -731,7 +731,7 @@ namespace Design.ConvertAsan6ToAsan7
                                      where w.Bank_Address == itemch.AnbarID.ToString()
                                      select w).FirstOrDefault();
 
-                            var lstPerf = new DataBase.CheckPerformance();
+                            var lstPerf = new AccountingDataContext.CheckPerformance();
                             lstPerf.CheckPerformance_CheckID = query_Check.Check_ID;
                             lstPerf.CheckPerformance_AccountingDocID = docid;
                             lstPerf.CheckPerformance_ReferID = 23;
@@ -766,7 +766,7 @@ namespace Design.ConvertAsan6ToAsan7
                             row2111shared.Description =
                                 string.Format(Lang.ChangLanguage("FixedText.ChequeIntoAccountNumber", "چک به حساب به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سر رسید") + " {1}", query_Check.Check_SerialID, query_Check.Check_CalendarDate);
                             lstrowdoc.Add(row2111shared);
-                            var lstAccDoc1aaa = new DataBase.AccountingDocument();
+                            var lstAccDoc1aaa = new AccountingDataContext.AccountingDocument();
                             lstAccDoc1aaa.AccountingDocument_Number = perid;
                             lstAccDoc1aaa.AccountingDocument_ReferID = 23;
                             lstAccDoc1aaa.AccountingDocument_IDCode = docid;
@@ -832,7 +832,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         customerCoding = per.Customer_Coding.Value;
                     }
-                    var cheqPerf = new DataBase.CheckPerformance();
+                    var cheqPerf = new AccountingDataContext.CheckPerformance();
                     cheqPerf.CheckPerformance_CheckID = checkid != null ? checkid.Check_ID : 0;
                     cheqPerf.CheckPerformance_AccountingDocID = docid;
                     cheqPerf.CheckPerformance_ReferID = 27;
@@ -869,7 +869,7 @@ namespace Design.ConvertAsan6ToAsan7
                     row21shared.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.Value.Date.ToString());
                     row21shared.Row = null;
                     lstrowdoc.Add(row21shared);
-                    var lstAccDoc = new DataBase.AccountingDocument();
+                    var lstAccDoc = new AccountingDataContext.AccountingDocument();
                     lstAccDoc.AccountingDocument_Number = perid;
                     lstAccDoc.AccountingDocument_ReferID = 27;
                     lstAccDoc.AccountingDocument_IDCode = docid;
@@ -917,7 +917,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                     #region chanceperformance
 
-                    var cheqPerf = new DataBase.CheckPerformance();
+                    var cheqPerf = new AccountingDataContext.CheckPerformance();
                     cheqPerf.CheckPerformance_CheckID = checkid.Check_ID;
                     cheqPerf.CheckPerformance_AccountingDocID = docid;
                     cheqPerf.CheckPerformance_ReferID = 26;
@@ -960,7 +960,7 @@ namespace Design.ConvertAsan6ToAsan7
                     row21shared.Description = string.Format(Lang.ChangLanguage("FixedText.BackChequeSpendNumbers", "برگشت چک خرج شده به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.Value.Date.ToString());
                     row21shared.Row = null;
                     lstrowdoc.Add(row21shared);
-                    var lstAccDoc = new DataBase.AccountingDocument();
+                    var lstAccDoc = new AccountingDataContext.AccountingDocument();
                     lstAccDoc.AccountingDocument_Number = perid;
                     lstAccDoc.AccountingDocument_ReferID = 26;
                     lstAccDoc.AccountingDocument_IDCode = docid;
@@ -1000,7 +1000,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                         #region chanceperformance
 
-                        var cheqPerf1 = new DataBase.CheckPerformance();
+                        var cheqPerf1 = new AccountingDataContext.CheckPerformance();
                         cheqPerf1.CheckPerformance_CheckID = checkid.Check_ID;
                         cheqPerf1.CheckPerformance_AccountingDocID = docid;
                         cheqPerf1.CheckPerformance_ReferID = 21;
@@ -1036,7 +1036,7 @@ namespace Design.ConvertAsan6ToAsan7
                         row21shared1.Description = "";
                         lstrowdoc.Add(row21shared1);
 
-                        var lstAccDoc11 = new DataBase.AccountingDocument();
+                        var lstAccDoc11 = new AccountingDataContext.AccountingDocument();
                         lstAccDoc11.AccountingDocument_Number = perid;
                         lstAccDoc11.AccountingDocument_ReferID = 21;
                         lstAccDoc11.AccountingDocument_IDCode = docid;

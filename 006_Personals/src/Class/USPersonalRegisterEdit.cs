@@ -128,7 +128,7 @@ namespace Personals.Class
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
                     // The load runs only while flag is false. Flag becomes true once the gender
                     // and marital radios are set further down, so a second Loaded event (for
@@ -1697,7 +1697,7 @@ namespace Personals.Class
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
                     System.Windows.MessageBoxResult result = SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Fixed.ThePersonQuestionRemoved","فرد مورد نظر حذف گردد؟"), Lang.ChangLanguage("General.Alarm", "توجه"), MessageBoxButton.YesNo, MessageBoxImage.Warning);
 
@@ -1705,10 +1705,10 @@ namespace Personals.Class
                     {
                         // Each FirstOrDefault returns null when no row exists. A single row in any
                         // of these four tables blocks the delete.
-                        DataBase.PayRollBill payrollBill = db.PayRollBills.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
-                        DataBase.PayRollLoan payRollLoan = db.PayRollLoans.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
-                        DataBase.PayRollAdvanced payRollAdvanced = db.PayRollAdvanceds.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
-                        DataBase.PayRollLegalStatusPrivate payRollLegalStatusPrivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                        AccountingDataContext.PayRollBill payrollBill = db.PayRollBills.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                        AccountingDataContext.PayRollLoan payRollLoan = db.PayRollLoans.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                        AccountingDataContext.PayRollAdvanced payRollAdvanced = db.PayRollAdvanceds.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                        AccountingDataContext.PayRollLegalStatusPrivate payRollLegalStatusPrivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
                         bool isp = false;
                         if (payrollBill != null)
                         {
@@ -1734,12 +1734,12 @@ namespace Personals.Class
                             // SubmitChanges then sends all the deletes together, in one
                             // transaction as LINQ to SQL does by default, so a failure leaves
                             // nothing half deleted.
-                            DataBase.PayRollPersonal PayRollPersonal = db.PayRollPersonals.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
-                            DataBase.PayRollPerson PayRollPerson = db.PayRollPersons.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
-                            DataBase.PayRollEmployment PayRollEmployment = db.PayRollEmployments.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                            AccountingDataContext.PayRollPersonal PayRollPersonal = db.PayRollPersonals.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                            AccountingDataContext.PayRollPerson PayRollPerson = db.PayRollPersons.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                            AccountingDataContext.PayRollEmployment PayRollEmployment = db.PayRollEmployments.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
                             var PayRollTells = db.PayRollTells.Where(w => w.PERSONALID == this.personID).ToList();
                             var PayRollMobiles = db.PayRollMobiles.Where(w => w.PERSONALID == this.personID).ToList();
-                            DataBase.PayRollPicture PayRollPicture = db.PayRollPictures.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                            AccountingDataContext.PayRollPicture PayRollPicture = db.PayRollPictures.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
                             var PayRollDependences = db.PayRollDependences.Where(w => w.PERSONALID == this.personID).ToList();
                             var PayRollReagentAndTheSponsor = db.PayRollReagentAndTheSponsors.Where(w => w.PERSONALID == this.personID).ToList();
                             var PayRollTimeEntryAndExit = db.PayRollTimeEntryAndExits.Where(w => w.PERSONALID == this.personID).ToList();
@@ -1823,9 +1823,9 @@ namespace Personals.Class
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
-                    DataBase.PayRollPersonal PayRollPersonal = db.PayRollPersonals.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
+                    AccountingDataContext.PayRollPersonal PayRollPersonal = db.PayRollPersonals.Where(w => w.PERSONALID == this.personID).FirstOrDefault();
                     if (PayRollPersonal != null)
                     {
                         PayRollPersonal.PERSONAL_STATE = false;

@@ -16,7 +16,7 @@ namespace Personals.FolderPersonalsEdit
         /// the register constructor replaces it.
         /// </summary>
         private PersonalsRegister RP = new PersonalsRegister();
-        private DataBase.PayRollDependence Dep = new DataBase.PayRollDependence();
+        private AccountingDataContext.PayRollDependence Dep = new AccountingDataContext.PayRollDependence();
         private Personals.Class.InfoContent IC;
         private int RowNum = 0;
         private bool status;
@@ -36,7 +36,7 @@ namespace Personals.FolderPersonalsEdit
         /// <summary>
         /// Opened from the register: status false marks this caller, and IC stays null.
         /// </summary>
-        public EditDependence(PersonalsRegister main, DataBase.PayRollDependence dep, int rownum)
+        public EditDependence(PersonalsRegister main, AccountingDataContext.PayRollDependence dep, int rownum)
         {
             InitializeComponent();
             RP = main;
@@ -47,7 +47,7 @@ namespace Personals.FolderPersonalsEdit
         /// <summary>
         /// Opened from InfoContent: status true marks this caller.
         /// </summary>
-        public EditDependence(Personals.Class.InfoContent main, DataBase.PayRollDependence dep, int rownum)
+        public EditDependence(Personals.Class.InfoContent main, AccountingDataContext.PayRollDependence dep, int rownum)
         {
             InitializeComponent();
             IC = main;            

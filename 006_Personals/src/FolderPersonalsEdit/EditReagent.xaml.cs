@@ -13,7 +13,7 @@ namespace Personals.FolderPersonalsEdit
     public partial class EditReagent : Window
     {
         private PersonalsRegister RP;
-        private DataBase.PayRollReagentAndTheSponsor ReagentAndSponsor;
+        private AccountingDataContext.PayRollReagentAndTheSponsor ReagentAndSponsor;
         private Personals.Class.InfoContent IC;
         private int Rownum = 0;
         private bool Status;
@@ -32,7 +32,7 @@ namespace Personals.FolderPersonalsEdit
         /// <summary>
         /// Register caller: Status false, IC left null.
         /// </summary>
-        public EditReagent(PersonalsRegister main, DataBase.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
+        public EditReagent(PersonalsRegister main, AccountingDataContext.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
         {
             InitializeComponent();
             RP = main;
@@ -43,7 +43,7 @@ namespace Personals.FolderPersonalsEdit
         /// <summary>
         /// InfoContent caller: Status true, RP left null.
         /// </summary>
-        public EditReagent(Personals.Class.InfoContent main, DataBase.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
+        public EditReagent(Personals.Class.InfoContent main, AccountingDataContext.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
         {
             InitializeComponent();
             IC = main;

@@ -13,7 +13,7 @@ namespace Personals.FolderPersonalsEdit
     public partial class EditSponsor : Window
     {
         private PersonalsRegister RP;
-        private DataBase.PayRollReagentAndTheSponsor ReagentAndSponsor;
+        private AccountingDataContext.PayRollReagentAndTheSponsor ReagentAndSponsor;
         private Personals.Class.InfoContent IC;
         private int Rownum = 0;
         private bool status;
@@ -32,7 +32,7 @@ namespace Personals.FolderPersonalsEdit
         /// <summary>
         /// Called from the register: status false, IC stays null.
         /// </summary>
-        public EditSponsor(PersonalsRegister main, DataBase.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
+        public EditSponsor(PersonalsRegister main, AccountingDataContext.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
         {
             InitializeComponent();
             RP = main;
@@ -43,7 +43,7 @@ namespace Personals.FolderPersonalsEdit
         /// <summary>
         /// Called from InfoContent: status true, RP stays null.
         /// </summary>
-        public EditSponsor(Personals.Class.InfoContent main, DataBase.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
+        public EditSponsor(Personals.Class.InfoContent main, AccountingDataContext.PayRollReagentAndTheSponsor RegentAndSpo, int RowNum)
         {
             InitializeComponent();
             IC = main;

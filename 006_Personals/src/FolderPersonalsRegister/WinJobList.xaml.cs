@@ -96,7 +96,7 @@ namespace Personals.FolderPersonalsRegister
                 // A double-click with no selected row stores nothing and leaves the dialog open.
                 if (this.lsv.SelectedIndex!=-1)
                 {
-                    DataBase.PayRollJobList c = this.lsv.SelectedItem as DataBase.PayRollJobList;
+                    AccountingDataContext.PayRollJobList c = this.lsv.SelectedItem as AccountingDataContext.PayRollJobList;
 
                     // The calling screen takes the chosen code and name from these static fields.
                     ClassDataBaseGartevel7.jobcodef = c.Job_Code;

@@ -5,7 +5,7 @@ using SharedDLL;
 
 namespace Report.SQLReport.Classess
 {
-    public class ClassFillMyForm
+    public partial class ClassFillMyForm
     {
         /// <summary>
         /// Returns one page of a customer's ledger rows together with the total row count and the

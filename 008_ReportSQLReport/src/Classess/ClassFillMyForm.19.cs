@@ -15,7 +15,7 @@ namespace Report.SQLReport.Classess
     /// procedure for the page rows and a matching RowCount procedure for the total, and returns the
     /// total through RowCountAll.
     /// </summary>
-    public class ClassFillMyForm
+    public partial class ClassFillMyForm
     {
         #region //---------------------------------مشاهده اسناد----------------------------
         /// <summary>

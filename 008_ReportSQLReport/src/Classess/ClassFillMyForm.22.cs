@@ -11,7 +11,7 @@ namespace Report.SQLReport.Classess
     /// <summary>
     /// Fills report and form models from the accounting database.
     /// </summary>
-    public class ClassFillMyForm
+    public partial class ClassFillMyForm
     {
 
         /// <summary>

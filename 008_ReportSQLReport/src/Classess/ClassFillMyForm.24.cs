@@ -10,14 +10,9 @@ using SharedDLL.TranslateLanguage.Classes;
 
 namespace Report.SQLReport.Classess
 {
-    public class ClassFillMyForm
+    public partial class ClassFillMyForm
     {
       
-        /// <summary>
-        /// Lang is never assigned in this class, so every method that translates text needs it to
-        /// be set before the query runs.
-        /// </summary>
-        SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang;
      
 
 

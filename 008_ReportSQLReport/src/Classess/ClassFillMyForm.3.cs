@@ -12,7 +12,7 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace Report.SQLReport.Classess
 {
-    public class ClassFillMyForm
+    public partial class ClassFillMyForm
     {
         /// <summary>
         /// Returns one page of invoice headers with their line items already nested. RowCountAll

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Report.SQLReport.Classess
 {
-    public class ClassFillMyForm
+    public partial class ClassFillMyForm
     {
 
         /// <summary>

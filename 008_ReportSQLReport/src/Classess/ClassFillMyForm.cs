@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Report.SQLReport.Classess
 {
-    public class ClassFillMyForm
+    public partial class ClassFillMyForm
     {
         /// <summary>
         /// Runs the database repair routine for primary float codes.

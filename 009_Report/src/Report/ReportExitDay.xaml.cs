@@ -29,7 +29,7 @@ namespace Report
         public Class.ObjectListBox[] objectlistbox;
         Class.ConvertorDateAndTime convertDT = new Class.ConvertorDateAndTime();
 
-        List<DataBase.PayRollLegalStatusPrivate> lstLeagalPrivate = new List<DataBase.PayRollLegalStatusPrivate>();
+        List<AccountingDataContext.PayRollLegalStatusPrivate> lstLeagalPrivate = new List<AccountingDataContext.PayRollLegalStatusPrivate>();
         bool orderType=true;
         bool FlagLoad = false;
         ClassMakeReport classMakeReport;
@@ -77,7 +77,7 @@ namespace Report
                     // initialising the controls.
                     if (!FlagLoad)
                         return;
-                    List<DataBase.PayRollPersonal> lstPersonal = new List<DataBase.PayRollPersonal>();
+                    List<AccountingDataContext.PayRollPersonal> lstPersonal = new List<AccountingDataContext.PayRollPersonal>();
                     // Each filter uses a fixed placeholder: @0 is the personnel number, @1 the
                     // family name and @2 the first name. The call at 166 always passes all three
                     // values, so a clause can be left out without renumbering the others.

@@ -15,12 +15,12 @@ namespace Report
         bool orderType = true;
         bool FlagLoad = false;
         List<Class.PersonalTableNew> Source = new List<Class.PersonalTableNew>();
-        List<DataBase.PayRollVacationsPublic> vac = new List<DataBase.PayRollVacationsPublic>();
-        DataBase.PayRollLegalStatusPublic LeagalPublic = new DataBase.PayRollLegalStatusPublic();
-        List<DataBase.PayRollLeave> LeavAll = new List<DataBase.PayRollLeave>();
-        List<DataBase.PayRollLegalStatusPrivate> legalStatusPrivateAll = new List<DataBase.PayRollLegalStatusPrivate>();
-        List<DataBase.PayRollSetShiftCyclic> shiftPrivateAll = new List<DataBase.PayRollSetShiftCyclic>();
-        DataBase.PayRollSetShiftPublic shiftpublic = new DataBase.PayRollSetShiftPublic();
+        List<AccountingDataContext.PayRollVacationsPublic> vac = new List<AccountingDataContext.PayRollVacationsPublic>();
+        AccountingDataContext.PayRollLegalStatusPublic LeagalPublic = new AccountingDataContext.PayRollLegalStatusPublic();
+        List<AccountingDataContext.PayRollLeave> LeavAll = new List<AccountingDataContext.PayRollLeave>();
+        List<AccountingDataContext.PayRollLegalStatusPrivate> legalStatusPrivateAll = new List<AccountingDataContext.PayRollLegalStatusPrivate>();
+        List<AccountingDataContext.PayRollSetShiftCyclic> shiftPrivateAll = new List<AccountingDataContext.PayRollSetShiftCyclic>();
+        AccountingDataContext.PayRollSetShiftPublic shiftpublic = new AccountingDataContext.PayRollSetShiftPublic();
         string LeavRemind = "";
         string LeavUse = "";
         bool flagisForlag = false;
@@ -38,7 +38,7 @@ namespace Report
         /// </summary>
         public ReportLeaveTafkiki(bool _flagisForlag = false, DateTime? datestartv = null, DateTime? dateEndtv = null, bool _flagTypeEdite = false, int _idEdite = 0, decimal _personalIdset = 0)
         {
-            using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+            using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
             {
                 idEdite = _idEdite;
                 flagisForlag = _flagisForlag;
@@ -133,10 +133,10 @@ namespace Report
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
 
-                    List<DataBase.PayRollPersonal> personal = db.PayRollPersonals.ToList();
+                    List<AccountingDataContext.PayRollPersonal> personal = db.PayRollPersonals.ToList();
                     // Rows whose recycle flag is false or null are both treated as active; only
                     // true marks a deleted row.
                     LeavAll = db.PayRollLeaves.Where(w => w.LEAVE_Recycle == false || w.LEAVE_Recycle == null).ToList();
@@ -205,7 +205,7 @@ namespace Report
 
                 // An employee without a cyclic shift of their own falls back to the rows stored
                 // under PERSONALID 0.
-                List<DataBase.PayRollSetShiftCyclic> shift = shiftPrivateAll.Where(w => w.PERSONALID == _Personlid).ToList();
+                List<AccountingDataContext.PayRollSetShiftCyclic> shift = shiftPrivateAll.Where(w => w.PERSONALID == _Personlid).ToList();
                 if (shift.Count == 0)
                 {
                     shift = shiftPrivateAll.Where(w => w.PERSONALID == 0).ToList();
@@ -213,12 +213,12 @@ namespace Report
 
                 // Only leaves whose entry date lies within the chosen range, inclusive on both
                 // ends by date, are counted.
-                List<DataBase.PayRollLeave> leav = LeavAll.Where(w => w.PERSONALID == _Personlid && (w.LEAVE_DATEIN.Value.Date <= enddatet.Date && w.LEAVE_DATEIN.Value.Date >= startdate.Date)).ToList();
+                List<AccountingDataContext.PayRollLeave> leav = LeavAll.Where(w => w.PERSONALID == _Personlid && (w.LEAVE_DATEIN.Value.Date <= enddatet.Date && w.LEAVE_DATEIN.Value.Date >= startdate.Date)).ToList();
                 DateTime yearstarts = convertDT.Getyearstarts(DateTime.Now);
                 double Remind = 0;
                 // Uses the employee's private legal status when one exists, otherwise the public
                 // one; either way the leave allowance value must be non-null or .Value throws.
-                DataBase.PayRollLegalStatusPrivate _legalStatusPrivate = legalStatusPrivateAll.Where(w => w.PERSONALID == _Personlid).FirstOrDefault();
+                AccountingDataContext.PayRollLegalStatusPrivate _legalStatusPrivate = legalStatusPrivateAll.Where(w => w.PERSONALID == _Personlid).FirstOrDefault();
                 if (_legalStatusPrivate == null)
                 {
                     Remind = LeagalPublic.LEGALSTATUSPUBLIC_APLEAVE.Value;
@@ -239,9 +239,9 @@ namespace Report
 
                 // Type 1 leave is split into whole-day leaves and hourly leaves; they are measured
                 // differently below.
-                List<DataBase.PayRollLeave> leav1 = leav.Where(w => w.LEAVE_FULLTIME == true && w.LEAVE_TYPELEAVE.Value == 1).ToList();
+                List<AccountingDataContext.PayRollLeave> leav1 = leav.Where(w => w.LEAVE_FULLTIME == true && w.LEAVE_TYPELEAVE.Value == 1).ToList();
 
-                List<DataBase.PayRollLeave> leav2 = leav.Where(w => w.LEAVE_FULLTIME == false && w.LEAVE_TYPELEAVE.Value == 1).ToList();
+                List<AccountingDataContext.PayRollLeave> leav2 = leav.Where(w => w.LEAVE_FULLTIME == false && w.LEAVE_TYPELEAVE.Value == 1).ToList();
 
 
                 //saatii
@@ -259,7 +259,7 @@ namespace Report
                 {
                     // A whole-day leave whose entry date is a public holiday adds nothing, so
                     // holidays inside a leave are not charged.
-                    DataBase.PayRollVacationsPublic var = vac.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date == item.LEAVE_DATEIN.Value.Date).FirstOrDefault();
+                    AccountingDataContext.PayRollVacationsPublic var = vac.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date == item.LEAVE_DATEIN.Value.Date).FirstOrDefault();
                     if (var == null)
                     {
                         sub += (item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value).TotalMinutes;

@@ -115,7 +115,7 @@ namespace Report
 
                         if (radioButtonPayment.IsChecked.Value)
                         {
-                            List<DataBase.PayRollBill> Lbills = new List<PayRollBill>();
+                            List<AccountingDataContext.PayRollBill> Lbills = new List<PayRollBill>();
                             SharedDLL.TranslateLanguage.Classes.csLanguageManage language = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
                             if (RadioButtonCurrent.IsChecked.Value)
                             {
@@ -336,7 +336,7 @@ namespace Report
                             diangram.SeriesPadding = 1;
                             diangram.BarDistance = 5;
 
-                            List<DataBase.PayRollBill> Lbills = new List<PayRollBill>();
+                            List<AccountingDataContext.PayRollBill> Lbills = new List<PayRollBill>();
 
                             if (RadioButtonCurrent.IsChecked.Value)
                             {

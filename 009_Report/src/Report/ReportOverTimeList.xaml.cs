@@ -70,8 +70,8 @@ namespace Report
         }
 
 
-        List<DataBase.PayRollovertimeManual> Q1 = new List<PayRollovertimeManual>();
-        List<DataBase.PayRollPersonal> Q2 = new List<PayRollPersonal>();
+        List<AccountingDataContext.PayRollovertimeManual> Q1 = new List<PayRollovertimeManual>();
+        List<AccountingDataContext.PayRollPersonal> Q2 = new List<PayRollPersonal>();
         ConvertorDateAndTime convertDT = new ConvertorDateAndTime();
         List<ClassAbsentAndOvertimeManuall> ClassAbsent = new List<ClassAbsentAndOvertimeManuall>();
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();

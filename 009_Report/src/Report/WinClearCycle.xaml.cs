@@ -256,9 +256,9 @@ namespace Report
                     Dyleworkbill = 0;
                     dayinyaers = 0;
                     //مشمول سوآت
-                    DataBase.PayRollLegalStatusPrivate legalprivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == personalId && (w.LEGALSTATUSPRIVATE_Recycle == false || w.LEGALSTATUSPRIVATE_Recycle == null)).FirstOrDefault();
-                    DataBase.PayRollLegalStatusPublic legalpublic = db.PayRollLegalStatusPublics.Where(w => (w.LEGALSTATUSPUBLIC_Recycle == false || w.LEGALSTATUSPUBLIC_Recycle == null)).FirstOrDefault();
-                    List<DataBase.PayRollBill> Bills = db.PayRollBills.Where(w => w.PERSONALID == personalId && (w.BILL_Recycle == false || w.BILL_Recycle == null)).ToList();
+                    AccountingDataContext.PayRollLegalStatusPrivate legalprivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == personalId && (w.LEGALSTATUSPRIVATE_Recycle == false || w.LEGALSTATUSPRIVATE_Recycle == null)).FirstOrDefault();
+                    AccountingDataContext.PayRollLegalStatusPublic legalpublic = db.PayRollLegalStatusPublics.Where(w => (w.LEGALSTATUSPUBLIC_Recycle == false || w.LEGALSTATUSPUBLIC_Recycle == null)).FirstOrDefault();
+                    List<AccountingDataContext.PayRollBill> Bills = db.PayRollBills.Where(w => w.PERSONALID == personalId && (w.BILL_Recycle == false || w.BILL_Recycle == null)).ToList();
                     if (clearcycle.Count > 0)
                     {
                         // Deductions start from the end of the latest earlier settlement, so only

@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using DevExpress.Xpf.Grid;
-using Kiccc.Ing.PcPos.NetServices;
 using Newtonsoft.Json;
 using SharedDLL;
 using SharedDLL.DocumentEngine;

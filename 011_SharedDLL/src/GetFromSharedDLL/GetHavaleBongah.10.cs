@@ -4,7 +4,6 @@ using System.Linq;
 using SharedDLL.Model.Person;
 using SharedDLL.Model.Bongah;
 
-using Intek.Kernel;
 using SharedDLL.Model.Bongah.ReportBongah;
 using System.Data.Linq;
 using AccountingDataContext;

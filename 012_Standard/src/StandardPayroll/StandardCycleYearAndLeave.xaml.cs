@@ -30,8 +30,8 @@ namespace StandardPayroll
         }
 
         public DateTime savetimer;
-        List<DataBase.PayRollPersonal> lstPatPersonal = new List<DataBase.PayRollPersonal>();
-        List<DataBase.PayRollClearCycle> lstclearcycle = new List<DataBase.PayRollClearCycle>();
+        List<AccountingDataContext.PayRollPersonal> lstPatPersonal = new List<AccountingDataContext.PayRollPersonal>();
+        List<AccountingDataContext.PayRollClearCycle> lstclearcycle = new List<AccountingDataContext.PayRollClearCycle>();
         List<PersonalTableNew> Source = new List<PersonalTableNew>();
 
         ContextMenu m = new ContextMenu();

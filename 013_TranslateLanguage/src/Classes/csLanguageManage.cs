@@ -22,7 +22,7 @@ namespace TranslateLanguage.Classes
       /// This is a deferred query, not a loaded list. Every ChangLanguage call for a language above
       /// 2 filters it again and sends its own database query.
       /// </summary>
-      public static IQueryable<DataBase.TranslateTable> trans = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.TranslateTables;
+      public static IQueryable<AccountingDataContext.TranslateTable> trans = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.TranslateTables;
       /// <summary>
       /// Accepts a UserControl or a Window. Any other object is ignored without an error. Any
       /// exception is handed to ClassExceptions, and the controls not yet visited keep their

@@ -24,7 +24,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
         /// written if an exception occurs first.
         /// </summary>
         void convertRecive(List<RoznameDescription> lstSescriptionAll, List<Asan.Cheque> lstcheque6,
-           List<DataBase.AllBank> lstAllBank7, List<Rozname> lstRozname, List<DataBase.Customer> lstCustomerAsan7
+           List<AccountingDataContext.AllBank> lstAllBank7, List<Rozname> lstRozname, List<AccountingDataContext.Customer> lstCustomerAsan7
            , UcProgressbar pb)
         {
             try
@@ -137,12 +137,12 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                 var lsttest = lstRozname.Where(w => w.Atf == 57 && w.PersonID != 0).ToList();
 
-                List<DataBase.BankOperation> allOper = new List<BankOperation>();
-                List<DataBase.RecivePayment> allropay = new List<RecivePayment>();
-                List<DataBase.RecivePaymentDetail> allrpd = new List<RecivePaymentDetail>();
-                List<DataBase.BankOperationDetail> allbod = new List<BankOperationDetail>();
-                List<DataBase.CheckPerformance> lstcp = new List<CheckPerformance>();
-                List<DataBase.Check> lstCheck = new List<Check>();
+                List<AccountingDataContext.BankOperation> allOper = new List<BankOperation>();
+                List<AccountingDataContext.RecivePayment> allropay = new List<RecivePayment>();
+                List<AccountingDataContext.RecivePaymentDetail> allrpd = new List<RecivePaymentDetail>();
+                List<AccountingDataContext.BankOperationDetail> allbod = new List<BankOperationDetail>();
+                List<AccountingDataContext.CheckPerformance> lstcp = new List<CheckPerformance>();
+                List<AccountingDataContext.Check> lstCheck = new List<Check>();
                 List<RowDoc> lstDoc = new List<RowDoc>();
                 List<AccountingDocument> lstacdoc = new List<AccountingDocument>();
 

@@ -70,7 +70,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 List<RecivePaymentDetail> lstRecivePaymentDetail7 = new List<RecivePaymentDetail>();
                 List<BankOperationDetail> lstBankOperationDetail7 = new List<BankOperationDetail>();
                 List<CheckPerformance> lstChecksPerformance = new List<CheckPerformance>();
-                List<DataBase.Check> lstQr_Checks = new List<DataBase.Check>();
+                List<AccountingDataContext.Check> lstQr_Checks = new List<AccountingDataContext.Check>();
                 List<RowDoc> lstRecDoc = new List<RowDoc>();
                 List<AccountingDocument> lstAccountingDocument = new List<AccountingDocument>();
 
@@ -300,7 +300,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             // A missing bank leaves bankAsan7 null and the next line throws; a row
                             // without a matched cheque throws where chkall is read.
                             var bankAsan7 = BanksAsan7.Where(b => b.Bank_Coding == (long)Payn.codeBank).FirstOrDefault();
-                            DataBase.Check _Check = new DataBase.Check();
+                            AccountingDataContext.Check _Check = new AccountingDataContext.Check();
                             _Check.Check_AllBankID = bankAsan7.Bank_ID;
                             _Check.Check_ReferID = 22;
                             _Check.Check_Recycle = false;

@@ -417,7 +417,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     }
                     // A receipt header is added for every group, even one that produced no
                     // details.
-                    DataBase.RecivePayment payment = new DataBase.RecivePayment();
+                    AccountingDataContext.RecivePayment payment = new AccountingDataContext.RecivePayment();
                     payment.RecivePayment_CustomerID = item.customerid;
                     payment.RecivePayment_VisitorID = null;
                     payment.RecivePayment_USID = ClassDataBaseAsan7.USID;

@@ -15,8 +15,8 @@ namespace Design.DefinitionsWindows.Coding
     /// </summary>
     public partial class Coding : UserControl
     {
-        IQueryable<DataBase.Coding> codings;
-        IQueryable<DataBase.Tool> tools;
+        IQueryable<AccountingDataContext.Coding> codings;
+        IQueryable<AccountingDataContext.Tool> tools;
         public Coding()
         {
             InitializeComponent();

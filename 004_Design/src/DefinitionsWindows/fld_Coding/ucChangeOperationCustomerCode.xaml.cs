@@ -118,7 +118,7 @@ namespace Design.DefinitionsWindows.fld_Coding
             bool result = false;
             try
             {
-                DataBase.SettingsGeneral OptionFastCusomer =
+                AccountingDataContext.SettingsGeneral OptionFastCusomer =
                     ClassDataBaseAsan7.asan_dbAsan7.SettingsGenerals.Where(
                         w => w.SettingsGeneral_Code == 405 && w.SettingsGeneral_USID == ClassDataBaseAsan7.USID).FirstOrDefault();
                 // A missing setting row or a null value counts as off.

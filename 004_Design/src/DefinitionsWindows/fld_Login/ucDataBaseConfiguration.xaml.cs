@@ -438,9 +438,9 @@ namespace Design.DefinitionsWindows.fld_Login
                 DataBase.ClassDataBaseAsan7.ConnectionAttach = dbConfig.ConnectionAttachment;
                 // The main and event log contexts are separate instances built from the same
                 // connection string.
-                DataBase.ClassDataBaseAsan7.asan_dbAsan7 = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString);
+                DataBase.ClassDataBaseAsan7.asan_dbAsan7 = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString);
 
-                DataBase.ClassDataBaseAsan7.asan_dbAsan7_EventLog = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString);
+                DataBase.ClassDataBaseAsan7.asan_dbAsan7_EventLog = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString);
                 DataBase.ClassDataBaseAsan7.Attachment_DataBase = new DataBase.Asan_dbAttachmentDataContext(DataBase.ClassDataBaseAsan7.ConnectionAttach);
 
 

@@ -136,7 +136,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     {
                         foreach (csManageMessage item in sel)
                         {
-                            DataBase.SendMessage am = (from p in ClassDataBaseAsan7.asan_dbAsan7.SendMessages
+                            AccountingDataContext.SendMessage am = (from p in ClassDataBaseAsan7.asan_dbAsan7.SendMessages
                                               where p.SendMessage_Id == item.Id
                                               select p).FirstOrDefault();
                             if (am != null)

@@ -14,7 +14,6 @@ using System.Windows.Xps.Packaging;
 using System.Windows.Media.Animation;
 using DataBase;
 using SharedDLL.AsanMessageBox;
-using Telegram.Bot.Types.InputFiles;
 using Validation;
 using AccountingDataContext;
 using SharedDLL;

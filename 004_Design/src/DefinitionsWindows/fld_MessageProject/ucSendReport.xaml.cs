@@ -121,7 +121,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                             // the loop.
                             foreach (var item in deleteMessage)
                             {
-                                DataBase.SendMessage res = DataBase.ClassDataBaseAsan7.asan_dbAsan7.SendMessages.Where(a => a.SendMessage_Id == item.Id).FirstOrDefault();
+                                AccountingDataContext.SendMessage res = DataBase.ClassDataBaseAsan7.asan_dbAsan7.SendMessages.Where(a => a.SendMessage_Id == item.Id).FirstOrDefault();
                                 if (res != null)
                                 {
                                     // This is a soft delete. The row stays in the table, with a

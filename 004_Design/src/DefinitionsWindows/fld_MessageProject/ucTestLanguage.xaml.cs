@@ -18,7 +18,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
         void load()
         {
-            List<DataBase.TextValueTable> lstn = DataBase.ClassDataBaseAsan7.asan_dbAsan7.TextValueTables.ToList();
+            List<AccountingDataContext.TextValueTable> lstn = DataBase.ClassDataBaseAsan7.asan_dbAsan7.TextValueTables.ToList();
             // Only whole batches of thirty are counted: 95 records give kk = 3, covering records
             // 0–89, and fewer than 30 records write no files.
             int kk = lstn.Count / 30;
@@ -42,7 +42,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 twn.Close();
             }
         }
-        void Write(IEnumerable<DataBase.TextValueTable> lstn, int ccc)
+        void Write(IEnumerable<AccountingDataContext.TextValueTable> lstn, int ccc)
         {
         }
     }

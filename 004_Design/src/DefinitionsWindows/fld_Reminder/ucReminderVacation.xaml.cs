@@ -61,7 +61,7 @@ namespace Design.DefinitionsWindows.fld_Reminder
         {
             try
             {
-                using (DataBase.Gartevel_dbGartevel7 mdb = new DataBase.Gartevel_dbGartevel7(SharedClassStatic.GartevelConnectionString))
+                using (Gartevel_dbGartevel7 mdb = new Gartevel_dbGartevel7(SharedClassStatic.GartevelConnectionString))
                 {
                     // The digit after "a" is the grid column and the rest must equal
                     // DayOfWeek.ToString(), so the week starts on Saturday in column 0 and ends on

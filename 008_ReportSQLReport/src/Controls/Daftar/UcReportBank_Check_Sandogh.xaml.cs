@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using AccountingDataContext = DataLayer.AccountingDataContext;
 using Parameter = SharedDLL.Parameter;
 
 namespace Report.SQLReport.Controls.Daftar

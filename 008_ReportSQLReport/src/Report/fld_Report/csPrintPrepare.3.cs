@@ -7,7 +7,7 @@ using SharedDLL;
 
 namespace Report.fld_Report
 {
-    public class csPrintPrepare
+    public partial class csPrintPrepare
     {
         /// <summary>
         /// Prints cash balances. USID is accepted but never used; the template folder comes from

@@ -9,9 +9,9 @@ namespace Report.Class
     {
         public ClassBillDetailcycle classRetBill(List<ClassCalculatepersonimOut> _lstinInOut,int _personalId, DateTime? _Startdate,DateTime? _EndDate, double _BasePayment)
         {
-            using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+            using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
             {
-                List<DataBase.PayRollSetShiftCyclic> lstSetShiftCycle = new List<DataBase.PayRollSetShiftCyclic>();
+                List<AccountingDataContext.PayRollSetShiftCyclic> lstSetShiftCycle = new List<AccountingDataContext.PayRollSetShiftCyclic>();
 
 
                 // If the person has no active shift cycle, the shift query below looks up
@@ -31,7 +31,7 @@ namespace Report.Class
                     w.SETSHIFTCICLIC_DATETIMEIN.Value.Date <= _EndDate.Value.Date && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date >= personal.PERSONAL_WBDATE).ToList();
 
 
-                DataBase.PayRollLegalStatusPrivate personalLegalPrivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == _personalId && (w.LEGALSTATUSPRIVATE_Recycle == false || w.LEGALSTATUSPRIVATE_Recycle == null)).FirstOrDefault();
+                AccountingDataContext.PayRollLegalStatusPrivate personalLegalPrivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == _personalId && (w.LEGALSTATUSPRIVATE_Recycle == false || w.LEGALSTATUSPRIVATE_Recycle == null)).FirstOrDefault();
                 
 
 
@@ -41,7 +41,7 @@ namespace Report.Class
                 // without any totals.
                 if (personalLegalPrivate == null)
                 {
-                    personalLegalPrivate = new DataBase.PayRollLegalStatusPrivate();
+                    personalLegalPrivate = new AccountingDataContext.PayRollLegalStatusPrivate();
                     new ReportPayroll.Class.ClassFillLegalPrivate().GetPrivateFromPublic(_personalId,out personalLegalPrivate);
                     if (personalLegalPrivate == null)
                     {

@@ -67,7 +67,7 @@ namespace Report.Class
                         var SetShift = ClassDataBaseAsan7.asan_dbAsan7.PayRollSetShiftPrivates.Where(p => p.PERSONALID == _personalID);
                         if (SetShift.Count() != 0)
                         {
-                            DataBase.PayRollSetShiftPrivate setShift = SetShift.First();
+                            AccountingDataContext.PayRollSetShiftPrivate setShift = SetShift.First();
 
                             // Saturday rules for period 1: leaving early counts as absence and
                             // leaving late as overtime. Arriving early counts as overtime and

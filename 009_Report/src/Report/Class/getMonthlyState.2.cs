@@ -153,9 +153,9 @@ namespace Report.Class
 
             // Only cycles overlapping the shift are counted, and each one is clipped to the shift
             // bounds in the branches below.
-            List<DataBase.PayRollInOutCycle> InOutList = _InOutList.Where(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT.Value > _ShiftIn).ToList();
+            List<AccountingDataContext.PayRollInOutCycle> InOutList = _InOutList.Where(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT.Value > _ShiftIn).ToList();
 
-            foreach (DataBase.PayRollInOutCycle userInOut in InOutList)
+            foreach (AccountingDataContext.PayRollInOutCycle userInOut in InOutList)
             {
                 //پایان کارکرد بعداز پایان شیت
                 if (userInOut.INOUTCTCLE_OUT.Value >= _ShiftOut)

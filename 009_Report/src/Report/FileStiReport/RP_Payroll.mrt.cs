@@ -6,9 +6,7 @@ namespace Report.FileStiReport
     using System.Windows.Forms;
     using Stimulsoft.Base;
     using Stimulsoft.Base.Drawing;
-    using Stimulsoft.Base.Localization;
     using Stimulsoft.Report;
-    using Stimulsoft.Report.Dialogs;
     using Stimulsoft.Report.Components;
     
     

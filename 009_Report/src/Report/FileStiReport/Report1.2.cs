@@ -4,7 +4,6 @@ namespace Report.FileStiReport
     using System.Windows.Forms;
     using Stimulsoft.Base.Drawing;
     using Stimulsoft.Report;
-    using Stimulsoft.Report.Dialogs;
     using Stimulsoft.Report.Components;
     
     public partial class Report1 : Stimulsoft.Report.StiReport

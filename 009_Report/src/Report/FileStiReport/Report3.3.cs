@@ -1,9 +1,6 @@
 using Stimulsoft.Base.Drawing;
-using Stimulsoft.Controls;
-using Stimulsoft.Controls.Win.DotNetBar;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Dialogs;
 using System;
 using System.Collections.Generic;
 

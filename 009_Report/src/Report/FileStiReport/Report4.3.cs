@@ -5,9 +5,7 @@ namespace Report.FileStiReport
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using Stimulsoft.Base;
-    using Stimulsoft.Controls;
     using Stimulsoft.Report;
-    using Stimulsoft.Report.Dialogs;
     using Stimulsoft.Report.Components;
     
 

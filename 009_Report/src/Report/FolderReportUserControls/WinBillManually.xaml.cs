@@ -1102,7 +1102,7 @@ namespace Report.FolderReportUserControls
 
         #region Click
         List<ClassLoan> dtgsource = new List<ClassLoan>();
-        DataBase.PayRollBill billSadershodeh = new PayRollBill();
+        AccountingDataContext.PayRollBill billSadershodeh = new PayRollBill();
         TimeSpan monthlytimehoyrs = new TimeSpan();
         private void Window_Loaded_1(object sender, RoutedEventArgs e)
         {
@@ -1390,7 +1390,7 @@ namespace Report.FolderReportUserControls
                 ClassExceptions.exeption(ex, "");
             }
         }
-        DataBase.PayRollBill billsave = new PayRollBill();
+        AccountingDataContext.PayRollBill billsave = new PayRollBill();
 
 
 

@@ -1311,7 +1311,7 @@ debar.Add(new SharedDLL.DocumentEngine.RowDoc()
 
                             // The voucher is found through the document ID stored on the bill and
                             // refer ID 54. It is flagged as recycled rather than deleted.
-                            DataBase.AccountingDocument accdoc = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == billdel.BILL_AccountingDocument_ID && w.AccountingDocument_ReferID == 54).FirstOrDefault();
+                            AccountingDataContext.AccountingDocument accdoc = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == billdel.BILL_AccountingDocument_ID && w.AccountingDocument_ReferID == 54).FirstOrDefault();
 
                             if (accdoc != null)
                             {

@@ -31,7 +31,7 @@ namespace Report.FolderReportUserControls
     /// </summary>
     public partial class WinCyclicShiftBill : Window
     {
-        DataBase.PayRollLegalStatusPrivate hok = new PayRollLegalStatusPrivate();
+        AccountingDataContext.PayRollLegalStatusPrivate hok = new PayRollLegalStatusPrivate();
         List<PayRollVacationsPublic> vac = new List<PayRollVacationsPublic>();
         List<PayRollSetShiftCyclic> shiftContent = new List<PayRollSetShiftCyclic>();
         List<PayRollLeave> lev = new List<PayRollLeave>();
@@ -117,8 +117,8 @@ namespace Report.FolderReportUserControls
         int printchose = 0;
         bool flagBimeh = true;
         bool checkTaxOrNot = true;
-        DataBase.PayRollBill billsave = new DataBase.PayRollBill();
-        DataBase.PayRollBill billSadershodeh = new PayRollBill();
+        AccountingDataContext.PayRollBill billsave = new AccountingDataContext.PayRollBill();
+        AccountingDataContext.PayRollBill billSadershodeh = new PayRollBill();
         /// <summary>
         /// Opens the window for one employee and one month. With _billState 1 it only prepares
         /// deletion of payslip _billIddel, and no pay data is loaded. Any other state loads every

@@ -31,7 +31,7 @@ namespace Report.FolderReportUserControls
         List<Report.Class.ClassLeavePrint> leavpr = new List<Report.Class.ClassLeavePrint>();
         bool flagisForlag = false;
         bool flagTypeEdite = false;
-        DataBase.PayRollLegalStatusPublic LeagalPublic = new PayRollLegalStatusPublic();
+        AccountingDataContext.PayRollLegalStatusPublic LeagalPublic = new PayRollLegalStatusPublic();
         public int idEdite = 0;
         PayRollSetShiftPrivate kShift = new PayRollSetShiftPrivate();
         Class.ConvertorDateAndTime convertDT = new Class.ConvertorDateAndTime();

@@ -65,7 +65,7 @@ namespace Report.FolderReportUserControls
         {
             try
             {
-                DataBase.PayRollAdvanced dataa = new DataBase.PayRollAdvanced();
+                AccountingDataContext.PayRollAdvanced dataa = new AccountingDataContext.PayRollAdvanced();
                 // An empty amount shows a prompt and inserts nothing.
                 if (txtPayNow.Text != "")
                 {

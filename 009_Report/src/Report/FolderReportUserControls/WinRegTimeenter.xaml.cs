@@ -63,11 +63,11 @@ namespace Report.FolderReportUserControls
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 Sh_Db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 Sh_Db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
                     // The employee's own schedule takes priority. The general schedule is read
                     // only when this employee has no row of their own.
-                    DataBase.PayRollSetShiftPrivate set = Sh_Db.PayRollSetShiftPrivates.Where(w => w.PERSONALID == personalid).FirstOrDefault();
+                    AccountingDataContext.PayRollSetShiftPrivate set = Sh_Db.PayRollSetShiftPrivates.Where(w => w.PERSONALID == personalid).FirstOrDefault();
                     if (set != null)
                     {
                         // Each weekday reads its own pair of first-shift columns. A null column
@@ -113,7 +113,7 @@ namespace Report.FolderReportUserControls
                     {
                         // The first general-schedule row is used. If the table is empty, both
                         // first-shift boxes stay blank.
-                        DataBase.PayRollSetShiftPublic set1 = Sh_Db.PayRollSetShiftPublics.FirstOrDefault();
+                        AccountingDataContext.PayRollSetShiftPublic set1 = Sh_Db.PayRollSetShiftPublics.FirstOrDefault();
                         if (set1 != null)
                         {
                             if (datesave.DayOfWeek == DayOfWeek.Saturday)
@@ -187,13 +187,13 @@ namespace Report.FolderReportUserControls
            
             try
             {
-                using (DataBase.Asan_dbAsan7 Sh_Db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 Sh_Db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
                     // Parsing can throw on text the mask accepts but DateTime cannot read. The
                     // catch below turns that into a message and keeps the window open.
                     DateTime txttimein = DateTime.Parse(txtmask.Text);
                     DateTime txttimeex = DateTime.Parse(txtmaskex.Text);
-                    DataBase.PayRollTimeEntryAndExit timesave = new DataBase.PayRollTimeEntryAndExit();
+                    AccountingDataContext.PayRollTimeEntryAndExit timesave = new AccountingDataContext.PayRollTimeEntryAndExit();
                     // Equal times are rejected as well as reversed ones, so an entry of 09:00 and
                     // an exit of 09:00 is refused. Only the time of day is compared, so the check
                     // never spans midnight: 22:00 in and 06:00 out is refused.

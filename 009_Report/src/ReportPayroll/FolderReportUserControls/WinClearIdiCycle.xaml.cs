@@ -188,11 +188,11 @@ namespace ReportPayroll.FolderReportUserControls
         {
             try
             {
-                using (DataBase.Gartevel_dbGartevel7 db = new DataBase.Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
                 {
-                    DataBase.PayRollPerson Person = db.PayRollPersons.Where(w => w.PERSONALID == personalid).FirstOrDefault();
-                    DataBase.PayRollPersonal pers = db.PayRollPersonals.Where(w => w.PERSONALID == personalid).FirstOrDefault();
-                    DataBase.PayRollCompany C1 = db.PayRollCompanies.FirstOrDefault();
+                    AccountingDataContext.PayRollPerson Person = db.PayRollPersons.Where(w => w.PERSONALID == personalid).FirstOrDefault();
+                    AccountingDataContext.PayRollPersonal pers = db.PayRollPersonals.Where(w => w.PERSONALID == personalid).FirstOrDefault();
+                    AccountingDataContext.PayRollCompany C1 = db.PayRollCompanies.FirstOrDefault();
                     PersonProfileClassPrint Entity = new PersonProfileClassPrint();
                     Entity.PERSONALID = personal.PERSONALID;
                     Entity.PersonFamily = personal.PERSONAL_NAME + "  " + personal.PERSONAL_FAMILY;
@@ -236,7 +236,7 @@ namespace ReportPayroll.FolderReportUserControls
             decimal result = 1;
             try
             {
-                using (DataBase.Gartevel_dbGartevel7 db = new DataBase.Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
                 {
                     List<decimal?> items = db.AccountingDocuments.Select(s => s.AccountingDocument_IDCode).ToList();
                     if (items.Count > 0)

@@ -73,7 +73,7 @@ namespace ReportPayroll.FolderReportUserControls
                     // Type-2 settlements not in the recycle bin decide which branch below is used.
                     // With none, accrual starts at the start of the year of startDate or at the
                     // hire date, whichever is later.
-                    List<DataBase.PayRollClearCycle> PayRollClearCycle_s = db.PayRollClearCycles.Where(w => w.PERSONALID == personalID &&
+                    List<AccountingDataContext.PayRollClearCycle> PayRollClearCycle_s = db.PayRollClearCycles.Where(w => w.PERSONALID == personalID &&
                                     (w.CLEARCYCLE_Recycle == null || w.CLEARCYCLE_Recycle == false)
                                     && w.CLEARCYCLE_TYPE == 2).ToList();
                     DateTime? AgentClearCycle = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared
@@ -350,8 +350,8 @@ namespace ReportPayroll.FolderReportUserControls
 
                     // Only loans whose first instalment falls on or before the slip's end date are
                     // loaded.
-                    List<DataBase.PayRollLoan> td = db.PayRollLoans.Where(w => w.PERSONALID == personalID && w.LOAN_INSBDATE.Value.Date <= enddate.Date).ToList();
-                    List<DataBase.PayRollLoanName> td2 = db.PayRollLoanNames.ToList();
+                    List<AccountingDataContext.PayRollLoan> td = db.PayRollLoans.Where(w => w.PERSONALID == personalID && w.LOAN_INSBDATE.Value.Date <= enddate.Date).ToList();
+                    List<AccountingDataContext.PayRollLoanName> td2 = db.PayRollLoanNames.ToList();
 
                     IEnumerable<ClassLoan> join = from one in td
                                                   join n in td2
@@ -382,7 +382,7 @@ namespace ReportPayroll.FolderReportUserControls
                     double sumpay = 0;
                     int numberpay = 0;
 
-                    List<DataBase.PayRollPayLoan> td3 = new List<DataBase.PayRollPayLoan>();
+                    List<AccountingDataContext.PayRollPayLoan> td3 = new List<AccountingDataContext.PayRollPayLoan>();
 
                     td3 = db.PayRollPayLoans.Where(w => w.PERSONALID == personalID).ToList();
                     List<ClassLoan> LoandeleteList = new List<ClassLoan>();

@@ -19,7 +19,7 @@ namespace ReportPayroll.FolderReportUserControls
     public partial class WinNewCyclicBill : Window
     {
         private int personalid = 0;
-        DataBase.PayRollPersonal pers = new DataBase.PayRollPersonal();
+        AccountingDataContext.PayRollPersonal pers = new AccountingDataContext.PayRollPersonal();
 
         List<ClassCalculatepersonimOut> lstp = new List<ClassCalculatepersonimOut>();
         List<ClassBillDetailcycle> BillCycle = new List<ClassBillDetailcycle>();
@@ -51,7 +51,7 @@ namespace ReportPayroll.FolderReportUserControls
         /// </summary>
         public WinNewCyclicBill(int? _personalid, DateTime? firstDate, DateTime? lastDate, string _leaveRowCount)
         {
-            using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+            using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
             {
                 // Only a non-empty string is parsed. The empty string means "no extra rows", not a
                 // parse failure.
@@ -80,9 +80,9 @@ namespace ReportPayroll.FolderReportUserControls
         /// </summary>
         public void buildSetting()
         {
-            using (DataBase.Asan_dbAsan7 ad = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+            using (Asan_dbAsan7 ad = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
             {
-                List<DataBase.PayRollSettingSystem> sets = ad.PayRollSettingSystems.ToList();
+                List<AccountingDataContext.PayRollSettingSystem> sets = ad.PayRollSettingSystems.ToList();
                 // The IN list fixes which nine configurations can become voucher rows. Their order
                 // is whatever order the query returns, not the order written here.
                 List<AccountingDataContext.CodeConfig> lastCodeConfigs = SharedDLL.Classes.ClassBase.acc.CodeConfigs.Where(w => w.CodeConfig_ID == 506 || w.CodeConfig_ID == 504 || w.CodeConfig_ID == 502 || w.CodeConfig_ID == 501 || w.CodeConfig_ID == 536 || w.CodeConfig_ID == 535 || w.CodeConfig_ID == 505 || w.CodeConfig_ID == 503 || w.CodeConfig_ID == 532).ToList();

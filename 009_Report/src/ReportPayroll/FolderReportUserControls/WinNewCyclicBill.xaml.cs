@@ -17,15 +17,15 @@ namespace ReportPayroll.FolderReportUserControls
     public partial class WinNewCyclicBill : Window
     {
         #region define
-        DataBase.PayRollBIMEHPRIVATE qbimehPrivate = new DataBase.PayRollBIMEHPRIVATE();
-        DataBase.PayRollBIMEHPUBLIC qbimehPublic = new DataBase.PayRollBIMEHPUBLIC();
-        DataBase.PayRollPersonal person = new DataBase.PayRollPersonal();
+        AccountingDataContext.PayRollBIMEHPRIVATE qbimehPrivate = new AccountingDataContext.PayRollBIMEHPRIVATE();
+        AccountingDataContext.PayRollBIMEHPUBLIC qbimehPublic = new AccountingDataContext.PayRollBIMEHPUBLIC();
+        AccountingDataContext.PayRollPersonal person = new AccountingDataContext.PayRollPersonal();
         System.Globalization.PersianCalendar pCal = new System.Globalization.PersianCalendar();
         Report.Class.ConvertorDateAndTime convertDT = new Report.Class.ConvertorDateAndTime();
-        DataBase.PayRollLegalStatusPrivate hok = new DataBase.PayRollLegalStatusPrivate();
+        AccountingDataContext.PayRollLegalStatusPrivate hok = new AccountingDataContext.PayRollLegalStatusPrivate();
         public List<Report.FolderReportUserControls.ClassLoan> dtgsource = new List<Report.FolderReportUserControls.ClassLoan>();
         public Report.FolderReportUserControls.PersonalDefinition pdper = new Report.FolderReportUserControls.PersonalDefinition();
-        List<DataBase.PayRollSettingSystem> lstSettingSystem = new List<DataBase.PayRollSettingSystem>();
+        List<AccountingDataContext.PayRollSettingSystem> lstSettingSystem = new List<AccountingDataContext.PayRollSettingSystem>();
         csLanguageManage lang = new csLanguageManage();
         int Bill_IDToDocumentSave = 0;
         int ClearTasvieSanavatId = 0;
@@ -72,9 +72,9 @@ namespace ReportPayroll.FolderReportUserControls
         DateTime? FestiveStartDate = new DateTime();
         double dtgloanInsAmont;
         int printchose;
-        public DataBase.PayRollBill billsave;
+        public AccountingDataContext.PayRollBill billsave;
         public Report.FolderReportUserControls.ClassBillSub ClassBillSubM = new Report.FolderReportUserControls.ClassBillSub();
-        DataBase.PayRollBill billSadershodeh = new DataBase.PayRollBill();
+        AccountingDataContext.PayRollBill billSadershodeh = new AccountingDataContext.PayRollBill();
         bool IsStelagi = true; int StelagiTest = 0;
 
         #endregion
@@ -88,7 +88,7 @@ namespace ReportPayroll.FolderReportUserControls
         {
             try
             {
-                using (DataBase.Asan_dbAsan7 db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
                     // The period bounds are stored before the employee is read, because the
                     // clamping below narrows them in place.

@@ -23,7 +23,7 @@ namespace ReportPayroll.FolderReportUserControls
         /// with id 0 and the default date range.
         /// </summary>
         private int personalid = 0;
-        DataBase.PayRollPersonal pers = new DataBase.PayRollPersonal();
+        AccountingDataContext.PayRollPersonal pers = new AccountingDataContext.PayRollPersonal();
         List<ClassCalculatepersonimOut> lstp = new List<ClassCalculatepersonimOut>();
         List<ClassBillDetailcycle> BillCycle = new List<ClassBillDetailcycle>();
         List<profilecycle> Procycle = new List<profilecycle>();
@@ -61,7 +61,7 @@ namespace ReportPayroll.FolderReportUserControls
         /// </summary>
         public WinReportPayRollInOutSeason(int _personalid, DateTime firstDate, DateTime lastDate, int _seasonnum, string _leaveRowCount)
         {
-            using (DataBase.Asan_dbAsan7 _db = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+            using (Asan_dbAsan7 _db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
             {
                 if(_leaveRowCount!="")
                     leaveRowCount =int.Parse( _leaveRowCount);

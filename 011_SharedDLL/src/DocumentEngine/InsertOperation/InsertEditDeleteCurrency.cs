@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using Intek.PcPosClasses;
 using Kiccc.Ing.PcPos;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;

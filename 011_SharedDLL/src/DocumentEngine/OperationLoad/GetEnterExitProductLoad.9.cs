@@ -23,7 +23,6 @@ using SharedDLL.fld_ControlClass.fld_Setting;
 using SharedDLL.classes.HUB.ProductCount;
 using System.Windows.Controls;
 using System.Transactions;
-using Intek.PcPosDevice.Pos;
 
 #endregion using
 

@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using Kiccc.Ing.PcPos.AccountingDataBase;
 using Shared_DataBase_Struct;
 using SharedDLL.ClassInvokers;
 using SharedDLL.fld_ControlClass;

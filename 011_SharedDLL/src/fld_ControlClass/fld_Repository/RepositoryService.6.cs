@@ -1,13 +1,6 @@
 using AccountingDataContext;
 using AccountingForDataBase;
 using Intek.PcPosLibrary;
-using Kiccc.Ing.PcPos.BankServices;
-using Kiccc.Ing.PcPos.DTO;
-using Kiccc.Ing.PcPos.DTOs;
-using Kiccc.Ing.PcPos.MasterPos;
-using Kiccc.Ing.PcPos.ReportHandler;
-using Kiccc.Ing.PcPos.ResponsObject;
-using Kiccc.Ing.PcPos.ServicePos;
 using Microsoft.Win32;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;

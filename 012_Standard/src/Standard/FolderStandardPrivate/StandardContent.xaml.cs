@@ -31,7 +31,7 @@ namespace Standard.FolderStandardPrivate
         public DateTime dateTimeset = new DateTime();
         bool flagTypeShow = false;//اگر بود نمایش مقادیر آخرین مقدار تعمیرات
         csLanguageManage Lang = new csLanguageManage();
-        DataBase.PayRollBIMEHPRIVATE bimeall = new DataBase.PayRollBIMEHPRIVATE();
+        AccountingDataContext.PayRollBIMEHPRIVATE bimeall = new AccountingDataContext.PayRollBIMEHPRIVATE();
         bool loadischeck = false;
         bool staticwork = false;
         bool percent23DontCalc = false;

@@ -30,7 +30,7 @@ namespace Standard.FolderStandardShiftPrivate
                 // The context is opened before the group check, so a missing group still opens and
                 // disposes a connection object. All inserts and edits stay pending in this one
                 // context until the single SubmitChanges at the end.
-                using (var myAsanDB = new DataBase.Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                using (var myAsanDB = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
                     // A groupId of 0 means no group has been chosen. The method stops here before
                     // any query runs.
@@ -65,7 +65,7 @@ namespace Standard.FolderStandardShiftPrivate
                             // still submitted at the end.
                             try
                             {
-                                var addHokm = new DataBase.PayRollSetShiftPrivate();
+                                var addHokm = new AccountingDataContext.PayRollSetShiftPrivate();
                                 // Saturday shift 1. Only the time of day is compared, so a shift
                                 // that crosses midnight (such as 22:00 to 06:00) fails the
                                 // entry-before-exit rule.

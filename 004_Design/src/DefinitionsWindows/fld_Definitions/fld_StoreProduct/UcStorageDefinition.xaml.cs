@@ -43,7 +43,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
         ListView lsvStore;
         int indexlsv;
         List<csStorage> LstStoragee;
-        DataBase.AccountingDataContext.Storage allStorage;
+        AccountingDataContext.Storage allStorage;
         csLanguageManage Lang = new csLanguageManage();
         public ucStorageDefinition()
             : this(null)
@@ -98,7 +98,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
         /// failure during setup leaves the control built with default texts.
         /// </summary>
         public ucStorageDefinition(DockPanel _dkpMain, bool _Edit, TabControl _tbcMain, string _TabName, int _storeID,
-            List<csStorage> _LstStoragee, DataBase.AccountingDataContext.Storage _allStorege = null)
+            List<csStorage> _LstStoragee, AccountingDataContext.Storage _allStorege = null)
         {
             InitializeComponent();
             try

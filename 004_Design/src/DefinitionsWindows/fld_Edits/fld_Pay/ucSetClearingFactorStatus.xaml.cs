@@ -38,7 +38,6 @@ using SharedDLL.fld_ControlClass.fld_Bank;
 using SharedDLL.fld_ControlClass.fld_Cash;
 using telegram.winUserMessages;
 using DataBase.ClassSettings;
-using AccountingDataContext = DataBase.AccountingDataContext;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {

@@ -30,7 +30,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         /// unit. A unit id that is null or 0 is skipped, so a product with only a first unit yields
         /// one entry and a product with none yields an empty list.
         /// </summary>
-        private List<ClassFactorDetail.csSelectUnit> SetUnitList(DataBase.Product product, List<DataBase.Unit> lstAllUnit)
+        private List<ClassFactorDetail.csSelectUnit> SetUnitList(AccountingDataContext.Product product, List<AccountingDataContext.Unit> lstAllUnit)
         {
             List<ClassFactorDetail.csSelectUnit> lstscmb = new List<ClassFactorDetail.csSelectUnit>();
             try

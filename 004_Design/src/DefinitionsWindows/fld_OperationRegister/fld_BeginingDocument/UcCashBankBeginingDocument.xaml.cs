@@ -459,7 +459,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         List<Asan.Bank> lstBank6 = new List<Asan.Bank>();
         List<Asan.Rozname> lstRozname = new List<Asan.Rozname>();
         private List<Asan.BankName> lstBankName6 = new List<Asan.BankName>();
-        private List<DataBase.Bank> lstOwnBank7 = new List<DataBase.Bank>();
+        private List<AccountingDataContext.Bank> lstOwnBank7 = new List<AccountingDataContext.Bank>();
 
         long BankCoding()
         {

@@ -198,7 +198,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 if (Edit && grdOwnerCheck.SelectedItem != null && !isReport)
                     if ((grdOwnerCheck.SelectedItem as csOwnerDocument).CheckID != 0)
                     {
-                        DataBase.Check c = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Checks.Where
+                        AccountingDataContext.Check c = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Checks.Where
                             (w => w.Check_ID == (grdOwnerCheck.SelectedItem as csOwnerDocument).CheckID && (w.Check_Recycle == null || w.Check_Recycle == false)).FirstOrDefault();
 
                         if (c != null && (c.Check_ReferID == 22 && c.Check_ReferID != null))

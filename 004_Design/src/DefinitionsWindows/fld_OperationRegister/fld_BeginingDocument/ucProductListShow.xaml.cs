@@ -32,7 +32,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         csLanguageManage Lang = new csLanguageManage();
         int counttt = 0;
 
-        List<DataBase.Product> lstProductGartevel7 = new List<DataBase.Product>();
+        List<AccountingDataContext.Product> lstProductGartevel7 = new List<AccountingDataContext.Product>();
         string GartevelAddress = "";
         /// <summary>
         /// The old product list is loaded into the grid as soon as the control is created.
@@ -197,7 +197,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // Stores with Code 1 or an empty name are not copied.
                 if (item.Code != 1 && item.Name != "")
                 {
-                    DataBase.Storage sg = new DataBase.Storage();
+                    AccountingDataContext.Storage sg = new AccountingDataContext.Storage();
                     sg.Storage_Name = item.Name;
                     
                     sg.Storage_DateSet = DateTime.Now;
@@ -217,7 +217,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         //save company
         private int companySave()
         {
-           DataBase.Company cmp= DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Companies.FirstOrDefault();
+           AccountingDataContext.Company cmp= DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Companies.FirstOrDefault();
            // A company is created only when the table is empty. It is then re-read to obtain its
            // generated ID, and every imported product gets that ID.
            if (cmp == null)
@@ -238,8 +238,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         private void FillAnbarlistasn7()
         {
             
-            List<DataBase.Storage> lstanbar = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Storages.ToList();
-            foreach (DataBase.Storage item in lstanbar)
+            List<AccountingDataContext.Storage> lstanbar = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Storages.ToList();
+            foreach (AccountingDataContext.Storage item in lstanbar)
             {
                 // Stores are matched by name. Any store in the new database whose name equals an
                 // old store's name is mapped, and with duplicate old names the first one wins.
@@ -256,14 +256,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                List<DataBase.Unit> lstunit = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Units.ToList();
+                List<AccountingDataContext.Unit> lstunit = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Units.ToList();
                 foreach (Gartevel.VahedKala item in lstGartevel6Vahed)
                 {
                     bool exitstvahed = lstunit.Any(w => w.Unit_Unit == item.Vahed.ToString());
                     // Empty unit names and units already present by name are skipped.
                     if (item.Vahed != "" && !exitstvahed)
                     {
-                        DataBase.Unit d = new DataBase.Unit();
+                        AccountingDataContext.Unit d = new AccountingDataContext.Unit();
                         d.Unit_Unit = item.Vahed;
                         DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Units.InsertOnSubmit(d);
                     }
@@ -272,7 +272,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
                 // The units are re-read after submit so the newly generated Unit_IDs can be paired
                 // with the old IDs by name.
-                List<DataBase.Unit> lstunit7 = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Units.ToList();
+                List<AccountingDataContext.Unit> lstunit7 = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.Units.ToList();
 
                 foreach (var item in lstunit7)
                 {

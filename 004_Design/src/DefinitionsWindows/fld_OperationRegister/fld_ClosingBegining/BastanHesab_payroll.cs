@@ -743,7 +743,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         {
             try
             {
-                List<DataBase.PayRollSettingSystem> pay = asan_dbAsan7.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_Recycle == null || w.SETTINGSYSTEM_Recycle == false).ToList();
+                List<AccountingDataContext.PayRollSettingSystem> pay = asan_dbAsan7.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_Recycle == null || w.SETTINGSYSTEM_Recycle == false).ToList();
                 using (PayRollDataContext.PayRollDataContextDataContext _dbConNew = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(4, _ConnectionStringNew) as PayRollDataContext.PayRollDataContextDataContext)
                 {
                     foreach (var item in pay)
@@ -846,7 +846,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         /// </summary>
         public void FillShiftAndDevice(string _ConnectionStringNew)
         {
-            List<DataBase.PayRollIpAddress> ipaddres = asan_dbAsan7.PayRollIpAddresses.ToList();
+            List<AccountingDataContext.PayRollIpAddress> ipaddres = asan_dbAsan7.PayRollIpAddresses.ToList();
             using (AccountingDataContext.AccountingDataContextDataContext _dbConNew = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, _ConnectionStringNew) as AccountingDataContext.AccountingDataContextDataContext)
             {
                 foreach (var item in ipaddres)

@@ -30,7 +30,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
 
         private SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
 
-        private DataBase.AccountingDataContext.CurrencyOrder OrderCurrency;
+        private AccountingDataContext.CurrencyOrder OrderCurrency;
 
         /// <summary>
         /// The parent must be non-null, because LoadCurrencyOrder calls its SearchOrders at the end

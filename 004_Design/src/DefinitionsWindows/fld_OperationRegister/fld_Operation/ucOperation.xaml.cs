@@ -34,9 +34,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
         private List<csBankOperation> lstBanks;
         public static List<csOperation> lstAllOperation = new List<csOperation>();
 
-        private List<DataBase.CodeConfig> LstCodeConfig = new List<DataBase.CodeConfig>();
-        private List<DataBase.Bank> LstBank = new List<DataBase.Bank>();
-        private List<DataBase.Check> LstCheck = new List<DataBase.Check>();
+        private List<AccountingDataContext.CodeConfig> LstCodeConfig = new List<AccountingDataContext.CodeConfig>();
+        private List<AccountingDataContext.Bank> LstBank = new List<AccountingDataContext.Bank>();
+        private List<AccountingDataContext.Check> LstCheck = new List<AccountingDataContext.Check>();
 
         private decimal Transfer_IDcode = -1;
 
@@ -47,7 +47,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
         public static List<int> lstPassedCheckID = new List<int>();
         public static List<int> lstOwnerCheckID = new List<int>();
 
-        private List<DataBase.RecivePayment> LstRecivePayment = new List<DataBase.RecivePayment>();
+        private List<AccountingDataContext.RecivePayment> LstRecivePayment = new List<AccountingDataContext.RecivePayment>();
         private List<ShowMessageAccounting> LstMessagge = new List<ShowMessageAccounting>();
 
         //سورس پاپ آپ حساب ها

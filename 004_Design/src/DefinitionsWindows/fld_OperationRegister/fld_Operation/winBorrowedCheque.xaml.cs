@@ -1008,7 +1008,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
         {
 
             bool IsFast = false;
-            DataBase.SettingsGeneral setting = null;
+            AccountingDataContext.SettingsGeneral setting = null;
             try
             {
 

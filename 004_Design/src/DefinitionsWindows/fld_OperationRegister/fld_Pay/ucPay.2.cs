@@ -5,7 +5,6 @@ using Design.fld_print;
 using Design.Print_Layouts;
 using DevExpress.Xpf.Grid;
 using FarsiLibrary.Utils;
-using RestSharp.Contrib;
 using SettingPayroll.Class.Class;
 using SharedDLL;
 using SharedDLL.AccountingGeneral;
@@ -46,7 +45,6 @@ using Telegram.Bot.Types.ReplyMarkups;
 using SharedDLL.DocumentEngine.DeleteOperation;
 using SharedDLL.DocumentEngine.UpdateOperation;
 using Asanweb.BellCenter.WebService;
-using Telegram.Bot.Types.InputFiles;
 using Design.DefinitionsWindows.fld_Operations;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay

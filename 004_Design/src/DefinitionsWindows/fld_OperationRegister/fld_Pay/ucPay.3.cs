@@ -11,7 +11,6 @@ using Design.DefinitionsWindows.fld_OperationRegister_Method;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
 using Design.ReportSamples;
 using Design.SharedClasses;
-using AccountingDataContext=AccountingDataBase.AccountingDataContext;
 using DataBaseFormClassDataContext=Report.SQLReport.Classess.DataBaseFormClassDataContext;
 using Design.ReportSamples.Classes;
 using growerp.GenveralChild;

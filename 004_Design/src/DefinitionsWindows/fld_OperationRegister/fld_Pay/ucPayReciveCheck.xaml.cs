@@ -20,7 +20,6 @@ using Design.DefinitionsWindows.fld_OperationRegister_Method;
 using Design.PublicUserControl.fld_AccountDocument;
 using SharedDLL.MultiLingual;
 using PrintClasses;
-using AccountingDataContext = AccountingDataBase.AccountingDataContext;
 using DataBaseFormClassDataContext = Report.SQLReport.Classess.DataBaseFormClassDataContext;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq;

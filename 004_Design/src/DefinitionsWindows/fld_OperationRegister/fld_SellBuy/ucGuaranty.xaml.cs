@@ -203,7 +203,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// </summary>
         public decimal GetGuarantyPrice(int idSerial)
         {
-            List<DataBase.Guaranty> Guaranty = null;
+            List<AccountingDataContext.Guaranty> Guaranty = null;
             try
             {
                 Guaranty = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Guaranties.Where(w=>w.Guaranty_SerialID == SerialID && (w.Guaranty_Recycle == false || w.Guaranty_Recycle == null)).ToList();
@@ -270,7 +270,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
             try
             {
-                DataBase.Guaranty guaranty = new DataBase.Guaranty();
+                AccountingDataContext.Guaranty guaranty = new AccountingDataContext.Guaranty();
 
                 guaranty.Guaranty_StartDate = StartDateGuaranty;
                 guaranty.Guaranty_DateSet = DateTime.Now;

@@ -279,7 +279,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// Builds the unit choices for a product in the order first, second, third. A unit ID that
         /// is null or 0 is left out. A unit title is null when it is not in lstAllUnit.
         /// </summary>
-        private List<ClassFactorDetail.csSelectUnit> SetUnitList(DataBase.Product product, List<DataBase.Unit> lstAllUnit)
+        private List<ClassFactorDetail.csSelectUnit> SetUnitList(AccountingDataContext.Product product, List<AccountingDataContext.Unit> lstAllUnit)
         {
             List<ClassFactorDetail.csSelectUnit> res = new List<ClassFactorDetail.csSelectUnit>();
             try

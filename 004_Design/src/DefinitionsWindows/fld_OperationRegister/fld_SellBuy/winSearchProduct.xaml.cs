@@ -21,7 +21,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         private bool IsFactorFast = false;
         bool Can_Select_Negative_product = true;
         bool Can_Discount_product = true;
-        List<DataBase.Product> lstProduct = new List<DataBase.Product>();
+        List<AccountingDataContext.Product> lstProduct = new List<AccountingDataContext.Product>();
 
         public object frmPass;
         private long? Product_Id = 0;

@@ -879,18 +879,18 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
         {
             try
             {
-                List<DataBase.MultiProduceNavigation> lsMultiProduceNavigation = gartevel_dbGartevel7.MultiProduceNavigations.Where(w => w.MultiProduceNavigation_MulProHeaderID == mulHeaderid).ToList();
-                List<DataBase.MultiProduceDetail> lsMultiProduceDetail = gartevel_dbGartevel7.MultiProduceDetails.Where(w => w.MultiProduceDetail_MulProdHeaderID == mulHeaderid).ToList();
+                List<AccountingDataContext.MultiProduceNavigation> lsMultiProduceNavigation = gartevel_dbGartevel7.MultiProduceNavigations.Where(w => w.MultiProduceNavigation_MulProHeaderID == mulHeaderid).ToList();
+                List<AccountingDataContext.MultiProduceDetail> lsMultiProduceDetail = gartevel_dbGartevel7.MultiProduceDetails.Where(w => w.MultiProduceDetail_MulProdHeaderID == mulHeaderid).ToList();
                 if (formcode != 3)
                 {
-                    DataBase.MultiProduceHeader multiproduce_header = gartevel_dbGartevel7.MultiProduceHeaders.Where(w => w.MultiProduceHeader_ID == mulHeaderid).FirstOrDefault();
+                    AccountingDataContext.MultiProduceHeader multiproduce_header = gartevel_dbGartevel7.MultiProduceHeaders.Where(w => w.MultiProduceHeader_ID == mulHeaderid).FirstOrDefault();
                     txtTitleFormProduce.Text = multiproduce_header.MultiProduceHeader_Title;
                     // Loads all produce headers and details into memory before joining with the
                     // lists already fetched.
-                    List<DataBase.ProduceHeader> getheaderproduce = (from ph in gartevel_dbGartevel7.ProduceHeaders.ToList()
+                    List<AccountingDataContext.ProduceHeader> getheaderproduce = (from ph in gartevel_dbGartevel7.ProduceHeaders.ToList()
                                                                      join m in lsMultiProduceDetail on (int?)ph.ID equals m.MultiProduceDetail_ProduceHeaderID
                                                                      select ph).ToList();
-                    List<DataBase.ProduceDetail> getdetailproduce = (from pd in gartevel_dbGartevel7.ProduceDetails.ToList()
+                    List<AccountingDataContext.ProduceDetail> getdetailproduce = (from pd in gartevel_dbGartevel7.ProduceDetails.ToList()
                                                                      join phd in getheaderproduce on pd.ProduceDetail_HeaderID equals (int?)phd.ID
                                                                      select pd).ToList();
                     foreach (var item in lsMultiProduceDetail)
@@ -922,8 +922,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
                             // Name.Substring(1) strips the "b" prefix set in AddBtnCl to get back
                             // the stored detail ID.
                             int Tag = int.Parse((convProduce.Children[i] as Button).Name.Substring(1));
-                            List<DataBase.MultiProduceNavigation> list = lsMultiProduceNavigation.Where(w => w.MultiProduceNavigation_FromMulProDetailID == Tag).ToList();
-                            foreach (DataBase.MultiProduceNavigation item in list)
+                            List<AccountingDataContext.MultiProduceNavigation> list = lsMultiProduceNavigation.Where(w => w.MultiProduceNavigation_FromMulProDetailID == Tag).ToList();
+                            foreach (AccountingDataContext.MultiProduceNavigation item in list)
                             {
                                 for (int k = 0; k < convProduce.Children.Count; k++)
                                 {
@@ -969,8 +969,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
                         {
 
                             int Tag = int.Parse((convProduce.Children[i] as Button).Name.Substring(1));
-                            List<DataBase.MultiProduceNavigation> list = lsMultiProduceNavigation.Where(w => w.MultiProduceNavigation_FromMulProDetailID == Tag).ToList();
-                            foreach (DataBase.MultiProduceNavigation item in list)
+                            List<AccountingDataContext.MultiProduceNavigation> list = lsMultiProduceNavigation.Where(w => w.MultiProduceNavigation_FromMulProDetailID == Tag).ToList();
+                            foreach (AccountingDataContext.MultiProduceNavigation item in list)
                             {
                                 for (int k = 0; k < convProduce.Children.Count; k++)
                                 {

@@ -23,7 +23,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
         bool flagLoad = false;
         int rdoCheckrdNum = 0;
         List<csProduceList> produceList = new List<csProduceList>();
-        List<DataBase.LineProduce> litmul = new List<DataBase.LineProduce>();
+        List<AccountingDataContext.LineProduce> litmul = new List<AccountingDataContext.LineProduce>();
         int countrow = 1;
         #endregion
         public UcMultiProducReglist()

@@ -94,10 +94,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
 		private List<int> lstNoAccessCustomerID;
 		private List<long> lstNoAccessCustomerCoding;
 		private int BankID = -1;
-		private List<Bank> Bank = new List<DataBase.Bank>();
-		private List<Cash> Cash = new List<DataBase.Cash>();
-		private List<Customer> LstCustomer = new List<DataBase.Customer>();
-		private List<DataBase.Check> Check = new List<DataBase.Check>();
+		private List<Bank> Bank = new List<AccountingDataContext.Bank>();
+		private List<Cash> Cash = new List<AccountingDataContext.Cash>();
+		private List<Customer> LstCustomer = new List<AccountingDataContext.Customer>();
+		private List<AccountingDataContext.Check> Check = new List<AccountingDataContext.Check>();
 		private List<BankOperationDetail> lstBankDetail = new List<BankOperationDetail>();
 		private bool ShowNoAccessOption = false;
 		private bool flagDate = false;

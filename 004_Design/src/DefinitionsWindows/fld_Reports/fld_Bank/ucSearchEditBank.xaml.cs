@@ -16,10 +16,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank {
     /// </summary>
     public class ucSearchEditBank : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
 
-        private List<DataBase.Bank> BankMem = new List<DataBase.Bank>();
-        private List<DataBase.Cash> CashMem = new List<DataBase.Cash>();
-        private List<DataBase.Customer> CustomerMem = new List<DataBase.Customer>();
-        private List<DataBase.Check> CheckMem = new List<DataBase.Check>();
+        private List<AccountingDataContext.Bank> BankMem = new List<AccountingDataContext.Bank>();
+        private List<AccountingDataContext.Cash> CashMem = new List<AccountingDataContext.Cash>();
+        private List<AccountingDataContext.Customer> CustomerMem = new List<AccountingDataContext.Customer>();
+        private List<AccountingDataContext.Check> CheckMem = new List<AccountingDataContext.Check>();
         private readonly RoutedUICommand changedIndex;
         private SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
         private int atf = 15;
@@ -120,8 +120,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank {
                     filter += "(BankOperation_Date >= @0 and BankOperation_Date <= @1)";
                 }
 
-                IQueryable<DataBase.BankOperation> editedOperations = DataBase.ClassDataBaseAsan7.asan_dbAsan7.BankOperations.Where(w => w.BankOperation_Recycle == true && (w.BankOperation_EditID == 0 || w.BankOperation_EditID == null));
-                List<DataBase.BankOperation> operations;
+                IQueryable<AccountingDataContext.BankOperation> editedOperations = DataBase.ClassDataBaseAsan7.asan_dbAsan7.BankOperations.Where(w => w.BankOperation_Recycle == true && (w.BankOperation_EditID == 0 || w.BankOperation_EditID == null));
+                List<AccountingDataContext.BankOperation> operations;
                 if (filter != "")
                 {
                     object[] dateArgs = new object[] { startDate ?? default(DateTime), endDate ?? DateTime.Now.AddYears(100) };
@@ -134,13 +134,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank {
                     operations = editedOperations.Skip(skip).Take(RowCount).ToList();
                 }
 
-                IEnumerable<DataBase.AccountingDocument> documents = DataBase.ClassDataBaseAsan7.asan_dbAsan7.AccountingDocuments.Where(w => w.AccountingDocument_Recycle == true);
+                IEnumerable<AccountingDataContext.AccountingDocument> documents = DataBase.ClassDataBaseAsan7.asan_dbAsan7.AccountingDocuments.Where(w => w.AccountingDocument_Recycle == true);
                 List<csBankOperationReport> report = operations.Join(documents,
                     operation => operation.BankOperation_AccDocumentID,
                     document => (int?)document.AccountingDocument_ID,
                     (operation, document) =>
                     {
-                        DataBase.BankOperationDetail firstDetail = operation.BankOperationDetails.First();
+                        AccountingDataContext.BankOperationDetail firstDetail = operation.BankOperationDetails.First();
                         return new csBankOperationReport
                         {
                             Date = operation.BankOperation_Date ?? default(DateTime),
@@ -170,8 +170,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank {
         public string CreateHeaderDescription(int refer, int BankId, string transactionNumber, int CheckId, int CustomerId, decimal Number)
         {
             string result = "";
-            DataBase.Bank bank;
-            DataBase.Customer customer;
+            AccountingDataContext.Bank bank;
+            AccountingDataContext.Customer customer;
             try
             {
                 switch (refer)
@@ -189,7 +189,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank {
                         break;
                     case 25:
                         bank = BankMem.FirstOrDefault(w => w.Bank_ID == BankId);
-                        DataBase.Check check = CheckMem.FirstOrDefault(w => w.Check_ID == CheckId);
+                        AccountingDataContext.Check check = CheckMem.FirstOrDefault(w => w.Check_ID == CheckId);
                         if (bank != null && check != null)
                         {
                             if (bank.Bank_Branch != "")
@@ -231,7 +231,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank {
                         }
                         break;
                     case 19:
-                        DataBase.Cash cash = CashMem.FirstOrDefault(c => c.Cash_ID == CustomerId);
+                        AccountingDataContext.Cash cash = CashMem.FirstOrDefault(c => c.Cash_ID == CustomerId);
                         if (cash != null)
                             result = string.Format("{0} ----- " + Lang.ChangLanguage("General.HarvestingBank", "برداشت از بانک"), cash.Cash_Name);
                         break;

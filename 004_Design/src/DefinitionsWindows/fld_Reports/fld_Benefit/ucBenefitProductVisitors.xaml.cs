@@ -123,8 +123,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Benefit
             {
                 // Cleared first so a second call does not duplicate buttons or Click handlers.
                 stpPrint.Children.Clear();
-                List<DataBase.ReportFile> lst1 = DataBase.ClassDataBaseGartevel7.Attachment_DataBase.ReportFiles.Where(p => p.Report_Active == true && p.Report_Referid == atfReport).OrderBy(p => p.Report_Pri).ToList();
-                foreach (DataBase.ReportFile repAtf in lst1)
+                List<AccountingDataContext.ReportFile> lst1 = DataBase.ClassDataBaseGartevel7.Attachment_DataBase.ReportFiles.Where(p => p.Report_Active == true && p.Report_Referid == atfReport).OrderBy(p => p.Report_Pri).ToList();
+                foreach (AccountingDataContext.ReportFile repAtf in lst1)
                 {
                     // The tag is the stored file name up to its first dot plus the report ID, e.g.
                     // "Benefit.mrt" with ID 7 gives "Benefit7.mrt"; a name with no dot makes

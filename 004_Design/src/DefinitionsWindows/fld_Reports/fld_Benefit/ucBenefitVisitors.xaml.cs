@@ -38,8 +38,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Benefit
                 // Layouts are read from the attachment database by reference 44, the same set the
                 // product screen uses, ordered by Report_Pri so the first button is the default
                 // print.
-                List<DataBase.ReportFile> lst1 = DataBase.ClassDataBaseGartevel7.Attachment_DataBase.ReportFiles.Where(p => p.Report_Active == true && p.Report_Referid == atfReport).OrderBy(p => p.Report_Pri).ToList();
-                foreach (DataBase.ReportFile repAtf in lst1)
+                List<AccountingDataContext.ReportFile> lst1 = DataBase.ClassDataBaseGartevel7.Attachment_DataBase.ReportFiles.Where(p => p.Report_Active == true && p.Report_Referid == atfReport).OrderBy(p => p.Report_Pri).ToList();
+                foreach (AccountingDataContext.ReportFile repAtf in lst1)
                 {
                     stpPrint.Children.Add(new Button()
                     {

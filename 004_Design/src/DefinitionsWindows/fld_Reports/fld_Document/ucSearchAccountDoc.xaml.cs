@@ -433,7 +433,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Document
             // Lists active templates whose Report_Referid equals atf, in Report_Pri order. The
             // first one is what the main print button uses.
             var item = DataBase.ClassDataBaseAsan7.Attachment_DataBase.ReportFiles.Where(p => p.Report_Active == true && p.Report_Referid == atf).OrderBy(p => p.Report_Pri).ToList();
-            foreach (DataBase.ReportFile ri in item)
+            foreach (AccountingDataContext.ReportFile ri in item)
             {
                 stpPrint.Children.Add(new Button()
                 {

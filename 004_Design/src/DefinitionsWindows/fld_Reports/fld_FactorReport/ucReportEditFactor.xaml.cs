@@ -13,12 +13,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         /// </summary>
         int FactorID = 0;
 
-        System.Collections.Generic.List<DataBase.Factor> lstALlFactor = new System.Collections.Generic.List<DataBase.Factor>();
+        System.Collections.Generic.List<AccountingDataContext.Factor> lstALlFactor = new System.Collections.Generic.List<AccountingDataContext.Factor>();
         /// <summary>
         /// Holds at most the recycled record found at the end of the chain; a count of 1 marks the
         /// whole factor as deleted.
         /// </summary>
-        System.Collections.Generic.List<DataBase.Factor> lstALlFactorDel = new System.Collections.Generic.List<DataBase.Factor>();
+        System.Collections.Generic.List<AccountingDataContext.Factor> lstALlFactorDel = new System.Collections.Generic.List<AccountingDataContext.Factor>();
         /// <summary>
         /// Loaded can fire again when the control is re-added to the visual tree; this flag keeps
         /// the history from being built and logged twice.

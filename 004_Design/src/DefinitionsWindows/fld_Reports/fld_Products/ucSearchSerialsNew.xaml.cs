@@ -285,7 +285,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
             {
                 stpPrint.Children.Clear();
                 var r = ClassDataBaseAsan7.Attachment_DataBase.ReportFiles.Where(p => p.Report_Active == true && p.Report_Referid == atf).OrderBy(p => p.Report_Pri).ToList();
-                foreach (DataBase.ReportFile reportFile in r)
+                foreach (AccountingDataContext.ReportFile reportFile in r)
                 {
                     Button mn = new Button();
                     mn.Content = reportFile.Report_Title;
@@ -340,7 +340,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                     List<SharedDLL.fld_ControlClass.fld_Product.csSerialInfoNew> li = new List<SharedDLL.fld_ControlClass.fld_Product.csSerialInfoNew>();
                     DataBase.fld_Report.csCompanyReport comp = new DataBase.fld_Report.csCompanyReport();
                     var header = new DataBase.fld_Report.csHeaderReport("", null, "", null, (DataBase.ClassDataBaseAsan7.UserName ?? ""));
-                    DataBase.Company com =
+                    AccountingDataContext.Company com =
                             DataBase.ClassDataBaseAsan7.asan_dbAsan7.Companies.Where(w => w.Company_ID == DataBase.ClassDataBaseAsan7.CompanyID)
                                 .FirstOrDefault();
 

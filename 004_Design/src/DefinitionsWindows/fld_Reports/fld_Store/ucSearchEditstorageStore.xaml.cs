@@ -398,7 +398,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
         {
 
         }
-        private List<DataBase.Havale> lstALlHavale = new List<DataBase.Havale>();
+        private List<AccountingDataContext.Havale> lstALlHavale = new List<AccountingDataContext.Havale>();
         /// <summary>
         /// Follows the chain of vouchers whose Havale_EditID points at the previous one, appending
         /// each in order. The list is never cleared here, so repeated calls add to it.

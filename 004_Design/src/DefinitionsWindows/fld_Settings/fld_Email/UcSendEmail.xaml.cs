@@ -40,7 +40,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
         /// </summary>
         static MailMessage message = new MailMessage();
         String emailAddress = "";
-        List<DataBase.EmailUser> emaillst = new List<DataBase.EmailUser>();
+        List<AccountingDataContext.EmailUser> emaillst = new List<AccountingDataContext.EmailUser>();
         public UcSendEmail()
         {
             InitializeComponent();

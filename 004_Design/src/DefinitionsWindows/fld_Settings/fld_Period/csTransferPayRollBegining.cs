@@ -58,7 +58,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
             {
                 // This replaces the shared global context with the old period. Every later read
                 // through ClassDataBaseAsan7 in this class takes its data from the old database.
-                ClassDataBaseAsan7.asan_dbAsan7 = new DataBase.Asan_dbAsan7(ConnectionStringOld);
+                ClassDataBaseAsan7.asan_dbAsan7 = new Asan_dbAsan7(ConnectionStringOld);
                 var codeconfigID = new GetBeginingDocument().GetCodeConfigCustomerID();
                 // A null id is not rejected here; it passes and becomes 0 below. Only an explicit
                 // 0 stops the transfer, before anything is written.
@@ -993,7 +993,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
             // the whole transfer.
             if (ucprogressBar != null) ucprogressBar.SetProgress(10, "انتقال دستگاه", false, 1);
 
-            List<DataBase.PayRollIpAddress> ip = ClassDataBaseAsan7.asan_dbAsan7.PayRollIpAddresses.ToList();
+            List<AccountingDataContext.PayRollIpAddress> ip = ClassDataBaseAsan7.asan_dbAsan7.PayRollIpAddresses.ToList();
             using (AccountingDataContext.AccountingDataContextDataContext db = new GetContaxt().GetContaxta(1, _ConnectionStringNew) as AccountingDataContext.AccountingDataContextDataContext)
             {
 

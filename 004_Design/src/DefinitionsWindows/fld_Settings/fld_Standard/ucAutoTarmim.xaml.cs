@@ -804,14 +804,14 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                       group fd by new { fd.FactorDetail_ProductID, fd.FactorDetail_StoreID } into grp
                                       select new { PID = grp.FirstOrDefault().FactorDetail_ProductID, SID = grp.FirstOrDefault().FactorDetail_StoreID, grp }).ToList();
 
-                var newStoreProducts = new List<DataBase.StoreProduct>();
+                var newStoreProducts = new List<AccountingDataContext.StoreProduct>();
                 newStoreProducts = (from gd in groupedDetails
                                     join sp in StoreProduct
                                     on new { pid = gd.PID, sid = gd.SID } equals new { pid = sp.StoreProduct_ProductID, sid = sp.StoreProduct_StorageID }
                                     into dAll
                                     from o in dAll.DefaultIfEmpty()
                                     where o == null
-                                    select new DataBase.StoreProduct
+                                    select new AccountingDataContext.StoreProduct
                                     {
                                         StoreProduct_ProductID = gd.PID,
                                         StoreProduct_StorageID = gd.SID,
@@ -831,7 +831,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     bulkCopy.ColumnMappings.Add("StoreProduct_Count", "StoreProduct_Count");
                     bulkCopy.ColumnMappings.Add("StoreProduct_USID", "StoreProduct_USID");
                     bulkCopy.ColumnMappings.Add("StoreProduct_DateSet", "StoreProduct_DateSet");
-                    using (var reader = new DataBase.Class.ObjectDataReader<DataBase.StoreProduct>(newStoreProducts))
+                    using (var reader = new DataBase.Class.ObjectDataReader<AccountingDataContext.StoreProduct>(newStoreProducts))
                     {
                         bulkCopy.WriteToServer(reader);
                     }
@@ -903,8 +903,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                  }).ToList();
                 lstAllResult.AddRange(allResult);
 
-                DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts.UpdateBatch(DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts, x => new DataBase.StoreProduct { StoreProduct_Count = x.StoreProduct_Count });
-                DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts.UpdateBatch(DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts, x => new DataBase.StoreProduct { StoreProduct_Count = x.StoreProduct_Count });
+                DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts.UpdateBatch(DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts, x => new AccountingDataContext.StoreProduct { StoreProduct_Count = x.StoreProduct_Count });
+                DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts.UpdateBatch(DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts, x => new AccountingDataContext.StoreProduct { StoreProduct_Count = x.StoreProduct_Count });
 
                 DataBase.ClassDataBaseAsan7.asan_dbAsan7.SubmitChanges();
             }

@@ -14,12 +14,12 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Edit
     /// </summary>
     public partial class ucEditUsers : System.Windows.Controls.UserControl
     {
-        DataBase.User user;
+        AccountingDataContext.User user;
         System.Windows.Controls.TabControl tbc;
         System.Windows.Controls.TabItem tbcitem;
         bool delete = false;
         System.Windows.Controls.ListView lsvUser;
-        System.Collections.Generic.List<DataBase.AccessUser> lstAccess;
+        System.Collections.Generic.List<AccountingDataContext.AccessUser> lstAccess;
 
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
         public ucEditUsers()

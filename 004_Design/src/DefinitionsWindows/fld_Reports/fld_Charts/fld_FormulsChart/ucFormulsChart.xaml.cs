@@ -20,12 +20,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_FormulsChart
         DateTime Startd = new DateTime();
         DateTime EndDatet = new DateTime();
 
-        List<DataBase.FactorDetail> lstSaleBuy = new List<DataBase.FactorDetail>();
+        List<AccountingDataContext.FactorDetail> lstSaleBuy = new List<AccountingDataContext.FactorDetail>();
         System.Globalization.PersianCalendar persinacalender = new System.Globalization.PersianCalendar();
         List<SeriesPoint> lstpointSeries = new List<SeriesPoint>();
-        List<DataBase.Customer> customerBedBes = new List<DataBase.Customer>();
-        List<DataBase.Coding> lstCustomer = new List<DataBase.Coding>();
-        List<DataBase.Formul> formulList = new List<DataBase.Formul>();
+        List<AccountingDataContext.Customer> customerBedBes = new List<AccountingDataContext.Customer>();
+        List<AccountingDataContext.Coding> lstCustomer = new List<AccountingDataContext.Coding>();
+        List<AccountingDataContext.Formul> formulList = new List<AccountingDataContext.Formul>();
         bool flagisloaded = false;
         int checktyperdo = 0;
         string SetDisplayName = "";

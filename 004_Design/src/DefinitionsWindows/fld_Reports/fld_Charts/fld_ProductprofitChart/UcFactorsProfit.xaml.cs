@@ -217,10 +217,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
                     // The filter string is appended as text after the fixed date, type and recycle
                     // conditions, and the count query above uses the same conditions, so the total
                     // the pager shows matches the rows paged here.
-                    List<DataBase.Factor> lst = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_FactorDate.Value.Date >= dateStartMin.Date && w.Factor_FactorDate.Value.Date
+                    List<AccountingDataContext.Factor> lst = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_FactorDate.Value.Date >= dateStartMin.Date && w.Factor_FactorDate.Value.Date
                        <= dateEndchoices.Date && w.Factor_ReferID == 2 & (w.Factor_Recycle == false || w.Factor_Recycle == null)).AsQueryable().
                                                     Where(filterprms).Skip(acout).Take(pageitemcount).ToList();
-                    foreach (DataBase.Factor goods in lst)
+                    foreach (AccountingDataContext.Factor goods in lst)
                     {
 
 
@@ -234,10 +234,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
                 {
                     cnt = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_FactorDate.Value.Date >= dateStartMin.Date && w.Factor_FactorDate.Value.Date
                        <= dateEndchoices.Date && w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null)).AsQueryable().Count();
-                    List<DataBase.Factor> lst = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_FactorDate.Value.Date >= dateStartMin.Date && w.Factor_FactorDate.Value.Date
+                    List<AccountingDataContext.Factor> lst = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_FactorDate.Value.Date >= dateStartMin.Date && w.Factor_FactorDate.Value.Date
                       <= dateEndchoices.Date && w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null)).
                         AsQueryable().Skip(acout).Take(pageitemcount).ToList();
-                    foreach (DataBase.Factor goods in lst)
+                    foreach (AccountingDataContext.Factor goods in lst)
                     {
 
 

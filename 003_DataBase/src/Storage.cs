@@ -1,7 +1,0 @@
-namespace DataBase
-{
-    public partial class Storage
-    {
-       
-    }
-}

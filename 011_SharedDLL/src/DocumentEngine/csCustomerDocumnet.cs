@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace SharedDLL.DocumentEngine
+{
+    public class csCustomerDocumnet
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace SharedDLL.fld_ControlClass.fld_Produce
+{
+    public class csProduceDetail
+    {
+        public class StoreProduct
+        {
+        }
+    }
+}

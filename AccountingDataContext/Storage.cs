@@ -1,0 +1,7 @@
+namespace AccountingDataContext
+{
+    public partial class Storage
+    {
+       
+    }
+}
