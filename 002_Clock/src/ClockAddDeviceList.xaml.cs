@@ -24,6 +24,7 @@ using System.Windows.Threading;
 using DataBase;
 using Microsoft.Win32;
 using SharedDLL;
+using GartevelMessageBox = SharedDLL.GartevelMessageBox;
 using Stimulsoft.Report;
 
 namespace Clock

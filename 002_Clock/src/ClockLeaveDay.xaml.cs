@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Data.Linq.SqlClient;
 using System.Data;
 using DataBase;
-using FarsiLibrary.WPF.Commands;
 using System.Text.RegularExpressions;
 using Clock.FolderClockDataGrids;
 using System.Windows.Automation.Provider;
@@ -108,6 +107,26 @@ namespace Clock
             {
                 SharedDLL.ClassExceptions.exeption(ex, "");
             }
+        }
+
+        /// <summary>
+        /// Opens a tab for the picked date, or focuses the one already open for it (tabs are named
+        /// "TI" plus the displayed date without slashes).
+        /// </summary>
+        private void buttonTransfer_Click(object sender, RoutedEventArgs e)
+        {
+            if (DatePickerTransfer.SelectedDateTime == null)
+                return;
+            for (int a = 0; a < TabMain.Items.Count; a++)
+            {
+                if (((CloseableTabItem)TabMain.Items[a]).Name == "TI" + Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", ""))
+                {
+                    ((CloseableTabItem)TabMain.Items[a]).Focus();
+                    return;
+                }
+            }
+            dateTimeset = DatePickerTransfer.SelectedDateTime.Value;
+            AddTabDataGrid();
         }
 
         private void DataGrid1_PreviewKeyDown(object sender, KeyEventArgs e)

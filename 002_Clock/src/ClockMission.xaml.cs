@@ -379,7 +379,7 @@ namespace Clock
                     if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
                         if ((TabMain.Items[i] as CloseableTabItem).IsSelected)
                         {
-                            ((((TabMain.Items[i] as CloseableTabItem).Content) as ContentClockMission).dataGrid1.Focus());
+                            (((TabMain.Items[i] as CloseableTabItem).Content) as ContentClockMission).dataGrid1.Focus();
                             (((TabMain.Items[i] as CloseableTabItem).Content) as ContentClockMission).dataGrid1.SelectedIndex = 0;
                         }
                 }

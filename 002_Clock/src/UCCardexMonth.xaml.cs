@@ -190,7 +190,7 @@ namespace Clock
                         firstDateMonth,
                         lastDateMonth,
                         query.First().PERSONAL_NAME + " " + query.First().PERSONAL_FAMILY,
-                    query.First().PERSONAL_TCOOPERATION.Contains(Lang.ChangLanguage("General.Hour", "ساعت")) ? 1 : 0,
+                    query.First().PERSONAL_TCOOPERATION.Contains(Lang.ChangLanguage("General.Hour", "ساعت")),
                         flagisForlag, this.idEdite,
                         this.flagTypeShow
                         );
@@ -213,7 +213,7 @@ namespace Clock
                              firstDateMonth,
                              lastDateMonth,
                             query.First().PERSONAL_NAME + " " + query.First().PERSONAL_FAMILY,
-                             query.First().PERSONAL_TCOOPERATION.Contains(Lang.ChangLanguage("General.Hour", "ساعت")) ? 1 : 0
+                             query.First().PERSONAL_TCOOPERATION.Contains(Lang.ChangLanguage("General.Hour", "ساعت"))
                             );
                         ButtonAutomationPeer peer = new ButtonAutomationPeer(BTNLoad);
                         IInvokeProvider invokeProv = peer.GetPattern(PatternInterface.Invoke) as IInvokeProvider;

@@ -16,6 +16,7 @@ using System.Windows.Media.Animation;
 using System.ComponentModel;
 using System.Windows.Threading;
 using SharedDLL.TranslateLanguage.Classes;
+using AsanMessageBox = SharedDLL.AsanMessageBox;
 namespace Clock
 {
     /// <summary>

@@ -6,10 +6,8 @@ using System.Windows;
 using System.Data.Linq;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.DocumentEngine;
-using SharedDLL.Enum;
 using SharedDLL;
 using DataBase.Class;
-using DataBase.ClassQuery;
 namespace DataBase
 {
     public class ClassEditionProduce

@@ -8,6 +8,7 @@ namespace DataBase
     using SharedDLL.DocumentEngine;
     using DataBase.Document;
     using SharedDLL.TranslateLanguage.Classes;
+    using ShowMessageAccounting = SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting;
 
     public partial class ClassEditionTables
     {

@@ -21,17 +21,17 @@ namespace DataBase
         /// receipt ID, or 0 if the first insert fails. Any exception is logged and swallowed, so a
         /// failure partway leaves the earlier submitted rows in place.
         /// </summary>
-        public int SaveRecivePayment(out decimal _IdCodeReceive, out List<DataBase.Class.ShowMessageAccounting> _LstHavaleIDcode,
+        public int SaveRecivePayment(out decimal _IdCodeReceive, out List<SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting> _LstHavaleIDcode,
             int CustomerID, int? VisitorID, int USID, decimal FishID, DateTime? Date, int Refer, DateTime DateSet, string Desc,
             List<cslstShowReceive> _LstReceive, List<csListCheckDocument> _LstSaveCheck, int CurrencyID, decimal CurrencyPrice,
             int? EditID = null, decimal? IDCode = null, int DocumentTypeID = 1)
         {
             int ResID = 0;
             _IdCodeReceive = -1;
-            _LstHavaleIDcode = new List<DataBase.Class.ShowMessageAccounting>();
+            _LstHavaleIDcode = new List<SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting>();
             // This placeholder entry is cleared once the receipt row exists, so a caller sees it
             // only when the first insert throws.
-            _LstHavaleIDcode.Add(new Class.ShowMessageAccounting() { AccountingNumber = 1, Title = "1" });
+            _LstHavaleIDcode.Add(new SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting() { AccountingNumber = 1, Title = "1" });
             try
             {
                 RecivePayment _RecivePayment = new RecivePayment();
@@ -69,7 +69,7 @@ namespace DataBase
                 int OperationId = -1;
                 Person _Person;
                 List<cslstShowReceive> _LstCash_Havale = new List<cslstShowReceive>();
-                DataBase.Class.ShowMessageAccounting _Message;
+                SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting _Message;
                 // First() throws when the customer is missing or recycled, and the catch then
                 // returns the ID of a receipt that is already saved.
                 long _CodingPerson = ClassDataBaseAsan7.asan_dbAsan7.Customers.Where(c => c.Customer_ID == CustomerID && (c.Customer_Recycle == null || c.Customer_Recycle == false)).Select(c => c.Customer_Coding.Value).First();
@@ -131,7 +131,7 @@ namespace DataBase
                         _AccountingNumber = _Document.InsertBankHavale(
                          (int)enuDocumentType.BankWithdrawals, _LstPerson, (int)OperationId, prop.Key.Coding.Value, Date.Value,
                           DateSet, CurrencyID, CurrencyPrice, DocumentTypeID);
-                        _Message = new DataBase.Class.ShowMessageAccounting();
+                        _Message = new SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting();
                         _Message.AccountingNumber = _AccountingNumber;
                         _Message.Title = string.Format(Lang.ChangLanguage("Message.HavaleTransfer", "حواله به بانک") + "  {0}", prop.Key.BankName);
                         _LstHavaleIDcode.Add(_Message);
@@ -260,7 +260,7 @@ namespace DataBase
                     string _Detail = Lang.ChangLanguage("PayRoll.ForANumber", "بابت دریافت شماره") + " " + FishID.ToString("0.##");
                     _AccountingNumberReceive = _Document.InsertReceive(_CodingPerson, _RecivePayment.RecivePayment_ID, LstCheckPerformanceID,
                         _LstCash, _LstAsnad, _LstDiscount, Date.Value, DateSet, _Detail, CurrencyID, CurrencyPrice, null,null,1);
-                    _Message = new DataBase.Class.ShowMessageAccounting();
+                    _Message = new SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting();
                     _Message.Title = "دریافت";
                     _Message.AccountingNumber = _AccountingNumberReceive;
                     _LstHavaleIDcode.Add(_Message);

@@ -10,6 +10,7 @@ using SharedDLL;
 using SharedDLL.DocumentEngine;
 using SharedDLL.TranslateLanguage.Classes;
 using Cash = AccountingDataContext.Cash;
+using ShowMessageAccounting = SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting;
 
 #endregion
 

@@ -6,9 +6,10 @@ using System.Data.SqlClient;
 using System.Data;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
-using SharedDLL.sources;
 using System.Windows.Controls;
 using DataBase.Class;
+using static DataBase.ClassDataBaseAsan7;
+using ShowMessageAccounting = SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting;
 
 namespace DataBase
 {

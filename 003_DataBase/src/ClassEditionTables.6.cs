@@ -1,18 +1,14 @@
 using SharedDLL;
-using SharedDLL.Classes;
 using System;
 using System.Collections.Generic;
 using DataBase.Document;
 using System.Linq;
 using DataBase.Class;
-using DataBase.Method.Edition;
-using DataBase.Mapper;
 using System.Transactions;
 using DataBase.fld_Report;
 using System.Data.SqlClient;
 using System.Data;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using DataBase.EAccounting;
 
 namespace DataBase
 {

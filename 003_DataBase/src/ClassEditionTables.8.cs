@@ -2,8 +2,6 @@ using System;
 using System.Data.Linq.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
-using DataBase.OrderAndOffer;
-using DataBase.Class.ClassOrderAndOffer;
 using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
 using DataBase.Document;

@@ -2,10 +2,8 @@ using AccountingDataContext;
 using DataBase;
 using DataBase.Class;
 using DataBase.Document;
-using LinqPost;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
-using SharedDLL.GeneralLog;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;
@@ -15,6 +13,7 @@ using System.Linq;
 using System.Transactions;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
+using ShowMessageAccounting = SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting;
 
 
 namespace DataBase

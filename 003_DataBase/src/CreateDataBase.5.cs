@@ -29,7 +29,7 @@ namespace DataBase
   /// Builds a new company database by copying the kept records of an existing company and
   /// re-linking child rows to the new customer and product keys.
   /// </summary>
-  public  class CreateDataBase
+  public  partial class CreateDataBase
     {
 
 

@@ -6,9 +6,9 @@ using SharedDLL;
 using System.Windows;
 using Microsoft.SqlServer.Management.Smo;
 using SharedDLL.fld_ControlClass.classes;
-using ClassDataBaseAsan7;
 using System.Data.Linq.Mapping;
 using System.Windows.Threading;
+using DatabaseContext = SharedDLL.DatabaseContext;
 
 namespace DataBase
 {

@@ -11,11 +11,10 @@ using SharedDLL;
 using System.IO;
 using System.Data.OleDb;
 using Microsoft.SqlServer.Management.Smo;
+using User = AccountingDataContext.User;
 using Report;
-using Telerik.Windows.Controls.Navigation;
 
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
-using ExtentDataBase.Model;
 namespace DataBase
 {
     public partial class CreateDataBase
@@ -1177,7 +1176,7 @@ namespace DataBase
                     // The new connection object is discarded. SMO uses the already open
                     // SQLConstring, which is closed after this block.
                     SQLConstring5 = SQLConstring;
-                    Microsoft.SqlServer.Management.Smo.Server srv = new Microsoft.SqlServer.Management.Smo.Server(new Microsoft.SqlServer.Management.Common.ServerConnection(SQLConstring5));
+                    Microsoft.SqlServer.Management.Smo.Server srv = new Microsoft.SqlServer.Management.Smo.Server(new Microsoft.SqlServer.Management.Common.ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(ClassDataBaseAsan7.ConnectionString)));
                     srv.ConnectionContext.ExecuteNonQuery(script);
                 }
                 catch (Exception ex)

@@ -1,4 +1,5 @@
 using Microsoft.SqlServer.Management.Smo;
+using User = AccountingDataContext.User;
 using DataBase.Class;
 using System;
 using System.Collections.Generic;
@@ -7,7 +8,6 @@ using System.Windows;
 using SharedDLL;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
-using SharedDLL.ClassLibrary;
 using SharedDLL.fld_ControlClass.classes;
 using System.Data.SqlClient;
 using Report;
@@ -15,7 +15,6 @@ using AutoMapper;
 using System.IO;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using LinqPost;
 
 namespace DataBase
 {
@@ -3189,7 +3188,7 @@ end";
                     myConn2 = myConn;
                     // The script runs through SMO's ServerConnection, which splits the text on GO
                     // batch separators, something a plain SqlCommand does not do.
-                    Server server = new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(myConn2));
+                    Server server = new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(ClassDataBaseAsan7.ConnectionString)));
                     server.ConnectionContext.ExecuteNonQuery(script);
 
                 }

@@ -1,4 +1,3 @@
-using Report.Classes;
 using SharedDLL;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using AccountingDataContext;
 using SharedDLL.fld_Control;
 using System.Threading;
 using System.Xml.Linq;
-using AdvancedDataGrid;
 using SharedDLL.TranslateLanguage.Classes;
 using BTR.Core.Linq;
 

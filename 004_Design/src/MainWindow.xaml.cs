@@ -19,6 +19,7 @@ using Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce;
 using Design.DefinitionsWindows.fld_Produce.fld_registernew;
 using Design.DefinitionsWindows.fld_Produce.fld_ReportProduce;
 using SharedDLL;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design
 {

@@ -67,6 +67,7 @@ using Design.DefinitionsWindows.fld_Edits.fld_UserDifinitions;
 using Microsoft.AspNet.SignalR.Client;
 using WPFTaskbarNotifier;
 using Design.BellCenterClient;
+using ucShowEditReport = Design.DefinitionsWindows.fld_Reports.fld_EditReport.ucShowEditReport;
 
 namespace Design
 {

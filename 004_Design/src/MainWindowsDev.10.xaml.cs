@@ -15,6 +15,7 @@ using SharedDLL.TranslateLanguage;
 using Design.DefinitionsWindows.fld_Reports.fld_CashPayReport;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_CashPayment;
 using Clock;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design
 {

@@ -51,7 +51,6 @@ using Design.DefinitionsWindows.fld_Reports.fld_Personnel.fld_Statistical;
 using Design.DefinitionsWindows.fld_Settings.fld_Period;
 using Design.DefinitionsWindows.fld_Clock;
 using Clock;
-using ClosedXML.Excel;
 using Design.DefinitionsWindows.fld_AsanPardakht;
 using Design.DefinitionsWindows.fld_ContractorIncentive;
 using Design.DefinitionsWindows.fld_Forooshandegi;

@@ -38,7 +38,7 @@ using System.Windows.Controls.DataVisualization.Charting.Primitives;
 using System.Windows.Controls.DataVisualization;
 using Report;
 using System.Drawing;
-using GartevelControls;
+using AsanControls;
 using Telerik.Windows.Controls.TreeListView;
 using PayrollInterface.PayrollGartevel;
 using System.ServiceModel.Description;

@@ -161,7 +161,7 @@ namespace Distribution1
                     // The save button stays disabled after this handler finishes, including when
                     // an exception is caught.
                     btnSavePishFactors.IsEnabled = false;
-                    GetFromDatabase.GetFactorForLoad _GetFactorForLoad = new GetFromDatabase.GetFactorForLoad();
+                    DataBase.GetFromDatabase.GetFactorForLoad _GetFactorForLoad = new DataBase.GetFromDatabase.GetFactorForLoad();
                     // The cast only matches the List<FactorGridView> set by ReceiveFactor; any
                     // other source gives null and the foreach throws, which the catch below
                     // handles.

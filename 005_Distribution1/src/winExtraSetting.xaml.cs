@@ -8,9 +8,7 @@ using Newtonsoft.Json;
 using RestSharp;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.SharedModuleViewModels;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.TranslateLanguage.TranslateLanguageViewModels;
 
 namespace Distribution1
 {

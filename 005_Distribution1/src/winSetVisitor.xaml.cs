@@ -6,18 +6,12 @@ using System.Windows.Controls;
 using AccountingDataContext;
 using Distribution1.Classes;
 using Distribution1.ViewModel;
-using DocumentSendBrowser;
 using Newtonsoft.Json;
 using RestSharp;
 using SharedDLL;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.DocumentEngine.SelectOperation;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.Language.Classes;
-using SharedDLL.rev;
-using SharedDLL.SharedModuleViewModels;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.TranslateLanguage.TranslateLanguageViewModels;
 
 namespace Distribution1
 {

@@ -18,12 +18,10 @@ using Personals.Class;
 using Personals.FolderPersonalsRegister;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.fld_Control.fld_InputBox;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.TranslateLanguage.Classes;
-using RepositoryMasterDataContext;
 using SharedDLL.Properties;
 
 namespace Personals

@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using DataBase;
 using System.Data.Linq;
-using SharedDLL.Classes;
-using SharedDLL.WCFService;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.TranslateLanguage.Classes;
 

@@ -6,11 +6,8 @@ using DataBase;
 using SharedDLL;
 using Microsoft.Win32;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.Classes;
 using System.Data.SqlClient;
 using System.Data.Linq;
-using Microsoft.SqlServer.Management.Common;
-using SharedDLL.WCFService;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace Setting

@@ -9,7 +9,6 @@ using SharedDLL;
 using System.Windows.Media.Effects;
 using System.Xml.XPath;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.Object;
 using SharedDLL.AsanMessageBox;
 using System.Windows.Controls.Primitives;
 

@@ -10,7 +10,6 @@ using SharedDLL;
 using System.Windows.Media.Effects;
 using System.IO;
 using System.Xml.XPath;
-using TaxCalculations;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace Setting

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Data.SqlClient;
 using System.Data.Sql;
-using Microsoft.SqlServer.Management.Common;
 using DataBase;
 using Microsoft.Win32;
 using Setting.Class;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Markup;
 using SharedDLL;
-using Users;
 using System;
 using System.IO.Ports;
 using System.Collections.Generic;
@@ -14,7 +13,6 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using DataBase;
-using Payroll;
 
 using System.Windows;
 using System.Windows.Controls;
@@ -23,11 +21,9 @@ using System.Windows.Media.Animation;
 using System.Windows.Ink;
 using System.Data;
 using SharedDLL;
-using Users;
 using DataBase;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using Payroll;
 using System.Windows.Threading;
 namespace Setting
 {

@@ -6,14 +6,12 @@ using System.Windows.Controls;
 using System.IO;
 using System.Windows.Input;
 using Microsoft.Win32;
-using SharedDLL.OTransClasses;
 using System.Resources;
 using SharedDLL;
+using GartevelMessageBox = SharedDLL.GartevelMessageBox;
 using DataBase;
 using SharedDLL.TranslateLanguage.Classes;
 using AccountingDataContext;
-using AccountingDataContext.Classes;
-using DataBase.WPFGartevelUsers;
 namespace Setting
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase;
 using System.Data.Linq;
-using SharedControl;
 using SharedDLL.GartevelMessageBox;
 
 namespace Setting

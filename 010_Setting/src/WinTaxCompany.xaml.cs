@@ -4,9 +4,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Data.SqlClient;
-using AsanUtility;
 using SharedDLL;
 using DataBase;
+using AsanMessageBox = SharedDLL.AsanMessageBox;
+using TranslateLanguage = SharedDLL.TranslateLanguage;
 
 namespace Setting
 {

@@ -25,6 +25,17 @@ namespace SharedDLL
             Store = 5,
             Attachment = 6
         }
+        /// <summary>
+        /// Connection strings of the company database and of its attachment database, set at
+        /// login from the chosen database configuration.
+        /// </summary>
+        public static string AsanConnectionString { get; set; }
+        public static string AsanAttachConnectionString { get; set; }
+        /// <summary>
+        /// Shared contexts opened at login on the connection strings above.
+        /// </summary>
+        public static SharedDatabaseDataContext asan_dbAsan7_Shared { get; set; }
+        public static SharedAttachmentDataBaseDataContext asan_dbAsan7_AttachShared { get; set; }
         #endregion
         #region ----------------------------Special Dashboards----------------------------
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using DataBase;
+using AccountingDataContext;
 using TranslateLanguage.Classes;
 
 

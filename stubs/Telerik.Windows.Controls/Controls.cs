@@ -307,6 +307,16 @@ namespace Telerik.Windows.Controls
 		public static readonly DependencyProperty MaximizedItemProperty = DependencyProperty.Register(
 			"MaximizedItem", typeof(object), typeof(RadTileView), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
+		public static readonly RoutedEvent TilesStateChangedEvent = EventManager.RegisterRoutedEvent(
+			"TilesStateChanged", RoutingStrategy.Bubble, typeof(EventHandler<RadRoutedEventArgs>), typeof(RadTileView));
+
+		/// <summary>Raised after a tile's state changed (and the other tiles were adjusted).</summary>
+		public event EventHandler<RadRoutedEventArgs> TilesStateChanged
+		{
+			add { AddHandler(TilesStateChangedEvent, value); }
+			remove { RemoveHandler(TilesStateChangedEvent, value); }
+		}
+
 		public object MaximizedItem
 		{
 			get { return GetValue(MaximizedItemProperty); }
@@ -337,6 +347,7 @@ namespace Telerik.Windows.Controls
 			}
 			else if (MaximizedItem == tile || (MaximizedItem != null && ItemContainerGenerator.ContainerFromItem(MaximizedItem) == tile))
 				MaximizedItem = null;
+			RaiseEvent(new RadRoutedEventArgs(TilesStateChangedEvent, this));
 		}
 	}
 

@@ -9,7 +9,6 @@ using SharedDLL;
 using Clock.Class;
 using DataBase;
 using DataBase.Class;
-using Clock.WinClock;
 
 namespace Clock.FolderClockDataGrids
 {

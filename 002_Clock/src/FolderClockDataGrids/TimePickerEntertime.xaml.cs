@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Markup;
 using SharedDLL.TranslateLanguage.Classes;
+using Clock.Class;
 using Clock.FolderClockRegisterAll;
 
 namespace Clock.FolderClockDataGrids

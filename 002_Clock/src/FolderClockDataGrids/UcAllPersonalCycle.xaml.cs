@@ -690,5 +690,41 @@ namespace Clock.FolderClockDataGrids
                 SharedDLL.ClassExceptions.exeption(exp, "");
             }
         }
+
+        /// <summary>
+        /// Saves the arrival and departure of one person of the day's cyclic-shift list: the record the row
+        /// was loaded from (DBId) gets the row's times; a row with no record yet becomes a new
+        /// record, whose ID is then kept on the row.
+        /// </summary>
+        public void InsertTimeEntryAndExit(PersonalTableNew pt)
+        {
+            try
+            {
+                if (pt == null)
+                    return;
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    PayRollInOutCycle record = pt.DBId > 0 ? db.PayRollInOutCycles.FirstOrDefault(w => w.INOUTCTCLE_ID == pt.DBId) : null;
+                    if (record == null)
+                    {
+                        if (pt.InCycle_DATETIME == null && pt.OutCycle_DATETIME == null)
+                            return;
+                        record = new PayRollInOutCycle();
+                        record.PERSONALID = pt.PERSONALID;
+                        db.PayRollInOutCycles.InsertOnSubmit(record);
+                    }
+                    record.INOUTCTCLE_IN = pt.InCycle_DATETIME;
+                    record.INOUTCTCLE_OUT = pt.OutCycle_DATETIME;
+                    record.DATESET = DateTime.Now;
+                    record.USID = ClassDataBaseGartevel7.USID.ToString();
+                    db.SubmitChanges();
+                    pt.DBId = record.INOUTCTCLE_ID;
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
     }
 }

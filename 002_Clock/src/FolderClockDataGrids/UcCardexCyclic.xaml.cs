@@ -1187,7 +1187,7 @@ namespace Clock.FolderClockDataGrids
                         // and before it is shown.
                         stireport.Compile();
                         stireport.Show();
-                        new ClassSettings().SaveLog(1709);
+                        new ClassSettings().SaveLog(1709, 0);
                     }
                 }
             }
@@ -1195,6 +1195,42 @@ namespace Clock.FolderClockDataGrids
             {
                 ClassExceptions.exeption(ex, "");
 
+            }
+        }
+
+        /// <summary>
+        /// Saves the arrival and departure of one row of the cyclic-shift cardex: the record the row
+        /// was loaded from (ID) gets the row's times; a row with no record yet becomes a new
+        /// record, whose ID is then kept on the row.
+        /// </summary>
+        public void InsertTimeEntryAndExit(ListEnterExitMonthCyclic pt)
+        {
+            try
+            {
+                if (pt == null)
+                    return;
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    PayRollInOutCycle record = pt.ID > 0 ? db.PayRollInOutCycles.FirstOrDefault(w => w.INOUTCTCLE_ID == pt.ID) : null;
+                    if (record == null)
+                    {
+                        if (pt.DateTimeIn == null && pt.DateTimout == null)
+                            return;
+                        record = new PayRollInOutCycle();
+                        record.PERSONALID = pt.personalId;
+                        db.PayRollInOutCycles.InsertOnSubmit(record);
+                    }
+                    record.INOUTCTCLE_IN = pt.DateTimeIn;
+                    record.INOUTCTCLE_OUT = pt.DateTimout;
+                    record.DATESET = DateTime.Now;
+                    record.USID = ClassDataBaseGartevel7.USID.ToString();
+                    db.SubmitChanges();
+                    pt.ID = record.INOUTCTCLE_ID;
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
             }
         }
     }

@@ -1,6 +1,4 @@
-using Clock.ClassItem;
 using SharedDLL;
-using SharedDLL.NotificationView;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;
@@ -12,11 +10,9 @@ using System.Data;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Clock.Class;
-using Clock.ClassDevice;
 using DataBase;
 using DataBase.Class;
 using SharedDLL.GartevelMessageBox;
-using Clock.WinAttendance.Class;
 
 using SharedDLL.TranslateLanguage;
 using System.IO;

@@ -373,4 +373,18 @@ namespace Clock.FolderClockDataGrids
             }
         }
     }
+
+    /// <summary>
+    /// Captions of the message boxes, in the program's current language.
+    /// </summary>
+    public static class csLanguegeMassege
+    {
+        /// <summary>
+        /// The caption "Message".
+        /// </summary>
+        public static string Message
+        {
+            get { return new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ChangLanguage("Header.Message", "پیام"); }
+        }
+    }
 }

@@ -18,7 +18,6 @@ using Clock.Class;
 using Clock;
 using DataBase;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.TranslateLanguage.Interface;
 using System.ComponentModel;
 using DataBase;
 using SharedDLL.TranslateLanguage.Classes;

@@ -10,6 +10,7 @@ using System.Data.Linq;
 using DataBase;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
+using GartevelMessageBox = SharedDLL.GartevelMessageBox;
 namespace Clock.FolderClockDataGrids
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using AutoMapper;
-using ModelEntites;
 using System;
 using System.Collections.Generic;
 using System.Data;

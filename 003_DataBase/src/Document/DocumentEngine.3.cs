@@ -9,18 +9,16 @@ using System.Globalization;
 using System.Xml.XPath;
 using System.Data;
 using System.Security.AccessControl;
-using SharedDLL.AccountingModel;
 
 
 using SharedDLL;
-using DataBase.Forms.Reports;
 using System.Transactions;
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.Class;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DatabaseContext;
+using DatabaseContext = SharedDLL.DatabaseContext;
 
 
 

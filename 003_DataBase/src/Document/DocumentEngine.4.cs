@@ -2,7 +2,6 @@ using AccountingDataContext;
 using DataVirtualization;
 using Report;
 using SharedDLL;
-using SharedDLL.AccountingReport;
 using SharedDLL.DocumentEngine;
 using System;
 using System.Collections.Generic;

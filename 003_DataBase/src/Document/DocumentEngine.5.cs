@@ -1,4 +1,3 @@
-using SharedDLL.Setting;
 using System;
 using System.Collections.Generic;
 using System.Linq;

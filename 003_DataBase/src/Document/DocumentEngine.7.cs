@@ -7,11 +7,7 @@ using DataBase.Class;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
 using AccountingDataContext;
-using NumericalClass;
-using Account;
-using SharedDLL.SharedEngine.CurrencyEngine;
 using DataBase.Document;
-using SharedDLL.SharedEngine.BillEngine;
 
 namespace DataBase.Document
 {

@@ -1,5 +1,4 @@
 using AutoMapper;
-using DataBase.Sale;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.TranslateLanguage.Classes;

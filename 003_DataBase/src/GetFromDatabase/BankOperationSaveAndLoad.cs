@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SharedDLL.fld_ControlClass.OperationRegister;
-using System.Linq.Dynamic;
+using static DataBase.Class.DynamicQueryable;
 
 namespace DataBase.GetFromDatabase
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows;
 using SharedDLL;
 using Telerik.Windows.Controls;
-using SharedDLL.test;
 using DataBase;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq;

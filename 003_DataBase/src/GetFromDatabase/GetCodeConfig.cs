@@ -8,7 +8,6 @@ using SharedDLL.DatabaseContext;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
 using BTR.Core.Linq;
-using SharedDLL.fld_ControlClass.CodeConfig;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Linq.Dynamic;
+using static DataBase.Class.DynamicQueryable;
 using System.Linq;
 using System.Transactions;
 using System.Windows;
 using AccountingDataContext;
-using DataBase.Classes;
 using SharedDLL;
 using Telerik.Windows.Controls;
 using Res = DataBase.Resources.Resource;
@@ -19,7 +18,7 @@ namespace DataBase.GetFromDatabase
     /// Customers in lstNoAccessCustomerID are dropped when ShowNoAccessOption is false and kept but
     /// masked when it is true.
     /// </summary>
-    public class GetCurrencyorderLoad
+    public partial class GetCurrencyorderLoad
     {
         public List<ClassFactor> Search_CurrencyOrder(List<int> lstNoAccessCustomerID, bool ShowNoAccessOption, string query, int initialRow, int RowCount, DateTime StartDate, DateTime EndDate, string _CurrencyNumber, bool? _chkShowDeleted, out int TotalRowCount)
         {

@@ -7,13 +7,8 @@ using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
 using System.Windows;
 using System.Data.SqlTypes;
-using SharedDLL.fld_ControlClass.fld_WorkHallLoad;
-using SharedDLL.fld_ControlClass.fld_Memorandum;
-using SharedDLL.fld_ControlClass.fld_AccountingDocument;
 using SharedDLL.fld_ControlClass.fld_CurrencyOrder;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using AccountingDataContext.TableEntities.ViewTables;
-using AccountingDataContext.TableEntities;
 using SharedDLL.DatabaseContext;
 using SharedDLL.GartevelMessageBox;
 
@@ -24,7 +19,7 @@ namespace DataBase.GetFromDatabase
     /// per unit. Every method opens its own data context and disposes it before returning. Most
     /// methods log exceptions and return null or 0, so callers must handle those values.
     /// </summary>
-    public class GetCurrencyorderLoad
+    public partial class GetCurrencyorderLoad
     {
         /// <summary>
         /// Supplies the translated message text shown when the order is fully delivered.

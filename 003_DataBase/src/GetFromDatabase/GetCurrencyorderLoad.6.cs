@@ -11,7 +11,6 @@ namespace DataBase.GetFromDatabase
 {
     public partial class GetCurrencyorderLoad
     {
-        csLanguageManage Lang = new csLanguageManage();
 
         /// <summary>
         /// Returns true only when an undeleted delivery of the order is dated strictly after the

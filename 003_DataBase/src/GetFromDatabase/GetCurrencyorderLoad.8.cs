@@ -1,7 +1,6 @@
 using System.Windows;
 using AccountingDataContext;
 using System.Data.Linq.SqlClient;
-using DataVirtualizationPerDetail.DataManager;
 using DataVirtualization;
 using System.Data.Common;
 using SharedDLL;

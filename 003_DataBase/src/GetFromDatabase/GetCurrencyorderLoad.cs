@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using static DataBase.Class.DynamicQueryable;
 
 namespace DataBase.GetFromDatabase
 {
-    public class GetCurrencyorderLoad
+    public partial class GetCurrencyorderLoad
     {
-        private SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang;
         /// <summary>
         /// Customer IDs the current user may not see. The first entry of lstLimitUser sets the
         /// mode: Access true means the listed codes are allowed, so every customer outside them is

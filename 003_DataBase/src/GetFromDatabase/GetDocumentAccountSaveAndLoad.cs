@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using AccountingDataContext;
-using SharedDLL.DataVirtual;
 using System.Data.Linq.SqlClient;
-using System.Linq.Dynamic;
-using SharedDLL.Comparer;
-using SharedDLL.Progress;
+using static DataBase.Class.DynamicQueryable;
 
 namespace DataBase.GetFromDatabase
 {

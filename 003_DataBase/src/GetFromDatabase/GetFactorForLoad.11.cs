@@ -1,33 +1,14 @@
 using AutoMapper;
 using AccountingDataContext;
-using Report.GetFromDatabase;
-using Report.Loadanim;
-using Report.ReportClass.Financial;
-using Report.ReportClass.Operation;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
-using SharedDLL.fld_ControlClass.Factor;
-using SharedDLL.fld_ControlClass.Factor.FactorDescription;
 using SharedDLL.fld_ControlClass.OperationRegister.FactorClass;
-using SharedDLL.FollowUpClasss.FactorClass;
-using SharedDLL.SearchObject;
 using System;
-using SharedDLL.CustomerClass;
-using SharedDLL.fld_ControlClass.FinancialDocument;
-using SharedDLL.fld_ControlClass.OperationRegister.ClassProduce;
-using SharedDLL.GetConnectionStringNames;
-using SharedDLL.GetListOfFondPM;
-using SharedDLL.GetListOfFondPM.GetOnlyOne;
-using SharedDLL.HavaleFactorProduce;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Data.Linq.SqlClient;
 using System.Linq;
 using DataBase.Class;
-using SharedDLL.DocumentReportObject;
-using SharedDLL.Resource.ShowRecordType;
-using WinForm.DataVirtualization;
-using DataBase.DoOperationOnProduceClass.Conversion;
 
 namespace DataBase.GetFromDatabase
 {

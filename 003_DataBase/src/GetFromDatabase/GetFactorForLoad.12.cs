@@ -7,7 +7,7 @@ using SharedDLL.DatabaseContext;
 
 namespace DataBase.GetFromDatabase
 {
-    public class GetFactorForLoad
+    public partial class GetFactorForLoad
     {
         /// <summary>
         /// The items in lstFactor are updated in place, and the same list is returned. If the query

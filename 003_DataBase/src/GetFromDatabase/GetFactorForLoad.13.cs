@@ -13,12 +13,8 @@ using Telerik.Windows.Controls;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.fld_SituationClass;
 
-using BussnisessObject;
-using BussnisessObject.Module;
 
-using Accounting;
 
 using AccountingDataContext;
 

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using AccountingDataContext;
-using DataBase.FactorService;
-using Issue;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace DataBase.GetFromDatabase
 {
-    public class GetFactorForLoad
+    public partial class GetFactorForLoad
     {
         /// <summary>
         /// گرفتن لیست فاکتور فروش خام

@@ -4,14 +4,11 @@ using System.Windows;
 using System.Data.SqlClient;
 using System.Data;
 using AccountingDataContext;
-using SharedDLL.fld_ControlClass.mdlFuncitons;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System.Windows.Controls;
-using SharedDLL.fld_ControlClass.fld_FinanceClass;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.InventoryClass;
 using SharedDLL.DatabaseContext;
 namespace DataBase.GetFromDatabase
 {

@@ -12,7 +12,7 @@ using SharedDLL.fld_ControlClass;
 
 namespace DataBase.GetFromDatabase
 {
-  public  class GetFactorForLoad
+  public  partial class GetFactorForLoad
     {
 
         public decimal? GetProductFeeAmount(int _customerId, int ReferFactor, csProduct _Product)

@@ -5,7 +5,7 @@ using AccountingDataContext;
 
 namespace DataBase.GetFromDatabase
 {
-    public class GetFactorForLoad
+    public partial class GetFactorForLoad
     {
         /// <summary>
         /// Builds the selectable units for a product from its first, second and third unit slots,

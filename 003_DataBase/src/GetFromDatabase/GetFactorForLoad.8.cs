@@ -6,9 +6,7 @@ using SharedDLL;
 using System.Windows;
 using System.Windows.Controls;
 using System.Data;
-using SharedDLL.asanFinance.db;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.Class;
 using SharedDLL.AsanMessageBox;
 
 namespace DataBase.GetFromDatabase

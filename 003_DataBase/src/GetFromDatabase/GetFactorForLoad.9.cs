@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using static DataBase.Class.DynamicQueryable;
 using System.Windows;
-using SharedDLL.IConfigurationManagerClass;
 using SharedDLL.DatabaseContext;
-using SharedDLL.globalData;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System.Data;
 using AccountingDataContext;

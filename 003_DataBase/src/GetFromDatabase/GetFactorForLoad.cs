@@ -15,31 +15,23 @@ using Microsoft.SqlServer.Management.Smo;
 using System.Data.SqlClient;
 using Microsoft.SqlServer.Management.Smo.Agent;
 using Microsoft.Win32;
-using System.Windows.Tools;
-using System.Windows.Tools.MasterPage;
 using System.Data.OleDb;
-using System.Windows.Tools.ViewModel;
 using System.Windows.Controls;
 using Report;
 using SharedDLL;
-using Telerik.Windows.Controls.Calendar;
 using System.Linq.Expressions;
 using System.Windows.Media.Animation;
-using Report.Enumeration;
 using System.Windows.Threading;
-using LinqPost;
 using System.Drawing;
-using Telerik.Windows.Data;
 using Telerik.Windows.Controls;
 using System.Net.NetworkInformation;
-using SharedDLL.fld_ControlSystem.fld_profile;
 using static SharedDLL.StaticClasse;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 
 namespace DataBase.GetFromDatabase
 {
-    public class GetFactorForLoad
+    public partial class GetFactorForLoad
     {
         public AccountingDataContext.OtherCustomer GetOtherCustomerData(int FactorID)
         {

@@ -8,8 +8,9 @@ namespace DataBase.GetFromDatabase
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Linq.Dynamic;
+    using static DataBase.Class.DynamicQueryable;
     using System.Windows;
+    using DatabaseContext = SharedDLL.DatabaseContext;
 
     public class GetInstallment
     {

@@ -4,6 +4,7 @@ using System.Linq;
 using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
+using DatabaseContext = SharedDLL.DatabaseContext;
 
 
 namespace DataBase.GetFromDatabase

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SharedDLL;
+using DatabaseContext = SharedDLL.DatabaseContext;
 
 namespace DataBase.GetFromDatabase
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AccountingDataContext;
-using DataBase.FactorService;
-using Issue;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 

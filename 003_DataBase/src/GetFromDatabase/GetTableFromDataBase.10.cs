@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.Data.Linq.SqlClient;
 using System.Linq;
 using AccountingDataContext;
-using SharedDLL.cs_controller;
-using SharedDLL.cs_ControlClass;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass.fld_RecivePay;
 using System.Linq.Expressions;
-using DataBase.fld_table.RecivePayment;
-using ValriRex.FacturesForm.Forms.Accounting.RecivePayments;
-using DataBase.fld_table.Check;
-using SharedDLL.fld_ControlClass.fld_AccountingDocument;
-using SharedDLL.fld_ControlClass.fld_Cash;
 using SharedDLL.fld_ControlClass.fld_Bank;
 
 namespace DataBase.GetFromDatabase

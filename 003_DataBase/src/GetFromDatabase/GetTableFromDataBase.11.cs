@@ -2,7 +2,6 @@ using System.Transactions;
 using System.Windows;
 using AccountingDataContext;
 using DataBase;
-using ClassSettings;
 using Telerik.Windows.Controls;
 
 namespace DataBase.GetFromDatabase

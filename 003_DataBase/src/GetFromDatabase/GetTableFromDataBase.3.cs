@@ -5,8 +5,6 @@ using SharedDLL.DatabaseContext;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.classes;
 using AccountingDataContext;
-using SharedDLL.Connection;
-using AccountingDataContext.ViewModel;
 using System.Data;
 using System.Data.SqlClient;
 

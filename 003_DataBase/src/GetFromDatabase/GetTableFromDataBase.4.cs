@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using static DataBase.Class.DynamicQueryable;
 using System.Windows;
 using SharedDLL.fld_ControlClass.fld_RecivePay;
-using SharedDLL.fld_ControlClass.ControlClass;
-using SharedDLL.fld_ControlClass.fld_Biling;
 using System.Data;
 using System.Windows.Markup;
 using System.Windows.Controls;
@@ -17,26 +15,16 @@ using System.Data.Linq;
 using System.Data.SqlClient;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
-using SharedDLL.fld_ControlClass.FormArzTaeed;
 using AccountingDataContext;
-using DataBase.Utilitese;
 using Report;
 using SharedDLL.TranslateLanguage;
 
-using DataAccess.UtilitiesDataAccess;
-using SharedDLL.Data_BaseList;
-using SharedDLL.Data_BaseList.ProductAccessListClasses;
-using SharedDLL.Data_BaseList.ImageListClasses;
-using SharedDLL.LoginInformation;
 using DataVirtualization;
-using DataBase.Chart;
 using SharedDLL.DatabaseContext;
 using SharedDLL.Properties;
 
 using Telerik.Windows.Controls;
 using AutoMapper;
-using BillingServic.WReferance;
-using SharedDLL.UnitClass;
 
 namespace DataBase.GetFromDatabase
 {

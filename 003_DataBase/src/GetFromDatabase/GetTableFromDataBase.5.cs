@@ -7,7 +7,6 @@ using SharedDLL.fld_Control;
 using System.Windows.Controls;
 using System.Data.SqlClient;
 using System.Data;
-using LinqPost;
 using SharedDLL.DocumentEngine;
 using System.Windows.Documents;
 using System.Windows;

@@ -6,36 +6,20 @@ using Telerik.Windows.Controls;
 using System.Windows;
 using System.Transactions;
 using AccountingDataContext;
-using MessageBoxFactory;
-using Telerik.Windows.Controls.Navigation;
 using Report.SQLReport.Classess;
 using SharedDLL;
 
-using SharedDLL.StaticMetods;
 
 using SharedDLL.DocumentEngine;
-using SharedDLL.ProgramSettings;
-using SharedDLL.StaticStrings;
 
 using SharedDLL.DatabaseContext;
 
-using SharedDLL.fld_SaleDocument;
-using SharedDLL.fld_SaleDocumentPerformance;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.fld_ControlClass.fld_CallStoerd;
-using SharedDLL.fld_ControlClass.fld_currency;
-using SharedDLL.fld_PayRecive;
 using telerik = Telerik.Windows.Controls;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_AccountPermanent;
 using SharedDLL.fld_ControlClass.fld_Bank;
-using SharedDLL.fld_ControlClass.fld_cashTransactionOutside;
-using SharedDLL.fld_ControlClass.fld_ReceiveAndPayment;
-using SharedDLL.fld_ControlClass.fld_Securities;
-using SharedDLL.ReceiveStaticParameter;
-using SharedDLL.LodingData.fld_Repository;
 
 namespace DataBase.GetFromDatabase
 {

@@ -6,15 +6,12 @@ using SharedDLL.DocumentEngine;
 using System.Data;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Bank;
-using SharedDLL.ReportDataset;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.DatabaseContext;
-using SharedDLL.ClassValidate;
 using System.Data.Linq;
-using SharedDLL.fld_ControlClass.fld_RecivePayment;
 
 namespace DataBase.GetFromDatabase
 {

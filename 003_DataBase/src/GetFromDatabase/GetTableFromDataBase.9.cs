@@ -1,4 +1,3 @@
-using MainFactor;
 
 using System;
 using System.Collections.Generic;
@@ -15,33 +14,16 @@ using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Bank;
-using AccountingDataContext.Class;
-using DataBase.ClassDataManage;
-using SharedDLL.fld_ControlClass.customClass;
 using System.Windows.Threading;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.RadialMenu;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_classFactor;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.CustomClass;
-using Telerik.Windows.Controls.ProgressBarAndSlider;
-using DataBase.InventoryOperation;
-using SharedDLL.SearchData;
-using PersianCalendar;
 using DataBase.GetFromDatabase;
 using System.Data.Linq;
-using SharedDLL.fld_ControlClass.fld_rptAccountScreen;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
-using Telerik.Windows.Data;
-using SharedDLL.fld_ControlClass.fld_InventoryTransactions;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_ControlClass.informContractorOrOrderWork;
-using DataBase.ClassRecived;
-using ClosingClass;
-using SharedDLL.fld_ControlClass.fld_InventoryTransactions.Statics;
 
 namespace DataBase.GetFromDatabase
 {

@@ -6,10 +6,8 @@ using System.Linq;
 using System.Windows.Media.Imaging;
 using AccountingDataContext;
 using DataBase.Class;
-using DataBase.Class.GetClass;
-using DataBase.Helper;
 using SharedDLL.DatabaseContext;
-using SharedDLL.ClassExceptions;
+using static SharedDLL.ClassExceptions;
 
 namespace DataBase.GetFromDatabase
 {

@@ -10,7 +10,7 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace DataBase.GetFromDatabase
 {
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         /// <summary>
         /// Sets DebtorCount on each item in place and returns the same list. On any exception it

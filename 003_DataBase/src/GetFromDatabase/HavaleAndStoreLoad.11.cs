@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataBase.InterFaces;
 using System.Data;
 using SharedDLL;
 using Telerik.Windows.Controls;
@@ -14,7 +13,7 @@ namespace DataBase.GetFromDatabase
     /// Data-access helpers for stock transfer remittances, each opening its own data context with
     /// GetContaxta(1).
     /// </summary>
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         /// <summary>
         /// عملیات بسترسازی حواله های انتقالی

@@ -2,20 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Linq.Dynamic;
+using static DataBase.Class.DynamicQueryable;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_Havale;
 using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Transactions;
-using AccountingDataContext.Procedures;
-using DataBase.Entity;
-using SharedDLL.msgin.in3;
 using System.Windows.Controls;
 using System.Dynamic;
 namespace DataBase.GetFromDatabase
 {
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
 
@@ -29,7 +26,7 @@ namespace DataBase.GetFromDatabase
             TotalRow = 0;
             try
             {
-                DataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "");
+                DataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as DataContext;
                 using (AccountingDataContext.AccountingDataContextDataContext dbCon = db as AccountingDataContext.AccountingDataContextDataContext)
                 {
 
@@ -121,7 +118,7 @@ namespace DataBase.GetFromDatabase
             try
             {
 
-                DataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "");
+                DataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as DataContext;
                 using (AccountingDataContext.AccountingDataContextDataContext dbCon = db as AccountingDataContext.AccountingDataContextDataContext)
                 {
 
@@ -206,7 +203,7 @@ namespace DataBase.GetFromDatabase
             Total_Row_Count = 0;
             try
             {
-                DataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "");
+                DataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as DataContext;
                 using (AccountingDataContext.AccountingDataContextDataContext Con = db as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     IEnumerable<AccountingDataContext.Havale> q1;

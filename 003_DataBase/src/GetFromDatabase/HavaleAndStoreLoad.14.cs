@@ -4,21 +4,16 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using SharedDLL;
-using SharedDLL.insert_update.ReportService.Report;
-using SharedDLL.fld_Sazmankar;
 using SharedDLL.fld_ControlClass.fld_Havale;
 using System.Windows;
-using SharedDLL.Malzomat;
 using System.Data.Linq;
-using SharedDLL.fld_ControlClass.fld_Factor;
-using SharedDLL.fld_ControlClass.fld_Havale.fld_VaziyatMali;
 using AccountingDataContext;
 
 
 
 namespace DataBase.GetFromDatabase
 {
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         public List<csReportBedehiKala> Search_Report_Bedehi_Kala_One(int CustomerFrm_Customer_ID,int ProductFrm_Product_ID, List<Unit> List_Unit)
         {

@@ -8,7 +8,7 @@ using AccountingDataContext;
 
 namespace DataBase.GetFromDatabase
 {
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
 
         /// <summary>

@@ -9,8 +9,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using AccountingDataContext;
 using SharedDLL;
-using SharedDLL.GetFromDatabase;
-using SharedDLL.View.Hesabdari.Utility.Controller.Load_Controller;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Havale;
 

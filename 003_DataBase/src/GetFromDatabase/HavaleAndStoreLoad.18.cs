@@ -8,6 +8,7 @@ using System.Windows.Documents;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_Havale;
 using SharedDLL.Model.Bongah.ReportBongah;
+using DatabaseContext = SharedDLL.DatabaseContext;
 namespace DataBase.GetFromDatabase
 {
   /// <summary>
@@ -15,7 +16,7 @@ namespace DataBase.GetFromDatabase
   /// goods-release row; every method reports exceptions through ClassExceptions instead of
   /// rethrowing.
   /// </summary>
-  public  class HavaleAndStoreLoad
+  public  partial class HavaleAndStoreLoad
     {
         /// <summary>
         /// Either code may be null; both are passed straight to the stored procedure, which decides

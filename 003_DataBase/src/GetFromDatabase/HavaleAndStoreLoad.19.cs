@@ -1,26 +1,22 @@
 using System;
 using System.Linq;
 using AccountingDataContext;
-using MOEIN565SendToServer;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.fld_ControlClass.fld_SettingClass;
 using System.Data.Linq;
 using Telerik.Windows.Controls;
-using GeneralMethod.DbToPc;
-using SharedDLL.Old_DB;
 using Telerik.Windows.Controls.GridView;
 using System.Windows.Controls;
 using System.Windows;
+using DatabaseContext = SharedDLL.DatabaseContext;
 
 
 namespace DataBase.GetFromDatabase
 {
     public partial class HavaleAndStoreLoad
     {
-        csLanguageManage Lang = new csLanguageManage();
         
         /// <summary>
         /// Returns true only if some dispatch detail references this invoice line and its parent

@@ -8,7 +8,7 @@ using SharedDLL.fld_ControlClass;
 
 namespace DataBase.GetFromDatabase
 {
-   public class HavaleAndStoreLoad
+   public partial class HavaleAndStoreLoad
     {
        public List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> Relocation_Load(List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> lstFactor, csProduct csproductsearch, int _indexGrid)
         {

@@ -9,7 +9,7 @@ using System.Windows.Controls.Primitives;
 
 namespace DataBase.GetFromDatabase
 {
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         //گزارش بدهکاران
         public static List<SharedDLL.fld_ControlClass.fld_Havale.csReportBedehiKala> ReportBadehkarLoad(SharedDLL.fld_ControlClass.fld_Sanad.csReport_BadehkarKala Report)

@@ -2,12 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Data.Linq.Mapping;
-using DataBase.CustomClass;
-using DataBase.Filteres;
 using SharedDLL;
-using HavaleReport;
-using UnitOfWork;
-using Story;
 using System.Data;
 using Telerik.Windows.Controls;
 using SharedDLL.DatabaseContext;
@@ -19,7 +14,7 @@ namespace DataBase.GetFromDatabase
     /// Loads a goods-issue voucher (Havale) for editing, either by its ID or by its receipt (Fish)
     /// number, always scoped to one ReferID.
     /// </summary>
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         /// <summary>
         /// Out values are filled only when a voucher is found; otherwise they keep the defaults set

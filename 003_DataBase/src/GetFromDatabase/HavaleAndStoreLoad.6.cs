@@ -5,7 +5,6 @@ using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System.Windows;
-using SharedDLL.fld_ControlClass.fld_JournalClass.Search;
 using SharedDLL.fld_ControlClass;
 using System.Windows.Controls;
 using SharedDLL.DatabaseContext;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
-using System.Linq.Dynamic;
+using static DataBase.Class.DynamicQueryable;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_Havale;
 using SharedDLL.fld_ControlClass.fld_JournalClass;

@@ -9,7 +9,7 @@ using AccountingDataContext;
 
 namespace DataBase.GetFromDatabase
 {
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         public decimal Load_Bedehkar_Havale_Detail_Transfer(int _Customer_Id,int _Product_Id)
         {

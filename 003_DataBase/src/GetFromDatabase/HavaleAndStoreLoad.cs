@@ -14,7 +14,7 @@ namespace DataBase.GetFromDatabase
     /// Each method opens and disposes its own data context, so returned entities are detached from
     /// it. Every error is passed to ClassExceptions.exeption and reported as null.
     /// </summary>
-    public class HavaleAndStoreLoad
+    public partial class HavaleAndStoreLoad
     {
         //Read FishID * member
         public decimal? Havale_MaxNum(int referid)

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Data;
 using SharedDLL;
-using SharedDLL.ClassReport ;
 using Telerik.Windows.Controls ;
 using System.Data.Linq;
 using System.Linq ;

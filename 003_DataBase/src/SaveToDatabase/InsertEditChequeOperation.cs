@@ -11,7 +11,6 @@ using AutoMapper;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass.fld_Project;
-using SharedDLL.SqlServers;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.OperationRegister;
@@ -20,6 +19,7 @@ using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.ChequAvrage;
 using System.Transactions;
+using ShowMessageAccounting = SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting;
 
 namespace DataBase.SaveToDatabase
 {

@@ -12,7 +12,6 @@ using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteCurrency;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.ReportGenerator;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace DataBase.SaveToDatabase

@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using DataBase.Document;
-using DataBase.EnumDLL;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DatabaseContext;

@@ -4,15 +4,12 @@ using System.Linq;
 using System.Windows;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
-using SharedDLL.fld_ControlClass.fla_Report;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.Globalization;
 
 namespace DataBase.fld_Report
 {
     public partial class CreateCardex
     {
-        List<Visitor> lstVisitor;
 
         /// <summary>
         /// Returns one ledger-card row per detail of the operation, or a single row when the

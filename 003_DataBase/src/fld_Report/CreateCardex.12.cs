@@ -7,7 +7,6 @@ namespace DataBase.fld_Report
 {
     public partial class CreateCardex
     {
-        private List<Check> ChechMem;
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
         List<SharedDLL.fld_ControlClass.fla_CardIndex.csCardex> lstChildss = new List<SharedDLL.fld_ControlClass.fla_CardIndex.csCardex>();
 

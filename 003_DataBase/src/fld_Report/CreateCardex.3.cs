@@ -8,9 +8,6 @@ namespace DataBase.fld_Report
 {
     public partial class CreateCardex
     {
-        List<Bank> BankMem;
-        List<Check> ChechMem;
-        List<Cash> CashMem;
      /// <summary>
      /// Returns the report-line description for one ledger row, chosen by the reference kind in
      /// refer. ID is the key of the source record for that kind, or a document number for the

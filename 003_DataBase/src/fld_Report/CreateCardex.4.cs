@@ -9,12 +9,9 @@ using SharedDLL;
 using System.Data.SqlClient;
 using Telerik.Windows.Controls;
 using DataBase.Class;
-using SharedDLL.UserControls;
 using AutoMapper;
-using DataBase.FldControl;
 using SharedDLL.fld_ControlClass.classes;
 using AccountingDataContext;
-using DataBase.FldBank;
 namespace DataBase.fld_Report
 {
     public partial class CreateCardex

@@ -12,10 +12,6 @@ namespace DataBase.fld_Report
 {
     public partial class CreateCardex
     {
-        private List<Bank> BankMem;
-        private List<Check> ChechMem;
-        private List<Cash> CashMem;
-        private List<Visitor> lstVisitor;
 
         public List<csCardex> CreateCardexNew(int CustomerID, long? CustomerCoding, DateTime StartDate, DateTime EndDate, CreateCardex.CardexType typeCardex,
             int StartIndex, int RowCount, bool showDetail, out int CountRow, bool isDefaultCurrency,bool ShowChildOp, long CustomerCode)

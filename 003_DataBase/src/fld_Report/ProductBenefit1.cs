@@ -3,7 +3,6 @@ using DataBase;
 using System.Data.Common;
 using System.Data.Linq;
 using SharedDLL;
-using DataBase.UnitOfWork;
 using DataVirtualization;
 
 namespace DataBase.fld_Report

@@ -1,13 +1,7 @@
 using SharedDLL;
-using SharedDLL.fld_Controll;
 using System.Windows;
 using DataBase;
-using DataBase.fld_Period;
-using DataBase.fld_Products;
-using DataBase.fld_Products.fld_ProductCategory;
-using DataBase.fld_Products.fld_ProductShopp;
 using System.Windows.Controls;
-using DataBase.fld_Config;
 
 
 namespace DataBase.fld_Report

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Design;
 using System.Windows;
 using SharedDLL;
-using DataBase.Input;
 using Design.ConvertGartevel6ToGartevel7.ConvertClass;
 
 namespace Design.Classes

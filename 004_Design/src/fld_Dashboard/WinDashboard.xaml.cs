@@ -12,6 +12,7 @@ using Report.SQLReport.Controls.ShowOperation;
 using Design.fld_Order;
 using Design.DefinitionsWindows.fld_OrderRegister;
 using Design.fld_Dashboard.fld_FactorReport;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using AccountingDataContext;
-using DataBase1;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.fld_Dashboard;

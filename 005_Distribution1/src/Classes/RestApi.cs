@@ -15,7 +15,7 @@ namespace Distribution1.Classes
     {
 
 
-        public static readonly string ApiUrl = "http://api.example:8011/";
+        public static readonly string ApiUrl = System.Configuration.ConfigurationManager.AppSettings["DistributionApiUrl"];
       
 
     }

@@ -113,7 +113,7 @@ namespace Personals.Class
                 var currentDateTime = DateTime.Now;
                 if (month == "12")
                 {
-                    if (DateTime.IsLeapYear(currentDateTime.Year))
+                    if (new PersianCalendar().IsLeapYear(int.Parse(year)))
                         _LastdateOfmonth = ConvertDateTimePersianToEnglish(DateTime.Parse(year + "/" + month + "/" + "30"));
                     else
                         _LastdateOfmonth = ConvertDateTimePersianToEnglish(DateTime.Parse(year + "/" + month + "/" + "29"));
@@ -158,7 +158,7 @@ namespace Personals.Class
 
             var EnglishYear = ConvertDateTimePersianToEnglish(DateTime.Parse(year + "/" + "1" + "/" + "1"));
 
-            if (DateTime.IsLeapYear(EnglishYear.Year))
+            if (new PersianCalendar().IsLeapYear(int.Parse(year)))
                 _LastdateOfmonth = ConvertDateTimePersianToEnglish(DateTime.Parse(year + "/" + "12" + "/" + "30"));
             else
                 _LastdateOfmonth = ConvertDateTimePersianToEnglish(DateTime.Parse(year + "/" + "12" + "/" + "29"));

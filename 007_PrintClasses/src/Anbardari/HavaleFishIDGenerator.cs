@@ -167,7 +167,7 @@ namespace PrintClasses.Anbardari
                         // Slips for the default customer use the separate series with
                         // IncreaseWithOther false; the others share the true series with
                         // transfers.
-                        int DefaultCustomerID = new ClassUserOptions().CheckOption_DefaultCustomer(436);
+                        int DefaultCustomerID = new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_DefaultCustomer(436);
 
                         if (refer == 35 || refer == 34)
                         {

@@ -44,7 +44,7 @@ namespace PrintClasses.SMS
         void mySend()
         {
             RestClient restClient;
-            restClient = new RestClient("http://sms-asan.ir/");
+            restClient = new RestClient(System.Configuration.ConfigurationManager.AppSettings["SmsApiUrl"]);
 
             RestRequest restRequest = new RestRequest("api/SMSsendList", Method.POST);
             restRequest.AddParameter("userName", userName);
@@ -66,7 +66,7 @@ namespace PrintClasses.SMS
         public string Send_with_Delay(string text_to_send, String Receiver, int _Time)
         {
             RestClient restClient;
-            restClient = new RestClient("http://sms-asan.ir/");
+            restClient = new RestClient(System.Configuration.ConfigurationManager.AppSettings["SmsApiUrl"]);
 
             RestRequest restRequest = new RestRequest("api/SMSsendList", Method.POST);
             restRequest.AddParameter("userName", userName);

@@ -14,7 +14,6 @@ using SharedDLL;
 using AccountingDataContext;
 using DevExpress.Xpf.Grid;
 using SharedDLL.Car;
-using ReportDataBinding.ClassFillMyGridControl;
 using SharedDLL.fld_ControlClass.Product;
 using SharedDLL.fld_ControlClass.QC;
 using SharedDLL.fld_ControlClass.fld_ListClass;

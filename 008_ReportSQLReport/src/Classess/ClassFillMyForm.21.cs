@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using InformationDataContext;
 using SharedDLL;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass;
@@ -9,7 +8,6 @@ using SharedDLL.fld_ControlClass.fld_TarazClass;
 using SharedDLL.fld_ControlPage.PageServices;
 using SharedDLL.fld_Thread.ThreadClass;
 using Stimulsoft.Report.PropertyGridCore.Localization.CollectionEditors;
-using Stimulsoft.Report.SpellNumberToStringt;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Data;
-using Telegram.Bot.Types;
 using SharedDLL;
 using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
@@ -413,6 +412,29 @@ namespace Report.SQLReport.Classess
 
 
             #endregion
+        }
+    }
+}
+
+namespace Report.SQLReport.Classess
+{
+    public partial class ClassFillMyForm
+    {
+        /// <summary>
+        /// The accounting document print rows without the grouped-header option (the procedure
+        /// gets null for it).
+        /// </summary>
+        public List<Report.fld_Report.csDetailDocument> FillPrintDocument(decimal? _documentnumber)
+        {
+            return FillPrintDocument(_documentnumber, null);
+        }
+
+        /// <summary>
+        /// The product profit list with no date limits (the procedure gets null for both dates).
+        /// </summary>
+        public List<SharedDLL.fld_ControlClass.fld_ProfitAndLoss.GeneralProductBenefit> FillBenefitProduct()
+        {
+            return FillBenefitProduct(null, null);
         }
     }
 }

@@ -5,8 +5,6 @@ using System.Media;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using AccountingClass.BackgroundRec;
-using AccountingClass.NewAcc;
 using AccountingDataContext;
 using DevExpress.Utils;
 using DevExpress.Xpf.Charts;
@@ -455,6 +453,55 @@ namespace Report.SQLReport.Classess
                     break;
             }
             return monthName;
+        }
+    }
+}
+
+namespace Report.SQLReport.Classess
+{
+    public partial class ClassFillMyForm
+    {
+        /// <summary>
+        /// Lists the lines of one invoice for the customer ledger card, numbered from 1 in the
+        /// order returned, with the product, unit, store and sales agent names looked up by id. A
+        /// name whose id is missing or not found stays empty.
+        /// </summary>
+        public List<csFactorDetailMasterDetailCardex> FillClassFactorDetailMasterDetail(int? _FactorID)
+        {
+            var results = new List<csFactorDetailMasterDetailCardex>();
+            try
+            {
+                long row = 0;
+                using (var db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+                {
+                    var factorDetails = db.FactorDetails.Where(w => w.FactorDetail_FactorID == _FactorID).ToList();
+                    foreach (var item in factorDetails)
+                    {
+                        var lst = new csFactorDetailMasterDetailCardex();
+                        lst.row = ++row;
+                        lst.FactorDetailID = item.FactorDetail_ID;
+                        lst.ProductID = item.FactorDetail_ProductID;
+                        lst.Count = item.FactorDetail_Count;
+                        lst.Fee = item.FactorDetail_FeeAmount;
+                        lst.TotalAmount = item.FactorDetail_TotalAmount;
+                        var product = db.Products.FirstOrDefault(p => p.Product_ID == item.FactorDetail_ProductID);
+                        if (product != null)
+                        {
+                            lst.ProductCode = product.Product_Code;
+                            lst.ProductName = product.Product_Name;
+                        }
+                        lst.Unit = db.Units.Where(p => p.Unit_ID == item.FactorDetail_ProductUnit).Select(s => s.Unit_Unit).FirstOrDefault() ?? "";
+                        lst.Store = db.Storages.Where(p => p.Storage_ID == item.FactorDetail_StoreID).Select(s => s.Storage_Name).FirstOrDefault() ?? "";
+                        lst.VisitorName = db.Visitors.Where(p => p.Visitor_Id == item.FactorDetail_VisitorID).Select(s => s.Visitor_Name).FirstOrDefault() ?? "";
+                        results.Add(lst);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+            return results;
         }
     }
 }

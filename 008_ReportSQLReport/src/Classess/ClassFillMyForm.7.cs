@@ -10,7 +10,6 @@ using FarsiLibrary.Utils;
 using System.Windows;
 using System.Data.Linq;
 using System.Windows.Controls;
-using T_Selsavio;
 using SharedDLL.fld_ControlClass;
 using System.Windows.Interop;
 using System.Drawing.Imaging; 

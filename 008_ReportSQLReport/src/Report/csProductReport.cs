@@ -40,6 +40,14 @@ namespace Report
             }
 
             /// <summary>
+            /// Only the product's name and code; the quantity and averages stay null.
+            /// </summary>
+            public csProductReport(int ProductId)
+                : this(ProductId, null, null, null)
+            {
+            }
+
+            /// <summary>
             /// Leaves every field null or 0, for callers that fill the properties themselves.
             /// </summary>
             public csProductReport()

@@ -23,7 +23,6 @@ using System.IO;
 using Microsoft.Win32;
 using SharedDLL;
 using FarsiLibrary.Win.Extensions;
-using Report.UserControls;
 
 namespace Report
 {

@@ -15,7 +15,6 @@ using Microsoft.Windows;
 using System.IO;
 using SharedDLL;
 using ReportPayroll.PrintPayroll;
-using AsanControls.Class;
 using Report;
 
 namespace Report

@@ -15,7 +15,6 @@ using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dialogs;
 
 namespace Report
 {

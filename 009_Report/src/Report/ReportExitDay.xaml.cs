@@ -11,7 +11,6 @@ using DataBase;
 using SharedDLL.GartevelMessageBox;
 using Stimulsoft.Report;
 using System.Data;
-using Stimulsoft.Report.Viewer;
 using Stimulsoft.Report.Export;
 using System.Windows.Documents;
 using Microsoft.Win32;

@@ -14,7 +14,6 @@ using DataBase;
 using DataBase.Class;
 using Report.Class;
 using Report.FolderReportUserControls;
-using Report.FolderReportUserControls.ReportLoanUserControl;
 using SharedDLL.TranslateLanguage.Classes;
 using Stimulsoft.Report;
 

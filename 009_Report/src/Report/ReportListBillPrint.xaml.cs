@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using GartevelControls;
 using DataBase;
 using DataBase.Class;
 using Report.Class;

@@ -15,7 +15,6 @@ using DataBase;
 using Stimulsoft.Report;
 using Stimulsoft.Base;
 
-using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Components;
 namespace Report
 {

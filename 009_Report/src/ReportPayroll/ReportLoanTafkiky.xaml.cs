@@ -11,7 +11,6 @@ using DevExpress.Xpf.Grid;
 using System.Data.SqlClient;
 using Microsoft.Windows.Controls;
 using SharedDLL;
-using Evrovel.UserControls;
 using MoreLinq;
 using Report.Class;
 namespace ReportPayroll

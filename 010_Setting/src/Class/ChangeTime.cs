@@ -1,4 +1,3 @@
-using AsanUtility;
 using DataBase;
 using System;
 

@@ -11,7 +11,6 @@ using System.Data.Linq.Mapping;
 using System.Data.Linq;
 using ComboBox = System.Windows.Controls.ComboBox;
 using RadioButton = System.Windows.Controls.RadioButton;
-using Printing;
 
 
 namespace Setting.Class

@@ -257,95 +257,50 @@ namespace Setting.Class
 		
 		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTFRI2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTFRI1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INFRI2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INFRI1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTTHUR2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTTHUR1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INTHUR2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INTHUR1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTWEN2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTWEN1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INWEN2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INWEN1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTTUE2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTTUE1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INTUE2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INTUE1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTMON2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTMON1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INMON2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INMON1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSUN2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSUN1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INSUN2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INSUN1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSAT2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSAT1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INSAT2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INSAT1;
 		
-		private System.Nullable<System.DateTime> _SETSHIFTPUBLIC_DATESET;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTFRI2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTFRI1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INFRI2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INFRI1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTHUR2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTHUR1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTHUR2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTHUR1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTWEN2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTWEN1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INWEN2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INWEN1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTUE2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTUE1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTUE2;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTUE1;
 		
-		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTMON2;
 		
 		private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTMON1;
 		

@@ -8,7 +8,6 @@ using System.IO;
 using Microsoft.Win32;
 using DataBase;
 using System.Globalization;
-using SharedDLL.Classes;
 namespace Report
 {
     /// <summary>

@@ -7,8 +7,6 @@ using System.Windows.Documents;
 using System.Data.SqlClient;
 using DataBase;
 using SettingPayroll;
-using SharedDLL.Classes;
-using SharedDLL.Enums;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine;
 using System.Data.Linq;

@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using SharedDLL.Classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ using System.Collections;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.GartevelMessageBox;
-using FarsiLibrary.Win;
 using FarsiLibrary;
 using Standard.FolderStandardUserControl;
 using DataBase;

@@ -382,6 +382,15 @@ namespace StandardPayroll
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
         }
 
+        /// <summary>
+        /// A report button of the print drop-down: prints the selected settlement, whose type picks
+        /// the report file.
+        /// </summary>
+        private void Printing(object sender, RoutedEventArgs e)
+        {
+            PrintLeavClear();
+        }
+
         private void splbtnPrint_Loaded_1(object sender, RoutedEventArgs e)
         {
             try

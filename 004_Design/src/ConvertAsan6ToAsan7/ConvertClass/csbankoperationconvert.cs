@@ -1,4 +1,3 @@
-using MyGeneral_Lib;
 using Report;
 
 namespace Design.ConvertAsan6ToAsan7.ConvertClass

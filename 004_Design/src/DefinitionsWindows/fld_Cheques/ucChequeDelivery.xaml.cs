@@ -7,7 +7,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using AccountingDataContext;
 using AccountingSecendaryBaseDataContext;
-using GartevelControls;
+using AsanControls;
 using DataBase;
 using DataBase.Class;
 using Design.Classes;

@@ -1,4 +1,4 @@
-using Design.AsanMessageBox;
+using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine.InsertOperation;

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Design.PublicClass;
 using DevExpress.Xpf.Core;
 using Design.DefinitionsWindows.fld_Gadget;
-using Design.UserWindow;
 using DevExpress.Xpf.LayoutControl;
 
 namespace Design.DefinitionsWindows.fld_Dashboard

@@ -1,4 +1,4 @@
-using Design.AsanMessageBox;
+using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
 using DataBase;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_ControlClass.classes;

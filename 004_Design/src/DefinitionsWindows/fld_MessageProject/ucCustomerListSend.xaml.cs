@@ -1,4 +1,3 @@
-using Asan_Records;
 using Design.DefinitionsWindows.fld_MessageProject.Classes;
 using Microsoft.Win32;
 using SharedDLL;

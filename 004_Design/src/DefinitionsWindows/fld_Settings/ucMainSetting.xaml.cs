@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Design.fld_Report.ReportWindows;
-using Design.Spreadsheet;
 
 namespace Design.DefinitionsWindows.fld_Settings
 {

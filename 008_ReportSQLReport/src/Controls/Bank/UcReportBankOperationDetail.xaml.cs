@@ -2,7 +2,6 @@ using AccountingDataContext;
 using Microsoft.Win32;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Classess.ClassFillControls;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine.OperationLoad;

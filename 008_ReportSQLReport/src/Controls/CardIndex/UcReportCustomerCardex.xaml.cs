@@ -26,7 +26,6 @@ using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.fld_ControlClass.fld_Email;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.TranslateLanguage.Classes;
-using telegram;
 
 namespace Report.SQLReport.Controls.CardIndex
 {

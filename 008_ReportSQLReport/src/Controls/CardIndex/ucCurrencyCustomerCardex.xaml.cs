@@ -1,7 +1,4 @@
 using Report.SQLReport.Classess;
-using Report.Classes;
-using Report.SQLReport.Controls.DailyReport;
-using Report.TransferReceipt;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
@@ -21,7 +18,6 @@ using SharedDLL.DocumentEngine.OperationLoad;
 using System.Drawing.Printing;
 using Stimulsoft.Report.Export;
 using Report.fld_Report;
-using Report.ContElements.SearchBy;
 using System.Windows.Input;
 namespace Report.SQLReport.Controls.CardIndex
 {

@@ -19,6 +19,7 @@ using Report.fld_Report;
 using Report.SQLReport.Classess;
 namespace Report.SQLReport.Controls.CardIndex
 {
+    using Customer = AccountingDataContext.Customer;
     public partial class ucCustomerCardexWithMonthlyRemain : UserControl
     {
         #region LoadModal

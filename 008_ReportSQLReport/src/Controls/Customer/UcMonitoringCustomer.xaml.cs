@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Grid;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Documents.Letters;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Customer;

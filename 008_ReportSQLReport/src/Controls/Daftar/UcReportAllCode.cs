@@ -37,7 +37,7 @@ namespace Report.SQLReport.Controls.Daftar
         internal ComboBoxItem cmbItemSponsor13;
         internal ComboBoxItem cmbItemSponsor14;
         internal TextBox txtSearch;
-        internal GartevelControls.GartevelNumericTextBox txtValue;
+        internal AsanControls.AsanNumericTextBox txtValue;
         internal DevExpress.Xpf.Grid.GridControl grdAllCheck;
         internal DevExpress.Xpf.Grid.GridColumn colDocNumber;
         internal DevExpress.Xpf.Grid.GridColumn colIDLast;
@@ -533,7 +533,7 @@ namespace Report.SQLReport.Controls.Daftar
                     this.txtSearch.KeyUp += new System.Windows.Input.KeyEventHandler(this.TextBox_KeyUp);
                     return;
                 case 21:
-                    this.txtValue = (GartevelControls.GartevelNumericTextBox)target;
+                    this.txtValue = (AsanControls.AsanNumericTextBox)target;
                     ((UIElement)this.txtValue).KeyDown += new System.Windows.Input.KeyEventHandler(this.txtValue_KeyDown);
                     return;
                 case 22:

@@ -1,4 +1,3 @@
-using Report.Viewmodel;
 using SharedDLL;
 using System;
 using System.Linq;

@@ -1,10 +1,6 @@
 using AsanControls;
-using AsanMessageService;
-using hwndrender;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Controls.ControlReportMain;
-using Report.SQLReport.ViewModels;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine;

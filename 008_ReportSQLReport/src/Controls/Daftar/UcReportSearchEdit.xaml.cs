@@ -16,7 +16,6 @@ using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.TranslateLanguage.Classes;
 using Microsoft.Windows.Controls;
-using Report.fld_Report.customReport;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using Report.fld_Report;
 using SharedDLL;
@@ -25,7 +24,6 @@ using System.Reflection;
 using SharedDLL.DatabaseContext;
 using SharedDLL.GetFromSharedDLL;
 using SharedDLL.KeyboardClasses.KeyboardFactor;
-using AsanControls.TreeViewEx;
 using SharedDLL.Converticonextension;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using System.Windows.Input;
@@ -34,7 +32,7 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using System.Windows.Media.Effects;
 using System.Data.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Linq.Expressions;
 using System.Windows.Controls.Primitives;
 using AccountingDataContext;
@@ -48,6 +46,8 @@ using SharedDLL.fld_ControlClass.Messages;
 
 namespace Report.SQLReport.Controls.Daftar
 {
+    using Bank = AccountingDataContext.Bank;
+    using Customer = AccountingDataContext.Customer;
     public partial class UcReportSearchEdit : UserControl
     {
         #region Classes

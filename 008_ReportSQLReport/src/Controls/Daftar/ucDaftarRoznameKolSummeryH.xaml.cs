@@ -15,7 +15,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Automation;
 using SharedDLL.Classess;
 using SharedDLL.Localization;
-using DevExpress.Xpf.Core.Serialization;
 using Report.fld_Report;
 using SharedDLL.fld_ControlClass.fld_ChequeClass;
 using SharedDLL.fld_ControlClass.classes.accountingGeneralHelpers;

@@ -13,11 +13,11 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Report.SQLReport.Controls.Daftar;
 using System.Data.SqlClient;
-using Report.SQLReport.Control.UserControls;
 using SharedDLL.DocumentEngine.OperationLoad;
 
 namespace Report.SQLReport.Controls.Document
 {
+    using Customer = AccountingDataContext.Customer;
     /// <summary>
     /// Interaction logic for UcReportShowChequeOp.xaml
     /// </summary>

@@ -1,8 +1,6 @@
 using AccountingDataContext;
-using AsanUse;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Controls.FinancialRatio.Document;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_FinancialRatio;
 using SharedDLL.DocumentEngine.OperationLoad;

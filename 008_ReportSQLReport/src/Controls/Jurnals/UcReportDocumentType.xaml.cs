@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using GartevelControls;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Charts;
 using Report.fld_Report;

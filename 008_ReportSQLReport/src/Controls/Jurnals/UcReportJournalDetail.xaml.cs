@@ -7,7 +7,6 @@ using System.Windows.Input;
 using AccountingDataContext;
 using AsanControls;
 using DevExpress.Xpf.Grid;
-using ProductEntity;
 using Report.SQLReport.Classess;
 using Report.fld_Report;
 using SharedDLL;

@@ -28,7 +28,6 @@ namespace Report.SQLReport.Controls.Jurnals
     using Report.SQLReport.Classess;
     using System.Data;
     using System.Security.Cryptography;
-    using GartevelControls;
 
 
 

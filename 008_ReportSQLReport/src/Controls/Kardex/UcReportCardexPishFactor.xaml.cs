@@ -1,6 +1,4 @@
-using Report.Backup;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Controls.Factor;
 using Report.fld_Report;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
@@ -18,7 +16,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Report.SQLReport.Windows;
 using System.Reflection;
 using DevExpress.Xpf.Core;
 using SharedDLL.SharedClass;

@@ -1,7 +1,6 @@
 using AccountingDataContext;
 using DevExpress.Xpf.Grid;
 using Report.fld_Report;
-using Report.fld_Report.Operation;
 using Report.SQLReport.Classess;
 using Report.SQLReport.Controls.CardIndex;
 using Report.SQLReport.Controls.Product;
@@ -34,6 +33,7 @@ using System.Windows.Media;
 
 namespace Report.SQLReport.Controls.Kardex
 {
+    using Customer = AccountingDataContext.Customer;
     public partial class UcReportProductCardex : UserControl
     {
         

@@ -1,4 +1,3 @@
-using AccountingManagement_Context;
 using Report.fld_Report;
 using Report.SQLReport.Controls.CardIndex;
 using SharedDLL;

@@ -1,7 +1,6 @@
 using AccountingDataContext;
 using Microsoft.Windows.Controls;
 using Report.fld_Report;
-using Report.SQLReport.RPL;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine.OperationLoad;
@@ -27,6 +26,7 @@ using static SharedDLL.ClassExceptions;
 
 namespace Report.SQLReport.Controls.Kardex
 {
+    using Product = AccountingDataContext.Product;
     /// <summary>
     /// Interaction logic for UcReportSearchProductCardex.xaml
     /// </summary>

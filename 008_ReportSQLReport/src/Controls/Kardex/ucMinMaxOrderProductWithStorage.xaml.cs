@@ -8,7 +8,6 @@ using System.Windows.Input;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.onDemandClass;
-using Report.Controles;
 using SharedDLL.fld_ControlClass.fld_ListClass;
 using Report.SQLReport.Classess;
 using SharedDLL.fld_Language.Classes;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Controls;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_ListClass;
-using DevExpress.Xpf.Editors.Helpers;
 using System.Windows.Controls.DataVisualization.Charting;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_Control.fld_OnDemandControl;
@@ -19,7 +18,6 @@ using Microsoft.Practices.Composite.UnityExtensions;
 using System.Drawing;
 using Report.SQLReport.Classess;
 using Report.fld_Report;
-using DevExpress.Xpf.WindowsUI;
 using System.Windows;
 
 namespace Report.SQLReport.Controls.List

@@ -16,7 +16,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

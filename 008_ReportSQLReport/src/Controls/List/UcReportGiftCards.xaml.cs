@@ -3,7 +3,6 @@ using Microsoft.Win32;
 using Microsoft.Windows.Controls;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Controls.COM.Operations.FlyerOnBarCode;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine.OperationLoad;

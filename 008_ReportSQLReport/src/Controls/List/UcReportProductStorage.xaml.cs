@@ -10,7 +10,6 @@ using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.TranslateLanguage.Classes;
-using AddressForTransport;
 using System.Data.Linq.SqlClient;
 using AccountingDataContext.UnionModel;
 using SharedDLL.fld_ControlClass.fld_Repository;
@@ -29,6 +28,7 @@ using DevExpress.Xpf.Grid;
 
 namespace Report.SQLReport.Controls.List
 {
+    using Storage = AccountingDataContext.Storage;
     public partial class UcReportProductStorage : UserControl
     {
         RepositoryService reposit = new RepositoryService();

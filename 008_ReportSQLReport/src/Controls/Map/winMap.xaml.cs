@@ -1,4 +1,3 @@
-using DevExpress.Map;
 using DevExpress.Xpf.Map;
 using System.Windows;
 using System.Windows.Controls;

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Data.SqlClient;
 using AccountingDataContext;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Reporting;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 

@@ -8,7 +8,6 @@ using System.Windows.Media.Imaging;
 using System.Data.SqlClient;
 using AccountingDataContext;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Reporting;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.DatabaseContext;

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Data.SqlClient;
 using AccountingDataContext;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Reporting;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 

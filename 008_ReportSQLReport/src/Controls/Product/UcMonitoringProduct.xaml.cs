@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using SharedDLL;
-using Report.SQLReport.Controls.fld_ReportProducts;
 using System;
 using System.Linq;
 using System.Windows;

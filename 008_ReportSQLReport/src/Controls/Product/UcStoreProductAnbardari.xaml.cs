@@ -28,6 +28,7 @@ using static SharedDLL.TreeViewExtension.CTreeViewExtension;
 
 namespace Report.SQLReport.Controls.Product
 {
+    using Storage = AccountingDataContext.Storage;
     /// <summary>
     /// Interaction logic for UcStoreProductAnbardari.xaml
     /// </summary>

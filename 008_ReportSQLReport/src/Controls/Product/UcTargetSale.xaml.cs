@@ -12,7 +12,6 @@ using Report.SQLReport.Classess;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq;
 using SharedDLL.ClassAccessory;
-using Telegram.Bot.Types;
 using static SharedDLL.AsanDateTime.AsanDateTime;
 using static SharedDLL.CheckRules.CheckValid;
 using static SharedDLL.ClassAccessory.Database;
@@ -29,7 +28,6 @@ using static SharedDLL.SetDataGridLayout.ClassSetDataGridLayout;
 using static SharedDLL.SetFormInForm.ClassSetFormInForm;
 using static SharedDLL.SMSPropertyClass.SMSPropertyClass;
 using static SharedDLL.TreeViewExtension.CTreeViewExtension;
-using Telegram.Bot.Types.ReplyMarkups;
 
 namespace Report.SQLReport.Controls.Product
 {

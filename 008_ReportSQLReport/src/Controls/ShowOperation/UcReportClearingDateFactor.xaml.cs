@@ -22,11 +22,8 @@ using Microsoft.Windows.Controls;
 using DevExpress.Xpf.Grid;
 using SharedDLL.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_ReceiveClass;
-using DevExpress.Xpf.Grid.Native;
 using DevExpress.Data;
 using SharedDLL.fld_ControlClass.fld_QouteClass;
-using Data;
-using DevExpress.Data.Filtering;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
 using SharedDLL.GetFromSharedDLL;
 

@@ -1,9 +1,7 @@
 using AccountingDataContext;
 using Microsoft.Win32;
 using Report.fld_Report;
-using Report.Models;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Controls.Doument;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DatabaseContext;

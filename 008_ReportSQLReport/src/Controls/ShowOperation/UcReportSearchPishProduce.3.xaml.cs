@@ -20,7 +20,6 @@ using SharedDLL.fld_ControlClass.fld_Produce;
 using System.Data;
 using SharedDLL.Reports.Produce;
 using AsanControls;
-using System.Linq.Dynamic;
 using System.Data.Entity;
 namespace Report.SQLReport.Controls.ShowOperation
 {

@@ -23,8 +23,8 @@ namespace Report.SQLReport.Controls.ShowOperation
         /// production formula, so the same ID can appear several times. Returns an empty list when
         /// no product has a formula.
         /// </summary>
-        private List<int> PishBiniTolid(List<ClassFactor> Factors, int? storeID
-            , int? StoreGroupID, bool isAnbardariCountCalc = false)
+        private List<int> PishBiniTolid(List<ClassFactor> Factors, int? storeID = null
+            , int? StoreGroupID = null, bool isAnbardariCountCalc = false)
         {
             var Result = new List<int>();
             var pr = new csProduceList();

@@ -27,11 +27,11 @@ using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.Xpf.Bars;
 using Microsoft.Win32;
-using DevExpress.Xpf.Grid.Printing;
 using SharedDLL.fld_ControlClass.fld_Numerator;
 
 namespace Report.SQLReport.Controls.ShowOperation
 {
+    using Product = AccountingDataContext.Product;
     /// <summary>
     /// Interaction logic for UcReportSearchPishProduce.xaml
     /// </summary>

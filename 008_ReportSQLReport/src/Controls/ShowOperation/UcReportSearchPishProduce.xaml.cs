@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;

@@ -1,8 +1,5 @@
 using AccountingDataContext;
-using AccountingWpfApplication.messages.Messages;
-using DocumentSetting;
 using Report.fld_Report;
-using Report.FrmReport;
 using Report.SQLReport.Classess;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;

@@ -2,7 +2,6 @@ using AccountingDataContext;
 using AsanMessageBox = SharedDLL.AsanMessageBox;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
-using Report.SQLReport.Controls.OnDemand;
 using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control;

@@ -12,7 +12,6 @@ using SharedDLL.fld_ControlClass.fld_Subsidiarys;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.DocumentEngine.OperationLoad;
-using DevExpress.Xpf.Grid.Native;
 using Microsoft.Win32;
 using DevExpress.Xpf.Printing;
 using System.Windows.Threading;
@@ -35,7 +34,6 @@ using SharedDLL.LogOFF;
 using System.Reflection;
 using DevExpress.Xpf.Grid;
 using TextBox = System.Windows.Controls.TextBox;
-using System.Linq.Dynamic;
 namespace Report.SQLReport.Controls.Storage
 {
     /// <summary>

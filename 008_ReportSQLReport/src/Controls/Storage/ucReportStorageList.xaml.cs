@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using SharedDLL;
-using AsanControls.Edit;
 using DevExpress.Xpf.Bars;
 using SharedDLL.SharedClass;
 using SharedDLL.SharedClasses;

@@ -1,5 +1,4 @@
 using System.Linq;
-using Report.Classes;
 
 namespace Report.SQLReport.Controls.Voip
 {

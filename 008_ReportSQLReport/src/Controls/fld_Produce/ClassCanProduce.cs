@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
-using Telegram.Bot.Types.Enums;
 using Report.SQLReport.Classess;
 using Stimulsoft.Base;
 using System.Windows.Controls;

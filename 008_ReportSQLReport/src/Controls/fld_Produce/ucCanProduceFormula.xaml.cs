@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using AccountingDataContext.fld_tbl_Config;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.Native;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;

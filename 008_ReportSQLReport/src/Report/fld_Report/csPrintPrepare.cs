@@ -10,7 +10,6 @@ using System.Data.Linq;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using telegram;
 
 namespace Report.fld_Report
 {

@@ -183,9 +183,9 @@ namespace Report.Class
                 {
                     foreach (var item in month)
                     {
-                        TotalTime = TotalTime + item.Where(w => w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == item.Key).FirstOrDefault().SETSHIFTCICLIC_DATETIMEOUT.Value -
+                        TotalTime = TotalTime + (item.Where(w => w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == item.Key).FirstOrDefault().SETSHIFTCICLIC_DATETIMEOUT.Value -
 
-            item.Where(w => w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == item.Key).FirstOrDefault().SETSHIFTCICLIC_DATETIMEIN.Value;
+            item.Where(w => w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == item.Key).FirstOrDefault().SETSHIFTCICLIC_DATETIMEIN.Value);
                     }
                     if (TotalTime.TotalMinutes > 0)
                     {

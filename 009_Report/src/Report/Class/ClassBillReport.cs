@@ -6,7 +6,6 @@ namespace Report.Class
 
   using DataBase;
 
-  using SharedClass;
 
   using Stimulsoft.Report;
   using Stimulsoft.Report.Components;

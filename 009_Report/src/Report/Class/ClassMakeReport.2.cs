@@ -7,7 +7,6 @@ using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.Table;
 using Stimulsoft.Report.Events;
-using PayLibrary;
 using Report.FileStiReport;
 
 namespace Report.Class

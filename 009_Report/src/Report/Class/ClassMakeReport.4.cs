@@ -9,7 +9,6 @@ using Stimulsoft.Report.Components;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components.Table;
 using Stimulsoft.Report.Events;
-using Stimulsoft.Base.Localization;
 
 namespace Report.Class
 {

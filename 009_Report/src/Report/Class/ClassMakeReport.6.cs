@@ -1,7 +1,6 @@
 using DataBase;
 using Report.FileStiReport;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Engine;
 using Stimulsoft.Report.Export;
 using System.Windows;
 using Stimulsoft.Report.Print;
@@ -13,7 +12,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Linq;
 using System.Collections.Generic;
-using Stimulsoft.Report.Viewer;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 using System.Data.SqlClient;

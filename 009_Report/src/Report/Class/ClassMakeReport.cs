@@ -1,5 +1,4 @@
 using DataBase;
-using SharedClass;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;

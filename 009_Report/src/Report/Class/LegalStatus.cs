@@ -3,11 +3,8 @@ using DataBase;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.IO.Packaging;
-using AMS.Library;
 using System.Data.SqlClient;
 using System.Windows.Threading;
-using AMS.MessageBox;
-using Report.Reports.Hoghoogh;
 
 namespace Report.Class
 {

@@ -1,11 +1,4 @@
 using DataBase;
-using InsuranceProcess;
-using AlviMex;
-using Report.Interface.NewPersonal;
-using Report.NewPersonal;
-using SharedClasses;
-using SharedClasses.MainDb;
-using SharedClasses.ViewModels;
 using SharedDLL;
 using MoreLinq;
 using System;

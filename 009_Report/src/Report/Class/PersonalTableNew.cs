@@ -5,7 +5,6 @@ using System.Data.Linq.Mapping;
 using System.Data;
 using System.Collections.Generic;
 using System.Windows;
-using SMA;
 namespace Report.Class
 {
 	public partial class PersonalTableNew

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase;
 using System.IO.Packaging;
-using AMS.Library;
 using System.Data.SqlClient;
 
 

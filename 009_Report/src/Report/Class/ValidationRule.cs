@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase;
 using System.IO.Packaging;
-using AMS.Library;
 using System.Data.SqlClient;
 
 namespace Report.Class

@@ -8,13 +8,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dialogs;
 using System.Windows.Threading;
-using SharedClasses;
-using AccountingManagement.Utility;
 using MoreLinq;
 using DataBase;
-using DataLayer;
 using System.Data;
 
 

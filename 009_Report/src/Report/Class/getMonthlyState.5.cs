@@ -1,6 +1,4 @@
 using DataBase;
-using Report.Classes;
-using SharedClass;
 using System;
 using System.Collections.Generic;
 using System.Linq;

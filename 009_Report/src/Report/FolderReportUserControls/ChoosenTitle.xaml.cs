@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows;
 using Stimulsoft.Base;
-using Stimulsoft.Base.Print;
 using System.Windows.Media;
 
 namespace Report.FolderReportUserControls

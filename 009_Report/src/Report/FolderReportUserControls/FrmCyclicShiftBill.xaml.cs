@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase;
 using FarsiLibrary.Win.Controls;
-using ITC.Library.Classes;
-using ITC.Library.Classes.ClassMessages;
 using Microsoft.Win32;
 using MoreLinq;
 using Stimulsoft.Report;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Editors.Validation;
 using DevExpress.Xpf.Editors;
 using Stimulsoft.Report;
 using SharedDLL;

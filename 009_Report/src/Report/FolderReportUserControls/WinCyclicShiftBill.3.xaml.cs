@@ -1,5 +1,4 @@
 using DataBase;
-using Report.Reports;
 using Stimulsoft.Report;
 using System;
 using System.Collections.Generic;

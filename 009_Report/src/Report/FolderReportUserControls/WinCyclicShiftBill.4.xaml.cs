@@ -10,7 +10,6 @@ using DevExpress.Xpf.Grid;
 using MoreLinq;
 using Stimulsoft.Report;
 using Microsoft.Win32;
-using Report.Report.Base.CyclicShift;
 
 namespace Report.FolderReportUserControls
 {

@@ -9,25 +9,18 @@ using System.Windows.Documents;
 using DataBase;
 using AsanControls;
 using System.Data.OleDb;
-using SamanDate;
-using PayRoll.ClassesPayRoll;
 using SharedDLL.TranslateLanguage.Classes;
-using Persuad;
-using Persuade.Class;
 using Report.Class;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Windows.Interop;
-using Aretan;
 using DevExpress.Xpf.Grid;
 using Classes;
-using c4Report;
 using Stimulsoft.Report.Events;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Base.Json;
 
 namespace Report.FolderReportUserControls
 {

@@ -8,7 +8,6 @@ using System.Windows.Documents;
 using DataBase;
 using Microsoft.Win32;
 using Report.Class;
-using  Report.Class.PayRollReport;
 using Stimulsoft.Report;
 using SharedDLL;
 using MoreLinq;

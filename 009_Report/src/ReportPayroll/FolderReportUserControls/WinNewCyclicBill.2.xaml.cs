@@ -3,7 +3,6 @@ using DataBase;
 using MoreLinq;
 using Report.Class;
 using Report.FolderReportUserControls;
-using Report.PartOfFormulaFunction;
 using SharedDLL.Properties;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
-using ObnoNo;
 using Report;
 using Report.Class;
 using System.Drawing.Imaging;

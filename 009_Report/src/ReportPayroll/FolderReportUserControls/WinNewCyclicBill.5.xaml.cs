@@ -2,12 +2,8 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using PelrerenLanguage;
 using System.Data;
 using DataBase;
-using DevExpress.Xpf.Editors.Validation;
-using DevExpress.XtraSpellChecker.Native;
-using DevExpress.Data.Extensions;
 
 namespace ReportPayroll.FolderReportUserControls
 {

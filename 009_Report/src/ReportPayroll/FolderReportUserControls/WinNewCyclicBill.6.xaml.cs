@@ -1,5 +1,4 @@
 using SmarterDB.CodeProject.DataEntry;
-using SmarterDB.CodeProject.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +15,6 @@ using System.Data.SqlClient;
 using SharedDLL;
 using System.Data;
 using Report.FolderReportUserControls;
-using Report.Helper;
 namespace ReportPayroll.FolderReportUserControls
 {
     /// <summary>

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using AccountingManagement.BillManagement;
 using Brushes = System.Windows.Media.Brushes;
 using Point = System.Windows.Point;
 using DataBase;
@@ -17,7 +16,6 @@ using Report.FolderReportUserControls;
 using SharedDLL;
 using Stimulsoft.Controls.Wpf;
 using Cursors = System.Windows.Input.Cursors;
-using SharedDll;
 using Stimulsoft.Report.Components;
 
 namespace ReportPayroll.FolderReportUserControls

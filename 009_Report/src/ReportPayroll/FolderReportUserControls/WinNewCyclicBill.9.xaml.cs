@@ -1,5 +1,4 @@
 using Report.Class;
-using Report.Class.payrollDocEngineBill;
 using ReportPayroll.Class;
 using Stimulsoft.Base;
 using Stimulsoft.Report;

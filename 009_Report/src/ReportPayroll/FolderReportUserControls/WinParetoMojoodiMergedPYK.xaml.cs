@@ -1,7 +1,6 @@
 using DataBase;
 using DevExpress.Xpf.Grid;
 using FarsiLibrary;
-using ReportPayroll.ClassByte;
 using SharedDLL;
 using Stimulsoft.Report;
 using System;

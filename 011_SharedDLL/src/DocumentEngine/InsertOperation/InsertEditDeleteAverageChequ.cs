@@ -6,7 +6,6 @@ using System.Transactions;
 using System.Windows;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.ChequAvrage;
-using SharedDLL.DataProvider;
 
 namespace SharedDLL.DocumentEngine.InsertOperation
 {

@@ -2,7 +2,6 @@ using AccountingDataContext;
 using Kiccc.Ing.PcPos;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.Classes;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;

@@ -4,7 +4,6 @@ using AccountingDataContext;
 using System.Windows;
 using System.Transactions;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DataProvider;
 
 namespace SharedDLL.DocumentEngine.InsertOperation
 {

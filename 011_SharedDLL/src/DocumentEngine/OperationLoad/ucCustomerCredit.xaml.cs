@@ -1,4 +1,3 @@
-using SharedDLL.DataProvider;
 using System.Windows;
 using System.Windows.Controls;
 using SharedDLL.AsanMessageBox;

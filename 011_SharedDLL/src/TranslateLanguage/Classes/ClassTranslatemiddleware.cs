@@ -1,9 +1,7 @@
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Grid;
 using Kiccc.Ing.PcPos;
-using SharedDLL.fld_ControlClass.fld_Column;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.model;
 using SharedDLL;
 using System;
 using System.Collections.Generic;

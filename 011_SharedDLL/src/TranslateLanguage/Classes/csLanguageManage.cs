@@ -1,6 +1,4 @@
 using SharedDLL;
-using SharedDLL.Localization;
-using SharedDLL.Windows;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -11,7 +11,6 @@ using System.Transactions;
 using System.Windows.Ink;
 using SharedDLL.DocumentEngine.PrintDocument;
 using  SharedDLL.DocumentEngine;
-using SharedDLL.fld_Resource;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.DocumentEngine.OperationLoad;
 

@@ -13,7 +13,6 @@ using System.Windows.Threading;
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_Project;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.fld_Resource;
 
 
 

@@ -7,7 +7,6 @@ using DataBase.Class;
 using DataBase;
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using Standard.Function;
 using DevExpress.Xpf.Grid;
 using Standard.Class;
 using System.Windows.Media.Effects;

@@ -4,10 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase;
 using GartevelMessageBox = SharedDLL.GartevelMessageBox.csGartevelMessageBox;
-using Standard.Manages;
-using StandardCartable.View;
-using Common.Managers;
-using Standard.Manages2;
 
 namespace Standard.FolderStandardShiftPrivate
 {

@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using WPFToolkit.Extended.Controls;
 
 
 namespace Standard.FolderStandardShiftPrivate

@@ -1,10 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using DataBase.LinqPayroll;
-using Lorsator;
-using Lorsator.Global.WPF;
-using Lorsator.Loader;
 using System.Timers;
 using Microsoft.Windows.Controls;
 

@@ -8,11 +8,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Standard.WindowsFormsStandard;
-using SharedDLL.Class;
 using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
-using Standard.Properties;
 namespace Standard.FolderStandardUserControl
 {
     /// <summary>

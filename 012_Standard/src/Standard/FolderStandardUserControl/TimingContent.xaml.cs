@@ -8,11 +8,8 @@ using DevExpress.Xpf.Grid;
 using SharedDLL;
 using Standard.Class;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DataControl.DataControlDB;
 using SharedDLL.TranslateLanguage.Classes;
-using Microsoft.Samples.KMoore.WPFSamples.Animation;
 using DataBase;
-using DataBase.Models;
 
 
 namespace Standard.FolderStandardUserControl

@@ -267,5 +267,31 @@ namespace StandardPayroll.Class
         /// code assigns.
         /// </summary>
         public string MISSION_TYPEString { get; set; }
+
+        [Column(Storage = "_FEE_FAMOUNT", DbType = "Float")]
+        public double? FEE_FAMOUNT
+        {
+            get { return _FEE_FAMOUNT; }
+            set
+            {
+                if (_FEE_FAMOUNT != value)
+                {
+                    _FEE_FAMOUNT = value;
+                }
+            }
+        }
+
+        [Column(Storage = "_BILL_ID", DbType = "Int")]
+        public int? BILL_ID
+        {
+            get { return _BILL_ID; }
+            set
+            {
+                if (_BILL_ID != value)
+                {
+                    _BILL_ID = value;
+                }
+            }
+        }
     }
 }

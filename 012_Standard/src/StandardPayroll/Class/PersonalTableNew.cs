@@ -67,62 +67,12 @@ namespace StandardPayroll.Class
         private System.Nullable<double> _BILL_NOPAYMENT;
         private System.Nullable<double> _BILL_SICK;
         private System.Nullable<double> _BILL_ENTITLEMENT;
-        private System.Nullable<double> _BILL_AAD;
-        private System.Nullable<double> _BILL_MISSION;
-        private System.Nullable<double> _BILL_SHIFTS;
-        private System.Nullable<double> _BILL_WANIGHT;
-        private System.Nullable<double> _BILL_OFRIDAY;
-        private System.Nullable<double> _BILL_NOVERTIME;
-        private System.Nullable<double> _BILL_NOMOUNTH;
-        private System.Nullable<System.DateTime> _BILL_MONTH;
-        private System.Nullable<System.DateTime> _BILL_REGDATE;
-        private System.Nullable<System.DateTime> _ENCOURAGEANDREBUKE_DATESET;
-        private System.Nullable<System.DateTime> _ENCOURAGEANDREBUKE_DATE;
-        private System.Nullable<bool> _ENCOURAGEANDREBUKE_TYPE;
-        private System.Nullable<double> _ENCOURAGEANDREBUKE_AMOUNT;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_BRWORKRS;
-        private System.Nullable<System.DateTime> _LEGALSTATUSPUBLIC_DATESET;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_ABSENTPERCENT;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_TRANSPORTATION;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_BON;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_MADVANCE;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_PERSUASIVE;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_EFFICIENCY;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_ASHIFT;
-        private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_ETNSHIFT;
-        private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_STNSHIFT;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_AGIFT;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_YEARS;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_AHPMOUNTH;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_MLOAN;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_ADRINSURANCE;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_CRAMOUNT;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_ALUNCH;
-        private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_TETHURSDAY;
-        private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_TBTHURSDAY;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_AFOOD;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_AHOUSING;
-        private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_NEWHOURS;
-        private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_NSWHOURS;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_MFEE;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_MREWARD;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_MEABSENTEEISM;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_MEXTRA;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_APLEAVE;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_ATDEDUCTED;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_AMISSION;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_ANWORK;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_FAOVERTIME;
-        private System.Nullable<double> _LEGALSTATUSPUBLIC_NAOVERTIME;
-        private System.Nullable<double> _FIRSTDOCUMENT_FIRSTLEAVHOURS;
         /// <summary>
         /// Each repeated group (MOBILE, TELL, REAGENTANDTHESPONSOR, DEPENDENCE) is kept as separate
         /// lists, one per column. Nothing in this class holds the lists of a group to the same
         /// length. Code that pairs them by index must add and remove entries in all of them
         /// together, or the indexes drift apart.
         /// </summary>
-        private System.Collections.Generic.List<System.Nullable<System.DateTime>> _MOBILE_DATESET;
-        private System.Collections.Generic.List<string> _MOBILE_MOBILE;
         /// <summary>
         /// The element type is DataGrid, not string, unlike FAMILY and TELL in the same group.
         /// Values added here must be DataGrid instances.
@@ -185,63 +135,10 @@ namespace StandardPayroll.Class
         private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INMON2;
         private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INMON1;
         private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSUN2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSUN1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INSUN2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INSUN1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSAT2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_OUTSAT1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPRIVATE_INSAT2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INSAT1;
-        private System.Nullable<System.DateTime> _SETSHIFTPUBLIC_DATESET;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTFRI2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTFRI1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INFRI2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INFRI1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTHUR2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTHUR1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTHUR2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTHUR1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTWEN2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTWEN1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INWEN2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INWEN1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTUE2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTTUE1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTUE2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INTUE1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTMON2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTMON1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INMON2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INMON1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTSUN2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTSUN1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INSUN2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INSUN1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTSAT2;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_OUTSAT1;
-        private System.Nullable<System.TimeSpan> _SETSHIFTPUBLIC_INSAT2;
-        private string _PERSON_NCODE;
         /// <summary>
         /// Not nullable, so a new instance reads 0 here until a value is set. An unset value cannot
         /// be told apart from a real 0.
         /// </summary>
-        private int _IDKARGHAH;
-        private string _COMPANYADDRESS;
-        private System.Nullable<System.DateTime> _PERSON_DATESET;
-        private string _PERSON_PCODE;
-        private string _PERSON_ARANK;
-        private string _PERSON_PGRADUATION;
-        private string _PERSON_HSTATUS;
-        private System.Nullable<bool> _PERSON_MARITAL;
-        private string _PERSON_MSTATUS;
-        private string _PERSON_EDUAS;
-        private System.Nullable<int> _PERSON_NCHILDEREN;
-        private string _PERSON_EDU;
-        private string _PERSON_EMAIL;
-        private string _PERSON_ADDRESS;
-        private string _PERSON_PLACEBD;
-        private string _PERSON_PLACEB;
-        private System.Nullable<bool> _PERSON_GENDER;
         private string _PERSON_NATIONALITY;
         private string _PERSON_GILDER;
         private string _PERSON_RELIGION;
@@ -252,7 +149,6 @@ namespace StandardPayroll.Class
         /// Not nullable, like IDKARGHAH: 0 is both the default and a possible stored value.
         /// </summary>
         private int _PERSONALID;
-        private System.Nullable<bool> _PERSON_STATE;
         private System.Nullable<System.DateTime> _PERSONAL_DATESET;
         private string _PERSONAL_FAMILY;
         private string _PERSONAL_NAME;

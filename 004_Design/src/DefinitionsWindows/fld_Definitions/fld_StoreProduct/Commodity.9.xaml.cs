@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using AsanControls.fld_InkPresenterControls;
 using DataBase;
 using DevExpress.Xpf.Grid;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;

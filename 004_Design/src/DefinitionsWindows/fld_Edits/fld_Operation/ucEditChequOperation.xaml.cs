@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using AccountingDataContext;
-using AsanControls.DataModels;
 using DataBase;
 using DataBase.fld_Report;
 using Design.Classes;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using AccountingDataContext;
-using AsanControls.WarningWindows;
 using DataBase.GetFromDatabase;
 using Design.DefinitionsWindows.fld_OperationRegister;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;

@@ -18,13 +18,11 @@ using SharedDLL;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using AsanControls;
-using AsanControls.Bank;
-using AsanControls.Cash;
-using AsanControls.Customer;
 using SharedDLL.Settings.Perosnels;
-using AsanMessageBox = SharedDLL.AsanMessageBox.csAsanMessageBox;
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {
+    using AsanMessageBox = SharedDLL.AsanMessageBox.csAsanMessageBox;
+
     /// <summary>
     /// Interaction logic for ucEditRecive.xaml
     /// </summary>

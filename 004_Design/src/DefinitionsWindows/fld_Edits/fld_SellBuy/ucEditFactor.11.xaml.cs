@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Factor = AccountingDataContext.Factor;
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {
     public partial class ucEditFactor : UserControl

@@ -2,19 +2,14 @@ using AsanControls;
 using Clock;
 using SettingPayroll;
 using Microsoft.AspNet.SignalR.Client;
-using Report.ReportPayroll;
-using Report.ReportSellBuy;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_Item;
-using SharedDLL.fld_ControlClass.fld_sellBuy;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Xps.Packaging;
 using Validation;
 using System.Windows.Controls.Primitives;
 using MarkupConverter;
-using LinqPost;
 using Stimulsoft.Base;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy

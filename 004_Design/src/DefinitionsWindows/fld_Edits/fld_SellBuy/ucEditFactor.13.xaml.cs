@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DataBase;
-using DesingValids;
-using Accounting;
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {
     public partial class ucEditFactor : UserControl

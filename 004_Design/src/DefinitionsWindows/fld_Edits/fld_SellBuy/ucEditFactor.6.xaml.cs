@@ -31,6 +31,7 @@ using SharedDLL.fld_ControlClass.fld_PrintClass;
 using SharedDLL.fld_ControlClass.fld_PublicDocumentClass.fld_TransferCurrencyOrderClass;
 using Telerik.Windows;
 using Assisting;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {

@@ -21,8 +21,6 @@ using SharedDLL.welnotixBaseDataContext;
 using DataBase.Generalcs;
 using AccountingServices;
 using DataBase.ProductSerialTransaction;
-using Telegram.Bot.Types;
-using Telegram.Bot;
 using System.Data.OleDb;
 using Distribution1.brdLayoutOrder;
 using System.Collections.Concurrent;

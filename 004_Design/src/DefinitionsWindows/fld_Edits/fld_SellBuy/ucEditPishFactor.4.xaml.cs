@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {

@@ -14,6 +14,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using Design.DefinitionsWindows.fld_OperationRegister;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy

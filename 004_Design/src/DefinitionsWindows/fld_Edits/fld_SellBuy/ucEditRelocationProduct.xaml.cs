@@ -33,10 +33,12 @@ using SharedDLL.fld_ControlClass.fld_Packing;
 using SharedDLL.fld_ControlClass.Product;
 using SharedDLL.joinClass;
 using SharedDLL.TranslateLanguage.Classes;
-using GartevelMessageBox = SharedDLL.GartevelMessageBox.csGartevelMessageBox;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {
+    using GartevelMessageBox = SharedDLL.GartevelMessageBox.csGartevelMessageBox;
+
     /// <summary>
     /// Interaction logic for ucEditRelocationProduct.xaml
     /// </summary>

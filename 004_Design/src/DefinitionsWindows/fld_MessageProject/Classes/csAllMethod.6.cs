@@ -9,7 +9,7 @@ using SharedDLL.TranslateLanguage.Classes;
 
 namespace Design.DefinitionsWindows.fld_MessageProject.Classes
 {
-    public class csAllMethod
+    public partial class csAllMethod
     {
         /// <summary>
         /// Returns the incoming messages routed to userId, highest id first and capped at top. Any

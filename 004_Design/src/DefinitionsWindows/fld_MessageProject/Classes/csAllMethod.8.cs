@@ -10,13 +10,8 @@ using SharedDLL.TranslateLanguage.Classes;
 
 namespace Design.DefinitionsWindows.fld_MessageProject.Classes
 {
-    public class csAllMethod
+    public partial class csAllMethod
     {
-        private csLanguageManage Lang;
-
-        public static List<int?> lstProductid;
-        public static DateTime? StartDate;
-        public static DateTime? EndDate;
         /// <summary>
         /// Returns customers who bought any listed product in the range, each joined to its
         /// non-deleted coding row by Customer_Coding. Any exception is reported and yields an empty

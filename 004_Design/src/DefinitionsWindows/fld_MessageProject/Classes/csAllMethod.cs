@@ -7,7 +7,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
     /// Holds the fixed district table for the messaging module. It has no fields, so every instance
     /// gives the same result and instances can be shared or made freely.
     /// </summary>
-    public class csAllMethod
+    public partial class csAllMethod
     {
         /// <summary>
         /// Builds and returns a new list on every call, so a caller can add, remove or reorder

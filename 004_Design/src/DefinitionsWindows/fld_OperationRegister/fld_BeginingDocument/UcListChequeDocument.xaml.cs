@@ -765,7 +765,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
         private void dtpDate_Loaded(object sender, RoutedEventArgs e)
         {
-            if (sender != null) (sender as GartevelControls.GartevelDatePicker).Focus();
+            if (sender != null) (sender as AsanControls.AsanDatePicker).Focus();
         }
 
         /// <summary>

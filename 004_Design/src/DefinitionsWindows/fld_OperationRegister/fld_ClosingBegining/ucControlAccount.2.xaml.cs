@@ -7,7 +7,6 @@ using Microsoft.Win32;
 using SharedDLL;
 using DataBase;
 using System.Data;
-using Bell;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 {

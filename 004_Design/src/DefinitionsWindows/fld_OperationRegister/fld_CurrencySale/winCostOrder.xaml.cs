@@ -7,7 +7,7 @@ using Design.Classes;
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System.Windows.Interop;
-using GartevelControls;
+using AsanControls;
 using FarsiLibrary.WPF.Controls;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale

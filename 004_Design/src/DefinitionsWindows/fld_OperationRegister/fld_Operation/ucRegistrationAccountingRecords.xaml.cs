@@ -1015,7 +1015,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
         {
             try
             {
-                DefinitionsWindows.fld_Common.winFileAttachment window = new DefinitionsWindows.fld_Common.winFileAttachment(lstFile);
+                DefinitionsWindows.winFileAttachment window = new DefinitionsWindows.winFileAttachment(lstFile);
                 window.ShowDialog();
                 lstFile = window.lstFileAttach;
                 btnAttachFile.ToolTip = Lang.ChangLanguage("Message.With", "دارای") + " " + lstFile.Count + " " + Lang.ChangLanguage("General.ZamaFile", "فایل ضمیمه") + " ";

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using GartevelControls;
+using AsanControls;
 using Report.SQLReport.Classess;
 using SharedDLL.TranslateLanguage.Classes;
 

@@ -38,10 +38,6 @@ using Asanweb.BellCenter;
 using DefinitionsClass;
 using Stimulsoft.Report.Saver;
 using SharedDLL.fld_ControlClass;
-using Telegram.Bot;
-using Telegram.Bot.Types;
-using Telegram.Bot.Types.Enums;
-using Telegram.Bot.Types.ReplyMarkups;
 using SharedDLL.DocumentEngine.DeleteOperation;
 using SharedDLL.DocumentEngine.UpdateOperation;
 using Asanweb.BellCenter.WebService;
@@ -254,7 +250,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
         {
             try
             {
-                if ((sender as GartevelControls.GartevelNumericTextBox).Text.Trim() != "" && e.Key == Key.Return)
+                if ((sender as AsanControls.AsanNumericTextBox).Text.Trim() != "" && e.Key == Key.Return)
                 {
 
                     txtDescriptionDiscount.Focus();

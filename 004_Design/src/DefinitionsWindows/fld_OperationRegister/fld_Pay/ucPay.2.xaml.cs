@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using AsanControls.PublicFunction;
 using SharedDLL.Classes;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;

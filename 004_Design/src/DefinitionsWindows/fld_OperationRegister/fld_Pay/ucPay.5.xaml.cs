@@ -266,7 +266,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
         #endregion
         private void txtBankPay_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            (sender as GartevelControls.GartevelNumericTextBox).SelectAll();
+            (sender as AsanControls.AsanNumericTextBox).SelectAll();
         }
         private void cmbVisitorName_DropDownClosed(object sender, EventArgs e)
         {

@@ -1,5 +1,5 @@
 using AsanControls;
-using Design.AsanMessageBox;
+using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
 using Design.Classes;
 using Design.DefinitionsWindows.fld_Definitions;
 using DevExpress.Export;

@@ -968,7 +968,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
         private void dtpDate_Loaded(object sender, RoutedEventArgs e)
         {
-            if (sender != null) (sender as GartevelControls.GartevelDatePicker).Focus();
+            if (sender != null) (sender as AsanControls.AsanDatePicker).Focus();
         }
 
         private void grdOwnerCheck_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)

@@ -32,6 +32,7 @@ using Xceed.Wpf.Toolkit;
 using System.Windows.Controls.Primitives;
 using FarsiLibrary.WPF.Controls;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
 {

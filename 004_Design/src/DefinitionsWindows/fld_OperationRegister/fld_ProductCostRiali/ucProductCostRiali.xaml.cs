@@ -8,7 +8,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
     using System.Windows.Controls;
     using System.Windows.Input;
     using System.Windows.Media;
-    using GartevelControls;
+    using AsanControls;
     using SharedDLL.fld_ControlClass;
     using SharedDLL.fld_ControlClass.classes;
     using SharedDLL.fld_ControlClass.fld_JournalClass;

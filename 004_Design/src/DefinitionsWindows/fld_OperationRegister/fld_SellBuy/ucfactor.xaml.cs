@@ -2,18 +2,14 @@
 
 using System;
 using System.Data.Entity;
-using DataLayer;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.Product;
 using System.Windows.Threading;
-using PrintDirectlyToPos;
-using SharedDLL.fld_ControlClass.fld_CustomerClass;
 using AsanControls;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using Personals.DefinitionsWindows.fld_Personals;
 
 #endregion
 

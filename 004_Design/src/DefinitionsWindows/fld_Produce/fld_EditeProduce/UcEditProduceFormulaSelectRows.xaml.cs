@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Grid;
 using SharedDLL;
-using SharedDLL.fld_ControlClass.fld_Acceptance;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using System;
 using System.Collections.Generic;

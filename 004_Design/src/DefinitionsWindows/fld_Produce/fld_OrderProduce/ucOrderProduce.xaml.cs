@@ -21,6 +21,7 @@ using Design.Classes;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using DataBase.GetFromDatabase;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
 {
@@ -1586,7 +1587,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
         {
             try
             {
-                Design.winFileAttachment win = new Design.winFileAttachment(lstFile, 0, 0, false);
+                Design.DefinitionsWindows.winFileAttachment win = new Design.DefinitionsWindows.winFileAttachment(lstFile, 0, 0, false);
 
                 win.ShowDialog();
                 lstFile = win.lstFileAttach;

@@ -1,4 +1,4 @@
-using Design.AsanMessageBox;
+using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
 using Design.Halper;
 using SharedDLL;
 using SharedDLL.DatabaseContext;

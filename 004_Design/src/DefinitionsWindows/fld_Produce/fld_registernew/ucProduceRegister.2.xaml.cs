@@ -17,7 +17,7 @@ using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.fld_ControlClass.classes;
 using Report.SQLReport.Controls.ShowOperation;
 using Design.DefinitionsWindows.fld_Report;
-using Design.AsanMessageBox;
+using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using SharedDLL.classes;
@@ -176,7 +176,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 // A PishProduce_Count of 0 means no cap.
                 if (PishProduce_Count > 0 && _newcount > PishProduce_Count)
                 {
-                    Design.AsanMessageBox.csAsanMessageBox.Show("تعداد بیش از سفارش مجاز نمی باشد ", "خطا",
+                    Design.GartevelMessageBox.csGartevelMessageBox.Show("تعداد بیش از سفارش مجاز نمی باشد ", "خطا",
                         MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     _newcount = PishProduce_Count;
                     txtAdvancedConNum.Text = PishProduce_Count.ToString("#.##");

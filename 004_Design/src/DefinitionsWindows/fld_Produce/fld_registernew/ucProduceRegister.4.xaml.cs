@@ -29,10 +29,12 @@ using Design.Classes;
 using static SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail;
 using csMain;
 using DataBase;
-using AsanMessageBox = SharedDLL.AsanMessageBox;
+using StoreProduct = SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail.StoreProduct;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
 {
+    using AsanMessageBox = SharedDLL.AsanMessageBox;
+
     /// <summary>
     /// Interaction logic for ucProduceRegister.xaml
     /// </summary>

@@ -1,5 +1,5 @@
 using AccountingDataContext;
-using GartevelControls;
+using AsanControls;
 using DevExpress.Xpf.Grid;
 using FarsiLibrary.WPF.Controls;
 using Microsoft.Windows.Controls;

@@ -8,7 +8,7 @@ using SharedDLL;
 using Stimulsoft.Report;
 using SharedDLL.Classes;
 using SharedDLL.TranslateLanguage.Classes;
-using GartevelControls;
+using AsanControls;
 using FarsiLibrary.WPF.Converters.Jalali;
 using System.Windows.Media.Animation;
 using SharedDLL.GartevelMessageBox;

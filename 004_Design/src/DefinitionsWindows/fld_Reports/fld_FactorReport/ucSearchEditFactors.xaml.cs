@@ -1,5 +1,5 @@
 using AccountingDataContext;
-using GartevelControls;
+using AsanControls;
 using DataBase;
 using DataBase.Class;
 using DataBase.fld_Report;

@@ -20,7 +20,7 @@ using System.Windows.Input;
 using Gartevel_Records.fld_BPMS.fld_Design;
 using SharedDLL.Enum;
 using DataBase.Class;
-using GartevelControls;
+using AsanControls;
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_Store
 {

@@ -1,4 +1,4 @@
-using GartevelControls;
+using AsanControls;
 using DataBase;
 using DataBase.fld_Report;
 using DataBase.GetFromDatabase;

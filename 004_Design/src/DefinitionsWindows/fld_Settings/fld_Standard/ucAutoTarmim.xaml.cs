@@ -131,7 +131,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
             try
             {
                 AsanMessageBox.csAsanMessageBox.Show("این ترمیم فقط تاریخ عملکرد دریافت را تغییر می دهد.");
-                if (Design.AsanMessageBox.csAsanMessageBox.Show("آیا ادامه می دهید؟", "سوال", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
+                if (Design.GartevelMessageBox.csGartevelMessageBox.Show("آیا ادامه می دهید؟", "سوال", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     int FishID;
                     InputBox InputBox = new InputBox() { ShowInTaskbar = true, Title = "شماره برگه دریافت را وارد نمایید."};

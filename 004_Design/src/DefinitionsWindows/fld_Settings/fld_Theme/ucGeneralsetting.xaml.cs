@@ -20,7 +20,7 @@ using System.Windows.Shell;
 using System.Windows.Threading;
 using SharedDLL;
 using DataBase.CRUD.execute;
-using GartevelControls;
+using AsanControls;
 using DevExpress.Xpf.LayoutControl;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.fld_Repository;

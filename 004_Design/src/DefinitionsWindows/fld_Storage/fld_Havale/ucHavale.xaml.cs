@@ -1904,7 +1904,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 {
                     if (Barcode.Length < 7)
                     {
-                        Design.AsanMessageBox.csAsanMessageBox.Show("با توجه به فعال بودن ویژگی وارد کردن سریال فنی همراه با سریال اصلی کالا ، طول سریال وارد شده کوتاه می باشد ", "خطا",
+                        Design.GartevelMessageBox.csGartevelMessageBox.Show("با توجه به فعال بودن ویژگی وارد کردن سریال فنی همراه با سریال اصلی کالا ، طول سریال وارد شده کوتاه می باشد ", "خطا",
                       System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                         txtBarcode.SelectAll();
                         return;
@@ -1916,7 +1916,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 // length of serial must be greater than or equal to 7
                 if (Barcode.Length < 7)
                 {
-                    Design.AsanMessageBox.csAsanMessageBox.Show("با توجه به فعال بودن ویژگی وارد کردن سریال فنی همراه با سریال اصلی کالا ، طول سریال وارد شده کوتاه می باشد ", "خطا",
+                    Design.GartevelMessageBox.csGartevelMessageBox.Show("با توجه به فعال بودن ویژگی وارد کردن سریال فنی همراه با سریال اصلی کالا ، طول سریال وارد شده کوتاه می باشد ", "خطا",
                       System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                     txtBarcode.SelectAll();
                     return;
@@ -1986,7 +1986,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 //*****
                 if (chkActive.IsChecked == true && lstHavale.Where(p => p.FactorDetail_ProductID == productret.Product_ID).Any() && lstHavale.Where(p => p.FactorDetail_ProductID == productret.Product_ID).First().lstSerial != null && lstHavale.Where(p => p.FactorDetail_ProductID == productret.Product_ID).First().lstSerial.Where(p => p.Serial == numerator).Any())
                 {
-                    Design.AsanMessageBox.csAsanMessageBox.Show("این سریال فنی در همین حواله وجود دارد ، امکان ثبت دوباره آن نمی باشد.", "خطا",
+                    Design.GartevelMessageBox.csGartevelMessageBox.Show("این سریال فنی در همین حواله وجود دارد ، امکان ثبت دوباره آن نمی باشد.", "خطا",
                 System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                     return;
                 }
@@ -1995,7 +1995,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 // branches end the scan.
                 if (chkActive.IsChecked == true && LoadFactorItem.isActionDuplicate_for_Serial_numerator(numerator, productret.Product_ID, ReferID))
                 {
-                    Design.AsanMessageBox.csAsanMessageBox.Show("امکان ثبت این سریال نمی باشد ، جهت اطلاعات بیشتر سابقه سریال را بررسی نمایید .", "خطا",
+                    Design.GartevelMessageBox.csGartevelMessageBox.Show("امکان ثبت این سریال نمی باشد ، جهت اطلاعات بیشتر سابقه سریال را بررسی نمایید .", "خطا",
                             System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                 }
                 else
@@ -2124,7 +2124,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 
                 // Generated serials replace every row's serials and are kept even if the note is
                 // not saved, as the prompt warns.
-                if (Design.AsanMessageBox.csAsanMessageBox.Show(" سریال فنی برای کالاهای فوق تولید شده و سریال فنی که شما در فاکتور فوق وارد نموده اید جایگزین میشود .\n حتی در صورت ذخیره نکردن فاکتور سریال فنی تولید شده ذخیره می گردد .  آیا ادامه میدهید ؟", "هشدار",
+                if (Design.GartevelMessageBox.csGartevelMessageBox.Show(" سریال فنی برای کالاهای فوق تولید شده و سریال فنی که شما در فاکتور فوق وارد نموده اید جایگزین میشود .\n حتی در صورت ذخیره نکردن فاکتور سریال فنی تولید شده ذخیره می گردد .  آیا ادامه میدهید ؟", "هشدار",
             System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning) == System.Windows.MessageBoxResult.Yes)
                 {
                     string Tag = (sender as MenuItem).Tag.ToString();

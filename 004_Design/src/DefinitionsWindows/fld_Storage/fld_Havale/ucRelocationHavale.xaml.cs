@@ -28,6 +28,7 @@ using Design.DefinitionsWindows.fld_Common;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using Design.DefinitionsWindows.fld_Produce.fld_registernew;
 using AccountingDataContext;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 {

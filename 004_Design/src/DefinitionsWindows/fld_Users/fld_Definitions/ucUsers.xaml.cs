@@ -22,6 +22,7 @@ using SharedDLL.fld_ControlClass.fld_Model;
 using Design.Classes;
 using Design.DefinitionsWindows.fld_Edits.fld_Pay;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
+using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_Users.fld_Definitions
 {

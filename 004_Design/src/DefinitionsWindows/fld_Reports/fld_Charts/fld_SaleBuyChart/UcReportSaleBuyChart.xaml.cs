@@ -18,6 +18,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using PersianCalendar = System.Globalization.PersianCalendar;
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
 {

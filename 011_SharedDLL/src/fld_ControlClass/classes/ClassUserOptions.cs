@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using AccountingDataContext;
+
+namespace SharedDLL.fld_ControlClass.classes
+{
+    /// <summary>
+    /// Reads the current user's option values. Options with codes from 401 up are the general
+    /// settings saved per user in SettingsGeneral (one row per code, with a bool, int, decimal and
+    /// string value); an option with no saved row reads as false, 0, 0m or an empty string, as
+    /// the settings screen shows it. The small user option codes are the per-user
+    /// UserOptionDetail rows, whose state is returned as is.
+    /// </summary>
+    public class ClassUserOptions
+    {
+        public bool CheckOption_BooleanValue(int optionCode, AccountingDataContextDataContext db = null)
+        {
+            return Read(optionCode, db, s => s.SettingsGeneral_boolValue) ?? false;
+        }
+
+        public int CheckOption_intValue(int optionCode, AccountingDataContextDataContext db = null)
+        {
+            return Read(optionCode, db, s => s.SettingsGeneral_intValue) ?? 0;
+        }
+
+        public decimal CheckOption_DecimalValue(int optionCode, AccountingDataContextDataContext db = null)
+        {
+            return Read(optionCode, db, s => s.SettingsGeneral_DecimalValue) ?? 0m;
+        }
+
+        public string CheckOption_StringValue(int optionCode, AccountingDataContextDataContext db = null)
+        {
+            return Read(optionCode, db, s => s.SettingsGeneral_StringValue) ?? "";
+        }
+
+        /// <summary>
+        /// The default customer of an option is kept as the option's int value (a customer ID).
+        /// </summary>
+        public int CheckOption_DefaultCustomer(int optionCode, AccountingDataContextDataContext db = null)
+        {
+            return CheckOption_intValue(optionCode, db);
+        }
+
+        /// <summary>
+        /// State of the current user's UserOptionDetail row with this code; null when the user
+        /// has no such row.
+        /// </summary>
+        public bool? UserOption_boolValue(int userOptionCode, AccountingDataContextDataContext db = null)
+        {
+            return Use(db, con => con.UserOptionDetails
+                .Where(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == userOptionCode)
+                .Select(w => w.UserOptionDetail_State)
+                .FirstOrDefault());
+        }
+
+        private T Read<T>(int optionCode, AccountingDataContextDataContext db, Func<SettingsGeneral, T> value)
+        {
+            return Use(db, con =>
+            {
+                SettingsGeneral setting = con.SettingsGenerals
+                    .Where(w => w.SettingsGeneral_USID == SharedClassStatic.USID && w.SettingsGeneral_Code == optionCode)
+                    .FirstOrDefault();
+                return setting == null ? default(T) : value(setting);
+            });
+        }
+
+        /// <summary>
+        /// Runs the query on the caller's context, or on a context of its own on the company
+        /// connection string when the caller gives none.
+        /// </summary>
+        private T Use<T>(AccountingDataContextDataContext db, Func<AccountingDataContextDataContext, T> query)
+        {
+            if (db != null)
+                return query(db);
+            using (var con = new AccountingDataContextDataContext(SharedClassStatic.AsanConnectionString))
+                return query(con);
+        }
+    }
+}
