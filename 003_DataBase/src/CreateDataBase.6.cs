@@ -189,6 +189,57 @@ namespace DataBase
 
         string NameDatabase = "";
 
+        public Asan_dbAsan7 DataBaseAsan { get; set; }
+
+        public Asan_dbAttachmentDataContext FileAttachDataBaseAsan { get; set; }
+
+        /// <summary>
+        /// The same attachment context under its other version's name, used by
+        /// UpdateAddReferPrint and UpdateAddReferPrintNew.
+        /// </summary>
+        public Asan_dbAttachmentDataContext FileAttachDataBaseGartevel { get { return FileAttachDataBaseAsan; } set { FileAttachDataBaseAsan = value; } }
+
+        private SharedDLL.fld_Control.UcProgressbar ucprogressBar { get; set; }
+
+        /// <summary>
+        /// Creates the main database from the LINQ to SQL model and the attachment database, each
+        /// only when it does not exist yet, and then seeds them through InsertData with TypeDelete,
+        /// deleteTable and keepdataClass. dbName names the main database for the collation change
+        /// in InsertData; when it is empty the name is taken from connectionString. Any failure is
+        /// reported through ClassExceptions and gives false.
+        /// </summary>
+        public bool CreateAsanDataBase(string connectionString, string connectionAttach, string dbName, SharedDLL.fld_Control.UcProgressbar pb, int TypeDelete, csPublicDeleteOperation deleteTable = null, csKeepData keepdataClass = null)
+        {
+            try
+            {
+                ucprogressBar = pb;
+                if (string.IsNullOrEmpty(dbName))
+                    dbName = new SqlConnectionStringBuilder(connectionString).InitialCatalog;
+                NameDatabase = QuoteDatabaseName(dbName);
+
+                DataBaseAsan = new Asan_dbAsan7(connectionString);
+                FileAttachDataBaseAsan = new Asan_dbAttachmentDataContext(connectionAttach);
+
+                if (ucprogressBar != null)
+                    ucprogressBar.SetProgress(5, "ایجاد بانک اطلاعاتی", false, 1);
+                if (!DataBaseAsan.DatabaseExists())
+                    DataBaseAsan.CreateDatabase();
+
+                if (ucprogressBar != null)
+                    ucprogressBar.SetProgress(5, "ایجاد بانک اطلاعاتی پیوست ها", false, 1);
+                if (!FileAttachDataBaseAsan.DatabaseExists())
+                    FileAttachDataBaseAsan.CreateDatabase();
+
+                InsertData(TypeDelete, deleteTable, keepdataClass);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+                return false;
+            }
+        }
+
 
 
 

@@ -9,7 +9,6 @@ namespace SharedDLL
 	using System.Linq.Expressions;
 	using System;
 
-	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="DrabeLor")]
 	public partial class SharedDatabaseDataContext : System.Data.Linq.DataContext
 	{
 

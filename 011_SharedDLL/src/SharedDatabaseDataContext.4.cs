@@ -7,7 +7,6 @@ namespace SharedDLL
     using System.Linq.Expressions;
     using System;
 
-    [global::System.Data.Linq.Mapping.DatabaseAttribute(Name="Asan7Asli")]
 	public partial class SharedDatabaseDataContext : System.Data.Linq.DataContext
 	{
 		/// <summary>

@@ -8,7 +8,6 @@ namespace SharedDLL
     using System.Reflection;
     
 
-    [global::System.Data.Linq.Mapping.DatabaseAttribute(Name="Asan7Asli")]
     public partial class SharedDatabaseDataContext : System.Data.Linq.DataContext
     {
         /// <summary>

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Data.Linq;
 using SharedDLL.fld_ControlClass.fld_CustomerClub;
 using SharedDLL.DocumentEngine;
-using SharedDLL.DocumentEngine.Objects;
 using Intek.PcPosLibrary;
 using System.Windows.Forms;
 using System.Net.Http;

@@ -88,7 +88,7 @@ namespace SharedDLL.DocumentEngine
 
                     MyResult = SavePayment(out _IdCodePay, out _LstPayBank, _PrimeryFloatCoding, recivepay, DocumentNumber, _LstPay, _lstSaveCheckCustomer
                       , _lstSaveCheckOwner, _LstSaveCheckRecive, CurrencyID, CurrencyPrice
-                      , referId, DocumentTypeID, dbConNew,_csCodingfloatRefer , _barname: _barname);
+                      , referId, DocumentTypeID, dbConNew,_csCodingfloatRefer , _Barname: _barname);
 
                     // Invoices are settled only when SavePayment returned a positive receipt id,
                     // because that id becomes FactorRecive_ReciveID. The amount handed on is the
@@ -194,7 +194,7 @@ namespace SharedDLL.DocumentEngine
 
                     MyResult = SavePayment(out _IdCodePay, out _LstPayBank, _PrimeryFloatCoding, recivepay, DocumentNumber, _LstPay, _lstSaveCheckCustomer
                        , _lstSaveCheckOwner, _LstSaveCheckRecive, CurrencyID, CurrencyPrice
-                       , referId, DocumentTypeID, dbCon, _csCodingfloatRefer, _barname: _barname);
+                       , referId, DocumentTypeID, dbCon, _csCodingfloatRefer, _Barname: _barname);
 
                     if (_ClearFactorList != null && _ClearFactorList.Count > 0 && MyResult > 0)
                     {
@@ -254,7 +254,7 @@ namespace SharedDLL.DocumentEngine
                                 decimal MaxDocCode = dbCon.AccountingDocuments.Max(p => p.AccountingDocument_IDCode ?? 0);
 
                                 AccountingDocument insertDoc = new AccountingDocument();
-                                insertDoc.AccountingDocument_USID = Classes.SharedClassStatic.USID;
+                                insertDoc.AccountingDocument_USID = SharedClassStatic.USID;
                                 insertDoc.AccountingDocument_ReferID = 0;
                                 insertDoc.AccountingDocument_DocumentType = DocumentTypeID;
                                 insertDoc.AccountingDocument_DateDoc = recivepay.RecivePayment_Date;
@@ -466,7 +466,7 @@ namespace SharedDLL.DocumentEngine
 
                     if (ExisteRecive != null)
                     {
-                        new GartevelMessageBox.winGartevelMessageBox("سند مورد نظر شما قبلا توسط شخص دیگری ویرایش گردیده است");
+                        new winGartevelMessageBox("سند مورد نظر شما قبلا توسط شخص دیگری ویرایش گردیده است");
                         return 0;
                     }
 

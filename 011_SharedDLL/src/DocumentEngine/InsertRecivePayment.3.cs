@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using SharedDLL.DatabaseContext;
-using SharedDLL.Enum;
 using AccountingDataContext;
 
 

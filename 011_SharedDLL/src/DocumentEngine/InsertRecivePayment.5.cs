@@ -1,4 +1,3 @@
-using DevExpress.Printing.Core.DataProviders.IndexedString;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
@@ -8,9 +7,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
+using OperationRegister = SharedDLL.fld_ControlClass.OperationRegister;
+using fld_Bank = SharedDLL.fld_ControlClass.fld_Bank;
 namespace SharedDLL.DocumentEngine
 {
-    public class InsertRecivePayment
+    public partial class InsertRecivePayment
     {
         public bool SaveReturnChequ(List<OperationRegister.CheckShareintoAccount> lstcheck, long _PrimeryFloatCoding,
                                       bool? rdbReturnOwnerPassed, bool? rdbReturnOtherPassed, int index,

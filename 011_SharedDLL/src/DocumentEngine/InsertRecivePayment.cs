@@ -1,7 +1,3 @@
-using BankAuthenticationDataContext;
-using SharedDLL.DocumentEngine.CheckEngine;
-using SharedDLL.Engins;
-using SharedDLL.fld_Control.fld_AccountDocument;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using System;
@@ -10,7 +6,6 @@ using System.Data;
 using System.Data.Linq.SqlClient;
 using System.IO;
 using System.Linq;
-using SharedDLL.AccountingLog;
 using SharedDLL.fld_Control;
 using System.Dynamic;
 

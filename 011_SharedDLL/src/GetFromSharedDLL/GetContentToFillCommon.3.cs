@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AccountingDataContext;
-using AccountingDataContext.Common;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine;
-using CrossCutting.Cross_Cutting;
 using SharedDLL.fld_ControlClass.OperationRegister;
-using SharedDLL.fld_AccessPermission;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.GetFromSharedDLL;
 

@@ -10,19 +10,11 @@ using Kiccc.Ing.PcPos;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.fld_ClassDesign;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_BaseInformationClass;
-using SharedDLL.fld_ControlClass.fld_HomeClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail;
-using SharedDLL.fld_ControlClass.fld_LoadClass;
-using SharedDLL.fld_ControlClass.fld_PrintClass;
-using SharedDLL.fld_ControlClass.fld_PublicClass;
-using SharedDLL.fld_ControlClass.fld_ReportsClass;
+using static SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.fld_Login;
 
 namespace SharedDLL.GetFromSharedDLL
 {

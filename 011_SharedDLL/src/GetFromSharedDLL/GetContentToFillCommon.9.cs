@@ -1,11 +1,9 @@
-using SharedDLL.AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Windows.Controls;
-using static SharedDLL.ObjectClass.DataSetClass;
 
 namespace SharedDLL.GetFromSharedDLL
 {

@@ -1,4 +1,3 @@
-using SharedDLL.CPB;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System;

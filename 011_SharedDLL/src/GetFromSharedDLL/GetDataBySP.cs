@@ -1,4 +1,3 @@
-using SharedDLL.AccountingDataContext;
 using System.Windows;
 
 namespace SharedDLL.GetFromSharedDLL

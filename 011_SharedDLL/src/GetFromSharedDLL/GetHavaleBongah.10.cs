@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SharedDLL.Model.Person;
 using SharedDLL.Model.Bongah;
 
 using SharedDLL.Model.Bongah.ReportBongah;

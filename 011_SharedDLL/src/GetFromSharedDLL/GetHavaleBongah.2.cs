@@ -9,7 +9,7 @@ using AccountingDataContext;
 
 namespace SharedDLL.GetFromSharedDLL
 {
-    public class GetHavaleBongah
+    public partial class GetHavaleBongah
     {
         public List<csPersonDetailbongah> LoadPersonDetail(int CustomerID, decimal? _remain, string _Mobile, string _Address, DateTime? startdate, DateTime? enddate, int pageNumber, int PageRowCount, out int RowCountAll)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Linq.Dynamic;
-using DevExpress.Xpf.Data;
 using System.Windows.Threading;
 using SharedDLL.DatabaseContext;
 
@@ -15,7 +14,7 @@ using SharedDLL.Model.Bongah.ReportBongah;
 
 namespace SharedDLL.GetFromSharedDLL
 {
-   public class GetHavaleBongah
+   public partial class GetHavaleBongah
     {
        
        public List<csPersonDetailbongah> LoadCustomerCardex(int CustomerID, decimal? _remain, DateTime? startdate, DateTime? enddate, int pageNumber, int PageRowCount, out int RowCountAll)

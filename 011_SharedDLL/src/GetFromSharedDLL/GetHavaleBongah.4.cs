@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace SharedDLL.GetFromSharedDLL
 {
-   public class GetHavaleBongah
+   public partial class GetHavaleBongah
     {
 
         #region LoadCustomerCardexDetail

@@ -1,12 +1,9 @@
 using AccountingDataContext;
-using Helping_Class;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
-using SharedDLL.Helper;
 using SharedDLL.Model;
 using SharedDLL.Model.Bongah;
 using SharedDLL.Model.Bongah.ReportBongah;
-using SharedDLL.MyClasses;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,7 +17,7 @@ namespace SharedDLL.GetFromSharedDLL
     /// the two contexts differ, every join between them runs in memory on lists that are already
     /// loaded.
     /// </summary>
-    public class GetHavaleBongah
+    public partial class GetHavaleBongah
     {
         /// <summary>
         /// The four branches are picked by StoreID and isCheckCustomer. A null isCheckCustomer

@@ -1,10 +1,7 @@
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
-using SharedDLL.Model.Accounting.ReportAccount;
 using SharedDLL.Model.Bongah;
 using SharedDLL.Model.Bongah.ReportBongah;
-using SharedDLL.ViewModel.BaseViewModel;
-using SharedDLL.ViewModel.BongahViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +9,7 @@ using System.Linq.Expressions;
 
 namespace SharedDLL.GetFromSharedDLL
 {
-    public class GetHavaleBongah
+    public partial class GetHavaleBongah
     {
        public bool LoadMojodiProduct(List<csBongahDetail> lstHavale, int CustomerID)
         {

@@ -1,7 +1,7 @@
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using SharedDLL.Model.Bongah;
-using SharedDLL.Model.Bongah.ReportBongah.csBongahDetail;
+using static SharedDLL.Model.Bongah.ReportBongah.csBongahDetail;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -19,7 +19,7 @@ namespace SharedDLL.GetFromSharedDLL
             listproductid = new List<int>();
             try
             {
-                List<StoreProduct> listmojodi = new List<StoreProduct>();
+                List<AccountingDataContext.StoreProduct> listmojodi = new List<AccountingDataContext.StoreProduct>();
                 List<Storage> liststorage = new List<Storage>();
                 List<int> allpoductid = new List<int>();
                 using (BongahDataContext dbbongah = new BongahDataContext())

@@ -10,7 +10,7 @@ using SharedDLL.Model.Bongah.ReportBongah;
 using System.Data.Entity;
 namespace SharedDLL.GetFromSharedDLL
 {
-    public class GetHavaleBongah
+    public partial class GetHavaleBongah
     {
         public List<csSizePrice> LoadSelectPrice(Int32 productID)
         {

@@ -14,7 +14,6 @@ using System.Xml.Serialization;
 using System.Windows.Documents;
 using SharedDLL;
 using System.ServiceModel;
-using SharedDLL.ServiceAttachment;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace SharedDLL.GetFromSharedDLL

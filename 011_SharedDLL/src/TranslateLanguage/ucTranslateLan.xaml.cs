@@ -2,6 +2,7 @@ using AccountingDataContext;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.TranslateLanguage.Classes;
+using TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -56,7 +57,7 @@ namespace SharedDLL.TranslateLanguage
             if (refer == 1)
             {
 
-                List<SharedDLL.TranslateLanguage.Classes.csManageLan> vr = LanguageOperation.LoadLanguage();
+                List<csManageLan> vr = LanguageOperation.LoadLanguage();
                 lstWizardMessage.ItemsSource = null;
                 lstWizardMessage.ItemsSource = vr;
 
@@ -66,7 +67,7 @@ namespace SharedDLL.TranslateLanguage
 
                 btnSave.Content = "ویرایش / Edit Language";
                 txtName.Text = lst.LanguageName;
-                List<SharedDLL.TranslateLanguage.Classes.csManageLan> vr = LanguageOperation.LoadLanguageEdit(lst.LanguageId);
+                List<csManageLan> vr = LanguageOperation.LoadLanguageEdit(lst.LanguageId);
                 lstWizardMessage.ItemsSource = null;
                 lstWizardMessage.ItemsSource = vr;
 

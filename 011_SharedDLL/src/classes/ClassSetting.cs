@@ -63,7 +63,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
             return isSaved;
         }
@@ -82,7 +82,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
             return st;
         }
@@ -103,7 +103,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
         }
         public int LoadSettingsDataGrid(List<DataGridColumn> lstColumns, int ReferID)
@@ -136,7 +136,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
             return recordCount;
         }
@@ -183,7 +183,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
         }
 
@@ -206,7 +206,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
             return res;
         }
@@ -251,7 +251,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
         }
 
@@ -279,7 +279,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
             return _result;
         }
@@ -306,7 +306,7 @@ namespace SharedDLL.classes
             }
             catch (Exception ex)
             {
-                classes.ClassExceptions.exeption(ex);
+                ClassExceptions.exeption(ex);
             }
         }
     }

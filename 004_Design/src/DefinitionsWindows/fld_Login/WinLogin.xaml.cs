@@ -17,8 +17,6 @@ using SharedDLL.GartevelMessageBox;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.DatabaseContext;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.ServiceManager;
-using SharedDLL.ServiceManager.Models;
 
 namespace Design.DefinitionsWindows.fld_Login
 {

@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using AccountingDataContext.DataProvider;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SharedDLL.DatabaseContext;

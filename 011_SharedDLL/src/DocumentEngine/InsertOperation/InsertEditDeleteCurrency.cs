@@ -323,7 +323,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 {
                     _CurrencyOrder.CurrencyOrder_Recycle = true;
                     _CurrencyOrder.CurrencyOrder_RecycleDateSet = DateTime.Now;
-                    _CurrencyOrder.CurrencyOrder_RecycleUSID = Classes.SharedClassStatic.USID;
+                    _CurrencyOrder.CurrencyOrder_RecycleUSID = SharedClassStatic.USID;
                     result = new DocumentCurrencyOrder().DeleteDocument(dbCon, _CurrencyOrder.CurrencyOrder_AccountDocID ?? 0, _CurrencyOrder);
                 }
                 else
@@ -1106,7 +1106,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     };
                     inserid = new InsertEditDeleteCustomer().SaveCustomerProfile(
                       customer, _lstfload, null, null, null, null, null, null, null, null, CodingOrderCurr, Convert.ToInt64(FirstNumber), DateTime.Now,
-                       1, 0, false, Classes.SharedClassStatic.USID, 3, null, dbCon);
+                       1, 0, false, SharedClassStatic.USID, 3, null, dbCon);
                 }
                 else
                     inserid = oCustomerS.Customer_ID;
@@ -1121,13 +1121,13 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 _Factor.Factor_FactorNum = FactorNumber;
                 _Factor.Factor_Recycle = false;
                 _Factor.Factor_ReferID = 51;
-                _Factor.Factor_USID = Classes.SharedClassStatic.USID;
+                _Factor.Factor_USID = SharedClassStatic.USID;
 
                 int _Factor_ID = 0;
                 decimal outdocnum = 0;
 
                 var _DocumentAccounting = new AccountingDataContext.AccountingDocument();
-                _DocumentAccounting.AccountingDocument_USID = Classes.SharedClassStatic.USID;
+                _DocumentAccounting.AccountingDocument_USID = SharedClassStatic.USID;
                 _DocumentAccounting.AccountingDocument_ReferID = _Factor.Factor_ReferID;
                 _DocumentAccounting.AccountingDocument_DocumentType = 1;
                 _DocumentAccounting.AccountingDocument_DateDoc = Convert.ToDateTime(_Factor.Factor_FactorDate);
@@ -1215,7 +1215,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 item.DeliverCurrencyOrder_FishID = FishID;
                 item.DeliverCurrencyOrder_OrderID = OrderID;
                 item.DeliverCurrencyOrder_Recycle = false;
-                item.DeliverCurrencyOrder_USID = Classes.SharedClassStatic.USID;
+                item.DeliverCurrencyOrder_USID = SharedClassStatic.USID;
 
                 dbCon.DeliverCurrencyOrders.InsertOnSubmit(item);
                 foreach (var det in lstDeliverDetail)

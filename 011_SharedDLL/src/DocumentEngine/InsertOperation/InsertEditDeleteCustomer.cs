@@ -7,7 +7,6 @@ using System.Windows.Media.Imaging;
 using System.IO;
 using System.Transactions;
 using System.Data.Linq;
-using SharedDLL.fld_ControlClass.fld_DocumentEngin;
 using System.Windows;
 using System.Windows.Controls;
 using SharedDLL.GetFromSharedDLL;

@@ -1,6 +1,7 @@
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using SharedDLL.TranslateLanguage.Classes;
+using TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

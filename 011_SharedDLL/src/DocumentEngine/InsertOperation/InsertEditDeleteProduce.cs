@@ -139,7 +139,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         // BillNumber carries the manual code chosen above.
                         AccountingDataContext.AccountingDocument Accmain = new AccountingDataContext.AccountingDocument()
                         {
-                            AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedDLL.fld_ControlClass.SharedClassStatic.USID,
+                            AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedClassStatic.USID,
                             AccountingDocument_ReferID = (int)SearchReferIDType.ProduceDoc,
                             AccountingDocument_DocumentType = documentTypeID > 0 ? documentTypeID : (int)AccountingDocumentType.TemporaryDocument,
                             AccountingDocument_DateDoc = _Prho.ProduceDocHeader_Date,
@@ -201,7 +201,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                 // rolls the whole run back.
                                 if (fishid == 0) { return new Tuple<decimal, decimal>(0, 0); }
                                 AccountingDataContext.Havale havale = new AccountingDataContext.Havale();
-                                havale.Havale_CompanyID = SharedDLL.fld_ControlClass.SharedClassStatic.CompanyID;
+                                havale.Havale_CompanyID = SharedClassStatic.CompanyID;
                                 havale.Havale_CustomerID = new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_DefaultCustomer((int)SharedDLL.fld_ControlClass.classes.csUserOptionsEnum.SalesDefaultCustomer, dbCon);
                                 havale.Havale_Date = _Prho.ProduceDocHeader_Date;
                                 havale.Havale_DateSet = DateTime.Now;
@@ -224,7 +224,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                 // Same failure rule as the first slip.
                                 if (fishidh == 0) { return new Tuple<decimal, decimal>(0, 0); }
                                 AccountingDataContext.Havale havaleh = new AccountingDataContext.Havale();
-                                havaleh.Havale_CompanyID = SharedDLL.fld_ControlClass.SharedClassStatic.CompanyID;
+                                havaleh.Havale_CompanyID = SharedClassStatic.CompanyID;
                                 havaleh.Havale_CustomerID = new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_DefaultCustomer((int)SharedDLL.fld_ControlClass.classes.csUserOptionsEnum.SalesDefaultCustomer, dbCon);
                                 havaleh.Havale_Date = _Prho.ProduceDocHeader_Date;
                                 havaleh.Havale_DateSet = DateTime.Now;
@@ -929,7 +929,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         dbCon.ProduceDocHeaders.InsertOnSubmit(_Prho);
                         AccountingDataContext.AccountingDocument Accmain = new AccountingDataContext.AccountingDocument()
                         {
-                            AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedDLL.fld_ControlClass.SharedClassStatic.USID,
+                            AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedClassStatic.USID,
                             AccountingDocument_ReferID = (int)SearchReferIDType.ProduceDoc,
                             AccountingDocument_DocumentType = documentTypeID > 0 ? documentTypeID : (int)AccountingDocumentType.TemporaryDocument,
                             AccountingDocument_DateDoc = _Prho.ProduceDocHeader_Date,
@@ -1483,7 +1483,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                     var fishid = GetFishID(dbCon, (int)SearchReferIDType.HavaleProduce);
                                     if (fishid == 0) { return new Tuple<decimal, decimal, int>(0, 0, 0); }
                                     AccountingDataContext.Havale havale = new AccountingDataContext.Havale();
-                                    havale.Havale_CompanyID = SharedDLL.fld_ControlClass.SharedClassStatic.CompanyID;
+                                    havale.Havale_CompanyID = SharedClassStatic.CompanyID;
                                     havale.Havale_CustomerID = new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_DefaultCustomer((int)SharedDLL.fld_ControlClass.classes.csUserOptionsEnum.SalesDefaultCustomer, dbCon);
                                     havale.Havale_Date = _Prho.ProduceDocHeader_Date;
                                     havale.Havale_DateSet = DateTime.Now;
@@ -1504,7 +1504,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                     var fishidh = GetFishID(dbCon, (int)SearchReferIDType.HavalehProduce);
                                     if (fishidh == 0) { return new Tuple<decimal, decimal, int>(0, 0, 0); }
                                     AccountingDataContext.Havale havaleh = new AccountingDataContext.Havale();
-                                    havaleh.Havale_CompanyID = SharedDLL.fld_ControlClass.SharedClassStatic.CompanyID;
+                                    havaleh.Havale_CompanyID = SharedClassStatic.CompanyID;
                                     havaleh.Havale_CustomerID = new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_DefaultCustomer((int)SharedDLL.fld_ControlClass.classes.csUserOptionsEnum.SalesDefaultCustomer, dbCon);
                                     havaleh.Havale_Date = _Prho.ProduceDocHeader_Date;
                                     havaleh.Havale_DateSet = DateTime.Now;
@@ -1541,7 +1541,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
 
 
                                     AccountingDataContext.Havale havale = new AccountingDataContext.Havale();
-                                    havale.Havale_CompanyID = SharedDLL.fld_ControlClass.SharedClassStatic.CompanyID;
+                                    havale.Havale_CompanyID = SharedClassStatic.CompanyID;
                                     havale.Havale_CustomerID = havaleCheck.Havale_CustomerID;
                                     havale.Havale_Date = _Prho.ProduceDocHeader_Date.Value.Date;
                                     havale.Havale_DateSet = DateTime.Now;
@@ -1559,7 +1559,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
 
                                     var havalehCheck = dbCon.Havales.Where(w => w.Havale_ProduceID == IDProduce && w.Havale_ReferID == (int)SearchReferIDType.HavalehProduce && (w.Havale_Recycle == false || w.Havale_Recycle == null)).FirstOrDefault();
                                     AccountingDataContext.Havale havaleh = new AccountingDataContext.Havale();
-                                    havaleh.Havale_CompanyID = SharedDLL.fld_ControlClass.SharedClassStatic.CompanyID;
+                                    havaleh.Havale_CompanyID = SharedClassStatic.CompanyID;
                                     havaleh.Havale_CustomerID = havalehCheck.Havale_CustomerID;
                                     havaleh.Havale_Date = _Prho.ProduceDocHeader_Date.Value.Date;
                                     havaleh.Havale_DateSet = DateTime.Now;
@@ -1696,7 +1696,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 dbCon.ProduceDocHeaders.InsertOnSubmit(_Prho);
                 AccountingDataContext.AccountingDocument Accmain = new AccountingDataContext.AccountingDocument()
                 {
-                    AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedDLL.fld_ControlClass.SharedClassStatic.USID,
+                    AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedClassStatic.USID,
                     AccountingDocument_ReferID = (int)SearchReferIDType.ProduceDoc,
                     AccountingDocument_DocumentType = documentTypeID > 0 ? documentTypeID : (int)AccountingDocumentType.TemporaryDocument,
                     AccountingDocument_DateDoc = _Prho.ProduceDocHeader_Date,
@@ -1885,7 +1885,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             int ldocid = 0;
                             AccountingDataContext.AccountingDocument Accmain = new AccountingDataContext.AccountingDocument()
                             {
-                                AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedDLL.fld_ControlClass.SharedClassStatic.USID,
+                                AccountingDocument_USID = _Prho.ProduceDocHeader_USID ?? SharedClassStatic.USID,
                                 AccountingDocument_ReferID = (int)SearchReferIDType.ProduceDoc,
                                 AccountingDocument_DocumentType = (int)AccountingDocumentType.TemporaryDocument,
                                 AccountingDocument_DateDoc = _Prho.ProduceDocHeader_Date,
@@ -2097,7 +2097,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         var _chesck = dbCon.PishProduces.Where(w => w.PishProduce_Recycle == true && w.PishProduce_ID == _pishproduceEdit.PishProduce_ID).FirstOrDefault();
                         if (_chesck != null)
                         {
-                            new SharedDLL.GartevelMessageBox.winGartevelMessageBox("سفارش تولید مورد نظر شما قبلا توسط شخص دیگری ویرایش گردیده است");
+                            new winGartevelMessageBox("سفارش تولید مورد نظر شما قبلا توسط شخص دیگری ویرایش گردیده است");
                             return _pishproduceEdit.PishProduce_ID;
                         }
                         else

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SharedDLL.CommonClasses;
 using SharedDLL.DatabaseContext;
 using System.Windows;
 using System.Transactions;

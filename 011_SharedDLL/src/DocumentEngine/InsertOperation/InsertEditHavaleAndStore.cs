@@ -809,7 +809,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         Havale havale = dbCon.Havales.Where(w => w.Havale_Recycle == true && w.Havale_ID == havalePrev.Havale_ID).FirstOrDefault();
                         if (havale != null)
                         {
-                            new GartevelMessageBox.winGartevelMessageBox("فاکتور مورد نظر شما قبلا توسط شخص دیگری ویرایش گردیده است");
+                            new winGartevelMessageBox("فاکتور مورد نظر شما قبلا توسط شخص دیگری ویرایش گردیده است");
 
 
                             return 0;

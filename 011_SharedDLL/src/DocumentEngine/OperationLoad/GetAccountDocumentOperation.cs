@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Data.Linq.SqlClient;
 using System.Linq;
 using AccountingDataContext;
-using DevExpress.Xpf.Core.Native;
-using EVRERIA;
-using EVRERIA.Packages.Classes;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_RequesPrice;
 
 namespace SharedDLL.DocumentEngine.OperationLoad
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Dynamic;
 using System.Windows;
-using SharedDLL.Object;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace SharedDLL.DocumentEngine.OperationLoad

@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
-using SharedDLL.ExceptionLogging;
 using SharedDLL.fld_ControlClass;
 using System;
 using System.Collections.Generic;

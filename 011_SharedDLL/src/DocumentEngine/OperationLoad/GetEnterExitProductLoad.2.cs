@@ -1,10 +1,6 @@
 using AccountingDataContext;
-using AccountingDataContext.ConvertModel;
 using SharedDLL;
-using SharedDLL.Classes.OperationLoad;
 using SharedDLL.DatabaseContext;
-using SharedDLL.DocumentEngine.Class;
-using SharedDLL.DocumentEngine.ModelConvertor;
 using System;
 using System.Linq;
 using System.Windows;
@@ -12,7 +8,7 @@ using System.Windows.Controls;
 
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
-    public class GetEnterExitProductLoad
+    public partial class GetEnterExitProductLoad
     {
         public Factor Load_FactorEnterExit(int? id, string txtNumber, decimal _Number, int ReferID,
             out int _Customer_ID, out string _Customer_Name)

@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using SharedDLL.ClassControl;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
-    public class GetEnterExitProductLoad
+    public partial class GetEnterExitProductLoad
     {
         public List<SharedDLL.fld_ControlClass.fld_Havale.csAllHavale> Load_ListHavale(bool? _chkShowDeleted, int _ReferID, List<int> _lstNoAccessCustomerID, bool _ShowNoAccessOption,string _query, DateTime _StartDate,DateTime _EndDate, int _initialRow, int _RowCount)
         {

@@ -16,8 +16,6 @@ using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Packing;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.USControl.PreView;
-using SharedDLL.DocumentEngine.SelectOperation;
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
     public partial class GetEnterExitProductLoad

@@ -1,7 +1,6 @@
 #region using
 
 using AccountingDataContext;
-using GartevelUtility;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.classes;
@@ -17,10 +16,6 @@ using System.Data.Linq;
 using System.Linq;
 using System.Windows;
 using System.Data.Linq.SqlClient;
-using SharedDLL.Comment;
-using WPFToolkit.Extended.Control;
-using SharedDLL.fld_ControlClass.fld_Setting;
-using SharedDLL.classes.HUB.ProductCount;
 using System.Windows.Controls;
 using System.Transactions;
 

@@ -10,7 +10,7 @@ using Telerik.Windows.Controls;
 
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
-    public class GetEnterExitProductLoad
+    public partial class GetEnterExitProductLoad
     {
         public List<ClassFactorDetail> GetLoadProductToItemSource(csProduct csproductsearch, List<ClassFactorDetail> lstFactor, int _indexGrid, csProduct _ProductSearch)
         {

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Gartevel1.DBase;
 using System.Windows.Forms;
 using System.Windows.Controls;
 
 using SharedDLL.fld_ControlClass.fld_CRM;
 
-using Gartevel1.DBase.Smp;
 
 using System.Linq.Expressions;
 

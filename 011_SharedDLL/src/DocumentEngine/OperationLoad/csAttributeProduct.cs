@@ -1,11 +1,8 @@
 using AccountingDataContext;
-using Shared_DataBase_Struct;
-using SharedDLL.ClassInvokers;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_Attribute;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ControlClass.fld_WareHouse;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

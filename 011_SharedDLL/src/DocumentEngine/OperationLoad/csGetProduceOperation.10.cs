@@ -1,10 +1,7 @@
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
     using SharedDLL.DatabaseContext;
-    using SharedDLL.FormulaContext;
     using SharedDLL.fld_ControlClass.fld_Produce;
-    using SharedDLL.fld_ControlClass.fld_TempVriables;
-    using SharedDLL.TempVriables.Operation;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -15,17 +12,11 @@ namespace SharedDLL.DocumentEngine.OperationLoad
     using Microsoft.AspNet.SignalR.Client;
     using System.Dynamic;
     using SharedDLL.fld_ControlClass.fld_JournalClass;
-    using SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail;
+    using static SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail;
     using AccountingDataContext;
     using System.Data.Linq;
-    using AccountingDataContext.DbAccessLayers.Implementation.Concrete;
     using DevExpress.Xpf.Grid;
-    using SharedDLL.fld_GeneralForms;
-    using AccountingDataContext.Interfaces;
     using Newtonsoft.Json;
-    using SharedDLL.TempVriables.IdentityModel;
-    using SharedDLL.TempVriables.Models;
-    using SharedDLL.fld_ControlClass.fld_Factors;
     using System.Security.Cryptography;
 
     public partial class csGetProduceOperation

@@ -1,11 +1,8 @@
 using AccountingDataContext;
-using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Grid;
 using DevExpress.XtraPrinting;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ControlClass.fld_Produce.fld_ProduceFactorDetails;
-using SharedDLL.fld_ControlClass.fld_ProduceClass;
 using System;
 using System.Collections.Generic;
 using System.Data;

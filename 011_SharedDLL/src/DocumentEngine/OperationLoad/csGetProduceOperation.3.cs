@@ -8,7 +8,7 @@ using System.Linq;
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
 
-    public class csGetProduceOperation
+    public partial class csGetProduceOperation
     {
         /// <summary>
         /// This returns null when no header has that ID. After an exception it returns a new empty

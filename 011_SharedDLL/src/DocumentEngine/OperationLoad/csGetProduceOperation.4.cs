@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Dynamic;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.ControlClass;
-using SharedDLL.DatabaseConnection;
 using SharedDLL.DatabaseContext;
 
 

@@ -7,7 +7,7 @@ using SharedDLL.fld_ControlClass.fld_Produce;
 
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
-    public class csGetProduceOperation
+    public partial class csGetProduceOperation
     {
 
         /// <summary>

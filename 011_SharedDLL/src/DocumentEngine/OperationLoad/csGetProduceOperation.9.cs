@@ -11,7 +11,6 @@ using DevExpress.Xpf.Grid;
 using System.Data.Linq;
 using System.Transactions;
 using Kiccc.Ing.PcPos;
-using DevExpress.Data.Filtering;
 using System.Security.Cryptography;
 using System.ComponentModel.DataAnnotations;
 using AccountingDataContext;

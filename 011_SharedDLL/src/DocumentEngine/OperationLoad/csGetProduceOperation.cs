@@ -3,7 +3,6 @@ using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ControlClass.fld_Purchase;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +10,7 @@ using System.Windows;
 
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
-   public class csGetProduceOperation
+   public partial class csGetProduceOperation
     {
         /// <summary>
         /// Returns the raw lines of one header. On any error it returns an empty list after

@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedSubsystemsMethod;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -19,7 +19,7 @@ namespace SharedDLL.DocumentEngine.fld_GiftCard
         /// never completes.
         /// </summary>
         public decimal ChargeGiftCardDocument(decimal amount, GiftCard giftCard, int giftCardReferID, long? GiftCardCoding,
-                                            csCustomer customer, AccountingDataContextDataContext DbCon, out int DocumentID, int? editDocumentId, decimal? OldIDCode)
+                                            csCustomer customer, AccountingDataContextDataContext DbCon, out int DocumentID, int? editDocumentId = null, decimal? OldIDCode = null)
         {
             decimal nextIDCode = -1;
             int idDcument = 0;

@@ -8,7 +8,6 @@ using System.Data.Linq.SqlClient;
 using System.Linq;
 using System.Transactions;
 using System.Windows;
-using UnitOfWork;
 using SharedDLL.fld_ControlClass;
 
 namespace SharedDLL.DocumentEngine.fld_GiftCard

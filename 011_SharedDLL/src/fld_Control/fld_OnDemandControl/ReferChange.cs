@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SharedDLL.GlobalClasses;
 
 namespace SharedDLL.fld_Control.fld_OnDemandControl
 {

@@ -1,11 +1,8 @@
 using AccountingDataContext;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DevForms;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_ControlClass.fld_itemDevGrid;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.fld_InstalmentPGroup;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;
@@ -26,15 +23,10 @@ using System.Windows.Threading;
 using DevExpress.Xpf.Grid;
 using SharedDLL.GetFromSharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.EditReadonlyType;
-using AccountingDataContext.Modeles.fld_PO;
 using SharedDLL.DatabaseContext;
 using System.Windows.Shapes;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using SharedDLL.fld_Control.fld_SearchControl.fld_WindowSearchControl;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.FunctionalDate;
-using SharedDLL.fld_ControlClass.Notes;
 
 namespace SharedDLL.fld_Control.fld_SearchControl
 {

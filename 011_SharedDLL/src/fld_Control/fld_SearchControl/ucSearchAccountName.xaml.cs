@@ -1,6 +1,5 @@
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.fld_Control.fld_SearchControl.Class;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using System;

@@ -14,7 +14,6 @@ using SharedDLL.fld_ControlClass.classes;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using SharedDLL.AsanMessageBox;
-using static SharedDLL.Allenums;
 using System.ComponentModel;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.DocumentEngine.OperationLoad;

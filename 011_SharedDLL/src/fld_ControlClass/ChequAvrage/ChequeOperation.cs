@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using AccountingDataContext;
-using SharedDLL.fld_ControlClass.ProgressBar;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace SharedDLL.fld_ControlClass.ChequAvrage

@@ -3,11 +3,7 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using AccountingDataContext;
-using Location.TaxServiceLibrary;
-using SharedDLL.fld_ControlClass.fld_BaseInformation;
-using SharedDLL.fld_ControlClass.fld_Products;
 using Binding = System.Windows.Data.Binding;
-using DataGridContextDataContext = SharedDLL.fld_ControlClass.fld_DataBase.DataGridContextDataContext;
 using Point = System.Drawing.Point;
 
 

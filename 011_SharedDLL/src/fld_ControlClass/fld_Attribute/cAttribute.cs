@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using ClassStatic;
 
 using Microsoft.Win32;
 using System.IO.Ports;

@@ -2,7 +2,6 @@ using System;
 using System.Transactions;
 using AccountingDataContext;
 using SharedDLL.DocumentEngine;
-using ClassStatic;
 
 namespace SharedDLL.fld_ControlClass.fld_BorrowCheque
 {

@@ -1,4 +1,3 @@
-using IntekSqlMethod;
 using System.ComponentModel;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;

@@ -3,7 +3,6 @@ using AccountingDataContext;
 using System.Windows.Forms;
 
 //multi lang
-using SharedDLL.TranslateLanguage.Strings;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace SharedDLL.fld_ControlClass.fld_Installment

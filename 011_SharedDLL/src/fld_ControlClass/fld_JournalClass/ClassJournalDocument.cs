@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 //multi lang
-using SharedDLL.TranslateLanguage.Strings;
 using SharedDLL.TranslateLanguage.Classes;
 
 #region clsProductSerial

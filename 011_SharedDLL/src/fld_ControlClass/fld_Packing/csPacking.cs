@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using AccountingDataContext;
 using DevExpress.XtraEditors.DXErrorProvider;
-using SharedDLL.Msg;
 using System.Windows;
 
 namespace SharedDLL.fld_ControlClass.fld_Packing

@@ -91,7 +91,7 @@ namespace SharedDLL.fld_ControlClass.fld_PishFactor
 
 
             try { using (AccountingDataContextDataContext dbCon = new DatabaseContext.GetContaxt().GetContaxta() as AccountingDataContextDataContext) { if (dbCon.PishFactors.Any()) result = dbCon.PishFactors.Max(y => y.PishFactor_ID); } }
-            catch (Exception ex) { Msg.ClassExceptions.exeption(ex, ""); }
+            catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
 
             return result;
 
@@ -108,7 +108,7 @@ namespace SharedDLL.fld_ControlClass.fld_PishFactor
                 IDs = dbCon.PishFactors.Where(y => y.PishFactor_ID > oldID && (y.PishFactor_Recycle == false || y.PishFactor_Recycle == null)).Select(p=>p.PishFactor_ID).ToList();
             }
                 }
-            catch (Exception ex) { Msg.ClassExceptions.exeption(ex, ""); }
+            catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
 
             return IDs;
 

@@ -9,7 +9,6 @@ using System.Data.OleDb;
 using System.Transactions;
 
 using System.Windows.Ink;
-using SharedDLL.DocumentEngine.PrintDocument;
 using  SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.DocumentEngine.OperationLoad;

@@ -2,7 +2,6 @@ using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.fld_ControlClass.fld_Accounting;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using System;
 using System.Collections.Generic;

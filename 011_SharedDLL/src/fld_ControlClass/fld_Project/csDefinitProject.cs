@@ -26,7 +26,7 @@ namespace SharedDLL.fld_ControlClass.fld_Project
             int _documenttypeid = 1;
             if (DocTypeShow || _lstCodingFloatRefer.Count > 0)
             {
-                SharedDLL.AsanMessageBox.winDocumentType win = new SharedDLL.AsanMessageBox.winDocumentType(DocTypeShow, _lstCodingFloatRefer, 1);
+                SharedDLL.GartevelMessageBox.winDocumentType win = new SharedDLL.GartevelMessageBox.winDocumentType(DocTypeShow, _lstCodingFloatRefer, 1);
                 win.ShowDialog();
                 if (win.DocumentTypeID > 0)
                 {
@@ -43,7 +43,7 @@ namespace SharedDLL.fld_ControlClass.fld_Project
         public int LoadPreviousProject(bool DocTypeShow, List<csCodingfloatReferWithDetail> _lstCodingFloatRefer, int DocumentTypeid)
         {
             
-                SharedDLL.AsanMessageBox.winDocumentType win = new SharedDLL.AsanMessageBox.winDocumentType(true, null, DocumentTypeid);
+                SharedDLL.GartevelMessageBox.winDocumentType win = new SharedDLL.GartevelMessageBox.winDocumentType(true, null, DocumentTypeid);
                 win.ShowDialog();
                 if (win.DocumentTypeID > 0)
                 {

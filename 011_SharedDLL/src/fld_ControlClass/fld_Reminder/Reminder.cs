@@ -56,7 +56,7 @@ namespace SharedDLL.fld_ControlClass.fld_Reminder
             }
             catch (Exception ex)
             {
-                SharedDLL.fld_ControlClass.ClassExceptions.exeption(ex, "");
+                ClassExceptions.exeption(ex, "");
             }
 
         }
@@ -90,7 +90,7 @@ namespace SharedDLL.fld_ControlClass.fld_Reminder
             }
             catch (Exception ex)
             {
-                SharedDLL.fld_ControlClass.ClassExceptions.exeption(ex, "");
+                ClassExceptions.exeption(ex, "");
             }
         }
 

@@ -6,6 +6,7 @@ using System.Data;
 
 namespace SharedDLL.fld_ControlClass.fld_Repository
 {
+    using Product = AccountingDataContext.Product;
    public sealed partial class RepositoryService
     {
         public List<AccountGroup> GetAccountGroup()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SharedDLL.DatabaseContext;
 using System.Data.SqlClient;
-using SharedDLL.fld_ControlClass.fld_AutoCode;
 using System.Data;
 
 namespace SharedDLL.fld_ControlClass.fld_Repository

@@ -8,7 +8,7 @@ using System.Windows;
 
 namespace SharedDLL.fld_ControlClass.fld_Repository
 {
-    public sealed class RepositoryService
+    public sealed partial class RepositoryService
     {
 
         public int GetDocumentTypeIdForCheque(int chequeId, AccountingDataContextDataContext dbCon = null)

@@ -55,6 +55,7 @@ namespace SharedDLL.Model.Bongah.ReportBongah
         }
         public class csSelectDate
         {
+            public int idDate { get; set; }
             public string DateTitle { get; set; }
         }
     }

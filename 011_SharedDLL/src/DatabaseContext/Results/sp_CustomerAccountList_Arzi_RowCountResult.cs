@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace SharedDLL
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System;
+
+	public partial class sp_CustomerAccountList_Arzi_RowCountResult
+	{
+		
+		public sp_CustomerAccountList_Arzi_RowCountResult()
+		{
+		}
+	}
+}
+#pragma warning restore 1591

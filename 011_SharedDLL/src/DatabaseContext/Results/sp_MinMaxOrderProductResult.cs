@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace SharedDLL
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System;
+
+	public partial class sp_MinMaxOrderProductResult
+	{
+		
+		public sp_MinMaxOrderProductResult()
+		{
+		}
+	}
+}
+#pragma warning restore 1591

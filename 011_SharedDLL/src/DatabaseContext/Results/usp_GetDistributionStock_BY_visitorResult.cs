@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace SharedDLL
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System;
+
+	public partial class usp_GetDistributionStock_BY_visitorResult
+	{
+		
+		public usp_GetDistributionStock_BY_visitorResult()
+		{
+		}
+	}
+}
+#pragma warning restore 1591
