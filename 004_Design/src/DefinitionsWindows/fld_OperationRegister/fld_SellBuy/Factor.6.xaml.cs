@@ -1,4 +1,5 @@
 using AccountingDataContext;
+using AsanControls;
 using Asan_Records;
 using DataBase;
 using DataBase.Class;
