@@ -80,8 +80,8 @@ namespace Clock.FolderClockDataGrids
         public UCListMonthCardex()
         {
             InitializeComponent();
-            System.Threading.Thread.CurrentThread.CurrentCulture = new Class.PersianCulture();
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new Class.PersianCulture();
+            System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new PersianCulture();
         }
         /// <summary>
         /// Constructor used for a real card. It stores the employee, range and hourly flag before

@@ -350,7 +350,7 @@ namespace Report
                             Binding b1 = new Binding(objectlistbox[i].textblock.Text);
                             // The dates use the calendar of PersianCulture, formatted as
                             // year/month/day.
-                            b1.ConverterCulture = new Class.PersianCulture();
+                            b1.ConverterCulture = new PersianCulture();
                             b1.StringFormat = "yyyy/MM/dd";
                             GridViewColumn g1 = new GridViewColumn();
                             g1.Header = objectlistbox[i].checkbox.Content;

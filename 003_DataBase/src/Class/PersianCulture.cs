@@ -1,6 +1,6 @@
 using System.Globalization;
 
-namespace Clock.Class
+namespace DataBase.Class
 {
     /// <summary>
     /// The fa-IR culture with the Persian (solar hijri) calendar as its calendar, so dates set on a
