@@ -188,5 +188,285 @@ namespace AccountingDataContext
 				}
 			}
 		}
+
+		private int? _AccountingDocDetail_AccountinSCustomerID;
+
+		[Column(Storage="_AccountingDocDetail_AccountinSCustomerID")]
+		public int? AccountingDocDetail_AccountinSCustomerID
+		{
+			get
+			{
+				return this._AccountingDocDetail_AccountinSCustomerID;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_AccountinSCustomerID != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_AccountinSCustomerID = value;
+					this.SendPropertyChanged("AccountingDocDetail_AccountinSCustomerID");
+				}
+			}
+		}
+
+		private int? _AccountingDocDetail_AccountinSProductStatisticsID;
+
+		[Column(Storage="_AccountingDocDetail_AccountinSProductStatisticsID")]
+		public int? AccountingDocDetail_AccountinSProductStatisticsID
+		{
+			get
+			{
+				return this._AccountingDocDetail_AccountinSProductStatisticsID;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_AccountinSProductStatisticsID != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_AccountinSProductStatisticsID = value;
+					this.SendPropertyChanged("AccountingDocDetail_AccountinSProductStatisticsID");
+				}
+			}
+		}
+
+		private bool? _AccountingDocDetail_Customer_IsPerson;
+
+		[Column(Storage="_AccountingDocDetail_Customer_IsPerson")]
+		public bool? AccountingDocDetail_Customer_IsPerson
+		{
+			get
+			{
+				return this._AccountingDocDetail_Customer_IsPerson;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_Customer_IsPerson != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_Customer_IsPerson = value;
+					this.SendPropertyChanged("AccountingDocDetail_Customer_IsPerson");
+				}
+			}
+		}
+
+		private int? _AccountingDocDetail_Customer_StateSave_ID;
+
+		[Column(Storage="_AccountingDocDetail_Customer_StateSave_ID")]
+		public int? AccountingDocDetail_Customer_StateSave_ID
+		{
+			get
+			{
+				return this._AccountingDocDetail_Customer_StateSave_ID;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_Customer_StateSave_ID != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_Customer_StateSave_ID = value;
+					this.SendPropertyChanged("AccountingDocDetail_Customer_StateSave_ID");
+				}
+			}
+		}
+
+		private int? _AccountingDocDetail_DocumnetSanadID;
+
+		[Column(Storage="_AccountingDocDetail_DocumnetSanadID")]
+		public int? AccountingDocDetail_DocumnetSanadID
+		{
+			get
+			{
+				return this._AccountingDocDetail_DocumnetSanadID;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_DocumnetSanadID != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_DocumnetSanadID = value;
+					this.SendPropertyChanged("AccountingDocDetail_DocumnetSanadID");
+				}
+			}
+		}
+
+		private decimal? _AccountingDocDetail_Handelinge;
+
+		[Column(Storage="_AccountingDocDetail_Handelinge")]
+		public decimal? AccountingDocDetail_Handelinge
+		{
+			get
+			{
+				return this._AccountingDocDetail_Handelinge;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_Handelinge != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_Handelinge = value;
+					this.SendPropertyChanged("AccountingDocDetail_Handelinge");
+				}
+			}
+		}
+
+		private string _AccountingDocDetail_Visitor;
+
+		[Column(Storage="_AccountingDocDetail_Visitor")]
+		public string AccountingDocDetail_Visitor
+		{
+			get
+			{
+				return this._AccountingDocDetail_Visitor;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_Visitor != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_Visitor = value;
+					this.SendPropertyChanged("AccountingDocDetail_Visitor");
+				}
+			}
+		}
+
+		private int? _AccountingDocDetail_Visitor_ID;
+
+		[Column(Storage="_AccountingDocDetail_Visitor_ID")]
+		public int? AccountingDocDetail_Visitor_ID
+		{
+			get
+			{
+				return this._AccountingDocDetail_Visitor_ID;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_Visitor_ID != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_Visitor_ID = value;
+					this.SendPropertyChanged("AccountingDocDetail_Visitor_ID");
+				}
+			}
+		}
+
+		private bool? _AccountingDocDetail_Visitor_IsPerson;
+
+		[Column(Storage="_AccountingDocDetail_Visitor_IsPerson")]
+		public bool? AccountingDocDetail_Visitor_IsPerson
+		{
+			get
+			{
+				return this._AccountingDocDetail_Visitor_IsPerson;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_Visitor_IsPerson != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_Visitor_IsPerson = value;
+					this.SendPropertyChanged("AccountingDocDetail_Visitor_IsPerson");
+				}
+			}
+		}
+
+		private int? _AccountingDocDetail_Visitor_StateSave_ID;
+
+		[Column(Storage="_AccountingDocDetail_Visitor_StateSave_ID")]
+		public int? AccountingDocDetail_Visitor_StateSave_ID
+		{
+			get
+			{
+				return this._AccountingDocDetail_Visitor_StateSave_ID;
+			}
+			set
+			{
+				if (this._AccountingDocDetail_Visitor_StateSave_ID != value)
+				{
+					this.SendPropertyChanging();
+					this._AccountingDocDetail_Visitor_StateSave_ID = value;
+					this.SendPropertyChanged("AccountingDocDetail_Visitor_StateSave_ID");
+				}
+			}
+		}
+
+		private int? _CustomerStatistic_ID;
+
+		[Column(Storage="_CustomerStatistic_ID")]
+		public int? CustomerStatistic_ID
+		{
+			get
+			{
+				return this._CustomerStatistic_ID;
+			}
+			set
+			{
+				if (this._CustomerStatistic_ID != value)
+				{
+					this.SendPropertyChanging();
+					this._CustomerStatistic_ID = value;
+					this.SendPropertyChanged("CustomerStatistic_ID");
+				}
+			}
+		}
+
+		private decimal? _Doctor_Value;
+
+		[Column(Storage="_Doctor_Value")]
+		public decimal? Doctor_Value
+		{
+			get
+			{
+				return this._Doctor_Value;
+			}
+			set
+			{
+				if (this._Doctor_Value != value)
+				{
+					this.SendPropertyChanging();
+					this._Doctor_Value = value;
+					this.SendPropertyChanged("Doctor_Value");
+				}
+			}
+		}
+
+		private int? _Doctor_ID;
+
+		[Column(Storage="_Doctor_ID")]
+		public int? Doctor_ID
+		{
+			get
+			{
+				return this._Doctor_ID;
+			}
+			set
+			{
+				if (this._Doctor_ID != value)
+				{
+					this.SendPropertyChanging();
+					this._Doctor_ID = value;
+					this.SendPropertyChanged("Doctor_ID");
+				}
+			}
+		}
+
+		private int? _VisitorStatistic_ID;
+
+		[Column(Storage="_VisitorStatistic_ID")]
+		public int? VisitorStatistic_ID
+		{
+			get
+			{
+				return this._VisitorStatistic_ID;
+			}
+			set
+			{
+				if (this._VisitorStatistic_ID != value)
+				{
+					this.SendPropertyChanging();
+					this._VisitorStatistic_ID = value;
+					this.SendPropertyChanged("VisitorStatistic_ID");
+				}
+			}
+		}
 	}
 }

@@ -1428,5 +1428,25 @@ namespace AccountingDataContext
 				}
 			}
 		}
+
+		private int? _Factor_Vaziyat;
+
+		[Column(Storage="_Factor_Vaziyat")]
+		public int? Factor_Vaziyat
+		{
+			get
+			{
+				return this._Factor_Vaziyat;
+			}
+			set
+			{
+				if (this._Factor_Vaziyat != value)
+				{
+					this.SendPropertyChanging();
+					this._Factor_Vaziyat = value;
+					this.SendPropertyChanged("Factor_Vaziyat");
+				}
+			}
+		}
 	}
 }

@@ -28,5 +28,25 @@ namespace AccountingDataContext
 				}
 			}
 		}
+
+		private string _Unit_Title;
+
+		[Column(Storage="_Unit_Title")]
+		public string Unit_Title
+		{
+			get
+			{
+				return this._Unit_Title;
+			}
+			set
+			{
+				if (this._Unit_Title != value)
+				{
+					this.SendPropertyChanging();
+					this._Unit_Title = value;
+					this.SendPropertyChanged("Unit_Title");
+				}
+			}
+		}
 	}
 }

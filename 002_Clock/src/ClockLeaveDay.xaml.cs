@@ -78,7 +78,7 @@ namespace Clock
             try
             {
 
-                CloseableTabItem TItem = new CloseableTabItem();
+                SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem TItem = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 TItem.Title = changetime.ShowTime(DatePickerTransfer.SelectedDateTime.ToString());
                 TabMain.Items.Add(TItem);
                 TItem.Focus();
@@ -119,9 +119,9 @@ namespace Clock
                 return;
             for (int a = 0; a < TabMain.Items.Count; a++)
             {
-                if (((CloseableTabItem)TabMain.Items[a]).Name == "TI" + Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", ""))
+                if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[a]).Name == "TI" + Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", ""))
                 {
-                    ((CloseableTabItem)TabMain.Items[a]).Focus();
+                    ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[a]).Focus();
                     return;
                 }
             }
@@ -341,7 +341,7 @@ namespace Clock
 
                 for (int i = 0; i < TabMain.Items.Count; i++)
                 {
-                    ((TabMain.Items[i] as CloseableTabItem).Content as ContentClockLeaveDay).LoadDataGrid();
+                    ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as ContentClockLeaveDay).LoadDataGrid();
                 }
 
             }
@@ -439,11 +439,11 @@ namespace Clock
                     // its first row is selected.
                     for (int i = 0; i < TabMain.Items.Count; i++)
                     {
-                        if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
-                            if ((TabMain.Items[i] as CloseableTabItem).IsSelected == true)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is UserControl)
+                            if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected == true)
                             {
-                                ((TabMain.Items[i] as CloseableTabItem).Content as ContentClockLeaveDay).DataGrid1.Focus();
-                                ((TabMain.Items[i] as CloseableTabItem).Content as ContentClockLeaveDay).DataGrid1.SelectedIndex = 0;
+                                ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as ContentClockLeaveDay).DataGrid1.Focus();
+                                ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as ContentClockLeaveDay).DataGrid1.SelectedIndex = 0;
 
                             }
                     }
@@ -465,10 +465,10 @@ namespace Clock
                     // later indexes, but only one tab can be selected at a time.
                     for (int i = 0; i < TabMain.Items.Count; i++)
                     {
-                        if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is UserControl)
 
 
-                            if ((TabMain.Items[i] as CloseableTabItem).IsSelected == true)
+                            if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected == true)
                                 TabMain.Items.Remove(TabMain.Items[i]);
                     }
                     DatePickerTransfer.Focus();

@@ -21,7 +21,7 @@ namespace Clock
     /// </summary>
     public partial class ClockMission : UserControl
     {
-        CloseableTabItem TI;
+        SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem TI;
         ConvertorDateAndTime convertDT = new ConvertorDateAndTime();
         GetTimeDate gtd = new GetTimeDate();
         ChangeTime changetime = new ChangeTime();
@@ -80,7 +80,7 @@ namespace Clock
         /// </summary>
         public void AddTabDataGrid()
         {
-            TI = new CloseableTabItem();
+            TI = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
             TI.Title = (changetime.ShowTime(DatePickerTransfer.SelectedDateTime.ToString()));
             TabMain.Items.Add(TI);
             TI.Focus();
@@ -236,9 +236,9 @@ namespace Clock
             // If a tab for this date is already open, it is focused and no second tab is made.
             for (int a = 0; a < TabMain.Items.Count; a++)
             {
-                if (((CloseableTabItem)TabMain.Items[a]).Name == ("TI" + Regex.Replace((changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value)), "/", "")))
+                if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[a]).Name == ("TI" + Regex.Replace((changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value)), "/", "")))
                 {
-                    ((CloseableTabItem)TabMain.Items[a]).Focus();
+                    ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[a]).Focus();
                     return;
                 }
             }
@@ -272,7 +272,7 @@ namespace Clock
             ClassDataBaseAsan7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int a = 0; a < TabMain.Items.Count; a++)
             {
-                ContentClockMission cd = (ContentClockMission)(((CloseableTabItem)TabMain.Items[a]).Content);
+                ContentClockMission cd = (ContentClockMission)(((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[a]).Content);
                 cd.LoadDataGrid();
             }
         }
@@ -284,7 +284,7 @@ namespace Clock
             ClassDataBaseAsan7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int a = 0; a < TabMain.Items.Count; a++)
             {
-                ContentClockMission cd = (ContentClockMission)(((CloseableTabItem)TabMain.Items[a]).Content);
+                ContentClockMission cd = (ContentClockMission)(((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[a]).Content);
                 cd.LoadDataGrid();
             }
         }
@@ -296,7 +296,7 @@ namespace Clock
             ClassDataBaseAsan7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int a = 0; a < TabMain.Items.Count; a++)
             {
-                ContentClockMission cd = (ContentClockMission)(((CloseableTabItem)TabMain.Items[a]).Content);
+                ContentClockMission cd = (ContentClockMission)(((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[a]).Content);
                 cd.LoadDataGrid();
             }
         }
@@ -376,11 +376,11 @@ namespace Clock
                 buttonTransfer_Click(null, null);
                 for (int i = 0; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
-                        if ((TabMain.Items[i] as CloseableTabItem).IsSelected)
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
                         {
-                            (((TabMain.Items[i] as CloseableTabItem).Content) as ContentClockMission).dataGrid1.Focus();
-                            (((TabMain.Items[i] as CloseableTabItem).Content) as ContentClockMission).dataGrid1.SelectedIndex = 0;
+                            (((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content) as ContentClockMission).dataGrid1.Focus();
+                            (((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content) as ContentClockMission).dataGrid1.SelectedIndex = 0;
                         }
                 }
             }
@@ -397,8 +397,8 @@ namespace Clock
             {
                 for (int i = 0; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
-                        if ((TabMain.Items[i] as CloseableTabItem).IsSelected)
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
                             TabMain.Items.Remove(TabMain.Items[i]);
                 }
                 DatePickerTransfer.Focus();

@@ -312,6 +312,27 @@ namespace Clock
                 ClassExceptions.exeption(ex,"");
             }
         }
+        /// <summary>
+        /// A picked date becomes the working date: the list is rebuilt for that day and the
+        /// filters are applied again. Closing the picker with no date keeps the current list.
+        /// </summary>
+        private void DatePickerTransfer_DropDownClosed(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (DatePickerTransfer.SelectedDateTime.HasValue)
+                {
+                    dateTimeset = DatePickerTransfer.SelectedDateTime.Value;
+                    datetime = DatePickerTransfer.SelectedDateTime.Value.Date;
+                    LoadPersons();
+                    searchPersons();
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
         private void rdoAll_Checked(object sender, RoutedEventArgs e)
         {
             try

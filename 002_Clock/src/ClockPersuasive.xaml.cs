@@ -49,7 +49,7 @@ namespace Clock
         {
             try
             {
-                Clock.Class.CloseableTabItem newtab = new Clock.Class.CloseableTabItem();
+                SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem newtab = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 newtab.Title = changetime.ShowTime(DatePickerTransfer.SelectedDateTime.ToString());
                 TabMain.Items.Add(newtab);
                 newtab.Focus();
@@ -83,9 +83,9 @@ namespace Clock
             {
                 // If a tab for this date is already open it is focused, so each date is shown in
                 // only one tab.
-                if (((Clock.Class.CloseableTabItem)(TabMain.Items[i])).Name == "TI" + System.Text.RegularExpressions.Regex.Replace("" + changetime.ShowTime((DateTime)DatePickerTransfer.SelectedDateTime), "/", ""))
+                if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)(TabMain.Items[i])).Name == "TI" + System.Text.RegularExpressions.Regex.Replace("" + changetime.ShowTime((DateTime)DatePickerTransfer.SelectedDateTime), "/", ""))
                 {
-                    ((Clock.Class.CloseableTabItem)(TabMain.Items[i])).Focus();
+                    ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)(TabMain.Items[i])).Focus();
                     return;
                 }
             }
@@ -179,7 +179,7 @@ namespace Clock
             DataBase.ClassDataBaseGartevel7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int i = 0; i < TabMain.Items.Count; i++)
             {
-                ((Clock.FolderClockDataGrids.ContentClockPersuasive)((Clock.Class.CloseableTabItem)(TabMain.Items[i])).Content).LoadDataGrid();
+                ((Clock.FolderClockDataGrids.ContentClockPersuasive)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)(TabMain.Items[i])).Content).LoadDataGrid();
             }
         }
         //اطلاعات پرسنلی تایپ شده
@@ -190,7 +190,7 @@ namespace Clock
             DataBase.ClassDataBaseGartevel7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int i = 0; i < TabMain.Items.Count; i++)
             {
-                ((Clock.FolderClockDataGrids.ContentClockPersuasive)((Clock.Class.CloseableTabItem)(TabMain.Items[i])).Content).LoadDataGrid();
+                ((Clock.FolderClockDataGrids.ContentClockPersuasive)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)(TabMain.Items[i])).Content).LoadDataGrid();
             }
         }
         //اطلاعات پرسنلی تایپ شده
@@ -202,7 +202,7 @@ namespace Clock
             DataBase.ClassDataBaseGartevel7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int i = 0; i < TabMain.Items.Count; i++)
             {
-                ((Clock.FolderClockDataGrids.ContentClockPersuasive)((Clock.Class.CloseableTabItem)(TabMain.Items[i])).Content).LoadDataGrid();
+                ((Clock.FolderClockDataGrids.ContentClockPersuasive)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)(TabMain.Items[i])).Content).LoadDataGrid();
             }
         }
         //اطلاعات پرسنلی تایپ شده
@@ -282,10 +282,10 @@ namespace Clock
                     // The Focus call is guarded by the UserControl and IsSelected checks, but the
                     // SelectedIndex line is not. It runs for every tab and casts every item's
                     // content to ContentClockPersuasive.
-                    if ((TabMain.Items[i] as Clock.Class.CloseableTabItem).Content is System.Windows.Controls.UserControl)
-                        if ((TabMain.Items[i] as Clock.Class.CloseableTabItem).IsSelected)
-                            ((TabMain.Items[i] as Clock.Class.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.Focus();
-                    ((TabMain.Items[i] as Clock.Class.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.SelectedIndex = 0;
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is System.Windows.Controls.UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
+                            ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.Focus();
+                    ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.SelectedIndex = 0;
                 }
             }
             else if (e.Key == System.Windows.Input.Key.Down)
@@ -306,10 +306,10 @@ namespace Clock
                 buttonTransfer_Click(null, null);
                 for (int i = 0; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as Clock.Class.CloseableTabItem).Content is System.Windows.Controls.UserControl)
-                        if ((TabMain.Items[i] as Clock.Class.CloseableTabItem).IsSelected)
-                            ((TabMain.Items[i] as Clock.Class.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.Focus();
-                    ((TabMain.Items[i] as Clock.Class.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.SelectedIndex = 0;
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is System.Windows.Controls.UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
+                            ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.Focus();
+                    ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as Clock.FolderClockDataGrids.ContentClockPersuasive).dataGrid1.SelectedIndex = 0;
                 }
             }
         }
@@ -323,8 +323,8 @@ namespace Clock
                     // Removing an item inside a forward loop shifts the later items down, so the
                     // item right after the removed one is skipped. Only the selected tab is meant
                     // to be removed.
-                    if ((TabMain.Items[i] as Clock.Class.CloseableTabItem).Content is System.Windows.Controls.UserControl)
-                        if ((TabMain.Items[i] as Clock.Class.CloseableTabItem).IsSelected)
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is System.Windows.Controls.UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
                             TabMain.Items.Remove(TabMain.Items[i]);
                 }
             }

@@ -74,7 +74,7 @@ namespace Clock
         }
         public void AddTabDataGrid()
         {
-            CloseableTabItem tbi = new CloseableTabItem();
+            SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem tbi = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
             tbi.Title = changetime.ShowTime(DatePickerTransfer.SelectedDateTime.ToString());
             TabMain.Items.Add(tbi);
             tbi.Focus();
@@ -101,9 +101,9 @@ namespace Clock
             {
                 // One tab per day: if a tab with this date's key exists it is focused instead of
                 // adding a second one.
-                if (((CloseableTabItem)TabMain.Items[i]).Name == "TI" + Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", ""))
+                if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[i]).Name == "TI" + Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", ""))
                 {
-                    ((CloseableTabItem)TabMain.Items[i]).Focus();
+                    ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[i]).Focus();
                     return;
                }
             }
@@ -205,7 +205,7 @@ namespace Clock
             ClassDataBaseGartevel7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int i = 0; i < TabMain.Items.Count; i++)
             {
-                ((ContentClockReprimand)((CloseableTabItem)TabMain.Items[i]).Content).LoadDataGrid();
+                ((ContentClockReprimand)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[i]).Content).LoadDataGrid();
             }
 
         }
@@ -217,7 +217,7 @@ namespace Clock
             ClassDataBaseGartevel7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int i = 0; i < TabMain.Items.Count; i++)
             {
-                ((ContentClockReprimand)((CloseableTabItem)TabMain.Items[i]).Content).LoadDataGrid();
+                ((ContentClockReprimand)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[i]).Content).LoadDataGrid();
             }
         }
         private void AutoCompleteBoxFamily_TextChanged(object sender, RoutedEventArgs e)
@@ -227,7 +227,7 @@ namespace Clock
             ClassDataBaseGartevel7.AutoFamily = AutoCompleteBoxFamily.Text;
             for (int i = 0; i < TabMain.Items.Count; i++)
             {
-                ((ContentClockReprimand)((CloseableTabItem)TabMain.Items[i]).Content).LoadDataGrid();
+                ((ContentClockReprimand)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabMain.Items[i]).Content).LoadDataGrid();
             }
 
         }
@@ -326,11 +326,11 @@ namespace Clock
 
                 for (int i = 0; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
-                        if ((TabMain.Items[i] as CloseableTabItem).IsSelected)
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
                         {
-                            ((TabMain.Items[i] as CloseableTabItem).Content as ContentClockReprimand).dataGrid1.Focus();
-                            ((TabMain.Items[i] as CloseableTabItem).Content as ContentClockReprimand).dataGrid1.SelectedIndex = 0;
+                            ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as ContentClockReprimand).dataGrid1.Focus();
+                            ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as ContentClockReprimand).dataGrid1.SelectedIndex = 0;
                         }
                 }
             }
@@ -354,11 +354,11 @@ namespace Clock
                 buttonTransfer_Click(null, null);
                 for (int i = 0; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
-                        if ((TabMain.Items[i] as CloseableTabItem).IsSelected)
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
                         {
-                            ((TabMain.Items[i] as CloseableTabItem).Content as ContentClockReprimand).dataGrid1.Focus();
-                            ((TabMain.Items[i] as CloseableTabItem).Content as ContentClockReprimand).dataGrid1.SelectedIndex = 0;
+                            ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as ContentClockReprimand).dataGrid1.Focus();
+                            ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content as ContentClockReprimand).dataGrid1.SelectedIndex = 0;
                         }
                 }
             }
@@ -375,8 +375,8 @@ namespace Clock
                 // item that shifts into that slot is skipped; only one tab is selected at a time.
                 for (int i = 0; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as CloseableTabItem).Content is UserControl)
-                        if ((TabMain.Items[i] as CloseableTabItem).IsSelected)
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Content is UserControl)
+                        if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).IsSelected)
                             TabMain.Items.Remove(TabMain.Items[i]);
                 }
 

@@ -75,8 +75,8 @@ namespace Clock
             {
                 for (int i = 1; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as CloseableTabItem).Focusable == true)
-                        (TabMain.Items[i] as CloseableTabItem).Focus();
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Focusable == true)
+                        (TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Focus();
                 }
             }
             catch (Exception ex)
@@ -131,9 +131,9 @@ namespace Clock
                 // Index 0 is the employee-list tab, so the search starts at 1.
                 for (int i = 1; i < TabMain.Items.Count; i++)
                 {
-                    if ((TabMain.Items[i] as CloseableTabItem).Name == "TI" + (DataGridCardIndex.SelectedItem as PersonalTableNew).PERSONAL_NPERSSONAL)
+                    if ((TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Name == "TI" + (DataGridCardIndex.SelectedItem as PersonalTableNew).PERSONAL_NPERSSONAL)
                     {
-                        (TabMain.Items[i] as CloseableTabItem).Focus();
+                        (TabMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Focus();
                         return;
                     }
                 }
@@ -155,7 +155,7 @@ namespace Clock
                     // Only legal-status rows not marked Recycle (false or null) count; if there
                     // are several, the first one returned decides the sheet type.
                     var legalCardex = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == query.FirstOrDefault().PERSONALID && (w.LEGALSTATUSPRIVATE_Recycle ==false || w.LEGALSTATUSPRIVATE_Recycle==null)).FirstOrDefault();
-                    CloseableTabItem tabItem = new CloseableTabItem();
+                    SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem tabItem = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                     tabItem.Title = query.First().PERSONAL_NAME + " " + query.First().PERSONAL_FAMILY;
                     // The tab is added before the date is checked, so an invalid date returns and
                     // leaves an empty tab in place.

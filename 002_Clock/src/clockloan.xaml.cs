@@ -25,7 +25,7 @@ namespace Clock
 
         private int personalid=0;
 
-        private CloseableTabItem TI;
+        private SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem TI;
 
         private Boolean focus = false;
 

@@ -135,7 +135,7 @@ namespace Clock
         {
             if (countinu)
             {
-                CloseableTabItem tabItem = new CloseableTabItem();
+                SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem tabItem = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 tabItem.Title = changetime.ShowTime(dateTimeset.ToString());
                 TabControlMain.Items.Add(tabItem);
                 tabItem.Focus();
@@ -203,7 +203,7 @@ namespace Clock
         {
             for (int i = 0; i < TabControlMain.Items.Count; i++)
             {
-                ((ContentRegisterAll)((CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
+                ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
             }
             GridColor.Visibility = Visibility.Hidden;
         }
@@ -223,7 +223,7 @@ namespace Clock
                     // opened date.
                     for (int i = 0; i < TabControlMain.Items.Count; i++)
                     {
-                        ((ContentRegisterAll)((CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
+                        ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
                     }
                 }
             }
@@ -246,7 +246,7 @@ namespace Clock
                     Db.SubmitChanges();
                     for (int i = 0; i < TabControlMain.Items.Count; i++)
                     {
-                        ((ContentRegisterAll)((CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
+                        ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
                     }
                 }
             }
@@ -267,7 +267,7 @@ namespace Clock
                     Db.SubmitChanges();
                     for (int i = 0; i < TabControlMain.Items.Count; i++)
                     {
-                        ((ContentRegisterAll)((CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
+                        ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
                     }
                 }
             }
@@ -288,7 +288,7 @@ namespace Clock
                     Db.SubmitChanges();
                     for (int i = 0; i < TabControlMain.Items.Count; i++)
                     {
-                        ((ContentRegisterAll)((CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
+                        ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Content).LoadDataGrid(ClassDataBaseGartevel7.dateTime);
                     }
                 }
             }
@@ -419,7 +419,7 @@ namespace Clock
             {
                 for (int i = 0; i < TabControlMain.Items.Count; i++)
                 {
-                    if (((CloseableTabItem)TabControlMain.Items[i]).Focusable)
+                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Focusable)
                     {
                     }
                 }
@@ -488,7 +488,7 @@ namespace Clock
                 ClassDataBaseGartevel7.AutoFamily = AutoCompleteBoxFamily.Text;
                 for (int i = 0; i < TabControlMain.Items.Count; i++)
                 {
-                    ((UcAllPersonalCycle)((CloseableTabItem)TabControlMain.Items[i]).Content).filterSeratch();
+                    ((UcAllPersonalCycle)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Content).filterSeratch();
                 }
             }
             catch (Exception x)
@@ -510,9 +510,9 @@ namespace Clock
                 // Removing by index while counting up skips the item that slides into the freed
                 // slot; this is harmless only because names are unique, so at most one tab
                 // matches.
-                if (((CloseableTabItem)TabControlMain.Items[i]).Name == "TI" + (Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", "")))
+                if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Name == "TI" + (Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", "")))
                 {
-                    TabControlMain.Items.Remove((CloseableTabItem)TabControlMain.Items[i]);
+                    TabControlMain.Items.Remove((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]);
                 }
             }
             AddTabCycle();
@@ -527,13 +527,13 @@ namespace Clock
                 // gets at most one tab.
                 for (int i = 0; i < TabControlMain.Items.Count; i++)
                 {
-                    if (((CloseableTabItem)TabControlMain.Items[i]).Name == "TI" + (Regex.Replace(changetime.ShowTime(dateTimeset), "/", "")))
+                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Name == "TI" + (Regex.Replace(changetime.ShowTime(dateTimeset), "/", "")))
                     {
-                        ((CloseableTabItem)TabControlMain.Items[i]).Focus();
+                        ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Focus();
                         return;
                     }
                 }
-                CloseableTabItem tabItem = new CloseableTabItem();
+                SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem tabItem = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 tabItem.Title = changetime.ShowTime(dateTimeset.ToString());
                 TabControlMain.Items.Add(tabItem);
                 tabItem.Focus();
@@ -567,9 +567,9 @@ namespace Clock
                 for (int i = 0; i < TabControlMain.Items.Count; i++)
                 {
                     // SelectedDateTime.Value throws when the picker holds no date.
-                    if (((CloseableTabItem)TabControlMain.Items[i]).Name == "TI" + (Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", "")))
+                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]).Name == "TI" + (Regex.Replace(changetime.ShowTime(DatePickerTransfer.SelectedDateTime.Value), "/", "")))
                     {
-                        TabControlMain.Items.Remove((CloseableTabItem)TabControlMain.Items[i]);
+                        TabControlMain.Items.Remove((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)TabControlMain.Items[i]);
                     }
                 }
                 Formopen();

@@ -20,7 +20,28 @@ namespace DataBase
         {
             Definite = 0,
             Permenent,
-            Temporary
+            Temporary,
+
+            // The other names the forms use for the same three states: a confirmed document is
+            // Definite (stored status 2), a permanent one (دائم) is Permenent (stored 1), and
+            // a temporary or unconfirmed one (موقت) is Temporary, as ucEditAccountingDocument
+            // maps AccountingDocument_DefinateStatus 2, 1 and anything else.
+            IsConform = Definite,
+            Permanent = Permenent,
+            Daeim = Permenent,
+            Daemi = Permenent,
+            Movaghat = Temporary,
+            Tempory = Temporary,
+            IsNotConform = Temporary
+        }
+
+        /// <summary>
+        /// Kind of change an edit-log entry records, as callers number it: 1 is an insert
+        /// (0 none, 2 edit, 3 delete, per UcAllPersonalCycle).
+        /// </summary>
+        public enum EnumTypeOfOperation
+        {
+            Insert = 1
         }
 
         /// <summary>
@@ -177,7 +198,7 @@ namespace DataBase
         /// When a context is passed, the log row is submitted on it together with any changes
         /// already pending there.
         /// </summary>
-        public void SaveLog(int EventID, int Number, decimal? FishID = null, int? Number2 = null, DateTime? StartDate = null, DateTime? EndDate = null, AccountingDataContext.AccountingDataContextDataContext dbCon1 = null)
+        public void SaveLog(int EventID, int Number = 0, decimal? FishID = null, int? Number2 = null, DateTime? StartDate = null, DateTime? EndDate = null, AccountingDataContext.AccountingDataContextDataContext dbCon1 = null)
         {
             try
             {

@@ -55,13 +55,13 @@ namespace DataBase
             List<SettingsProductCustomer> lstSettingsProductCustomer = new List<SettingsProductCustomer>();
             List<CustomerType> lstCustomerType = new List<CustomerType>();
             List<Unit> lstUnit = new List<Unit>();
-            List<ExtentDataBase.Model.AllBank> lstAllBank = new List<ExtentDataBase.Model.AllBank>();
+            List<AccountingDataContext.AllBank> lstAllBank = new List<AccountingDataContext.AllBank>();
             List<Refer_Report> lstRefer_Report = new List<Refer_Report>();
             List<TextValueTable> lstTextValueTable = new List<TextValueTable>();
             List<ReportFile> lstReportFile = new List<ReportFile>();
             List<UserOption> lstUserOption = new List<UserOption>();
             List<AllControl> lstAllControl = new List<AllControl>();
-            List<ExtentDataBase.Model.SettingsGeneral> lstSettingGenaral = new List<ExtentDataBase.Model.SettingsGeneral>();
+            List<AccountingDataContext.SettingsGeneral> lstSettingGenaral = new List<AccountingDataContext.SettingsGeneral>();
             List<FinancialRatio> lstFinancialRatio = new List<FinancialRatio>();
             List<PayRollConfig> lstPayrollConfig = new List<PayRollConfig>();
 
@@ -555,17 +555,17 @@ namespace DataBase
 
             // SettingsGeneral_Code is the lookup key, and the codes are not in order (1431, 432,
             // 105 ...). All rows are owned by USID 1, matching the default user's setting scope.
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "عنوان پروژه بعد از هر عملیات مالی پرسیده شود", SettingsGeneral_Code = 1431, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "برنامه در تمام صفحه مانیتور باز شود", SettingsGeneral_Code = 432, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "عنوان پروژه بعد از هر عملیات مالی پرسیده شود", SettingsGeneral_Code = 1431, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "برنامه در تمام صفحه مانیتور باز شود", SettingsGeneral_Code = 432, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
             // The font rows carry both a Name and a String or int value. The bool flag decides
             // whether that value is applied.
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه فونت منوی نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 105, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontNameMenu", SettingsGeneral_StringValue = "Asan7", SettingsGeneral_USID = 1 });
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه فونت نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 101, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontName", SettingsGeneral_StringValue = "Asan7", SettingsGeneral_USID = 1 });
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه سایز فونت نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 102, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontSize", SettingsGeneral_intValue = 13, SettingsGeneral_USID = 1 });
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه سایز فونت منوی نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 106, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontSizeMenu", SettingsGeneral_intValue = 13, SettingsGeneral_USID = 1 });
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "آیا پشتیبان گیری اتوماتیک هنگام خروج از برنامه انجام شود؟", SettingsGeneral_Code = 446, SettingsGeneral_boolValue = true, SettingsGeneral_USID = 1 });
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "در هنگام ثبت سند ،در صورت عدم تطابق ماهیت حساب به کاربر پیام هشدار عدم تطابق ماهیت داده شود", SettingsGeneral_Code = 1504, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
-            lstSettingGenaral.Add(new ExtentDataBase.Model.SettingsGeneral { SettingsGeneral_Description = "پیغام برنامه در فرمها برای کاربر به صورت بالن باشد", SettingsGeneral_Code = 1505, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه فونت منوی نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 105, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontNameMenu", SettingsGeneral_StringValue = "Asan7", SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه فونت نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 101, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontName", SettingsGeneral_StringValue = "Asan7", SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه سایز فونت نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 102, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontSize", SettingsGeneral_intValue = 13, SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "با انتخاب این گزینه سایز فونت منوی نرم افزار در هنگام بالا آمدن تغییر می کند", SettingsGeneral_Code = 106, SettingsGeneral_boolValue = false, SettingsGeneral_Name = "FontSizeMenu", SettingsGeneral_intValue = 13, SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "آیا پشتیبان گیری اتوماتیک هنگام خروج از برنامه انجام شود؟", SettingsGeneral_Code = 446, SettingsGeneral_boolValue = true, SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "در هنگام ثبت سند ،در صورت عدم تطابق ماهیت حساب به کاربر پیام هشدار عدم تطابق ماهیت داده شود", SettingsGeneral_Code = 1504, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
+            lstSettingGenaral.Add(new AccountingDataContext.SettingsGeneral { SettingsGeneral_Description = "پیغام برنامه در فرمها برای کاربر به صورت بالن باشد", SettingsGeneral_Code = 1505, SettingsGeneral_boolValue = false, SettingsGeneral_USID = 1 });
 
             DataBaseAsan.SettingsGenerals.InsertAllOnSubmit(lstSettingGenaral);
             DataBaseAsan.SubmitChanges();
@@ -576,36 +576,36 @@ namespace DataBase
             if (ucprogressBar != null)
                 ucprogressBar.SetProgress(5, "ایجاد بانکها ", false, 1);
             // The bank list is inserted on every run, with no check for existing names.
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "صادرات" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "سپه" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "ملت" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "ملی" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "تجارت" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "مسکن" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "کشاورزی" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "رفاه" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "متفرقه" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "صندوق" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "صنایع" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "توسعه" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "پارسیان" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "سامان" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "پاسارگاد" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "قوامین" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "بنیاد مستضعفین" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "مولی الموحدین" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "انصار" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "کار آفرین" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "اقتصاد نوین" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "اعتباری مهر" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "سرمایه" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "سینا" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "تات" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "صنعت معدن" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "بانک دی" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "پست بانک" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "مهر ایران" });
-            lstAllBank.Add(new ExtentDataBase.Model.AllBank { AllBank_Name = "بانک شهر" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "صادرات" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "سپه" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "ملت" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "ملی" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "تجارت" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "مسکن" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "کشاورزی" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "رفاه" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "متفرقه" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "صندوق" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "صنایع" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "توسعه" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "پارسیان" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "سامان" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "پاسارگاد" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "قوامین" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "بنیاد مستضعفین" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "مولی الموحدین" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "انصار" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "کار آفرین" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "اقتصاد نوین" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "اعتباری مهر" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "سرمایه" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "سینا" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "تات" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "صنعت معدن" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "بانک دی" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "پست بانک" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "مهر ایران" });
+            lstAllBank.Add(new AccountingDataContext.AllBank { AllBank_Name = "بانک شهر" });
 
             DataBaseAsan.AllBanks.InsertAllOnSubmit(lstAllBank);
             DataBaseAsan.SubmitChanges();

@@ -14,7 +14,6 @@ using DevExpress.Xpf.Charts;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Ribbon;
 using Report;
-using Report.PayrollReport;
 using Report.SQLReport.Controls;
 using Report.SQLReport.Controls.Document;
 using Report.SQLReport.Controls.fld_Serial;
@@ -25,7 +24,6 @@ using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.Properties;
-using SharedDLL.BaseUser;
 using StandardPayroll;
 using Telerik.Windows.Controls.Docking;
 using Button = System.Windows.Controls.Button;
@@ -36,7 +34,6 @@ using MenuItem = System.Windows.Controls.MenuItem;
 using MessageBox = System.Windows.MessageBox;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxImage = System.Windows.MessageBoxImage;
-using SharedDLL.fld_ControlClass.NewTelegram;
 using TextBox = System.Windows.Controls.TextBox;
 
 namespace Design

@@ -15,7 +15,6 @@ using System.Windows.Media;
 using System.Windows.Input;
 using DevExpress.Xpf.Bars;
 using Design.Classes;
-using MODELS;
 using System.Data.Entity;
 
 namespace Design

@@ -14,7 +14,6 @@ using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Transports;
 using System.IO.IsolatedStorage;
 using DevExpress.Xpf.Docking;
-using DevExpress.Xpf.Docking.VisualElements;
 using WPFTaskbarNotifier;
 using Design.DefinitionsWindows.fld_MessageProject;
 using System.Windows.Ink;
@@ -22,7 +21,6 @@ using Design.DefinitionsWindows.fld_MessageProject.Classes;
 using Timer = System.Timers.Timer;
 using SharedDLL.AsanMessageBox;
 using System.Windows.Media.Effects;
-using DevExpress.Xpf.Docking.Base;
 using System.Windows.Media.Animation;
 
 namespace Design

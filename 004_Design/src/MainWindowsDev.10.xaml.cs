@@ -12,8 +12,6 @@ using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using Design.DefinitionsWindows.fld_Edits.fld_SellBuy;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale;
 using SharedDLL.TranslateLanguage;
-using Design.DefinitionsWindows.fld_Reports.fld_CashPayReport;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_CashPayment;
 using Clock;
 using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase;
 using SharedDLL;
-using SharedDLL.Sound;
 
 namespace Design
 {

@@ -7,76 +7,36 @@ using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Input.Manipulations;
 using Asan_Records;
-using AsMessageBox;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.Native;
 using DevExpress.Xpf.LayoutControl;
 using Microsoft.AspNet.SignalR.Client;
-using Report.ReportPayroll.Controls.Pages;
-using Report.ReportPayroll.Controls.ucReport;
 using System.Windows.Threading;
-using Design.Dictionaries.Icons;
-using Design.Dictionaries.Styles;
 using Design.Properties;
-using Design.fld_Setting;
-using Design.fld_Dic;
-using Design.year;
 using Design.fld_Dashboard;
-using Design.fld_MCZ;
 using SharedDLL;
 using DataBase;
 
-using Payroll.UserControls.UcPersonals.NTF;
 using Design.fld_Order;
-using Design.fld_SQLCustomers;
-using Design.fld_NewJobs;
-using Design.OCR;
 using Microsoft.Win32;
-using Report.ReportPayroll.UI;
 using System.Management;
-using unvell.ReoGrid.Actions;
-using Design.UserControls;
-using Payroll.UserControls.UcPersonals;
 
 
 
 
-using Report.RePersonalStanding.Controls;
-using Report.RePayroll.Controls.ShowOperation;
 
 
 using Table = Report.DBDataContext.Table;
-using Report.ReTrainingCourses.Controls.MainPages.ShowOperation;
-using Design.fld_SCReport;
 using Telerik.Windows.Controls.Docking;
 using System.Windows.Controls.Primitives;
 using System.Data.Linq;
-using Design.UserControls.SQLCustomers;
-using Report.RePersonalLoan.Controls.Pages;
-using Report.ReRetirement.Controls.MainPages.ShowOperation;
-using Report.SQLReport.Controls.MainPages.ShowOperation;
-using Report.UCSQLCustomers.Controls.Pages;
-using Design.fld_Reports;
-using Design.UserControls.SaleOperation;
 
 using System.Windows.Threading;
-using Design.UserControls.pages.Pages;
-using Report.ReTrainingCourses.Controls.Pages;
 
 using AsanControls;
-using Report.ReBins.Controls.MainPages.ShowOperation;
-using Design.fld_SearchCustomer;
-using Design.fld_ReturnPayment;
-using Design.fld_Forms;
 using Report.SQLReport.Controls.ShowOperation;
-using Report.UCPrintors.Controls.MainPages.ShowOperation;
-using Design.UserControls.MahyaLicence;
 using Microsoft.AspNet.SignalR.Client.Transports;
-using Design.UserControls.pages.Awards.Presentation;
-using Design.UserControls.pages.Awards.Penalty;
 
-using Design.OCR;
 #endregion
 
 namespace Design

@@ -1,20 +1,6 @@
 using AccountingDataContext;
-using Design.Classes.CallClassess.StandardPayroll;
 using Design.DefinitionsWindows.fld_Definitions.fld_People;
-using Design.DefinitionsWindows.fld_Payroll.Personals;
-using Design.DefinitionsWindows.fld_Payroll.Registers;
-using Design.DefinitionsWindows.fld_Settings.fld_UsersGroup;
-using Design.DefinitionsWindows.fld_StandardPayroll.Registers;
-using Design.SplashScreenWindow;
-using Design.StartTime;
-using Design.StartTime.Controls;
-using Design.StartTime.EyeStrain;
-using Design.Windows;
-using Design.ownerDocument;
 using Microsoft.AspNet.SignalR.Client;
-using Microsoft.DwayneNeed.Win32;
-using Report.SQLReport.ShowReportSearch.DocumentSearch;
-using Report.UserGroup;
 using SettingPayroll;
 using System;
 using System.Collections.Generic;
@@ -33,9 +19,6 @@ using System.Windows.Media.Imaging;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Ribbon;
 using DevExpress.Xpf.Bars;
-using Design.DefinitionsWindows.fld_Settings.ConfigProgram;
-using Report.SQLReport.ShowReportSearch;
-using Design.DefinitionsWindows.fld_People;
 using DevExpress.Xpf.Docking;
 
 namespace Design

@@ -2,11 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Design.DefinitionsWindows;
-using Design.DefinitionsWindows.fld_setting.fld_AccessGroup;
-using Design.DefinitionsWindows.fld_setting.fld_Logs;
 using SharedDLL.TranslateLanguage.Classes;
 using Telerik.Windows.Controls.Docking;
-using Xceed.Wpf.Toolkit.Core.Input;
 
 namespace Design
 {

@@ -25,9 +25,7 @@ using SharedDLL.fld_ControlClass.classes;
 using Design.DefinitionsWindows.fld_Dashboard;
 using Design.DefinitionsWindows.fld_Login;
 using Design.DefinitionsWindows;
-using Design.DefinitionsWindows.fld_SchedonDashboard;
 using Report;
-using Design.DefinitionsWindows.fld_PosAdvance;
 using System.Windows.Controls.Ribbon;
 using SharedDLL.TranslateLanguage;
 using SharedDLL;
@@ -35,16 +33,10 @@ using DevExpress.Xpf.Grid;
 using System.Data.Linq;
 using System.Net.NetworkInformation;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using Design.DefinitionsWindows.fld_PaySec;
-using Design.DefinitionsWindows.fld_Storage.frm_Storage;
 using DevExpress.Xpf.Bars;
-using Design.DefinitionsWindows.fld_AddAddressUC;
 using Standard.Class;
-using ConvertLibrary;
-using ReportDistribution;
 using DataBase.GetFromDatabase;
 using FarsiLibrary.Utils;
-using SharedDLL.fld_ControlClass.fld_Accounting;
 using SharedDLL.fld_ControlClass.fld_PishFactor;
 namespace Design
 {

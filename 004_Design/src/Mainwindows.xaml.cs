@@ -12,16 +12,10 @@ using AccountingDataContext;
 using Clock;
 using DataBase;
 using DataBase.GetFromDatabase;
-using DevExpress.Data.Browsing;
-using DevExpress.Mvvm;
-using DevExpress.Reporting.Service.Native.Categories;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.LayoutControl;
-using DevExpress.Xpf.Prism;
-using DevExpress.Xpf.Reports.UserDesigner;
-using gPersianDate;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.Win32;
 using SharedDLL;
@@ -35,19 +29,12 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Charts;
 using LinqPost;
 using Design.DefinitionsWindows.fld_Users.fld_Definitions;
-using DevExpress.Xpf.DemoBase.Helpers;
 using Report;
-using Design.Report_Controls;
 using SettingPayroll;
-using DevExpress.Printing.Core.ProgressWindow;
-using unvell.ReoScript.Data.SQLite3Library;
 using Stimulsoft.Report.Export;
-using DevExpress.Xpf.PropertyGrid.EditStrategy;
-using ValueConverter;
 using static System.Runtime.Remoting.RemotingServices;
 using CheckBox = System.Windows.Controls.CheckBox;
 using MarkupConverter;
-using Telerik.Windows.Controls.TimeBar;
 
 namespace Design
 {

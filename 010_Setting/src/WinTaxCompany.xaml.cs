@@ -23,7 +23,7 @@ namespace Setting
         /// set it before the window loads, or the form opens empty.
         /// </summary>
         public bool flagload = false;
-        SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new TranslateLanguage.Classes.csLanguageManage();
+        SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
         /// <summary>
         /// Holds the legal-type choices. The stored TAXBRANCH_MAVADINAME is matched against these
         /// exact strings, so they depend on the current language.

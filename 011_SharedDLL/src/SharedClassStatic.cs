@@ -26,6 +26,19 @@ namespace SharedDLL
             Attachment = 6
         }
         /// <summary>
+        /// Context id (a DataContax value) the installment screens open; the company database
+        /// unless set otherwise.
+        /// </summary>
+        public static int TypeDatabase { get; set; } = (int)DataContax.Accounting;
+        /// <summary>
+        /// Refer code of a receipt (RecivePayment_ReferID): the receipt screens and the receipt
+        /// engine store a receipt with 3 (TypeOfForm.Recive).
+        /// </summary>
+        public enum enmRefer
+        {
+            Receive = 3
+        }
+        /// <summary>
         /// Connection strings of the company database and of its attachment database, set at
         /// login from the chosen database configuration.
         /// </summary>

@@ -17,7 +17,7 @@ namespace SharedDLL
         /// When dbCon1 is given, the insert joins that context and SubmitChanges also sends any
         /// other pending changes on it; otherwise a private context is opened and disposed.
         /// </summary>
-        public void SaveLog(int EventID, int Number, decimal? FishID = null, int? Number2 = null, DateTime? StartDate = null, DateTime? EndDate = null, AccountingDataContextDataContext dbCon1 = null)
+        public void SaveLog(int EventID, int Number = 0, decimal? FishID = null, int? Number2 = null, DateTime? StartDate = null, DateTime? EndDate = null, AccountingDataContextDataContext dbCon1 = null)
         {
             try
             {

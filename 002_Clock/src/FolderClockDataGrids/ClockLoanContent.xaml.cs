@@ -327,6 +327,56 @@ namespace Clock.FolderClockDataGrids
             
         }
 
+        /// <summary>
+        /// Stores the loan shown in the form: a new row when the window was opened for a new loan,
+        /// otherwise the loan it was opened with. The loan type is matched by its name in the
+        /// combo box. The list window is reloaded and this window closes.
+        /// </summary>
+        private void BtnSave_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                double amount;
+                double instalment;
+                int count;
+                if (cmbLoanName.SelectedItem == null || DatePickerLoanRecive.SelectedDateTime == null || DatePickerDatePayStart.SelectedDateTime == null
+                    || !double.TryParse(LAMOUNT.Text, out amount) || !double.TryParse(INSAMOUNT.Text, out instalment) || !int.TryParse(txtnumberLoan.Text, out count)
+                    || amount <= 0 || instalment <= 0)
+                {
+                    csGartevelMessageBox.Show(Lang.ChangLanguage("General.FillInAllFields", "همه موارد را وارد کنید"), "", MessageBoxButton.OK);
+                    return;
+                }
+                using (Gartevel_dbGartevel7 Payroll = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    string name = cmbLoanName.SelectedItem.ToString();
+                    PayRollLoanName loanName = Payroll.PayRollLoanNames.Where(w => w.LOAN_NAME == name).FirstOrDefault();
+                    PayRollLoan loan = Payroll.PayRollLoans.Where(w => w.PERSONALID == Personalid && w.ID == loanname).FirstOrDefault();
+                    if (loan == null)
+                    {
+                        loan = new PayRollLoan();
+                        loan.PERSONALID = Personalid;
+                        Payroll.PayRollLoans.InsertOnSubmit(loan);
+                    }
+                    loan.LOAN_NAMEID = loanName == null ? (int?)null : loanName.LOAN_NAME_ID;
+                    loan.LOAN_LRDATE = DatePickerLoanRecive.SelectedDateTime.Value.Date;
+                    loan.LOAN_LAMOUNT = amount;
+                    loan.LOAN_INSAMOUNT = instalment;
+                    loan.LOAN_INSANUMBER = count;
+                    loan.LOAN_INSBDATE = DatePickerDatePayStart.SelectedDateTime.Value.Date;
+                    loan.LOAN_DESCRIPTION = txtDescription.Text;
+                    loan.LOAN_DATESET = DateTime.Now;
+                    loan.USID = ClassDataBaseGartevel7.USID.ToString();
+                    Payroll.SubmitChanges();
+                }
+                if (winLoanList != null)
+                    winLoanList.dtgAddPerson();
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
         private void btnNewLoanName_Click(object sender, RoutedEventArgs e)
         {
             Point loc = Mouse.GetPosition(null);

@@ -76,7 +76,7 @@ namespace Clock.FolderClockDataGrids
                 // makes the cast throw, which lands in the catch below.
                 for (int i = 0; i < clockRegisterAll.TabControlMain.Items.Count; i++)
                 {
-                    ContentRegisterAll content = (ContentRegisterAll)((Class.CloseableTabItem)clockRegisterAll.TabControlMain.Items[i]).Content;
+                    ContentRegisterAll content = (ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[i]).Content;
                     if (content.dataGrid1.SelectedItems.Count != 0)
                     {
                         for (int j = 0; j < content.dataGrid1.SelectedItems.Count; j++)

@@ -139,19 +139,19 @@ namespace Clock.FolderClockDataGrids
                     var yss = DateTime.Parse(txtmask.Text);
                     // The loop starts at 1, so the first tab is never searched.
                     for (var y = 1; y < Uccordex.TabMain.Items.Count; y++)
-                        if (((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems.Count != 0)
-                            if (((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.Focusable)
+                        if (((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems.Count != 0)
+                            if (((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.Focusable)
                             {
-                                var namfamily1 = ((CloseableTabItem)Uccordex.TabMain.Items[y]).Title;
+                                var namfamily1 = ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Title;
                                 if (namfamilyt == namfamily1)
-                                    for (var c = 0; c < ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems.Count; c++)
+                                    for (var c = 0; c < ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems.Count; c++)
                                     {
                                         // checker 1 and 2 accept rows with TypeIO 1 or 5. checker
                                         // 3 and 4 accept only TypeIO 1, and rows of other types
                                         // are left unchanged.
                                         if (checker == 1)
                                         {
-                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
+                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
                                             if (row.TypeIO == 1)
                                             {
                                                 // The grid row and the matching listm entry, found
@@ -160,56 +160,56 @@ namespace Clock.FolderClockDataGrids
                                                 // holds no row with that RowM, and the catch below
                                                 // reports the error.
                                                 row.EnterTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
                                                     .EnterTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
                                             }
                                             else if (row.TypeIO == 5)
                                             {
                                                 row.EnterTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
                                                     .EnterTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
                                             }
                                         }
                                         else if (checker == 2)
                                         {
-                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
+                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
                                             if (row.TypeIO == 1)
                                             {
                                                 row.ExitTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
                                                     .ExitTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
                                             }
                                             else if (row.TypeIO == 5)
                                             {
                                                 row.ExitTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
                                                     .ExitTimeM1 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
                                             }
                                         }
                                         else if (checker == 3)
                                         {
-                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
+                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
                                             if (row.TypeIO == 1)
                                             {
                                                 row.EnterTimeM2 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
                                                     .EnterTimeM2 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
                                             }
                                         }
                                         else if (checker == 4)
                                         {
-                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
+                                            var row = (ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c];
                                             if (row.TypeIO == 1)
                                             {
                                                 row.ExitTimeM2 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).listm.Where(wde => wde.RowM == row.RowM).First()
                                                     .ExitTimeM2 = yss.TimeOfDay;
-                                                ((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
+                                                ((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).InsertTimeEntryAndExit((ListEnterExitMonth)((UCListMonthCardex)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)Uccordex.TabMain.Items[y]).Content).grdListmonth.SelectedItems[c]);
                                             }
                                         }
 
@@ -239,17 +239,17 @@ namespace Clock.FolderClockDataGrids
                 {
                     var ysss = DateTime.Parse(txtmask.Text);
                     for (var y = 0; y < clockRegisterAll.TabControlMain.Items.Count; y++)
-                        if (((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems.Count != 0)
+                        if (((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems.Count != 0)
                         {
                             // Tab titles are parsed as dates. A title that does not parse throws,
                             // and the catch below shows the message.
-                            var namfamily1 = DateTime.Parse(((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Title);
+                            var namfamily1 = DateTime.Parse(((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Title);
                             // Only the tab for the current working date is written, so selected
                             // rows in other tabs are ignored.
                             if (DataBase.ClassDataBaseGartevel7.dateTime.Date == namfamily1.Date)
-                                for (var c = 0; c < ((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems.Count; c++)
+                                for (var c = 0; c < ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems.Count; c++)
                                 {
-                                    var chs = ((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).BILL_STATE;
+                                    var chs = ((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).BILL_STATE;
                                     // Only rows with BILL_STATE 0 are written.
                                     if (chs == 0)
                                     {
@@ -261,8 +261,8 @@ namespace Clock.FolderClockDataGrids
                                             // 16:00, 08:30 is accepted and 17:00 is rejected.
                                             if (ysss.TimeOfDay < ext1 || ext1 == new TimeSpan(0, 0, 0))
                                             {
-                                                ((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_ENTRYTIME_1 = ysss.TimeOfDay;
-                                                ((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
+                                                ((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_ENTRYTIME_1 = ysss.TimeOfDay;
+                                                ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
                                             }
                                             else
                                             {
@@ -286,8 +286,8 @@ namespace Clock.FolderClockDataGrids
                                             if ((ysss.TimeOfDay < enter1[1] || enter1[1] == new TimeSpan(0, 0, 0)) &&
                                                 ysss.TimeOfDay > enter1[0])
                                             {
-                                                ((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_EXTIME_1 = ysss.TimeOfDay;
-                                                ((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
+                                                ((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_EXTIME_1 = ysss.TimeOfDay;
+                                                ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
                                             }
                                             else
                                             {
@@ -306,8 +306,8 @@ namespace Clock.FolderClockDataGrids
                                             // open. With enter1[3] = 0, no time passes this check.
                                             if (ysss.TimeOfDay > ext1 && ysss.TimeOfDay < ext2)
                                             {
-                                                ((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_ENTRYTIME_2 = ysss.TimeOfDay;
-                                                ((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
+                                                ((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_ENTRYTIME_2 = ysss.TimeOfDay;
+                                                ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
                                             }
                                             else
                                             {
@@ -324,8 +324,8 @@ namespace Clock.FolderClockDataGrids
                                             // any time after midnight passes.
                                             if (ysss.TimeOfDay > enter1[1])
                                             {
-                                                ((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_EXTIME_2 = ysss.TimeOfDay;
-                                                ((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
+                                                ((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_EXTIME_2 = ysss.TimeOfDay;
+                                                ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
                                             }
                                             else
                                             {

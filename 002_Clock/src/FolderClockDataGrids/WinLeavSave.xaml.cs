@@ -599,6 +599,78 @@ namespace Clock.FolderClockDataGrids {
             }
         }
         /// <summary>
+        /// Stores one leave for the employee. Hourly mode takes the two masked times on the "from"
+        /// day, one-day mode a full day, many-day mode the full days from "from" to "to". The type
+        /// is the index picked in cmbtypeleave (0 incentive, 1 paid, 2 sick, 3 unpaid, as the grid
+        /// shows them); with nothing picked it is a paid leave. A leave that overlaps a stored one
+        /// is refused. After saving the grid is rebuilt.
+        /// </summary>
+        private void btnSave_Click(object sender, RoutedEventArgs e) {
+            try {
+                if (dtpFrom.SelectedDateTime == null) {
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.SelectDate", "تاریخ را انتخاب کنید"), "", MessageBoxButton.OK);
+                    return;
+                }
+                DateTime start = dtpFrom.SelectedDateTime.Value.Date;
+                DateTime end = start;
+                bool fullTime = true;
+                if (rdoManyday.IsChecked == true) {
+                    if (dtpto.SelectedDateTime == null || dtpto.SelectedDateTime.Value.Date < start) {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.ToDateMustNotBeBeforeFromDate", "تا تاریخ نباید قبل از از تاریخ باشد"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    end = dtpto.SelectedDateTime.Value.Date;
+                }
+                else if (rdotime.IsChecked == true) {
+                    if (!validin || !validout) {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.EnterTheTimeCorrectly", "ساعت را درست وارد کنید"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    tin = TimeSpan.Parse(txtmaskin.Text);
+                    texit = TimeSpan.Parse(txtmaskout.Text);
+                    if (tin >= texit) {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.EnterTheTimeCorrectly", "ساعت را درست وارد کنید"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    fullTime = false;
+                }
+                int typeLeave = cmbtypeleave.SelectedIndex >= 0 ? cmbtypeleave.SelectedIndex : 1;
+                using (var Gartevel_dbGartevel7 = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString)) {
+                    var stored = Gartevel_dbGartevel7.PayRollLeaves.Where(w => w.PERSONALID == personalID && w.LEAVE_DATESTART.Value.Date <= end && w.LEAVE_DATEEND.Value.Date >= start && (w.LEAVE_Recycle == false || w.LEAVE_Recycle == null)).ToList();
+                    // Two hourly leaves on one day clash only when their times overlap.
+                    bool clash = stored.Any(w => fullTime || w.LEAVE_FULLTIME == true || (w.LEAVE_STIME < texit && w.LEAVE_ETIME > tin));
+                    if (clash) {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.ThisLeaveOverlapsAStoredLeave", "این مرخصی با مرخصی ثبت شده تداخل دارد"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    PayRollLeave leave = new PayRollLeave();
+                    leave.PERSONALID = personalID;
+                    leave.LEAVE_DATESTART = start;
+                    leave.LEAVE_DATEEND = end;
+                    leave.LEAVE_FULLTIME = fullTime;
+                    if (!fullTime) {
+                        leave.LEAVE_STIME = tin;
+                        leave.LEAVE_ETIME = texit;
+                    }
+                    leave.LEAVE_TYPELEAVE = typeLeave;
+                    leave.LEAVE_DATESET = DateTime.Now;
+                    leave.LEAVE_Recycle = false;
+                    leave.USID = DataBase.ClassDataBaseGartevel7.USID.ToString();
+                    Gartevel_dbGartevel7.PayRollLeaves.InsertOnSubmit(leave);
+                    Gartevel_dbGartevel7.SubmitChanges();
+                }
+                if (flagCycle) {
+                    CycleMissLeavInOut();
+                }
+                else {
+                    MissionDaycalc();
+                }
+            }
+            catch (Exception ex) {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+        /// <summary>
         /// Shows the second date picker and hides the time inputs. Switching to this mode does not
         /// reload the grid, so the list stays as it was until a date is picked.
         /// </summary>

@@ -195,6 +195,53 @@ namespace Clock.FolderClockDataGrids
             }
         }
 
+        /// <summary>
+        /// Settles the selected loan: what is still owed (the loan amount less the instalments
+        /// received, as the grid shows it) is stored as one last payment dated today, and the
+        /// list is reloaded. A loan with nothing left to pay is not touched.
+        /// </summary>
+        private void btnPayFullLoan_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                PersonalTableNew Selecteditem = DataGridLoanperson.SelectedItem as PersonalTableNew;
+                if (Selecteditem == null || Selecteditem.LOAN_ID == null)
+                {
+                    csAsanMessageBox.Show("وامی انتخاب نشده است", csLanguegeMassege.Message, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    return;
+                }
+                using (Asan_dbAsan7 dbCon = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
+                {
+                    PayRollLoan loan = dbCon.PayRollLoans.FirstOrDefault(y => y.ID == Selecteditem.LOAN_ID);
+                    if (loan == null)
+                    {
+                        csAsanMessageBox.Show("وام یافت نشد", csLanguegeMassege.Message, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        return;
+                    }
+                    double paid = dbCon.PayRollPayLoans.Where(w => w.PAYLOAN_LOAN_ID == loan.ID).Select(w => w.PAYLOAN_AMOUNT ?? 0).ToList().Sum();
+                    double remained = (loan.LOAN_LAMOUNT ?? 0) - paid;
+                    if (remained <= 0)
+                    {
+                        csAsanMessageBox.Show("این وام تسویه شده است", csLanguegeMassege.Message, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        return;
+                    }
+                    PayRollPayLoan pay = new PayRollPayLoan();
+                    pay.PERSONALID = loan.PERSONALID;
+                    pay.PAYLOAN_LOAN_ID = loan.ID;
+                    pay.PAYLOAN_AMOUNT = remained;
+                    pay.PAYLOAN_DATESET = DateTime.Now;
+                    pay.PAYLOAN_DATEMONTH = DateTime.Now.Date;
+                    pay.USID = ClassDataBaseAsan7.USID.ToString();
+                    dbCon.PayRollPayLoans.InsertOnSubmit(pay);
+                    dbCon.SubmitChanges();
+                }
+                dtgAddPerson();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
         private void DataGridLoanperson_PreviewKeyDown(object sender, KeyEventArgs e)
         {
         }

@@ -250,6 +250,87 @@ namespace Clock.FolderClockDataGrids
             }
         }
 
+        /// <summary>
+        /// Stores one mission for the employee. Hourly mode (type 0) takes the two masked times on
+        /// the From day. The day modes store a daily shift mission (type 1), or a 24-hour mission
+        /// (type 2) when the second entry of cmbtypeleave is picked; one-day mode covers the From
+        /// day, many-day mode From to To. A mission that overlaps a stored one is refused. After
+        /// saving the grid is rebuilt.
+        /// </summary>
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (dtpFrom.SelectedDateTime == null)
+                {
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.SelectDate", "تاریخ را انتخاب کنید"), "", MessageBoxButton.OK);
+                    return;
+                }
+                DateTime start = dtpFrom.SelectedDateTime.Value.Date;
+                DateTime end = start;
+                int missionType;
+                if (rdotime.IsChecked == true)
+                {
+                    if (validin != true || validout != true)
+                    {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.EnterTheTimeCorrectly", "ساعت را درست وارد کنید"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    tin = TimeSpan.Parse(txtmaskin.Text);
+                    texit = TimeSpan.Parse(txtmaskout.Text);
+                    if (tin >= texit)
+                    {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.EnterTheTimeCorrectly", "ساعت را درست وارد کنید"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    missionType = 0;
+                }
+                else
+                {
+                    if (rdoManyday.IsChecked == true)
+                    {
+                        if (dtpto.SelectedDateTime == null || dtpto.SelectedDateTime.Value.Date < start)
+                        {
+                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.ToDateMustNotBeBeforeFromDate", "تا تاریخ نباید قبل از از تاریخ باشد"), "", MessageBoxButton.OK);
+                            return;
+                        }
+                        end = dtpto.SelectedDateTime.Value.Date;
+                    }
+                    missionType = cmbtypeleave.SelectedIndex == 1 ? 2 : 1;
+                }
+                using (var db = new Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
+                {
+                    var stored = db.PayRollMissions.Where(n1 => n1.PERSONALID == personalID && n1.MISSION_EDATE.Value.Date >= start && n1.MISSION_SDATE.Value.Date <= end && (n1.MISSION_Recycle == false || n1.MISSION_Recycle == null)).ToList();
+                    // Two hourly missions on one day clash only when their times overlap.
+                    bool clash = stored.Any(p => missionType != 0 || p.MISSION_TYPE != 0 || (p.MISSION_TENTRY < texit && p.MISSION_TEXIT > tin));
+                    if (clash)
+                    {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.ThisMissionOverlapsAStoredMission", "این ماموریت با ماموریت ثبت شده تداخل دارد"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    AccountingDataContext.PayRollMission mission = new AccountingDataContext.PayRollMission();
+                    mission.PERSONALID = personalID;
+                    mission.MISSION_TYPE = missionType;
+                    mission.MISSION_SDATE = start;
+                    mission.MISSION_EDATE = end;
+                    if (missionType == 0)
+                    {
+                        mission.MISSION_TENTRY = tin;
+                        mission.MISSION_TEXIT = texit;
+                    }
+                    mission.MISSION_DATESET = DateTime.Now;
+                    mission.MISSION_Recycle = false;
+                    mission.USID = DataBase.ClassDataBaseGartevel7.USID.ToString();
+                    db.PayRollMissions.InsertOnSubmit(mission);
+                    db.SubmitChanges();
+                }
+                MissionDaycalc();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+        }
         private void dtpto_DropDownClosed(object sender, EventArgs e)
         {
             try

@@ -138,6 +138,49 @@ namespace Clock.FolderClockDataGrids
             }
 
         }
+        /// <summary>
+        /// Stores the typed hours and minutes as a manual overtime (or absence, by the window's
+        /// type) for the employee on the picked day, with the reason chosen in the combo box, and
+        /// reloads the list of that day.
+        /// </summary>
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                int hour;
+                int minute;
+                if (!int.TryParse(txtmaskBefor.Text == "" ? "0" : txtmaskBefor.Text, out hour) || !int.TryParse(txtbeformin.Text == "" ? "0" : txtbeformin.Text, out minute) || (hour == 0 && minute == 0))
+                {
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.EnterTheTimeCorrectly", "ساعت را درست وارد کنید"), "", MessageBoxButton.OK);
+                    return;
+                }
+                if (dtpOvertime.SelectedDateTime != null)
+                {
+                    dateTimeAlls = dtpOvertime.SelectedDateTime.Value.Date;
+                }
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    PayRollovertimeManual manual = new PayRollovertimeManual();
+                    manual.PERSONALID = personalID;
+                    manual.OVERTIME_TIME = new TimeSpan(hour, minute, 0);
+                    manual.OVERTIME_DATE = dateTimeAlls.Date;
+                    manual.OVERTIME_Description = cmbOvertimeName.Text;
+                    manual.TypeOverTimeOrAbsent = TypeOverTimeAndAbsent;
+                    manual.OVERTIME_recycled = false;
+                    manual.DATESET = DateTime.Now;
+                    manual.USID = ClassDataBaseGartevel7.USID.ToString();
+                    db.PayRollovertimeManuals.InsertOnSubmit(manual);
+                    db.SubmitChanges();
+                    this.dtg.ItemsSource = db.PayRollovertimeManuals.Where(w => (w.OVERTIME_recycled == false || w.OVERTIME_recycled == null) && w.PERSONALID == personalID && w.TypeOverTimeOrAbsent == TypeOverTimeAndAbsent && w.OVERTIME_DATE.Value.Date == dateTimeAlls.Date).ToList<PayRollovertimeManual>();
+                }
+                txtmaskBefor.Text = "";
+                txtbeformin.Text = "";
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
         private void M_item_delete_Click(object sender, RoutedEventArgs e)
         {
             try

@@ -177,14 +177,14 @@ namespace Clock.FolderClockDataGrids
                             {
                                 for (int i = 0; i < persuade.TabMain.Items.Count; i++)
                                 {
-                                    if (((CloseableTabItem)persuade.TabMain.Items[i]).Focusable)
+                                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)persuade.TabMain.Items[i]).Focusable)
                                     {
                                         // The tab Title must parse as a date in the current
                                         // culture; if it does not, the exception stops the loop
                                         // and the window stays open.
-                                        DateTime dt = DateTime.Parse(((CloseableTabItem)persuade.TabMain.Items[i]).Title);
+                                        DateTime dt = DateTime.Parse(((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)persuade.TabMain.Items[i]).Title);
                                         if (ClassDataBaseGartevel7.dateTime.Date == dt.Date)
-                                            if (((ContentClockPersuasive)((CloseableTabItem)persuade.TabMain.Items[i]).Content).dataGrid1.SelectedItems.Count != 0)
+                                            if (((ContentClockPersuasive)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)persuade.TabMain.Items[i]).Content).dataGrid1.SelectedItems.Count != 0)
                                             {
 
                                                 PayRollEncourageAndRebuke ss = new PayRollEncourageAndRebuke();
@@ -199,7 +199,7 @@ namespace Clock.FolderClockDataGrids
                                                 db.SubmitChanges();
                                                 new ClassSettings().SaveLog(1571, ss.ID, null, 0, dts, null);
                                                 csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "اطلاعات با موفقيت ثبت شد"), "", MessageBoxButton.OK);
-                                                ((ContentClockPersuasive)((CloseableTabItem)persuade.TabMain.Items[i]).Content).LoadDataGrid();
+                                                ((ContentClockPersuasive)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)persuade.TabMain.Items[i]).Content).LoadDataGrid();
                                             }
                                     }
                                 }
@@ -209,11 +209,11 @@ namespace Clock.FolderClockDataGrids
                             {
                                 for (int i = 0; i < reparmand.TabMain.Items.Count; i++)
                                 {
-                                    if (((CloseableTabItem)reparmand.TabMain.Items[i]).Focusable)
+                                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)reparmand.TabMain.Items[i]).Focusable)
                                     {
-                                        DateTime dt = DateTime.Parse(((CloseableTabItem)reparmand.TabMain.Items[i]).Title);
+                                        DateTime dt = DateTime.Parse(((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)reparmand.TabMain.Items[i]).Title);
                                         if (ClassDataBaseGartevel7.dateTime.Date == dt.Date)
-                                            if (((ContentClockReprimand)((CloseableTabItem)reparmand.TabMain.Items[i]).Content).dataGrid1.SelectedItems.Count != 0)
+                                            if (((ContentClockReprimand)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)reparmand.TabMain.Items[i]).Content).dataGrid1.SelectedItems.Count != 0)
                                             {
 
                                                 PayRollEncourageAndRebuke ss = new PayRollEncourageAndRebuke();
@@ -228,7 +228,7 @@ namespace Clock.FolderClockDataGrids
                                                 db.SubmitChanges();
                                                 new ClassSettings().SaveLog(1576, ss.ID, null, 0, dts, null);
                                                 csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "اطلاعات با موفقيت ثبت شد"), "", MessageBoxButton.OK);
-                                                ((ContentClockReprimand)((CloseableTabItem)reparmand.TabMain.Items[i]).Content).LoadDataGrid();
+                                                ((ContentClockReprimand)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)reparmand.TabMain.Items[i]).Content).LoadDataGrid();
                                             }
                                     }
                                 }

@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using DataVirtualization;
-using Report;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
 using System;

@@ -27,7 +27,7 @@ namespace DataBase.Document
             {
                 result = -1;
                 idDocument = 0;
-                using (var dbCon = (AccountingDataContextDataContext)SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1))
+                using (var dbCon = (AccountingDataContextDataContext)new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1))
                 {
 
                     // The voucher date must fall strictly after the earliest period start and

@@ -8,7 +8,6 @@ using System.Windows;
 using AccountingDataContext;
 using SharedDLL;
 using Telerik.Windows.Controls;
-using Res = DataBase.Resources.Resource;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 

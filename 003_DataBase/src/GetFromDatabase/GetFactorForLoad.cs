@@ -17,7 +17,6 @@ using Microsoft.SqlServer.Management.Smo.Agent;
 using Microsoft.Win32;
 using System.Data.OleDb;
 using System.Windows.Controls;
-using Report;
 using SharedDLL;
 using System.Linq.Expressions;
 using System.Windows.Media.Animation;

@@ -16,7 +16,6 @@ using System.Data.SqlClient;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
 using AccountingDataContext;
-using Report;
 using SharedDLL.TranslateLanguage;
 
 using DataVirtualization;

@@ -88,7 +88,7 @@ p.Product_Code,p.Product_DuesPercent,p.Product_Name,p.Product_ID
             }
             catch (Exception v)
             { 
-                exeption.exe(v,"");
+                exeption(v,"");
             }
             // Null is returned only when the query or context fails. Success with no matching
             // lines returns an empty or previously filled list.
@@ -145,7 +145,7 @@ p.Product_Code,p.Product_DuesPercent,p.Product_Name,p.Product_ID
             }
             catch (Exception v)
             {   
-                exeption.exe(v,"");
+                exeption(v,"");
             }
             return 0;
         }
@@ -162,7 +162,7 @@ p.Product_Code,p.Product_DuesPercent,p.Product_Name,p.Product_ID
             }
             catch (Exception V)
             {   
-                exeption.exe(V,"");   
+                exeption(V,"");   
             }
             return null;
         }
@@ -180,7 +180,7 @@ p.Product_Code,p.Product_DuesPercent,p.Product_Name,p.Product_ID
             }
             catch (Exception V)
             {
-                exeption.exe(V, "");
+                exeption(V, "");
             }
             return 0;
         }
@@ -245,7 +245,7 @@ p.Product_Code,p.Product_DuesPercent,p.Product_Name,p.Product_ID
             }
             catch (Exception v)  
             {   
-                exeption.exe(v,"");
+                exeption(v,"");
             }
         }
     }

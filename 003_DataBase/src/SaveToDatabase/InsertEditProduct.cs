@@ -2237,7 +2237,7 @@ namespace DataBase.SaveToDatabase
                         att.Attribute_Number = AttNumber;
                         // The recycle user and date fields are also stamped on an edit, even
                         // though the attribute is not recycled.
-                        att.Attribute_RecycleUSID = Class.ClassDataBaseAsan7.USID;
+                        att.Attribute_RecycleUSID = ClassDataBaseAsan7.USID;
                         att.Attribute_RecycleDateSet = DateTime.Now;
                         dbCon.SubmitChanges();
                         new ClassSettings().SaveLog((int)SharedStaticClass.LogType.EditAttribute, idAttribute, null, null, null, null, dbCon);
@@ -2269,7 +2269,7 @@ namespace DataBase.SaveToDatabase
                         // Attributes are soft-deleted, and their values and product links are left
                         // in place.
                         att.Attribute_Recycle = true;
-                        att.Attribute_RecycleUSID = Class.ClassDataBaseAsan7.USID;
+                        att.Attribute_RecycleUSID = ClassDataBaseAsan7.USID;
                         att.Attribute_RecycleDateSet = DateTime.Now;
                         dbCon.SubmitChanges();
                         new ClassSettings().SaveLog((int)SharedStaticClass.LogType.RemoveAttribute, idAttribute, null, null, null, null, dbCon);

@@ -13,17 +13,11 @@ using System.Linq.Expressions;
 using SharedDLL;
 using BTR.Core.Linq;
 using DevExpress.Xpf.Grid;
-using SharedWSM;
-using BTR.Core.Collections;
-using PrintClasses.Printer;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using StandardPayroll;
 using DevExpress.Xpf.LayoutControl;
-using Design.Payroll.AddEditDelete;
-using PromotionParameter;
 using telegram;
-using SharedDLL.Class;
 using Asan;
 using System.Data.Linq.SqlClient;
 namespace Design.ConvertAsan6ToAsan7

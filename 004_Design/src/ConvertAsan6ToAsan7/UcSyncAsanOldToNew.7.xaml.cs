@@ -12,7 +12,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Docking;
 using System.Runtime.Remoting.Messaging;
 using System.Windows.Markup;
-using Com.Asan.Note;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using System.Data;

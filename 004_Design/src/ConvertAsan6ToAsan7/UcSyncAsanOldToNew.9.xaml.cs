@@ -16,7 +16,6 @@ using SharedDLL;
 using DevExpress.Xpf.Grid;
 using SharedDLL.DocumentEngine;
 
-using DataBase.Migrations;
 using System.Data.Linq.Mapping;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_Control;

@@ -8,9 +8,7 @@ using System.Windows.Input;
 using Asan.CodingProject;
 using Asan_Records;
 using Design.Properties;
-using DevExpress.Charts.Native;
 using SharedDLL.DocumentEngine;
-using Telerik.Windows.Data;
 using ListBox = System.Windows.Controls.ListBox;
 using MessageBox = System.Windows.MessageBox;
 

@@ -3,13 +3,11 @@ namespace Design.ConvertAsan6ToAsan7
     using DataBase;
     using Microsoft.AspNet.SignalR.Client;
     using Design.ConvertAsan6ToAsan7.ConvertClass;
-    using MyGeneral_Lib;
     using Newtonsoft.Json;
     using Report;
     using RestSharp;
     using SharedDLL;
     using SharedDLL.TranslateLanguage.Classes;
-    using Stimulsoft.Base.Design;
     using System.Windows.Controls;
 
     public partial class UcSyncAsanOldToNew : UserControl, IUcSyncAsanOldToNew

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Dynamic;
 using AccountingDataContext;
-using Design.fld_Warehouse;
-using Design.fld_DefinProduct;
-using Design.fld_Finance;
-using Design.fld_NoCat;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using Stimulsoft.Base.Json.Linq;
 using System;
 using System.Windows;
 using System.Windows.Controls;

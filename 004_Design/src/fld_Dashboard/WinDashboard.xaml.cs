@@ -10,7 +10,6 @@ using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using SharedDLL.classes;
 using Report.SQLReport.Controls.ShowOperation;
 using Design.fld_Order;
-using Design.DefinitionsWindows.fld_OrderRegister;
 using Design.fld_Dashboard.fld_FactorReport;
 using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
@@ -865,6 +864,44 @@ namespace Design.fld_Dashboard
                                           }
                                           )
                                       );
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+        }
+
+        /// <summary>
+        /// Reloads the sales report tab (the pre-invoices registered for this user), as its update
+        /// button does; the main window calls it when the hub reports a pre-invoice for the user.
+        /// </summary>
+        public void GetUserPishFactor()
+        {
+            try
+            {
+                if (ucsalereport != null)
+                {
+                    ucsalereport.SearchSaleReport();
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+        }
+
+        /// <summary>
+        /// Reloads the orders report tab, as its update button does; the main window calls it when
+        /// the hub reports an order for the user.
+        /// </summary>
+        public void GetOrderUserPishFactor()
+        {
+            try
+            {
+                if (ucOrderReport != null)
+                {
+                    ucOrderReport.GetOrderReport();
+                }
             }
             catch (Exception ex)
             {

@@ -1,4 +1,3 @@
-using Stimulsoft.Base.Json.Linq;
 using System;
 using Stimulsoft.Report;
 using System.Windows;

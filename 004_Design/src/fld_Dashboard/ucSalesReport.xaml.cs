@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.DragDrop;
 using Clock.Class;
 using Report.SQLReport.Classess;
 using SharedDLL;
@@ -50,7 +49,7 @@ namespace Design.fld_Dashboard
         #endregion
 
         #region Functions
-        public void SearchSaleReport(DateTime? StartDate, DateTime? EndDate)
+        public void SearchSaleReport(DateTime? StartDate = null, DateTime? EndDate = null)
         {
             // Clearing the source first makes the grid rebind even when the search returns the
             // same collection instance.

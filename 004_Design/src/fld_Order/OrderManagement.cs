@@ -1,18 +1,15 @@
 using AccountingDataContext;
-using DataBase1;
 using Design.fld_Dashboard;
 using Microsoft.AspNet.SignalR.Client;
 using Report.SQLReport.Controls.ShowOperation;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_Dashboard;
-using SharedDLL.fld_Class.fld_Transactions;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.AsanMessageBox;
 using Report.SQLReport.Classess;
 using System;
 using telegram;
-using Design.fld_Transactions.fld_sell;
 //-------------------
 //OrderManagement
 //-------------------

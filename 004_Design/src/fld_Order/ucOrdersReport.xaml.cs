@@ -3,25 +3,18 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DataBase1;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using AccountingDataContext;
 using Report.SQLReport.Classess;
 using SharedDLL.fld_ControlClass.fld_Dashboard;
 using Microsoft.AspNet.SignalR.Client;
-using CoupleReport.Class;
 using Design.fld_Order;
-using Design.fld_SupportSystem;
 using SharedDLL.AsanMessageBox;
 using telegram;
 using SharedDLL.DatabaseContext;
 using DevExpress.Xpf.Grid;
 using Design.fld_Dashboard;
-using Design.fld_Transactions.fld_sell;
-using DevExpress.Xpf.Grid.Native;
-using SharedDLL.fld_Class.fld_Transactions;
-using SharedDLL.DefinitioWindowsServices.DataMessageBoxs;
 using SharedDLL.Classes;
 using Report;
 using Design.DefinitionsWindows.fld_Edits.fld_SellBuy;
@@ -63,7 +56,7 @@ namespace Design.fld_Order
         /// hub notifiers. ItemsSource is cleared first so the grid rebinds even when the same kind
         /// of list comes back.
         /// </summary>
-        public void GetOrderReport(DateTime? StartDate, DateTime? EndDate)
+        public void GetOrderReport(DateTime? StartDate = null, DateTime? EndDate = null)
         {
             try
             {

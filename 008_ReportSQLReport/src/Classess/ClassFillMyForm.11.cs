@@ -9,18 +9,13 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using FarsiLibrary.Win;
 using SharedDLL;
 using AccountingDataContext;
 using DevExpress.Xpf.Grid;
-using SharedDLL.Car;
 using SharedDLL.fld_ControlClass.Product;
-using SharedDLL.fld_ControlClass.QC;
 using SharedDLL.fld_ControlClass.fld_ListClass;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_ControlClass.Render;
-using SharedDLL.fld_ControlClass.art;
 
 namespace Report.SQLReport.Classess
 {

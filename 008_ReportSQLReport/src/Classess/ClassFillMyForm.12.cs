@@ -7,7 +7,6 @@ using agrs = SharedDLL.SharedAgrsForForms;
 using System.Windows.Controls;
 using sc = SharedDLL.SharedClassStatic;
 using System.Windows;
-using SharedDLL.fld_ControlClass.Acc_Tafzili;
 using SharedDLL.fld_ControlClass.Product;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
 using SharedDLL.fld_ControlClass.classes;

@@ -1,6 +1,5 @@
 using AccountingDataContext;
 using SharedDLL;
-using SharedDLL.fld_CRUDClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
 using SharedDLL.fld_ControlClass.fld_JournalClass;

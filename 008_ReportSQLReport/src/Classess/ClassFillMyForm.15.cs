@@ -18,7 +18,7 @@ namespace Report.SQLReport.Classess
             // The user whose USID is 1 never has purchase prices hidden, and the option is not
             // looked up for that user.
             if (SharedClassStatic.USID != 1)
-                isDontShowBuyPrice = new fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue((int)global.csGlobal.option.DontShowBuyPrice);
+                isDontShowBuyPrice = new fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue((int)global::csGlobal.option.DontShowBuyPrice);
 
             List<fld_ControlClass.fla_CardIndex.csCardex> _mylist = new List<fld_ControlClass.fla_CardIndex.csCardex>();
             _costCenterID = null;
@@ -119,7 +119,7 @@ namespace Report.SQLReport.Classess
             RowCountAll = 0;
             bool IsNotBuySales = false;
             if (SharedClassStatic.USID != 1)
-                IsNotBuySales = new fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue((int)global.csGlobal.option.DontShowBuyPrice);//مشاهده قیمت خرید و کارمزد
+                IsNotBuySales = new fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue((int)global::csGlobal.option.DontShowBuyPrice);//مشاهده قیمت خرید و کارمزد
 
             // Users who may not see purchase prices get no list at all for refer IDs 1, 31 or 51.
             // A message is shown and an empty list comes back with RowCountAll left at 0.

@@ -1,16 +1,12 @@
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Havale;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.WUCWareHouseAmountTotal;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
 using System.Windows;
-using SharedDLL.message;
-using SharedDLL.WUCWareHouseAmountTotal.Class;
-using DB = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared;
 using SharedDLL.DatabaseContext;
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass.classes;
@@ -20,6 +16,9 @@ namespace Report.SQLReport.Classess
 {
    public partial class ClassFillMyForm
     {
+       // The shared database context the queries below read from.
+       private static SharedDatabaseDataContext DB => SharedClassStatic.asan_dbAsan7_Shared;
+
        #region MyRegion
        public List<csFactor> GetReportEditFactor(int? _USID, int? _users, int? _CustomerId, int? _VisitorId, int? _ProductID, DateTime? _FromDate, DateTime? _ToDate, TimeSpan? _fromtime, TimeSpan? _toTime, int? _FromNumber, int? _ToNumber, int? _StartPage, int? _PageCount , out int RowCountAll)
        {

@@ -8,7 +8,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Data.Linq;
 using System.Data.SqlClient;
 using SharedDLL.fld_Control;
-using SharedDLL.fld_ControlClass.fld_FindClass;
 using System.Windows;
 using System.Data.OleDb;
 namespace Report.SQLReport.Classess

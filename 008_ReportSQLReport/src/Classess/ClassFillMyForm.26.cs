@@ -10,35 +10,11 @@ using DevExpress.Utils;
 using DevExpress.Xpf.Charts;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
-using SharedDLL.Class;
-using SharedDLL.ClassException;
 using SharedDLL.DatabaseContext;
-using SharedDLL.RestFull;
-using SharedDLL.SharedControl.ATGControl;
-using SharedDLL.SharedControl.ComboBox;
-using SharedDLL.SharedControl.FormsStyle;
-using SharedDLL.SharedControl.FormsStyle.TaraznameControl;
-using SharedDLL.SharedControl.MessageBoxAsan;
-using SharedDLL.SharedControl.RestfulControl;
-using SharedDLL.SharedControl.RestfulControl.PublicFunction;
-using SharedDLL.SharedControl.RestfulControl.ViewModel;
-using SharedDLL.backgroundRec;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.fld_ControlClass.ComboBoxItem;
-using SharedDLL.fld_ControlClass.Crm.Tanzimat;
-using SharedDLL.fld_ControlClass.Financial;
-using SharedDLL.fld_ControlClass.PackageCard;
-using SharedDLL.fld_ControlClass.PackageCard.Sanad;
-using SharedDLL.fld_ControlClass.PackageCard.Tablighat;
-using SharedDLL.fld_ControlClass.PackageCard.TanzimatSayt;
-using SharedDLL.fld_ControlClass.PackageCard.TanzimatSiteMadule;
-using SharedDLL.fld_ControlClass.PackageCard.Tarifha;
 using SharedDLL.fld_ControlClass.Product;
 using SharedDLL.fld_ControlClass.fld_Amanat;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
-using SharedDLL.frm;
-using SharedDLL.frmTarazname;
-using SharedDLL.taraznameh.StaticClass;
 
 namespace Report.SQLReport.Classess
 {

@@ -1,8 +1,5 @@
 using SharedDLL;
-using SharedDLL.Model.Bongah.BongahHaml;
 using SharedDLL.Model.Bongah.ReportBongah;
-using SharedDLL.Model.jsonModels.Bongah.Report.ReportBongah;
-using SharedDLL.Model.ReferModels.ReferRepprtModel;
 using SharedDLL.TranslateLanguage.Classes;
 using DevExpress.Xpf.Grid;
 using System;

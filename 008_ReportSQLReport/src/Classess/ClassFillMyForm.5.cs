@@ -18,8 +18,6 @@ using System.Data.Entity;
 using System.Windows;
 using AsanControls;
 
-using SharedDLL.fld_ControlClass.fld_WSClass;
-using SharedDLL.fld_ControlClass.fld_HierarchyClass;
 using System.Windows.Forms;
 
 namespace Report.SQLReport.Classess

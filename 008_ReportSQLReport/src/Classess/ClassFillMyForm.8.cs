@@ -38,7 +38,7 @@ namespace Report.SQLReport.Classess
             {
                 // Pictures come from a separate attachment database. All pictures are loaded once,
                 // so the per-product joins below run in memory.
-                using (SharedAttachmentDataBaseDataContext Db = new GetContaxt().GetContaxta(type: 6)as SharedAttachmentDataBaseDataContext)
+                using (SharedAttachmentDataBaseDataContext Db = new GetContaxt().GetContaxta(6)as SharedAttachmentDataBaseDataContext)
                 {
 
                     imglist = (from im in Db.ProductPictures

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AccountingDataContext;
-using AccountingDataContext.Tables;
-using SharedDLL.TransferClasses;
 using SharedDLL.DatabaseContext;
 using Report.SQLReport.Controls.Taraz;
 using System.Data.Linq;
 using SharedDLL.fld_ControlClass;
-using static SharedDLL.fld_ControlClass.fld_TarazClass;
+using SharedDLL.fld_ControlClass.fld_TarazClass;
 
 namespace Report.SQLReport.Classess
 {

@@ -7,14 +7,9 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using SharedDLL.fld_ControlClass.onDemandClass;
-using SharedDLL.ProperityAndMethodForForm;
-using SharedDLL.Costs;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DocumentEngine.DocumentClasses;
 
 using Report.fld_Report;
-using SharedDLL.ProductConsumptionFlow;
-using SharedDLL.ChegonegiFlow;
 using SharedDLL.DocumentEngine.OperationLoad;
 using System.Windows.Controls.Primitives;
 using DevExpress.Xpf.Printing;

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using AccountingDataContext.DTO.Document;
-using AccountingDataContext.DTO.Settings;
 using DevExpress.Xpf.Grid;
 using FarsiLibrary.WPF.Controls;
 using Report.fld_Report;

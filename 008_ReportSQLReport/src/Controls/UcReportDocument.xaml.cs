@@ -7,7 +7,6 @@ using System.Windows.Media.TextFormatting;
 using AccountingDataContext;
 using AsanControls;
 using DevExpress.Xpf.Grid;
-using FarsiLibrary.Localization;
 using Microsoft.Windows.Controls;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
@@ -17,13 +16,11 @@ using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_ControlClass.fld_ContractClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.GetFromSharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using System.Windows.Input;
-using static SharedDLL.StaticCommandTimePicker;
 
 namespace Report.SQLReport.Controls
 {

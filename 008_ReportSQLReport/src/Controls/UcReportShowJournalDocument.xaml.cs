@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using SharedDLL;
-using SharedDLL.Export;
-using SharedDLL.fld_Control.fld_LayoutTool;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;

@@ -22,7 +22,6 @@ using MoreLinq;
 using System.IO;
 using Microsoft.Win32;
 using SharedDLL;
-using FarsiLibrary.Win.Extensions;
 
 namespace Report
 {

@@ -583,7 +583,7 @@ namespace Report
                 }
                 else
                 {
-                    GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.TheStartDateIsLessThanThe", "تاریخ شروع از پایان کمتر است"), "", MessageBoxButton.OK);
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.TheStartDateIsLessThanThe", "تاریخ شروع از پایان کمتر است"), "", MessageBoxButton.OK);
                 }
         }
 
@@ -598,7 +598,7 @@ namespace Report
                 }
                 else
                 {
-                    GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.TheStartDateIsLessThanThe", "تاریخ شروع از پایان کمتر است"), "", MessageBoxButton.OK);
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.TheStartDateIsLessThanThe", "تاریخ شروع از پایان کمتر است"), "", MessageBoxButton.OK);
                 }
         }
 
@@ -685,7 +685,7 @@ namespace Report
                         if (s == null)
                         {
                             System.DateTime? ss = mydb.PayRollPersonals.Where(a => a.PERSONALID == pert).Select(a => a.PERSONAL_WBDATE).FirstOrDefault();
-                            GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PercentVisitorEnteredIncorrect", "  تاریخ شروع گزارش  باید از تاریخ شروع به کار این شخص" + (ss.HasValue ? ss.Value.ToString("yyyy/MM/dd") : null) + " بزرگتر باشد  "), Lang.ChangLanguage("Message.Error", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
+                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PercentVisitorEnteredIncorrect", "  تاریخ شروع گزارش  باید از تاریخ شروع به کار این شخص" + (ss.HasValue ? ss.Value.ToString("yyyy/MM/dd") : null) + " بزرگتر باشد  "), Lang.ChangLanguage("Message.Error", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
                     }

@@ -1211,7 +1211,7 @@ namespace Report
                         else if (objectlistbox[i].textblock.Text == "PICTURE_PICTURE")
                         {
                             Binding binding3 = new Binding(objectlistbox[i].textblock.Text);
-                            binding3.Converter = new Report.Class.ClassPicture();
+                            binding3.Converter = new ClassPicture();
                             FrameworkElementFactory Picture3Factory = new FrameworkElementFactory(typeof(Image));
                             Picture3Factory.SetBinding(Image.SourceProperty, binding3);
                             Picture3Factory.SetValue(WidthProperty, (double)100);

@@ -267,7 +267,7 @@ namespace Report
                             Binding bPICTURE = new Binding(objectlistbox[i].textblock.Text);
 
 
-                            bPICTURE.Converter = new Class.ClassPicture();
+                            bPICTURE.Converter = new ClassPicture();
                             FrameworkElementFactory fPICTURE = new FrameworkElementFactory(typeof(Image));
                             fPICTURE.SetBinding(Image.SourceProperty, bPICTURE);
                             fPICTURE.SetValue(Image.WidthProperty, 100d);

@@ -11,7 +11,6 @@ using DevExpress.Xpf.Bars;
 using System.Data;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.AllPerson;
 using System.Data.Linq;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;

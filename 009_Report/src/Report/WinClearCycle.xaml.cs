@@ -447,6 +447,55 @@ namespace Report
 
         
 
+        /// <summary>
+        /// Stores the sanavat settlement shown (type 1): the period from the two pickers, the
+        /// counted days, the daily fee, the amount and the description, as SearchAll computed
+        /// them. The id of the new row is kept in ClearCycle_TasvieSanavatId, the list of earlier
+        /// settlements is reloaded and the window closes.
+        /// </summary>
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (DatePickerStart.SelectedDateTime == null || DatePickerEnd.SelectedDateTime == null || DatePickerEnd.SelectedDateTime.Value.Date < DatePickerStart.SelectedDateTime.Value.Date)
+                {
+                    MessageBox.Show("تاریخ پایان را درست انتخاب کنید");
+                    return;
+                }
+                double mashmolDay;
+                double daylyFee;
+                double allAmount;
+                double.TryParse((txtMashmolDay.Text ?? "").Replace(",", ""), out mashmolDay);
+                double.TryParse((txtdaylyFee.Text ?? "").Replace(",", ""), out daylyFee);
+                double.TryParse((txtAllAmount.Text ?? "").Replace(",", ""), out allAmount);
+                using (AccountingDataContext.AccountingDataContextDataContext dbAccounting = (new GetContaxt()).GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
+                {
+                    AccountingDataContext.PayRollClearCycle row = new AccountingDataContext.PayRollClearCycle();
+                    row.PERSONALID = personalId;
+                    row.CLEARCYCLE_DATESTART = DatePickerStart.SelectedDateTime.Value.Date;
+                    row.CLEARCYCLE_DATEEND = DatePickerEnd.SelectedDateTime.Value.Date;
+                    row.CLEARCYCLE_DAYINYEAR = dayinyaers;
+                    row.CLEARCYCLE_DAYMASHMOL = mashmolDay;
+                    row.CLEARCYCLE_DAYLYFEE = daylyFee;
+                    row.CLEARCYCLE_ALLAMOUNT = allAmount;
+                    row.CLEARCYCLE_DEFINATION = txtDefination.Text;
+                    row.CLEARCYCLE_TYPE = 1;
+                    row.CLEARCYCLE_Recycle = false;
+                    row.DATESET = DateTime.Now;
+                    row.USID = DataBase.ClassDataBaseAsan7.USID.ToString();
+                    dbAccounting.PayRollClearCycles.InsertOnSubmit(row);
+                    dbAccounting.SubmitChanges();
+                    ClearCycle_TasvieSanavatId = row.ID;
+                    clearcycle = dbAccounting.PayRollClearCycles.Where(w => w.PERSONALID == personalId && (w.CLEARCYCLE_Recycle == false || w.CLEARCYCLE_Recycle == null) && w.CLEARCYCLE_TYPE == 1).ToList();
+                    dtgClearcyclelist.ItemsSource = clearcycle;
+                }
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             Close();

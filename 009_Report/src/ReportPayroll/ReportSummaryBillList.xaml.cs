@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using DataBase;
 using SharedDLL;
 using sharedControl = SharedDLL.fld_Control.fld_OnDemandControl;
-using SharedDLL.Models;
 using Stimulsoft.Report;
 
 namespace ReportPayroll
@@ -55,7 +54,7 @@ namespace ReportPayroll
 
         private void Searching(DateTime? startSate, DateTime? endDate)
         {
-            result = new ClassFillMyFormSp.ClassSp().SumBill(startSate, endDate).ToList();
+            result = new Class.ClassFillMyFormSp.ClassSp().SumBill(startSate, endDate).ToList();
             // Clearing the source first makes the grid rebind even when the new list could be
             // taken for the old one.
             grdMain.ItemsSource = null;

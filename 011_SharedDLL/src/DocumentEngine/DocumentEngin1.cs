@@ -55,7 +55,8 @@ namespace SharedDLL.DocumentEngine
             CompensationExpense,
             CashExpense,
             Tax,
-            Duty
+            Duty,
+            ReturnCustomer
         }
 
         /// <summary>
@@ -93,6 +94,7 @@ namespace SharedDLL.DocumentEngine
                 case PrimaryCode.OrderCurrencys: return 29;
                 case PrimaryCode.CurrencyBuy: return 30;
                 case PrimaryCode.Currencypurchase: return 30;
+                case PrimaryCode.ReturnCustomer: return 15;
                 case PrimaryCode.RentUnit: return 32;
                 case PrimaryCode.SalesPartnerships: return 33;
                 case PrimaryCode.SaleKhadamat: return 34;

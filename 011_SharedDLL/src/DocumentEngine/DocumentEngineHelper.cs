@@ -83,6 +83,21 @@ namespace SharedDLL.DocumentEngine
         public string CheckNumber { get; set; }
         public string Description { get; set; }
         public string OwnerName { get; set; }
+
+        /// <summary>
+        /// State of the cheque a line carries (ReferID holds the cheque's Check_ReferID): 20 a cheque
+        /// newly received, 26 a returned customer cheque, 27 our own returned cheque, as the receipt
+        /// engine writes them. Accept and AcceptCheckCustomer have no value written down anywhere;
+        /// they take the C# default numbering after the member before them.
+        /// </summary>
+        public enum AsnadStatus
+        {
+            Insert = 20,
+            Accept,
+            AsnadReceiveReturnDocument = 26,
+            AsnadPayDocument = 27,
+            AcceptCheckCustomer
+        }
     }
     public class Transfer
     {

@@ -115,7 +115,7 @@ namespace SharedDLL.DocumentEngine
                 // The guard tests the sum of all amounts. The loop then takes every non-zero
                 // amount, negative ones included, so a negative line still produces a row as long
                 // as the overall sum is positive.
-                if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum<decimal>() > decimal.Zero))
+                if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum() > decimal.Zero))
                 {
                     Customer @object = (from w in DbCon.Customers
                         where w.Customer_ID == _Factor.Factor_CustomerID
@@ -188,7 +188,7 @@ namespace SharedDLL.DocumentEngine
                     BesList.Add(item);
                 }
             }
-            else if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum<decimal>() > decimal.Zero))
+            else if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum() > decimal.Zero))
             {
                 Customer @object = (from w in DbCon.Customers
                     where w.Customer_ID == _Factor.Factor_CustomerID
@@ -633,7 +633,7 @@ namespace SharedDLL.DocumentEngine
             // debited. A return from purchase reverses both.
             if (!Return)
             {
-                if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum<decimal>() > decimal.Zero))
+                if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum() > decimal.Zero))
                 {
                     Customer @object = (from w in DbCon.Customers
                         where w.Customer_ID == _Factor.Factor_CustomerID
@@ -698,7 +698,7 @@ namespace SharedDLL.DocumentEngine
                     BedList.Add(item);
                 }
             }
-            else if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum<decimal>() > decimal.Zero))
+            else if ((_LstCodingIDVisitor != null) && ((_LstCodingIDVisitor.Count > 0) && (from s in _LstCodingIDVisitor select s.AmountVisitor).Sum() > decimal.Zero))
             {
                 Customer @object = (from w in DbCon.Customers
                     where w.Customer_ID == _Factor.Factor_CustomerID
@@ -1041,6 +1041,15 @@ namespace SharedDLL.DocumentEngine
         {
             BellCenterClient = 1,
             BellCenterServer = 2
+        }
+
+        /// <summary>
+        /// Factor_ReferID of invoices made by the currency engine: a currency purchase is 51, as
+        /// InsertEditDeleteCurrency saves it.
+        /// </summary>
+        public enum FactorReferId
+        {
+            Factor_Currency_Buy = 51
         }
     }
 }

@@ -14,7 +14,7 @@ namespace SharedDLL.DocumentEngine
         /// changes, so the caller decides whether the marks are saved. Returns true only when every
         /// step ran; an early false can leave some rows already marked in dbCon.
         /// </summary>
-        private bool DeleteRecivePayment(List<int?> BankOpID, List<int?> CheckID, List<int?> CustomerCheckPerformance, List<int?> OwnCheckPerformance, int AccountDocumentID, int RecivePaymentID, bool? IsEdite, AccountingDataContext.AccountingDataContextDataContext dbCon, bool IsEdit)
+        private bool DeleteRecivePayment(List<int?> BankOpID, List<int?> CheckID, List<int?> CustomerCheckPerformance, List<int?> OwnCheckPerformance, int AccountDocumentID, int RecivePaymentID, bool? IsEdite, AccountingDataContext.AccountingDataContextDataContext dbCon, bool IsEdit = false)
         {
             bool ret = false;
             try

@@ -1353,7 +1353,7 @@ namespace SharedDLL.DocumentEngine
                 // The exception is handed to the shared handler and not rethrown, so the caller
                 // only sees -1. Each earlier SubmitChanges has already been written, unless the
                 // caller supplies its own transaction.
-                SharedDLL.Engins.ClassExceptions.exeption(ex, "");
+                SharedDLL.ClassExceptions.exeption(ex, "");
             }
             return _result;
         }

@@ -5,6 +5,37 @@ namespace SharedDLL.DocumentEngine
 {
     public class csCustomerDocumnet
     {
+        public csCustomerDocumnet()
+        {
+        }
+
+        /// <summary>
+        /// A customer's cheque as the cheque lists show it; Days is the number of days from today to
+        /// its due date and Enable whether it may be ticked.
+        /// </summary>
+        public csCustomerDocumnet(int _Row, int _CheckID, string _SerialID, bool _Select, int _Days, int _CustomerID, string _CustomerName,
+            DateTime _DateClandar, decimal _Amount, int _ReferID, string _Description, string _RowID, int _CurrencyID, string _BankName,
+            bool _Enable, int _BankID)
+        {
+            Row = _Row;
+            CheckID = _CheckID;
+            SerialID = _SerialID;
+            Select = _Select;
+            Days = _Days;
+            CustomerID = _CustomerID;
+            CustomerName = _CustomerName;
+            DateClandar = _DateClandar;
+            Amount = _Amount;
+            ReferID = _ReferID;
+            Description = _Description;
+            RowID = _RowID;
+            CurrencyID = _CurrencyID;
+            BankName = _BankName;
+            Enable = _Enable;
+            BankID = _BankID;
+        }
+
+        public int Days { get; set; }
         public int? CustomerIDPay { get; set; }
         public int? AllBankID { get; set; }
         public decimal Amount { get; set; }

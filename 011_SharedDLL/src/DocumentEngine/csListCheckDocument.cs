@@ -25,5 +25,6 @@ namespace SharedDLL.DocumentEngine
         public int Row { get; set; }
         public string RowID { get; set; }
         public string SerialID { get; set; }
+        public SharedDLL.fld_ControlClass.fld_Bank.csComboCash selectedCheckState { get; set; }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Windows;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
+using SharedDLL.DocumentEngine;
 
 namespace SharedDLL.GetFromSharedDLL
 {

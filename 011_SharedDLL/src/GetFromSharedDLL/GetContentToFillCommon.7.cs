@@ -42,7 +42,7 @@ namespace SharedDLL.GetFromSharedDLL
                     lstFactor = dbCon.FactorDetails.Where(w => w.FactorDetail_FactorID == _idfactor)
                                          .Select(fd => new ClassFactorDetail
                                          {
-                                             row = SetCount(rrow, ref rrow),
+                                             row = SetCount(rrow, out rrow),
                                              Document_ID = fd.Factor.Factor_AccountDocID,
                                              FactorDetail_ProductCode = fd.Product.Product_Code,
                                              FactorDetail_ProductName = fd.Product.Product_Name,

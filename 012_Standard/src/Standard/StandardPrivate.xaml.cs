@@ -151,7 +151,7 @@ namespace Standard
                     // again; an unknown id makes First() throw, which the catch shows as a
                     // message.
                     var qrp = context.PayRollPersonals.Where(p => p.PERSONALID == npersonal);
-                    CloseableTabItem tabItem = new CloseableTabItem();
+                    SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem tabItem = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                     tabItem.Title = qrp.First().PERSONAL_NAME + " " + qrp.First().PERSONAL_FAMILY;
                     tabControlMain.Items.Add(tabItem);
                     tabItem.Focus();
@@ -187,9 +187,9 @@ namespace Standard
                 // tab and stops, so each employee opens only once.
                 for (int i = 1; i < tabControlMain.Items.Count; i++)
                 {
-                    if ((tabControlMain.Items[i] as CloseableTabItem).Name == "TI" + ((PayRollPersonal)dtglistpersonal.SelectedItem).PERSONAL_NPERSSONAL)
+                    if ((tabControlMain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Name == "TI" + ((PayRollPersonal)dtglistpersonal.SelectedItem).PERSONAL_NPERSSONAL)
                     {
-                        ((CloseableTabItem)tabControlMain.Items[i]).Focus();
+                        ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlMain.Items[i]).Focus();
                         return;
                     }
                     else
@@ -240,9 +240,9 @@ namespace Standard
                 for (int i = 1; i < tabControlMain.Items.Count; i++)
                 {
                     // The tabs are focused in order, so the last focusable tab ends up focused.
-                    if (((CloseableTabItem)tabControlMain.Items[i]).Focusable)
+                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlMain.Items[i]).Focusable)
                     {
-                        ((CloseableTabItem)tabControlMain.Items[i]).Focus();
+                        ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlMain.Items[i]).Focus();
                     }
                 }
 

@@ -50,7 +50,7 @@ namespace Standard
                     // FirstOrDefault gives null for an unknown id, and the next line then throws;
                     // the catch shows it as a message.
                     var qrp = context.PayRollPersonals.FirstOrDefault(w => w.PERSONALID == npersonal);
-                    CloseableTabItem tabItem = new CloseableTabItem();
+                    SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem tabItem = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                     tabItem.Title = qrp.PERSONAL_NAME + " " + qrp.PERSONAL_FAMILY;
                     tabControlmain.Items.Add(tabItem);
                     tabItem.Focus();
@@ -164,9 +164,9 @@ namespace Standard
                 for (int i = 1; i < tabControlmain.Items.Count; i++)
                 {
 
-                    if (((CloseableTabItem)tabControlmain.Items[i]).Focusable)
+                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focusable)
                     {
-                        ((CloseableTabItem)tabControlmain.Items[i]).Focus();
+                        ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focus();
                     }
                 }
             }

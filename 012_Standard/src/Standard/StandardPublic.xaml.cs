@@ -651,6 +651,134 @@ namespace Standard
         /// table is empty, and the outer catch then only shows a message. Fields already filled
         /// before a failing line keep their new values.
         /// </summary>
+        /// <summary>
+        /// A number typed with digit grouping ("12,500") as a double; an empty or unreadable box
+        /// counts as 0.
+        /// </summary>
+        private static double ToDoubleOrZero(string text)
+        {
+            double value;
+            return double.TryParse((text ?? "").Replace(",", "").Replace("٬", "").Trim(), out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// Hours and minutes from two boxes as a time of day; empty boxes count as 0.
+        /// </summary>
+        private static TimeSpan ToTime(string hours, string minutes)
+        {
+            return new TimeSpan((int)ToDoubleOrZero(hours), (int)ToDoubleOrZero(minutes), 0);
+        }
+
+        /// <summary>
+        /// Saves the company-wide payroll settings, the fields UserControl_Loaded_1 shows. The live
+        /// row is moved to the recycle bin (its RecycleID is the id of the row that replaces it)
+        /// and a new row holds the values. The sanavat amount is stored in the mode chosen (monthly
+        /// amount or days); the tax brackets are replaced by the rows on screen.
+        /// </summary>
+        private void BtnSAVE_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    PayRollLegalStatusPublic old = db.PayRollLegalStatusPublics.Where(w => w.LEGALSTATUSPUBLIC_Recycle == false || w.LEGALSTATUSPUBLIC_Recycle == null).FirstOrDefault();
+                    PayRollLegalStatusPublic legal = new PayRollLegalStatusPublic();
+                    legal.USID = ClassDataBaseGartevel7.USID.ToString();
+                    legal.LEGALSTATUSPUBLIC_DATESET = DateTime.Now;
+                    legal.LEGALSTATUSPUBLIC_Recycle = false;
+                    legal.LEGALSTATUSPUBLIC_BRWORKRS = ToDoubleOrZero(TxtBRWORKRS.Text);
+                    legal.LEGALSTATUSPUBLIC_NAOVERTIME = ToDoubleOrZero(TXTNAOVERTIME.Text);
+                    legal.LEGALSTATUSPUBLIC_REGULAROVERHOURLYAMOUNT = ToDoubleOrZero(TXTNAOVERTIMEMablagh.Text);
+                    legal.LEGALSTATUSPUBLIC_ABSENTHOURLYAMOUNT = ToDoubleOrZero(TXTAbsentMablagh.Text);
+                    legal.LEGALSTATUSPUBLIC_HOLYDAYHOURLYAMOUNT = ToDoubleOrZero(TXTHOLYDAYMablagh.Text);
+                    legal.LEGALSTATUSPUBLICFLAGREGOVERMODEL = rdoRegularOverZarib.IsChecked == true;
+                    legal.LEGALSTATUSPUBLIC_FLAGABSENTMODEL = rdoAbsentZarib.IsChecked == true;
+                    legal.LEGALSTATUSPUBLIC_FLAGHOLYDAYMODEL = rdoholydayOverZarib.IsChecked == true;
+                    legal.LEGALSTATUSPUBLIC_FAOVERTIME = ToDoubleOrZero(TxtFAOVERTIME.Text);
+                    legal.LEGALSTATUSPUBLIC_ANWORK = ToDoubleOrZero(TxtANWORK.Text);
+                    legal.LEGALSTATUSPUBLIC_AMISSION = ToDoubleOrZero(TxtAMISSION.Text);
+                    legal.LEGALSTATUSPUBLIC_APLEAVE = ToDoubleOrZero(TxtAPLEAVE.Text);
+                    legal.LEGALSTATUSPUBLIC_OTHERS = ToDoubleOrZero(TxtSayer.Text);
+                    legal.LEGALSTATUSPUBLIC_MEABSENTEEISM = ToDoubleOrZero(TxtMEABSENTEEISM.Text);
+                    legal.LEGALSTATUSPUBLIC_MREWARD = ToDoubleOrZero(TxtMREWARD.Text);
+                    legal.LEGALSTATUSPUBLIC_EFFICIENCY = ToDoubleOrZero(TxtJazb.Text);
+                    legal.LEGALSTATUSPUBLIC_BimehBroWork = ToDoubleOrZero(TxtBimehBro.Text);
+                    legal.LEGALSTATUSPUBLIC_AHOUSING = ToDoubleOrZero(TxtAHOUSING.Text);
+                    legal.LEGALSTATUSPUBLIC_Insurance = ToDoubleOrZero(TxtInsurance.Text);
+                    legal.LEGALSTATUSPUBLIC_AFOOD = ToDoubleOrZero(TxtAFOOD.Text);
+                    legal.LEGALSTATUSPUBLIC_ALUNCH = ToDoubleOrZero(TxtALUNCH.Text);
+                    legal.LEGALSTATUSPUBLIC_CRAMOUNT = ToDoubleOrZero(TxtCRAMOUNT.Text);
+                    legal.LEGALSTATUSPUBLIC_ADRINSURANCE = ToDoubleOrZero(TxtADRINSURANCE.Text);
+                    legal.LEGALSTATUSPUBLIC_RefahAndAngize = ToDoubleOrZero(TXTRefahAndAngize.Text);
+                    legal.LEGALSTATUSPUBLIC_ABSENTPERCENT = ToDoubleOrZero(TxtMABSENCE.Text);
+                    legal.LEGALSTATUSPUBLIC_DaylyFee = ToDoubleOrZero(TxtDaylyFee.Text);
+                    // Only the chosen sanavat mode is stored; the load shows the monthly amount
+                    // when YEARS > 0 and the day count when YEARS_DAY > 0.
+                    if (rdoDaysanavat.IsChecked == true)
+                    {
+                        legal.LEGALSTATUSPUBLIC_YEARS = 0;
+                        legal.LEGALSTATUSPUBLIC_YearsTaxPercentMonthly = 0;
+                        legal.LEGALSTATUSPUBLIC_YEARS_DAY = ToDoubleOrZero(TxtYEARSNum.Text);
+                    }
+                    else
+                    {
+                        legal.LEGALSTATUSPUBLIC_YEARS = ToDoubleOrZero(TxtYEARS.Text);
+                        legal.LEGALSTATUSPUBLIC_YearsTaxPercentMonthly = ToDoubleOrZero(TxtYEARSTaxPercent.Text);
+                        legal.LEGALSTATUSPUBLIC_YEARS_DAY = 0;
+                    }
+                    legal.LEGALSTATUSPUBLIC_AGIFT = ToDoubleOrZero(TxtAGIFT.Text);
+                    legal.LEGALSTATUSPUBLIC_STNSHIFT = TxtSTNSHIFT.Value.HasValue ? TxtSTNSHIFT.Value.Value.TimeOfDay : new TimeSpan(0, 0, 0);
+                    legal.LEGALSTATUSPUBLIC_ETNSHIFT = TxtETNSHIFT.Value.HasValue ? TxtETNSHIFT.Value.Value.TimeOfDay : new TimeSpan(0, 0, 0);
+                    legal.LEGALSTATUSPUBLIC_PERSUASIVE = ToDoubleOrZero(TxtPERSUASIVE.Text);
+                    legal.LEGALSTATUSPUBLIC_MADVANCE = ToDoubleOrZero(TxtMADVANCE.Text);
+                    legal.LEGALSTATUSPUBLIC_BON = ToDoubleOrZero(TxtBON.Text);
+                    legal.LEGALSTATUSPUBLIC_FAMILYFAVORATES = ToDoubleOrZero(TxtFamilyFavorates.Text);
+                    legal.LEGALSTATUSPUBLIC_TRANSPORTATION = ToDoubleOrZero(TxtTRANSPOTATION.Text);
+                    legal.LEGALSTATUSPUBLIC_ASHIFT = ToDoubleOrZero(TxtHageShift.Text);
+                    legal.LEGALSTATUSPUBLIC_DLAW = ToDoubleOrZero(TxtDlaw.Text);
+                    legal.LEGALSTATUSPUBLIC_AAD = ToDoubleOrZero(TxtAAD.Text);
+                    legal.LEGALSTATUSPUBLIC_FESTIVE_DAY = ToDoubleOrZero(TxtFestiveNum.Text);
+                    legal.LEGALSTATUSPUBLIC_TBTHURSDAY = ToTime(txtmaskBefor.Text, txtbeformin.Text);
+                    legal.LEGALSTATUSPUBLIC_NSWHOURS = ToTime(txtmaskBeforTh.Text, txtbeforminTh.Text);
+                    legal.LEGALSTATUSPUBLIC_TETHURSDAY = ToTime(txtOvertimeAfter.Text, txtOvertimemin.Text);
+                    legal.LEGALSTATUSPUBLIC_NEWHOURS = ToTime(txtOvertimeAfterTh.Text, txtOvertimeminTh.Text);
+                    legal.LEGALSTATUSPUBLIC_ThursdayTime = ToTime(txtHourThursday.Text, txtMinThursday.Text);
+                    db.PayRollLegalStatusPublics.InsertOnSubmit(legal);
+
+                    // The brackets on screen replace the stored ones. The top bracket has a
+                    // read-only upper bound and is stored with a null TAX_TOAMOUNT.
+                    db.PayRollTaxes.DeleteAllOnSubmit(db.PayRollTaxes.ToList());
+                    foreach (UCTax uctax in stackpanelTax.Children.OfType<UCTax>().Concat(stpTaxEnd.Children.OfType<UCTax>()))
+                    {
+                        bool last = uctax.Txtamontto.IsReadOnly;
+                        db.PayRollTaxes.InsertOnSubmit(new PayRollTax
+                        {
+                            TAX_FROMAMOUNT = ToDoubleOrZero(uctax.Txtamontfrom.Text),
+                            TAX_TOAMOUNT = last ? (double?)null : ToDoubleOrZero(uctax.Txtamontto.Text),
+                            TAX_PERCENT = ToDoubleOrZero(uctax.Txtpercent.Text),
+                            USID = ClassDataBaseGartevel7.USID.ToString(),
+                            DATESET = DateTime.Now
+                        });
+                    }
+                    db.SubmitChanges();
+
+                    if (old != null)
+                    {
+                        old.LEGALSTATUSPUBLIC_Recycle = true;
+                        old.LEGALSTATUSPUBLIC_RecycleID = legal.ID;
+                        old.LEGALSTATUSPUBLIC_RecycleUSID = ClassDataBaseGartevel7.USID;
+                        old.LEGALSTATUSPUBLIC_RecycleDateSet = DateTime.Now;
+                        db.SubmitChanges();
+                    }
+                    checkBoxDefault.IsChecked = false;
+                }
+                csGartevelMessageBox.Show(Lang.ChangLanguage("Message.SavedSuccessfully", "با موفقیت ذخیره شد"), "", MessageBoxButton.OK);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "رخ داده است BtnSAVE_Click در تابع StandardPublic خطا در");
+            }
+        }
         private void DefaultSetting()
         {
             try

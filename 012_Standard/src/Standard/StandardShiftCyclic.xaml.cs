@@ -59,9 +59,9 @@ namespace Standard
                         // A tab's Name of "TI" plus PERSONALID is what marks it as already open. A
                         // second double-click on the same person focuses that tab instead of
                         // adding a duplicate.
-                        if ((tabControlmain.Items[i] as Class.CloseableTabItem).Name == "TI" + ((PayRollPersonal)dtglistpersonal.SelectedItem).PERSONALID)
+                        if ((tabControlmain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Name == "TI" + ((PayRollPersonal)dtglistpersonal.SelectedItem).PERSONALID)
                         {
-                            ((Standard.Class.CloseableTabItem)tabControlmain.Items[i]).Focus();
+                            ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focus();
                             return;
                         }
                     }
@@ -78,7 +78,7 @@ namespace Standard
         {
             try
             {
-                Class.CloseableTabItem TI = new Class.CloseableTabItem();
+                SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem TI = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 TI.Title = npersonal.PERSONAL_NAME + " " + npersonal.PERSONAL_FAMILY;
                 tabControlmain.Items.Add(TI);
                 TI.Focus();
@@ -163,9 +163,9 @@ namespace Standard
                 // ends up focused.
                 for (int i = 1; i < tabControlmain.Items.Count; i++)
                 {
-                    if (((Class.CloseableTabItem)tabControlmain.Items[i]).Focusable)
+                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focusable)
                     {
-                        ((Class.CloseableTabItem)tabControlmain.Items[i]).Focus();
+                        ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focus();
                     }
                 }
             }

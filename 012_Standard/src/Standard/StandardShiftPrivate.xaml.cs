@@ -110,9 +110,9 @@ namespace Standard
             {
                 for (int i = 1; i < tabControlmain.Items.Count; i++)
                 {
-                    if (((Class.CloseableTabItem)tabControlmain.Items[i]).Focusable)
+                    if (((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focusable)
                     {
-                        ((Class.CloseableTabItem)tabControlmain.Items[i]).Focus();
+                        ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focus();
                     }
                 }
             }
@@ -194,7 +194,7 @@ namespace Standard
                 var q = (from p in ClassDataBaseAsan7.asan_dbAsan7.PayRollPersonals
                          where p.PERSONALID == npersonal
                          select p);
-                Class.CloseableTabItem TI = new Class.CloseableTabItem();
+                SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem TI = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 TI.Title = q.First().PERSONAL_NAME + " " + q.First().PERSONAL_FAMILY;
                 tabControlmain.Items.Add(TI);
                 TI.Focus();
@@ -227,9 +227,9 @@ namespace Standard
                 // The loop starts at 1 to skip the fixed list tab at index 0.
                 for (int i = 1; i < tabControlmain.Items.Count; i++)
                 {
-                    if ((tabControlmain.Items[i] as Class.CloseableTabItem).Name == "TI" + ((PayRollPersonal)dtglistpersonal.SelectedItem).PERSONALID)
+                    if ((tabControlmain.Items[i] as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem).Name == "TI" + ((PayRollPersonal)dtglistpersonal.SelectedItem).PERSONALID)
                     {
-                        ((Standard.Class.CloseableTabItem)tabControlmain.Items[i]).Focus();
+                        ((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)tabControlmain.Items[i]).Focus();
                         return;
                     }
                 }

@@ -1,4 +1,6 @@
 // Stand-in for FarsiLibrary.WPF (FarsiLibrary.WPF.Controls.FXDatePicker): a date picker that shows and takes dates in the Persian (solar hijri) calendar.
+// The callers keep date pickers in lists of ComboBox and test "is FXDatePicker", so the picker is a ComboBox
+// (with no items: its own template shows the date text and the drop-down month).
 using System;
 using System.Globalization;
 using System.Text;
@@ -15,11 +17,11 @@ namespace FarsiLibrary.WPF.Controls
     /// it as a Persian yyyy/MM/dd text. The date can be typed (Persian or Latin digits, read when
     /// focus leaves or Enter is pressed) or picked from a drop-down Persian month. The date is kept
     /// within MinDate..MaxDate. SelectedDateTimeChanged is raised on every change and DropDownClosed
-    /// when the drop-down closes.
+    /// when the drop-down closes. IsDropDownOpen and IsReadOnly are the ComboBox's own properties.
     /// </summary>
     [TemplatePart(Name = "PART_TextBox", Type = typeof(TextBox))]
     [TemplatePart(Name = "PART_MonthHost", Type = typeof(Decorator))]
-    public class FXDatePicker : Control
+    public class FXDatePicker : ComboBox
     {
         private static readonly PersianCalendar Persian = new PersianCalendar();
 
@@ -42,13 +44,6 @@ namespace FarsiLibrary.WPF.Controls
         public static readonly DependencyProperty MaxDateProperty = DependencyProperty.Register(
             "MaxDate", typeof(DateTime), typeof(FXDatePicker), new PropertyMetadata(Persian.MaxSupportedDateTime, OnRangeChanged));
 
-        public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register(
-            "IsReadOnly", typeof(bool), typeof(FXDatePicker), new PropertyMetadata(false, OnIsReadOnlyChanged));
-
-        public static readonly DependencyProperty IsDropDownOpenProperty = DependencyProperty.Register(
-            "IsDropDownOpen", typeof(bool), typeof(FXDatePicker),
-            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnIsDropDownOpenChanged, CoerceIsDropDownOpen));
-
         public static readonly RoutedEvent SelectedDateTimeChangedEvent = EventManager.RegisterRoutedEvent(
             "SelectedDateTimeChanged", RoutingStrategy.Bubble, typeof(RoutedPropertyChangedEventHandler<DateTime?>), typeof(FXDatePicker));
 
@@ -65,6 +60,8 @@ namespace FarsiLibrary.WPF.Controls
         static FXDatePicker()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(FXDatePicker), new FrameworkPropertyMetadata(typeof(FXDatePicker)));
+            IsReadOnlyProperty.OverrideMetadata(typeof(FXDatePicker), new FrameworkPropertyMetadata(OnIsReadOnlyChanged));
+            IsDropDownOpenProperty.OverrideMetadata(typeof(FXDatePicker), new FrameworkPropertyMetadata(OnIsDropDownOpenChanged));
         }
 
         /// <summary>The date held, as a Gregorian DateTime; null when no date is chosen.</summary>
@@ -86,21 +83,8 @@ namespace FarsiLibrary.WPF.Controls
             set { SetValue(MaxDateProperty, value); }
         }
 
-        /// <summary>When true the date can be neither typed nor picked.</summary>
-        public bool IsReadOnly
-        {
-            get { return (bool)GetValue(IsReadOnlyProperty); }
-            set { SetValue(IsReadOnlyProperty, value); }
-        }
-
-        public bool IsDropDownOpen
-        {
-            get { return (bool)GetValue(IsDropDownOpenProperty); }
-            set { SetValue(IsDropDownOpenProperty, value); }
-        }
-
         /// <summary>1 while a date is chosen, -1 when none is (callers test it like a list selection).</summary>
-        public int SelectedIndex
+        public new int SelectedIndex
         {
             get { return SelectedDateTime.HasValue ? 1 : -1; }
         }
@@ -111,7 +95,8 @@ namespace FarsiLibrary.WPF.Controls
             remove { RemoveHandler(SelectedDateTimeChangedEvent, value); }
         }
 
-        public event RoutedEventHandler DropDownClosed
+        /// <summary>Raised when the drop-down month closes (a routed event, unlike the ComboBox's own).</summary>
+        public new event RoutedEventHandler DropDownClosed
         {
             add { AddHandler(DropDownClosedEvent, value); }
             remove { RemoveHandler(DropDownClosedEvent, value); }
@@ -162,12 +147,6 @@ namespace FarsiLibrary.WPF.Controls
             return value;
         }
 
-        private static object CoerceIsDropDownOpen(DependencyObject d, object baseValue)
-        {
-            var picker = (FXDatePicker)d;
-            return picker.IsReadOnly || !picker.IsEnabled ? false : baseValue;
-        }
-
         private static void OnSelectedDateTimeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var picker = (FXDatePicker)d;
@@ -185,13 +164,19 @@ namespace FarsiLibrary.WPF.Controls
             var picker = (FXDatePicker)d;
             if (picker._textBox != null)
                 picker._textBox.IsReadOnly = (bool)e.NewValue;
-            d.CoerceValue(IsDropDownOpenProperty);
+            if ((bool)e.NewValue)
+                picker.SetCurrentValue(IsDropDownOpenProperty, false);
         }
 
         private static void OnIsDropDownOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var picker = (FXDatePicker)d;
-            if ((bool)e.NewValue)
+            if ((bool)e.NewValue && (picker.IsReadOnly || !picker.IsEnabled))
+            {
+                // A read-only or disabled picker does not open.
+                picker.SetCurrentValue(IsDropDownOpenProperty, false);
+            }
+            else if ((bool)e.NewValue)
             {
                 DateTime shown = picker.SelectedDateTime ?? picker.Clamp(DateTime.Today);
                 picker.ShowMonth(Persian.GetYear(shown), Persian.GetMonth(shown));

@@ -1,6 +1,5 @@
 using Asan;
 using DataBase;
-using Design.MainWindow_Payroll;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_Control;

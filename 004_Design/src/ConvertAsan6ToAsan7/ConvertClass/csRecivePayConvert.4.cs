@@ -1,8 +1,6 @@
 using Asan;
 using Asan.Convert;
-using CalendarClass;
 using DataBase;
-using Design.Settings.Bank;
 using SharedDLL;
 using SharedDLL.DataBase;
 using SharedDLL.DocumentEngine;

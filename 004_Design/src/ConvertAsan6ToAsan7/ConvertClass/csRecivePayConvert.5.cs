@@ -1,5 +1,4 @@
 #region using
-using Design.ConvertAsan6ToAsan7.ConvertKala;
 using DataBase;
 using WPFTaskbarNotifier;
 using Asan;

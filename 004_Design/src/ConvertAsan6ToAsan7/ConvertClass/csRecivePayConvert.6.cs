@@ -1,6 +1,5 @@
 using Asan;
 using DataBase;
-using Design.ConvertAsan6ToAsan7.Class;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
 using System;

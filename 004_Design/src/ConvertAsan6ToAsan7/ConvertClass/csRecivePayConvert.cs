@@ -1,8 +1,5 @@
 using Asan;
 using DataBase;
-using Design.DateTools;
-using Design.DateTools.Convertor;
-using Design.UC.ConvertAsan6To7;
 using FarsiLibrary.Utils;
 using SharedDLL;
 using SharedDLL.fld_Control;
@@ -18,7 +15,6 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
    public  partial class csRecivePayConvert
     {
           UcSyncAsanOldToNew ucasanconvert;
-          PersianCalendar pcal;
 
        /// <summary>
        /// تاریخ هجری شمسی را به تاریخ میلادی تبدیل می کند

@@ -1,5 +1,4 @@
 using SharedDLL;
-using SharedDLL.EnglishNumber;
 using System;
 using System.Collections.Generic;
 using System.Linq;

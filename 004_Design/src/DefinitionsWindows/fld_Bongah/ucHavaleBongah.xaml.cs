@@ -1,11 +1,9 @@
 using AccountingDataContext;
 using Design.DefinitionsWindows.fld_Definitions.fld_People;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_Assay;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
 using Design.DefinitionsWindows.fld_Reports.fld_Bongah;
 using DevExpress.Xpf.LayoutControl;
-using Design.DefinitionsWindows.fld_Store;
 using Microsoft.Win32;
 using Report.SQLReport.Classess;
 using SharedDLL;
@@ -30,18 +28,14 @@ using SharedDLL.DatabaseContext;
 using DataBase;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.DocumentEngine.InsertOperation;
-using DevExpress.Printing.Previewer;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.GetFromSharedDLL;
 using Report.fld_Report;
-using SharedDLL.Model.Bongah.InsertEdit;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using DevExpress.Xpf.Grid;
-using SQL.FillMyComboBox;
 using System.Transactions;
-using SharedDLL.ClassMessage;
 using DevExpress.Xpf.Charts;
 
 namespace Design.DefinitionsWindows.fld_Bongah

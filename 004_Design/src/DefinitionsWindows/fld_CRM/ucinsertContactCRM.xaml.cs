@@ -9,7 +9,6 @@ using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_CRM;
-using SharedDLL.fld_ControlClass.fld_Person;
 using SharedDLL.TranslateLanguage.Classes;
 using System.Data;
 using SharedDLL.Classes;

@@ -10,8 +10,6 @@ using System.Windows.Controls;
 using DataBase.GetFromDatabase;
 using SharedDLL.SharedClass;
 using Design.Classes;
-using Report.SQLReport.Controls.ucComposite;
-using Report.SQLReport.Controls.ucComposite.CustomerOperation;
 using SharedDLL.DocumentEngine.InsertOperation;
 using Design.DefinitionsWindows.fld_Definitions.fld_People;
 using SharedDLL.fld_ControlClass;

@@ -7,7 +7,6 @@ using AccountingDataContext;
 using SharedDLL.classes;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DatabaseContext;
-using SharedDLL.DatabaseTransaction;
 using SharedDLL.DocumentEngine.InsertOperation;
 using DataBase;
 using DataBase.GetFromDatabase;

@@ -14,7 +14,6 @@ namespace Design.DefinitionsWindows.fld_Coding
     using SharedDLL.fld_ControlClass.CodeConfig;
     using SharedDLL.fld_Control.fld_OnDemandControl;
     using DevExpress.Xpf.LayoutControl;
-    using SharedDLL.AsanMessageBox.Language;
     using SharedDLL.TranslateLanguage.Classes;
     /// <summary>
     /// Interaction logic for ucCodeConfig.xaml

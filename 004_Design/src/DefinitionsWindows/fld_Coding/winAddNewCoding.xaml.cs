@@ -11,6 +11,8 @@ using SharedDLL.TranslateLanguage.Classes;
 
 namespace Design.DefinitionsWindows.fld_Coding
 {
+    // Coding is the table class; the name alone would be the Design.DefinitionsWindows.Coding namespace.
+    using Coding = AccountingDataContext.Coding;
     public partial class winAddNewCoding : Window
     {
         #region DefulteVariable

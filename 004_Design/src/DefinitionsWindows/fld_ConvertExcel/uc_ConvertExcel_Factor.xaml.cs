@@ -1,7 +1,6 @@
 using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.PublicFeildClass;
 using System;
 using System.Collections.Generic;
 using System.Linq;

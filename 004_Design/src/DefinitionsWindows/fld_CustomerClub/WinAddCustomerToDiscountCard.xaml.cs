@@ -5,7 +5,6 @@ using SharedDLL.fld_ControlClass.fld_CustomerClub;
 using DevExpress.Xpf.Grid;
 using System.Windows.Controls;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.fld_ControlClass.fld_Person;
 using SharedDLL.DocumentEngine.InsertOperation;
 
 namespace Design.DefinitionsWindows.fld_CustomerClub

@@ -1,15 +1,11 @@
-using SharedDLL.fld_ControlClass.fld_CustomerAccounting;
 using SharedDLL.fld_ControlClass.fld_CustomerClub;
-using SharedDLL.fld_ControlClass.fld_Products;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using SharedDLL.PaymentClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.DocumentEngine.ReportSetting;
 using SharedDLL.DocumentEngine.OperationLoad;
 
 namespace Design.DefinitionsWindows.fld_CustomerClub

@@ -16,7 +16,6 @@ using SharedDLL.GartevelMessageBox;
 using ReportPayroll;
 using System.Data.Linq;
 using SharedDLL.TranslateLanguage.Classes;
-using SettingPayroll.Design.DefinitionsWindows.fld_Employment_Setting;
 using SharedDLL;
 
 

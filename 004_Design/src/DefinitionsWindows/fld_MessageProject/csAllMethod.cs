@@ -16,7 +16,6 @@ using System.Data;
 using System.Windows.Media.Animation;
 using System.Net.NetworkInformation;
 using System.Data.Linq.SqlClient;
-using Telerik.Windows.Controls.MaskedInput;
 using RestSharp;
 using Newtonsoft.Json;
 using Design.DefinitionsWindows.fld_MessageProject;

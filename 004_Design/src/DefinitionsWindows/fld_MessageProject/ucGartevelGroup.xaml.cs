@@ -15,8 +15,6 @@ using ReportPayroll;
 using System.Data.Linq;
 using SharedDLL.TranslateLanguage.Classes;
 using System.Data.Linq.SqlClient;
-using SettingPayroll.Design.DefinitionsWindows.fld_Employment_Setting;
-using SharedDLL.QuickInterface.Classes;
 using SharedDLL.DatabaseContext;
 using SharedDLL;
 

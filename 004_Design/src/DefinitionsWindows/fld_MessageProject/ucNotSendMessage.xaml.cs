@@ -8,7 +8,6 @@ using System.Collections;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
 using Design.DefinitionsWindows.fld_MessageProject.Classes;
-using DataBase.ClassDataBaseAsan7;
 using SharedDLL.AsanMessageBox;
 
 namespace Design.DefinitionsWindows.fld_MessageProject

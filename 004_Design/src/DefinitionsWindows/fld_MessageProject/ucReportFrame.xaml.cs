@@ -2,7 +2,6 @@
 using Design.DefinitionsWindows.fld_MessageProject.Classes;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.Enume;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;
@@ -15,7 +14,6 @@ using System.Windows.Input;
 using DataBase;
 using System.Data.SqlClient;
 using Design.Classes;
-using SharedDLL.csMessage;
 #endregion uses
 
 

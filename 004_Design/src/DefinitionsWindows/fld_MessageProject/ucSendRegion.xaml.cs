@@ -1,5 +1,4 @@
 using Design.DefinitionsWindows.fld_MessageProject.Classes;
-using Design.DefinitionsWindows.fld_MessageProject.ComponentSport;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using DataBase;
 using Design.DefinitionsWindows.fld_MessageProject.Classes;
-using Design.UserControls;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using System;

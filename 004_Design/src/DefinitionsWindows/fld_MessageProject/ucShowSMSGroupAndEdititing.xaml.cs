@@ -1,4 +1,3 @@
-using Design.UserControls;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.fld_ControlClass;
 using System;

@@ -9,15 +9,12 @@ using System.Windows.Markup;
 using System.Threading;
 using System.Windows.Threading;
 using System.Management;
-using SharedDLL.General;
 using System.Timers;
 using SharedDLL.AsanMessageBox;
-using ConvertAsan6;
 using System.Windows.Controls.Primitives;
 using System.Windows.Forms;
 using SharedDLL;
 using DataBase;
-using DefinitionsClass;
 using SharedDLL.TranslateLanguage.Classes;
 using Design.DefinitionsWindows.fld_MessageProject.Classes;
 

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
 using DataBase;
-using DevExpress.Xpf.Core.Serialization;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine;
 using AccountingDataContext;

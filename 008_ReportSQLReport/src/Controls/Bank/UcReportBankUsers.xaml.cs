@@ -13,7 +13,6 @@ using SharedDLL;
 using Report.fld_Report;
 using SharedDLL.DocumentEngine.OperationLoad;
 using Report.SQLReport.Classess;
-using SharedDLL.AutomationSystemTools;
 using SharedDLL.fld_ControlClass.classes;
 using AsanControls;
 using SharedDLL.fld_ControlClass.fld_Bank;

@@ -5,8 +5,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using static SharedDLL.fld_ControlClass.fld_Bank;
-using static SharedDLL.fld_ControlClass.fld_Repository;
+using SharedDLL.fld_ControlClass.fld_Bank;
+using SharedDLL.fld_ControlClass.fld_Repository;
 
 namespace Report.SQLReport.Controls.Bank
 {

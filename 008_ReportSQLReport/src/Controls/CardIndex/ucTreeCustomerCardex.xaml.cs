@@ -6,7 +6,6 @@ namespace Report.SQLReport.Controls.CardIndex
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using Classess;
     using SharedDLL.DocumentEngine.OperationLoad;
     using SharedDLL.fld_ControlClass.fla_CardIndex;
     using System.Linq;

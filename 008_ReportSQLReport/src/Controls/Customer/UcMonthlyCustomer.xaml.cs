@@ -2,7 +2,6 @@ using AccountingDataContext;
 using DevExpress.Xpf.Grid;
 using Report.SQLReport.Classess;
 using SharedDLL.DatabaseContext;
-using SharedDLL.DocumentEngine.OperationFill;
 using SharedDLL.fld_ControlClass.fld_Customer;
 using System;
 using System.Collections.Generic;

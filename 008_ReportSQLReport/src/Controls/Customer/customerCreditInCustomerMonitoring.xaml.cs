@@ -1,4 +1,3 @@
-using SharedDLL.DocumentEngine.OperationData;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

@@ -2,6 +2,7 @@ using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.Classes;
 using SharedDLL.DatabaseContext;
+using ClassExceptions = SharedDLL.ClassExceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

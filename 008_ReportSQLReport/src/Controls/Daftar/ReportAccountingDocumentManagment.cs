@@ -1,7 +1,6 @@
 using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.PayDocument.Classes;
 using System;
 using System.Data.SqlClient;
 using System.Linq;

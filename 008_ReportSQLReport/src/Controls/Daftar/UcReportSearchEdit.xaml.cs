@@ -10,8 +10,6 @@ using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using System.Windows.Controls.Primitives;
 using AccountingDataContext;
-using SharedDLL.SendMessages;
-using SharedDLL.Report;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.TranslateLanguage.Classes;
@@ -23,8 +21,6 @@ using System.Windows.Media.Animation;
 using System.Reflection;
 using SharedDLL.DatabaseContext;
 using SharedDLL.GetFromSharedDLL;
-using SharedDLL.KeyboardClasses.KeyboardFactor;
-using SharedDLL.Converticonextension;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using System.Windows.Input;
 using System.Windows.Controls;
@@ -37,11 +33,9 @@ using System.Linq.Expressions;
 using System.Windows.Controls.Primitives;
 using AccountingDataContext;
 using System.Windows.Media.Animation;
-using SharedDLL.GlobalSharedClass;
 using AsanControls;
 using SharedDLL.AsanMessageBox;
 using Path = System.Windows.Shapes.Path;
-using SharedDLL.fld_ControlClass.Messages;
 
 
 namespace Report.SQLReport.Controls.Daftar

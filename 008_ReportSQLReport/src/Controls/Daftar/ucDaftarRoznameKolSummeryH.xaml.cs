@@ -5,21 +5,13 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using SharedDLL;
-using SharedDLL.DocumentEngine.LogViewer;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using DevExpress.Xpf.Grid;
-using SharedDLL.MessageManager;
 using System.Windows.Controls.Primitives;
 using System.Windows.Automation;
-using SharedDLL.Classess;
-using SharedDLL.Localization;
 using Report.fld_Report;
-using SharedDLL.fld_ControlClass.fld_ChequeClass;
-using SharedDLL.fld_ControlClass.classes.accountingGeneralHelpers;
-using SharedDLL.fld_ControlClass.classes.accountingGeneralHelpers.accountingDataManagers;
-using SharedDLL.fld_ControlClass.classes.basicInformationHelpers.basicInformationManagement;
 using DevExpress.Xpf.Printing;
 
 

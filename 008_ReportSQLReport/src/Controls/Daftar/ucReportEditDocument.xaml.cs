@@ -9,7 +9,6 @@ using FarsiLibrary.WPF;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.DocumentEngine.classes;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 
 using Report.SQLReport.Classess;

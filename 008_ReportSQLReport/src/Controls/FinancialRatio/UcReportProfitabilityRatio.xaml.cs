@@ -4,7 +4,6 @@ using Report.SQLReport.Classess;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_FinancialRatio;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.DocumentEngine.OperationSave;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_Control.fld_SearchControl;
 using System;

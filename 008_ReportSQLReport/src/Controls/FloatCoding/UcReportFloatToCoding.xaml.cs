@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;
-using SharedDLL.CustomButton;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control;

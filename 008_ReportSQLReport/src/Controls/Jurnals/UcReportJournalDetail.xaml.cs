@@ -17,10 +17,7 @@ using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.onDemandClass;
-using SharedDLL.SessionOptions.Classes;
-using SharedDLL.fld_ReportClass;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.fld_ReportClass.fld_Journal;
 using SharedDLL.TranslateLanguage.Classes;
 
 

@@ -16,9 +16,6 @@ namespace Report.SQLReport.Controls.Jurnals
     using SharedDLL;
     using SharedDLL.GartevelMessageBox;
     using Microsoft.Win32;
-    using SharedDLL.fld_DataGrid;
-    using SharedDLL.fld_DataGrid.Templates;
-    using SharedDLL.fld_ControlClass.FilterControlJson;
     using SharedDLL.fld_Control;
     using SharedDLL.GetFromSharedDLL;
     using SharedDLL.fld_ControlClass.classes;

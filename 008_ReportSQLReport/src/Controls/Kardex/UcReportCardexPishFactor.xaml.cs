@@ -8,8 +8,6 @@ using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using SharedDLL.LoadRepositoryData;
-using SharedDLL.PrintTable;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +16,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Reflection;
 using DevExpress.Xpf.Core;
-using SharedDLL.SharedClass;
 
 namespace Report.SQLReport.Controls.Kardex
 {

@@ -5,7 +5,6 @@ using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.fld_ControlClass.onDemandClass;
-using SharedDLL.fld_ControlClass.settingClass;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using System;

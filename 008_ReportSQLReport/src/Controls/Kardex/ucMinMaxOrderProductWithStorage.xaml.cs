@@ -10,8 +10,6 @@ using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.fld_ControlClass.fld_ListClass;
 using Report.SQLReport.Classess;
-using SharedDLL.fld_Language.Classes;
-using SharedDLL.LinqPresidntialDB;
  
 using SharedDLL.TranslateLanguage.Classes;
 

@@ -8,18 +8,12 @@ using System.Windows.Documents;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;
-using SharedDLL.DocumentEngine.MainGrids;
-using SharedDLL.DocumentEngine.MainGrids.Controlers;
-using SharedDLL.DocumentEngine.MainGrids.Controlers.commen;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.fld_Cartabl;
-using SharedDLL.fld_CommenClass;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_ListClass;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.DocumentEngine.RequestController.Events;
 
 namespace Report.SQLReport.Controls.List
 {

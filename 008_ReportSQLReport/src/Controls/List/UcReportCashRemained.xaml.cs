@@ -8,8 +8,6 @@ using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_Account;
 using SharedDLL.fld_ControlClass.fld_ListClass;
-using SharedDLL.fld_ControlClass.fld_Person;
-using SharedDLL.Stimul;
 using SharedDLL.TranslateLanguage.Classes;
 using Stimulsoft.Report;
 using System;

@@ -10,8 +10,6 @@ using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_Account;
 using SharedDLL.fld_ControlClass.fld_GiftCards;
 using SharedDLL.fld_ControlClass.fld_ListClass;
-using SharedDLL.fld_ControlClass.fld_Person;
-using SharedDLL.Stimul;
 using SharedDLL.TranslateLanguage.Classes;
 using Stimulsoft.Report;
 using System;

@@ -13,10 +13,7 @@ using SharedDLL.fld_ControlClass.classes;
 using Report.SQLReport.Classess;
 using Report.SQLReport.Controls.CardIndex;
 using SharedDLL.DocumentEngine;
-using SharedDLL.DocumentEngine.ClassPrintType;
 using Report.fld_Report;
-using SharedDLL.fld_RepeateUsedControl;
-using SharedDLL.DocumentEngine.ClassPageMeasure;
 using SharedDLL.DocumentEngine.OperationLoad;
 
 namespace Report.SQLReport.Controls.List

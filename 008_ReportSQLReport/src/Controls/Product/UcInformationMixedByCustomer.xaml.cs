@@ -1,6 +1,5 @@
 using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.fld_ControlClass.fld_JournalClass.ReportForJournal;
 using System;
 using System.Data.SqlClient;
 using System.Windows;

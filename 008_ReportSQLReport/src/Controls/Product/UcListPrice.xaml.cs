@@ -1,7 +1,6 @@
 using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.Product;
-using SharedDLL.fld_ControlClass.View;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;

@@ -7,24 +7,7 @@ using System.Windows.Controls;
 using Report.SQLReport.Classess;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq;
-using SharedDLL.ClassAccessory;
 using SharedDLL.AsanMessageBox;
-using static SharedDLL.AsanDateTime.AsanDateTime;
-using static SharedDLL.CheckRules.CheckValid;
-using static SharedDLL.ClassAccessory.Database;
-using static SharedDLL.ClassExceptions.ClassExceptions;
-using static SharedDLL.ConfigProperty.ClassConfigProperty;
-using static SharedDLL.ConnectingToHost.ConnectingClass;
-using static SharedDLL.ConvertNumberToString.ConvertNumberToString;
-using static SharedDLL.CrossTables.CrossTablesClass;
-using static SharedDLL.DatabaseContext.DatabaseContext;
-using static SharedDLL.InitialProject.InitialProject;
-using static SharedDLL.SendMessage.SendMessage;
-using static SharedDLL.SetButtonInForm.ClassSetButtonInForm;
-using static SharedDLL.SetDataGridLayout.ClassSetDataGridLayout;
-using static SharedDLL.SetFormInForm.ClassSetFormInForm;
-using static SharedDLL.SMSPropertyClass.SMSPropertyClass;
-using static SharedDLL.TreeViewExtension.CTreeViewExtension;
 
 namespace Report.SQLReport.Controls.Product
 {

@@ -2,7 +2,6 @@ using Report.fld_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.ClassUserGrid;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

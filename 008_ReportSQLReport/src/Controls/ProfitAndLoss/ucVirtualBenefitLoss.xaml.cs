@@ -8,7 +8,6 @@ using AccountingDataContext;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using SharedDLL;
-using fld_ControlClass = SharedDLL.fld_ControlClass;
 
 namespace Report.SQLReport.Controls.ProfitAndLoss
 {

@@ -20,10 +20,7 @@ using SharedDLL.fld_ControlClass.classes;
 using Report.fld_Report;
 using Microsoft.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using SharedDLL.fld_OnDemandControl;
-using SharedDLL.fld_ControlClass.fld_ReceiveClass;
 using DevExpress.Data;
-using SharedDLL.fld_ControlClass.fld_QouteClass;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
 using SharedDLL.GetFromSharedDLL;
 

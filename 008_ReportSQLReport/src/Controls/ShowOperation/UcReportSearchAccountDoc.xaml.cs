@@ -12,7 +12,6 @@ using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.ChequAvrage;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.GetFromSharedDLL;

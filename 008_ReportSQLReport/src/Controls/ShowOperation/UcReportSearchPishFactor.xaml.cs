@@ -63,26 +63,6 @@ namespace Report.SQLReport.Controls.ShowOperation
         /// </summary>
         private int atf = 28;
 
-        /// <summary>
-        /// Maps the numeric StatusID to its label: 0 is not confirmed, 1 is confirmed, and any
-        /// other value shows as definite. The value must be a boxed int, or the cast throws.
-        /// </summary>
-        public
-            class convertStatus : IValueConverter
-        {
-            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            {
-                if ((int) value == 0) return "تأیید نشده";
-                if ((int) value == 1) return "تأیید شده";
-
-                return "قطعی شده";
-            }
-
-            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-            {
-                // The status column is read-only, so converting back is never needed.
-                throw new NotSupportedException();
-            }
         }
 
         #endregion
@@ -1606,6 +1586,27 @@ namespace Report.SQLReport.Controls.ShowOperation
                 ClassExceptions.exeption(ex);
                 return false;
             }
+        }
+    }
+
+    /// <summary>
+    /// Maps the numeric StatusID to its label: 0 is not confirmed, 1 is confirmed, and any
+    /// other value shows as definite. The value must be a boxed int, or the cast throws.
+    /// </summary>
+    public class convertStatus : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if ((int) value == 0) return "تأیید نشده";
+            if ((int) value == 1) return "تأیید شده";
+
+            return "قطعی شده";
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // The status column is read-only, so converting back is never needed.
+            throw new NotSupportedException();
         }
     }
 }

@@ -9,7 +9,6 @@ namespace Report.SQLReport.Controls.ShowOperation
     using System.Windows.Input;
     using SharedDLL.fld_ControlClass.classes;
     using SharedDLL.fld_ControlClass.fld_JournalClass;
-    using SharedDLL.DocumentEngine.CustomerDocuments;
     using SharedDLL.fld_Control.fld_OnDemandControl;
     using SharedDLL.DocumentEngine.OperationLoad;
 

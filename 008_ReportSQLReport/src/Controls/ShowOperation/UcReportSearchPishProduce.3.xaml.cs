@@ -18,7 +18,6 @@ using Report.SQLReport.Classess;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using System.Data;
-using SharedDLL.Reports.Produce;
 using AsanControls;
 using System.Data.Entity;
 namespace Report.SQLReport.Controls.ShowOperation

@@ -17,7 +17,6 @@ using Report.fld_Report;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using SharedDLL.fld_ControlClass.onDemandClass.ProductionProcessClasses;
 
 namespace Report.SQLReport.Controls.ShowOperation
 {

@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using AsanControls;
-using SharedDLL.Resource;
 using SharedDLL;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.DocumentEngine.OperationLoad;

@@ -9,8 +9,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using SharedDLL;
 using DevExpress.Xpf.Bars;
-using SharedDLL.SharedClass;
-using SharedDLL.SharedClasses;
 using FarsiLibrary.WPF.Converters;
 using AccountingDataContext;
 using System.Data.SqlTypes;

@@ -10,7 +10,6 @@ using System.Xml.Linq;
 using AccountingDataContext;
 using Report.SQLReport.Classess;
 using SharedDLL;
-using SharedDLL.csSetting;
 using Report.fld_Report;
 
 namespace Report.SQLReport.Controls.Taraz

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using SharedDLL.csSetting;
 using SharedDLL.fld_ControlClass;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;

@@ -12,7 +12,7 @@ namespace Report.SQLReport.Controls.Voip
             // Starts the row numbering at 1 and is captured by the Select lambda.
             long cnt = 1; 
             InitializeComponent(); 
-            using (var dc = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1,"") as Classes.AccountingDataContext.AccountingDataContextDataContext)
+            using (var dc = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1,"") as AccountingDataContext.AccountingDataContextDataContext)
             {
 
 
@@ -53,7 +53,7 @@ namespace Report.SQLReport.Controls.Voip
             InitializeComponent();
             // UniqeID is never filled in this constructor, so its column is hidden.
             UniqeIdColumn.Visible = false ;
-            using (var dc = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1,"") as Classes.AccountingDataContext.AccountingDataContextDataContext)
+            using (var dc = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1,"") as AccountingDataContext.AccountingDataContextDataContext)
             {
 
 

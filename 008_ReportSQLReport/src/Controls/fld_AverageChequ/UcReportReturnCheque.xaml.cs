@@ -8,7 +8,6 @@ using Report.fld_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
-using SharedDLL.DocumentEngine.Classes;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_FinancialRatio;

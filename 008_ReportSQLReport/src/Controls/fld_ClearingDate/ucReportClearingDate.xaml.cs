@@ -8,7 +8,6 @@ using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_Control.fld_ExceptionManager;
 using Report.fld_Report;
 using System;
 using System.Collections.Generic;

@@ -112,7 +112,7 @@ namespace Report.SQLReport.Controls.fld_Produce {
                         aa.Formula_ID = _formulID!=0? (int)_formulID :formul.FirstOrDefault().p.ID;
                         aa.Formula_Title = _formulID != 0 ? _FomulName : formul.FirstOrDefault().p.ProduceHeader_Title;
                         aa.Detail = _Detail_nagozir;
-                        aa.ProductID = item.FactorDetail_ProductID;
+                        aa.ProductID = item.FactorDetail_ProductID ?? 0;
                         Result.Add(aa);
 
 

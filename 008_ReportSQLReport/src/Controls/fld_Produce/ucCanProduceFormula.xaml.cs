@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using AccountingDataContext.fld_tbl_Config;
 using DevExpress.Xpf.Grid;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
@@ -17,7 +16,6 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using Microsoft.Windows.Controls;
 using System.Windows.Threading;
-using SharedDLL.fld_ControlClass.fld_InventoryClass;
 using SharedDLL.fld_ControlClass.fld_ListClass;
 
 namespace Report.SQLReport.Controls.fld_Produce

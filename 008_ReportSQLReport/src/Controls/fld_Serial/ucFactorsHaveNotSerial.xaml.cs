@@ -16,7 +16,6 @@ using SharedDLL;
 using SharedDLL.fld_Control;
 using SharedDLL.DatabaseContext;
 using System.Reflection;
-using SharedDLL.HubConnection;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace Report.SQLReport.Controls.fld_Serial

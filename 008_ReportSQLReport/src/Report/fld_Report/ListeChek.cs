@@ -1,7 +1,6 @@
 using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
-using SharedDLL.TblAtrafCheck;
 using System;
 using System.Collections.Generic;
 using System.Linq;

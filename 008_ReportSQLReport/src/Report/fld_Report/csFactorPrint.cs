@@ -6,7 +6,6 @@ using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using Stimulsoft.Report;
 using System.Data.Linq;
-using Stimulsoft.Base.Json.Parsing;
 using System.IO;
 
 namespace Report.fld_Report
@@ -259,6 +258,21 @@ namespace Report.fld_Report
 
 
 
+        }
+        /// <summary>
+        /// Header for documents that carry a document number (zero when none is given) and,
+        /// optionally, a request number but no pre-invoice number; the pre-invoice number stays zero.
+        /// </summary>
+        public csHeaderReport(string _Description, decimal? _FishID, string _HeaderReport, DateTime? _DateDoc, int UserID, decimal DocNumber = 0, string RequestNumber = null)
+            : this(_Description, _FishID, _HeaderReport, _DateDoc, UserID, DocNumber, RequestNumber, decimal.Zero)
+        {
+        }
+        /// <summary>
+        /// Header for list reports that show only the report title and the printing user.
+        /// </summary>
+        public csHeaderReport(string _HeaderReport, int UserID)
+            : this("", null, _HeaderReport, null, UserID, decimal.Zero)
+        {
         }
         /// <summary>
         /// Header for the asset and liability summary. The sums arrive as preformatted strings and

@@ -10,7 +10,6 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_ListClass;
 using SharedDLL.DocumentEngine;
 using System.Data.SqlClient;
-using SharedDLL.fld_ControlClass.fld_Function;
 using SharedDLL.fld_ControlClass.fld_Numerator;
 
 namespace Report.fld_Report
@@ -27,7 +26,7 @@ namespace Report.fld_Report
             decimal? Documentid = 0;
             try
             {
-                using (AccountingDataContextDataContext Papdb = SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+                using (AccountingDataContextDataContext Papdb = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
                     // Refer 99 reads the voucher straight from the database and is the only path
                     // that honours ISDirectPrint. Every other Refer value builds the voucher

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SharedDLL;
-using SharedDLL.fld_Product;
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_ProfitAndLoss;

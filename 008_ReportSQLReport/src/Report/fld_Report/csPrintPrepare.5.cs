@@ -1,4 +1,3 @@
-using FarsiLibrary.Win;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,24 +12,17 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
 using SharedDLL.fld_ControlClass.Product;
 using SharedDLL.fld_ControlClass.fld_Attribute;
-using SharedDLL.fld_ControlClass.fld_Notice;
-using SharedDLL.fld_ControlClass.fld_CashOut;
-using SharedDLL.fld_ControlClass.fld_Bank.Check;
-using SharedDLL.fld_ControlClass.fld_Person;
-using SharedDLL.fld_ControlClass.fld_Personnel;
 using SharedDLL.fld_ControlClass.fld_ListClass;
-using SharedDLL.fld_ControlClass.fld_Prices;
 using SharedDLL.fld_ControlClass.fld_Havale;
 using SharedDLL.fld_ControlClass.fld_RecivePay;
 using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.fld_ControlClass.fld_Costing;
-using SharedDLL.Model.Bazaryab;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.ChequAvrage;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.fld_ControlClass.classes;
+using csProductSerial = SharedDLL.fld_ControlClass.Product.csProductSerial;
 
 namespace Report.fld_Report
 {
@@ -595,7 +587,7 @@ namespace Report.fld_Report
                    Tozihat = item.FactorDetail_Description,
                    NameFerestandeh = SenderCustomer.NameMoshtari,
                    NameGirandeh = ReceiverCustomer.NameMoshtari,
-                   Tedad = item.FactorDetail_Count,
+                   Tedad = item.FactorDetail_Count ?? 0,
                    TedadBedehiBeTahvilGirandeh = item.CreditorCount,
                    TedadTalabAzTahvilDahandeh = item.DebtorCount,
                    VahedeKala = item.selectUnit.unitTitle

@@ -10,7 +10,6 @@ using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.fld_TarazClass;
 using SharedDLL.fld_ControlClass.Product;
-using SharedDLL.fld_ControlClass.Service;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Export;
 using System;
@@ -20,7 +19,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Bars;
-using SharedDLL.fld_ControlClass.fld_Person;
 
 
 namespace Report.fld_Report

@@ -14,7 +14,6 @@ using SharedDLL.fld_ControlClass.OperationRegister;
 using SharedDLL.fld_ControlClass.fld_Cheque;
 using SharedDLL.fld_ControlClass.fld_Packing;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.Control;
 using System;
 using System.Collections.Generic;
 

@@ -10,6 +10,7 @@ using System.Data.Linq;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
+using telegram;
 
 namespace Report.fld_Report
 {

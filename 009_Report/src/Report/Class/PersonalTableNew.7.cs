@@ -7,52 +7,32 @@ namespace Report.Class
     /// Storage, so LINQ to SQL writes the field directly and bypasses the setter. No Name is given,
     /// so each column name must equal its property name.
     /// </summary>
-    public class PersonalTableNew
+    public partial class PersonalTableNew
     {
 
         /// <summary>
         /// Nullable fields let a NULL column stay null instead of becoming zero or
         /// DateTime.MinValue.
         /// </summary>
-        private System.Nullable<System.DateTime> _FEE_DATESET;
 
-        private System.Nullable<double> _FEE_FAMOUNT;
 
-        private System.Nullable<System.DateTime> _FEE_FDATE;
 
-        private System.Nullable<System.TimeSpan> _SETSHIFT_IN1;
 
-        private System.Nullable<System.TimeSpan> _SETSHIFT_OUT1;
 
-        private System.Nullable<System.TimeSpan> _SETSHIFT_IN2;
 
-        private System.Nullable<System.TimeSpan> _SETSHIFT_OUT2;     
 
-        private System.Nullable<System.TimeSpan> _SumMission;
 
-        private System.Nullable<System.TimeSpan> _SumLeave;
 
-        private System.Nullable<System.TimeSpan> _SumWorkingTime;
 
-        private string _SumMissionString;
 
-        private string _SumLeaveString;
 
-        private string _SumWorkingTimeString;
 
-        private System.Nullable<double> _NumOfDayWork;
 
-        private System.Nullable<double> _DailyFee;
 
-        private System.Nullable<double> _MonthlyFee;
 
-        private System.Nullable<double> _MonthlyMazaya;
 
-        private System.Nullable<double> _MonthlyMashmol;
 
-        private System.Nullable<double> _MonthlyMashAndOther;
 
-        private System.Nullable<double> _SahmehBime;
 
 
 

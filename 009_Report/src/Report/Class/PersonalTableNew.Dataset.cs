@@ -13,105 +13,55 @@ namespace Report.Class {
 		/// NULL reads back as null rather than zero. None of the columns shown is marked
 		/// IsPrimaryKey.
 		/// </summary>
-		private System.Nullable<double> _BILL_ABSENCE;
 
-		private System.Nullable<double> _BILL_NOPAYMENT;
 
-		private System.Nullable<double> _BILL_DaylyYearsAmount;
 
-		private System.Nullable<double> _BILL_SICK;
 
-		private System.Nullable<double> _BILL_ENTITLEMENT;
 
-		private System.Nullable<double> _BILL_AAD;
 
-		private System.Nullable<double> _BILL_MISSION;
 
-		private System.Nullable<double> _BILL_SHIFTS;
 
-		private System.Nullable<double> _BILL_WANIGHT;
 
-		private System.Nullable<double> _BILL_OFRIDAY;
 
-		private System.Nullable<double> _BILL_NOVERTIME;
 
-		private System.Nullable<double> _BILL_NOMOUNTH;
 
-		private System.Nullable<System.DateTime> _BILL_MONTH;
 
-		private System.Nullable<System.DateTime> _BILL_REGDATE;
 
-		private System.Nullable<System.DateTime> _ENCOURAGEANDREBUKE_DATESET;
 
-		private System.Nullable<System.DateTime> _ENCOURAGEANDREBUKE_DATE;
 
-		private System.Nullable<bool> _ENCOURAGEANDREBUKE_TYPE;
 
-		private System.Nullable<double> _ENCOURAGEANDREBUKE_AMOUNT;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_BRWORKRS;
 
-		private System.Nullable<System.DateTime> _LEGALSTATUSPUBLIC_DATESET;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_ABSENTPERCENT;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_TRANSPORTATION;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_BON;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_MADVANCE;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_PERSUASIVE;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_EFFICIENCY;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_ASHIFT;
 
-		private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_ETNSHIFT;
 
-		private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_STNSHIFT;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_AGIFT;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_YEARS;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_AHPMOUNTH;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_MLOAN;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_ADRINSURANCE;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_CRAMOUNT;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_ALUNCH;
 
-		private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_TETHURSDAY;
 
-		private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_TBTHURSDAY;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_AFOOD;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_AHOUSING;
 
-		private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_NEWHOURS;
 
-		private System.Nullable<System.TimeSpan> _LEGALSTATUSPUBLIC_NSWHOURS;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_MFEE;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_MREWARD;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_MEABSENTEEISM;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_MEXTRA;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_APLEAVE;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_ATDEDUCTED;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_AMISSION;
 
-		private System.Nullable<double> _LEGALSTATUSPUBLIC_ANWORK;
 
 		/// <summary>
 		/// Storage names the private field, so LINQ to SQL writes loaded values straight into

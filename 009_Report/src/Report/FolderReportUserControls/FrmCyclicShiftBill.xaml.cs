@@ -3,7 +3,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DataBase;
-using FarsiLibrary.Win.Controls;
 using Microsoft.Win32;
 using MoreLinq;
 using Stimulsoft.Report;

@@ -1408,7 +1408,7 @@ namespace Report.FolderReportUserControls
                     // A slip with negative net pay is neither saved nor printed.
                     if (Valu_e(tbNetPayment.Text) < 0)
                     {
-                        GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.DearUserRotRegistered", "کاربر گرامی ثبت انجام نشد") + "\n " + Lang.ChangLanguage("PayRoll.TheNetAmountReceivedIsNegative", "مبلغ خالص دریافتی منفی می باشد") + " \n " + Lang.ChangLanguage("PayRoll.PleaseCheck", "لطفا بررسی کنید"), Lang.ChangLanguage("General.Alarm", "توجه"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.DearUserRotRegistered", "کاربر گرامی ثبت انجام نشد") + "\n " + Lang.ChangLanguage("PayRoll.TheNetAmountReceivedIsNegative", "مبلغ خالص دریافتی منفی می باشد") + " \n " + Lang.ChangLanguage("PayRoll.PleaseCheck", "لطفا بررسی کنید"), Lang.ChangLanguage("General.Alarm", "توجه"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         return;
                     }
                     // Any billState other than 0 makes this method delete the issued slip instead
@@ -1550,7 +1550,7 @@ namespace Report.FolderReportUserControls
                     }
                     else
                     {
-                        MessageBoxResult resultdel = GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.AreYouSureYouWantRemovePersonJack", "آیا از حذف فیش این شخص اطمینان کامل دارید") + "  \n " + Lang.ChangLanguage("PayRoll.IfRemovalIsIrrecoverable", "در صورت حذف غیر قابل بازیابی می باشد"), "توجه.", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
+                        MessageBoxResult resultdel = SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("PayRoll.AreYouSureYouWantRemovePersonJack", "آیا از حذف فیش این شخص اطمینان کامل دارید") + "  \n " + Lang.ChangLanguage("PayRoll.IfRemovalIsIrrecoverable", "در صورت حذف غیر قابل بازیابی می باشد"), "توجه.", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
 
                         if (resultdel == MessageBoxResult.Yes)
                         {

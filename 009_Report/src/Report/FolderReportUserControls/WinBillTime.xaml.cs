@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using SharedDLL.TranslateLanguage.Classes;
-using DataBase.ConstValues;
 using AccountingDataContext;
 using SharedDLL.AsanMessageBox;
 using System.IO;

@@ -108,12 +108,12 @@ namespace Report.FolderReportUserControls
                                                                             select w).FirstOrDefault();
 
                     //پیدا کردن دقیقه موجودی مرخصی تایید شده
-                    ClassFillMyFormSp.ClassSp ss = new ClassFillMyFormSp.ClassSp();
+                    ReportPayroll.Class.ClassFillMyFormSp.ClassSp ss = new ReportPayroll.Class.ClassFillMyFormSp.ClassSp();
                     // A null end date falls back to the current time, so the summary still has an
                     // upper bound.
-                    List<ClassParoll.LeaveSummary> leavesummary = ss.Getleavesummary(DatePickerStart.SelectedDateTime, DatePickerEnd.SelectedDateTime ?? DateTime.Now, false, false);
+                    List<ReportPayroll.Class.ClassParoll.LeaveSummary> leavesummary = ss.Getleavesummary(DatePickerStart.SelectedDateTime, DatePickerEnd.SelectedDateTime ?? DateTime.Now, false, false);
 
-                    ClassParoll.LeaveSummary LeavSumHours = leavesummary.Where(w => w.PersonalID == this.personalId).FirstOrDefault();
+                    ReportPayroll.Class.ClassParoll.LeaveSummary LeavSumHours = leavesummary.Where(w => w.PersonalID == this.personalId).FirstOrDefault();
                     // Everything below runs only when the employee has a private legal status
                     // record. Without one, leavo, the boxes and allampuntset are left as they
                     // were.
@@ -432,6 +432,59 @@ namespace Report.FolderReportUserControls
             return rValue;
         }
 
+        /// <summary>
+        /// Stores the leave settlement shown (type 3): the period from the two pickers, the
+        /// settled leave as hours (the hour box plus the minute box over 60), the hourly fee, the
+        /// amount and the description. The list of earlier leave settlements is reloaded and the
+        /// window closes.
+        /// </summary>
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (DatePickerStart.SelectedDateTime == null || DatePickerEnd.SelectedDateTime == null || DatePickerEnd.SelectedDateTime.Value.Date < DatePickerStart.SelectedDateTime.Value.Date)
+                {
+                    MessageBox.Show("تاریخ پایان را درست انتخاب کنید");
+                    return;
+                }
+                double hours;
+                double minutes;
+                double fee;
+                double amount;
+                double.TryParse((txtMashmolDay.Text ?? "").Replace(",", ""), out hours);
+                double.TryParse((txtMashmolmin.Text ?? "").Replace(",", ""), out minutes);
+                double.TryParse((txtdaylyFee.Text ?? "").Replace(",", ""), out fee);
+                double.TryParse((txtAllAmount.Text ?? "").Replace(",", ""), out amount);
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    PayRollClearCycle row = new PayRollClearCycle();
+                    row.PERSONALID = personalId;
+                    row.CLEARCYCLE_DATESTART = DatePickerStart.SelectedDateTime.Value.Date;
+                    row.CLEARCYCLE_DATEEND = DatePickerEnd.SelectedDateTime.Value.Date;
+                    row.CLEARCYCLE_DAYMASHMOL = hours < 0 ? hours - minutes / 60 : hours + minutes / 60;
+                    row.CLEARCYCLE_DAYLYFEE = fee;
+                    row.CLEARCYCLE_ALLAMOUNT = amount;
+                    row.CLEARCYCLE_DEFINATION = txtDefination.Text;
+                    row.CLEARCYCLE_TYPE = 3;
+                    row.CLEARCYCLE_Recycle = false;
+                    row.DATESET = DateTime.Now;
+                    row.USID = ClassDataBaseGartevel7.USID.ToString();
+                    db.PayRollClearCycles.InsertOnSubmit(row);
+                    db.SubmitChanges();
+                    clearcycle = (from w in db.PayRollClearCycles
+                                  where w.PERSONALID == personalId
+                                  && (w.CLEARCYCLE_Recycle == null || w.CLEARCYCLE_Recycle == false)
+                                  && w.CLEARCYCLE_TYPE == 3
+                                  select w).ToList();
+                    dtgClearcyclelist.ItemsSource = clearcycle;
+                }
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             this.Close();

@@ -13,7 +13,6 @@ using Report.Class;
 using DataBase;
 using Report;
 using System.Windows.Interop;
-using SharedDLL.FormMessageBox;
 using System.Windows.Threading;
 using MoreLinq;
 using Stimulsoft.Report;

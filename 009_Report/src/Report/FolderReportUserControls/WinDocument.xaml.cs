@@ -16,7 +16,6 @@ using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Windows.Interop;
 using DevExpress.Xpf.Grid;
-using Classes;
 using Stimulsoft.Report.Events;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;

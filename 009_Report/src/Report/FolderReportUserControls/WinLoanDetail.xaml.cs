@@ -16,7 +16,6 @@ using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Components;
 using System.IO;
 using DataBase;
-using DataBase.ClassDataSetTableAdaptersPayrollTableAdapters;
 using System.Data;
 using Report.Class;
 using System.Windows.Automation.Peers;

@@ -1,5 +1,4 @@
 using DataBase;
-using DataBase.ClassDataSetTableAdaptersPayrollTableAdapters;
 using Report.Class;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;

@@ -2,7 +2,6 @@ using AccountingDataContext;
 using DataBase;
 using MoreLinq;
 using Report.Class;
-using SharedDLL.Tables;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;

@@ -1,6 +1,5 @@
 using DataBase;
 using Report.Class;
-using SharedDLL.Settings;
 using SharedDLL.TranslateLanguage;
 using SharedDLL.TranslateLanguage.Classes;
 using Stimulsoft.Report;

@@ -74,7 +74,7 @@ namespace Report.FolderReportUserControls
                     if (perosninfo == null)
                     {
                         var datePrsonalwork = dcn.PayRollPersonals.Where(a => a.PERSONALID == personalid).Select(a => a.PERSONAL_WBDATE).FirstOrDefault();
-                        GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PercentVisitorEnteredIncorrect", "  تاریخ شروع گزارش  باید از تاریخ شروع به کار این شخص" + (datePrsonalwork.HasValue ? datePrsonalwork.Value.ToString("yyyy/MM/dd") : null) + " بزرگتر باشد  "), Lang.ChangLanguage("Message.Error", "هشدار"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PercentVisitorEnteredIncorrect", "  تاریخ شروع گزارش  باید از تاریخ شروع به کار این شخص" + (datePrsonalwork.HasValue ? datePrsonalwork.Value.ToString("yyyy/MM/dd") : null) + " بزرگتر باشد  "), Lang.ChangLanguage("Message.Error", "هشدار"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                         return;
                     }
                     // Manual entries are split by TypeOverTimeOrAbsent: 0 is overtime and 1 is

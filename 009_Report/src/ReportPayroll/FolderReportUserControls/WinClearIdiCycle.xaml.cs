@@ -257,6 +257,45 @@ namespace ReportPayroll.FolderReportUserControls
             return result;
         }
 
+        /// <summary>
+        /// Stores the eidi (year-end bonus) settlement shown (type 2): the period from the two
+        /// pickers, the amount calcEydiForPerson computed and the description. The list of
+        /// earlier eidi settlements is reloaded and the window closes.
+        /// </summary>
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (DatePickerStart.SelectedDateTime == null || DatePickerEnd.SelectedDateTime == null || DatePickerEnd.SelectedDateTime.Value.Date < DatePickerStart.SelectedDateTime.Value.Date)
+                {
+                    MessageBox.Show("تاریخ پایان را درست انتخاب کنید");
+                    return;
+                }
+                double amount;
+                double.TryParse((txtEIDI.Text ?? "").Replace(",", ""), out amount);
+                using (AccountingDataContextDataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+                {
+                    PayRollClearCycle row = new PayRollClearCycle();
+                    row.PERSONALID = personalid;
+                    row.CLEARCYCLE_DATESTART = DatePickerStart.SelectedDateTime.Value.Date;
+                    row.CLEARCYCLE_DATEEND = DatePickerEnd.SelectedDateTime.Value.Date;
+                    row.CLEARCYCLE_ALLAMOUNT = amount;
+                    row.CLEARCYCLE_DEFINATION = txtDefination.Text;
+                    row.CLEARCYCLE_TYPE = 2;
+                    row.CLEARCYCLE_Recycle = false;
+                    row.DATESET = DateTime.Now;
+                    row.USID = DataBase.ClassDataBaseAsan7.USID.ToString();
+                    db.PayRollClearCycles.InsertOnSubmit(row);
+                    db.SubmitChanges();
+                    dtgClearcyclelist.ItemsSource = db.PayRollClearCycles.Where(w => w.PERSONALID == personalid && (w.CLEARCYCLE_Recycle == null || w.CLEARCYCLE_Recycle == false) && w.CLEARCYCLE_TYPE == 2).ToList();
+                }
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             Close();

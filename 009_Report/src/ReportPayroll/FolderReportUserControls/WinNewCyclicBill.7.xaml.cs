@@ -14,7 +14,6 @@ using ReportPayroll.FolderReportUserControls;
 using Report.Class;
 using Report.FolderReportUserControls;
 using SharedDLL;
-using Stimulsoft.Controls.Wpf;
 using Cursors = System.Windows.Input.Cursors;
 using Stimulsoft.Report.Components;
 

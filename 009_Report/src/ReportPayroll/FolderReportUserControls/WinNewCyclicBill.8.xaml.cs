@@ -7,7 +7,6 @@ using System.Windows.Input;
 using AccountingDataContext;
 using AsanControls;
 using DataBase;
-using SharedDLL.Analysers;
 using SharedDLL.DocumentEngine;
 using System.Windows.Media;
 using DevExpress.Xpf.Printing;

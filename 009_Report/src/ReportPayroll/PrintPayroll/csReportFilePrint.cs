@@ -35,12 +35,12 @@ namespace ReportPayroll.PrintPayroll
                 using (SharedAttachmentDataBaseDataContext db = new GetContaxt().GetContaxta(6, "") as SharedAttachmentDataBaseDataContext)
                 {
                     // A null atf matches no rows, since SQL equality with NULL is never true.
-                    List<SharedDLL.ReportFile> ReportFile = (from p in db.ReportFiles
+                    List<AccountingDataContext.ReportFile> ReportFile = (from p in db.ReportFiles
                                                              where p.Report_Active == true && p.Report_Referid == atf
                                                              orderby p.Report_Pri
                                                              select p).ToList();
                     List<Button> listbtn = new List<Button>();
-                    foreach (SharedDLL.ReportFile item in ReportFile)
+                    foreach (AccountingDataContext.ReportFile item in ReportFile)
                     {
                         // With a target folder given, no buttons are built; the default per-user
                         // folder gets one button per report.

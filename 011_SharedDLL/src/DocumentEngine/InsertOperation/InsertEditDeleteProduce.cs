@@ -8,6 +8,7 @@ using SharedDLL.DocumentEngine.OperationLoad;
 using System.Data.Linq;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.fld_ControlClass.classes;
+using csTagEnum = SharedDLL.fld_ControlClass.classes.TagType;
 using SharedDLL.fld_ControlClass.fld_Store;
 using SharedDLL.fld_ControlClass;
 using System.Linq;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Windows;
 using SharedDLL.TranslateLanguage.Classes;
 

@@ -59,7 +59,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
         /// </summary>
         /// <param name="_coding">the primaryCode</param>
         /// <returns></returns>
-        public List<csCodingfloatRefer> GetListCodingfloatRefer(long? _coding)
+        public List<csCodingfloatRefer> GetListCodingfloatRefer(long? _coding = null)
         {
             // This stays empty if the stored procedure call fails. Callers test Count, so a failed
             // load hides the group instead of raising an error.

@@ -65,6 +65,62 @@ namespace SharedDLL.DocumentEngine.OperationLoad
             return _flag;
             }
         /// <summary>
+        /// موجودی کالا در انبار
+        /// The stock of a product in a store: the store row's count, or, when the line carries
+        /// dynamic attributes, the count of that attribute combination (each attribute value goes
+        /// into slot 1, 2 or 3 by its attribute's store order, as the invoice engine files them).
+        /// Returns true when the stock covers the line's quantity (an invoice line's count or a
+        /// production line's count; 0 when no line is given), false when it does not, when the
+        /// product has no stock row in that store, or on error.
+        /// </summary>
+        public bool GetProductFactorCountStore(int? _ProductID, int _StoreID, out decimal _Count, ClassFactorDetail _FactorDetail = null, csProduceDetail _ProduceDetail = null)
+            {
+            _Count = 0;
+            try
+                {
+                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+                    {
+                    StoreProduct store = dbCon.StoreProducts.Where(w => w.StoreProduct_ProductID == _ProductID && w.StoreProduct_StorageID == _StoreID).FirstOrDefault();
+                    if (store == null)
+                        return false;
+                    _Count = store.StoreProduct_Count ?? 0;
+
+                    var attributes = _FactorDetail != null ? _FactorDetail.lstAttributeDynamic : null;
+                    if (attributes != null && attributes.Count > 0)
+                        {
+                        int Av1 = 0, Av2 = 0, Av3 = 0;
+                        foreach (var itematt in attributes)
+                            {
+                            var order = dbCon.Attributes.Where(w => w.Attribute_ID == itematt.AttributeID).Select(w => w.Attribute_StoreProductAttributeOrder).FirstOrDefault();
+                            if (order == (int)DocumentDynamicAttribute.StoreProductAttributeOrder.AttributeValue1)
+                                Av1 = itematt.AttributeVauleID ?? 0;
+                            else if (order == (int)DocumentDynamicAttribute.StoreProductAttributeOrder.AttributeValue2)
+                                Av2 = itematt.AttributeVauleID ?? 0;
+                            else if (order == (int)DocumentDynamicAttribute.StoreProductAttributeOrder.AttributeValue3)
+                                Av3 = itematt.AttributeVauleID ?? 0;
+                            }
+                        if (Av1 != 0 || Av2 != 0 || Av3 != 0)
+                            _Count = dbCon.StoreProductAttributes.Where(w => w.StoreProductAttribute_StoreProductID == store.StoreProduct_ID
+                                && w.StoreProductAttribute_AV1 == Av1 && w.StoreProductAttribute_AV2 == Av2 && w.StoreProductAttribute_AV3 == Av3)
+                                .Select(w => w.StoreProductAttribute_Count).FirstOrDefault() ?? 0;
+                        }
+
+                    decimal requested = 0;
+                    if (_FactorDetail != null)
+                        requested = (decimal?)_FactorDetail.FactorDetail_Count ?? 0;
+                    else if (_ProduceDetail != null)
+                        requested = _ProduceDetail.ProduceDetail_Count;
+                    return _Count >= requested;
+                    }
+                }
+            catch (Exception ex)
+                {
+                ClassExceptions.exeption(ex);
+                }
+            return false;
+            }
+
+        /// <summary>
         /// Builds one row per warehouse, or per attribute variant within a warehouse, giving the
         /// stock count of the product. Storages marked as recycled are skipped; a null recycle flag
         /// counts as active. The caller owns dbCon, and this method never disposes it. If an

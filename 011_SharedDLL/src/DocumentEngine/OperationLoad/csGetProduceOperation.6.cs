@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Windows;
 using System.Windows.Forms;
 using SharedDLL.fld_ControlClass;

@@ -29,7 +29,7 @@ namespace SharedDLL.fld_ControlClass.Product
         public string DescriptionKala { get; set; }
         public string Product_ShortName { get; set; }
         public int Ratio { get; set; }
-        public decimal TedadeKala { get; set; }
+        public decimal? TedadeKala { get; set; }
         public string SerialFani { get; set; }
         /// <summary>
         /// Plain flags with no logic here; set and read by whoever fills the rows.

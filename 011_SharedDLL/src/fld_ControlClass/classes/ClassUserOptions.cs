@@ -13,6 +13,28 @@ namespace SharedDLL.fld_ControlClass.classes
     /// </summary>
     public class ClassUserOptions
     {
+        /// <summary>
+        /// Option codes named through this class. No value of these codes is written down
+        /// anywhere, so each enum declares its members in order of first use and takes the C#
+        /// default numbering.
+        /// </summary>
+        public enum csUserOptions
+        {
+            HiddenBasketPrice
+        }
+
+        public enum eOptionType
+        {
+            ProductHeader,
+            SameSeriesNumber
+        }
+
+        public enum Options
+        {
+            UpdateProductFormFactor,
+            AccessDeletedPreFactorsfordrafting
+        }
+
         public bool CheckOption_BooleanValue(int optionCode, AccountingDataContextDataContext db = null)
         {
             return Read(optionCode, db, s => s.SettingsGeneral_boolValue) ?? false;

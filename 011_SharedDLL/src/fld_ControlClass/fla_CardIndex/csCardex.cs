@@ -11,11 +11,11 @@ namespace SharedDLL.fld_ControlClass.fla_CardIndex
         public decimal? AccountingDocDetail_DebtorAmount { get; set; }
         public decimal? AccountingDocDetailID { get; set; }
         public decimal? AccountingDocID { get; set; }
-        public decimal Bedehkar { get; set; }
-        public decimal Bestankar { get; set; }
+        public decimal? Bedehkar { get; set; }
+        public decimal? Bestankar { get; set; }
         public List<SharedDLL.fld_ControlClass.fla_CardIndex.csCardex> Children { get; set; }
         public DateTime? ClearingDate { get; set; }
-        public decimal Count { get; set; }
+        public decimal? Count { get; set; }
         public decimal? Count2 { get; set; }
         public decimal? CurrencyPrice { get; set; }
         public decimal? CurrencyRate { get; set; }
@@ -52,8 +52,8 @@ namespace SharedDLL.fld_ControlClass.fla_CardIndex
         public long? row { get; set; }
         public int Row { get; set; }
         public bool selectrow1 { get; set; }
-        public decimal Total { get; set; }
-        public decimal TotalAmount { get; set; }
+        public decimal? Total { get; set; }
+        public decimal? TotalAmount { get; set; }
         public decimal? TotalCount { get; set; }
         public string TypeOperation { get; set; }
         public bool VisibleColumn { get; set; }

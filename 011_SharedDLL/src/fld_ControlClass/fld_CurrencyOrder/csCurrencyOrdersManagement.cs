@@ -40,7 +40,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                                     Product_Name = product.Product_Name,
                                     Product_StockPrice = product.Product_LastFeeBuyCurrency,
                                     ProductCount = currencydetail.CurrencyOrderDetail_Count,
-                                    ProductId = product.Product_ID.Value,
+                                    ProductId = product.Product_ID,
                                     CurrencyOrderDetail_ID = currencydetail.CurrencyOrderDetail_ID,
                                     ExchangeRate = importproductdetail.ImportProductDetails_ExchangeRate == null ? null : ((float?)Convert.ToSingle(importproductdetail.ImportProductDetails_ExchangeRate.Value)),
                                     GroupProduct = importproductdetail.ImportProductDetails_ProductGrops,

@@ -46,7 +46,7 @@ namespace SharedDLL.fld_ControlClass.onDemandClass
         /// Writes one EventLog row stamped with the current user and local time. Errors are
         /// reported, not thrown.
         /// </summary>
-        public void SaveLog(int EventID, int Number, decimal? FishID = null,
+        public void SaveLog(int EventID, int Number = 0, decimal? FishID = null,
                             int? Number2 = null, DateTime? StartDate = null, DateTime? EndDate = null, AccountingDataContextDataContext dbCon = null)
         {
             try

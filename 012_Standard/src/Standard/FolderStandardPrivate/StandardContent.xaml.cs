@@ -765,6 +765,142 @@ namespace Standard.FolderStandardPrivate
 
 
         /// <summary>
+        /// A number typed with digit grouping ("12,500") as a double; an empty or unreadable box
+        /// counts as 0.
+        /// </summary>
+        private static double ToDoubleOrZero(string text)
+        {
+            double value;
+            return double.TryParse((text ?? "").Replace(",", "").Replace("٬", "").Trim(), out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// Hours and minutes from two boxes as a time of day; empty boxes count as 0.
+        /// </summary>
+        private static TimeSpan ToTime(string hours, string minutes)
+        {
+            return new TimeSpan((int)ToDoubleOrZero(hours), (int)ToDoubleOrZero(minutes), 0);
+        }
+
+        /// <summary>
+        /// Saves the employee's own payroll settings, the same fields FirstLoad shows. The live row
+        /// of the employee is moved to the recycle bin and a new row holds the values, so the
+        /// history stays readable through LEGALSTATUSPRIVATE_RecycleID (the id of the row that
+        /// replaced it). The tax brackets of the employee are replaced by the rows on screen.
+        /// </summary>
+        private void Button_Click_2(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                {
+                    PayRollLegalStatusPrivate old = db.PayRollLegalStatusPrivates.Where(curr => curr.PERSONALID == personalid && (curr.LEGALSTATUSPRIVATE_Recycle == false || curr.LEGALSTATUSPRIVATE_Recycle == null)).FirstOrDefault();
+                    PayRollLegalStatusPrivate row = new PayRollLegalStatusPrivate();
+                    row.PERSONALID = personalid;
+                    row.USID = DataBase.ClassDataBaseAsan7.USID.ToString();
+                    row.LEGALSTATUSPRIVATE_DATESET = DateTime.Now;
+                    row.LEGALSTATUSPRIVATE_Recycle = false;
+                    row.LEGALSTATUSPRIVATE_BRWORKRS = ToDoubleOrZero(TxtBRWORKRS.Text);
+                    row.LEGALSTATUSPRIVATE_DaylyFee = ToDoubleOrZero(TxtDaylyFee.Text);
+                    row.LEGALSTATUSPRIVATE_FLAGREGOVERMODEL = rdoRegularOverZarib.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_NAOVERTIME = ToDoubleOrZero(TXTNAOVERTIME.Text);
+                    row.LEGALSTATUSPRIVATE_REGULAROVERHOURLYAMOUNT = ToDoubleOrZero(TXTNAOVERTIMEMablagh.Text);
+                    row.LEGALSTATUSPRIVATE_FLAGABSENTMODEL = rdoAbsentZarib.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_MEABSENTEEISM = ToDoubleOrZero(TxtMEABSENTEEISM.Text);
+                    row.LEGALSTATUSPRIVATE_ABSENTHOURLYAMOUNT = ToDoubleOrZero(TXTAbsentMablagh.Text);
+                    row.LEGALSTATUSPRIVATE_FLAGHOLYDAYMODEL = rdoholydayOverZarib.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_FAOVERTIME = ToDoubleOrZero(TxtFAOVERTIME.Text);
+                    row.LEGALSTATUSPRIVATE_HOLYDAYHOURLYAMOUNT = ToDoubleOrZero(TXTHOLYDAYMablagh.Text);
+                    row.LEGALSTATUSPRIVATE_FLAGNightMODEL = rdoNightOverZarib.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_ANWORK = ToDoubleOrZero(TxtANWORK.Text);
+                    row.LEGALSTATUSPRIVATE_ANWORKHOURLYAMOUNT = ToDoubleOrZero(TxtANWORKMAblagh.Text);
+                    row.LEGALSTATUSPRIVATE_AddTaxToReword = chkPayAddTaxToReword.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_AddInsuranceToReword = chkPayAddInsuranceToReword.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_DIFFRENCEABSENTOVER = chkOverAbsentDiffrence.IsChecked == true;
+                    // 1 before, 2 after, 3 both, as FirstLoad reads it back; nothing ticked stores null.
+                    if (chkBeforPer.IsChecked == true && chkafterPer.IsChecked == true)
+                        row.HOLYDAYHOURLYAMOUNT_MoaserCalc = 3;
+                    else if (chkafterPer.IsChecked == true)
+                        row.HOLYDAYHOURLYAMOUNT_MoaserCalc = 2;
+                    else if (chkBeforPer.IsChecked == true)
+                        row.HOLYDAYHOURLYAMOUNT_MoaserCalc = 1;
+                    row.LEGALSTATUSPRIVATE_ThursdayBool = chkThursday.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_DaylyYearsAmount = ToDoubleOrZero(TxtdaylyYearsAmount.Text);
+                    row.LEGALSTATUSPRIVATE_AMISSION = ToDoubleOrZero(TxtAMISSION.Text);
+                    row.LEGALSTATUSPRIVATE_APLEAVE = ToDoubleOrZero(TxtAPLEAVE.Text);
+                    row.LEGALSTATUSPRIVATE_MREWARD = ToDoubleOrZero(TxtMREWARD.Text);
+                    row.LEGALSTATUSPRIVATE_EFFICIENCY = ToDoubleOrZero(TxtJazb.Text);
+                    row.LEGALSTATUSPRIVATE_AgreementBetween = TxtAgreementBetween.Text;
+                    row.LEGALSTATUSPRIVATE_AHOUSING = ToDoubleOrZero(TxtAHOUSING.Text);
+                    row.LEGALSTATUSPRIVATE_Insurance = ToDoubleOrZero(TxtInsurance.Text);
+                    row.LEGALSTATUSPRIVATE_AFOOD = ToDoubleOrZero(TxtAFOOD.Text);
+                    row.LEGALSTATUSPRIVATE_ALUNCH = ToDoubleOrZero(TxtALUNCH.Text);
+                    row.LEGALSTATUSPRIVATE_CRAMOUNT = ToDoubleOrZero(TxtCRAMOUNT.Text);
+                    row.LEGALSTATUSPRIVATE_ADRINSURANCE = ToDoubleOrZero(TxtADRINSURANCE.Text);
+                    row.LEGALSTATUSPRIVATE_ABSENTPERCENT = ToDoubleOrZero(TxtMABSENCE.Text);
+                    row.LEGALSTATUSPRIVATE_YEARS = ToDoubleOrZero(TxtYEARS.Text);
+                    row.LEGALSTATUSPRIVATE_YearsTaxPercentMonthly = ToDoubleOrZero(TxtYEARSTaxPercent.Text);
+                    row.LEGALSTATUSPRIVATE_AGIFT = ToDoubleOrZero(TxtAGIFT.Text);
+                    row.LEGALSTATUSPRIVATE_STNSHIFT = TxtSTNSHIFT.Value.HasValue ? TxtSTNSHIFT.Value.Value.TimeOfDay : new TimeSpan(0, 0, 0);
+                    row.LEGALSTATUSPRIVATE_ETNSHIFT = TxtETNSHIFT.Value.HasValue ? TxtETNSHIFT.Value.Value.TimeOfDay : new TimeSpan(0, 0, 0);
+                    row.LEGALSTATUSPRIVATE_PERSUASIVE = ToDoubleOrZero(TxtPERSUASIVE.Text);
+                    row.LEGALSTATUSPRIVATE_MADVANCE = ToDoubleOrZero(TxtMADVANCE.Text);
+                    row.LEGALSTATUSPRIVATE_BON = ToDoubleOrZero(TxtBON.Text);
+                    row.LEGALSTATUSPRIVATE_TRANSPORTATION = ToDoubleOrZero(TxtTRANSPOTATION.Text);
+                    row.LEGALSTATUSPRIVATE_YEARS_DAY = ToDoubleOrZero(TxtYEARSNum.Text);
+                    row.LEGALSTATUSPRIVATE_FESTIVE_DAY = ToDoubleOrZero(TxtFestiveNum.Text);
+                    row.LEGALSTATUSPRIVATE_FAMILYFAVORATES = ToDoubleOrZero(TxtFamilyfavorates.Text);
+                    row.LEGALSTATUSPRIVATE_BimehBroWork = ToDoubleOrZero(TxtBimehBro.Text);
+                    row.LEGALSTATUSPRIVATE_BimehFixMonthlyAmount = rdomonthlyfixInsurance.IsChecked == true ? ToDoubleOrZero(TxtBimehBroMonthly.Text) : 0;
+                    row.LEGALSTATUSPRIVATE_ASHIFT = ToDoubleOrZero(TxtHageShift.Text);
+                    row.LEGALSTATUSPRIVATE_DLAW = ToDoubleOrZero(TxtDlaw.Text);
+                    row.LEGALSTATUSPRIVATE_AAD = ToDoubleOrZero(TxtAAD.Text);
+                    row.LEGALSTATUSPRIVATE_RefahAndAngize = ToDoubleOrZero(TXTRefahAndAngize.Text);
+                    row.LEGALSTATUSPRIVATE_OTHERS = ToDoubleOrZero(TxtSayer.Text);
+                    row.LEGALSTATUSPRIVATE_NobatKari = chkNobatKari.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_STATICWORKING = chkshift.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_Insurance23PercentDontCalc = chkHaghKarfarma.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_TBTHURSDAY = ToTime(txtmaskBefor.Text, txtbeformin.Text);
+                    row.LEGALSTATUSPRIVATE_TETHURSDAY = ToTime(txtOvertimeAfter.Text, txtOvertimemin.Text);
+                    row.LEGALSTATUSPRIVATE_AverageDaylyKarkard = ToTime(txtAverageHour.Text, txtAverageMinute.Text);
+                    row.LEGALSTATUSPRIVATE_ThursdayTime = ToTime(txtHourThursday.Text, txtMinThursday.Text);
+                    db.PayRollLegalStatusPrivates.InsertOnSubmit(row);
+
+                    // The brackets on screen replace the stored ones. The last bracket (in
+                    // stpTaxEnd) has no upper bound and is stored with a null TAXPRIVATE_TOAMOUNT.
+                    db.PayRollTaxPrivates.DeleteAllOnSubmit(db.PayRollTaxPrivates.Where(w => w.PERSONALID == personalid).ToList());
+                    foreach (UCTax uctax in stackpanelTax.Children.OfType<UCTax>().Concat(stpTaxEnd.Children.OfType<UCTax>()))
+                    {
+                        bool last = uctax.Txtamontto.IsReadOnly;
+                        db.PayRollTaxPrivates.InsertOnSubmit(new PayRollTaxPrivate
+                        {
+                            PERSONALID = personalid,
+                            TAXPRIVATE_FROMAMOUNT = ToDoubleOrZero(uctax.Txtamontfrom.Text),
+                            TAXPRIVATE_TOAMOUNT = last ? (double?)null : ToDoubleOrZero(uctax.Txtamontto.Text),
+                            TAXPRIVATE_PERSENT = ToDoubleOrZero(uctax.Txtpercent.Text),
+                            USERID = DataBase.ClassDataBaseAsan7.USID.ToString(),
+                            DETESET = DateTime.Now
+                        });
+                    }
+                    db.SubmitChanges();
+
+                    if (old != null)
+                    {
+                        old.LEGALSTATUSPRIVATE_Recycle = true;
+                        old.LEGALSTATUSPRIVATE_RecycleID = row.ID;
+                        old.LEGALSTATUSPRIVATE_RecycleUSID = DataBase.ClassDataBaseAsan7.USID;
+                        old.LEGALSTATUSPRIVATE_RecycleDateSet = DateTime.Now;
+                        db.SubmitChanges();
+                    }
+                }
+                csAsanMessageBox.Show(Lang.ChangLanguage("Message.SavedSuccessfully", "با موفقیت ذخیره شد"), "", MessageBoxButton.OK);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "رخ داده است Button_Click_2 در تابع StandardContent خطا در");
+            }
+        }
+        /// <summary>
         /// دریافت اطلاعات حساب های عمومی
         /// </summary>
         private void Button_Click_1(object sender, RoutedEventArgs e)

@@ -631,6 +631,71 @@ namespace Standard.FolderStandardUserControl
             CallAllSave();
         }
 
+        /// <summary>
+        /// "Save to the end of the year": the rows in view are saved, and then repeated as a cycle
+        /// over every later stored day of the employee. Day k after the first shown day takes the
+        /// shown row k modulo the number of shown rows, so a two-week page repeats every two weeks.
+        /// Each later day keeps its own date and takes the row's entry and exit times of day (an exit
+        /// earlier than the entry falls on the next day), its shift count and its shift type.
+        /// </summary>
+        private void CallAllSave()
+        {
+            try
+            {
+                if (lstshiftcycle == null || lstshiftcycle.Count == 0)
+                    return;
+                using (Gartevel_dbGartevel7 dbBasic = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    if (dbBasic.PayRollSetShiftCyclics.Where(w => w.PERSONALID == personalid && (w.RECYCLED == false || w.RECYCLED == null)).FirstOrDefault() == null)
+                    {
+                        // The employee has no own year yet: it is seeded from the rows in view first.
+                        PrivatefirstLoad();
+                    }
+                    else
+                    {
+                        saveListItem();
+                    }
+                }
+                List<ClassShiftCyclic> pattern = lstshiftcycle.Where(w => w.DateTimeIn.HasValue).OrderBy(w => w.DateTimeIn.Value).ToList();
+                if (pattern.Count == 0)
+                    return;
+                DateTime firstDate = pattern.First().DateTimeIn.Value.Date;
+                DateTime lastDate = pattern.Last().DateTimeIn.Value.Date;
+                using (Gartevel_dbGartevel7 dbBasic = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    List<PayRollSetShiftCyclic> later = dbBasic.PayRollSetShiftCyclics.Where(w => w.PERSONALID == personalid && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date > lastDate && (w.RECYCLED == false || w.RECYCLED == null)).ToList();
+                    foreach (PayRollSetShiftCyclic day in later)
+                    {
+                        DateTime date = day.SETSHIFTCICLIC_DATETIMEIN.Value.Date;
+                        ClassShiftCyclic source = pattern[(int)((date - firstDate).TotalDays) % pattern.Count];
+                        bool working = source.stDateTimeIn != "" && source.stDateTimeExit != "" && source.DateTimeIn.HasValue && source.DateTimeExit.HasValue;
+                        if (working)
+                        {
+                            DateTime timeIn = date + source.DateTimeIn.Value.TimeOfDay;
+                            DateTime timeOut = date + source.DateTimeExit.Value.TimeOfDay;
+                            if (timeOut < timeIn)
+                                timeOut = timeOut.AddDays(1);
+                            day.SETSHIFTCICLIC_DATETIMEIN = timeIn;
+                            day.SETSHIFTCICLIC_DATETIMEOUT = timeOut;
+                            day.SETSHIFTCICLIC_NubmerOfShift = 1;
+                            day.SETSHIFTCICLIC_NOBAT = source.NOBAT;
+                        }
+                        else
+                        {
+                            day.SETSHIFTCICLIC_NubmerOfShift = 0;
+                        }
+                        day.DATESET = DateTime.Now;
+                    }
+                    dbBasic.SubmitChanges();
+                }
+                fillList(gridPaging1.PageIndex, gridPaging1.PageSize);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
         private void btnFromToDate_Click(object sender, RoutedEventArgs e)
         {
             try

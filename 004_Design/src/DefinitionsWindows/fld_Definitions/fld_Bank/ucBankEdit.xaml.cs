@@ -15,6 +15,8 @@ using InputLanguage = System.Windows.Forms.InputLanguage;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
 {
+    // Coding is the table class; the name alone would be the Design.DefinitionsWindows.Coding namespace.
+    using Coding = AccountingDataContext.Coding;
     /// <summary>
     /// Interaction logic for ucBankEdit.xaml
     /// </summary>

@@ -1,5 +1,4 @@
 using SharedDLL.Classes;
-using SharedDLL.fld_ControlClass.fld_CommunicationService;
 using System;
 using DataBase;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataBase.ClassDataSet;
 using SharedDLL.Classes;
-using SharedDLL.fld_ControlClass.fld_CommunicationService;
 using System.Windows.Media;
 using DataBase.SaveToDatabase;
 using DataBase;

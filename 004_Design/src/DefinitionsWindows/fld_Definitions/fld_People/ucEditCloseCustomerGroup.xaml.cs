@@ -5,7 +5,6 @@ using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DataBase;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.DocumentEngine.Operation;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

@@ -1,13 +1,9 @@
 using AccountingDataContext;
-using Design.AddWindows;
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;
-using Design.ReportWindows.fld_Reports.fld_Papers;
 using SharedDLL;
-using SharedDLL.AccountingDataContext;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DataBase;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.DocumentEngine.Operation;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

@@ -8,19 +8,11 @@ using System.Windows.Controls.DataVisualization.Charting;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using System.Transactions;
-using Design.Habit;
 using Design.Classes;
-using Design.Class;
 using SharedDLL.fld_ControlClass;
-using Design.MessagingClasses;
 using System.Data.SqlClient;
-using SQLDataBase.Classes;
 using AccountingDataContext;
-using SharedDLL.Report;
 using DevExpress.Xpf.Core;
-using SharedDLL.Records;
-using Design.DefinitionsWindows.Custom_Types;
-using Design.DefinitionsWindows.Behind;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 {

@@ -13,7 +13,6 @@ using System.IO;
 
 using SharedDLL.GartevelMessageBox;
 
-using Design.DefinitionsWindows.fld_AddPerson;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 {

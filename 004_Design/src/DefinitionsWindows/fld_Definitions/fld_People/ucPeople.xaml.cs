@@ -2,17 +2,8 @@ using System.Data.Linq.SqlClient;
 using System.Windows;
 using System.Windows.Controls;
 using AccountingDataContext;
-using Design.PublicMessageClasses;
-using Design.fld_AutomaticMessageSender;
-using Design.MessageClasses;
-using Design.ViewModel;
 using Microsoft.Win32;
-using PublicClass;
-using SharedDLL.fld_Messaging;
-using SharedDLL.fld_SMS;
-using Telerik.Windows.Media.Imaging;
 using Telerik.Windows.Controls;
-using SharedDLL.Fld_Model;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 {

@@ -15,6 +15,8 @@ using SharedDLL.TranslateLanguage.Classes;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 {
+    // Coding is the table class; the name alone would be the Design.DefinitionsWindows.Coding namespace.
+    using Coding = AccountingDataContext.Coding;
     /// <summary>
     /// Interaction logic for WinAddCurrencyUnit.xaml
     /// </summary>

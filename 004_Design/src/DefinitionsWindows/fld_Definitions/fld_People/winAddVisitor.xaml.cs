@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Design.Classes;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.ClassRecord;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 {

@@ -7,7 +7,6 @@ using DataBase;
 using DataBase.Class;
 using DataBase.GetFromDatabase;
 using Design.Classes;
-using Design.DefinitionsWindows.fld_Company;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Operation;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
@@ -15,7 +14,6 @@ using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_Attribute;
 using SharedDLL.fld_ControlClass.fld_Product;
-using SharedDLL.fld_ControlClass.Gernal;
 using SharedDLL.fld_ControlClass.Product;
 using SharedDLL.TranslateLanguage.Classes;
 using System.Collections.Generic;
@@ -31,11 +29,6 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 	/// </summary>
 	public partial class Commodity : UserControl
 	{
-        /// <summary>
-        /// نشان میدهد با کس جدید ذخیره شده
-        /// </summary>
-        public int idSaveProduct { get; set; }
-
         #region Method
 
         /// <summary>

@@ -7,17 +7,10 @@ using DataBase.GetFromDatabase;
 using DataBase.SaveToDatabase;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass.fld_Attribute;
-using SharedDLL.fld_ControlClass.fld_Commodity;
-using SharedDLL.fld_PrintDrivers;
-using SharedDLL.fld_PrintDrivers.fld_Slip;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
 using System.Collections.Generic;
 using DataBase;
-using SharedDLL.fld_MessageHandler.fld_MessageSections;
-using SharedDLL.fld_MessageHandler.fld_MessageType;
-using SharedDLL.Reports;
-using Design.WindowsForCalls.fld_Warehouses;
 using SharedDLL.AsanMessageBox;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct

@@ -8,7 +8,6 @@ using Design.Classes;
 using Microsoft.Win32;
 using System.Data.Linq;
 using System.Windows.Controls;
-using DevExpress.Xpf.Grid.ExportToXlsx;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
@@ -17,8 +16,6 @@ using System.Windows.Input;
 using System.Data;
 using AccountingDataContext;
 using SharedDLL.fld_Control.fld_SearchControl;
-using SharedDLL.fld_VoiceSpeaking;
-using Design.MainWindows;
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 {
     /// <summary>

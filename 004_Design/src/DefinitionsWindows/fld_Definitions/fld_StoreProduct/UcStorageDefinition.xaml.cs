@@ -12,7 +12,6 @@ using System.Globalization;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_RoleManagment;
 using SharedDLL.TranslateLanguage.Classes;
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 {

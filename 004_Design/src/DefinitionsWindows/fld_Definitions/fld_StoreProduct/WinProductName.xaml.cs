@@ -8,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
 using System.Data.Linq.SqlClient;
-using Telerik.Windows.Controls.ChartView;
 using Telerik.Windows.Controls;
 using Microsoft.Win32;
 
@@ -29,15 +28,11 @@ using VerticalAlignment = System.Windows.VerticalAlignment;
 
 using AccountingDataContext;
 using SharedDLL;
-using SharedDLL.fld_DataAccessLayer;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.InsertOperation;
 using DataBase;
-using Gartevel.Classes.Barcode;
-using SharedDLL.DocumentEngine.PrintDoccument;
 using Stimulsoft.Report;
-using Design.AsyncOperations;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 {

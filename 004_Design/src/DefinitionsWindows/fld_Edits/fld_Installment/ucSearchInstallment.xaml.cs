@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using DataBase.GetFromDatabase;
-using SharedDLL.ClassExceptions;
 using SharedDLL.fld_ControlClass.fld_Installment;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Installment

@@ -225,6 +225,46 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Operation
             }
         }
 
+        // Saves the new date and bank of a collection (refer 23); the returns (26, 27) cannot be
+        // edited, only deleted, so for them nothing happens.
+        private void btnEdit_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (performance == null || performance.CheckPerformance_ReferID != 23)
+                    return;
+                if (dtpDate.SelectedDateTime == null || cmbBank.SelectedItem == null)
+                {
+                    csAsanMessageBox.Show(
+                        Lang.ChangLanguage("Message.PleaseCompleteInformation", "لطفا تاریخ و بانک را وارد کنید"),
+                        Lang.ChangLanguage("Message.Error", "خطا"),
+                        MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+                string MessagePerCheck;
+                var ok = new DataBase.SaveToDatabase.InsertEditChequeOperation().EditCheckPerformance(
+                    performance.CheckPerformance_ID, dtpDate.SelectedDateTime.Value,
+                    int.Parse((cmbBank.SelectedItem as ComboBoxItem).Tag.ToString()), out MessagePerCheck);
+                if (ok)
+                {
+                    csAsanMessageBox.Show(
+                        Lang.ChangLanguage("Message.EditSuccessfull", "ویرایش با موفقیت انجام شد"),
+                        Lang.ChangLanguage("Header.Message", "پیام"),
+                        MessageBoxButton.OK, MessageBoxImage.Information);
+                    StaticVariable.mainWindows.closeWin(this, true);
+                }
+                else
+                    csAsanMessageBox.Show(
+                        Lang.ChangLanguage("Message.ErrorInEdit", "خطا در ویرایش سند") + " " + MessagePerCheck,
+                        Lang.ChangLanguage("Message.Error", "خطا"),
+                        MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         // تابع انصراف و بازگشت به صفحه قبلی
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {

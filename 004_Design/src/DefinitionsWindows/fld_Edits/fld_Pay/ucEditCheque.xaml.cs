@@ -9,10 +9,8 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_Cheque;
-using SharedDLL.fld_ControlClass.fld_Pey;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine;
-using SharedDLL.fld_ControlClass.fld_Definition;
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {
     /// <summary>

@@ -1,12 +1,8 @@
 using AccountingDataContext;
 using AsanControls;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
-using Report.RepRas;
-using Report.Telerik.RepRas;
-using Report.VisitorServices;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DataAccessLayer;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control.fld_OnDemandControl;
@@ -20,12 +16,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using SharedDLL.fld_MessageBox;
-using DataBase.ClassSettings;
 using DataBase.GetFromDatabase;
 using System.Linq.Expressions;
 using Stimulsoft.Report;
-using StimulReport;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {

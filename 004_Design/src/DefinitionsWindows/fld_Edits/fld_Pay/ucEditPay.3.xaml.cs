@@ -7,7 +7,6 @@ using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_Control.fld_SearchControl;
-using SharedDLL.Topon;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

@@ -11,22 +11,15 @@ using SharedDLL;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine;
-using SharedDLL.DocumentEngine.DocumnetOperation;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using Design.Classes.ucShowCheckInPayRecive;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
 using Design.DefinitionsWindows.fld_Definitions.fld_People;
-using Design.DefinitionsWindows.fld_Definitions.fld_AasnadAmani;
-using Design.DefinitionsWindows.fld_Definitions.fld_AccountDocument;
 using Report.fld_Report;
 using Report.SQLReport.Controls.ShowOperation;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Windows.Media;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_Bank;
 using System.Management;
-using Design.DefinitionsWindows.fld_Edits.fld_Bank;
-using Design.RecriveAndPayCheque;
 using Design.Classes;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay

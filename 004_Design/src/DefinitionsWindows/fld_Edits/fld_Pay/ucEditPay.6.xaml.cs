@@ -17,9 +17,6 @@ using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.Report;
-using SharedDLL.SalesPayment;
-using SharedDLL.SalesPayment.Check;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay

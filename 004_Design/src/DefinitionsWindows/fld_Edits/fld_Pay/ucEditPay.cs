@@ -8,25 +8,18 @@ using FarsiLibrary.WPF;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.Custom_Dialog;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.DatabaseContext;
 using Design.DefinitionsWindows.fld_Edits.fld_Pay;
 using AsanControls;
 using SharedDLL.fld_ControlClass.fld_Bank;
-using SharedDLL.printClass;
 using System.Data;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.AccountCheck;
 using DataBase;
 using DataBase.GetFromDatabase;
-using CompanyName;
-using Design.Export;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.ReferedDocuments.fld_RecivePayment;
-using SharedDLL.ReferedDocuments.fld_Bank;
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {
     public partial class ucEditPay : UserControl

@@ -10,17 +10,13 @@ using Microsoft.Win32;
 using System.Windows.Threading;
 using Design.DefinitionsWindows.fld_Edits.fld_Pay;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
-using SharedDLL.DocumentEngine.OperationDelete;
 using SharedDLL.Model;
-using SharedDLL.DocumentEngine.OperationSave;
 using AsanControls;
 using FarsiLibrary.Utils;
 using SharedDLL.fld_Control.fld_SearchControl;
 using System.Threading;
 using DataBase.GetFromDatabase;
-using DataBase.ClassSettings;
 using AccountingDataContext;
-using SharingReport.Model;
 using SharedDLL.DocumentEngine;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
@@ -28,20 +24,12 @@ using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using System.Data.SqlClient;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.fld_ReceiveDataFromDataBase;
-using SharedDLL.ClassesBank;
-using SharedDLL.fld_Messages;
-using SharedDLL.Model.OldClasses;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.fld_PrintChequ;
 using DataBase;
 using System.Windows.Documents;
 using SharedDLL.fld_ControlClass.fld_Account;
-using SharedDLL.fld_ControlClass.fld_PettyCash;
-using DataBase.GetFromDatabase.classes;
-using DataBase.GetFromDatabase.classes.fld_AccountDocument;
 using SharedDLL.fld_ControlClass.fld_Customer;
-using Stimulsoft.Base.Json.Linq;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using AccountingDataContext;
-using SharedDLL.fld_Bank;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using Lang = SharedDLL.Lang;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
@@ -18,7 +17,6 @@ using SharedDLL;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using AsanControls;
-using SharedDLL.Settings.Perosnels;
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {
     using AsanMessageBox = SharedDLL.AsanMessageBox.csAsanMessageBox;

@@ -12,7 +12,6 @@ using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using AccountingDataContext;
 using DataBase;
-using DataBase.ClassSettings;
 using DataBase.GetFromDatabase;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
 

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using AccountingDataContext;
 using Design.Classes;
 using DevExpress.Xpf.Docking;
-using FarsiLibrary.WPF.Properties;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DatabaseContext;
@@ -18,7 +17,6 @@ using SharedDLL.fld_ControlClass.fld_Bank;
 using SharedDLL.fld_ControlClass.fld_Project;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
-using DataBase.Classes;
 using DataBase;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay

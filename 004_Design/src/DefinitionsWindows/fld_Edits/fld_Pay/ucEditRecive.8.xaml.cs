@@ -1,12 +1,8 @@
 using AccountingDataContext;
 using DataBase.GetFromDatabase;
-using Design.Windows.FolderAccount.FormDoucument;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.fld_ControlClass.fld_Bank;
-using SharedDLL.fld_inPut;
-using SharedDLL.fld_MessageBox;
-using SharedDLL.Language;
 using System;
 using System.Data;
 using System.Linq;
@@ -15,11 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using SharedDLL.fld_Control;
-using SharedDLL.WindowCommons;
-using AsanUtility;
-using AsanLogger;
 using SharedDLL.DocumentEngine;
-using Design.DefinitionsWindows.fld_Document;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {

@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Controls.Primitives;
 using System.Data;
 using AccountingDataContext;
-using SharedDLL.fld_Setting;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
@@ -15,23 +14,15 @@ using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.DocumentEngine;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
-using SharedDLL.fld_Setting.fld_ClassSetting;
 using System.Windows.Media.Animation;
 using System.Windows.Interop;
 using DataBase;
-using DataBase.ClassSettings;
 using DataBase.GetFromDatabase;
 using Design.Classes;
 using SharedDLL.fld_ControlClass.fld_Installment;
-using DataBase.ClassSave;
-using DataBase.ClassUpdate;
-using DataBase.ClassAccountDocument;
-using ClassSaveDelete;
 using SharedDLL.fld_ControlClass.fld_PrintChequ;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_BuyExchange;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_FinancialOperation.fld_DocumentType;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {
@@ -424,7 +415,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
         private bool isReturnOwnerChek = false;
         private DocumentStatus DocumentPay = DocumentStatus.Receive;
         private win_OtherCustomer winOtherCustomer = new win_OtherCustomer();
-        private List<GetFromDatabase.BankOperationStatus> lstBankOpStatus = new List<BankOperationStatus>();
+        private List<DataBase.GetFromDatabase.BankOperationStatus> lstBankOpStatus = new List<BankOperationStatus>();
         private decimal idCodeDefiniteDoc = 0;
         #region *** 4 - Event ***
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new csLanguageManage();

@@ -11,33 +11,21 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using Report.SQLReport.Classess;
 using Report.SQLReport;
 using SharedDLL.DocumentEngine;
-using Report.SQLReport.GetID;
-using Report.cliReport;
-using Telegram.Reports;
 using SharedDLL.DocumentEngine.OperationLoad;
 using System.Windows.Xps.Packaging;
 using System.Windows.Documents.Serialization;
 using System.Printing;
 using DevExpress.Xpf.Printing;
-using Design.Fld_Report;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using Report.SQLReport.Classess.ClassDevExpressReport;
 using Report;
-using Design.fld_Report;
 using Microsoft.AspNet.SignalR.Client.Hubs;
 using ReportHub = Report;
-using SignalRLibrary;
-using Design.DefinitionsWindows.Fld_Register.fld_EditRegister;
 using System.Reflection;
 using DataBase;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_Cerently;
 using SharedDLL.fld_ControlClass.fld_Store;
 using SharedDLL.fld_ControlClass.fld_Bank;
-using SharedDLL.fld_ControlClass.fld_Cash;
-using telegram.winUserMessages;
-using DataBase.ClassSettings;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 {

@@ -1,9 +1,7 @@
 using AsanControls;
-using SharedDLL.AsanConvertTools;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.fld_ControlClass.fld_Boxes;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

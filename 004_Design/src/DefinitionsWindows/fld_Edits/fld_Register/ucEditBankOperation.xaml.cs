@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using DataBase;
 using SharedDLL;
-using Report.Classes;
 using System.Windows.Media.Imaging;
 using AccountingDataContext;
 using AsanControls;

@@ -11,17 +11,14 @@ using SharedDLL.DocumentEngine.InsertOperation;
 using Design.Classes;
 using DataBase;
 using Report;
-using DataBase.DataBaseClass.FactorClasses;
 using AccountingDataContext;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using Design.Classes.Validation;
 using Design.DefinitionsWindows.fld_Edits.fld_SellBuy;
 using SharedDLL;
-using SharedDLL.fld_ReportControl;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {

@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using Design.ViewModel;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.TranslateLanguage.Classes;

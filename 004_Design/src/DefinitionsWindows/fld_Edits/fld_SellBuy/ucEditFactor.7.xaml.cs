@@ -5,11 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using AccountingDataContext;
-using Design.DefinitionsWindows.fld_records;
-using Design.fld_Manage;
-using Design.fld_Order.fld_Acceptable.fld_factor;
-using Design.fld_Records;
-using Design.fld_Views.View_Sell_Buy;
 using DataBase.GetFromDatabase;
 using System.Windows.Media.Animation;
 using System.Data.Linq;
@@ -17,15 +12,9 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using Newtonsoft.Json;
 using DataBase.Class;
 using System.Windows.Threading;
-using SharedDLL.welnotixBaseDataContext;
-using DataBase.Generalcs;
-using AccountingServices;
-using DataBase.ProductSerialTransaction;
 using System.Data.OleDb;
-using Distribution1.brdLayoutOrder;
 using System.Collections.Concurrent;
 using Control = System.Windows.Controls.Control;
-using Design.fld_Print;
 using ControlBase = SharedDLL.codeMarketingBaseDataContext.CustomerOrderDataContext;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy

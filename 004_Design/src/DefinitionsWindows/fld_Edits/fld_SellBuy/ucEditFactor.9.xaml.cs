@@ -5,19 +5,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using DataBase;
-using Design.Operation.fld_SaleBuy;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using Design.DefinitionsWindows.fld_Reports.fld_FactorReport;
-using Design.Launcher;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.SendMessage;
-using SharedDLL.WellenorClasses;
 using System.Windows.Media;
 using Report.SQLReport.Controls.ShowOperation;
-using DBTable;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {

@@ -7,14 +7,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Controls.Primitives;
-using StringHelper;
 using Microsoft.Win32;
 using System.Windows.Threading;
 using DevExpress.Xpf.LayoutControl;
 using AccountingDataContext;
 using AsanControls;
-using FarsiLibrary.Win.Enums;
-using Stimulsoft.Report.Components.Matrix;
 using Stimulsoft.Report.Components;
 using SharedDLL.DocumentEngine.InsertOperation;
 using DataBase.Class;
@@ -23,12 +20,9 @@ using Design.Classes;
 using System.Windows.Documents;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
-using telegram;
-using Design.Class;
 using DataBase;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.DocumentEngine.FactorTools;
 using SharedDLL.fld_ControlClass.fld_CustomerClub;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy

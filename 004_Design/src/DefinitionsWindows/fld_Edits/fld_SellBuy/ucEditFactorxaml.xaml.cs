@@ -5,7 +5,6 @@ using Design.DefinitionsWindows.fld_OperationRegister.fld_Packing;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;

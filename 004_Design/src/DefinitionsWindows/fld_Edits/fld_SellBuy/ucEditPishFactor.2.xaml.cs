@@ -1,4 +1,3 @@
-using SharedDLL.fld_ControlClass.fld_WindockingGeneral;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -150,7 +149,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     #endregion
 
                     #region EditOperation
-                    DateTime? lastEditOperation = new GetFromDatabase.GetFactorForLoad().GetLastEditOperation();
+                    DateTime? lastEditOperation = new DataBase.GetFromDatabase.GetFactorForLoad().GetLastEditOperation();
                     // A factor dated before the last edit-operation date is still loaded, but
                     // editing is switched off. This check is skipped when the screen is opened as
                     // a report.

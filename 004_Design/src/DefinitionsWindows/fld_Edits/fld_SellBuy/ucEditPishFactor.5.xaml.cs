@@ -1,7 +1,6 @@
 using AccountingDataContext;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using SharedDLL;
-using SharedDLL.fld_Commons;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass;

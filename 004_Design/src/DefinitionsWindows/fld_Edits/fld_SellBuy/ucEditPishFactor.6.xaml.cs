@@ -1,9 +1,7 @@
 using AccountingDataContext;
 using DataBase;
 using SharedDLL;
-using SharedDLL.fld_Control.fld_ComboSerch;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_ControlClass.fld_FormClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using System;
 using System.Collections.Generic;
@@ -18,7 +16,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
     /// <summary>
     /// Interaction logic for ucEditPishFactor.xaml
     /// </summary>
-    public partial class ucEditPishFactor : UserControl, IComponentConnector, IStyleConnector
+    public partial class ucEditPishFactor : UserControl
     {
         /// <summary>
         /// Fills the selected grid row from ProductSearch, or, when the product is already on the

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Controls;
 using AccountingDataContext;
 using DataBase;
-using SharedDLL.AuthenticationManage.Classes;
-using SharedDLL.ClassExceptions;
 using SharedDLL.DatabaseContext;
 using SharedDLL.TranslateLanguage.Classes;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Globalization;
-using SharedDLL.spMessageReceive;
-using ConvertAsan6;
 namespace Design.DefinitionsWindows.fld_MessageProject.Classes
 {
     /// <summary>

@@ -15,7 +15,6 @@ using Design.Classes;
 using SharedDLL;
 using SharedDLL.DocumentEngine.InsertOperation;
 using DataBase;
-using SharedDLL.DocumentEngine.SelectOperation;
 using Validation;
 using SharedDLL.TranslateLanguage.Classes;
 

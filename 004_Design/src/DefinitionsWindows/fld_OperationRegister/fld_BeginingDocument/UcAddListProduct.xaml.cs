@@ -19,8 +19,6 @@ using SharedDLL.fld_ControlClass.fld_Repository;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using DataBase.GetFromDatabase;
 using DataBase.SaveToDatabase;
-using DesignControls.Classes;
-using DataBase.Reports;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument

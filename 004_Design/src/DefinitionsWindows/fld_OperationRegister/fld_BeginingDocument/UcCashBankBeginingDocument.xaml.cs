@@ -7,8 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Linq.Expressions;
-using SharedDLL.FastReport;
-using SharedDLL.ActionRepository.ActionRepository;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass;

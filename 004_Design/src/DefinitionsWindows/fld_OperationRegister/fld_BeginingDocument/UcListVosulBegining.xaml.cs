@@ -5,17 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using AccountingDataContext;
-using GartevelWARE.Operation.Paging;
-using DataAccessLayer;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.fld_ControlClass.fld_Tile;
-using SharedDLL.Layouts;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.TranslateLanguage.Enums;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Gartevel;
 using Design.ConvertGartevel6ToGartevel7;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_Begining;

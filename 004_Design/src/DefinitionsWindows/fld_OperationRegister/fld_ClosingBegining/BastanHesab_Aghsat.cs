@@ -5,16 +5,12 @@ using DataBase.GetFromDatabase;
 using AccountingDataContext;
 using System.Windows.Input;
 using System.Windows;
-using Design.Windows.Input;
 using SharedDLL.fld_ControlClass.fld_Product;
 using DataBase.SaveToDatabase;
 using System.Windows.Controls;
-using SharedDLL.fld_ControlClass.fld_SaveControl;
 using Report.fld_Report;
 using SharedDLL.fld_ControlClass.fld_Installment;
 using SharedDLL.fld_ControlClass.fld_ListClass;
-using TaskBar.fld_Instalment.fld_ClearningInstalment;
-using Report.fld_Report.RFile2Report;
 using SharedDLL.DocumentEngine;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining

@@ -1,4 +1,3 @@
-using Accounting.Classes;
 using AccountingDataContext;
 using DataBase;
 using DataBase.GetFromDatabase;
@@ -6,7 +5,6 @@ using SharedDLL;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using StandardPayroll.Classes;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,22 +6,12 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using ReportPayroll.Class;
 using SharedDLL;
-using SharedDLL.TaxServices;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.TreeView;
 using Telerik.Windows.Controls.GridView;
-using Telerik.Windows.Data;
-using Telerik.Windows.Controls.Navigation;
-using Asan_Records;
-using Asan_Records.Class;
-using Asan_Records.Class.MessageHanle;
-using Telerik.Windows.Controls.Ribbon;
 using AccountingDataContext;
-using DataBase.ClassDataBaseAsan7;
 using System.Data.Linq;
 using System.Data.Linq.SqlClient;
 using System.ComponentModel;
-using SharedDLL.SettingPayroll;
 using DataBase;
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 {

@@ -1,7 +1,4 @@
 using AccountingDataContext;
-using Design.DefinitionsWindows.fld_AccountsRelated;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_AddingDocumentsReview;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_GeneralOperations;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
@@ -77,7 +74,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         /// counter. For example, a counter at 1 gives Row 1 and leaves the counter at 2. A zero or
         /// null balance leaves both amounts at 0.
         /// </summary>
-        private AccontCoding GetCashRow(ref int rowCash, long? cashCoding, string cashName, int cashID, CurrencyUnit currency, Coding cod)
+        private AccontCoding GetCashRow(ref int rowCash, long? cashCoding, string cashName, int cashID, CurrencyUnit currency, AccountingDataContext.Coding cod)
         {
             // Rows built here are marked IsCashOrBank false, the same flag the grid lookups in
             // lblLastDebit_MouseDown match on.
@@ -101,7 +98,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         /// Bank counterpart of GetCashRow. It shares the same numbering counter, so cash and bank
         /// rows can follow one sequence.
         /// </summary>
-        private AccontCoding GetBankRow(ref int rowCash, long? bankCoding, string bankName, int bankID, CurrencyUnit currency, Coding cod)
+        private AccontCoding GetBankRow(ref int rowCash, long? bankCoding, string bankName, int bankID, CurrencyUnit currency, AccountingDataContext.Coding cod)
         {
             return new AccontCoding
             {

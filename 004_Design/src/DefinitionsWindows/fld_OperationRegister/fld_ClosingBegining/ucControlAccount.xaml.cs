@@ -22,7 +22,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
     using SharedDLL.AsanMessageBox;
     using SharedDLL.DocumentEngine;
     using SharedDLL.fld_ControlClass.fld_AccountDocument;
-    using SharedDLL.PersonalDetailControl;
 
 
     /// <summary>

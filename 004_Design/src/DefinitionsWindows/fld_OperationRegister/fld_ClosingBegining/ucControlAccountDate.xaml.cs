@@ -17,7 +17,6 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using Design.DefinitionsWindows.fld_Login;
 using SharedDLL.fld_ControlClass.fld_Bank;
 using SharedDLL.DocumentEngine;
-using SharedDLL.Repository;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 
 

@@ -1,10 +1,7 @@
-using Design.Classes.AccessHelper;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.fld_CurrencyOrder;
-using SharedDLL.Files;
 using SharedDLL.GetFromSharedDLL;
-using SharedDLL.ReportClasses;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

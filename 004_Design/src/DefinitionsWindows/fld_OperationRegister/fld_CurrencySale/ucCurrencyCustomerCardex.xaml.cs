@@ -1,11 +1,8 @@
 using Report.fld_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;
-using SharedDLL.CreateTab;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
-using SharedDLL.fld_Users;
-using SharedDLL.Reports.Print;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using AccountingDataContext;
 using DataBase;
 using DataBase.GetFromDatabase;
 using SharedDLL;
-using SharedDLL.fld_ControlClass.csProduct;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using Design.Classes;
@@ -14,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using SharedDLL.fld_ControlClass.fld_CurrencyOrder;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.MoneyTransfer;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.DocumentEngine.InsertOperation;
 

@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using AccountingDataContext;
 using DataBase;
 using SharedDLL.DocumentEngine.fld_GiftCard;
-using SharedDLL.fld_Class;
 using SharedDLL.TranslateLanguage.Classes;
 using InputLanguage = System.Windows.Forms.InputLanguage;
 

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Documents;
 using AccountingDataContext;
-using GartevelExceptionDB;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass.classes;
 using Report.fld_Report;

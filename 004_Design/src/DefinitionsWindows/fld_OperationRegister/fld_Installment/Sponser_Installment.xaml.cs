@@ -5,7 +5,6 @@ using SharedDLL.GartevelMessageBox;
 using SharedDLL.TranslateLanguage.Classes;
 
 using DataBase.GetFromDatabase;
-using DataBase.AccessToDatabase;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
 {

@@ -5,7 +5,6 @@ using SharedDLL;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass.fld_Installment;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.TranslationData.ManageWords;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -5,7 +5,6 @@ using DataBase.GetFromDatabase;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.fld_ControlClass.fld_Output;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using AccountingDataContext;
-using DataBase.Database_Conditions;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using System;

@@ -4,12 +4,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument;
 using Design.Classes;
-using Design.Views;
 using SharedDLL;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.TranslateLanguage.Classes;
-using db = SharedDLL.ClassDataBase;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
 {

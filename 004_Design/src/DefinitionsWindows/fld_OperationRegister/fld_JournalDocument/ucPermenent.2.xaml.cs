@@ -4,7 +4,6 @@ using FarsiLibrary.Utils;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.DatabaseContext;
-using SharedDLL.fld_ControlClass.fld_IspInfo;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

@@ -2,8 +2,6 @@ using AccountingDataContext;
 using DataBase;
 using DataBase.Class;
 using Design.Classes;
-using Design.DefinitionsWindows.fld_OperationRegister.fld_AccountingDocument;
-using Design.fld_GeneralReports;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_Control;
@@ -34,7 +32,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
         List<Customer> lstCustomer = new List<Customer>();
         List<Visitor> LstVisitor = new List<Visitor>();
         List<AccountingDocDetail> LstAccountingDetail = new List<AccountingDocDetail>();
-        List<Coding> LstCoding = new List<Coding>();
+        List<AccountingDataContext.Coding> LstCoding = new List<AccountingDataContext.Coding>();
         List<Cash> LstCashs = new List<Cash>();
         List<AccountingDocument> LstAccounting = new List<AccountingDocument>();
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();

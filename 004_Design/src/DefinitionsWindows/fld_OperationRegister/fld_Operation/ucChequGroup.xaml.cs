@@ -1,4 +1,3 @@
-using SharedDLL.DocumentEngine.OperationLoad.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

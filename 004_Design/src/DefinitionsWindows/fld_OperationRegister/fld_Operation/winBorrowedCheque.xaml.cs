@@ -21,7 +21,6 @@ using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.DatabaseContext;
 using System.Windows.Media;
 using System.Windows.Input;
-using SharedDLL.fld_ControlClass.fld_General;
 using System.ComponentModel;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass.fld_Bank;

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using AccountingDataContext;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.CircularIntegerCounter;
 using SharedDLL.fld_ControlClass.fld_Bank;
 using SharedDLL.TranslateLanguage.Classes;
 

@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.FindPanel;
 using DevExpress.Xpf.Grid.LookUp;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using DataBase.GetFromDatabase;
 using Design.Classes;
-using Design.MessageWindows;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,6 @@ using System.Windows.Media;
 using System.Windows.Interop;
 using SharedDLL.TranslateLanguage.Classes;
 using unvell.ReoGrid;
-using unvell.ReoGrid.Data;
 using System.Data;
 using Stimulsoft.Report;
 using SharedDLL.fld_ControlClass.fld_Bank;
@@ -28,7 +26,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
         #region Desclare
         List<csPassed> lstAllPassed = new List<csPassed>();
         List<csPassed> lstSelect = new List<csPassed>();
-        GetFromDatabase.GetBankOperationLoad LoadOperation = new GetFromDatabase.GetBankOperationLoad();
+        DataBase.GetFromDatabase.GetBankOperationLoad LoadOperation = new DataBase.GetFromDatabase.GetBankOperationLoad();
         int BankID;
         DateTime DatePassed;
         int CurrencyID = 1;

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using SharedDLL.fld_ModuleConnection.fld_ModuleConnection;
 using SharedDLL.TranslateLanguage.Classes;
 using static SharedDLL.fld_ModuleConnection.fld_ModuleConnection.clsTransferData;
 

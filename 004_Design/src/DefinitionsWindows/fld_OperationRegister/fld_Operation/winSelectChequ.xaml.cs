@@ -1,13 +1,11 @@
 using AccountingDataContext;
 using DataBase;
-using DataBase.SearchClass;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using AccountingDataContext.PayrollTableAdapters;
 using SharedDLL.DocumentEngine.OperationLoad;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation

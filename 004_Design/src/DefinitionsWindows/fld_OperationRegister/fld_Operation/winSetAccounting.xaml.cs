@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using AccountingDataContext;
-using AccountingDataContext.PayrollTableAdapters;
 using DataBase.SaveToDatabase;
 using SharedDLL.TranslateLanguage.Classes;
 

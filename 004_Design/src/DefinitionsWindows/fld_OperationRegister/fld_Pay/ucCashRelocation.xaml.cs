@@ -54,7 +54,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 cmbFinalCash.ItemsSource = final;
                 cmbFirstCash.ItemsSource = first;
 
-                var doc = new GetFromDatabase.GetFactorForLoad().GetAccountingDocumentMax();
+                var doc = new DataBase.GetFromDatabase.GetFactorForLoad().GetAccountingDocumentMax();
                 // "#.##" drops the fraction when it is zero, so 1234 shows as "1234". A value of 0
                 // shows as an empty box.
                 txtNumber.Text = doc.ToString("#.##");

@@ -1,25 +1,14 @@
 using AccountingDataContext;
 using Design.Classes;
-using Design.DesignClass;
-using Design.fld_print;
-using Design.Print_Layouts;
 using DevExpress.Xpf.Grid;
 using FarsiLibrary.Utils;
-using SettingPayroll.Class.Class;
 using SharedDLL;
-using SharedDLL.AccountingGeneral;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.ClassExceptions;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.DocumentEngine.LoadOperation;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.Encoding;
-using SharedDLL.fld_Control.fld_DataBaseSetting;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_manageerrorinsert;
-using SharedDLL.time;
 using SharedDLL.TranslateLanguage.Classes;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Dictionary;
@@ -33,15 +22,7 @@ using System.Windows.Media;
 using System.Data.Linq;
 using System.Windows.Markup;
 using System.Windows.Baml2006;
-using ConvertGartevel;
-using Asanweb.BellCenter;
-using DefinitionsClass;
-using Stimulsoft.Report.Saver;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.DocumentEngine.DeleteOperation;
-using SharedDLL.DocumentEngine.UpdateOperation;
-using Asanweb.BellCenter.WebService;
-using Design.DefinitionsWindows.fld_Operations;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 {
@@ -77,7 +58,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
                     }
 
-                    Coding dr1 = (from w in LstCoding
+                    AccountingDataContext.Coding dr1 = (from w in LstCoding
                                   where w.Coding_Recycle != true && w.Coding_Coding == CodingCash
                                   select w).FirstOrDefault();
 

@@ -1,10 +1,8 @@
-using Design.DefinitionsWindows.fld_OperationRegister.fld_Recive;
 using FarsiLibrary.WPF.Controls;
 using Report;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_Bank;
-using SharedDLL.GlobalTools.GartevelComboBox;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,14 +9,11 @@ using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.DocumentEngine;
-using SharedDLL.DocumentEngine.fld_OperationRegister;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_FoldersFile;
-using SharedDLL.fld_SaveFromDotNetReport;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +26,6 @@ using AccountingDataContext;
 using FarsiLibrary.WPF.Controls;
 using AccountingDataContext;
 using Microsoft.AspNet.SignalR.Client;
-using telegram;
 using ReportPayroll;
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 {

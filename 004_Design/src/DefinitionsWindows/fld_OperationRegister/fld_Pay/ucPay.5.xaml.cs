@@ -11,10 +11,8 @@ using SharedDLL.fld_ControlClass;
 using AccountingDataContext;
 using DevExpress.Xpf.Core;
 using SharedDLL.GartevelMessageBox;
-using ConvertToFarsi;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
-using SharedDLL.fld_ControlClass.fld_Generator;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 {

@@ -12,7 +12,6 @@ using System.Windows.Markup;
 using Microsoft.Win32;
 using System.Windows.Controls.Primitives;
 using Microsoft.Windows.Controls;
-using AsanClient;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using SharedDLL.DocumentEngine;
 using AccountingDataContext;
 using System.Windows.Controls;
-using User;
 using System.Windows;
 using System.Windows.Documents;
 using System.Data.SqlClient;
@@ -12,17 +11,13 @@ using Microsoft.Win32;
 using System.Data;
 using System.Windows.Media.Animation;
 using System.Linq;
-using Design.ReportForWindow.fld_AccountingFinal;
-using SharedDLL.fld_ControlClass.fld_Test;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using DevExpress.Xpf.Grid;
 using DataBase;
 using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Messages;
 using SharedDLL.fld_ControlClass.fld_PrintChequ;
-using AccountingDataContext.Dal;
 using SharedDLL.fld_ControlClass.OperationRegister.FactorClass;
 using SharedDLL.fld_ControlClass.fld_Bank;
 
@@ -46,7 +41,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
         ContextMenu m = new ContextMenu();
 
-        List<Coding> LstCoding = new List<Coding>();
+        List<AccountingDataContext.Coding> LstCoding = new List<AccountingDataContext.Coding>();
         DataBase.Class.ClassUserOptions UserOprionDb = new DataBase.Class.ClassUserOptions();
 
         List<csListCheckDocument> lstRasCheck = new List<csListCheckDocument>();

@@ -1,9 +1,6 @@
-using Accounting.ModHistory;
 using AccountingDataContext;
 using Design.Classes;
-using Design.DefinitionsWindows.FormsExchange;
 using Design.DefinitionsWindows.fld_Definitions.fld_Bank;
-using Design.DefinitionsWindows.fld_Definitions.fld_Settings;
 using DevExpress.Xpf.Grid;
 using SharedDLL;
 using SharedDLL.DocumentEngine;

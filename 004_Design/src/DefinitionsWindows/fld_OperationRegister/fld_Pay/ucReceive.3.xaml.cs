@@ -2,7 +2,6 @@ using AsanControls;
 using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
 using Design.Classes;
 using Design.DefinitionsWindows.fld_Definitions;
-using DevExpress.Export;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
 using Distribution1;
@@ -25,15 +24,12 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Xml.Linq;
 
-using DevExpress.Xpf.Printing.Native;
 
 using SharedDLL;
-using Distribution1.DistributionClasses;
 using static SharedDLL.csSharedClasses;
 using SharedDLL.fld_ControlClass.fld_PrintChequ;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
-using Design.LanguageLong;
 
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.DocumentEngine;

@@ -10,7 +10,6 @@ using DataGrid = System.Windows.Controls.DataGrid;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Interop;
-using Telerik.Windows.Controls.TreeListView;
 using System.Windows.Media.Effects;
 using Design.DefinitionsWindows.fld_OperationRegister;
 using Microsoft.AspNet.SignalR.Client;

@@ -5,13 +5,11 @@ using System.Windows.Controls;
 using AccountingDataContext;
 using Microsoft.AspNet.SignalR.Client.Hubs;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.ClassMethod;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_ControlClass.OperationRegister.FactorClass;
 using System.Data.Linq.SqlClient;
 using SharedDLL.Classes;
 using System.Data.SqlClient;
-using SharedDLL.fld_ControlClass.fld_CommandControl;
 
 #endregion
 

@@ -21,7 +21,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
     using DataBase;
     using SharedDLL.fld_ControlClass.OperationRegister.FactorClass;
     using SharedDLL.fld_ControlClass.fld_Installment;
-    using InstallMent;
     using SharedDLL.fld_ControlClass.classes;
     using DataBase.Class;
 

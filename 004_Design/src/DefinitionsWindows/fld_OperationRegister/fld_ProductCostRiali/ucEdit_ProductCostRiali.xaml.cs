@@ -28,7 +28,6 @@ using static SharedDLL.AsanMessageBox.csAsanMessageBox;
 using System.Data.SqlClient;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
-using Xceed.Wpf.Toolkit;
 using System.Windows.Controls.Primitives;
 using FarsiLibrary.WPF.Controls;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;

@@ -12,12 +12,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
     using SharedDLL.fld_ControlClass;
     using SharedDLL.fld_ControlClass.classes;
     using SharedDLL.fld_ControlClass.fld_JournalClass;
-    using SharedDLL.fld_ControlClass.fld_Person;
     using SharedDLL.fld_ControlClass.fld_Product;
     using SharedDLL.fld_ControlClass.fld_Repository;
-    using SharedDLL.Table.fld_JournalTable;
     using SharedDLL;
-    using SharedDLL.fld_ControlClass.fld_ReferJournalTypes;
     using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
     using SharedDLL.TranslateLanguage.Classes;
     using DataBase;

@@ -8,10 +8,10 @@ using Microsoft.Win32;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using Design.Classes;
 using SharedDLL;
-using DevExpress.Xpf.Editors.Validation.Native;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Register
 {
+    using Coding = AccountingDataContext.Coding;
     /// <summary>
     /// Interaction logic for ucSearchAccountName.xaml
     /// </summary>
@@ -19,10 +19,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Register
     {
         #region properties
 
-        private List<Coding> lstCoding = new List<Coding>();
+        private List<AccountingDataContext.Coding> lstCoding = new List<AccountingDataContext.Coding>();
         private RepositoryService reposit = new RepositoryService();
 
-        public Coding SelectCoding { get; set; }
+        public AccountingDataContext.Coding SelectCoding { get; set; }
 
         #endregion
 

@@ -1,6 +1,4 @@
-using AsanUtility;
 
-using SharedDLL.DocumentEngine.OperationLoad.ControlClass.fld_Register.fld_RegisterAccountingDev;
 
 using System;
 using System.Windows;

@@ -12,10 +12,7 @@ using System.Globalization;
 using SharedDLL.fld_ControlClass.fld_Packing;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.fld_Personel;
 using System.Windows.Forms;
-using SharedDLL.fld_Control.fld_EasyCoding;
-using ChequeClass;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 {

@@ -95,7 +95,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         public HubConnection DashBoardConnection = null;
         double taxPercent = 0;
         double duesPercent = 0;
-        fld_Dashboard.WinDashboard windashBoard = null;
+        Design.fld_Dashboard.WinDashboard windashBoard = null;
         public IHubProxy hubProxy;
         int visitorlast = 0;
         MainWindowsDev Mainwondow = null;
@@ -241,7 +241,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// <param name="_hubProxy"></param>
         /// <param name="_Connection"></param>
         /// <param name="_winDashboard"></param>
-        public Factor(int _Refer, bool _isDashBoard, IHubProxy _hubProxy, HubConnection _Connection, fld_Dashboard.WinDashboard _winDashboard, MainWindowsDev _mianwindow)
+        public Factor(int _Refer, bool _isDashBoard, IHubProxy _hubProxy, HubConnection _Connection, Design.fld_Dashboard.WinDashboard _winDashboard, MainWindowsDev _mianwindow)
         {
             try
             {

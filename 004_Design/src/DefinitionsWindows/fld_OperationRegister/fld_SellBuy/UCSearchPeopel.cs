@@ -26,7 +26,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// </summary>
         public Customer CustomerCode = new Customer();
         public List<Customer> lstCus = new List<Customer>();
-        List<Coding> lstCoding = new List<Coding>();
+        List<AccountingDataContext.Coding> lstCoding = new List<AccountingDataContext.Coding>();
         List<System.Windows.Controls.TreeViewItem> lstParent = new List<System.Windows.Controls.TreeViewItem>();
 
         public UCSearchPeopel()

@@ -1,7 +1,6 @@
 using AccountingDataContext;
 using Report.SQLReport.Classess;
 using SharedDLL;
-using SharedDLL.ClassExceptions;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_Product;
 using SharedDLL.TranslateLanguage.Classes;

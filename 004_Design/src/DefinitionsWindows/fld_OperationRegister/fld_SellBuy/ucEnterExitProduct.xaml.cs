@@ -16,7 +16,6 @@ using System.Data.Linq;
 using Design.Classes;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
-using Design.ReportDefinition;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
@@ -24,7 +23,6 @@ using SharedDLL.DocumentEngine.OperationLoad;
 using System.Windows.Controls.DataVisualization.Charting;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using System.Windows.Threading;
-using Design.DefinitionsWindows.fld_Definitions.fld_Store.fld_MasterDocument;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 {

@@ -7,7 +7,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
-using LabelImport;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.DocumentEngine.InsertOperation;
@@ -18,9 +17,7 @@ using DevExpress.Xpf.Printing;
 using Microsoft.Win32;
 using Stimulsoft.Base.Drawing;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.fld_ControlClass.fld_ProductStorage;
 using SharedDLL.fld_ControlClass.fld_Product;
-using SharedDLL.fld_ControlClass.fld_Services;
 using Microsoft.Windows.Controls;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy

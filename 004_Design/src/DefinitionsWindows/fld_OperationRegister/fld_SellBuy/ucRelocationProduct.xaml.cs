@@ -26,13 +26,10 @@ using System.Windows.Controls.Ribbon;
 using SharedDLL.fld_ControlClass.fld_Packing;
 using System.Data.Linq.SqlClient;
 using DataBase.GetFromDatabase;
-using Design.DefinitionsWindows.fld_PayrollAccountants.fld_Services;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using Design.DefinitionsWindows.fld_Reports.fld_Store;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using Design.DefinitionsWindows.fld_Produce.fld_registernew;
-using Design.DefinitionsWindows.fld_JournalDefinition;
-using Design.DefinitionsWindows.fld_Products;
 using WPFTaskbarNotifier;
 
 

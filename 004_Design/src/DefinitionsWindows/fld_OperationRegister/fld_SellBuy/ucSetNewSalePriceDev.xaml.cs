@@ -2,7 +2,6 @@ using DevExpress.Xpf.Grid;
 using Microsoft.Win32;
 using Report;
 using Report.fld_Report;
-using Report.Payroll;
 using Report.SQLReport.Classess;
 using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
@@ -28,8 +27,6 @@ using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.fld_Control.fld_FormControl;
-using SharedDLL.fld_Control.fld_User;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 {

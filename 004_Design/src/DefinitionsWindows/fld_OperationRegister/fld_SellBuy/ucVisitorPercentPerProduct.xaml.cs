@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using DevExpress.Xpf.Grid;
 using AccountingDataContext;
-using Design.Enums;
 using Microsoft.Win32;
 using System.Windows.Documents;
 using System.Windows.Markup;

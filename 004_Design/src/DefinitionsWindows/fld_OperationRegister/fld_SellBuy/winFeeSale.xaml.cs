@@ -10,7 +10,6 @@ using System.Windows.Input;
 
 using System.Linq;
 using Design.Classes;
-using Design.RibbonPages.Warehouses;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.TranslateLanguage.Classes;
 

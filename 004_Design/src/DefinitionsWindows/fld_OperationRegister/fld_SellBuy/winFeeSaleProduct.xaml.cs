@@ -5,7 +5,6 @@ using System.Windows.Input;
 
 using System.Linq;
 using Design.Classes;
-using Design.RibbonPages.Warehouses;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.Product;
 using AccountingDataContext;

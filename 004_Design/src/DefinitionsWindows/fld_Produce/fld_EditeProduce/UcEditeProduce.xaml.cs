@@ -1,7 +1,6 @@
 using DevExpress.Xpf.Grid;
 using FarsiLibrary.WPF.Controls;
 using Design.DefinitionsWindows.fld_Produce.fld_registernew;
-using Design.Forms;
 using Microsoft.Windows.Controls;
 using Report.fld_Report;
 using SharedDLL;

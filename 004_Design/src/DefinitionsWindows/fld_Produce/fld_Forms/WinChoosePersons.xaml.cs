@@ -1,8 +1,6 @@
-using Design.Models;
 using DevExpress.Xpf.Grid;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using SharedDLL.fld_ControlClass.fld_Person;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

@@ -12,8 +12,6 @@ using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using static SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail;
-using AccountingDataContext.Model.fld_Data;
-using Design.DefinitionsWindows.fld_Accounting.fld_Forms;
 using StoreProduct = SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail.StoreProduct;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_Forms

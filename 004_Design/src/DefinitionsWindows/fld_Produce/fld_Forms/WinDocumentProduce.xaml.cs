@@ -1,5 +1,4 @@
 using System;
-using System.App.LINQPost;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
@@ -9,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using SharedDLL.ClassParameters;
 
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_Forms

@@ -1,6 +1,5 @@
 namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
 {
-    using DataBase.ClassDataBaseGartevel7;
     using Design.Classes;
     using Design.DefinitionsWindows.fld_Produce.fld_registernew;
     using SharedDLL;

@@ -21,12 +21,10 @@ using Design.Classes;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.SharedClass;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using DataBase.GetFromDatabase;
-using Design.Classes.BindingClass;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce

@@ -11,7 +11,6 @@ using AccountingDataContext;
 using System.Linq.Expressions;
 using DataBase;
 using SharedDLL.fld_ControlClass.onDemandClass;
-using DataBase.fld_Asset;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using System.Windows.Forms;
 

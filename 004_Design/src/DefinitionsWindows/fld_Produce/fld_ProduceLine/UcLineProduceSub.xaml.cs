@@ -1,5 +1,4 @@
 using SharedDLL;
-using SharedDLL.Records;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,18 +7,13 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using SharedDLL.fld_ControlClass;
 using Design.DefinitionsWindows.fld_Produce.fld_MultiProduce;
-using Telerik.Windows.Controls.Grid;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using System.Data.SqlClient;
 using DataBase;
 
-using Telerik.Windows.Data;
-using SharedDLL.DocumentEngine.FillLists;
-using SharedDLL.fld_ControlClass.fld_Produce.fld_ProduceLine;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.DocumentEngine.NewReport;
 using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.GartevelMessageBox;

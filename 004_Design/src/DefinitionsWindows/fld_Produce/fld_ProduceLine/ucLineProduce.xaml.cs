@@ -1,12 +1,7 @@
 using DataBase;
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;
-using Design.DefinitionsWindows.fld_Hesabdari.fld_ListHesabdari;
-using Design.WPFClass;
 using SharedDLL;
-using SharedDLL.fld_ClassCalculator;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ProgressBarClasses;
-using SharedDLL.Printing.fld_PrintInvoice;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Grid;
 using Design.DefinitionsWindows.fld_Common;
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;

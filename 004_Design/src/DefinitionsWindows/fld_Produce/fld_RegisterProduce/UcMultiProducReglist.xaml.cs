@@ -1,6 +1,5 @@
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;
 using Design.DefinitionsWindows.fld_Produce.fld_ProduceLine;
-using Design.DefinitionsWindows.fld_storeTurnover;
 using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_Produce;

@@ -1,10 +1,8 @@
 using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
-using Design.Halper;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_Control.fld_MessageBox;
 using System;
 using System.Collections.Generic;
 using System.Linq;

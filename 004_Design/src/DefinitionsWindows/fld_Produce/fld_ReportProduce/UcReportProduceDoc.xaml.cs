@@ -1,13 +1,8 @@
 using DataBase;
 using Design.Classes;
-using Design.DefinitionsWindows.fld_Basicdatas.fld_Account;
-using Design.DefinitionsWindows.fld_Basicdatas.fld_StoreProduct;
-using Design.DefinitionsWindows.fld_Produce.fld_Receipt.Classes;
 using Design.DefinitionsWindows.fld_Produce.fld_ReportProduce;
-using Design.DefinitionsWindows.fld_Produce.fld_ReportProduce.fld_ReportDocProduce;
 using Design.DefinitionsWindows.fld_Reports.fld_General;
 using SharedDLL;
-using SharedDLL.fld_ControlClass.fld_Basicdatas;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.TranslateLanguage;
 using SharedDLL.TranslateLanguage.Classes;

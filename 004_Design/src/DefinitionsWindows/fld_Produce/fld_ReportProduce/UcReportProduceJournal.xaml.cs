@@ -1,15 +1,11 @@
 using FarsiLibrary.Utils;
 using Report.fld_Report;
-using Report.Form_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_ControlClass.fld_Accounting;
-using SharedDLL.fld_ControlClass.fld_Operation;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ControlClass.fld_Warehouse;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.GetFromSharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
@@ -22,7 +18,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using AccountingDataContext;
-using SharedDLL.fld_Warehouse.Warehouse1;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Grid;
 

@@ -6,20 +6,14 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Collections.Concurrent;
-using AccountingForm;
 using ReportPayroll;
 using SettingPayroll;
-using AccountingClass;
-using Design.DefinitionsWindows.fld_Set;
 using Microsoft.Win32;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;
 using Report.SQLReport.Classess;
 using Report.SQLReport;
 using AccountingDataContext;
-using AccountingForm.fld_ExistenceProductSt;
-using AccountingForm.fld_Sell;
-using SharedDLL.fld_ControlClass.fld_Setting;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
 {

@@ -1,6 +1,5 @@
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.Converter;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.TranslateLanguage.Classes;

@@ -5,10 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using unvell.ReoGrid;
-using unvell.ReoGrid.Data;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using unvell.ReoGrid.IO;
-using unvell.ReoGrid.IO.OpenXML;
 using AccountingDataContext;
 using System.Linq.Expressions;
 

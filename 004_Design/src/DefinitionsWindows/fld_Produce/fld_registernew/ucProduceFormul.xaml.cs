@@ -6,13 +6,11 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Design.Classes;
 using Design.DefinitionsWindows.fld_Produce.fld_Forms;
-using SharedDLL.ClassExceptions;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using System.Windows.Media.Effects;
-using Design.Classes.ForWindows;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.AsanMessageBox;
 

@@ -16,7 +16,6 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.fld_ControlClass.classes;
 using Report.SQLReport.Controls.ShowOperation;
-using Design.DefinitionsWindows.fld_Report;
 using csAsanMessageBox = Design.GartevelMessageBox.csGartevelMessageBox;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;

@@ -1,11 +1,8 @@
-using Model;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.DocumentEngine.InsertDocuments;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.ParsGridView;
 using SharedDLL.TranslateLanguage;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.GartevelMessageBox;
@@ -18,21 +15,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
-using SharedDLL.Language_Currency.Map;
-using Design.Muliti_Language;
 using System.Data.Entity;
-using SharedDLL.Language_Currency.ClassesLC;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
-using Design.DefinitionsWindows.fld_Produce.fld_ThingsProduce;
-using Design.ValueGridControls;
-using Design.DefinitionsWindows.fld_Accounting.fld_Article;
 using Design.Classes;
-using Design.Windows;
-using Design.DefinitionsWindows.fld_Administration.fld_ProductAndPersonals;
-using SharedDLL.ReCallClasses;
-using SharedDLL.Language_Currency.ShowLC;
-using SharedDLL.fld_ControlClass.fld_JournalClass.Optimization.Interfaces;
-using SharedDLL.fld_ControlClass.fld_JournalClass.Optimization;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
 {

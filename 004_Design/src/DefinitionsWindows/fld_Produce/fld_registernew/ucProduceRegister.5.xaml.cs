@@ -4,10 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using AccountingDataContext;
-using Design.AddNew_Forms;
 using Design.Classes;
 using Design.DefinitionsWindows.fld_Produce.fld_Forms;
-using IxraviaCalendar;
 using DataBase;
 using DevExpress.Xpf.Grid;
 using Report.fld_Report;
@@ -16,14 +14,9 @@ using SharedDLL.AsanMessageBox;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.fld_ControlClass.fld_Forms;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ControlClass.fld_Produce.Standard;
-using SharedDLL.fld_ControlClass.fld_ProduceDetailClass;
-using SharedDLL.fld_ControlClass.fld_ProduceDetailClass.Standard;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.DatabaseContext;
-using SharedDLL.fld_ControlClass.fld_OnDemandClass;
 using SharedDLL.fld_ControlClass.classes;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_registernew

@@ -9,7 +9,6 @@ using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_SystemClasses;
 using SharedDLL.TranslateLanguage.Classes;
 using Design.GartevelMessageBox;
 using Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce;
@@ -24,24 +23,6 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
   /// </summary>
   public partial class ucProduceRegister
   {
-    #region Define
-
-    public object frmPass;
-    csLanguageManage Lang = new csLanguageManage();
-    csGetProduceOperation LoadOperation = new csGetProduceOperation();
-    List<csProduceDetail> Prdetail;
-
-    bool IsRondFee;
-
-    //-----------------------------------------------------
-    bool IsOnlyConsumable = false;
-    bool IsOnlyManufacturing = false;
-    bool IsOnlyDebtor = false;
-    bool IsOnlyCreditor = false;
-    //-------------------------------------------------------
-    int IDHavale = 0;
-
-    #endregion
 
     /// <summary>
     /// Repaints every row white first, so this search also clears any colour left by the

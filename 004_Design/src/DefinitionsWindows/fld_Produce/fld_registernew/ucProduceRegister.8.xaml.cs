@@ -1,16 +1,10 @@
 using DataBase;
 using Design.Classes;
 using Design.DefinitionsWindows.fld_Definitions;
-using Design.DefinitionsWindows.fld_General;
-using Design.WPFClass;
 using MarkupConverter;
 using SharedDLL;
-using SharedDLL.fld_ClassCalculator;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ProgressBarClasses;
-using SharedDLL.Migrationing;
-using SharedDLL.Printing.fld_PrintInvoice;
 using System;
 using System.Linq.Expressions;
 using System.Windows;

@@ -1,14 +1,6 @@
 using AccountingDataContext;
-using BasicInitialization.Login;
 using Design.Classes;
-using Design.DefinitionsWindows.fld_Produce.fld_Factors_Produce;
 using Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce;
-using Design.DefinitionsWindows.fld_Produce.fld_reportProduce;
-using Design.winOperationRanning;
-using Design.Helper;
-using Design.OPBuy;
-using Design.UserControles.fld_Operation.fld_Produce;
-using DevExpress.Xpf.Editors.Helpers;
 using Microsoft.Win32;
 using Report.SQLReport.Controls.ShowOperation;
 using SharedDLL;
@@ -16,11 +8,6 @@ using SharedDLL.AsanMessageBox;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Produce;
-using SharedDLL.fld_ControlClass.TreeConnection;
-using SharedDLL.jomleh_new;
-using SharedDLL.Operation;
-using SharedDLL.Productservice;
-using SharedDLL.WPFMessageBoxFa;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,10 +26,7 @@ using System.Diagnostics;
 using SharedDLL.TranslateLanguage.Classes;
 using System.Xml.Linq;
 using SharedDLL.fld_ControlClass.classes;
-using Design.UserControles;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.Cooperation.Class;
-using Report.clsTreeConnection;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
 {

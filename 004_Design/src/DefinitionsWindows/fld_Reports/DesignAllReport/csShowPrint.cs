@@ -7,7 +7,6 @@ using System.Threading;
 using DataBase.Class;
 using SharedDLL;
 using DataBase;
-using DataBase.db_Report;
 using Report;
 
 namespace Design.DefinitionsWindows.fld_Reports.DesignAllReport

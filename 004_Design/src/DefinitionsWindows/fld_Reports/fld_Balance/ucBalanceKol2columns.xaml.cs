@@ -1,12 +1,7 @@
 using DataBase;
-using DataBase.fld_Factors;
 using DataBase.fld_Report;
-using DataBase.fld_Tafsili;
-using DataBase.fld_Users;
 using Design;
 using Design.Classes;
-using Design.ReportWindows.Reports.fld_Balance;
-using Design.ReportWindows.Reports.Report_Factors;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Export;
 using System;

@@ -5,10 +5,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Microsoft.Windows.Controls;
 using SharedDLL;
-using SharedDLL.fld_ControlClass.fld_GroupProduct;
-using SharedDLL.fld_ControlClass.fld_Products;
 using SharedDLL.fld_ControlClass.fld_TarazClass;
-using SharedDLL.fld_ControlClass.fld_SaleBuy;
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
 {

@@ -1,14 +1,11 @@
 using AccountingDataContext;
 using DataBase;
 using DataBase.Class;
-using DataBase.fld_BackGround;
 using DataBase.fld_Report;
 using Design.Classes;
 using Design.DefinitionsWindows.fld_Reports.fld_General;
-using Design.Property_Report;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.MessageBus;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_ProfitAndLoss;
-using SharedDLL.Popup;
 using System;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;

@@ -3,7 +3,6 @@ using Design.Classes;
 using FarsiLibrary.WPF.Controls;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_ProfitAndLoss;
-using SharedDLL.Popup;
 using System;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;

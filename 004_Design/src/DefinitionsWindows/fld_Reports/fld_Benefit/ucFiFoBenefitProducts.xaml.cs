@@ -1,5 +1,4 @@
 using DataBase.fld_Report;
-using Design.Classes.Public;
 using Design.DefinitionsWindows.fld_Reports.fld_General;
 using FarsiLibrary.WPF.Controls;
 using SharedDLL;

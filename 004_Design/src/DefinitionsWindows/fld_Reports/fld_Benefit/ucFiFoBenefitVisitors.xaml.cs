@@ -1,5 +1,4 @@
 using DataBase.fld_Report;
-using Design.Classes.Public;
 using SharedDLL;
 using System;
 using System.Linq;

@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Printing;
 using Microsoft.Windows.Controls;
 using Microsoft.Win32;

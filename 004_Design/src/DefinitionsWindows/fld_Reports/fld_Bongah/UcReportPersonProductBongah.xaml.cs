@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Design.DefinitionsWindows.fld_Reports.fld_Coding;
 using DevExpress.Xpf.Printing;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;

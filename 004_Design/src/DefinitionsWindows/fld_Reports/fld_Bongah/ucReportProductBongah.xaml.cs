@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using AccountingDataContext;
-using FarsiLibrary.Win.Helpers;
 using Report.fld_Report;
 using SharedDLL;
 using SharedDLL.fld_Control.fld_OnDemandControl;

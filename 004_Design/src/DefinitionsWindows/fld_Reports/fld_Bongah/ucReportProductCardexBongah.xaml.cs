@@ -11,7 +11,6 @@ using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.GetFromSharedDLL;
-using SharedDLL.GridConvertor;
 using SharedDLL.Model.Bongah.ReportBongah;
 using SharedDLL.TranslateLanguage.Classes;
 using Report.fld_Report;

@@ -1,11 +1,7 @@
 using Report.fld_Report;
-using Report.fld_Report.frmMessage;
-using Report.Message;
 using SharedDLL;
 using SharedDLL.DocumentEngine;
-using SharedDLL.DocumentEngine.ControlOperation;
 using SharedDLL.TranslateLanguage.Classes;
-using SharedDLL.Class.Searchs;
 using SharedDLL.DocumentEngine.OperationLoad;
 using SharedDLL.fld_Control;
 using SharedDLL.fld_ControlClass.classes;

@@ -6,14 +6,12 @@ using DataBase;
 using System.Data;
 using System.Windows.Input;
 using System.Linq;
-using DataBase.fld_Report.CreateCardex;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.IO;
 using System.Windows.Shell;
 using SharedDLL.fld_ControlClass.fla_CardIndex;
 using System.Data.Linq;
-using SharedDLL.ClassSetup;
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
 {

@@ -1,6 +1,5 @@
 using DataBase;
 using Report.Class;
-using SharedDLL.FolderMesage;
 using SharedDLL.TranslateLanguage.Classes;
 using Standard;
 using Standard.FolderStandardUserControl;

@@ -1,13 +1,9 @@
 using AccountingDataContext;
 using Design.DefinitionsWindows.fld_Reports.fld_FactorReport;
-using Design.DefinitionsWindows.SubSystem;
 using MarkupConverter;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.fld_Control.fld_selectedpage;
 using SharedDLL.fld_ControlClass.fld_CurrencyOrder;
-using SharedDLL.fld_FactorReport;
-using SharedDLL.GetIP;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Windows;

@@ -8,7 +8,6 @@ using SharedDLL.GartevelMessageBox;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_ControlClass.fld_CurrencyOrder;
-using SharedDLL.fld_ControlClass.fld_Personels;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

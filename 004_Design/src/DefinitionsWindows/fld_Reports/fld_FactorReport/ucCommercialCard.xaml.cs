@@ -2,7 +2,6 @@ using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DatabaseContext;
-using SharedDLL.Models;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Data.Linq;

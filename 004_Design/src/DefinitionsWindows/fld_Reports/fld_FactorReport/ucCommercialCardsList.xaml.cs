@@ -2,7 +2,6 @@ using AccountingDataContext;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.DatabaseContext;
-using SharedDLL.Models;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Data.Linq;
@@ -14,7 +13,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 using DevExpress.Xpf.Grid;
-using SharedDLL.CommonClasses;
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
 {

@@ -1,4 +1,3 @@
-using Reports.ImportProducts;
 using SharedDLL.fld_ControlClass.fld_CurrencyOrder;
 using System;
 using System.Collections.Generic;

@@ -13,13 +13,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
     using System.Data.Linq;
     using AsanControls;
 
-    using telegram;
     using BellCenterClient;
-    using BellCenterClient.Library.CommunicationModal;
     using DevExpress.Xpf.Charts;
 
     using System.Security;
-    using DevExpress.Xpf.Grid.ServerMode;
 
     using SharedDLL.fld_Control.fld_OnDemandControl;
     using SharedDLL.fld_ControlClass.fld_CurrencyOrder;

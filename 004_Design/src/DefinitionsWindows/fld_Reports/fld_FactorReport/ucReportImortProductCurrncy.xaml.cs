@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using SharedDLL.ClassReport;
 using DevExpress.Xpf.Grid;
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport

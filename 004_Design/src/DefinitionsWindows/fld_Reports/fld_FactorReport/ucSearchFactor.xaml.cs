@@ -2,7 +2,6 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
 {
     using DataBase;
     using DataBase.Class;
-    using DevExpress.Schedule;
     using FarsiLibrary.WPF.Controls;
     using Microsoft.Windows.Controls;
     using Report.fld_Report;

@@ -4,7 +4,6 @@ using Design.DefinitionsWindows.fld_Edits.fld_Pay;
 using Design.DefinitionsWindows.fld_Edits.fld_Register;
 using Design.DefinitionsWindows.fld_Edits.fld_SellBuy;
 using Design.DefinitionsWindows.fld_Storage.fld_Havale;
-using Design.Help_Classes;
 using FarsiLibrary.WPF.Controls;
 using SharedDLL;
 using SharedDLL.fld_Control.fld_SearchControl;

@@ -1,6 +1,5 @@
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.fld_CurrencyOrder;
-using SharedDLL.fld_ControlClass.fld_Tools.fld_DefinitionWindowClass;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

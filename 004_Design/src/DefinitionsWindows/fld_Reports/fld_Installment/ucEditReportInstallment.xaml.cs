@@ -9,7 +9,6 @@ using Design.DefinitionsWindows.fld_Edits.fld_Installment;
 using AccountingDataContext;
 using SharedDLL;
 using DataBase;
-using SharedDLL.Setting;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.TranslateLanguage.Classes;
 
@@ -22,7 +21,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
     {
         #region MyRegion
         int InstallmentID;
-        GetFromDatabase.GetInstallment LoadOperation = new GetFromDatabase.GetInstallment();
+        DataBase.GetFromDatabase.GetInstallment LoadOperation = new DataBase.GetFromDatabase.GetInstallment();
         #endregion
         
         List<Installment> lstALlinstalment = new List<Installment>();//قساط اصلاح شده

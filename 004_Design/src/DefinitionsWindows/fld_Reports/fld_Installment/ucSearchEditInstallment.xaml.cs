@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using SharedDLL.Setting;
 using DevExpress.Xpf.Grid;
 using AsanControls;
 using Report.fld_Report;
@@ -25,7 +24,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
     /// </summary>
     public partial class ucSearchEditInstallment : UserControl
     {
-        GetFromDatabase.GetInstallment LoadOperation = new GetFromDatabase.GetInstallment();
+        DataBase.GetFromDatabase.GetInstallment LoadOperation = new DataBase.GetFromDatabase.GetInstallment();
         List<int> lstNoAccessCustomerID;//لیست شخص های بدون دسترسی
         bool ShowNoAccessOption = false;
         csLanguageManage Lang = new csLanguageManage();

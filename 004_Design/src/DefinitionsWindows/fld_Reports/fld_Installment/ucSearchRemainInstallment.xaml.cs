@@ -13,7 +13,6 @@ using Report.fld_Report;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_Pay;
 using Design.DefinitionsWindows.fld_Edits;
 using Design.DefinitionsWindows.fld_Edits.fld_Installment;
-using Report.ReportDS.fld_Installment;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.DocumentEngine.OperationLoad;

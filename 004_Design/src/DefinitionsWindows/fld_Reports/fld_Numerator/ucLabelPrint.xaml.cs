@@ -6,13 +6,9 @@ using Microsoft.Win32;
 using System.Windows.Controls;
 using System.Data;
 using MarkupConverter;
-using ConvertGartevel6;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using Accounting.fld_Reports;
-using Accounting.fld_Reports.ReportViewer;
 using SharedDLL.GetFromSharedDLL;
 using SharedDLL.fld_ControlClass.onDemandClass;
-using SharedDLL.fld_Control.PermitAcces;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.DocumentEngine.OperationLoad;
 

@@ -1,5 +1,4 @@
 using DataBase;
-using DataBase.ClassDataBaseGartevel7;
 using Design.DefinitionsWindows.fld_Edits.fld_SellBuy;
 using Design.DefinitionsWindows.fld_Reports.fld_CardIndex;
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;

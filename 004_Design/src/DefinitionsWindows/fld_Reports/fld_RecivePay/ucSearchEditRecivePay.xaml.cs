@@ -17,7 +17,6 @@ using Design.Properties;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using Microsoft.Windows.Controls;
-using ViewModel;
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_RecivePay
 {

@@ -17,8 +17,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Gartevel_Records.fld_BPMS.fld_Design;
-using SharedDLL.Enum;
 using DataBase.Class;
 using AsanControls;
 
@@ -32,7 +30,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
         #region DefineVariable
         csLanguageManage Lang = new csLanguageManage();
         bool ShowNoAccessOption = false;
-        GetFromDatabase.HavaleAndStoreLoad LoadOperation = new GetFromDatabase.HavaleAndStoreLoad();
+        DataBase.GetFromDatabase.HavaleAndStoreLoad LoadOperation = new DataBase.GetFromDatabase.HavaleAndStoreLoad();
         private List<int> lstNoAccessCustomerID;
         readonly RoutedUICommand changedIndex;
         int atf = 37;

@@ -10,7 +10,6 @@ using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_ListClass;
 using System.Windows.Threading;
 using SharedDLL;
-using SharedDLL.OurUserControls;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.GartevelMessageBox;
 using System.Windows.Controls.Primitives;

@@ -6,8 +6,6 @@ using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass.fld_Havale;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using SharedDLL.fld_ControlClass.fld_ReportGeneral;
-using SharedDLL.fld_ControlClass.fld_Wpf.fld_Color;
 using System;
 using System.Collections.Generic;
 using System.Linq;

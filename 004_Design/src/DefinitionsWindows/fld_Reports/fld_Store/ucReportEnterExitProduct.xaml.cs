@@ -21,7 +21,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
         private readonly RoutedUICommand changedIndex;
         private bool ShowNoAccessOption = false;
         private List<int> lstNoAccessCustomerID;
-        private GetFromDatabase.HavaleAndStoreLoad LoadOperation = new GetFromDatabase.HavaleAndStoreLoad();
+        private DataBase.GetFromDatabase.HavaleAndStoreLoad LoadOperation = new DataBase.GetFromDatabase.HavaleAndStoreLoad();
         private int SearchType = 0;
         private int Referid = 0;
         private bool? IsReturn = null;

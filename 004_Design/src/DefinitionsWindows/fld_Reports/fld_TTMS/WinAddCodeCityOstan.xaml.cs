@@ -159,7 +159,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
         /// </summary>
         void comboboxOstanfill()
         {
-            var Quary = listZone.GroupBy(p => p.OstanCode).Select(w => new fk<string, int>(w.FirstOrDefault().Ostan, w.FirstOrDefault().OstanCode)).ToList();
+            var Quary = listZone.GroupBy(p => p.OstanCode).Select(w => new { namec = w.FirstOrDefault().Ostan, code = w.FirstOrDefault().OstanCode }).ToList();
             foreach (var item in Quary)
             {
                 System.Windows.Controls.ComboBoxItem cmb = new System.Windows.Controls.ComboBoxItem();

@@ -1,23 +1,13 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Persian;
 using SharedDLL.fld_ControlClass.classes;
-using SharedDLL.fld_DataClass;
 using SharedDLL;
 using Personals;
-using SharedDLL.fld_personals;
-using SharedDLL.fld_SettingClass;
-using Gartevel_Records.Class;
-using LinqPost.POCO;
-using LinqPost;
 using DevExpress.Xpf.Grid;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Linq.Expressions;
-using SharedDLL.fld_GartevelPardakht;
-using SharedDLL.fld_MandatoryReports;
-using DevExpress.Charts.Native;
 
 
 namespace Design.DefinitionsWindows.fld_Reports.fld_UserPerformance

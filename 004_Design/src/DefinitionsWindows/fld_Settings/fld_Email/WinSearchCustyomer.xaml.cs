@@ -10,6 +10,8 @@ using SharedDLL;
 
 namespace Design.DefinitionsWindows.fld_Settings.fld_Email
 {
+    // Coding is the table class; the name alone would be the Design.DefinitionsWindows.Coding namespace.
+    using Coding = AccountingDataContext.Coding;
     public partial class WinSearchCustyomer
     {
         public List<Customer> lstCus = new List<Customer>();

@@ -2,7 +2,6 @@ using Design.DefinitionsWindows.fld_Coding;
 using Design.DefinitionsWindows.fld_Login;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Ribbon;
-using Design.MainWindows.fld_Menu.fld_Counting;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
 using System;

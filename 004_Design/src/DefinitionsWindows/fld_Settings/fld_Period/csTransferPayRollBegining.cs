@@ -7,8 +7,6 @@ using Report.Class;
 using DataBase;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
-using SharedDLL.Repository;
-using SharedDLL.SaveToDatabase;
 using SharedDLL.TranslateLanguage.Classes;
 using AccountingDataContext;
 using SharedDLL.DocumentEngine.OperationLoad;
@@ -18,12 +16,8 @@ using SharedDLL.DocumentEngine;
 using DataBase.GetFromDatabase;
 using System.Data.Linq;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.fld_ControlClass.fldLogin;
 using SharedDLL.DatabaseContext;
-using SharedDLL.MainConfig;
-using SharedDLL.fld_ControlClass.fld_HrPayRoll;
 using DevExpress.Xpf.Grid;
-using SharedDLL.iChangePasswordRepository;
 
 namespace Design.DefinitionsWindows.fld_Settings.fld_Period
 {

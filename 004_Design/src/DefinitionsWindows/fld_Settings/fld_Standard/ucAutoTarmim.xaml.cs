@@ -3,7 +3,6 @@ using Asan_Records;
 using DataBase;
 using Microsoft.Win32;
 using Report.SQLReport.Classess;
-using SalaryDataContext;
 using Design.Classes;
 using SharedDLL;
 using SharedDLL.DatabaseContext;
@@ -21,7 +20,6 @@ using telegram;
 using static BTR.Core.Linq.LinqToSqlExtensions;
 using System.Transactions;
 using System.Data.SqlClient;
-using AccountingDataContext.ProcedureResult;
 
 
 namespace Design.DefinitionsWindows.fld_Settings.fld_Standard

@@ -1,4 +1,3 @@
-using SharedDLL.ClassExceptions;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -6,7 +5,6 @@ using System.Windows.Media;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.GartevelMessageBox;
 using System.Xml.Serialization;
-using SharedDLL.GetFromDatabase;
 using DataBase;
 using SharedDLL.fld_ControlClass.classes;
 using DataBase.GetFromDatabase;

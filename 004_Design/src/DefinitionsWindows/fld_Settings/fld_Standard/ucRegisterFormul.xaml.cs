@@ -5,8 +5,6 @@ using DataBase.GetFromDatabase;
 using DataBase.SaveToDatabase;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.Control.DataGridControl;
-using SharedDLL.EventClass;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

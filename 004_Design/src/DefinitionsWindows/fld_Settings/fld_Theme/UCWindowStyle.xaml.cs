@@ -5,7 +5,6 @@ using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using SharedDLL;
-using SharedDLL.TranslateLanguage.ClassMessage;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.GartevelMessageBox;
 using DataBase.GetFromDatabase;

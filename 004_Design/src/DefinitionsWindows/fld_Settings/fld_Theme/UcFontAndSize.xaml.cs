@@ -1,7 +1,5 @@
-using Accounting.Payroll.PayrollDefinitionCls.fld_GeneralSetting;
 using AccountingDataContext;
 using Design.Classes;
-using StandardPayroll.Payroll;
 using System;
 using System.Collections.Generic;
 using System.Linq;

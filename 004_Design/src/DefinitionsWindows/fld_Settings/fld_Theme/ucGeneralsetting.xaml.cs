@@ -11,21 +11,16 @@ using System.Windows.Media.Animation;
 using System.Data.SqlClient;
 using System.Data;
 using SharedDLL.GetFromSharedDLL;
-using DataBase.GetFromDatabase.SendNOtification;
 using DataBase.GetFromDatabase;
 using AccountingDataContext;
-using DataBase.CRUD.Insert;
-using DataBase.MoneyDataBase;
 using System.Windows.Shell;
 using System.Windows.Threading;
 using SharedDLL;
-using DataBase.CRUD.execute;
 using AsanControls;
 using DevExpress.Xpf.LayoutControl;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using System.Windows.Documents.DocumentStructures;
-using SharedDLL.SmsTools.SmsService.Cls;
 
 namespace Design.DefinitionsWindows.fld_Settings.fld_Theme
 {

@@ -9,7 +9,6 @@ using SharedDLL.DatabaseContext;
 using AccountingDataContext;
 using System.Windows.Controls.Primitives;
 using SharedDLL.GetFromSharedDLL;
-using SharedDLL.General;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Grid;
 using DataBase;

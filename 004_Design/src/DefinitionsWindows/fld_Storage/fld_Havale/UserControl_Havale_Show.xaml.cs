@@ -1,4 +1,3 @@
-using Design.PublicClasses;
 using FarsiLibrary.WPF.Controls;
 using Microsoft.Win32;
 using System;
@@ -9,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using AccountingDataContext;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using SharedDLL.fld_ControlClass.fld_Factor;
 using DataBase;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using Report.fld_Report;

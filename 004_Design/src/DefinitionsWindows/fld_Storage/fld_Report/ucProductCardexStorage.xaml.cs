@@ -6,7 +6,6 @@ using Report.SQLReport.Classess;
 using Report.fld_Report;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.Services;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

@@ -1,14 +1,10 @@
 using AccountingDataContext;
 using DataBase;
-using DataBase.SavedClasses;
 using DataBase.SaveToDatabase;
 using Design.Classes;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_Control.fld_OnDemandControl;
-using SharedDLL.Services;
-using SharedDLL.SupportingLibrary.Security;
-using SharedDLL.SupportingLibrary.Validation;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

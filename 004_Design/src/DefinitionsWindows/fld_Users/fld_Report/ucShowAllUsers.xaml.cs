@@ -8,7 +8,6 @@ using System.Windows.Input;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using DataBase;
 using SharedDLL.TranslateLanguage.Classes;
-using DataBase.fld_Function;
 using AccountingDataContext;
 
 namespace Design.DefinitionsWindows.fld_Users.fld_Report {

@@ -9,7 +9,6 @@ using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.GartevelMessageBox;
 using DataBase;
-using DataBase.ClassDataBaseGartevel7;
 
 namespace Design.DefinitionsWindows.fld_Users.fld_Settings
 {

@@ -2,7 +2,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using SharedDLL;
 using SharedDLL.fld_Control;
-using SharedDLL.SharedClass;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;

@@ -5,15 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using SharedDLL.DataModelManagement;
 using DataBase;
 using System.Data;
-using SharedDLL.localCls;
 using System.Globalization;
 using DevExpress.Xpf.Charts;
 using System.ComponentModel;
 using SharedDLL;
-using RdoPayroll;
 using AccountingDataContext;
 namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_CostsChart
 {

@@ -8,8 +8,6 @@ using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_ListClass;
-using SharedDLL.fld_ControlClass.fld_TextBoxAttach;
-using SharedDLL.fld_ControlClass.fld_userControlAttach;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

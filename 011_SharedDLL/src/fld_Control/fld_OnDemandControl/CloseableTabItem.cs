@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Standard.Class
+namespace SharedDLL.fld_Control.fld_OnDemandControl
 {
     /// <summary>
     /// A tab whose header shows a title and a close button; the button removes the tab from the
