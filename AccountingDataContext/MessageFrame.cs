@@ -33,6 +33,6 @@ namespace AccountingDataContext
 		public int? FrameMessage_UserId { get; set; }
 
 		[Column]
-		public string FrameMessage_UserIdEdit { get; set; }
+		public int? FrameMessage_UserIdEdit { get; set; }
 	}
 }

@@ -26,7 +26,7 @@ namespace AccountingDataContext
 		
 		private System.Nullable<System.DateTime> _Numerator_CeateDate;
 		
-		private int _Numerator_ProductID;
+		private System.Nullable<int> _Numerator_ProductID;
 		
 		private System.Nullable<int> _Numerator_Ratio;
 		
@@ -128,8 +128,8 @@ namespace AccountingDataContext
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Numerator_ProductID", DbType="Int NOT NULL")]
-		public int Numerator_ProductID
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Numerator_ProductID", DbType="Int")]
+		public System.Nullable<int> Numerator_ProductID
 		{
 			get
 			{

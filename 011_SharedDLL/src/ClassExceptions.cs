@@ -12,7 +12,7 @@ namespace SharedDLL
     /// Central error sink: writes each exception to the XML log through Controller and then shows
     /// it in a modal dialog.
     /// </summary>
-    public class ClassExceptions
+    public static class ClassExceptions
     {
         /// <summary>
         /// Not read by any code in this class; exeption logs and shows every exception whatever

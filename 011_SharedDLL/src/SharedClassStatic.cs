@@ -39,6 +39,42 @@ namespace SharedDLL
             Receive = 3
         }
         /// <summary>
+        /// Status of a dashboard request (StatusID): a new request is saved with 0, confirming
+        /// stamps 1, making it definite stamps 2, and the status text shows 3 as rejected.
+        /// </summary>
+        public enum StatusActionType
+        {
+            NotConfirmed = 0,
+            Confirmed = 1,
+            Definitioned = 2,
+            NotAccept = 3
+        }
+        /// <summary>
+        /// Kind of the request message the money-request hub sends. No value is written down
+        /// anywhere, so the members are declared in order of first use with the C# default
+        /// numbering.
+        /// </summary>
+        public enum RequestType
+        {
+            ConfirmRequest,
+            DefiniteRequest,
+            NotAcceptRequest
+        }
+        /// <summary>
+        /// Confirmation stage configured for money requests. No value is written down anywhere:
+        /// members in order of first use, C# default numbering.
+        /// </summary>
+        public enum StatuRequestMoney
+        {
+            SecoundConfrim,
+            FirstConfirm,
+            FristConfirmOne
+        }
+        /// <summary>
+        /// Whether the people lists also show customers whose coding is in the recycle bin.
+        /// </summary>
+        public static bool? ShowCustomerCodingRecycle { get; set; }
+        /// <summary>
         /// Connection strings of the company database and of its attachment database, set at
         /// login from the chosen database configuration.
         /// </summary>

@@ -44,5 +44,18 @@ namespace DataBase.Class
         public int ReferFactor { get; set; }
         public bool selectrow1 { get; set; }
 
+        // Invoice line fields, for ledger rows built from invoice lines grouped by invoice
+        // (CreateCardex.CreateCardexDetail).
+        public int? FactorDetail_ReferFactoDetailID { get; set; }
+        public decimal? FactorDetail_Count { get; set; }
+        public decimal? FactorDetail_FeeAmount { get; set; }
+        public decimal? FactorDetail_TotalAmount { get; set; }
+        public decimal? FactorDetail_DiscountPercent1 { get; set; }
+        public decimal? FactorDetail_DiscountPercent12 { get; set; }
+        public decimal? FactorDetail_DiscountAmount1 { get; set; }
+        public decimal? FactorDetail_DiscountAmount12 { get; set; }
+        public DateTime? Factor_FactorDate { get; set; }
+        public string Product_Name { get; set; }
+
     }
 }

@@ -13,7 +13,7 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace DataBase.GetFromDatabase
 {
-    public class GetCodeConfig
+    public partial class GetCodeConfig
     {
 
         public bool GetAccountingDocument(long _coding)

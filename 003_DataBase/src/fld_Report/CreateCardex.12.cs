@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataBase.Class;
+using _Factor = AccountingDataContext.Factor;
 
 namespace DataBase.fld_Report
 {

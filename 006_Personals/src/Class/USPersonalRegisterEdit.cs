@@ -677,6 +677,231 @@ namespace Personals.Class
             }
         }
 
+        /// <summary>
+        /// Saves the edited employee: the same checks and fields as registering one (PersonalsRegister),
+        /// written onto the rows the load read (personal, person, employment). Phones, mobiles,
+        /// reagents, sponsors and dependants are replaced by the rows on screen, and the picture
+        /// shown is stored.
+        /// </summary>
+        private void BtnSAVE_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (!((CmbDayDOINTERVIEW.SelectedIndex == 0 && CmbMounthDOINTERVIEW.SelectedIndex == 0 && CmbYearDOINTERVIEW.SelectedIndex == 0)
+                    || (CmbDayDOINTERVIEW.SelectedIndex > 0 && CmbMounthDOINTERVIEW.SelectedIndex > 0 && CmbYearDOINTERVIEW.SelectedIndex > 0)))
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Fixed.JustEnterTheDateOfTheInterview", "تاريخ مصاحبه را درست وارد کنيد"), "", MessageBoxButton.OK);
+                    return;
+                }
+                if (!((CmbDayBDate.SelectedIndex == 0 && CmbMounthBDate.SelectedIndex == 0 && CmbYearBDATE.SelectedIndex == 0)
+                    || (CmbDayBDate.SelectedIndex > 0 && CmbMounthBDate.SelectedIndex > 0 && CmbYearBDATE.SelectedIndex > 0)))
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Fixed.JustEnterYourDateOfBirth", "تاريخ تولد را درست وارد کنيد"), "", MessageBoxButton.OK);
+                    return;
+                }
+                if (TxtNAME.Text.Trim() == "" || TxtFAMILY.Text.Trim() == "" || TxtNPERSSONAL.Text.Trim() == ""
+                    || CmbYearEmploy.SelectedIndex <= 0 || CmbMounthEmploy.SelectedIndex <= 0 || CmbDayEmploy.SelectedIndex <= 0)
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.InsertFieldsStarMandatory", "وارد کردن فيلدهاي داراي علامت * اجباري است"), "", MessageBoxButton.OK);
+                    return;
+                }
+                bool haveStartWork = CmbYearSTARTWORK.SelectedIndex > 0 && CmbMounthSTARTWORK.SelectedIndex > 0 && CmbDaySTARTWORK.SelectedIndex > 0;
+                bool haveBirth = CmbYearBDATE.SelectedIndex > 0 && CmbMounthBDate.SelectedIndex > 0 && CmbDayBDate.SelectedIndex > 0;
+                bool haveInterview = CmbYearDOINTERVIEW.SelectedIndex > 0 && CmbMounthDOINTERVIEW.SelectedIndex > 0 && CmbDayDOINTERVIEW.SelectedIndex > 0;
+                if (haveStartWork)
+                    biginworking = DateTime.Parse(CmbYearSTARTWORK.SelectedItem + "/" + CmbMounthSTARTWORK.SelectedItem + "/" + CmbDaySTARTWORK.SelectedItem).Date;
+                if (haveBirth)
+                    birthdate = DateTime.Parse(CmbYearBDATE.SelectedItem + "/" + CmbMounthBDate.SelectedItem + "/" + CmbDayBDate.SelectedItem).Date;
+                if (haveInterview)
+                    workdis = DateTime.Parse(CmbYearDOINTERVIEW.SelectedItem + "/" + CmbMounthDOINTERVIEW.SelectedItem + "/" + CmbDayDOINTERVIEW.SelectedItem).Date;
+                EmployingDate = DateTime.Parse(CmbYearEmploy.SelectedItem + "/" + CmbMounthEmploy.SelectedItem + "/" + CmbDayEmploy.SelectedItem).Date;
+                if (haveBirth && birthdate.Date > EmployingDate.Date)
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Fixed.HireDateIsPriorToTheDateOfBirth", "تاریخ استخدام قبل از تاریخ تولد می باشد"), "", MessageBoxButton.OK);
+                    return;
+                }
+                if (TxtNCODE.Text.Trim() != "" && TxtNCODE.Text.Trim().Length != 10)
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Fixed.EnterTheDigitNationalCode", "کد ملی را 10 رقم وارد فرمایید"), "", MessageBoxButton.OK);
+                    return;
+                }
+                if (TXTPOSTALCODE.Text.Trim() != "" && TXTPOSTALCODE.Text.Trim().Length != 10)
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.EnterThe10DigitZipCode", "کد پستی را 10 رقم وارد فرمایید"), "", MessageBoxButton.OK);
+                    return;
+                }
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
+                {
+                    PayRollPersonal oPersonal = db.PayRollPersonals.Where(w => w.PERSONALID == personID).FirstOrDefault();
+                    if (oPersonal == null)
+                        return;
+                    string npersonal = TxtNPERSSONAL.Text.Trim();
+                    string ncode = TxtNCODE.Text.Trim();
+                    // The personnel number and the national code must stay unique among the other employees.
+                    if (db.PayRollPersonals.Any(w => w.PERSONAL_NPERSSONAL == npersonal && w.PERSONALID != personID))
+                    {
+                        SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Fixed.PersonalCodeIsAlreadyRegistered", "کد پرسنلی قبلا ثبت شده است"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    if (ncode != "" && db.PayRollPersons.Any(w => w.PERSON_NCODE == ncode && w.PERSONALID != personID))
+                    {
+                        SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.NationalCodesAlreadyRegistered", "کد ملی قبلا ثبت شده است"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    int costCenter = 0;
+                    if (cmbCostCenter.SelectedItem != null)
+                        int.TryParse((cmbCostCenter.SelectedItem as ComboBoxItem).Tag.ToString(), out costCenter);
+                    oPersonal.CostCenter = costCenter;
+                    if (cmbGroupname.SelectedIndex == 0)
+                        oPersonal.PERSONAL_EmployeGroup = 0;
+                    else if (cmbGroupname.SelectedIndex > 0)
+                        oPersonal.PERSONAL_EmployeGroup = int.Parse((cmbGroupname.SelectedItem as ComboBoxItem).Tag.ToString());
+                    oPersonal.PERSONAL_NPERSSONAL = npersonal;
+                    oPersonal.PERSONAL_NAME = TxtNAME.Text.Trim();
+                    oPersonal.PERSONAL_FAMILY = TxtFAMILY.Text.Trim();
+                    oPersonal.PERSONAL_A1NUMBER = TxtA1NUMBER.Text.Trim();
+                    oPersonal.PERSONAL_A2NUMBER = TxtA2NUMBER.Text.Trim();
+                    oPersonal.PERSONAL_INSNUMBER = TxtINSNUMBER.Text.Trim();
+                    oPersonal.PERSONAL_JOB = TxtJOB.Text.Trim();
+                    oPersonal.PERSONAL_JOBCODE = TxtJOBcode.Text.Trim();
+                    if (cmbGNAME.SelectedItem is ComboBoxItem)
+                        oPersonal.PERSONAL_GNAME = (cmbGNAME.SelectedItem as ComboBoxItem).Content.ToString();
+                    oPersonal.PERSONAL_ENTERPRISE = TxtENTERPRISE.Text.Trim();
+                    oPersonal.PERSONAL_TINSURANCE = TxtTINSURANCE.Text.Trim();
+                    oPersonal.PERSONAL_TTAX = TxtTTAX.Text.Trim();
+                    oPersonal.PERSONAL_WORKHOUSE = TxtWORKHOUSE.Text.Trim();
+                    oPersonal.PERSONAL_PPAYMENT = TxtPPAYMENT.Text.Trim();
+                    oPersonal.PERSONAL_SematJob = Txtsematjob.Text.Trim();
+                    if (cmbTCOOPERATION.SelectedItem is ComboBoxItem)
+                        oPersonal.PERSONAL_TCOOPERATION = (cmbTCOOPERATION.SelectedItem as ComboBoxItem).Content.ToString();
+                    oPersonal.PERSONAL_CARDID = TxtCardId.Text.Trim() != "" ? long.Parse(TxtCardId.Text) : 0;
+                    if (haveStartWork)
+                        oPersonal.PERSONAL_WBDATE = biginworking;
+
+                    PayRollPerson oPerson = db.PayRollPersons.Where(w => w.PERSONALID == personID).FirstOrDefault();
+                    if (oPerson == null)
+                    {
+                        oPerson = new PayRollPerson();
+                        oPerson.PayRollPersonal = oPersonal;
+                        db.PayRollPersons.InsertOnSubmit(oPerson);
+                    }
+                    oPerson.PERSON_NCODE = ncode;
+                    oPerson.PERSON_IDNUM = TxtIDNum.Text.Trim();
+                    oPerson.PERSON_FNAME = TxtFNAME.Text.Trim();
+                    if (haveBirth)
+                        oPerson.PERSON_BDATE = birthdate.Date;
+                    oPerson.PERSON_RELIGION = TxtRELIGION.Text.Trim();
+                    oPerson.PERSON_GILDER = TxtGILDER.Text.Trim();
+                    if (cmbNationality.SelectedItem is ComboBoxItem)
+                        oPerson.PERSON_NATIONALITY = (cmbNationality.SelectedItem as ComboBoxItem).Content.ToString();
+                    oPerson.PERSON_GENDER = RadioGENDER1.IsChecked != true;
+                    oPerson.PERSON_PLACEB = TxtPLACEB.Text.Trim();
+                    oPerson.PERSON_PLACEBD = TxtPLACEBD.Text.Trim();
+                    oPerson.PERSON_ADDRESS = TxtADDRESS.Text.Trim();
+                    oPerson.PERSON_EMAIL = TxtEMAIL.Text.Trim();
+                    if (cmbEDU.SelectedItem is ComboBoxItem)
+                        oPerson.PERSON_EDU = (cmbEDU.SelectedItem as ComboBoxItem).Content.ToString();
+                    oPerson.PERSON_PCODE = TXTPOSTALCODE.Text.Trim();
+                    int children;
+                    if (int.TryParse(Convert.ToString(CmbNCHILDREN1.Content), out children))
+                        oPerson.PERSON_NCHILDEREN = children;
+                    oPerson.PERSON_EDUAS = TxtEDUAS.Text.Trim();
+                    if (CmbMSTATUS.IsEnabled)
+                        oPerson.PERSON_MSTATUS = CmbMSTATUS.SelectionBoxItem.ToString();
+                    oPerson.PERSON_MARITAL = RadioMARITAL1.IsChecked != true;
+                    oPerson.PERSON_HSTATUS = CmbHSTATUS.SelectionBoxItem.ToString();
+                    oPerson.PERSON_PGRADUATION = TxtPGRADUATION.Text.Trim();
+                    oPerson.PERSON_ARANK = TxtARANK.Text.Trim();
+
+                    // The picture shown is stored as JPEG bytes, replacing the stored one.
+                    if (IMAGE.Source is BitmapSource)
+                    {
+                        MemoryStream memstream = new MemoryStream();
+                        JpegBitmapEncoder encoder = new JpegBitmapEncoder();
+                        encoder.Frames.Add(BitmapFrame.Create((BitmapSource)IMAGE.Source));
+                        encoder.Save(memstream);
+                        PayRollPicture pic = db.PayRollPictures.Where(w => w.PERSONALID == personID).FirstOrDefault();
+                        if (pic == null)
+                        {
+                            pic = new PayRollPicture();
+                            pic.PayRollPersonal = oPersonal;
+                            db.PayRollPictures.InsertOnSubmit(pic);
+                        }
+                        pic.PICTURE_PICTURE = memstream.ToArray();
+                    }
+
+                    PayRollEmployment Employ = db.PayRollEmployments.Where(w => w.PERSONALID == personID).FirstOrDefault();
+                    if (Employ == null)
+                    {
+                        Employ = new PayRollEmployment();
+                        Employ.PayRollPersonal = oPersonal;
+                        db.PayRollEmployments.InsertOnSubmit(Employ);
+                    }
+                    if (haveInterview)
+                        Employ.EMPLOYMENT_DOINTERVIEW = workdis;
+                    Employ.EMPLOYMENT_EMPLOYMENT_DATE = EmployingDate;
+                    Employ.EMPLOYMENT_WOWTIME = CmbWOWTIME.SelectionBoxItem.ToString();
+                    Employ.EMPLOYMENT_TRECORDS = TxtTRECORDS.Text.Trim();
+                    Employ.EMPLOYMENT_ERECORDS = TxtERECORDS.Text.Trim();
+                    Employ.EMPLOYMENT_ASAID = TxtASAID.Text.Trim();
+                    Employ.EMPLOYMENT_RSALARY = TxtRSALARY.Text.Trim() == "" ? 0 : Convert.ToInt32(double.Parse(TxtRSALARY.Text));
+                    Employ.EMPLOYMENT_STAPPEAL = TxtSTAPPEAL.Text.Trim();
+                    Employ.EMPLOYMENT_HINTRODUCTION = TxtHINTRODUCTION.Text.Trim();
+
+                    db.PayRollTells.DeleteAllOnSubmit(db.PayRollTells.Where(w => w.PERSONALID == personID).ToList());
+                    foreach (addtellmob c in stackpanelTellMob.Children.OfType<addtellmob>())
+                    {
+                        if (c.txtTelMob.Text.Trim() != "")
+                            db.PayRollTells.InsertOnSubmit(new PayRollTell { TELL_TELL = c.txtTelMob.Text, PayRollPersonal = oPersonal });
+                    }
+                    db.PayRollMobiles.DeleteAllOnSubmit(db.PayRollMobiles.Where(w => w.PERSONALID == personID).ToList());
+                    foreach (addtellmob c in stackpanelmobile.Children.OfType<addtellmob>())
+                    {
+                        if (c.txtTelMob.Text.Trim() != "")
+                            db.PayRollMobiles.InsertOnSubmit(new PayRollMobile { MOBILE_MOBILE = c.txtTelMob.Text, PayRollPersonal = oPersonal });
+                    }
+
+                    // Title 0 is a reagent and 1 a sponsor, as the load reads them.
+                    db.PayRollReagentAndTheSponsors.DeleteAllOnSubmit(db.PayRollReagentAndTheSponsors.Where(w => w.PERSONALID == personID).ToList());
+                    foreach (UCReagendSponsor c in stackpanelReagent.Children.OfType<UCReagendSponsor>())
+                    {
+                        if (c.TxtTELL.Text.Trim() != "" || c.TxtNAME.Text.Trim() != "" || c.TxtFAMILY.Text.Trim() != "")
+                            db.PayRollReagentAndTheSponsors.InsertOnSubmit(new PayRollReagentAndTheSponsor { REAGENTANDTHESPONSOR_NAME = c.TxtNAME.Text, REAGENTANDTHESPONSOR_FAMILY = c.TxtFAMILY.Text, REAGENTANDTHESPONSOR_TELL = c.TxtTELL.Text, REAGENTANDTHESPONSOR_TITLE = Convert.ToInt16(0), PayRollPersonal = oPersonal });
+                    }
+                    foreach (UCReagendSponsor c in stackpanelSponsor.Children.OfType<UCReagendSponsor>())
+                    {
+                        if (c.TxtTELL.Text.Trim() != "" || c.TxtNAME.Text.Trim() != "" || c.TxtFAMILY.Text.Trim() != "")
+                            db.PayRollReagentAndTheSponsors.InsertOnSubmit(new PayRollReagentAndTheSponsor { REAGENTANDTHESPONSOR_NAME = c.TxtNAME.Text, REAGENTANDTHESPONSOR_FAMILY = c.TxtFAMILY.Text, REAGENTANDTHESPONSOR_TELL = c.TxtTELL.Text, REAGENTANDTHESPONSOR_TITLE = Convert.ToInt16(1), PayRollPersonal = oPersonal });
+                    }
+
+                    db.PayRollDependences.DeleteAllOnSubmit(db.PayRollDependences.Where(w => w.PERSONALID == personID).ToList());
+                    foreach (UCdependences c in stackpanelDependence.Children.OfType<UCdependences>())
+                    {
+                        if (c.TxtNCode.Text.Trim() != "" || c.TxtName.Text.Trim() != "" || c.TxtFamily.Text.Trim() != "")
+                        {
+                            PayRollDependence Dependence = new PayRollDependence();
+                            Dependence.DEPENDENCE_NCODE = c.TxtNCode.Text;
+                            Dependence.DEPENDENCE_NAME = c.TxtName.Text;
+                            Dependence.DEPENDENCE_FAMILY = c.TxtFamily.Text;
+                            Dependence.DEPENDENCE_IDNUM = c.TxtID.Text;
+                            Dependence.DEPENDENCE_FNAME = c.TxtFatherName.Text;
+                            Dependence.DEPENDENCE_BDATE = c.DatePicker.SelectedDateTime;
+                            Dependence.DEPENDENCE_GENDER = c.RadioGENDER1.IsChecked != true;
+                            Dependence.DEPENDENCE_BPLACE = c.TxtBPLACE.Text;
+                            Dependence.DEPENDENCE_DEPEND = c.CmbDependence.Text;
+                            Dependence.PayRollPersonal = oPersonal;
+                            db.PayRollDependences.InsertOnSubmit(Dependence);
+                        }
+                    }
+                    db.SubmitChanges();
+                }
+                SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "اطلاعات با موفقيت ثبت شد"), "", MessageBoxButton.OK);
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, " خطای ثبت");
+            }
+        }
         private void BtnADDTELL_Click(object sender, RoutedEventArgs e)
         {
             addtellmob atm = new addtellmob(this);

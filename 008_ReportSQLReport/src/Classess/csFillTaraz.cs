@@ -15,10 +15,11 @@ namespace Report.SQLReport.Classess
     {
         /// <summary>
         /// Trial balance for a date and document-number range, optionally limited to one code level
-        /// and to the codes under FilterRow.
+        /// and to the codes under FilterRow. Without the last two arguments every level and every
+        /// code is kept.
         /// </summary>
         public List<ClassTaraz> GetTrailTarazAVG(int? _USID, int? _lenCode, DateTime? _FromDate, DateTime? _ToDate, decimal? _FromNumber,
-            decimal? _ToNumber, bool JustThisLevel, ClassTaraz FilterRow)
+            decimal? _ToNumber, bool JustThisLevel = false, ClassTaraz FilterRow = null)
         {
             List<ClassTaraz> _l = new List<ClassTaraz>();
             var x = SharedClassStatic.asan_dbAsan7_Shared.sp_CalculateTraileTaraz(_USID, _lenCode, _FromDate, _ToDate, _FromNumber, _ToNumber).ToList();

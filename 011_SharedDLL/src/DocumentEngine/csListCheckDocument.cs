@@ -6,7 +6,7 @@ namespace SharedDLL.DocumentEngine
     public class csListCheckDocument
     {
         public decimal Amount { get; set; }
-        public int? BankID { get; set; }
+        public int BankID { get; set; }
         public string BankName { get; set; }
         public int BankRecieveID { get; set; }
         public string BankRecieveName { get; set; }

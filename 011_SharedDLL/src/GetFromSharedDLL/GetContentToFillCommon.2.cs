@@ -77,7 +77,7 @@ namespace SharedDLL.GetFromSharedDLL
             }
             catch (Exception ex)
             {
-                MessageBoxResult result = ClassExceptions.exeption(ex, "");
+                ClassExceptions.exeption(ex, "");
             }
             return null;
         }

@@ -14,8 +14,6 @@ using SharedDLL;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine.OperationLoad;
-using SharedDLL.Enums;
-using SharedDLL.SharedClass;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.classes;
 using SharedDLL.fld_ControlClass;

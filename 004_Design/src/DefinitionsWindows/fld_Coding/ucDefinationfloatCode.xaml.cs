@@ -80,6 +80,47 @@ namespace Design.DefinitionsWindows.fld_Coding
         }
 
 
+        #region Save
+        /// <summary>
+        /// Saves the code typed in the boxes: a new code, or the one loaded by double-click (EditId).
+        /// After a save the boxes are cleared for the next code and the list is read again; with no
+        /// title nothing is saved.
+        /// </summary>
+        private void Savefloat()
+        {
+            try
+            {
+                if (txtTitle.Text.Trim() == "")
+                {
+                    txtTitle.Focus();
+                    return;
+                }
+                int order = 0;
+                int.TryParse(txtOrder.Text.Trim(), out order);
+                floatCode f = new floatCode();
+                f.floatCode_Title = txtTitle.Text.Trim();
+                f.floatCode_Description = txtDescription.Text.Trim();
+                f.floatCode_Order = order;
+                f.floatCode_DateSet = DateTime.Now;
+                if (new InsertEditDeletefloatCode().SavefloatCode(f, EditId))
+                {
+                    txtTitle.Text = "";
+                    txtDescription.Text = "";
+                    txtOrder.Text = "";
+                    EditId = 0;
+                    this.txbbtnsavename.Text = "ثبت";
+                    this.btnSaveAllCustomer.Visibility = Visibility.Collapsed;
+                    SearchfloatCode();
+                    txtTitle.Focus();
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex);
+            }
+        }
+        #endregion
+
         #region Search جست و جوی اشخاص ثبت شده
         public void SearchfloatCode()
         {

@@ -107,6 +107,21 @@ namespace Report.SQLReport.Controls.List
             catch (Exception exc) {SharedDLL.ClassExceptions.exeption(exc,""); }
         }
 
+        /// <summary>
+        /// Prints the cash balances the grid shows, filtered and in the grid's order, with the
+        /// template of the clicked layout button (its Tag holds the template file name).
+        /// </summary>
+        private void ucAmareAshkhas_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                new csPrintPrepare().CashRemainPrint(fileName, SharedClassStatic.USID, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime,
+                    Lang.ChangLanguage("General.CashRemained", "لیست مانده صندوقها"), SharedDLL.fld_ControlClass.classes.GridManager<csCashRemain>.GetFilteredSortData(grdCashRemain));
+            }
+            catch (Exception exc) { SharedDLL.ClassExceptions.exeption(exc, ""); }
+        }
+
         private void splbtnPrint_Click_1(object sender, RoutedEventArgs e)
         {
             // A plain click on the split button acts like choosing the first layout in the

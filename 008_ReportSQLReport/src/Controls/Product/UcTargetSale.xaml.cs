@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using System.CodeDom.Compiler;
 using System.Data;

@@ -186,6 +186,23 @@ namespace Report.SQLReport.Controls.fld_Produce
         }
 
         /// <summary>
+        /// Prints with the template of the clicked layout button (its Tag holds the template file
+        /// name) the rows the grid shows, filtered and in the grid's order.
+        /// </summary>
+        private void UcReportAmareProductPrint_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                new Report.fld_Report.csPrintPrepare().DetailProductCanProduce(fileName, SharedClassStatic.USID, GridManager<csCanProduceDetail>.GetFilteredSortData(grdDetail));
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        /// <summary>
         /// Totals Increase_Stock for each product across all rows, including expanded parts, and
         /// opens a new window of the same type. Products whose total is zero are left out.
         /// </summary>

@@ -102,7 +102,7 @@ namespace Report.Class
 
                         if (_HaveNight && !_nobatKari)
 
-                            _nightTimeezafe = _nightTimeezafe + GetNightOnEzafekari(itemInOut.INOUTCTCLE_OUT.Value, _ShiftIn, _nightStart, _nifgtEnd);
+                            _nightTimeezafe = _nightTimeezafe + GetNightOnEzafekari(itemInOut.INOUTCTCLE_IN > _ShiftOut ? itemInOut.INOUTCTCLE_IN.Value : _ShiftOut, itemInOut.INOUTCTCLE_OUT.Value, _nightStart, _nifgtEnd);
                     }
                     else
                     {

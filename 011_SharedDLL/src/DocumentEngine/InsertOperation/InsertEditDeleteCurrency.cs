@@ -122,7 +122,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 // the cost total. A negative sum is posted as its absolute value, so -300 is
                 // posted as 300.
                 var MyFactorDetail = lstOrderDetail.Where(w => w.FactorDetail_ReferFactoDetailID == 42).ToList();
-                decimal TotalPriceCost = MyFactorDetail.Count > 0 ? MyFactorDetail.Sum(w => w.FactorDetail_TotalAmount) : 0;
+                decimal TotalPriceCost = MyFactorDetail.Count > 0 ? MyFactorDetail.Sum(w => w.FactorDetail_TotalAmount ?? 0) : 0;
                 if (TotalPriceCost < 0)
                 {
                     TotalPriceCost = TotalPriceCost * (-1);

@@ -120,7 +120,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                             // DisplayCount starts equal to the count of 1 set above, so a new row
                             // shows one of the selected unit.
-                            lstFactor[i].DisplayCount = lstFactor[i].FactorDetail_Count;
+                            lstFactor[i].DisplayCount = lstFactor[i].FactorDetail_Count ?? 0;
 
                         }
 
@@ -277,7 +277,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                 // the factor with the first detail row.
                 _newFactorDetail.Factor = _factor;
                 _newFactorDetail.FactorDetail_ReferFactoDetailID = ReferID;
-                _newFactorDetail.FactorDetail_ProductID = new int?(_FactorDetail.FactorDetail_ProductID);
+                _newFactorDetail.FactorDetail_ProductID = _FactorDetail.FactorDetail_ProductID;
                 _newFactorDetail.FactorDetail_VisitorID = ((_FactorDetail.SelectVisitor == null) ? null : new int?(_FactorDetail.SelectVisitor.VisitorID));
                 // A storage of 0 means no storage and is stored as null.
                 _newFactorDetail.FactorDetail_StoreID = ((_FactorDetail.FactorDetail_StoreID == 0) ? null : _FactorDetail.FactorDetail_StoreID);
@@ -286,34 +286,34 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                 _newFactorDetail.Factor_FinalStoreID = _FactorDetail.FinalStoreID;
                 _newFactorDetail.Factor_VisitorPercent = new double?(_FactorDetail.FactorDetail_VisitorPercent);
                 _newFactorDetail.Factor_VisitorAmount = new decimal?(_FactorDetail.FactorDetail_VisitorAmount);
-                _newFactorDetail.FactorDetail_Count = new decimal?(_FactorDetail.FactorDetail_Count);
+                _newFactorDetail.FactorDetail_Count = _FactorDetail.FactorDetail_Count;
                 _newFactorDetail.FactorDetail_DisplayCount = new decimal?(_FactorDetail.DisplayCount);
 
-                _newFactorDetail.FactorDetail_ProductUnit = new int?(_FactorDetail.FactorDetail_ProductUnit);
+                _newFactorDetail.FactorDetail_ProductUnit = _FactorDetail.FactorDetail_ProductUnit;
 
-                _newFactorDetail.FactorDetail_TotalCurrencyAmount = new decimal?(_FactorDetail.FactorDetail_TotalCurrencyAmount);
+                _newFactorDetail.FactorDetail_TotalCurrencyAmount = _FactorDetail.FactorDetail_TotalCurrencyAmount;
                 _newFactorDetail.FactorDetail_DiscountPercent1 = new double?(_FactorDetail.FactorDetail_DiscountPercent);
                 _newFactorDetail.FactorDetail_DiscountAmount1 = new decimal?(_FactorDetail.FactorDetail_DiscountAmount);
-                _newFactorDetail.FactorDetail_ClearingDuration = new double?(_FactorDetail.FactorDetail_ClearingDuration);
+                _newFactorDetail.FactorDetail_ClearingDuration = _FactorDetail.FactorDetail_ClearingDuration;
                 _newFactorDetail.FactorDetail_FeeAmount = new decimal?(_FactorDetail.FactorDetail_Fee);
-                _newFactorDetail.FactorDetail_TotalAmount = new decimal?(_FactorDetail.FactorDetail_TotalAmount);
+                _newFactorDetail.FactorDetail_TotalAmount = _FactorDetail.FactorDetail_TotalAmount;
                 _newFactorDetail.FactorDetail_Description = _FactorDetail.FactorDetail_Description;
 
                 _newFactorDetail.FactorDetail_ExpireDate = _FactorDetail.ExpireDate;
                 _newFactorDetail.FactorDetail_DiscountPercent12 = new double?(_FactorDetail.FactorDetail_DiscountPercent2);
                 _newFactorDetail.FactorDetail_DiscountAmount12 = new decimal?(_FactorDetail.FactorDetail_DiscountAmount2);
 
-                _newFactorDetail.FactorDetail_TaxPercent = new double?(_FactorDetail.FactorDetail_TaxPercent);
-                _newFactorDetail.FactorDetail_TaxAmount = new decimal?(_FactorDetail.FactorDetail_TaxAmount);
-                _newFactorDetail.FactorDetail_DuesAmount = new decimal?(_FactorDetail.FactorDetail_DuesAmount);
-                _newFactorDetail.FactorDetail_DuesPercent = new double?(_FactorDetail.FactorDetail_DuesPercent);
+                _newFactorDetail.FactorDetail_TaxPercent = _FactorDetail.FactorDetail_TaxPercent;
+                _newFactorDetail.FactorDetail_TaxAmount = _FactorDetail.FactorDetail_TaxAmount;
+                _newFactorDetail.FactorDetail_DuesAmount = _FactorDetail.FactorDetail_DuesAmount;
+                _newFactorDetail.FactorDetail_DuesPercent = _FactorDetail.FactorDetail_DuesPercent;
                 // The currency defaults to 1 unless the caller passes another one.
                 _newFactorDetail.FactorDetail_CurrencyID = new int?(_currencyID);
                 _newFactorDetail.FactorDetail_CurrencyPrice = _currencyAmout;
                 _newFactorDetail.FactorDetail_HavaleDetailID = _FactorDetail.HavaleDetailID;
                 _newFactorDetail.FactorDetail_RowStore = _FactorDetail.FactorDetail_RowStore;
                 _newFactorDetail.FactorDetail_HavaleStore = _FactorDetail.FactorDetail_HavaleStore;
-                _newFactorDetail.FactorDetail_Count2 = new decimal?(_FactorDetail.FactorDetail_Count2);
+                _newFactorDetail.FactorDetail_Count2 = _FactorDetail.FactorDetail_Count2;
                 DbCon.FactorDetails.InsertOnSubmit(_newFactorDetail);
                 // Submitting here gives the new row its identity, which the packing, serial and
                 // attribute records below need. This runs inside the caller's TransactionScope, so
@@ -321,7 +321,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                 DbCon.SubmitChanges();
                 // The new ID is written back to the grid row so the caller can see which record
                 // the row became.
-                _FactorDetail.FactorDetail_ID = new int?(_newFactorDetail.FactorDetail_ID);
+                _FactorDetail.FactorDetail_ID = _newFactorDetail.FactorDetail_ID;
 
                 if (_FactorDetail.FactorDetail_PackingList != null && _FactorDetail.FactorDetail_PackingList.Any())
                 {

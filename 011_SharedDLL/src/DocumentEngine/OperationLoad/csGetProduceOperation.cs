@@ -178,7 +178,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 Prod_dt.ProduceDetail_StoreName = Prod_dt.SelectedStore.StoreName;
                             }
                             Prod_dt.lstAttributeDynamic = garant.ListDt[i].ProduceDocDetailAttributes!=null?( from w in garant.ListDt[i].ProduceDocDetailAttributes
-                                                                                                              select new csDynamicAttributeProduct{AttributeValueId=w.ProduceDocDetailAttribute_AttributeValueId}).ToList():null;
+                                                                                                              select new csDynamicAttributeProduct{AttributeVauleID=w.ProduceDocDetailAttribute_AttributeValueId}).ToList():null;
                             lstProduceDetail.Add(Prod_dt);
                         }
                             #endregion
@@ -192,7 +192,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         {
                             foreach (var attrib in item.lstAttributeDynamic)
                             {
-                                var att = garant.AttributeValue.Where(w => w.AttributeValue_ID == attrib.AttributeValueId).FirstOrDefault();
+                                var att = garant.AttributeValue.Where(w => w.AttributeValue_ID == attrib.AttributeVauleID).FirstOrDefault();
 
                                 // Each value is followed by a comma, so the title keeps a trailing
                                 // comma, for example "Red,Large,".

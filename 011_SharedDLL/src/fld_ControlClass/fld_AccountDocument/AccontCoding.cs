@@ -17,7 +17,7 @@ namespace SharedDLL.fld_ControlClass.fld_AccountDocument
         public decimal? Count { get; set; }
         public decimal CreditorAmount { get; set; }
         public decimal creditorAmountsShow { get; set; }
-        public int Currencyfee { get; set; }
+        public decimal? Currencyfee { get; set; }
         public int? CurrencyID { get; set; }
         public string CurrencyName { get; set; }
         public decimal? CurrencyPrice { get; set; }
@@ -31,7 +31,7 @@ namespace SharedDLL.fld_ControlClass.fld_AccountDocument
         public decimal deptorAmountsShow { get; set; }
         public string Description { get; set; }
         public int DocumentID { get; set; }
-        public int FloatID { get; set; }
+        public int? FloatID { get; set; }
         public string FloatTitle { get; set; }
         public string ForSerachCashOrBankNameAndDescription { get; set; }
         public string ForSerachCustomerCodeAndCustomerName { get; set; }
@@ -42,7 +42,7 @@ namespace SharedDLL.fld_ControlClass.fld_AccountDocument
         public List<SharedDLL.fld_ControlClass.fld_AccountDocument.AccontCoding.csSelectType2> lstType2 { get; set; }
         public string Moein { get; set; }
         public string PrimeryFloatCoding_Title { get; set; }
-        public int Row { get; set; }
+        public int? Row { get; set; }
         public int row1 { get; set; }
         public string Tafzili1 { get; set; }
         public string Tafzili2 { get; set; }

@@ -7,7 +7,7 @@ namespace SharedDLL.fld_ControlClass.fld_AccountDocument
     {
         public long Coding { get; set; }
         public string CodingTitle { get; set; }
-        public int? floatReferID { get; set; }
+        public int floatReferID { get; set; }
         public List<SharedDLL.fld_ControlClass.fld_AccountDocument.csCodingfloatRefer> lstcsCodingfloatRefer { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace SharedDLL.fld_ControlClass.fld_Havale
 {
@@ -38,5 +39,35 @@ namespace SharedDLL.fld_ControlClass.fld_Havale
         public string IsReturn { get; set; }
         public int? TypeFactorHandy { get; set; }
         
+        public int fld_Hav_ID { get; set; }
+        public int? fld_Hav_Referid { get; set; }
+        public DateTime? fld_Hav_Date { get; set; }
+        public decimal? fld_Hav_NO { get; set; }
+        public int? fld_Hav_TarafCustomerID { get; set; }
+        public int? fld_Hav_turID { get; set; }
+        public int? fld_Hav_StoreinputID { get; set; }
+        public decimal? fld_Hav_Price { get; set; }
+        public int? fld_Hav_PaymentTypeID { get; set; }
+        public int? fld_Hav_JobID { get; set; }
+        public decimal? fld_Hav_ExtraCost { get; set; }
+        public decimal? fld_Hav_Tax { get; set; }
+        public decimal? fld_Hav_Discount { get; set; }
+        public string fld_Hav_Off { get; set; }
+        public decimal? fld_Hav_FinalPrice { get; set; }
+        public int? fld_Hav_UserID { get; set; }
+        public string fld_Hav_Desc { get; set; }
+        public bool? fld_Hav_Recycle { get; set; }
+        public DateTime? fld_Hav_EditDate { get; set; }
+        public int? fld_Hav_EditID { get; set; }
+        public string fld_Hav_EditDesc { get; set; }
+        public DateTime? fld_Hav_EditTime { get; set; }
+        public int? fld_Hav_StoreID { get; set; }
+        public int? fld_Hav_BargiriID { get; set; }
+        public DateTime? fld_Hav_Time { get; set; }
+        public int? fld_OperatorUserID { get; set; }
+        public decimal? fld_Hav_OffDiscountPercent { get; set; }
+        public int? fld_Hav_ServiceRequestID { get; set; }
+        public IEnumerable<FldReferrals1Reference> tbl_Referrals1Reference { get; set; }
+        public IEnumerable<FldFactors1> tbl_Factors1 { get; set; }
     }
 }

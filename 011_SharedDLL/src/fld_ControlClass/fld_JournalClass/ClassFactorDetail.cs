@@ -54,7 +54,7 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
         public DateTime? ExpireDate { get; set; }
         public DateTime? Factor_DateSet { get; set; }
         public int factor_ID { get; set; }
-        public DateTime FactorDate { get; set; }
+        public DateTime? FactorDate { get; set; }
         public decimal? factorDetail_AccDiscountMain { get; set; }
         public decimal? factorDetail_AccDiscountMainTitle { get; set; }
         public decimal? factorDetail_AmountForoosh { get; set; }
@@ -127,9 +127,9 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
         public string FactorDetail_ProductTypeString { get; set; }
         public int? FactorDetail_ProductUnit { get; set; }
         public string FactorDetail_ReferFactoDetailCode { get; set; }
-        public DateTime FactorDetail_ReferFactoDetailDate { get; set; }
+        public DateTime? FactorDetail_ReferFactoDetailDate { get; set; }
         public int? FactorDetail_ReferFactoDetailID { get; set; }
-        public DateTime FactorDetail_ReferPishFactorDate { get; set; }
+        public DateTime? FactorDetail_ReferPishFactorDate { get; set; }
         public int? FactorDetail_ReferPishFactorNum { get; set; }
         public int FactorDetail_RelocationID { get; set; }
         public string FactorDetail_RowStore { get; set; }

@@ -22,6 +22,7 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
         public DateTime? SerialDateSet { get; set; }
         public long? ProductCode { get; set; }
         public string TypeSerial { get; set; }
+        public int? SerialNumber { get; set; }
     }
 }
 #endregion

@@ -5,6 +5,14 @@ namespace SharedDLL.fld_ControlClass.fld_Produce
 {
     public class csProduceDetail
     {
+        /// <summary>
+        /// Kind of a production line in the production windows (ProduceDetail_ProductAndCustomerType):
+        /// a person line is 2, as the production screens write it.
+        /// </summary>
+        public enum enmTypeProductInProdWindow
+        {
+            Personal = 2
+        }
         public decimal? IdDoc { get; set; }
         public List<SharedDLL.fld_ControlClass.fld_JournalClass.csDynamicAttributeProduct> lstAttributeDynamic { get; set; }
         public StoreProduct SelectedFinalStore { get; set; }
@@ -20,7 +28,7 @@ namespace SharedDLL.fld_ControlClass.fld_Produce
         public int? ProduceDetail_Code { get; set; }
         public long? ProduceDetail_Coding { get; set; }
         public decimal ProduceDetail_Count { get; set; }
-        public decimal? ProduceDetail_CountOld { get; set; }
+        public decimal ProduceDetail_CountOld { get; set; }
         public DateTime? ProduceDetail_DateSet { get; set; }
         public string ProduceDetail_Desc { get; set; }
         public string ProduceDetail_Description { get; set; }
@@ -28,7 +36,7 @@ namespace SharedDLL.fld_ControlClass.fld_Produce
         public int? ProduceDetail_HeaderID { get; set; }
         public int? ProduceDetail_Order { get; set; }
         public decimal? ProduceDetail_ProduceID { get; set; }
-        public int? ProduceDetail_ProductAndCustomerCode { get; set; }
+        public long? ProduceDetail_ProductAndCustomerCode { get; set; }
         public int? ProduceDetail_ProductAndCustomerID { get; set; }
         public string ProduceDetail_ProductAndCustomerName { get; set; }
         public int? ProduceDetail_ProductAndCustomerType { get; set; }

@@ -7,7 +7,7 @@ namespace SharedDLL.fld_ControlClass.fld_Produce
     {
         public decimal? AccountingDocumentID { get; set; }
         public int Amount { get; set; }
-        public string CodeDocManually { get; set; }
+        public decimal CodeDocManually { get; set; }
         public double? Count { get; set; }
         public DateTime DateCreate { get; set; }
         public DateTime DateSet { get; set; }

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using DataBase.ClassDataSet;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.AsanMessageBox;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using DataBase.ClassDataSet;
 using SharedDLL.Classes;
 using System.Windows.Media;
 using DataBase.SaveToDatabase;

@@ -3,7 +3,6 @@ using DataBase;
 using DataBase.GetFromDatabase;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DataBase;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

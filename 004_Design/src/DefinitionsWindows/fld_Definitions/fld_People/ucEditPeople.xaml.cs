@@ -2,7 +2,6 @@ using AccountingDataContext;
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
-using SharedDLL.DataBase;
 using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

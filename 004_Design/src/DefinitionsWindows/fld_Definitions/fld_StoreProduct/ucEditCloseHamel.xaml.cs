@@ -11,7 +11,6 @@ using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
-using DataBase.MessageClass;
 using DataBase;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct

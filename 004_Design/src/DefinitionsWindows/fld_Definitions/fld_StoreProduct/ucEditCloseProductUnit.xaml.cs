@@ -11,7 +11,6 @@ using AccountingDataContext;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL;
 using SharedDLL.GartevelMessageBox;
-using DataBase.MessageClass;
 using StandardPayroll;
 using DataBase;
 using DataBase.SaveToDatabase;

@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.fld_Repository;
-using DataBase.TableQuery;
 using SharedDLL.GartevelMessageBox;
 using AccountingDataContext;
 using System.Windows.Threading;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using AccountingDataContext;
-using DataBase.TableQuery;
 using DataBase.SaveToDatabase;
 using SharedDLL.GartevelMessageBox;
 using SharedDLL;

@@ -10,7 +10,6 @@ using SharedDLL.GartevelMessageBox;
 using DataBase.SaveToDatabase;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
-using DataBase.TableQuery;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 {

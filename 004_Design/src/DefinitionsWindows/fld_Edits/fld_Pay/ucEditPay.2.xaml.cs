@@ -130,12 +130,12 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 					}
 					else
 					{
-						if (DocumentPay == DocumentStatus.Definite)
+						if (DocumentPay == DataBase.ClassSettings.DocumentStatus.Definite)
 						{
 							csAsanMessageBox.Show(Lang.ChangLanguage("Message.PaymentDocumentNumber", "سند پرداخت شماره") + " " + idCodeDefiniteDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.CanNotDeletedOrEdited", "قطعی شده و قابل حذف یا ویرایش نمی باشد") + " ", Lang.ChangLanguage("General.Alarm", "توجه"), MessageBoxButton.OK, MessageBoxImage.Information);
 							return;
 						}
-						else if (DocumentPay == DocumentStatus.Dynamic)
+						else if (DocumentPay == DataBase.ClassSettings.DocumentStatus.Dynamic)
 						{
 							csAsanMessageBox.Show(Lang.ChangLanguage("Message.PaymentDocumentNumber", "سند پرداخت شماره") + " " + idCodeDefiniteDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.ChangeDaemToMovaghat", "به حالت دائم تبدیل شده و برای ویرایش یا حذف باید به حالت موقت برگردد") + " ", Lang.ChangLanguage("General.Alarm", "توجه"), MessageBoxButton.OK, MessageBoxImage.Information);
 							return;

@@ -384,7 +384,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
         DateTime? PayDate = null;
         #endregion
 
-        DocumentStatus DocumentPay = DocumentStatus.AccountApproved;
+        ClassSettings.DocumentStatus DocumentPay = ClassSettings.DocumentStatus.AccountApproved;
         decimal idCodeDefiniteDoc = 0;
 
         private List<BankOperationStatus> lstBankOpStatus = new List<BankOperationStatus>();

@@ -236,7 +236,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
         public DateTime _Daterecive;
         public List<csListCheckDocument> _lstSaveCheck;
         csCustomer LoadedCustomer;
-        private List<fld_AccountDocument.csCodingfloatReferWithDetail> lstcsCodingfloatReferWithdetail { get; set; }
+        private List<SharedDLL.fld_ControlClass.fld_AccountDocument.csCodingfloatReferWithDetail> lstcsCodingfloatReferWithdetail { get; set; }
         #endregion
 
         #region *** 3) Method ***
@@ -413,13 +413,13 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
         private int Paymenttype = -1;
         private DateTime? ReciveDate = null;
         private bool isReturnOwnerChek = false;
-        private DocumentStatus DocumentPay = DocumentStatus.Receive;
+        private ClassSettings.DocumentStatus DocumentPay = ClassSettings.DocumentStatus.Receive;
         private win_OtherCustomer winOtherCustomer = new win_OtherCustomer();
         private List<DataBase.GetFromDatabase.BankOperationStatus> lstBankOpStatus = new List<BankOperationStatus>();
         private decimal idCodeDefiniteDoc = 0;
         #region *** 4 - Event ***
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new csLanguageManage();
-        List<fld_AccountDocument.csCodingfloatRefer> lstCodingfloatRefer = new List<fld_AccountDocument.csCodingfloatRefer>();
+        List<SharedDLL.fld_ControlClass.fld_AccountDocument.csCodingfloatRefer> lstCodingfloatRefer = new List<SharedDLL.fld_ControlClass.fld_AccountDocument.csCodingfloatRefer>();
         #endregion
     }
 }

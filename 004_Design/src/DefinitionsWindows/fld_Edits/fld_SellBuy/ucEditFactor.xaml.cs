@@ -104,7 +104,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         bool flagLoad = true;
         bool canOpenSerialWin = true;
         bool flag_only_for_first_time_Load_it_print = false;
-        csProduct ProductSearch = new csProduct();
+        SharedDLL.fld_ControlClass.csProduct ProductSearch = new SharedDLL.fld_ControlClass.csProduct();
         List<SharedDLL.fld_ControlClass.fld_AccountDocument.csCodingfloatReferWithDetail> lstcsCodingfloatReferWithdetail { get; set; }
         #endregion
         #region Constructor

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Controls;
 using AccountingDataContext;
 using DataBase;
+using SharedDLL;
 using SharedDLL.DatabaseContext;
 using SharedDLL.TranslateLanguage.Classes;
 
@@ -73,7 +74,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
         {
             try
             {
-                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, f: "") as AccountingDataContextDataContext)
+                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
                     // Recycle is forced to false so the new contact is counted as active.
                     var _ContactMessage = new ContactMessage

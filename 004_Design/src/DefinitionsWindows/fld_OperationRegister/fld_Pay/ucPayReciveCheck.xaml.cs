@@ -11,10 +11,8 @@ using SharedDLL;
 using SharedDLL.DocumentEngine;
 using Design.DefinitionsWindows;
 using PrintClasses;
-using DataBaseFormClassDataContext = Report.SQLReport.Classess.DataBaseFormClassDataContext;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq;
-using CodingHelper = SharedDLL.fld_ControlClass.OperationRegister.CodingHelper;
 
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay

@@ -138,7 +138,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
         /// <summary>
         /// تابع مربوط به انتقال فاکتور فروش به فرم دریافت وجه خودمان جهت تسویه فاکتور
         /// </summary>
-        public void setCallMathod(int _type, csCustomer _customer, decimal totalAmount)
+        public void setCallMathod(int _type, SharedDLL.fld_ControlClass.csCustomer _customer, decimal totalAmount)
         {
             try
             {

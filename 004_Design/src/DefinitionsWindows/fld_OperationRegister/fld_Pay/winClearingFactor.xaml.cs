@@ -18,17 +18,17 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
         /// Holds every unsettled invoice after loading, with the ticks carried in by the caller
         /// copied onto it; the grid may show only a filtered copy of this list.
         /// </summary>
-        public List<fld_ControlClass.OperationRegister.FactorClass.csFactorClear> lstClearingFactor { get; set; }     
+        public List<SharedDLL.fld_ControlClass.OperationRegister.FactorClass.csFactorClear> lstClearingFactor { get; set; }     
         int CustomerID = 0;
         int VisitorID = 0;
         string CustomerNameFamily = "";
-        List<fld_ControlClass.csCustomer> lstCustomer;   
+        List<SharedDLL.fld_ControlClass.csCustomer> lstCustomer;   
         /// <summary>
         /// True while the grid is narrowed to one customer's invoices; it stops each further tick
         /// from rebuilding the grid.
         /// </summary>
         Boolean flagset = false;
-        public winClearingFactor(int _CustomerID, int _VisitorID, List<fld_ControlClass.csCustomer> _lstCustomer, List<fld_ControlClass.OperationRegister.FactorClass.csFactorClear> _lstClearingFactor)
+        public winClearingFactor(int _CustomerID, int _VisitorID, List<SharedDLL.fld_ControlClass.csCustomer> _lstCustomer, List<SharedDLL.fld_ControlClass.OperationRegister.FactorClass.csFactorClear> _lstClearingFactor)
         {
            
             InitializeComponent();
@@ -45,7 +45,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
             try
             {
                 int Customerid = 0;
-                List<fld_ControlClass.OperationRegister.FactorClass.csFactorClear> lstFactor = new DataBase.GetFromDatabase.GetFactorForLoad().GetNotClearFactor(VisitorID, 0, lstCustomer);
+                List<SharedDLL.fld_ControlClass.OperationRegister.FactorClass.csFactorClear> lstFactor = new DataBase.GetFromDatabase.GetFactorForLoad().GetNotClearFactor(VisitorID, 0, lstCustomer);
 
                 if (lstClearingFactor != null && lstClearingFactor.Count > 0)
                 {
@@ -174,7 +174,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
             {
                 // The search is case-sensitive. A row whose CustomerNameFamily is null throws
                 // here, and nothing catches it.
-                List<fld_ControlClass.OperationRegister.FactorClass.csFactorClear> c = lstClearingFactor.Where(p => p.CustomerNameFamily.Contains(txtSearch.Text) || p.FactorNumber.ToString().Contains(txtSearch.Text)).ToList();
+                List<SharedDLL.fld_ControlClass.OperationRegister.FactorClass.csFactorClear> c = lstClearingFactor.Where(p => p.CustomerNameFamily.Contains(txtSearch.Text) || p.FactorNumber.ToString().Contains(txtSearch.Text)).ToList();
                 grdAllFactor.ItemsSource = null;
                 grdAllFactor.ItemsSource = c;
 

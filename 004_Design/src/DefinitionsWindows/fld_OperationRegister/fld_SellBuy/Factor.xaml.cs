@@ -57,7 +57,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         List<csHavaleFactor> HavaleFactor1 = new List<csHavaleFactor>();
         List<Unit> unitMem = new List<Unit>();
         List<Storage> StorageMem = new List<Storage>();
-        csProduct ProductSearch = new csProduct();
+        SharedDLL.fld_ControlClass.csProduct ProductSearch = new SharedDLL.fld_ControlClass.csProduct();
         List<csCodingfloatRefer> lstcsCodingfloatRefer = new List<csCodingfloatRefer>();
         int factorGroupID = 0;
         bool isBarcodeRederSet = false;

@@ -10,6 +10,7 @@ using DataBase.Class;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 {
+    using csCustomer = SharedDLL.fld_ControlClass.csCustomer;
     /// <summary>
     /// Interaction logic for UCSearchPeopel.xaml
     /// </summary>

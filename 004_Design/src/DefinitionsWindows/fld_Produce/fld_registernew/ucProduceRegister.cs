@@ -302,7 +302,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     if (grdListProduceProduct.CurrentCell.Column.DisplayIndex < grdListProduceProduct.Columns.Count - 1 && grdListProduceProduct.Columns[grdListProduceProduct.CurrentCell.Column.DisplayIndex + 1] == colStore
                         && Prdetail[grdListProduceProduct.SelectedIndex].SelectedStore == null)
                     {
-                        int idStore = new ClassUserOptions().CheckOption_intValue(415);
+                        int idStore = new DataBase.Class.ClassUserOptions().CheckOption_intValue(415);
                         if (idStore > 0 && Prdetail[grdListProduceProduct.SelectedIndex].StroePr != null)
                         {
                             Prdetail[grdListProduceProduct.SelectedIndex].SelectedStore = Prdetail[grdListProduceProduct.SelectedIndex].StroePr.Where(w => w.StoreID == idStore).FirstOrDefault();

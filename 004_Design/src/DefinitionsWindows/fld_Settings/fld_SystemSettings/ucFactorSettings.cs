@@ -124,6 +124,31 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
         }
         #endregion
 
+        #region SaveFactorSetting
+        /// <summary>
+        /// Stores one invoice setting's tick for one user, the way the general settings screen stores
+        /// its switches (SettingsGeneral row by code and user). The row's own save button passes the
+        /// current user and shows the result; the special-permission window passes each listed user
+        /// in turn (isSpecialPermission true) and shows its own messages.
+        /// </summary>
+        public void SaveFactorSetting(ClassGeneralSetting setting, bool isSpecialPermission, int usid, bool value)
+        {
+            try
+            {
+                bool IsSave = new DataBase.ClassSettings().SaveGenralSetting(0, 0, "", null, setting.HeaderName, value,
+                    setting.SettingCode == null ? 0 : setting.SettingCode.Value, usid, null);
+                if (IsSave && !isSpecialPermission)
+                {
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.InsertSuccssesful", "ثبت با موفقیت انجام شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+        #endregion
+
         private void txtFactorSettingSearch_KeyUp(object sender, KeyEventArgs e)
         {
             try

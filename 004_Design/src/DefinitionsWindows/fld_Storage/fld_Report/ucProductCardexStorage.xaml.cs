@@ -1,4 +1,3 @@
-using DataBase.ClassTemporary;
 using Design.Classes;
 using DevExpress.Xpf.Grid;
 using Microsoft.Win32;

@@ -1,4 +1,3 @@
-using DataBase.ClassTemporary;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.TranslateLanguage.Classes;

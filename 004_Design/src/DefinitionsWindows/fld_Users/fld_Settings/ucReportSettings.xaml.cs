@@ -38,7 +38,7 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Settings
                 // The Count() > 0 filter keeps out groups whose members are all recycled, so every
                 // group node has at least one child.
                 List<UsersGroup> lstGroup =
-                    gartevel_dbGartevel7.UsersGroups.Where(w => w.Users.Where(u=>u.Users_Recycle == false || u.Users_Recycle == null).Count() > 0).ToList();
+                    ClassDataBaseGartevel7.gartevel_dbGartevel7.UsersGroups.Where(w => w.Users.Where(u=>u.Users_Recycle == false || u.Users_Recycle == null).Count() > 0).ToList();
                 foreach (var itemGroup in lstGroup)
                 {
                     TreeViewItem tviGroup = new TreeViewItem();
