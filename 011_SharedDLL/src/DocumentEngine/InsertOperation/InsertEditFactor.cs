@@ -177,7 +177,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 // For lines of refer types 55 and 56 the amount is fee times count minus (discount
                 // minus discount2). For example, 1000 x 2 - (150 - 50) gives 1900.
                 var lstPosMtax = lstDeatail.Where(w => w.FactorDetail_ReferFactoDetailID == 55 || w.FactorDetail_ReferFactoDetailID == 56).ToList();
-                decimal posMtaxCount = lstPosMtax.Count > 0 ? lstPosMtax.Sum(w => (w.FactorDetail_Fee * (w.FactorDetail_Count ?? 0)) - (w.FactorDetail_DiscountAmount - w.FactorDetail_DiscountAmount2)) : 0;
+                decimal posMtaxCount = lstPosMtax.Count > 0 ? lstPosMtax.Sum(w => (w.FactorDetail_Fee * w.FactorDetail_Count) - (w.FactorDetail_DiscountAmount - w.FactorDetail_DiscountAmount2)) : 0;
                 // Only for a foreign currency whose rate is above 1, one rate row is stored per
                 // currency and factor date, so a rate that already exists for that day is not
                 // overwritten.

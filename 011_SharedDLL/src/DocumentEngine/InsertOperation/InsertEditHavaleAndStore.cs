@@ -880,7 +880,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
 
                 List<csStoreProduct> lstStore = lstDetailDb.Select(s => new csStoreProduct()
                 {
-                    Count = s.FactorDetail_Count ?? 0,
+                    Count = s.FactorDetail_Count,
                     ProductID = s.FactorDetail_ProductID ?? 0,
                     storeID1 = s.FactorDetail_StoreID ?? 0,
                     StoreID2 = s.FinalStoreID ?? 0
@@ -1050,7 +1050,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 FishIDDb = _Factor.Factor_FactorNum ?? 0;
                 List<csStoreProduct> lstStore = lstDetailDb.Select(s => new csStoreProduct()
                 {
-                    Count = s.FactorDetail_Count ?? 0,
+                    Count = s.FactorDetail_Count,
                     ProductID = s.FactorDetail_ProductID ?? 0,
                     storeID1 = s.FactorDetail_StoreID ?? 0,
                     StoreID2 = s.FinalStoreID ?? 0

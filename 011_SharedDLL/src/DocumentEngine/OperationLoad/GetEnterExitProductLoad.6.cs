@@ -101,7 +101,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 lstFactor[i].selectUnit = lstFactor[i].lstUnit[0];
 
 
-                            lstFactor[i].DisplayCount = lstFactor[i].FactorDetail_Count ?? 0;
+                            lstFactor[i].DisplayCount = lstFactor[i].FactorDetail_Count;
 
                         }
                     }

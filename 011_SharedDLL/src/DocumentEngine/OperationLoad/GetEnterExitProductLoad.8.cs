@@ -120,7 +120,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                             // DisplayCount starts equal to the count of 1 set above, so a new row
                             // shows one of the selected unit.
-                            lstFactor[i].DisplayCount = lstFactor[i].FactorDetail_Count ?? 0;
+                            lstFactor[i].DisplayCount = lstFactor[i].FactorDetail_Count;
 
                         }
 

@@ -62,7 +62,7 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
         public decimal? FactorDetail_BrokerValue { get; set; }
         public string FactorDetail_Change { get; set; }
         public double? FactorDetail_ClearingDuration { get; set; }
-        public decimal? FactorDetail_Count { get; set; }
+        public decimal FactorDetail_Count { get; set; }
         public decimal? FactorDetail_Count2 { get; set; }
         public decimal FactorDetail_DealerAmount { get; set; }
         public int FactorDetail_DealerCustomerID { get; set; }

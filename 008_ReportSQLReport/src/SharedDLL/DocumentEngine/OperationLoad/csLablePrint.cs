@@ -66,7 +66,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             // The base price comes from the product record. The sub prices below
                             // come from SubSaleFiProducts.
                             dr.GheymateKala = ex.Product_PrimeryFiSale ?? 0;
-                            dr.TedadeKala = item.FactorDetail_Count ?? 0;
+                            dr.TedadeKala = item.FactorDetail_Count;
                             dr.Barcode = item.SerialPrimery;
                             dr.Product_ShortName = ex.Product_ShortName;
                             // A missing unit ratio is printed as 1.
