@@ -24,7 +24,7 @@ namespace AccountingDataContext
 		public int CurrencyUnit_ID { get; set; }
 
 		[Column]
-		public int? CurrencyUnit_CostCoding { get; set; }
+		public long? CurrencyUnit_CostCoding { get; set; }
 
 		[Column]
 		public bool? CurrencyUnit_Receyle { get; set; }

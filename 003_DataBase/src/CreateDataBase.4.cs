@@ -20,6 +20,12 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 
+using csCustomer = SharedDLL.fld_ControlClass.csCustomer;
+using csProduct = SharedDLL.fld_ControlClass.csProduct;
+using csProductSerial = SharedDLL.fld_ControlClass.fld_Product.csProductSerial;
+using csVisitor = SharedDLL.fld_Control.fld_OnDemandControl.csVisitor;
+using csAccessUsers = SharedDLL.fld_Control.fld_OnDemandControl.csAccessUsers;
+using csCurrencyUnit = SharedDLL.fld_ControlClass.fld_CurrencyOrder.csCurrencyUnit;
 namespace DataBase
 {
     public partial class CreateDataBase

@@ -23,6 +23,8 @@ using SharedDLL.fld_ControlClass.fld_Store;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 
+using Attribute = AccountingDataContext.Attribute;
+using csCurrencyUnit = SharedDLL.fld_ControlClass.fld_CurrencyOrder.csCurrencyUnit;
 namespace DataBase
 {
   /// <summary>
@@ -798,7 +800,7 @@ namespace DataBase
                   var producehead = new ProduceHeader();
 
                   DataBaseAsan.ExecuteCommand("SET IDENTITY_INSERT produceheader OFF");
-                  producehead.ID = item.id;
+                  producehead.ID = item.id ?? 0;
                   producehead.ProduceHeader_Code = item.ProduceHeader_Code;
                   producehead.ProduceHeader_Date = item.DateCreate;
                   producehead.ProduceHeader_DateSet = item.DateSet;
@@ -832,7 +834,7 @@ namespace DataBase
                   producedetail.ProduceDetail_RecycleDateSet = item.ProduceDetail_RecycleDateSet;
                   producedetail.ProduceDetail_RecycleUSID = item.ProduceDetail_RecycleUSID;
                   // The detail's ID comes from its ProduceID, and a null becomes 0.
-                  producedetail.ProduceDetail_ID = item.ProduceDetail_ProduceID ?? 0;
+                  producedetail.ProduceDetail_ID = (int)(item.ProduceDetail_ProduceID ?? 0);
                   producedetail.ProduceDetail_ProductOrCustomerID = item.ProduceDetail_ProductAndCustomerID;
                   producedetail.ProduceDetail_ProductUnit = item.ProduceDetail_ProductUnit;
                   producedetail.ProduceDetail_QTY = Convert.ToDouble(item.ProduceDetail_Count);

@@ -28,7 +28,6 @@ using StandardPayroll;
 using Telerik.Windows.Controls.Docking;
 using Button = System.Windows.Controls.Button;
 using Clipboard = System.Windows.Clipboard;
-using DockingAppearance = DevExpress.Xpf.LayoutControl.DockingAppearance;
 using Image = System.Windows.Controls.Image;
 using MenuItem = System.Windows.Controls.MenuItem;
 using MessageBox = System.Windows.MessageBox;

@@ -75,9 +75,9 @@ namespace Design
         /// <param name="win"></param> مقدار آن در ویندوز asan در متد ویرایش دسترسی سندسازی دارد که اگر برابر نال باشد باعث سند سازی نمیشود
         public UserControl loadReceiveTasviehConfirm(Window win = null, int FactorID = 0, int? CustomerID = null, decimal TotalAmount = 0, DateTime? dtpdate = null)
         {
-            // access is always true here, whatever the caller passes. A null win is passed through
-            // unchanged.
-            UserControl uc = new ucReceive(win, TotalAmount, FactorID, CustomerID, dtpdate: dtpdate, access: true);
+            // The receipt always opens as a settlement (IsTasvieh), whatever the caller passes. A
+            // null win is passed through unchanged.
+            UserControl uc = new ucReceive(win, TotalAmount, FactorID, CustomerID, _dtpfactordate: dtpdate, _IsTasvieh: true);
             return uc;
         }
 
@@ -141,7 +141,7 @@ namespace Design
         {
             // A null CurrencyOrderFishID is sent as 0, so the detail control never receives null.
             // For example, (12, null, 5) becomes (12, 0, costID: 5).
-            UserControl uc = new ucCostOrderDetail(CurrencyOrderID, CurrencyOrderFishID == null ? 0 : CurrencyOrderFishID.Value, costID: costID, IsReport: IsReport);
+            UserControl uc = new ucCostOrderDetail(CurrencyOrderID, CurrencyOrderFishID == null ? 0 : CurrencyOrderFishID.Value, _costCurrency_EditID: costID, _IsShow: IsReport);
             return uc;
         }
         /// <summary>
@@ -150,7 +150,7 @@ namespace Design
         /// </summary>
         public Window loadCostCurrencyConfirmWin(int CurrencyOrderID, decimal? CurrencyOrderFishID, int costID, bool IsReport = false)
         {
-            Window uc = new winCostOrderDetail(CurrencyOrderID, CurrencyOrderFishID == null ? 0 : CurrencyOrderFishID.Value, costID: costID, IsReport: IsReport);
+            Window uc = new winCostOrderDetail(CurrencyOrderID, CurrencyOrderFishID == null ? 0 : CurrencyOrderFishID.Value, _costCurrency_EditID: costID, _IsShow: IsReport);
             return uc;
         }
 
@@ -168,7 +168,7 @@ namespace Design
             }
             else
             {
-                UserControl uc = new ucEditBankOperation(PayID.Value, IsReport: IsReport, IsEditAll: IsEditAll, EventIDEdit: EventIDEdit, EventIDDelete: EventIDDelete);
+                UserControl uc = new ucEditBankOperation(PayID.Value, IsReport: IsReport, _IsEditAll: IsEditAll, _EventIDEdit: EventIDEdit, _EventIDDelete: EventIDDelete);
                 return uc;
 
             }
@@ -196,7 +196,7 @@ namespace Design
             }
             else
             {
-                UserControl uc = new ucEditAccountingDocument(AccountingDocID.Value, IsReport: IsReport, IsEditAll: IsEditAll);
+                UserControl uc = new ucEditAccountingDocument(AccountingDocID.Value, 0, _isReport: IsReport, _IsEditAll: IsEditAll);
                 return uc;
             }
         }
@@ -220,7 +220,7 @@ namespace Design
 
             }
         }
-        public UserControl loadShowEditReportConfirm(classes.Operation _OfType, int _ID)
+        public UserControl loadShowEditReportConfirm(SharedDLL.fld_ControlClass.classes.Operation _OfType, int _ID)
         {
 
             UserControl uc = new ucShowEditReport(_OfType, _ID);

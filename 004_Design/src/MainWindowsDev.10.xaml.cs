@@ -14,6 +14,7 @@ using Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale;
 using SharedDLL.TranslateLanguage;
 using Clock;
 using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
+using ucEditLanguage = TranslateLanguage.ucEditLanguage;
 
 namespace Design
 {
@@ -72,7 +73,7 @@ namespace Design
             //--
             Header = "CreateAsanGroup";
             TitleForm = Lang.ChangLanguage("General.AsanGroup", "پیامک ساخت گروههای اختصاصی");
-            DefinitionsWindows.fld_MessageProject.ucAsanGroup User = new ucAsanGroup();
+            DefinitionsWindows.fld_MessageProject.ucGartevelGroup User = new DefinitionsWindows.fld_MessageProject.ucGartevelGroup();
             openWindowModel(User);
             new ClassSettings().SaveLog(466, 0, null, null, null, null, null);
         }

@@ -60,9 +60,8 @@ namespace Design
                 OpenNewUc();
                 Report.ReportBankFile itm = new Report.ReportBankFile();
                 openWindowModel(itm);
-                // Unlike most handlers here, this log call passes the current time through the
-                // named PublicDateTime argument.
-                new ClassSettings().SaveLog(1540, 0, PublicDateTime: DateTime.Now);
+                // Logs the current time as the start date, as the other menu handlers do.
+                new ClassSettings().SaveLog(1540, 0, StartDate: DateTime.Now);
             }
             catch (Exception ex)
             {
@@ -79,8 +78,8 @@ namespace Design
                 OpenNewUc();
                 Report.ReportPayStubs itm = new Report.ReportPayStubs();
                 openWindowModel(itm);
-                // Passes the current time through PublicDateTime, as the bank file handler does.
-                new ClassSettings().SaveLog(1541, 0, PublicDateTime: DateTime.Now);
+                // Logs the current time as the start date, as the bank file handler does.
+                new ClassSettings().SaveLog(1541, 0, StartDate: DateTime.Now);
             }
             catch (Exception ex)
             {

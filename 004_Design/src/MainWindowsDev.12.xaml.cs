@@ -36,7 +36,6 @@ using Standard;
 using StandardPayroll;
 using WPFTaskbarNotifier;
 using Validation;
-using CountedDataType = Validation.CountedDataType;
 using DevExpress.Xpf.Charts;
 
 namespace Design

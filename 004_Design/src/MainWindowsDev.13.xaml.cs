@@ -1,11 +1,9 @@
 using AccountingDataContext;
-using Gartevel_Records;
 using Clock;
 using DataBase;
 using DataBase.GetFromDatabase;
 using DataBase.SaveToDatabase;
 using DevExpress.Xpf.Bars;
-using LinqPost;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
 using RestSharp;
@@ -29,7 +27,6 @@ using System.Windows.Documents;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using static Design.DataControl.Convertors;
 using static Stimulsoft.Report.StiPrintAction;
 
 namespace Design

@@ -15,7 +15,6 @@ using SharedDLL;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.fld_Chat;
-using ucListCuctomers = Report.SQLReport.Controls.List.ucListCuctomers;
 
 namespace Design
 {

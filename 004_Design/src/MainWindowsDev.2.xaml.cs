@@ -1,4 +1,5 @@
 using DataBase;
+using ClassSettings = DataBase.ClassSettings;
 using DevExpress.Xpf.Bars;
 using Newtonsoft.Json;
 using SharedDLL;

@@ -1,12 +1,9 @@
 #region Usings
 
 using System;
-using System.ServiceProcess;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
-using System.Windows.Input.Manipulations;
-using Asan_Records;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
@@ -26,7 +23,6 @@ using System.Management;
 
 
 
-using Table = Report.DBDataContext.Table;
 using Telerik.Windows.Controls.Docking;
 using System.Windows.Controls.Primitives;
 using System.Data.Linq;

@@ -600,14 +600,14 @@ namespace Design
             else if (referID == 34)
             {
                 PrintID = 56;
-                DefinitionsWindows.fld_Bongah.ucHavaleBongah NewForm = new DefinitionsWindows.fld_Bongah.ucHavaleBongah(referID, false, PrintID, id: Convert.ToInt32(bongahID));
+                DefinitionsWindows.fld_Bongah.ucHavaleBongah NewForm = new DefinitionsWindows.fld_Bongah.ucHavaleBongah(referID, false, PrintID, _bongahID: Convert.ToInt32(bongahID));
                 NewForm.FrmPass = this;
                 return NewForm;
             }
             else if (referID == 35)
             {
                 PrintID = 57;
-                DefinitionsWindows.fld_Bongah.ucHavaleBongah NewForm = new DefinitionsWindows.fld_Bongah.ucHavaleBongah(referID, false, PrintID, id: Convert.ToInt32(bongahID));
+                DefinitionsWindows.fld_Bongah.ucHavaleBongah NewForm = new DefinitionsWindows.fld_Bongah.ucHavaleBongah(referID, false, PrintID, _bongahID: Convert.ToInt32(bongahID));
                 NewForm.FrmPass = this;
                 return NewForm;
             }

@@ -17,7 +17,6 @@ using DataBase.GetFromDatabase;
 using Design.DefinitionsWindows.fld_Definitions.fld_People;
 using Design.DefinitionsWindows.fld_Definitions.fld_Units;
 using Microsoft.AspNet.SignalR.Client;
-using Reports = Design.DefinitionsWindows.fld_Reports.fld_Store.Reports;
 using Report.SQLReport.Controls.Bank;
 using Report.SQLReport.Controls.Jurnals;
 using Report.SQLReport.Controls.Kardex;

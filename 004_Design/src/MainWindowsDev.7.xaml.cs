@@ -10,7 +10,6 @@ using RestSharp;
 using SharedDLL.TranslateLanguage.Classes;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Ribbon;
-using Asan_Records;
 using Newtonsoft.Json.Linq;
 using ConvertAsan6;
 using DevExpress.Xpf.Grid;

@@ -5,7 +5,6 @@ using Design.Classes;
 using Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Docking;
-using LinqPost;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
 using Report.SQLReport;

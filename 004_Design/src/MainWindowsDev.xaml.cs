@@ -14,6 +14,8 @@ using SharedDLL.GartevelMessageBox;
 using Microsoft.AspNet.SignalR.Client;
 using System.Windows.Controls.Primitives;
 using DataBase.Class;
+using ClassUserOptions = SharedDLL.fld_ControlClass.classes.ClassUserOptions;
+using ucToolTipMessage = SharedDLL.AsanMessageBox.ucToolTipMessage;
 using System.Windows.Markup;
 using System.Windows.Threading;
 using Design.Classes;
@@ -153,7 +155,7 @@ namespace Design
         {
             try
             {
-                csGartevelMessageBox.mainWindow = this;
+                SharedDLL.AsanMessageBox.csAsanMessageBox.mainWindow = this;
                 ClassExceptions.flagShowException = true;
 
                 // Language.dll holds the language id as an integer on its first line. Language 1

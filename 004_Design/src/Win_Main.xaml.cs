@@ -20,6 +20,7 @@ using Design.DefinitionsWindows.fld_Reports.fld_Products;
 using Design.DefinitionsWindows.fld_Reports.fld_Store;
 using Report.SQLReport.Controls.Daftar;
 using Report.SQLReport.Controls.fld_Serial;
+using ucSearchSerialsNew = Report.SQLReport.Controls.fld_Serial.ucSearchSerialsNew;
 using Report.SQLReport.Controls.List;
 using Report.SQLReport.Controls.Taraz;
 using SharedDLL;

@@ -45,7 +45,6 @@ using Telerik.Windows.Controls;
 using SharedDLL.fld_ControlClass.fld_Reminder;
 using System.ComponentModel.Design;
 using DevExpress.Xpf.Bars;
-using LinqPost;
 using DevExpress.Xpf.Core;
 using StandardPayroll;
 using Distribution1;

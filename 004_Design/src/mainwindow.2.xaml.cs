@@ -135,7 +135,7 @@ namespace Design
             Header = "TrustExitProduct";
             TitleForm = Lang.ChangLanguage("Main.TrustExitProduct", "خروج کالا");
             OpenNewUc();
-            var uc = new DefinitionsWindows.fld_AmanatKala.ucAmanatExitProduct();
+            var uc = new DefinitionsWindows.fld_AmanatKala.ucAmanatExitProduct(null);
             openWindowModel(uc);
             new ClassSettings().SaveLog(646);
         }
@@ -185,7 +185,7 @@ namespace Design
             Header = "TrustExitProduct";
             TitleForm = Lang.ChangLanguage("Main.TrustExitProduct", "خروج کالا");
             OpenNewUc();
-            var uc = new DefinitionsWindows.fld_AmanatKala.ucAmanatExitProduct();
+            var uc = new DefinitionsWindows.fld_AmanatKala.ucAmanatExitProduct(null);
             openWindowModel(uc);
             new ClassSettings().SaveLog(646);
         }

@@ -572,6 +572,60 @@ namespace SharedDLL
 		public sp_SetPriceListResult()
 		{
 		}
+
+		private System.Nullable<int> _IsHaveInStore;
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsHaveInStore", DbType="Int")]
+		public System.Nullable<int> IsHaveInStore
+		{
+			get
+			{
+				return this._IsHaveInStore;
+			}
+			set
+			{
+				if ((this._IsHaveInStore != value))
+				{
+					this._IsHaveInStore = value;
+				}
+			}
+		}
+
+		private string _GProduct_Name;
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GProduct_Name", DbType="NVarChar(500)")]
+		public string GProduct_Name
+		{
+			get
+			{
+				return this._GProduct_Name;
+			}
+			set
+			{
+				if ((this._GProduct_Name != value))
+				{
+					this._GProduct_Name = value;
+				}
+			}
+		}
+
+		private string _GProduct_PrimerySerial;
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GProduct_PrimerySerial", DbType="NVarChar(500)")]
+		public string GProduct_PrimerySerial
+		{
+			get
+			{
+				return this._GProduct_PrimerySerial;
+			}
+			set
+			{
+				if ((this._GProduct_PrimerySerial != value))
+				{
+					this._GProduct_PrimerySerial = value;
+				}
+			}
+		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Product_id", DbType="Int")]
 		public System.Nullable<int> Product_id

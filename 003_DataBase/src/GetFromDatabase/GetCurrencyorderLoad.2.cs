@@ -75,7 +75,7 @@ namespace DataBase.GetFromDatabase
                         id = s.product_Barcodes.FirstOrDefault() != null ? s.product_Barcodes.FirstOrDefault().Barcode_PickingCode : 0,
                         code = s.product_Barcodes.FirstOrDefault() != null ? s.product_Barcodes.FirstOrDefault().Barcode_PickingCode.ToString() : null
                     },
-                    selectUnit = SetUnitList(s.Product, lstUnit),
+                    lstUnit = SetUnitList(s.Product, lstUnit),
 
                 }).ToList();
                 // Only the last line is made visible, and an empty order is left as it is.

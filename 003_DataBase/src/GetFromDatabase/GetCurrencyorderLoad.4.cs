@@ -248,7 +248,7 @@ namespace DataBase.GetFromDatabase
                         FactorDetail_Fee = d.CurrencyOrderDetail_FeeAmount != null ? d.CurrencyOrderDetail_FeeAmount.GetValueOrDefault() : 0,
                         FactorDetail_TotalAmount = d.CurrencyOrderDetail_TotalAmount != null ? d.CurrencyOrderDetail_TotalAmount.GetValueOrDefault() : 0,
                     }).ToList();
-                    decimal total = ListDetail.Sum(s => s.FactorDetail_TotalAmount);
+                    decimal total = ListDetail.Sum(s => s.FactorDetail_TotalAmount) ?? 0;
                     // Totals are converted with the rate of the first order line only, so all
                     // lines are assumed to share one rate. A missing rate counts as 1, so a sum of
                     // 250 stays 250. An order with no lines throws here, and this method has no

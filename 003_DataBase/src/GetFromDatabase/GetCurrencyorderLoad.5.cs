@@ -135,7 +135,7 @@ namespace DataBase.GetFromDatabase
 
                                                                       }).ToList();
 
-                        decimal _totalFees = lstWorkHallControl.Sum(s => s.FactorDetail_TotalAmount);
+                        decimal _totalFees = lstWorkHallControl.Sum(s => s.FactorDetail_TotalAmount) ?? 0;
                         // The order total is converted using the first detail line's currency
                         // price, taken as 1 when null. Line totals below use the same rate, so the
                         // proportions in the cost split stay consistent.
@@ -145,11 +145,9 @@ namespace DataBase.GetFromDatabase
 
                         foreach (var item in lstWorkHallControl)
                         {
-                            decimal DetailTotalAmount = item.FactorDetail_TotalAmount * (OrderCurrency.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyPrice ?? 1); //مبلغ کل برای هر دتیل
+                            decimal DetailTotalAmount = (item.FactorDetail_TotalAmount ?? 0) * (OrderCurrency.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyPrice ?? 1); //مبلغ کل برای هر دتیل
 
-                            // A null detail ID becomes 0, which matches only costs stored with
-                            // OrderDetailID 0 as line-specific costs.
-                            item.FeeLastUnit = CalcurteFinalFeeAmount(item.FactorDetail_ID ?? 0, item.FactorDetail_Count, DetailTotalAmount, _TotalAmount, costCurrency);
+                            item.FeeLastUnit = CalcurteFinalFeeAmount(item.FactorDetail_ID, item.FactorDetail_Count, DetailTotalAmount, _TotalAmount, costCurrency);
                         }
 
                         return lstWorkHallControl;

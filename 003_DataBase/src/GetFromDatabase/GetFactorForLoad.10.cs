@@ -217,7 +217,7 @@ namespace DataBase.GetFromDatabase
             Ashantunerow = new ClassFactorDetail();
             try
             {
-                ClassFactorDetail detail = this.CheckAshantunProduct(FactorSale.FactorDetail_ProductID, FactorSale.FactorDetail_Count);
+                ClassFactorDetail detail = this.CheckAshantunProduct(FactorSale.FactorDetail_ProductID ?? 0, FactorSale.FactorDetail_Count);
                 if (detail != null)
                 {
                     if (detail.FactorDetail_ProductID != 0)
@@ -248,7 +248,7 @@ namespace DataBase.GetFromDatabase
                 decimal num2 = 0M;
                 // The discount is applied to the row at index select. That index must be valid in
                 // lstFactor, which may by now also hold the bonus row appended at the end.
-                if (this.CalcuteDiscountProduct(FactorSale.FactorDetail_ProductID, FactorSale.FactorDetail_Count, out discountAmount, out discountPercent))
+                if (this.CalcuteDiscountProduct(FactorSale.FactorDetail_ProductID ?? 0, FactorSale.FactorDetail_Count, out discountAmount, out discountPercent))
                 {
                     if (discountPercent > 0.0)
                     {
@@ -262,7 +262,7 @@ namespace DataBase.GetFromDatabase
                         // total, so the order of these lines changes the results.
                         lstFactor[select].FactorDetail_TotalAmount = ((num - (lstFactor[select].FactorDetail_DiscountAmount + lstFactor[select].FactorDetail_DiscountAmount2)) + lstFactor[select].FactorDetail_TaxAmount) + lstFactor[select].FactorDetail_DuesAmount;
                         lstFactor[select].FactorDetail_TaxAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_TaxPercent)) / 100M;
-                        lstFactor[select].FactorDetail_VisitorAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_VisitorPercent)) / 100M;
+                        lstFactor[select].FactorDetail_VisitorAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_VisitorPercent)) / 100M ?? 0;
                         lstFactor[select].FactorDetail_DuesAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_DuesPercent)) / 100M;
                     }
                     if (discountAmount > 0M)
@@ -278,7 +278,7 @@ namespace DataBase.GetFromDatabase
                         }
                         lstFactor[select].FactorDetail_TotalAmount = ((num2 - (lstFactor[select].FactorDetail_DiscountAmount + lstFactor[select].FactorDetail_DiscountAmount2)) + lstFactor[select].FactorDetail_TaxAmount) + lstFactor[select].FactorDetail_DuesAmount;
                         lstFactor[select].FactorDetail_TaxAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_TaxPercent)) / 100M;
-                        lstFactor[select].FactorDetail_VisitorAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_VisitorPercent)) / 100M;
+                        lstFactor[select].FactorDetail_VisitorAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_VisitorPercent)) / 100M ?? 0;
                         lstFactor[select].FactorDetail_DuesAmount = (((lstFactor[select].FactorDetail_TotalAmount - lstFactor[select].FactorDetail_TaxAmount) - lstFactor[select].FactorDetail_DuesAmount) * Convert.ToDecimal(lstFactor[select].FactorDetail_DuesPercent)) / 100M;
                     }
                 }

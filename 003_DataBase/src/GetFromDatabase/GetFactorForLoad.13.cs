@@ -21,6 +21,7 @@ using AccountingDataContext;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.InsertOperation;
 using System.Resources;
+using fld_JournalClass = SharedDLL.fld_ControlClass.fld_JournalClass;
 
 
 namespace DataBase.GetFromDatabase

@@ -24,7 +24,6 @@ using System.Windows.Threading;
 using System.Drawing;
 using Telerik.Windows.Controls;
 using System.Net.NetworkInformation;
-using static SharedDLL.StaticClasse;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 
@@ -50,7 +49,7 @@ namespace DataBase.GetFromDatabase
                 using (SharedAttachmentDataBaseDataContext _SharedAttachmentDataBaseDataContext = new GetContaxt().GetContaxta(6,"") as SharedAttachmentDataBaseDataContext)
                 {
                     // The newest picture by id wins when a product has several.
-                    SharedDLL.ProductPicture Pro_Picture = _SharedAttachmentDataBaseDataContext.ProductPictures.Where(w => w.ProductPicture_Product_ID  == _ProdutID).OrderByDescending(w => w.ProductPicture_ID).FirstOrDefault();
+                    AccountingDataContext.ProductPicture Pro_Picture = _SharedAttachmentDataBaseDataContext.ProductPictures.Where(w => w.ProductPicture_Product_ID  == _ProdutID).OrderByDescending(w => w.ProductPicture_ID).FirstOrDefault();
                     if (Pro_Picture != null)
                     {
                         _image = Pro_Picture.Product_Picture;

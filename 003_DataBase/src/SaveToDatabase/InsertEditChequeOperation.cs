@@ -62,7 +62,7 @@ namespace DataBase.SaveToDatabase
                            // is blocked, and its message is handed back in MassagePreCheck. The
                            // first blocked cheque stops the whole batch before any row is touched,
                            // and the scope is disposed without Complete.
-                           ResultMessage result = check.Can_Do_it(null, null, null, item, 0, null, ChequeOperation.Pass, null);
+                           ResultMessage result = check.Can_Do_it(null, null, null, item, 0, null, ChequeOperation.be_hesab_gozashtan, null);
                            if (result.Result == true)
                            {
                                MassagePreCheck = result.Message;
@@ -305,7 +305,7 @@ namespace DataBase.SaveToDatabase
                    csCheque_CanDoIt check = new csCheque_CanDoIt();
                    foreach (var item in lstChecks)
                    {
-                       ResultMessage result = check.Can_Do_it(null, null, null, null, item, null, ChequeOperation.PassBank, null);
+                       ResultMessage result = check.Can_Do_it(null, null, null, null, item, null, ChequeOperation.pass_kardan, null);
                        if (result.Result == true)
                        {
                            MassagePreCheck = result.Message;
@@ -342,7 +342,7 @@ namespace DataBase.SaveToDatabase
                                                                                ReferID = p.Check_ReferID ?? 0,
                                                                                SerialID = p.Check_SerialID
                                                                            }).FirstOrDefault();
-                       ResultMessage result = check.Can_Do_it(Select, null, null, null, item, null, ChequeOperation.PassBank, dbConNew);
+                       ResultMessage result = check.Can_Do_it(Select, null, null, null, item, null, ChequeOperation.pass_kardan, dbConNew);
                        if (result.Result == true)
                        {
                            MassagePreCheck = result.Message;
@@ -384,7 +384,7 @@ namespace DataBase.SaveToDatabase
                        csCheque_CanDoIt check = new csCheque_CanDoIt();
                        foreach (var item in lstChecks)
                        {
-                           ResultMessage result = check.Can_Do_it(null, null, null, null, item, null, ChequeOperation.Vosol, null);
+                           ResultMessage result = check.Can_Do_it(null, null, null, null, item, null, ChequeOperation.vosol_kardan, null);
                            if (result.Result == true)
                            {
                                MassagePreCheck = result.Message;
@@ -1012,7 +1012,7 @@ namespace DataBase.SaveToDatabase
 
                                decimal Point = 0;
                                List<ShowMessageAccounting> item1 = null;
-                               int result = InsertRecivePay.SavePayment(ref Point, ref item1, _PrimeryFloatCoding, ReceiptI, null, new List<cslstShowReceive>(), null, null,
+                               int result = InsertRecivePay.SavePayment(out Point, out item1, _PrimeryFloatCoding, ReceiptI, null, new List<cslstShowReceive>(), null, null,
                                                                    lstCheckDocument, CurrencyID ?? 1, item.CurrencyPrice, 3, DocumentTypeID, dbconNew, null,
                                                                    null, false);
                                dbconNew.SubmitChanges();
@@ -1092,7 +1092,7 @@ namespace DataBase.SaveToDatabase
 
                                    decimal Point = 0;
                                    List<ShowMessageAccounting> item1 = null;
-                                   int result = InsertRecivePay.SavePayment(ref Point, ref item1, _PrimeryFloatCoding, ReceiptI, null, new List<cslstShowReceive>(), null, null,
+                                   int result = InsertRecivePay.SavePayment(out Point, out item1, _PrimeryFloatCoding, ReceiptI, null, new List<cslstShowReceive>(), null, null,
                                                                        lstCheckDocument, CurrencyID ?? 1, item.CurrencyPrice, 3, DocumentTypeID, dbCon, null, null,
                                                                        false);
                                    dbCon.SubmitChanges();
@@ -1162,7 +1162,7 @@ namespace DataBase.SaveToDatabase
                    {
                        foreach (CheckShareintoAccount item in lstCheck)
                        {
-                           ResultMessage result = check.Can_Do_it(null, null, null, null, 0, item, ChequeOperation.NaghdKonak, null);
+                           ResultMessage result = check.Can_Do_it(null, null, null, null, 0, item, ChequeOperation.Naghd_Kardan, null);
                            if (result.Result == true)
                            {
                                MassagePreCheck = result.Message;
@@ -1209,8 +1209,8 @@ namespace DataBase.SaveToDatabase
                            PaymentI.RecivePayment_DateSet = DateTime.Now;
                            PaymentI.RecivePayment_Description = "";
 
-                           int ResultPayment = InsertRecivePay.SavePayment(ref PointPayment, ref ShowMessageAccPayment, 0, PaymentI, null,
-                               csArrayItem, CheckCustomer, CheckOwner, null, CurrencyID ?? 1, item.CurrencyPrice, 4, DocumentTypeID, dbCon);
+                           int ResultPayment = InsertRecivePay.SavePayment(out PointPayment, out ShowMessageAccPayment, 0, PaymentI, null,
+                               csArrayItem, CheckCustomer, CheckOwner, null, CurrencyID ?? 1, item.CurrencyPrice, 4, DocumentTypeID, dbCon, null);
 
                            dbCon.SubmitChanges();
 
@@ -1260,8 +1260,8 @@ namespace DataBase.SaveToDatabase
 
                            // The receipt reuses PointPayment and ShowMessageAccPayment, so the
                            // second message shows the receipt's document.
-                           int ResultRecive = InsertRecivePay.SavePayment(ref PointPayment, ref ShowMessageAccPayment, 0, ResaveI, null,
-                               csArrayItem, null, null, null, CurrencyID ?? 1, item.CurrencyPrice, 3, DocumentTypeID, dbCon);
+                           int ResultRecive = InsertRecivePay.SavePayment(out PointPayment, out ShowMessageAccPayment, 0, ResaveI, null,
+                               csArrayItem, null, null, null, CurrencyID ?? 1, item.CurrencyPrice, 3, DocumentTypeID, dbCon, null);
 
                            // These item fields update only the caller's in-memory row for display,
                            // not the database.
@@ -1373,8 +1373,8 @@ namespace DataBase.SaveToDatabase
                            Recivepay.RecivePayment_DateSet = DateTime.Now;
                            Recivepay.RecivePayment_Description = "";
 
-                           int ResultRecive = InsertRecivePay.SavePayment(ref _PointRecive, ref ShowMessageAccRecive, _PrimeryFloatCoding, Recivepay, null, new List<cslstShowReceive>(),
-                                                                       lstCheckCustomer, CheckOwner, null, CurrencyID ?? 1, check.CurrencyPrice, 4, DocumentTypeID, dbCon);
+                           int ResultRecive = InsertRecivePay.SavePayment(out _PointRecive, out ShowMessageAccRecive, _PrimeryFloatCoding, Recivepay, null, new List<cslstShowReceive>(),
+                                                                       lstCheckCustomer, CheckOwner, null, CurrencyID ?? 1, check.CurrencyPrice, 4, DocumentTypeID, dbCon, null);
                            if (ResultRecive > 0)
                            {
                                dbCon.SubmitChanges();

@@ -90,9 +90,9 @@ namespace DataBase.fld_Report
             AVGProduct agp = new AVGProduct();
             int cnt;
 
-            // Asks the average-cost report for all products with both arguments 0; the total it
+            // Asks the average-cost report for all products with both arguments 0 and no date range; the total it
             // returns in cnt is not used.
-            List<GeneralProductBenefit> result = agp.Get_Product_Price_and_Benefit(out cnt, 0, 0);
+            List<GeneralProductBenefit> result = agp.Get_Product_Price_and_Benefit(out cnt, 0, 0, null, null);
             // The second sort and Take give the same list as the first, so the result is at most
             // RowCount rows with the highest Benefit first.
             result = result.OrderByDescending(x => x.Benefit).Take(RowCount).OrderByDescending(y => y.Benefit).Take(RowCount).ToList();

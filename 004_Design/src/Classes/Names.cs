@@ -6,6 +6,9 @@ namespace Design
     /// </summary>
     public static class Names
     {
+        // A key without a group, as MainWindowsDev.8 passes it as a literal.
+        public const string OfficesAndOtherLedgerReports = "OfficesAndOtherLedgerReports";
+
         public static class Main
         {
             public const string Visitors = "Main.Visitors";

@@ -23,7 +23,7 @@ namespace Report.SQLReport.Classess
                     select new
                     {
                         ProductStoreName = p.Storage_Name, Row = p.radif, ProductCode = (long)(p.Product_Code == null ? 0 : p.Product_Code), ProductName = p.Product_Name,
-                        Serial = p.Product_PrimerySerial, Count = (decimal)(p.StoreProduct_Count == null ? 0 : p.StoreProduct_Count), ProductID = (long)p.Product_ID, ProductStoreID = (int?)p.Storage_ID,
+                        Serial = p.Product_PrimerySerial, Count = (decimal)(p.StoreProduct_Count == null ? 0 : p.StoreProduct_Count), ProductID = (int)p.Product_ID, ProductStoreID = (int?)p.Storage_ID,
                         AverageFeeBuy = (decimal)(p.Product_AvgFeeBuy == null ? 0 : p.Product_AvgFeeBuy), LastFeeBuy = (decimal) (p.LastFee == null ? 0 : p.LastFee),
                         Product_PrimeryFiSale = p.Product_PrimeryFiSale
                     }).ToList().Select(p => new fld_ControlClass.fld_ListClass.ClassAmarProduct
@@ -57,7 +57,7 @@ namespace Report.SQLReport.Classess
                 var List2 = List.Where(k => k.Storage_ID == item).Select(k => new
                 {
                     ProductStoreName = k.Storage_Name, Row = k.radif, ProductCode = (long)(k.Product_Code == null ? 0 : k.Product_Code), ProductName = k.Product_Name, Serial = k.Product_PrimerySerial,
-                    Count = (decimal)(k.StoreProduct_Count == null ? 0 : k.StoreProduct_Count), ProductID = (long)k.Product_ID, ProductStoreID = (int?)k.Storage_ID,
+                    Count = (decimal)(k.StoreProduct_Count == null ? 0 : k.StoreProduct_Count), ProductID = (int)k.Product_ID, ProductStoreID = (int?)k.Storage_ID,
                     AverageFeeBuy = (decimal)(k.Product_AvgFeeBuy == null ? 0 : k.Product_AvgFeeBuy), LastFeeBuy = (decimal)(k.LastFee == null ? 0 : k.LastFee),
                     Product_PrimeryFiSale = k.Product_PrimeryFiSale
                 }).ToList().Select(k => new fld_ControlClass.fld_ListClass.ClassAmarProduct
@@ -170,7 +170,7 @@ namespace Report.SQLReport.Classess
                              {
                                  Product_ID = w.products.Product_ID,
                                  IsStorePrice = w.product_Student.IsHaveInStore == 1 ? true : false,
-                                 row = row++,
+                                 Row = row++,
                                  Product_Code = w.product_Student.product_code,
                                  Product_Name = w.product_Student.GProduct_Name,
                                  Product_PrimerySerial = w.product_Student.GProduct_PrimerySerial,
@@ -183,7 +183,7 @@ namespace Report.SQLReport.Classess
                             // is left unset.
                             _List = Amar.Select(a => new fld_ControlClass.csProduct
                             {
-                                row = row++,
+                                Row = row++,
                                 Product_Code = a.product_code,
                                 Product_Name = a.GProduct_Name,
                                 IsStorePrice = a.IsHaveInStore == 1 ? true : false,
@@ -259,7 +259,7 @@ namespace Report.SQLReport.Classess
                             Product_Name = p.Product_Name,
                             Product_PrimerySerial = p.Product_PrimerySerial,
                             Product_PrimeryFiBuy = !_IsNew ? (decimal?)(p == null ? 0 : (p.ProductFeeBuyDetial_Amount ?? 0)) : 0,
-                            Product_ID = p.Product_ID,
+                            Product_ID = (int)p.Product_ID,
                             modify = false,
                             UnitDefault = p.Product_UnitThird > 0 ? lstunit.Where(w => w.Unit_ID == p.Product_UnitThird).Select(w => w.Unit_Unit).FirstOrDefault() : p.Product_UnitSecond > 0 ? lstunit.Where(w => w.Unit_ID == p.Product_UnitSecond).Select(w => w.Unit_Unit).FirstOrDefault() : lstunit.Where(w => w.Unit_ID == p.Product_UnitFirst_ID).Select(w => w.Unit_Unit).FirstOrDefault(),
                         }).ToList();
@@ -271,6 +271,20 @@ namespace Report.SQLReport.Classess
                 SharedDLL.ClassExceptions.exeption(ex, "");
             }
             return null;
+        }
+
+        /// <summary>
+        /// Copies a product row into the list shape used by the price lists.
+        /// </summary>
+        private static fld_ControlClass.csProduct ToCsProduct(AccountingDataContext.Product p)
+        {
+            return new fld_ControlClass.csProduct
+            {
+                Product_ID = p.Product_ID,
+                Product_Code = p.Product_Code,
+                Product_Name = p.Product_Name,
+                Product_PrimerySerial = p.Product_PrimerySerial
+            };
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
-using agrs = SharedDLL.SharedAgrsForForms;
 using System.Windows.Controls;
 using sc = SharedDLL.SharedClassStatic;
 using System.Windows;
@@ -158,7 +157,7 @@ namespace Report.SQLReport.Classess
 
         #endregion
 
-        public List<csConsumeProduceProduct> GetFormualConsumeProduceCount(int? _USID, int? _Formual_ID, bool _isMultiple, int? _Storeid,int? StoreGroupID=null, bool isAnbardariCountCalc=false)
+        public List<csConsumeProduceProduct> GetFormualConsumeProduceCount(int? _USID, int? _Formual_ID, bool _isMultiple = false, int? _Storeid = null,int? StoreGroupID=null, bool isAnbardariCountCalc=false)
         {
             List<csConsumeProduceProduct> list = new List<csConsumeProduceProduct>();
 

@@ -45,7 +45,7 @@ namespace Report.SQLReport.Classess
                         SerialID = p.Check_SerialID,
                         TransferDate = p.Check_TransferDate,
                         OwnerName = p.OwnerName,
-                        CheckID = p.Check_ID,
+                        CheckID = (int)p.Check_ID,
                         CurrencyID = p.Check_CurrencyID == null ? 1 : (int)p.Check_CurrencyID,
                         CurrencyPrice = p.Check_CurrencyPrice ?? 1,
                         CurrencyName = p.CurrencyUnit_Title
@@ -185,7 +185,7 @@ namespace Report.SQLReport.Classess
                         DepositBankAmount = p.SumDeposit ?? 0,
                         Remain = (p.SumAmoutCheckRecieve ?? 0) - (p.SumAmoutCheckPay ?? 0),
 
-                        UserID = p.Users_ID,
+                        UserID = (int)p.Users_ID,
                         UserName = p.Users_UserName
                     }).ToList();
             }

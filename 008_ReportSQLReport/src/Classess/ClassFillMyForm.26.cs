@@ -47,8 +47,8 @@ namespace Report.SQLReport.Classess
 
                     // _USID and _ToDate are not passed on. The calculation runs with no date limit
                     // and no product filter.
-                    var result = classcalc.ClacTarazFromDocument(db:db, OnDate: null, _ProductID: null,
-                        TypeAvgOrFIFO: _TypeAvgOrFIFO, FIFOAmount: FIFOAmount);
+                    var result = classcalc.ClacTarazFromDocument(db:db, _dateTimeCalc: null, _productID: null,
+                        _TypeAVG_Or_FIFO: _TypeAvgOrFIFO, FIFOAmount: FIFOAmount);
 
                     ProductRelatedToSaleAmount = result.Item3;
                     ProductRelatedToPurchaseAmount = result.Item2;
@@ -181,12 +181,12 @@ namespace Report.SQLReport.Classess
                 // computes it and is not recalculated here, so the row order must stay as
                 // returned.
                 var lstCardex =
-                    SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.sp_CustomerCardex(_UserID: _USID,
-                        CustomerCardex_UserID: _users, CustomerCardex_Coding: _CustomerCoding,
-                        CustomerCardex_CustomerID: Customer_ID,
-                        CustomerCardex_ParentCoding: _CustomerParent, CustomerCardex_IDInSide: _idInSide, FromDate: _FromDate,
-                        ToDate: _ToDate, FromTime: _fromtime, ToTime: _toTime,
-                        CustomerCardex_ReferID: _referId, StartPage: 1, PageCount: 10000000).ToList();
+                    SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.sp_CustomerCardex(myUSID: _USID,
+                        myUsers: _users, myCustomerCoding: _CustomerCoding,
+                        mycustomer_ID: Customer_ID,
+                        myParentCustomer: _CustomerParent, myIdInSide: _idInSide, myFromDate: _FromDate,
+                        myToDate: _ToDate, myFromtime: _fromtime, myToTime: _toTime,
+                        myReferID: _referId, myStartRow: 1, myPageSize: 10000000).ToList();
                 // Each detail list is fetched inside the projection, so every row may cost another
                 // database round trip. A card with N rows can issue up to N extra queries.
                 results =

@@ -238,7 +238,7 @@ namespace Report.SQLReport.Classess
                 products = (from a in f
                             select new fld_Produce.csProducedSerials()
                             {
-                                Row = a.radif ?? 0,
+                                Row = (int)(a.radif ?? 0),
                                 ProductCode = a.Product_Code ?? 0,
                                 ProductName = a.Product_Name,
                                 ProductSerials = a.ProductSerial_Serial,

@@ -572,7 +572,7 @@ namespace Report.SQLReport.Controls
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.KeyShow:
+                    case KeyOperationM.Search:
                         if (btnSearch.IsEnabled)
                             btnSearch_Click_1(sender, e);
                         break;
@@ -672,7 +672,7 @@ namespace Report.SQLReport.Controls
                     Ras_Date_Effected = c.Factor_ClearingDate,
                 }).ToList();
 
-                new GetAverageChequ().CalculateRasReport2(csRasCheques, ref RasDate, ref RasPrice);
+                new GetAverageChequ().CalculateRasReport2(csRasCheques, out RasDate, out RasPrice);
                 txbRasPrice.Text = RasPrice;
                 txbRasDate.Text = RasDate;
             }

@@ -719,7 +719,7 @@ namespace Report.SQLReport.Controls
                 KeyOperationM key = KeyboardShortcut.KeyOperation;
                 switch (key)
                 {
-                    case KeyOperationM.DASHBOARD_SEARCH:
+                    case KeyOperationM.Search:
                         if (this.btnSearch.IsEnabled == true)
                             this.btnSearch_Click_1(sender, e);
                         break;
@@ -856,19 +856,19 @@ namespace Report.SQLReport.Controls
                              }).ToList(); new GetAverageChequ().CalculateRasReport(LstAll, 
                              LstBed, 
                              LstBes,
-                             ref Bed_Date, 
-                             ref Bed_Price, 
-                             ref Bed_Remain, 
-                             ref Bes_Date, 
-                             ref Bes_Price, 
-                             ref Bes_Remain);
+                             out Bed_Date, 
+                             out Bed_Price, 
+                             out Bes_Date, 
+                             out Bes_Price, 
+                             out Bed_Remain, 
+                             out Bes_Remain);
 
-                // Only the debit remaining value is shown, in the shared remaining field.
+                // The shared remaining field shows the total remaining.
                 this.txbBedDate.Text = Bed_Date;
                 this.txbBedPrice.Text = Bed_Price;
                 this.txbBesDate.Text = Bes_Date;
                 this.txbBesPrice.Text = Bes_Price;
-                this.txbBedBesRemain.Text = Bed_Remain;
+                this.txbBedBesRemain.Text = Bes_Remain;
             }
             catch (Exception ex)
             {

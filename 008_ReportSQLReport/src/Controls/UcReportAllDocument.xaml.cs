@@ -649,7 +649,7 @@ namespace Report.SQLReport.Controls
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.Ezafe:
+                    case KeyOperationM.Search:
 
                         if (btnView.IsEnabled == true)
                             btnView_Click_1(sender, e);
@@ -793,7 +793,7 @@ namespace Report.SQLReport.Controls
 
                 // The results come back through ref strings. The title of the remainder is
                 // computed but not displayed.
-                ch.CalculateRasReport(LstSandogh, LstBedehkari, LstBestankari, ref BedDate, ref BedPrice, ref BesDate, ref BesPrice, ref TitleRemain, ref TotalRemain);
+                ch.CalculateRasReport(LstSandogh, LstBedehkari, LstBestankari, out BedDate, out BedPrice, out BesDate, out BesPrice, out TitleRemain, out TotalRemain);
 
                 txbBedDate.Text = BedDate;
                 txbBedPrice.Text = BedPrice;

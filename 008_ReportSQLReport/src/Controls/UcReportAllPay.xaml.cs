@@ -551,7 +551,7 @@ namespace Report.SQLReport.Controls
                               }).ToList();
 
                 // Height is filled by the call but not shown anywhere.
-                new GetAverageChequ().CalculateRasReport(ListRas, ListRasBed, ListRasBes, ref BedDate, ref BedPrice, ref BesDate, ref BesPrice, ref BedBesRemain, ref Height);
+                new GetAverageChequ().CalculateRasReport(ListRas, ListRasBed, ListRasBes, out BedDate, out BedPrice, out BesDate, out BesPrice, out BedBesRemain, out Height);
 
                 txbBedDate.Text = BedDate;
                 txbBedPrice.Text = BedPrice;

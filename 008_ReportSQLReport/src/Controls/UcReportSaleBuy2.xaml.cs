@@ -439,7 +439,7 @@ namespace Report.SQLReport.Controls
                 // in the bound list, not only the rows in view.
                 var sumPrice = (grdSaleBuy2.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>)
                 .Where(w => w.selectrow1).Sum(s => s.FactorDetail_TotalAmount);
-                txbtotalRemain1.Text = sumPrice.ToString("0,##");
+                txbtotalRemain1.Text = sumPrice.Value.ToString("0,##");
             }
             catch (Exception ex)
             {
@@ -458,7 +458,7 @@ namespace Report.SQLReport.Controls
                 }
                 var sumPrice = (grdSaleBuy2.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>)
                .Where(w => w.selectrow1).Sum(s => s.FactorDetail_TotalAmount);
-                txbtotalRemain1.Text = sumPrice.ToString("0,##");
+                txbtotalRemain1.Text = sumPrice.Value.ToString("0,##");
             }
             catch (Exception ex)
             {
@@ -809,7 +809,7 @@ namespace Report.SQLReport.Controls
                 if (e.Key == Key.Delete) Mi_Click(null, null);
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation) {
-                    case KeyOperationM.InitialSearch:
+                    case KeyOperationM.Search:
                         if (btnView.IsEnabled && btnView.Visibility == Visibility.Visible)
                             btnView_Click_1(sender, e);
                         break;
@@ -921,7 +921,7 @@ namespace Report.SQLReport.Controls
             {
                 if (grdSaleBuy2.SelectedItem == null) return;
                 if (colQTY.AllowEditing != DevExpress.Utils.DefaultBoolean.True) return;
-                int pId = (grdSaleBuy2.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID;
+                int pId = (int)(grdSaleBuy2.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID;
 
                 if (frmPass != null)
                 {

@@ -242,7 +242,7 @@ namespace Report.SQLReport.Controls
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.KeySetReport:
+                    case KeyOperationM.Search:
                         if (btnShowJournal.IsEnabled) btnShowJournal_Click_1(sender, e);
                         break;
                 }

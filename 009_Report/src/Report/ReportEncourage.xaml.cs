@@ -28,6 +28,10 @@ namespace Report
         public string ConnectionM;
         public string ConnectionS;
         bool orderType = true;
+        /// <summary>
+        /// The row kind this list shows: encouragements (true); ReportRebuke lists the rebukes.
+        /// </summary>
+        protected virtual bool EncourageType { get { return true; } }
         public ObjectListBox[] objectlistbox = new ObjectListBox[50];// یک ارایه از کلاس تعریف می کنیم که لیست فیلدهایی که کاربر می خواهد را در خود نگه می دارد
         Class.ClassMakeReport classMakeReport;
         bool flagisForlag = false;
@@ -292,7 +296,7 @@ namespace Report
                         {
                             datestarto = (convertDT.GetFirstDateOfWeek(DateTime.Now, DayOfWeek.Saturday));
                             dateendo = (convertDT.GetLastDateOfWeek(DateTime.Now, DayOfWeek.Friday));
-                            Q1 = ClassDataBaseAsan7.asan_dbAsan7.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_TYPE == true && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
+                            Q1 = ClassDataBaseAsan7.asan_dbAsan7.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_TYPE == EncourageType && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
                         }
                         else if (ComboBoxTypePrintDay.SelectedIndex == 1)
                         {
@@ -300,14 +304,14 @@ namespace Report
                             DateTime lastDateOfCurrentWeek = convertDT.ConvertDateTimeEnglishToPersian(DateTime.Now);
                             dateendo = (convertDT.GetLastDateOfmonth(lastDateOfCurrentWeek));
                             datestarto = (convertDT.GetfirstDateOfmonth(lastDateOfCurrentWeek));
-                            Q1 = ClassDataBaseAsan7.asan_dbAsan7.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_TYPE == true && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
+                            Q1 = ClassDataBaseAsan7.asan_dbAsan7.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_TYPE == EncourageType && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
                         }
                         else
                         {
                             DateTime lastDateOfCurrentWeek = convertDT.ConvertDateTimeEnglishToPersian(DateTime.Now);
                             datestarto = (convertDT.Getyearstarts(lastDateOfCurrentWeek));
                             dateendo = (convertDT.GetyearEnd(lastDateOfCurrentWeek));
-                            Q1 = ClassDataBaseAsan7.asan_dbAsan7.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_TYPE == true && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
+                            Q1 = ClassDataBaseAsan7.asan_dbAsan7.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_TYPE == EncourageType && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
                         }
 
                     }
@@ -324,10 +328,10 @@ namespace Report
                     }
                     // The range query here always runs and replaces Q1, so the period-specific
                     // queries above only matter for the datestarto and dateendo they set. Records
-                    // are limited to ENCOURAGEANDREBUKE_TYPE true, and the Recycle test keeps both
+                    // are limited to ENCOURAGEANDREBUKE_TYPE EncourageType, and the Recycle test keeps both
                     // true and false but drops null. Dates are compared by Date only, so a one-day
                     // range such as start 10 and end 10 includes every record on that day.
-                    Q1 = asan_db.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_TYPE == true && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
+                    Q1 = asan_db.PayRollEncourageAndRebukes.Where(w => w.ENCOURAGEANDREBUKE_DATE.Value.Date >= datestarto.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date <= dateendo.Date && w.ENCOURAGEANDREBUKE_TYPE == EncourageType && (w.ENCOURAGEANDREBUKE_Recycle == true || w.ENCOURAGEANDREBUKE_Recycle == false)).ToList();
 
                     SearchText();
 

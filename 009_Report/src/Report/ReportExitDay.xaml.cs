@@ -454,7 +454,7 @@ namespace Report
         private void ButtonPrint_Click(object sender, RoutedEventArgs e)
         {
 
-            PrintEnterAndExit();
+            PrintEXD();
         }
 
         private void LoadPage()

@@ -338,8 +338,8 @@ namespace Report
                     // this one with fixed dates.
                     if (!flagisForlag)
                     {
-                        new ClassSettings().SaveLog((int)SharedDLL.LogProcess.ViewingReport, 0, recycle: 0,
-                                                    datefromp: startdate, datetop: Enddate);
+                        new ClassSettings().SaveLog((int)SharedDLL.LogProcess.ViewingReport, 0, 
+                                                    StartDate: startdate, EndDate: Enddate);
                     }
 
                 searchText();
@@ -814,8 +814,8 @@ namespace Report
                         X.Show();
                         if (!flagisForlag)
 
-                            new ClassSettings().SaveLog(1569, 0, recycle: 0,
-                                                       datefromp: startdate, datetop: Enddate);
+                            new ClassSettings().SaveLog(1569, 0, 
+                                                       StartDate: startdate, EndDate: Enddate);
 
                         TimeSpan sum = new TimeSpan(C.Sum(r => r.SumMissionHoursSpan.Value.Ticks));
                     }
@@ -898,7 +898,7 @@ namespace Report
                             P.Compile();
                             P.Show();
                             if (!flagisForlag)
-                                new ClassSettings().SaveLog(1569, personelcode: personidp, recycle: 0, datefromp: startdate, datetop: Enddate);
+                                new ClassSettings().SaveLog(1569, personidp, StartDate: startdate, EndDate: Enddate);
 
                         }
                        

@@ -29,6 +29,10 @@ namespace SharedDLL.fld_ControlClass
 
         public string Product_Name { get; set; }
 
+        public bool IsStorePrice { get; set; }
+
+        public bool? Product_IsShareology { get; set; }
+
         public int Product_ID { get; set; }
 
         public string Product_LatinName { get; set; }

@@ -44,7 +44,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
         {
             InitializeComponent();
             SharedDLL.TranslateLanguage.Classes.csLanguageManage lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
-            lang.ConvertLanguage(this, SharedDLL.TranslateLanguage.ElementType.window);
+            lang.ConvertLanguage(this);
             this.FontSize = StaticVariable.mainWindows.FontSize;
             this.FontFamily = StaticVariable.mainWindows.FontFamily;
 

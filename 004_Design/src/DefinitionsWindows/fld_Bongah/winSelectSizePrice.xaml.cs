@@ -24,7 +24,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
         {
             InitializeComponent();
             SharedDLL.TranslateLanguage.Classes.csLanguageManage lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
-            lang.ConvertLanguage(this, SharedDLL.TranslateLanguage.ElementType.window);
+            lang.ConvertLanguage(this);
             this.FontFamily = Design.Classes.StaticVariable.mainWindows.FontFamily;
             this.FontSize = Design.Classes.StaticVariable.mainWindows.FontSize;
             lsvFeeSizePrice.ItemsSource = lstFeeSaleProduct;

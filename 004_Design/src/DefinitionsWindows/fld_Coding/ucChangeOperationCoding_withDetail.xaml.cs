@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using DataBase.GetFromDatabase;
-using SharedDLL.SharedClass;
 using Design.Classes;
 using SharedDLL.DocumentEngine.InsertOperation;
 using Design.DefinitionsWindows.fld_Definitions.fld_People;

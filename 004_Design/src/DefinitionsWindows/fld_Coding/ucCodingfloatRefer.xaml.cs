@@ -15,7 +15,6 @@ using AccountingDataContext;
 using SharedDLL.DocumentEngine.InsertOperation;
 using Design.Classes;
 using SharedDLL.GartevelMessageBox;
-using SharedDLL.Enums;
 using SharedDLL.TranslateLanguage.Classes;
 
 namespace Design.DefinitionsWindows.fld_Coding
@@ -214,7 +213,7 @@ namespace Design.DefinitionsWindows.fld_Coding
                 {
 
                     // The link is identified by account Coding plus float code ID together.
-                    bool BOOL = new InsertEditDeletefloatCode().DeleteCodingfloatRefer((this.grdShow.SelectedItem as csCodingfloatRefer).CodingfloatRefer_Coding, (this.grdShow.SelectedItem as csCodingfloatRefer).CodingfloatRefer_floatCodeID);
+                    bool BOOL = new InsertEditDeletefloatCode().DeleteCodingfloatRefer((this.grdShow.SelectedItem as csCodingfloatRefer).CodingfloatRefer_Coding ?? 0, (this.grdShow.SelectedItem as csCodingfloatRefer).CodingfloatRefer_floatCodeID);
 
                     if (BOOL)
                     {

@@ -48,7 +48,7 @@ namespace Design.DefinitionsWindows.fld_ConvertExcel
         /// </summary>
         private void PreviewUnit()
         {
-            using (var accDB = new GetContaxt().GetContaxta(SharedDLL.Categories.DBSections.Accounting) as AccountingDataContextDataContext)
+            using (var accDB = new GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
             {
                 unitList = accDB.Units.ToList();
                 for (int i = 0; i < unitList.Count; i++)
@@ -108,7 +108,7 @@ namespace Design.DefinitionsWindows.fld_ConvertExcel
                 list.Add(p);
 
             }
-            using (AccountingDataContextDataContext accDB = new GetContaxt().GetContaxta(SharedDLL.Categories.DBSections.Accounting) as AccountingDataContextDataContext)
+            using (AccountingDataContextDataContext accDB = new GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
             {
                 // Ascending code order puts a parent before its children, because a parent code is
                 // the child code with digits dropped (123 before 123456). Each insert is submitted

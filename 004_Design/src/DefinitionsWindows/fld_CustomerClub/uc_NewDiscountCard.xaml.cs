@@ -57,7 +57,7 @@ namespace Design.DefinitionsWindows.fld_CustomerClub
             csCustomerClubExtraData csCustomerClubExtraData = new csCustomerClubExtraData();
 
             // Newest expiry first; LoadData also fills the totals object passed by ref.
-            var discountCards = discountCard.LoadData(customer_ID, ref csCustomerClubExtraData).OrderByDescending(p => p.ExpireDate);
+            var discountCards = discountCard.LoadData(customer_ID, out csCustomerClubExtraData).OrderByDescending(p => p.ExpireDate);
 
             grdCards.ItemsSource = null;
             grdCards.ItemsSource = discountCards;

@@ -80,7 +80,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                                 }
                                 if (lstMessage.Any())
                                 {
-                                    winSendListMessage win = new winSendListMessage(lstMessage);
+                                    winSendListMessage win = new winSendListMessage(lstMessage, null);
                                     win.Show();
                                     // The log and the clearing of the fields run right after the
                                     // window is shown, not after sending finishes.

@@ -32,7 +32,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         {
             // Writes the welcome text under the same 999/999 pair the constructor reads, so it
             // shows next time.
-            info.SaveAdditionalInformation(-1, 999, 999, "پیام خوش آمد گویی معرفی شخص", txtMessage.Text, "", "", "", "", "", SharedClassStatic.USID, 0, 0, 0, 0, DateTime.Now);
+            info.SaveAdditionalInformation(-1, 999, 999, "پیام خوش آمد گویی معرفی شخص", txtMessage.Text, "", "", "", "", "", SharedClassStatic.USID, 0, 0, 0, 0, DateTime.Now, null, false, false);
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)

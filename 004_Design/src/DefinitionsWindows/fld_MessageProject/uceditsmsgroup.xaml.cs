@@ -19,7 +19,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         /// Shared translator; each label looks up a key and falls back to the Persian text given
         /// with it when no translation exists.
         /// </summary>
-        SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new TranslateLanguage.Classes.csLanguageManage();
+        SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
 
         public ucEditSMSGroup()
         {

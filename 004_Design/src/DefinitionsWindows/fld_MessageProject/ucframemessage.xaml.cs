@@ -13,7 +13,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
     /// </summary>
     public partial class ucFrameMessage : UserControl
     {
-        SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new TranslateLanguage.Classes.csLanguageManage();
+        SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
 
         /// <summary>
         /// Template being edited; only read when atf is 2.

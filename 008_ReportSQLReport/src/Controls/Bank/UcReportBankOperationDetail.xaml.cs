@@ -407,6 +407,32 @@ namespace Report.SQLReport.Controls.Bank
             }
         }
 
+        /// <summary>
+        /// Prints the bank operations the grid shows, filtered and in the grid's order, with the
+        /// template of the clicked button (its Tag holds the template file name). The picked
+        /// dates and person go into the report header.
+        /// </summary>
+        private void ucReportBankOperationDetail_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<BankReport> lst = GridManager<BankReport>.GetFilteredSortData(grdReportBank);
+                csSearchHeader searchHeader = new csSearchHeader()
+                {
+                    StartDate = dtpStart.SelectedDateTime,
+                    EndDate = dtpEnd.SelectedDateTime
+                };
+                if (cmbPersonName.SelectedIndex > 0 && ucCustomer.CustomerCode.ID != 0)
+                    searchHeader.CustomerName = ucCustomer.CustomerCode.Name;
+                new csPrintPrepare().BankOperationDetailPrint(fileName, SharedClassStatic.USID, "گزارش عملیات بانک", dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, lst, searchHeader);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void cmbPersonName_DropDownClosed(object sender, EventArgs e)
         {
             if (cmbPersonName.SelectedIndex == 0)
@@ -559,7 +585,7 @@ namespace Report.SQLReport.Controls.Bank
                 switch (currentKeyOperation)
                 {
 
-                    case KeyOperationM.SearchWindow:
+                    case KeyOperationM.Search:
                         // The shortcut follows the search button's enabled state.
                         if (btnSave.IsEnabled)
                             btnSave_Click_1(sender, e);

@@ -75,16 +75,17 @@ namespace Report.SQLReport.Controls.Bank
 
 
 
-                // The totals come back through out parameters; of the seven, only received checks
-                // in account, received send and the shortfall sum are shown here.
+                // The totals come back through out parameters in FillBankStatus's order (remain,
+                // pay cheques, shortfall, recovered, received cheques, cash remain, shortfall sum);
+                // received cheques, cash remain and the shortfall sum are shown here.
                 var RemainQ = new ClassFillMyForm().FillBankStatus(SharedClassStatic.USID, date,
                     out TotalSSend, out TotalRSend, out TotalSCheck, out TotalRCheck, out TotalSCheckInAccount, out TotalRCheckInAccount ,
                      out TotalSumKasri);
 
                 // A null total would throw here and land in the handler below. The "#,##" format
                 // shows zero as an empty string, not "0".
-                txbTotalReciveDoc.Text = TotalRCheckInAccount.Value.ToString("#,##");
-                txbCashRemain.Text = TotalRSend.Value.ToString("#,##");
+                txbTotalReciveDoc.Text = TotalSCheckInAccount.Value.ToString("#,##");
+                txbCashRemain.Text = TotalRCheckInAccount.Value.ToString("#,##");
                 txbSumKasri.Text = TotalSumKasri.Value.ToString("#,##");
 
 
@@ -157,6 +158,43 @@ namespace Report.SQLReport.Controls.Bank
                 Button btn = (splbtnPrint.DropDownContent
                     as StackPanel).Children[0] as Button;
                 ucAmareAshkhas_Click(btn, null);
+            }
+        }
+
+        /// <summary>
+        /// Prints the bank balances the grid shows, filtered and in the grid's order, with the
+        /// template of the clicked button (its Tag holds the template file name). The footer
+        /// holds the column totals and the three totals shown under the grid; the picked date
+        /// (Persian calendar) follows the title.
+        /// </summary>
+        private void ucAmareAshkhas_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<csBankStatus> lst = GridManager<csBankStatus>.GetFilteredSortData(grdBankRemain);
+                string toDate = "";
+                if (dtpDate.SelectedDateTime.HasValue)
+                {
+                    System.Globalization.PersianCalendar pc = new System.Globalization.PersianCalendar();
+                    DateTime date = dtpDate.SelectedDateTime.Value;
+                    toDate = string.Format(" {0:0000}/{1:00}/{2:00}", pc.GetYear(date), pc.GetMonth(date), pc.GetDayOfMonth(date));
+                }
+                BankSummaryInReport footer = new BankSummaryInReport()
+                {
+                    JameKolleMojudi = lst.Sum(s => s.Remain ?? 0).ToString("#,##"),
+                    JameKolleChekhayePardakhti = lst.Sum(s => s.SumPayCheque ?? 0).ToString("#,##"),
+                    JameKolleKasri = lst.Sum(s => s.KasriMojudi ?? 0).ToString("#,##"),
+                    JameKolleVosuli = lst.Sum(s => s.SumVosuli ?? 0).ToString("#,##"),
+                    SanadhayeDaryafti = txbTotalReciveDoc.Text,
+                    JameMojudiKol = txbCashRemain.Text,
+                    JamKolleEkhtelaf = txbSumKasri.Text
+                };
+                new csPrintPrepare().StatementBankPrint(fileName, SharedClassStatic.USID, "وضعیت بانکها تا تاریخ", toDate, footer, lst);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
             }
         }
 
@@ -259,9 +297,9 @@ namespace Report.SQLReport.Controls.Bank
 
                 switch (Ctrl_F)
                 {
-                    // Ctrl+F runs the search only while the button is enabled, so the shortcut
+                    // The search shortcut runs the search only while the button is enabled, so the shortcut
                     // follows the button's state.
-                    case KeyOperationM.CTRL_F_Search: if (btnShowResult.IsEnabled) btnShowResult_Click(sender, e); break;
+                    case KeyOperationM.Search: if (btnShowResult.IsEnabled) btnShowResult_Click(sender, e); break;
 
                     default:
                         break;

@@ -133,6 +133,25 @@ namespace Report.SQLReport.Controls.Bank
             }
         }
 
+        /// <summary>
+        /// Prints the users' bank totals the grid shows, filtered and in the grid's order, with
+        /// the template of the clicked button (its Tag holds the template file name) and the
+        /// picked date range.
+        /// </summary>
+        private void ucBankUser_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<csBankUser> lst = GridManager<csBankUser>.GetFilteredSortData(grdBankUser);
+                new csPrintPrepare().StatementBankUserPrint(fileName, SharedClassStatic.USID, "گزارش بانک کاربران", dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, lst);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void MenuPrintTable_Click_1(object sender, RoutedEventArgs e)
         {
             try
@@ -189,7 +208,7 @@ namespace Report.SQLReport.Controls.Bank
 
                 switch (Ctrl_F)
                 {
-                    case KeyOperationM.CTRL_F_Search: if (btnSearch.IsEnabled) btnSearch_Click_1(sender, e); break;
+                    case KeyOperationM.Search: if (btnSearch.IsEnabled) btnSearch_Click_1(sender, e); break;
                     default:
                         break;
                 }

@@ -1266,7 +1266,7 @@ namespace Report.SQLReport.Controls.CardIndex
                 lst1 = (from c in (grdCardex.ItemsSource as List<csCardex>).Where(w => w.selectrow1).ToList() select new csRasCheque { Ras_Count = c.Count, Ras_Date = c.Date, Ras_Date_Effected = c.Date, Ras_Price = c.TotalAmount }).ToList();
                 lst2 = (from c in (grdCardex.ItemsSource as List<csCardex>).Where(w => w.selectrow1 == true && w.Bedehkar > 0).ToList() select new csRasCheque { Ras_Count = c.Count, Ras_Date = c.Date, Ras_Date_Effected = c.Date, Ras_Bedehkar = c.Bedehkar }).ToList();
                 lstremain = (from c in (grdCardex.ItemsSource as List<csCardex>).Where(w => w.selectrow1 == true && w.Bestankar > 0).ToList() select new csRasCheque { Ras_Count = c.Count, Ras_Date = c.Date, Ras_Date_Effected = c.Date, Ras_Bestankar = c.Bestankar }).ToList();
-                new GetAverageChequ().CalculateRasReport(lst1, lst2, lstremain, ref datel, ref pricel, ref datem, ref pricem, ref datem2, ref pricem2);
+                new GetAverageChequ().CalculateRasReport(lst1, lst2, lstremain, out datel, out pricel, out datem, out pricem, out datem2, out pricem2);
                 txbBedDate.Text = datel;
                 txbBedPrice.Text = pricel;
                 txbBesDate.Text = datem;

@@ -50,7 +50,7 @@ namespace Report.SQLReport.Controls.Customer
                     frmPass = _frmPass;
                     List<csCustomerBank> listCustomerBanks = new List<csCustomerBank>();
 
-                    csCustomer objCustomerTrade = LoadOperation.getTradeBank(customerid, ref listCustomerBanks);
+                    csCustomer objCustomerTrade = LoadOperation.getTradeBank(customerid, out listCustomerBanks);
 
                     txbWarrantyDocument.Text = objCustomerTrade.GuruntyDocument;
                     // With the "#,##" format, a credit of zero shows as an empty string rather

@@ -445,10 +445,10 @@ namespace Report.SQLReport.Controls.Daftar
 
                 KeyboardShortcut.getKey((int)(e.Key));
 
-                // The Find shortcut runs a search only while btnSearch is enabled.
+                // The search shortcut runs a search only while btnSearch is enabled.
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.Find:
+                    case KeyOperationM.Search:
                         if (btnSearch.IsEnabled) btnSearch_Click_1(sender, e);
                         break;
                 }

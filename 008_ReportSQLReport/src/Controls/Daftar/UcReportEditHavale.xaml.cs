@@ -402,7 +402,7 @@ namespace Report.SQLReport.Controls.Daftar
 
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.Srch:
+                    case KeyOperationM.Search:
                         {
                             // A disabled search button also blocks the shortcut.
                             if (btnSearch.IsEnabled)

@@ -902,7 +902,7 @@ namespace Report.SQLReport.Controls.Daftar
                 SharedDLL.fld_ControlClass.classes.KeyboardShortcut.getKey(((int)e.Key));
                 switch (SharedDLL.fld_ControlClass.classes.KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.keySearch:
+                    case KeyOperationM.Search:
                         if (btnSearch.IsEnabled)
                             btnSearch_Click_1(sender, e);
                         break;

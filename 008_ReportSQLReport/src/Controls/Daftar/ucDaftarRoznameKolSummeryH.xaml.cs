@@ -207,7 +207,7 @@ namespace Report.SQLReport.Controls.Daftar
                 {
                     case KeyOperationM.Save:
                         break;
-                    case KeyOperationM.Report:
+                    case KeyOperationM.Search:
                         // Honours a disabled search button so the shortcut cannot bypass it.
                         if (btnsearch.IsEnabled)
                             btnsearch_Click_1(sender, e);

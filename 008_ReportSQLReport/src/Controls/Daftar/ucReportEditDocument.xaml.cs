@@ -433,7 +433,7 @@ namespace Report.SQLReport.Controls.Daftar
             {
                 KeyboardShortcut.getKey((int)e.Key);
                 KeyOperationM Mode = KeyboardShortcut.KeyOperation;
-                if (Mode == KeyOperationM.Find)
+                if (Mode == KeyOperationM.Search)
                     if (btnSearch.IsEnabled)
                         btnSearch_Click_1(sender, e);
             }

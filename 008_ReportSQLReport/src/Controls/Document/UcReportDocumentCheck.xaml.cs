@@ -854,7 +854,7 @@ namespace Report.SQLReport.Controls.Document
                     case KeyOperationM.Print:
                         splbtnPrint_Click_1(sender, null);
                         break;
-                    case KeyOperationM.Refresh:
+                    case KeyOperationM.Search:
                         if (btnShow.IsEnabled)
                             btnShow_Click_1(sender, e);
                         break;

@@ -162,11 +162,10 @@ namespace Report.SQLReport.Controls.Document
                 {
                     stpPrint.Children.Add(item.pButton);
                 }
-                // The buttons from GetPrintFile share this handler, so clicking any of them also
-                // prints the first layout, not the one clicked.
+                // Each layout button prints with its own layout (its Tag holds the file name).
                 foreach (var item1 in stpPrint.Children)
                 {
-                    (item1 as Button).Click += splbtnPrint_Click_1;
+                    (item1 as Button).Click += (s, ev) => PrintChequToAccount((s as Button).Tag.ToString());
                 }
             }
 
@@ -193,6 +192,31 @@ namespace Report.SQLReport.Controls.Document
 
             }
 
+        }
+
+        /// <summary>
+        /// Prints the cheque history the grid shows, filtered and in the grid's order, with the
+        /// given template file.
+        /// </summary>
+        private void PrintChequToAccount(string fileName)
+        {
+            try
+            {
+                List<SharedDLL.fld_ControlClass.fld_Cheque.cs_LogCheque> lst = SharedDLL.fld_ControlClass.classes.GridManager<SharedDLL.fld_ControlClass.fld_Cheque.cs_LogCheque>.GetFilteredSortData(grdChequeHistory);
+                csCompanyReport company = new csCompanyReport();
+                csHeaderReport header = new csHeaderReport("گزارش تاریخچه چک", 0);
+                Stimulsoft.Report.StiReport report = new Stimulsoft.Report.StiReport();
+                report.Load(Environment.CurrentDirectory + @"\RepFile\\" + SharedDLL.SharedClassStatic.UserName + @"\" + fileName);
+                report.RegBusinessObject("lstLogCheque", lst);
+                report.RegBusinessObject("Header", header);
+                report.RegBusinessObject("Company", company);
+                report.Render();
+                report.Show();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
         }
         #endregion
 

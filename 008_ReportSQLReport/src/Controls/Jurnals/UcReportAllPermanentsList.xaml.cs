@@ -30,7 +30,7 @@ namespace Report.SQLReport.Controls.Jurnals
         {
             InitializeComponent();
             new csSettDevGrid().LoadGridSetting(grdAllPermanent.Columns.ToList(), 124);
-            changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(UcJReportSaleBuy1));
+            changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(UcReportAllPermanentsList));
             PagingInitial();
             Search();
         }
@@ -254,7 +254,7 @@ namespace Report.SQLReport.Controls.Jurnals
                 KeyOperationM operation = SharedDLL.fld_ControlClass.classes.KeyboardShortcut.KeyOperation;
                 switch (operation)
                 {
-                    case KeyOperationM.koSearch:
+                    case KeyOperationM.Search:
                         // The shortcut honors the search button's enabled state so it cannot run a
                         // search the button would block.
                         if (btnSearch.IsEnabled)

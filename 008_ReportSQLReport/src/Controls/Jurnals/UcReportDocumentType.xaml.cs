@@ -72,7 +72,7 @@ namespace Report.SQLReport.Controls.Jurnals
 
                 // The command is created before PagingInitial, which hands it to ucPaging and
                 // binds it; a null command would leave page changes with no handler.
-                changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(UcJReportSaleBuy1));
+                changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(UcReportDocumentType));
                 PagingInitial();
                 LoadUser();
                 LoadDocumentType();
@@ -220,11 +220,10 @@ namespace Report.SQLReport.Controls.Jurnals
                     endDocumentNum = decimal.Parse(txtEndNum.Text);
 
 
-                // Only the tick count of the picked hour reaches the query: FromTicks(Hours) turns
-                // 14:00 into 14 ticks, about 1.4 microseconds, not fourteen hours.
-                TimeSpan StratTime = TimeSpan.FromTicks(tpkStart.StartTime.Hours);
+                // Only the picked hour reaches the query: 14:30 gives 14:00.
+                TimeSpan StratTime = TimeSpan.FromHours(tpkStart.StartTime.Hours);
 
-                TimeSpan EndTime = TimeSpan.FromTicks(tpkEnd.StartTime.Hours);
+                TimeSpan EndTime = TimeSpan.FromHours(tpkEnd.StartTime.Hours);
 
 
                 FromDate = dtpStart.SelectedDateTime;
@@ -287,6 +286,61 @@ namespace Report.SQLReport.Controls.Jurnals
         {
             if (e.Key == Key.Return)
                 ShowDocument();
+        }
+
+        /// <summary>
+        /// Opens the accounting document of the selected row in a modal window, through the host
+        /// form's loadAccountingDocumentConfirm. Nothing opens without a selected row, a host form
+        /// or that method.
+        /// </summary>
+        private void ShowDocument()
+        {
+            try
+            {
+                csDocument row = grdDocument.SelectedItem as csDocument;
+                if (row == null || frmPass == null)
+                    return;
+                System.Reflection.MethodInfo method = frmPass.GetType().GetMethod("loadAccountingDocumentConfirm");
+                if (method != null)
+                {
+                    object result = method.Invoke(frmPass, new object[] { row.DocumentID ?? 0, true, false });
+                    Window pWindow = new Window
+                    {
+                        WindowStartupLocation = WindowStartupLocation.CenterScreen,
+                        FontSize = this.FontSize,
+                        FontFamily = this.FontFamily,
+                        Content = result
+                    };
+                    pWindow.ShowDialog();
+                }
+            }
+            catch (Exception exc)
+            {
+                ClassExceptions.exeption(exc, "");
+            }
+        }
+
+        /// <summary>
+        /// Fills cmbPrimeryfloatCoding with the floating account codings kept for the customer,
+        /// after a first "select" item that means no coding filter. The coding given in
+        /// selectedCoding is selected when the list holds it, otherwise the first item.
+        /// </summary>
+        private void SetPrimeryFloatcodinglist(int customerId, long? selectedCoding)
+        {
+            try
+            {
+                List<csPrimeryFloatCodingDetail> lst = customerId > 0 ? new SharedDLL.GetFromSharedDLL.GetContentToFillCommon().GetPrimeryFloatCoding(customerId) : new List<csPrimeryFloatCodingDetail>();
+                lst.Insert(0, new csPrimeryFloatCodingDetail() { ParentCoding_Title = Lang.ChangLanguage("General.Select", "انتخاب کنید") });
+                cmbPrimeryfloatCoding.DisplayMemberPath = "ParentCoding_Title";
+                cmbPrimeryfloatCoding.ItemsSource = null;
+                cmbPrimeryfloatCoding.ItemsSource = lst;
+                int index = selectedCoding == null ? 0 : lst.FindIndex(p => p.ParentCoding_Coding == selectedCoding);
+                cmbPrimeryfloatCoding.SelectedIndex = index > 0 ? index : 0;
+            }
+            catch (Exception exc)
+            {
+                ClassExceptions.exeption(exc, "");
+            }
         }
 
         private void btnSearch_Click(object sender, RoutedEventArgs e)

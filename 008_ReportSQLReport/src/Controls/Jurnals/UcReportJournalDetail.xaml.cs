@@ -279,7 +279,7 @@ namespace Report.SQLReport.Controls.Jurnals
                 // Only the rows of the current page are printed, because ItemsSource holds just
                 // that page.
                 new csPrintPrepare().JournalDetailPrint(rep, SharedClassStatic.USID, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, this.ToolTip?.ToString(), (grdJournal1.ItemsSource as List<journal1>));
-                new csForSetting().SaveLog(FormCodingEnum.journalDeatail, 0, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime);
+                new csForSetting().SaveLog((int)FormCodingEnum.journalDeatail, 0, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime);
             }
             catch (Exception ex)
             {
@@ -446,7 +446,7 @@ namespace Report.SQLReport.Controls.Jurnals
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM._Ctrl_1:
+                    case KeyOperationM.Search:
                         if (btnView.IsEnabled)
                             btnView_Click_1(sender, e);
                         break;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -25,6 +27,58 @@ namespace Report.SQLReport.Controls.Jurnals
         private void btnShow_Click(object sender, RoutedEventArgs e)
         {
             ShowFactor();
+        }
+
+        /// <summary>
+        /// Fills the grid with the invoices that carry an occasional person's details (an
+        /// OtherCustomer row tied to the invoice), newest first, between the picked dates.
+        /// Deleted invoices are left out; a date left empty does not limit the list.
+        /// </summary>
+        private void Search()
+        {
+            try
+            {
+                DateTime? fromDate = FromDate.SelectedDateTime;
+                DateTime? toDate = ToDate.SelectedDateTime;
+                using (AccountingDataContext.AccountingDataContextDataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta() as AccountingDataContext.AccountingDataContextDataContext)
+                {
+                    List<csOtherCustomer> lst = (from o in db.OtherCustomers
+                                                 join f in db.Factors on o.OtherCustomer_FactorID equals (int?)f.Factor_ID
+                                                 join c in db.Customers on f.Factor_CustomerID equals (int?)c.Customer_ID into cj
+                                                 from c in cj.DefaultIfEmpty()
+                                                 join r in db.Refers on f.Factor_ReferID equals (int?)r.Refer_ID into rj
+                                                 from r in rj.DefaultIfEmpty()
+                                                 where (f.Factor_Recycle == false || f.Factor_Recycle == null)
+                                                 && (fromDate == null || f.Factor_FactorDate.Value.Date >= fromDate.Value.Date)
+                                                 && (toDate == null || f.Factor_FactorDate.Value.Date <= toDate.Value.Date)
+                                                 orderby f.Factor_FactorDate descending, f.Factor_FactorNum descending
+                                                 select new csOtherCustomer
+                                                 {
+                                                     CustomerName = o.OtherCustomer_CustomerName,
+                                                     CustomerMobile = o.OtherCustomer_CustomerMobile,
+                                                     CustomerTell = o.OtherCustomer_CustomerTell,
+                                                     CustomerAddress = o.OtherCustomer_CustomerAddress,
+                                                     FactorId = f.Factor_ID,
+                                                     FactorNum = f.Factor_FactorNum,
+                                                     FactorAmount = f.Factor_TotalAmount,
+                                                     FactorDescription = f.Factor_Description,
+                                                     FactorDate = f.Factor_FactorDate,
+                                                     FactorSetDate = f.Factor_DateSet,
+                                                     ReferFactor = f.Factor_ReferID,
+                                                     FactorType = r.Refer_Name,
+                                                     CustomerBase = c.Customer_Name + " " + c.Customer_family
+                                                 }).ToList();
+                    int row = 1;
+                    foreach (csOtherCustomer item in lst)
+                        item.Row = row++;
+                    grdOtherCustomer.ItemsSource = null;
+                    grdOtherCustomer.ItemsSource = lst;
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
         }
 
         /// <summary>

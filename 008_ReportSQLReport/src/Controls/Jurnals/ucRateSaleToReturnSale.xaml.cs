@@ -74,7 +74,7 @@ namespace Report.SQLReport.Controls.Jurnals
             try
             {
                 // Saves the layout under key 116.
-                new fld_Control.fld_OnDemandControl.csSettDevGrid().SaveGridSetting(grdRate.Columns.ToList(), 116);
+                new SharedDLL.fld_Control.fld_OnDemandControl.csSettDevGrid().SaveGridSetting(grdRate.Columns.ToList(), 116);
 
             }
             catch (Exception ex)

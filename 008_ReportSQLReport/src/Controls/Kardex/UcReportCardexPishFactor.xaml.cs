@@ -546,7 +546,7 @@ namespace Report.SQLReport.Controls.Kardex
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case SharedDLL.fld_ControlClass.classes.KeyOperationM.ReportFilter:
+                    case SharedDLL.fld_ControlClass.classes.KeyOperationM.Search:
                         // The shortcut does nothing while the search button is disabled.
                         if (btnSearch.IsEnabled==true)
                             btnSearch_Click(sender,e);

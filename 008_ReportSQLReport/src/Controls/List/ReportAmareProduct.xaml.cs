@@ -105,6 +105,24 @@ namespace Report.SQLReport.Controls.List
             }
         }
 
+        /// <summary>
+        /// Prints the rows the grid shows, filtered and in the grid's order, with the template of
+        /// the clicked layout button (its Tag holds the template file name).
+        /// </summary>
+        private void UcReportAmareProductPrint_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<ClassAmarProduct> lst = SharedDLL.fld_ControlClass.classes.GridManager<ClassAmarProduct>.GetFilteredSortData(grdAmareProduct);
+                new csPrintPrepare().AmareProductPrint(fileName, SharedDLL.SharedClassStatic.USID, "آمار کالا", lst, new csSearchHeader());
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
 
 
       

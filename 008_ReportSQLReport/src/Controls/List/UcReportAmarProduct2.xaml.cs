@@ -403,6 +403,28 @@ namespace Report.SQLReport.Controls.List
                 UcReportAmareProductPrint_Click(firstItem, null);
             }
         }
+
+        /// <summary>
+        /// Prints the rows the grid shows, filtered and in the grid's order, with the template of
+        /// the clicked layout button (its Tag holds the template file name). The chosen store,
+        /// product group and parent product go into the report header.
+        /// </summary>
+        private void UcReportAmareProductPrint_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<ClassAmarProduct> lst = GridManager<ClassAmarProduct>.GetFilteredSortData(grdAmareProduct);
+                string storeName = cmbStore.SelectedIndex > 0 ? (cmbStore.SelectedItem as ComboBoxItem).Content.ToString() : "";
+                string groupName = cmbStoreGroup.SelectedIndex > 0 ? (cmbStoreGroup.SelectedItem as ComboBoxItem).Content.ToString() : "";
+                string parentName = cmbParentProduct.SelectedIndex > 0 ? ucParentProduct.SelectedProduct?.Product_Name : "";
+                new csPrintPrepare().AmareProductPrint(fileName, SharedClassStatic.USID, "آمار کالا", lst, new csSearchHeader(), storeName, groupName, parentName);
+            }
+            catch (Exception exc)
+            {
+                ClassExceptions.exeption(exc, "");
+            }
+        }
         #endregion
 
 

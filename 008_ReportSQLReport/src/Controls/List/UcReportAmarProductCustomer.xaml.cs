@@ -187,6 +187,29 @@ namespace Report.SQLReport.Controls.List
             }
         }
 
+        /// <summary>
+        /// Prints the rows the grid shows, filtered and in the grid's order, with the template of
+        /// the clicked layout button (its Tag holds the template file name). The chosen store,
+        /// customer and date go into the report header.
+        /// </summary>
+        private void UcReportAmareProductPrint_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<ClassAmarProduct> lst = SharedDLL.fld_ControlClass.classes.GridManager<ClassAmarProduct>.GetFilteredSortData(grdAmareProduct);
+                string storeName = cmbStore.SelectedIndex > 0 ? (cmbStore.SelectedItem as ComboBoxItem).Content.ToString() : "";
+                csSearchHeader searchHeader = new csSearchHeader() { EndDate = dtpCash.SelectedDateTime };
+                if (cmbCustomerName.SelectedIndex > 0 && ucCustomer.CustomerCode.Customer_ID != 0)
+                    searchHeader.CustomerName = ucCustomer.CustomerCode.Name;
+                new csPrintPrepare().AmareProductPrint(fileName, SharedClassStatic.USID, "آمار کالا", lst, searchHeader, storeName);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void Expander_Collapsed(object sender, RoutedEventArgs e)
         {
             new csSettDevGrid().SaveGridSetting(grdAmareProduct.Columns.ToList(), 47);
@@ -359,7 +382,7 @@ namespace Report.SQLReport.Controls.List
                 SharedDLL.fld_ControlClass.classes.KeyboardShortcut.getKey((int)e.Key);
                 switch (SharedDLL.fld_ControlClass.classes.KeyboardShortcut.KeyOperation)
                 {
-                    case SharedDLL.fld_ControlClass.classes.KeyOperationM.btnSearch:
+                    case SharedDLL.fld_ControlClass.classes.KeyOperationM.Search:
                         // The shortcut is ignored while the Search button is disabled, the same as
                         // a click would be.
                         if (btnSearch.IsEnabled)

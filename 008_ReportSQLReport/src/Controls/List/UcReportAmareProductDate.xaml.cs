@@ -207,6 +207,27 @@ namespace Report.SQLReport.Controls.List
                 UcReportAmareProductPrint_Click(currentButton, null);
             }
         }
+
+        /// <summary>
+        /// Prints the rows the grid shows, filtered and in the grid's order, with the template of
+        /// the clicked layout button (its Tag holds the template file name). The chosen store and
+        /// the date go into the report header.
+        /// </summary>
+        private void UcReportAmareProductPrint_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<ClassAmarProduct> lst = GridManager<ClassAmarProduct>.GetFilteredSortData(grdAmareProduct);
+                string storeName = cmbStore.SelectedIndex > 0 ? (cmbStore.SelectedItem as ComboBoxItem).Content.ToString() : "";
+                csSearchHeader searchHeader = new csSearchHeader() { EndDate = dtpCash.SelectedDateTime };
+                new csPrintPrepare().AmareProductPrint(fileName, SharedClassStatic.USID, "آمار کالا", lst, searchHeader, storeName);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
         #endregion
 
         #region Events

@@ -869,6 +869,28 @@ namespace Report.SQLReport.Controls.List
             }
         }
 
+        /// <summary>
+        /// Prints the balances the grid shows, filtered and in the grid's order, with the template
+        /// of the clicked button (its Tag holds the template file name). The kind of balance picked
+        /// (debtor, creditor or both) goes into the header.
+        /// </summary>
+        private void ucAmareAshkhas_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<ClassCustomerAccount> lst = GridManager<ClassCustomerAccount>.GetFilteredSortData(grdRemained);
+                string typeRemain = rdoDebtor.IsChecked == true ? rdoDebtor.Content.ToString()
+                    : rdoCreditor.IsChecked == true ? rdoCreditor.Content.ToString()
+                    : rdoDebtorCreditor.IsChecked == true ? rdoDebtorCreditor.Content.ToString() : "";
+                new csPrintPrepare().AmareAshkhasPrint(fileName, SharedClassStatic.USID, "آمار اشخاص", lst, typeRemain);
+            }
+            catch (Exception err)
+            {
+                ClassExceptions.exeption(err, "");
+            }
+        }
+
         #endregion
 
         #endregion
@@ -945,7 +967,8 @@ namespace Report.SQLReport.Controls.List
                 List<RemainedStepOperationDetail> lstRemainedStepOperatonDetail = new ClassFillMyForm().GetCustomerAccountDetailLastTop(SharedClassStatic.USID, inudStep.Value,
                    (grdRemained.SelectedItem as ClassCustomerAccount).Customer_ID,
                    dtpStart.SelectedDateTime,
-                   dtpEnd.SelectedDateTime
+                   dtpEnd.SelectedDateTime,
+                   null, null
                    );
                 UcCustomerAccountDetailLastTop c = new UcCustomerAccountDetailLastTop(lstRemainedStepOperatonDetail, frmPass);
                 System.Windows.Window win = new System.Windows.Window();
@@ -1113,9 +1136,9 @@ namespace Report.SQLReport.Controls.List
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.OP_M_DELET:
+                    case KeyOperationM.Delete:
                         break;
-                    case KeyOperationM.OP_M_SHOW:
+                    case KeyOperationM.Search:
                         {
                             if (btnShow.IsEnabled) btnShow_Click_1(sender, e);
                         }

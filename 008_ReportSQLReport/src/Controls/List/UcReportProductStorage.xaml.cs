@@ -526,9 +526,9 @@ namespace Report.SQLReport.Controls.List
             {
                 KeyboardShortcut.getKey((int)(e.Key));
 
-                // The shortcut key mapped to KeyOperationM.Except runs the search, but only while
+                // The shortcut key mapped to KeyOperationM.Search runs the search, but only while
                 // the search button is enabled.
-                if (KeyboardShortcut.KeyOperation == KeyOperationM.Except && btnSearch.IsEnabled)
+                if (KeyboardShortcut.KeyOperation == KeyOperationM.Search && btnSearch.IsEnabled)
                     btnSearch_Click_1(sender, e);
 
             }

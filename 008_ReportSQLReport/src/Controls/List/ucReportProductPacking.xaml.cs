@@ -148,6 +148,32 @@ namespace Report.SQLReport.Controls.List
                 PrintProductPacking(b, null);
             }
         }
+
+        /// <summary>
+        /// Prints the packing rows the grid shows, filtered and in the grid's order, with the
+        /// template of the clicked layout button (its Tag holds the template file name).
+        /// </summary>
+        private void PrintProductPacking(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as Button).Tag.ToString();
+                List<SharedDLL.fld_ControlClass.fld_Packing.csPacking> lst = SharedDLL.fld_ControlClass.classes.GridManager<SharedDLL.fld_ControlClass.fld_Packing.csPacking>.GetFilteredSortData(grdProduct);
+                csCompanyReport company = new csCompanyReport();
+                csHeaderReport header = new csHeaderReport("گزارش بسته بندی کالا", 0);
+                Stimulsoft.Report.StiReport report = new Stimulsoft.Report.StiReport();
+                report.Load(Environment.CurrentDirectory + @"\RepFile\\" + SharedDLL.SharedClassStatic.UserName + @"\" + fileName);
+                report.RegBusinessObject("lstPacking", lst);
+                report.RegBusinessObject("Header", header);
+                report.RegBusinessObject("Company", company);
+                report.Render();
+                report.Show();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
         private void splbtnPrint_Loaded_1(object sender, RoutedEventArgs e)
         {
             try
@@ -163,7 +189,7 @@ namespace Report.SQLReport.Controls.List
                 }
                 foreach (var item in stpPrint.Children)
                 {
-                    (item as Button).Click += splbtnPrint_Click_1;
+                    (item as Button).Click += PrintProductPacking;
                 }
 
             }

@@ -36,9 +36,9 @@ namespace Report.SQLReport.Controls.Product
             {
                 // Clearing first stops pictures from an earlier product from staying on screen.
                 PhotosListBox.Items.Clear();
-                List<SharedDLL.ProductPicture> lst = new List<SharedDLL.ProductPicture>();
+                List<AccountingDataContext.ProductPicture> lst = new List<AccountingDataContext.ProductPicture>();
                 lst = LaodAttribute.GetGulleryProduct(_ProductID);
-                foreach (SharedDLL.ProductPicture item in lst)
+                foreach (AccountingDataContext.ProductPicture item in lst)
                 {
                     // If one picture fails to decode, the loop stops there. Only the pictures
                     // before it stay in the list.

@@ -284,7 +284,7 @@ namespace Report.SQLReport.Controls.Product
         /// </summary>
         private void btnCardex_Click(object sender, RoutedEventArgs e)
         {
-            using (AccountingDataContextDataContext dbContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(Select.Accounting, "") as AccountingDataContextDataContext)
+            using (AccountingDataContextDataContext dbContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta((int)SharedDLL.SharedClassStatic.DataContax.Accounting, "") as AccountingDataContextDataContext)
             {
                 // A matching row denies access. The row must have this menu key, this ribbon tab,
                 // the current user and a no-access type of 1 or 2. Separately, any row with event

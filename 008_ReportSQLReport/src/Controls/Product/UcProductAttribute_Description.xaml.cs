@@ -20,7 +20,7 @@ namespace Report.SQLReport.Controls.Product
         /// </summary>
         public void Load(int? productID)
         {
-            using (AccountingDataContextDataContext dbContext =new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(Select.Accounting,"") as AccountingDataContextDataContext)
+            using (AccountingDataContextDataContext dbContext =new SharedDLL.DatabaseContext.GetContaxt().GetContaxta((int)SharedDLL.SharedClassStatic.DataContax.Accounting,"") as AccountingDataContextDataContext)
             {
                 var itemDesc = dbContext.ProductDescriptions
                                         .Where(n => n.ProductDescription_ProductID == productID)

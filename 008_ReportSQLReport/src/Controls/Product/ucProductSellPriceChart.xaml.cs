@@ -34,19 +34,19 @@ namespace Report.SQLReport.Controls.Product
         void RefreshChart(int ProductID)
         {
             bool IsIgnore = false;
-            // Only non-admin users are checked, and only option 420 decides whether purchase
-            // prices are hidden; the admin never has them hidden.
-            if (SharedDLL.SharedClassStatic.USID != SharedDLL.DatabaseContext.USID_Admin)
+            // Only non-admin users (the admin is user 1) are checked, and only option 420 decides
+            // whether purchase prices are hidden; the admin never has them hidden.
+            if (SharedDLL.SharedClassStatic.USID != 1)
                 IsIgnore = new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue(420);
-            // The context is always opened with the admin USID, so the query is not limited by the
-            // current user's rights; the buy series is hidden only by IsIgnore.
-            using (var Context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(SharedDLL.DatabaseContext.USID_Admin, "") as AccountingDataContext.AccountingDataContextDataContext)
+            // The company database is opened; the query is not limited by the current user's
+            // rights, and the buy series is hidden only by IsIgnore.
+            using (var Context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta((int)SharedDLL.SharedClassStatic.DataContax.Accounting, "") as AccountingDataContext.AccountingDataContextDataContext)
             {
                 lsSale.Points.AddRange((from f in Context.Factors
                                        join fd in Context.FactorDetails on f.Factor_ID equals fd.FactorDetail_FactorID
                                        where
                                        (f.Factor_Recycle == false || f.Factor_Recycle == null) &&
-                                       (f.Factor_ReferID == (int)SharedDLL.DatabaseContext.enMessageType.Sale) &&
+                                       (f.Factor_ReferID == (int)SharedDLL.fld_ControlClass.Enums.enumReferID.فاکتور_فروش) &&
                                         fd.FactorDetail_ProductID == ProductID
                                        group new { f, fd } by f.Factor_FactorDate.Value.Date into gj
                                        select new SeriesPoint()
@@ -68,7 +68,7 @@ namespace Report.SQLReport.Controls.Product
                                            join fd in Context.FactorDetails on f.Factor_ID equals fd.FactorDetail_FactorID
                                            where
                                            (f.Factor_Recycle == false || f.Factor_Recycle == null) &&
-                                           (f.Factor_ReferID == (int)SharedDLL.DatabaseContext.enMessageType.Buy) &&
+                                           (f.Factor_ReferID == 1) && // buy invoice
                                             fd.FactorDetail_ProductID == ProductID
                                            group new { f, fd } by f.Factor_FactorDate.Value.Date into gj
                                            select new SeriesPoint()

@@ -322,7 +322,7 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                 if (type == 2)
                     atf = 145;
 
-                var AccessPrint = new csReportFilePrint().GetPrintFile(atf, import: 0);
+                var AccessPrint = new csReportFilePrint().GetPrintFile(atf, referID: 0);
 
                 // Each available print layout gives one button. The layout id is read later from
                 // the button's Tag.

@@ -504,6 +504,67 @@ namespace Report.SQLReport.Controls.ShowOperation
             }
         }
 
+        /// <summary>
+        /// Prints the rows as filtered and sorted in the grid with the layout whose file name the
+        /// clicked button carries in Tag. Print rights are per invoice kind: 502 to 505 for refer
+        /// 1, 2, 31 and 32; any other kind is refused.
+        /// </summary>
+        private void ucSearchFactor_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                int accessId = FactorListAccessId();
+                if (!SharedDLL.classes.ClassSettings.CheckAccessUser(accessId))
+                {
+                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), "", MessageBoxButton.OK);
+                    return;
+                }
+                if (grdFactor.ItemsSource != null)
+                {
+                    string repName = (sender as Button).Tag.ToString();
+                    var records = GridManager<ClassFactor>.GetFilteredSortData(grdFactor);
+                    new csPrintPrepare().SearchFactorPrintArzi(repName, ToolTip?.ToString(), dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, records);
+                    new SharedDLL.classes.ClassSettings().SaveLog(accessId, 0, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime);
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        /// <summary>
+        /// Print right of the invoice list for the open invoice kind (0 for kinds without one).
+        /// </summary>
+        private int FactorListAccessId()
+        {
+            return ReferID == 1 ? 502 : ReferID == 2 ? 503 : ReferID == 31 ? 504 : ReferID == 32 ? 505 : 0;
+        }
+
+        private void MenuPrintTable_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new csGeneralSettingControlOperation().PrintDev(grdFactor, viewdev, FactorListAccessId());
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        private void MenuExcelExport_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new csGeneralSettingControlOperation().ExcelExport(grdFactor, "لیست فاکتورها", FactorListAccessId());
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void splbtnPrint_Click_1(object sender, RoutedEventArgs e)
         {
             // A plain click on the split button prints with the first report file in the
@@ -947,7 +1008,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                           select
                           (new csRasCheque() { Ras_Count = p.TotalCount, Ras_Date = p.Factor_FactorDate, Ras_Date_Effected = p.Factor_ClearingDate ?? p.Factor_FactorDate, Ras_Price = p.Factor_TotalAmount })).ToList<csRasCheque>();
 
-                new GetAverageChequ().CalculateRasReport2(AllRas, ref numberDay, ref ras);
+                new GetAverageChequ().CalculateRasReport2(AllRas, out numberDay, out ras);
                 txbRasPrice.Text = ras;
             }
             catch (Exception ex)

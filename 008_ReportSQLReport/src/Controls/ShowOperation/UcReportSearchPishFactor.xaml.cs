@@ -63,7 +63,6 @@ namespace Report.SQLReport.Controls.ShowOperation
         /// </summary>
         private int atf = 28;
 
-        }
 
         #endregion
 
@@ -1173,7 +1172,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                     })
                     .ToList();
 
-                new clsCalculateChequData().CalculateRasReport2(_lt, ref Ras_Date, ref Ras_Price);
+                new GetAverageChequ().CalculateRasReport2(_lt, out Ras_Date, out Ras_Price);
 
                 txbRasPrice.Text = Ras_Price;
                 txbRasDate.Text = Ras_Date;

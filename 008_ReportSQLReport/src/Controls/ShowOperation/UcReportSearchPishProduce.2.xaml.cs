@@ -198,7 +198,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                 {
                     // Search runs from the keyboard only while its button is enabled, matching
                     // what a click allows.
-                    case KeyOperationM.Serach:
+                    case KeyOperationM.Search:
                         if (btnSearch.IsEnabled)
                             btnSearch_Click(sender, e);
                         break;

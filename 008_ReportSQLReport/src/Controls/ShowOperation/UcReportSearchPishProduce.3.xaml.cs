@@ -80,7 +80,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                     }
                     // A null Count is treated as 0, so that production order contributes nothing
                     // to the formula.
-                    var forCastFormula = lst_ProduceList.Select(p => new csProduceFormula { ID = p.id, Formula_count = p.Count??0 }).ToList();
+                    var forCastFormula = lst_ProduceList.Select(p => new csProduceFormula { ID = (int)p.id, Formula_count = p.Count??0 }).ToList();
                     lst = new ClassFillMyForm().GetFormualConsumeProduceCount_forStoreGroupMojodi(SharedClassStatic.USID, forCastFormula, StoreGroupID, isAnbardariCountCalc);
                     // Rows are grouped by product code, and only codes with at least one Type 1
                     // row are reported.

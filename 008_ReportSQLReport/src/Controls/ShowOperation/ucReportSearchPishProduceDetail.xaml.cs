@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using AsanMessageBox = SharedDLL.AsanMessageBox;
 using Report.fld_Report;
 using Report.SQLReport.Classess;
 using SharedDLL;
@@ -526,7 +525,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                 KeyOperationM key = KeyboardShortcut.KeyOperation;
                 switch (key)
                 {
-                    case KeyOperationM.ButtonSearch:
+                    case KeyOperationM.Search:
                         if (btnSearch.IsEnabled)
                             btnSearch_Click(sender, e);
                         break;
@@ -716,7 +715,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                             List<int> ListHeaderIDs = new List<int>();
                             using (AccountingDataContextDataContext tempContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
-                                int productid = (grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID;
+                                int productid = (int)(grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID;
                                 // These are the formula headers that list this product as a type-3
                                 // detail. The join can return the same header once per matching
                                 // detail. An empty list is passed when none match.
@@ -836,7 +835,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                             List<int> ListHeaderIDs = new List<int>();
                             using (AccountingDataContextDataContext tempContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
-                                int productid = (grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID;
+                                int productid = (int)(grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID;
                                 List<ProduceHeader> lstProduceHeader = (from p in tempContext.ProduceHeaders
                                                                         join pd in tempContext.ProduceDetails
                                                                         on p.ID equals pd.ProduceDetail_HeaderID
@@ -892,7 +891,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                 }
                 else if (grdFactor.SelectedItem != null && (grdFactor.SelectedItem as ClassFactorDetail).PishProduce_ProduceID2 > 0)
                 {
-                    int ProduceID = (grdFactor.SelectedItem as ClassFactorDetail).PishProduce_ProduceID2;
+                    int ProduceID = (int)(grdFactor.SelectedItem as ClassFactorDetail).PishProduce_ProduceID2;
                     bool IsOk = false;
                     //Test Is Ok
                     using (AccountingDataContextDataContext tempContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)

@@ -748,7 +748,7 @@ namespace Report.SQLReport.Controls.Storage
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.ShowItem:
+                    case KeyOperationM.Search:
                         // The search shortcut obeys the button's enabled state, so it cannot
                         // search when the button itself cannot.
                         if (btnSearch.IsEnabled)

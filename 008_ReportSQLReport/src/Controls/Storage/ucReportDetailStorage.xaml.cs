@@ -663,7 +663,7 @@ namespace Report.SQLReport.Controls.Storage
 
                 switch (oKey)
                 {
-                    case SharedDLL.fld_ControlClass.classes.KeyOperationM.NewRecord:
+                    case SharedDLL.fld_ControlClass.classes.KeyOperationM.New:
                         break;
                     case SharedDLL.fld_ControlClass.classes.KeyOperationM.Search:
                         // The shortcut search runs only while the search button is enabled.

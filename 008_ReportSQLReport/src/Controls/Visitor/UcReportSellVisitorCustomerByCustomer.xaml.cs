@@ -201,7 +201,7 @@ namespace Report.SQLReport.Controls.Visitor
                 csSearchHeader searchHeader = new csSearchHeader();
                 // The permission check comes before any printing, and the same code 498 is used
                 // for the log, table print and Excel export.
-                if (!onDemandClass.csForSetting.CheckAccessUser(498, null))
+                if (!SharedDLL.fld_ControlClass.onDemandClass.csForSetting.CheckAccessUser(498, null))
                 {
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;

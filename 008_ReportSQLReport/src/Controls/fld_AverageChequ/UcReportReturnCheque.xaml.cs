@@ -36,9 +36,9 @@ namespace Report.SQLReport.Controls.fld_AverageChequ
             InitializeComponent();
            
 
-            // The command is owned by UcJReportSaleBuy1; the pager raises it when the page index
-            // or size changes.
-            changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(UcJReportSaleBuy1));
+            // The command is owned by this control; the pager raises it when the page index or
+            // size changes.
+            changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(UcReportReturnCheque));
 
             PagingInitial();
 

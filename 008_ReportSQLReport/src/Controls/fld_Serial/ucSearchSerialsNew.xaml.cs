@@ -316,6 +316,24 @@ namespace Report.SQLReport.Controls.fld_Serial {
             }
         }
 
+        /// <summary>
+        /// Prints the serials the grid shows, filtered and in the grid's order, with the template
+        /// of the clicked button (its Tag holds the template file name).
+        /// </summary>
+        private void ucAmareProduct_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            try
+            {
+                string fileName = (sender as System.Windows.Controls.Button).Tag.ToString();
+                List<SharedDLL.fld_ControlClass.fld_Product.csSerialInfoNew> lst = SharedDLL.fld_ControlClass.classes.GridManager<SharedDLL.fld_ControlClass.fld_Product.csSerialInfoNew>.GetFilteredSortData(Lsv1);
+                new Report.fld_Report.csPrintPrepare().SerialFaniPrint(fileName, SharedDLL.SharedClassStatic.USID, "جستجوی سریال فنی", lst);
+            }
+            catch (System.Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void btnShow_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             try

@@ -587,7 +587,7 @@ namespace Report.fld_Report
                    Tozihat = item.FactorDetail_Description,
                    NameFerestandeh = SenderCustomer.NameMoshtari,
                    NameGirandeh = ReceiverCustomer.NameMoshtari,
-                   Tedad = item.FactorDetail_Count ?? 0,
+                   Tedad = item.FactorDetail_Count,
                    TedadBedehiBeTahvilGirandeh = item.CreditorCount,
                    TedadTalabAzTahvilDahandeh = item.DebtorCount,
                    VahedeKala = item.selectUnit.unitTitle

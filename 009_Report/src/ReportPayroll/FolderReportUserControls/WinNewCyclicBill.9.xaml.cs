@@ -26,7 +26,6 @@ namespace ReportPayroll.FolderReportUserControls
         List<profilecycle> Procycle = new List<profilecycle>();
         int leaveRowCount = 0;
         PersianCalendar ptc = new PersianCalendar();
-        ConvertorDateAndTime convertDT = new ConvertorDateAndTime();
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
         int M1 = 0; string S1 = "";
         int M2 = 0; string S2 = "";

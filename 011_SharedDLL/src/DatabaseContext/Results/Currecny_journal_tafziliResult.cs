@@ -10,15 +10,15 @@ namespace SharedDLL
 	public partial class Currecny_journal_tafziliResult
 	{
 		
-		private string _remainDebtor;
+		private System.Nullable<decimal> _remainDebtor;
 		
-		private string _remainCreditor;
+		private System.Nullable<decimal> _remainCreditor;
 		
 		private string _description;
 		
-		private string _debtor;
+		private System.Nullable<decimal> _debtor;
 		
-		private System.Nullable<int> _creditor;
+		private System.Nullable<decimal> _creditor;
 		
 		private System.Nullable<long> _radif;
 		
@@ -26,8 +26,8 @@ namespace SharedDLL
 		{
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_remainDebtor", DbType="NVarChar(MAX)")]
-		public string remainDebtor
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_remainDebtor", DbType="Decimal(38,2)")]
+		public System.Nullable<decimal> remainDebtor
 		{
 			get
 			{
@@ -42,8 +42,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_remainCreditor", DbType="NVarChar(MAX)")]
-		public string remainCreditor
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_remainCreditor", DbType="Decimal(38,2)")]
+		public System.Nullable<decimal> remainCreditor
 		{
 			get
 			{
@@ -74,8 +74,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_debtor", DbType="NVarChar(MAX)")]
-		public string debtor
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_debtor", DbType="Decimal(38,2)")]
+		public System.Nullable<decimal> debtor
 		{
 			get
 			{
@@ -90,8 +90,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_creditor", DbType="Int")]
-		public System.Nullable<int> creditor
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_creditor", DbType="Decimal(38,2)")]
+		public System.Nullable<decimal> creditor
 		{
 			get
 			{

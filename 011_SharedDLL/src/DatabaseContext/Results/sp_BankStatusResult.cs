@@ -10,7 +10,7 @@ namespace SharedDLL
 	public partial class sp_BankStatusResult
 	{
 		
-		private string _SumVosuli;
+		private System.Nullable<decimal> _SumVosuli;
 		
 		private System.Nullable<int> _SumPayCheque;
 		
@@ -28,8 +28,8 @@ namespace SharedDLL
 		{
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumVosuli", DbType="NVarChar(MAX)")]
-		public string SumVosuli
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumVosuli", DbType="Decimal(38,2)")]
+		public System.Nullable<decimal> SumVosuli
 		{
 			get
 			{

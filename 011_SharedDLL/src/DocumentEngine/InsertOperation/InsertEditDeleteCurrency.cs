@@ -1151,9 +1151,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 }
                 var Newinsertfactorf = new InsertEditFactor();
 
-                string Res5 = Newinsertfactorf.SaveFactorBase(dbCon, _Factor, 0, 0, lstDetail, null, _DocumentAccounting, 51, 0, null, _Factor.Factor_TotalAmount.Value, 1, CurrencyPrice, out _Factor_ID, out outdocnum,
-                               VisitorId: 1
-                               , Mode: 0);
+                string Res5 = Newinsertfactorf.SaveFactorBase(dbCon, _Factor, 0, 0, lstDetail, null, _DocumentAccounting, 51, 0, null, _Factor.Factor_TotalAmount.Value, 1, CurrencyPrice, out _Factor_ID, out outdocnum);
 
                 // This relies on the factor's detail rows being in the same order as lstDetail.
                 // The ID is stored in FactorDetail_FactorID and then used as the factor detail ID
@@ -1162,7 +1160,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 {
                     lstDetail[i].FactorDetail_FactorID = _Factor.FactorDetails[i].FactorDetail_ID;
                 }
-                var lstOrderDetail1 = lstDetail.Select(d => new csDeliverDetail { FactorDetailID = d.FactorDetail_FactorID, OrderDetailID = d.OrderDetail_ID }).ToList();
+                var lstOrderDetail1 = lstDetail.Select(d => new csDeliverDetail { FactorDetailID = (int)d.FactorDetail_FactorID, OrderDetailID = d.OrderDetail_ID }).ToList();
                 int ResultIdDeliverCurrrency = SaveDeliverCurrencyOrders(dbCon, _Factor.Factor_ID, OrderID, _Factor.Factor_FactorNum ?? 0, FactorDate, 0, lstOrderDetail1); ;
                 string ShareheFactorMoin = Lang.ChangLanguage("PayRoll.ForThePurchaseCurrencyIssue", "بابت خرید ارزی شماره") + " " + FactorNumber.ToString("#.##");
                 dbCon.SubmitChanges();

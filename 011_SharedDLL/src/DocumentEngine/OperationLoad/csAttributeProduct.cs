@@ -973,6 +973,43 @@ namespace SharedDLL.DocumentEngine.OperationLoad
             return list;
             }
 
-
+        /// <summary>
+        /// Highest and lowest unit fee of the product on live purchase invoices (refer 1) and
+        /// sale invoices (refer 2), and the fee of its latest sale. A product never bought or sold
+        /// gives zeros.
+        /// </summary>
+        public csPriceInfo GetInfoPrice(int productId)
+        {
+            csPriceInfo info = new csPriceInfo();
+            try
+            {
+                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+                {
+                    var rows = (from d in dbCon.FactorDetails
+                                where d.FactorDetail_ProductID == productId && d.FactorDetail_FeeAmount != null
+                                join f in dbCon.Factors on d.FactorDetail_FactorID equals (int?)f.Factor_ID
+                                where (f.Factor_ReferID == 1 || f.Factor_ReferID == 2) && (f.Factor_Recycle == false || f.Factor_Recycle == null)
+                                select new { f.Factor_ReferID, f.Factor_FactorDate, f.Factor_ID, Fee = d.FactorDetail_FeeAmount.Value }).ToList();
+                    var buy = rows.Where(w => w.Factor_ReferID == 1).ToList();
+                    var sale = rows.Where(w => w.Factor_ReferID == 2).ToList();
+                    if (buy.Count > 0)
+                    {
+                        info.MaxFeeBuy = buy.Max(m => m.Fee);
+                        info.MinFeeBuy = buy.Min(m => m.Fee);
+                    }
+                    if (sale.Count > 0)
+                    {
+                        info.MaxFeeSale = sale.Max(m => m.Fee);
+                        info.MinFeeSale = sale.Min(m => m.Fee);
+                        info.FeeLastUnit = sale.OrderByDescending(o => o.Factor_FactorDate).ThenByDescending(o => o.Factor_ID).First().Fee;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+            return info;
         }
+    }
     }

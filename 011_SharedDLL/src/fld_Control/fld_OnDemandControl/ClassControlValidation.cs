@@ -303,6 +303,25 @@ namespace SharedDLL.fld_Control.fld_OnDemandControl
 
 
         }
+
+        /// <summary>
+        /// Grid-setting key of the journal report screen. No value is written down anywhere: the
+        /// member takes the C# default numbering.
+        /// </summary>
+        public enum GridForSettingIndex
+        {
+            ucJournalSaleReport
+        }
+
+        /// <summary>
+        /// Window-size keys of the cheque document windows: winOwnerDocument loads its size under 107
+        /// and winCustomerDocumnet under 103.
+        /// </summary>
+        public enum ReportWindow
+        {
+            OwnerDocument = 107,
+            CustomerDocument = 103
+        }
         /// <summary>
         /// Replaces this user's whole layout for ReferID in one SubmitChanges. The old rows are
         /// deleted and one row per column is inserted. If the submit fails, neither the delete nor

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using AccountingDataContext;
 
@@ -73,6 +74,29 @@ namespace SharedDLL.fld_ControlClass.classes
                 .Where(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == userOptionCode)
                 .Select(w => w.UserOptionDetail_State)
                 .FirstOrDefault());
+        }
+
+        /// <summary>
+        /// Whether the current user's option with this code is on; a user with no such row
+        /// counts as off.
+        /// </summary>
+        public bool useroptionamount(int code)
+        {
+            return UserOption_boolValue(code) ?? false;
+        }
+
+        /// <summary>
+        /// Fills lstCash with the live cash boxes the current user may use: those whose row of
+        /// this option code (IntValue = the box id) is ticked. A box with no row is not allowed,
+        /// as the user screen shows it. referId is not used for cash boxes.
+        /// </summary>
+        public void UserOptionCasheAccessDenny(int optionCode, int referId, ref List<Cash> lstCash, AccountingDataContextDataContext db = null)
+        {
+            lstCash = Use(db, con => (from c in con.Cashes
+                                      where c.Cash_Recycle == false || c.Cash_Recycle == null
+                                      join o in con.UserOptionDetails.Where(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == optionCode && w.UserOptionDetail_State == true)
+                                          on (int?)c.Cash_ID equals o.UserOptionDetail_IntValue
+                                      select c).Distinct().ToList());
         }
 
         private T Read<T>(int optionCode, AccountingDataContextDataContext db, Func<SettingsGeneral, T> value)

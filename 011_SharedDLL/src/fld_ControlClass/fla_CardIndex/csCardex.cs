@@ -21,7 +21,7 @@ namespace SharedDLL.fld_ControlClass.fla_CardIndex
         public decimal? CurrencyRate { get; set; }
         public string CurrencyUnit { get; set; }
         public DateTime? Date { get; set; }
-        public DateTime DateSet { get; set; }
+        public DateTime? DateSet { get; set; }
         public string Description { get; set; }
         public string DescriptionAll { get; set; }
         public string DescriptionRow { get; set; }
@@ -30,7 +30,7 @@ namespace SharedDLL.fld_ControlClass.fla_CardIndex
         public decimal? DiscountPer { get; set; }
         public System.Windows.Visibility DiscountVisible { get; set; }
         public int DocumentID { get; set; }
-        public string DocumentRefer { get; set; }
+        public int? DocumentRefer { get; set; }
         public string EnglishDate { get; set; }
         public System.Windows.Visibility FactorVisible { get; set; }
         public decimal? fee { get; set; }
@@ -40,7 +40,7 @@ namespace SharedDLL.fld_ControlClass.fla_CardIndex
         public int KeyField { get; set; }
         public long MarkID { get; set; }
         public int? MarkID2 { get; set; }
-        public string Number { get; set; }
+        public object Number { get; set; }
         public int NumberID { get; set; }
         public decimal? PackingDetail_FeeUnit2 { get; set; }
         public decimal? PackingDetail_sumCountUnit1 { get; set; }
@@ -59,6 +59,8 @@ namespace SharedDLL.fld_ControlClass.fla_CardIndex
         public bool VisibleColumn { get; set; }
         public decimal? VisitorAmount { get; set; }
         public string VisitorName { get; set; }
+        public string VisitorForFactor { get; set; }
+        public string VisitorRowsInFactror { get; set; }
         public decimal VisitorPer { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace SharedDLL.fld_ControlClass.fld_AccountDocument
     {
         public long? Coding_Coding { get; set; }
         public string Coding_Title { get; set; }
-        public DateTime DateSet { get; set; }
+        public DateTime? DateSet { get; set; }
         public string Description { get; set; }
         public string floatCodeDescription { get; set; }
         public int floatCodeID { get; set; }

@@ -1370,5 +1370,248 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
 
 
         }
+
+        /// <summary>
+        /// The calendar entries of one day, with the product, currency and customer names.
+        /// </summary>
+        public List<csProductCalendar> GetProductCalendars(DateTime date)
+        {
+            List<csProductCalendar> calendars = new List<csProductCalendar>();
+            try
+            {
+                using (AccountingDataContext.AccountingDataContextDataContext dbcon2 = (AccountingDataContext.AccountingDataContextDataContext)new GetContaxt().GetContaxta(1, ""))
+                {
+                    DateTime day = date.Date, nextDay = date.Date.AddDays(1);
+                    int i = 0;
+                    calendars = (from c in dbcon2.CommerceProductCalendars
+                                 where c.CommerceProductCalendar_CreatDate >= day && c.CommerceProductCalendar_CreatDate < nextDay
+                                 join p in dbcon2.Products on c.CommerceProductCalendar_ProductId equals (int?)p.Product_ID into pp
+                                 from product in pp.DefaultIfEmpty()
+                                 join u in dbcon2.CurrencyUnits on c.CommerceProductCalendar_CurrncyId equals (int?)u.CurrencyUnit_ID into uu
+                                 from currency in uu.DefaultIfEmpty()
+                                 join m in dbcon2.Customers on c.CommerceProductCalendar_CustomeridComboBox equals (int?)m.Customer_ID into mm
+                                 from customer in mm.DefaultIfEmpty()
+                                 orderby c.CommerceProductCalendar_ID
+                                 select new csProductCalendar
+                                 {
+                                     ProductCalendarId = c.CommerceProductCalendar_ID,
+                                     ProductId = c.CommerceProductCalendar_ProductId,
+                                     ProductName = product.Product_Name,
+                                     Description = c.CommerceProductCalendar_Description,
+                                     ProductFee = c.CommerceProductCalendar_ProductFee,
+                                     CreatDate = c.CommerceProductCalendar_CreatDate,
+                                     customerId = c.CommerceProductCalendar_CustomeridComboBox,
+                                     customername = c.CommerceProductCalendar_CustomerTextBoc,
+                                     customernamecombobox = customer.Customer_Name + " " + customer.Customer_family,
+                                     CurrncyId = c.CommerceProductCalendar_CurrncyId,
+                                     currncyName = currency.CurrencyUnit_Title
+                                 }).ToList();
+                    foreach (var item in calendars)
+                        item.Row = ++i;
+                }
+            }
+            catch (Exception es)
+            {
+                ClassExceptions.exeption(es, "");
+            }
+            return calendars;
+        }
+
+        /// <summary>
+        /// The shortfall (refer 1) or surplus (refer 2) entries of every import file, as
+        /// GetAllDrainageFraction lists them for one file, numbered in one run.
+        /// </summary>
+        public List<csDrainageFraction> GetReportKasrTakhliyhBishBod(int refer)
+        {
+            List<csDrainageFraction> all = new List<csDrainageFraction>();
+            try
+            {
+                List<int> importIds;
+                using (AccountingDataContext.AccountingDataContextDataContext dbcon2 = (AccountingDataContext.AccountingDataContextDataContext)new GetContaxt().GetContaxta(1, ""))
+                {
+                    importIds = dbcon2.CommerceDrainageFractions.Where(w => w.DrainageFraction_Refer == refer && w.DrainageFraction_ImprotProductId != null)
+                        .Select(s => s.DrainageFraction_ImprotProductId.Value).Distinct().OrderByDescending(o => o).ToList();
+                }
+                foreach (int importId in importIds)
+                    all.AddRange(GetAllDrainageFraction(refer, importId));
+                int i = 0;
+                foreach (var item in all)
+                    item.Row = ++i;
+            }
+            catch (Exception es)
+            {
+                ClassExceptions.exeption(es, "");
+            }
+            return all;
+        }
+
+        /// <summary>
+        /// Contact details of the seller of a currency order, i.e. of the order's customer. An
+        /// order without a customer gives an empty model.
+        /// </summary>
+        public csImportProductSelerInfo GetInformationSeler(int currencyOrderId)
+        {
+            csImportProductSelerInfo info = new csImportProductSelerInfo();
+            try
+            {
+                using (AccountingDataContext.AccountingDataContextDataContext dbcon2 = (AccountingDataContext.AccountingDataContextDataContext)new GetContaxt().GetContaxta(1, ""))
+                {
+                    int? customerId = dbcon2.CurrencyOrders.Where(w => w.CurrencyOrder_ID == currencyOrderId).Select(s => s.CurrencyOrder_CustomerID).FirstOrDefault();
+                    FillSeller(dbcon2, customerId, info);
+                }
+            }
+            catch (Exception es)
+            {
+                ClassExceptions.exeption(es, "");
+            }
+            return info;
+        }
+
+        private void FillSeller(AccountingDataContext.AccountingDataContextDataContext dbcon2, int? customerId, csImportProductSelerInfo info)
+        {
+            var customer = dbcon2.Customers.FirstOrDefault(k => k.Customer_ID == customerId);
+            if (customer == null)
+                return;
+            info.CustomerCode = customer.Customer_CustomerCode.ToString();
+            info.CustomerName = customer.Customer_Name + " " + customer.Customer_family;
+            info.CustomerMobile = customer.Customer_Mobile;
+            info.CustomerTell = customer.Customer_Tell;
+            info.CustomerFax = customer.Customer_Fax;
+            info.CustomerEmail = customer.Customer_Email;
+            info.CustomerAddress = customer.Customer_Address;
+            info.customerCurrncyunit = dbcon2.CurrencyUnits.Where(w => w.CurrencyUnit_ID == customer.Customer_CurrencyUnit_ID).Select(s => s.CurrencyUnit_Title).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Seller, proforma number and buyer's commercial card of an import file. The seller is
+        /// the file's customer, or the customer of its currency order when the file has none. No
+        /// validity date is stored, so VlidateProform stays empty.
+        /// </summary>
+        public csProformaInvoce GetInformationProformaInvoce(int importId)
+        {
+            csProformaInvoce invoce = new csProformaInvoce();
+            try
+            {
+                using (AccountingDataContext.AccountingDataContextDataContext dbcon2 = (AccountingDataContext.AccountingDataContextDataContext)new GetContaxt().GetContaxta(1, ""))
+                {
+                    var import = dbcon2.CommercImportProducts.FirstOrDefault(k => k.ImportProduct_ID == importId);
+                    if (import == null)
+                        return invoce;
+                    int? customerId = import.ImportProduct_CustomerID
+                        ?? dbcon2.CurrencyOrders.Where(w => w.CurrencyOrder_ID == import.ImportProduct_CurrencyOrderID).Select(s => s.CurrencyOrder_CustomerID).FirstOrDefault();
+                    csImportProductSelerInfo seller = new csImportProductSelerInfo();
+                    FillSeller(dbcon2, customerId, seller);
+                    invoce.SellerFullName = seller.CustomerName;
+                    invoce.SellerAddress = seller.CustomerAddress;
+                    invoce.SellerAddressInvoce = seller.CustomerAddress;
+                    invoce.SellerTell = seller.CustomerTell;
+                    invoce.SellerFax = seller.CustomerFax;
+                    invoce.ProformNumber = import.ImportProduct_ProufourmNumber;
+                    var card = dbcon2.CommercialCards.FirstOrDefault(k => k.CardID == import.ImportProduct_CommerceCardID);
+                    if (card != null)
+                    {
+                        invoce.CommerceCardeName = card.CardName;
+                        invoce.CommerceCrdeNumber = card.CardNumber;
+                    }
+                    invoce.TotallAmontOrder = dbcon2.CurrencyOrders.Where(w => w.CurrencyOrder_ID == import.ImportProduct_CurrencyOrderID).Select(s => s.CurrencyOrder_TotalAmount).FirstOrDefault();
+                }
+            }
+            catch (Exception es)
+            {
+                ClassExceptions.exeption(es, "");
+            }
+            return invoce;
+        }
+
+        /// <summary>
+        /// One row per live currency order, newest first: customer, first product, import file
+        /// number and delivery state (2 delivered, 1 being delivered, otherwise not delivered).
+        /// </summary>
+        public List<csReportCurrencyOrder> GetAllCurrencyOrder()
+        {
+            List<csReportCurrencyOrder> orders = new List<csReportCurrencyOrder>();
+            try
+            {
+                using (AccountingDataContext.AccountingDataContextDataContext dbcon2 = (AccountingDataContext.AccountingDataContextDataContext)new GetContaxt().GetContaxta(1, ""))
+                {
+                    var rows = (from o in dbcon2.CurrencyOrders
+                                where o.CurrencyOrder_Recycle == false || o.CurrencyOrder_Recycle == null
+                                join c in dbcon2.Customers on o.CurrencyOrder_CustomerID equals (int?)c.Customer_ID into cc
+                                from customer in cc.DefaultIfEmpty()
+                                orderby o.CurrencyOrder_ID descending
+                                select new
+                                {
+                                    o.CurrencyOrder_ID,
+                                    o.CurrencyOrder_Number,
+                                    o.CurrencyOrder_Status,
+                                    CustomerID = (int?)customer.Customer_ID,
+                                    CustomerName = customer.Customer_Name + " " + customer.Customer_family,
+                                    Product = (from d in dbcon2.CurrencyOrderDetails
+                                               where d.CurrencyOrderDetail_OrderID == o.CurrencyOrder_ID
+                                               join p in dbcon2.Products on d.CurrencyOrderDetail_ProductID equals (int?)p.Product_ID
+                                               orderby d.CurrencyOrderDetail_ID
+                                               select new { p.Product_ID, p.Product_Name }).FirstOrDefault(),
+                                    Import = (from i in dbcon2.CommercImportProducts
+                                              where i.ImportProduct_CurrencyOrderID == o.CurrencyOrder_ID
+                                              orderby i.ImportProduct_ID
+                                              select new { i.ImportProduct_FileNumber, i.ImportProduct_Part }).FirstOrDefault()
+                                }).ToList();
+                    int row = 0;
+                    foreach (var r in rows)
+                    {
+                        orders.Add(new csReportCurrencyOrder
+                        {
+                            Row = ++row,
+                            CurrencyOrderID = r.CurrencyOrder_ID,
+                            OrderNumber = r.CurrencyOrder_Number,
+                            CustomerID = r.CustomerID ?? 0,
+                            CustomerName = r.CustomerName,
+                            ProductID = r.Product == null ? 0 : r.Product.Product_ID,
+                            ProductName = r.Product == null ? "" : r.Product.Product_Name,
+                            FileNumber = r.Import == null ? "" : r.Import.ImportProduct_FileNumber,
+                            ProductPart = r.Import == null ? "" : r.Import.ImportProduct_Part,
+                            Status = r.CurrencyOrder_Status == 2 ? "تحویل شده" : r.CurrencyOrder_Status == 1 ? "در حال تحویل" : "تحویل نشده"
+                        });
+                    }
+                }
+            }
+            catch (Exception es)
+            {
+                ClassExceptions.exeption(es, "");
+            }
+            return orders;
+        }
+
+        /// <summary>
+        /// Id of the import file of a currency order. The first time an order is opened it has
+        /// none, and an empty file for it (with the order's customer) is created here. An error
+        /// gives 0.
+        /// </summary>
+        public int InsertImportProduct(int currencyOrderId)
+        {
+            try
+            {
+                using (AccountingDataContext.AccountingDataContextDataContext dbcon2 = (AccountingDataContext.AccountingDataContextDataContext)new GetContaxt().GetContaxta(1, ""))
+                {
+                    var import = dbcon2.CommercImportProducts.Where(k => k.ImportProduct_CurrencyOrderID == currencyOrderId).OrderBy(o => o.ImportProduct_ID).FirstOrDefault();
+                    if (import != null)
+                        return import.ImportProduct_ID;
+                    import = new AccountingDataContext.CommercImportProduct
+                    {
+                        ImportProduct_CurrencyOrderID = currencyOrderId,
+                        ImportProduct_CustomerID = dbcon2.CurrencyOrders.Where(w => w.CurrencyOrder_ID == currencyOrderId).Select(s => s.CurrencyOrder_CustomerID).FirstOrDefault(),
+                        ImportProduct_CreateDate = DateTime.Now
+                    };
+                    dbcon2.CommercImportProducts.InsertOnSubmit(import);
+                    dbcon2.SubmitChanges();
+                    return import.ImportProduct_ID;
+                }
+            }
+            catch (Exception es)
+            {
+                ClassExceptions.exeption(es, "");
+            }
+            return 0;
+        }
     }
 }

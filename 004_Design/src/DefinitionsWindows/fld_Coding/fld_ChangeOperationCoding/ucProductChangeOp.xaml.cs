@@ -118,7 +118,7 @@ namespace Design.DefinitionsWindows.fld_Coding.fld_ChangeOperationCoding
                             // The log text records the move from the source code to the target
                             // code.
                             string EventDescription = "تغییر کد کالا از "+ CodeLast + "به " + CodeNext + "";
-                            (new SharedDLL.classes.ClassSettings()).SaveLog(Log_ObjectNumber: 908, Log_SystemID: 0, Log_Amount: null, Log_UserID: null, Log_FromDate: null, Log_ToDate: null, MyDB: null, fld_EventDescription: EventDescription);
+                            (new SharedDLL.classes.ClassSettings()).SaveLog(908, 0, null, null, null, null, null, EventDescription);
                             SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "تغییرات عملکرد کدینگ با موفقیت انجام شد"), Lang.ChangLanguage("Header.Message", "پیام"),
                             System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
                         }

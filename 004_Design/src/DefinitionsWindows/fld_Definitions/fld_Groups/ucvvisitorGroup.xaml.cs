@@ -29,7 +29,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Groups
         {
             InitializeComponent();
             SharedDLL.TranslateLanguage.Classes.csLanguageManage _cl = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
-            _cl.ConvertLanguage(this, SharedDLL.TranslateLanguage.Classes.FormType.Window);
+            _cl.ConvertLanguage(this);
             FontSize = Design.Classes.StaticVariable.mainWindows.FontSize;
             FontFamily = Design.Classes.StaticVariable.mainWindows.FontFamily;
             try

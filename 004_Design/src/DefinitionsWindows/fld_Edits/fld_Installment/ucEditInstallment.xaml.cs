@@ -173,7 +173,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Installment {
 					int DecOneInst = 0;
 					int DecInst = 0;
 					List<InstallmentDetail> ln = null;
-					Installment instalment = LoadOperation.GetInstallmentIDName(Id, ref NameCustomer, ref ln, ref EditCustomerID, ref IDDocument, ref DecOneInst, ref DecInst);
+					Installment instalment = LoadOperation.GetInstallmentIDName(Id, out NameCustomer, out ln, out EditCustomerID, out IDDocument, out DecOneInst, out DecInst);
 
 					// Deletion is offered only while no detail has a linked receipt.
 					// btnDelete_Click_1 checks this again against the database.

@@ -23,7 +23,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Installment
             }
             catch (Exception ex)
             {
-                exeption.exe(ex);
+                ClassExceptions.exeption(ex);
             }
         }
 
@@ -58,7 +58,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Installment
             }
             catch (Exception ex)
             {
-                exeption.exe(ex);
+                ClassExceptions.exeption(ex);
             }
         }
 

@@ -282,7 +282,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
                     }
                 }
                 else
-                    h = LoadOperation.Load_Accounting_Documents_Id_Edit(idaccount1, lstNoAccessCustomerCoding, ref userNameAndUsername);
+                    h = LoadOperation.Load_Accounting_Documents_Id_Edit(idaccount1, lstNoAccessCustomerCoding, out userNameAndUsername);
 
                 if (h != default(AccountingDocument))
                 {

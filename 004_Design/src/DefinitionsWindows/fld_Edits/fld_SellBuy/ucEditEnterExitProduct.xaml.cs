@@ -16,6 +16,7 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.classes;
+using ClassSettings = DataBase.ClassSettings;
 using SharedDLL.TranslateLanguage.Classes;
 using Report.fld_Report;
 using Report.SQLReport.Controls.Storage;

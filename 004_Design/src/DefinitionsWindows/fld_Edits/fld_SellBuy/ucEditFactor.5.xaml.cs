@@ -217,7 +217,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     }
                     string currencyname = "";
                     string currencyprice = "";
-                    lstfactor = LoadOperation.Load_ListCurrencyFactor(FishID, ReferFactor, OrderID, ref currencyname, ref currencyprice);
+                    lstfactor = LoadOperation.Load_ListCurrencyFactor(FishID, ReferFactor, OrderID, out currencyname, out currencyprice);
                     // The loop runs over a copy of the list, so the original lstfactor is what
                     // gets bound to the grid afterwards.
                     foreach (var factorRow in lstfactor.ToList())

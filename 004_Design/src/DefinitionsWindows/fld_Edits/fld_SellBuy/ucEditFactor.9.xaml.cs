@@ -47,7 +47,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     decimal Number = 0;
                     // Number is filled by the call with the accounting document number, which is
                     // then shown in the messages.
-                    DataBase.ClassSettings.DocumentStatus Status = new ClassSettings().CheckDocumentStatus(factorEdit.Factor_ID, factorEdit.Factor_ReferID ?? 0, ref Number);
+                    DataBase.ClassSettings.DocumentStatus Status = new ClassSettings().CheckDocumentStatus(factorEdit.Factor_ID, factorEdit.Factor_ReferID ?? 0, out Number);
 
                     // A final document locks editing, printing, deleting and the grid. The same
                     // controls are switched back on in the else branch, so a later search can

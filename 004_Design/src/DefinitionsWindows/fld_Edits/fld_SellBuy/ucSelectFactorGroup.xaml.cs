@@ -90,7 +90,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 // closes.
                 FishID = LoadFactorItem.GetFactorNumber(ReferFactor, facgroupID);
                 
-                LoadFactorItem.GetTax_Dues(facgroupID,ref taxPercent, ref duesPercent);
+                LoadFactorItem.GetTax_Dues(facgroupID,out taxPercent, out duesPercent);
                 // A number past the group's EndNum means the range is used up. The control then
                 // stays open and shows a warning instead of closing.
                 if (FishID > (lsvFactorGroup.SelectedItem as csFactorGroup).EndNum)

@@ -287,7 +287,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                             // numbering carries across searches. For example, if orders 1 and 2
                             // are already used, the next tick gets 3. Unticking resets the row to
                             // 0, and later ticks still continue from the highest remaining value.
-                            var maxIndex = lstCheckDocumnet.Max(p => p.SelectOrder ?? 0);
+                            var maxIndex = lstCheckDocumnet.Max(p => p.SelectOrder);
                             (grdCustomerCheck.SelectedItem as csCustomerDocumnet).SelectOrder = maxIndex + 1;
                         }
                         else
@@ -368,7 +368,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         (grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select = !(grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select;
                         if ((grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select == true)
                         {
-                            var maxIndex = lstCheckDocumnet.Max(p => p.SelectOrder ?? 0);
+                            var maxIndex = lstCheckDocumnet.Max(p => p.SelectOrder);
                             (grdCustomerCheck.SelectedItem as csCustomerDocumnet).SelectOrder = maxIndex + 1;
                         }
                         else

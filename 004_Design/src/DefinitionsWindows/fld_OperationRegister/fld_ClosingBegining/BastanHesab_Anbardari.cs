@@ -73,10 +73,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         void Insert_other_Mojodi_anbardari()
         {
             List<SharedDLL.usp_Amarkala_AnbardariResult> _remainAll = new List<SharedDLL.usp_Amarkala_AnbardariResult>();
-            var _lstremain = SharedClassStatic.gartevel_dbGartevel7_Shared.usp_Amarkala_Anbardari().ToList();
+            var _lstremain = SharedClassStatic.gartevel_dbGartevel7_Shared.usp_Amarkala_Anbardari(null, null, null, null).ToList();
             // Customer balances are summed per product so they can be added to the remaining stock
             // below. Example: a stock remain of 10 and a customer sum of -4 net to 6.
-            var lstBedehi = SharedClassStatic.gartevel_dbGartevel7_Shared.usp_Anbardari_Talab_Bedehi_Product().GroupBy(a => a.productID).Select(gj => new SharedDLL.usp_Amarkala_AnbardariResult
+            var lstBedehi = SharedClassStatic.gartevel_dbGartevel7_Shared.usp_Anbardari_Talab_Bedehi_Product(null, null).GroupBy(a => a.productID).Select(gj => new SharedDLL.usp_Amarkala_AnbardariResult
             { Product_ID = gj.Key ?? 0, remain = gj.Sum(p => p.SumCount) }).ToList();
             
 
@@ -152,7 +152,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         }
         void Talab_Bedehi()
         {
-            var _collection = SharedClassStatic.gartevel_dbGartevel7_Shared.usp_Anbardari_Talab_Bedehi_Product().ToList();
+            var _collection = SharedClassStatic.gartevel_dbGartevel7_Shared.usp_Anbardari_Talab_Bedehi_Product(null, null).ToList();
             InsertEditHavaleAndStore _hav = new InsertEditHavaleAndStore();
             // The first non-recycled storage counts as the main store, and every opening document
             // is posted to it. If there is no such storage, FirstOrDefault returns null and this

@@ -424,7 +424,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                     {
                         cID = customerID_eftetahie;
                     }
-                    insertEditCurrency.SaveCostCurrecy(cc, SefareshArzi.CodeConfig_Coding ?? 0, cID, null, cc.CostCurrency_CurrencyID ?? 0, ref price, dbConNew);
+                    insertEditCurrency.SaveCostCurrecy(cc, SefareshArzi.CodeConfig_Coding ?? 0, cID, null, cc.CostCurrency_CurrencyID ?? 0, out price, dbConNew);
                 }
             }
         }

@@ -48,7 +48,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
             // The lookup fills _IsAccess by ref for the order on the operation date; its returned
             // detail list and IdLock are not used here, only the access flag.
             List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> _FishDetail = LoadOperation.Load_winDeliverOrderFill(_DateFish,
-                _CurrencyOrderid, ref IdLock, ref _IsAccess);
+                _CurrencyOrderid, out IdLock, out _IsAccess);
             // Without access the add buttons and the edit and delete menu items are switched off,
             // so the grid stays readable but cannot be changed through this panel.
             if (_IsAccess==false)

@@ -76,12 +76,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 long? IsFind = 0;
                 // BaseCurrencyUnitID is filled here by reference; later person checks compare a
                 // foreign currency against it.
-                List<ClassFactorDetail> lstDetail = LoadOperation.Load_winDeliverOrderFill(DateTime.Now, OrderID, ref BaseCurrencyUnitID, ref TahvilFinish);
+                List<ClassFactorDetail> lstDetail = LoadOperation.Load_winDeliverOrderFill(DateTime.Now, OrderID, out BaseCurrencyUnitID, out TahvilFinish);
                 
                 if (costCurrency_EditID > 0)
                 {
                     btnDelete.Visibility = Visibility.Visible;
-                    CostCurrencyEdit = LoadOperation.Load_CostOrder_Edit(costCurrency_EditID, ref IsFind);
+                    CostCurrencyEdit = LoadOperation.Load_CostOrder_Edit(costCurrency_EditID, out IsFind);
                     ucCustomer.CustomerCode = ucCustomer.lstAllCustomer.Where(w => w.Customer_ID == CostCurrencyEdit.CostCurrency_CustomerID).FirstOrDefault();
                     ucCustomer.lblSEarchPersonDef.Text = ucCustomer.CustomerCode.Name + " " + ucCustomer.CustomerCode.Family +
                         " " + ucCustomer.CustomerCode.Code;
@@ -437,7 +437,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                             , cmbPrimeryfloatCoding.Items.Count <= 1 ? ucCustomer.CustomerCode.Customer_Coding ?? 0 : (cmbPrimeryfloatCoding.SelectedIndex > 0 ? (cmbPrimeryfloatCoding.SelectedItem as csPrimeryFloatCodingDetail).ParentCoding_Coding ?? 0 : 0)
                             , FluctuationsCommodityPrice
                             ,ucCustomer.CustomerCode.Currency_ID ?? 1
-                            , ref DocumentCodeID);
+                            , out DocumentCodeID);
 
                     }
                     else if (costCurrency_EditID > 0)
@@ -518,7 +518,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                     MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     InsertEditDeleteCurrency insertEditDelete = new InsertEditDeleteCurrency();
-                    int Result = insertEditDelete.DeleteCostCurrency(CostCurrencyEdit.CostCurrency_ID);
+                    int Result = insertEditDelete.DeleteCostCurrency(CostCurrencyEdit.CostCurrency_ID, null);
                     // The window closes only when the delete reports at least one affected row;
                     // otherwise it stays open with no message.
                     if (Result > 0)

@@ -70,7 +70,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                     // This fills the rows and sets BaseCurrencyUnitID and TahvilFinish through
                     // ref. BaseCurrencyUnitID is later compared against the picked party's
                     // currency.
-                    lstOrderDetail = LoadOperation.Load_winDeliverOrderFill(DateTime.Now, OrderID, ref BaseCurrencyUnitID, ref TahvilFinish);
+                    lstOrderDetail = LoadOperation.Load_winDeliverOrderFill(DateTime.Now, OrderID, out BaseCurrencyUnitID, out TahvilFinish);
                     // Opening and then closing the drop-down raises DropDownClosed, which fills
                     // the currency labels and the rate from the order's customer.
                     cmbCustomer.IsDropDownOpen = true;

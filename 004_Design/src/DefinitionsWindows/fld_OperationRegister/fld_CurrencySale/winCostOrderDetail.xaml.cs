@@ -75,7 +75,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 // The load returns the order lines and sets BaseCurrencyUnitID and TahvilFinish
                 // through ref. Both must be set before the branches below and before the currency
                 // check in cmbCustomer_DropDownClosed.
-                var lstDetail = LoadOperation.Load_winDeliverOrderFill(DateTime.Now, OrderID, ref BaseCurrencyUnitID, ref TahvilFinish);
+                var lstDetail = LoadOperation.Load_winDeliverOrderFill(DateTime.Now, OrderID, out BaseCurrencyUnitID, out TahvilFinish);
 
                 // When TahvilFinish is false the dialog becomes view only: no save or delete, and
                 // no edit record is loaded.
@@ -89,7 +89,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                     if (costCurrency_EditID > 0)
                     {
                         btnDelete.Visibility = System.Windows.Visibility.Visible;
-                        CostCurrencyEdit = LoadOperation.Load_CostOrder_Edit(costCurrency_EditID, ref customerPrimeryFloadCode);
+                        CostCurrencyEdit = LoadOperation.Load_CostOrder_Edit(costCurrency_EditID, out customerPrimeryFloadCode);
                         ucCustomer.CustomerCode = ucCustomer.lstAllCustomer.Where(w => w.Customer_ID == CostCurrencyEdit.CostCurrency_CustomerID).FirstOrDefault();
                         //------فقط اشخاصی که دسترسی دارند
                         if (ucCustomer.CustomerCode == null)
@@ -481,7 +481,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                         // With zero or one floating coding items, the person's own coding is
                         // posted. Otherwise the selected item's parent coding is posted, or 0
                         // while the first item is selected.
-                        result = insert.SaveCostCurrecy(db, Customer_Coding, cmbPrimeryfloatCoding.Items.Count <= 1 ? (ucCustomer.CustomerCode.Customer_Coding ?? 0) : (cmbPrimeryfloatCoding.SelectedIndex <= 0 ? 0 : ((cmbPrimeryfloatCoding.SelectedItem as csPrimeryFloatCodingDetail).ParentCoding_Coding ?? 0)), p, ucCustomer.CustomerCode.Currency_ID ?? 1, ref resultCode, null);
+                        result = insert.SaveCostCurrecy(db, Customer_Coding, cmbPrimeryfloatCoding.Items.Count <= 1 ? (ucCustomer.CustomerCode.Customer_Coding ?? 0) : (cmbPrimeryfloatCoding.SelectedIndex <= 0 ? 0 : ((cmbPrimeryfloatCoding.SelectedItem as csPrimeryFloatCodingDetail).ParentCoding_Coding ?? 0)), p, ucCustomer.CustomerCode.Currency_ID ?? 1, out resultCode, null);
 
                     }
                     else if (costCurrency_EditID > 0)

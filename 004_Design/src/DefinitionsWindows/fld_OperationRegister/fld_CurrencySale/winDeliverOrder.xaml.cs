@@ -70,7 +70,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 // Passes the latest possible date rather than the picker's value to the grid load.
                 DateTime DocumentDate = DateTime.MaxValue;
 
-                grdOrderDetail.ItemsSource =LoadOperation.Load_winDeliverOrderFill(DocumentDate,idCurrencyOrder,ref BaseCurrencyUnitID,ref TahvilFinish);
+                grdOrderDetail.ItemsSource =LoadOperation.Load_winDeliverOrderFill(DocumentDate,idCurrencyOrder,out BaseCurrencyUnitID,out TahvilFinish);
                 grdOrderDetail.SelectedIndex = 0;
 
                 // Deferred through the dispatcher so the grid has generated its rows before the
@@ -124,7 +124,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                     && SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DoYouWantBuyCurrencyShallRecorded", "آیا میخواهید خرید ارزی ثبت گردد؟"), "", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     // Fills CurrencyUnitPrice by reference. A null price is treated as 1 below.
-                    CurrencyOrder OrderCurr = LoadOperation.Load_OrderCurrency_Deliver(idCurrencyOrder, ref CurrencyUnitPrice);
+                    CurrencyOrder OrderCurr = LoadOperation.Load_OrderCurrency_Deliver(idCurrencyOrder, out CurrencyUnitPrice);
                     // The cost multiplies FeeLastUnit by FactorDetail_Count, not by DeliverCount,
                     // then by the unit price. For example, lines of 10×3 and 5×2 at a unit price
                     // of 2 give (30+10)×2 = 80.

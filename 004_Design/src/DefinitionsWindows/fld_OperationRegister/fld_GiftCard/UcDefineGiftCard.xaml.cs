@@ -92,7 +92,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_GiftCard
                     // form is changed, so staff can correct and retry.
                     if (
                         new GiftCardManagement().Insert(giftCard, CustomerFrm.CustomerCode,
-                            ref giftCardId))
+                            out giftCardId))
                     {
                         // These two are kept because the form is cleared below, and SaveReceive
                         // later needs the customer and the saved card.

@@ -123,16 +123,16 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
 
                 // The combo order sets what the user sees. The IDs are not in sequence, so rows
                 // store OperationID, never the combo position.
-                lstCombo.Add(new TypeOperation(OperationID: 15, OperationName: Lang.ChangLanguage("General.CashReceipt", "فیش نقدی")));
-                lstCombo.Add(new TypeOperation(OperationID: 19, OperationName: Lang.ChangLanguage("General.HarvestingBank", "برداشت از بانک")));
-                lstCombo.Add(new TypeOperation(OperationID: 16, OperationName: Lang.ChangLanguage("General.Proceeds", "وصولی")));
-                lstCombo.Add(new TypeOperation(OperationID: 17, OperationName: Lang.ChangLanguage("General.Cheque", "چک")));
-                lstCombo.Add(new TypeOperation(OperationID: 11, OperationName: Lang.ChangLanguage("General.Draft", "حواله")));
+                lstCombo.Add(new TypeOperation(_OperationID: 15, _OperationName: Lang.ChangLanguage("General.CashReceipt", "فیش نقدی")));
+                lstCombo.Add(new TypeOperation(_OperationID: 19, _OperationName: Lang.ChangLanguage("General.HarvestingBank", "برداشت از بانک")));
+                lstCombo.Add(new TypeOperation(_OperationID: 16, _OperationName: Lang.ChangLanguage("General.Proceeds", "وصولی")));
+                lstCombo.Add(new TypeOperation(_OperationID: 17, _OperationName: Lang.ChangLanguage("General.Cheque", "چک")));
+                lstCombo.Add(new TypeOperation(_OperationID: 11, _OperationName: Lang.ChangLanguage("General.Draft", "حواله")));
 
-                lstCombo.Add(new TypeOperation(OperationID: 12, OperationName: Lang.ChangLanguage("General.Cost", "هزینه")));
-                lstCombo.Add(new TypeOperation(OperationID: 13, OperationName: Lang.ChangLanguage("General.Miscellaneous", "متفرقه")));
+                lstCombo.Add(new TypeOperation(_OperationID: 12, _OperationName: Lang.ChangLanguage("General.Cost", "هزینه")));
+                lstCombo.Add(new TypeOperation(_OperationID: 13, _OperationName: Lang.ChangLanguage("General.Miscellaneous", "متفرقه")));
 
-                lstCombo.Add(new TypeOperation(OperationID: 18, OperationName: Lang.ChangLanguage("General.Trans", "انتقالی")));
+                lstCombo.Add(new TypeOperation(_OperationID: 18, _OperationName: Lang.ChangLanguage("General.Trans", "انتقالی")));
 
 
                 if (lstAllOperation.Count == 0)

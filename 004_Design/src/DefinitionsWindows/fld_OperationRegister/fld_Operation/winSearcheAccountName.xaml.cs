@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using SharedDLL.TranslateLanguage.Classes;
-using static SharedDLL.fld_ModuleConnection.fld_ModuleConnection.clsTransferData;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
 {

@@ -340,7 +340,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                         }
                         else CusCoding = CustomerCodingRecievePay;
 
-                        var SaveResult = new InsertRecivePayment().SaveReciveAndPay(ref _documentNumber, ref listMas, CusCoding,
+                        var SaveResult = new InsertRecivePayment().SaveReciveAndPay(out _documentNumber, out listMas, CusCoding,
                             document,
                             Convert.ToInt32(txtDocumentNumber.Text),
                             lstSHow,
@@ -349,7 +349,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                             null,
                              CustomerFrm.CustomerCode?.Currency_ID ?? 1, CurrencyPrice,
                             4/*Pay*/, lstClearFactor,
-                            null, ref m, Project,
+                            null, out m, Project,
                             lstcsCodingfloatRefer, null, otherCustomerId, "");
 
                         idSaveRecivePay = SaveResult;

@@ -169,7 +169,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 new Report.fld_Report.csPrintPrepare().ChequPrint(strFileName, SharedDLL.SharedClassStatic.USID, null, null, ToolTip?.ToString(), printChequ);
 
                 // A log entry is written only after ChequPrint returns without throwing.
-                new DataBase.ClassSettings().SaveLog(PrintType: 715);
+                new DataBase.ClassSettings().SaveLog(715);
             }
             catch (Exception ex)
             {

@@ -794,7 +794,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 CustomerFrm.txtSearchCuName.Focus();
                 CustomerFrm.TreeDevSelect();
                 CustomerFrm.lblSEarchPersonDef.Text = "";
-                CustomerFrm.CustomerCode = new csCustomer();
+                CustomerFrm.CustomerCode = new SharedDLL.fld_ControlClass.csCustomer();
                 cmbPersonName.SelectedItem = null;
                 cmbPersonName.UpdateLayout();
             }

@@ -579,7 +579,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     {
                         // New picks get one more than the highest SelectOrder so far. Unpicked
                         // rows go back to 0, which keeps the pick order used for sorting.
-                        var lastOrder = lstCheckDocumnet.Max(p=>p.SelectOrder??0);
+                        var lastOrder = lstCheckDocumnet.Max(p=>p.SelectOrder);
                         (grdCustomerCheck.SelectedItem as csCustomerDocumnet).SelectOrder = lastOrder+1;
                     }
                     else
@@ -687,7 +687,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 (grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select = !(grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select;
                 if ((grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select)
                 {
-                    var lastOrder = lstCheckDocumnet.Max(p => p.SelectOrder ?? 0);
+                    var lastOrder = lstCheckDocumnet.Max(p => p.SelectOrder);
                     (grdCustomerCheck.SelectedItem as csCustomerDocumnet).SelectOrder = lastOrder + 1;
                 }
                 else
@@ -717,7 +717,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     {
                         (grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select = true;
                         (grdCustomerCheck.SelectedItem as csCustomerDocumnet).IsNewCheque = true;
-                        var lastOrder = lstCheckDocumnet.Max(p => p.SelectOrder ?? 0);
+                        var lastOrder = lstCheckDocumnet.Max(p => p.SelectOrder);
                         (grdCustomerCheck.SelectedItem as csCustomerDocumnet).SelectOrder = lastOrder + 1;
                     }
                     else

@@ -115,7 +115,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
                 }
                 if (e.Column == colPrCode || e.Column == colPrName)
                 {
-                    var win = new winSearchProduct(false);
+                    var win = new SharedDLL.fld_ControlClass.fld_Product.winSearchProduct(false);
                     win.Closing += Product_Closing;
                     win.ShowInTaskbar = true;
                     win.FontFamily = (this.FontFamily);
@@ -346,7 +346,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
         {
             try
             {
-                var w = (sender as winSearchProduct);
+                var w = (sender as SharedDLL.fld_ControlClass.fld_Product.winSearchProduct);
                 var selectedProd = w.selectedProduct;
                 // This runs while the search window is closing, before ShowDialog returns, so the
                 // row is filled before the caller continues. Only a product with a positive ID is

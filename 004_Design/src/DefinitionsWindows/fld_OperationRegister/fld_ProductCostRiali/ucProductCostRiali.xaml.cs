@@ -835,7 +835,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
                  List<SharedDLL.fld_ControlClass.fld_Product.csProductCostRialiDetail> details = list.Select(p => new SharedDLL.fld_ControlClass.fld_Product.csProductCostRialiDetail()
                 {
                     CostPrice = p.FactorDetail_Fee,
-                    ProductID = p.FactorDetail_ProductID
+                    ProductID = (int)p.FactorDetail_ProductID
                 }).ToList();
                 // The number box text must parse as a long; blank or non-numeric text throws and
                 // ends up in the catch, so nothing is saved.

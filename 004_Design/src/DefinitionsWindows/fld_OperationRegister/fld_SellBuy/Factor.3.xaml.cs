@@ -276,7 +276,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                                 && (e.Row.Item as ClassFactorDetail).FactorDetail_ProductMinimumValue > 0
                                 && (ReferFactor == 2 || ReferFactor == 33))
                             {
-                                winAddDetailCount detailCount = new winAddDetailCount((e.Row.Item as ClassFactorDetail).FactorDetail_ProductMinimumValue ?? 0);
+                                winAddDetailCount detailCount = new winAddDetailCount((e.Row.Item as ClassFactorDetail).FactorDetail_ProductMinimumValue);
                                 detailCount.FontFamily = this.FontFamily;
                                 detailCount.FontSize = this.FontSize;
                                 detailCount.ShowDialog();

@@ -426,7 +426,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         stpCurrencyPrice.Visibility = Visibility.Visible;
                         txbCurrencyTitle.Text = CustomerFrm.CustomerCode.Currency;
                         decimal? floatvalue = 0;
-                        LoadFactorItem.GetCuurencyUnitPrice(CustomerFrm.CustomerCode.Currency_ID.Value, dtpDate.SelectedDateTime, ref floatvalue);
+                        LoadFactorItem.GetCuurencyUnitPrice(CustomerFrm.CustomerCode.Currency_ID.Value, dtpDate.SelectedDateTime, out floatvalue);
                         if (floatvalue != null)
                             txtCurrencyPrice.Text = floatvalue.Value.ToString("#,###");
                     }
@@ -510,7 +510,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 // A null ID or refer ID becomes 0 when passed to the edit control. SelectedItem
                 // must be a ClassFactorDetail.
-                ucEditFactor UCedit = new ucEditFactor((lstPreFactor.SelectedItem as ClassFactorDetail).FactorDetail_ID ?? 0, (lstPreFactor.SelectedItem as ClassFactorDetail).FactorDetail_ReferFactoDetailID ?? 0, true, false, false, false, null);
+                ucEditFactor UCedit = new ucEditFactor((lstPreFactor.SelectedItem as ClassFactorDetail).FactorDetail_ID, (lstPreFactor.SelectedItem as ClassFactorDetail).FactorDetail_ReferFactoDetailID ?? 0, true, false, false, false, null);
                 Window Wine = new Window();
                 Wine.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 Wine.FontSize = Classes.StaticVariable.mainWindows.FontSize;
@@ -660,7 +660,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // into the grid row so the invoice shows the edited data.
                 if (com.idSaveProduct > 0)
                 {
-                    var product = new csProduct(com.idSaveProduct);
+                    var product = new SharedDLL.fld_ControlClass.csProduct(com.idSaveProduct);
                     if (product.Product_ID > 0)
                     {
                         ProductSearch = product;

@@ -422,7 +422,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         decimal num = LoadFactorItem.GetFactorNumber(ReferFactor, def.FactorGroup_ID);
                         // Tax and dues percents come from the default group and are written into
                         // the fields by ref.
-                        LoadFactorItem.GetTax_Dues(def.FactorGroup_ID, ref taxPercent, ref duesPercent);
+                        LoadFactorItem.GetTax_Dues(def.FactorGroup_ID, out taxPercent, out duesPercent);
                         // When the next number passes the default group's end number, the user is
                         // warned first. For example, with an end number of 1000 and a next number
                         // of 1001, the message appears, and the number shown then depends on

@@ -45,7 +45,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 factorGroupID = (((MenuItem)sender).Tag as AccountingDataContext.FactorGroup).FactorGroup_ID;
                 // Tax and dues percentages are reloaded for the chosen series before any numbering
                 // check, so they change even when ReferFactor 33 returns early.
-                LoadFactorItem.GetTax_Dues(factorGroupID, ref taxPercent, ref duesPercent);
+                LoadFactorItem.GetTax_Dues(factorGroupID, out taxPercent, out duesPercent);
                 // For ReferFactor 33 only the series id and percentages are set; the number field
                 // and series caption are left as they were.
                 if(ReferFactor==33)
@@ -281,7 +281,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         stpCurrencyPrice.Visibility = System.Windows.Visibility.Visible;
                         txbCurrencyTitle.Text = CustomerFrm.CustomerCode.Currency;
                         decimal? price = 0;
-                        LoadFactorItem.GetCuurencyUnitPrice(CustomerFrm.CustomerCode.Currency_ID.Value, dtpDate.SelectedDateTime, ref price);
+                        LoadFactorItem.GetCuurencyUnitPrice(CustomerFrm.CustomerCode.Currency_ID.Value, dtpDate.SelectedDateTime, out price);
                         if (price != null)
                             txtCurrencyPrice.Text = ((decimal)price).ToString("#,###");
                     }

@@ -125,7 +125,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 // Errors from any branch, including exceptions thrown inside an invoked loader,
                 // are passed to exeption, and the lookup window stays open.
-                new exeption(ex, "");
+                ClassExceptions.exeption(ex, "");
             }
         }
 
@@ -173,7 +173,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
             catch (Exception ex)
             {
-                new exeption(ex, "");
+                ClassExceptions.exeption(ex, "");
             }
         }
     }

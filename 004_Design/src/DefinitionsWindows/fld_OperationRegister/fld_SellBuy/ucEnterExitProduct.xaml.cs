@@ -1360,7 +1360,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 // idStorage is the ID of the saved document; when it cannot be loaded, nothing is
                 // printed or logged.
-                Factor Fc = LoadOperation.GetFactor(idStorage);
+                AccountingDataContext.Factor Fc = LoadOperation.GetFactor(idStorage);
                 if (Fc != null)
                 {
                     string titr = "";

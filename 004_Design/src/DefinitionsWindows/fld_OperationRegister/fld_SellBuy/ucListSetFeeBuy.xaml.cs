@@ -456,7 +456,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         // that ID, so for a new list they only link up once the insert has
                         // reported success.
                         if (new InsertEditDeleteProductPrice().InsertPriceListBuy(_priceBuyDetail, CustomerID,
-                            dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, txtTitle.Text, txtDescription.Text, IsNew, HeaderID, ref _headerID))
+                            dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, txtTitle.Text, txtDescription.Text, IsNew, HeaderID, out _headerID))
                         {
                             new ClassAttachmentFile().SaveFileAttachment(lstFile, _headerID, csEnumTableOpration.FeeBuy);
 

@@ -145,7 +145,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         var lstSale = grdProduct.ItemsSource as List<csProduct>;
                         // IsNew and HeaderID tell the insert routine whether to add a header or
                         // edit one. The rows are taken from the grid as List<csProduct>.
-                        bool di = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProductPrice().InsertPriceListBuy(lstSale, CustomerID, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, TitleContract.Text, txtDescription.Text, IsNew, HeaderID, ref FeeBuyID);
+                        bool di = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProductPrice().InsertPriceListBuy(lstSale, CustomerID, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, TitleContract.Text, txtDescription.Text, IsNew, HeaderID, out FeeBuyID);
                         if (di)
                         {
                             // Attachments are saved under the ID returned by ref from

@@ -191,11 +191,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     stpPrint.Children.Add(filePrint.pButton);
                 }
 
-                // Every template button is routed to UcReportFeeSale_Click. A button added again
+                // Every template button is routed to ucSetFeeBuyPrint_Click. A button added again
                 // on a later Loaded gets one more handler.
                 foreach (var item in stpPrint.Children)
                 {
-                    (item as Button).Click += new RoutedEventHandler(UcReportFeeSale_Click);
+                    (item as Button).Click += new RoutedEventHandler(ucSetFeeBuyPrint_Click);
                 }
 
             }
@@ -238,7 +238,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
                     Button Sender = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
-                    UcReportFeeSale_Click(Sender, null);
+                    ucSetFeeBuyPrint_Click(Sender, null);
                 }
 
             }

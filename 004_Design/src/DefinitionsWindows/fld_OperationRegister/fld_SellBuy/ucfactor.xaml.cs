@@ -30,13 +30,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// </summary>
         bool IsCustomerPriceList(SharedDLL.fld_ControlClass.Product.csFeeSale p) => (p.Title_ID == CustomerFrm.CustomerCode.PriceList_ID);
 
-        bool IsCustomerVisitorItem(ComboBoxItem w)
-        {
-            // Tag is null-checked before ToString, so an item with no Tag is simply not a match.
-            // Both sides are compared as strings because Tag is typed object.
-            return w.Tag != null && w.Tag.ToString() == CustomerFrm.CustomerCode.VisitorID.ToString();
-        }
-
         /// <summary>
         /// These predicates are identical and compare against ProductSearch.Product_ID when called,
         /// so a new search changes what they match.

@@ -196,7 +196,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         // empty.
                         List<csCodingfloatRefer> lstcsCodingfloatRefer = new List<csCodingfloatRefer>();
 
-                        List<Factor> lstfactor = new List<Factor>();
+                        List<AccountingDataContext.Factor> lstfactor = new List<AccountingDataContext.Factor>();
                         List<FactorDetail> lstfactorDetail = new List<FactorDetail>();
                         List<Unit> lstAllUnit = reposit.GetUnit();
                         List<Storage> lststore = reposit.GetStorage();
@@ -209,7 +209,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                             return;
                         }
 
-                        List<Factor> lst_factor = new List<Factor>();
+                        List<AccountingDataContext.Factor> lst_factor = new List<AccountingDataContext.Factor>();
                         List<ClassFactorDetail> cfr = new List<ClassFactorDetail>();
                         loadItem.GetLoadFactorToItemSource(lstfactor.FirstOrDefault(), lstfactorDetail, lstVisitor, lstAllUnit, ref cfr, false);
                         lstFactorDetail = cfr;
@@ -229,7 +229,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     else if (OpType == 34 || OpType == 35 || OpType == 38)
                     {
                         List<csCodingfloatRefer> lstcsCodingfloatRefer = new List<csCodingfloatRefer>();
-                        List<Factor> lstfactor = new List<Factor>();
+                        List<AccountingDataContext.Factor> lstfactor = new List<AccountingDataContext.Factor>();
                         List<FactorDetail> lstfactorDetail = new List<FactorDetail>();
                         List<Unit> lstAllUnit = reposit.GetUnit();
                         List<Storage> lststore = reposit.GetStorage();

@@ -84,7 +84,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             try
             {
                 ProductID = _factorDetail.FactorDetail_ProductID;
-                id = _factorDetail.FactorDetail_ProductID;
+                id = (int)_factorDetail.FactorDetail_ProductID;
                 name = _factorDetail.FactorDetail_ProductName;
                 numberp = _factorDetail.DisplayCount;
                 // When the row has no store, store 1 is used for the stock lookup.
@@ -129,7 +129,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 ProductID = _produceDetail.ProduceDetail_ProductAndCustomerID;
                 // Here id is the produce header id rather than the product id, and GetCheckSerial
                 // and the duplicate checks look serials up under that id.
-                id = _produceDetail.ProduceDetail_ProduceID ?? 0;
+                id = (int)(_produceDetail.ProduceDetail_ProduceID ?? 0);
                 name = _produceDetail.ProduceDetail_ProductAndCustomerName;
                 numberp = _produceDetail.ProduceDetail_Count;
                 StoreID = _produceDetail.ProduceDetail_StoreID ?? 1;

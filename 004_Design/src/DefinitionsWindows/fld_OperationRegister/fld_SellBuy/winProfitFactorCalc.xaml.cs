@@ -52,7 +52,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     objProfit.Product_Code = item.FactorDetail_ProductCode;
                     objProfit.TotalAmount = item.GrossAmount;
 
-                    decimal AVGFee = new SharedDLL.DocumentEngine.OperationLoad.GetProductProfit().GetProductProfitFromFactor(_factorDate, item.FactorDetail_ProductID);
+                    decimal AVGFee = new SharedDLL.DocumentEngine.OperationLoad.GetProductProfit().GetProductProfitFromFactor(_factorDate, (int)item.FactorDetail_ProductID);
 
                     // Only lines with this refer value are costed at the average fee; every other
                     // line counts its whole gross amount as profit.

@@ -143,7 +143,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     ucPay.txbCalcutePrice.Visibility = Visibility.Visible;
                     using (AccountingDataContextDataContext db = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
                     {
-                        Factor factors = db.Factors.FirstOrDefault(p => p.Factor_ID == factorID);
+                        AccountingDataContext.Factor factors = db.Factors.FirstOrDefault(p => p.Factor_ID == factorID);
                         // Throws if no invoice has factorID, and the dereference after throws if
                         // the invoice has no accounting document; both end in the catch below and
                         // the dialog stays open.
@@ -188,7 +188,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
                     using (AccountingDataContextDataContext db = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
                     {
-                        Factor factors = db.Factors.FirstOrDefault(p => p.Factor_ID == factorID);
+                        AccountingDataContext.Factor factors = db.Factors.FirstOrDefault(p => p.Factor_ID == factorID);
                         AccountingDocument accountingDocument = db.AccountingDocuments.Where(p => p.AccountingDocument_ID == factors.Factor_AccountDocID).FirstOrDefault();
                         var docdetail = accountingDocument.AccountingDocDetails.Where(p => p.AccountingDocDetail_Customer_ID == factors.Factor_CustomerID).FirstOrDefault();
                         if (docdetail?.AccountingDocDetail_floatCodeID > 0)

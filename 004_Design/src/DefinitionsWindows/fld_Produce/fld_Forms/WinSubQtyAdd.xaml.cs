@@ -28,7 +28,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             Qty = _Qty;
             InitializeComponent();
             SharedDLL.TranslateLanguage.Classes.csLanguageManage lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
-            lang.ConvertLanguage(this, SharedDLL.TranslateLanguage.csEnumTypeLanguage.Windows);
+            lang.ConvertLanguage(this);
             // With a null list the grid stays unbound until the first entry is added, and the
             // result holds only the entries typed here.
             if (_producqtyw != null)

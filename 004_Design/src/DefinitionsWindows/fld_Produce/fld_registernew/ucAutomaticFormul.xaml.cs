@@ -87,7 +87,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     // The last manual code is read again for each selected formula, so every saved
                     // document gets the next number. If no code exists yet (0 or less), numbering
                     // starts at 1.
-                    decimal _docNumber = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce().GetLastProducManullCode();
+                    decimal _docNumber = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce().GetLastProducManullCode(new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContext.AccountingDataContextDataContext);
                     if (_docNumber > 0)
                     {
                         _docNumber = _docNumber + 1;

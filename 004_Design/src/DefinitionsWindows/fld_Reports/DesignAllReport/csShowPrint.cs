@@ -1947,12 +1947,12 @@ product.TedadeKala=c;
 
             DataBase.fld_Report.csHeaderReport FactorHeader = new DataBase.fld_Report.csHeaderReport("توضیحات اسناد حسابداری", "", BranchID, "گزارش اسناد حسابداری", null, null, DateTime.Now, "", ClassDataBaseGartevel7.UserName == null ? "" : ClassDataBaseGartevel7.UserName, 0);
             // The company header and the first voucher are created on this line.
-            DataBase.fld_Report.csCompanyReport CompanyHeader = new DataBase.fld_Report.csCompanyReport();Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument doc = new Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument() { DocumentCode=t,DocumentDate=DateTime.Now ,DocumentDesc="ملاحضات",DocumentID=1,Status="دایم",DocumentType="سند دستی"
-                   }; Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument doc1 = new Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument() { DocumentCode=t1,DocumentDate=DateTime.Now ,DocumentDesc="ملاحضات",DocumentID=2,Status="قطعی",DocumentType="سند خرید"
+            DataBase.fld_Report.csCompanyReport CompanyHeader = new DataBase.fld_Report.csCompanyReport();SharedDLL.fld_ControlClass.fld_JournalClass.csDocument doc = new SharedDLL.fld_ControlClass.fld_JournalClass.csDocument() { DocumentCode=t,DocumentDate=DateTime.Now ,DocumentDesc="ملاحضات",DocumentID=1,Status="دایم",DocumentType="سند دستی"
+                   }; SharedDLL.fld_ControlClass.fld_JournalClass.csDocument doc1 = new SharedDLL.fld_ControlClass.fld_JournalClass.csDocument() { DocumentCode=t1,DocumentDate=DateTime.Now ,DocumentDesc="ملاحضات",DocumentID=2,Status="قطعی",DocumentType="سند خرید"
                    };
-                   Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument doc2 = new Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument() { DocumentCode=t1,DocumentDate=DateTime.Now ,DocumentDesc="ملاحضات",DocumentID=2,Status="موقت",DocumentType="سند دریافت"
+                   SharedDLL.fld_ControlClass.fld_JournalClass.csDocument doc2 = new SharedDLL.fld_ControlClass.fld_JournalClass.csDocument() { DocumentCode=t1,DocumentDate=DateTime.Now ,DocumentDesc="ملاحضات",DocumentID=2,Status="موقت",DocumentType="سند دریافت"
                    };
-            System.Collections.Generic.List<Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument> docs=new System.Collections.Generic.List<Design.DefinitionsWindows.fld_Reports.fld_Document.csDocument>();
+            System.Collections.Generic.List<SharedDLL.fld_ControlClass.fld_JournalClass.csDocument> docs=new System.Collections.Generic.List<SharedDLL.fld_ControlClass.fld_JournalClass.csDocument>();
                 docs.Add(doc);
                 docs.Add(doc1);
                 docs.Add(doc2);

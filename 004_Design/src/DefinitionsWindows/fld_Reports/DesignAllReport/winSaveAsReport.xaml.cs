@@ -17,6 +17,7 @@ using DataBase;
 using System.Windows.Threading;
 using System.Runtime.CompilerServices;
 using DataBase.fld_Report;
+using csHeaderReport = DataBase.fld_Report.csHeaderReport;
 using DataBase.GetFromDatabase;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_PrintChequ;

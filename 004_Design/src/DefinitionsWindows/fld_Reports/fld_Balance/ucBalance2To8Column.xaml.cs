@@ -34,10 +34,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
                 // average costing.
                 if (trazMode == 1)
                     ReadyTaraz = new csFillTaraz().GetTarazFIFO(SharedClassStatic.USID,
-                                                         _taraz_level, this.ToDate);
+                                                         _taraz_level, this.ToDate, null);
                 else
                     ReadyTaraz = new csFillTaraz().GetTarazAVG(SharedClassStatic.USID,
-                                                         _taraz_level, this.ToDate);
+                                                         _taraz_level, this.ToDate, null);
                 // Resetting ItemsSource to null first makes the grid rebind even when ReadyTaraz
                 // is the same list instance; assigning the same reference again would not refresh
                 // rows.

@@ -56,7 +56,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
             try
             {
                 int count;
-                List<GeneralProductBenefit> list = new AVGProduct().Get_Product_Price_and_Benefit(out count);
+                List<GeneralProductBenefit> list = new AVGProduct().Get_Product_Price_and_Benefit(out count, 0, 0, null, null);
                 sum = list.Sum(s => s.StockCount * s.StockPrice);
             }
             catch (Exception ex)

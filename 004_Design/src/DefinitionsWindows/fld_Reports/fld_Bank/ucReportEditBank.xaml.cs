@@ -158,8 +158,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
                             DockPanel dkp = new DockPanel();
                             ucEditBankOperation ucEditBank1 = new ucEditBankOperation(lst[i - 1].BankOperation_ID, false,false, 0, 0);
                             ucEditBankOperation ucEditBank2 = new ucEditBankOperation(lst[i].BankOperation_ID, false,false, 0, 0);
-                            ucShowEditReport ucShowEditReportBank = new ucShowEditReport(ucEditBank1, ucEditBank2);
-                            dkp.Children.Add(ucShowEditReportBank);
+                            ucShowEditReport ucShowEditReportStep = new ucShowEditReport(ucEditBank1, ucEditBank2);
+                            dkp.Children.Add(ucShowEditReportStep);
                             ex.Content = dkp;
                             lsbAllEditBankOp.Children.Add(ex);
                         }

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Windows.Controls;
 using DataBase.fld_Report;
+using ProductBenefit1 = DataBase.fld_Report.ProductBenefit1;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_ProfitAndLoss;
 using Design.DefinitionsWindows.fld_Reports.fld_General;
@@ -77,7 +78,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Benefit
                 // entry, the search control, is selected and it holds a customer with a positive
                 // id. Picking that entry without choosing anyone still searches all customers.
                 int inventoryID = (cmbCustomer.SelectedIndex == 1 && ucCustomer.CustomerCode != null && ucCustomer.CustomerCode.Customer_ID > 0) ? ucCustomer.CustomerCode.Customer_ID : 0;
-                var lst = new AVGProduct().Get_Benefit_AllCustomers2(ref totalRow, StartIndex, RowCount, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, 0, inventoryID); // تمام موارد
+                var lst = new AVGProduct().Get_Benefit_AllCustomers2(out totalRow, StartIndex, RowCount, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, 0, inventoryID); // تمام موارد
 
                 // Clearing first makes the grid rebind even when the new list has the same
                 // contents.

@@ -2,6 +2,7 @@ using AccountingDataContext;
 using Design.Classes;
 using DataBase;
 using DataBase.fld_Report;
+using ProductBenefit1 = DataBase.fld_Report.ProductBenefit1;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass;
@@ -89,7 +90,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Benefit
                     // produced the grid, even if the search box is changed afterwards.
                     selectProduct = ucProduct.SelectedProduct;
                     List<csBenefitCustomers> result = new DataBase.fld_Report.AVGProduct()
-                        .Get_Benefit_AllCustomers2(ref errorNo, 0, 0, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, productid: ucProduct.SelectedProduct.Product_ID);
+                        .Get_Benefit_AllCustomers2(out errorNo, 0, 0, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, productid: ucProduct.SelectedProduct.Product_ID);
                     grdCustomerBenefit.ItemsSource = null;
                     // Customers whose invoice list for this product is empty in the range are
                     // dropped, so only customers who actually bought it are listed.

@@ -1,4 +1,5 @@
 using DataBase.fld_Report;
+using ProductBenefit1 = DataBase.fld_Report.ProductBenefit1;
 using Design.Classes;
 using FarsiLibrary.WPF.Controls;
 using SharedDLL;

@@ -1,5 +1,6 @@
 using AsanControls;
 using DataBase;
+using fld_Report = DataBase.fld_Report;
 using System;
 using System.Collections.Generic;
 using System.Linq;

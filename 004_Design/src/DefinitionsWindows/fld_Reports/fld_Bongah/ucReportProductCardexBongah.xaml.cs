@@ -116,7 +116,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bongah
             try
             {
                 GetHavaleBongah getHavaleBongah = new GetHavaleBongah();
-                lsvCardex = getHavaleBongah.LoadProductCardex(ProductID, productname,productcode, unitDefault, startdate, enddate,ucPaging.PageIndex,ucPaging.PageSize,ref itotalcount,customerID);
+                lsvCardex = getHavaleBongah.LoadProductCardex(ProductID, productname,productcode, unitDefault, startdate, enddate,ucPaging.PageIndex,ucPaging.PageSize,out itotalcount,customerID);
                 // Remain covers only the rows on the current page: entries 10 and 4 against exits
                 // 3 give 11. A zero result formats as empty text because of "#.##".
                 txbRemain.Text = (lsvCardex.Sum(c => c.EnterProduct) - lsvCardex.Sum(c => c.ExitProduct))?.ToString("#.##");

@@ -34,7 +34,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CurrencyOrders
 
             // Only product and part number filter this report; the other criteria are always
             // passed as null.
-            var LstSearchSummeryStatus = new ClassFillMyForm().lstReportContainerInCurrencyOrder(null , PartNumber , null, null , ProductId);
+            var LstSearchSummeryStatus = new ClassFillMyForm().lstReportContainerInCurrencyOrder(null , PartNumber , null, null , ProductId, null);
 
             // Clearing first forces a rebind even if the same list instance comes back.
             grdAccount.ItemsSource = null;

@@ -49,7 +49,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CurrencyOrders
 
             // Only product and part number filter this report; storage, bill number and commerce
             // are always passed as null.
-            var LstSearchTakhsisArz = new ClassFillMyForm().lstReportContainerInCurrencyOrder(null , PartNumber,null , null ,ProductId);
+            var LstSearchTakhsisArz = new ClassFillMyForm().lstReportContainerInCurrencyOrder(null , PartNumber,null , null ,ProductId, null);
 
             // Clearing first forces a rebind even if the same list instance comes back.
             grdCurrency.ItemsSource = null;

@@ -302,7 +302,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Document
 
                 List<csDocument> documnents = new List<csDocument>();
 
-                documnents = LoadOperation.Load_List_Document(chkShowDeleted.IsChecked, lstNoAccessCustomerCoding, ShowNoAccessOption, whereCause, st_DateDocEnd, en_DateDocEnd, startRowIndex, RowCount, lstCurrency, lstAllRefer, ref count);
+                documnents = LoadOperation.Load_List_Document(chkShowDeleted.IsChecked, lstNoAccessCustomerCoding, ShowNoAccessOption, whereCause, st_DateDocEnd, en_DateDocEnd, startRowIndex, RowCount, lstCurrency, lstAllRefer, out count);
 
                 lsvDocument.ItemsSource = null;
                 lsvDocument.ItemsSource = documnents;

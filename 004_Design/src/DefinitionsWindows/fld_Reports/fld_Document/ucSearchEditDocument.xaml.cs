@@ -14,6 +14,7 @@ using DataBase.GetFromDatabase;
 using DevExpress.Data;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.classes;
+using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.fld_Control.fld_OnDemandControl;
 using SharedDLL.TranslateLanguage.Classes;
 using static SharedDLL.ClassExceptions;
@@ -151,7 +152,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Document
                     // message is shown.
                     if (ClassSettings.CheckAccessUser(287))
                     {
-                        Design.DefinitionsWindows.fld_Reports.fld_Document.ucReportEditDocument control = new fld_Document.ucReportEditDocument(((csDocument)lsvDocument.SelectedItem).DocumentID);
+                        Design.DefinitionsWindows.fld_Reports.fld_Document.ucReportEditDocument control = new fld_Document.ucReportEditDocument(((csDocument)lsvDocument.SelectedItem).DocumentID ?? 0);
                         TabItem item = new TabItem();
                         Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct.ucClosableTab tab = new fld_Definitions.fld_StoreProduct.ucClosableTab(tbcMain, item);
                         // The tab title combines the document type with the number formatted by
@@ -448,6 +449,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Document
         private void lsvDocument_Click(object sender, RoutedEventArgs e)
         {
 
+        }
+
+        private void lsvDocument_CustomColumnSort(object sender, DevExpress.Xpf.Grid.CustomColumnSortEventArgs e)
+        {
+            // A column set to custom sorting is ordered by its two cell values with the default
+            // comparer.
+            e.Result = System.Collections.Comparer.Default.Compare(e.Value1, e.Value2);
+            e.Handled = true;
         }
 
         private void cmbCustomer_PreviewKeyDown(object sender, KeyEventArgs e)

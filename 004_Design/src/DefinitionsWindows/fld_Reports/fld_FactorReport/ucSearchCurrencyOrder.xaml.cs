@@ -308,7 +308,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 // so the pager can size itself. Only one page of rows comes back.
                 lspFactor = LoadOperation.Search_CurrencyOrder(lstNoAccessCustomerID, ShowNoAccessOption,
                     WhereClause, rowcount,RowCount,StartDate,EndDate, txtFactorNum.Text,
-                    chkShowDeleted.IsChecked, ref cnt );
+                    chkShowDeleted.IsChecked, out cnt );
                 lsvFactor.ItemsSource = null;
                 lsvFactor.ItemsSource = lspFactor;
                 // The currency column is shown at width 100 only if some row has a currency name

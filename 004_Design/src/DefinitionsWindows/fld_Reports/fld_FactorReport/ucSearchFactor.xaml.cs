@@ -8,6 +8,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
     using SharedDLL;
     using SharedDLL.AsanMessageBox;
     using SharedDLL.fld_ControlClass;
+    using csCustomer = SharedDLL.fld_ControlClass.csCustomer;
     using SharedDLL.TranslateLanguage.Classes;
     using Stimulsoft.Report;
     using System;

@@ -12,6 +12,8 @@ using Report.fld_Report;
 using System.Windows.Input;
 using DataBase.GetFromDatabase;
 using DataBase.fld_Report;
+using csCompanyReport = DataBase.fld_Report.csCompanyReport;
+using csHeaderReport = DataBase.fld_Report.csHeaderReport;
 using Stimulsoft.Report;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.onDemandClass;
@@ -134,7 +136,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
                 grdInstallment.ItemsSource = null;
                 // TotalCount is filled through ref with the size of the whole match, not just this
                 // page. The pager uses it to work out the number of pages.
-                grdInstallment.ItemsSource = LoadOperation.GetShowAghsat(lstNoAccessCustomerID, ShowNoAccessOption, strWhere, StartDate, EndDate, start, RowCount, ref TotalCount);
+                grdInstallment.ItemsSource = LoadOperation.GetShowAghsat(lstNoAccessCustomerID, ShowNoAccessOption, strWhere, StartDate, EndDate, start, RowCount, out TotalCount);
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
             // After an exception this is still 0, so the pager shows no pages.

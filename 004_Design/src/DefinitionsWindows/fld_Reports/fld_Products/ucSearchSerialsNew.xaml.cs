@@ -36,7 +36,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
     public partial class ucSearchSerialsNew : UserControl
     {
         readonly RoutedUICommand changedIndex;
-        TranslateLanguage.Classes.csLanguageManage Lang = new TranslateLanguage.Classes.csLanguageManage();
+        csLanguageManage Lang = new csLanguageManage();
         private int rowcounter = 1;
         private int atf = 51;
 

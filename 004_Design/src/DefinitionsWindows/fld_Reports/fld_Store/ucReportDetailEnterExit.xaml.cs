@@ -206,7 +206,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 // The source is cleared first so that assigning a new list always refreshes the
                 // view.
                 lsvHavale.ItemsSource = null;
-                lsvHavale.ItemsSource = LoadOperation.Search_Report_Detail_Enter_Exit(lstNoAccessCustomerID, ShowNoAccessOption, fString, sortCount, RowCount, startDate, endDate, ref TotalCount);;
+                lsvHavale.ItemsSource = LoadOperation.Search_Report_Detail_Enter_Exit(lstNoAccessCustomerID, ShowNoAccessOption, fString, sortCount, RowCount, startDate, endDate, out TotalCount);;
 
                 // TotalRowCount keeps the last good count. When the search throws, the previous
                 // value is returned unchanged.

@@ -195,7 +195,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 // comes back.
                 lsvHavale.ItemsSource = null;
                 lsvHavale.ItemsSource = LoadOperation.Search_Search_Edit_storage(lstNoAccessCustomerID, ShowNoAccessOption,
-                    Query, StartRow, RowCount, StartDate, EndDate, ref RowCountResult);
+                    Query, StartRow, RowCount, StartDate, EndDate, out RowCountResult);
                 Result = RowCountResult;
             }
             catch (Exception ex)

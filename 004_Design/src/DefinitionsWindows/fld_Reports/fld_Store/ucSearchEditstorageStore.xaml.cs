@@ -178,7 +178,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 // The grid is cleared first, so if the search throws, it shows no rows instead of
                 // the earlier page.
                 grdHavale.ItemsSource = null;
-                grdHavale.ItemsSource = LoadOperation.Search_Search_Edit_storage(lstNoAccessCustomerID, ShowNoAccessOption, HavaleQurey, SkipValue, RowCount, stratDateValue, endDateValue, ref count);
+                grdHavale.ItemsSource = LoadOperation.Search_Search_Edit_storage(lstNoAccessCustomerID, ShowNoAccessOption, HavaleQurey, SkipValue, RowCount, stratDateValue, endDateValue, out count);
             }
             catch (Exception ex) { ClassExceptions.exeption(ex); }
             // The count is filled through ref by the search; it stays 0 after a validation stop or

@@ -440,7 +440,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
 
                 // Writes log entry 988 after the dialog closes, whether or not the factor numbers
                 // were actually changed.
-                new SharedDLL.classes.ClassSettings().SaveLog(988);
+                new SharedDLL.classes.ClassSettings().SaveLog(988, 0);
             }
             catch (Exception ex)
             {

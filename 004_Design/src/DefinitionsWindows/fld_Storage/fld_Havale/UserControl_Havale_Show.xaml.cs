@@ -28,7 +28,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
         /// </summary>
         int? referID = 0;
         int? typeFactorHandy = 0;
-        GetFromDatabase.HavaleAndStoreLoad LoadOperation = new GetFromDatabase.HavaleAndStoreLoad();
+        DataBase.GetFromDatabase.HavaleAndStoreLoad LoadOperation = new DataBase.GetFromDatabase.HavaleAndStoreLoad();
         RepositoryService reposit = new RepositoryService();
         Customer customerDetail = new Customer();
         SharedDLL.TranslateLanguage.Classes.csLanguageManage Lang = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
@@ -74,7 +74,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 // Fills the grid with the voucher's lines and returns the header values through
                 // the ref arguments. Any value it does not set keeps the default declared above,
                 // such as an empty string or the current time.
-                grdHavale.ItemsSource = LoadOperation.Load_Havale_HavaleShow(HavaleID, ref customer, ref typHavale, ref Number, ref Header, ref date, ref desc, ref CustomerDetail, ref isReturn);
+                grdHavale.ItemsSource = LoadOperation.Load_Havale_HavaleShow(HavaleID, out customer, out typHavale, out Number, out Header, out date, out desc, out CustomerDetail, out isReturn);
                 txbName.Text = customer;
                 txbHavaleType.Text = typHavale;
                 txtNunber.Text = Number;
@@ -120,7 +120,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 {
                     // Serials are looked up by the selected row's product ID and voucher ID
                     // together. The same product on another voucher does not show here.
-                    List<ProductSerialAnbardari> Serials = LoadOperation.Product_Serial_Anbardaris((grdHavale.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID, (grdHavale.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_FactorID);
+                    List<ProductSerialAnbardari> Serials = LoadOperation.Product_Serial_Anbardaris((grdHavale.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID ?? 0, (grdHavale.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_FactorID ?? 0);
                     if (Serials.Count > 0)
                     {
                         ListBox lbx = new ListBox();
@@ -158,7 +158,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 // Clearing first keeps the layout buttons from being listed twice.
                 stpPrint.Children.Clear();
                 // Only a null referID falls back to 34. The default 0 is passed through unchanged.
-                List<csReportFilePrint> button = new csReportFilePrint().GetPrintFile(atf, reportStartDate: "", typeID: referID ?? 34);
+                List<csReportFilePrint> button = new csReportFilePrint().GetPrintFile(atf, "", referID ?? 34);
                 foreach (var item in button)
                 {
                     stpPrint.Children.Add(item.pButton);

@@ -138,7 +138,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     (grdSaleBuy2.SelectedItem as ClassFactorDetail).selectrow1 = true;
                 grdSaleBuy2.UpdateLayout();
                 grdSumRow1.Visibility = System.Windows.Visibility.Visible;
-                decimal sumTotalRemain = (grdSaleBuy2.ItemsSource as List<ClassFactorDetail>).Where(w => w.selectrow1).Sum(s => s.FactorDetail_TotalAmount);
+                decimal sumTotalRemain = (grdSaleBuy2.ItemsSource as List<ClassFactorDetail>).Where(w => w.selectrow1).Sum(s => s.FactorDetail_TotalAmount) ?? 0;
                 // "0,##" adds thousands separators. For example, 1234567 shows as "1,234,567" and
                 // a zero sum shows as "0".
                 txbtotalRemain1.Text = sumTotalRemain.ToString("0,##");
@@ -161,7 +161,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 {
                     grdSumRow1.Visibility = System.Windows.Visibility.Collapsed;
                 }
-                decimal sumTotalRemain = (grdSaleBuy2.ItemsSource as List<ClassFactorDetail>).Where(w => w.selectrow1).Sum(s => s.FactorDetail_TotalAmount);
+                decimal sumTotalRemain = (grdSaleBuy2.ItemsSource as List<ClassFactorDetail>).Where(w => w.selectrow1).Sum(s => s.FactorDetail_TotalAmount) ?? 0;
                 txbtotalRemain1.Text = sumTotalRemain.ToString("0,##");
             }
             catch (Exception ex)

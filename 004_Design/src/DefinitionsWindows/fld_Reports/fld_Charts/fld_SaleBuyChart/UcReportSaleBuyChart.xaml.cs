@@ -133,7 +133,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                 // A customer filter is passed only when the second combo item is selected and the
                 // search control holds a non-zero ID. Otherwise the null CustomerId means all
                 // customers.
-                var lstgrup = new ClassFillMyForm().GetChartFactorSaleBuy(cmbOwnerCheck.SelectedIndex > 0 && FrmcmbOwnerCheck.CustomerCode.ID != 0 ? (int?)FrmcmbOwnerCheck.CustomerCode.ID : CustomerId, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, checktyperdo, ucPaging.PageIndex, ucPaging.PageSize, ref Records);
+                var lstgrup = new ClassFillMyForm().GetChartFactorSaleBuy(cmbOwnerCheck.SelectedIndex > 0 && FrmcmbOwnerCheck.CustomerCode.ID != 0 ? (int?)FrmcmbOwnerCheck.CustomerCode.ID : CustomerId, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, checktyperdo, ucPaging.PageIndex, ucPaging.PageSize, out Records);
                 lstpointSeries = new List<SeriesPoint>();
                 // A group with no date is plotted at the current time, not dropped.
                 lstpointSeries = (lstgrup.Select(s => new DevExpress.Xpf.Charts.SeriesPoint(s.DateFactor ?? DateTime.Now, Convert.ToDouble((Setval == 0 ? s.TotalAmount : s.TotalCount).ToString())))).ToList();

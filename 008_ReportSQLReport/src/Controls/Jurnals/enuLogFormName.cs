@@ -1,0 +1,12 @@
+namespace Report.SQLReport.Controls.Jurnals
+{
+    /// <summary>
+    /// Codes used by the document-type report (UcReportDocumentType): the log entry (csForSetting.SaveLog) and grid print layout key of the document-type report.
+    /// No value of these codes is written down anywhere, so the members are declared in order of
+    /// first use and take the C# default numbering.
+    /// </summary>
+    public enum enuLogFormName
+    {
+        frmJournalBuySaleReport
+    }
+}
