@@ -21,7 +21,7 @@ namespace AccountingDataContext
 		public long? CardNumber { get; set; }
 
 		[Column]
-		public decimal? CoOperate { get; set; }
+		public string CoOperate { get; set; }
 
 		[Column]
 		public long? NationalCode { get; set; }

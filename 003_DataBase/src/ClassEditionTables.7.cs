@@ -15,8 +15,6 @@ using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
-using File = SharedDLL.File;
-using ServerName = SharedDLL.fld_ControlClass.classes.ServerName;
 
 namespace DataBase
 {

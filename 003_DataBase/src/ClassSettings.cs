@@ -32,7 +32,10 @@ namespace DataBase
             Daemi = Permenent,
             Movaghat = Temporary,
             Tempory = Temporary,
-            IsNotConform = Temporary
+            IsNotConform = Temporary,
+            Definitive = Definite,
+            Dynamic = Permenent,
+            Flot = Temporary
         }
 
         /// <summary>

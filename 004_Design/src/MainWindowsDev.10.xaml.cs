@@ -1,5 +1,4 @@
 #pragma warning disable 0612, 1591
-using ConvertAsan6;
 using SharedDLL;
 using SharedDLL.TranslateLanguage.Classes;
 using System;

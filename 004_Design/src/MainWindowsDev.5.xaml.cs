@@ -439,7 +439,7 @@ namespace Design
             }
             else
             {
-                DefinitionsWindows.fld_Storage.fld_EditHavale.ucEditHavale NewFacID = new DefinitionsWindows.fld_Storage.fld_EditHavale.ucEditHavale(referID, Convert.ToInt32(id ?? 0));// ویرایش حواله 
+                DefinitionsWindows.fld_Storage.fld_EditHavale.ucEditHavale NewFacID = new DefinitionsWindows.fld_Storage.fld_EditHavale.ucEditHavale(referID, Convert.ToInt32(id ?? 0), 0);// ویرایش حواله 
                 return NewFacID;
             }
         }

@@ -11,7 +11,6 @@ using SharedDLL.TranslateLanguage.Classes;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Ribbon;
 using Newtonsoft.Json.Linq;
-using ConvertAsan6;
 using DevExpress.Xpf.Grid;
 
 namespace Design

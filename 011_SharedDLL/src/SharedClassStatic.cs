@@ -31,6 +31,13 @@ namespace SharedDLL
         /// </summary>
         public static int TypeDatabase { get; set; } = (int)DataContax.Accounting;
         /// <summary>
+        /// Context ids as plain numbers, for callers that pass them straight to GetContaxta.
+        /// </summary>
+        public static class enumDataBase
+        {
+            public const int Accounting = (int)DataContax.Accounting;
+        }
+        /// <summary>
         /// Refer code of a receipt (RecivePayment_ReferID): the receipt screens and the receipt
         /// engine store a receipt with 3 (TypeOfForm.Recive).
         /// </summary>

@@ -142,14 +142,14 @@ namespace DataBase.GetFromDatabase
         /// first given an empty object or empty list, so it is non-null even when loading stops
         /// early. The return value is always false, whatever the outcome.
         /// </summary>
-        public bool GetCustomerDetailForEdit(int _CustomerID, out AccountingDataContext.Customer Customer, out System.Collections.Generic.List<AccountingDataContext.CustomerBank> Bank, out System.Collections.Generic.List<AccountingDataContext.Reagent> Reagent, out System.Collections.Generic.List<AccountingDataContext.Sponsor> Sponsor, out System.Collections.Generic.List<AccountingDataContext.CustomerAddress> Address, out System.Collections.Generic.List<AccountingDataContext.CustomerTell> Tell, out System.Collections.Generic.List<AccountingDataContext.Staff> Staff, out System.Collections.Generic.List<AccountingDataContext.CustomerAccessUser> AccessUser, out AccountingDataContext.Customer Parent, out AccountingDataContext.Coding Coding, out SharedDLL.CustomerPicture Customerpicture, out AccountingDataContext.Coding Coding1, out System.Collections.Generic.List<SharedDLL.fld_ControlClass.fld_AccountDocument.csPrimeryFloatCodingDetail> lstFloat)
+        public bool GetCustomerDetailForEdit(int _CustomerID, out AccountingDataContext.Customer Customer, out System.Collections.Generic.List<AccountingDataContext.CustomerBank> Bank, out System.Collections.Generic.List<AccountingDataContext.Reagent> Reagent, out System.Collections.Generic.List<AccountingDataContext.Sponsor> Sponsor, out System.Collections.Generic.List<AccountingDataContext.CustomerAddress> Address, out System.Collections.Generic.List<AccountingDataContext.CustomerTell> Tell, out System.Collections.Generic.List<AccountingDataContext.Staff> Staff, out System.Collections.Generic.List<AccountingDataContext.CustomerAccessUser> AccessUser, out AccountingDataContext.Customer Parent, out AccountingDataContext.Coding Coding, out AccountingDataContext.CustomerPicture Customerpicture, out AccountingDataContext.Coding Coding1, out System.Collections.Generic.List<SharedDLL.fld_ControlClass.fld_AccountDocument.csPrimeryFloatCodingDetail> lstFloat)
         {
             bool Output = false;
             Parent = new AccountingDataContext.Customer();
             Coding = new AccountingDataContext.Coding();
             Coding1 = new AccountingDataContext.Coding();
             Customer = new AccountingDataContext.Customer();
-            Customerpicture = new SharedDLL.CustomerPicture();
+            Customerpicture = new AccountingDataContext.CustomerPicture();
             Bank = new System.Collections.Generic.List<AccountingDataContext.CustomerBank>();
             Reagent = new System.Collections.Generic.List<AccountingDataContext.Reagent>();
             Sponsor = new System.Collections.Generic.List<AccountingDataContext.Sponsor>();
@@ -223,7 +223,7 @@ namespace DataBase.GetFromDatabase
         /// treated as missing: the lookup returns null, the next property access throws, and the
         /// exception is logged. The method always returns false.
         /// </summary>
-        public bool GetProductDetailForEdit(int _ProductID, out AccountingDataContext.Product Product, out AccountingDataContext.Product Parent, out System.Collections.Generic.List<AccountingDataContext.FactorDetail> Factor, out System.Collections.Generic.List<AccountingDataContext.SubSaleFiProduct> SaleFiProduct, out System.Collections.Generic.List<AccountingDataContext.SubProductSerial> ProductSerial, out System.Collections.Generic.List<AccountingDataContext.ProductDiscount> productDis, out System.Collections.Generic.List<SharedDLL.ProductPicture> lstProductPic, out System.Collections.Generic.List<AccountingDataContext.ProductAttribute> productAtt, out System.Collections.Generic.List<AccountingDataContext.Combination> ProductCombination, out System.Collections.Generic.List<AccountingDataContext.ProductDescription> ProductDescription)
+        public bool GetProductDetailForEdit(int _ProductID, out AccountingDataContext.Product Product, out AccountingDataContext.Product Parent, out System.Collections.Generic.List<AccountingDataContext.FactorDetail> Factor, out System.Collections.Generic.List<AccountingDataContext.SubSaleFiProduct> SaleFiProduct, out System.Collections.Generic.List<AccountingDataContext.SubProductSerial> ProductSerial, out System.Collections.Generic.List<AccountingDataContext.ProductDiscount> productDis, out System.Collections.Generic.List<AccountingDataContext.ProductPicture> lstProductPic, out System.Collections.Generic.List<AccountingDataContext.ProductAttribute> productAtt, out System.Collections.Generic.List<AccountingDataContext.Combination> ProductCombination, out System.Collections.Generic.List<AccountingDataContext.ProductDescription> ProductDescription)
         {
             bool Output = false;
             Product = new AccountingDataContext.Product();
@@ -232,7 +232,7 @@ namespace DataBase.GetFromDatabase
             SaleFiProduct = new System.Collections.Generic.List<AccountingDataContext.SubSaleFiProduct>();
             ProductSerial = new System.Collections.Generic.List<AccountingDataContext.SubProductSerial>();
             productDis = new System.Collections.Generic.List<AccountingDataContext.ProductDiscount>();
-            lstProductPic = new System.Collections.Generic.List<SharedDLL.ProductPicture>();
+            lstProductPic = new System.Collections.Generic.List<AccountingDataContext.ProductPicture>();
             productAtt = new System.Collections.Generic.List<AccountingDataContext.ProductAttribute>();
             ProductCombination = new System.Collections.Generic.List<AccountingDataContext.Combination>();
             ProductDescription = new System.Collections.Generic.List<AccountingDataContext.ProductDescription>();

@@ -22,7 +22,7 @@ namespace DataBase.GetFromDatabase
             {
                 // Navigation properties such as Key.Customer are loaded lazily, so every list that
                 // reads them must be materialized before this block ends.
-                using (var Context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(contextType: 1) as AccountingDataContext.AccountingDataContextDataContext)
+                using (var Context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     // One counter numbers both result sets, so slip-only rows continue after the
                     // invoice rows, starting from 0.

@@ -10,9 +10,11 @@ using SharedDLL.classes;
 using SharedDLL.DatabaseContext;
 using SharedDLL.DocumentEngine;
 using SharedDLL.DocumentEngine.InsertOperation;
-using SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteCurrency;
+using static SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteCurrency;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 using SharedDLL.TranslateLanguage.Classes;
+using AsanMessageBox = SharedDLL.AsanMessageBox;
+using DocumentCurrencyOrder = DataBase.Document.DocumentCurrencyOrder;
 
 namespace DataBase.SaveToDatabase
 {
@@ -498,13 +500,12 @@ namespace DataBase.SaveToDatabase
 
                 #region DeliverCurrencyOrder
                 // OrderDetailID comes from FactorDetail_ID on the incoming row, which here holds
-                // the order detail the row was delivered against. A row without one is recorded
-                // with 0.
+                // the order detail the row was delivered against.
                 List<csDeliverDetail> lstdeliver =
                     lstDetail.Select(d => new csDeliverDetail()
                     {
-                        FactorDetailID = d.FactorDetail_FactorID,
-                        OrderDetailID = d.FactorDetail_ID??0
+                        FactorDetailID = d.FactorDetail_FactorID ?? 0,
+                        OrderDetailID = d.FactorDetail_ID
                     }).ToList();
 
                 //ثبت سفارش ارزی

@@ -167,7 +167,7 @@ namespace DataBase.fld_Report
                 Count = s.FactorDetail_Count,
                 Date = s.Factor_FactorDate,
                 Description = s.Product_Name,
-                DiscountPer = s.FactorDetail_DiscountPercent1 + s.FactorDetail_DiscountPercent12,
+                DiscountPer = (double?)(s.FactorDetail_DiscountPercent1 + s.FactorDetail_DiscountPercent12),
                 DiscountAmount = s.FactorDetail_DiscountAmount1 + s.FactorDetail_DiscountAmount12,
                 DiscountVisible =
                     s.FactorDetail_DiscountPercent1 + s.FactorDetail_DiscountPercent12 == 0 ||

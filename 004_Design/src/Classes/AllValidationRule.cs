@@ -12,7 +12,6 @@ using SharedDLL.DocumentEngine.BellCenter;
 using System.Threading;
 using BellCenterClient;
 using SharedDLL.TranslateLanguage.Classes;
-using Report.SQLReport.Controls.ShowOperation;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.GartevelMessageBox;
 using System.Net.Sockets;

@@ -243,7 +243,7 @@ namespace Design.DefinitionsWindows
                     // internal buffer, which can be longer than the bytes actually written.
                     System.IO.MemoryStream mStream = new System.IO.MemoryStream();
                     JpegBitmapEncoder enc = new JpegBitmapEncoder();
-                    enc.Frames.Add(BitmapFrame.Create(_win.srcImage));
+                    enc.Frames.Add(BitmapFrame.Create((BitmapSource)_win.srcImage));
                     enc.Save(mStream);
                     Binary FileBinary = mStream.GetBuffer();
                     // Scanned entries get an empty FileName and only the .jpg extension.

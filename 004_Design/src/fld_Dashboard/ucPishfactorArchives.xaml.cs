@@ -15,7 +15,6 @@ using System.Windows.Input;
 using System.Net.NetworkInformation;
 using SharedDLL.AsanMessageBox;
 using System.Windows.Media.Animation;
-using ConvertAsan6;
 
 namespace Design.fld_Dashboard
 {

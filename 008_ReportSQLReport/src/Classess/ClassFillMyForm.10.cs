@@ -274,6 +274,41 @@ namespace Report.SQLReport.Classess
         }
 
         /// <summary>
+        /// Rows of a saved purchase price list: every product of the header's detail rows with the
+        /// amount saved for it, in the same shape as the unsaved list (largest unit as default).
+        /// </summary>
+        public List<fld_ControlClass.csProduct> GetListFeePrice(int HeaderID)
+        {
+            try
+            {
+                using (AccountingDataContext.AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta((int)fld_ControlClass.fld_Statics.stc_Database.Enm_Accounting, "") as AccountingDataContext.AccountingDataContextDataContext)
+                {
+                    List<AccountingDataContext.Unit> lstunit = dbCon.Units.ToList();
+                    var rows = (from d in dbCon.ProductFeeBuyDetials
+                                join p in dbCon.Products on d.ProductFeeBuyDetial_ProductID equals p.Product_ID
+                                where d.ProductFeeBuyDetial_HeaderID == HeaderID
+                                orderby p.Product_Code
+                                select new { d, p }).ToList();
+                    return rows.Select(r => new fld_ControlClass.csProduct
+                    {
+                        Product_Code = r.p.Product_Code ?? 0,
+                        Product_Name = r.p.Product_Name,
+                        Product_PrimerySerial = r.p.Product_PrimerySerial,
+                        Product_PrimeryFiBuy = r.d.ProductFeeBuyDetial_Amount ?? 0,
+                        Product_ID = r.p.Product_ID,
+                        modify = false,
+                        UnitDefault = r.p.Product_UnitThird > 0 ? lstunit.Where(w => w.Unit_ID == r.p.Product_UnitThird).Select(w => w.Unit_Unit).FirstOrDefault() : r.p.Product_UnitSecond > 0 ? lstunit.Where(w => w.Unit_ID == r.p.Product_UnitSecond).Select(w => w.Unit_Unit).FirstOrDefault() : lstunit.Where(w => w.Unit_ID == r.p.Product_UnitFirst_ID).Select(w => w.Unit_Unit).FirstOrDefault(),
+                    }).ToList();
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Copies a product row into the list shape used by the price lists.
         /// </summary>
         private static fld_ControlClass.csProduct ToCsProduct(AccountingDataContext.Product p)

@@ -86,6 +86,63 @@ namespace Report.SQLReport.Classess
             var oo = bppcg.OrderBy(p => p.Row).ToList();
             return oo;
         }
+        /// <summary>
+        /// Profit of the sales per customer: the same sales as GetProfitVisitorPerVisitor, limited
+        /// to the customer whose code is customerCode when one is given, with one row per customer
+        /// (name and family) holding the profit of that customer's lines.
+        /// </summary>
+        public List<BaseProfitProductCustomerGrouped> GetProfitCustomer(DateTime? fromDate, DateTime? ToDate, long? customerCode = null)
+        {
+            fromDate = fromDate == null ? (DateTime?)null : new DateTime(fromDate?.Year ?? 0, fromDate?.Month ?? 0, fromDate?.Day ?? 0, 0, 0, 0);
+            ToDate = ToDate == null ? (DateTime?)null : new DateTime(ToDate?.Year ?? 0, ToDate?.Month ?? 0, ToDate?.Day ?? 0, 23, 59, 59);
+
+            var bppcg = new List<BaseProfitProductCustomerGrouped>();
+
+            List_avgFee_Product = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.usp_GetAll_AvgFee_Products(ToDate).ToList();
+            using (AccountingDataContext.AccountingDataContextDataContext ddb = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
+            {
+                customers = ddb.Customers.Where(p => p.Customer_Recycle == false || p.Customer_Recycle == null).ToList();
+                Products = ddb.Products.Where(p => p.Product_Recycle == false || p.Product_Recycle == null).ToList();
+                visitors = ddb.Visitors.Where(p => p.Visitor_Recycle == false || p.Visitor_Recycle == null).ToList();
+
+                int? customerID = customerCode == null ? (int?)null : customers.Where(p => p.Customer_CustomerCode == customerCode).Select(p => (int?)p.Customer_ID).FirstOrDefault();
+
+                var Sales = (from f in ddb.Factors
+                             join fd in ddb.FactorDetails on f.Factor_ID equals fd.FactorDetail_FactorID
+                             where (f.Factor_ReferID == 2 || f.Factor_ReferID == 32 || f.Factor_ReferID == 40)
+                             && (f.Factor_Recycle == null || f.Factor_Recycle == false)
+                             && (customerCode == null || f.Factor_CustomerID == customerID)
+                             && (fromDate == null || f.Factor_FactorDate >= fromDate) && (ToDate == null || f.Factor_FactorDate <= ToDate)
+                             && (fd.FactorDetail_ReferFactoDetailID == 41 || fd.FactorDetail_ReferFactoDetailID == 55 || fd.FactorDetail_ReferFactoDetailID == 56)
+                             select new tempFactorDetailClass
+                             {
+                                 customerID = f.Factor_CustomerID ?? 0,
+                                 visitorID = f.Factor_VisitorID,
+                                 refer = f.Factor_ReferID ?? 0,
+                                 factorDate = f.Factor_FactorDate ?? DateTime.Now,
+                                 factorID = f.Factor_ID,
+                                 productID = fd.FactorDetail_ProductID ?? 0,
+                                 productFee = fd.FactorDetail_FeeAmount ?? 0,
+                                 count = fd.FactorDetail_Count ?? 0,
+                                 totalAmount = (fd.FactorDetail_FeeAmount * fd.FactorDetail_Count) - fd.FactorDetail_DiscountAmount1 - fd.FactorDetail_DiscountAmount12 ?? 0
+                             }).OrderBy(p => p.customerID).ToList();
+
+                int cnt = 1;
+                foreach (int item in Sales.Select(p => p.customerID).Distinct().ToList())
+                {
+                    Customer cust = customers.FirstOrDefault(p => p.Customer_ID == item);
+                    bppcg.Add(new BaseProfitProductCustomerGrouped
+                    {
+                        Row = cnt++,
+                        CustomerID = item,
+                        customerCode = cust?.Customer_CustomerCode ?? 0,
+                        CustomerName = cust?.Customer_Name + " " + cust?.Customer_family,
+                        ProfitProducts = CalcProfit(Sales.Where(p => p.customerID == item))
+                    });
+                }
+            }
+            return bppcg;
+        }
         public List<BaseProfitProductGrouped> GetProfitProducts(DateTime? fromDate, DateTime? ToDate, int? productID = null)
         {
             fromDate = fromDate == null ? (DateTime?)null : new DateTime(fromDate?.Year ?? 0, fromDate?.Month ?? 0, fromDate?.Day ?? 0, 0, 0, 0);

@@ -578,7 +578,7 @@ namespace Report.SQLReport.Controls
                             Ras_Bestankar = c.Creditor,
                         }).ToList();
 
-                new GetAverageChequ().CalculateRasReport(lstcsRasChequeDiscount, lstcsRasChequBedehkar, lstcsRasChequbestankar, ref bedDate, ref bedPrice, ref bestDate, ref bestPrice, ref RasRemain, ref bedbesremain);
+                new GetAverageChequ().CalculateRasReport(lstcsRasChequeDiscount, lstcsRasChequBedehkar, lstcsRasChequbestankar, out bedDate, out bedPrice, out bestDate, out bestPrice, out RasRemain, out bedbesremain);
 
                 txbBedDate.Text = bedDate;
                 txbBedPrice.Text = bedPrice;

@@ -9,3 +9,4 @@ global using DatabaseContext = SharedDLL.DatabaseContext;
 global using AsanMessageBox = SharedDLL.AsanMessageBox;
 global using GartevelMessageBox = SharedDLL.GartevelMessageBox;
 global using IAsanView = SharedDLL.fld_Interfaces.IGartevelView;
+global using onDemandClass = SharedDLL.fld_ControlClass.onDemandClass;

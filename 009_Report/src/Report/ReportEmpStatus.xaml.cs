@@ -408,6 +408,32 @@ namespace Report
             }
         }
 
+        private void ButtonPrint_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // Prints the rows now in the list under the grid's own column headers, the way the
+                // other personnel reports hand their lists to ClassMakeReport.
+                List<HeaderAndPathClass> path = new List<HeaderAndPathClass>();
+                foreach (GridViewColumn item in grdPersonalList.Columns)
+                    path.Add(new HeaderAndPathClass { Header = item.Header.ToString(), Binding = (item.DisplayMemberBinding as System.Windows.Data.Binding).Path.Path });
+
+                List<PersonalTableNew> PersonalTableNewReport = new List<PersonalTableNew>();
+                foreach (var item in lstPersonalList.Items)
+                    PersonalTableNewReport.Add(item as PersonalTableNew);
+
+                ClassMakeReport classMakeReport = new ClassMakeReport();
+                classMakeReport.PersonalTableNewReport = PersonalTableNewReport;
+                classMakeReport.HeaderAndPath = path;
+                classMakeReport.TypeReportString = "وضعیت پرسنل";
+                classMakeReport.Report_1();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+        }
+
         #endregion
     }
 }

@@ -1264,7 +1264,8 @@ namespace Report
                     // Only rows with LEAVE_FULLTIME set are written. showpersonal sets it true on
                     // every row, so this includes the whole grid.
                     List<Class.PersonalTableNew> Allpersonal = Source.Where(w => w.LEAVE_FULLTIME == true).ToList();
-                    var Converter = new IranCharacterConvert.IranCharConvert();
+                    // Unicode to Iran-System conversion is the program's own ssCvt.win_To_iran.
+                    var Converter = new { Uni2IrSys = (Func<string, string>)Class.ssCvt.win_To_iran };
                     foreach (var item in Allpersonal)
                     {
                         Class.PersonalTableNew w6 = item;
@@ -1795,6 +1796,15 @@ namespace Report
                 SharedDLL.ClassExceptions.exeption(ex, "");
             }
 
+        }
+
+        /// <summary>
+        /// The employer's (manager's) sheet: the summary the manager signs, with the manager's
+        /// name and the employer's share, is the one ButtonPrintMadeh prints.
+        /// </summary>
+        private void ButtonPrintMneger_Click(object sender, RoutedEventArgs e)
+        {
+            ButtonPrintMadeh_Click(sender, e);
         }
 
         /// <summary>

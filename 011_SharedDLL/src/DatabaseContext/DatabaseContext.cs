@@ -3,9 +3,30 @@ using System.Linq;
 
 namespace SharedDLL.DatabaseContext
 {
-    public class GetContaxt
+    public class GetContaxt : IDisposable
     {
+        /// <summary>
+        /// The contexts this instance handed out; disposing the instance disposes them, so a
+        /// caller that wraps the GetContaxt in a using block need not dispose each context.
+        /// </summary>
+        private readonly System.Collections.Generic.List<IDisposable> created = new System.Collections.Generic.List<IDisposable>();
+
+        public void Dispose()
+        {
+            foreach (IDisposable context in created)
+                context.Dispose();
+            created.Clear();
+        }
+
         public object GetContaxta(int _dataContextId = 1, string DefaultConnectionString = "")
+        {
+            object context = CreateContaxt(_dataContextId, DefaultConnectionString);
+            if (context is IDisposable)
+                created.Add((IDisposable)context);
+            return context;
+        }
+
+        private object CreateContaxt(int _dataContextId, string DefaultConnectionString)
         {
             // Only an empty string selects the shared connection string; null is passed through as
             // is.

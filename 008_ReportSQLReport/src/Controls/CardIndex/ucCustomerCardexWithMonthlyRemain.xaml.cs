@@ -529,7 +529,7 @@ namespace Report.SQLReport.Controls.CardIndex
             try
             {
                 var win = frmPass as Window;
-                long? DocumentID = (grdCardex.SelectedItem as csCardex).AccountingDocID;
+                long? DocumentID = (long?)(grdCardex.SelectedItem as csCardex).AccountingDocID;
 
                 if (frmPass != null)
                 {
@@ -577,7 +577,7 @@ namespace Report.SQLReport.Controls.CardIndex
             try
             {
 
-                var selectedItem = (grdCardex.ItemsSource as List<csCardex>).Where(w => w.selectrow1 == true).Select(w => w.AccountingDocID ?? 0).ToList();
+                var selectedItem = (grdCardex.ItemsSource as List<csCardex>).Where(w => w.selectrow1 == true).Select(w => (long)(w.AccountingDocID ?? 0)).ToList();
 
                 var x = LoadOperation.SaveMarks(selectedItem, customerid, TypeMark, SharedClassStatic.USID, null, null, null);
                 if (x)

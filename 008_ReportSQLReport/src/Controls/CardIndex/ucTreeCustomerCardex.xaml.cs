@@ -13,6 +13,7 @@ namespace Report.SQLReport.Controls.CardIndex
     using SharedDLL.AsanMessageBox;
     using SharedDLL.fld_ControlClass.onDemandClass;
     using SharedDLL.TranslateLanguage.Classes;
+    using Report.SQLReport.Classess;
 
     #endregion
 
@@ -108,7 +109,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     lstcardexHeader[i1].ParentField = lstcardexHeader[i1].DocumentID;
                     // Headers are keyed by AccountingDocID, or 0 when it is null. Several headers
                     // can share one key; those are merged next.
-                    lstcardexHeader[i1].KeyField = lstcardexHeader[i1].AccountingDocID.HasValue ? lstcardexHeader[i1].AccountingDocID.Value : 0;
+                    lstcardexHeader[i1].KeyField = lstcardexHeader[i1].AccountingDocID.HasValue ? (int)lstcardexHeader[i1].AccountingDocID.Value : 0;
                 }
 
                 // Finds the header keys used by more than one row. Each such set is replaced by a

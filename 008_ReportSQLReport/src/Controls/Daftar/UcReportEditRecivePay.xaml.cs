@@ -272,7 +272,7 @@ namespace Report.SQLReport.Controls.Daftar
             {
                 stpPrint.Children.Clear();
                 var _csReportFilePrint = new csReportFilePrint();
-                List<csReportFilePrint> FilePrintlst = _csReportFilePrint.GetPrintFile(PageId:atf,FilePrintName:"", PageTag: 0);
+                List<csReportFilePrint> FilePrintlst = _csReportFilePrint.GetPrintFile(atf: atf, AddressFile: "", referID: 0);
                 foreach (var item in FilePrintlst)
                 {
 
@@ -316,8 +316,8 @@ namespace Report.SQLReport.Controls.Daftar
                 var Reporttile = (sender as Button).Content.ToString();
                 List<csRecivePay> filterlist = GridManager<csRecivePay>.GetFilteredSortData(grdRecivePay);
                 var _csPrintPrepare = new csPrintPrepare();
-                _csPrintPrepare.EslahatRecievePay(pTag: Tagprint, USID: SharedClassStatic.USID, FromDate: dtpStart.SelectedDateTime, ToDate: dtpEnd.SelectedDateTime, FilterString: this.ToolTip?.ToString(),
-                                           FilterList: filterlist, ReportTitle: Reporttile, SearchHeader: srh
+                _csPrintPrepare.EslahatRecievePay(FileName: Tagprint, USID: SharedClassStatic.USID, StartDate: dtpStart.SelectedDateTime, EndDate: dtpEnd.SelectedDateTime, _HeaderName: this.ToolTip?.ToString(),
+                                           lstEslahat: filterlist, nameprint: Reporttile, searchheader: srh
                                       );
                 csSaveLog sl = new csSaveLog();
                 sl.SaveLog(511, 0, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime);

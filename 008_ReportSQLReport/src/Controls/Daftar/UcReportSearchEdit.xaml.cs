@@ -141,7 +141,7 @@ namespace Report.SQLReport.Controls.Daftar
                     FishID =f.Factor_FactorNum != null?f.Factor_FactorNum.Value:0,
                     ID = f.Factor_ID,
                     Operation = CreateDescription(f.Factor_FactorNum != null ? f.Factor_FactorNum.Value : 0, f.Factor_ReferID.HasValue ? f.Factor_ReferID.Value : 0),
-                    OpType=Operation.Factor
+                    OpType=Operation.SellBuy
                 }));
 
                 // Manual vouchers carry no customer, so CustomerID stays 0 and CustomerName is
@@ -200,7 +200,7 @@ namespace Report.SQLReport.Controls.Daftar
 
                     Operation = r.RecivePayment_ReferID == 3 ? Lang.ChangLanguage("General.Reception", "دریافت") : Lang.ChangLanguage("General.Pay", "پرداخت"),
 
-                    OpType = Operation.RecivePayment
+                    OpType = Operation.RecivePay
                 }));
 
                 // The number argument is passed as 0 here, but CreateDescription does not use it
@@ -588,10 +588,10 @@ namespace Report.SQLReport.Controls.Daftar
                         case Operation.Document:
                             pp = 287;
                             break;
-                        case Operation.RecivePayment:
+                        case Operation.RecivePay:
                             pp = 285;
                             break;
-                        case Operation.Factor:
+                        case Operation.SellBuy:
                             pp = 284;
                             break;
                         case Operation.Storage:

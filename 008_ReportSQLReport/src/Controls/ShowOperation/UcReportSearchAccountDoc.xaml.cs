@@ -379,6 +379,73 @@ namespace Report.SQLReport.Controls.ShowOperation
             }
         }
 
+        /// <summary>
+        /// Prints the listed documents with the layout whose file name the clicked menu item
+        /// carries in Tag, under the same right (508) and log entry (821) as the print button.
+        /// </summary>
+        private void MenuPrintTableDocument_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (!csForSetting.CheckAccessUser(508, null))
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسي به اين قسمت را نداريد"),
+                        Lang.ChangLanguage("Header.Message", "پيام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    return;
+                }
+                csSearchHeader SearchHeader = new csSearchHeader();
+                SearchHeader.CustomerName = cmbCustomer.SelectedIndex > 0 ? CustomerFrm.CustomerCode.NameFamily.ToString() : null;
+                SearchHeader.NoeAmaliat = cmbTypeOperation.SelectedIndex > 0 ? (cmbTypeOperation.SelectedItem as ComboBoxItem).Content.ToString() : null;
+                SearchHeader.UserName = cmbUsers.SelectedIndex > 0 ? (cmbUsers.SelectedItem as ComboBoxItem).Content.ToString() : null;
+
+                string ReportName = (sender as MenuItem).Tag.ToString();
+                List<csDocument> _lstDocument = GridManager<csDocument>.GetFilteredSortData(grdDocument);
+                new csPrintPrepare().AccountDocumentStatusPrint(ReportName, SharedClassStatic.USID, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, _lstDocument, SearchHeader, false, false);
+                new csSaveLog().SaveLog(821, 0, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        /// <summary>
+        /// Fills the primary float-coding combo with the customer's primary float codings (the
+        /// codings saved for the customer in PrimeryFloatCodingDetail), after a "select" item.
+        /// </summary>
+        private void SetPrimeryFloatcodinglist(int? customerID)
+        {
+            try
+            {
+                cmbPrimeryfloatCoding.Items.Clear();
+                cmbPrimeryfloatCoding.DisplayMemberPath = "ParentCoding_Title";
+                cmbPrimeryfloatCoding.Items.Add(new ComboBoxItem { Content = Lang.ChangLanguage("General.Select", "انتخاب کنید") });
+                using (AccountingDataContextDataContext db = new GetContaxt().GetContaxta((int)SharedStructures.ContexTybe.Acc) as AccountingDataContextDataContext)
+                {
+                    var details = db.PrimeryFloatCodingDetails.Where(p => p.PrimeryFloatCodingDetail_Customer_ID == customerID).ToList();
+                    List<long?> codes = details.Select(p => p.PrimeryFloatCodingDetail_ParentCoding).ToList();
+                    var codings = db.Codings.Where(c => codes.Contains(c.Coding_Coding)).ToList();
+                    int row = 1;
+                    foreach (var item in details)
+                    {
+                        cmbPrimeryfloatCoding.Items.Add(new csPrimeryFloatCodingDetail
+                        {
+                            row = row++,
+                            PrimeryFloadCodingDetail_ID = item.PrimeryFloatCodingDetail_ID,
+                            Customer_ID = item.PrimeryFloatCodingDetail_Customer_ID,
+                            ParentCoding_Coding = item.PrimeryFloatCodingDetail_ParentCoding,
+                            ParentCoding_Title = codings.Where(c => c.Coding_Coding == item.PrimeryFloatCodingDetail_ParentCoding).Select(c => c.Coding_Title).FirstOrDefault()
+                        });
+                    }
+                }
+                cmbPrimeryfloatCoding.SelectedIndex = 0;
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void ucSearchAccountDoc_Click(object sender, RoutedEventArgs e)
         {
             try

@@ -565,6 +565,38 @@ namespace Report.SQLReport.Controls.ShowOperation
             }
         }
 
+        /// <summary>
+        /// Prints the rows as filtered and sorted in the grid with the layout whose file name the
+        /// clicked button carries in Tag, under the list's print right (1036, as the table print).
+        /// </summary>
+        private void UcReportSearchRecivePayment2_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (!SharedDLL.classes.ClassSettings.CheckAccessUser(1036))
+                {
+                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    return;
+                }
+                if (grdRecivePay.ItemsSource == null)
+                    return;
+
+                csSearchHeader searchHeader = new csSearchHeader();
+                searchHeader.CustomerName = cmbCustomer.SelectedIndex > 0 ? CustomerFrm.CustomerCode.NameFamily : null;
+                searchHeader.VisitorName = cmbVisitor.SelectedIndex > 0 ? (cmbVisitor.SelectedItem as ComboBoxItem).Content.ToString() : null;
+                searchHeader.UserName = cmbUsers.SelectedIndex > 0 ? (cmbUsers.SelectedItem as ComboBoxItem).Content.ToString() : null;
+
+                string fileName = (sender as Button).Tag.ToString();
+                var records = GridManager<ClassRecivePay>.GetFilteredSortData(grdRecivePay);
+                new csPrintPrepare().RecivePaymentPrint(fileName, SharedClassStatic.USID, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, ToolTip?.ToString(), records, searchHeader);
+                new SharedDLL.classes.ClassSettings().SaveLog(1036, 0, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime);
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+        }
+
         private void MenuPrintTable_Click_1(object sender, RoutedEventArgs e)
         {
 

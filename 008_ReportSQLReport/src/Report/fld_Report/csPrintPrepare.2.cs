@@ -167,7 +167,7 @@ namespace Report.fld_Report
         /// Customer ledger card with a summary list and a detail list. Each list is bound under its
         /// own name.
         /// </summary>
-        public void CustomerCardexPrint(string FileName, int customerid, int? USID, string _HeaderName, DateTime? StartDate, DateTime? EndDate, List<csCardex> lstCardex, List<csCardex> lstCardexDetial)
+        public void CustomerCardexPrint(string FileName, int customerid, int? USID, string _HeaderName, DateTime? StartDate, DateTime? EndDate, List<csCardex> lstCardex, List<csCardex> lstCardexDetial = null)
         {
 
             try

@@ -156,7 +156,7 @@ namespace Report.FolderReportUserControls
                                 lstAll.Add(new ClassCalculatepersonimOut(DayName(it.DEVICE_DATETIME.Value), it.DEVICE_DATETIME.Value,
                              it.DEVICE_DATETIME.Value, null, null, null,
                             personalid, true, wringime, wringime, wringime, wringime, wringime, wringime, wringime, wringime, wringime, wringime, wringime, wringime,
-                            wringime, wringime, wringime, wringime, wringime, wringime, wringime, "ورود و خروج ناقص", wringime, wringime, wringime, wringime, 0, "ورود و خروج ناقص دستگاه", 0));
+                            wringime, wringime, wringime, wringime, wringime, wringime, "ورود و خروج ناقص", wringime, wringime, wringime, wringime, 0, "ورود و خروج ناقص دستگاه", 0));
 
                             }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.OperationRegister;
+using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace SharedDLL.DocumentEngine.OperationLoad
 {
@@ -15,6 +16,19 @@ namespace SharedDLL.DocumentEngine.OperationLoad
         {
             using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
                 return dbCon.Checks.Where(w => w.Check_Recycle == false || w.Check_Recycle == null).ToList();
+        }
+
+        /// <summary>
+        /// Live cheques of one list. The pay screen asks with 2 for the customers' cheques it can
+        /// hand on, i.e. received cheques still in hand (state 20); what other arguments would
+        /// select is written down nowhere, so they get every live cheque, as GetAllChequ().
+        /// </summary>
+        public List<Check> GetAllChequ(int listKind)
+        {
+            if (listKind != 2)
+                return GetAllChequ();
+            using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                return dbCon.Checks.Where(w => w.Check_ReferID == 20 && (w.Check_Recycle == false || w.Check_Recycle == null)).ToList();
         }
 
         /// <summary>
@@ -138,6 +152,107 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                     numbers.Add(number);
             }
             return numbers;
+        }
+
+        /// <summary>
+        /// The document behind a cheque operation: the receipt or payment (RecivePayment) whose
+        /// voucher is the operation's document, else the bank operation with that voucher; null
+        /// when neither exists.
+        /// </summary>
+        public int? GetChequRecivePayBank(SharedDLL.fld_ControlClass.ChequAvrage.csChequOperation operation)
+        {
+            if (operation == null)
+                return null;
+            using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+            {
+                int? recivePay = dbCon.RecivePayments.Where(w => w.RecivePayment_AccountDoc_ID == operation.DocumentID && (w.RecivePayment_Recycle == false || w.RecivePayment_Recycle == null))
+                    .Select(s => (int?)s.RecivePayment_ID).FirstOrDefault();
+                if (recivePay != null)
+                    return recivePay;
+                return dbCon.BankOperations.Where(w => w.BankOperation_AccDocumentID == operation.DocumentID && (w.BankOperation_Recycle == false || w.BankOperation_Recycle == null))
+                    .Select(s => (int?)s.BankOperation_ID).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Live cheques with this row id (the bank's row number printed on the cheque).
+        /// </summary>
+        public List<Check> LoadChequRowID(string RowID)
+        {
+            using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                return dbCon.Checks.Where(w => w.Check_RowID == RowID && (w.Check_Recycle == false || w.Check_Recycle == null)).ToList();
+        }
+
+        /// <summary>
+        /// One cheque by its id, null when there is none.
+        /// </summary>
+        public Check GetChecquOwner(int ChequID)
+        {
+            return LoadChequ(ChequID);
+        }
+
+        /// <summary>
+        /// The live cheque book (invoice group of refer 21) whose number range holds this cheque
+        /// number; null when no book holds it.
+        /// </summary>
+        public FactorGroup GetChecquOwnerFactorGroup(decimal chequeNumber)
+        {
+            using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                return dbCon.FactorGroups.Where(w => w.FactorGroup_ReferID == 21 && (w.FactorGroup_Recycle == false || w.FactorGroup_Recycle == null)
+                                                     && w.FactorGroup_StartNumber <= chequeNumber && w.FactorGroup_EndNumber >= chequeNumber)
+                                         .OrderBy(o => o.FactorGroup_ID).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The live cheque books of one bank, numbered from 1.
+        /// </summary>
+        public List<csFactorGroup> LoadChequGroup(int bankId)
+        {
+            List<csFactorGroup> groups = new List<csFactorGroup>();
+            using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+            {
+                var rows = (from g in dbCon.FactorGroups
+                            where g.FactorGroup_ReferID == 21 && g.FactorGroup_BankID == bankId && (g.FactorGroup_Recycle == false || g.FactorGroup_Recycle == null)
+                            join b in dbCon.Banks on g.FactorGroup_BankID equals (int?)b.Bank_ID into bb
+                            from bank in bb.DefaultIfEmpty()
+                            orderby g.FactorGroup_ID
+                            select new { g, BankName = bank.Bank_Name + " " + bank.Bank_Branch }).ToList();
+                int row = 0;
+                foreach (var r in rows)
+                    groups.Add(new csFactorGroup
+                    {
+                        Row = ++row,
+                        ID = r.g.FactorGroup_ID,
+                        StartNum = r.g.FactorGroup_StartNumber ?? 0,
+                        EndNum = r.g.FactorGroup_EndNumber ?? 0,
+                        Title = r.g.FactorGroup_Title,
+                        isActive = r.g.FactorGroup_isActive ?? false,
+                        isDefault = r.g.FactorGroup_isDefault ?? false,
+                        BankName = r.BankName,
+                        TaxPercent = r.g.FactorGroup_TaxPercent ?? 0,
+                        DuesPercent = r.g.FactorGroup_DuesPercent ?? 0
+                    });
+            }
+            return groups;
+        }
+
+        /// <summary>
+        /// Our own live cheques that came back (state 27) in the given currency; a cheque with no
+        /// currency counts as currency 1.
+        /// </summary>
+        public List<Check> GetReturnOwnerDoc(int CurrencyID)
+        {
+            using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                return dbCon.Checks.Where(w => w.Check_ReferID == 27 && (w.Check_CurrencyID ?? 1) == CurrencyID && (w.Check_Recycle == false || w.Check_Recycle == null)).ToList();
+        }
+
+        /// <summary>
+        /// The live customer with this id, null when there is none.
+        /// </summary>
+        public Customer GetReturnOwnerDocCustomer(int? CustomerID)
+        {
+            using (var dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                return dbCon.Customers.Where(w => w.Customer_ID == CustomerID && (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
         }
 
         private Dictionary<int, int?> LastPerformanceIDs(List<int> checkIDs)

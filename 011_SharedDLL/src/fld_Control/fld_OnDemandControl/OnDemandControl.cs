@@ -5,6 +5,12 @@ namespace SharedDLL.fld_Control.fld_OnDemandControl
     {
         AllProduct = 1,
         Guaranty = 2,
+        // Product_Type codes of a product row: 41 goods, 42 discount, 55 services, 56 counted
+        // services (the invoice list names them so).
+        AccountingProduct = 41,
+        Discount = 42,
+        AccountingServices = 55,
+        setOfServices = 56,
     }
 
     /// <summary>

@@ -99,6 +99,46 @@ namespace SharedDLL.fld_ControlClass.classes
                                       select c).Distinct().ToList());
         }
 
+        /// <summary>
+        /// On/off user option (e.g. 10, may set a discount): allowed takes the current user's
+        /// saved state of the option; with no saved row it keeps the value the caller gave.
+        /// referId (the invoice kind) does not change the answer.
+        /// </summary>
+        public void PeoductUserOprionDiscountSet(int optionCode, int referId, ref bool allowed, AccountingDataContextDataContext db = null)
+        {
+            allowed = UserOption_boolValue(optionCode, db) ?? allowed;
+        }
+
+        /// <summary>
+        /// On/off user option 8 (may print the document): IsValidUser takes the current user's
+        /// saved state; with no saved row it keeps the caller's value. referId does not change
+        /// the answer.
+        /// </summary>
+        public void PrintFactorUserOption(int optionCode, int referId, ref bool IsValidUser, AccountingDataContextDataContext db = null)
+        {
+            IsValidUser = UserOption_boolValue(optionCode, db) ?? IsValidUser;
+        }
+
+        /// <summary>
+        /// Fills lstStore with the live warehouses the current user may use (rows of this option
+        /// code, IntValue = the warehouse id, ticked), each with the product's stock there (0
+        /// when it has none). referId (the document kind) does not change the list.
+        /// </summary>
+        public void SetUserOptionStor(int optionCode, int referId, ref List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail.StoreProduct> lstStore, int productId, AccountingDataContextDataContext db = null)
+        {
+            lstStore = Use(db, con => (from s in con.Storages
+                                       where s.Storage_Receyle == false || s.Storage_Receyle == null
+                                       where con.UserOptionDetails.Any(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == optionCode
+                                                                            && w.UserOptionDetail_State == true && w.UserOptionDetail_IntValue == s.Storage_ID)
+                                       select new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail.StoreProduct
+                                       {
+                                           StoreID = s.Storage_ID,
+                                           StoreName = s.Storage_Name,
+                                           Count = con.StoreProducts.Where(p => p.StoreProduct_StorageID == s.Storage_ID && p.StoreProduct_ProductID == productId)
+                                                                    .Sum(p => p.StoreProduct_Count) ?? 0
+                                       }).ToList());
+        }
+
         private T Read<T>(int optionCode, AccountingDataContextDataContext db, Func<SettingsGeneral, T> value)
         {
             return Use(db, con =>

@@ -6,6 +6,7 @@ namespace SharedDLL.fld_ControlClass.classes
     /// Members hold System.Windows.Input.Key values, so a Key can be cast to this enum directly.
     /// EditClose shares F6 with Save, so the two cannot be told apart after a cast.
     /// The PK* members take the keys KeyboardShortcut names for them (PKNew F1 ... PKPrint F12).
+    /// enumF3, Esc, Del and Ins take the keys their names give.
     /// For the members from 1000 up no key is written down anywhere: they take distinct numbers
     /// outside the key range, so no case of theirs collides with another in a switch.
     /// </summary>
@@ -100,7 +101,61 @@ namespace SharedDLL.fld_ControlClass.classes
         savePrint = 1052,
         saveThenClose = 1053,
         saveThenNew = 1054,
-        saveThenPrint = 1055
+        saveThenPrint = 1055,
+        Cancel = 1056,
+        PK_SaveNext = Key.F2,
+        EnSaveNext = 1057,
+        EnEditNoStay = 1058,
+        EnSaveClose = 1059,
+        EnClose = 1060,
+        EnDelete = 1061,
+        CTRL_F_Search = 1062,
+        CancelAndClose = 1063,
+        CloseForm = 1064,
+        CloseWin = 1065,
+        Del = Key.Delete,
+        DeletePay = 1066,
+        Esc = Key.Escape,
+        Except = 1067,
+        ExitEditWindow = 1068,
+        Ins = Key.Insert,
+        IserClose = 1069,
+        IserDelete = 1070,
+        IserEdit = 1071,
+        IserMore = 1072,
+        IserPrint = 1073,
+        IserSaveNext = 1074,
+        IserSavePrint = 1075,
+        NewOne = 1076,
+        NewSave = 1077,
+        OP_M_DELET = 1078,
+        OP_M_SHOW = 1079,
+        PayPrintNext = 1080,
+        PaySavePrint = 1081,
+        PrintOperation = 1082,
+        PrintPrint = 1083,
+        PrintUc = 1084,
+        Refresh = 1085,
+        SAVE = 1086,
+        SaveExitEnterExit = 1087,
+        SaveNextEnterExit = 1088,
+        SavePay = 1089,
+        SavePrintEnterExit = 1090,
+        SaveToClose = 1091,
+        SaveToNext = 1092,
+        SearchWindow = 1093,
+        View = 1094,
+        _Ctrl_1 = 1095,
+        btnClose = 1096,
+        btnEditSave = 1097,
+        btnPrint = 1098,
+        btnSearch = 1099,
+        editNext = 1100,
+        enumF3 = Key.F3,
+        koSearch = 1101,
+        print = 1102,
+        printAndEdit = 1103,
+        search = 1104
 
 
     }

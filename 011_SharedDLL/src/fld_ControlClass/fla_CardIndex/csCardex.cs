@@ -27,7 +27,7 @@ namespace SharedDLL.fld_ControlClass.fla_CardIndex
         public string DescriptionRow { get; set; }
         public string DescriptionShort { get; set; }
         public decimal? DiscountAmount { get; set; }
-        public decimal? DiscountPer { get; set; }
+        public double? DiscountPer { get; set; }
         public System.Windows.Visibility DiscountVisible { get; set; }
         public int DocumentID { get; set; }
         public int? DocumentRefer { get; set; }

@@ -204,7 +204,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Groups
                         // A positive result is the new row's ID. -1 means the priority code is
                         // already used. Any other value leaves the form unchanged and shows
                         // nothing.
-                        int result = new DataBase.SaveToDatabase.InsertEditProduct().SaveTitleFeeSaleGroup(_vsGroup);
+                        int result = new DataBase.SaveToDatabase.InsertEditProduct().SaveTitleFeeSaleGroup(_vsGroup, null);
                         if (result > 0)
                         {
                             idLastSave = result;

@@ -79,6 +79,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
         public Commodity()
         {
             InitializeComponent();
+            ConnectEvents();
             // Translates the control's text after InitializeComponent, once the named elements
             // exist.
             new csLanguageManage().ConvertLanguage(this, 2);
@@ -125,6 +126,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
             // already sees whether this is a new variation.
             isNewProduct = _isNewProduct;
             InitializeComponent();
+            ConnectEvents();
             new csLanguageManage().ConvertLanguage(this, 2);
 
             (((radTileViewItemIdentify.Content as Telerik.Windows.Controls.RadFluidContentControl).LargeContent as ScrollViewer).FontFamily) = Classes.StaticVariable.mainWindows.FontFamily;
@@ -173,6 +175,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
             productid = _Productid;
             uceditcommodity = _uceditcommodity;
             InitializeComponent();
+            ConnectEvents();
             new csLanguageManage().ConvertLanguage(this, 2);
 
             (((radTileViewItemIdentify.Content as Telerik.Windows.Controls.RadFluidContentControl).LargeContent as ScrollViewer).FontFamily) = Classes.StaticVariable.mainWindows.FontFamily;

@@ -353,7 +353,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
                                 // Warehouse option code 2 fills lstStorePr with the stock per
                                 // warehouse for this product and invoice type.
-                                UserOprionDb.SetUserOptionStor((2), ReferFactor, out lstStorePr,
+                                UserOprionDb.SetUserOptionStor((2), ReferFactor, ref lstStorePr,
                                     lstfactor[i].FactorDetail_ProductID);
                                 foreach (var item in lstStorePr)
                                 {

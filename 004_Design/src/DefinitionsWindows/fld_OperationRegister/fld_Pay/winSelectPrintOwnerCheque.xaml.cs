@@ -93,7 +93,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
 
                 // PrintId 0 is passed when the cheque has no value.
-                SharedDLL.ReportFile PrintedFile = new Report.fld_Report.csReportFilePrint().GetPrintFile_With_printID(Getdatafiscal.PrintId != null ? Getdatafiscal.PrintId.Value : 0);
+                AccountingDataContext.ReportFile PrintedFile = new Report.fld_Report.csReportFilePrint().GetPrintFile_With_printID(Getdatafiscal.PrintId != null ? Getdatafiscal.PrintId.Value : 0);
                 if (PrintedFile != null)
                 {
                     // The layout file name is the part before the first dot plus the PrintId, e.g.

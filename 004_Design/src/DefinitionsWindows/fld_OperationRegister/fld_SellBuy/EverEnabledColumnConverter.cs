@@ -20,7 +20,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             bool isdiscount = true;
             // The discount option is read again on every conversion, so a change to the user's
             // options applies the next time a column is converted.
-            UserOprionDb.PeoductUserOprionDiscountSet(10, 0, out isdiscount);
+            UserOprionDb.PeoductUserOprionDiscountSet(10, 0, ref isdiscount);
             if (value is DataGridTemplateColumn)
             {
                 // Matching is on the exact header text, so renaming a header in the grid

@@ -130,7 +130,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         float.TryParse(txtDuesPercent.Text, out Dues);
                         Fc.FactorGroup_DuesPercent = Dues;
 
-                        var r = new DocumentEngine.InsertOperation.InsertEditFactor().SaveFactorChequGroup(Fc);
+                        var r = new SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor().SaveFactorChequGroup(Fc);
                         if (r)
                         {
                             // The grid and default combo are rebuilt from the database so the next
@@ -164,7 +164,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 if (grdFactorGroup.SelectedItem != null)
                 {
-                    new DocumentEngine.InsertOperation.InsertEditFactor().changeNoActiveFactorGroup((grdFactorGroup.SelectedItem as
+                    new SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor().changeNoActiveFactorGroup((grdFactorGroup.SelectedItem as
                         csFactorGroup).ID);
                 }
             }
@@ -183,7 +183,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 {
                     // The list is reloaded only when the delete reports success; otherwise the
                     // grid keeps showing the row.
-                    var sta = new DocumentEngine.InsertOperation.InsertEditFactor().DeleteFactorGroup((grdFactorGroup.SelectedItem as csFactorGroup).ID);
+                    var sta = new SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor().DeleteFactorGroup((grdFactorGroup.SelectedItem as csFactorGroup).ID);
                     if (sta)
                     {
                         LoadFactorGroup();
@@ -202,7 +202,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 if (grdFactorGroup.SelectedItem != null)
                 {
-                    new DocumentEngine.InsertOperation.InsertEditFactor().changeActiveFactorGroup((grdFactorGroup.SelectedItem as
+                    new SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor().changeActiveFactorGroup((grdFactorGroup.SelectedItem as
                         csFactorGroup).ID);
                 }
             }
@@ -222,7 +222,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 if (cmbDefault != null && cmbDefault.SelectedItem != null)
                 {
-                    new DocumentEngine.InsertOperation.InsertEditFactor().ChangeDefaultFactorGroup((cmbDefault.SelectedItem as csFactorGroup).ID);
+                    new SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor().ChangeDefaultFactorGroup((cmbDefault.SelectedItem as csFactorGroup).ID);
                 }
             }
             catch (Exception ex)

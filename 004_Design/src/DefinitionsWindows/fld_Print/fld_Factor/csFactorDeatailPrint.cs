@@ -11,6 +11,7 @@ using SharedDLL.GetFromSharedDLL;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL;
 using SharedDLL.fld_ControlClass;
+using Product_PictureBox = AccountingDataContext.ProductPicture;
 
 namespace Design.DefinitionsWindows.fld_Print.fld_Factor
 {

@@ -878,6 +878,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
         {
             try
             {
+                Gartevel_dbGartevel7 gartevel_dbGartevel7 = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1) as Gartevel_dbGartevel7;
                 List<AccountingDataContext.MultiProduceNavigation> lsMultiProduceNavigation = gartevel_dbGartevel7.MultiProduceNavigations.Where(w => w.MultiProduceNavigation_MulProHeaderID == mulHeaderid).ToList();
                 List<AccountingDataContext.MultiProduceDetail> lsMultiProduceDetail = gartevel_dbGartevel7.MultiProduceDetails.Where(w => w.MultiProduceDetail_MulProdHeaderID == mulHeaderid).ToList();
                 if (formcode != 3)

@@ -53,7 +53,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ProduceLine
                 leNewItem.Header = uctb;
                 // The id and title are read from the grid's selected row. The _idf argument is not
                 // used here.
-                UcLineProduceSub uclop = new UcLineProduceSub((dtgMultiProduceReg.SelectedItem as csProduceList).id, (dtgMultiProduceReg.SelectedItem as csProduceList).Title, _frmtype);
+                UcLineProduceSub uclop = new UcLineProduceSub((int)(dtgMultiProduceReg.SelectedItem as csProduceList).id, (dtgMultiProduceReg.SelectedItem as csProduceList).Title, _frmtype);
                 leNewItem.Content = uclop;
                 tbMain.Items.Add(leNewItem);
                 leNewItem.IsSelected = true;
@@ -72,7 +72,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ProduceLine
                 // the header opens no tab.
                 if (dtgMultiProduceReg.SelectedIndex != -1)
                 {
-                    int ID = (dtgMultiProduceReg.SelectedItem as csProduceList).id;
+                    int ID = (int)(dtgMultiProduceReg.SelectedItem as csProduceList).id;
                     InsertTab(ID, 0);
                     e.Handled = true;
                 }

@@ -83,7 +83,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                 if (dtgMultiProduceReg.SelectedIndex != -1)
                 {
 
-                    int iDLine = (dtgMultiProduceReg.SelectedItem as csProduceList).id;
+                    int iDLine = (int)(dtgMultiProduceReg.SelectedItem as csProduceList).id;
                     // The selected row's id is a line id. The multi-stage production id that the
                     // tab needs is looked up from that line.
                     AccountingDataContext.LineProduce lin = new SharedDLL.DocumentEngine.OperationLoad.csGetProduceOperation().GetListLineProduce(iDLine);

@@ -137,7 +137,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                                 // A multi-produce formula is expanded into its detail headers.
                                 // Each header is loaded as its own formula and scaled by the count
                                 // of the parent multi formula.
-                                var _listProduceHeader = OperationLoad.GetMultiProduceHeaderDoc(item.id);
+                                var _listProduceHeader = OperationLoad.GetMultiProduceHeaderDoc((int)item.id);
                                 foreach (MultiProduceDetail itemHead in _listProduceHeader)
                                 {
                                     ClassFillMyForm _Class = new ClassFillMyForm();
@@ -191,7 +191,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                     {
                         // A null count is sent as 0, although the Count > 0 filter above has
                         // already removed such rows.
-                        List<csProduceFormula> ListFormul = _newSelect.Select(p => new csProduceFormula() { ID = p.id, Formula_count = p.Count ?? 0 }).ToList();
+                        List<csProduceFormula> ListFormul = _newSelect.Select(p => new csProduceFormula() { ID = (int)p.id, Formula_count = p.Count ?? 0 }).ToList();
                         ClassFillMyForm _Class = new ClassFillMyForm();
                         _ListConsumeProduceProduct = _Class.GetFormualConsumeProduceCount_forStoreGroupMojodi(SharedDLL.SharedClassStatic.USID,
                             ListFormul, _storeGroup, chkMojodiAnabardari.IsChecked == true ? true : false);

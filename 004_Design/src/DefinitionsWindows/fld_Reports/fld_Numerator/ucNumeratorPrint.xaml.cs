@@ -11,6 +11,7 @@ using Microsoft.Windows.Controls;
 using Report.fld_Report;
 using SharedDLL;
 using SharedDLL.AsanMessageBox;
+using DatabaseContext = SharedDLL.DatabaseContext;
 using SharedDLL.fld_Control.fld_SearchControl;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_JournalClass;

@@ -199,7 +199,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
             else
             {
                 new csPrintPrepare().AmarProductStorage(reportName, SharedDLL.SharedClassStatic.USID, lst, searchingCriteria);
-                new ClassSettings().SaveLog((int)SettingNameShared.SettingName.AmarKalaPerStorage);
+                new ClassSettings().SaveLog((int)SettingNameShared.SettingName.AmarKalaPerStorage, 0);
             }
 
         }

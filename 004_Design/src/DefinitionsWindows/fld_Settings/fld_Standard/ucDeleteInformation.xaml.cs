@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 using DataBase;
 using SharedDLL.fld_ControlClass.classes;
 using DataBase.GetFromDatabase;
+using csExceptions = SharedDLL.ClassExceptions;
 
 namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
 {

@@ -112,5 +112,32 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Definitions
         {
 
         }
+
+        /// <summary>
+        /// Saves the title and description typed below the list as a new user group and adds it to
+        /// the list; idGroupSave keeps the new group's ID.
+        /// </summary>
+        private void btnAddNewUserGroup_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                int id = new InsertEditUsers().SaveUserGroup(new AccountingDataContext.UsersGroup(), txtNewUserGroupTitle.Text.Trim(), txtNewUserGroupDescription.Text.Trim(), 0);
+                if (id > 0)
+                {
+                    idGroupSave = id;
+                    ucEditCloseUserGroup uc = new ucEditCloseUserGroup(this);
+                    uc.lbl.Content = txtNewUserGroupTitle.Text.Trim();
+                    uc.lbl.ToolTip = txtNewUserGroupDescription.Text.Trim();
+                    uc.lbl.Tag = id;
+                    lsbUserGroup.Items.Add(uc);
+                    txtNewUserGroupTitle.Text = "";
+                    txtNewUserGroupDescription.Text = "";
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
     }
 }

@@ -28,8 +28,8 @@ namespace SharedDLL.Model.Bongah.ReportBongah
         public string ProductName { get; set; }
         public string ProductShortName { get; set; }
         public int? ProductType { get; set; }
-        public int RatioSecondTofirst { get; set; }
-        public int RatioThirdToSecond { get; set; }
+        public float RatioSecondTofirst { get; set; }
+        public float RatioThirdToSecond { get; set; }
         public SharedDLL.Model.Bongah.ReportBongah.csBongahDetail.csSelectDate selectDateBongah { get; set; }
         public SharedDLL.Model.Bongah.ReportBongah.csBongahDetail.StoreProduct SelectedStore { get; set; }
         public SharedDLL.Model.Bongah.ReportBongah.csBongahDetail.csSelectUnit selectUnitBongah { get; set; }
