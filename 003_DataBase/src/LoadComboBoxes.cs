@@ -9,6 +9,7 @@ using System.Linq;
 using SharedDLL.DatabaseContext;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL;
+using ClassUserOptions = SharedDLL.fld_ControlClass.classes.ClassUserOptions;
 
 namespace DataBase
 {

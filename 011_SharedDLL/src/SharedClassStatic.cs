@@ -38,6 +38,16 @@ namespace SharedDLL
             public const int Accounting = (int)DataContax.Accounting;
         }
         /// <summary>
+        /// Document type ids (AccountingDocument_DocumentType) passed as the DocumentTypeID of
+        /// DocumentEngin1.InsertDocumentDirect. The opening cash/bank document passes
+        /// SystemicDocument2 for a document it built with AccountingDocument_DocumentType = 1, so
+        /// that is its value; no other value is written down.
+        /// </summary>
+        public static class DocumentType
+        {
+            public const int SystemicDocument2 = 1;
+        }
+        /// <summary>
         /// Refer code of a receipt (RecivePayment_ReferID): the receipt screens and the receipt
         /// engine store a receipt with 3 (TypeOfForm.Recive).
         /// </summary>

@@ -205,12 +205,12 @@ namespace DataBase.GetFromDatabase
                         // none yet gets an empty group, and for that line nothing is subtracted.
                         lstFactor = havalehh.HavaleDetails.ToList<AccountingDataContext.HavaleDetail>().GroupJoin(virtual_havaleDetails, hd => new int?(hd.HavaleDetail_ID), (f) => f.Key, (hd, newdetail) => new { hd = hd, newdetail = newdetail }).SelectMany(a => a.newdetail.DefaultIfEmpty(), (a, f) => new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail
                         {
-                            FactorDetail_Count = a.hd.HavaleDetail_Count -
-                                                 (double)a.hd.HavaleDetail_CountBack -
-                                                 (f == null ? 0 : f.Sum(s => s.FactorDetail_Count)),
+                            FactorDetail_Count = (decimal)(a.hd.HavaleDetail_Count -
+                                                 (decimal)a.hd.HavaleDetail_CountBack -
+                                                 (f == null ? 0 : f.Sum(s => s.FactorDetail_Count))),
 
-                            DisplayCount = a.hd.HavaleDetail_Count - (double)a.hd.HavaleDetail_CountBack -
-                                           (f == null ? 0 : f.Sum(s => s.FactorDetail_Count)),
+                            DisplayCount = (decimal)(a.hd.HavaleDetail_Count - (decimal)a.hd.HavaleDetail_CountBack -
+                                           (f == null ? 0 : f.Sum(s => s.FactorDetail_Count))),
 
                             FactorDetail_BrokerFee = a.hd.HavaleDetail_BrokerFee,
                             FactorDetail_BrokerValue = a.hd.HavaleDetail_BrokerValue,

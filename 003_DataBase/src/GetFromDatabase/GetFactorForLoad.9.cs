@@ -206,9 +206,21 @@ namespace DataBase.GetFromDatabase
                     }
 
 
-                    // Each PishFactor is converted to csFactor through the element conversion. The
-                    // list is built before the context is disposed.
-                    List<csFactor> result = Enumerable.ToList(Enumerable.Select(result2, p => (p)));
+                    // Each PishFactor becomes a csFactor row with the fields LoadFactorFromPishFactor
+                    // fills. The list is built before the context is disposed.
+                    List<csFactor> result = Enumerable.ToList(Enumerable.Select(result2, p => new csFactor
+                    {
+                        CustomerName = p.Customer != null ? p.Customer.Customer_Name + " " + p.Customer.Customer_family : "",
+                        CustomerID = p.PishFactor_CustomerID ?? 0,
+                        factorDate = p.PishFactor_FactorDate.GetValueOrDefault().Date,
+                        factorID = p.PishFactor_ID,
+                        ReferID = p.PishFactor_ReferID ?? 0,
+                        factorNumber = p.PishFactor_FactorNum,
+                        TotalAmount = p.PishFactor_TotalAmount,
+                        Vaziyat = (p.PishFactor_Recycle == true) ? "حذف شده" : "",
+                        DateSabt = p.PishFactor_DateSet,
+                        StatusID = p.PishFactor_Status != null ? Convert.ToInt32(p.PishFactor_Status) : 0
+                    }));
                     return result;
                 }
             }

@@ -169,7 +169,7 @@ namespace DataBase.GetFromDatabase
                 // Condition-discount, duty and tax calculation rows are kept out of the gross
                 // total because each is added into its own sum below. Counting them here as well
                 // would double them.
-                decimal SumAmount = lstDetail.Where(w =>
+                decimal SumAmount = (decimal)lstDetail.Where(w =>
                     w.FactorDetail_ReferFactoDetailID != (int)enumFactorDetailReferID.DiscountCoditiFactor
                     && w.FactorDetail_ReferFactoDetailID != (int)enumFactorDetailReferID.DutyCalculationFactor
                     && w.FactorDetail_ReferFactoDetailID != (int)enumFactorDetailReferID.TaxCalculationFactor).Sum(s =>
@@ -186,12 +186,12 @@ namespace DataBase.GetFromDatabase
 
                 // Tax is the per-line tax plus the TotalAmount of the tax calculation rows. Duties
                 // below are built the same way.
-                decimal Tax = lstDetail.Sum(s => s.FactorDetail_TaxAmount) +
-                    lstDetail.Where(w => w.FactorDetail_ReferFactoDetailID == (int)enumFactorDetailReferID.TaxCalculationFactor).Sum(s => s.FactorDetail_TotalAmount);
+                decimal Tax = (decimal)(lstDetail.Sum(s => s.FactorDetail_TaxAmount) +
+                    lstDetail.Where(w => w.FactorDetail_ReferFactoDetailID == (int)enumFactorDetailReferID.TaxCalculationFactor).Sum(s => s.FactorDetail_TotalAmount));
                 var sumTax = Tax.ToString("#.##");
 
-                decimal Duties = lstDetail.Sum(s => s.FactorDetail_DuesAmount) +
-                    lstDetail.Where(w => w.FactorDetail_ReferFactoDetailID == (int)enumFactorDetailReferID.DutyCalculationFactor).Sum(s => s.FactorDetail_TotalAmount);
+                decimal Duties = (decimal)(lstDetail.Sum(s => s.FactorDetail_DuesAmount) +
+                    lstDetail.Where(w => w.FactorDetail_ReferFactoDetailID == (int)enumFactorDetailReferID.DutyCalculationFactor).Sum(s => s.FactorDetail_TotalAmount));
                 var sumDuties = Duties.ToString("#.##");
 
                 var sumSent = lstDetail.Where(w => w.FactorDetail_ReferFactoDetailID == (int)enumFactorDetailReferID.SendCalculationFactor).Sum(w => w.DisplayCount).ToString("#.##");

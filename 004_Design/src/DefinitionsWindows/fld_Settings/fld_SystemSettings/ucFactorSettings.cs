@@ -124,6 +124,32 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
         }
         #endregion
 
+        #region btnSaveforAlluser_Click
+        /// <summary>
+        /// Stores the row's current tick for every user GetUser returns, then reports how many
+        /// users were written (as the other "save for all users" buttons do).
+        /// </summary>
+        private void btnSaveforAlluser_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                var stg =
+                        lstSett.Where(w => w.SettingCode == int.Parse((sender as Button).Tag.ToString())).FirstOrDefault();
+                bool CheckBool = (bool)(stg.ObjectInside as ucDetailSettingFactor).chkOk.IsChecked;
+                var getListUsers = reposit.GetUser();
+                foreach (var x in getListUsers)
+                {
+                    SaveFactorSetting(stg, true, x.Users_ID, CheckBool);
+                }
+                SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.RegistrationNumber", "ثبت به تعداد") + " :  " + getListUsers.Count + "  " + Lang.ChangLanguage("Message.UserAdded", "کاربر اضافه گردید"), "");
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+        #endregion
+
         #region SaveFactorSetting
         /// <summary>
         /// Stores one invoice setting's tick for one user, the way the general settings screen stores

@@ -40,11 +40,11 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Theme
                 {
                     // Codes 90, 91 and 92 are the same codes UserControl_Loaded reads back, so
                     // both sides must change together.
-                    new ClassSettings().SaveGenralSetting(CustomerCode: ucPeople.CustomerCode.Customer_ID, Code: "FastDefinintionCustomerParent", FullDescription: Lang.ChangLanguage("Message.SelectCustomerParent", "معرفی سریع شخص در هنگام صدور فاکتورcustomerID"), BaseCode: 90, SaveDataForUser: user.Users_ID);
-                    new ClassSettings().SaveGenralSetting(StringValue: ucCoding.SelectCoding?.Coding.ToString(), Code: "FastDefinintionParentCoding", FullDescription: Lang.ChangLanguage("Message.SelectCodingParent", "معرفی سریع شخص در هنگام صدور فاکتورCodingParent"), BaseCode: 91, SaveDataForUser: user.Users_ID);
+                    new ClassSettings().SaveGenralSetting(0, ucPeople.CustomerCode.Customer_ID, null, "FastDefinintionCustomerParent", Lang.ChangLanguage("Message.SelectCustomerParent", "معرفی سریع شخص در هنگام صدور فاکتورcustomerID"), false, 90, user.Users_ID);
+                    new ClassSettings().SaveGenralSetting(0, 0, ucCoding.SelectCoding?.Coding.ToString(), "FastDefinintionParentCoding", Lang.ChangLanguage("Message.SelectCodingParent", "معرفی سریع شخص در هنگام صدور فاکتورCodingParent"), false, 91, user.Users_ID);
                     // SelectCodingSimple is dereferenced without a null check, unlike ucCoding on
                     // the line above.
-                    new ClassSettings().SaveGenralSetting(StringValue: ucSimpleCoding.SelectCodingSimple.Coding?.ToString(), Code: "FastDefinintionParentSimpleCoding", FullDescription: Lang.ChangLanguage("Message.SelectCodingParent", "معرفی سریع شخص در هنگام صدور فاکتورSimpleCodingParent"), BaseCode: 92, SaveDataForUser: user.Users_ID);
+                    new ClassSettings().SaveGenralSetting(0, 0, ucSimpleCoding.SelectCodingSimple.Coding?.ToString(), "FastDefinintionParentSimpleCoding", Lang.ChangLanguage("Message.SelectCodingParent", "معرفی سریع شخص در هنگام صدور فاکتورSimpleCodingParent"), false, 92, user.Users_ID);
                 }
 
                 // The count shown is the number of users from the repository, and each user had

@@ -79,7 +79,7 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Definitions
             {
                 bool? isActive = false;
                 bool va = new DataBase.GetFromDatabase.GetTableFromDataBase().
-                    GetLimitedUserDetailForEdit(Userid, ref user, ref lstAllSelectCustomer, ref lstAllSelectCoding, ref NOTshow, ref isActive);
+                    GetLimitedUserDetailForEdit(Userid, out user, out lstAllSelectCustomer, out lstAllSelectCoding, out NOTshow, out isActive);
                 // A single user is being edited, so the user picker is hidden and the user's name
                 // is shown instead.
                 cmbUsers.Visibility = Visibility.Collapsed;

@@ -57,7 +57,7 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Edit
             {
                 cmbGroup.Items.Clear();
                 cmbGroup.Items.Add(new System.Windows.Controls.ComboBoxItem() { Content = Lang.ChangLanguage("General.Select", "انتخاب کنید") });
-                foreach (var item in new DataBase.LoadComboBoxes().LoadUserGroup())
+                foreach (var item in new SharedDLL.LoadComboBoxes().LoadUserGroup())
                 {
                     cmbGroup.Items.Add(item);
                     if (item.Tag.ToString() == user.Users_GroupID.ToString())
