@@ -80,10 +80,7 @@ namespace DataBase.SaveToDatabase
                     user.Users_Email = Email;
                     user.Users_Tell = Tell;
                     if (Password != user.Users_Password)
-                    {
-                        user.Users_Password = CipherUtility.ComputeHash<SHA512Managed>(Password.Trim());
-                        user.ChangeUser = 1;
-                    }
+                        SetPassword(user, Password);
 
                     db.AccessUsers.DeleteAllOnSubmit(db.AccessUsers.Where(w => w.AccessUsers_USID == UserID).ToList());
                     db.AccessUsers.InsertAllOnSubmit(CreateAccessRows(UserID, lstAccessDenied));
@@ -103,24 +100,7 @@ namespace DataBase.SaveToDatabase
         /// </summary>
         public bool EditUserPass(int UserID, string NewPassword)
         {
-            try
-            {
-                using (var db = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
-                {
-                    User user = db.Users.Where(w => w.Users_ID == UserID).FirstOrDefault();
-                    if (user == null)
-                        return false;
-                    user.Users_Password = CipherUtility.ComputeHash<SHA512Managed>(NewPassword.Trim());
-                    user.ChangeUser = 1;
-                    db.SubmitChanges();
-                    return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-                return false;
-            }
+            return UpdateUser(UserID, user => SetPassword(user, NewPassword));
         }
 
         /// <summary>
@@ -142,6 +122,20 @@ namespace DataBase.SaveToDatabase
 
         private bool RecycleUser(int UserID)
         {
+            return UpdateUser(UserID, user =>
+            {
+                user.Users_Recycle = true;
+                user.Users_RecycleUSID = ClassDataBaseAsan7.USID;
+                user.Users_RecycleDateSet = DateTime.Now;
+            });
+        }
+
+        /// <summary>
+        /// Loads the user, applies the change and saves it; false when the user is not found or
+        /// the save fails.
+        /// </summary>
+        private bool UpdateUser(int UserID, Action<User> change)
+        {
             try
             {
                 using (var db = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
@@ -149,9 +143,7 @@ namespace DataBase.SaveToDatabase
                     User user = db.Users.Where(w => w.Users_ID == UserID).FirstOrDefault();
                     if (user == null)
                         return false;
-                    user.Users_Recycle = true;
-                    user.Users_RecycleUSID = ClassDataBaseAsan7.USID;
-                    user.Users_RecycleDateSet = DateTime.Now;
+                    change(user);
                     db.SubmitChanges();
                     return true;
                 }
@@ -161,6 +153,15 @@ namespace DataBase.SaveToDatabase
                 ClassExceptions.exeption(ex, "");
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Stores the hash of the password and marks the password as hashed.
+        /// </summary>
+        private static void SetPassword(User user, string Password)
+        {
+            user.Users_Password = CipherUtility.ComputeHash<SHA512Managed>(Password.Trim());
+            user.ChangeUser = 1;
         }
 
         /// <summary>
