@@ -35,7 +35,18 @@ namespace DataBase
             IsNotConform = Temporary,
             Definitive = Definite,
             Dynamic = Permenent,
-            Flot = Temporary
+            Flot = Temporary,
+
+            // The edit screens' names: Fix, Exit and Approved (and AccountApproved, ucEditPay's
+            // state before a load) are the final (قطعی) Definite state; Draft is the other blocking state
+            // winEditRecive checks beside Approved, the permanent one; Receive, ucEditRecive's
+            // state before a load, is the temporary one.
+            Fix = Definite,
+            Exit = Definite,
+            Approved = Definite,
+            AccountApproved = Definite,
+            Draft = Permenent,
+            Receive = Temporary
         }
 
         /// <summary>

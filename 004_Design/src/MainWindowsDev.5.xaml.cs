@@ -345,7 +345,7 @@ namespace Design
                 OpenNewUc();
                 // Same report control as the finalize screen below; only the second argument
                 // differs, 4 here for confirmation and 5 there for finalizing.
-                UcReportSearchPishFactor report = new UcReportSearchPishFactor(33, 4);
+                UcReportSearchPishFactor report = new UcReportSearchPishFactor(33, 4, false);
                 report.frmPass = this;
                 openWindowModel(report);// taid pish factor
 
@@ -365,7 +365,7 @@ namespace Design
                 Header = "DefinitPishFactor";
                 TitleForm = Lang.ChangLanguage("General.BeforeDecisiveFactor", "قطعی کردن پیش فاکتور");
                 OpenNewUc();
-                UcReportSearchPishFactor report = new UcReportSearchPishFactor(33, 5);
+                UcReportSearchPishFactor report = new UcReportSearchPishFactor(33, 5, false);
                 report.frmPass = this;
                 openWindowModel(report);// qatei pish factor
 

@@ -11,6 +11,16 @@ namespace SharedDLL
 {
     public static class SharedClassStatic
     {
+        /// <summary>
+        /// Report parts whose print or export is checked and logged by event id
+        /// (csGeneralSettingControlOperation.PrintDev / ExcelExport). No value is written down
+        /// anywhere: members in order of first use, C# default numbering.
+        /// </summary>
+        public enum Enum_ReportPart
+        {
+            CurrencyNotifySell
+        }
+
         #region --Tables DataContax Used
         /// <summary>
         /// Identifies which database context a caller wants; values start at 1, so

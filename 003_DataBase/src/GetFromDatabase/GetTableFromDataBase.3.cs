@@ -17,7 +17,7 @@ namespace DataBase.GetFromDatabase
         /// loading fails, the lists already returned stay as they were when the exception occurred,
         /// possibly empty.
         /// </summary>
-        public bool GetActionUserDetailForEdit(out List<Customer> _Customer, out List<Product> _Product, out List<User> _User)
+        public bool GetActionUserDetailForEdit(ref List<Customer> _Customer, ref List<Product> _Product, ref List<User> _User)
         {
             bool res = false;
             _Customer = new List<Customer>();
@@ -47,7 +47,7 @@ namespace DataBase.GetFromDatabase
 
         }
 
-        public List<csEventLog> LoadEventActionUser(User user, DateTime? StartDate, DateTime? EndDate,int initialRow, int RowCount, List<Customer> customerMem, List<Product> productMem, List<User> userMem, bool? _typeAction, out int TotalRowCount)
+        public List<csEventLog> LoadEventActionUser(User user, DateTime? StartDate, DateTime? EndDate,int initialRow, int RowCount, List<Customer> customerMem, List<Product> productMem, List<User> userMem, bool? _typeAction, ref int TotalRowCount)
         {
             TotalRowCount = 0;
             try
@@ -98,7 +98,7 @@ namespace DataBase.GetFromDatabase
 
         }
 
-        public List<csEventLog> LoadEventActionNoUser(User user, DateTime? StartDate, DateTime? EndDate, int initialRow, int RowCount, List<Customer> customerMem, List<Product> productMem, List<User> userMem, bool?  _typeAction, out int TotalRowCount)
+        public List<csEventLog> LoadEventActionNoUser(User user, DateTime? StartDate, DateTime? EndDate, int initialRow, int RowCount, List<Customer> customerMem, List<Product> productMem, List<User> userMem, bool?  _typeAction, ref int TotalRowCount)
         {
             TotalRowCount = 0;
             try

@@ -148,7 +148,7 @@ namespace DataBase.GetFromDatabase
         /// <summary>
         /// گرفتن اطلاعات ویزیتور
         /// </summary>
-        public Customer GetVisitorCodingPercent(int VisitorID, out double? percentvisitor)
+        public Customer GetVisitorCodingPercent(int VisitorID, ref double? percentvisitor)
         {
             percentvisitor = 0;
             try

@@ -6,7 +6,6 @@ using Telerik.Windows.Controls;
 using System.Windows;
 using System.Transactions;
 using AccountingDataContext;
-using Report.SQLReport.Classess;
 using SharedDLL;
 
 
@@ -51,7 +50,7 @@ namespace DataBase.GetFromDatabase
 
                 // Ids come from GetPayRecieveTarmim; an empty list makes the method return without
                 // loading, logging or opening anything.
-                List<int> lst = new ClassFillMyForm().GetPayRecieveTarmim();
+                List<int> lst = GetPayRecieveTarmim();
 
                 foreach (var item in lst)
                 {

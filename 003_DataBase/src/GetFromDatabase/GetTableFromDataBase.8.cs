@@ -33,7 +33,7 @@ namespace DataBase.GetFromDatabase
             {
                 // These are the receipt IDs to reprocess. The Number argument is passed unchanged
                 // to every lookup below.
-                var lstRecivePaymentID = new Report.SQLReport.Classess.ClassFillMyForm().GetPayRecieveTarmim();
+                var lstRecivePaymentID = GetPayRecieveTarmim();
                 foreach (var item in lstRecivePaymentID)
                 {
 

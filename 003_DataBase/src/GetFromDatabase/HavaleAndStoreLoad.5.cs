@@ -20,8 +20,8 @@ namespace DataBase.GetFromDatabase
         /// Out values are filled only when a voucher is found; otherwise they keep the defaults set
         /// below, and null is returned.
         /// </summary>
-        public Havale Load_Havale_Edit(decimal _idhavale, int? _ReferId, decimal? _FishId, out string Name_Family_Code, out decimal? _Factor_FactorNum,
-            out decimal? _Customer_Code, out  bool _FactorFinish, out  bool _HavaleFactor, out  bool _FactorHavale)
+        public Havale Load_Havale_Edit(decimal _idhavale, int? _ReferId, decimal? _FishId, ref string Name_Family_Code, ref decimal? _Factor_FactorNum,
+            ref decimal? _Customer_Code, ref bool _FactorFinish, ref bool _HavaleFactor, ref bool _FactorHavale)
         {
             Name_Family_Code = "";
             _Factor_FactorNum = 0;

@@ -18,7 +18,7 @@ namespace DataBase.GetFromDatabase
             int Per = -1;
             try
             {
-                using (AccountingDataContext.AccountingDataContextDataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(SharedDLL.ConfigurationSettings.IsShowBatchDialog, SharedDLL.ConfigurationSettings.ConnectionString) as AccountingDataContext.AccountingDataContextDataContext)
+                using (AccountingDataContext.AccountingDataContextDataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     // Both sides are materialized with ToList before the join, so the left join
                     // and group sums run in memory. Recycled rows (true) are excluded; false and
@@ -73,7 +73,7 @@ namespace DataBase.GetFromDatabase
         {
             try
             {
-                using (AccountingDataContext.AccountingDataContextDataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(SharedDLL.ConfigurationSettings.IsShowBatchDialog, SharedDLL.ConfigurationSettings.ConnectionString) as AccountingDataContext.AccountingDataContextDataContext)
+                using (AccountingDataContext.AccountingDataContextDataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     return db.Havales.Where(w => w.Havale_Recycle == false || w.Havale_Recycle == null).Max(m => m.Havale_FishID);
                 }

@@ -61,12 +61,12 @@ namespace Design.Classes
             BindingGroup group = (BindingGroup)value;
 
             StringBuilder ErrorMessage = new StringBuilder();
-            int FactorDetail_ProductID = (group.Items[0] as ClassFactorDetail).FactorDetail_ProductID;
+            int FactorDetail_ProductID = (group.Items[0] as ClassFactorDetail).FactorDetail_ProductID ?? 0;
             long? FactorDetail_ProductCode = (group.Items[0] as ClassFactorDetail).FactorDetail_ProductCode;
             decimal FactorDetail_Count = (group.Items[0] as ClassFactorDetail).FactorDetail_Count;
             int? FactorDetail_StoreID = (group.Items[0] as ClassFactorDetail).FactorDetail_StoreID;
             decimal FactorDetail_Fee = (group.Items[0] as ClassFactorDetail).FactorDetail_Fee;
-            decimal FactorDetail_TotalAmount = (group.Items[0] as ClassFactorDetail).FactorDetail_TotalAmount;
+            decimal FactorDetail_TotalAmount = (group.Items[0] as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
             int? FactorDetail_DealerCustomerID = (group.Items[0] as ClassFactorDetail).FactorDetail_DealerCustomerID;
             double FactorDetail_DealerPercent = (group.Items[0] as ClassFactorDetail).FactorDetail_DealerPercent;
             decimal FactorDetail_DealerAmount = (group.Items[0] as ClassFactorDetail).FactorDetail_DealerAmount;
@@ -119,12 +119,12 @@ namespace Design.Classes
             BindingGroup group = (BindingGroup)value;
 
             StringBuilder ErrorMessage = new StringBuilder();
-            int FactorDetail_ProductID = (group.Items[0] as ClassFactorDetail).FactorDetail_ProductID;
+            int FactorDetail_ProductID = (group.Items[0] as ClassFactorDetail).FactorDetail_ProductID ?? 0;
             long? FactorDetail_ProductCode = (group.Items[0] as ClassFactorDetail).FactorDetail_ProductCode;
             decimal FactorDetail_Count = (group.Items[0] as ClassFactorDetail).FactorDetail_Count;
             int? FactorDetail_StoreID = (group.Items[0] as ClassFactorDetail).FactorDetail_StoreID;
             decimal FactorDetail_Fee = (group.Items[0] as ClassFactorDetail).FactorDetail_Fee;
-            decimal FactorDetail_TotalAmount = (group.Items[0] as ClassFactorDetail).FactorDetail_TotalAmount;
+            decimal FactorDetail_TotalAmount = (group.Items[0] as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
             int? FactorDetail_DealerCustomerID = (group.Items[0] as ClassFactorDetail).FactorDetail_DealerCustomerID;
             double FactorDetail_DealerPercent = (group.Items[0] as ClassFactorDetail).FactorDetail_DealerPercent;
             decimal FactorDetail_DealerAmount = (group.Items[0] as ClassFactorDetail).FactorDetail_DealerAmount;
@@ -239,6 +239,35 @@ namespace Design.Classes
                 {
                     SharedDLL.ClassExceptions.exeption(ex, "");
                 }));
+            }
+        }
+
+        /// <summary>
+        /// Sends the sale and return invoices the partner server does not have yet: the server is
+        /// asked for the last invoice id it holds for this visitor, and every later invoice is
+        /// sent on a background thread through WorkThreadFunction.
+        /// </summary>
+        public void ServerFactorUpdate(string ServerAddress)
+        {
+            try
+            {
+                serverAddress = ServerAddress;
+                if (!TestConnection(ServerAddress))
+                {
+                    csGartevelMessageBox.Show(Lang.ChangLanguage("Fixed.Server Is Not Available", "ارتباط با سرور برقرار نشد"), Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
+                    return;
+                }
+                ConfigMosharekati MyConfig = new RepositoryService().GetMosharekati();
+                int visitorID = MyConfig.ConfigMosharekati_VisitorID ?? 0;
+                int lastFactorID = new FactorRequest().GetLastFactorID(MyConfig.ConfigMosharekati_ServerAddress, visitorID);
+                List<FactorObject> Factors = new InsertBellCenterFactor().BellCenterServerFactor(lastFactorID, visitorID, MyConfig.ConfigMosharekati_IdProduct ?? 0);
+                thread = new Thread(() => WorkThreadFunction(Factors, MyConfig));
+                thread.IsBackground = true;
+                thread.Start();
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
             }
         }
         #endregion

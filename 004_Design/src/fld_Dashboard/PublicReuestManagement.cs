@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using AccountingDataContext;
 using SharedDLL.DatabaseContext;
 using System.Windows;
@@ -189,6 +190,78 @@ namespace Design.fld_Dashboard
             return DashBoardConfig;
         }
 
+        /// <summary>
+        /// لیست درخواست های جاری (مساعده و مرخصی) برای گرید درخواست ها
+        /// Live rows only (recycled history rows are left out), newest first, numbered from 1;
+        /// the user names come from the Users table. An error gives an empty list.
+        /// </summary>
+        public List<PublicRequestModel> GetlsvPublicRequest()
+        {
+            List<PublicRequestModel> ret = new List<PublicRequestModel>();
+            try
+            {
+                using (AccountingDataContextDataContext dataBase = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                {
+                    var rows = (from request in dataBase.DashboardRequesHelps
+                                where request.Recycle != true
+                                join user in dataBase.Users on request.UserID equals user.Users_ID
+                                join confirm in dataBase.Users on request.ConfirmUserID equals (int?)confirm.Users_ID into confirms
+                                from confirm in confirms.DefaultIfEmpty()
+                                join definite in dataBase.Users on request.DefiniteUserID equals (int?)definite.Users_ID into definites
+                                from definite in definites.DefaultIfEmpty()
+                                join failed in dataBase.Users on request.FailedVerifiedUserID equals (int?)failed.Users_ID into faileds
+                                from failed in faileds.DefaultIfEmpty()
+                                join manager in dataBase.Users on request.GroupManagementID equals (int?)manager.Users_ID into managers
+                                from manager in managers.DefaultIfEmpty()
+                                orderby request.CreateDate descending
+                                select new
+                                {
+                                    request,
+                                    FullNameUser = user.Users_Name + " " + user.Users_Family,
+                                    ConfirmFullName = confirm == null ? null : confirm.Users_Name + " " + confirm.Users_Family,
+                                    DefiniteFullName = definite == null ? null : definite.Users_Name + " " + definite.Users_Family,
+                                    FailedVerified = failed == null ? null : failed.Users_Name + " " + failed.Users_Family,
+                                    GroupManagementFullName = manager == null ? null : manager.Users_Name + " " + manager.Users_Family
+                                }).ToList();
+
+                    int row = 0;
+                    foreach (var item in rows)
+                    {
+                        row++;
+                        ret.Add(new PublicRequestModel
+                        {
+                            RequestHelpId = item.request.DashboardRequesHelpID,
+                            RequestCode = item.request.RequestCode,
+                            Row = row,
+                            RequestUserId = item.request.UserID,
+                            // TypeID 1 is a salary-advance request, 2 a leave request.
+                            TypeRequest = item.request.TypeID == 1 ? "مساعده" : item.request.TypeID == 2 ? "مرخصی" : "",
+                            Amount = item.request.Amount,
+                            AcceptAmount = item.request.AcceptAmount,
+                            Description = item.request.Description,
+                            StatusType = TypeStatus(item.request.StatusID),
+                            FullNameUser = item.FullNameUser,
+                            ConfirmFullName = item.ConfirmFullName,
+                            DefiniteFullName = item.DefiniteFullName,
+                            FailedVerified = item.FailedVerified,
+                            GroupManagementFullName = item.GroupManagementFullName,
+                            ConfirmDate = item.request.ConfirmDate,
+                            DefiniteDate = item.request.DefiniteDate,
+                            GroupManagementConfirmDate = item.request.GroupManagementConfirmDate,
+                            CreateDate = item.request.CreateDate,
+                            FailedVerifiedDate = item.request.FailedVerifiedDate,
+                            TypeID = item.request.TypeID,
+                            StatusID = item.request.StatusID
+                        });
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
+            }
+            return ret;
+        }
     
     }
 }

@@ -80,12 +80,14 @@ namespace Report.SQLReport.Classess
         }
 
         /// <summary>
-        /// Loads the slip of a name-change transfer for printing. A transfer is stored as a slip
-        /// row whose transfer customer (TransferID, TransferName) is set, so it loads as any slip.
+        /// Loads the slip of a name-change transfer. A transfer is stored as a slip row whose
+        /// transfer customer (TransferID, TransferName) is set, so it loads as any slip: by id when
+        /// BongahID is above 0, otherwise the outgoing half (refer 38) whose page number is
+        /// fishNumber.
         /// </summary>
-        public csBongahHeader FillBongahTransfer(int USID, int BongahID)
+        public csBongahHeader FillBongahTransfer(int USID, int BongahID, decimal? fishNumber = null)
         {
-            return FillBongah(USID, BongahID);
+            return FillBongah(USID, BongahID, BongahID > 0 ? null : fishNumber, 38);
         }
     }
 }

@@ -396,6 +396,24 @@ namespace Report.SQLReport.Controls
             this.SetPrimeryFloatcodinglist(this.ucCustomer.CustomerCode.ID);
         }
 
+        /// <summary>
+        /// Fills cmbPrimeryfloatCoding with an empty first entry (read as "nothing chosen")
+        /// followed by the floating codings of the given customer; a customer without any leaves
+        /// the combo with one item, and the search then uses the customer's own coding.
+        /// </summary>
+        private void SetPrimeryFloatcodinglist(int? customerID)
+        {
+            List<csPrimeryFloatCodingDetail> lst = new List<csPrimeryFloatCodingDetail>();
+            lst.Add(new csPrimeryFloatCodingDetail() { Customer_ID = customerID, ParentCoding_Title = "" });
+            if (customerID != null && customerID > 0)
+            {
+                lst.AddRange(new GetContentToFillCommon().GetPrimeryFloatCoding(customerID.Value));
+            }
+            this.cmbPrimeryfloatCoding.DisplayMemberPath = "ParentCoding_Title";
+            this.cmbPrimeryfloatCoding.ItemsSource = lst;
+            this.cmbPrimeryfloatCoding.SelectedIndex = 0;
+        }
+
         private void cmbCustomer_DropDownOpened(object sender, EventArgs e)
         {
             // Clearing the selection lets the item that hosts the search control be picked again

@@ -10,6 +10,12 @@ namespace SharedDLL.AsanMessageBox
     /// </summary>
     public class winAsanMessageBox : Window
     {
+        /// <summary>
+        /// Button captions; csLanguageManage.SetMessageBoxResourcesLanguage sets them to the
+        /// program's language.
+        /// </summary>
+        public static string TextOK = "OK", TextCancel = "Cancel", TextYes = "Yes", TextNo = "No";
+
         public winAsanMessageBox(string messageBoxText)
             : this(messageBoxText, "", MessageBoxButton.OK)
         {
@@ -31,20 +37,20 @@ namespace SharedDLL.AsanMessageBox
             switch (button)
             {
                 case MessageBoxButton.OKCancel:
-                    AddButton(buttons, "OK", MessageBoxResult.OK, true, false);
-                    AddButton(buttons, "Cancel", MessageBoxResult.Cancel, false, true);
+                    AddButton(buttons, TextOK, MessageBoxResult.OK, true, false);
+                    AddButton(buttons, TextCancel, MessageBoxResult.Cancel, false, true);
                     break;
                 case MessageBoxButton.YesNo:
-                    AddButton(buttons, "Yes", MessageBoxResult.Yes, true, false);
-                    AddButton(buttons, "No", MessageBoxResult.No, false, true);
+                    AddButton(buttons, TextYes, MessageBoxResult.Yes, true, false);
+                    AddButton(buttons, TextNo, MessageBoxResult.No, false, true);
                     break;
                 case MessageBoxButton.YesNoCancel:
-                    AddButton(buttons, "Yes", MessageBoxResult.Yes, true, false);
-                    AddButton(buttons, "No", MessageBoxResult.No, false, false);
-                    AddButton(buttons, "Cancel", MessageBoxResult.Cancel, false, true);
+                    AddButton(buttons, TextYes, MessageBoxResult.Yes, true, false);
+                    AddButton(buttons, TextNo, MessageBoxResult.No, false, false);
+                    AddButton(buttons, TextCancel, MessageBoxResult.Cancel, false, true);
                     break;
                 default:
-                    AddButton(buttons, "OK", MessageBoxResult.OK, true, true);
+                    AddButton(buttons, TextOK, MessageBoxResult.OK, true, true);
                     break;
             }
             panel.Children.Add(buttons);

@@ -50,7 +50,7 @@ namespace SharedDLL.DocumentEngine
         public int CustomerID { get; set; }
         public string CustomerName { get; set; }
         public DateTime DateClandar { get; set; }
-        public DateTime DeliverDate { get; set; }
+        public DateTime? DeliverDate { get; set; }
         public string Description { get; set; }
         public bool Enable { get; set; }
         public bool IsNewCheque { get; set; }

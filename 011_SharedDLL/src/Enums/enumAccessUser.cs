@@ -9,6 +9,11 @@ namespace SharedDLL.EnumerationClass
     {
         تعریف_دسته_چک,
         فعال_کردن_دسته_چک_صادره,
-        غیر_فعال_کردن_دسته_چک_صادره
+        غیر_فعال_کردن_دسته_چک_صادره,
+        Save_DefineAttr,
+        Save_DefineValue,
+        Delete_DefineAttr,
+        Delete_AttrValue,
+        Edit_AttrValue
     }
 }

@@ -12,7 +12,6 @@ using System.Windows.Threading;
 using System.Windows.Controls.DataVisualization.Charting;
 using MarkupConverter;
 using System.Windows.Media.Effects;
-using LinqPost;
 using SharedDLL.Model.Bongah;
 using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;
 namespace Design.DefinitionsWindows.fld_Bongah

@@ -11,7 +11,6 @@ namespace Design.DefinitionsWindows.fld_Coding
 
     using DevExpress.Xpf.Docking;
     using DevExpress.Xpf.Grid;
-    using SharedDLL.fld_ControlClass.CodeConfig;
     using SharedDLL.fld_Control.fld_OnDemandControl;
     using DevExpress.Xpf.LayoutControl;
     using SharedDLL.TranslateLanguage.Classes;

@@ -39,7 +39,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             {
                 // The context is disposed at the end of this block, so the projection is
                 // materialised with ToList before it closes.
-                using (AccountingDataContextDataContext dbContext = new DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
+                using (AccountingDataContextDataContext dbContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     // A null recycle flag counts as not recycled, so only rows explicitly flagged
                     // true are hidden.

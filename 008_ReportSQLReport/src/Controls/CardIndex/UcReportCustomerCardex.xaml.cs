@@ -26,6 +26,7 @@ using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.fld_ControlClass.fld_Email;
 using SharedDLL.fld_ControlClass.onDemandClass;
 using SharedDLL.TranslateLanguage.Classes;
+using telegram;
 
 namespace Report.SQLReport.Controls.CardIndex
 {
@@ -60,7 +61,7 @@ namespace Report.SQLReport.Controls.CardIndex
         {
             InitializeComponent();
         }
-        public UcReportCustomerCardex(int _type, long? _customercoding, int _customerid, DateTime? _startDate, DateTime? _endDate, bool _ShowDetail = false, bool _ShowChildOp = false, bool _isDefaultUnit = true, object _frmPass = null, int? _FloatCodingID = 0, string _FloatCodingTitle = "", int _TypeMark = 1)
+        public UcReportCustomerCardex(int _type, long? _customercoding, int _customerid = 0, DateTime? _startDate = null, DateTime? _endDate = null, bool _ShowDetail = false, bool _ShowChildOp = false, bool _isDefaultUnit = true, object _frmPass = null, int? _FloatCodingID = 0, string _FloatCodingTitle = "", int _TypeMark = 1)
         {
             InitializeComponent();
 
@@ -523,7 +524,7 @@ namespace Report.SQLReport.Controls.CardIndex
                 }
                 else if (frmPass != null && refer == 52)
                 {
-                    var d_OrderID = (grdCardex.SelectedItem as csCardex).AccountingDocID;
+                    var d_OrderID = (long?)(grdCardex.SelectedItem as csCardex).AccountingDocID;
                     CostCurrency costcur = LoadOperation.LoadCostCurrency(d_OrderID);
                     var Method = frmPass.GetType().GetMethod("loadCostCurrencyConfirmWin");
                     if (Method != null)
@@ -597,7 +598,7 @@ namespace Report.SQLReport.Controls.CardIndex
                 var MyWindow = frmPass as Window;
                 // A row with no accounting document gives a null id, and Convert.ToInt32 turns
                 // that into 0.
-                long? recordId = (grdCardex.SelectedItem as csCardex).AccountingDocID;
+                long? recordId = (long?)(grdCardex.SelectedItem as csCardex).AccountingDocID;
                 if (frmPass != null)
                 {
                     var Method = frmPass.GetType().GetMethod("loadAccountingDocumentConfirm");
@@ -652,8 +653,8 @@ namespace Report.SQLReport.Controls.CardIndex
             {
                 // Marks are saved for the current page only. Rows without a document are stored as
                 // id 0, and lstOrder keeps the page's row order.
-                List<long> lst = ((grdCardex.ItemsSource as List<csCardex>).Where(w => w.selectrow1 == true)).Select(w=>w.AccountingDocID ?? 0).ToList();
-                List<long> lstOrder = (grdCardex.ItemsSource as List<csCardex>).Select(w => w.AccountingDocID ?? 0).ToList();
+                List<long> lst = ((grdCardex.ItemsSource as List<csCardex>).Where(w => w.selectrow1 == true)).Select(w=>(long)(w.AccountingDocID ?? 0)).ToList();
+                List<long> lstOrder = (grdCardex.ItemsSource as List<csCardex>).Select(w => (long)(w.AccountingDocID ?? 0)).ToList();
                 // Saves under MarkUSID, which is the user whose marks were last restored, so
                 // saving after a restore writes into that user's marks.
                 bool res = LoadOperation.SaveMarks(lst, customerid, TypeMark, MarkUSID, lstOrder, null, null);
@@ -863,6 +864,51 @@ namespace Report.SQLReport.Controls.CardIndex
             }
         }
        
+        /// <summary>
+        /// Prints the ledger rows as the grid currently filters and sorts them, with the detail
+        /// rows of the same page, on the report file named by the clicked button's Tag.
+        /// </summary>
+        private void ucCustomerCardex_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (grdCardex.ItemsSource != null)
+                {
+                    string FileName = (sender as Button).Tag.ToString();
+                    List<csCardex> lstCardex = GridManager<csCardex>.GetFilteredSortData(grdCardex);
+                    int TotalCount = 0;
+                    decimal? sedehkr = 0;
+                    decimal? sbestankar = 0;
+                    List<csCardex> lstCardexDetial = new ClassFillMyForm().GetCustomerCardexDetail(SharedClassStatic.USID, customerID, customercoding, null, null, null,
+                                                                                                   null, null, null, null, ucPaging.PageIndex, ucPaging.PageSize,
+                                                                                                   out TotalCount, out sedehkr, out sbestankar, null);
+                    new csPrintPrepare().CustomerCardexPrint(FileName, customerID ?? 0, SharedClassStatic.USID, txbHeader.Text, startdate, enddate, lstCardex, lstCardexDetial);
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        /// <summary>
+        /// Fills cmbPrimeryfloatCoding with an empty first entry (read as "nothing chosen")
+        /// followed by the floating codings of the given customer; a customer without any leaves
+        /// the combo with one item, and the ledger then uses the customer's own coding.
+        /// </summary>
+        private void SetPrimeryFloatcodinglist(int? customerID)
+        {
+            List<csPrimeryFloatCodingDetail> lst = new List<csPrimeryFloatCodingDetail>();
+            lst.Add(new csPrimeryFloatCodingDetail() { Customer_ID = customerID, ParentCoding_Title = "" });
+            if (customerID != null && customerID > 0)
+            {
+                lst.AddRange(new SharedDLL.GetFromSharedDLL.GetContentToFillCommon().GetPrimeryFloatCoding(customerID.Value));
+            }
+            cmbPrimeryfloatCoding.DisplayMemberPath = "ParentCoding_Title";
+            cmbPrimeryfloatCoding.ItemsSource = lst;
+            cmbPrimeryfloatCoding.SelectedIndex = 0;
+        }
+
         private int atf = 8;
         private void menuTelegram_Loaded(object sender, RoutedEventArgs e)
         {

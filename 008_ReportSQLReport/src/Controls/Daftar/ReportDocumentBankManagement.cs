@@ -54,6 +54,55 @@ namespace Report.SQLReport.Controls.Daftar
                 ClassExceptions.exeption(ex);
             }
         }
+        /// <summary>
+        /// One row per line of the bank operation, for the edit/delete history views: bank,
+        /// amount, transaction number, description, refer and customer of the line, with the
+        /// operation's creator, creation time and accounting document code on every row. The
+        /// editing user and time come from the newer version that replaced the operation, or,
+        /// when none exists, from its recycle data. An unknown id gives an empty list.
+        /// </summary>
+        public List<csReprotBankOpretionModelcs> getlsvBankOperation(int bankOperationId)
+        {
+            var lst = new List<csReprotBankOpretionModelcs>();
+            try
+            {
+                using (AccountingDataContextDataContext db = new DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
+                {
+                    BankOperation operation = db.BankOperations.FirstOrDefault(k => k.BankOperation_ID == bankOperationId);
+                    if (operation == null)
+                        return lst;
+                    BankOperation newer = db.BankOperations.FirstOrDefault(k => k.BankOperation_EditID == bankOperationId);
+                    int? editUser = newer != null ? newer.BankOperation_USID : operation.BankOperation_RecycleUSID;
+                    string userName = db.Users.Where(w => w.Users_ID == operation.BankOperation_USID).Select(w => w.Users_UserName).FirstOrDefault();
+                    string userEdited = db.Users.Where(w => w.Users_ID == editUser).Select(w => w.Users_UserName).FirstOrDefault();
+                    decimal? documentCode = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == operation.BankOperation_AccDocumentID).Select(w => w.AccountingDocument_IDCode).FirstOrDefault();
+                    foreach (BankOperationDetail detail in db.BankOperationDetails.Where(w => w.BankOperationDetail_BankOperationID == bankOperationId).ToList())
+                    {
+                        AccountingDataContext.Customer customer = db.Customers.FirstOrDefault(w => w.Customer_ID == detail.BankOperationDetail_CustomerID);
+                        lst.Add(new csReprotBankOpretionModelcs
+                        {
+                            Subject = db.Banks.Where(w => w.Bank_ID == detail.BankOperationDetail_BankID).Select(w => w.Bank_Name).FirstOrDefault(),
+                            Amount = detail.BankOperationDetail_Amount,
+                            Description = detail.BankOperationDetail_Description,
+                            Transction = detail.BankOperationDetail_TransactionNumber,
+                            UserName = userName,
+                            DeteSet = newer != null ? newer.BankOperation_DateSet : operation.BankOperation_RecycleDateSet,
+                            DocumentCode = documentCode,
+                            UserEdited = userEdited,
+                            ReferBankOpration = detail.BankOperationDetail_ReferID,
+                            CreateDate = operation.BankOperation_DateSet,
+                            CustomerName = customer != null ? (customer.Customer_Name + " " + customer.Customer_family).Trim() : null
+                        });
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex);
+            }
+            return lst;
+        }
+
         public BankOperation GrtBankOperation(int documentId)
         {
             try

@@ -84,6 +84,51 @@ namespace Report.SQLReport.Controls.Daftar
         }
 
         /// <summary>
+        /// One row per line of the payment's accounting document, for the edit/delete history
+        /// view: account coding, amount (debtor or creditor side) and description, with the
+        /// payment's creator, creation time and document code on every row. The editing user and
+        /// time come from the newer version that replaced the payment, or, when none exists, from
+        /// its recycle data. An unknown id gives an empty list.
+        /// </summary>
+        public List<csReprotBankOpretionModelcs> getLsvRecivedPayMant(int paymentID)
+        {
+            var lst = new List<csReprotBankOpretionModelcs>();
+            try
+            {
+                using (AccountingDataContextDataContext db = new DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
+                {
+                    RecivePayment payment = db.RecivePayments.FirstOrDefault(k => k.RecivePayment_ID == paymentID);
+                    if (payment == null)
+                        return lst;
+                    RecivePayment newer = db.RecivePayments.FirstOrDefault(k => k.RecivePayment_EditID == paymentID);
+                    int? editUser = newer != null ? newer.RecivePayment_USID : payment.RecivePayment_RecycleUSID;
+                    string userName = db.Users.Where(w => w.Users_ID == payment.RecivePayment_USID).Select(w => w.Users_UserName).FirstOrDefault();
+                    string userEdited = db.Users.Where(w => w.Users_ID == editUser).Select(w => w.Users_UserName).FirstOrDefault();
+                    decimal? documentCode = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == payment.RecivePayment_AccountDoc_ID).Select(w => w.AccountingDocument_IDCode).FirstOrDefault();
+                    foreach (AccountingDocDetail detail in db.AccountingDocDetails.Where(w => w.AccountingDocDetail_AccDocumentID == payment.RecivePayment_AccountDoc_ID).ToList())
+                    {
+                        lst.Add(new csReprotBankOpretionModelcs
+                        {
+                            Subject = detail.AccountingDocDetail_Coding.ToString(),
+                            Amount = (detail.AccountingDocDetail_DebtorAmount ?? 0) != 0 ? detail.AccountingDocDetail_DebtorAmount : detail.AccountingDocDetail_CreditorAmount,
+                            Description = detail.AccountingDocDetail_Description,
+                            UserName = userName,
+                            DeteSet = newer != null ? newer.RecivePayment_DateSet : payment.RecivePayment_RecycleDateSet,
+                            DocumentCode = documentCode,
+                            UserEdited = userEdited,
+                            CreateDate = payment.RecivePayment_DateSet
+                        });
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex);
+            }
+            return lst;
+        }
+
+        /// <summary>
         /// Returns null both when no row matches and when the query fails, so callers cannot tell
         /// the two apart.
         /// </summary>

@@ -33,7 +33,7 @@ namespace Report.SQLReport.Controls.Document
         private bool IsDocuments = false;
         private bool Check1503 = false;
         /// <summary>
-        ///_typecheque  
+        ///typeChequ (constructor argument)  
         ///
         /// 0  اسناد خالی
         /// 20 دریافتنی - دریافت چک
@@ -60,11 +60,11 @@ namespace Report.SQLReport.Controls.Document
         private int x = 1;
         private int atf = 14;//دسترسی فرم اسناد
         /// <summary>
-        /// _typecheque picks a single status, from 20 to 28, whose checkbox is ticked and whose
+        /// typeChequ picks a single status, from 20 to 28, whose checkbox is ticked and whose
         /// type panel is hidden. With 0, the panel stays visible for free selection. The
         /// constructor ends by running the first search through PagingInitial.
         /// </summary>
-        public UcReportDocumentCheck(bool _IsReport = false,int _TypeOfCheck = 0,bool _IsDocuments =false,int _typecheque = 0)
+        public UcReportDocumentCheck(bool _IsReport = false,int _TypeOfCheck = 0,bool _IsDocuments =false,int typeChequ = 0)
         {
             InitializeComponent();
             try
@@ -72,7 +72,7 @@ namespace Report.SQLReport.Controls.Document
                 TypeOfCheck = _TypeOfCheck;
                 IsDocuments = _IsDocuments;                
                 cmbSortGrid.SelectedIndex = 0;
-                typecheque = _typecheque;
+                typecheque = typeChequ;
                 // Any typecheque value not listed here leaves the checkboxes as they are and the
                 // type panel visible.
                 switch (typecheque)

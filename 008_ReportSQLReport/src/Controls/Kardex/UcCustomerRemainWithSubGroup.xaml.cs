@@ -376,6 +376,29 @@ namespace Report.SQLReport.Controls.Kardex
             }
         }
 
+        /// <summary>
+        /// Prints the listed remains with the search dates in the header, on the report file named
+        /// by the clicked button's Tag.
+        /// </summary>
+        private void Printing(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (grdRemain.ItemsSource != null)
+                {
+                    string fileName = (sender as Button).Tag.ToString();
+                    csSearchHeader searchheader = new csSearchHeader();
+                    searchheader.StartDate = dtpStart.SelectedDateTime;
+                    searchheader.EndDate = dtpEnd.SelectedDateTime;
+                    new csPrintPrepare().PrintCustomerDetailWithSubGroup(fileName, SharedClassStatic.USID, grdRemain.ItemsSource as List<csCustomer>, searchheader);
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void splbtnPrint_Loaded_1(object sender, RoutedEventArgs e)
         {
             try

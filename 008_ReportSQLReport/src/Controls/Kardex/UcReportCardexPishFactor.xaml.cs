@@ -338,6 +338,55 @@ namespace Report.SQLReport.Controls.Kardex
             }
         }
 
+        private void ucSearchPishFactor_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // The clicked print button's Tag names the print file; the rows are printed as the
+                // grid currently filters and sorts them, with the chosen filters in the header.
+                if (grdFactor.ItemsSource != null)
+                {
+                    string repName = (sender as Button).Tag.ToString();
+                    List<csProductCardex> records = GridManager<csProductCardex>.GetFilteredSortData(grdFactor);
+                    csSearchHeader searchheader = new csSearchHeader();
+                    searchheader.CustomerName = cmbCustomer.SelectedIndex > 0 && CustomerFrm.CustomerCode.ID != 0 ? CustomerFrm.CustomerCode.NameFamily : null;
+                    searchheader.ProductName = cmbProduct.SelectedIndex > 0 ? ProductFrm.SelectedProduct?.Product_Name : null;
+                    searchheader.VisitorName = cmbVisitor.SelectedIndex > 0 ? (cmbVisitor.SelectedItem as ComboBoxItem).Content?.ToString() : null;
+                    searchheader.StartDate = dtpStart.SelectedDateTime;
+                    searchheader.EndDate = dtpEnd.SelectedDateTime;
+                    new csPrintPrepare().ShowOperation_CardexPishFactorPrint(repName, SharedClassStatic.USID, ToolTip?.ToString(), dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, records, searchheader);
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        private void MenuPrintTable_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new SharedDLL.DocumentEngine.OperationLoad.csGeneralSettingControlOperation().PrintDev(grdFactor, viewdev, 727);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        private void MenuExcelExport_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new SharedDLL.DocumentEngine.OperationLoad.csGeneralSettingControlOperation().ExcelExport(grdFactor, "کاردکس پیش فاکتور", 727);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
         private void updateTotal1()
         {
 

@@ -65,7 +65,7 @@ namespace Report.SQLReport.Controls.Kardex
             InitializeComponent();
         }
           
-        public UcReportProductCardex(int _ProductID , DateTime? _startdate , DateTime? _enddate, int Unit, int? _StoreID, bool NotShowRelocation, bool _ShowChildOp, string _lstSearchAttribute, int? _CustomerID = null, bool _Isremove = false)
+        public UcReportProductCardex(int _ProductID , DateTime? _startdate = null, DateTime? _enddate = null, int Unit = 1, int? _StoreID = null, bool NotShowRelocation = false, bool _ShowChildOp = false, string _lstSearchAttribute = null, int? _CustomerID = null, bool _Isremove = false)
         {
             try
             {

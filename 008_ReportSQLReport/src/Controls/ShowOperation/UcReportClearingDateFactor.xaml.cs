@@ -356,6 +356,49 @@ namespace Report.SQLReport.Controls.ShowOperation
                 ucSearchFactor_Click(btn, null);
             }
         }
+
+        private void ucSearchFactor_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // The clicked print button's Tag names the print file; the rows are printed as the
+                // grid currently filters and sorts them.
+                if (grdFactor.ItemsSource != null)
+                {
+                    string repName = (sender as Button).Tag.ToString();
+                    var records = GridManager<ClassFactor>.GetFilteredSortData(grdFactor);
+                    new csPrintPrepare().SearchFactorPrintArzi(repName, ToolTip?.ToString(), dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, records);
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        private void MenuPrintTable_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new SharedDLL.DocumentEngine.OperationLoad.csGeneralSettingControlOperation().PrintDev(grdFactor, viewdev, 704);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        private void MenuExcelExport_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new SharedDLL.DocumentEngine.OperationLoad.csGeneralSettingControlOperation().ExcelExport(grdFactor, "تاریخ تسویه فاکتور", 704);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+        }
         #endregion // Print Controls 
         #region Search Controls
 

@@ -263,7 +263,6 @@ namespace Report.SQLReport.Controls.Taraz
                 Window pick = new Window();
                 pick.FontFamily = FontFamily;
                 pick.FontSize = FontSize;
-                // ucAvalDoreh is never assigned here, so this window's content can be null.
                 pick.Content = ucAvalDoreh;
                 pick.Width = 300;
                 pick.Height = 120;

@@ -1,4 +1,5 @@
 using DataBase;
+using AsanMessageBox = SharedDLL.AsanMessageBox;
 using Report.Class;
 using System;
 using System.Collections.Generic;

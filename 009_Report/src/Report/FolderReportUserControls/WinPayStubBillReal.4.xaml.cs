@@ -12,6 +12,7 @@ using Stimulsoft.Report;
 using SharedDLL;
 using MoreLinq;
 using System.Data.Linq;
+using AsanMessageBox = SharedDLL.AsanMessageBox;
 
 namespace Report.FolderReportUserControls
 {

@@ -21,7 +21,7 @@ namespace ReportPayroll.FolderReportUserControls
     {
        
         #region new Mojody
-        string GetMonthname(int MontnIndex)
+        string GetMonthname(int monthindex)
         {
             // Any index outside 1–12 falls through every branch and returns this empty string.
             string MonthName = "";

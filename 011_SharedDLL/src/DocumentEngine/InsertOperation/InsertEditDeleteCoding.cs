@@ -930,6 +930,48 @@ namespace SharedDLL.DocumentEngine.InsertOperation
         }
 
         /// <summary>
+        /// Replaces attribute value _AttributeLast by _AttributeNext on every operation row of one
+        /// product (factor and pre-invoice detail attributes), within one transaction.
+        /// </summary>
+        public bool ChangeOperationAttribute(int _AttributeLast, int _AttributeNext, int _ProductID)
+        {
+            bool result = false;
+            try
+            {
+                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+                {
+                    using (TransactionScope trn1 = new TransactionScope())
+                    {
+                        var _FactorDetailAttribute = (from a in dbCon.FactorDetailAttributes
+                                                      join d in dbCon.FactorDetails on a.FactorDetailAttribute_FacrorDetailID equals d.FactorDetail_ID
+                                                      where a.FactorDetailAttribute_AttributeValueID == _AttributeLast && d.FactorDetail_ProductID == _ProductID
+                                                      select a).ToList();
+                        foreach (var v in _FactorDetailAttribute)
+                        {
+                            v.FactorDetailAttribute_AttributeValueID = _AttributeNext;
+                        }
+                        var _PishFactorDetailAttribute = (from a in dbCon.PishFactorDetailAttributes
+                                                          join d in dbCon.PishFactorDeatails on a.PishFactorDetailAttribute_FacrorDetailID equals d.PishFactorDetail_ID
+                                                          where a.PishFactorDetailAttribute_AttributeValueID == _AttributeLast && d.PishFactorDetail_ProductID == _ProductID
+                                                          select a).ToList();
+                        foreach (var v in _PishFactorDetailAttribute)
+                        {
+                            v.PishFactorDetailAttribute_AttributeValueID = _AttributeNext;
+                        }
+                        dbCon.SubmitChanges();
+                        trn1.Complete();
+                        result = true;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Moves warehouse references from _IDLast to _IDNext within one accounting transaction.
         /// Both the purchase-side StoreID and the sale-side FinalStoreID of FactorDetail are moved.
         /// </summary>

@@ -32,7 +32,15 @@ namespace SharedDLL.DocumentEngine.InsertOperation
         {
             Free = 0,
             HavaleBase = 1,
-            FactorBase_SecondHavale = 2
+            FactorBase_SecondHavale = 2,
+
+            // The invoice edit screen's names: Else is the free state it starts in and Havale the
+            // voucher-based one; Orginal and Returned are written down nowhere and take the
+            // default numbering after the known values.
+            Else = Free,
+            Havale = HavaleBase,
+            Orginal = 3,
+            Returned
         }
 
         private TranslateLanguage.Classes.csLanguageManage Lang = new TranslateLanguage.Classes.csLanguageManage();

@@ -11,6 +11,46 @@ namespace SharedDLL.DocumentEngine.OperationLoad
         #region Function
 
         /// <summary>
+        /// The product's sale price in every price list (title) that has one, numbered from 1; an
+        /// empty list when the product has none or the query fails.
+        /// </summary>
+        public List<SharedDLL.fld_ControlClass.Product.csFeeSale> pricelist(int productID)
+        {
+            List<SharedDLL.fld_ControlClass.Product.csFeeSale> result = new List<SharedDLL.fld_ControlClass.Product.csFeeSale>();
+            try
+            {
+                using (AccountingDataContext.AccountingDataContextDataContext dc = (AccountingDataContext.AccountingDataContextDataContext)new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, ""))
+                {
+                    var ls = (from f in dc.SubSaleFiProducts
+                              join t in dc.TitlePriceLists on f.SubSaleFiProduct_TitleID equals t.ID
+                              where f.SubSaleFiProduct_Product_ID == productID
+                              select new { f, t }).ToList();
+                    int row = 1;
+                    foreach (var item in ls)
+                    {
+                        result.Add(new SharedDLL.fld_ControlClass.Product.csFeeSale
+                        {
+                            row = row++,
+                            Title_ID = item.t.ID,
+                            Title_Name = item.t.TitlePriceList_Title,
+                            Title_Code = item.t.TitlePriceList_Code ?? 0,
+                            Title_Active = item.t.TitlePriceList_IsActiv == true,
+                            Fee_ID = item.f.SubSaleFiProduct_ID,
+                            Fee_ProductID = item.f.SubSaleFiProduct_Product_ID ?? 0,
+                            Fee_SaleFi = item.f.SubSaleFiProduct_SaleFi,
+                            Fee_OrderNumber = item.f.SubSaleFiProduct_FeeOrderNumber
+                        });
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Staff and sponsors keep separate row counters. Reagents continue the sponsor numbering
         /// in the same list and are marked with a different label.
         /// </summary>

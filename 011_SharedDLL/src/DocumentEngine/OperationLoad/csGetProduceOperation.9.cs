@@ -192,7 +192,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
         /// when an id is given. Returns true only if no exception occurred, and the out lists may
         /// still be partly filled after a failure.
         /// </summary>
-        public bool GetPishProduce(decimal? ProduceNum, int? ReferProduce, int? pishProduceId, out List<PishProduce> _pishproduce, out List<PishProduceDetail> _pishfactorproduce)
+        public bool GetPishProduce(decimal? ProduceNum, int? ReferProduce, int? pishProduceId, ref List<PishProduce> _pishproduce, ref List<PishProduceDetail> _pishfactorproduce)
         {
             _pishproduce = new List<PishProduce>();
             _pishfactorproduce = new List<PishProduceDetail>();

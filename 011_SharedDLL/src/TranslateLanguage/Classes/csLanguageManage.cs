@@ -30,6 +30,22 @@ namespace SharedDLL.TranslateLanguage.Classes
         /// </summary>
         public bool flagVisitorTranslate = false;
 
+        /// <summary>
+        /// Program languages by SharedClassStatic.LanguageId; Persian is 1.
+        /// </summary>
+        public enum enuLanguage
+        {
+            Farsi = 1
+        }
+
+        /// <summary>
+        /// The same language ids under the name the bank report uses.
+        /// </summary>
+        public enum LanguageList
+        {
+            Farsi = 1
+        }
+
         #region MyMethod
 
         /// <summary>
@@ -1204,6 +1220,17 @@ namespace SharedDLL.TranslateLanguage.Classes
             // no match returns "save".
             TranslateText = (TranslateText == "") ? Text : (TranslateText == null) ? Text : TranslateText.ToString();
             return TranslateText;
+        }
+
+        /// <summary>
+        /// Puts the message window's button captions into the program's language.
+        /// </summary>
+        public void SetMessageBoxResourcesLanguage()
+        {
+            SharedDLL.AsanMessageBox.winAsanMessageBox.TextOK = ChangLanguage("General.OK", "تایید");
+            SharedDLL.AsanMessageBox.winAsanMessageBox.TextCancel = ChangLanguage("General.Cancel", "انصراف");
+            SharedDLL.AsanMessageBox.winAsanMessageBox.TextYes = ChangLanguage("General.Yes", "بله");
+            SharedDLL.AsanMessageBox.winAsanMessageBox.TextNo = ChangLanguage("General.No", "خیر");
         }
 
         #endregion

@@ -12,7 +12,7 @@ namespace SharedDLL.fld_ControlClass.classes
     /// the settings screen shows it. The small user option codes are the per-user
     /// UserOptionDetail rows, whose state is returned as is.
     /// </summary>
-    public class ClassUserOptions
+    public partial class ClassUserOptions
     {
         /// <summary>
         /// Option codes named through this class. No value of these codes is written down

@@ -16,7 +16,9 @@ namespace SharedDLL.fld_ControlClass.classes
     public enum TagType
     {
         Produce = 1,
-        Factor = 2
+        Factor = 2,
+        // The produce screen names the produce table by its Persian name.
+        جدول_تولید = Produce
     }
 
 }

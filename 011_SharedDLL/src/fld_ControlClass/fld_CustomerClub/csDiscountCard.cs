@@ -240,6 +240,54 @@ namespace SharedDLL.fld_ControlClass.fld_CustomerClub
             return source;
         }
         /// <summary>
+        /// The non-recycled uses of discount cards, one row per use with its card and customer:
+        /// pointPrice is the card's price and PointPriceUsed the amount used. A non-null expiry
+        /// date keeps the cards expiring on or before it, as getAllDiscountedCard does.
+        /// </summary>
+        public List<csDiscountCard> ShowDiscountedCardUsed(DateTime? _expireDate)
+        {
+            List<csDiscountCard> source = new List<csDiscountCard>();
+            try
+            {
+                using (AccountingDataContextDataContext dbcon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
+                {
+                    source = (from u in dbcon.DiscountCardUseds
+                              join d in dbcon.DiscountCards
+                              on u.DiscountCardUsed_DiscountCardID equals d.DiscountCard_ID
+                              join c in dbcon.Customers
+                              on u.DiscountCardUsed_CustomerID equals c.Customer_ID
+                              where u.DiscountCardUsed_Recycle == false
+                              && (d.DiscountCard_ExpireDate <= _expireDate || _expireDate == null)
+                              select new csDiscountCard
+                              {
+                                  CardUsed_ID = u.DiscountCardUsed_ID,
+                                  customerID = u.DiscountCardUsed_CustomerID ?? 0,
+                                  CustomerNameFamily = c.Customer_Name + ' ' + c.Customer_family,
+                                  CustomerMobile = c.Customer_Mobile,
+                                  CustomerCode = c.Customer_CustomerCode,
+                                  CardID = d.DiscountCard_ID,
+                                  CardNumber = d.DiscountCard_Number ?? 0,
+                                  ExpireDate = d.DiscountCard_ExpireDate,
+                                  FactorID = u.DiscountCardUsed_FactorID ?? 0,
+                                  AccountDocId = u.DiscountCardUsed_DocumentID,
+                                  pointPrice = d.DiscountCard_Price ?? 0,
+                                  PointPriceUsed = u.DiscountCardUsed_Price ?? 0
+                              }).ToList();
+                    int row = 1;
+                    foreach (var s in source)
+                    {
+                        s.row = row++;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+
+            return source;
+        }
+        /// <summary>
         /// Soft-deletes a card by marking it recycled; a card with any usage whose recycle flag is
         /// false or null is refused.
         /// </summary>

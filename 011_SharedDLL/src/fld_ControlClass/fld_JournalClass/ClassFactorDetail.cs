@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace SharedDLL.fld_ControlClass.fld_JournalClass
 {
-    public class ClassFactorDetail
+    public partial class ClassFactorDetail
     {
         public decimal AddedMablagh { get; set; }
         public List<AccountingDataContext.Unit> AllUnits { get; set; }

@@ -21,7 +21,7 @@ namespace SharedDLL.fld_ControlClass.fld_Project
         /// Returns 1 by default. The dialog opens only when DocTypeShow is set or there are
         /// floating codes to pick from. Closing it without a positive choice keeps 1.
         /// </summary>
-        public int SelectProject(bool DocTypeShow, List<csCodingfloatReferWithDetail> _lstCodingFloatRefer)
+        public int SelectProject(bool DocTypeShow = true, List<csCodingfloatReferWithDetail> _lstCodingFloatRefer = null)
         {
             int _documenttypeid = 1;
             if (DocTypeShow || _lstCodingFloatRefer.Count > 0)

@@ -6,6 +6,7 @@ using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Repository;
 using SharedDLL.fld_ControlClass.fld_Visitor;
 using SharedDLL.TranslateLanguage.Classes;
+using Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -154,7 +154,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                     {
                         CurrencyUnit newCur = new CurrencyUnit();
                         newCur.CurrencyUnit_Title = txtNewCurrencyUnit.Text;
-                        idCurrencySave = new DataBase.SaveToDatabase.InsertEditCurrency().SaveCurrencyUnit(newCur);
+                        idCurrencySave = new DataBase.SaveToDatabase.InsertEditCurrency().SaveCurrencyUnit(newCur, null, newCur.CurrencyUnit_Title);
                         // Only a positive ID counts as saved. On 0 or a negative value nothing is
                         // logged, the list is unchanged and the text stays in the box so the user
                         // can retry.

@@ -13,6 +13,7 @@ using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.fld_Attribute;
 using SharedDLL.fld_ControlClass.fld_Product;
 using SharedDLL.fld_ControlClass.classes;
+using ClassUserOptions = DataBase.Class.ClassUserOptions;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 {
@@ -55,7 +56,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                 var productDetailDoConnectionDesc = new List<ProductDescription>();
                 // The detail fetch fills every ref local, including the product, its parent,
                 // pictures, attributes, serials, discounts, combinations and descriptions.
-                var result = new GetTableFromDataBase().GetProductDetailForEdit(databaseProductId.idProduct, ref products, ref parentProduct, ref feeSale, ref subProductFiSales,ref productSerial,ref productDiscounts, ref picProduct, ref productAttributes, ref productCombinations, ref productDetailDoConnectionDesc);
+                var result = new GetTableFromDataBase().GetProductDetailForEdit(databaseProductId.idProduct, out products, out parentProduct, out feeSale, out subProductFiSales,out productSerial,out productDiscounts, out picProduct, out productAttributes, out productCombinations, out productDetailDoConnectionDesc);
                 // The buttons above switch to edit mode even when no product comes back. In that
                 // case no field is filled.
                 if (products != null)

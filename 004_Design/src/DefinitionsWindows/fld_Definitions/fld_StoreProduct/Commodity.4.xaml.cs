@@ -26,6 +26,7 @@ using SharedDLL.fld_ControlClass.fld_ClassAttachmentFile;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.TranslateLanguage.Classes;
 using SharedDLL.fld_ControlClass.fld_Repository;
+using ClassUserOptions = SharedDLL.fld_ControlClass.classes.ClassUserOptions;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 {
@@ -79,7 +80,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                 // ShowDialog returns a nullable bool, and cancelling gives false.
                 if (openFileDialog.ShowDialog().Value)
                 {
-                    imgCommodity.Source = classes.csSaveAndRetriveDataBaseImage.ConvertImage(null, openFileDialog.FileName);
+                    imgCommodity.Source = csSaveAndRetriveDataBaseImage.ConvertImage(null, openFileDialog.FileName);
                     Flag = true;
                     // Each chosen image is appended to the list, so earlier choices stay in it.
                     PhotosListBox.Items.Add(imgCommodity.Source);

@@ -21,6 +21,7 @@ using System.Windows.Input;
 using System.Transactions;
 using System.Windows.Threading;
 using System.Windows.Media;
+using winSearchProduct = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.winSearchProduct;
 
 namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 {

@@ -14,7 +14,6 @@ using Microsoft.Win32;
 using DataGridColumn = System.Windows.Controls.DataGridColumn;
 using DataGridTextColumn = System.Windows.Controls.DataGridTextColumn;
 using Binding = System.Windows.Data.Binding;
-using Validation = DevExpress.Xpf.Core.Validation;
 using MessageBox = System.Windows.MessageBox;
 using Clipboard = System.Windows.Clipboard;
 using Control = System.Windows.Controls.Control;

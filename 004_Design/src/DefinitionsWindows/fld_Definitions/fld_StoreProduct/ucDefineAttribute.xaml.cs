@@ -5,6 +5,7 @@ using AccountingDataContext;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_Attribute;
+using SharedDLL.EnumerationClass;
 using SharedDLL.TranslateLanguage.Classes;
 using System;
 using System.Collections.Generic;

@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using DataBase.GetFromDatabase;
+using static DataBase.ClassSettings;
 using System.Linq.Expressions;
 using Stimulsoft.Report;
 

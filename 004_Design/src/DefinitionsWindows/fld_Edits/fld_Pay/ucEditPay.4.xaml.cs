@@ -84,7 +84,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
                     // The float references are rebuilt from the current grid and cheque lists each
                     // time. Rows that were added or removed since loading get their own entries.
-                    lstcsCodingfloatReferWithdetail = new SharedDLL.DocumentEngine.OperationLoad.LoadfloatCodeAndReferfloat().GetListCodingfloatPayment(4, ucpay.lstSaveCheckCustomer, ucpay.lstSaveCheckOwner, grdShow.ItemsSource as List<SharedDLL.DocumentEngine.cslstShowReceive>);
+                    lstcsCodingfloatReferWithdetail = new SharedDLL.DocumentEngine.OperationLoad.LoadfloatCodeAndReferfloat().GetListCodingfloatPayment(4, ucpay.lstSaveCheckCustomer, ucpay.lstSaveCheckOwner, grdShow.ItemsSource as List<SharedDLL.DocumentEngine.cslstShowReceive>, null);
 
                     int RowCountNow = 1;
                     bool ExitInpage = new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue(1431);

@@ -55,11 +55,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                 lstBankOpStatus = new List<BankOperationStatus>();
                 csCustomer LoadedCust = new csCustomer();
                 List<cslstShowReceive> lstBankCurrecyRemianed = new List<cslstShowReceive>();
-                // Fills most of this control's state through the ref arguments. Document type 4 is
+                // Fills most of this control's state through the out arguments. Document type 4 is
                 // the same code used when loading attachments. The returned flag decides whether
                 // the screen can be edited at all.
                 bool loadeSucessfully = new GetTableFromDataBase().GetRecivePayment(idPay, 4, Number,
-                    CustomerFrm.lstAllCustomer, BankMem, AllBankMem, CashMem, ref recive, ref Detail, ref IDCode, ref lstBankOpStatus, ref Check, ref DocumentPay, ref idCodeDefiniteDoc, ref LoadedCust, ref Remained, ref checkPerformances, ref lstCodingfloatRefer, ref lstBankCurrecyRemianed, ref FloatCode, isReport);
+                    CustomerFrm.lstAllCustomer, BankMem, AllBankMem, CashMem, out recive, out Detail, out IDCode, out lstBankOpStatus, out Check, out DocumentPay, out idCodeDefiniteDoc, out LoadedCust, out Remained, out checkPerformances, out lstCodingfloatRefer, out lstBankCurrecyRemianed, out FloatCode, isReport);
                 LoadedCustomer = LoadedCust;
                 isLoadSucsess = loadeSucessfully;
                 if (recive != null)

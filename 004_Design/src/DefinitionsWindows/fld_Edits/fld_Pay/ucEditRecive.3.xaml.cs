@@ -88,9 +88,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
             // Fills the refs by ID or Number, with type 3 for receipts. canEdit is false when
             // there is nothing to show, for example a report with no document.
             var canEdit = new GetTableFromDataBase().GetRecivePayment(idRecive, 3, Number, CustomerFrm.lstAllCustomer, BankMem, AllBankMem, CashMem,
-                ref recive, ref lstReceivedetail,ref IDCode
-                , ref lstBankOpStatus, ref lstchk, ref DocumentPay, ref idCodeDefiniteDoc, ref cusFloat, ref Remained, ref lstcheckp,
-                ref lstCodingfloatRefer, ref lstShowReceives, ref floatcodevisitor, isReport);
+                out recive, out lstReceivedetail,out IDCode
+                , out lstBankOpStatus, out lstchk, out DocumentPay, out idCodeDefiniteDoc, out cusFloat, out Remained, out lstcheckp,
+                out lstCodingfloatRefer, out lstShowReceives, out floatcodevisitor, isReport);
             // Kept as a snapshot because CustomerFrm.CustomerCode is overwritten below.
             var cmver = CustomerFrm.lstAllCustomer;
             if (recive != null)

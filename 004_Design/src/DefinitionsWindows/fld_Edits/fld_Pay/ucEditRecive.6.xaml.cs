@@ -216,7 +216,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
         {
             // Kind 6 opens the discount editor on this grid. Totals are recalculated after the
             // dialog because it can change the rows.
-            var win = new winEditRecive(6, grdShow, CustomerFrm.CustomerCode.Currency_ID ?? 1);
+            var win = new winEditRecive(6, grdShow, CustomerFrm.CustomerCode.Currency_ID ?? 1, null);
             win.ShowDialog();
             CalcuteSumAmount();
         }

@@ -119,12 +119,12 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 // exact record. Both paths fill dtMaster, dtDeatail and visitorId by ref.
                 if (idfactor == 0)
                 {
-                    LoadFactorItem.GetPishFactor(FactorNum, ReferFactor, null, ref dtMaster, ref dtDeatail, ref visitorId);
+                    LoadFactorItem.GetPishFactor(FactorNum, ReferFactor, null, out dtMaster, out dtDeatail, out visitorId);
                     ex = dtMaster.FirstOrDefault();
                 }
                 else
                 {
-                    LoadFactorItem.GetPishFactor(FactorNum, ReferFactor, idfactor, ref dtMaster, ref dtDeatail, ref visitorId);
+                    LoadFactorItem.GetPishFactor(FactorNum, ReferFactor, idfactor, out dtMaster, out dtDeatail, out visitorId);
                     ex = dtMaster.FirstOrDefault();
                 }
                 if (ex != null)

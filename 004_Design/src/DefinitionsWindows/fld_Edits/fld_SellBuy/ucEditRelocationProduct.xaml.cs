@@ -219,7 +219,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     // This snapshot of counts and stores as they were at load time is passed to
                     // EditRelocation and DeleteRelocation together with the edited rows. It must
                     // be taken here, before any user edits.
-                    lstStore = lstFactor.Select(s => new SharedDLL.classes.csStoreProduct() { Count = s.FactorDetail_Count, ProductID = s.FactorDetail_ProductID, storeID1 = s.FactorDetail_StoreID ?? 0, StoreID2 = s.FinalStoreID ?? 0 }).ToList();
+                    lstStore = lstFactor.Select(s => new SharedDLL.classes.csStoreProduct() { Count = s.FactorDetail_Count, ProductID = s.FactorDetail_ProductID ?? 0, storeID1 = s.FactorDetail_StoreID ?? 0, StoreID2 = s.FinalStoreID ?? 0 }).ToList();
 
                     // Transfers created automatically from warehousing carry a HavaleID. They can
                     // be viewed and printed here but not edited or deleted; that goes through the
@@ -318,7 +318,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         // packing list.
                         if ((e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductPacking || (e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductPacking3Unit)
                         {
-                            winExitPacking win = new winExitPacking((e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail, true, (e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
+                            winExitPacking win = new winExitPacking((int)(e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail, true, (e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
                             win.ShowDialog();
 
                             var lstTemp = (win.grdSale.ItemsSource as List<csPacking>).Where(p => p.MetrazhKol > 0);
@@ -1145,7 +1145,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     FishIDDb = factorPrevHaveleh.Factor_FactorNum ?? 0;
                 }
 
-                lstStore = lstDetailDb.Select(s => new SharedDLL.classes.csStoreProduct() { Count = s.FactorDetail_Count, ProductID = s.FactorDetail_ProductID, storeID1 = s.FactorDetail_StoreID ?? 0, StoreID2 = s.FinalStoreID ?? 0 }).ToList();
+                lstStore = lstDetailDb.Select(s => new SharedDLL.classes.csStoreProduct() { Count = s.FactorDetail_Count, ProductID = s.FactorDetail_ProductID ?? 0, storeID1 = s.FactorDetail_StoreID ?? 0, StoreID2 = s.FinalStoreID ?? 0 }).ToList();
 
                 decimal FactorNumberNew = factorPrevHaveleh.Factor_FactorNum ?? 0;
                 AccountingDataContext.Factor factor = new AccountingDataContext.Factor();
@@ -1189,7 +1189,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     FishIDDb = factorPrevHaveleh.Factor_FactorNum ?? 0;
                 }
 
-                lstStore = lstDetailDb.Select(s => new SharedDLL.classes.csStoreProduct() { Count = s.FactorDetail_Count, ProductID = s.FactorDetail_ProductID, storeID1 = s.FactorDetail_StoreID ?? 0, StoreID2 = s.FinalStoreID ?? 0 }).ToList();
+                lstStore = lstDetailDb.Select(s => new SharedDLL.classes.csStoreProduct() { Count = s.FactorDetail_Count, ProductID = s.FactorDetail_ProductID ?? 0, storeID1 = s.FactorDetail_StoreID ?? 0, StoreID2 = s.FinalStoreID ?? 0 }).ToList();
                 bool result = LoadOperation.DeleteRelocation(factorPrevHaveleh.Factor_ID, lstStore, lstDetailDb);
                 return true;
             }
@@ -1249,7 +1249,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 AccountingDataContext.Factor Factor = LoadOperation.Relocation_PrintFactor(idRelocation);
                 if (Factor != null)
                 {
-                    List<csFactorDeatailPrint> lstDetail = new csFactorDeatailPrint().FactorDeatailPrint(idRelocation, 38).ToList();
+                    List<csFactorDeatailPrint> lstDetail = new csFactorDeatailPrint().FactorDeatailPrint(idRelocation, 38, 0).ToList();
                     List<csProductSerialDocument> lstSerial = new csProductSerialReport().GetProductSerialList(idRelocation, 38);
                     new csPrintPrepare().PrintStorageRelocation(fileName, "جابه جایی کالا", Factor, lstDetail, lstSerial);
                     new DataBase.ClassSettings().SaveLog(819, (Factor.Factor_ID), Factor.Factor_FactorNum);
@@ -1637,7 +1637,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         {
             if (grdFactor.SelectedItem != null && (grdFactor.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID != 0)
             {
-                UcMonitoringProduct ucMonitoringProduct = new UcMonitoringProduct((grdFactor.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID);
+                UcMonitoringProduct ucMonitoringProduct = new UcMonitoringProduct((int)(grdFactor.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID);
                 Window window = new Window();
                 window.Content = ucMonitoringProduct;
                 window.FontFamily = this.FontFamily;

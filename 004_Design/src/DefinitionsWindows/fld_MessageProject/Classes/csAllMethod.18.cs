@@ -39,7 +39,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
             {
                 // Failures are logged and the method returns null, so callers must check for null
                 // before using the list.
-                new ClassExceptions().exeption(ex);
+                ClassExceptions.exeption(ex);
                 return null;
             }
         }
@@ -64,7 +64,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
             catch (Exception ex)
             {
                 // On failure this returns null rather than an empty list.
-                new ClassExceptions().exeption(ex);
+                ClassExceptions.exeption(ex);
                 return null;
             }
         }
@@ -109,7 +109,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
             }
             catch (Exception ex)
             {
-                new ClassExceptions().exeption(ex);
+                ClassExceptions.exeption(ex);
                 return false;
             }
         }

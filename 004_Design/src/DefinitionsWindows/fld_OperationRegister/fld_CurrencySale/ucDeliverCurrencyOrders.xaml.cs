@@ -49,7 +49,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
             try
             {
                 string customerName = "", fishId = "", date = "";
-                var list = LoadOperation.Load_DeliverCurrency(idCurrencyOrder, ref customerName, ref date, ref fishId);
+                var list = LoadOperation.Load_DeliverCurrency(idCurrencyOrder, out customerName, out date, out fishId);
                 this.txbCustomerName.Text = customerName;
                 this.txbDate.Text = date;
                 this.txbFishID.Text = fishId;

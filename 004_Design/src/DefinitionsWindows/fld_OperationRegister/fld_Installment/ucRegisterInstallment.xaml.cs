@@ -574,7 +574,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
                 {
                     decimal mande = TotalAmount - Prepayment;
 
-                    decimal value = new CalcuteInstalment().CalcuteFeeAmountInstalment(mande, count, profitPercent);
+                    decimal value = new CalcuteInstalment().CalcuteFeeAmountInstalment(mande, count, profitPercent, false);
                     // The instalment amount is derived from the remainder, the count and the
                     // profit rate. The difference shown is count × amount minus the remainder.
                     txtAmount.Text = value.ToString("0,##");

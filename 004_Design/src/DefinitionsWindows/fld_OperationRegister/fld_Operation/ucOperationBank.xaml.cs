@@ -864,9 +864,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                     break;
                             }
                         }
-                        // One call saves the whole batch. LstMessagge is filled by ref with the
+                        // One call saves the whole batch. LstMessagge is filled (out) with the
                         // accounting documents to show afterwards.
-                        IsSuccssed = new InsertEditBankOperation().SaveBankOperation(bankcode.Value, BankID, SelectDate, Date, BankOperationDeposit, BankOperationWithdrawal, CheckPardakhtId, CheckClosingId, PersonLists, listPerson, CostPaymentItems, listCost, listOther, DepositTransferItems, listTransfer, lstCheck, lstCheckPerformance, lstOperationBankOther, CashCoding, CurrencyID, CurrencyPirce, ProjectID, ref LstMessagge);
+                        IsSuccssed = new InsertEditBankOperation().SaveBankOperation(bankcode.Value, BankID, SelectDate, Date, BankOperationDeposit, BankOperationWithdrawal, CheckPardakhtId, CheckClosingId, PersonLists, listPerson, CostPaymentItems, listCost, listOther, DepositTransferItems, listTransfer, lstCheck, lstCheckPerformance, lstOperationBankOther, CashCoding, CurrencyID, CurrencyPirce, ProjectID, out LstMessagge);
                         if (IsSuccssed)
                         {
                             var win = new Design.DefinitionsWindows.fld_Common.winShowMessageAccounting(LstMessagge, Lang.ChangLanguage("Message.DesBankSuccesfullShowDoc", "عملیات بانکی با موفقیت انجام شد و اسناد حسابداری آن به صورت زیر می باشد :"));

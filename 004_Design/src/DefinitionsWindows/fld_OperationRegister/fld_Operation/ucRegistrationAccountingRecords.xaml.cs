@@ -368,7 +368,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                             // When project delineation is on, the chosen project's value replaces
                             // the normal document type of 1 and is passed to the insert as the
                             // document type.
-                            DocTypeID = (new csDefinitProject()).SelectProject(true);
+                            DocTypeID = (new csDefinitProject()).SelectProject(true, null);
 
                         }
 

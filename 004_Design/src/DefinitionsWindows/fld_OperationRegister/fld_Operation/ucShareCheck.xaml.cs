@@ -413,7 +413,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                     project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().LoadPreviousProject(true, null, checkDoc);
                                 }
                                 else
-                                    project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().SelectProject();
+                                    project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().SelectProject(true, null);
                             }
 
                             // Nothing is posted when loadItem reports a conflict among the
@@ -503,7 +503,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                             project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().LoadPreviousProject(true, null, checkDoc);
                                         }
                                         else
-                                            project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().SelectProject();
+                                            project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().SelectProject(true, null);
                                     }
 
                                     // Only the CheckIDs are posted, in pick order.
@@ -575,7 +575,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                 project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().LoadPreviousProject(true, null, checkDoc);
                             }
                             else
-                                project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().SelectProject();
+                                project = new SharedDLL.fld_ControlClass.fld_Project.csDefinitProject().SelectProject(true, null);
                         }
 
                         if (!loadItem.ControlChequeConflict(lstCheckGrid.Where(w => w.Select).ToList()))

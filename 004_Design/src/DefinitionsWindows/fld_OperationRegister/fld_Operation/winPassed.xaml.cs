@@ -168,7 +168,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                         // gaps even when cheques are skipped.
                         lstAllPassed.Add(new csPassed(++i, item.Check_ID, item.Check_SerialID.ToString(), item.Check_BranchName
                             , false/*Select*/, dayPassed.Days, item.Check_CustomerID.Value, customerCheck.Customer_Name + " " + customerCheck.Customer_family,
-                            BankID, item.Check_CalendarDate.Value, item.Check_Amount.Value, SharedDLL.Enumerations.TypeAccess.NewDocument));
+                            BankID, item.Check_CalendarDate.Value, item.Check_Amount.Value, (int)SharedDLL.Enumerations.TypeAccess.NewDocument));
 
                     }
                 }

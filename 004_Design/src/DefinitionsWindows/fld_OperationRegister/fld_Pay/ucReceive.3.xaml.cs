@@ -26,7 +26,7 @@ using System.Xml.Linq;
 
 
 using SharedDLL;
-using static SharedDLL.csSharedClasses;
+using classes = SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_PrintChequ;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;

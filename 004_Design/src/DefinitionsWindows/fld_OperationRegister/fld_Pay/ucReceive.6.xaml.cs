@@ -13,6 +13,7 @@ using SharedDLL.DocumentEngine.InsertOperation;
 using SharedDLL.fld_ControlClass;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_AccountDocument;
+using SharedDLL.fld_ControlClass.fld_Bank;
 using SharedDLL.fld_ControlClass.OperationRegister.FactorClass;
 using System;
 using System.Collections.Generic;

@@ -23,6 +23,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
     using SharedDLL.fld_ControlClass.fld_Installment;
     using SharedDLL.fld_ControlClass.classes;
     using DataBase.Class;
+    using LoadComboBoxes = SharedDLL.LoadComboBoxes;
 
     /// <summary>
     /// **ucReceive** کلاس مربوط به تعریف و مدیریت دریافت وجه خودمان می باشد

@@ -154,7 +154,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         AddRasAndSumAmount();
                         // Cheques that are already on the payment being edited are removed from
                         // the choices, so one cheque cannot be added twice.
-                        lstCheckDocumnet = lstCheckDocumnet.Where(w => !Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay.lstPrevCustomerDoc.Select(s => s.CheckID).Contains(w.CheckID)).ToList();
+                        lstCheckDocumnet = lstCheckDocumnet.Where(w => !Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay.lstPrevCustomerDoc.Select(s => (int?)s.CheckID).Contains(w.CheckID)).ToList();
                         
                         List<csOwnerDocument> Lstbank = grdCustomerCheck.ItemsSource as List<csOwnerDocument>;
                         if (lstCheckDocumnet != null && lstCheckDocumnet.Count > 0 && !isReport)

@@ -153,7 +153,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                             // winExitPacking. Other factor types open no packing dialog.
                             if (ReferFactor == 1 || ReferFactor == 32)//buy
                             {
-                                var up = new ucPacking((e.Row.Item as ClassFactorDetail).FactorDetail_ProductID,
+                                var up = new ucPacking((int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID,
                                     (e.Row.Item as ClassFactorDetail).FactorDetail_PackingList,
                                     (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str,
                                     (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
@@ -208,7 +208,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                             }
                             else if (ReferFactor == 2 || ReferFactor == 31) //sell
                             {
-                                winExitPacking win = new winExitPacking((e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as ClassFactorDetail, false,
+                                winExitPacking win = new winExitPacking((int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as ClassFactorDetail, false,
                                     (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str,
                                     (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
 
@@ -360,7 +360,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // The fee list comes from the user option fee source 5 for this product.
                     // hasMoreThanOneFee is filled in by the same call.
                     bool hasMoreThanOneFee = false;
-                    List<csFeeSale> lstFee = UserOprionDb.PeoductUserOprionFeeShow(5, ReferFactor, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, ref hasMoreThanOneFee);
+                    List<csFeeSale> lstFee = UserOprionDb.PeoductUserOprionFeeShow(5, ReferFactor, (int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, ref hasMoreThanOneFee);
                     csFeeSale customerpricelist = null;
                     // The customer's own price list wins when it is set and holds a positive sale
                     // fee for this product. In that case the chooser is skipped.
@@ -415,7 +415,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 {
                     // On buy factors with option 440, the total amount cell opens the manual price
                     // window for the product. Its result is not read back here.
-                    var productfeesale = new winFeeSale((e.Row.Item as ClassFactorDetail).FactorDetail_ProductID,
+                    var productfeesale = new winFeeSale((int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID,
                         (e.Row.Item as ClassFactorDetail).FactorDetail_ProductName);
                     productfeesale.ShowDialog();
                 }

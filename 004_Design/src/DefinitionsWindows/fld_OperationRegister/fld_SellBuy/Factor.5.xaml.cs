@@ -39,7 +39,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // The lookup fills this reference with the latest matching purchase line for
                     // this product and customer; it stays null when there is none.
                     AccountingDataContext.FactorDetail objFactorDetail = null;
-                    LoadFactorItem.GetFeeAmountFromFactorDetailWithCustomer(1, ProductID, CustomerFrm.CustomerCode.Customer_ID, ref objFactorDetail);
+                    LoadFactorItem.GetFeeAmountFromFactorDetailWithCustomer(1, ProductID, CustomerFrm.CustomerCode.Customer_ID, out objFactorDetail);
 
                     if (objFactorDetail == null)
                     {
@@ -65,7 +65,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     AccountingDataContext.FactorDetail objFactorDetail = null;
                     // The first argument is 2 here and 1 for purchases, choosing which invoice
                     // kind the lookup searches.
-                    LoadFactorItem.GetFeeAmountFromFactorDetailWithCustomer(2, ProductID, CustomerFrm.CustomerCode.Customer_ID, ref objFactorDetail);
+                    LoadFactorItem.GetFeeAmountFromFactorDetailWithCustomer(2, ProductID, CustomerFrm.CustomerCode.Customer_ID, out objFactorDetail);
 
                     if (objFactorDetail == null)
                     {
@@ -199,7 +199,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 decimal totalamountpure = ((grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID != 42 & w.FactorDetail_ReferFactoDetailID != 43 & w.FactorDetail_ReferFactoDetailID != 44 & w.FactorDetail_ReferFactoDetailID != 45).Sum(s => s.FactorDetail_Fee * s.DisplayCount));
                 // Only the first row with code 45 counts; when none exists FirstOrDefault yields 0
                 // and the net total is unchanged.
-                decimal totalamountPureDIN = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 45).Select(w => w.FactorDetail_TotalAmount).FirstOrDefault();
+                decimal totalamountPureDIN = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 45).Select(w => w.FactorDetail_TotalAmount ?? 0).FirstOrDefault();
 
                 totalamountpure += totalamountPureDIN;
 
@@ -207,7 +207,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
                 // Row 42 amounts are negated before being added to the discount total, so a row 42
                 // total of -500 raises the discount by 500.
-                decimal totalamountdiscount = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DiscountAmount) + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DiscountAmount2) + decimal.MinusOne * (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 42).Sum(s => s.FactorDetail_TotalAmount);
+                decimal totalamountdiscount = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DiscountAmount) + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DiscountAmount2) + decimal.MinusOne * (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 42).Sum(s => s.FactorDetail_TotalAmount ?? 0);
 
                 txtDiscount.Text = (totalamountdiscount).ToString("0.#,##");
                 // The discount field and its label are only shown here, never hidden, so once
@@ -218,7 +218,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     lblDiscount.Visibility = Visibility.Visible;
                 }
 
-                decimal totalamounttax = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_TaxAmount) + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 44).Sum(s => s.FactorDetail_TotalAmount);
+                decimal totalamounttax = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_TaxAmount ?? 0) + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 44).Sum(s => s.FactorDetail_TotalAmount ?? 0);
                 txtTax.Text = (totalamounttax).ToString("0.#,##");
                 if (totalamounttax > 0)
                 {
@@ -226,7 +226,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     lblTax.Visibility = Visibility.Visible;
                 }
 
-                decimal totalamountDues = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DuesAmount) + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 43).Sum(s => s.FactorDetail_TotalAmount);
+                decimal totalamountDues = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DuesAmount ?? 0) + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 43).Sum(s => s.FactorDetail_TotalAmount ?? 0);
                 txtDues.Text = totalamountDues.ToString("0.#,##");
                 if (totalamountDues > 0)
                 {

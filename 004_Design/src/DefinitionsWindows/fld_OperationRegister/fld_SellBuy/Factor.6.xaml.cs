@@ -268,7 +268,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     winSelectProduct.ShowDialog();
                     var IsPrint = winSelectProduct.PrintLabelStatus;
                     var SumProductPrint = (new csLablePrint()).GetlabalePrintCount((grdFactorSale.ItemsSource as List<ClassFactorDetail>), IsPrint);
-                    var rept = new csPrintPrepare().PrintLabel(code, SharedClassStatic.USID, SumProductPrint);
+                    new csPrintPrepare().PrintLabel(code, SharedClassStatic.USID, SumProductPrint);
                 }
             }
             catch (Exception ex)
@@ -285,7 +285,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             try
             {
                 stpPrintlable.Children.Clear();
-                var printfiles = (new Report.fld_Report.csReportFilePrint()).GetPrintFile((int)SharedDLL.fld_Enum.Enum.FormType.labelPrint);
+                var printfiles = (new Report.fld_Report.csReportFilePrint()).GetPrintFile(66);
                 foreach (var item in printfiles)
                 {
                     stpPrintlable.Children.Add(item.pButton);
@@ -564,11 +564,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // overview. The OR also blocks any row carrying the CustomerReport event id,
                     // whatever its user.
                     var access = db.AccessUsers.Where(a =>
-                        (a.AccessUsers_KeyName == MainWindow.enumKeyNamePath.RadMenuItemReportMonitorCustomer.ToString() &&
-                        a.AccessUsers_TabName == MainWindow.enumTabPath.RadRibbonTabReports2.ToString() &&
+                        (a.AccessUsers_KeyName == "RadMenuItemReportMonitorCustomer" &&
+                        a.AccessUsers_TabName == "RadRibbonTabReports2" &&
                         a.AccessUsers_USID == SharedClassStatic.USID &&
                         (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2)) ||
-                        a.AccessUsers_EventID == (int)MainWindow.enumKeyIndex.CustomerReport
+                        a.AccessUsers_EventID == 750
                         ).FirstOrDefault();
                     if (access != null)
                     {
@@ -604,7 +604,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 if ((grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID > 0)
                 {
-                    Report.SQLReport.Controls.Kardex.UcReportProductCardex uc = new Report.SQLReport.Controls.Kardex.UcReportProductCardex((grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID);
+                    Report.SQLReport.Controls.Kardex.UcReportProductCardex uc = new Report.SQLReport.Controls.Kardex.UcReportProductCardex((int)(grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID);
                     Window win = new Window();
                     win.Content = uc;
                     win.WindowStartupLocation = WindowStartupLocation.CenterScreen;
@@ -630,12 +630,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // As above, a matching row denies access. The event-id branch here is limited
                     // to the current user, and recycled rows are ignored.
                     var access = db.AccessUsers.Where(a =>
-                        (a.AccessUsers_KeyName == MainWindow.enumKeyNamePath.RadMenuItemEditProduct.ToString() &&
-                        a.AccessUsers_TabName == MainWindow.enumTabPath.RadRibbonTabDefinitions.ToString() &&
+                        (a.AccessUsers_KeyName == "RadMenuItemEditProduct" &&
+                        a.AccessUsers_TabName == "RadRibbonTabDefinitions" &&
                         a.AccessUsers_USID == SharedClassStatic.USID &&
                         (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2) &&
                         (a.AccessUsers_Recycle == false || a.AccessUsers_Recycle == null)) ||
-                        a.AccessUsers_EventID == (int)MainWindow.enumKeyIndex.EditProduct
+                        a.AccessUsers_EventID == 297
                         && a.AccessUsers_USID == SharedClassStatic.USID
                         && (a.AccessUsers_Recycle == false || a.AccessUsers_Recycle == null)
                         ).FirstOrDefault();
@@ -646,7 +646,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         return;
                     }
                 }
-                Commodity com = new Commodity((grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID);
+                Commodity com = new Commodity((int)(grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, (ucSearchProduct)null, (ucEditCommodity)null);
                 Window wine = new Window();
                 wine.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 wine.FontSize = Classes.StaticVariable.mainWindows.FontSize;

@@ -394,7 +394,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
 
 
-                LoadFactorItem.loadFactprGroup(refer, ref list1);
+                LoadFactorItem.loadFactprGroup(refer, out list1);
                 // Each menu item keeps its FactorGroup in Tag so menuF_Click can read which group
                 // was chosen. Items are added without clearing menuFactorGroup, so calling this
                 // method twice lists every group twice.

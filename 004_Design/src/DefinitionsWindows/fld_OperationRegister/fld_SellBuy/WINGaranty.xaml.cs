@@ -29,9 +29,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         {
             try
             {
-                // Filled by the load call through ref; the value 0 is only its start value.
+                // Filled by the load call through out; the value 0 is only its start value.
                 int? productID = 0;
-                garantyEdit = loadFactor.GetGurantyEdit(garantyID, ref productID);
+                garantyEdit = loadFactor.GetGurantyEdit(garantyID, out productID);
 
                 if (garantyEdit != null)
                 {                   

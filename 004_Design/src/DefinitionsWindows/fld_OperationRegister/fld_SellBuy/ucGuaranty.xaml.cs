@@ -52,9 +52,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     string GuarantyPrice = "";
                     string service = "";
                     DateTime? StartGuaranty = null;
-                    // The 2 is passed as it stands. The ref arguments come back filled only when
+                    // The 2 is passed as it stands. The out arguments are read only when
                     // the call returns true, and customer is written straight into the field.
-                    bool test = LoadOperation.GetLoadSerialGuarantyItem(Serial, 2, ref SerialID, ref FullName, ref CustomerCode, ref customer, ref expireDate, ref GuarantyPrice, ref service, ref StartGuaranty);
+                    bool test = LoadOperation.GetLoadSerialGuarantyItem(Serial, 2, out SerialID, out FullName, out CustomerCode, out customer, out expireDate, out GuarantyPrice, out service, out StartGuaranty);
                     if (test == true)
                     {
                         // The local SerialID hides the field, so the loaded value has to be copied
@@ -117,7 +117,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     string GuarantyPrice = "";
                     string service = "";
                     DateTime? StartGuaranty = null;
-                    bool test = LoadOperation.GetLoadSerialGuarantyItem(Serial, 2, ref SerialID, ref FullName, ref CustomerCode, ref customer, ref expireDate, ref GuarantyPrice, ref service, ref StartGuaranty);
+                    bool test = LoadOperation.GetLoadSerialGuarantyItem(Serial, 2, out SerialID, out FullName, out CustomerCode, out customer, out expireDate, out GuarantyPrice, out service, out StartGuaranty);
                     if (test == true)
                     {
                         this.SerialID = SerialID;
@@ -164,7 +164,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 int productID = 0;
                 List<SharedDLL.fld_ControlClass.fld_Garanty.csGuarantyHistory> StGaranty = new List<SharedDLL.fld_ControlClass.fld_Garanty.csGuarantyHistory>();
                 List<SharedDLL.fld_ControlClass.fld_Garanty.csGuarantyHistory> StGaranty2 = new List<SharedDLL.fld_ControlClass.fld_Garanty.csGuarantyHistory>();
-                var lastGuaranty = LoadOperation.GetLoadGaranties(this.SerialID,ref StGaranty, ref StGaranty2, ref productID);
+                var lastGuaranty = LoadOperation.GetLoadGaranties(this.SerialID,out StGaranty, out StGaranty2, out productID);
 
                 // Setting ItemsSource to null first makes the ListView rebind even when the same
                 // list instance comes back.

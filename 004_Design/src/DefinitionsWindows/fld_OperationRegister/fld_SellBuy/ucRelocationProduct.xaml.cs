@@ -179,7 +179,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     {
                         if ((e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking || (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking3Unit)
                         {
-                            fld_OperationRegister.fld_Packing.winExitPacking aa = new fld_OperationRegister.fld_Packing.winExitPacking((e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as ClassFactorDetail, false, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
+                            fld_OperationRegister.fld_Packing.winExitPacking aa = new fld_OperationRegister.fld_Packing.winExitPacking((int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as ClassFactorDetail, false, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
                             aa.ShowDialog();
                             // The pack dialog's grid source is read after the dialog closes. Only
                             // packs with a positive MetrazhKol count toward the totals and are
@@ -1334,7 +1334,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 if (fa != null)
                 {
 
-                    List<csFactorDeatailPrint> ls = new csFactorDeatailPrint().FactorDeatailPrint(idRelocation, 38).ToList();
+                    List<csFactorDeatailPrint> ls = new csFactorDeatailPrint().FactorDeatailPrint(idRelocation, 38, 0).ToList();
                     List<Report.fld_Report.csProductSerialDocument> friend = new csProductSerialReport().GetProductSerialList(idRelocation, 38);
                     new csPrintPrepare().PrintStorageRelocation(fileName, "جابه‌جایی کالا", fa, ls, friend);
                     // Log entry 809 records the print against the relocation id and number.
@@ -1705,7 +1705,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // Monitoring opens only when the selected row holds a product.
                 if (grdFactor.SelectedItem != null && (grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID != 0)
                 {
-                    UcMonitoringProduct uc = new UcMonitoringProduct((grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null);
+                    UcMonitoringProduct uc = new UcMonitoringProduct((int)(grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null);
                     Window frm = new Window();
                     frm.Content = uc;
                     frm.FontFamily = this.FontFamily;
@@ -1759,7 +1759,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 {
                     // GetHavaleFactor fills HavaleFactor and replaces lstFactor through ref. Any
                     // rows the user typed before are discarded.
-                    bool r = LoadFactorItem.GetHavaleFactor(uc.idHavaleSelect, ref HavaleFactor, ref lstFactor);
+                    bool r = LoadFactorItem.GetHavaleFactor(uc.idHavaleSelect, out HavaleFactor, out lstFactor);
                     if (HavaleFactor.Havale_ID > 0 & r)
                     {
                         // Lines with nothing left to deliver are dropped.
@@ -1891,7 +1891,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 frmRy.ShowDialog();
                 if (uc.idHavaleSelect > 0)
                 {
-                    bool r = LoadFactorItem.GetHavaleFactor(uc.idHavaleSelect, ref HavaleFactor, ref lstFactor);
+                    bool r = LoadFactorItem.GetHavaleFactor(uc.idHavaleSelect, out HavaleFactor, out lstFactor);
                     if (HavaleFactor.Havale_ID > 0 & r)
                     {
                         lstFactor.RemoveAll(row => row.RemainCount <= 0);

@@ -160,7 +160,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     {
                         List<PishFactor> lstPishFactor = new List<PishFactor>();
                         List<PishFactorDeatail> lstPishFactorDetail = new List<PishFactorDeatail>();
-                        loadItem.GetPishFactor(result, OpType, null, ref lstPishFactor, ref lstPishFactorDetail, ref Factor_Tasvib);
+                        loadItem.GetPishFactor(result, OpType, null, out lstPishFactor, out lstPishFactorDetail, out Factor_Tasvib);
 
                         if (lstPishFactorDetail.Count == 0)
                         {
@@ -171,7 +171,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         List<Storage> lststore = reposit.GetStorage();
                         List<Visitor> lstVisitor = reposit.GetVisitor();
                         List<ClassFactorDetail> cfr = new List<ClassFactorDetail>();
-                        loadItem.GetLoadPishFactorToItemSource(lstPishFactor.FirstOrDefault(), lstPishFactorDetail, lstVisitor, lstAllUnit, reposit.GetStorage(), ref cfr);
+                        loadItem.GetLoadPishFactorToItemSource(lstPishFactor.FirstOrDefault(), lstPishFactorDetail, lstVisitor, lstAllUnit, reposit.GetStorage(), out cfr);
                         lstFactorDetail = cfr;
                         // This assumes the header list has at least one row, because details were
                         // found. A missing customer becomes 0.
@@ -202,7 +202,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         List<Storage> lststore = reposit.GetStorage();
                         List<Visitor> lstVisitor = reposit.GetVisitor();
                         string HavaleID = "";
-                        loadItem.GetFactorLoad(result, OpType, null, ref lstfactor, ref lstfactorDetail, ref lstcsCodingfloatRefer, ref Factor_HesabID, ref Factor_HesabContactID, ref Factor_Tasvib, ref IsChek, ref HavaleID);
+                        loadItem.GetFactorLoad(result, OpType, null, out lstfactor, out lstfactorDetail, out lstcsCodingfloatRefer, out Factor_HesabID, out Factor_HesabContactID, out Factor_Tasvib, out IsChek, out HavaleID);
                         if (lstfactorDetail.Count == 0)
                         {
                             AsanMessageBox.csAsanMessageBox.Show("فاکتوری با این شماره وجود ندارد.", "پیام", MessageBoxButton.OK, MessageBoxImage.Asterisk);

@@ -13,6 +13,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 {
     public partial class winSearchCustomer : Window
     {
+        /// <summary>
+        /// Grid-setting keys of this window: its size is loaded from and saved under 88.
+        /// </summary>
+        public enum Tables
+        {
+            SearchCustome_Width = 88
+        }
 
         /// <summary>
         /// Left as a fresh empty customer when the window closes without a selection, so callers

@@ -241,17 +241,17 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                 {
                     if (IsHavale)
                     {
-                        IdProduce = (dtgListProduceDoc.SelectedItem as csProduceList).id;
+                        IdProduce = (dtgListProduceDoc.SelectedItem as csProduceList).id ?? 0;
                         Classes.StaticVariable.mainWindows.closeWin(this, true);
                     }
                     else
                     {
 
-                        IdProduce = (dtgListProduceDoc.SelectedItem as csProduceList).id;
+                        IdProduce = (dtgListProduceDoc.SelectedItem as csProduceList).id ?? 0;
                         var voucher_produce = dtgListProduceDoc.SelectedItem as csProduceList;
                         if (voucher_produce != null)
                         {
-                            ucProduceRegister uc = new ucProduceRegister(IdProduce, voucher_produce.Title, true, voucher_produce.id, LoadFromReport);
+                            ucProduceRegister uc = new ucProduceRegister(IdProduce, voucher_produce.Title, true, voucher_produce.id ?? 0, LoadFromReport);
                             // The selected row handle is saved before the dialog opens, so the
                             // same row position can be focused again after the list is refilled.
                             var selecteditem = dtgListProduceDoc.GetSelectedRowHandles()[0];

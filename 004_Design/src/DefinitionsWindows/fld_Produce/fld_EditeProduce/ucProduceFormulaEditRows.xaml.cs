@@ -1393,7 +1393,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
         /// </summary>
         private void changeFormul(AccountingDataContext.ProduceHeader header, List<csProduceDetail> firstList, List<csProduceDetail> Secondlist)
         {
-            using (var db = new DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
+            using (var db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
             {
                 // Rows are loaded into memory once so that deletions and insertions can be tracked
                 // in the same list used for the final creditor sum.
@@ -1519,7 +1519,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
         /// </summary>
         private List<AccountingDataContext.ProduceHeader> GetListFormula_to_change()
         {
-            using (var db = new DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
+            using (var db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
             {
                 List<int> headers_id = null;
 
@@ -1559,7 +1559,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
         /// </summary>
         private List<csProduceFormula> GetListFormula_to_changeNew()
         {
-            using (var db = new DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
+            using (var db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
             {
                 
                 List<int> headers_id = null;

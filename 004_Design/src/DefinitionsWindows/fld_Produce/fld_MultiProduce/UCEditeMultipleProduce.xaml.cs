@@ -94,7 +94,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
                 // or on empty space.
                 if (dtgListProduce.SelectedIndex != -1)
                 {
-                    int _idMul = (dtgListProduce.SelectedItem as SharedDLL.fld_ControlClass.fld_Produce.csProduceList).id;
+                    int _idMul = (dtgListProduce.SelectedItem as SharedDLL.fld_ControlClass.fld_Produce.csProduceList).id ?? 0;
                     AddTabProduce(_idMul);
                 }
 

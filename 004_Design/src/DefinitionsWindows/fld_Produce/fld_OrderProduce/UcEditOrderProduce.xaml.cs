@@ -1223,7 +1223,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                 }
 
                 List<SubSaleFiProduct> PriceListProducts = new List<SubSaleFiProduct>();
-                var SettingCustomerPrice = reposit.GetSettingsGeneral((int?)EnumGeneralSettings.AllowCustomerPrice, SharedClassStatic.USID)?.SettingsGeneral_boolValue;
+                var SettingCustomerPrice = reposit.GetSettingsGeneral((int)EnumGeneralSettings.AllowCustomerPrice, SharedClassStatic.USID)?.SettingsGeneral_boolValue;
                 if (SettingCustomerPrice == true)
                 {
                     PriceListProducts = reposit.GetPriceListOFCustomer(Customerid);
@@ -1407,7 +1407,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                 SharedDLL.fld_ControlClass.fld_Produce.csPishproduceClass csPish = Cfork.getListPishProduce(FactorID);
 
                 new csPrintPrepare().PrintPishProduce(FactorID, _referProduce, grdProduceSale.ItemsSource as List<ClassFactorDetail>, csPish,
-                    PrintAction: PrintAction, userID: SharedClassStatic.USID, nameEvent: titlePrint, defaulIndexPrint: 0);
+                    PrintAction, SharedClassStatic.USID, titlePrint, null);
                 new ClassSettings().SaveLog(887, PishProduceID, pishproduceEdit.PishProduce_FactorNum);
             }
             catch (Exception ex)

@@ -115,7 +115,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                         PishProducePriority leNewPriority = new PishProducePriority();
                         leNewPriority.PishProducePriority_Title = txtPriority.Text;
                         leNewPriority.PishProducePriority_Order = OdrPriority;
-                        int idNewePriority = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce().SavePriorityProduce(leNewPriority);
+                        int idNewePriority = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce().SavePriorityProduce(leNewPriority, null, leNewPriority.PishProducePriority_Title);
                         // Only a positive id counts as success. Otherwise the inputs stay in place
                         // and nothing is logged.
                         if (idNewePriority > 0)

@@ -566,7 +566,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     shortcutKey();
                     // A return of 0 means no saved layout for settings 152. A default is then
                     // saved with only the add, row, code, name, count and unit columns visible.
-                    int load = new ClassSettings().LoadSettingsDataGrid(colDesc: grdProduce.Columns.ToList(), SettingsRefer: 152);
+                    int load = new ClassSettings().LoadSettingsDataGrid(grdProduce.Columns.ToList(), 152);
                     if (load == 0)
                     {
                         List<GridSetting> lst = new List<GridSetting>();
@@ -1395,7 +1395,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                         {
                             new SharedDLL.fld_ControlClass.fld_ClassAttachmentFile.ClassAttachmentFile().SaveFileAttachment(lstFile, id, ReferPishProduce);
 
-                            new ClassSettings().SaveSettingsDataGrid(grdProduce.Columns.ToList(), SettingsRefer: 152);
+                            new ClassSettings().SaveSettingsDataGrid(grdProduce.Columns.ToList(), 152);
                             new ClassSettings().SaveLog(887, id, aaa, null, null, null);
                             #region Type
                             csAsanMessageBox.Show(Design.Classes.StaticVariable.mainWindows.txbTitleOpenForm.Text + " " + Lang.ChangLanguage("Message.For", "برای") + " " + customer.Name + " " + customer.Family + "  " + Lang.ChangLanguage("Message.WasRecorded", "ثبت شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
@@ -1690,7 +1690,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
             {
                 if (grdProduce.SelectedItem != null && ((grdProduce.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID != null && (grdProduce.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID != 0))
                 {
-                    Report.SQLReport.Controls.Product.UcMonitoringProduct winMonitoring = new Report.SQLReport.Controls.Product.UcMonitoringProduct((grdProduce.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID, null);
+                    Report.SQLReport.Controls.Product.UcMonitoringProduct winMonitoring = new Report.SQLReport.Controls.Product.UcMonitoringProduct((grdProduce.SelectedItem as SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail).FactorDetail_ProductID ?? 0, null);
                     Window win = new Window();
                     win.Content = winMonitoring;
                     win.FontFamily = this.FontFamily;

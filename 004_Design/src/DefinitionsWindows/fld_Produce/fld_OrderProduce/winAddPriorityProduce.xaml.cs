@@ -197,7 +197,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                 else
                 {
                     // بررسی تکرار نبودن عنوان اولویت
-                    AccountingDataContext _db = new AccountingDataContext();
+                    AccountingDataContext.AccountingDataContextDataContext _db = new AccountingDataContext.AccountingDataContextDataContext();
                     // Duplicate check by title against the database; any returned row means the
                     // title is already taken.
                     DataTable dtbl = _db.ViewMixProduceGetPriorityProdyce(txtNewPriorityProduce.Text.Trim());

@@ -47,7 +47,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ProduceLine
         {
             formType = _formType;
             lstCus = classFillList.GetAllCustomer(SharedClassStatic.USID, 0, 0);
-            lstProduct = classFillList.GetProductList(null, null, null, 1).OrderBy(p => p.Product_Name).ThenBy(p => p.Product_Code).ToList();
+            lstProduct = classFillList.GetProductList(null, null, null, 1, null).OrderBy(p => p.Product_Name).ThenBy(p => p.Product_Code).ToList();
             idMain = _idMain;//شماره فرمول تولید
             Title = _Title;//عنوان فرمول تولیدی
             InitializeComponent();
@@ -67,7 +67,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ProduceLine
             formType = _formType;
             IDLine = _IdLine;
             lstCus = classFillList.GetAllCustomer(SharedClassStatic.USID, 0, 0);
-            lstProduct = classFillList.GetProductList(null, null, null, 1).OrderBy(p => p.Product_Name).ThenBy(p => p.Product_Code).ToList();
+            lstProduct = classFillList.GetProductList(null, null, null, 1, null).OrderBy(p => p.Product_Name).ThenBy(p => p.Product_Code).ToList();
             idMain = _idMain;//شماره فرمول تولید
             Title = _Title;//عنوان فرمول تولیدی
             InitializeComponent();

@@ -22,6 +22,7 @@ using FarsiLibrary.WPF.Controls;
 using GartevelMessageBox = SharedDLL.GartevelMessageBox;
 using DocumentEngine = SharedDLL.DocumentEngine;
 using fld_ControlClass = SharedDLL.fld_ControlClass;
+using ClassEditionProduce = SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
 {

@@ -170,7 +170,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                 // A null or empty ID list means no restriction. A non-empty list keeps only the
                 // formulas whose id is in it.
                 if (FormulaID != null && FormulaID.Any())
-                    listProduce = listProduce.Where(p => FormulaID.Contains(p.id)).ToList();
+                    listProduce = listProduce.Where(p => FormulaID.Contains(p.id ?? 0)).ToList();
                 // Outside edit mode, inactive formulas are hidden. A null isActive is treated as
                 // active, the same rule MenuActive_Click uses.
                 if (!EditProduce)
@@ -192,7 +192,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
             try
             {
                 string txtTab = ((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).Title;
-                Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister ucEditProduce = new Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister(((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).id, true, txtTab, 2);
+                Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister ucEditProduce = new Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister(((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).id ?? 0, true, txtTab, 2);
                 System.Windows.Window window = new System.Windows.Window();
                 window.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
                 window.FontFamily = this.FontFamily;
@@ -221,7 +221,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                 ucClosableTab headerTab = new ucClosableTab(tbMain, newTabItem);
                 headerTab.lblName.Content = gridItemAdvancedSearch.Title;
                 newTabItem.Header = headerTab;
-                Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister ucEditProduce = new Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister(((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).id,
+                Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister ucEditProduce = new Design.DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister(((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).id ?? 0,
                     ((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).Title, fromAnabardari_forRealocation,fromStoreMan, PishProduceID, PishProduceDetail, PishProduce_Count);
                 newTabItem.Content = ucEditProduce;
 
@@ -401,7 +401,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                     SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce Insert = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce();
                     // This assumes a selected row. With no selection, the cast yields null and the
                     // resulting exception is reported by the catch block.
-                    if (Insert.DeleteFormolProduce((dtgAdvancedProduceReg.SelectedItem as SharedDLL.fld_ControlClass.fld_Produce.csProduceList).id))
+                    if (Insert.DeleteFormolProduce((dtgAdvancedProduceReg.SelectedItem as SharedDLL.fld_ControlClass.fld_Produce.csProduceList).id ?? 0))
                     {
                         csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DoYouWantRemoveFactor", "حذف با موفقیت انجام شد"), Lang.ChangLanguage("Header.Message", "پیام"),
                              MessageBoxButton.OK, MessageBoxImage.Information);
@@ -470,7 +470,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
             try
             {
                 string txtTab = "کپی از " + ((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).Title;
-                int formulaID = ((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).id;
+                int formulaID = ((SharedDLL.fld_ControlClass.fld_Produce.csProduceList)dtgAdvancedProduceReg.SelectedItem).id ?? 0;
                 TabItem newTabItem = new TabItem();
                 ucClosableTab headerTab = new ucClosableTab(tbMain, newTabItem);
                 headerTab.lblName.Content = txtTab;
@@ -595,7 +595,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                 // This mirrors the database toggle on the in-memory row. The list is not refilled,
                 // so an item deactivated in edit mode stays visible, because edit mode does not
                 // filter out inactive formulas.
-                selected.isActive= !(selected.isActive ?? true);
+                selected.isActive= !selected.isActive;
             }
             catch (Exception ex)
             {

@@ -110,7 +110,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                 // control holds a nonzero product id; otherwise the filter is null.
                 int? _Product_ID = (ucProduct.SelectedProduct?.Product_ID != 0 && cmbProduct.SelectedIndex > 0) ? ucProduct.SelectedProduct?.Product_ID : (int?)null;
                 ListDocument = loadOp.GetListProduceAndConsume(SharedDLL.SharedClassStatic.USID, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime,
-                    _StorageID, _Product_ID, TypeContent, gridPaging1.PageIndex, gridPaging1.PageSize, ref _RowsCount, dtpStartSet.SelectedDateTime, dtpEndSet.SelectedDateTime);
+                    _StorageID, _Product_ID, TypeContent, gridPaging1.PageIndex, gridPaging1.PageSize, out _RowsCount, dtpStartSet.SelectedDateTime, dtpEndSet.SelectedDateTime);
                 dtgProducedlist.ItemsSource = ListDocument;
                 // Editing is possible only in detail view, because only those rows carry a
                 // document id.
@@ -368,7 +368,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
             {
                 // A missing produce id is passed as 0. The same id is used as both the document
                 // and the reference.
-                var ucAdd = new DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister(ProduceDetail_ProduceID: dr.ProduceDetail_ProduceID ?? 0, DocNo: "", IsEdit: true, _ReferenceID: dr.ProduceDetail_ProduceID ?? 0);
+                var ucAdd = new DefinitionsWindows.fld_Produce.fld_registernew.ucProduceRegister((int)(dr.ProduceDetail_ProduceID ?? 0), "", true, (int)(dr.ProduceDetail_ProduceID ?? 0));
                 Window winAdd = new Window() { Content = ucAdd };
                 winAdd.ShowDialog();
             }

@@ -125,7 +125,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         #region short cut
@@ -146,7 +146,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         #endregion
@@ -158,7 +158,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         /// <summary>
@@ -224,7 +224,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         /// <summary>
@@ -252,7 +252,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         /// <summary>
@@ -275,7 +275,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         #endregion
@@ -306,7 +306,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
 
@@ -323,7 +323,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 if (e.Column == colPrCodep || e.Column == colPrNamep)
                 {
 
-                    DefinitionsWindows.fld_Produce.fld_Forms.winQuestionProduce winQuestionProduce = new DefinitionsWindows.fld_Produce.fld_Forms.winQuestionProduce();
+                    DefinitionsWindows.fld_Produce.fld_registernew.winQuestionProduce winQuestionProduce = new DefinitionsWindows.fld_Produce.fld_registernew.winQuestionProduce();
 
                     winQuestionProduce.ShowInTaskbar = true;
                         // The dialog is modal. Its ProductSearch and CustomerSearch are read only
@@ -534,7 +534,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         private void grdListProduceProduct_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
@@ -689,7 +689,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         private void grdListProduceProduct_PreviewKeyDown(object sender, KeyEventArgs e)
@@ -860,7 +860,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
 
@@ -877,7 +877,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -965,7 +965,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -1053,7 +1053,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         private void lsvStore_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
@@ -1095,7 +1095,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -1114,7 +1114,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -1195,7 +1195,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -1222,7 +1222,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -1246,7 +1246,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -1291,7 +1291,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
 
         }
@@ -1428,7 +1428,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
 
@@ -1509,7 +1509,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
 
@@ -1543,7 +1543,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             catch (Exception exp)
             {
 
-                exeption.exp(exp, "");
+                ClassExceptions.exeption(exp, "");
             }
         }
         #endregion

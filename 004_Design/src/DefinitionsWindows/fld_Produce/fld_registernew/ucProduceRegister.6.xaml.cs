@@ -203,7 +203,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
         if (grdListProduceProduct.SelectedItem != null && (grdListProduceProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerID != 0 && (grdListProduceProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerType != 2)
         {
           var ID = (grdListProduceProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerID;
-          var monitorproduct = new UcMonitoringProduct(ID);
+          var monitorproduct = new UcMonitoringProduct(ID ?? 0);
           var window = new System.Windows.Window();
           window.Content = monitorproduct;
           window.FontFamily = FontFamily;
@@ -244,7 +244,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             (grdListProduceProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerType != 2)
         {
           var ID = (grdListProduceProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerID;
-          var monitorproduct = new UcMonitoringProduct(ID);
+          var monitorproduct = new UcMonitoringProduct(ID ?? 0);
           var window = new System.Windows.Window();
           window.Content = monitorproduct;
           window.FontFamily = FontFamily;

@@ -22,6 +22,7 @@ using SharedDLL.fld_ControlClass.classes;
 using System.Windows.Controls.Primitives;
 using DataBase.Class;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
+using ClassEditionProduce = SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce;
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
 {
@@ -474,7 +475,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     // IsPrint 0 with a sender prints through PrintProduceDetail, and IsPrint 1
                     // prints from the grid rows. After either, the window closes.
                     if (sender != null && IsPrint == 0)
-                        this.PrintProduceDetail(sender);
+                        this.PrintProduceDetail(sender, null);
                     else if (IsPrint == 1)
                     {
                         decimal FormNumberText = new decimal();
@@ -549,7 +550,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                         if (sender != null && IsPrint == 0)
                         {
 
-                            this.PrintProduceDetail(sender);
+                            this.PrintProduceDetail(sender, null);
                         }
                         else if (IsPrint == 1)
                         {

@@ -242,7 +242,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 shortcutKey();
 
                 // اضافه کردن و ویرایش شماره سند دستی
-                decimal number = new InsertEditDeleteProduce().GetLastProducManullCode();
+                decimal number = new InsertEditDeleteProduce().GetLastProducManullCode(null);
 
                 // The next manual code is offered only when one already exists. When the result is
                 // 0 or less, txtNumberForm keeps whatever it held.

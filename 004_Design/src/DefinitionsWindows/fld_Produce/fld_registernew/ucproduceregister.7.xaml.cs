@@ -82,7 +82,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 // Order descending puts it first. For example, with orders 1, 2 and 5, the chosen
                 // row becomes 6. Rows are matched by product ID, so the first row with that ID is
                 // the one moved.
-                int MaxRow = Prdetail.Max(w => w.ProduceDetail_Order);
+                int MaxRow = Prdetail.Max(w => w.ProduceDetail_Order) ?? 0;
                 csProduceDetail Rowproduce = Prdetail.Where(w => w.ProduceDetail_ProductAndCustomerID == (grdListProduceProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerID).FirstOrDefault();
                 Rowproduce.ProduceDetail_Order = MaxRow + 1;
                 // Clearing ItemsSource first makes the grid rebind to the newly sorted sequence.

@@ -316,7 +316,7 @@ namespace Design.DefinitionsWindows.fld_Reports.DesignAllReport
         {
             try
             {
-                ReportFile PishfarzRep = LoadOperation.LoadPishFarz(RepDet.ReportId);
+                AccountingDataContext.ReportFile PishfarzRep = LoadOperation.LoadPishFarz(RepDet.ReportId);
                 // Restoring needs both a stored default and a report file with the same file name
                 // and refer id. Otherwise the window stays open without a message.
                 if (PishfarzRep != null)

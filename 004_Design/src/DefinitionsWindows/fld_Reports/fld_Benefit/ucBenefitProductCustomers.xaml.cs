@@ -196,9 +196,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Benefit
             {
                 if (selectProduct != null && grdCustomerBenefit.ItemsSource != null)
                 {
-                    csHeaderReport headerReport = new csHeaderReport("", "", title: "آمار سوددهی اشخاص به نسبت " + selectProduct.Product_Name, 
-                        dateStartPersian: dtpStart.SelectedDateTime, dateEndPersian: dtpEnd.SelectedDateTime, PrintPersianDate: DateTime.Now,
-                        active: ClassDataBaseAsan7.UserName);
+                    csHeaderReport headerReport = new csHeaderReport("", "", null, "آمار سوددهی اشخاص به نسبت " + selectProduct.Product_Name,
+                        dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, DateTime.Now, "", ClassDataBaseAsan7.UserName);
                     csCompanyReport companyReport = new csCompanyReport();
                     // This cast succeeds because the search always assigns a List; any other
                     // ItemsSource type would give null here and the report would get no data.

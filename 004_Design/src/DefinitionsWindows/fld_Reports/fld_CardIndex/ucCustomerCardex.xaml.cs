@@ -350,7 +350,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                 // res is never 0 here, so every print that gets this far is logged with the person
                 // and the date range.
                 if (res != 0)
-                    new DataBase.ClassSettings().SaveLog(res, customerid, startDate: startdate, endDate: enddate);
+                    new DataBase.ClassSettings().SaveLog(res, customerid, StartDate: startdate, EndDate: enddate);
             }
             catch (Exception ex)
             {

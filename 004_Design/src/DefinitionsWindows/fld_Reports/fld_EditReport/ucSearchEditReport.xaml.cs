@@ -141,7 +141,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                             cs.FishID = f.Factor_FactorNum ?? 0;
                             cs.ID = f.Factor_ID;
                             cs.Operation = CreateDescription(f.Factor_FactorNum ?? 0, f.Factor_ReferID ?? 0);
-                            cs.OpType = Operation.Factor;
+                            cs.OpType = Operation.SellBuy;
                             return cs;
                         }));
 
@@ -174,7 +174,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                                 (b.BankOperationDetails.First().BankOperationDetail_TransactionNumber),
                                 (b.BankOperationDetails.First().BankOperationDetail_checkID ?? 0),
                                 (b.BankOperationDetails.First().BankOperationDetail_CustomerID ?? 0));
-                            cs.OpType = Operation.BankOp;
+                            cs.OpType = Operation.Bank;
                             return cs;
                         }));
 
@@ -196,7 +196,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                             // query above admits only ReferCr and ReferCust rows.
                             cs.Operation = (r.RecivePayment_ReferID == 3) ? Lang.ChangLanguage("General.Reception", "دریافت") :
                                 Lang.ChangLanguage("General.Pay", "پرداخت");
-                            cs.OpType = Operation.RePy;
+                            cs.OpType = Operation.RecivePay;
                             return cs;
                         }));
 
@@ -216,7 +216,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                             // Stock rows pass 0 as the number, because the description depends
                             // only on the ReferID.
                             cs.Operation = CreateDescription(0, (s.Factor_ReferID ?? 0));
-                            cs.OpType = Operation.Store;
+                            cs.OpType = Operation.Storage;
                             return cs;
                         }));
                     #endregion
@@ -565,11 +565,11 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                 {
                     // Each operation type maps to its own form id for the permission check; an
                     // unknown type gives 0.
-                    int formID = (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.BankOp ? 286
+                    int formID = (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.Bank ? 286
                         : (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.Document ? 287
-                        : (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.RePy ? 285
-                        : (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.Factor ? 284
-                        : (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.Store ? 288
+                        : (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.RecivePay ? 285
+                        : (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.SellBuy ? 284
+                        : (lsvEditOperations.SelectedItem as csAllEditDocument).OpType == Operation.Storage ? 288
                         : 0;
                     if (!ClassSettings.CheckAccessUser(formID))
                     {

@@ -27,7 +27,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
         public ucShowEditReport()
         {
             InitializeComponent();
-            new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ConvertLanguage(this, SharedDLL.TranslateLanguage.fld_language.fs_fa);
+            new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ConvertLanguage(this);
         }
 
         /// <summary>
@@ -44,20 +44,20 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                 InitializeComponent();
                 // Translation runs before loading, so the header text set by the loaders is not
                 // overwritten by it.
-                new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ConvertLanguage(this, SharedDLL.TranslateLanguage.fld_language.fs_fa);
+                new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ConvertLanguage(this);
                 // An op value with no matching case loads nothing and leaves the view empty.
                 switch (op)
                 {
-                    case Operation.Factor:
+                    case Operation.SellBuy:
                         LoadFactor(idOperation);
                         break;
                     case Operation.Bank:
                         LoadBankOperation(idOperation);
                         break;
-                    case Operation.AccountingDocument:
+                    case Operation.Document:
                         LoadDocument(idOperation);
                         break;
-                    case Operation.RecivePayment:
+                    case Operation.RecivePay:
                         LoadEditRecivePay(idOperation);
                         break;
                     case Operation.Storage:

@@ -517,7 +517,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         /// <param name="e"></param>
         private void cmbVisitor_Loaded(object sender, RoutedEventArgs e)
         {
-            foreach (var item in new LoadComboBoxes().LoadVisitor())
+            foreach (var item in new SharedDLL.LoadComboBoxes().LoadVisitor())
             {
                 cmbVisitor.Items.Add(item);
             }

@@ -28,7 +28,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
         List<int> lstNoAccessCustomerID;//لیست شخص های بدون دسترسی
         bool ShowNoAccessOption = false;
         csLanguageManage Lang = new csLanguageManage();
-        int atf = (int)Enums.EnumReportFile.EnumReportFileTitle.Report_SearchEditInstallment;
+        int atf = (int)SharedDLL.Enums.EnumReportFile.EnumReportFileTitle.Report_SearchEditInstallment;
 
         #region Constructor
         /// <summary>
@@ -228,9 +228,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
             {
                 // reportCode is read through reflection because the sender is only known as an
                 // object. Only the list-installment report is access-checked.
-                if ((Convert.ToInt32(Enums.EquationReportFile.ListInstallmentReport) == (int)sender.GetType().GetProperty("reportCode").GetValue(sender, null)))
+                if ((Convert.ToInt32(SharedDLL.Enums.EquationReportFile.ListInstallmentReport) == (int)sender.GetType().GetProperty("reportCode").GetValue(sender, null)))
                 {
-                    if (csForSetting.CheckAccessUser((int)Enums.EnumHistoryEvent.HistoryEvent.Report_PrintListInstallment) == false)
+                    if (csForSetting.CheckAccessUser((int)SharedDLL.Enums.EnumHistoryEvent.HistoryEvent.Report_PrintListInstallment) == false)
                     {
                         csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         return;
@@ -245,7 +245,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
                 // search rather than the current filter boxes.
                 printDGV.PrintListInstallment(reportFileType, SharedClassStatic.USID, this.Tag?.ToString(), this.dtpStart.SelectedDateTime, this.dtpEnd.SelectedDateTime, this.lsvInstallment.ItemsSource as List<csInstalment>);
                 
-                new csSaveLog().SaveLog((int)Enums.EnumHistoryEvent.HistoryEvent.Report_PrintListInstallment, 0, null, null, this.dtpStart.SelectedDateTime, this.dtpEnd.SelectedDateTime);
+                new csSaveLog().SaveLog((int)SharedDLL.Enums.EnumHistoryEvent.HistoryEvent.Report_PrintListInstallment, 0, null, null, this.dtpStart.SelectedDateTime, this.dtpEnd.SelectedDateTime);
             }
             catch (Exception ex)
             {

@@ -91,7 +91,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Numerator
                 // comes from the matching lstProduct entry and is empty when there is no match.
                 SharedDLL.fld_ControlClass.csProduct product = SearchProduct.SelectedProduct;
                 ucDetailLabelPrint _pnl = new ucDetailLabelPrint(product);
-                if (product.Product_Type == (int)SharedDLL.fld_ControlClass.ProductType.Discount)
+                if (product.Product_Type == (int)SharedDLL.fld_Control.fld_OnDemandControl.ProductType.Discount)
                 {
                     csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "این کالا از نوع کالا های تخفیف می باشد"),
                                                                     Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);

@@ -55,7 +55,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                     // Matches on serial text and product ID together, because the same serial
                     // string can exist for different products. The query runs once and the buy and
                     // sell rows are both picked from this in-memory list.
-                    var res = gartevel_dbGartevel7.ProductSerials.Where(s => s.ProductSerial_Serial == serial.SerialNo && s.FactorDetail.FactorDetail_ProductID == serial.ProductID).ToList();
+                    var res = ClassDataBaseGartevel7.gartevel_dbGartevel7.ProductSerials.Where(s => s.ProductSerial_Serial == serial.SerialNo && s.FactorDetail.FactorDetail_ProductID == serial.ProductID).ToList();
 
                     // The presence check counts opening balance, balance corrections and entry
                     // invoices, but only an ENTRY_FACTOR row is taken. If only a correction row
@@ -92,7 +92,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                         // The balance is read from the first non-recycled Coding row for the
                         // customer's coding. If there is no such row, remain is null and is shown
                         // as zero.
-                        var remain = gartevel_dbGartevel7.Codings.Where(x =>x.Coding_Coding == buy.FactorDetail.Factor.Customer.Customer_Coding && (x.Coding_Recycle == false || x.Coding_Recycle == null))
+                        var remain = ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(x =>x.Coding_Coding == buy.FactorDetail.Factor.Customer.Customer_Coding && (x.Coding_Recycle == false || x.Coding_Recycle == null))
                                                          .Select(y => y.Coding_Remained).FirstOrDefault();
 
                         // The magnitude is shown without its sign; the suffix carries the
@@ -113,7 +113,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                         BuyfactorId = sell.FactorDetail.Factor.Factor_ID;
                         txtBuyerName.Text = sell.FactorDetail.Factor.Customer.Customer_Name + " " + sell.FactorDetail.Factor.Customer.Customer_family;
 
-                        var remain = gartevel_dbGartevel7.Codings.Where(x => x.Coding_Coding == sell.FactorDetail.Factor.Customer.Customer_Coding && (x.Coding_Recycle == false || x.Coding_Recycle == null)).
+                        var remain = ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(x => x.Coding_Coding == sell.FactorDetail.Factor.Customer.Customer_Coding && (x.Coding_Recycle == false || x.Coding_Recycle == null)).
                                                             Select(y => y.Coding_Remained).FirstOrDefault();
 
                         txtBuyerRemain.Text = Math.Abs(remain == null ? 0 : remain.Value).ToString("#,##");
@@ -152,7 +152,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                 // Every serial row is projected and materialized by ToList before any filtering.
                 // The filters then run in memory on the whole table, so the search cost grows with
                 // the total number of serials. The newest factor dates come first.
-                var res = (gartevel_dbGartevel7.ProductSerials.OrderByDescending(x => x.FactorDetail.Factor.Factor_FactorDate)
+                var res = (ClassDataBaseGartevel7.gartevel_dbGartevel7.ProductSerials.OrderByDescending(x => x.FactorDetail.Factor.Factor_FactorDate)
                        .Select(f => new csSerialInfo
                        {
                            ID = f.ProductSerial_ID,

@@ -219,19 +219,19 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                     // written below.
                     if (itemHavale.ReferID == (int)Havale.HavaleRefer.HavaleEnter &&
                         itemHavale.FactorNum == 0)
-                        setID = (int)Setting.SettingName.scrSearchEnterHavaleEdit;
+                        setID = (int)SettingNameShared.SettingName.scrSearchEnterHavaleEdit;
 
                     else if (itemHavale.ReferID == (int)Havale.HavaleRefer.HavaleEnter &&
                         itemHavale.FactorNum != 0)
-                        setID = (int)Setting.SettingName.scrSearchEnterFactorEdit;
+                        setID = (int)SettingNameShared.SettingName.scrSearchEnterFactorEdit;
 
                     else if (itemHavale.ReferID == (int)Havale.HavaleRefer.HavaleExit &&
                         itemHavale.FactorNum == 0)
-                        setID = (int)Setting.SettingName.scrSearchExitHavaleEdit;
+                        setID = (int)SettingNameShared.SettingName.scrSearchExitHavaleEdit;
 
                     else if (itemHavale.ReferID == (int)Havale.HavaleRefer.HavaleExit &&
                         itemHavale.FactorNum != 0)
-                        setID = (int)Setting.SettingName.scrSearchExitFactorEdit;
+                        setID = (int)SettingNameShared.SettingName.scrSearchExitFactorEdit;
 
                     else
                         setID = 0;
@@ -303,7 +303,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
         {
             try
             {
-                if (ClassSettings.CheckAccessUser((int)Setting.SettingName.rptEnterExitSearchEdit) == false)
+                if (ClassSettings.CheckAccessUser((int)SettingNameShared.SettingName.rptEnterExitSearchEdit) == false)
                 {
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسي به اين قسمت را نداريد"), Lang.ChangLanguage("Header.Message", "پيام"), MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
@@ -323,7 +323,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 // to the printout.
                 new csPrintPrepare().PrintEnterExitProduct(reportName, Classes.StaticVariable.mainWindows.txbTitleOpenForm.Text, stratDateValue, endDateValue, SharedClassStatic.USID, grdHavale.ItemsSource as List<csAllHavale>);
 
-                new ClassSettings().SaveLog((int)Setting.SettingName.rptEnterExitSearchEdit);
+                new ClassSettings().SaveLog((int)SettingNameShared.SettingName.rptEnterExitSearchEdit);
             }
             catch (Exception ex) { ClassExceptions.exeption(ex); }
         }

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using SharedDLL.fld_ControlClass.classes;
 using SharedDLL;
+using DataBase;
 using Personals;
 using DevExpress.Xpf.Grid;
 using System.Windows.Ink;

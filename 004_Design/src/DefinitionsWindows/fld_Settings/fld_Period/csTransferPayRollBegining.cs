@@ -891,7 +891,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                 {
                     foreach (var item in PayRollSettingSystems)
                     {
-                        PayRollDataContext.PayRollSettingSystem p = new PayRollDataContext.PayRollSettingSystem();
+                        AccountingDataContext.PayRollSettingSystem p = new AccountingDataContext.PayRollSettingSystem();
 
                         p.SETTINGSYSTEM_Code = item.SETTINGSYSTEM_Code;
                         p.SETTINGSYSTEM_DateValue = item.SETTINGSYSTEM_DateValue;
@@ -924,7 +924,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                 {
                     foreach (var item in list)
                     {
-                        PayRollDataContext.PayRoll_TalabMorkhasi_In_Min pay = new PayRollDataContext.PayRoll_TalabMorkhasi_In_Min();
+                        AccountingDataContext.PayRoll_TalabMorkhasi_In_Min pay = new AccountingDataContext.PayRoll_TalabMorkhasi_In_Min();
                         pay.TalabMorkhasi_PersonalID = item.PersonalID;
                         // A null balance in minutes is stored as 0, so every summarised person
                         // gets a row.
@@ -1025,7 +1025,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                     {
                         foreach (var item in payrollLoanName)
                         {
-                            PayRollDataContext.PayRollLoanName loanname = new PayRollDataContext.PayRollLoanName();
+                            AccountingDataContext.PayRollLoanName loanname = new AccountingDataContext.PayRollLoanName();
                             loanname.LOAN_NAME = item.LOAN_NAME;
                             loanname.LOAN_NAME_DESCRIPTION = item.LOAN_NAME_DESCRIPTION;
 
@@ -1037,7 +1037,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
 
                     foreach (var item in EmployerGroup)
                     {
-                        PayRollDataContext.PayRollEmployerGroup EmployerGroup2 = new PayRollDataContext.PayRollEmployerGroup();
+                        AccountingDataContext.PayRollEmployerGroup EmployerGroup2 = new AccountingDataContext.PayRollEmployerGroup();
 
                         EmployerGroup2.EmployerGroup_Name = item.EmployerGroup_Name;
                         // Employer group ids are copied explicitly, so PERSONAL_EmployeGroup

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using DataBase;
 using DataBase.GetFromDatabase;
 using SharedDLL;
-using SharedDLL.fld_ControlClass.CodeConfig;
 
 namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
 {

@@ -10,7 +10,6 @@ using System.Windows.Media;
 using AccountingDataContext;
 using SharedDLL;
 using System.IO;
-using Asan_Records;
 using SharedDLL.AsanMessageBox;
 using SharedDLL.fld_ControlClass.fld_Store;
 using SharedDLL.fld_ControlClass.fld_Repository;
@@ -370,7 +369,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Anbargardani
             {
                 // Everything that touches dbCon, including the per-row StroePr query, has to be
                 // materialised by ToList before the context is disposed.
-                using (AccountingDataContextDataContext dbCon = new DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
+                using (AccountingDataContextDataContext dbCon = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     List<AccountingDataContext.Product> lstAllProduct = dbCon.Products.Where(p => p.Product_Recycle == false || p.Product_Recycle == null).ToList();
                     var lstUnit = reposit.GetUnit();
@@ -419,7 +418,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Anbargardani
                             unit3 = p.Product_UnitThird != null ? Convert.ToInt32(p.Product_UnitThird) : 0,
 
                             lstUnit = SetUnitList(p, lstUnit),
-                            selectUnit = new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail.csSelectUnit { idUnit = (p.Product_UnitThird != null ? p.Product_UnitThird : (p.Product_UnitSecond != null ? p.Product_UnitSecond : p.Product_UnitFirst_ID)) ?? 0, unitTitle = lstUnit.FirstOrDefault(q => q.Unit_ID == (p.Product_UnitThird != null ? p.Product_UnitThird : (p.Product_UnitSecond != null ? p.Product_UnitSecond : p.Product_UnitFirst_ID)) ?? 0).Unit_Unit },
+                            selectUnit = new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail.csSelectUnit { idUnit = (p.Product_UnitThird != null ? p.Product_UnitThird : (p.Product_UnitSecond != null ? p.Product_UnitSecond : p.Product_UnitFirst_ID)) ?? 0, unitTitle = lstUnit.FirstOrDefault(q => q.Unit_ID == ((p.Product_UnitThird != null ? p.Product_UnitThird : (p.Product_UnitSecond != null ? p.Product_UnitSecond : p.Product_UnitFirst_ID)) ?? 0)).Unit_Unit },
                             visible = System.Windows.Visibility.Collapsed,
                             GrossAmount = ((d.kasri > 0) ? d.kasri : d.ezafe) * (p.Product_LastFeeBuy ?? 0),
                             StroePr = (from w1 in dbCon.Storages where w1.Storage_Receyle == false || w1.Storage_Receyle == null

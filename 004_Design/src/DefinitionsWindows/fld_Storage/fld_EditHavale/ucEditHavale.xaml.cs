@@ -253,7 +253,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
             {
                 string CustomerName = "";
                 decimal? FactorNumber = 0, Customer_Code = 0;
-                UCSearchPeopel ucCustomerSelect = new UCSearchPeopel();
+                SharedDLL.fld_Control.fld_SearchControl.UCSearchPeopel ucCustomerSelect = new SharedDLL.fld_Control.fld_SearchControl.UCSearchPeopel();
                 // The load fills the customer, invoice number and three flags by reference.
                 // factorfinish means the invoice is finished; Havalefactor means an invoice was
                 // issued from this slip; FactorHavale means this slip was issued from an invoice.
@@ -945,7 +945,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                     // and short name, so the index must still point at the row being edited.
                     lstHavale = LoadOperation.Product_Havale_Close_Edit(lstHavale, grdHavale_Index, _product);
 
-                    lstHavale[grdHavale_Index].FactorDetail_UseSerialAll = _product.Product_UseSerialAll;
+                    lstHavale[grdHavale_Index].FactorDetail_UseSerialAll = _product.Product_UseSerialAll ?? false;
                     lstHavale[grdHavale_Index].unit1 = _product.Product_UnitFirst_ID ?? 0;
                     lstHavale[grdHavale_Index].unit2 = _product.Product_UnitSecond ?? 0;
                     lstHavale[grdHavale_Index].unit3 = _product.Product_UnitThird ?? 0;
@@ -1811,7 +1811,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 (grdHavale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID;
                 if (productID != 0)
                 {
-                    var Payesh = new UcMonitoringProduct(productID);
+                    var Payesh = new UcMonitoringProduct(productID ?? 0);
                     System.Windows.Window w = new System.Windows.Window();
                     w.Content = Payesh;
                     w.FontFamily = this.FontFamily;
@@ -1864,7 +1864,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 // prints straight from the first row's invoice ID.
                 if (IsReport || !abilityForEditHavale)
                 {
-                    PrintFactorInHavale(lstHavale[0].FactorDetail_FactorID, _sp);
+                    PrintFactorInHavale(lstHavale[0].FactorDetail_FactorID ?? 0, _sp);
                 }
                 else
                 {
@@ -1913,7 +1913,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 // button, or a null Tag, throws here, and the catch handles it.
                 string printID = (sender as Button).Tag.ToString();
 
-                new Report.fld_Report.csPrintPrepare().factorPrint(_factorId, referID, printID, SharedClassStatic.USID, factorType);
+                new Report.fld_Report.csPrintPrepare().factorPrint(_factorId, referID, printID, SharedClassStatic.USID, factorType, 0);
                 // The invoice print is logged against the invoice ID.
                 new ClassSettings().SaveLog(LogUserOperation.حواله_کالا__چاپ_فاکتور_بعد_از_ثبت_حواله, _factorId);
 

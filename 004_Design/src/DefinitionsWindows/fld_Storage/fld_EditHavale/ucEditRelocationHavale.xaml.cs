@@ -35,6 +35,9 @@ using SharedDLL.fld_ControlClass.classes;
 using Microsoft.Windows.Controls;
 using DataGrid = System.Windows.Controls.DataGrid;
 using FontFamily = System.Windows.Media.FontFamily;
+using ClassSettings = DataBase.ClassSettings;
+using ClassUserOptions = SharedDLL.fld_ControlClass.classes.ClassUserOptions;
+using csProduct = SharedDLL.fld_ControlClass.csProduct;
 
 namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
 {
@@ -225,7 +228,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                         s => new csStoreProduct
                         {
                             Count = s.FactorDetail_Count,
-                            ProductID = s.FactorDetail_ProductID,
+                            ProductID = s.FactorDetail_ProductID ?? 0,
                             storeID1 = s.FactorDetail_StoreID ?? 0,
                             StoreID2 = s.FinalStoreID ?? 0
                         }).ToList();
@@ -1559,7 +1562,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 (grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID != 0)
             {
                 UcMonitoringProduct uc =
-                    new UcMonitoringProduct((grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID);
+                    new UcMonitoringProduct((grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID ?? 0);
                 Window win = new Window();
                 win.Content = uc;
                 win.FontFamily = FontFamily;

@@ -28,6 +28,9 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using ClassUserOptions = SharedDLL.fld_ControlClass.classes.ClassUserOptions;
+using csProduct = SharedDLL.fld_ControlClass.csProduct;
+using csProductSerial = SharedDLL.fld_ControlClass.fld_JournalClass.csProductSerial;
+using csCustomer = SharedDLL.fld_ControlClass.csCustomer;
 
 namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 {
@@ -184,7 +187,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 
                 // The current first row's factor id is passed so the chooser can relate to what is
                 // already loaded. With no rows it gets 0.
-                winShowFactor win = new winShowFactor(ReferID, false, lstHavale.Count > 0 ? lstHavale[0].FactorDetail_FactorID : 0);
+                winShowFactor win = new winShowFactor(ReferID, false, lstHavale.Count > 0 ? lstHavale[0].FactorDetail_FactorID ?? 0 : 0);
                 win.ShowDialog();
 
                 // Asks for confirmation when the chosen invoice is more than 10 days later than
@@ -263,7 +266,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 txbTitleBarcode.Visibility = Visibility.Collapsed;
                 txtBarcode.Visibility = Visibility.Collapsed;
 
-                winShowProduce win = new winShowProduce(ReferID, false, lstHavale.Count > 0 ? lstHavale[0].FactorDetail_FactorID : 0);
+                winShowProduce win = new winShowProduce(ReferID, false, lstHavale.Count > 0 ? lstHavale[0].FactorDetail_FactorID ?? 0 : 0);
                 win.ShowDialog();
 
                 if (!IsCancel && win.lstProduceHavale != null && win.lstProduceHavale.Count > 0)
@@ -756,7 +759,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     // The returned list replaces lstHavale, so the row index must still be valid
                     // in the new list.
                     lstHavale = LoadOperation.Product_Havale_Close(lstHavale, grdHavale_Index, ProductSearch);
-                    lstHavale[grdHavale_Index].FactorDetail_UseSerialAll = ProductSearch.Product_UseSerialAll;
+                    lstHavale[grdHavale_Index].FactorDetail_UseSerialAll = ProductSearch.Product_UseSerialAll ?? false;
                     lstHavale[grdHavale_Index].SerialPrimery = ProductSearch.Product_PrimerySerial;
                     lstHavale[grdHavale_Index].DisplayCount = Count;
 
@@ -806,14 +809,14 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         if (chkActive.IsChecked == true)
                         {
                             lstHavale[grdHavale_Index].lstSerial = lstHavale[grdHavale_Index].lstSerial == null ? new List<csProductSerial>() : lstHavale[grdHavale_Index].lstSerial;
-                            lstHavale[grdHavale_Index].lstSerial.Add(new csProductSerial() { Serial = _Numerator, ProductID = lstHavale[grdHavale_Index].FactorDetail_ProductID });
+                            lstHavale[grdHavale_Index].lstSerial.Add(new csProductSerial() { Serial = _Numerator, ProductID = lstHavale[grdHavale_Index].FactorDetail_ProductID ?? 0 });
                         }
 
                         //*****
                         List<ClassFactorDetail.StoreProduct> store = new List<ClassFactorDetail.StoreProduct>();
                         // The store list comes from user option settings for this ReferID and
                         // product.
-                        UserOprionDb.SetUserOptionStor(2, ReferID, ref store, lstHavale[grdHavale_Index].FactorDetail_ProductID);
+                        UserOprionDb.SetUserOptionStor(2, ReferID, ref store, lstHavale[grdHavale_Index].FactorDetail_ProductID ?? 0);
                         lstHavale[grdHavale_Index].StroePr = store;
                         //**** get selected store from option
                         int idStore = new DataBase.Class.ClassUserOptions().CheckOption_intValue(415);
@@ -882,7 +885,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     if (CheckSerial)
                     {
                         string ProductNotWithSerial = "";
-                        bool SerialExit = new GetProductProfit().ControlSerialExist(((List<ClassFactorDetail>)grdHavale.ItemsSource).Where(p => p.FactorDetail_ProductID > 0).ToList(), ref ProductNotWithSerial);
+                        bool SerialExit = new GetProductProfit().ControlSerialExist(((List<ClassFactorDetail>)grdHavale.ItemsSource).Where(p => p.FactorDetail_ProductID > 0).ToList(), out ProductNotWithSerial);
                         if (!SerialExit)
                         {
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.SerialNotExistInRow", "سریال فنی در ردیف کالای "+ProductNotWithSerial+" وجود ندارد"), Lang.ChangLanguage("Message.Error", "هشدار"),
@@ -2147,7 +2150,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                             IEnumerable<SharedDLL.fld_ControlClass.Product.ProductLabelPrint> LabelUsed = lprint
                                 .Where(p => p.CodeKala == item.FactorDetail_ProductCode && p.isChecked == false).Take((int)item.FactorDetail_Count);
 
-                            List<csProductSerial> ProductSerial = LabelUsed.Select(p => new csProductSerial { CustomerName = customer.NameFamily, ProductID = item.FactorDetail_ProductID, ProductName = item.FactorDetail_ProductName, Serial = p.SerialFani }).ToList();
+                            List<csProductSerial> ProductSerial = LabelUsed.Select(p => new csProductSerial { CustomerName = customer.NameFamily, ProductID = item.FactorDetail_ProductID ?? 0, ProductName = item.FactorDetail_ProductName, Serial = p.SerialFani }).ToList();
 
 
                             foreach (SharedDLL.fld_ControlClass.Product.ProductLabelPrint p in LabelUsed)
@@ -2257,7 +2260,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
         {
             try
             {
-                int productId = (grdHavale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID;
+                int productId = (grdHavale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID ?? 0;
                 if (productId != 0)
                 {
                     UcMonitoringProduct ucMonitoring = new UcMonitoringProduct(productId, null);

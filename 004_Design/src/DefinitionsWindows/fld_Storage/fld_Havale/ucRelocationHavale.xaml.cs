@@ -951,7 +951,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                                 // SaveRelocation returns the new voucher ID and fills fishNumber
                                 // by ref. The attachments, the log entry and the success message
                                 // below run only when the returned ID is positive.
-                                int havaleID = InsHavaleStock.SaveRelocation(havale, ListItem, dtpDate.SelectedDateTime.Value, PishProduceID, ref fishNumber);
+                                int havaleID = InsHavaleStock.SaveRelocation(havale, ListItem, dtpDate.SelectedDateTime.Value, PishProduceID, out fishNumber);
                                 string str = "";
                                 // The accounting part of the message is added only when a positive
                                 // accounting number came back.
@@ -1461,7 +1461,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
             {
                 if (grdFactor.SelectedItem != null && (grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID != 0)
                 {
-                    Report.SQLReport.Controls.Product.UcMonitoringProduct uc = new Report.SQLReport.Controls.Product.UcMonitoringProduct((grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID);
+                    Report.SQLReport.Controls.Product.UcMonitoringProduct uc = new Report.SQLReport.Controls.Product.UcMonitoringProduct((grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_ProductID ?? 0);
                     System.Windows.Window win = new Window();
                     win.Content = uc;
                     win.FontFamily = this.FontFamily;
@@ -1627,7 +1627,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                             newProject.unit3 = product?.Product_UnitThird ?? 0;
                             // The smallest unit present is chosen: the third, else the second,
                             // else the first. Units 4, 7 and 0 give 7.
-                            int smallestUnitID = newProject.unit3 > 0 ? newProject.unit3 : newProject.unit2 > 0 ? newProject.unit2 : newProject.unit1;
+                            int smallestUnitID = (newProject.unit3 > 0 ? newProject.unit3 : newProject.unit2 > 0 ? newProject.unit2 : newProject.unit1) ?? 0;
                             ClassFactorDetail.StoreProduct sp = new ClassFactorDetail.StoreProduct();
                             // The destination store is the one chosen in the sale window's store
                             // combo, whose Tag holds the store ID. It is the same for every row.

@@ -363,11 +363,11 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     // they are filled in later when that party's combo closes.
                     if (DeliveryCustomer.CustomerCode != null && DeliveryCustomer.CustomerCode.Customer_ID > 0)
                     {
-                        lstTransfer[grdHavale_Index].DebtorCount = LoadOperation.Load_Bedehkar_Havale_Detail_Transfer( DeliveryCustomer.CustomerCode.Customer_ID, lstTransfer[grdHavale_Index].FactorDetail_ProductID);
+                        lstTransfer[grdHavale_Index].DebtorCount = LoadOperation.Load_Bedehkar_Havale_Detail_Transfer( DeliveryCustomer.CustomerCode.Customer_ID, lstTransfer[grdHavale_Index].FactorDetail_ProductID ?? 0);
                     }
                     if (ReciveCustomer.CustomerCode != null && ReciveCustomer.CustomerCode.Customer_ID > 0)
                     {
-                        lstTransfer[grdHavale_Index].CreditorCount = LoadOperation.Load_BestanKar_Havale_Detail_Transfer(ReciveCustomer.CustomerCode.Customer_ID, lstTransfer[grdHavale_Index].FactorDetail_ProductID);
+                        lstTransfer[grdHavale_Index].CreditorCount = LoadOperation.Load_BestanKar_Havale_Detail_Transfer(ReciveCustomer.CustomerCode.Customer_ID, lstTransfer[grdHavale_Index].FactorDetail_ProductID ?? 0);
                     }
                     grdHavaleDetail.ItemsSource = null;
                     grdHavaleDetail.ItemsSource = lstTransfer;

@@ -16,6 +16,7 @@ using SharedDLL.fld_ControlClass.fld_JournalClass;
 using DataBase.Class;
 using SharedDLL.GartevelMessageBox;
 using Report.SQLReport.Controls.ShowOperation;
+using csProduct = SharedDLL.fld_ControlClass.csProduct;
 
 namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 {

@@ -786,7 +786,7 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Definitions
             try
             {
                 int? AddressPic = 0;
-                bool succss = new GetTableFromDataBase().GetUserDetailForEdit(0, ref dbUserOprion, ref lststore, ref lstVisitor, ref lstUserOptionDetail,ref lstUserOptionDetail_Edit, ref lstCash, ref AddressPic, ref lstTitlePriceList, ref lstBanks,ref lstProject);
+                bool succss = new GetTableFromDataBase().GetUserDetailForEdit(0, out dbUserOprion, out lststore, out lstVisitor, out lstUserOptionDetail,out lstUserOptionDetail_Edit, out lstCash, out AddressPic, out lstTitlePriceList, out lstBanks,out lstProject);
 
                 foreach (UserOption item in dbUserOprion)
                 {
@@ -1061,7 +1061,7 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Definitions
             try
             {
                 int? AddressPic = 0;
-                bool succss = new GetTableFromDataBase().GetUserDetailForEdit(_UserId, ref dbUserOprion, ref lststore, ref lstVisitor, ref lstUserOptionDetail, ref lstUserOptionDetail_Edit, ref lstCash, ref AddressPic, ref lstTitlePriceList, ref lstBanks, ref lstProject);
+                bool succss = new GetTableFromDataBase().GetUserDetailForEdit(_UserId, out dbUserOprion, out lststore, out lstVisitor, out lstUserOptionDetail, out lstUserOptionDetail_Edit, out lstCash, out AddressPic, out lstTitlePriceList, out lstBanks, out lstProject);
 
                 foreach (UserOption item in dbUserOprion)
                 {

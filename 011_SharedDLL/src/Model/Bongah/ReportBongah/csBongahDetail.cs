@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace SharedDLL.Model.Bongah.ReportBongah
 {
-    public class csBongahDetail
+    public partial class csBongahDetail
     {
         public decimal BongahDetail_DiscountAmount { get; set; }
         public double BongahDetail_DiscountPercent { get; set; }

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Controls;
+using Report.fld_Report;
+using SharedDLL.fld_ControlClass.fld_JournalClass;
+
+namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
+{
+    public partial class ucEditHavale
+    {
+        /// <summary>
+        /// Prints the receipt (havaleID, the one shown or just saved) with the report file named by the Tag of the
+        /// print button (sender), the way the receipt view prints one: the header carries what the
+        /// screen shows, the lines are the saved rows with their serials.
+        /// </summary>
+        private void PrintHavale(int havaleID, object sender)
+        {
+            try
+            {
+                Button b = sender as Button;
+                if (b == null || b.Tag == null)
+                    return;
+                List<ClassFactorDetail> lines = lstHavale.Where(w => w.FactorDetail_ProductID > 0).ToList();
+                csHeaderReport header = new csHeaderReport
+                {
+                    NameGozaresh = ReferID == 34 ? "حواله ورود" : "حواله خروج",
+                    Tozihat = txtDesc.Text,
+                    ShomareDarkhast = txtNunber.Text,
+                    TarikheSanad = dtpDate.SelectedDateTime,
+                    CustomerName = ucCustomer.CustomerCode.Name + " " + ucCustomer.CustomerCode.Family
+                };
+                List<SharedDLL.fld_ControlClass.Product.csProductSerial> serials = lines
+                    .Where(w => w.lstSerial != null)
+                    .SelectMany(w => w.lstSerial.Select(s => new SharedDLL.fld_ControlClass.Product.csProductSerial
+                    {
+                        productID = s.ProductID,
+                        ProductCode = w.FactorDetail_ProductCode ?? 0,
+                        ProductName = w.FactorDetail_ProductName,
+                        Serial = s.Serial
+                    })).ToList();
+                new csPrintPrepare().PrintStorageHavaleh(b.Tag.ToString(), SharedDLL.SharedClassStatic.USID, header, ucCustomer.CustomerCode.Customer_ID, lines, serials, new csSearchHeader());
+            }
+            catch (Exception exc)
+            {
+                ClassExceptions.exeption(exc);
+            }
+        }
+    }
+}

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AccountingDataContext;
+using DataBase;
+
+namespace Report.FolderReportUserControls
+{
+    public partial class WinBillManually
+    {
+        /// <summary>
+        /// Prepares a new manual slip for StartDate..EndDate: takes the pay coefficients, the
+        /// daily wage and the monthly items from the legal status (private, else public), totals
+        /// the recorded leaves (entitled, sick, unpaid) and missions of the period, fills the
+        /// fields, and prices them through textchangebill. Overtime, absence, night and holiday
+        /// hours start at 0 and are typed in by the user (their KeyUp handlers price them).
+        /// </summary>
+        private void personBillCalculate()
+        {
+            try
+            {
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    double dailyFee = 0, baseMonthly = 0, housing = 0, food = 0, bon = 0, transport = 0, lunch = 0, childAmount = 0;
+                    if (leagalprivate != null)
+                    {
+                        dailyFee = leagalprivate.LEGALSTATUSPRIVATE_DaylyFee ?? 0;
+                        baseMonthly = leagalprivate.LEGALSTATUSPRIVATE_BRWORKRS ?? 0;
+                        housing = leagalprivate.LEGALSTATUSPRIVATE_AHOUSING ?? 0;
+                        food = leagalprivate.LEGALSTATUSPRIVATE_AFOOD ?? 0;
+                        bon = leagalprivate.LEGALSTATUSPRIVATE_BON ?? 0;
+                        transport = leagalprivate.LEGALSTATUSPRIVATE_TRANSPORTATION ?? 0;
+                        lunch = leagalprivate.LEGALSTATUSPRIVATE_ALUNCH ?? 0;
+                        childAmount = leagalprivate.LEGALSTATUSPRIVATE_CRAMOUNT ?? 0;
+                        GeybatZarib = leagalprivate.LEGALSTATUSPRIVATE_MEABSENTEEISM ?? 0;
+                        OverTimeZarib = leagalprivate.LEGALSTATUSPRIVATE_NAOVERTIME ?? 0;
+                        MissionZarib = leagalprivate.LEGALSTATUSPRIVATE_AMISSION ?? 0;
+                        NightOverZarib = leagalprivate.LEGALSTATUSPRIVATE_ANWORK ?? 0;
+                        OfridayZarib = leagalprivate.LEGALSTATUSPRIVATE_FAOVERTIME ?? 0;
+                    }
+                    else if (leagalpublic != null)
+                    {
+                        dailyFee = leagalpublic.LEGALSTATUSPUBLIC_DaylyFee ?? 0;
+                        baseMonthly = leagalpublic.LEGALSTATUSPUBLIC_BRWORKRS ?? 0;
+                        housing = leagalpublic.LEGALSTATUSPUBLIC_AHOUSING ?? 0;
+                        food = leagalpublic.LEGALSTATUSPUBLIC_AFOOD ?? 0;
+                        bon = leagalpublic.LEGALSTATUSPUBLIC_BON ?? 0;
+                        transport = leagalpublic.LEGALSTATUSPUBLIC_TRANSPORTATION ?? 0;
+                        lunch = leagalpublic.LEGALSTATUSPUBLIC_ALUNCH ?? 0;
+                        childAmount = leagalpublic.LEGALSTATUSPUBLIC_CRAMOUNT ?? 0;
+                        GeybatZarib = leagalpublic.LEGALSTATUSPUBLIC_MEABSENTEEISM ?? 0;
+                        OverTimeZarib = leagalpublic.LEGALSTATUSPUBLIC_NAOVERTIME ?? 0;
+                        MissionZarib = leagalpublic.LEGALSTATUSPUBLIC_AMISSION ?? 0;
+                        NightOverZarib = leagalpublic.LEGALSTATUSPUBLIC_ANWORK ?? 0;
+                        OfridayZarib = leagalpublic.LEGALSTATUSPUBLIC_FAOVERTIME ?? 0;
+                    }
+                    // With no daily wage set, a day is a thirtieth of the monthly base.
+                    if (dailyFee == 0)
+                        dailyFee = baseMonthly / 30;
+
+                    double days = (EndDate.Date - StartDate.Date).TotalDays + 1;
+                    // The scheduled working time of an average day of the period.
+                    TimeSpan dayLength = days > 0 ? TimeSpan.FromTicks((long)(monthlytimehoyrs.Ticks / days)) : TimeSpan.Zero;
+
+                    // Recorded leaves: full days count a scheduled day each, hourly leaves their hours.
+                    SumdayEstehghaghi = TimeSpan.Zero;
+                    SumdayEstelagi = TimeSpan.Zero;
+                    SumdayBedoonHoghogh = TimeSpan.Zero;
+                    SumTimeEstehghaghi = 0;
+                    SumTimeEstelagi = 0;
+                    SumTimeBedoonHoghogh = 0;
+                    List<PayRollLeave> leaves = db.PayRollLeaves.Where(w => w.PERSONALID == personalID && (w.LEAVE_Recycle == false || w.LEAVE_Recycle == null)).ToList();
+                    foreach (PayRollLeave leave in leaves)
+                    {
+                        if (leave.LEAVE_FULLTIME == true && leave.LEAVE_DATESTART.HasValue && leave.LEAVE_DATEEND.HasValue)
+                        {
+                            DateTime from = leave.LEAVE_DATESTART.Value.Date > StartDate.Date ? leave.LEAVE_DATESTART.Value.Date : StartDate.Date;
+                            DateTime to = leave.LEAVE_DATEEND.Value.Date < EndDate.Date ? leave.LEAVE_DATEEND.Value.Date : EndDate.Date;
+                            if (to < from)
+                                continue;
+                            TimeSpan length = TimeSpan.FromTicks(dayLength.Ticks * (long)((to - from).TotalDays + 1));
+                            if (leave.LEAVE_TYPELEAVE == 1)
+                                SumdayEstehghaghi += length;
+                            else if (leave.LEAVE_TYPELEAVE == 2)
+                                SumdayEstelagi += length;
+                            else if (leave.LEAVE_TYPELEAVE == 3)
+                                SumdayBedoonHoghogh += length;
+                        }
+                        else if (leave.LEAVE_FULLTIME == false && leave.LEAVE_DATESTART.HasValue && leave.LEAVE_DATESTART.Value.Date >= StartDate.Date && leave.LEAVE_DATESTART.Value.Date <= EndDate.Date && leave.LEAVE_STIME.HasValue && leave.LEAVE_ETIME.HasValue)
+                        {
+                            long ticks = (leave.LEAVE_ETIME.Value - leave.LEAVE_STIME.Value).Ticks;
+                            if (leave.LEAVE_TYPELEAVE == 1)
+                                SumTimeEstehghaghi += ticks;
+                            else if (leave.LEAVE_TYPELEAVE == 2)
+                                SumTimeEstelagi += ticks;
+                            else if (leave.LEAVE_TYPELEAVE == 3)
+                                SumTimeBedoonHoghogh += ticks;
+                        }
+                    }
+
+                    // Recorded missions: whole-day missions count a scheduled day each, missions
+                    // with a departure and return time their hours.
+                    sumdaymission = TimeSpan.Zero;
+                    SumMissionHour = TimeSpan.Zero;
+                    List<PayRollMission> missions = db.PayRollMissions.Where(w => w.PERSONALID == personalID && (w.MISSION_Recycle == false || w.MISSION_Recycle == null) && w.MISSION_SDATE.Value.Date <= EndDate.Date && w.MISSION_EDATE.Value.Date >= StartDate.Date).ToList();
+                    foreach (PayRollMission mission in missions)
+                    {
+                        if (mission.MISSION_TENTRY.HasValue && mission.MISSION_TEXIT.HasValue && mission.MISSION_SDATE.Value.Date == mission.MISSION_EDATE.Value.Date)
+                        {
+                            SumMissionHour += mission.MISSION_TEXIT.Value - mission.MISSION_TENTRY.Value;
+                        }
+                        else
+                        {
+                            DateTime from = mission.MISSION_SDATE.Value.Date > StartDate.Date ? mission.MISSION_SDATE.Value.Date : StartDate.Date;
+                            DateTime to = mission.MISSION_EDATE.Value.Date < EndDate.Date ? mission.MISSION_EDATE.Value.Date : EndDate.Date;
+                            sumdaymission += TimeSpan.FromTicks(dayLength.Ticks * (long)((to - from).TotalDays + 1));
+                        }
+                    }
+
+                    int children = db.PayRollDependences.Count(w => w.PERSONALID == personalID && w.DEPENDENCE_DEPEND == Lang.ChangLanguage("Fixed.Son", "فرزند"));
+
+                    txtrozkarkard.Text = days.ToString();
+                    txtdastmozd.Text = dailyFee.ToString("N0");
+                    txtBasepayment.Text = (dailyFee * days).ToString("N0");
+                    txtMaskan.Text = (housing / 30 * days).ToString("N0");
+                    txtKharbar.Text = (food / 30 * days).ToString("N0");
+                    txtBon.Text = (bon / 30 * days).ToString("N0");
+                    txtAyabZahab.Text = (transport / 30 * days).ToString("N0");
+                    txtNahar.Text = (lunch / 30 * days).ToString("N0");
+                    txtChildrenRight.Text = (childAmount * children / 30 * days).ToString("N0");
+
+                    txbgaybat.Text = "0";
+                    txbezafekari.Text = "0";
+                    txbNightWork.Text = "0";
+                    txtholidayhours.Text = "0";
+                    txbmission.Text = Math.Round((sumdaymission + SumMissionHour).TotalHours, 2).ToString();
+                    txbmorkhasi.Text = Math.Round((SumdayEstehghaghi + new TimeSpan(SumTimeEstehghaghi)).TotalHours, 2).ToString();
+
+                    ClassBillSub.PERSONALID = personalID;
+                    ClassBillSub.DaylyFee = dailyFee;
+                    ClassBillSub.NumberOfDayWork = days;
+                    ClassBillSub.MissionTime = txbmission.Text;
+                    ClassBillSub.LeaveTime = txbmorkhasi.Text;
+
+                    // Prices the hourly items from the base just set.
+                    textchangebill();
+                    HOvertimePrice = hoghogh_per_hour * OverTimeZarib;
+                    HWanghtPrice = hoghogh_per_hour * NightOverZarib;
+                    HMissionPrice = hoghogh_per_hour * MissionZarib;
+                    HAbsentPrice = hoghogh_per_hour * GeybatZarib;
+                    HOfraidayPrice = hoghogh_per_hour * OfridayZarib;
+                    txbhourlyprice.Text = hoghogh_per_hour.ToString("N0");
+                    txbwanight.Text = HWanghtPrice.ToString("N0");
+                    txbMissionHoursFee.Text = HMissionPrice.ToString("N0");
+                    ClassBillSub.NightFee = HWanghtPrice;
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        /// <summary>
+        /// Shows an issued manual slip (billState 1): loads bill billIdDel, puts its stored
+        /// amounts and hours back in the fields the save reads them from, fills the loans paid on
+        /// it and keeps it as billSadershodeh for printing.
+        /// </summary>
+        private void Sadershodeh()
+        {
+            try
+            {
+                using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
+                {
+                    PayRollBill bill = db.PayRollBills.FirstOrDefault(w => w.ID == billIdDel);
+                    if (bill == null)
+                        return;
+                    billSadershodeh = bill;
+                    billsave = bill;
+
+                    txtSayer.Text = (bill.BILL_OTHERMAZAYA ?? 0).ToString("N0");
+                    txtChildrenRight.Text = (bill.BILL_DESCENDANTS ?? 0).ToString("N0");
+                    txtNahar.Text = (bill.BILL_LUNCH ?? 0).ToString("N0");
+                    txtAyabZahab.Text = (bill.BILL_TRANSPORTATION ?? 0).ToString("N0");
+                    txtBon.Text = (bill.BILL_BEN ?? 0).ToString("N0");
+                    txtKharbar.Text = (bill.BILL_GROCERY ?? 0).ToString("N0");
+                    txtMaskan.Text = (bill.BILL_HOUSING ?? 0).ToString("N0");
+                    txtJazb.Text = (bill.BILL_EFFICIENCY ?? 0).ToString("N0");
+                    txtSanavat.Text = (bill.BILL_YEARS ?? 0).ToString("N0");
+                    txtReward.Text = (bill.BILL_REWARD ?? 0).ToString("N0");
+                    txtEIDI.Text = (bill.BILL_FESTIVE ?? 0).ToString("N0");
+                    txtMissionPrice.Text = (bill.BILL_MISSION ?? 0).ToString("N0");
+                    txtdastmozd.Text = (bill.BILL_DAYLIFEE ?? 0).ToString("N0");
+                    txtNightWorkingPrice.Text = (bill.BILL_WANIGHT ?? 0).ToString("N0");
+                    txtHolidayOverTimePrice.Text = (bill.BILL_OFRIDAY ?? 0).ToString("N0");
+                    txtRegularOverTimePrice.Text = (bill.BILL_NOVERTIME ?? 0).ToString("N0");
+                    txtbMorakhasiEstelagi.Text = (bill.BILL_SICK ?? 0).ToString("N0");
+                    txtTAX.Text = (bill.BILL_TAX ?? 0).ToString("N0");
+                    txtBime.Text = (bill.BILL_SPINSURNCE ?? 0).ToString("N0");
+                    txtVam.Text = (bill.BILL_INSLOANS ?? 0).ToString("N0");
+                    txtAbsentDaysPrice.Text = (bill.BILL_ABSENCE ?? 0).ToString("N0");
+                    txtReperimand.Text = (bill.BILL_REBUK ?? 0).ToString("N0");
+                    txtPersuetive1.Text = (bill.BILL_PERSUADE ?? 0).ToString("N0");
+                    txtleavebedoonHoghoghPrice.Text = (bill.BILL_NOPAYMENT ?? 0).ToString("N0");
+                    txtFamilyFavorites.Text = (bill.BILL_FAMILYRIGHT ?? 0).ToString("N0");
+                    txtBasepayment.Text = (bill.BILL_BPAYMENT ?? 0).ToString("N0");
+                    tbKosorat.Text = (bill.BILL_DEDUCTIONS ?? 0).ToString("N0");
+                    tbEzafat.Text = (bill.BILL_NOMOUNTH ?? 0).ToString("N0");
+                    tbNetPayment.Text = (bill.BILL_NPAYMENT ?? 0).ToString("N0");
+                    txtrozkarkard.Text = (bill.BILL_NUMBERDAYWORK ?? 0).ToString();
+                    txbmission.Text = (bill.BILL_MISSIONHOURS ?? 0).ToString();
+                    txbezafekari.Text = (bill.BILL_OVERTIMEHOURS ?? 0).ToString();
+                    txbmorkhasi.Text = (bill.BILL_LEAVEHOURS ?? 0).ToString();
+                    txbgaybat.Text = (bill.BILL_ABSENCEHOURS ?? 0).ToString();
+                    txbNightWork.Text = (bill.BILL_NOVERTIMEHOURS ?? 0).ToString();
+
+                    dtgsource = new List<ClassLoan>();
+                    LoanFill(bill.ID);
+                    btnprint.IsEnabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+    }
+}

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AccountingDataContext;
+using DataBase;
+
+namespace Report.FolderReportUserControls
+{
+    public partial class WinBillTime
+    {
+        /// <summary>
+        /// Computes a new hourly slip for StartDate..EndDate: the worked time (wotrking) is the sum
+        /// of the clock punch pairs of the period, the missions come from calcMission, the hourly
+        /// base is the monthly base over the average hours per month of the legal status (private,
+        /// else public), and the monthly items are taken for the days of the period.
+        /// </summary>
+        private void Calcworking()
+        {
+            try
+            {
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
+                {
+                    wotrking = new TimeSpan(0, 0, 0);
+                    List<PayRollTimeEntryAndExit> punches = db.PayRollTimeEntryAndExits.Where(w => w.PERSONALID == personalID && w.TIMEENTRYANDEXIT_DATE.Value.Date >= StartDate.Date && w.TIMEENTRYANDEXIT_DATE.Value.Date <= EndDate.Date && (w.TIMEENTRYANDEXIT_Recycle == false || w.TIMEENTRYANDEXIT_Recycle == null)).ToList();
+                    foreach (PayRollTimeEntryAndExit punch in punches)
+                    {
+                        if (punch.TIMEENTRYANDEXIT_ENTRYTIME_1.HasValue && punch.TIMEENTRYANDEXIT_EXTIME_1.HasValue && punch.TIMEENTRYANDEXIT_EXTIME_1.Value > punch.TIMEENTRYANDEXIT_ENTRYTIME_1.Value)
+                            wotrking += punch.TIMEENTRYANDEXIT_EXTIME_1.Value - punch.TIMEENTRYANDEXIT_ENTRYTIME_1.Value;
+                        if (punch.TIMEENTRYANDEXIT_ENTRYTIME_2.HasValue && punch.TIMEENTRYANDEXIT_EXTIME_2.HasValue && punch.TIMEENTRYANDEXIT_EXTIME_2.Value > punch.TIMEENTRYANDEXIT_ENTRYTIME_2.Value)
+                            wotrking += punch.TIMEENTRYANDEXIT_EXTIME_2.Value - punch.TIMEENTRYANDEXIT_ENTRYTIME_2.Value;
+                    }
+                    WorkingTimeInmonth = wotrking.TotalMinutes;
+
+                    tspMissionSum = new TimeSpan(0, 0, 0);
+                    calcMission();
+
+                    double baseMonthly = 0, hoursPerMonth = 0, housing = 0, food = 0, bon = 0, transport = 0, lunch = 0, childAmount = 0, missionFactor = 0;
+                    if (leagalprivate != null)
+                    {
+                        baseMonthly = leagalprivate.LEGALSTATUSPRIVATE_BRWORKRS ?? 0;
+                        hoursPerMonth = leagalprivate.LEGALSTATUSPRIVATE_AHPMOUNTH ?? 0;
+                        housing = leagalprivate.LEGALSTATUSPRIVATE_AHOUSING ?? 0;
+                        food = leagalprivate.LEGALSTATUSPRIVATE_AFOOD ?? 0;
+                        bon = leagalprivate.LEGALSTATUSPRIVATE_BON ?? 0;
+                        transport = leagalprivate.LEGALSTATUSPRIVATE_TRANSPORTATION ?? 0;
+                        lunch = leagalprivate.LEGALSTATUSPRIVATE_ALUNCH ?? 0;
+                        childAmount = leagalprivate.LEGALSTATUSPRIVATE_CRAMOUNT ?? 0;
+                        missionFactor = leagalprivate.LEGALSTATUSPRIVATE_AMISSION ?? 0;
+                    }
+                    else if (leagalpublic != null)
+                    {
+                        baseMonthly = leagalpublic.LEGALSTATUSPUBLIC_BRWORKRS ?? 0;
+                        hoursPerMonth = leagalpublic.LEGALSTATUSPUBLIC_AHPMOUNTH ?? 0;
+                        housing = leagalpublic.LEGALSTATUSPUBLIC_AHOUSING ?? 0;
+                        food = leagalpublic.LEGALSTATUSPUBLIC_AFOOD ?? 0;
+                        bon = leagalpublic.LEGALSTATUSPUBLIC_BON ?? 0;
+                        transport = leagalpublic.LEGALSTATUSPUBLIC_TRANSPORTATION ?? 0;
+                        lunch = leagalpublic.LEGALSTATUSPUBLIC_ALUNCH ?? 0;
+                        childAmount = leagalpublic.LEGALSTATUSPUBLIC_CRAMOUNT ?? 0;
+                        missionFactor = leagalpublic.LEGALSTATUSPUBLIC_AMISSION ?? 0;
+                    }
+
+                    HourlyPrice = hoursPerMonth > 0 ? baseMonthly / hoursPerMonth : 0;
+                    double days = (EndDate.Date - StartDate.Date).TotalDays + 1;
+                    int children = db.PayRollDependences.Count(w => w.PERSONALID == personalID && w.DEPENDENCE_DEPEND == Lang.ChangLanguage("Fixed.Son", "فرزند"));
+
+                    int minutes = (int)Math.Round(wotrking.TotalMinutes, 0);
+                    txtrozkarkard.Text = (minutes / 60) + ":" + (minutes % 60);
+                    txtBasepayment.Text = HourlyPrice.ToString("N0");
+                    txtMaskan.Text = (housing / 30 * days).ToString("N0");
+                    txtKharbar.Text = (food / 30 * days).ToString("N0");
+                    txtBon.Text = (bon / 30 * days).ToString("N0");
+                    txtAyabZahab.Text = (transport / 30 * days).ToString("N0");
+                    txtNahar.Text = (lunch / 30 * days).ToString("N0");
+                    txtChildrenRight.Text = (childAmount * children / 30 * days).ToString("N0");
+
+                    int missionMinutes = (int)Math.Round(tspMissionSum.TotalMinutes, 0);
+                    txbmission.Text = Lang.ChangLanguage("PayRoll.Mission", "ماموریت") + " : " + (missionMinutes / 60) + ":" + (missionMinutes % 60);
+                    txtMissionPrice.Text = (tspMissionSum.TotalHours * HourlyPrice * missionFactor).ToString("N0");
+                    txtBime.Text = ((HourlyPrice * wotrking.TotalHours) / 100 * 7).ToString("N0");
+
+                    ClassBillSub.PERSONALID = personalID;
+                    ClassBillSub.MissionFee = HourlyPrice * missionFactor;
+                    ClassBillSub.MissionTime = (missionMinutes / 60) + ":" + (missionMinutes % 60);
+                    ClassBillSub.DirkardTime = txtrozkarkard.Text;
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+
+        /// <summary>
+        /// Shows an issued hourly slip (billState 1): loads bill billIdDel, puts its stored
+        /// amounts back in the fields the save reads them from (worked minutes and mission hours
+        /// included), fills the loans paid on it and keeps it for printing.
+        /// </summary>
+        private void LoadBollSadershode()
+        {
+            try
+            {
+                using (Asan_dbAsan7 db = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
+                {
+                    PayRollBill bill = db.PayRollBills.FirstOrDefault(w => w.ID == billIdDel);
+                    if (bill == null)
+                        return;
+                    billSadershodeh = bill;
+                    billsave = bill;
+                    Bill_IDPr = bill.ID;
+
+                    wotrking = TimeSpan.FromMinutes(bill.BILL_NUMBERDAYWORK ?? 0);
+                    tspMissionSum = TimeSpan.FromHours(bill.BILL_MISSIONHOURS ?? 0);
+                    HourlyPrice = bill.BILL_HOURLYPRICE ?? 0;
+                    int minutes = (int)Math.Round(wotrking.TotalMinutes, 0);
+                    int missionMinutes = (int)Math.Round(tspMissionSum.TotalMinutes, 0);
+                    txtrozkarkard.Text = (minutes / 60) + ":" + (minutes % 60);
+                    txbmission.Text = Lang.ChangLanguage("PayRoll.Mission", "ماموریت") + " : " + (missionMinutes / 60) + ":" + (missionMinutes % 60);
+
+                    txtBasepayment.Text = (bill.BILL_BPAYMENT ?? 0).ToString("N0");
+                    txtEIDI.Text = (bill.BILL_FESTIVE ?? 0).ToString("N0");
+                    txtReward.Text = (bill.BILL_REWARD ?? 0).ToString("N0");
+                    txtSanavat.Text = (bill.BILL_YEARS ?? 0).ToString("N0");
+                    txtMaskan.Text = (bill.BILL_HOUSING ?? 0).ToString("N0");
+                    txtKharbar.Text = (bill.BILL_GROCERY ?? 0).ToString("N0");
+                    txtBon.Text = (bill.BILL_BEN ?? 0).ToString("N0");
+                    txtAyabZahab.Text = (bill.BILL_TRANSPORTATION ?? 0).ToString("N0");
+                    txtJazb.Text = (bill.BILL_EFFICIENCY ?? 0).ToString("N0");
+                    txtSayer.Text = (bill.BILL_OTHERMAZAYA ?? 0).ToString("N0");
+                    txtChildrenRight.Text = (bill.BILL_DESCENDANTS ?? 0).ToString("N0");
+                    txtNahar.Text = (bill.BILL_LUNCH ?? 0).ToString("N0");
+                    txtFamilyFavorites.Text = (bill.BILL_FAMILYRIGHT ?? 0).ToString("N0");
+                    txtPersuetive1.Text = (bill.BILL_PERSUADE ?? 0).ToString("N0");
+                    txtDorKari.Text = (bill.BILL_AAD ?? 0).ToString("N0");
+                    txtMissionPrice.Text = (bill.BILL_MISSION ?? 0).ToString("N0");
+                    txtReperimand.Text = (bill.BILL_REBUK ?? 0).ToString("N0");
+                    txtVam.Text = (bill.BILL_INSLOANS ?? 0).ToString("N0");
+                    txtTAX.Text = (bill.BILL_TAX ?? 0).ToString("N0");
+                    txtBime.Text = (bill.BILL_SPINSURNCE ?? 0).ToString("N0");
+                    txtBimeTakmili.Text = (bill.BILL_Insurance ?? 0).ToString("N0");
+                    tbKosorat.Text = (bill.BILL_DEDUCTIONS ?? 0).ToString("N0");
+                    tbEzafat.Text = (bill.BILL_NOMOUNTH ?? 0).ToString("N0");
+                    tbNetPayment.Text = (bill.BILL_NPAYMENT ?? 0).ToString("N0");
+
+                    dtgsource = new List<ClassLoan>();
+                    LoanFill(bill.ID);
+
+                    pdper = new PersonalDefinition();
+                    pdper.Family = txtPersonalName.Text;
+                    pdper.PERSONAL_NPERSSONAL = txtPersonalCode.Text;
+                    pdper.PERSONALID = personalID;
+                    pdper.DateString = convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now);
+                    pdper.stringPerson1 = jobnam;
+                    btnprint.IsEnabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+    }
+}
