@@ -9,24 +9,14 @@ namespace AccountingDataContext
 	/// </summary>
 	public partial class CheckPerformance
 	{
-		private int? _CheckPerformance_CheckId;
-
-		[Column(Storage="_CheckPerformance_CheckId")]
+		/// <summary>
+		/// The same column as CheckPerformance_CheckID under the spelling some callers use (the database
+		/// column names are not case sensitive, so it is not mapped a second time).
+		/// </summary>
 		public int? CheckPerformance_CheckId
 		{
-			get
-			{
-				return this._CheckPerformance_CheckId;
-			}
-			set
-			{
-				if (this._CheckPerformance_CheckId != value)
-				{
-					this.SendPropertyChanging();
-					this._CheckPerformance_CheckId = value;
-					this.SendPropertyChanged("CheckPerformance_CheckId");
-				}
-			}
+			get { return this.CheckPerformance_CheckID; }
+			set { this.CheckPerformance_CheckID = value; }
 		}
 
 		private int? _CheckPerformance_ConfirmStatusID;
@@ -49,24 +39,14 @@ namespace AccountingDataContext
 			}
 		}
 
-		private int? _CheckPerformance_ReferId;
-
-		[Column(Storage="_CheckPerformance_ReferId")]
+		/// <summary>
+		/// The same column as CheckPerformance_ReferID under the spelling some callers use (the database
+		/// column names are not case sensitive, so it is not mapped a second time).
+		/// </summary>
 		public int? CheckPerformance_ReferId
 		{
-			get
-			{
-				return this._CheckPerformance_ReferId;
-			}
-			set
-			{
-				if (this._CheckPerformance_ReferId != value)
-				{
-					this.SendPropertyChanging();
-					this._CheckPerformance_ReferId = value;
-					this.SendPropertyChanged("CheckPerformance_ReferId");
-				}
-			}
+			get { return this.CheckPerformance_ReferID; }
+			set { this.CheckPerformance_ReferID = value; }
 		}
 	}
 }

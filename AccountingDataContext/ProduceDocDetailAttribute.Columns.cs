@@ -9,24 +9,14 @@ namespace AccountingDataContext
 	/// </summary>
 	public partial class ProduceDocDetailAttribute
 	{
-		private int? _ProduceDocDetailAttribute_AttributeValueId;
-
-		[Column(Storage="_ProduceDocDetailAttribute_AttributeValueId")]
+		/// <summary>
+		/// The same column as ProduceDocDetailAttribute_AttributeValueID under the spelling some callers use (the database
+		/// column names are not case sensitive, so it is not mapped a second time).
+		/// </summary>
 		public int? ProduceDocDetailAttribute_AttributeValueId
 		{
-			get
-			{
-				return this._ProduceDocDetailAttribute_AttributeValueId;
-			}
-			set
-			{
-				if (this._ProduceDocDetailAttribute_AttributeValueId != value)
-				{
-					this.SendPropertyChanging();
-					this._ProduceDocDetailAttribute_AttributeValueId = value;
-					this.SendPropertyChanged("ProduceDocDetailAttribute_AttributeValueId");
-				}
-			}
+			get { return this.ProduceDocDetailAttribute_AttributeValueID; }
+			set { this.ProduceDocDetailAttribute_AttributeValueID = value; }
 		}
 	}
 }

@@ -21,6 +21,19 @@ namespace SharedDLL
             CurrencyNotifySell
         }
 
+        /// <summary>
+        /// Caption of an error message box, in the program's language.
+        /// </summary>
+        public static string M_E
+        {
+            get { return Lang.ChangLanguage("Message.Error", "خطا"); }
+        }
+
+        /// <summary>
+        /// The report file the last report screen chose to print with.
+        /// </summary>
+        public static string ReportInstance { get; set; }
+
         #region --Tables DataContax Used
         /// <summary>
         /// Identifies which database context a caller wants; values start at 1, so

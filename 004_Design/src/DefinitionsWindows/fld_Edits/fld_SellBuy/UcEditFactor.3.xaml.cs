@@ -228,8 +228,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 // A return of zero is treated as no stored layout for this key, so a default
                 // layout is built from the current columns and saved. That way the next load finds
                 // it.
-                int _flagShow = new ClassSettings().LoadSettingsDataGrid(grdFactorSale.Columns.ToList(), ReferSell,false);
-                if (_flagShow == 0)
+                int _layoutFound = new DataBase.ClassSettings().LoadSettingsDataGrid(grdFactorSale.Columns.ToList(), ReferSell,false);
+                if (_layoutFound == 0)
                 {
                     List<GridSetting> lstGridsettings = new List<GridSetting>();
                     foreach (var _gridSetting in grdFactorSale.Columns.ToList())
@@ -260,7 +260,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         _GridSetting.GridSettings_With = (_gridSetting.ActualWidth == Double.NaN ? 100 : _gridSetting.ActualWidth);
                         lstGridsettings.Add(_GridSetting);
                     }
-                    new ClassSettings().SaveSettingsDataGridDefault(lstGridsettings);
+                    new DataBase.ClassSettings().SaveSettingsDataGridDefault(lstGridsettings);
                 }
             }
             #region if isReport || flagShowFactor

@@ -586,7 +586,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         // The agent's commission percent is shown first, then used to work out the
                         // commission amount, and the agent's linked customer supplies the float
                         // coding lists.
-                        txtVisitorPer.Text = VisitorPercent.ToFixed();
+                        txtVisitorPer.Text = VisitorPercent.ToString();
                         CalcVisitorAmount();
                         visitorCoding = Customer.Customer_Coding;
                         stpFloatCodingVisitor.Visibility = Visibility.Visible;

@@ -443,7 +443,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         return;
                     }
                 }
-                Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct.Commodity winCommodity = new Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct.Commodity((grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null, null, false);
+                Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct.Commodity winCommodity = new Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct.Commodity((int)(grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null, null, false);
                 Window win = new Window
                 {
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
@@ -484,7 +484,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             {
                 // A null SelectedItem leads to a NullReferenceException, which is caught and
                 // reported.
-                UcReportProductCardex cardex = new UcReportProductCardex((grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null, null, 1, null, false, false, null, null, false);
+                UcReportProductCardex cardex = new UcReportProductCardex((int)(grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null, null, 1, null, false, false, null, null, false);
                 Window win = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, FontSize = this.FontSize, FontFamily = this.FontFamily, Content = cardex };
                 win.ShowDialog();
             }

@@ -319,15 +319,15 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     //-----------------------------------------------------
                     decimal Discount = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DiscountAmount)
                                      + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DiscountAmount2)
-                                     - (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 42).Sum(s => s.FactorDetail_TotalAmount);
+                                     - (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 42).Sum(s => s.FactorDetail_TotalAmount ?? 0);
                     txtDiscount.Text = Discount.ToString("#,##0.##");
                     //-----------------------------------------------------
-                    decimal Tax = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_TaxAmount)
-                                + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 44).Sum(s => s.FactorDetail_TotalAmount);
+                    decimal Tax = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_TaxAmount ?? 0)
+                                + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 44).Sum(s => s.FactorDetail_TotalAmount ?? 0);
                     txtTax.Text = Tax.ToString("#,##0.##");
                     //-----------------------------------------------------
-                    decimal Dues = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DuesAmount)
-                                     + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 43).Sum(s => s.FactorDetail_TotalAmount);
+                    decimal Dues = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Sum(s => s.FactorDetail_DuesAmount ?? 0)
+                                     + (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 43).Sum(s => s.FactorDetail_TotalAmount ?? 0);
                     txtDues.Text = (Dues).ToString("#,##0.##");
                     //------------------------------------------------------
                     txtTotalCount.Text = (lstfactor.Where(w => w.FactorDetail_ReferFactoDetailID == 41).Sum(w => w.DisplayCount)).ToString("#,##0.##");
@@ -387,7 +387,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 // Both IDs are read with .Value, so a row without a detail ID or a remittance
                 // detail ID throws, and the exception handler logs it and leaves RemainCount as it
                 // was.
-                FactorRow.RemainCount = LoadFactorItem.GetCheckHavaleFactor(FactorRow.FactorDetail_ID.Value, FactorRow.HavaleDetailID.Value);
+                FactorRow.RemainCount = LoadFactorItem.GetCheckHavaleFactor(FactorRow.FactorDetail_ID, FactorRow.HavaleDetailID);
             }
             catch (Exception exc) { ClassExceptions.exeption(exc, ""); }
         }

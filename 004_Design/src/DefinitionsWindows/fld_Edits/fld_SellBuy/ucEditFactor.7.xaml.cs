@@ -45,7 +45,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 lstfactor[i].FactorDetail_ProductName = ProductSearch.Product_Name;
                                 lstfactor[i].FactorDetail_ProductCode = ProductSearch.Product_Code;
                                 lstfactor[i].FactorDetail_ReferFactoDetailID = ProductSearch.Product_Type;
-                                lstfactor[i].FactorDetail_ProductMinimumValue = ProductSearch.minimumValue;
+                                lstfactor[i].FactorDetail_ProductMinimumValue = ProductSearch.minimumValue ?? 0;
                                 lstfactor[i].FactorDetail_ProductPacking = ProductSearch.product_Packing;
                                 lstfactor[i].FactorDetail_ProductPacking3Unit = ProductSearch.Product_Packing3Unit;
                                 lstfactor[i].FactorDetail_ProductPacking_unit1_str = ProductSearch.Product_Packing_unit1_str;
@@ -239,7 +239,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 }
 
                                 lstfactor[i].FactorDetail_Fee = fee;
-                                lstfactor[i].FactorDetail_UseSerialAll = ProductSearch.Product_UseSerialAll;
+                                lstfactor[i].FactorDetail_UseSerialAll = ProductSearch.Product_UseSerialAll == true;
                                 // This value of unit is overwritten later with the selected unit's
                                 // title.
                                 unit = lstfactor[i].FactorDetail_Unit;
@@ -263,7 +263,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 // picture column is visible, which avoids a query per pick.
                                 if (colPicture.Visibility == Visibility.Visible)
                                 {
-                                    LoadFactorItem.ProductImageFill(lstfactor[i].FactorDetail_ProductID, out var pic);
+                                    LoadFactorItem.ProductImageFill((int)lstfactor[i].FactorDetail_ProductID, out var pic);
                                     lstfactor[i].ProductImage = pic;
                                 }
 
@@ -354,7 +354,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 // Warehouse option code 2 fills lstStorePr with the stock per
                                 // warehouse for this product and invoice type.
                                 UserOprionDb.SetUserOptionStor((2), ReferFactor, ref lstStorePr,
-                                    lstfactor[i].FactorDetail_ProductID);
+                                    (int)lstfactor[i].FactorDetail_ProductID);
                                 foreach (var item in lstStorePr)
                                 {
                                     // Each warehouse entry is copied into a new StoreProduct with

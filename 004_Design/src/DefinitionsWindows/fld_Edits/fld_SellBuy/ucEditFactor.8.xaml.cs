@@ -285,9 +285,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             }
                             // GetProduct is called once for each unit, so each row reads the
                             // product three times.
-                            int unit1 = reposit.GetProduct((_item as ClassFactorDetail).FactorDetail_ProductID).Product_UnitFirst_ID ?? 0,
-                                unit2 = reposit.GetProduct((_item as ClassFactorDetail).FactorDetail_ProductID).Product_UnitSecond ?? 0,
-                                unit3 = reposit.GetProduct((_item as ClassFactorDetail).FactorDetail_ProductID).Product_UnitThird ?? 0;
+                            int unit1 = reposit.GetProduct((int)(_item as ClassFactorDetail).FactorDetail_ProductID).Product_UnitFirst_ID ?? 0,
+                                unit2 = reposit.GetProduct((int)(_item as ClassFactorDetail).FactorDetail_ProductID).Product_UnitSecond ?? 0,
+                                unit3 = reposit.GetProduct((int)(_item as ClassFactorDetail).FactorDetail_ProductID).Product_UnitThird ?? 0;
                             // The first-unit comparison runs only for rows whose
                             // ReferFactoDetailID is 41, while the second- and third-unit
                             // comparisons run for every row. A product unit of 0 means that unit

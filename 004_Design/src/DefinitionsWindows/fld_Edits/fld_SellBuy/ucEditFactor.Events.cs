@@ -146,7 +146,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 {
                                     foreach (var item in grdFactorSale.Items)
                                     {
-                                        TotalAmount += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                        TotalAmount += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                                     }
                                 }
                                 else
@@ -155,7 +155,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                     {
                                         if ((item as ClassFactorDetail).FactorDetail_ReferFactoDetailID != (int)DetailFactorType.AbMasroufi &&
                                             (item as ClassFactorDetail).FactorDetail_ReferFactoDetailID != (int)DetailFactorType.GazMasroufi)
-                                            TotalAmount += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                            TotalAmount += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                                     }
                                 }
 
@@ -182,7 +182,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 {
                                     if ((item as ClassFactorDetail).FactorDetail_ReferFactoDetailID != (int)DetailFactorType.AbMasroufi &&
                                         (item as ClassFactorDetail).FactorDetail_ReferFactoDetailID != (int)DetailFactorType.GazMasroufi)
-                                        TotalAmount += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                        TotalAmount += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                                 }
 
                                 lstfactor[RowIndex].DisplayCount = Math.Round((lstfactor[RowIndex].FactorDetail_Fee * 100) / (TotalAmount != 0 ? TotalAmount : 1), 4);
@@ -197,7 +197,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 // fee. Entry is still allowed on both paths.
                                 if (ReferFactor == 2 && new ClassUserOptions().CheckOption_BooleanValue((int)OptionName.FactorPrecentOflaw, null))
                                 {
-                                    decimal? fee = LoadFactorItem.GetFeeAmountFromFactorDetail(1, lstfactor[RowIndex].FactorDetail_ProductID, out var t);
+                                    decimal? fee = LoadFactorItem.GetFeeAmountFromFactorDetail(1, (int)lstfactor[RowIndex].FactorDetail_ProductID, out var t);
                                     if (fee > 0 && lstfactor[RowIndex].FactorDetail_Fee < fee)
                                     {
                                         WinShowEscape winShow = new WinShowEscape(fee)
@@ -257,11 +257,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             // 142.5. A zero divisor leaves the old value unchanged.
                             if ((lstfactor[RowIndex].FactorDetail_ProductPacking || lstfactor[RowIndex].FactorDetail_ProductPacking3Unit) && lstfactor[RowIndex].Displaycount_unit2_PackingDetail != 0)
                             {
-                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = lstfactor[RowIndex].FactorDetail_TotalAmount / lstfactor[RowIndex].Displaycount_unit2_PackingDetail;
+                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = (lstfactor[RowIndex].FactorDetail_TotalAmount ?? 0) / lstfactor[RowIndex].Displaycount_unit2_PackingDetail;
                             }
                             if (!lstfactor[RowIndex].FactorDetail_ProductPacking && !lstfactor[RowIndex].FactorDetail_ProductPacking3Unit && lstfactor[RowIndex].FactorDetail_Count2 > 0)
                             {
-                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = lstfactor[RowIndex].FactorDetail_TotalAmount / lstfactor[RowIndex].FactorDetail_Count2;
+                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = (lstfactor[RowIndex].FactorDetail_TotalAmount ?? 0) / lstfactor[RowIndex].FactorDetail_Count2.Value;
                             }
                         }
                         catch (Exception ex)
@@ -286,9 +286,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 // discounts − tax − dues) / count. It uses the tax and dues
                                 // amounts from before the edit. A zero count divides by 1. Every
                                 // dependent amount is then rebuilt from the new fee.
-                                lstfactor[RowIndex].FactorDetail_Fee = (lstfactor[RowIndex].FactorDetail_TotalAmount + lstfactor[RowIndex].FactorDetail_DiscountAmount +
-                                                                        lstfactor[RowIndex].FactorDetail_DiscountAmount2 - lstfactor[RowIndex].FactorDetail_TaxAmount -
-                                                                        lstfactor[RowIndex].FactorDetail_DuesAmount) /
+                                lstfactor[RowIndex].FactorDetail_Fee = ((lstfactor[RowIndex].FactorDetail_TotalAmount ?? 0) + lstfactor[RowIndex].FactorDetail_DiscountAmount +
+                                                                        lstfactor[RowIndex].FactorDetail_DiscountAmount2 - (lstfactor[RowIndex].FactorDetail_TaxAmount ?? 0) -
+                                                                        (lstfactor[RowIndex].FactorDetail_DuesAmount ?? 0)) /
                                                                        (lstfactor[RowIndex].DisplayCount != 0 ? lstfactor[RowIndex].DisplayCount : 1);
 
                                 decimal Mablagh = lstfactor[RowIndex].FactorDetail_Fee * lstfactor[RowIndex].DisplayCount;
@@ -333,7 +333,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             lstfactor[RowIndex].FactorDetail_TotalAmount = 0;
                             foreach (var item in grdFactorSale.Items)
                             {
-                                Amount += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                Amount += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                             }
 
                             // Unlike the fee branch, this sum covers every row, whatever its
@@ -349,7 +349,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             lstfactor[RowIndex].FactorDetail_TotalAmount = 0;
                             foreach (var item in grdFactorSale.Items)
                             {
-                                Amount += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                Amount += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                             }
 
                             lstfactor[RowIndex].FactorDetail_Fee = lstfactor[RowIndex].DisplayCount * Amount / 100;
@@ -393,11 +393,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
                             if ((lstfactor[RowIndex].FactorDetail_ProductPacking || lstfactor[RowIndex].FactorDetail_ProductPacking3Unit) && lstfactor[RowIndex].Displaycount_unit2_PackingDetail != 0)
                             {
-                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = lstfactor[RowIndex].FactorDetail_TotalAmount / lstfactor[RowIndex].Displaycount_unit2_PackingDetail;
+                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = (lstfactor[RowIndex].FactorDetail_TotalAmount ?? 0) / lstfactor[RowIndex].Displaycount_unit2_PackingDetail;
                             }
-                            else if (!lstfactor[RowIndex].FactorDetail_ProductPacking && !lstfactor[RowIndex].FactorDetail_ProductPacking3Unit && lstfactor[RowIndex].FactorDetail_Count2 != 0)
+                            else if (!lstfactor[RowIndex].FactorDetail_ProductPacking && !lstfactor[RowIndex].FactorDetail_ProductPacking3Unit && (lstfactor[RowIndex].FactorDetail_Count2 ?? 0) != 0)
                             {
-                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = lstfactor[RowIndex].FactorDetail_TotalAmount / lstfactor[RowIndex].FactorDetail_Count2;
+                                lstfactor[RowIndex].FactorDetail_Fee_unit2_packingDetail = (lstfactor[RowIndex].FactorDetail_TotalAmount ?? 0) / lstfactor[RowIndex].FactorDetail_Count2.Value;
                             }
                         }
                     }
@@ -546,12 +546,12 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     if (e.Column == colFee_unit2_packingDetail && FactorDetail.Displaycount_unit2_PackingDetail != 0)
                     {
                         lstfactor[RowIndex].FactorDetail_TotalAmount = FactorDetail.FactorDetail_TotalAmount = FactorDetail.Displaycount_unit2_PackingDetail * FactorDetail.FactorDetail_Fee_unit2_packingDetail;
-                        lstfactor[RowIndex].FactorDetail_Fee = FactorDetail.FactorDetail_Fee = FactorDetail.FactorDetail_TotalAmount / FactorDetail.DisplayCount;
+                        lstfactor[RowIndex].FactorDetail_Fee = FactorDetail.FactorDetail_Fee = (FactorDetail.FactorDetail_TotalAmount ?? 0) / FactorDetail.DisplayCount;
                     }
                     else if (e.Column == colFee_unit2_packingDetail && FactorDetail.Displaycount_unit2_PackingDetail == 0 && FactorDetail.FactorDetail_Count2 > 0)
                     {
                         lstfactor[RowIndex].FactorDetail_TotalAmount = FactorDetail.FactorDetail_TotalAmount = FactorDetail.FactorDetail_Count2 * FactorDetail.FactorDetail_Fee_unit2_packingDetail;
-                        lstfactor[RowIndex].FactorDetail_Fee = FactorDetail.FactorDetail_Fee = FactorDetail.FactorDetail_TotalAmount / FactorDetail.DisplayCount;
+                        lstfactor[RowIndex].FactorDetail_Fee = FactorDetail.FactorDetail_Fee = (FactorDetail.FactorDetail_TotalAmount ?? 0) / FactorDetail.DisplayCount;
                     }
 
                     // Invoice totals are refreshed after every edit that reaches here, including

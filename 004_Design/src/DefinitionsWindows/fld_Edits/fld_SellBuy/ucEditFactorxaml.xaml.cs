@@ -54,7 +54,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     if (status == FactorStatus.EditTarh &&
                         (grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ID > 0)
                     {
-                        if (LoadFactorItem.GetHavaleDetailsAny((grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ID.Value))
+                        if (LoadFactorItem.GetHavaleDetailsAny((grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ID))
                         {
                             e.Cancel = true;
                             return;
@@ -97,7 +97,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             // the exit packing screen; other values skip both.
                             if (ReferFactor == 1 || ReferFactor == 32)
                             {
-                                ucPacking PackingProduct = new ucPacking((e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, (e.Row.Item as ClassFactorDetail).FactorDetail_PackingList, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
+                                ucPacking PackingProduct = new ucPacking((int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, (e.Row.Item as ClassFactorDetail).FactorDetail_PackingList, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
                                 Window win = new Window();
                                 win.ShowInTaskbar = true;
                                 win.WindowStartupLocation = WindowStartupLocation.CenterScreen;
@@ -137,7 +137,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             }
                             else if (ReferFactor == 2 || ReferFactor == 31)
                             {
-                                winExitPacking ExitPacking = new winExitPacking((e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as ClassFactorDetail, true, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
+                                winExitPacking ExitPacking = new winExitPacking((int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, e.Row.Item as ClassFactorDetail, true, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit1_str, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductPacking_unit2_str);
                                 ExitPacking.ShowDialog();
                                 var DataSource = ((ExitPacking.grdSale.ItemsSource as List<csPacking>).Where(p => p.MetrazhKol > 0));
 
@@ -219,7 +219,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     if (OP.CheckOption_BooleanValue(465)) // قیمت های فروش کالا را نشان بده
                     {
                         bool OfeShow = false;
-                        var ShowSaleP = UserOprionDb.PeoductUserOprionFeeShow(5, ReferFactor, (e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, ref OfeShow);
+                        var ShowSaleP = UserOprionDb.PeoductUserOprionFeeShow(5, ReferFactor, (int)(e.Row.Item as ClassFactorDetail).FactorDetail_ProductID, ref OfeShow);
 
                         // The price picker opens only when the list has several prices, or one
                         // price above zero, and showing is allowed.

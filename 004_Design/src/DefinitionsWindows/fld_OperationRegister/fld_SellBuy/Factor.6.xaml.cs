@@ -285,7 +285,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             try
             {
                 stpPrintlable.Children.Clear();
-                var printfiles = (new Report.fld_Report.csReportFilePrint()).GetPrintFile(66);
+                var printfiles = (new Report.fld_Report.csReportFilePrint()).GetPrintFile((int)SharedDLL.fld_Enum.Enum.FormType.labelPrint);
                 foreach (var item in printfiles)
                 {
                     stpPrintlable.Children.Add(item.pButton);
@@ -564,11 +564,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // overview. The OR also blocks any row carrying the CustomerReport event id,
                     // whatever its user.
                     var access = db.AccessUsers.Where(a =>
-                        (a.AccessUsers_KeyName == "RadMenuItemReportMonitorCustomer" &&
-                        a.AccessUsers_TabName == "RadRibbonTabReports2" &&
+                        (a.AccessUsers_KeyName == MainWindow.enumKeyNamePath.RadMenuItemReportMonitorCustomer.ToString() &&
+                        a.AccessUsers_TabName == MainWindow.enumTabPath.RadRibbonTabReports2.ToString() &&
                         a.AccessUsers_USID == SharedClassStatic.USID &&
                         (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2)) ||
-                        a.AccessUsers_EventID == 750
+                        a.AccessUsers_EventID == (int)MainWindow.enumKeyIndex.CustomerReport
                         ).FirstOrDefault();
                     if (access != null)
                     {
@@ -630,12 +630,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // As above, a matching row denies access. The event-id branch here is limited
                     // to the current user, and recycled rows are ignored.
                     var access = db.AccessUsers.Where(a =>
-                        (a.AccessUsers_KeyName == "RadMenuItemEditProduct" &&
-                        a.AccessUsers_TabName == "RadRibbonTabDefinitions" &&
+                        (a.AccessUsers_KeyName == MainWindow.enumKeyNamePath.RadMenuItemEditProduct.ToString() &&
+                        a.AccessUsers_TabName == MainWindow.enumTabPath.RadRibbonTabDefinitions.ToString() &&
                         a.AccessUsers_USID == SharedClassStatic.USID &&
                         (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2) &&
                         (a.AccessUsers_Recycle == false || a.AccessUsers_Recycle == null)) ||
-                        a.AccessUsers_EventID == 297
+                        a.AccessUsers_EventID == (int)MainWindow.enumKeyIndex.EditProduct
                         && a.AccessUsers_USID == SharedClassStatic.USID
                         && (a.AccessUsers_Recycle == false || a.AccessUsers_Recycle == null)
                         ).FirstOrDefault();

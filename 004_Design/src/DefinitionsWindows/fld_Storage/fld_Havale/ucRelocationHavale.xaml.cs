@@ -1717,7 +1717,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 if (uc.idHavaleSelect > 0)
                 {
                     AccountingDataContext.Havale hav = new AccountingDataContext.Havale();
-                    bool isLoaded = LoadFactorItem.GetHavaleFactor(uc.idHavaleSelect, ref hav, ref lstHavale);
+                    bool isLoaded = LoadFactorItem.GetHavaleFactor(uc.idHavaleSelect, out hav, out lstHavale);
                     if (hav.Havale_ID > 0 && isLoaded)
                     {
                         // Rows with nothing left to move are dropped.

@@ -72,7 +72,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_payAndReciveChart
                 // Balances are charted as magnitudes, so a negative remainder plots upward like a
                 // positive one, and a null remainder becomes 0. Sorting descending puts the
                 // largest balances first on the axis.
-                lstpointSeries = cusromerlist.Select((w => new SeriesPoint((w.Name), Math.Abs(w.Remained ?? 0)))).OrderByDescending(p => p.Value).ToList();
+                lstpointSeries = cusromerlist.Select((w => new SeriesPoint((w.Name), (double)Math.Abs(w.Remained ?? 0)))).OrderByDescending(p => p.Value).ToList();
                 ClosedSetDateSearch();
             }
             catch (Exception ex)
