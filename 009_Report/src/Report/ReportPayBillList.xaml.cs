@@ -102,16 +102,7 @@ namespace Report
 
         private void ButtonPrint_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                PrintDialog print = new PrintDialog();
-                if (print.ShowDialog() == true)
-                    print.PrintVisual(dgBills, "گزارش لیست فیش حقوقی");
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            ReportGridPrint.Print(dgBills, "گزارش لیست فیش حقوقی");
         }
     }
 }

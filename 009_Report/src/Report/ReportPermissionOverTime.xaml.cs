@@ -78,16 +78,7 @@ namespace Report
 
         private void ButtonPrint_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                PrintDialog print = new PrintDialog();
-                if (print.ShowDialog() == true)
-                    print.PrintVisual(dgPermission, "گزارش مجوز اضافه کاری");
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            ReportGridPrint.Print(dgPermission, "گزارش مجوز اضافه کاری");
         }
     }
 }

@@ -71,16 +71,7 @@ namespace Report
 
         private void ButtonPrint_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                PrintDialog print = new PrintDialog();
-                if (print.ShowDialog() == true)
-                    print.PrintVisual(dgStandard, "گزارش احکام حقوقی پرسنل");
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            ReportGridPrint.Print(dgStandard, "گزارش احکام حقوقی پرسنل");
         }
     }
 }

@@ -74,16 +74,7 @@ namespace Report
 
         private void ButtonPrint_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                PrintDialog print = new PrintDialog();
-                if (print.ShowDialog() == true)
-                    print.PrintVisual(dgTax, "گزارش مالیات حقوق");
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            ReportGridPrint.Print(dgTax, "گزارش مالیات حقوق");
         }
     }
 }

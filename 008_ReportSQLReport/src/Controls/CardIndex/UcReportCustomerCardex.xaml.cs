@@ -61,6 +61,16 @@ namespace Report.SQLReport.Controls.CardIndex
         {
             InitializeComponent();
         }
+        // Cardex type named by the gift card screens. No file gives its number; it takes the next
+        // value after the types 1 to 4 that the cardex loads.
+        public enum enumHeadType
+        {
+            CustomerKhadamat = 5
+        }
+        public UcReportCustomerCardex(enumHeadType _type, long? _customercoding, int _customerid = 0, DateTime? _startDate = null, DateTime? _endDate = null, bool _ShowDetail = false, bool _ShowChildOp = false, bool _isDefaultUnit = true, object _frmPass = null, int? _FloatCodingID = 0, string _FloatCodingTitle = "", int _TypeMark = 1)
+            : this((int)_type, _customercoding, _customerid, _startDate, _endDate, _ShowDetail, _ShowChildOp, _isDefaultUnit, _frmPass, _FloatCodingID, _FloatCodingTitle, _TypeMark)
+        {
+        }
         public UcReportCustomerCardex(int _type, long? _customercoding, int _customerid = 0, DateTime? _startDate = null, DateTime? _endDate = null, bool _ShowDetail = false, bool _ShowChildOp = false, bool _isDefaultUnit = true, object _frmPass = null, int? _FloatCodingID = 0, string _FloatCodingTitle = "", int _TypeMark = 1)
         {
             InitializeComponent();

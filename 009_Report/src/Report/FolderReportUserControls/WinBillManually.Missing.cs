@@ -21,38 +21,16 @@ namespace Report.FolderReportUserControls
             {
                 using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
-                    double dailyFee = 0, baseMonthly = 0, housing = 0, food = 0, bon = 0, transport = 0, lunch = 0, childAmount = 0;
-                    if (leagalprivate != null)
+                    LegalStatusRates rates = LegalStatusRates.Of(leagalprivate, leagalpublic);
+                    double dailyFee = rates.DailyFee, baseMonthly = rates.BaseMonthly, housing = rates.Housing, food = rates.Food, bon = rates.Bon, transport = rates.Transport, lunch = rates.Lunch, childAmount = rates.ChildAmount;
+                    // The pay coefficients keep their values when there is no legal status at all.
+                    if (leagalprivate != null || leagalpublic != null)
                     {
-                        dailyFee = leagalprivate.LEGALSTATUSPRIVATE_DaylyFee ?? 0;
-                        baseMonthly = leagalprivate.LEGALSTATUSPRIVATE_BRWORKRS ?? 0;
-                        housing = leagalprivate.LEGALSTATUSPRIVATE_AHOUSING ?? 0;
-                        food = leagalprivate.LEGALSTATUSPRIVATE_AFOOD ?? 0;
-                        bon = leagalprivate.LEGALSTATUSPRIVATE_BON ?? 0;
-                        transport = leagalprivate.LEGALSTATUSPRIVATE_TRANSPORTATION ?? 0;
-                        lunch = leagalprivate.LEGALSTATUSPRIVATE_ALUNCH ?? 0;
-                        childAmount = leagalprivate.LEGALSTATUSPRIVATE_CRAMOUNT ?? 0;
-                        GeybatZarib = leagalprivate.LEGALSTATUSPRIVATE_MEABSENTEEISM ?? 0;
-                        OverTimeZarib = leagalprivate.LEGALSTATUSPRIVATE_NAOVERTIME ?? 0;
-                        MissionZarib = leagalprivate.LEGALSTATUSPRIVATE_AMISSION ?? 0;
-                        NightOverZarib = leagalprivate.LEGALSTATUSPRIVATE_ANWORK ?? 0;
-                        OfridayZarib = leagalprivate.LEGALSTATUSPRIVATE_FAOVERTIME ?? 0;
-                    }
-                    else if (leagalpublic != null)
-                    {
-                        dailyFee = leagalpublic.LEGALSTATUSPUBLIC_DaylyFee ?? 0;
-                        baseMonthly = leagalpublic.LEGALSTATUSPUBLIC_BRWORKRS ?? 0;
-                        housing = leagalpublic.LEGALSTATUSPUBLIC_AHOUSING ?? 0;
-                        food = leagalpublic.LEGALSTATUSPUBLIC_AFOOD ?? 0;
-                        bon = leagalpublic.LEGALSTATUSPUBLIC_BON ?? 0;
-                        transport = leagalpublic.LEGALSTATUSPUBLIC_TRANSPORTATION ?? 0;
-                        lunch = leagalpublic.LEGALSTATUSPUBLIC_ALUNCH ?? 0;
-                        childAmount = leagalpublic.LEGALSTATUSPUBLIC_CRAMOUNT ?? 0;
-                        GeybatZarib = leagalpublic.LEGALSTATUSPUBLIC_MEABSENTEEISM ?? 0;
-                        OverTimeZarib = leagalpublic.LEGALSTATUSPUBLIC_NAOVERTIME ?? 0;
-                        MissionZarib = leagalpublic.LEGALSTATUSPUBLIC_AMISSION ?? 0;
-                        NightOverZarib = leagalpublic.LEGALSTATUSPUBLIC_ANWORK ?? 0;
-                        OfridayZarib = leagalpublic.LEGALSTATUSPUBLIC_FAOVERTIME ?? 0;
+                        GeybatZarib = rates.AbsentFactor;
+                        OverTimeZarib = rates.OvertimeFactor;
+                        MissionZarib = rates.MissionFactor;
+                        NightOverZarib = rates.NightFactor;
+                        OfridayZarib = rates.HolidayFactor;
                     }
                     // With no daily wage set, a day is a thirtieth of the monthly base.
                     if (dailyFee == 0)
@@ -178,35 +156,9 @@ namespace Report.FolderReportUserControls
                     billSadershodeh = bill;
                     billsave = bill;
 
-                    txtSayer.Text = (bill.BILL_OTHERMAZAYA ?? 0).ToString("N0");
-                    txtChildrenRight.Text = (bill.BILL_DESCENDANTS ?? 0).ToString("N0");
-                    txtNahar.Text = (bill.BILL_LUNCH ?? 0).ToString("N0");
-                    txtAyabZahab.Text = (bill.BILL_TRANSPORTATION ?? 0).ToString("N0");
-                    txtBon.Text = (bill.BILL_BEN ?? 0).ToString("N0");
-                    txtKharbar.Text = (bill.BILL_GROCERY ?? 0).ToString("N0");
-                    txtMaskan.Text = (bill.BILL_HOUSING ?? 0).ToString("N0");
-                    txtJazb.Text = (bill.BILL_EFFICIENCY ?? 0).ToString("N0");
-                    txtSanavat.Text = (bill.BILL_YEARS ?? 0).ToString("N0");
-                    txtReward.Text = (bill.BILL_REWARD ?? 0).ToString("N0");
-                    txtEIDI.Text = (bill.BILL_FESTIVE ?? 0).ToString("N0");
-                    txtMissionPrice.Text = (bill.BILL_MISSION ?? 0).ToString("N0");
+                    IssuedBill.ShowAmounts(bill, txtSayer, txtChildrenRight, txtNahar, txtAyabZahab, txtBon, txtKharbar, txtMaskan, txtJazb, txtSanavat, txtReward, txtEIDI, txtMissionPrice, txtTAX, txtBime, txtVam, txtReperimand, txtPersuetive1, txtFamilyFavorites, txtBasepayment, tbKosorat, tbEzafat, tbNetPayment);
+                    IssuedBill.ShowTimeAmounts(bill, txtNightWorkingPrice, txtHolidayOverTimePrice, txtRegularOverTimePrice, txtbMorakhasiEstelagi, txtAbsentDaysPrice, txtleavebedoonHoghoghPrice);
                     txtdastmozd.Text = (bill.BILL_DAYLIFEE ?? 0).ToString("N0");
-                    txtNightWorkingPrice.Text = (bill.BILL_WANIGHT ?? 0).ToString("N0");
-                    txtHolidayOverTimePrice.Text = (bill.BILL_OFRIDAY ?? 0).ToString("N0");
-                    txtRegularOverTimePrice.Text = (bill.BILL_NOVERTIME ?? 0).ToString("N0");
-                    txtbMorakhasiEstelagi.Text = (bill.BILL_SICK ?? 0).ToString("N0");
-                    txtTAX.Text = (bill.BILL_TAX ?? 0).ToString("N0");
-                    txtBime.Text = (bill.BILL_SPINSURNCE ?? 0).ToString("N0");
-                    txtVam.Text = (bill.BILL_INSLOANS ?? 0).ToString("N0");
-                    txtAbsentDaysPrice.Text = (bill.BILL_ABSENCE ?? 0).ToString("N0");
-                    txtReperimand.Text = (bill.BILL_REBUK ?? 0).ToString("N0");
-                    txtPersuetive1.Text = (bill.BILL_PERSUADE ?? 0).ToString("N0");
-                    txtleavebedoonHoghoghPrice.Text = (bill.BILL_NOPAYMENT ?? 0).ToString("N0");
-                    txtFamilyFavorites.Text = (bill.BILL_FAMILYRIGHT ?? 0).ToString("N0");
-                    txtBasepayment.Text = (bill.BILL_BPAYMENT ?? 0).ToString("N0");
-                    tbKosorat.Text = (bill.BILL_DEDUCTIONS ?? 0).ToString("N0");
-                    tbEzafat.Text = (bill.BILL_NOMOUNTH ?? 0).ToString("N0");
-                    tbNetPayment.Text = (bill.BILL_NPAYMENT ?? 0).ToString("N0");
                     txtrozkarkard.Text = (bill.BILL_NUMBERDAYWORK ?? 0).ToString();
                     txbmission.Text = (bill.BILL_MISSIONHOURS ?? 0).ToString();
                     txbezafekari.Text = (bill.BILL_OVERTIMEHOURS ?? 0).ToString();

@@ -34,31 +34,8 @@ namespace Report.FolderReportUserControls
                     tspMissionSum = new TimeSpan(0, 0, 0);
                     calcMission();
 
-                    double baseMonthly = 0, hoursPerMonth = 0, housing = 0, food = 0, bon = 0, transport = 0, lunch = 0, childAmount = 0, missionFactor = 0;
-                    if (leagalprivate != null)
-                    {
-                        baseMonthly = leagalprivate.LEGALSTATUSPRIVATE_BRWORKRS ?? 0;
-                        hoursPerMonth = leagalprivate.LEGALSTATUSPRIVATE_AHPMOUNTH ?? 0;
-                        housing = leagalprivate.LEGALSTATUSPRIVATE_AHOUSING ?? 0;
-                        food = leagalprivate.LEGALSTATUSPRIVATE_AFOOD ?? 0;
-                        bon = leagalprivate.LEGALSTATUSPRIVATE_BON ?? 0;
-                        transport = leagalprivate.LEGALSTATUSPRIVATE_TRANSPORTATION ?? 0;
-                        lunch = leagalprivate.LEGALSTATUSPRIVATE_ALUNCH ?? 0;
-                        childAmount = leagalprivate.LEGALSTATUSPRIVATE_CRAMOUNT ?? 0;
-                        missionFactor = leagalprivate.LEGALSTATUSPRIVATE_AMISSION ?? 0;
-                    }
-                    else if (leagalpublic != null)
-                    {
-                        baseMonthly = leagalpublic.LEGALSTATUSPUBLIC_BRWORKRS ?? 0;
-                        hoursPerMonth = leagalpublic.LEGALSTATUSPUBLIC_AHPMOUNTH ?? 0;
-                        housing = leagalpublic.LEGALSTATUSPUBLIC_AHOUSING ?? 0;
-                        food = leagalpublic.LEGALSTATUSPUBLIC_AFOOD ?? 0;
-                        bon = leagalpublic.LEGALSTATUSPUBLIC_BON ?? 0;
-                        transport = leagalpublic.LEGALSTATUSPUBLIC_TRANSPORTATION ?? 0;
-                        lunch = leagalpublic.LEGALSTATUSPUBLIC_ALUNCH ?? 0;
-                        childAmount = leagalpublic.LEGALSTATUSPUBLIC_CRAMOUNT ?? 0;
-                        missionFactor = leagalpublic.LEGALSTATUSPUBLIC_AMISSION ?? 0;
-                    }
+                    LegalStatusRates rates = LegalStatusRates.Of(leagalprivate, leagalpublic);
+                    double baseMonthly = rates.BaseMonthly, hoursPerMonth = rates.HoursPerMonth, housing = rates.Housing, food = rates.Food, bon = rates.Bon, transport = rates.Transport, lunch = rates.Lunch, childAmount = rates.ChildAmount, missionFactor = rates.MissionFactor;
 
                     HourlyPrice = hoursPerMonth > 0 ? baseMonthly / hoursPerMonth : 0;
                     double days = (EndDate.Date - StartDate.Date).TotalDays + 1;
@@ -117,40 +94,14 @@ namespace Report.FolderReportUserControls
                     txtrozkarkard.Text = (minutes / 60) + ":" + (minutes % 60);
                     txbmission.Text = Lang.ChangLanguage("PayRoll.Mission", "ماموریت") + " : " + (missionMinutes / 60) + ":" + (missionMinutes % 60);
 
-                    txtBasepayment.Text = (bill.BILL_BPAYMENT ?? 0).ToString("N0");
-                    txtEIDI.Text = (bill.BILL_FESTIVE ?? 0).ToString("N0");
-                    txtReward.Text = (bill.BILL_REWARD ?? 0).ToString("N0");
-                    txtSanavat.Text = (bill.BILL_YEARS ?? 0).ToString("N0");
-                    txtMaskan.Text = (bill.BILL_HOUSING ?? 0).ToString("N0");
-                    txtKharbar.Text = (bill.BILL_GROCERY ?? 0).ToString("N0");
-                    txtBon.Text = (bill.BILL_BEN ?? 0).ToString("N0");
-                    txtAyabZahab.Text = (bill.BILL_TRANSPORTATION ?? 0).ToString("N0");
-                    txtJazb.Text = (bill.BILL_EFFICIENCY ?? 0).ToString("N0");
-                    txtSayer.Text = (bill.BILL_OTHERMAZAYA ?? 0).ToString("N0");
-                    txtChildrenRight.Text = (bill.BILL_DESCENDANTS ?? 0).ToString("N0");
-                    txtNahar.Text = (bill.BILL_LUNCH ?? 0).ToString("N0");
-                    txtFamilyFavorites.Text = (bill.BILL_FAMILYRIGHT ?? 0).ToString("N0");
-                    txtPersuetive1.Text = (bill.BILL_PERSUADE ?? 0).ToString("N0");
+                    IssuedBill.ShowAmounts(bill, txtSayer, txtChildrenRight, txtNahar, txtAyabZahab, txtBon, txtKharbar, txtMaskan, txtJazb, txtSanavat, txtReward, txtEIDI, txtMissionPrice, txtTAX, txtBime, txtVam, txtReperimand, txtPersuetive1, txtFamilyFavorites, txtBasepayment, tbKosorat, tbEzafat, tbNetPayment);
                     txtDorKari.Text = (bill.BILL_AAD ?? 0).ToString("N0");
-                    txtMissionPrice.Text = (bill.BILL_MISSION ?? 0).ToString("N0");
-                    txtReperimand.Text = (bill.BILL_REBUK ?? 0).ToString("N0");
-                    txtVam.Text = (bill.BILL_INSLOANS ?? 0).ToString("N0");
-                    txtTAX.Text = (bill.BILL_TAX ?? 0).ToString("N0");
-                    txtBime.Text = (bill.BILL_SPINSURNCE ?? 0).ToString("N0");
                     txtBimeTakmili.Text = (bill.BILL_Insurance ?? 0).ToString("N0");
-                    tbKosorat.Text = (bill.BILL_DEDUCTIONS ?? 0).ToString("N0");
-                    tbEzafat.Text = (bill.BILL_NOMOUNTH ?? 0).ToString("N0");
-                    tbNetPayment.Text = (bill.BILL_NPAYMENT ?? 0).ToString("N0");
 
                     dtgsource = new List<ClassLoan>();
                     LoanFill(bill.ID);
 
-                    pdper = new PersonalDefinition();
-                    pdper.Family = txtPersonalName.Text;
-                    pdper.PERSONAL_NPERSSONAL = txtPersonalCode.Text;
-                    pdper.PERSONALID = personalID;
-                    pdper.DateString = convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now);
-                    pdper.stringPerson1 = jobnam;
+                    pdper = IssuedBill.Person(txtPersonalName.Text, txtPersonalCode.Text, personalID, convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now), jobnam);
                     btnprint.IsEnabled = true;
                 }
             }

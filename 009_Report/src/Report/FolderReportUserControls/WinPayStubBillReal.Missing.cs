@@ -36,40 +36,10 @@ namespace Report.FolderReportUserControls
                     billsave = bill;
                     personalID = bill.PERSONALID ?? personalID;
 
-                    txtSayer.Text = (bill.BILL_OTHERMAZAYA ?? 0).ToString("N0");
-                    txtChildrenRight.Text = (bill.BILL_DESCENDANTS ?? 0).ToString("N0");
-                    txtNahar.Text = (bill.BILL_LUNCH ?? 0).ToString("N0");
-                    txtAyabZahab.Text = (bill.BILL_TRANSPORTATION ?? 0).ToString("N0");
-                    txtBon.Text = (bill.BILL_BEN ?? 0).ToString("N0");
-                    txtKharbar.Text = (bill.BILL_GROCERY ?? 0).ToString("N0");
-                    txtMaskan.Text = (bill.BILL_HOUSING ?? 0).ToString("N0");
-                    txtJazb.Text = (bill.BILL_EFFICIENCY ?? 0).ToString("N0");
-                    txtSanavat.Text = (bill.BILL_YEARS ?? 0).ToString("N0");
+                    IssuedBill.ShowAmounts(bill, txtSayer, txtChildrenRight, txtNahar, txtAyabZahab, txtBon, txtKharbar, txtMaskan, txtJazb, txtSanavat, txtReward, txtEIDI, txtMissionPrice, txtTAX, txtBime, txtVam, txtReperimand, txtPersuetive1, txtFamilyFavorites, txtBasepayment, tbKosorat, tbEzafat, tbNetPayment);
+                    IssuedBill.ShowTimeAmounts(bill, txtNightWorkingPrice, txtHolidayOverTimePrice, txtRegularOverTimePrice, txtbMorakhasiEstelagi, txtAbsentDaysPrice, txtleavebedoonHoghoghPrice);
+                    IssuedBill.ShowShiftAmounts(bill, txtShiftPay, txtManegment, txtDorKari, txtRefahAndAngize, txtPercent);
                     txtrozkarkard.Text = (bill.BILL_NUMBERDAYWORK ?? 0).ToString();
-                    txtReward.Text = (bill.BILL_REWARD ?? 0).ToString("N0");
-                    txtEIDI.Text = (bill.BILL_FESTIVE ?? 0).ToString("N0");
-                    txtMissionPrice.Text = (bill.BILL_MISSION ?? 0).ToString("N0");
-                    txtNightWorkingPrice.Text = (bill.BILL_WANIGHT ?? 0).ToString("N0");
-                    txtHolidayOverTimePrice.Text = (bill.BILL_OFRIDAY ?? 0).ToString("N0");
-                    txtRegularOverTimePrice.Text = (bill.BILL_NOVERTIME ?? 0).ToString("N0");
-                    txtbMorakhasiEstelagi.Text = (bill.BILL_SICK ?? 0).ToString("N0");
-                    txtTAX.Text = (bill.BILL_TAX ?? 0).ToString("N0");
-                    txtBime.Text = (bill.BILL_SPINSURNCE ?? 0).ToString("N0");
-                    txtVam.Text = (bill.BILL_INSLOANS ?? 0).ToString("N0");
-                    txtShiftPay.Text = (bill.BILL_SHIFTS ?? 0).ToString("N0");
-                    txtManegment.Text = (bill.BILL_DLAW ?? 0).ToString("N0");
-                    txtDorKari.Text = (bill.BILL_AAD ?? 0).ToString("N0");
-                    txtRefahAndAngize.Text = (bill.BILL_RefahAndAngize ?? 0).ToString("N0");
-                    txtAbsentDaysPrice.Text = (bill.BILL_ABSENCE ?? 0).ToString("N0");
-                    txtReperimand.Text = (bill.BILL_REBUK ?? 0).ToString("N0");
-                    txtPersuetive1.Text = (bill.BILL_PERSUADE ?? 0).ToString("N0");
-                    txtleavebedoonHoghoghPrice.Text = (bill.BILL_NOPAYMENT ?? 0).ToString("N0");
-                    txtFamilyFavorites.Text = (bill.BILL_FAMILYRIGHT ?? 0).ToString("N0");
-                    txtPercent.Text = (bill.BILL_FEE ?? 0).ToString("N0");
-                    txtBasepayment.Text = (bill.BILL_BPAYMENT ?? 0).ToString("N0");
-                    tbKosorat.Text = (bill.BILL_DEDUCTIONS ?? 0).ToString("N0");
-                    tbEzafat.Text = (bill.BILL_NOMOUNTH ?? 0).ToString("N0");
-                    tbNetPayment.Text = (bill.BILL_NPAYMENT ?? 0).ToString("N0");
 
                     txbmissiontime = bill.BILL_MISSIONHOURS ?? 0;
                     txbezafekaritime = bill.BILL_OVERTIMEHOURS ?? 0;
@@ -86,12 +56,7 @@ namespace Report.FolderReportUserControls
                     dtgsource = new List<ClassLoan>();
                     LoanFill(bill.ID);
 
-                    pdper = new PersonalDefinition();
-                    pdper.Family = txtPersonalName.Text;
-                    pdper.PERSONAL_NPERSSONAL = txtPersonalCode.Text;
-                    pdper.PERSONALID = personalID;
-                    pdper.DateString = convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now);
-                    pdper.stringPerson1 = jobnam;
+                    pdper = IssuedBill.Person(txtPersonalName.Text, txtPersonalCode.Text, personalID, convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now), jobnam);
                     btnprint.IsEnabled = true;
                 }
             }
@@ -214,38 +179,9 @@ namespace Report.FolderReportUserControls
                     }
 
                     // The legal status in force: the person's own, else the general one.
-                    double baseMonthly = 0, housing = 0, food = 0, bon = 0, transport = 0, lunch = 0, childAmount = 0;
-                    double overtimeFactor = 0, nightFactor = 0, missionFactor = 0, absentFactor = 0, holidayFactor = 0;
-                    if (leagalprivate != null)
-                    {
-                        baseMonthly = leagalprivate.LEGALSTATUSPRIVATE_BRWORKRS ?? 0;
-                        housing = leagalprivate.LEGALSTATUSPRIVATE_AHOUSING ?? 0;
-                        food = leagalprivate.LEGALSTATUSPRIVATE_AFOOD ?? 0;
-                        bon = leagalprivate.LEGALSTATUSPRIVATE_BON ?? 0;
-                        transport = leagalprivate.LEGALSTATUSPRIVATE_TRANSPORTATION ?? 0;
-                        lunch = leagalprivate.LEGALSTATUSPRIVATE_ALUNCH ?? 0;
-                        childAmount = leagalprivate.LEGALSTATUSPRIVATE_CRAMOUNT ?? 0;
-                        overtimeFactor = leagalprivate.LEGALSTATUSPRIVATE_NAOVERTIME ?? 0;
-                        nightFactor = leagalprivate.LEGALSTATUSPRIVATE_ANWORK ?? 0;
-                        missionFactor = leagalprivate.LEGALSTATUSPRIVATE_AMISSION ?? 0;
-                        absentFactor = leagalprivate.LEGALSTATUSPRIVATE_MEABSENTEEISM ?? 0;
-                        holidayFactor = leagalprivate.LEGALSTATUSPRIVATE_FAOVERTIME ?? 0;
-                    }
-                    else if (leagalpublic != null)
-                    {
-                        baseMonthly = leagalpublic.LEGALSTATUSPUBLIC_BRWORKRS ?? 0;
-                        housing = leagalpublic.LEGALSTATUSPUBLIC_AHOUSING ?? 0;
-                        food = leagalpublic.LEGALSTATUSPUBLIC_AFOOD ?? 0;
-                        bon = leagalpublic.LEGALSTATUSPUBLIC_BON ?? 0;
-                        transport = leagalpublic.LEGALSTATUSPUBLIC_TRANSPORTATION ?? 0;
-                        lunch = leagalpublic.LEGALSTATUSPUBLIC_ALUNCH ?? 0;
-                        childAmount = leagalpublic.LEGALSTATUSPUBLIC_CRAMOUNT ?? 0;
-                        overtimeFactor = leagalpublic.LEGALSTATUSPUBLIC_NAOVERTIME ?? 0;
-                        nightFactor = leagalpublic.LEGALSTATUSPUBLIC_ANWORK ?? 0;
-                        missionFactor = leagalpublic.LEGALSTATUSPUBLIC_AMISSION ?? 0;
-                        absentFactor = leagalpublic.LEGALSTATUSPUBLIC_MEABSENTEEISM ?? 0;
-                        holidayFactor = leagalpublic.LEGALSTATUSPUBLIC_FAOVERTIME ?? 0;
-                    }
+                    LegalStatusRates rates = LegalStatusRates.Of(leagalprivate, leagalpublic);
+                    double baseMonthly = rates.BaseMonthly, housing = rates.Housing, food = rates.Food, bon = rates.Bon, transport = rates.Transport, lunch = rates.Lunch, childAmount = rates.ChildAmount;
+                    double overtimeFactor = rates.OvertimeFactor, nightFactor = rates.NightFactor, missionFactor = rates.MissionFactor, absentFactor = rates.AbsentFactor, holidayFactor = rates.HolidayFactor;
 
                     double workedDays = count - AbsendDayscount;
                     int children = db.PayRollDependences.Count(w => w.PERSONALID == personalID && w.DEPENDENCE_DEPEND == Lang.ChangLanguage("Fixed.Son", "فرزند"));

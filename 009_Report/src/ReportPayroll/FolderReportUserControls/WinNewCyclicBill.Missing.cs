@@ -114,42 +114,12 @@ namespace ReportPayroll.FolderReportUserControls
                     Bill_IDPr = bill.ID;
                     personalID = bill.PERSONALID ?? personalID;
 
-                    txtSayer.Text = (bill.BILL_OTHERMAZAYA ?? 0).ToString("N0");
-                    txtChildrenRight.Text = (bill.BILL_DESCENDANTS ?? 0).ToString("N0");
-                    txtNahar.Text = (bill.BILL_LUNCH ?? 0).ToString("N0");
-                    txtAyabZahab.Text = (bill.BILL_TRANSPORTATION ?? 0).ToString("N0");
-                    txtBon.Text = (bill.BILL_BEN ?? 0).ToString("N0");
-                    txtKharbar.Text = (bill.BILL_GROCERY ?? 0).ToString("N0");
-                    txtMaskan.Text = (bill.BILL_HOUSING ?? 0).ToString("N0");
-                    txtJazb.Text = (bill.BILL_EFFICIENCY ?? 0).ToString("N0");
-                    txtSanavat.Text = (bill.BILL_YEARS ?? 0).ToString("N0");
+                    IssuedBill.ShowAmounts(bill, txtSayer, txtChildrenRight, txtNahar, txtAyabZahab, txtBon, txtKharbar, txtMaskan, txtJazb, txtSanavat, txtReward, txtEIDI, txtMissionPrice, txtTAX, txtBime, txtVam, txtReperimand, txtPersuetive1, txtFamilyFavorites, txtBasepayment, tbKosorat, tbEzafat, tbNetPayment);
+                    IssuedBill.ShowTimeAmounts(bill, txtNightWorkingPrice, txtHolidayOverTimePrice, txtRegularOverTimePrice, txtbMorakhasiEstelagi, txtAbsentDaysPrice, txtleavebedoonHoghoghPrice);
+                    IssuedBill.ShowShiftAmounts(bill, txtShiftPay, txtManegment, txtDorKari, txtRefahAndAngize, txtPercent);
                     txtDaylySanavat.Text = (bill.BILL_DaylyYearsAmount ?? 0).ToString("N0");
                     txtrozkarkard.Text = (bill.BILL_NUMBERDAYWORK ?? 0).ToString();
-                    txtReward.Text = (bill.BILL_REWARD ?? 0).ToString("N0");
-                    txtEIDI.Text = (bill.BILL_FESTIVE ?? 0).ToString("N0");
-                    txtMissionPrice.Text = (bill.BILL_MISSION ?? 0).ToString("N0");
-                    txtNightWorkingPrice.Text = (bill.BILL_WANIGHT ?? 0).ToString("N0");
-                    txtHolidayOverTimePrice.Text = (bill.BILL_OFRIDAY ?? 0).ToString("N0");
-                    txtRegularOverTimePrice.Text = (bill.BILL_NOVERTIME ?? 0).ToString("N0");
-                    txtbMorakhasiEstelagi.Text = (bill.BILL_SICK ?? 0).ToString("N0");
-                    txtTAX.Text = (bill.BILL_TAX ?? 0).ToString("N0");
-                    txtBime.Text = (bill.BILL_SPINSURNCE ?? 0).ToString("N0");
                     txtBimeTakmili.Text = (bill.BILL_Insurance ?? 0).ToString("N0");
-                    txtVam.Text = (bill.BILL_INSLOANS ?? 0).ToString("N0");
-                    txtShiftPay.Text = (bill.BILL_SHIFTS ?? 0).ToString("N0");
-                    txtManegment.Text = (bill.BILL_DLAW ?? 0).ToString("N0");
-                    txtDorKari.Text = (bill.BILL_AAD ?? 0).ToString("N0");
-                    txtRefahAndAngize.Text = (bill.BILL_RefahAndAngize ?? 0).ToString("N0");
-                    txtAbsentDaysPrice.Text = (bill.BILL_ABSENCE ?? 0).ToString("N0");
-                    txtReperimand.Text = (bill.BILL_REBUK ?? 0).ToString("N0");
-                    txtPersuetive1.Text = (bill.BILL_PERSUADE ?? 0).ToString("N0");
-                    txtleavebedoonHoghoghPrice.Text = (bill.BILL_NOPAYMENT ?? 0).ToString("N0");
-                    txtFamilyFavorites.Text = (bill.BILL_FAMILYRIGHT ?? 0).ToString("N0");
-                    txtPercent.Text = (bill.BILL_FEE ?? 0).ToString("N0");
-                    txtBasepayment.Text = (bill.BILL_BPAYMENT ?? 0).ToString("N0");
-                    tbKosorat.Text = (bill.BILL_DEDUCTIONS ?? 0).ToString("N0");
-                    tbEzafat.Text = (bill.BILL_NOMOUNTH ?? 0).ToString("N0");
-                    tbNetPayment.Text = (bill.BILL_NPAYMENT ?? 0).ToString("N0");
 
                     // The loans paid on this slip, with the balance left after it.
                     dtgsource = new List<ClassLoan>();
@@ -167,12 +137,7 @@ namespace ReportPayroll.FolderReportUserControls
                     }
                     dtgloan.ItemsSource = dtgsource;
 
-                    pdper = new PersonalDefinition();
-                    pdper.Family = txtPersonalName.Text;
-                    pdper.PERSONAL_NPERSSONAL = txtPersonalCode.Text;
-                    pdper.PERSONALID = personalID;
-                    pdper.DateString = convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now);
-                    pdper.stringPerson1 = jobnam;
+                    pdper = IssuedBill.Person(txtPersonalName.Text, txtPersonalCode.Text, personalID, convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now), jobnam);
                     btnprint.IsEnabled = true;
                 }
             }
@@ -286,12 +251,7 @@ namespace ReportPayroll.FolderReportUserControls
                             db.SubmitChanges();
                         dtgsource = pl;
 
-                        pdper = new PersonalDefinition();
-                        pdper.Family = txtPersonalName.Text;
-                        pdper.PERSONAL_NPERSSONAL = txtPersonalCode.Text;
-                        pdper.PERSONALID = personalID;
-                        pdper.DateString = convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now);
-                        pdper.stringPerson1 = jobnam;
+                        pdper = IssuedBill.Person(txtPersonalName.Text, txtPersonalCode.Text, personalID, convertDT.ConvertDateTimeEnglishToStringPersian(DateTime.Now), jobnam);
 
                         btnprint.IsEnabled = true;
                         btnSavePrint.IsEnabled = false;

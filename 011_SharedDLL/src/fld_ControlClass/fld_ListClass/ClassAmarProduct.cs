@@ -71,6 +71,7 @@ namespace SharedDLL.fld_ControlClass.fld_ListClass
         public System.Drawing.Image ProductImage { get; set; }
         public double? Kasri1 { get; set; }
         public double? Kasri2 { get; set; }
+        public decimal? CountKol { get; set; }
         public decimal? SumRialiArzi { get; set; }
         public string Product_Attribute { get; set; }
         public string Visit { get; set; }
