@@ -8,7 +8,7 @@ namespace DataBase
     /// This holds process-wide session state. Every member is static, so one set of values serves
     /// the whole application.
     /// </summary>
-    public class ClassDataBaseAsan7
+    public partial class ClassDataBaseAsan7
     {
         public static int USID = 1;
 

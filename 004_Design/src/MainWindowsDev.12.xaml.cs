@@ -387,8 +387,8 @@ namespace Design
             Header = "BongahDriverEdit";
             TitleForm = Lang.ChangLanguage("Main.BongahDriverEdit", "بنگاه - ویرایش راننده");
             OpenNewUc();
-            var ucDriverEdit = new ucDriverEdit();
-            openWindowModel(ucDriverEdit);
+            var ucDriverEditor = new ucDriverEdit();
+            openWindowModel(ucDriverEditor);
             new ClassSettings().SaveLog(622);
         }
 

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 
 namespace SharedDLL
 {
-    public static class SharedClassStatic
+    public static partial class SharedClassStatic
     {
         /// <summary>
         /// Report parts whose print or export is checked and logged by event id

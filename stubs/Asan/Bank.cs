@@ -6,6 +6,10 @@ namespace Asan
 {
     public class Bank
     {
+        public int Code { get; set; }
+
+        public string Name { get; set; }
+
         /// <summary>
         /// Reads the records of the previous version's database at the given address: none here.
         /// </summary>

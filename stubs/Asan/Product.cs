@@ -30,6 +30,8 @@ namespace Asan
 
         public double SumTed { get; set; }
 
+        public double[] Ted { get; set; }
+
         public int Tdk { get; set; }
 
         public double Tgz { get; set; }

@@ -67,7 +67,7 @@ namespace Asan
 
         public int Factor_Peyman { get; set; }
 
-        public int Factor_Tarikh { get; set; }
+        public DateTime Factor_Tarikh { get; set; }
 
         public string Jari { get; set; }
 
@@ -136,6 +136,78 @@ namespace Asan
         public int AtfAddress { get; set; }
 
         public bool Payed { get; set; }
+
+        public DateTime HDATE { get; set; }
+
+        public long Cod88 { get; set; }
+
+        public int Bhs89 { get; set; }
+
+        public DateTime? timerecord { get; set; }
+
+        public int sAtF { get; set; }
+
+        public double? property { get; set; }
+
+        public string kardnumber { get; set; }
+
+        public string ursername { get; set; }
+
+        public int posid { get; set; }
+
+        public long sanadadad { get; set; }
+
+        public int statususer { get; set; }
+
+        public int statuspos { get; set; }
+
+        public double amountded { get; set; }
+
+        public double? amountbed { get; set; }
+
+        public long? codefish { get; set; }
+
+        public double? fishAmount { get; set; }
+
+        public long idcode { get; set; }
+
+        public string accfish { get; set; }
+
+        public double accpricefish { get; set; }
+
+        public double acpricefishAmount { get; set; }
+
+        public bool specialsale { get; set; }
+
+        public long specialsalefish { get; set; }
+
+        public long codebsf { get; set; }
+
+        public string serial_bank { get; set; }
+
+        public int? toz { get; set; }
+
+        public int? status { get; set; }
+
+        public bool? isformal { get; set; }
+
+        public double discount_formal { get; set; }
+
+        public int currency { get; set; }
+
+        public double curramount { get; set; }
+
+        public int VahedTol { get; set; }
+
+        public int? agent { get; set; }
+
+        public long bsf { get; set; }
+
+        public long codeBank { get; set; }
+
+        public int ID { get; set; }
+
+        public string Description { get; set; }
 
         /// <summary>
         /// Reads the records of the previous version's database at the given address: none here.

@@ -6,6 +6,8 @@ namespace Asan
 {
     public class Visitor
     {
+        public string Name { get; set; }
+
         /// <summary>
         /// Reads the records of the previous version's database at the given address: none here.
         /// </summary>

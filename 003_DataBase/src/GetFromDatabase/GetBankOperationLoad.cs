@@ -10,7 +10,7 @@ namespace DataBase.GetFromDatabase
     /// <summary>
     /// Reads bank operations for the bank operation forms.
     /// </summary>
-    public class GetBankOperationLoad
+    public partial class GetBankOperationLoad
     {
         /// <summary>
         /// True when a bank operation line of this refer already carries this transaction number,

@@ -279,7 +279,7 @@ namespace DataBase.SaveToDatabase
                             AccDocumentHesabNew.AccountingDocument_RecycleDateSet = DateTime.Now;
                             AccDocumentHesabNew.AccountingDocument_RecycleUSID = ClassDataBaseAsan7.USID;
 
-                            new DocumentEngine().DifferenceInstallment(TemporarySanad + DifferenceSood, CodingMoshtari ?? 0, newInstalMent.Installment_ID, DateTime.Now, "بابت قسط شماره " + newInstalMent.Installment_FishID.Value.ToString("#.##"), AccDocumentHesabNew.AccountingDocument_ID, AccDocumentHesabNew.AccountingDocument_IDCode);
+                            new DocumentEngin1().DifferenceInstallment(new AccountingDocument(), TemporarySanad + DifferenceSood, CodingMoshtari ?? 0, newInstalMent.Installment_ID, DateTime.Now, "بابت قسط شماره " + newInstalMent.Installment_FishID.Value.ToString("#.##"), ClassDataBaseAsan7.asan_dbAsan7, AccDocumentHesabNew.AccountingDocument_ID, AccDocumentHesabNew.AccountingDocument_IDCode);
                         }
                         else
                         {
@@ -292,7 +292,7 @@ namespace DataBase.SaveToDatabase
                         //سند حسابداری برای مشتری ثبت گردد
                         if (DifferenceSood > 0)
                         {
-                            new DocumentEngine().DifferenceInstallment(DifferenceSood, CodingMoshtari ?? 0, newInstalMent.Installment_ID, DateTime.Now, Lang.ChangLanguage("PayRoll.ForInstallmentNumber", "بابت قسط شماره") + " " + newInstalMent.Installment_FishID.Value.ToString("#.##"), null, null);
+                            new DocumentEngin1().DifferenceInstallment(new AccountingDocument(), DifferenceSood, CodingMoshtari ?? 0, newInstalMent.Installment_ID, DateTime.Now, Lang.ChangLanguage("PayRoll.ForInstallmentNumber", "بابت قسط شماره") + " " + newInstalMent.Installment_FishID.Value.ToString("#.##"), ClassDataBaseAsan7.asan_dbAsan7, null, null);
                         }
                     }
 
@@ -370,7 +370,7 @@ namespace DataBase.SaveToDatabase
                             if (recive != null && recive.RecivePayment_CustomerID != null)
                             {
                                 AccountingDataContext.Customer customer = dbCon.Customers.Where(w => w.Customer_ID == recive.RecivePayment_CustomerID).FirstOrDefault();
-                                idRecCode = new InsertRecivePayment().SavePayment(ref AmountRecCode, ref listmassage, customer.Customer_Coding ?? 0, recive, null, lstReceive,
+                                idRecCode = new InsertRecivePayment().SavePayment(out AmountRecCode, out listmassage, customer.Customer_Coding ?? 0, recive, null, lstReceive,
                                                                         null, null, lstSaveCheck, (int)GlobalParameters.DocumentType.Temp, decimal.One,
                                                                         (int)GlobalParameters.ReferDoc.ReceiveCustomer, 1, dbCon, null, null, false, "");
                             }
@@ -410,7 +410,7 @@ namespace DataBase.SaveToDatabase
                     if (recive != null && recive.RecivePayment_CustomerID != null)
                     {
                         AccountingDataContext.Customer customer = dbCon1.Customers.Where(w => w.Customer_ID == recive.RecivePayment_CustomerID).FirstOrDefault();
-                        idRecCode = new InsertRecivePayment().SavePayment(ref AmountRecCode, ref listmassage, customer.Customer_Coding ?? 0, recive, null, lstReceive,
+                        idRecCode = new InsertRecivePayment().SavePayment(out AmountRecCode, out listmassage, customer.Customer_Coding ?? 0, recive, null, lstReceive,
                                                                 null, null, lstSaveCheck, (int)GlobalParameters.DocumentType.Temp, decimal.One,
                                                                 (int)GlobalParameters.ReferDoc.ReceiveCustomer, 1, dbCon1, null, null, false, "");
                     }
@@ -507,7 +507,7 @@ namespace DataBase.SaveToDatabase
                         AccountingDataContext.Installment InstalmentHeader = dbCon.Installments.Where(w => w.Installment_ID == InstalmentID).FirstOrDefault();
                         AccountingDataContext.Customer customer = dbCon.Customers.Where(w => w.Customer_ID == InstalmentHeader.Installment_CustomerID).FirstOrDefault();
 
-                        idRecrive = new InsertRecivePayment().SavePayment(ref AmountRecCode, ref listmassage, customer.Customer_Coding ?? 0, recivepay,
+                        idRecrive = new InsertRecivePayment().SavePayment(out AmountRecCode, out listmassage, customer.Customer_Coding ?? 0, recivepay,
                                                             DocumentNumber, lstReceive, null, null, lstSaveCheck,
                                                             (int)GlobalParameters.DocumentType.Temp, decimal.One, (int)GlobalParameters.ReferDoc.ReceiveCustomer, 1, dbCon, null, null, false, "");
 

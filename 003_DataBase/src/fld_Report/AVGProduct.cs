@@ -14,7 +14,7 @@ using DataBase.Class;
 
 namespace DataBase.fld_Report
 {
-    public class AVGProduct
+    public partial class AVGProduct
     {
 
 

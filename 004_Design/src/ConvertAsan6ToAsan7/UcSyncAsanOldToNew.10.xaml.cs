@@ -562,10 +562,10 @@ namespace Design.ConvertAsan6ToAsan7
                     }
                 }
 
-                ClassEditionProduce clsproduceEdit = new ClassEditionProduce();
+                SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce clsproduceEdit = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteProduce();
 
                 // Each group is saved with its ActionDate and zero in both numeric arguments.
-                clsproduceEdit.SaveProduceDocument(lstproducedetail, "", item.idsn.ActionDate, 0, 0, lstCountConsumeProduce);
+                clsproduceEdit.SaveProduceDocument(new AccountingDataContext.ProduceDocHeader { ProduceDocHeader_Description = "", ProduceDocHeader_Date = item.idsn.ActionDate, ProduceDocHeader_DateSet = DateTime.Now, ProduceDocHeader_Recycle = false, ProduceDocHeader_AccountingDocId = 0, ProduceDocHeader_TotalAmount = 0, ProduceDocHeader_USID = SharedClassStatic.USID }, lstproducedetail, 0, lstCountConsumeProduce, 1);
             }
             #endregion
 

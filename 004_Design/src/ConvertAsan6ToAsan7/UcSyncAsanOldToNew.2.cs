@@ -28,7 +28,7 @@ namespace Design.ConvertAsan6ToAsan7
             {
 
 
-                List<Bank> bk = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
+                List<AccountingDataContext.Bank> bk = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
 
                 lstRoznameDescription6 = lstSescriptionAll;
 
@@ -111,7 +111,7 @@ namespace Design.ConvertAsan6ToAsan7
                                  SHR7 = recp.SHR7 ?? "",
                                  SHR11 = recp.SHR11 ?? "",
                                  Price = (double)recp.Price,
-                                 Atf = recp.Atf ?? 0,
+                                 Atf = recp.Atf,
                                  ATF1 = recp.ATF1,
                                  AtfAddress = recp.AtfAddress,
                                  PersonID = recp.PersonID,
@@ -187,7 +187,7 @@ namespace Design.ConvertAsan6ToAsan7
                         MessageBox.Show("");
                     }
 
-                    Bank bankF = bk.Where(h => h.Bank_ID == recn.AnbarID).FirstOrDefault();
+                    AccountingDataContext.Bank bankF = bk.Where(h => h.Bank_ID == recn.AnbarID).FirstOrDefault();
 
                     if (bankF == null)
                     {
@@ -352,7 +352,7 @@ namespace Design.ConvertAsan6ToAsan7
                             // The bank is looked up by the row's AtfAddress rather than AnbarID.
                             // CoddingBankIm keeps the last such bank for the separate bank
                             // document built after the header.
-                            Bank bankF = bk.Where(h => h.Bank_ID == Naghd.AtfAddress).FirstOrDefault();
+                            AccountingDataContext.Bank bankF = bk.Where(h => h.Bank_ID == Naghd.AtfAddress).FirstOrDefault();
                             CoddingBankIm = bankF.Bank_Coding.Value;
 
                             BankOperation bbki = new BankOperation();
@@ -697,7 +697,7 @@ namespace Design.ConvertAsan6ToAsan7
                                  SHR7 = recido.SHR7 ?? "",
                                  SHR11 = recido.SHR11 ?? "",
                                  Price = (double)recido.Price,
-                                 Atf = recido.Atf ?? 0,
+                                 Atf = recido.Atf,
                                  ATF1 = recido.ATF1,
                                  AtfAddress = recido.AtfAddress,
                                  PersonID = recido.PersonID,
@@ -785,7 +785,7 @@ namespace Design.ConvertAsan6ToAsan7
                         {
                             if (Naghd.PersonID.ToString().StartsWith("986"))
                             {
-                                Bank bankF = bk.Where(h => h.Bank_ID == Naghd.AtfAddress).FirstOrDefault();
+                                AccountingDataContext.Bank bankF = bk.Where(h => h.Bank_ID == Naghd.AtfAddress).FirstOrDefault();
                                 CoddingBankIm = bankF.Bank_Coding.Value;
 
                                 BankOperation bbki = new BankOperation();
@@ -818,7 +818,7 @@ namespace Design.ConvertAsan6ToAsan7
                             }
                             else
                             {
-                                Bank bankF = bk.Where(h => h.Bank_ID == Naghd.AtfAddress).FirstOrDefault();
+                                AccountingDataContext.Bank bankF = bk.Where(h => h.Bank_ID == Naghd.AtfAddress).FirstOrDefault();
                                 CoddingBankIm = bankF.Bank_Coding.Value;
 
                                 BankOperation bbki = new BankOperation();
@@ -941,7 +941,7 @@ namespace Design.ConvertAsan6ToAsan7
                         {
                             // A transferred cheque takes its bank from AtfAddress. The customer is
                             // both owner and recipient.
-                            Bank bk2 = bk.Where(r => r.Bank_ID == (Naghd.AtfAddress)).FirstOrDefault();
+                            AccountingDataContext.Bank bk2 = bk.Where(r => r.Bank_ID == (Naghd.AtfAddress)).FirstOrDefault();
                             if (Naghd.chkall.FirstOrDefault().numCheck == 123456)
                             {
                                 MessageBox.Show("");

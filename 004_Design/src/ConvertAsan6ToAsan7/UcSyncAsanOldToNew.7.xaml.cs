@@ -23,7 +23,6 @@ using Stimulsoft.Report.Dictionary;
 using DataBase;
 using Microsoft.Win32;
 using WPFTaskbarNotifier;
-using TelMes;
 using System.Diagnostics;
 using SharedDLL.DocumentEngine;
 
@@ -135,7 +134,7 @@ namespace Design.ConvertAsan6ToAsan7
                 // those rows produce nothing in this stage.
                 var lstInvoice = (from row in lst
                                   group row by new { row.FishId, row.ActionDate, row.CodingID, row.AnbarID } into g
-                                  join c in lstCustomerAsan7 on (long?)g.Key.CodingID equals c.Customer_Code
+                                  join c in lstCustomerAsan7 on g.Key.CodingID.ToString() equals c.Customer_Code
                                   select new { Key = g.Key, customerid = c.Customer_ID, CustomercodingsL = c.Customer_Coding, g.Key.FishId, ArroznameAll = g }).ToList();
 
                 // The opening stage walks the same AnbarID set row by row, without grouping and
@@ -166,7 +165,7 @@ namespace Design.ConvertAsan6ToAsan7
                     // The ID is consumed before the customer check, so a row with no customer
                     // still uses up a document ID, and no document is created for it.
                     accdocid++;
-                    AccountingDataContext.Customer customer = lstCustomerAsan7.Where(x => x.Customer_Code == item.CodingID).FirstOrDefault();
+                    AccountingDataContext.Customer customer = lstCustomerAsan7.Where(x => x.Customer_Code == item.CodingID.ToString()).FirstOrDefault();
                     if (customer == null)
                     {
                         MessageBox.Show("customerF is null!!!!");
@@ -543,7 +542,7 @@ namespace Design.ConvertAsan6ToAsan7
                 // customer are dropped.
                 var lstPayment = (from row in iiii
                                   group row by new { row.FishId, row.ActionDate, row.CodingID } into g
-                                  join c in lstCustomerAsan7 on (long?)g.Key.CodingID equals c.Customer_Code
+                                  join c in lstCustomerAsan7 on g.Key.CodingID.ToString() equals c.Customer_Code
                                   select new { Key = g.Key, customerid = c.Customer_ID, CustomercodingsL = c.Customer_Coding, g.Key.FishId, ArroznameAll = g }).ToList();
 
                 // Payments: ActionDbc 58 is a bank transfer out, 4 is cash, 8 and 35 pass on an

@@ -11,7 +11,6 @@ using System.Net.NetworkInformation;
 using System.Globalization;
 using System.Data;
 using System.Data.SqlClient;
-using static SharedDLL.SharedClass;
 using SharedDLL;
 using DevExpress.Xpf.Grid;
 using SharedDLL.DocumentEngine;
@@ -85,7 +84,7 @@ namespace Design.ConvertAsan6ToAsan7
                            // "9861234" looks up the bank with Bank_AssignAsanCode 1234; a missing
                            // bank makes FirstOrDefault return null and the whole conversion stops
                            // in the catch below.
-                           long? accounting_cash_coding = accountbed.subnewtbl == null ? bnkac7.Where(w => w.Bank_AssignAsanCode == Convert.ToInt32(accountbed.rozname.PersonID.Substring(3))).FirstOrDefault().Bank_Coding : accountbed.subnewtbl.Customer_Coding;
+                           long? accounting_cash_coding = accountbed.subnewtbl == null ? bnkac7.Where(w => w.Bank_AssignAsanCode == Convert.ToInt32(accountbed.rozname.PersonID.ToString().Substring(3))).FirstOrDefault().Bank_Coding : accountbed.subnewtbl.Customer_Coding;
                             RowDoclist.Add(new RowDoc()
                             {
                                 AccDocumentID = counter,
@@ -129,7 +128,7 @@ namespace Design.ConvertAsan6ToAsan7
                         {
                             // Mirror of the debit branch above: the same coding lookup, but this
                             // voucher type posts a credit first.
-                            long? accounting_cash_coding = accountbed.subnewtbl == null ? bnkac7.Where(w => w.Bank_AssignAsanCode == Convert.ToInt32(accountbed.rozname.PersonID.Substring(3))).FirstOrDefault().Bank_Coding : accountbed.subnewtbl.Customer_Coding;
+                            long? accounting_cash_coding = accountbed.subnewtbl == null ? bnkac7.Where(w => w.Bank_AssignAsanCode == Convert.ToInt32(accountbed.rozname.PersonID.ToString().Substring(3))).FirstOrDefault().Bank_Coding : accountbed.subnewtbl.Customer_Coding;
                             RowDoclist.Add(new RowDoc()
                             {
                                 AccDocumentID = counter,

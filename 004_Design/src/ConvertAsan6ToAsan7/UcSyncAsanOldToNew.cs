@@ -12,6 +12,7 @@ namespace Design.ConvertAsan6ToAsan7
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using DocumentEngine = SharedDLL.DocumentEngine;
 
     public partial class UcSyncAsanOldToNew : UserControl, IUcSyncAsanOldToNew
     {
@@ -370,13 +371,13 @@ namespace Design.ConvertAsan6ToAsan7
             // The four bulk inserts share one connection and run in this sequence: headers,
             // details, voucher rows, then voucher headers. The IDs assigned in the loop are what
             // tie them together.
-            this.InsertBulkFactor(factorsasan7, asan7conn);
+            InsertBulkFactor(factorsasan7, asan7conn);
             pb.SetProgress(1, "ذخیره جزئیات فاکتورها از آسان 6 به آسان 7", false, 1);
-            this.InsertBulkFactorDetail(factorsdetailasan7, asan7conn);
+            InsertBulkFactorDetail(factorsdetailasan7, asan7conn);
             pb.SetProgress(1, "ذخیره سند جزئیات فاکتورها از آسان 6 به آسان 7", false, 1);
-            this.InsertFactorDocumentdetail(rowdocitems, asan7conn);
+            InsertFactorDocumentdetail(rowdocitems, asan7conn);
             pb.SetProgress(1, "ذخیره سند فاکتورها از آسان 6 به آسان 7", false, 1);
-            this.InsertFactorDocument(lstacdocasan7, asan7conn);
+            InsertFactorDocument(lstacdocasan7, asan7conn);
             this.txbprogress.Text = "0";
             // Serial conversion runs only after all invoice data has been saved.
             this.SerialConvertorAsan6(pb);

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Asan.CodingProject;
-using Asan_Records;
 using Design.Properties;
 using SharedDLL.DocumentEngine;
 using ListBox = System.Windows.Controls.ListBox;

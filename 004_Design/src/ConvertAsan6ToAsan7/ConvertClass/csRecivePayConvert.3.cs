@@ -88,7 +88,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                  select new
                                  {
                                      numCheck = c.Number_Cheque,
-                                     dateSar = ConvertDate(c.DateShmsi.Value),
+                                     dateSar = DateTimeConvert(c.DateShmsi.Value.ToString()),
                                      jari = c.GetTime,
                                      customeridCheque = c.ChequeCustomerID,
                                  });
@@ -155,7 +155,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                          {
                              d = c1,
                              customerid = c1.Key.customerid.Value,
-                             CustomercodingsL = c1.Key.customerid == null ? (long?)null : (SharedDLL.SharedClassMethod.GetCustomerCodingID(c1.Key.customerid.Value, false)),
+                             CustomercodingsL = customer7.Customer_Coding,
                          }).ToList();
 
                 // Only cheques with refer id 20 or 26 that are not recycled are candidates for old

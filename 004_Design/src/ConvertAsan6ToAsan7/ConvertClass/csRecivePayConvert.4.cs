@@ -1,8 +1,6 @@
 using Asan;
-using Asan.Convert;
 using DataBase;
 using SharedDLL;
-using SharedDLL.DataBase;
 using SharedDLL.DocumentEngine;
 using SharedDLL.fld_Control;
 using System;
@@ -32,7 +30,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
             try
             {
                 pb.SetProgress(1, "اسناد دریافتی 986 از فاکتور", false, 1);
-                List<Bank> lstBank7 = ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
+                List<AccountingDataContext.Bank> lstBank7 = ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
                 var lstRazDescresionAll = lstSescriptionAll;
                 Cash cash = ClassDataBaseAsan7.asan_dbAsan7.Cashes.FirstOrDefault();
                 AccountingDocument accountingDocumentMax = ClassDataBaseAsan7.asan_dbAsan7.AccountingDocuments.FirstOrDefault();
@@ -192,7 +190,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         // throws, the outer catch runs, and nothing from this method is saved.
                         if (r.Atf == 16 || r.Atf == 57)
                         {
-                            Bank bank = lstBank7.Where(l => l.Bank_Coding == r.AccountNo).FirstOrDefault();
+                            AccountingDataContext.Bank bank = lstBank7.Where(l => l.Bank_Coding == r.AccountNo).FirstOrDefault();
                             // valueCoding keeps the coding of the last bank row in the group. It
                             // stays 0 when the group has no bank rows, and it is later used as the
                             // debit coding of the Atf 10 voucher.

@@ -41,7 +41,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
             try
             {
                 #region sp_986Factor_ChequePazir
-                List<Bank> lstBanks = ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
+                List<AccountingDataContext.Bank> lstBanks = ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
                 var lstDesc = lstSescriptionAll;
                 // Every cash line in this method uses this single cash box, the first row
                 // returned. If the Cashes table is empty, cash is null, and the first cash line
@@ -172,7 +172,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                 {
                                     g.Key,
                                     customerid = cust.Customer_ID,
-                                    CustomercodingsL = cust.Customer_CodingL,
+                                    CustomercodingsL = cust.Customer_Coding,
                                     factorFrom = g.Key.factorFrom,
                                     d = g
                                 }).ToList();

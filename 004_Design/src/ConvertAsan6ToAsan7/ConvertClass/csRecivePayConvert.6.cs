@@ -18,7 +18,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
             {
                 List<RoznameDescription> lstsescription = lstSescriptionAll;
 
-                List<Bank> lstholderBank7 = ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
+                List<AccountingDataContext.Bank> lstholderBank7 = ClassDataBaseAsan7.asan_dbAsan7.Banks.ToList();
 
                 // Only the first cash box is used. Every cash row and every cash contra-entry
                 // posts to its coding.

@@ -11,7 +11,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 {
     public partial class csRecivePayConvert
     {
-        private void convertPay986(List<Asan.RoznameDescription> lstSescriptionAll, List<Asan.Cheque> lstcheque6, List<AllBank> lstAllBank7, List<Asan.Rozname> lstRozname, List<Customer> lstCustomerAsan7, fld_Control.UcProgressbar pb)
+        private void convertPay986(List<Asan.RoznameDescription> lstSescriptionAll, List<Asan.Cheque> lstcheque6, List<AllBank> lstAllBank7, List<Asan.Rozname> lstRozname, List<Customer> lstCustomerAsan7, SharedDLL.fld_Control.UcProgressbar pb)
         {
             try
             {
@@ -71,7 +71,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 {
                     numCheck = x.k.nm,
                     jari = x.k.jari,
-                    dateSar = new PersianDate(new PersianCalendar()).ToString("D", x.k.daySar, x.k.monthSar, x.k.yearSar),
+                    dateSar = new DateTime(x.k.yearSar, x.k.monthSar, x.k.daySar, pcal),
                     bid = x.k.bid
                 }).ToList();
 
@@ -99,7 +99,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                        datepay=item.HDATE,
                                        customerid=item.Cod88
                                    } into g
-                                   join CustomercodingsL in lstCustomerAsan7 on (long?)g.Key.customerid equals CustomercodingsL.Customer_Code
+                                   join CustomercodingsL in lstCustomerAsan7 on g.Key.customerid.ToString() equals CustomercodingsL.Customer_Code
                                    select new
                                    {
                                        key = g.Key,

@@ -35,12 +35,14 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             FactorBase_SecondHavale = 2,
 
             // The invoice edit screen's names: Else is the free state it starts in and Havale the
-            // voucher-based one; Orginal and Returned are written down nowhere and take the
-            // default numbering after the known values.
+            // voucher-based one; Orginal, Returned, EditFactor and EditTarh are written down
+            // nowhere and take the default numbering after the known values.
             Else = Free,
             Havale = HavaleBase,
             Orginal = 3,
-            Returned
+            Returned,
+            EditFactor,
+            EditTarh
         }
 
         private TranslateLanguage.Classes.csLanguageManage Lang = new TranslateLanguage.Classes.csLanguageManage();

@@ -46,6 +46,9 @@ namespace SharedDLL.fld_ControlClass.fld_AccountDocument
         public int row1 { get; set; }
         public string Tafzili1 { get; set; }
         public string Tafzili2 { get; set; }
+        public string TypeAssetTitle { get; set; }
+        public int TypeFirst { get; set; }
+        public int TypeSecond { get; set; }
         public class csSelectType
         {
             public long CodingType { get; set; }

@@ -123,7 +123,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
                 IsSuccssed = new DataBase.SaveToDatabase.InsertEditBankOperation().Edit_OperationBank(BankCoding, Refer, BankID, date, dateSet,
                     lstBankDetail, lstDetailOperation, lstChequeVosulPass.Count > 0 ? lstChequeVosulPass : null, lstHavale, lstCost, lstTransfer,
                     lstCheck, lstCheckPerformance, lstTransferByCheck, checkNagdCoding, CurrencyID, CurrencyPrice, 1,
-                    true, Receive_ID > 0 ? Receive_ID : (int?)null, BankOperation_ID, Accounting_ID, IDCODE, CheckPerformanceID > 0 ? CheckPerformanceID : (int?)null, CheckID > 0 ? CheckID : (int?)null);
+                    true, Receive_ID > 0 ? Receive_ID : (int?)null, BankOperation_ID, Accounting_ID, IDCODE, CheckPerformanceID > 0 ? CheckPerformanceID : (int?)null, Refer == (int)RefrenceName.Transfer_ByCheck && CheckID > 0 ? CheckID : (int?)null);
                 if (IsSuccssed)
                 {
                     Flag_Edit = Flag_Delete = FlagChangeDate = false;

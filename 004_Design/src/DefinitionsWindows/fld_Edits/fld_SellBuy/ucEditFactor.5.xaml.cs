@@ -39,7 +39,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 // not equal to 0 and goes to the else branch.
                 if (OrderID == 0)
                 {
-                    using (AccountingDataContextDataContext Context = new GetContaxt().GetContaxta(csTransactionType.ReadUnCommitted, "") as AccountingDataContextDataContext)
+                    using (AccountingDataContextDataContext Context = new GetContaxt().GetContaxta(SharedDLL.DatabaseContext.csEnumContaxt.AccountingDataContexttax, "") as AccountingDataContextDataContext)
                     {
                         // Only orders whose recycle flag is false or null count; recycled rows are
                         // ignored. The same rule applies to the currency costs below.
@@ -51,7 +51,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             costCurs = Context.CostCurrencies.Where(w => w.CostCurrency_OrderID == curencyOrder.CurrencyOrder_ID && (w.CostCurrency_Recycle == false || w.CostCurrency_Recycle == null)).ToList();
                         }
                     }
-                    LoadFactorItem.GetCurrencyOrder(FishID, ReferFactor, null, ref _CurrOrderl, ref _CurrOrderdetaill, ref User_Name, ref UserId);
+                    LoadFactorItem.GetCurrencyOrder(FishID, ReferFactor, null, out _CurrOrderl, out _CurrOrderdetaill, out User_Name, out UserId);
                     _CurrOrder = _CurrOrderl.FirstOrDefault();
                     // The customer-access and status checks run only in edit mode. When
                     // flagShowFactor is set they are skipped entirely.
@@ -133,7 +133,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 }
                 else
                 {
-                    using (AccountingDataContextDataContext Context = new GetContaxt().GetContaxta(csTransactionType.ReadUnCommitted, "") as AccountingDataContextDataContext)
+                    using (AccountingDataContextDataContext Context = new GetContaxt().GetContaxta(SharedDLL.DatabaseContext.csEnumContaxt.AccountingDataContexttax, "") as AccountingDataContextDataContext)
                     {
                         costCurs = Context.CostCurrencies.Where(w => w.CostCurrency_OrderID == OrderID && (w.CostCurrency_Recycle == false || w.CostCurrency_Recycle == null)).ToList();
                         
@@ -153,7 +153,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         splbtnEditPrint.Visibility = Visibility.Visible;
                         btnDelete.Visibility = Visibility.Visible;
                     }
-                    LoadFactorItem.GetCurrencyOrder(FishID, ReferFactor, OrderID, ref _CurrOrderl, ref _CurrOrderdetaill, ref User_Name, ref UserId);
+                    LoadFactorItem.GetCurrencyOrder(FishID, ReferFactor, OrderID, out _CurrOrderl, out _CurrOrderdetaill, out User_Name, out UserId);
                 }
                 // OpenFormEdit is reset before the call below sets it through ref. If no order
                 // loads, it stays false.

@@ -19,7 +19,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using DataBase;
 using System.Data.Entity.Migrations;
-using static Devices.MtouchCommand;
 using static SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail;
 using static SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor;
 using Telerik.Windows;

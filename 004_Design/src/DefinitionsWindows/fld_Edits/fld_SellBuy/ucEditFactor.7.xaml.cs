@@ -15,7 +15,6 @@ using System.Windows.Threading;
 using System.Data.OleDb;
 using System.Collections.Concurrent;
 using Control = System.Windows.Controls.Control;
-using ControlBase = SharedDLL.codeMarketingBaseDataContext.CustomerOrderDataContext;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {

@@ -176,7 +176,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             lblShowError.Visibility = Visibility.Collapsed;
             // isReport is always true here because it was set above, so in this constructor the
             // customer club menu is never shown.
-            if (referId == (int)Temp.eDocumentEngine.facturFrosh_2 && isReport == false)
+            if (referId == (int)eDocumentEngine.facturFrosh_2 && isReport == false)
             {
                 menuCustomerClub.Visibility = System.Windows.Visibility.Visible;
             }

@@ -18,6 +18,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using static SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor;
 using Factor = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy

@@ -37,10 +37,10 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                   (grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 42).Sum(s => s.FactorDetail_Fee));
                 txtDiscount.Text = sumDiscountAmount.ToString("#,##");
                 // Tax adds the per-line TaxAmount to the TotalAmount of lines referred as 44.
-                decimal txtsumTax = ((grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Sum(s => s.FactorDetail_TaxAmount) + (grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 44).Sum(s => s.FactorDetail_TotalAmount));
+                decimal txtsumTax = ((grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Sum(s => s.FactorDetail_TaxAmount ?? 0) + (grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 44).Sum(s => s.FactorDetail_TotalAmount ?? 0));
                 txtTax.Text = txtsumTax.ToString("#,##");
                 // Dues adds the per-line DuesAmount to the TotalAmount of lines referred as 43.
-                decimal sumDuesAmount = ((grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Sum(s => s.FactorDetail_DuesAmount) + (grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 43).Sum(s => s.FactorDetail_TotalAmount));
+                decimal sumDuesAmount = ((grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Sum(s => s.FactorDetail_DuesAmount ?? 0) + (grdFactorSale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Where(w => w.FactorDetail_ReferFactoDetailID == 43).Sum(s => s.FactorDetail_TotalAmount ?? 0));
                 txtDues.Text = sumDuesAmount.ToString("#,##");
                 // Net is gross plus tax plus dues minus discount. For example, 3,500 + 315 + 70 -
                 // 350 = 3,535. The "#,##" format used for the other totals shows an empty string
@@ -336,7 +336,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         stpCurrency.Visibility = Visibility.Visible;
                         stpCurrencyPrice.Visibility = Visibility.Visible;
                         txbCurrency.Text = lstCurrencyUnit.Where(w => w.CurrencyUnit_ID == lstfactor.FirstOrDefault().CurrencyId).Select(s => s.CurrencyUnit_Title).FirstOrDefault();
-                        txtCurrencyPrice.Text = lstfactor.FirstOrDefault().CurrencyPrice.Value.ToString("0.#,##");
+                        txtCurrencyPrice.Text = lstfactor.FirstOrDefault().CurrencyPrice.ToString("0.#,##");
                     }
                     else
                     {

@@ -51,7 +51,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             factorDetail.FactorDetail_TotalAmount = 0;
                             foreach (var item in grdFactorSale.Items)
                             {
-                                p += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                p += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
 
                             }
                             // For a type 42 line, the fee is DisplayCount percent of the sum of
@@ -130,7 +130,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             {
                                 // The visitor percent is read from the database only when a
                                 // visitor column is shown, which avoids a query otherwise.
-                                using (AccountingDataContextDataContext accounting = new DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
+                                using (AccountingDataContextDataContext accounting = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                                 {
 
                                     int idVis = 0;
@@ -266,7 +266,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             // are all zero, selectUnit is never assigned.
                             unit = lstfactor[i].selectUnit.unitTitle;
 
-                            lstfactor[i].StroePr = LoadFactorItem.GetStroeProductContent(lstfactor[i].FactorDetail_ProductID);
+                            lstfactor[i].StroePr = LoadFactorItem.GetStroeProductContent(lstfactor[i].FactorDetail_ProductID ?? 0);
 
 
                             // The line total here is count times fee only. Discounts and tax are

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Input;
 
 namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
@@ -237,51 +238,56 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
             var addButton = new FrameworkElementFactory(typeof(Button));
             addButton.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(btnAdd_Click_1));
-            colAdd = new DataGridTemplateColumn { CellTemplate = new DataTemplate { VisualTree = addButton } };
+            colAdd = new DataGridTemplateColumn { Header = "", CellTemplate = new DataTemplate { VisualTree = addButton } };
 
-            colRow = new DataGridTextColumn();
-            colPrCode = new DataGridTemplateColumn();
-            colProductSerial = new DataGridTemplateColumn();
-            colPrName = new DataGridTemplateColumn();
-            colPrShortName = new DataGridTemplateColumn();
-            colPrCount = new DataGridTextColumn();
-            colPrCount2 = new DataGridTextColumn();
+            colRow = new DataGridTextColumn { Header = "ردیف", Binding = new Binding("Row") };
+            colPrCode = TextTemplateColumn("کد کالا", "FactorDetail_ProductCode");
+            colProductSerial = TextTemplateColumn("سریال کالا", "Product_Serial");
+            colPrName = TextTemplateColumn("نام کالا", "FactorDetail_ProductName");
+            colPrShortName = TextTemplateColumn("نام خلاصه", "FactorDetail_ProductShortName");
+            colPrCount = new DataGridTextColumn { Header = "تعداد", Binding = new Binding("DisplayCount") };
+            colPrCount2 = new DataGridTextColumn { Header = "تعداد ۲", Binding = new Binding("FactorDetail_Count2") };
 
             var unitCombo = new FrameworkElementFactory(typeof(ComboBox));
+            unitCombo.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("lstUnit"));
+            unitCombo.SetBinding(Selector.SelectedItemProperty, new Binding("selectUnit") { Mode = BindingMode.TwoWay });
+            unitCombo.SetValue(ItemsControl.DisplayMemberPathProperty, "unitTitle");
             unitCombo.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler(cmbUnitProduct_Loaded_1));
             unitCombo.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler(cmbUnitProduct_AttachDropDownClosed));
             unitCombo.AddHandler(UIElement.KeyUpEvent, new KeyEventHandler(cmbVisitorDetail_KeyUp_1));
-            colPrUnit = new DataGridTemplateColumn { CellTemplate = new DataTemplate { VisualTree = unitCombo } };
+            colPrUnit = new DataGridTemplateColumn { Header = "واحد", CellTemplate = new DataTemplate { VisualTree = unitCombo } };
 
             var storeCombo = new FrameworkElementFactory(typeof(ComboBox));
             storeCombo.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler(cmbStorage_Loaded_1));
             var storeList = new FrameworkElementFactory(typeof(ListView));
+            storeList.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("StroePr"));
+            storeList.SetValue(ItemsControl.DisplayMemberPathProperty, "StoreName");
             storeList.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler(lsvStore_Loaded_1));
             storeList.AddHandler(Selector.SelectionChangedEvent, new SelectionChangedEventHandler(lsvStore_SelectionChanged_1));
             storeCombo.AppendChild(storeList);
-            colStore = new DataGridTemplateColumn { CellTemplate = new DataTemplate { VisualTree = storeCombo } };
+            colStore = new DataGridTemplateColumn { Header = "انبار", CellTemplate = new DataTemplate { VisualTree = storeCombo } };
 
-            colFee = new DataGridTextColumn();
-            colTotalAmount = new DataGridTextColumn();
-            colSerial = new DataGridTemplateColumn();
-            colDisPer1 = new DataGridTextColumn();
-            colDisAmount1 = new DataGridTextColumn();
-            colDisPer2 = new DataGridTextColumn();
-            colDisAmount2 = new DataGridTextColumn();
-            colVisitorPer = new DataGridTextColumn();
-            colVisitorAmount = new DataGridTextColumn();
-            colTaxPer = new DataGridTextColumn();
-            colTaxAmount = new DataGridTextColumn();
-            colDuesPer = new DataGridTextColumn();
-            colDuesAmount = new DataGridTextColumn();
-            colExpire = new DataGridTemplateColumn();
-            colClearing = new DataGridTextColumn();
-            colDesc = new DataGridTextColumn();
-            colAttribute = new DataGridTemplateColumn();
-            colRowStore = new DataGridTextColumn();
-            colHavaleStore = new DataGridTextColumn();
-            colAvgFeeBuy = new DataGridTextColumn();
-            colLastFeeBuy = new DataGridTextColumn();
+            colFee = new DataGridTextColumn { Header = "فی", Binding = new Binding("FactorDetail_Fee") };
+            colTotalAmount = new DataGridTextColumn { Header = "مبلغ کل", Binding = new Binding("FactorDetail_TotalAmount") };
+            colSerial = TextTemplateColumn("سریال", "serial");
+            colDisPer1 = new DataGridTextColumn { Header = "درصد تخفیف", Binding = new Binding("FactorDetail_DiscountPercent") };
+            colDisAmount1 = new DataGridTextColumn { Header = "مبلغ تخفیف", Binding = new Binding("FactorDetail_DiscountAmount") };
+            colDisPer2 = new DataGridTextColumn { Header = "درصد تخفیف ۲", Binding = new Binding("FactorDetail_DiscountPercent2") };
+            colDisAmount2 = new DataGridTextColumn { Header = "مبلغ تخفیف ۲", Binding = new Binding("FactorDetail_DiscountAmount2") };
+            colVisitorPer = new DataGridTextColumn { Header = "درصد بازاریاب", Binding = new Binding("FactorDetail_VisitorPercent") };
+            colVisitorAmount = new DataGridTextColumn { Header = "مبلغ بازاریاب", Binding = new Binding("FactorDetail_VisitorAmount") };
+            colTaxPer = new DataGridTextColumn { Header = "درصد مالیات", Binding = new Binding("FactorDetail_TaxPercent") };
+            colTaxAmount = new DataGridTextColumn { Header = "مالیات", Binding = new Binding("FactorDetail_TaxAmount") };
+            colDuesPer = new DataGridTextColumn { Header = "درصد عوارض", Binding = new Binding("FactorDetail_DuesPercent") };
+            colDuesAmount = new DataGridTextColumn { Header = "عوارض", Binding = new Binding("FactorDetail_DuesAmount") };
+            colExpire = TextTemplateColumn("تاریخ انقضا", "ExpireDate");
+            colClearing = new DataGridTextColumn { Header = "تسویه", Binding = new Binding("FactorDetail_ClearingDuration") };
+            colDesc = new DataGridTextColumn { Header = "شرح", Binding = new Binding("FactorDetail_Description") };
+            colAttribute = TextTemplateColumn("صفات", "AttributesTitle");
+            colRowStore = new DataGridTextColumn { Header = "ردیف انبار", Binding = new Binding("FactorDetail_RowStore") };
+            colHavaleStore = new DataGridTextColumn { Header = "حواله انبار", Binding = new Binding("FactorDetail_HavaleStore") };
+            colAvgFeeBuy = new DataGridTextColumn { Header = "میانگین فی خرید", Binding = new Binding("AVGBuyProductFee") };
+            colLastFeeBuy = new DataGridTextColumn { Header = "آخرین فی خرید", Binding = new Binding("LastBuyProductFee") };
 
             foreach (var column in new DataGridColumn[]
             {
@@ -461,6 +467,16 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 return;
             combo.DropDownClosed -= cmbUnitProduct_DropDownClosed_1;
             combo.DropDownClosed += cmbUnitProduct_DropDownClosed_1;
+        }
+
+        /// <summary>
+        /// A read-only template column that shows one property of the row as text.
+        /// </summary>
+        private static DataGridTemplateColumn TextTemplateColumn(string header, string path)
+        {
+            var text = new FrameworkElementFactory(typeof(TextBlock));
+            text.SetBinding(TextBlock.TextProperty, new Binding(path));
+            return new DataGridTemplateColumn { Header = header, CellTemplate = new DataTemplate { VisualTree = text } };
         }
 
         /// <summary>

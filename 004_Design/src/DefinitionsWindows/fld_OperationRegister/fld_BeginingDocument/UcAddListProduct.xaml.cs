@@ -309,7 +309,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                                 lstFactor[index].FactorDetail_TotalAmount = 0;
                                 foreach (var item in grdListProduct.Items)
                                 {
-                                    TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                    TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                                 }
                                 lstFactor[index].DisplayCount = 1;
                                 lstFactor[index].FactorDetail_TotalAmount = -lstFactor[index].FactorDetail_Fee;
@@ -324,7 +324,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                                 lstFactor[index].FactorDetail_TotalAmount = 0;
                                 foreach (var item in grdListProduct.Items)
                                 {
-                                    TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                    TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                                 }
                                 lstFactor[index].DisplayCount = 1;
                                 lstFactor[index].FactorDetail_TotalAmount = lstFactor[index].FactorDetail_Fee;
@@ -339,7 +339,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                                 if (new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue(417))
                                 {
                                     FactorDetail FactorFeeLast;
-                                    var modt = LoadFactorItem.GetFeeAmountFromFactorDetail(1, lstFactor[index].FactorDetail_ProductID, out FactorFeeLast);
+                                    var modt = LoadFactorItem.GetFeeAmountFromFactorDetail(1, lstFactor[index].FactorDetail_ProductID ?? 0, out FactorFeeLast);
                                     if (modt != null && modt > 0 && lstFactor[index].FactorDetail_Fee > modt)
                                     {
                                         csGartevelMessageBox.Show(Lang.ChangLanguage("Message.NoAccessToBuyMoreLast", "اجازه خرید بالاتر از آخرین قیمت خرید به شما داده نشده است"), Lang.ChangLanguage("Message.Error", "خطا"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
@@ -384,11 +384,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                                 // Editing the total recovers the fee by reversing the row formula:
                                 // add back the discounts, remove tax and dues, then divide by the
                                 // count.
-                                lstFactor[index].FactorDetail_Fee = (lstFactor[index].FactorDetail_TotalAmount + lstFactor[index].FactorDetail_DiscountAmount + lstFactor[index].FactorDetail_DiscountAmount2 - lstFactor[index].FactorDetail_TaxAmount - lstFactor[index].FactorDetail_DuesAmount) / lstFactor[index].DisplayCount;
+                                lstFactor[index].FactorDetail_Fee = (lstFactor[index].FactorDetail_TotalAmount + lstFactor[index].FactorDetail_DiscountAmount + lstFactor[index].FactorDetail_DiscountAmount2 - lstFactor[index].FactorDetail_TaxAmount - lstFactor[index].FactorDetail_DuesAmount) / lstFactor[index].DisplayCount ?? 0;
                             }
                             else if (lstFactor[index].FactorDetail_Fee > 0)
                             {
-                                lstFactor[index].DisplayCount = (lstFactor[index].FactorDetail_TotalAmount + lstFactor[index].FactorDetail_DiscountAmount + lstFactor[index].FactorDetail_DiscountAmount2 - lstFactor[index].FactorDetail_TaxAmount - lstFactor[index].FactorDetail_DuesAmount) / lstFactor[index].FactorDetail_Fee;
+                                lstFactor[index].DisplayCount = (lstFactor[index].FactorDetail_TotalAmount + lstFactor[index].FactorDetail_DiscountAmount + lstFactor[index].FactorDetail_DiscountAmount2 - lstFactor[index].FactorDetail_TaxAmount - lstFactor[index].FactorDetail_DuesAmount) / lstFactor[index].FactorDetail_Fee ?? 0;
                                 lstFactor[index].FactorDetail_Count = lstFactor[index].DisplayCount;
                             }
                             else
@@ -397,12 +397,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                                 // amount lands in the fee.
                                 lstFactor[index].DisplayCount = 1;
                                 lstFactor[index].FactorDetail_Count = lstFactor[index].DisplayCount;
-                                lstFactor[index].FactorDetail_Fee = (lstFactor[index].FactorDetail_TotalAmount + lstFactor[index].FactorDetail_DiscountAmount + lstFactor[index].FactorDetail_DiscountAmount2 - lstFactor[index].FactorDetail_TaxAmount - lstFactor[index].FactorDetail_DuesAmount) / lstFactor[index].DisplayCount;
+                                lstFactor[index].FactorDetail_Fee = (lstFactor[index].FactorDetail_TotalAmount + lstFactor[index].FactorDetail_DiscountAmount + lstFactor[index].FactorDetail_DiscountAmount2 - lstFactor[index].FactorDetail_TaxAmount - lstFactor[index].FactorDetail_DuesAmount) / lstFactor[index].DisplayCount ?? 0;
                             }
                             if (new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue(417))
                             {
                                 FactorDetail FactorFeeLast;
-                                var modt = LoadFactorItem.GetFeeAmountFromFactorDetail(1, lstFactor[index].FactorDetail_ProductID, out FactorFeeLast);
+                                var modt = LoadFactorItem.GetFeeAmountFromFactorDetail(1, lstFactor[index].FactorDetail_ProductID ?? 0, out FactorFeeLast);
                                 if (modt != null && modt > 0 && lstFactor[index].FactorDetail_Fee > modt)
                                 {
                                     csGartevelMessageBox.Show(Lang.ChangLanguage("Message.NoAccessToBuyMoreLast", "اجازه خرید بالاتر از آخرین قیمت خرید به شما داده نشده است"), Lang.ChangLanguage("Message.Error", "خطا"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
@@ -426,7 +426,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                             lstFactor[index].FactorDetail_TotalAmount = 0;
                             foreach (var item in grdListProduct.Items)
                             {
-                                TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                             }
                             // For percentage rows the count is typed as a percent, and the fee
                             // becomes that share of the other rows' totals, for example 5 against
@@ -441,7 +441,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                             lstFactor[index].FactorDetail_TotalAmount = 0;
                             foreach (var item in grdListProduct.Items)
                             {
-                                TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount;
+                                TotalFactor += (item as ClassFactorDetail).FactorDetail_TotalAmount ?? 0;
                             }
                             lstFactor[index].FactorDetail_Fee = (lstFactor[index].DisplayCount) * TotalFactor / 100;
                             lstFactor[index].FactorDetail_TotalAmount = lstFactor[index].FactorDetail_Fee;
@@ -581,7 +581,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 List<ClassFactorDetail.StoreProduct> storeproduct = new List<ClassFactorDetail.StoreProduct>();
                 // The store list is read for ProductID 0 on a new row, because no product exists
                 // until it is saved.
-                this.UserOprionDb.SetUserOptionStor(2, 1, ref storeproduct, add.FactorDetail_ProductID);
+                this.UserOprionDb.SetUserOptionStor(2, 1, ref storeproduct, add.FactorDetail_ProductID ?? 0);
                 add.StroePr = storeproduct;
 
                 lstFactor.Add(add);
@@ -795,7 +795,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         // Index 0 is the "no group" item; any higher index reads the parent from
                         // ucProductParent, which throws if no product has been picked there.
                         if (cmbParentCodeCommodity.SelectedIndex > 0)
-                            vaelude = ((ucProductParent.SelectedProduct as Product).Product_Code).ToString();
+                            vaelude = ((ucProductParent.SelectedProduct as SharedDLL.fld_ControlClass.csProduct).Product_Code).ToString();
                         // The suffix is computed again for every row, so if it depends on products
                         // already stored, each row sees the one saved just before it.
                         string valueCodeCommodity = LoadOperation.CalcuteCommodityCode(vaelude);
@@ -844,7 +844,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         // Each product is saved on its own before the document; if a later row or
                         // the document save fails, the products inserted so far are not rolled
                         // back here.
-                        int idpro = new InsertEditProduct().SaveProductProfile(pro);
+                        int idpro = new InsertEditProduct().SaveProductProfile(pro, null, null, null, null, null, null, null, null);
                         lstProductID.Add(idpro);
                         item.FactorDetail_ProductID = idpro;
                     }
@@ -908,7 +908,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     add.lstUnit.Add(new ClassFactorDetail.csSelectUnit() { idUnit = (item as Unit).Unit_ID, unitTitle = (item as Unit).Unit_Unit });
                 }
                 List<ClassFactorDetail.StoreProduct> listStore = new List<ClassFactorDetail.StoreProduct>();
-                this.UserOprionDb.SetUserOptionStor(2, 1, ref listStore, add.FactorDetail_ProductID);
+                this.UserOprionDb.SetUserOptionStor(2, 1, ref listStore, add.FactorDetail_ProductID ?? 0);
                 add.StroePr = listStore;
                 // Throws if no units are defined, and the catch leaves the grid empty.
                 add.selectUnit = add.lstUnit[0];

@@ -23,7 +23,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Design.Classes;
-using Person_Level_0 = SharedDLL.fld_ControlClass.fld_Begining.csGartevelGroupReadLoad.Person_Level_0;
+using Person_Level_0 = SharedDLL.fld_ControlClass.fld_Begining.csAsanGroupReadLoad.Person_Level_0;
 
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
@@ -190,7 +190,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
             {
                 // The list is loaded from the data file at the path given to the constructor. Code
                 // and Parent build the tree shown in the grid.
-                List<Person_Level_0> lst = new Design.Classes.csGartevelGroupReadLoad().GetAllPersonMobList(GartevelAddress);
+                List<Person_Level_0> lst = new Design.Classes.csAsanGroupReadLoad().GetAllPersonMobList(GartevelAddress);
                 // On an empty list, FirstOrDefault returns null and reading Code throws. The
                 // exception is logged, and the grid is left without rows.
                 string code = lst.FirstOrDefault().Code.ToString();

@@ -38,7 +38,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         public UcListOwnerDocument(Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucPay _ucpay)
         {
             InitializeComponent();
-            new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ConvertLanguage(this, SharedDLL.TranslateLanguage.Classes.csLanguageManage.Window);
+            new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ConvertLanguage(this, 2);
             try
             {
                 LstBank = LoadListDb.GetBank();

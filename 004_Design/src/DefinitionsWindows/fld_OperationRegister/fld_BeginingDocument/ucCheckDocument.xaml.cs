@@ -609,7 +609,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
             }
         }
 
-        List<Cheque> lstDetail = new List<Asan.Cheque>();
+        List<Asan.Cheque> lstDetail = new List<Asan.Cheque>();
 
         private void btnNewAsan6_Click(object sender, RoutedEventArgs e)
         {
@@ -627,7 +627,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
                 }
 
-                List<Asan.Cheque> lstCheckAsan6 = Cheque.GetCheque(AsanAddress).ToList();
+                List<Asan.Cheque> lstCheckAsan6 = Asan.Cheque.GetCheque(AsanAddress).ToList();
                 // Only cheques with ATF equal to 1 are brought over as opening balances. If none
                 // match, nothing is saved and no message is shown.
                 List<Asan.Cheque> lstCheckAsan6Rase = lstCheckAsan6.Where(w => w.ATF == 1).ToList();

@@ -5,7 +5,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Design.ConvertGartevel6ToGartevel7;
+using Design.ConvertAsan6ToAsan7;
+using Gartevel = Asan;
+using CsConvertProductGartevel = Design.ConvertAsan6ToAsan7.CsConvertProductAsan;
 using SharedDLL;
 using SharedDLL.fld_ControlClass.fld_Begining;
 using SharedDLL.TranslateLanguage.Classes;
@@ -47,7 +49,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                List<csGartevelGroupReadLoad.Product_Level_0> lstproduct=new Classes.csGartevelGroupReadLoad().GetAllProductMobList(GartevelAddress);
+                List<csAsanGroupReadLoad.Product_Level_0> lstproduct=new Classes.csAsanGroupReadLoad().GetAllProductMobList(GartevelAddress);
                 // On an empty product list FirstOrDefault returns null, so this line throws, the
                 // grid is not filled, and the exception goes to the handler.
                 String code = lstproduct.FirstOrDefault().Code.ToString();
@@ -168,7 +170,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 {
                     // The window closes only when the document save reports success; otherwise it
                     // stays open.
-                    bool flag = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteBeginingDocument().SaveBeginingDocumentProductGartevel6(lstFactorDetail);
+                    bool flag = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteBeginingDocument().SaveBeginingDocumentProductAsan6(lstFactorDetail);
                     if (flag)
                     {
                         SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "اطلاعات با موفقیت ثبت شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);

@@ -533,24 +533,24 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
             {
 
 
-                List<PayRollDataContext.PayRollLoanName> loanname = _db.PayRollLoanNames.ToList();
-                List<PayRollDataContext.PayRollEmployerGroup> EmploerGroupName = _db.PayRollEmployerGroups.ToList();
+                List<AccountingDataContext.PayRollLoanName> loanname = _db.PayRollLoanNames.ToList();
+                List<AccountingDataContext.PayRollEmployerGroup> EmploerGroupName = _db.PayRollEmployerGroups.ToList();
                 using (PayRollDataContext.PayRollDataContextDataContext _dbConNew = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(4, _connectionstring) as PayRollDataContext.PayRollDataContextDataContext)
                 {
                     if (loanname.Count > 0)
                     {
-                        foreach (PayRollDataContext.PayRollLoanName item in loanname)
+                        foreach (AccountingDataContext.PayRollLoanName item in loanname)
                         {
-                            PayRollDataContext.PayRollLoanName l = new PayRollDataContext.PayRollLoanName();
+                            AccountingDataContext.PayRollLoanName l = new AccountingDataContext.PayRollLoanName();
                             l.LOAN_NAME = item.LOAN_NAME;
                             l.LOAN_NAME_DESCRIPTION = item.LOAN_NAME_DESCRIPTION;
                             _dbConNew.PayRollLoanNames.InsertOnSubmit(l);
                         }
                         _dbConNew.SubmitChanges();
                     }
-                    foreach (PayRollDataContext.PayRollEmployerGroup item in EmploerGroupName)
+                    foreach (AccountingDataContext.PayRollEmployerGroup item in EmploerGroupName)
                     {
-                        PayRollDataContext.PayRollEmployerGroup p = new PayRollDataContext.PayRollEmployerGroup();
+                        AccountingDataContext.PayRollEmployerGroup p = new AccountingDataContext.PayRollEmployerGroup();
                         p.EmployerGroup_Name = item.EmployerGroup_Name;
                         // The employer group ID is copied as is, so staff rows that keep
                         // PERSONAL_EmployeGroup still point at the same group.
@@ -641,9 +641,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                         // Creates the person's loan account under the parent account and copies
                         // the parent's nature, group and row order into it. The title is built
                         // from the customer's name.
-                        idcoding = insertcoding.SaveCoding(tracelevel: 1, levels: 1, title: "وام " + cus.Customer_Name + " " + cus.Customer_family, codeing: codingLoan
-                            , parentCoding: codingParrentLoan, registerDate: DateTime.Now, mahiatCoding: parrentcodingLoan.Coding_MahiatId, iden: parrentcodingLoan.Coding_GroupId
-                            , rowOrder: parrentcodingLoan.Coding_RowOrder, nId: null, stomp: 0, dbCon: dbConNew);
+                        idcoding = insertcoding.SaveCoding(1, 1, "وام " + cus.Customer_Name + " " + cus.Customer_family, codingLoan
+                            , codingParrentLoan, DateTime.Now, parrentcodingLoan.Coding_MahiatId, parrentcodingLoan.Coding_GroupId
+                            , parrentcodingLoan.Coding_RowOrder, null, 0, dbConNew);
                     }
                     else
                     {
@@ -733,12 +733,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         {
             try
             {
-                List<AccountingDataContext.PayRollSettingSystem> pay = asan_dbAsan7.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_Recycle == null || w.SETTINGSYSTEM_Recycle == false).ToList();
+                List<AccountingDataContext.PayRollSettingSystem> pay = ClassDataBaseAsan7.asan_dbAsan7.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_Recycle == null || w.SETTINGSYSTEM_Recycle == false).ToList();
                 using (PayRollDataContext.PayRollDataContextDataContext _dbConNew = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(4, _ConnectionStringNew) as PayRollDataContext.PayRollDataContextDataContext)
                 {
                     foreach (var item in pay)
                     {
-                        PayRollDataContext.PayRollSettingSystem p = new PayRollDataContext.PayRollSettingSystem();
+                        AccountingDataContext.PayRollSettingSystem p = new AccountingDataContext.PayRollSettingSystem();
                         p.SETTINGSYSTEM_Code = item.SETTINGSYSTEM_Code;
                         p.SETTINGSYSTEM_DateValue = item.SETTINGSYSTEM_DateValue;
                         p.SETTINGSYSTEM_ENGLISHNAME = item.SETTINGSYSTEM_ENGLISHNAME;
@@ -836,7 +836,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         /// </summary>
         public void FillShiftAndDevice(string _ConnectionStringNew)
         {
-            List<AccountingDataContext.PayRollIpAddress> ipaddres = asan_dbAsan7.PayRollIpAddresses.ToList();
+            List<AccountingDataContext.PayRollIpAddress> ipaddres = ClassDataBaseAsan7.asan_dbAsan7.PayRollIpAddresses.ToList();
             using (AccountingDataContext.AccountingDataContextDataContext _dbConNew = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, _ConnectionStringNew) as AccountingDataContext.AccountingDataContextDataContext)
             {
                 foreach (var item in ipaddres)
@@ -861,12 +861,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
             try
             {
                 // The personal IDs come from the leave summary and are stored unchanged.
-                List<ReportPayroll.Class.ClassParoll.LeaveSummary> l = new ClassFillMyFormSp.ClassSp().Getleavesummary(null, DateSet, false, true);
+                List<ReportPayroll.Class.ClassParoll.LeaveSummary> l = new ReportPayroll.Class.ClassFillMyFormSp.ClassSp().Getleavesummary(null, DateSet, false, true);
                 using (PayRollDataContext.PayRollDataContextDataContext c = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(4, _ConnectionStringNew) as PayRollDataContext.PayRollDataContextDataContext)
                 {
                     foreach (ReportPayroll.Class.ClassParoll.LeaveSummary i in l)
                     {
-                        PayRollDataContext.PayRoll_TalabMorkhasi_In_Min m = new PayRollDataContext.PayRoll_TalabMorkhasi_In_Min();
+                        AccountingDataContext.PayRoll_TalabMorkhasi_In_Min m = new AccountingDataContext.PayRoll_TalabMorkhasi_In_Min();
                         m.TalabMorkhasi_PersonalID = i.PersonalID;
                         m.TalabMorkhasi_Minute = Convert.ToDecimal(i.Real_Talab_Morkhasi_in_min ?? 0);
                         c.PayRoll_TalabMorkhasi_In_Mins.InsertOnSubmit(m);

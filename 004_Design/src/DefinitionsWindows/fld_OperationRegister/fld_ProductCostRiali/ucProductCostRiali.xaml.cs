@@ -756,7 +756,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
             {
                 if (grdProduce.SelectedItem!=null && (grdProduce.SelectedItem as ClassFactorDetail).FactorDetail_ProductID != 0)
                 {
-                    Report.SQLReport.Controls.Product.UcMonitoringProduct uc = new Report.SQLReport.Controls.Product.UcMonitoringProduct((grdProduce.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null);
+                    Report.SQLReport.Controls.Product.UcMonitoringProduct uc = new Report.SQLReport.Controls.Product.UcMonitoringProduct((grdProduce.SelectedItem as ClassFactorDetail).FactorDetail_ProductID ?? 0, null);
                     var win = new Window() { Content = uc };
                     win.FontFamily = this.FontFamily;
                     win.FontSize = this.FontSize;

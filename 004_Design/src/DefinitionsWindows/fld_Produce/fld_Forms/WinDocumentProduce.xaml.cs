@@ -630,7 +630,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 frm.ShowDialog();
                 // The dialog size is stored after it closes, so the picker reopens at the size the
                 // user left it.
-                new SharedDLL.fld_Control.fld_OnDemandControl.csSettDevGrid().SaveGridSettingWindow(Convert.ToInt32(frm.Width), Convert.ToInt32(frm.Height), SharedDLL.Enums.enmFormsName.WinProduceDocumentProduct);
+                new SharedDLL.fld_Control.fld_OnDemandControl.csSettDevGrid().SaveGridSettingWindow(Convert.ToInt32(frm.Width), Convert.ToInt32(frm.Height), 110);
                 List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail> ListPruduceallP2 = Design.Classes.StaticVariable.mainWindows.ObjextAllSetting as List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail>;
                 List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail> ListPruduceallP5 = new List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail>();
                 if (ListPruduceallP2 != null)
@@ -704,7 +704,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
         {
             WinChoosePersons frm = new WinChoosePersons(ListPruduceallP);
             frm.ShowDialog();
-            new SharedDLL.fld_Control.fld_OnDemandControl.csSettDevGrid().SaveGridSettingWindow(Convert.ToInt32(frm.Width), Convert.ToInt32(frm.Height), SharedDLL.Enums.enmFormsName.WinChoosePersons);
+            new SharedDLL.fld_Control.fld_OnDemandControl.csSettDevGrid().SaveGridSettingWindow(Convert.ToInt32(frm.Width), Convert.ToInt32(frm.Height), 111);
 
             List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail> ListPruduceallP2 = Design.Classes.StaticVariable.mainWindows.ObjextAllSetting as List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail>;
             List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail> ListPruduceallP5 = new List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail>();

@@ -140,12 +140,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                             w.ShowDialog();
                             break;
                         case 3:
-                            var d = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive((grdCardex.SelectedItem as csCardex).NumberID, (grdCardex.SelectedItem as csCardex).Number ?? 0, new fld_OperationRegister.fld_Pay.ucReceive(), true);
+                            var d = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive((grdCardex.SelectedItem as csCardex).NumberID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0), new fld_OperationRegister.fld_Pay.ucReceive(), true);
                             w.Content = d;
                             w.ShowDialog();
                             break;
                         case 4:
-                            var d2 = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay((grdCardex.SelectedItem as csCardex).NumberID, (grdCardex.SelectedItem as csCardex).Number ?? 0, true);
+                            var d2 = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay((grdCardex.SelectedItem as csCardex).NumberID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0), true);
 
                             w.Content = d2;
                             w.ShowDialog();
@@ -161,19 +161,19 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                         case 24:
                         case 25:
                         case 30:
-                            var d3 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditBankOperation((grdCardex.SelectedItem as csCardex).NumberID, truevalue: false,IsPoint:false,Bank_Bank_Coinid:0,Bank_Type:0);
+                            var d3 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditBankOperation((grdCardex.SelectedItem as csCardex).NumberID, false, false, 0, 0);
                             d3.IsEnabled = false;
                             w.Content = d3;
                             w.ShowDialog();
                             break;
                         case 0:
-                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, (grdCardex.SelectedItem as csCardex).Number ?? 0);
+                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d4.btnCancel.IsEnabled = true;
                             w.Content = d4;
                             w.ShowDialog();
                             break;
                         default:
-                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, (grdCardex.SelectedItem as csCardex).Number ?? 0);
+                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d5.btnCancel.IsEnabled = true;
                             w.Content = d5;
                             w.ShowDialog();
@@ -216,7 +216,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                     var w = new System.Windows.Window();
                     w.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
 
-                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, (grdCardex.SelectedItem as csCardex).Number ?? 0);
+                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                     d4.btnCancel.IsEnabled = true;
                     w.Content = d4;
                     w.ShowDialog();
@@ -457,12 +457,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                             w.ShowDialog();
                             break;
                         case 3:
-                            var d = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive((grdCardex.SelectedItem as csCardex).NumberID, (grdCardex.SelectedItem as csCardex).Number ?? 0, new fld_OperationRegister.fld_Pay.ucReceive(), true);
+                            var d = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive((grdCardex.SelectedItem as csCardex).NumberID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0), new fld_OperationRegister.fld_Pay.ucReceive(), true);
                             w.Content = d;
                             w.ShowDialog();
                             break;
                         case 4:
-                            var d2 = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay((grdCardex.SelectedItem as csCardex).NumberID, (grdCardex.SelectedItem as csCardex).Number ?? 0, true);
+                            var d2 = new DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay((grdCardex.SelectedItem as csCardex).NumberID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0), true);
 
                             w.Content = d2;
                             w.ShowDialog();
@@ -478,7 +478,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                         case 24:
                         case 25:
                         case 30:
-                            var d3 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditBankOperation((grdCardex.SelectedItem as csCardex).NumberID, truevalue: false,IsPoint:false,Bank_Bank_Coinid:0,Bank_Type:0);
+                            var d3 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditBankOperation((grdCardex.SelectedItem as csCardex).NumberID, false, false, 0, 0);
                             // The whole bank view is disabled, so the entry can be viewed but not
                             // changed.
                             d3.IsEnabled = false;
@@ -487,13 +487,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                             break;
                         case 0:
                             // The cast throws when DocumentID is null; the catch below reports it.
-                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, (grdCardex.SelectedItem as csCardex).Number ?? 0);
+                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d4.btnCancel.IsEnabled = true;
                             w.Content = d4;
                             w.ShowDialog();
                             break;
                         default:
-                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, (grdCardex.SelectedItem as csCardex).Number ?? 0);
+                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d5.btnCancel.IsEnabled = true;
                             w.Content = d5;
                             w.ShowDialog();
@@ -516,7 +516,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                     var w = new System.Windows.Window();
                     w.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
 
-                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, (grdCardex.SelectedItem as csCardex).Number ?? 0);
+                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                     d4.btnCancel.IsEnabled = true;
                     w.Content = d4;
                     w.ShowDialog();

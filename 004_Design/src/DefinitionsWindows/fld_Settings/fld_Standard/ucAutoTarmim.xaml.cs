@@ -1,5 +1,4 @@
 using AccountingDataContext;
-using Asan_Records;
 using DataBase;
 using Microsoft.Win32;
 using Report.SQLReport.Classess;

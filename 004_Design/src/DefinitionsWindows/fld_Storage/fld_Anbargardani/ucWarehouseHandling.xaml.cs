@@ -593,7 +593,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Anbargardani
                 if (win.lstFactorDetail != null && win.lstFactorDetail.Count > 0)
                 {
                     int cnt = 1;
-                    var _chkd = win.lstFactorDetail.Select(a => new csAnbargardani { radif = cnt++, ProductCode = a.FactorDetail_ProductCode, ProductID = a.FactorDetail_ProductID, ProductName = a.FactorDetail_ProductName, Product_ShortName=a.FactorDetail_ProductShortName, StockCount = a.FactorDetail_Count, ProducPrimarySerial = a.SerialPrimery, NewCount = 0, isSelect = true,isValid=true }).ToList();
+                    var _chkd = win.lstFactorDetail.Select(a => new csAnbargardani { radif = cnt++, ProductCode = a.FactorDetail_ProductCode, ProductID = a.FactorDetail_ProductID ?? 0, ProductName = a.FactorDetail_ProductName, Product_ShortName=a.FactorDetail_ProductShortName, StockCount = a.FactorDetail_Count, ProducPrimarySerial = a.SerialPrimery, NewCount = 0, isSelect = true,isValid=true }).ToList();
 
                     // Set to null first so the grid rebinds even though a new list is assigned.
                     grdKasriEzafe.ItemsSource = null;

@@ -19,8 +19,8 @@ namespace SharedDLL.Model.Bongah.ReportBongah
 
             if (fromTotal)
             {
-                row.FeeAmount = (row.TotalAmount + row.BongahDetail_DiscountAmount - (row.BongahDetail_TaxAmount ?? 0)
-                    - (row.BongahDetail_DuesAmount ?? 0)) / (row.DisplayCount != 0 ? row.DisplayCount : 1);
+                row.FeeAmount = (row.TotalAmount + row.BongahDetail_DiscountAmount - row.BongahDetail_TaxAmount
+                    - row.BongahDetail_DuesAmount) / (row.DisplayCount != 0 ? row.DisplayCount : 1);
             }
 
             decimal gross = row.DisplayCount * row.FeeAmount;
@@ -33,16 +33,16 @@ namespace SharedDLL.Model.Bongah.ReportBongah
             decimal net = gross - row.BongahDetail_DiscountAmount;
 
             if (field == TaxAmount)
-                row.BongahDetail_TaxPercent = net != 0 ? (double)((row.BongahDetail_TaxAmount ?? 0) * 100 / net) : 0;
+                row.BongahDetail_TaxPercent = net != 0 ? (double)(row.BongahDetail_TaxAmount * 100 / net) : 0;
             else
                 row.BongahDetail_TaxAmount = net * Convert.ToDecimal(row.BongahDetail_TaxPercent) / 100;
 
             if (field == AvarezAmount)
-                row.BongahDetail_DuesPercent = net != 0 ? (double)((row.BongahDetail_DuesAmount ?? 0) * 100 / net) : 0;
+                row.BongahDetail_DuesPercent = net != 0 ? (double)(row.BongahDetail_DuesAmount * 100 / net) : 0;
             else
                 row.BongahDetail_DuesAmount = net * Convert.ToDecimal(row.BongahDetail_DuesPercent) / 100;
 
-            row.TotalAmount = net + (row.BongahDetail_TaxAmount ?? 0) + (row.BongahDetail_DuesAmount ?? 0);
+            row.TotalAmount = net + row.BongahDetail_TaxAmount + row.BongahDetail_DuesAmount;
             row.GrossAmount = gross;
         }
     }

@@ -7,9 +7,9 @@ namespace SharedDLL.Model.Bongah.ReportBongah
     {
         public decimal BongahDetail_DiscountAmount { get; set; }
         public double BongahDetail_DiscountPercent { get; set; }
-        public decimal? BongahDetail_DuesAmount { get; set; }
+        public decimal BongahDetail_DuesAmount { get; set; }
         public double BongahDetail_DuesPercent { get; set; }
-        public decimal? BongahDetail_TaxAmount { get; set; }
+        public decimal BongahDetail_TaxAmount { get; set; }
         public double BongahDetail_TaxPercent { get; set; }
         public int? BonghahID { get; set; }
         public decimal Count { get; set; }
@@ -18,7 +18,7 @@ namespace SharedDLL.Model.Bongah.ReportBongah
         public int? DetailID { get; set; }
         public DateTime? DetailProduceDate { get; set; }
         public int DetailReferID { get; set; }
-        public int DisplayCount { get; set; }
+        public decimal DisplayCount { get; set; }
         public decimal FeeAmount { get; set; }
         public decimal? GrossAmount { get; set; }
         public List<csSelectDate> lstDateBongah { get; set; }
