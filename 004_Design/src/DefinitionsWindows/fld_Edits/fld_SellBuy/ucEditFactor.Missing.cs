@@ -382,6 +382,26 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
         #region EditFactor
         /// <summary>
+        /// The user has the right of the edit or delete event (none set: allowed) and the loaded
+        /// invoice may still be changed (canUserEdit_op464, cleared on load when its date is
+        /// before the last allowed edit date); otherwise the reason is shown and false returned.
+        /// </summary>
+        private bool MayChange(int eventID)
+        {
+            if (eventID != 0 && !ClassSettings.CheckAccessUser(eventID, null))
+            {
+                csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return false;
+            }
+            if (!canUserEdit_op464)
+            {
+                csAsanMessageBox.Show(Lang.ChangLanguage("Message.LimitedUser", "تاریخ عملیات کوچکتر از تاریخ مجاز برای ویرایش است"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Saves the edited invoice the way EditCurrencyOrder saves an order: access, date,
         /// customer, number and row checks, then InsertEditFactor.EditFactor (which recycles the
         /// previous invoice and writes the new one). _type 1 reopens an empty editor, 2 reopens it
@@ -394,16 +414,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 if (grdFactorSale.Items.Count == 0)
                     return;
                 SetEvent(ReferFactor);
-                if (EventIDEdit != 0 && !ClassSettings.CheckAccessUser(EventIDEdit, null))
-                {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                if (!MayChange(EventIDEdit))
                     return;
-                }
-                if (!canUserEdit_op464)
-                {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.LimitedUser", "تاریخ عملیات کوچکتر از تاریخ مجاز برای ویرایش است"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    return;
-                }
                 if (dtpDate.SelectedDateTime == null)
                 {
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.FirstSelectDate", "لطفاً ابتدا تاریخ فاکتور را مشخص کنید"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
@@ -580,16 +592,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             try
             {
                 SetEvent(ReferFactor);
-                if (EventIDDelete != 0 && !ClassSettings.CheckAccessUser(EventIDDelete, null))
-                {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                if (!MayChange(EventIDDelete))
                     return;
-                }
-                if (!canUserEdit_op464)
-                {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.LimitedUser", "تاریخ عملیات کوچکتر از تاریخ مجاز برای ویرایش است"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    return;
-                }
                 if (csAsanMessageBox.Show(Lang.ChangLanguage("Message.AreYouSureDelete", "آیا از حذف این سند مطمئن هستید؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                     return;
                 bool deleted;
@@ -700,16 +704,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         /// </summary>
         void UpdateLayoutDataGrid()
         {
-            try
-            {
-                grdFactorSale.CommitEdit();
-                grdFactorSale.CancelEdit();
-                grdFactorSale.ItemsSource = null;
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.FactorScreenShared.DetachRows(grdFactorSale);
         }
 
         /// <summary>
@@ -718,41 +713,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         /// </summary>
         void NewPersonDefination()
         {
-            try
-            {
-                int Idcustomer = 0;
-                SettingsGeneral ConstSmartPerson = new SharedDLL.DocumentEngine.OperationLoad.GetEnterExitProductLoad().GetSettingsGeneral();
-                if (ConstSmartPerson != null && ConstSmartPerson.SettingsGeneral_boolValue == true)
-                {
-                    var Showfrmfastdefine = new Design.DefinitionsWindows.fld_Definitions.fld_People.ucFastDefinePeople(false, "");
-                    Showfrmfastdefine.btnSaveNewCustomer.Visibility = Visibility.Collapsed;
-                    Window Win_Factor = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, Content = Showfrmfastdefine, FontFamily = FontFamily, FontSize = FontSize };
-                    Win_Factor.ShowDialog();
-                    Idcustomer = Showfrmfastdefine.idCustomerSave;
-                }
-                else
-                {
-                    var Showfrmpeople = new Design.DefinitionsWindows.fld_Definitions.fld_People.ucPeople(0);
-                    Showfrmpeople.btnSaveNewCustomer.Visibility = Visibility.Collapsed;
-                    Window Win_Factor = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, Content = Showfrmpeople, FontFamily = FontFamily, FontSize = FontSize };
-                    Win_Factor.ShowDialog();
-                    Idcustomer = Showfrmpeople.idSaveCustomer;
-                }
-                CustomerFrm.SearchCustomer();
-                if (Idcustomer != 0)
-                {
-                    CustomerFrm.CustomerCode = CustomerFrm.lstAllCustomer.Where(w => w.Customer_ID == Idcustomer).FirstOrDefault();
-                    cmbSearchPeopel.SelectedIndex = 1;
-                    cmbSearchPeopel.IsDropDownOpen = true;
-                    cmbSearchPeopel.IsDropDownOpen = false;
-                }
-                else
-                    cmbSearchPeopel.SelectedIndex = 0;
-            }
-            catch (Exception exc)
-            {
-                ClassExceptions.exeption(exc, "");
-            }
+            Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.FactorScreenShared.NewPerson(this, CustomerFrm, cmbSearchPeopel);
         }
     }
 }

@@ -361,7 +361,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 else
                 {
                     // When no factor is found, the page is reset to its empty state.
-                    LoadPage();
+                    if (type == 3)
+                        LoadPage();
                 }
             }
             catch (Exception ex)

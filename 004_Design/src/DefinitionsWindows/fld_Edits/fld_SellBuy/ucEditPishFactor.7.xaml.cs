@@ -145,6 +145,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             Loaded += UserControl_Loaded_1;
             KeyUp += UserControl_KeyUp;
 
+            FlowDirection = FlowDirection.RightToLeft;
             grdMain = new Grid();
             Content = grdMain;
 
@@ -169,7 +170,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
             txbCustomerName = new TextBlock();
 
-            btnSearchCustomer = new Button();
+            btnSearchCustomer = new Button { Content = "انتخاب شخص" };
             btnSearchCustomer.Click += btnSearchCustomer_Click;
 
             CustomerFrm = new SharedDLL.fld_Control.fld_SearchControl.UCSearchPeopel();
@@ -189,7 +190,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             cmbfloat = new ComboBox();
             stpFloatCodingCustomer = FillPanel(new StackPanel(), cmbfloat);
 
-            btnSearch = new Button();
+            btnSearch = new Button { Content = "جستجو" };
             btnSearch.Click += btnSearch_Click_1;
 
             txbRequestNumber = new TextBlock();
@@ -210,22 +211,22 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             expander.Collapsed += Expander_Collapsed_1;
             AddRow(LayoutRoot1, expander, GridLength.Auto);
 
-            grdFactorSale = new DataGrid();
+            grdFactorSale = new DataGrid { AutoGenerateColumns = false, CanUserAddRows = false, SelectionMode = DataGridSelectionMode.Single };
             grdFactorSale.PreviewKeyDown += grdFactorSale_PreviewKeyDown_1;
             grdFactorSale.BeginningEdit += grdFactorSale_BeginningEdit_1;
             grdFactorSale.SelectionChanged += grdFactorSale_SelectionChanged_1;
             grdFactorSale.CellEditEnding += grdFactorSale_CellEditEnding;
             grdFactorSale.UnloadingRow += grdFactorSale_UnloadingRow_1;
 
-            MenuDelete = new MenuItem();
+            MenuDelete = new MenuItem { Header = "حذف ردیف" };
             MenuDelete.Click += MenuDelete_Click_1;
-            MenuEditProduct = new MenuItem();
+            MenuEditProduct = new MenuItem { Header = "ویرایش کالا" };
             MenuEditProduct.Click += MenuEditProduct_Click_1;
-            menuShowCardex = new MenuItem();
+            menuShowCardex = new MenuItem { Header = "کاردکس کالا" };
             menuShowCardex.Click += menuShowCardex_Click;
-            menuDiscountCalcWithAnyProduct = new MenuItem();
+            menuDiscountCalcWithAnyProduct = new MenuItem { Header = "تخفیف به ازای هر کالا" };
             menuDiscountCalcWithAnyProduct.Click += menuDiscountCalcWithAnyProduct_Click;
-            menuCalcTaxDues = new MenuItem();
+            menuCalcTaxDues = new MenuItem { Header = "محاسبه مالیات و عوارض" };
             menuCalcTaxDues.Click += menuCalcTaxDues_Click;
 
             var gridMenu = new ContextMenu();
@@ -367,37 +368,40 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
             #region Buttons
             txbEditNext = new TextBlock();
-            btnEdit = new Button { Content = txbEditNext };
+            btnEdit = new Button { Content = Captioned("ویرایش", txbEditNext) };
             btnEdit.Click += btnEdit_Click;
 
             txbConfirm = new TextBlock();
-            btnConfirm = new Button { Content = txbConfirm };
+            btnConfirm = new Button { Content = Captioned("تایید", txbConfirm), Visibility = Visibility.Collapsed };
             btnConfirm.Click += btnConfirm_Click;
 
             txbConfirmAndSendToExpert = new TextBlock();
-            btnConfirmAndSendToExpert = new Button { Content = txbConfirmAndSendToExpert };
+            txbConfirmAndSendToExpert.Text = "تأیید و ارسال برای کارشناس";
+            btnConfirmAndSendToExpert = new Button { Content = txbConfirmAndSendToExpert, Visibility = Visibility.Collapsed };
             btnConfirmAndSendToExpert.Click += BtnConfirmAndSendToExpert_OnClick;
 
             txbCancelConfirmAndSendToExpert = new TextBlock();
-            btnCancelConfirmAndSendToExpert = new Button { Content = txbCancelConfirmAndSendToExpert };
+            txbCancelConfirmAndSendToExpert.Text = "عدم تأیید";
+            btnCancelConfirmAndSendToExpert = new Button { Content = txbCancelConfirmAndSendToExpert, Visibility = Visibility.Collapsed };
             btnCancelConfirmAndSendToExpert.Click += BtnCancelConfirmAndSendToExpert_OnClick;
 
             txbEditAndPrint = new TextBlock();
             stpPrint = new StackPanel();
-            splbtnPrint = new Microsoft.Windows.Controls.SplitButton { Content = txbEditAndPrint, DropDownContent = stpPrint };
+            splbtnPrint = new Microsoft.Windows.Controls.SplitButton { Content = Captioned("ویرایش و چاپ", txbEditAndPrint), DropDownContent = stpPrint };
             splbtnPrint.Loaded += splbtnPrint_Loaded_1;
             splbtnPrint.Click += splbtnPrint_Click_1;
 
             txbCancelDefinite = new TextBlock();
-            btnCancelDefinite = new Button { Content = txbCancelDefinite };
+            txbCancelDefinite.Text = "لغو تایید";
+            btnCancelDefinite = new Button { Content = txbCancelDefinite, Visibility = Visibility.Collapsed };
             btnCancelDefinite.Click += btnCancelDefinite_Click;
 
             txbCorroborate = new TextBlock();
-            btnDefinite = new Button { Content = txbCorroborate };
+            btnDefinite = new Button { Content = Captioned("قطعی", txbCorroborate), Visibility = Visibility.Collapsed };
             btnDefinite.Click += btnDefinite_Click;
 
             txbDelete = new TextBlock();
-            btnDelete = new Button { Content = txbDelete };
+            btnDelete = new Button { Content = Captioned("حذف", txbDelete) };
             btnDelete.Click += btnDelete_Click;
 
             txbBtnPrint = new TextBlock();
@@ -412,7 +416,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             splbtnJustPrint.Click += btnPrint_Click;
 
             txbClose = new TextBlock();
-            btnCansel = new Button { Content = txbClose };
+            btnCansel = new Button { Content = Captioned("بستن", txbClose) };
             btnCansel.Click += btnCansel_Click;
 
             AddRow(grdMain, FillPanel(new WrapPanel(),
@@ -421,24 +425,24 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             #endregion
 
             #region Tool Menu
-            MenuSetBuyPrice = new MenuItem();
+            MenuSetBuyPrice = new MenuItem { Header = "قیمت خرید" };
             MenuSetBuyPrice.Click += MenuSetBuyPrice_Click;
-            MenuSetSellPrice = new MenuItem();
+            MenuSetSellPrice = new MenuItem { Header = "قیمت فروش" };
             MenuSetSellPrice.Click += MenuSetSellPrice_Click;
-            MenuSetSellPriceto_avgBuy = new MenuItem();
+            MenuSetSellPriceto_avgBuy = new MenuItem { Header = "قیمت فروش به میانگین خرید" };
             MenuSetSellPriceto_avgBuy.Click += MenuSetSellPriceto_avgBuy_Click;
-            MenuFile = new MenuItem();
+            MenuFile = new MenuItem { Header = "فایل ضمیمه" };
             MenuFile.Click += MenuFile_Click_1;
 
-            var customerCardex = new MenuItem();
+            var customerCardex = new MenuItem { Header = "کاردکس شخص" };
             customerCardex.Click += MenuCustomerCardex_Click;
-            menuClearing = new MenuItem();
+            menuClearing = new MenuItem { Header = "مهلت تسویه" };
             menuClearing.Click += menuClearing_Click;
-            menuPayesh = new MenuItem();
+            menuPayesh = new MenuItem { Header = "پایش" };
             menuPayesh.Items.Add(customerCardex);
             menuPayesh.Items.Add(menuClearing);
 
-            Tools = new MenuItem();
+            Tools = new MenuItem { Header = "ابزار" };
             Tools.Items.Add(MenuSetBuyPrice);
             Tools.Items.Add(MenuSetSellPrice);
             Tools.Items.Add(MenuSetSellPriceto_avgBuy);
@@ -467,6 +471,17 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 return;
             combo.DropDownClosed -= cmbUnitProduct_DropDownClosed_1;
             combo.DropDownClosed += cmbUnitProduct_DropDownClosed_1;
+        }
+
+        /// <summary>
+        /// A button face: the caption followed by the shortcut-key text block.
+        /// </summary>
+        private static StackPanel Captioned(string caption, TextBlock key)
+        {
+            var panel = new StackPanel { Orientation = Orientation.Horizontal };
+            panel.Children.Add(new TextBlock { Text = caption, Margin = new Thickness(0, 0, 4, 0) });
+            panel.Children.Add(key);
+            return panel;
         }
 
         /// <summary>

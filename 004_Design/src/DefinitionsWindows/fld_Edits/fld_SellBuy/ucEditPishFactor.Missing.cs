@@ -142,16 +142,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         /// </summary>
         private void UpdateLayoutDataGrid()
         {
-            try
-            {
-                grdFactorSale.CommitEdit();
-                grdFactorSale.CancelEdit();
-                grdFactorSale.ItemsSource = null;
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            FactorScreenShared.DetachRows(grdFactorSale);
         }
 
         /// <summary>
@@ -195,6 +186,17 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 factorRow.FactorDetail_Count = factorRow.DisplayCount * (decimal)(factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1);
             else
                 factorRow.FactorDetail_Count = factorRow.DisplayCount;
+        }
+
+        /// <summary>
+        /// The row class raises no change notifications, so the rows are drawn again after their
+        /// amounts were recalculated in code; not while a cell is still being edited.
+        /// </summary>
+        private void RefreshRows()
+        {
+            var view = (System.ComponentModel.IEditableCollectionView)grdFactorSale.Items;
+            if (!view.IsEditingItem && !view.IsAddingNew)
+                grdFactorSale.Items.Refresh();
         }
 
         /// <summary>
@@ -338,6 +340,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                     IsPageUpOrDown = false;
                             }
                         }
+                        RefreshRows();
                         CalcuteAmount();
                     }
                     catch (Exception ex)
@@ -412,6 +415,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         row.FactorDetail_ProductUnit = row.selectUnit.idUnit;
                     SetCountFromDisplayCount(row);
                     fdClass.CalcForFactor(row, Takhfif2OnNet(), null);
+                    RefreshRows();
                     CalcuteAmount();
                 }
             }
@@ -922,46 +926,18 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             }
             grdFactorSale.CommitEdit();
             List<ClassFactorDetail> rows = lstfactor.Where(w => (w.FactorDetail_ProductID ?? 0) > 0).ToList();
-            if (rows.Count == 0)
-            {
-                AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllRowSelectProduct", "در تمامی ردیفها باید محصول انتخاب شود"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            if (!FactorScreenShared.CheckRows(rows, CustomerFrm, dtpDate.SelectedDateTime, null))
                 return 0;
-            }
-            if (CustomerFrm.CustomerCode == null || CustomerFrm.CustomerCode.Customer_ID <= 0)
-            {
-                AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.SelectCustomer", "لطفاً ابتدا شخص را انتخاب کنید"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                return 0;
-            }
-            if (dtpDate.SelectedDateTime == null)
-            {
-                AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.FirstSelectDate", "لطفاً ابتدا تاریخ را مشخص کنید"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                return 0;
-            }
-            foreach (var item in rows)
-            {
-                if (item.DisplayCount <= 0)
-                {
-                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllRowCountUpZero", "تعداد در تمامی ردیفها باید بیشتر از صفر باشد") + " " + item.FactorDetail_ProductName, Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                    return 0;
-                }
-            }
             CalcuteAmount();
 
             decimal net = 0;
             decimal.TryParse(txtNettotallAmount.Text, out net);
-            int idVisitor = 0;
-            int.TryParse((cmbVisitor.SelectedItem as ComboBoxItem)?.Tag?.ToString(), out idVisitor);
-            double visitorPer = 0;
-            double.TryParse(txtVisitorPer.Text, out visitorPer);
-            decimal visitorAmount = 0;
-            decimal.TryParse(txtVisitorAmount.Text, out visitorAmount);
-            int clearingDay = 0;
-            int.TryParse(txtClearingDay.Text, out clearingDay);
+            int idVisitor, clearingDay;
+            double visitorPer;
+            decimal visitorAmount, currencyPrice;
+            ReadVisitorAndClearing(out idVisitor, out visitorPer, out visitorAmount, out clearingDay, out currencyPrice);
             decimal requestNumber;
             int currencyId = CustomerFrm.CustomerCode.Currency_ID > 1 ? CustomerFrm.CustomerCode.Currency_ID.Value : 1;
-            decimal currencyPrice = 1;
-            if (stpCurrencyPrice.Visibility == Visibility.Visible && !decimal.TryParse(txtCurrencyPrice.Text, out currencyPrice))
-                currencyPrice = 1;
             DateTime clearingDate = dtpDate.SelectedDateTime.Value.AddDays(clearingDay);
 
             PishFactor pf = new PishFactor();
@@ -995,6 +971,20 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             Save_otherCustomer_Data(newID);
             pishfactorEdit = pf;
             return newID;
+        }
+
+        /// <summary>
+        /// The visitor, the visitor's percent and amount, the clearing days and the currency price
+        /// (1 when the currency panel is hidden or the text is no number) as the form shows them.
+        /// </summary>
+        private void ReadVisitorAndClearing(out int idVisitor, out double visitorPer, out decimal visitorAmount, out int clearingDay, out decimal currencyPrice)
+        {
+            int.TryParse((cmbVisitor.SelectedItem as ComboBoxItem)?.Tag?.ToString(), out idVisitor);
+            double.TryParse(txtVisitorPer.Text, out visitorPer);
+            decimal.TryParse(txtVisitorAmount.Text, out visitorAmount);
+            int.TryParse(txtClearingDay.Text, out clearingDay);
+            if (stpCurrencyPrice.Visibility != Visibility.Visible || !decimal.TryParse(txtCurrencyPrice.Text, out currencyPrice))
+                currencyPrice = 1;
         }
 
         /// <summary>
@@ -1078,6 +1068,27 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         }
 
         /// <summary>
+        /// Writes the history of the loaded pre-invoice at its present status: the title, and the
+        /// title with the number and the user.
+        /// </summary>
+        private void WriteHistory(string title)
+        {
+            new PishFactorHistoiesManagement().InsertHistory(pishfactorEdit.PishFactor_ID, pishfactorEdit.PishFactor_FactorNum, ReferFactor, pishfactorEdit.PishFactor_Status, title, title + " " + (pishfactorEdit.PishFactor_FactorNum ?? 0).ToString("#.##") + " " + SharedClassStatic.UserFullName);
+        }
+
+        /// <summary>
+        /// After a confirmation is withdrawn: the history, the dashboard told when the screen was
+        /// opened from it, and the screen closed.
+        /// </summary>
+        private void AfterCancel(string title)
+        {
+            WriteHistory(title);
+            if (IsDashBoard && DashBoardConnection != null && DashBoardProxy != null)
+                new OrderManagement().SendNotVerifiPishfactorToServer(pishfactorEdit.PishFactor_FactorNum ?? 0, "0", DateTime.Now, DashBoardProxy, DashBoardConnection, AsanMainWindow, winDashboard);
+            CloseScreen(false);
+        }
+
+        /// <summary>
         /// Confirmation of a pre-invoice / order (status FactureTaeed).
         /// </summary>
         private void btnConfirm_Click(object sender, RoutedEventArgs e)
@@ -1124,10 +1135,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     return;
                 if (new InsertEditFactor().CancelDashBoardPishFactorStatus(pishfactorEdit.PishFactor_ID, SharedClassStatic.USID))
                 {
-                    new PishFactorHistoiesManagement().InsertHistory(pishfactorEdit.PishFactor_ID, pishfactorEdit.PishFactor_FactorNum, ReferFactor, pishfactorEdit.PishFactor_Status, "عدم تأیید", "عدم تأیید " + (pishfactorEdit.PishFactor_FactorNum ?? 0).ToString("#.##") + " " + SharedClassStatic.UserFullName);
-                    if (IsDashBoard && DashBoardConnection != null && DashBoardProxy != null)
-                        new OrderManagement().SendNotVerifiPishfactorToServer(pishfactorEdit.PishFactor_FactorNum ?? 0, "0", DateTime.Now, DashBoardProxy, DashBoardConnection, AsanMainWindow, winDashboard);
-                    CloseScreen(false);
+                    AfterCancel("عدم تأیید");
                 }
             }
             catch (Exception ex)
@@ -1149,10 +1157,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 if (new InsertEditFactor().CancelPishFactor_Status(pishfactorEdit.PishFactor_ID, SharedClassStatic.USID))
                 {
                     pishfactorEdit.PishFactor_Status = (int)InsertFishFactor.StatusPishFactor.New;
-                    new PishFactorHistoiesManagement().InsertHistory(pishfactorEdit.PishFactor_ID, pishfactorEdit.PishFactor_FactorNum, ReferFactor, pishfactorEdit.PishFactor_Status, "لغو تأیید", "لغو تأیید " + (pishfactorEdit.PishFactor_FactorNum ?? 0).ToString("#.##") + " " + SharedClassStatic.UserFullName);
-                    if (IsDashBoard && DashBoardConnection != null && DashBoardProxy != null)
-                        new OrderManagement().SendNotVerifiPishfactorToServer(pishfactorEdit.PishFactor_FactorNum ?? 0, "0", DateTime.Now, DashBoardProxy, DashBoardConnection, AsanMainWindow, winDashboard);
-                    CloseScreen(false);
+                    AfterCancel("لغو تأیید");
                 }
                 else
                     AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("General.NotConfim", "تایید نشده"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
@@ -1197,17 +1202,10 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 decimal.TryParse(txtDiscount.Text, out discount);
                 decimal.TryParse(txtTax.Text, out tax);
                 decimal.TryParse(txtDues.Text, out dues);
-                int idVisitor = 0;
-                int.TryParse((cmbVisitor.SelectedItem as ComboBoxItem)?.Tag?.ToString(), out idVisitor);
-                double visitorPer = 0;
-                double.TryParse(txtVisitorPer.Text, out visitorPer);
-                decimal visitorAmount = 0;
-                decimal.TryParse(txtVisitorAmount.Text, out visitorAmount);
-                int clearingDay = 0;
-                int.TryParse(txtClearingDay.Text, out clearingDay);
-                decimal currencyPrice = 1;
-                if (stpCurrencyPrice.Visibility == Visibility.Visible && !decimal.TryParse(txtCurrencyPrice.Text, out currencyPrice))
-                    currencyPrice = 1;
+                int idVisitor, clearingDay;
+                double visitorPer;
+                decimal visitorAmount, currencyPrice;
+                ReadVisitorAndClearing(out idVisitor, out visitorPer, out visitorAmount, out clearingDay, out currencyPrice);
                 int invoiceRefer = ReferFactor == (int)InsertFishFactor.ReferFactor.Last_Order ? (int)InsertFishFactor.ReferFactor.Last_My : (int)InsertFishFactor.ReferFactor.Last_Sales;
 
                 AccountingDataContext.Factor fa = new AccountingDataContext.Factor();
@@ -1259,8 +1257,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 if (FactorID <= 0)
                     return;
                 pishfactorEdit.PishFactor_Status = (int)InsertFishFactor.StatusPishFactor.FactoreRadifShode;
-                string title = Lang.ChangLanguage("General.Definite", "قطعی شده");
-                new PishFactorHistoiesManagement().InsertHistory(pishfactorEdit.PishFactor_ID, pishfactorEdit.PishFactor_FactorNum, ReferFactor, pishfactorEdit.PishFactor_Status, title, title + " " + (pishfactorEdit.PishFactor_FactorNum ?? 0).ToString("#.##") + " " + SharedClassStatic.UserFullName);
+                WriteHistory(Lang.ChangLanguage("General.Definite", "قطعی شده"));
                 NotifyDashBoard(((int)InsertFishFactor.StatusPishFactor.FactoreRadifShode).ToString(), true);
                 AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.FactorNumber", "شماره فاکتور") + " " + (fa.Factor_FactorNum ?? 0).ToString("#.##") + " " + Lang.ChangLanguage("Message.Saved", "ذخیره شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
                 // From the print-only button the invoice is printed next, so the screen stays.

@@ -262,41 +262,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// </summary>
         void newCustomerAdd()
         {
-            try
-            {
-                int Idcustomer = 0;
-                SettingsGeneral ConstSmartPerson = new GetEnterExitProductLoad().GetSettingsGeneral();
-                if (ConstSmartPerson != null && ConstSmartPerson.SettingsGeneral_boolValue == true)
-                {
-                    var Showfrmfastdefine = new Design.DefinitionsWindows.fld_Definitions.fld_People.ucFastDefinePeople(false, "");
-                    Showfrmfastdefine.btnSaveNewCustomer.Visibility = Visibility.Collapsed;
-                    Window Win_Factor = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, Content = Showfrmfastdefine, FontFamily = FontFamily, FontSize = FontSize };
-                    Win_Factor.ShowDialog();
-                    Idcustomer = Showfrmfastdefine.idCustomerSave;
-                }
-                else
-                {
-                    var Showfrmpeople = new Design.DefinitionsWindows.fld_Definitions.fld_People.ucPeople(0);
-                    Showfrmpeople.btnSaveNewCustomer.Visibility = Visibility.Collapsed;
-                    Window Win_Factor = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, Content = Showfrmpeople, FontFamily = FontFamily, FontSize = FontSize };
-                    Win_Factor.ShowDialog();
-                    Idcustomer = Showfrmpeople.idSaveCustomer;
-                }
-                CustomerFrm.SearchCustomer();
-                if (Idcustomer != 0)
-                {
-                    CustomerFrm.CustomerCode = CustomerFrm.lstAllCustomer.Where(w => w.Customer_ID == Idcustomer).FirstOrDefault();
-                    cmbSearchPeopel.SelectedIndex = 1;
-                    cmbSearchPeopel.IsDropDownOpen = true;
-                    cmbSearchPeopel.IsDropDownOpen = false;
-                }
-                else
-                    cmbSearchPeopel.SelectedIndex = 0;
-            }
-            catch (Exception exc)
-            {
-                ClassExceptions.exeption(exc, "");
-            }
+            FactorScreenShared.NewPerson(this, CustomerFrm, cmbSearchPeopel);
         }
 
         /// <summary>
@@ -370,37 +336,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             if (flagSave)
                 return 0;
             List<ClassFactorDetail> rows = lstFactor.Where(w => (w.FactorDetail_ProductID ?? 0) > 0).ToList();
-            if (rows.Count == 0)
-            {
-                AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllRowSelectProduct", "در تمامی ردیفها باید محصول انتخاب شود"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            // Goods rows move stock and need a store, except on pro-forma, order and currency
+            // invoices, which move none.
+            if (!FactorScreenShared.CheckRows(rows, CustomerFrm, dtpDate.SelectedDateTime, item => item.FactorDetail_StoreID == null && (item.FactorDetail_ReferFactoDetailID == 41 || item.FactorDetail_ReferFactoDetailID == 56)
+                && ReferFactor != 51 && ReferFactor != 46 && ReferFactor != 33))
                 return 0;
-            }
-            if (CustomerFrm.CustomerCode == null || CustomerFrm.CustomerCode.Customer_ID <= 0)
-            {
-                AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.SelectCustomer", "لطفاً ابتدا شخص را انتخاب کنید"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                return 0;
-            }
-            if (dtpDate.SelectedDateTime == null)
-            {
-                AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.FirstSelectDate", "لطفاً ابتدا تاریخ را مشخص کنید"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                return 0;
-            }
-            foreach (var item in rows)
-            {
-                if (item.DisplayCount <= 0)
-                {
-                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllRowCountUpZero", "تعداد در تمامی ردیفها باید بیشتر از صفر باشد") + " " + item.FactorDetail_ProductName, Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                    return 0;
-                }
-                // Goods rows move stock and need a store, except on pro-forma, order and currency
-                // invoices, which move none.
-                if (item.FactorDetail_StoreID == null && (item.FactorDetail_ReferFactoDetailID == 41 || item.FactorDetail_ReferFactoDetailID == 56)
-                    && ReferFactor != 51 && ReferFactor != 46 && ReferFactor != 33)
-                {
-                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllMustSelectedRepository", "در تمامی ردیفها باید انبار انتخاب شود") + " " + item.FactorDetail_ProductName, Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                    return 0;
-                }
-            }
             ClassFactorDetail serialRow;
             if (!CheckSerial(out serialRow))
             {
