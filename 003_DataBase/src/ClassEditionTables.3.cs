@@ -371,37 +371,6 @@ namespace DataBase
                 SharedDLL.ClassExceptions.exeption(ex);
             }
         }
-
-        /// <summary>
-        /// Deletes every link for the invoice and/or the receipt. Passing 0 or less skips that
-        /// side, and if both are skipped nothing is changed. A link that matches both IDs is found
-        /// by both queries. Because of LINQ to SQL identity tracking it is still deleted only once.
-        /// </summary>
-        public void DeleteFactorRecive(int FactorID, int ReciveID)
-        {
-            try
-            {
-                if (FactorID > 0)
-                {
-                    var _LstFactori = ClassDataBaseAsan7.asan_dbAsan7.FactorRecives.Where(w => w.FactorRecive_FactorID == FactorID).ToList();
-                    if (_LstFactori.Count > 0)
-                        ClassDataBaseAsan7.asan_dbAsan7.FactorRecives.DeleteAllOnSubmit(_LstFactori);
-                }
-                if (ReciveID > 0)
-                {
-                    var _LstFactori = ClassDataBaseAsan7.asan_dbAsan7.FactorRecives.Where(w => w.FactorRecive_ReciveID == ReciveID).ToList();
-                    if (_LstFactori.Count > 0)
-                        ClassDataBaseAsan7.asan_dbAsan7.FactorRecives.DeleteAllOnSubmit(_LstFactori);
-                }
-                // This submit also writes any changes still pending in the shared context, such as
-                // those made by UpdateFactorRecive.
-                ClassDataBaseAsan7.asan_dbAsan7.SubmitChanges();
-            }
-            catch (Exception ex)
-            {
-                SharedDLL.ClassExceptions.exeption(ex);
-            }
-        }
         #endregion
     }
 }

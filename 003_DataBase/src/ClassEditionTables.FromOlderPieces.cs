@@ -10,10 +10,9 @@ using SharedDLL.TranslateLanguage.Classes;
 namespace DataBase
 {
     /// <summary>
-    /// Members of ClassEditionTables that the screens call and that stand, as written, in pieces
+    /// Members of ClassEditionTables that the screens call, moved here unchanged from pieces
     /// kept out of the build with the older document engine (ClassEditionTables.cs,
-    /// ClassEditionTables.3.cs, ClassEditionTables.8.cs). They use nothing of that engine, so they
-    /// are taken over here unchanged and built once.
+    /// ClassEditionTables.3.cs, ClassEditionTables.8.cs). They use nothing of that engine.
     /// </summary>
     public partial class ClassEditionTables
     {

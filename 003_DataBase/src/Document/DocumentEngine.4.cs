@@ -16,22 +16,6 @@ namespace DataBase.Document
         #region _________ Method 1 ___________
 
         /// <summary>
-        /// Queues one journal line on dbCon; nothing is written until the caller submits the
-        /// context.
-        /// </summary>
-        void InsertJournalDetail(JournalDocument _JourDocument, long? _CodingID, string _Description, decimal? _DebtorAmount, decimal? _CreditorAmount, AccountingDataContextDataContext dbCon)
-        {
-
-            JournalDocDetail _tblDetail = new JournalDocDetail();
-            _tblDetail.JournalDocument = _JourDocument;
-            _tblDetail.JournalDocDetail_Coding = _CodingID;
-            _tblDetail.JournalDocDetail_Description = _Description;
-            _tblDetail.JournalDocDetail_DebtorAmount = _DebtorAmount;
-            _tblDetail.JournalDocDetail_CreditorAmount = _CreditorAmount;
-            dbCon.JournalDocDetails.InsertOnSubmit(_tblDetail);
-
-        }
-        /// <summary>
         /// مشخصات سند حسابداری را در جدول جزئیات وارد مینماید
         /// </summary>
         public void InsertDetail(AccountingDataContext.AccountingDataContextDataContext dbcon, AccountingDocument _AccDocument, long? _CodingID, string _Description, int? _Row, decimal? _DebtorAmount, decimal? _CreditorAmount, int? _Count, int Currencyid, decimal CurrencyPrice)

@@ -10,9 +10,9 @@ namespace DataBase.GetFromDatabase
 {
     /// <summary>
     /// The lookups the invoice copy and edit screens call. GetCurrencyOrder, GetPishFactor,
-    /// GetPishFactorNumber and GetFactorNumber(int?) are taken over as written from
-    /// GetFactorForLoad.6.cs (kept out as another version); their read-only context is the
-    /// view context 1. The two grid loaders fill one row per stored line the way the currency
+    /// GetPishFactorNumber and GetFactorNumber(int?) are moved here as written from
+    /// GetFactorForLoad.6.cs (the rest of it stays out as another version); their read-only
+    /// context is the view context 1. The two grid loaders fill one row per stored line the way the currency
     /// order loader (GetCurrencyorderLoad.7.cs) fills its rows.
     /// </summary>
     public partial class GetFactorForLoad
@@ -191,10 +191,6 @@ namespace DataBase.GetFromDatabase
             }
             return factor;
         }
-
-        /// <summary>
-        /// The rows are built from the pre-invoice lines read again from the database by the
-        /// pre-invoice id, so they reflect the stored lines.
 
         /// <summary>
         /// The grid rows of a pre-invoice: one row per stored line of the pre-invoice (read again
