@@ -78,20 +78,7 @@ namespace Design.ConvertAsan6ToAsan7
                     if (db.Banks.Any(w => w.Bank_54ID == bank6.Code && (w.Bank_Recycle == false || w.Bank_Recycle == null)))
                         continue;
                     code++;
-                    AccountingDataContext.Coding coding = new AccountingDataContext.Coding()
-                    {
-                        Coding_USID = ClassDataBaseAsan7.USID,
-                        Coding_Company_ID = 1,
-                        Coding_Title = bank6.Name,
-                        Coding_Coding = code,
-                        Coding_Parent = parent,
-                        Coding_DateSet = DateTime.Now,
-                        Coding_Recycle = false,
-                        Coding_Type = 1,
-                        Coding_Remained = 0
-                    };
-                    new InsertEditDeleteCoding().SetParentMahiAtAndGroup(db, coding, parent.Value);
-                    if (!new InsertEditDeleteCoding().SaveCodingBase(db, coding))
+                    if (!Design.DefinitionsWindows.fld_Definitions.csDefinitionSave.SaveNewCoding(db, ClassDataBaseAsan7.USID, bank6.Name, code, parent.Value))
                         return;
                     db.Banks.InsertOnSubmit(new AccountingDataContext.Bank
                     {

@@ -15,12 +15,6 @@ namespace Design.DefinitionsWindows.fld_Bongah
     public partial class ucHavaleBongah
     {
         /// <summary>
-        /// CodeConfig row of the agency's storage income coding ("انبارداری بنگاه"), the coding
-        /// InsertEditBongah credits with the storage amount.
-        /// </summary>
-        private const int CodeConfigBongah = 31;
-
-        /// <summary>
         /// Saves a new slip through InsertEditBongah.InsertBongah. type 0 saves and opens a new empty
         /// slip, 1 saves and closes, 2 saves, prints with the layout button (sender) and opens a new
         /// empty slip. A page number the user declines (-1) or a failed save keeps the screen.
@@ -106,13 +100,9 @@ namespace Design.DefinitionsWindows.fld_Bongah
             List<csBongahDetail> rows = lstHavale.Where(w => w.ProductID > 0).ToList();
             if (CustomerFrm.CustomerCode == null || CustomerFrm.CustomerCode.Customer_ID <= 0)
                 message = Lang.ChangLanguage("Message.SelectPerson", "شخص را انتخاب کنید");
-            else if (rows.Count == 0)
-                message = Lang.ChangLanguage("Message.NotSelectedAnyItemsToRecord", "هیچ کالایی برای ثبت انتخاب نگردیده است");
-            else if (rows.Any(w => w.StoreID == null || w.StoreID == 0))
-                message = Lang.ChangLanguage("Message.WarehouseSelect", "انبار کالا را انتخاب کنید");
-            else if (rows.Any(w => w.Count <= 0))
-                message = Lang.ChangLanguage("Message.AllRowCountUpZero", "کالایی با مقدار صفر نمی توانید ذخیره کنید");
-            else if (!decimal.TryParse(txtPageNumber.Text, out decimal page) || dtpDate.SelectedDateTime == null)
+            else
+                message = csBongahSlip.CheckRows(rows, Lang);
+            if (message == "" && (!decimal.TryParse(txtPageNumber.Text, out decimal page) || dtpDate.SelectedDateTime == null))
                 message = Lang.ChangLanguage("Message.Warning", "شماره برگه و تاریخ را وارد کنید");
             if (message == "")
                 return true;
@@ -142,15 +132,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 Date = dtpDate.SelectedDateTime.Value,
                 Bonghah_TotalAmount = lstHavale.Where(w => w.ProductID > 0).Sum(w => w.TotalAmount)
             };
-            bongah.BonghahDetail = lstHavale.Where(w => w.ProductID > 0).Select(w => new BonghahDetail
-            {
-                BonghahDetail_ProductID = w.ProductID,
-                BonghahDetail_StoreID = w.StoreID ?? 0,
-                BonghahDetail_Count = (int)Math.Round(w.Count),
-                BonghahDetail_Description = w.DetailDescription,
-                BonghahDetail_FeeAmount = w.FeeAmount,
-                BonghahDetail_TotalAmount = w.TotalAmount
-            }).ToList();
+            bongah.BonghahDetail = csBongahSlip.GetDetails(lstHavale.Where(w => w.ProductID > 0).ToList());
             return bongah;
         }
 
@@ -172,7 +154,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     driverCustomerID = driverPersonID;
                     driverCoding = dbCon.Customers.Where(w => w.Customer_ID == driverPersonID).Select(w => w.Customer_Coding).FirstOrDefault();
                 }
-                codingBongah = dbCon.CodeConfigs.Where(w => w.CodeConfig_ID == CodeConfigBongah).Select(w => w.CodeConfig_Coding).FirstOrDefault() ?? 0;
+                codingBongah = csBongahSlip.GetCodingBongah(dbCon);
             }
         }
     }

@@ -14,12 +14,6 @@ namespace Design.DefinitionsWindows.fld_Bongah
     public partial class ucTransferBongah
     {
         /// <summary>
-        /// CodeConfig row of the agency's storage income coding ("انبارداری بنگاه"), the coding
-        /// InsertEditBongah credits with the slip amount.
-        /// </summary>
-        private const int CodeConfigBongah = 31;
-
-        /// <summary>
         /// Saves a new transfer as its two linked slips (InsertEditBongah.InsertBongahTransferRenamne):
         /// the outgoing one (38) of the sender and the incoming one (39) of the receiver, with the
         /// same fish number, date and rows. operation is a SaveOperation: SaveNext opens a new
@@ -132,13 +126,9 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 message = Lang.ChangLanguage("Message.SelectPerson", "فرستنده و گیرنده را انتخاب کنید");
             else if (DeliveryCustomer.CustomerCode.Customer_ID == ReciveCustomer.CustomerCode.Customer_ID)
                 message = Lang.ChangLanguage("Message.SelectPerson", "فرستنده و گیرنده نمی توانند یکی باشند");
-            else if (rows.Count == 0)
-                message = Lang.ChangLanguage("Message.NotSelectedAnyItemsToRecord", "هیچ کالایی برای ثبت انتخاب نگردیده است");
-            else if (rows.Any(w => w.StoreID == null || w.StoreID == 0))
-                message = Lang.ChangLanguage("Message.WarehouseSelect", "انبار کالا را انتخاب کنید");
-            else if (rows.Any(w => w.Count <= 0))
-                message = Lang.ChangLanguage("Message.AllRowCountUpZero", "کالایی با مقدار صفر نمی توانید ذخیره کنید");
-            else if (!decimal.TryParse(txtFishID.Text, out decimal fish) || dtpDate.SelectedDateTime == null)
+            else
+                message = csBongahSlip.CheckRows(rows, Lang);
+            if (message == "" && (!decimal.TryParse(txtFishID.Text, out decimal fish) || dtpDate.SelectedDateTime == null))
                 message = Lang.ChangLanguage("Message.Warning", "شماره فیش و تاریخ را وارد کنید");
             if (message == "")
                 return true;
@@ -162,43 +152,28 @@ namespace Design.DefinitionsWindows.fld_Bongah
             List<csBongahDetail> rows = lstHavale.Where(w => w.ProductID > 0).ToList();
             decimal total = rows.Sum(w => w.TotalAmount);
 
-            bongahOut = new Bongah
-            {
-                BonghahPageNum = fish,
-                Bonghah_CustomerID = senderID,
-                Bonghah_CustomerTransfer_ID = receiverID,
-                Bonghah_DateSet = DateTime.Now,
-                Bonghah_HavalehNumber = havaleNumber,
-                Bonghah_ReferID = (int)ReferId.HavaleHorof,
-                Date = date,
-                Bonghah_TotalAmount = total,
-                BonghahDetail = GetDetails(rows)
-            };
-            bongahIn = new Bongah
-            {
-                BonghahPageNum = fish,
-                Bonghah_CustomerID = receiverID,
-                Bonghah_CustomerTransfer_ID = senderID,
-                Bonghah_DateSet = DateTime.Now,
-                Bonghah_HavalehNumber = havaleNumber,
-                Bonghah_ReferID = (int)ReferId.HavaleVarede,
-                Date = date,
-                Bonghah_TotalAmount = total,
-                BonghahDetail = GetDetails(rows)
-            };
+            bongahOut = GetSlip((int)ReferId.HavaleHorof, senderID, receiverID, fish, havaleNumber, date, total, rows);
+            bongahIn = GetSlip((int)ReferId.HavaleVarede, receiverID, senderID, fish, havaleNumber, date, total, rows);
         }
 
-        private static List<BonghahDetail> GetDetails(List<csBongahDetail> rows)
+        /// <summary>
+        /// One half of the transfer: the slip of kind referID that belongs to customerID and names
+        /// transferCustomerID, with the transfer's fish number, date, amount and product rows.
+        /// </summary>
+        private static Bongah GetSlip(int referID, int customerID, int transferCustomerID, decimal fish, decimal havaleNumber, DateTime date, decimal total, List<csBongahDetail> rows)
         {
-            return rows.Select(w => new BonghahDetail
+            return new Bongah
             {
-                BonghahDetail_ProductID = w.ProductID,
-                BonghahDetail_StoreID = w.StoreID ?? 0,
-                BonghahDetail_Count = (int)Math.Round(w.Count),
-                BonghahDetail_Description = w.DetailDescription,
-                BonghahDetail_FeeAmount = w.FeeAmount,
-                BonghahDetail_TotalAmount = w.TotalAmount
-            }).ToList();
+                BonghahPageNum = fish,
+                Bonghah_CustomerID = customerID,
+                Bonghah_CustomerTransfer_ID = transferCustomerID,
+                Bonghah_DateSet = DateTime.Now,
+                Bonghah_HavalehNumber = havaleNumber,
+                Bonghah_ReferID = referID,
+                Date = date,
+                Bonghah_TotalAmount = total,
+                BonghahDetail = csBongahSlip.GetDetails(rows)
+            };
         }
 
         /// <summary>
@@ -210,7 +185,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
             senderCoding = DeliveryCustomer.CustomerCode.Customer_Coding ?? 0;
             using (AccountingDataContext.AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
             {
-                codingBongah = dbCon.CodeConfigs.Where(w => w.CodeConfig_ID == CodeConfigBongah).Select(w => w.CodeConfig_Coding).FirstOrDefault() ?? 0;
+                codingBongah = csBongahSlip.GetCodingBongah(dbCon);
             }
         }
     }

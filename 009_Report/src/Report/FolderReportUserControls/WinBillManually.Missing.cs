@@ -22,7 +22,7 @@ namespace Report.FolderReportUserControls
                 using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
                     LegalStatusRates rates = LegalStatusRates.Of(leagalprivate, leagalpublic);
-                    double dailyFee = rates.DailyFee, baseMonthly = rates.BaseMonthly, housing = rates.Housing, food = rates.Food, bon = rates.Bon, transport = rates.Transport, lunch = rates.Lunch, childAmount = rates.ChildAmount;
+                    double dailyFee = rates.DailyFee, baseMonthly = rates.BaseMonthly;
                     // The pay coefficients keep their values when there is no legal status at all.
                     if (leagalprivate != null || leagalpublic != null)
                     {
@@ -100,12 +100,7 @@ namespace Report.FolderReportUserControls
                     txtrozkarkard.Text = days.ToString();
                     txtdastmozd.Text = dailyFee.ToString("N0");
                     txtBasepayment.Text = (dailyFee * days).ToString("N0");
-                    txtMaskan.Text = (housing / 30 * days).ToString("N0");
-                    txtKharbar.Text = (food / 30 * days).ToString("N0");
-                    txtBon.Text = (bon / 30 * days).ToString("N0");
-                    txtAyabZahab.Text = (transport / 30 * days).ToString("N0");
-                    txtNahar.Text = (lunch / 30 * days).ToString("N0");
-                    txtChildrenRight.Text = (childAmount * children / 30 * days).ToString("N0");
+                    SlipPeriodItems.Show(rates, children, days, txtMaskan, txtKharbar, txtBon, txtAyabZahab, txtNahar, txtChildrenRight);
 
                     txbgaybat.Text = "0";
                     txbezafekari.Text = "0";

@@ -35,7 +35,7 @@ namespace Report.FolderReportUserControls
                     calcMission();
 
                     LegalStatusRates rates = LegalStatusRates.Of(leagalprivate, leagalpublic);
-                    double baseMonthly = rates.BaseMonthly, hoursPerMonth = rates.HoursPerMonth, housing = rates.Housing, food = rates.Food, bon = rates.Bon, transport = rates.Transport, lunch = rates.Lunch, childAmount = rates.ChildAmount, missionFactor = rates.MissionFactor;
+                    double baseMonthly = rates.BaseMonthly, hoursPerMonth = rates.HoursPerMonth, missionFactor = rates.MissionFactor;
 
                     HourlyPrice = hoursPerMonth > 0 ? baseMonthly / hoursPerMonth : 0;
                     double days = (EndDate.Date - StartDate.Date).TotalDays + 1;
@@ -44,12 +44,7 @@ namespace Report.FolderReportUserControls
                     int minutes = (int)Math.Round(wotrking.TotalMinutes, 0);
                     txtrozkarkard.Text = (minutes / 60) + ":" + (minutes % 60);
                     txtBasepayment.Text = HourlyPrice.ToString("N0");
-                    txtMaskan.Text = (housing / 30 * days).ToString("N0");
-                    txtKharbar.Text = (food / 30 * days).ToString("N0");
-                    txtBon.Text = (bon / 30 * days).ToString("N0");
-                    txtAyabZahab.Text = (transport / 30 * days).ToString("N0");
-                    txtNahar.Text = (lunch / 30 * days).ToString("N0");
-                    txtChildrenRight.Text = (childAmount * children / 30 * days).ToString("N0");
+                    SlipPeriodItems.Show(rates, children, days, txtMaskan, txtKharbar, txtBon, txtAyabZahab, txtNahar, txtChildrenRight);
 
                     int missionMinutes = (int)Math.Round(tspMissionSum.TotalMinutes, 0);
                     txbmission.Text = Lang.ChangLanguage("PayRoll.Mission", "ماموریت") + " : " + (missionMinutes / 60) + ":" + (missionMinutes % 60);

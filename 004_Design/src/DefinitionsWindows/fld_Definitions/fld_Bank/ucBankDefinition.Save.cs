@@ -65,20 +65,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
                         }
                         bank = new Bank() { Bank_Coding = code, Bank_Recycle = false };
                         db.Banks.InsertOnSubmit(bank);
-                        AccountingDataContext.Coding coding = new AccountingDataContext.Coding()
-                        {
-                            Coding_USID = SharedDLL.SharedClassStatic.USID,
-                            Coding_Company_ID = 1,
-                            Coding_Title = txtBankName.Text,
-                            Coding_Coding = code,
-                            Coding_Parent = BankCoding,
-                            Coding_DateSet = DateTime.Now,
-                            Coding_Recycle = false,
-                            Coding_Type = 1,
-                            Coding_Remained = 0
-                        };
-                        new InsertEditDeleteCoding().SetParentMahiAtAndGroup(db, coding, BankCoding.Value);
-                        if (!new InsertEditDeleteCoding().SaveCodingBase(db, coding))
+                        if (!csDefinitionSave.SaveNewCoding(db, SharedDLL.SharedClassStatic.USID, txtBankName.Text, code, BankCoding.Value))
                             return;
                     }
                     bank.Bank_Name = txtBankName.Text;
@@ -108,19 +95,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
                     if (bankEdit != null)
                         bankEdit.loadBank();
                     if (tbcMain != null)
-                    {
-                        int k = -1;
-                        for (int i = 0; i < tbcMain.Items.Count; i++)
-                        {
-                            if ((tbcMain.Items[i] as TabItem).Name == TabName)
-                                k = i;
-                        }
-                        if (k != -1)
-                        {
-                            tbcMain.Items.RemoveAt(k);
-                            tbcMain.Items.Refresh();
-                        }
-                    }
+                        csDefinitionSave.CloseTab(tbcMain, TabName);
                     else
                         CloseMethod();
                 }

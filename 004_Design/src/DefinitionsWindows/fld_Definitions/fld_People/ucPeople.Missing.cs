@@ -107,6 +107,25 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
             return strMessageValidation != "";
         }
 
+        /// <summary>
+        /// Missing fields (CheckErrortypes) or no access to accessId (290 save, 291 edit) stop the
+        /// save, each with its message.
+        /// </summary>
+        private bool CanSave(int accessId)
+        {
+            if (CheckErrortypes())
+            {
+                csGartevelMessageBox.Show(Lang.ChangLanguage("Message.Validation", strMessageValidation), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return false;
+            }
+            if (!DataBase.ClassSettings.CheckAccessUser(accessId, null))
+            {
+                csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return false;
+            }
+            return true;
+        }
+
         static int? TagOf(ComboBox cmb, bool lastIsNew)
         {
             if (cmb.SelectedIndex < 0 || !(cmb.SelectedItem is ComboBoxItem) || (cmb.SelectedItem as ComboBoxItem).Tag == null)
@@ -137,10 +156,26 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
         /// <summary>
         /// "1"/"0" per day box: seven for the week (Saturday first), 31 for the days of the month.
         /// </summary>
+        CheckBox[] WeekDays()
+        {
+            return new[] { chkSaturday, chkSunday, chkMonday, chkTuesday, chkWednesday, chkThursday, chkFriday };
+        }
+
+        static string DaysOf(CheckBox[] days)
+        {
+            return string.Concat(days.Select(c => c.IsChecked == true ? "1" : "0"));
+        }
+
+        static void SetDays(CheckBox[] days, string stored)
+        {
+            stored = stored ?? "";
+            for (int i = 0; i < days.Length; i++)
+                days[i].IsChecked = i < stored.Length && stored[i] == '1';
+        }
+
         string ClearingWeek()
         {
-            CheckBox[] days = { chkSaturday, chkSunday, chkMonday, chkTuesday, chkWednesday, chkThursday, chkFriday };
-            return string.Concat(days.Select(c => c.IsChecked == true ? "1" : "0"));
+            return DaysOf(WeekDays());
         }
 
         CheckBox[] MonthDays()
@@ -151,7 +186,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 
         string ClearingMonth()
         {
-            return string.Concat(MonthDays().Select(c => c.IsChecked == true ? "1" : "0"));
+            return DaysOf(MonthDays());
         }
 
         /// <summary>
@@ -305,16 +340,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
         {
             try
             {
-                if (CheckErrortypes())
-                {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.Validation", strMessageValidation), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                if (!CanSave(290))
                     return;
-                }
-                if (!DataBase.ClassSettings.CheckAccessUser(290, null))
-                {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    return;
-                }
                 if (ucParentCustomer.CustomerCode != null && ucParentCustomer.CustomerCode.Customer_ID > 0 && cmbParentNum.SelectedIndex == 1)
                     DataBase.ClassDataBaseGartevel7.CustomerHeaderTemp = ucParentCustomer.CustomerCode.Customer_ID;
                 else
@@ -438,16 +465,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
         {
             try
             {
-                if (CheckErrortypes())
-                {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.Validation", strMessageValidation), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                if (!CanSave(291))
                     return;
-                }
-                if (!DataBase.ClassSettings.CheckAccessUser(291, null))
-                {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    return;
-                }
                 Customer customer = reposit.GetCustomer(customerid);
                 if (customer == null)
                     return;
@@ -569,14 +588,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                 txtCustomer_Credit_ByDocument.Text = (customer.Customer_Credit_ByDocument ?? 0).ToString();
                 txtCustomer_Credit_NoDocument.Text = (customer.Customer_Credit_NoDocument ?? 0).ToString();
                 txtCustomer_Clearing_Duration.Text = customer.Customer_Clearing_Duration?.ToString();
-                CheckBox[] week = { chkSaturday, chkSunday, chkMonday, chkTuesday, chkWednesday, chkThursday, chkFriday };
-                string clearingWeek = customer.Customer_Clearing_Week ?? "";
-                for (int i = 0; i < week.Length; i++)
-                    week[i].IsChecked = i < clearingWeek.Length && clearingWeek[i] == '1';
-                CheckBox[] month = MonthDays();
-                string clearingMonth = customer.Customer_Clearing_Mounth ?? "";
-                for (int i = 0; i < month.Length; i++)
-                    month[i].IsChecked = i < clearingMonth.Length && clearingMonth[i] == '1';
+                SetDays(WeekDays(), customer.Customer_Clearing_Week);
+                SetDays(MonthDays(), customer.Customer_Clearing_Mounth);
                 chkViewRemained.IsChecked = customer.Customer_ShowRemAcc_FacPrint == true;
                 cmbMarital.SelectedIndex = customer.Customer_Marital == null ? 0 : (customer.Customer_Marital == true ? 1 : 2);
                 BirthDate = customer.Customer_BirthDate;
@@ -737,161 +750,75 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 
         /// <summary>
         /// The last item of each of these combo boxes is the "new ..." entry: choosing it opens the
-        /// add window of that list, reloads the list and selects what was added.
+        /// add window of that list (after the access check accessId, when the list has one), reloads
+        /// the list and selects what was added (savedId null: the window reports no id).
         /// </summary>
-        private void NewCustomerGroup()
+        private void NewItem<TWin>(ComboBox cmb, int? accessId, Func<TWin> open, Action reload, Func<TWin, int> savedId) where TWin : Window
         {
             try
             {
-                if (cmbCustomerGroup.Items.Count == 0 || cmbCustomerGroup.SelectedIndex != cmbCustomerGroup.Items.Count - 1)
+                if (cmb.Items.Count == 0 || cmb.SelectedIndex != cmb.Items.Count - 1)
                     return;
-                if (!DataBase.ClassSettings.CheckAccessUser(317))
+                if (accessId != null && !DataBase.ClassSettings.CheckAccessUser(accessId.Value))
                 {
                     csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), "", MessageBoxButton.OK);
-                    cmbCustomerGroup.SelectedIndex = 0;
+                    cmb.SelectedIndex = 0;
                     return;
                 }
-                cmbCustomerGroup.SelectedIndex = 0;
-                winAddCustomerGroup win = new winAddCustomerGroup(lstCustomerGroup);
+                cmb.SelectedIndex = 0;
+                TWin win = open();
                 win.ShowDialog();
-                LoadcmbCustomerGroup();
-                SelectTag(cmbCustomerGroup, win.idGroupSave > 0 ? win.idGroupSave : (int?)null);
+                reload();
+                if (savedId != null)
+                {
+                    int saved = savedId(win);
+                    SelectTag(cmb, saved > 0 ? saved : (int?)null);
+                }
             }
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex, "");
             }
+        }
+
+        private void NewCustomerGroup()
+        {
+            NewItem(cmbCustomerGroup, 317, () => new winAddCustomerGroup(lstCustomerGroup), LoadcmbCustomerGroup, w => w.idGroupSave);
         }
 
         private void NewCustomerType()
         {
-            try
-            {
-                if (cmbCustomerType.Items.Count == 0 || cmbCustomerType.SelectedIndex != cmbCustomerType.Items.Count - 1)
-                    return;
-                if (!DataBase.ClassSettings.CheckAccessUser(392))
-                {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), "", MessageBoxButton.OK);
-                    cmbCustomerType.SelectedIndex = 0;
-                    return;
-                }
-                cmbCustomerType.SelectedIndex = 0;
-                winAddCustomerType win = new winAddCustomerType(lstCustomerType);
-                win.ShowDialog();
-                LoadcmbCustomerType();
-                SelectTag(cmbCustomerType, win.idCusTypeSave > 0 ? win.idCusTypeSave : (int?)null);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            NewItem(cmbCustomerType, 392, () => new winAddCustomerType(lstCustomerType), LoadcmbCustomerType, w => w.idCusTypeSave);
         }
 
         private void NewPostalRegion()
         {
-            try
-            {
-                if (cmbPostRegion.Items.Count == 0 || cmbPostRegion.SelectedIndex != cmbPostRegion.Items.Count - 1)
-                    return;
-                cmbPostRegion.SelectedIndex = 0;
-                winAddPostalRegion win = new winAddPostalRegion(lstPostalRegion);
-                win.ShowDialog();
-                LoadcmbPostal();
-                SelectTag(cmbPostRegion, win.idRegionSave > 0 ? win.idRegionSave : (int?)null);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            NewItem(cmbPostRegion, null, () => new winAddPostalRegion(lstPostalRegion), LoadcmbPostal, w => w.idRegionSave);
         }
 
         private void NewVisitor()
         {
-            try
-            {
-                if (cmbVisitors.Items.Count == 0 || cmbVisitors.SelectedIndex != cmbVisitors.Items.Count - 1)
-                    return;
-                cmbVisitors.SelectedIndex = 0;
-                winAddVisitor win = new winAddVisitor();
-                win.ShowDialog();
-                LoadcmbVisitor();
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            NewItem(cmbVisitors, null, () => new winAddVisitor(), LoadcmbVisitor, null);
         }
 
         private void NewAccountGroup()
         {
-            try
-            {
-                if (cmbAccountGroup.Items.Count == 0 || cmbAccountGroup.SelectedIndex != cmbAccountGroup.Items.Count - 1)
-                    return;
-                cmbAccountGroup.SelectedIndex = 0;
-                winAddAccountGroup win = new winAddAccountGroup(lstAccountGroup);
-                win.ShowDialog();
-                LoadcmbAccountGroup();
-                SelectTag(cmbAccountGroup, win.idAccGroupSave > 0 ? win.idAccGroupSave : (int?)null);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            NewItem(cmbAccountGroup, null, () => new winAddAccountGroup(lstAccountGroup), LoadcmbAccountGroup, w => w.idAccGroupSave);
         }
 
         private void NewAccountType()
         {
-            try
-            {
-                if (cmbAccountType.Items.Count == 0 || cmbAccountType.SelectedIndex != cmbAccountType.Items.Count - 1)
-                    return;
-                cmbAccountType.SelectedIndex = 0;
-                winAddAccountType win = new winAddAccountType(lstAccountType);
-                win.ShowDialog();
-                LoadcmbAccountType();
-                SelectTag(cmbAccountType, win.idAccTypeSave > 0 ? win.idAccTypeSave : (int?)null);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            NewItem(cmbAccountType, null, () => new winAddAccountType(lstAccountType), LoadcmbAccountType, w => w.idAccTypeSave);
         }
 
         private void NewAccountStatus()
         {
-            try
-            {
-                if (cmbAccountStatus.Items.Count == 0 || cmbAccountStatus.SelectedIndex != cmbAccountStatus.Items.Count - 1)
-                    return;
-                cmbAccountStatus.SelectedIndex = 0;
-                winAddAccountStatus win = new winAddAccountStatus(lstAccountStatus);
-                win.ShowDialog();
-                LoadcmbAccountStatus();
-                SelectTag(cmbAccountStatus, win.idStatusSave > 0 ? win.idStatusSave : (int?)null);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            NewItem(cmbAccountStatus, null, () => new winAddAccountStatus(lstAccountStatus), LoadcmbAccountStatus, w => w.idStatusSave);
         }
 
         private void NewCurrencyUnit()
         {
-            try
-            {
-                if (cmbCurrencyUnit_CurrencyName.Items.Count == 0 || cmbCurrencyUnit_CurrencyName.SelectedIndex != cmbCurrencyUnit_CurrencyName.Items.Count - 1)
-                    return;
-                cmbCurrencyUnit_CurrencyName.SelectedIndex = 0;
-                winAddCurrencyUnit win = new winAddCurrencyUnit(lstCurrencyUnit);
-                win.ShowDialog();
-                LoadcmbCurrency();
-                SelectTag(cmbCurrencyUnit_CurrencyName, win.idCurrencySave > 0 ? win.idCurrencySave : (int?)null);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            NewItem(cmbCurrencyUnit_CurrencyName, null, () => new winAddCurrencyUnit(lstCurrencyUnit), LoadcmbCurrency, w => w.idCurrencySave);
         }
 
         private void cmbCustomerType_DropDownClosed(object sender, EventArgs e)
@@ -1020,32 +947,27 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 
         private void rdbParent_Checked(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                if ((typecoding == 1 || typecoding == 2) && !ShowTypeAccounting)
-                {
-                    typecoding = 1;
-                    cmbAccountingParent.Visibility = Visibility.Collapsed;
-                    cmbSimpleAccountingParent.Visibility = Visibility.Visible;
-                }
-                btnPrimeryFloatCoding.Visibility = Visibility.Collapsed;
-                cmbAccountingParent_DropDownClosed(cmbAccountingParent, e);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            ChooseCodingKind(1, e);
         }
 
         private void rdbCoding_Checked(object sender, RoutedEventArgs e)
+        {
+            ChooseCodingKind(2, e);
+        }
+
+        /// <summary>
+        /// kind 1 (rdbParent) shows the simple parent picker, kind 2 (rdbCoding) the tree one,
+        /// when the settings leave the choice to the screen.
+        /// </summary>
+        private void ChooseCodingKind(int kind, RoutedEventArgs e)
         {
             try
             {
                 if ((typecoding == 1 || typecoding == 2) && !ShowTypeAccounting)
                 {
-                    typecoding = 2;
-                    cmbAccountingParent.Visibility = Visibility.Visible;
-                    cmbSimpleAccountingParent.Visibility = Visibility.Collapsed;
+                    typecoding = kind;
+                    cmbAccountingParent.Visibility = kind == 2 ? Visibility.Visible : Visibility.Collapsed;
+                    cmbSimpleAccountingParent.Visibility = kind == 2 ? Visibility.Collapsed : Visibility.Visible;
                 }
                 btnPrimeryFloatCoding.Visibility = Visibility.Collapsed;
                 cmbAccountingParent_DropDownClosed(cmbAccountingParent, e);
@@ -1220,25 +1142,24 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
 
         private void cmbProvinceCus_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            try
-            {
-                int? province = TagOf(cmbProvinceCus, false);
-                if (province != null)
-                    LoadcmbCityCus(province.Value);
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            LoadCities(cmbProvinceCus, LoadcmbCityCus);
         }
 
         private void cmbProvinceInformation_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            LoadCities(cmbProvinceInformation, LoadcmbCityInformation);
+        }
+
+        /// <summary>
+        /// Fills a city list with the cities of the province chosen in its province combo.
+        /// </summary>
+        private void LoadCities(ComboBox province, Action<int> loadCities)
+        {
             try
             {
-                int? province = TagOf(cmbProvinceInformation, false);
-                if (province != null)
-                    LoadcmbCityInformation(province.Value);
+                int? provinceId = TagOf(province, false);
+                if (provinceId != null)
+                    loadCities(provinceId.Value);
             }
             catch (Exception ex)
             {

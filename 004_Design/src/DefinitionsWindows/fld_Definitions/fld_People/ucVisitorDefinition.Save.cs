@@ -100,19 +100,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                         }
                     }
                     if (tbcMain != null)
-                    {
-                        int index = -1;
-                        for (int i = 0; i < tbcMain.Items.Count; i++)
-                        {
-                            if ((tbcMain.Items[i] as TabItem).Name == TabName)
-                                index = i;
-                        }
-                        if (index != -1)
-                        {
-                            tbcMain.Items.RemoveAt(index);
-                            tbcMain.Items.Refresh();
-                        }
-                    }
+                        csDefinitionSave.CloseTab(tbcMain, TabName);
                 }
                 else
                 {

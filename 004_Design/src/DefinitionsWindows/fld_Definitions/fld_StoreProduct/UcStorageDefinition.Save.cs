@@ -81,19 +81,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                         row.Storage_GroupNumber = group;
                     }
                     if (tbcMain != null)
-                    {
-                        int k = -1;
-                        for (int i = 0; i < tbcMain.Items.Count; i++)
-                        {
-                            if ((tbcMain.Items[i] as TabItem).Name == TabName)
-                                k = i;
-                        }
-                        if (k != -1)
-                        {
-                            tbcMain.Items.RemoveAt(k);
-                            tbcMain.Items.Refresh();
-                        }
-                    }
+                        csDefinitionSave.CloseTab(tbcMain, TabName);
                     else
                         CloseMethod();
                 }

@@ -19,19 +19,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 SharedDLL.AsanMessageBox.csAsanMessageBox.Show("ابتدا سریال کالا را وارد کنید", "هشدار", MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
-            if (dtpStartGuaranty.SelectedDateTime == null)
-            {
-                SharedDLL.AsanMessageBox.csAsanMessageBox.Show("تاریخ شروع گارانتی را وارد کنید", "هشدار", MessageBoxButton.OK, MessageBoxImage.Warning);
-                return;
-            }
             int mounth;
-            if (!int.TryParse(txtGuarantyMounth.Text.Replace(",", "").Trim(), out mounth) || mounth <= 0)
-            {
-                SharedDLL.AsanMessageBox.csAsanMessageBox.Show("مدت گارانتی (ماه) را وارد کنید", "هشدار", MessageBoxButton.OK, MessageBoxImage.Warning);
+            decimal price;
+            if (!ReadGuarantyTerms(dtpStartGuaranty, txtGuarantyMounth, txtRecivePrice, out mounth, out price))
                 return;
-            }
-            decimal price = 0;
-            decimal.TryParse(txtRecivePrice.Text.Replace(",", "").Trim(), out price);
 
             if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show("آیا میخواهید تمدید گارانتی ثبت شود؟", "پیام", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                 return;
@@ -53,6 +44,29 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 wndParent.Content = receive;
                 wndParent.ShowDialog();
             }
+        }
+
+        /// <summary>
+        /// Reads the start date, months and price of a guaranty as ucGuaranty and winEditGuaranty
+        /// take them: false (after the warning) when the date or a positive number of months is
+        /// missing; a price that doesn't parse is 0.
+        /// </summary>
+        internal static bool ReadGuarantyTerms(AsanControls.AsanDatePicker dtpStartGuaranty, AsanControls.AsanNumericTextBox txtGuarantyMounth, AsanControls.AsanNumericTextBox txtRecivePrice, out int mounth, out decimal price)
+        {
+            mounth = 0;
+            price = 0;
+            if (dtpStartGuaranty.SelectedDateTime == null)
+            {
+                SharedDLL.AsanMessageBox.csAsanMessageBox.Show("تاریخ شروع گارانتی را وارد کنید", "هشدار", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+            if (!int.TryParse(txtGuarantyMounth.Text.Replace(",", "").Trim(), out mounth) || mounth <= 0)
+            {
+                SharedDLL.AsanMessageBox.csAsanMessageBox.Show("مدت گارانتی (ماه) را وارد کنید", "هشدار", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+            decimal.TryParse(txtRecivePrice.Text.Replace(",", "").Trim(), out price);
+            return true;
         }
     }
 }

@@ -16,19 +16,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 if (garantyEdit == null || garantyEdit.Guaranty_ID <= 0)
                     return;
-                if (dtpStartGuaranty.SelectedDateTime == null)
-                {
-                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show("تاریخ شروع گارانتی را وارد کنید", "هشدار", MessageBoxButton.OK, MessageBoxImage.Warning);
-                    return;
-                }
                 int mounth;
-                if (!int.TryParse(txtGuarantyMounth.Text.Replace(",", "").Trim(), out mounth) || mounth <= 0)
-                {
-                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show("مدت گارانتی (ماه) را وارد کنید", "هشدار", MessageBoxButton.OK, MessageBoxImage.Warning);
+                decimal price;
+                if (!ucGuaranty.ReadGuarantyTerms(dtpStartGuaranty, txtGuarantyMounth, txtRecivePrice, out mounth, out price))
                     return;
-                }
-                decimal price = 0;
-                decimal.TryParse(txtRecivePrice.Text.Replace(",", "").Trim(), out price);
 
                 if (!new SharedDLL.DocumentEngine.InsertOperation.InsertEditFactor().DeleteGuaranty(garantyEdit.Guaranty_ID))
                 {

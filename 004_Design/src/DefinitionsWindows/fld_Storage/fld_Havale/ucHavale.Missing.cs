@@ -21,7 +21,6 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 Button b = sender as Button;
                 if (b == null || b.Tag == null)
                     return;
-                List<ClassFactorDetail> lines = lstHavale.Where(w => w.FactorDetail_ProductID > 0).ToList();
                 csHeaderReport header = new csHeaderReport
                 {
                     NameGozaresh = ReferID == 34 ? "حواله ورود" : "حواله خروج",
@@ -31,16 +30,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     TarikheSanad = dtpDate.SelectedDateTime,
                     CustomerName = ucCustomer.CustomerCode.Name + " " + ucCustomer.CustomerCode.Family
                 };
-                List<SharedDLL.fld_ControlClass.Product.csProductSerial> serials = lines
-                    .Where(w => w.lstSerial != null)
-                    .SelectMany(w => w.lstSerial.Select(s => new SharedDLL.fld_ControlClass.Product.csProductSerial
-                    {
-                        productID = s.ProductID,
-                        ProductCode = w.FactorDetail_ProductCode ?? 0,
-                        ProductName = w.FactorDetail_ProductName,
-                        Serial = s.Serial
-                    })).ToList();
-                new csPrintPrepare().PrintStorageHavaleh(b.Tag.ToString(), SharedDLL.SharedClassStatic.USID, header, ucCustomer.CustomerCode.Customer_ID, lines, serials, new csSearchHeader());
+                csHavalePrint.Print(b.Tag.ToString(), header, ucCustomer.CustomerCode.Customer_ID, lstHavale);
             }
             catch (Exception exc)
             {
