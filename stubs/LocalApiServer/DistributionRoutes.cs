@@ -1,11 +1,12 @@
 // Stands in for the program's web services: the distribution service's ManageVisitor,
-// ManageSetting and ManageFactor APIs, answered from the companies, visitors and orders this
+// ManageSetting, ManageFactor and ManageProduct APIs, answered from the companies, visitors and orders this
 // server keeps. Every call carries the company's Token (CompanyID, UserName, Password), either
 // as form fields or inside the JSON text of the form field Result.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace LocalApiServer
 {
@@ -43,6 +44,12 @@ namespace LocalApiServer
         {
             public Token Token { get; set; }
             public long FactorID { get; set; }
+        }
+
+        private class SendProduct
+        {
+            public JObject Product { get; set; }
+            public Token Token { get; set; }
         }
 
         private static Token FormToken(ApiRequest request)
@@ -234,6 +241,26 @@ namespace LocalApiServer
                 factor.PishFactorDate = DateTime.Now;
                 store.Save();
                 return ApiResponse.Json(200, "فاکتور " + factor.Factor.FactorID + " به عنوان پیش فاکتور ثبت شد");
+            }
+        }
+
+        /// <summary>
+        /// POST api/ManageProduct/SaveProduct (form Result = {Product, Token}): keeps the product
+        /// for the company's visitors, in place of the one with the same Product_ID.
+        /// </summary>
+        public ApiResponse SaveProduct(ApiRequest request, string id)
+        {
+            SendProduct body = FromResult<SendProduct>(request);
+            lock (store.Sync)
+            {
+                CompanyRecord company = Company(body?.Token);
+                if (company == null) return Refused();
+                if (body.Product == null) return ApiResponse.Json(400, ErrorText);
+                long productId = (long?)body.Product["Product_ID"] ?? 0;
+                store.CompanyProducts.RemoveAll(p => p.CompanyID == company.CompanyID && p.ProductID == productId);
+                store.CompanyProducts.Add(new CompanyProductRecord { CompanyID = company.CompanyID, ProductID = productId, Product = body.Product });
+                store.Save();
+                return ApiResponse.Json(200, "کالای " + body.Product["Product_Name"] + " ثبت شد");
             }
         }
     }

@@ -1,6 +1,6 @@
 // Stands in for the program's web services (the partnership server's BellQuestion,
 // FactorOperation and ReceiveFactor APIs, the distribution service's ManageVisitor,
-// ManageSetting and ManageFactor APIs, and the SMS gateway's SMSsendList, myreceivesms1000 and
+// ManageSetting, ManageFactor and ManageProduct APIs, and the SMS gateway's SMSsendList, myreceivesms1000 and
 // MyCharge). A small HTTP server bound to 127.0.0.1 only; it answers every route from the
 // records it keeps and sends nothing anywhere.
 //

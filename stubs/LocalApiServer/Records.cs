@@ -46,6 +46,16 @@ namespace LocalApiServer
         public DateTime? PishFactorDate { get; set; }
     }
 
+    /// <summary>
+    /// A product the company sent for its visitors (the JSON of the program's product row).
+    /// </summary>
+    public class CompanyProductRecord
+    {
+        public long CompanyID { get; set; }
+        public long ProductID { get; set; }
+        public Newtonsoft.Json.Linq.JObject Product { get; set; }
+    }
+
     public class FactorView
     {
         public long FactorID { get; set; }
@@ -171,6 +181,7 @@ namespace LocalApiServer
         public List<CompanyRecord> Companies { get; set; } = new List<CompanyRecord>();
         public List<CompanyVisitorRecord> CompanyVisitors { get; set; } = new List<CompanyVisitorRecord>();
         public List<CompanyFactorRecord> CompanyFactors { get; set; } = new List<CompanyFactorRecord>();
+        public List<CompanyProductRecord> CompanyProducts { get; set; } = new List<CompanyProductRecord>();
         public List<BellVisitorRecord> Visitors { get; set; } = new List<BellVisitorRecord>();
         public List<ReceivedFactorRecord> ReceivedFactors { get; set; } = new List<ReceivedFactorRecord>();
         public List<SmsAccountRecord> SmsAccounts { get; set; } = new List<SmsAccountRecord>();

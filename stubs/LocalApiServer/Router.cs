@@ -34,6 +34,7 @@ namespace LocalApiServer
             Add("POST", "api/ManageFactor/FactorList", false, distribution.FactorList);
             Add("POST", "api/ManageFactor/GetFactorDetail", false, distribution.GetFactorDetail);
             Add("POST", "api/ManageFactor/PishFactor", false, distribution.PishFactor);
+            Add("POST", "api/ManageProduct/SaveProduct", false, distribution.SaveProduct);
 
             SmsGatewayRoutes sms = new SmsGatewayRoutes(store);
             Add("POST", "api/SMSsendList", false, sms.SendList);

@@ -2,7 +2,9 @@
 // MyCharge APIs. It delivers nothing to any phone: a message is kept here, charged to the
 // sender's credit, and read back by the line it was addressed to. Answers are the gateway's
 // plain text codes (-1 wrong login, -2 no receiver or empty text, -3 not enough credit, -15 the
-// login has no right to the line).
+// login has no right to the line). Tracking codes start at FirstTrackingCode, above every
+// error code the program reads from a gateway (csAllMethod.StateSendMessage), so a new send is
+// never taken for an error.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +14,7 @@ namespace LocalApiServer
 {
     public class SmsGatewayRoutes
     {
+        private const int FirstTrackingCode = 100000;
         private readonly Store store;
 
         public SmsGatewayRoutes(Store store)
@@ -61,7 +64,7 @@ namespace LocalApiServer
                 if (account.Balance <= 0 || account.Balance < cost) return ApiResponse.Text(200, "-3");
 
                 account.Balance -= cost;
-                int nextId = store.SmsMessages.Select(m => m.ID).DefaultIfEmpty(0).Max();
+                int nextId = store.SmsMessages.Select(m => m.ID).DefaultIfEmpty(FirstTrackingCode - 1).Max();
                 DateTime due = DateTime.Now.AddMinutes(Math.Max(delay, 0));
                 List<int> codes = new List<int>();
                 foreach (string receiver in receivers)

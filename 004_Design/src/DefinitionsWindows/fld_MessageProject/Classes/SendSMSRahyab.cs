@@ -26,7 +26,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
         #region methods
         public string Sms_Send(string text_to_send, string Receiver)
         {
-            var client = new RestClient("http://sms-gateway.example/");
+            var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["SmsApiUrl"]);
             var request = new RestRequest("api/SMSsendList", Method.POST);
             request.AddParameter("userName", userName);
             request.AddParameter("password", password);
@@ -41,7 +41,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
         }
         public string Sms_Send_with_Delay(string text_to_send, string Receiver, int _Time, string test)
         {
-            var client = new RestClient("http://sms-gateway.example/");
+            var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["SmsApiUrl"]);
             var request = new RestRequest("api/SMSsendList", Method.POST);
 
             request.AddParameter("userName", userName);
@@ -66,7 +66,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
             List<Receive1000> _Get1000SMS = new List<Receive1000>();
             try
             {
-                var client = new RestClient("http://sms-gateway.example");
+                var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["SmsApiUrl"]);
                 var request = new RestRequest("api/myreceivesms1000", Method.GET);
                 request.AddParameter("smsNumber", line);
                 var response = (RestResponse)client.Execute(request);
@@ -83,7 +83,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
         }
         public string SMS_Price_ONSMS()
         {
-            var client = new RestClient("http://sms-gateway.example/");
+            var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["SmsApiUrl"]);
             var request = new RestRequest("api/MyCharge", Method.GET);
             request.AddParameter("userName", userName);
             request.AddParameter("password", password);

@@ -241,7 +241,7 @@ namespace Report.SQLReport.Controls.CRM.BaseCRM
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    case KeyOperationM.Search:
+                    case KeyOperationM.enumF3:
                         if (btnView.IsEnabled)
                             btnView_Click_1(sender, e);
                         break;
