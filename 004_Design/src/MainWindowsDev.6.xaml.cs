@@ -261,6 +261,7 @@ namespace Design
             // counts as not recycled, so rows that never had the flag set still show up.
             var monetaryUnit = reposit.GetCurrencyUnit().Where(c => c.CurrencyUnit_Receyle == null || c.CurrencyUnit_Receyle == false).ToList();
             var frmInsert = new winAddCurrencyUnit(monetaryUnit);
+            frmInsert.ShowDialog();
             new ClassSettings().SaveLog(166);
         }
 
