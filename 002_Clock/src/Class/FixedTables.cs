@@ -7,13 +7,13 @@ namespace Clock.Class
     {
         /// <summary>
         /// حذف_ورود_و_خروج_فردي is 1617, the number WinLeavSave logs when it deletes an entry/exit row.
-        /// The numbers of the other two events appear nowhere in the code, so they are declared in
-        /// order of first use with the C# default values.
+        /// The other two are the events the user-actions report reopens ClockRegisterAll for:
+        /// 1609 (attendance row created, by date) and 1612 (attendance row edited, by row id).
         /// </summary>
         public enum FixedTableLog
         {
-            اعمال_و_ذخيره_حضور_و_غياب_فردي,
-            افزودن_ورود_و_خروج_فردي,
+            اعمال_و_ذخيره_حضور_و_غياب_فردي = 1609,
+            افزودن_ورود_و_خروج_فردي = 1612,
             حذف_ورود_و_خروج_فردي = 1617
         }
     }
