@@ -863,6 +863,8 @@ namespace Standard.FolderStandardPrivate
                     row.LEGALSTATUSPRIVATE_TBTHURSDAY = ToTime(txtmaskBefor.Text, txtbeformin.Text);
                     row.LEGALSTATUSPRIVATE_TETHURSDAY = ToTime(txtOvertimeAfter.Text, txtOvertimemin.Text);
                     row.LEGALSTATUSPRIVATE_AverageDaylyKarkard = ToTime(txtAverageHour.Text, txtAverageMinute.Text);
+                    // The hours of a month are 30 average days, as WinBillManually prices an hour.
+                    row.LEGALSTATUSPRIVATE_AHPMOUNTH = row.LEGALSTATUSPRIVATE_AverageDaylyKarkard.Value.TotalHours * 30;
                     row.LEGALSTATUSPRIVATE_ThursdayTime = ToTime(txtHourThursday.Text, txtMinThursday.Text);
                     db.PayRollLegalStatusPrivates.InsertOnSubmit(row);
 
