@@ -46,6 +46,43 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// <summary>Commission of the sales rep on this invoice, kept by CalcVisitorAmount for the save.</summary>
         decimal VisitorAmount = 0;
 
+        /// <summary>
+        /// First showing only (flagLoad): shortcut captions, discount columns, the sales-rep combo
+        /// ("company" first, the last chosen rep selected), one visible entry row, the invoice
+        /// number (the default invoice group's, else the kind's next number) and the two print
+        /// panels, whose buttons save and print with their template.
+        /// </summary>
+        private void Factor_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (flagLoad)
+                return;
+            flagLoad = true;
+            try
+            {
+                shortcutKey();
+                IspermitToSetDiscount();
+                cmbVisitor.Items.Add(new ComboBoxItem { Content = Lang.ChangLanguage("General.Company", "خودمان") });
+                List<ComboBoxItem> visitorItems;
+                UserOprionDb.VisitorFilterUserOprion(4, ReferFactor, out visitorItems);
+                visitorItems.ForEach(item => cmbVisitor.Items.Add(item));
+                cmbVisitor.SelectedItem = visitorItems.FirstOrDefault(IsLastVisitorItem) ?? cmbVisitor.Items[0];
+                lstVisitor = reposit.GetVisitor();
+                lstFactor.Add(new ClassFactorDetail { visible = Visibility.Visible });
+                grdFactorSale.ItemsSource = lstFactor;
+                LoadFactorGroup();
+                if (txtFactorNumber.Text == "")
+                    txtFactorNumber.Text = LoadFactorItem.GetFactorNumber(ReferFactor, 0).ToString("#.##");
+                foreach (StackPanel panel in new[] { stpPrint, stpPrintReceiveCash })
+                    foreach (Report.fld_Report.csReportFilePrint item in new Report.fld_Report.csReportFilePrint().GetPrintFile(atf, "", ReferFactor))
+                    {
+                        bool receive = panel == stpPrintReceiveCash;
+                        item.pButton.Click += (s, a) => { DirectRecive = receive; saveAndPrint(s); };
+                        panel.Children.Add(item.pButton);
+                    }
+            }
+            catch (Exception exc) { ClassExceptions.exeption(exc, ""); }
+        }
+
         private void Product_Closing(object sender, CancelEventArgs e)
         {
             try
@@ -390,13 +427,29 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             fa.Factor_CompanyID = SharedClassStatic.CompanyID;
 
             long primeryFloatCoding = (cmbPrimeryfloatCoding?.SelectedItem as csPrimeryFloatCodingDetail)?.ParentCoding_Coding ?? 0;
+            int currencyId = CustomerFrm.CustomerCode.Currency_ID > 1 ? CustomerFrm.CustomerCode.Currency_ID.Value : 1;
+            bool isPish = ReferFactor == 33 || ReferFactor == 46;
             int FactorID;
             decimal accountNum;
             flagSave = true;
             try
             {
-                new InsertEditFactor().SaveFactor(fa, primeryFloatCoding, visitorCoding ?? 0, rows, lstcsCodingfloatRefer, ReferFactor, "", total, 1, currencyPrice,
-                    out FactorID, out accountNum, out reciveID, fa.Factor_HavaleID, 1, factorGroupID, DirectRecive ? WithPayment : 0, false, null, 0, null);
+                // Pre-invoices (33) and orders (46) go to the pre-invoice table that their edit,
+                // confirm and archive screens read, as ucEditPishFactor builds them.
+                if (isPish)
+                    FactorID = new InsertEditFactor().SavePishFactor(new PishFactor
+                    {
+                        PishFactor_ReferID = ReferFactor, PishFactor_FactorNum = factorNum, PishFactor_FactorDate = fa.Factor_FactorDate, PishFactor_DateSet = fa.Factor_DateSet,
+                        PishFactor_USID = fa.Factor_USID, PishFactor_CompanyID = fa.Factor_CompanyID, PishFactor_CustomerID = fa.Factor_CustomerID,
+                        PishFactor_CustomerCoding = CustomerFrm.CustomerCode.Customer_Coding,
+                        PishFactor_CustomerFloatID = (cmbfloat.SelectedItem as csCodingfloatRefer)?.CodingfloatRefer_floatCodeID > 0 ? (cmbfloat.SelectedItem as csCodingfloatRefer).CodingfloatRefer_floatCodeID : (int?)null,
+                        PishFactor_VisitorID = fa.Factor_VisitorID, PishFactor_VisitorPercent = fa.Factor_VisitorPercent, PishFactor_VisitorAmount = fa.Factor_VisitorAmount,
+                        PishFactor_VisitorCoding = idVisitor > 0 ? visitorCoding : null, PishFactor_Description = "", PishFactor_TotalAmount = total,
+                        PishFactor_ClearingDate = fa.Factor_ClearingDate, PishFactor_Status = (int)SharedDLL.DocumentEngine.InsertFishFactor.StatusPishFactor.New, PishFactor_Recycle = false
+                    }, rows, currencyId, currencyPrice, dtpDate.SelectedDateTime.Value.AddDays(clearingDay));
+                else
+                    new InsertEditFactor().SaveFactor(fa, primeryFloatCoding, visitorCoding ?? 0, rows, lstcsCodingfloatRefer, ReferFactor, "", total, currencyId, currencyPrice,
+                        out FactorID, out accountNum, out reciveID, fa.Factor_HavaleID, 1, factorGroupID, DirectRecive ? WithPayment : 0, false, null, 0, null);
             }
             finally
             {
@@ -407,8 +460,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
             new ClassAttachmentFile().SaveFileAttachment(lstFile, FactorID, ReferFactor);
             lstFile.Clear();
-            DiscountCard_Process(FactorID);
-            Save_otherCustomer_Data(FactorID);
+            if (!isPish)
+                DiscountCard_Process(FactorID);
+            Save_otherCustomer_Data(FactorID, isPish);
             AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.FactorNumber", "شماره فاکتور") + " " + factorNum.ToString("#.##") + " " + Lang.ChangLanguage("Message.Saved", "ذخیره شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
             return FactorID;
         }
