@@ -125,7 +125,8 @@ namespace Design
             {
                 // This branch is reached only when ProduceID is not null, so the HasValue test
                 // always picks ProduceID.Value and the 0 fallback is never taken.
-                UserControl uc = new ucProduceRegister(ProduceID.HasValue == true ? ProduceID.Value : 0, "", true, 0, IsReport)
+                int id = ProduceID.HasValue == true ? ProduceID.Value : 0;
+                UserControl uc = new ucProduceRegister(id, "", true, id, IsReport)
                 {
                     frmPass = this
                 };

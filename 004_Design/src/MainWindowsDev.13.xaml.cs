@@ -172,7 +172,7 @@ namespace Design
             // OpenNewUc runs before the control is built. Handlers that skip it go straight to
             // openWindowModel.
             OpenNewUc();
-            DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.ucControlAccount closing = new DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.ucControlAccount();
+            DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.uc_ClosingDocument closing = new DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.uc_ClosingDocument();
             openWindowModel(closing);
             new ClassSettings().SaveLog(680, 0, null, null, null, null, null);
 
@@ -625,7 +625,7 @@ namespace Design
 
             TitleForm = Lang.ChangLanguage("Main.ClosingAccounting", "تنظیمات - اختتامیه تا تاریخ");
             OpenNewUc();
-            DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.ucControlAccount closing = new DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.ucControlAccount();
+            DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.uc_ClosingDocument closing = new DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining.uc_ClosingDocument();
             openWindowModel(closing);
             new ClassSettings().SaveLog(706, 0, null, null, null, null, null);
         }
