@@ -11,7 +11,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 {
     /// <summary>
     /// The products tab of the opening document: the opening stock rows (product, store, unit,
-    /// count, fee), edited and deleted row by row like the customers tab.
+    /// count, fee), added, imported from the old version and edited and deleted row by row like the customers tab.
     /// </summary>
     public partial class UcProductBeginingDocument : UserControl
     {
@@ -32,7 +32,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 IsSave = LoadOperation.GeSaveDocument();
                 if (IsSave)
                 {
-                    grdProductDoc.IsEnabled = false;
+                    grdProductDoc.IsEnabled = btnNewProduct.IsEnabled = btnListProductAsan6.IsEnabled = false;
                 }
                 var LisItem = LoadOperation.GeListProduct();
                 grdProductDoc.ItemsSource = null;
@@ -96,6 +96,42 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     LoadPage();
                 }
                 else SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در حذف"), Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
+        }
+
+        private void btnNewProduct_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                var win = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, Content = new UcAddListProduct(), FontFamily = this.FontFamily, FontSize = this.FontSize };
+                win.ShowDialog();
+                LoadPage();
+            }
+            catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
+        }
+
+        private void btnListProductAsan6_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (AsanAddress == "")
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ابتدا مسیر برنامه آسان 6 را مشخص کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    return;
+                }
+                var win = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, Content = new UcProductListShow(AsanAddress), FontFamily = this.FontFamily, FontSize = this.FontSize };
+                win.ShowDialog();
+                LoadPage();
+            }
+            catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (!LoadOperation.CheckNewAsan6(2)) btnListProductAsan6.IsEnabled = false;
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
         }
