@@ -11,13 +11,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_UserPerformance
         /// <summary>
         /// Shows the focused log row in the shared event window: its date, time, user and
         /// description in a read-only panel. With t equal to zero (replay steps, Next/Prev) only
-        /// the content of the already open window is swapped; otherwise the window is opened.
+        /// the content of the already open window is swapped; otherwise the window is opened,
+        /// unless LoadUserPerformance has already shown the event's own screen in it.
         /// </summary>
         private void ShowEvent(int t)
         {
             try
             {
-                if (show == null)
+                if (show == null || (t != 0 && show.dkpMain.Children.Count > 0))
                     return;
                 csEventLog row = grdEventLog.GetRow(viewdev.FocusedRowHandle) as csEventLog;
                 if (row == null)
