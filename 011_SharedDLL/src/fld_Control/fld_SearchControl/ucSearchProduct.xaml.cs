@@ -37,6 +37,9 @@ namespace SharedDLL.fld_Control.fld_SearchControl
             {
                 InitializeComponent();
                 if (DesignerProperties.GetIsInDesignMode(this)) return;
+                // Loaded here, as ucSearchCustomer does: callers read lstAllProduct on instances
+                // never shown.
+                searchProduct();
             }
             catch (Exception ex)
             {
@@ -54,8 +57,8 @@ namespace SharedDLL.fld_Control.fld_SearchControl
             try
             {
                 if (DesignerProperties.GetIsInDesignMode(this)) return;
-                if (!lstAllProduct.Any())
-                    searchProduct();
+                // Applies the options callers set after construction (stock counts, visible ids).
+                searchProduct();
             }
             catch (Exception ex)
             {

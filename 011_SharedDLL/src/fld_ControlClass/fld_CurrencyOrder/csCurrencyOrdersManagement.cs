@@ -832,6 +832,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                         importProductStatus.CreateFaileDate = importstatus.ImportProductStatus_CreateFaileDate;
                         importProductStatus.DarkhastTakhsis = importstatus.ImportProductStatus_DarkhastTakhsis;
                         importProductStatus.DaryaftBargSabz = importstatus.ImportProductStatus_DaryaftBargSabz;
+                        importProductStatus.ErsalBargSabzBank = importstatus.ImportProductStatus_ErsalBargSabzBank;
                         importProductStatus.DaryaftBazrasi = importstatus.ImportProductStatus_DaryaftBazrasi;
                         importProductStatus.DaryaftBimeh = importstatus.ImportProductStatus_DaryaftBimeh;
                         importProductStatus.DaryaftMadarek = importstatus.ImportProductStatus_DaryaftMadarek;
@@ -897,10 +898,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                         importstatusb.ImportProductStatus_AzadSazi = importProductStatus.AzadSazi;
                         importstatusb.ImportProductStatus_BankSendForm = importProductStatus.BankSendForm;
                         importstatusb.ImportProductStatus_Bargiry = importProductStatus.Bargiry;
-                        // BargSabz takes DaryaftBargSabz rather than the model's BargSabz, so the
-                        // BargSabz value that GetImportProductStatus reads back never round-trips
-                        // through this update.
-                        importstatusb.ImportProductStatus_BargSabz = importProductStatus.DaryaftBargSabz;
+                        importstatusb.ImportProductStatus_BargSabz = importProductStatus.BargSabz;
                         importstatusb.ImportProductStatus_CombakContainer = importProductStatus.CombakContainer;
                         importstatusb.ImportProductStatus_ConfirmSystemNima = importProductStatus.ConfirmSystemNima;
                         importstatusb.ImportProductStatus_CreateCurrncySystem = importProductStatus.CreateCurrncySystem;
@@ -952,7 +950,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                             importstatus.ImportProductStatus_AzadSazi = importProductStatus.AzadSazi;
                             importstatus.ImportProductStatus_BankSendForm = importProductStatus.BankSendForm;
                             importstatus.ImportProductStatus_Bargiry = importProductStatus.Bargiry;
-                            importstatus.ImportProductStatus_BargSabz = importProductStatus.DaryaftBargSabz;
+                            importstatus.ImportProductStatus_BargSabz = importProductStatus.BargSabz;
                             importstatus.ImportProductStatus_CombakContainer = importProductStatus.CombakContainer;
                             importstatus.ImportProductStatus_ConfirmSystemNima = importProductStatus.ConfirmSystemNima;
                             importstatus.ImportProductStatus_CreateCurrncySystem = importProductStatus.CreateCurrncySystem;
@@ -1006,7 +1004,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                         importstatus.ImportProductStatus_AzadSazi = importProductStatus.AzadSazi;
                         importstatus.ImportProductStatus_BankSendForm = importProductStatus.BankSendForm;
                         importstatus.ImportProductStatus_Bargiry = importProductStatus.Bargiry;
-                        importstatus.ImportProductStatus_BargSabz = importProductStatus.DaryaftBargSabz;
+                        importstatus.ImportProductStatus_BargSabz = importProductStatus.BargSabz;
                         importstatus.ImportProductStatus_CombakContainer = importProductStatus.CombakContainer;
                         importstatus.ImportProductStatus_ConfirmSystemNima = importProductStatus.ConfirmSystemNima;
                         importstatus.ImportProductStatus_CreateCurrncySystem = importProductStatus.CreateCurrncySystem;
