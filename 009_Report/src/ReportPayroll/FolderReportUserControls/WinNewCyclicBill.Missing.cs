@@ -113,6 +113,12 @@ namespace ReportPayroll.FolderReportUserControls
                     billsave = bill;
                     Bill_IDPr = bill.ID;
                     personalID = bill.PERSONALID ?? personalID;
+                    // The person, month and slip number the print reads, as CalculateBill fills them.
+                    txtPersonalName.Text = person.PERSONAL_NAME + " " + person.PERSONAL_FAMILY;
+                    txtPersonalCode.Text = person.PERSONAL_NPERSSONAL;
+                    jobnam = person.PERSONAL_SematJob != "" ? person.PERSONAL_SematJob : person.PERSONAL_JOB;
+                    lblMonth.Text = Namemonth + "  ماه     سال  " + pCal.GetYear(startDate);
+                    txtNumber.Text = bill.ID.ToString();
 
                     IssuedBill.ShowAmounts(bill, txtSayer, txtChildrenRight, txtNahar, txtAyabZahab, txtBon, txtKharbar, txtMaskan, txtJazb, txtSanavat, txtReward, txtEIDI, txtMissionPrice, txtTAX, txtBime, txtVam, txtReperimand, txtPersuetive1, txtFamilyFavorites, txtBasepayment, tbKosorat, tbEzafat, tbNetPayment);
                     IssuedBill.ShowTimeAmounts(bill, txtNightWorkingPrice, txtHolidayOverTimePrice, txtRegularOverTimePrice, txtbMorakhasiEstelagi, txtAbsentDaysPrice, txtleavebedoonHoghoghPrice);
