@@ -46,5 +46,69 @@ namespace AccountingDataContext
 				return this.GetTable<SubProductAndCustomer>();
 			}
 		}
+
+		public Table<AccountingDoc> AccountingDocs
+		{
+			get
+			{
+				return this.GetTable<AccountingDoc>();
+			}
+		}
+
+		public Table<AttributeCatProduct> AttributeCatProducts
+		{
+			get
+			{
+				return this.GetTable<AttributeCatProduct>();
+			}
+		}
+
+		public Table<AttributeVaule> AttributeVaules
+		{
+			get
+			{
+				return this.GetTable<AttributeVaule>();
+			}
+		}
+
+		public Table<Measurement> Measurements
+		{
+			get
+			{
+				return this.GetTable<Measurement>();
+			}
+		}
+
+		public Table<ProductDynamicAttribute> ProductDynamicAttributes
+		{
+			get
+			{
+				return this.GetTable<ProductDynamicAttribute>();
+			}
+		}
+
+		public Table<product_Barcode> product_Barcodes
+		{
+			get
+			{
+				return this.GetTable<product_Barcode>();
+			}
+		}
+
+		public Table<StoreProductDynamicAttributeVaule> StoreProductDynamicAttributeVaules
+		{
+			get
+			{
+				return this.GetTable<StoreProductDynamicAttributeVaule>();
+			}
+		}
+
+		public Table<UnitGoes> UnitGoes
+		{
+			get
+			{
+				return this.GetTable<UnitGoes>();
+			}
+		}
 	}
 }

@@ -230,7 +230,20 @@ namespace DataBase
                 if (!FileAttachDataBaseAsan.DatabaseExists())
                     FileAttachDataBaseAsan.CreateDatabase();
 
-                InsertData(TypeDelete, deleteTable, keepdataClass);
+                // InsertData seeds through ClassDataBaseAsan7's strings: point them at the new
+                // database for the seeding and put the old ones back after.
+                string oldConnectionString = ClassDataBaseAsan7.ConnectionString, oldConnectionAttach = ClassDataBaseAsan7.ConnectionAttach;
+                ClassDataBaseAsan7.ConnectionString = connectionString;
+                ClassDataBaseAsan7.ConnectionAttach = connectionAttach;
+                try
+                {
+                    InsertData(TypeDelete, deleteTable, keepdataClass);
+                }
+                finally
+                {
+                    ClassDataBaseAsan7.ConnectionString = oldConnectionString;
+                    ClassDataBaseAsan7.ConnectionAttach = oldConnectionAttach;
+                }
                 return true;
             }
             catch (Exception ex)

@@ -231,7 +231,7 @@ namespace Design
                 if (ClassDataBaseGartevel7.ConnectionString != "" && ClassDataBaseGartevel7.ConnectionString != null)
                 {
                     InitializeComponent();
-
+                    StaticVariable.mainWindows = this;
 
                     // The theme file is read as XAML and merged into the application resources, so
                     // it affects every window opened later.

@@ -202,9 +202,9 @@ namespace SharedDLL
         #endregion
         #region --Connection String
 
-        public static string GartevelConnectionString { get; set; }
+        public static string GartevelConnectionString { get => AsanConnectionString; set => AsanConnectionString = value; }
 
-        public static string GartevelAttachConnectionString { get; set; }
+        public static string GartevelAttachConnectionString { get => AsanAttachConnectionString; set => AsanAttachConnectionString = value; }
 
         public static int? EmployeeCount { get; set; }
 

@@ -5,8 +5,8 @@ using System.Windows;
 namespace Design.Classes
 {
     /// <summary>
-    /// Shared handle to the main window. It stays null until assigned, and readers dereference it
-    /// without checking.
+    /// Shared handle to the main window, set by the MainWindowsDev constructor right after
+    /// InitializeComponent; readers dereference it without checking.
     /// </summary>
     public static class StaticVariable
     {

@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Data.Linq.Mapping;
+using System.Data.Linq.SqlClient;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Text.RegularExpressions;
+using AccountingDataContext;
+using Xunit;
+
+namespace AccountingTests
+{
+    public class CreateDatabaseTests
+    {
+        // The model as CreateDataBase.CreateAsanDataBase creates a new database with it, over a
+        // connection that keeps the script instead of sending it to a server.
+        [Provider(typeof(Sql2008Provider))]
+        private class Model : AccountingDataContextDataContext
+        {
+            public Model(ScriptConnection connection) : base(connection) { }
+        }
+
+        private class ScriptConnection : DbConnection
+        {
+            public readonly List<string> Script = new List<string>();
+            private ConnectionState state = ConnectionState.Closed;
+            private string database = "NewDb";
+            public override string ConnectionString { get; set; } = "Data Source=localhost;Initial Catalog=NewDb";
+            public override string Database => database;
+            public override string DataSource => "localhost";
+            public override string ServerVersion => "10.00.1600";
+            public override ConnectionState State => state;
+            public override void ChangeDatabase(string databaseName) { database = databaseName; }
+            public override void Open() { state = ConnectionState.Open; }
+            public override void Close() { state = ConnectionState.Closed; }
+            protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new System.NotSupportedException(); }
+            protected override DbCommand CreateDbCommand() { return new ScriptCommand(this); }
+        }
+
+        private class ScriptCommand : DbCommand
+        {
+            private readonly ScriptConnection connection;
+            private readonly SqlCommand parameters = new SqlCommand();
+            public ScriptCommand(ScriptConnection connection) { this.connection = connection; }
+            public override string CommandText { get; set; }
+            public override int CommandTimeout { get; set; }
+            public override CommandType CommandType { get; set; }
+            public override bool DesignTimeVisible { get; set; }
+            public override UpdateRowSource UpdatedRowSource { get; set; }
+            protected override DbConnection DbConnection { get { return connection; } set { } }
+            protected override DbParameterCollection DbParameterCollection => parameters.Parameters;
+            protected override DbTransaction DbTransaction { get; set; }
+            public override int ExecuteNonQuery() { connection.Script.Add(CommandText); return 0; }
+            public override object ExecuteScalar() { throw new System.NotSupportedException(); }
+            protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { throw new System.NotSupportedException(); }
+            protected override DbParameter CreateDbParameter() { return new SqlParameter(); }
+            public override void Cancel() { }
+            public override void Prepare() { }
+        }
+
+        [Fact]
+        public void A_new_database_gets_every_table_its_foreign_keys_point_at()
+        {
+            var connection = new ScriptConnection();
+            using (var db = new Model(connection))
+                db.CreateDatabase();
+            string script = string.Join("\n", connection.Script);
+
+            var created = new HashSet<string>(Regex.Matches(script, @"CREATE TABLE (\[[^\]]+\]\.\[[^\]]+\])").Cast<Match>().Select(m => m.Groups[1].Value));
+            var referenced = Regex.Matches(script, @"FOREIGN KEY \([^)]*\) REFERENCES (\[[^\]]+\]\.\[[^\]]+\])").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+
+            Assert.Contains("[dbo].[Coding]", created);
+            Assert.NotEmpty(referenced);
+            Assert.Empty(referenced.Where(r => !created.Contains(r)).Distinct());
+        }
+    }
+}
