@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Linq.Mapping;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using AccountingDataContext;
+using Xunit;
+
+namespace AccountingTests
+{
+    public class CreateDBTextTests
+    {
+        private static readonly string Folder = FindFolder();
+
+        private static string FindFolder()
+        {
+            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+                if (Directory.Exists(Path.Combine(dir.FullName, "004_Design", "CreateDBText")))
+                    return dir.FullName;
+            throw new DirectoryNotFoundException("004_Design/CreateDBText");
+        }
+
+        // Reads a data file the way its BULK INSERT does: the format file's fields in order, each
+        // ended by its terminator, ANSI (1256) text; checks the format file against the columns the
+        // model creates for the entity, in the model's order.
+        private static List<Dictionary<string, string>> Read<T>(string dataFile, string formatFile)
+        {
+            var columns = new AttributeMappingSource().GetModel(typeof(AccountingDataContextDataContext)).GetTable(typeof(T))
+                .RowType.PersistentDataMembers.Where(m => !m.IsAssociation).Select(m => m.MappedName).ToList();
+            string[] fmt = File.ReadAllLines(Path.Combine(Folder, "004_Design", "CreateDBText", formatFile));
+            Assert.Equal(columns.Count, int.Parse(fmt[1]));
+            var fields = fmt.Skip(2).Where(l => l.Trim() != "").Select(l => Regex.Match(l, @"^(\d+)\s+SQLCHAR\s+0\s+0\s+""([^""]*)""\s+(\d+)\s+(\S+)\s+(\S+)$")).ToList();
+            Assert.All(fields, f => Assert.True(f.Success));
+            Assert.Equal(columns, fields.Select(f => f.Groups[4].Value).ToList());
+            Assert.Equal(Enumerable.Range(1, columns.Count), fields.Select(f => int.Parse(f.Groups[3].Value)));
+            Assert.Equal("\\r\\n", fields.Last().Groups[2].Value);
+            string separator = Regex.Unescape(fields[0].Groups[2].Value);
+            Assert.All(fields.Take(fields.Count - 1), f => Assert.Equal(separator, Regex.Unescape(f.Groups[2].Value)));
+
+            string text = Encoding.GetEncoding(1256).GetString(File.ReadAllBytes(Path.Combine(Folder, "004_Design", "CreateDBText", dataFile)));
+            Assert.EndsWith("\r\n", text);
+            var rows = new List<Dictionary<string, string>>();
+            foreach (string line in text.Substring(0, text.Length - 2).Split(new[] { "\r\n" }, StringSplitOptions.None))
+            {
+                string[] values = line.Split(new[] { separator }, StringSplitOptions.None);
+                Assert.Equal(columns.Count, values.Length);
+                rows.Add(columns.Select((c, i) => new { c, v = values[i] }).ToDictionary(x => x.c, x => x.v));
+            }
+            return rows;
+        }
+
+        private static string Source(string path)
+        {
+            return File.ReadAllText(Path.Combine(Folder, path));
+        }
+
+        [Fact]
+        public void The_chart_of_accounts_holds_every_account_the_seeded_settings_post_to_under_its_parents()
+        {
+            var rows = Read<Coding>("coding.txt", "Coding.fmt");
+            var codes = new HashSet<long>(rows.Select(r => long.Parse(r["Coding_Coding"])));
+
+            Assert.All(rows, r => Assert.True(r["Coding_Parent"] == "0" || codes.Contains(long.Parse(r["Coding_Parent"])), r["Coding_Coding"]));
+            Assert.All(rows, r => Assert.Equal("0", r["Coding_Recycle"]));
+            var posted = Regex.Matches(Source("003_DataBase/src/CreateDataBase.cs"), @"\b(?:CodeConfig_Coding|Cash_Coding|Bank_Coding|CurrencyUnit_CostCoding) = *(\d+)")
+                .Cast<Match>().Select(m => long.Parse(m.Groups[1].Value)).Where(c => c > 0).Distinct().ToList();
+            Assert.NotEmpty(posted);
+            Assert.Empty(posted.Where(c => !codes.Contains(c)));
+        }
+
+        [Fact]
+        public void Refer_event_control_and_translation_files_hold_the_ids_the_code_names()
+        {
+            var refers = Read<Refer>("setlstRefertxt.txt", "Refer.fmt");
+            foreach (int id in new[] { 1, 2, 3, 4, 31, 32 })
+                Assert.Contains(refers, r => r["Refer_ID"] == id.ToString() && r["Refer_Name"] != "");
+
+            // 21: the accounting document's save log; 329 and 330: the user access screen's checks.
+            var events = Read<Event>("EventText.txt", "event.fmt");
+            foreach (int id in new[] { 21, 329, 330 })
+                Assert.Contains(events, r => r["Event_ID"] == id.ToString() && r["Event_Description"] != "");
+            Assert.Equal(events.Count, events.Select(r => r["Event_ID"]).Distinct().Count());
+
+            var controls = Read<AllControl>("setlstAllControltxt.txt", "AllControl.fmt");
+            Assert.NotEmpty(controls);
+            Assert.All(controls, r => Assert.True(r["Control_Name"] != "" && r["Control_Assembly"] != "" && r["Control_Title"] != ""));
+
+            var texts = Read<TextValueTable>("setTextValueTables.txt", "TextvalueTable.fmt");
+            foreach (string key in new[] { "General.Doc", "Message.ManualDocument" })
+                Assert.Contains(texts, r => r["TextValue_TagKey"] == key && r["TextValue_PersianTranslateText"] != "");
+        }
+    }
+}
