@@ -120,6 +120,7 @@ namespace Design
 
         private void RRBReportAttachmentFileAttach_Click_1(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
+            RRBReportAttachmentFileAttach_Click_1(sender, (RoutedEventArgs)e);
         }
 
         private void RRBReportVoipCalls_Click_1(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)

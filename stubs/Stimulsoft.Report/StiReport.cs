@@ -1,7 +1,7 @@
 // Stand-in for the outside report library's report assembly (Stimulsoft.Report, namespace
 // Stimulsoft.Report). Written from how this program uses its report object: it loads a template
 // file, takes business objects and variables, renders and then shows, prints or exports.
-// This stand-in does not read the template's layout: a report built in code (pages with
+// This stand-in reads only the template's author, not its layout: a report built in code (pages with
 // components) is drawn at the components' positions; any other report is rendered as a plain
 // listing of the template name, its variables and the data registered with it.
 using System;
@@ -147,7 +147,7 @@ namespace Stimulsoft.Report
 		public string ReportName { get; set; }
 		public string ReportAlias { get; set; }
 
-		/// <summary>Author field of the report; this stand-in does not read it from a template, so it stays as set (empty by default).</summary>
+		/// <summary>Author field of the report, read from the loaded template's ReportAuthor attribute (empty when it has none).</summary>
 		public string ReportAuthor { get; set; } = "";
 
 		/// <summary>Path of the loaded template file.</summary>
@@ -182,11 +182,10 @@ namespace Stimulsoft.Report
 
 		public StiReport Load(string path)
 		{
-			TemplateBytes = File.ReadAllBytes(path);
+			Load(File.ReadAllBytes(path));
 			ReportFile = path;
 			if (string.IsNullOrEmpty(ReportName))
 				ReportName = Path.GetFileNameWithoutExtension(path);
-			IsRendered = false;
 			return this;
 		}
 
@@ -194,14 +193,21 @@ namespace Stimulsoft.Report
 		{
 			MemoryStream copy = new MemoryStream();
 			stream.CopyTo(copy);
-			TemplateBytes = copy.ToArray();
-			IsRendered = false;
-			return this;
+			return Load(copy.ToArray());
 		}
 
+		/// <summary>Keeps the template and reads its author from the root element (a template that is no XML has none).</summary>
 		public StiReport Load(byte[] bytes)
 		{
 			TemplateBytes = bytes;
+			ReportAuthor = "";
+			try
+			{
+				using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new MemoryStream(bytes)))
+					if (reader.MoveToContent() == System.Xml.XmlNodeType.Element)
+						ReportAuthor = reader.GetAttribute("ReportAuthor") ?? "";
+			}
+			catch (System.Xml.XmlException) { }
 			IsRendered = false;
 			return this;
 		}
