@@ -916,6 +916,9 @@ namespace Report {
                     break; case "PayRoll_TasvieDoraei.mrt":
                     abc = "حقوق و دستمزد- تسویه دوره ای ";
                     break;
+                case "ReportBorrowedCheque_1.mrt":
+                    abc = "گزارش چک های امانی";
+                    break;
                     #endregion
             }
 
