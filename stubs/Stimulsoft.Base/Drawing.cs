@@ -27,11 +27,6 @@ namespace Stimulsoft.Base.Drawing
 			: this(location.X, location.Y, size.Width, size.Height)
 		{
 		}
-
-		public double Left { get { return X; } }
-		public double Top { get { return Y; } }
-		public double Right { get { return X + Width; } }
-		public double Bottom { get { return Y + Height; } }
 	}
 
 	public struct PointD
@@ -60,27 +55,15 @@ namespace Stimulsoft.Base.Drawing
 
 	public abstract class StiBrush
 	{
-		/// <summary>The colour the brush paints with.</summary>
-		public abstract Color ToColor();
 	}
 
 	public class StiSolidBrush : StiBrush
 	{
 		public Color Color { get; set; }
 
-		public StiSolidBrush()
-			: this(Color.Transparent)
-		{
-		}
-
 		public StiSolidBrush(Color color)
 		{
 			Color = color;
-		}
-
-		public override Color ToColor()
-		{
-			return Color;
 		}
 	}
 
@@ -127,15 +110,6 @@ namespace Stimulsoft.Base.Drawing
 		public Color Color { get; set; }
 		public double Size { get; set; }
 		public StiPenStyle Style { get; set; }
-		public bool DropShadow { get; set; }
-		public double ShadowSize { get; set; }
-		public StiBrush ShadowBrush { get; set; }
-		public bool Topmost { get; set; }
-
-		public StiBorder()
-			: this(StiBorderSides.None, Color.Black, 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(Color.Black), false)
-		{
-		}
 
 		public StiBorder(StiBorderSides side, Color color, double size, StiPenStyle style, bool dropShadow, double shadowSize, StiBrush shadowBrush)
 			: this(side, color, size, style, dropShadow, shadowSize, shadowBrush, false)
@@ -148,10 +122,6 @@ namespace Stimulsoft.Base.Drawing
 			Color = color;
 			Size = size;
 			Style = style;
-			DropShadow = dropShadow;
-			ShadowSize = shadowSize;
-			ShadowBrush = shadowBrush;
-			Topmost = topmost;
 		}
 	}
 
@@ -176,16 +146,7 @@ namespace Stimulsoft.Base.Drawing
 			bool dropShadow, double shadowSize, StiBrush shadowBrush, bool topmost)
 			: base(SidesOf(topStyle, bottomStyle, leftStyle, rightStyle), topColor, topSize, topStyle, dropShadow, shadowSize, shadowBrush, topmost)
 		{
-			TopSide = new StiBorderSide(topColor, topSize, topStyle);
-			BottomSide = new StiBorderSide(bottomColor, bottomSize, bottomStyle);
-			LeftSide = new StiBorderSide(leftColor, leftSize, leftStyle);
-			RightSide = new StiBorderSide(rightColor, rightSize, rightStyle);
 		}
-
-		public StiBorderSide TopSide { get; set; }
-		public StiBorderSide BottomSide { get; set; }
-		public StiBorderSide LeftSide { get; set; }
-		public StiBorderSide RightSide { get; set; }
 
 		static StiBorderSides SidesOf(StiPenStyle top, StiPenStyle bottom, StiPenStyle left, StiPenStyle right)
 		{
@@ -202,42 +163,17 @@ namespace Stimulsoft.Base.Drawing
 		}
 	}
 
-	/// <summary>One side of an advanced border.</summary>
-	public class StiBorderSide
-	{
-		public StiBorderSide(Color color, double size, StiPenStyle style)
-		{
-			Color = color;
-			Size = size;
-			Style = style;
-		}
-
-		public Color Color { get; set; }
-		public double Size { get; set; }
-		public StiPenStyle Style { get; set; }
-	}
-
 	public class StiTextOptions
 	{
 		public bool RightToLeft { get; set; }
-		public bool LineLimit { get; set; }
 		public bool WordWrap { get; set; }
 		public float Angle { get; set; }
-		public HotkeyPrefix HotkeyPrefix { get; set; }
-		public StringTrimming Trimming { get; set; }
-
-		public StiTextOptions()
-		{
-		}
 
 		public StiTextOptions(bool rightToLeft, bool lineLimit, bool wordWrap, float angle, HotkeyPrefix hotkeyPrefix, StringTrimming trimming)
 		{
 			RightToLeft = rightToLeft;
-			LineLimit = lineLimit;
 			WordWrap = wordWrap;
 			Angle = angle;
-			HotkeyPrefix = hotkeyPrefix;
-			Trimming = trimming;
 		}
 	}
 }

@@ -94,11 +94,6 @@ namespace Stimulsoft.Report.Components
 
 	public class StiComponentsCollection : CollectionBase
 	{
-		public StiComponent this[int index]
-		{
-			get { return (StiComponent)List[index]; }
-		}
-
 		public void Add(StiComponent component)
 		{
 			List.Add(component);
@@ -131,8 +126,6 @@ namespace Stimulsoft.Report.Components
 	{
 		public string DataRelationName { get; set; }
 		public StiComponent MasterComponent { get; set; }
-		public string DataSourceName { get; set; }
-		public string BusinessObjectGuid { get; set; }
 		public string[] Sort { get; set; }
 		public bool RightToLeft { get; set; }
 	}
@@ -172,8 +165,6 @@ namespace Stimulsoft.Report.Components
 		public StiMargins Margins { get; set; }
 		public StiTextOptions TextOptions { get; set; }
 		public bool AutoWidth { get; set; }
-		public bool WordWrap { get; set; }
-		public bool CanGrow { get; set; }
 
 		/// <summary>Asks the handlers for the text to print; e.Value starts as the component's text.</summary>
 		public event StiGetValueEventHandler GetValue;

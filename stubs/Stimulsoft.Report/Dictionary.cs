@@ -13,18 +13,12 @@ namespace Stimulsoft.Report.Dictionary
 	/// <summary>A named value of the report.</summary>
 	public class StiVariable : StiExpression
 	{
-		public StiVariable()
+		public StiVariable(string name, object value)
 		{
-		}
-
-		public StiVariable(string category, string name, object value)
-		{
-			Category = category;
 			Name = name;
 			Object = value;
 		}
 
-		public string Category { get; set; }
 		public string Name { get; set; }
 
 		/// <summary>The value as it was given.</summary>
@@ -51,45 +45,22 @@ namespace Stimulsoft.Report.Dictionary
 			}
 		}
 
-		public StiVariable this[int index]
-		{
-			get { return (StiVariable)List[index]; }
-		}
-
 		public void Add(StiVariable variable)
 		{
 			List.Add(variable);
 		}
 	}
 
+	/// <summary>A column a business object declares; the rows are read by name, so it holds nothing.</summary>
 	public class StiDataColumn
 	{
 		public StiDataColumn(string name, string nameInSource, string alias, Type type)
 		{
-			Name = name;
-			NameInSource = nameInSource;
-			Alias = alias;
-			Type = type;
 		}
-
-		public string Name { get; set; }
-		public string NameInSource { get; set; }
-		public string Alias { get; set; }
-		public Type Type { get; set; }
 	}
 
 	public class StiDataColumnsCollection : CollectionBase
 	{
-		public StiDataColumn this[int index]
-		{
-			get { return (StiDataColumn)List[index]; }
-		}
-
-		public void Add(StiDataColumn column)
-		{
-			List.Add(column);
-		}
-
 		public void AddRange(StiDataColumn[] columns)
 		{
 			foreach (StiDataColumn column in columns)
@@ -99,44 +70,26 @@ namespace Stimulsoft.Report.Dictionary
 
 	/// <summary>
 	/// Data the report reads by column name. Registered data (a list, a table or one object) becomes
-	/// its rows; the indexer reads the current row, Next/First move through them.
+	/// its rows; the indexer reads the current row, Next moves to the following one.
 	/// </summary>
 	public class StiBusinessObject
 	{
 		List<object> rows = new List<object>();
 
-		public StiBusinessObject()
-		{
-		}
+		int position;
 
 		public StiBusinessObject(string category, string name, string alias, string guid)
 		{
-			Category = category;
 			Name = name;
-			Alias = alias;
-			Guid = guid;
 		}
 
-		public string Category { get; set; }
 		public string Name { get; set; }
-		public string Alias { get; set; }
-		public string Guid { get; set; }
 		public StiDataColumnsCollection Columns { get; } = new StiDataColumnsCollection();
-
-		/// <summary>The data as it was registered.</summary>
-		public object BusinessObjectValue { get; private set; }
-
-		public int Position { get; set; }
-		public int Count { get { return rows.Count; } }
-		public bool IsEof { get { return Position >= rows.Count; } }
-
-		internal IList<object> Rows { get { return rows; } }
 
 		internal void SetData(object value)
 		{
-			BusinessObjectValue = value;
 			rows = ToRows(value);
-			Position = 0;
+			position = 0;
 		}
 
 		internal static List<object> ToRows(object value)
@@ -188,41 +141,20 @@ namespace Stimulsoft.Report.Dictionary
 		{
 			get
 			{
-				if (Position < 0 || Position >= rows.Count)
+				if (position < 0 || position >= rows.Count)
 					return null;
-				return ReadColumn(rows[Position], column);
+				return ReadColumn(rows[position], column);
 			}
-		}
-
-		public void First()
-		{
-			Position = 0;
 		}
 
 		public void Next()
 		{
-			Position++;
-		}
-
-		public void Prior()
-		{
-			if (Position > 0)
-				Position--;
-		}
-
-		public void Last()
-		{
-			Position = rows.Count - 1;
+			position++;
 		}
 	}
 
 	public class StiBusinessObjectsCollection : CollectionBase
 	{
-		public StiBusinessObject this[int index]
-		{
-			get { return (StiBusinessObject)List[index]; }
-		}
-
 		public StiBusinessObject this[string name]
 		{
 			get
@@ -242,23 +174,14 @@ namespace Stimulsoft.Report.Dictionary
 
 	public class StiDatabase
 	{
-		public string Name { get; set; }
 	}
 
-	/// <summary>A SQL Server connection the report would read from; it only holds the name and connection text.</summary>
+	/// <summary>A SQL Server connection the report would read from; the stand-in reads registered data only, so it holds nothing.</summary>
 	public class StiSqlDatabase : StiDatabase
 	{
-		public StiSqlDatabase()
-		{
-		}
-
 		public StiSqlDatabase(string name, string connectionString)
 		{
-			Name = name;
-			ConnectionString = connectionString;
 		}
-
-		public string ConnectionString { get; set; }
 	}
 
 	public class StiDatabaseCollection : CollectionBase
@@ -275,17 +198,5 @@ namespace Stimulsoft.Report.Dictionary
 		public StiVariablesCollection Variables { get; } = new StiVariablesCollection();
 		public StiDatabaseCollection Databases { get; } = new StiDatabaseCollection();
 		public StiBusinessObjectsCollection BusinessObjects { get; } = new StiBusinessObjectsCollection();
-
-		public void Clear()
-		{
-			Variables.Clear();
-			Databases.Clear();
-			BusinessObjects.Clear();
-		}
-
-		/// <summary>Nothing to bring in step: registered data is bound when it is registered.</summary>
-		public void Synchronize()
-		{
-		}
 	}
 }

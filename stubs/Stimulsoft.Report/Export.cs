@@ -21,7 +21,6 @@ namespace Stimulsoft.Report.Export
 
 	public class StiJpegExportSettings : StiExportSettings
 	{
-		public int ImageQuality { get; set; } = 90;
 	}
 
 	public class StiPdfExportSettings : StiExportSettings
@@ -56,7 +55,7 @@ namespace Stimulsoft.Report.Export
 		static byte[] Jpeg(BitmapSource picture, int quality)
 		{
 			JpegBitmapEncoder encoder = new JpegBitmapEncoder();
-			encoder.QualityLevel = Math.Max(1, Math.Min(100, quality));
+			encoder.QualityLevel = quality;
 			encoder.Frames.Add(BitmapFrame.Create(new FormatConvertedBitmap(picture, PixelFormats.Bgr24, null, 0)));
 			using (MemoryStream stream = new MemoryStream())
 			{
@@ -66,7 +65,7 @@ namespace Stimulsoft.Report.Export
 		}
 
 		/// <summary>One JPEG picture of the chosen pages, stacked top to bottom when there are several.</summary>
-		public static void WriteJpeg(StiReport report, Stream stream, StiPagesRange range, StiJpegExportSettings settings)
+		public static void WriteJpeg(StiReport report, Stream stream, StiPagesRange range)
 		{
 			List<BitmapSource> pictures = Chosen(report, range);
 			if (pictures.Count == 0)
@@ -95,7 +94,7 @@ namespace Stimulsoft.Report.Export
 				stacked.Render(visual);
 				picture = stacked;
 			}
-			byte[] bytes = Jpeg(picture, settings == null ? 90 : settings.ImageQuality);
+			byte[] bytes = Jpeg(picture, 90);
 			stream.Write(bytes, 0, bytes.Length);
 		}
 

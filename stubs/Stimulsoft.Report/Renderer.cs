@@ -144,7 +144,7 @@ namespace Stimulsoft.Report
 				FontFamily = new FontFamily(font == null ? "Arial" : font.Name),
 				FontSize = (font == null ? 9 : font.SizeInPoints) * 96 / 72,
 				Foreground = ToBrush(text.TextBrush) ?? Brushes.Black,
-				TextWrapping = text.WordWrap || (text.TextOptions != null && text.TextOptions.WordWrap) ? TextWrapping.Wrap : TextWrapping.NoWrap,
+				TextWrapping = text.TextOptions != null && text.TextOptions.WordWrap ? TextWrapping.Wrap : TextWrapping.NoWrap,
 				TextTrimming = TextTrimming.None
 			};
 			if (font != null && font.Bold)
@@ -238,10 +238,10 @@ namespace Stimulsoft.Report
 
 		static Brush ToBrush(StiBrush brush)
 		{
-			if (brush == null)
+			StiSolidBrush solid = brush as StiSolidBrush;
+			if (solid == null)
 				return null;
-			System.Drawing.Color color = brush.ToColor();
-			return color.A == 0 ? null : new SolidColorBrush(ToColor(color));
+			return solid.Color.A == 0 ? null : new SolidColorBrush(ToColor(solid.Color));
 		}
 
 		#endregion

@@ -8,7 +8,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Globalization;
 using System.IO;
 using Stimulsoft.Report.Components;
@@ -94,13 +93,6 @@ namespace Stimulsoft.Report
 		public StiGlobalizationContainer()
 		{
 		}
-
-		public StiGlobalizationContainer(string cultureName)
-		{
-			CultureName = cultureName;
-		}
-
-		public string CultureName { get; set; }
 	}
 
 	public class StiGlobalizationContainerCollection : CollectionBase
@@ -115,7 +107,6 @@ namespace Stimulsoft.Report
 	/// <summary>Business data registered under a name.</summary>
 	internal class StiRegisteredData
 	{
-		public string Category;
 		public string Name;
 		public string Alias;
 		public object Value;
@@ -150,14 +141,7 @@ namespace Stimulsoft.Report
 		/// <summary>Author field of the report, read from the loaded template's ReportAuthor attribute (empty when it has none).</summary>
 		public string ReportAuthor { get; set; } = "";
 
-		/// <summary>Path of the loaded template file.</summary>
-		public string ReportFile { get; set; }
-
-		/// <summary>Bytes of the loaded template.</summary>
-		public byte[] TemplateBytes { get; private set; }
-
-		public bool IsCompiled { get; private set; }
-		public bool IsRendered { get; private set; }
+		bool IsRendered { get; set; }
 
 		/// <summary>Value of a report variable; setting it adds the variable when missing.</summary>
 		public object this[string name]
@@ -171,7 +155,7 @@ namespace Stimulsoft.Report
 			{
 				StiVariable variable = Dictionary.Variables[name];
 				if (variable == null)
-					Dictionary.Variables.Add(new StiVariable("", name, value));
+					Dictionary.Variables.Add(new StiVariable(name, value));
 				else
 					variable.Object = value;
 				IsRendered = false;
@@ -180,59 +164,26 @@ namespace Stimulsoft.Report
 
 		#region Template
 
+		/// <summary>Reads the template's author from its root element (a template that is no XML has none).</summary>
 		public StiReport Load(string path)
 		{
-			Load(File.ReadAllBytes(path));
-			ReportFile = path;
-			if (string.IsNullOrEmpty(ReportName))
-				ReportName = Path.GetFileNameWithoutExtension(path);
-			return this;
-		}
-
-		public StiReport Load(Stream stream)
-		{
-			MemoryStream copy = new MemoryStream();
-			stream.CopyTo(copy);
-			return Load(copy.ToArray());
-		}
-
-		/// <summary>Keeps the template and reads its author from the root element (a template that is no XML has none).</summary>
-		public StiReport Load(byte[] bytes)
-		{
-			TemplateBytes = bytes;
 			ReportAuthor = "";
 			try
 			{
-				using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new MemoryStream(bytes)))
+				using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new MemoryStream(File.ReadAllBytes(path))))
 					if (reader.MoveToContent() == System.Xml.XmlNodeType.Element)
 						ReportAuthor = reader.GetAttribute("ReportAuthor") ?? "";
 			}
 			catch (System.Xml.XmlException) { }
+			if (string.IsNullOrEmpty(ReportName))
+				ReportName = Path.GetFileNameWithoutExtension(path);
 			IsRendered = false;
 			return this;
 		}
 
-		/// <summary>Writes the template back as it was loaded.</summary>
-		public void Save(string path)
-		{
-			File.WriteAllBytes(path, TemplateBytes ?? new byte[0]);
-		}
-
-		public void Save(Stream stream)
-		{
-			byte[] bytes = TemplateBytes ?? new byte[0];
-			stream.Write(bytes, 0, bytes.Length);
-		}
-
-		/// <summary>The stand-in has no template script to compile; the report itself is the compiled report.</summary>
+		/// <summary>The stand-in has no template script to compile.</summary>
 		public void Compile()
 		{
-			IsCompiled = true;
-		}
-
-		public StiReport CompiledReport
-		{
-			get { return this; }
 		}
 
 		#endregion
@@ -244,41 +195,14 @@ namespace Stimulsoft.Report
 			RegBusinessObject(name, name, name, value);
 		}
 
-		public void RegBusinessObject(string category, string name, object value)
-		{
-			RegBusinessObject(category, name, name, value);
-		}
-
 		public void RegBusinessObject(string category, string name, string alias, object value)
 		{
 			registered.RemoveAll(r => string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
-			registered.Add(new StiRegisteredData { Category = category, Name = name, Alias = alias, Value = value });
+			registered.Add(new StiRegisteredData { Name = name, Alias = alias, Value = value });
 			StiBusinessObject businessObject = Dictionary.BusinessObjects[name];
 			if (businessObject != null)
 				businessObject.SetData(value);
 			IsRendered = false;
-		}
-
-		public void RegData(string name, object value)
-		{
-			RegBusinessObject(name, name, name, value);
-		}
-
-		public void RegData(string name, string alias, object value)
-		{
-			RegBusinessObject(name, name, alias, value);
-		}
-
-		public void RegData(DataSet dataSet)
-		{
-			foreach (DataTable table in dataSet.Tables)
-				RegBusinessObject(table.TableName, table);
-		}
-
-		public void RegData(string name, DataSet dataSet)
-		{
-			foreach (DataTable table in dataSet.Tables)
-				RegBusinessObject(name, table.TableName, table.TableName, table);
 		}
 
 		/// <summary>Converts a value read from data to the type a report column declares.</summary>
@@ -324,11 +248,6 @@ namespace Stimulsoft.Report
 
 		public StiReport Render()
 		{
-			return Render(false);
-		}
-
-		public StiReport Render(bool showProgress)
-		{
 			RenderedPages.Clear();
 			foreach (StiPage page in StiRenderer.Render(this))
 				RenderedPages.Add(page);
@@ -336,41 +255,26 @@ namespace Stimulsoft.Report
 			return this;
 		}
 
-		public void RenderWithWpf()
-		{
-			Render(false);
-		}
-
 		public void RenderWithWpf(bool showProgress)
 		{
-			Render(showProgress);
+			Render();
 		}
 
 		void EnsureRendered()
 		{
 			if (!IsRendered)
-				Render(false);
+				Render();
 		}
 
 		public void Show()
 		{
-			Show(false);
-		}
-
-		public void Show(bool dialogWindow)
-		{
 			EnsureRendered();
-			StiPreview.Open(this, ReportName, dialogWindow);
+			StiPreview.Open(this, ReportName, false);
 		}
 
 		public void ShowWithWpf()
 		{
-			Show(false);
-		}
-
-		public void ShowWithWpf(bool dialogWindow)
-		{
-			Show(dialogWindow);
+			Show();
 		}
 
 		/// <summary>
@@ -383,11 +287,6 @@ namespace Stimulsoft.Report
 			StiPreview.Open(this, (ReportName ?? "") + " - designer not available, preview only", true);
 		}
 
-		public void DesignWithWpf()
-		{
-			Design();
-		}
-
 		public void Print()
 		{
 			Print(true, 1);
@@ -398,25 +297,10 @@ namespace Stimulsoft.Report
 			Print(showPrintDialog, 1);
 		}
 
-		public void Print(short copies)
-		{
-			Print(true, copies);
-		}
-
 		public void Print(bool showPrintDialog, short copies)
 		{
 			EnsureRendered();
 			StiPreview.PrintPages(this, showPrintDialog, copies);
-		}
-
-		public void Print(bool showPrintDialog, int copies)
-		{
-			Print(showPrintDialog, (short)copies);
-		}
-
-		public void PrintWithWpf()
-		{
-			Print(true, 1);
 		}
 
 		public void PrintWithWpf(bool showPrintDialog)
@@ -424,19 +308,9 @@ namespace Stimulsoft.Report
 			Print(showPrintDialog, 1);
 		}
 
-		public void PrintWithWpf(bool showPrintDialog, int copies)
-		{
-			Print(showPrintDialog, (short)copies);
-		}
-
 		#endregion
 
 		#region Export
-
-		public void ExportDocument(StiExportFormat format, string file)
-		{
-			ExportDocument(format, file, null);
-		}
 
 		public void ExportDocument(StiExportFormat format, string file, StiExportSettings settings)
 		{
@@ -449,7 +323,7 @@ namespace Stimulsoft.Report
 			ExportDocument(format, stream, null);
 		}
 
-		public void ExportDocument(StiExportFormat format, Stream stream, StiExportSettings settings)
+		void ExportDocument(StiExportFormat format, Stream stream, StiExportSettings settings)
 		{
 			EnsureRendered();
 			StiPagesRange range = settings == null ? null : settings.PageRange;
@@ -459,7 +333,7 @@ namespace Stimulsoft.Report
 					StiExportWriter.WritePdf(this, stream, range);
 					break;
 				case StiExportFormat.ImageJpeg:
-					StiExportWriter.WriteJpeg(this, stream, range, settings as StiJpegExportSettings);
+					StiExportWriter.WriteJpeg(this, stream, range);
 					break;
 				default:
 					throw new NotSupportedException("Export format " + format + " is not supported.");
