@@ -14,7 +14,7 @@ namespace AccountingTests
         // ReportFiles table for, with the default templates GetPrintFile merges in (111, 113-117).
         static readonly int[][] AskedKinds =
         {
-            new[] { 1, 16 }, new[] { 18, 28 }, new[] { 30, 31 }, new[] { 33, 38 }, new[] { 40, 41 }, new[] { 43, 44 },
+            new[] { 1, 28 }, new[] { 30, 31 }, new[] { 33, 38 }, new[] { 40, 41 }, new[] { 43, 44 },
             new[] { 46, 53 }, new[] { 55, 98 }, new[] { 100, 105 }, new[] { 107, 121 }, new[] { 123, 167 }, new[] { 1001, 1003 },
         };
 

@@ -6,12 +6,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Numerator
     public static class ReportClass
     {
         /// <summary>
-        /// No numeric value for these codes is written anywhere in the program, so the member is
-        /// declared without one and takes the C# default numbering.
+        /// The label print is kind 66, the print panel id the invoice screen asks for labels
+        /// (SharedDLL.fld_Enum.Enum.FormType.labelPrint).
         /// </summary>
         public enum Repo_NumeratorID
         {
-            Print_Label
+            Print_Label = 66
         }
     }
 }
