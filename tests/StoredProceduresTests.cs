@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
+using Xunit;
+
+namespace AccountingTests
+{
+    // 004_Design/CreateDBText/sp.sql against the [Function] methods of SharedDatabaseDataContext
+    // (parameters, result class columns) and the tables of the AccountingDataContext model.
+    public class StoredProceduresTests
+    {
+        // The procedures sp.sql holds so far; each name is checked by Procedure_matches_its_mapping.
+        public static readonly string[] Done =
+        {
+            "dbo.Currecny_journal_tafzili",
+        };
+
+        public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }
+
+        static readonly string SqlPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "004_Design", "CreateDBText", "sp.sql");
+        static readonly Lazy<string> Sql = new Lazy<string>(() => File.ReadAllText(SqlPath));
+        static readonly Lazy<TSqlFragment> Script = new Lazy<TSqlFragment>(Parse);
+        static readonly Lazy<Dictionary<string, HashSet<string>>> Model = new Lazy<Dictionary<string, HashSet<string>>>(ReadModel);
+        static readonly string[] DateParts = { "year", "yy", "yyyy", "quarter", "qq", "month", "mm", "m", "dayofyear", "dy", "day", "dd", "d", "week", "wk", "weekday", "dw", "hour", "hh", "minute", "mi", "n", "second", "ss", "s" };
+
+        static TSqlFragment Parse()
+        {
+            IList<ParseError> errors;
+            TSqlFragment f = new TSql150Parser(true).Parse(new StringReader(Sql.Value), out errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors.Select(e => "line " + e.Line + ": " + e.Message)));
+            return f;
+        }
+
+        static string Bare(string name) { return name.Replace("[", "").Replace("]", "").Replace("dbo.", "").ToLowerInvariant(); }
+
+        static string Text(TSqlFragment f) { return Norm(Sql.Value.Substring(f.StartOffset, f.FragmentLength)); }
+
+        static string Norm(string type) { return new string(type.Where(c => !char.IsWhiteSpace(c) && c != '[' && c != ']').ToArray()).ToUpperInvariant(); }
+
+        static Dictionary<string, HashSet<string>> ReadModel()
+        {
+            var tables = new Dictionary<string, HashSet<string>>();
+            foreach (PropertyInfo p in typeof(AccountingDataContext.AccountingDataContextDataContext).GetProperties())
+            {
+                if (!p.PropertyType.IsGenericType || p.PropertyType.GetGenericTypeDefinition() != typeof(Table<>)) continue;
+                Type t = p.PropertyType.GetGenericArguments()[0];
+                TableAttribute ta = t.GetCustomAttribute<TableAttribute>();
+                string name = Bare(ta != null && ta.Name != null ? ta.Name : t.Name);
+                HashSet<string> cols;
+                if (!tables.TryGetValue(name, out cols)) tables[name] = cols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                foreach (MemberInfo m in t.GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    ColumnAttribute c = m.GetCustomAttribute<ColumnAttribute>();
+                    if (c != null) cols.Add(c.Name ?? m.Name);
+                }
+            }
+            return tables;
+        }
+
+        // Name, SQL type (normalized) and nullability of each mapped member of a result class.
+        static List<Tuple<string, string, bool>> ResultColumns(Type t)
+        {
+            var list = new List<Tuple<string, string, bool>>();
+            foreach (MemberInfo m in t.GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                ColumnAttribute c = m.GetCustomAttribute<ColumnAttribute>();
+                if (c == null) continue;
+                string db = Norm(c.DbType ?? "");
+                bool notNull = db.Contains("NOTNULL");
+                list.Add(Tuple.Create(c.Name ?? m.Name, db.Replace("NOTNULL", "").Replace("IDENTITY", ""), !notNull));
+            }
+            return list;
+        }
+
+        class Collector : TSqlFragmentVisitor
+        {
+            public readonly List<TSqlFragment> Routines = new List<TSqlFragment>();
+            public override void Visit(CreateProcedureStatement node) { Routines.Add(node); }
+            public override void Visit(CreateFunctionStatement node) { Routines.Add(node); }
+        }
+
+        class BodyReader : TSqlFragmentVisitor
+        {
+            public readonly List<NamedTableReference> Tables = new List<NamedTableReference>();
+            public readonly List<ColumnReferenceExpression> Columns = new List<ColumnReferenceExpression>();
+            public readonly HashSet<string> LocalNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            public readonly HashSet<string> Ctes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            public readonly List<DeclareTableVariableBody> TableVariables = new List<DeclareTableVariableBody>();
+            public readonly List<SelectStatement> ResultSelects = new List<SelectStatement>();
+            public override void Visit(NamedTableReference node) { Tables.Add(node); }
+            public override void Visit(ColumnReferenceExpression node) { if (node.ColumnType == ColumnType.Regular) Columns.Add(node); }
+            public override void Visit(SelectScalarExpression node) { if (node.ColumnName != null) LocalNames.Add(node.ColumnName.Value); }
+            public override void Visit(CommonTableExpression node)
+            {
+                Ctes.Add(node.ExpressionName.Value);
+                foreach (Identifier i in node.Columns) LocalNames.Add(i.Value);
+            }
+            public override void Visit(DeclareTableVariableBody node)
+            {
+                TableVariables.Add(node);
+                foreach (ColumnDefinition c in node.Definition.ColumnDefinitions) LocalNames.Add(c.ColumnIdentifier.Value);
+            }
+            public override void Visit(SelectStatement node)
+            {
+                var q = node.QueryExpression as QuerySpecification;
+                if (node.Into == null && (q == null || !q.SelectElements.All(e => e is SelectSetVariable))) ResultSelects.Add(node);
+            }
+        }
+
+        static string OutputName(SelectElement e)
+        {
+            var s = e as SelectScalarExpression;
+            if (s == null) return "*";
+            if (s.ColumnName != null) return s.ColumnName.Value;
+            var c = s.Expression as ColumnReferenceExpression;
+            return c != null ? c.MultiPartIdentifier.Identifiers.Last().Value : "?";
+        }
+
+        [Theory]
+        [MemberData(nameof(Names))]
+        public void Procedure_matches_its_mapping(string name)
+        {
+            MethodInfo method = typeof(SharedDLL.SharedDatabaseDataContext).GetMethods()
+                .Single(m => m.GetCustomAttribute<FunctionAttribute>() != null && m.GetCustomAttribute<FunctionAttribute>().Name == name);
+            var collector = new Collector();
+            Script.Value.Accept(collector);
+            TSqlFragment routine = collector.Routines.SingleOrDefault(r => Bare(string.Join(".",
+                (r is CreateProcedureStatement ? ((CreateProcedureStatement)r).ProcedureReference.Name : ((CreateFunctionStatement)r).Name).Identifiers.Select(i => i.Value))) == Bare(name));
+            Assert.True(routine != null, name + " is missing from sp.sql");
+
+            // Parameters: names, SQL types and OUTPUT as the [Parameter] attributes and ref declare them.
+            IList<ProcedureParameter> sqlParams = routine is CreateProcedureStatement ? ((CreateProcedureStatement)routine).Parameters : ((CreateFunctionStatement)routine).Parameters;
+            ParameterInfo[] clrParams = method.GetParameters();
+            Assert.Equal(clrParams.Select(p => "@" + (p.GetCustomAttribute<ParameterAttribute>().Name ?? p.Name) + " " + Norm(p.GetCustomAttribute<ParameterAttribute>().DbType) + (p.ParameterType.IsByRef ? " OUTPUT" : "")).ToList(),
+                sqlParams.Select(p => p.VariableName.Value + " " + Text(p.DataType) + (p.Modifier == Microsoft.SqlServer.TransactSql.ScriptDom.ParameterModifier.Output ? " OUTPUT" : "")).ToList());
+
+            var body = new BodyReader();
+            routine.Accept(body);
+
+            // Result columns: one result SELECT naming the result class's columns, typed by a table variable.
+            Type row = method.ReturnType.IsGenericType ? method.ReturnType.GetGenericArguments()[0] : null;
+            if (row != null)
+            {
+                List<Tuple<string, string, bool>> expected = ResultColumns(row);
+                Assert.True(body.ResultSelects.Count == 1, name + " returns " + body.ResultSelects.Count + " result sets");
+                var q = (QuerySpecification)body.ResultSelects[0].QueryExpression;
+                Assert.Equal(expected.Select(c => c.Item1).ToList(), q.SelectElements.Select(OutputName).ToList());
+                IList<ColumnDefinition> defs = routine is CreateFunctionStatement && ((CreateFunctionStatement)routine).ReturnType is TableValuedFunctionReturnType
+                    ? ((TableValuedFunctionReturnType)((CreateFunctionStatement)routine).ReturnType).DeclareTableVariableBody.Definition.ColumnDefinitions
+                    : body.TableVariables.Select(t => t.Definition.ColumnDefinitions).LastOrDefault(d => d.Select(c => c.ColumnIdentifier.Value).SequenceEqual(expected.Select(c => c.Item1)));
+                Assert.True(defs != null, name + ": no table variable declares the result columns");
+                Assert.Equal(expected.Select(c => c.Item1 + " " + c.Item2 + (c.Item3 ? " NULL" : " NOT NULL")).ToList(),
+                    defs.Select(c => c.ColumnIdentifier.Value + " " + Text(c.DataType) + (c.Constraints.OfType<NullableConstraintDefinition>().Single().Nullable ? " NULL" : " NOT NULL")).ToList());
+            }
+
+            // Tables and columns: only what the AccountingDataContext model maps.
+            var aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            var known = new HashSet<string>(body.LocalNames, StringComparer.OrdinalIgnoreCase);
+            foreach (NamedTableReference t in body.Tables)
+            {
+                string table = Bare(t.SchemaObject.BaseIdentifier.Value);
+                if (table.StartsWith("@") || table.StartsWith("#") || body.Ctes.Contains(table)) continue;
+                Assert.True(Model.Value.ContainsKey(table), name + " names table " + table + ", which the model doesn't map");
+                aliases[t.Alias != null ? t.Alias.Value : table] = table;
+                aliases[table] = table;
+                known.UnionWith(Model.Value[table]);
+            }
+            foreach (ColumnReferenceExpression c in body.Columns)
+            {
+                IList<Identifier> ids = c.MultiPartIdentifier.Identifiers;
+                string column = ids.Last().Value;
+                string table;
+                if (ids.Count > 1 && aliases.TryGetValue(ids[ids.Count - 2].Value, out table))
+                    Assert.True(Model.Value[table].Contains(column), name + " names " + table + "." + column + ", which the model doesn't map");
+                else
+                    Assert.True(known.Contains(column) || (ids.Count == 1 && DateParts.Contains(column.ToLowerInvariant())), name + " names column " + column + ", which no table it reads maps");
+            }
+        }
+    }
+}
