@@ -18,6 +18,8 @@ namespace AccountingTests
         public static readonly string[] Done =
         {
             "dbo.Currecny_journal_tafzili",
+            "dbo.sp_AccountingDocumentHeader",
+            "dbo.sp_AccountingDocumentHeaderCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }
@@ -158,9 +160,37 @@ namespace AccountingTests
                     defs.Select(c => c.ColumnIdentifier.Value + " " + Text(c.DataType) + (c.Constraints.OfType<NullableConstraintDefinition>().Single().Nullable ? " NULL" : " NOT NULL")).ToList());
             }
 
+            CheckModel(name, body);
+        }
+
+        // The helper functions sp.sql adds for the procedures name only model tables and columns too.
+        [Fact]
+        public void Helpers_name_only_model_tables_and_columns()
+        {
+            var collector = new Collector();
+            Script.Value.Accept(collector);
+            foreach (CreateFunctionStatement f in collector.Routines.OfType<CreateFunctionStatement>())
+            {
+                var body = new BodyReader();
+                f.Accept(body);
+                CheckModel(f.Name.BaseIdentifier.Value, body);
+            }
+        }
+
+        // Tables and columns: only what the AccountingDataContext model maps. A column read from a
+        // helper function or a derived table is checked against every name the script defines.
+        static void CheckModel(string name, BodyReader body)
+        {
+            var all = new BodyReader();
+            Script.Value.Accept(all);
             // Tables and columns: only what the AccountingDataContext model maps.
             var aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            var known = new HashSet<string>(body.LocalNames, StringComparer.OrdinalIgnoreCase);
+            var known = new HashSet<string>(all.LocalNames, StringComparer.OrdinalIgnoreCase);
+            foreach (NamedTableReference t in all.Tables)
+            {
+                HashSet<string> cols;
+                if (Model.Value.TryGetValue(Bare(t.SchemaObject.BaseIdentifier.Value), out cols)) known.UnionWith(cols);
+            }
             foreach (NamedTableReference t in body.Tables)
             {
                 string table = Bare(t.SchemaObject.BaseIdentifier.Value);
@@ -168,7 +198,6 @@ namespace AccountingTests
                 Assert.True(Model.Value.ContainsKey(table), name + " names table " + table + ", which the model doesn't map");
                 aliases[t.Alias != null ? t.Alias.Value : table] = table;
                 aliases[table] = table;
-                known.UnionWith(Model.Value[table]);
             }
             foreach (ColumnReferenceExpression c in body.Columns)
             {
