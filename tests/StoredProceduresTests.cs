@@ -20,6 +20,17 @@ namespace AccountingTests
             "dbo.Currecny_journal_tafzili",
             "dbo.sp_AccountingDocumentHeader",
             "dbo.sp_AccountingDocumentHeaderCount",
+            "dbo.sp_AccountingDocumentLoad",
+            "dbo.sp_AccountingDocumentMaxId",
+            "dbo.sp_AccountingDocumentType",
+            "dbo.sp_AccountingDocumentTypeRowCount",
+            "dbo.sp_AllCashRemain",
+            "dbo.sp_AllContactCRM",
+            "dbo.sp_AllContactCRM_RowCount",
+            "dbo.sp_AllDocument",
+            "dbo.sp_AllDocumentRowCount",
+            "dbo.sp_AllDocumentTajmiee",
+            "dbo.sp_AllDocumentTajmieeRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -217,3 +217,472 @@ BEGIN
 END
 GO
 
+-- The documents FillDocumentTypeShow filters: user, a line's person or account, dates, times,
+-- numbers and document type, numbered by date and number.
+CREATE FUNCTION dbo.AccountingDocumentTypeRows(@myUsers INT, @myCustomer_ID INT, @myCustomerCoding BIGINT, @myFromDate DATE,
+	@myToDate DATE, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0), @myFromtime TIME, @myToTime TIME, @myDocumentType INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT d.AccountingDocument_ID, d.AccountingDocument_DateDoc, d.AccountingDocument_DateSet, d.AccountingDocument_ReferID,
+		d.AccountingDocument_IDCode, d.AccountingDocument_Description, d.AccountingDocument_DocumentType,
+		ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_DateDoc, d.AccountingDocument_Number, d.AccountingDocument_ID) AS RowNum
+	FROM dbo.AccountingDocument d
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+		AND (@myDocumentType IS NULL OR d.AccountingDocument_DocumentType = @myDocumentType)
+		AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+		AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+		AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+		AND (@myCustomer_ID IS NULL AND @myCustomerCoding IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+			WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID
+				AND (@myCustomer_ID IS NULL OR dd.AccountingDocDetail_Customer_ID = @myCustomer_ID)
+				AND (@myCustomerCoding IS NULL OR dd.AccountingDocDetail_Coding = @myCustomerCoding)));
+GO
+
+-- The lines of one accounting document for its edit screen, in row order; a recycled document
+-- loads only in correction mode (@myIsEdit), which the loader forces for it.
+CREATE PROCEDURE dbo.sp_AccountingDocumentLoad
+	@myUSID INT,
+	@myAccountingDocument_ID INT,
+	@myIsEdit BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocDetail_Count] INT NULL,
+		[AccountingDocDetail_Row] INT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_ID] INT NULL,
+		[tafzil2] NVARCHAR(MAX) NULL,
+		[tafzil1] NVARCHAR(MAX) NULL,
+		[Moin] NVARCHAR(MAX) NULL,
+		[kol] NVARCHAR(MAX) NULL,
+		[GroupAll] NVARCHAR(MAX) NULL,
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Coding_ID] INT NULL,
+		[AccountingDocDetail_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocDetail_CurrencyID] INT NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[AccountingDocDetail_floatCodeID] INT NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Count], [AccountingDocDetail_Row], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_Description], [Customer_Name], [Customer_family], [Customer_CustomerCode], [Customer_ID], [tafzil2], [tafzil1], [Moin], [kol], [GroupAll], [Coding_Coding], [Coding_Title], [Coding_ID], [AccountingDocDetail_Description], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [CurrencyUnit_Title], [AccountingDocDetail_floatCodeID], [floatCode_Title])
+	SELECT dd.AccountingDocDetail_AccDocumentID, d.AccountingDocument_IDCode, d.AccountingDocument_DateDoc,
+		dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount, dd.AccountingDocDetail_Count, dd.AccountingDocDetail_Row,
+		d.AccountingDocument_ReferID, d.AccountingDocument_Number, d.AccountingDocument_Description,
+		cu.Customer_Name, cu.Customer_family, cu.Customer_CustomerCode, cu.Customer_ID,
+		dbo.CodingLevelTitle(dd.AccountingDocDetail_Coding, 14), dbo.CodingLevelTitle(dd.AccountingDocDetail_Coding, 10),
+		dbo.CodingLevelTitle(dd.AccountingDocDetail_Coding, 5), dbo.CodingLevelTitle(dd.AccountingDocDetail_Coding, 3),
+		dbo.CodingLevelTitle(dd.AccountingDocDetail_Coding, 1),
+		dd.AccountingDocDetail_Coding, c.Coding_Title, c.Coding_ID, dd.AccountingDocDetail_Description,
+		dd.AccountingDocDetail_CurrencyID, dd.AccountingDocDetail_CurrencyPrice, u.CurrencyUnit_Title,
+		dd.AccountingDocDetail_floatCodeID, f.floatCode_Title
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = dd.AccountingDocDetail_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = dd.AccountingDocDetail_Customer_ID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = dd.AccountingDocDetail_CurrencyID
+	LEFT JOIN dbo.floatCode f ON f.ID = dd.AccountingDocDetail_floatCodeID
+	WHERE d.AccountingDocument_ID = @myAccountingDocument_ID
+		AND (ISNULL(@myIsEdit, 0) = 1 OR ISNULL(d.AccountingDocument_Recycle, 0) = 0);
+	SELECT [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Count], [AccountingDocDetail_Row], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_Description], [Customer_Name], [Customer_family], [Customer_CustomerCode], [Customer_ID], [tafzil2], [tafzil1], [Moin], [kol], [GroupAll], [Coding_Coding], [Coding_Title], [Coding_ID], [AccountingDocDetail_Description], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [CurrencyUnit_Title], [AccountingDocDetail_floatCodeID], [floatCode_Title] FROM @Result ORDER BY [AccountingDocDetail_Row];
+END
+GO
+
+-- The highest accounting document id, where the old-version import starts its new documents.
+CREATE PROCEDURE dbo.sp_AccountingDocumentMaxId
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[maxId] INT NULL
+	);
+	INSERT INTO @Result ([maxId])
+	SELECT MAX(d.AccountingDocument_ID) FROM dbo.AccountingDocument d;
+	SELECT [maxId] FROM @Result;
+END
+GO
+
+-- Accounting documents of one document type (FillDocumentTypeShow), one page of them.
+CREATE PROCEDURE dbo.sp_AccountingDocumentType
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myDocumentType INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_ID] INT NOT NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocument_DateDoc], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocument_IDCode], [AccountingDocument_Description], [AccountingDocument_ID], [Refer_Name], [DocumentType_Title])
+	SELECT t.RowNum, t.AccountingDocument_DateDoc, t.AccountingDocument_DateSet, t.AccountingDocument_ReferID, t.AccountingDocument_IDCode,
+		t.AccountingDocument_Description, t.AccountingDocument_ID, r.Refer_Name, dt.DocumentType_Title
+	FROM dbo.AccountingDocumentTypeRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
+		@myFromtime, @myToTime, @myDocumentType) t
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = t.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = t.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR t.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocument_DateDoc], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocument_IDCode], [AccountingDocument_Description], [AccountingDocument_ID], [Refer_Name], [DocumentType_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many documents sp_AccountingDocumentType pages through (same filters).
+CREATE PROCEDURE dbo.sp_AccountingDocumentTypeRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myDocumentType INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.AccountingDocumentTypeRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myFromDate, @myToDate,
+		@myFromNumber, @myToNumber, @myFromtime, @myToTime, @myDocumentType) t;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The contact records ucReportContactCRM filters (user, person, call dates, title, number),
+-- numbered newest call first.
+CREATE FUNCTION dbo.ContactCRMRows(@myUSID INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myTitle NVARCHAR(MAX),
+	@myTellNumber NVARCHAR(MAX))
+RETURNS TABLE
+AS
+RETURN
+	SELECT k.*, ROW_NUMBER() OVER (ORDER BY k.CRMcontact_DateTime DESC, k.ID DESC) AS RowNum
+	FROM dbo.CRMcontact k
+	WHERE ISNULL(k.Recycled, 0) = 0
+		AND (@myUSID IS NULL OR k.CRMcontact_USID = @myUSID)
+		AND (@myCustomerID IS NULL OR k.CRMcontact_CustomerID = @myCustomerID)
+		AND (@myFromDate IS NULL OR CAST(k.CRMcontact_DateTime AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(k.CRMcontact_DateTime AS DATE) <= @myToDate)
+		AND (ISNULL(@myTitle, '') = '' OR k.CRMcontact_Title LIKE '%' + @myTitle + '%')
+		AND (ISNULL(@myTellNumber, '') = '' OR k.CRMcontact_ContactTellNumber LIKE '%' + @myTellNumber + '%');
+GO
+
+-- What all the cash boxes hold up to a date: their accounts' debtor less creditor lines of
+-- the accounting documents, valued in base currency.
+CREATE PROCEDURE dbo.sp_AllCashRemain
+	@myUSID INT,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CRemainAmount] MONEY NULL
+	);
+	INSERT INTO @Result ([CRemainAmount])
+	SELECT SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+			* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+		AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+		AND dd.AccountingDocDetail_Coding IN (SELECT c.Cash_Coding FROM dbo.Cash c WHERE ISNULL(c.Cash_Recycle, 0) = 0);
+	SELECT [CRemainAmount] FROM @Result;
+END
+GO
+
+-- One page of contact records with the person, the recording user and the person's latest
+-- reminder.
+CREATE PROCEDURE dbo.sp_AllContactCRM
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myTitle NVARCHAR(MAX),
+	@myTellNumber NVARCHAR(MAX),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[ID] INT NOT NULL,
+		[CRMcontact_Title] NVARCHAR(MAX) NULL,
+		[CRMcontact_Description] NVARCHAR(MAX) NULL,
+		[CRMcontact_USID] INT NULL,
+		[Recycled] BIT NULL,
+		[Recycle_USID] INT NULL,
+		[RecycledID] INT NULL,
+		[Recycle_DateTime] DATETIME NULL,
+		[CRMcontact_CustomerID] INT NULL,
+		[CRMcontact_DateTime] DATETIME NULL,
+		[CRMcontact_DurationTime] TIME NULL,
+		[CRMcontact_ContactTellNumber] NVARCHAR(MAX) NULL,
+		[CRMcontact_Status] INT NULL,
+		[CRMcontact_DateTimeSet] DATETIME NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[UserNameFamily] NVARCHAR(MAX) NULL,
+		[reminderID] INT NULL,
+		[reminder_fromdate] DATETIME NULL
+	);
+	INSERT INTO @Result ([RowNum], [ID], [CRMcontact_Title], [CRMcontact_Description], [CRMcontact_USID], [Recycled], [Recycle_USID], [RecycledID], [Recycle_DateTime], [CRMcontact_CustomerID], [CRMcontact_DateTime], [CRMcontact_DurationTime], [CRMcontact_ContactTellNumber], [CRMcontact_Status], [CRMcontact_DateTimeSet], [Customer_Name], [Customer_family], [UserNameFamily], [reminderID], [reminder_fromdate])
+	SELECT k.RowNum, k.ID, k.CRMcontact_Title, k.CRMcontact_Description, k.CRMcontact_USID, k.Recycled, k.Recycle_USID, k.RecycledID,
+		k.Recycle_DateTime, k.CRMcontact_CustomerID, k.CRMcontact_DateTime, k.CRMcontact_DurationTime, k.CRMcontact_ContactTellNumber,
+		k.CRMcontact_Status, k.CRMcontact_DateTimeSet, cu.Customer_Name, cu.Customer_family,
+		LTRIM(ISNULL(us.Users_Name, '') + ' ' + ISNULL(us.Users_Family, '')), rh.ID, rh.ReminderHeader_FromDate
+	FROM dbo.ContactCRMRows(@myUSID, @myCustomerID, @myFromDate, @myToDate, @myTitle, @myTellNumber) k
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = k.CRMcontact_CustomerID
+	LEFT JOIN dbo.[User] us ON us.Users_ID = k.CRMcontact_USID
+	OUTER APPLY (SELECT TOP 1 h.ID, h.ReminderHeader_FromDate FROM dbo.ReminderHeader h
+		WHERE h.ReminderHeader_CustomerID = k.CRMcontact_CustomerID AND ISNULL(h.Recycled, 0) = 0
+		ORDER BY h.ReminderHeader_FromDate DESC, h.ID DESC) rh
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR k.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [ID], [CRMcontact_Title], [CRMcontact_Description], [CRMcontact_USID], [Recycled], [Recycle_USID], [RecycledID], [Recycle_DateTime], [CRMcontact_CustomerID], [CRMcontact_DateTime], [CRMcontact_DurationTime], [CRMcontact_ContactTellNumber], [CRMcontact_Status], [CRMcontact_DateTimeSet], [Customer_Name], [Customer_family], [UserNameFamily], [reminderID], [reminder_fromdate] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many contact records sp_AllContactCRM pages through (same filters).
+CREATE PROCEDURE dbo.sp_AllContactCRM_RowCount
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myTitle NVARCHAR(MAX),
+	@myTellNumber NVARCHAR(MAX)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.ContactCRMRows(@myUSID, @myCustomerID, @myFromDate, @myToDate, @myTitle, @myTellNumber) k;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The accounting document lines UcReportAllDocument filters: the account @myCoding with its
+-- sub-accounts (@myReportType 1 and 3) or that account alone (2), dates, times, refer and float
+-- code; numbered in journal order with the running balance.
+CREATE FUNCTION dbo.AllDocumentRows(@myReportType INT, @myCoding NVARCHAR(18), @myFromDate DATETIME, @myToDate DATETIME,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myFloatID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT d.AccountingDocument_Number, dd.AccountingDocDetail_Coding, d.AccountingDocument_DateDoc, dd.AccountingDocDetail_DebtorAmount,
+		dd.AccountingDocDetail_CreditorAmount, d.AccountingDocument_Description, d.AccountingDocument_DateSet, d.AccountingDocument_ReferID,
+		dd.AccountingDocDetail_AccDocumentID, d.AccountingDocument_IDCode, dd.AccountingDocDetail_CurrencyID, dd.AccountingDocDetail_CurrencyPrice,
+		dd.AccountingDocDetail_floatCodeID,
+		ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_DateDoc, d.AccountingDocument_Number, d.AccountingDocument_ID, dd.AccountingDocDetail_Row, dd.AccountingDocDetail_ID) AS RowNum,
+		SUM(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0)) OVER (ORDER BY d.AccountingDocument_DateDoc,
+			d.AccountingDocument_Number, d.AccountingDocument_ID, dd.AccountingDocDetail_Row, dd.AccountingDocDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+		AND (ISNULL(@myCoding, '') = '' OR (@myReportType = 2 AND CAST(dd.AccountingDocDetail_Coding AS NVARCHAR(18)) = @myCoding)
+			OR (ISNULL(@myReportType, 1) <> 2 AND CAST(dd.AccountingDocDetail_Coding AS NVARCHAR(18)) LIKE @myCoding + '%'))
+		AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= CAST(@myFromDate AS DATE))
+		AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= CAST(@myToDate AS DATE))
+		AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+		AND (@myFloatID IS NULL OR dd.AccountingDocDetail_floatCodeID = @myFloatID);
+GO
+
+-- The same lines summed a day and account (the summary view of UcReportAllDocument).
+CREATE FUNCTION dbo.AllDocumentTajmieeRows(@myReportType INT, @myCoding NVARCHAR(18), @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myFloatID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH days AS (
+		SELECT a.AccountingDocDetail_Coding, CAST(a.AccountingDocument_DateDoc AS DATE) AS DayDoc,
+			SUM(a.AccountingDocDetail_DebtorAmount) AS DebtorAmount, SUM(a.AccountingDocDetail_CreditorAmount) AS CreditorAmount
+		FROM dbo.AllDocumentRows(@myReportType, @myCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) a
+		GROUP BY a.AccountingDocDetail_Coding, CAST(a.AccountingDocument_DateDoc AS DATE)
+	)
+	SELECT s.AccountingDocDetail_Coding, s.DayDoc, s.DebtorAmount, s.CreditorAmount,
+		ROW_NUMBER() OVER (ORDER BY s.DayDoc, s.AccountingDocDetail_Coding) AS RowNum,
+		SUM(ISNULL(s.DebtorAmount, 0) - ISNULL(s.CreditorAmount, 0)) OVER (ORDER BY s.DayDoc, s.AccountingDocDetail_Coding ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM days s;
+GO
+
+-- One page of the lines of dbo.AllDocumentRows with account, currency and float code titles.
+CREATE PROCEDURE dbo.sp_AllDocument
+	@myUSID INT,
+	@myReportType INT,
+	@myCoding NVARCHAR(18),
+	@myFromDate DATETIME,
+	@myToDate DATETIME,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocDetail_Coding] BIGINT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Coding_Parent] BIGINT NULL,
+		[CurrencyUnitTitle] NVARCHAR(MAX) NULL,
+		[CurrencyPrice] MONEY NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocument_Number], [AccountingDocDetail_Coding], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_Description], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [Coding_Title], [Coding_Parent], [CurrencyUnitTitle], [CurrencyPrice], [floatCode_Title], [RemainRunningTotal])
+	SELECT a.RowNum, a.AccountingDocument_Number, a.AccountingDocDetail_Coding, a.AccountingDocument_DateDoc, a.AccountingDocDetail_DebtorAmount,
+		a.AccountingDocDetail_CreditorAmount, a.AccountingDocument_Description, a.AccountingDocument_DateSet, a.AccountingDocument_ReferID,
+		a.AccountingDocDetail_AccDocumentID, a.AccountingDocument_IDCode, c.Coding_Title, c.Coding_Parent, u.CurrencyUnit_Title,
+		a.AccountingDocDetail_CurrencyPrice, f.floatCode_Title, a.RemainRunningTotal
+	FROM dbo.AllDocumentRows(@myReportType, @myCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) a
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = a.AccountingDocDetail_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = a.AccountingDocDetail_CurrencyID
+	LEFT JOIN dbo.floatCode f ON f.ID = a.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR a.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocument_Number], [AccountingDocDetail_Coding], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_Description], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [Coding_Title], [Coding_Parent], [CurrencyUnitTitle], [CurrencyPrice], [floatCode_Title], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and sums of sp_AllDocument's lines over every page.
+CREATE PROCEDURE dbo.sp_AllDocumentRowCount
+	@myUSID INT,
+	@myReportType INT,
+	@myCoding NVARCHAR(18),
+	@myFromDate DATETIME,
+	@myToDate DATETIME,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumDebtorAmountAll] MONEY NULL,
+		[SumCreditorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(a.AccountingDocDetail_DebtorAmount), 0), ISNULL(SUM(a.AccountingDocDetail_CreditorAmount), 0)
+	FROM dbo.AllDocumentRows(@myReportType, @myCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) a;
+	SELECT [CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll] FROM @Result;
+END
+GO
+
+-- One page of the day-and-account sums of dbo.AllDocumentTajmieeRows.
+CREATE PROCEDURE dbo.sp_AllDocumentTajmiee
+	@myUSID INT,
+	@myReportType INT,
+	@myCoding NVARCHAR(18),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocDetail_Coding] BIGINT NULL,
+		[AccountingDocument_DateDoc] DATE NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[RowNum] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([AccountingDocDetail_Coding], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [RowNum], [Coding_Title], [RemainRunningTotal])
+	SELECT s.AccountingDocDetail_Coding, s.DayDoc, s.DebtorAmount, s.CreditorAmount, s.RowNum, c.Coding_Title, s.RemainRunningTotal
+	FROM dbo.AllDocumentTajmieeRows(@myReportType, @myCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) s
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = s.AccountingDocDetail_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [AccountingDocDetail_Coding], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [RowNum], [Coding_Title], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and sums of sp_AllDocumentTajmiee's rows over every page.
+CREATE PROCEDURE dbo.sp_AllDocumentTajmieeRowCount
+	@myUSID INT,
+	@myReportType INT,
+	@myCoding NVARCHAR(18),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumDebtorAmountAll] MONEY NULL,
+		[SumCreditorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(s.DebtorAmount), 0), ISNULL(SUM(s.CreditorAmount), 0)
+	FROM dbo.AllDocumentTajmieeRows(@myReportType, @myCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) s;
+	SELECT [CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll] FROM @Result;
+END
+GO
+
