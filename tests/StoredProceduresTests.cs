@@ -31,6 +31,12 @@ namespace AccountingTests
             "dbo.sp_AllDocumentRowCount",
             "dbo.sp_AllDocumentTajmiee",
             "dbo.sp_AllDocumentTajmieeRowCount",
+            "dbo.sp_AllJournalDocument2",
+            "dbo.sp_AllJournalDocument2RowCount",
+            "dbo.sp_AllPayJournal",
+            "dbo.sp_AllPayJournalRowCount",
+            "dbo.sp_AllReciveJournal",
+            "dbo.sp_AllReciveJournalRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -686,3 +686,325 @@ BEGIN
 END
 GO
 
+-- A person's journal lines (GetAcountDocumentDetail): the person's accounting lines valued in
+-- base currency, with the invoice a document was made for (Factor_AccountDocID) and its item
+-- count and average fee (of @myProductID alone when given, which keeps only its invoices);
+-- with @myIsTajmie a document's lines on one account are summed.
+CREATE FUNCTION dbo.JournalDocument2Rows(@myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME,
+	@myReferID INT, @myProductID INT, @myfloatCodeId INT, @myIsTajmie BIT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT d.AccountingDocument_ID, d.AccountingDocument_DateDoc, d.AccountingDocument_Number, d.AccountingDocument_ReferID,
+			ISNULL(MIN(dd.AccountingDocDetail_Description), d.AccountingDocument_Description) AS DescriptionDoc,
+			MIN(dd.AccountingDocDetail_Row) AS FirstRow,
+			SUM(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END) AS DebtorAmount,
+			SUM(ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END) AS CreditorAmount
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@myCustomerID IS NULL OR dd.AccountingDocDetail_Customer_ID = @myCustomerID)
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+			AND (@myfloatCodeId IS NULL OR dd.AccountingDocDetail_floatCodeID = @myfloatCodeId)
+		GROUP BY d.AccountingDocument_ID, d.AccountingDocument_DateDoc, d.AccountingDocument_Number, d.AccountingDocument_ReferID,
+			d.AccountingDocument_Description, dd.AccountingDocDetail_Coding, CASE WHEN @myIsTajmie = 1 THEN 0 ELSE dd.AccountingDocDetail_ID END
+	), withFactor AS (
+		SELECT l.*, fa.Factor_FactorNum, fa.CountF, fa.fee
+		FROM lines l
+		OUTER APPLY (SELECT TOP 1 f.Factor_FactorNum,
+				(SELECT SUM(fd.FactorDetail_Count) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID
+					AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)) AS CountF,
+				(SELECT SUM(fd.FactorDetail_TotalAmount) / NULLIF(SUM(fd.FactorDetail_Count), 0) FROM dbo.FactorDetail fd
+					WHERE fd.FactorDetail_FactorID = f.Factor_ID AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)) AS fee
+			FROM dbo.Factor f WHERE f.Factor_AccountDocID = l.AccountingDocument_ID AND ISNULL(f.Factor_Recycle, 0) = 0) fa
+		WHERE @myProductID IS NULL OR fa.CountF IS NOT NULL
+	)
+	SELECT w.*, ROW_NUMBER() OVER (ORDER BY w.AccountingDocument_DateDoc, w.AccountingDocument_Number, w.AccountingDocument_ID, w.FirstRow) AS RowNum
+	FROM withFactor w;
+GO
+
+-- One page of dbo.JournalDocument2Rows.
+CREATE PROCEDURE dbo.sp_AllJournalDocument2
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myProductID INT,
+	@myfloatCodeId INT,
+	@myIsTajmieDocumentRepeatCoding BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[DateDoc] DATETIME NULL,
+		[DescriptionDoc] NVARCHAR(MAX) NULL,
+		[DebtorAmount] MONEY NULL,
+		[CreditorAmount] MONEY NULL,
+		[ReferId] INT NULL,
+		[ID] INT NOT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[CountF] MONEY NULL,
+		[fee] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [DateDoc], [DescriptionDoc], [DebtorAmount], [CreditorAmount], [ReferId], [ID], [Factor_FactorNum], [CountF], [fee])
+	SELECT j.RowNum, j.AccountingDocument_DateDoc, j.DescriptionDoc, j.DebtorAmount, j.CreditorAmount, j.AccountingDocument_ReferID,
+		j.AccountingDocument_ID, j.Factor_FactorNum, j.CountF, j.fee
+	FROM dbo.JournalDocument2Rows(@myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myProductID, @myfloatCodeId,
+		@myIsTajmieDocumentRepeatCoding) j
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [DateDoc], [DescriptionDoc], [DebtorAmount], [CreditorAmount], [ReferId], [ID], [Factor_FactorNum], [CountF], [fee] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and sums of sp_AllJournalDocument2's lines over every page.
+CREATE PROCEDURE dbo.sp_AllJournalDocument2RowCount
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myProductID INT,
+	@myfloatCodeId INT,
+	@myIsTajmieDocumentRepeatCoding BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumDebtorAmountAll] MONEY NULL,
+		[SumCreditorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(j.DebtorAmount), 0), ISNULL(SUM(j.CreditorAmount), 0)
+	FROM dbo.JournalDocument2Rows(@myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myProductID, @myfloatCodeId,
+		@myIsTajmieDocumentRepeatCoding) j;
+	SELECT [CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll] FROM @Result;
+END
+GO
+
+-- The receipt (@Side 1: debtor lines) or payment (@Side 2: creditor lines) lines of the
+-- documents UcReportAllPay filters (refer, user, dates, times, numbers, document type, float
+-- code), numbered in journal order with the running total of the amounts.
+CREATE FUNCTION dbo.RecivePayJournalRows(@Side INT, @myUsers INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myDocumentTypeID INT, @myFloatID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT dd.AccountingDocDetail_AccDocumentID, d.AccountingDocument_IDCode, d.AccountingDocument_DateDoc, d.AccountingDocument_ReferID,
+			dd.AccountingDocDetail_CurrencyPrice, dd.AccountingDocDetail_Coding, d.AccountingDocument_Number, d.AccountingDocument_BillNumber,
+			d.AccountingDocument_Description, d.AccountingDocument_DocumentType, dd.AccountingDocDetail_floatCodeID, d.AccountingDocument_ID,
+			dd.AccountingDocDetail_Row, dd.AccountingDocDetail_ID,
+			CASE WHEN @Side = 1 THEN dd.AccountingDocDetail_DebtorAmount ELSE dd.AccountingDocDetail_CreditorAmount END AS Amount
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND ((@Side = 1 AND dd.AccountingDocDetail_DebtorAmount > 0) OR (@Side = 2 AND dd.AccountingDocDetail_CreditorAmount > 0))
+			AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+			AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+			AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+			AND (@myFloatID IS NULL OR dd.AccountingDocDetail_floatCodeID = @myFloatID)
+	)
+	SELECT l.*,
+		ROW_NUMBER() OVER (ORDER BY l.AccountingDocument_DateDoc, l.AccountingDocument_Number, l.AccountingDocument_ID, l.AccountingDocDetail_Row, l.AccountingDocDetail_ID) AS RowNum,
+		SUM(l.Amount) OVER (ORDER BY l.AccountingDocument_DateDoc, l.AccountingDocument_Number, l.AccountingDocument_ID, l.AccountingDocDetail_Row,
+			l.AccountingDocDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM lines l;
+GO
+
+-- One page of the Paypayment lines of dbo.RecivePayJournalRows with account level, document type and float code titles.
+CREATE PROCEDURE dbo.sp_AllPayJournal
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_BillNumber] MONEY NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[tafzil2] NVARCHAR(MAX) NULL,
+		[tafzil1] NVARCHAR(MAX) NULL,
+		[Moin] NVARCHAR(MAX) NULL,
+		[kol] NVARCHAR(MAX) NULL,
+		[GroupAll] NVARCHAR(MAX) NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_CreditorAmount], [AccountingDocument_ReferID], [AccountingDocDetail_CurrencyPrice], [Coding_Coding], [Coding_Title], [title], [AccountingDocument_Number], [AccountingDocument_BillNumber], [AccountingDocument_Description], [tafzil2], [tafzil1], [Moin], [kol], [GroupAll], [DocumentType_Title], [floatCode_Title], [RemainRunningTotal])
+	SELECT j.RowNum, j.AccountingDocDetail_AccDocumentID, j.AccountingDocument_IDCode, j.AccountingDocument_DateDoc, j.Amount,
+		j.AccountingDocument_ReferID, j.AccountingDocDetail_CurrencyPrice, j.AccountingDocDetail_Coding, c.Coding_Title, r.Refer_Name,
+		j.AccountingDocument_Number, j.AccountingDocument_BillNumber, j.AccountingDocument_Description,
+		dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 14), dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 10),
+		dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 5), dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 3),
+		dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 1), dt.DocumentType_Title, f.floatCode_Title, j.RemainRunningTotal
+	FROM dbo.RecivePayJournalRows(2, @myUsers, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myReferID,
+		@myDocumentTypeID, @myFloatID) j
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = j.AccountingDocDetail_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = j.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = j.AccountingDocument_DocumentType
+	LEFT JOIN dbo.floatCode f ON f.ID = j.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_CreditorAmount], [AccountingDocument_ReferID], [AccountingDocDetail_CurrencyPrice], [Coding_Coding], [Coding_Title], [title], [AccountingDocument_Number], [AccountingDocument_BillNumber], [AccountingDocument_Description], [tafzil2], [tafzil1], [Moin], [kol], [GroupAll], [DocumentType_Title], [floatCode_Title], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and total of sp_AllPayJournal's lines over every page.
+CREATE PROCEDURE dbo.sp_AllPayJournalRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumCreditorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumCreditorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(j.Amount), 0)
+	FROM dbo.RecivePayJournalRows(2, @myUsers, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myReferID,
+		@myDocumentTypeID, @myFloatID) j;
+	SELECT [CountAllRow], [SumCreditorAmountAll] FROM @Result;
+END
+GO
+
+-- One page of the receiptRecive lines of dbo.RecivePayJournalRows with account level, document type and float code titles.
+CREATE PROCEDURE dbo.sp_AllReciveJournal
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_BillNumber] MONEY NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[tafzil2] NVARCHAR(MAX) NULL,
+		[tafzil1] NVARCHAR(MAX) NULL,
+		[Moin] NVARCHAR(MAX) NULL,
+		[kol] NVARCHAR(MAX) NULL,
+		[GroupAll] NVARCHAR(MAX) NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocument_ReferID], [AccountingDocDetail_CurrencyPrice], [Coding_Coding], [Coding_Title], [title], [AccountingDocument_Number], [AccountingDocument_BillNumber], [AccountingDocument_Description], [tafzil2], [tafzil1], [Moin], [kol], [GroupAll], [DocumentType_Title], [floatCode_Title], [RemainRunningTotal])
+	SELECT j.RowNum, j.AccountingDocDetail_AccDocumentID, j.AccountingDocument_IDCode, j.AccountingDocument_DateDoc, j.Amount,
+		j.AccountingDocument_ReferID, j.AccountingDocDetail_CurrencyPrice, j.AccountingDocDetail_Coding, c.Coding_Title, r.Refer_Name,
+		j.AccountingDocument_Number, j.AccountingDocument_BillNumber, j.AccountingDocument_Description,
+		dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 14), dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 10),
+		dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 5), dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 3),
+		dbo.CodingLevelTitle(j.AccountingDocDetail_Coding, 1), dt.DocumentType_Title, f.floatCode_Title, j.RemainRunningTotal
+	FROM dbo.RecivePayJournalRows(1, @myUsers, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myReferID,
+		@myDocumentTypeID, @myFloatID) j
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = j.AccountingDocDetail_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = j.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = j.AccountingDocument_DocumentType
+	LEFT JOIN dbo.floatCode f ON f.ID = j.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocument_ReferID], [AccountingDocDetail_CurrencyPrice], [Coding_Coding], [Coding_Title], [title], [AccountingDocument_Number], [AccountingDocument_BillNumber], [AccountingDocument_Description], [tafzil2], [tafzil1], [Moin], [kol], [GroupAll], [DocumentType_Title], [floatCode_Title], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and total of sp_AllReciveJournal's lines over every page.
+CREATE PROCEDURE dbo.sp_AllReciveJournalRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumDebtorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumDebtorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(j.Amount), 0)
+	FROM dbo.RecivePayJournalRows(1, @myUsers, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myReferID,
+		@myDocumentTypeID, @myFloatID) j;
+	SELECT [CountAllRow], [SumDebtorAmountAll] FROM @Result;
+END
+GO
+
