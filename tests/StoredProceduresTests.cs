@@ -37,6 +37,10 @@ namespace AccountingTests
             "dbo.sp_AllPayJournalRowCount",
             "dbo.sp_AllReciveJournal",
             "dbo.sp_AllReciveJournalRowCount",
+            "dbo.sp_ALLRecivePayTarmim",
+            "dbo.sp_AmanatKalaAll",
+            "dbo.sp_AmanatKalaAllRowCount",
+            "dbo.sp_AmarProduct2",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -1008,3 +1008,237 @@ BEGIN
 END
 GO
 
+-- The receipts and payments to repair (LoadRecive/LoadPay save them again): live ones whose
+-- live bank operation lies on another accounting document than their own.
+CREATE PROCEDURE dbo.sp_ALLRecivePayTarmim
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[BankOperation_RecivePaymentID] INT NULL
+	);
+	INSERT INTO @Result ([BankOperation_RecivePaymentID])
+	SELECT DISTINCT b.BankOperation_RecivePaymentID
+	FROM dbo.BankOperation b
+	INNER JOIN dbo.RecivePayment rp ON rp.RecivePayment_ID = b.BankOperation_RecivePaymentID
+	WHERE ISNULL(b.BankOperation_Recycle, 0) = 0 AND ISNULL(rp.RecivePayment_Recycle, 0) = 0
+		AND ISNULL(b.BankOperation_AccDocumentID, 0) <> ISNULL(rp.RecivePayment_AccountDoc_ID, 0);
+	SELECT [BankOperation_RecivePaymentID] FROM @Result;
+END
+GO
+
+-- The consigned goods the consignment report filters (bill number or range, user, person,
+-- product, start dates and times, guaranty certificate, card number, status), numbered newest
+-- first.
+CREATE FUNCTION dbo.AmanatKalaRows(@myFixBillNumber BIGINT, @myUsers INT, @myCustomerId BIGINT, @myProductId BIGINT, @myFromDate DATE,
+	@myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME, @myGurantyCertificate NVARCHAR(MAX),
+	@myCardNumber INT, @myStatus BIT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT a.*, ROW_NUMBER() OVER (ORDER BY a.AmanatKala_DatetimeStart DESC, a.ID DESC) AS RowNum
+	FROM dbo.AmanatKala a
+	WHERE ISNULL(a.AmanatKala_Recycled, 0) = 0
+		AND (@myFixBillNumber IS NULL OR a.AmanatKala_BillNumber = @myFixBillNumber)
+		AND (@myUsers IS NULL OR a.USID = @myUsers)
+		AND (@myCustomerId IS NULL OR a.AmanatKala_CustomerId = @myCustomerId)
+		AND (@myProductId IS NULL OR a.AmanatKala_ProductId = @myProductId)
+		AND (@myFromDate IS NULL OR CAST(a.AmanatKala_DatetimeStart AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(a.AmanatKala_DatetimeStart AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR a.AmanatKala_BillNumber >= @myFromNumber)
+		AND (@myToNumber IS NULL OR a.AmanatKala_BillNumber <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(a.AmanatKala_DatetimeStart AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(a.AmanatKala_DatetimeStart AS TIME) <= @myToTime)
+		AND (ISNULL(@myGurantyCertificate, '') = '' OR a.AmanatKala_GuarantyCertificate LIKE '%' + @myGurantyCertificate + '%')
+		AND (@myCardNumber IS NULL OR a.AmanatKala_CardNumber = CAST(@myCardNumber AS NVARCHAR(20)))
+		AND (@myStatus IS NULL OR ISNULL(a.AmanatKala_Status, 0) = @myStatus);
+GO
+
+-- One page of dbo.AmanatKalaRows with the person, product and recording user.
+CREATE PROCEDURE dbo.sp_AmanatKalaAll
+	@myUSID INT,
+	@myFixBillNumber BIGINT,
+	@myUsers INT,
+	@myCustomerId BIGINT,
+	@myProductId BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myGurantyCertificate NVARCHAR(MAX),
+	@myCardNumber INT,
+	@myStatus BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[ID] INT NOT NULL,
+		[AmanatKala_BillNumber] BIGINT NULL,
+		[AmanatKala_DatetimeStart] DATETIME NULL,
+		[AmanatKala_DatetimeEnd] DATETIME NULL,
+		[AmanatKala_CustomerId] INT NULL,
+		[AmanatKala_ProductId] INT NULL,
+		[AmanatKala_GuarantyCertificate] NVARCHAR(MAX) NULL,
+		[DateSet] DATETIME NULL,
+		[USID] INT NULL,
+		[AmanatKala_Status] BIT NULL,
+		[AmanatKala_CardNumber] NVARCHAR(MAX) NULL,
+		[UserNameFamily] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Customer_ID], [Product_Name], [Product_ID], [ID], [AmanatKala_BillNumber], [AmanatKala_DatetimeStart], [AmanatKala_DatetimeEnd], [AmanatKala_CustomerId], [AmanatKala_ProductId], [AmanatKala_GuarantyCertificate], [DateSet], [USID], [AmanatKala_Status], [AmanatKala_CardNumber], [UserNameFamily])
+	SELECT a.RowNum, LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')), cu.Customer_ID, p.Product_Name, p.Product_ID,
+		a.ID, a.AmanatKala_BillNumber, a.AmanatKala_DatetimeStart, a.AmanatKala_DatetimeEnd, a.AmanatKala_CustomerId, a.AmanatKala_ProductId,
+		a.AmanatKala_GuarantyCertificate, a.DateSet, a.USID, a.AmanatKala_Status, a.AmanatKala_CardNumber,
+		LTRIM(ISNULL(us.Users_Name, '') + ' ' + ISNULL(us.Users_Family, ''))
+	FROM dbo.AmanatKalaRows(@myFixBillNumber, @myUsers, @myCustomerId, @myProductId, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
+		@myFromtime, @myToTime, @myGurantyCertificate, @myCardNumber, @myStatus) a
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = a.AmanatKala_CustomerId
+	LEFT JOIN dbo.Product p ON p.Product_ID = a.AmanatKala_ProductId
+	LEFT JOIN dbo.[User] us ON us.Users_ID = a.USID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR a.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Customer_ID], [Product_Name], [Product_ID], [ID], [AmanatKala_BillNumber], [AmanatKala_DatetimeStart], [AmanatKala_DatetimeEnd], [AmanatKala_CustomerId], [AmanatKala_ProductId], [AmanatKala_GuarantyCertificate], [DateSet], [USID], [AmanatKala_Status], [AmanatKala_CardNumber], [UserNameFamily] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many consigned goods sp_AmanatKalaAll pages through (same filters).
+CREATE PROCEDURE dbo.sp_AmanatKalaAllRowCount
+	@myUSID INT,
+	@myFixBillNumber BIGINT,
+	@myUsers INT,
+	@myCustomerId BIGINT,
+	@myProductId BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myGurantyCertificate NVARCHAR(MAX),
+	@myCardNumber INT,
+	@myStatus BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.AmanatKalaRows(@myFixBillNumber, @myUsers, @myCustomerId, @myProductId, @myFromDate, @myToDate, @myFromNumber,
+		@myToNumber, @myFromtime, @myToTime, @myGurantyCertificate, @myCardNumber, @myStatus) a;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- Every stock movement of the live invoices and storage slips, as the product cardex
+-- (CreateCardex) counts them: refer 1, 32, 34 and 37 bring goods into the line's store, 2, 31,
+-- 35 and 36 take them out, and a move (38) takes them out of the line's store into
+-- Factor_FinalStoreID. Qty is signed (+ in, - out).
+CREATE FUNCTION dbo.StockMoves()
+RETURNS TABLE
+AS
+RETURN
+	SELECT fd.FactorDetail_ID, f.Factor_ID, f.Factor_ReferID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_CustomerID, fd.FactorDetail_ProductID,
+		fd.FactorDetail_StoreID AS StoreID, fd.FactorDetail_FeeAmount, fd.FactorDetail_TotalAmount,
+		CASE WHEN f.Factor_ReferID IN (1, 32, 34, 37) THEN ISNULL(fd.FactorDetail_Count, 0) ELSE -ISNULL(fd.FactorDetail_Count, 0) END AS Qty
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (1, 32, 34, 37, 2, 31, 35, 36, 38)
+	UNION ALL
+	SELECT fd.FactorDetail_ID, f.Factor_ID, f.Factor_ReferID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_CustomerID, fd.FactorDetail_ProductID,
+		fd.Factor_FinalStoreID, fd.FactorDetail_FeeAmount, fd.FactorDetail_TotalAmount, ISNULL(fd.FactorDetail_Count, 0)
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID = 38;
+GO
+
+-- Stock statistics a product (product statistics report, warehouse counting): the stock in the
+-- chosen store or store group up to @myToDate (SumProduct_Count) and today (SumProduct_Count2),
+-- in every store up to @myToDate, the average buy fee up to then, the last sale and buy dates
+-- and the product's units and group; without @myIsShowAllProduct only products holding stock.
+CREATE PROCEDURE dbo.sp_AmarProduct2
+	@myUSID INT,
+	@myproductId INT,
+	@myStoreId INT,
+	@myStoreGroupID INT,
+	@myToDate DATE,
+	@myGroupId INT,
+	@myParentCode BIGINT,
+	@myIsShowAllProduct BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_ID] INT NOT NULL,
+		[SumProduct_Count] DECIMAL(18,2) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_ParentCode] BIGINT NULL,
+		[SumProduct_Count2] DECIMAL(18,2) NULL,
+		[MojodiKol_toDate] INT NULL,
+		[avgFee_until_ToDate] INT NULL,
+		[Product_PrimeryFiSale] MONEY NULL,
+		[Product_AvgFeeBuy] INT NULL,
+		[LastSeleDate] DATETIME NULL,
+		[LastBuyDate] DATETIME NULL,
+		[Product_LastFeeBuy] INT NULL,
+		[Product_LatinName] NVARCHAR(MAX) NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[GroupHeaderName] NVARCHAR(MAX) NULL,
+		[Product_Visit] INT NULL,
+		[Product_UnitThirdName] NVARCHAR(MAX) NULL,
+		[Product_UnitSecondName] NVARCHAR(MAX) NULL,
+		[Product_UnitFirstNme] NVARCHAR(MAX) NULL,
+		[Product_GroupID] INT NULL,
+		[ProductGroup_Group] NVARCHAR(MAX) NULL,
+		[Product_RatioThirdToSecond] FLOAT NULL,
+		[Product_RatioSecondTofirst] FLOAT NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID,
+			SUM(CASE WHEN (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+				AND (@myStoreId IS NULL OR m.StoreID = @myStoreId) AND (@myStoreGroupID IS NULL OR s.Storage_GroupNumber = @myStoreGroupID) THEN m.Qty ELSE 0 END) AS InStore,
+			SUM(CASE WHEN (@myStoreId IS NULL OR m.StoreID = @myStoreId) AND (@myStoreGroupID IS NULL OR s.Storage_GroupNumber = @myStoreGroupID) THEN m.Qty ELSE 0 END) AS InStoreNow,
+			SUM(CASE WHEN @myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate THEN m.Qty ELSE 0 END) AS AllStores,
+			SUM(CASE WHEN m.Factor_ReferID = 1 AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate) THEN m.FactorDetail_TotalAmount END)
+				/ NULLIF(SUM(CASE WHEN m.Factor_ReferID = 1 AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate) THEN m.Qty END), 0) AS AvgFee,
+			MAX(CASE WHEN m.Factor_ReferID = 2 THEN m.Factor_FactorDate END) AS LastSale,
+			MAX(CASE WHEN m.Factor_ReferID = 1 THEN m.Factor_FactorDate END) AS LastBuy
+		FROM dbo.StockMoves() m
+		LEFT JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+		GROUP BY m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([Product_ID], [SumProduct_Count], [Product_Code], [Product_Name], [Product_ShortName], [Product_PrimerySerial], [Product_ParentCode], [SumProduct_Count2], [MojodiKol_toDate], [avgFee_until_ToDate], [Product_PrimeryFiSale], [Product_AvgFeeBuy], [LastSeleDate], [LastBuyDate], [Product_LastFeeBuy], [Product_LatinName], [Product_MaxOrderPoint], [Product_MinOrderPoint], [GroupHeaderName], [Product_Visit], [Product_UnitThirdName], [Product_UnitSecondName], [Product_UnitFirstNme], [Product_GroupID], [ProductGroup_Group], [Product_RatioThirdToSecond], [Product_RatioSecondTofirst])
+	SELECT p.Product_ID, ISNULL(st.InStore, 0), p.Product_Code, p.Product_Name, p.Product_ShortName, p.Product_PrimerySerial, p.Product_ParentCode,
+		ISNULL(st.InStoreNow, 0), CAST(ISNULL(st.AllStores, 0) AS INT), CAST(st.AvgFee AS INT), p.Product_PrimeryFiSale, CAST(p.Product_AvgFeeBuy AS INT),
+		st.LastSale, st.LastBuy, CAST(p.Product_LastFeeBuy AS INT), p.Product_LatinName, p.Product_MaxOrderPoint, p.Product_MinOrderPoint,
+		hp.Product_Name, p.Product_Visit, u3.Unit_Unit, u2.Unit_Unit, u1.Unit_Unit, p.Product_GroupID, g.ProductGroup_Group,
+		p.Product_RatioThirdToSecond, p.Product_RatioSecondTofirst
+	FROM dbo.Product p
+	LEFT JOIN st ON st.FactorDetail_ProductID = p.Product_ID
+	LEFT JOIN dbo.Product hp ON hp.Product_Code = p.Product_ParentCode AND ISNULL(hp.Product_Recycle, 0) = 0
+	LEFT JOIN dbo.ProductGroup g ON g.ProductGroup_ID = p.Product_GroupID
+	LEFT JOIN dbo.Unit u1 ON u1.Unit_ID = p.Product_UnitFirst_ID
+	LEFT JOIN dbo.Unit u2 ON u2.Unit_ID = p.Product_UnitSecond
+	LEFT JOIN dbo.Unit u3 ON u3.Unit_ID = p.Product_UnitThird
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myproductId IS NULL OR p.Product_ID = @myproductId)
+		AND (@myGroupId IS NULL OR p.Product_GroupID = @myGroupId)
+		AND (@myParentCode IS NULL OR p.Product_ParentCode = @myParentCode)
+		AND (ISNULL(@myIsShowAllProduct, 0) = 1 OR ISNULL(st.InStore, 0) <> 0);
+	SELECT [Product_ID], [SumProduct_Count], [Product_Code], [Product_Name], [Product_ShortName], [Product_PrimerySerial], [Product_ParentCode], [SumProduct_Count2], [MojodiKol_toDate], [avgFee_until_ToDate], [Product_PrimeryFiSale], [Product_AvgFeeBuy], [LastSeleDate], [LastBuyDate], [Product_LastFeeBuy], [Product_LatinName], [Product_MaxOrderPoint], [Product_MinOrderPoint], [GroupHeaderName], [Product_Visit], [Product_UnitThirdName], [Product_UnitSecondName], [Product_UnitFirstNme], [Product_GroupID], [ProductGroup_Group], [Product_RatioThirdToSecond], [Product_RatioSecondTofirst] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
