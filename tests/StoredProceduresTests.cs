@@ -41,6 +41,10 @@ namespace AccountingTests
             "dbo.sp_AmanatKalaAll",
             "dbo.sp_AmanatKalaAllRowCount",
             "dbo.sp_AmarProduct2",
+            "dbo.sp_AmarProduct_buy_from_one_Customer",
+            "dbo.sp_AmarProductFromFacror",
+            "dbo.sp_AmarProductWithAttribute",
+            "dbo.sp_AmarProductWithAvgFee",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -1242,3 +1242,244 @@ BEGIN
 END
 GO
 
+-- Stock statistics of the products bought (refer 1) from one person: stock in the chosen store
+-- up to @myToDate, last sale and buy dates, units and group.
+CREATE PROCEDURE dbo.sp_AmarProduct_buy_from_one_Customer
+	@myUSID INT,
+	@myproductId INT,
+	@myStoreId INT,
+	@myToDate DATE,
+	@myGroupId INT,
+	@myParentCode BIGINT,
+	@myCustomerID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_PrimeryFiSale] MONEY NULL,
+		[SumProduct_Count] INT NULL,
+		[Product_AvgFeeBuy] INT NULL,
+		[LastSeleDate] DATETIME NULL,
+		[LastBuyDate] DATETIME NULL,
+		[Product_LastFeeBuy] DECIMAL(18,2) NULL,
+		[Product_LatinName] NVARCHAR(MAX) NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[GroupHeaderName] NVARCHAR(MAX) NULL,
+		[Product_ParentCode] BIGINT NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NOT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Visit] INT NULL,
+		[Product_UnitThirdName] NVARCHAR(MAX) NULL,
+		[Product_UnitSecondName] NVARCHAR(MAX) NULL,
+		[Product_UnitFirstNme] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_GroupID] INT NULL,
+		[ProductGroup_Group] NVARCHAR(MAX) NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID,
+			SUM(CASE WHEN (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate) AND (@myStoreId IS NULL OR m.StoreID = @myStoreId) THEN m.Qty ELSE 0 END) AS InStore,
+			MAX(CASE WHEN m.Factor_ReferID = 2 THEN m.Factor_FactorDate END) AS LastSale,
+			MAX(CASE WHEN m.Factor_ReferID = 1 THEN m.Factor_FactorDate END) AS LastBuy,
+			MAX(CASE WHEN m.Factor_ReferID = 1 AND m.Factor_CustomerID = @myCustomerID THEN 1 ELSE 0 END) AS BoughtFrom
+		FROM dbo.StockMoves() m
+		GROUP BY m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([Product_PrimeryFiSale], [SumProduct_Count], [Product_AvgFeeBuy], [LastSeleDate], [LastBuyDate], [Product_LastFeeBuy], [Product_LatinName], [Product_MaxOrderPoint], [Product_MinOrderPoint], [GroupHeaderName], [Product_ParentCode], [Product_PrimerySerial], [Product_Name], [Product_ID], [Product_Code], [Product_Visit], [Product_UnitThirdName], [Product_UnitSecondName], [Product_UnitFirstNme], [Product_ShortName], [Product_GroupID], [ProductGroup_Group])
+	SELECT p.Product_PrimeryFiSale, CAST(ISNULL(st.InStore, 0) AS INT), CAST(p.Product_AvgFeeBuy AS INT), st.LastSale, st.LastBuy, p.Product_LastFeeBuy,
+		p.Product_LatinName, p.Product_MaxOrderPoint, p.Product_MinOrderPoint, hp.Product_Name, p.Product_ParentCode, p.Product_PrimerySerial,
+		p.Product_Name, p.Product_ID, p.Product_Code, p.Product_Visit, u3.Unit_Unit, u2.Unit_Unit, u1.Unit_Unit, p.Product_ShortName,
+		p.Product_GroupID, g.ProductGroup_Group
+	FROM dbo.Product p
+	INNER JOIN st ON st.FactorDetail_ProductID = p.Product_ID AND st.BoughtFrom = 1
+	LEFT JOIN dbo.Product hp ON hp.Product_Code = p.Product_ParentCode AND ISNULL(hp.Product_Recycle, 0) = 0
+	LEFT JOIN dbo.ProductGroup g ON g.ProductGroup_ID = p.Product_GroupID
+	LEFT JOIN dbo.Unit u1 ON u1.Unit_ID = p.Product_UnitFirst_ID
+	LEFT JOIN dbo.Unit u2 ON u2.Unit_ID = p.Product_UnitSecond
+	LEFT JOIN dbo.Unit u3 ON u3.Unit_ID = p.Product_UnitThird
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myproductId IS NULL OR p.Product_ID = @myproductId)
+		AND (@myGroupId IS NULL OR p.Product_GroupID = @myGroupId)
+		AND (@myParentCode IS NULL OR p.Product_ParentCode = @myParentCode);
+	SELECT [Product_PrimeryFiSale], [SumProduct_Count], [Product_AvgFeeBuy], [LastSeleDate], [LastBuyDate], [Product_LastFeeBuy], [Product_LatinName], [Product_MaxOrderPoint], [Product_MinOrderPoint], [GroupHeaderName], [Product_ParentCode], [Product_PrimerySerial], [Product_Name], [Product_ID], [Product_Code], [Product_Visit], [Product_UnitThirdName], [Product_UnitSecondName], [Product_UnitFirstNme], [Product_ShortName], [Product_GroupID], [ProductGroup_Group] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- The stock a product holds from the invoice lines (dbo.StockMoves) in a store, up to a date,
+-- of one refer when given; one page of products in id order.
+CREATE PROCEDURE dbo.sp_AmarProductFromFacror
+	@myUSID INT,
+	@myproductId INT,
+	@myStoreId INT,
+	@myToDate DATE,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountProduct] INT NULL,
+		[Product_ID] INT NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID, SUM(m.Qty) AS CountProduct,
+			ROW_NUMBER() OVER (ORDER BY m.FactorDetail_ProductID) AS RowNum
+		FROM dbo.StockMoves() m
+		WHERE (@myproductId IS NULL OR m.FactorDetail_ProductID = @myproductId)
+			AND (@myStoreId IS NULL OR m.StoreID = @myStoreId)
+			AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+			AND (@myReferID IS NULL OR m.Factor_ReferID = @myReferID)
+		GROUP BY m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([CountProduct], [Product_ID])
+	SELECT CAST(st.CountProduct AS INT), st.FactorDetail_ProductID
+	FROM st
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR st.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [CountProduct], [Product_ID] FROM @Result ORDER BY [Product_ID];
+END
+GO
+
+-- sp_AmarProduct2's stock statistics with the product's attributes (title: value, comma
+-- separated), for a store up to a date; @AsShowJustMojodi keeps the products holding stock.
+CREATE PROCEDURE dbo.sp_AmarProductWithAttribute
+	@AsUSID INT,
+	@AsStoreId INT,
+	@AsToDate DATE,
+	@AsGroupId INT,
+	@AsParentCode NVARCHAR(18),
+	@AsShowJustMojodi BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllAttributeTitle] NVARCHAR(MAX) NULL,
+		[Product_PrimeryFiSale] MONEY NULL,
+		[Product_LatinName] NVARCHAR(MAX) NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[SumProduct_Count] DECIMAL(18,2) NULL,
+		[Product_AvgFeeBuy] INT NULL,
+		[GroupHeaderName] NVARCHAR(MAX) NULL,
+		[Product_ParentCode] BIGINT NULL,
+		[Product_UnitFirstNme] NVARCHAR(MAX) NULL,
+		[Product_UnitSecondName] NVARCHAR(MAX) NULL,
+		[Product_UnitThirdName] NVARCHAR(MAX) NULL,
+		[Product_LastFeeBuy] INT NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NOT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Visit] INT NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[LastBuyDate] DATETIME NULL,
+		[Product_GroupID] INT NULL,
+		[ProductGroup_Group] NVARCHAR(MAX) NULL,
+		[Product_RatioThirdToSecond] FLOAT NULL,
+		[Product_RatioSecondTofirst] FLOAT NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID,
+			SUM(CASE WHEN (@AsToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @AsToDate) AND (@AsStoreId IS NULL OR m.StoreID = @AsStoreId) THEN m.Qty ELSE 0 END) AS InStore,
+			MAX(CASE WHEN m.Factor_ReferID = 1 THEN m.Factor_FactorDate END) AS LastBuy
+		FROM dbo.StockMoves() m
+		GROUP BY m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([AllAttributeTitle], [Product_PrimeryFiSale], [Product_LatinName], [Product_MaxOrderPoint], [Product_MinOrderPoint], [SumProduct_Count], [Product_AvgFeeBuy], [GroupHeaderName], [Product_ParentCode], [Product_UnitFirstNme], [Product_UnitSecondName], [Product_UnitThirdName], [Product_LastFeeBuy], [Product_PrimerySerial], [Product_Name], [Product_ID], [Product_Code], [Product_Visit], [Product_ShortName], [LastBuyDate], [Product_GroupID], [ProductGroup_Group], [Product_RatioThirdToSecond], [Product_RatioSecondTofirst])
+	SELECT STUFF((SELECT N', ' + a.Attribute_Title + N': ' + ISNULL(av.AttributeVlue_StringValue, CAST(pa.ProductAttribute_intValue AS NVARCHAR(40)))
+			FROM dbo.ProductAttribute pa
+			INNER JOIN dbo.Attribute a ON a.Attribute_ID = pa.ProductAttribute_Attribute_ID AND ISNULL(a.Attribute_Recycle, 0) = 0
+			LEFT JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = pa.ProductAttribute_AttributeValue_ID
+			WHERE pa.ProductAttribute_Product_ID = p.Product_ID
+			ORDER BY a.Attribute_ID FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
+		p.Product_PrimeryFiSale, p.Product_LatinName, p.Product_MaxOrderPoint, p.Product_MinOrderPoint, ISNULL(st.InStore, 0),
+		CAST(p.Product_AvgFeeBuy AS INT), hp.Product_Name, p.Product_ParentCode, u1.Unit_Unit, u2.Unit_Unit, u3.Unit_Unit,
+		CAST(p.Product_LastFeeBuy AS INT), p.Product_PrimerySerial, p.Product_Name, p.Product_ID, p.Product_Code, p.Product_Visit,
+		p.Product_ShortName, st.LastBuy, p.Product_GroupID, g.ProductGroup_Group, p.Product_RatioThirdToSecond, p.Product_RatioSecondTofirst
+	FROM dbo.Product p
+	LEFT JOIN st ON st.FactorDetail_ProductID = p.Product_ID
+	LEFT JOIN dbo.Product hp ON hp.Product_Code = p.Product_ParentCode AND ISNULL(hp.Product_Recycle, 0) = 0
+	LEFT JOIN dbo.ProductGroup g ON g.ProductGroup_ID = p.Product_GroupID
+	LEFT JOIN dbo.Unit u1 ON u1.Unit_ID = p.Product_UnitFirst_ID
+	LEFT JOIN dbo.Unit u2 ON u2.Unit_ID = p.Product_UnitSecond
+	LEFT JOIN dbo.Unit u3 ON u3.Unit_ID = p.Product_UnitThird
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@AsGroupId IS NULL OR p.Product_GroupID = @AsGroupId)
+		AND (ISNULL(@AsParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @AsParentCode)
+		AND (ISNULL(@AsShowJustMojodi, 0) = 0 OR ISNULL(st.InStore, 0) <> 0);
+	SELECT [AllAttributeTitle], [Product_PrimeryFiSale], [Product_LatinName], [Product_MaxOrderPoint], [Product_MinOrderPoint], [SumProduct_Count], [Product_AvgFeeBuy], [GroupHeaderName], [Product_ParentCode], [Product_UnitFirstNme], [Product_UnitSecondName], [Product_UnitThirdName], [Product_LastFeeBuy], [Product_PrimerySerial], [Product_Name], [Product_ID], [Product_Code], [Product_Visit], [Product_ShortName], [LastBuyDate], [Product_GroupID], [ProductGroup_Group], [Product_RatioThirdToSecond], [Product_RatioSecondTofirst] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- Stock up to a date in every store with the weighted average buy fee (refer 1) up to then and
+-- the fees of the last sale (2) and buy (1); without @myIsShowAllProduct only products holding
+-- stock.
+CREATE PROCEDURE dbo.sp_AmarProductWithAvgFee
+	@myToDate DATE,
+	@myGroupId INT,
+	@myParentCode BIGINT,
+	@myIsShowAllProduct BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_PrimeryFiSale] MONEY NULL,
+		[Remain] MONEY NULL,
+		[AvgFee] DECIMAL(18,2) NULL,
+		[LastSellFee] DECIMAL(18,2) NULL,
+		[LastBuyFee] DECIMAL(18,2) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_KeepDescription] NVARCHAR(MAX) NULL,
+		[Product_Visit] INT NULL,
+		[Product_MaxDegree] FLOAT NULL,
+		[Product_MinDegree] FLOAT NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_GuaranteeDuration] INT NULL,
+		[Product_UnitThirdName] NVARCHAR(MAX) NULL,
+		[Product_UnitSecondName] NVARCHAR(MAX) NULL,
+		[Product_UnitFirstNme] NVARCHAR(MAX) NULL,
+		[Product_LatinName] NVARCHAR(MAX) NULL,
+		[Product_MarkTitle] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_ParentCode] BIGINT NULL,
+		[Product_GroupID] INT NULL,
+		[ProductGroup_Group] NVARCHAR(MAX) NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID, SUM(m.Qty) AS Remain,
+			SUM(CASE WHEN m.Factor_ReferID = 1 THEN m.FactorDetail_TotalAmount END) / NULLIF(SUM(CASE WHEN m.Factor_ReferID = 1 THEN m.Qty END), 0) AS AvgFee
+		FROM dbo.StockMoves() m
+		WHERE @myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate
+		GROUP BY m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([Product_PrimeryFiSale], [Remain], [AvgFee], [LastSellFee], [LastBuyFee], [Product_PrimerySerial], [Product_Name], [Product_ID], [Product_Code], [Product_KeepDescription], [Product_Visit], [Product_MaxDegree], [Product_MinDegree], [Product_MinOrderPoint], [Product_MaxOrderPoint], [Product_GuaranteeDuration], [Product_UnitThirdName], [Product_UnitSecondName], [Product_UnitFirstNme], [Product_LatinName], [Product_MarkTitle], [Product_ShortName], [Product_ParentCode], [Product_GroupID], [ProductGroup_Group])
+	SELECT p.Product_PrimeryFiSale, ISNULL(st.Remain, 0), st.AvgFee,
+		(SELECT TOP 1 m.FactorDetail_FeeAmount FROM dbo.StockMoves() m WHERE m.FactorDetail_ProductID = p.Product_ID AND m.Factor_ReferID = 2
+			AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate) ORDER BY m.Factor_FactorDate DESC, m.FactorDetail_ID DESC),
+		(SELECT TOP 1 m.FactorDetail_FeeAmount FROM dbo.StockMoves() m WHERE m.FactorDetail_ProductID = p.Product_ID AND m.Factor_ReferID = 1
+			AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate) ORDER BY m.Factor_FactorDate DESC, m.FactorDetail_ID DESC),
+		p.Product_PrimerySerial, p.Product_Name, p.Product_ID, p.Product_Code, p.Product_KeepDescription, p.Product_Visit, p.Product_MaxDegree,
+		p.Product_MinDegree, p.Product_MinOrderPoint, p.Product_MaxOrderPoint, p.Product_GuaranteeDuration, u3.Unit_Unit, u2.Unit_Unit, u1.Unit_Unit,
+		p.Product_LatinName, p.Product_MarkTitle, p.Product_ShortName, p.Product_ParentCode, p.Product_GroupID, g.ProductGroup_Group
+	FROM dbo.Product p
+	LEFT JOIN st ON st.FactorDetail_ProductID = p.Product_ID
+	LEFT JOIN dbo.ProductGroup g ON g.ProductGroup_ID = p.Product_GroupID
+	LEFT JOIN dbo.Unit u1 ON u1.Unit_ID = p.Product_UnitFirst_ID
+	LEFT JOIN dbo.Unit u2 ON u2.Unit_ID = p.Product_UnitSecond
+	LEFT JOIN dbo.Unit u3 ON u3.Unit_ID = p.Product_UnitThird
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myGroupId IS NULL OR p.Product_GroupID = @myGroupId)
+		AND (@myParentCode IS NULL OR p.Product_ParentCode = @myParentCode)
+		AND (ISNULL(@myIsShowAllProduct, 0) = 1 OR ISNULL(st.Remain, 0) <> 0);
+	SELECT [Product_PrimeryFiSale], [Remain], [AvgFee], [LastSellFee], [LastBuyFee], [Product_PrimerySerial], [Product_Name], [Product_ID], [Product_Code], [Product_KeepDescription], [Product_Visit], [Product_MaxDegree], [Product_MinDegree], [Product_MinOrderPoint], [Product_MaxOrderPoint], [Product_GuaranteeDuration], [Product_UnitThirdName], [Product_UnitSecondName], [Product_UnitFirstNme], [Product_LatinName], [Product_MarkTitle], [Product_ShortName], [Product_ParentCode], [Product_GroupID], [ProductGroup_Group] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
