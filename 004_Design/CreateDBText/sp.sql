@@ -1483,3 +1483,161 @@ BEGIN
 END
 GO
 
+-- Each product's weighted average buy fee up to a date: the buy (1) and first-balance (51)
+-- invoice lines' amounts over their counts, the purchases AVGProduct averages.
+CREATE FUNCTION dbo.ProductAvgFee(@ToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT fd.FactorDetail_ProductID, SUM(fd.FactorDetail_TotalAmount) / NULLIF(SUM(fd.FactorDetail_Count), 0) AS AvgFee
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (1, 51)
+		AND (@ToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @ToDate)
+	GROUP BY fd.FactorDetail_ProductID;
+GO
+
+-- The active production formulas' consumed lines (type 1) with the stock of their store and
+-- how many times the formula can be made from that stock (the least over its consumed lines).
+CREATE PROCEDURE dbo.sp_AutomaticFormul
+	@myUSID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_Code] BIGINT NULL,
+		[StoreProduct_Count] MONEY NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[ProduceDetail_StoreID] INT NULL,
+		[ProduceDetail_QTY] FLOAT NULL,
+		[ProduceDetail_ProductOrCustomerID] INT NULL,
+		[tedad_ghabel_tolid] NVARCHAR(MAX) NULL,
+		[formoul_ID] INT NOT NULL,
+		[ProduceHeader_Title] NVARCHAR(MAX) NULL,
+		[ProduceHeader_Date] DATETIME NULL,
+		[row] BIGINT NULL
+	);
+	WITH lines AS (
+		SELECT h.ID, h.ProduceHeader_Title, h.ProduceHeader_Date, d.ProduceDetail_ID, d.ProduceDetail_StoreID, d.ProduceDetail_QTY,
+			d.ProduceDetail_ProductOrCustomerID,
+			(SELECT SUM(sp.StoreProduct_Count) FROM dbo.StoreProduct sp
+				WHERE sp.StoreProduct_ProductID = d.ProduceDetail_ProductOrCustomerID AND sp.StoreProduct_StorageID = d.ProduceDetail_StoreID) AS Stock
+		FROM dbo.ProduceHeader h
+		INNER JOIN dbo.ProduceDetail d ON d.ProduceDetail_HeaderID = h.ID
+		WHERE ISNULL(h.ProduceHeader_Recycle, 0) = 0 AND ISNULL(h.ProduceHeader_isActive, 1) = 1
+			AND ISNULL(d.ProduceDetail_Recycle, 0) = 0 AND d.ProduceDetail_Type = 1
+	), can AS (
+		SELECT l.*, MIN(FLOOR(ISNULL(l.Stock, 0) / NULLIF(l.ProduceDetail_QTY, 0))) OVER (PARTITION BY l.ID) AS CanMake
+		FROM lines l
+	)
+	INSERT INTO @Result ([Product_Code], [StoreProduct_Count], [Product_Name], [ProduceDetail_StoreID], [ProduceDetail_QTY], [ProduceDetail_ProductOrCustomerID], [tedad_ghabel_tolid], [formoul_ID], [ProduceHeader_Title], [ProduceHeader_Date], [row])
+	SELECT p.Product_Code, c.Stock, p.Product_Name, c.ProduceDetail_StoreID, c.ProduceDetail_QTY, c.ProduceDetail_ProductOrCustomerID,
+		CAST(CASE WHEN c.CanMake < 0 THEN 0 ELSE ISNULL(c.CanMake, 0) END AS NVARCHAR(40)), c.ID, c.ProduceHeader_Title, c.ProduceHeader_Date,
+		ROW_NUMBER() OVER (ORDER BY c.ID, c.ProduceDetail_ID)
+	FROM can c
+	LEFT JOIN dbo.Product p ON p.Product_ID = c.ProduceDetail_ProductOrCustomerID;
+	SELECT [Product_Code], [StoreProduct_Count], [Product_Name], [ProduceDetail_StoreID], [ProduceDetail_QTY], [ProduceDetail_ProductOrCustomerID], [tedad_ghabel_tolid], [formoul_ID], [ProduceHeader_Title], [ProduceHeader_Date], [row] FROM @Result ORDER BY [row];
+END
+GO
+
+-- A product's purchases (1), first balances (51), sales (2, 40), buy returns (31) and sale
+-- returns (32) between the dates, a row a refer, with count, amount and average fee; the sales'
+-- cost at the average buy fee (bahaTamamShodeh); refer 0 the opening stock before @myFromDate
+-- and 101 the closing stock at @myToDate (@myLastDate when open), valued at the average buy fee.
+CREATE PROCEDURE dbo.sp_AvgProductAllOpertaionSeparate
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myLastDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductID] INT NULL,
+		[SumCount] DECIMAL(18,2) NULL,
+		[totalAmount] MONEY NULL,
+		[ReferID] INT NULL,
+		[bahaTamamShodeh] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_name] NVARCHAR(MAX) NULL,
+		[AvgFee] DECIMAL(18,2) NULL
+	);
+	WITH moves AS (
+		SELECT fd.FactorDetail_ProductID, f.Factor_ReferID, CAST(f.Factor_FactorDate AS DATE) AS DayDoc, ISNULL(fd.FactorDetail_Count, 0) AS Cnt,
+			ISNULL(fd.FactorDetail_TotalAmount, 0) AS Amount,
+			CASE WHEN f.Factor_ReferID IN (1, 51, 32) THEN 1 ELSE -1 END AS Sign
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (1, 51, 2, 40, 31, 32)
+	), rows1 AS (
+		SELECT m.FactorDetail_ProductID, m.Factor_ReferID, SUM(m.Cnt) AS SumCount, SUM(m.Amount) AS totalAmount
+		FROM moves m
+		WHERE (@myFromDate IS NULL OR m.DayDoc >= @myFromDate) AND (@myToDate IS NULL OR m.DayDoc <= @myToDate)
+		GROUP BY m.FactorDetail_ProductID, m.Factor_ReferID
+		UNION ALL
+		SELECT m.FactorDetail_ProductID, 0, SUM(m.Cnt * m.Sign), NULL
+		FROM moves m
+		WHERE @myFromDate IS NOT NULL AND m.DayDoc < @myFromDate
+		GROUP BY m.FactorDetail_ProductID
+		UNION ALL
+		SELECT m.FactorDetail_ProductID, 101, SUM(m.Cnt * m.Sign), NULL
+		FROM moves m
+		WHERE m.DayDoc <= ISNULL(@myToDate, @myLastDate) OR ISNULL(@myToDate, @myLastDate) IS NULL
+		GROUP BY m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([ProductID], [SumCount], [totalAmount], [ReferID], [bahaTamamShodeh], [Product_Code], [Product_name], [AvgFee])
+	SELECT r.FactorDetail_ProductID, r.SumCount,
+		CASE WHEN r.Factor_ReferID = 0 THEN r.SumCount * ISNULL(o.AvgFee, 0) ELSE r.totalAmount END,
+		r.Factor_ReferID,
+		CAST(CASE WHEN r.Factor_ReferID = 0 THEN r.SumCount * ISNULL(o.AvgFee, 0) ELSE r.SumCount * ISNULL(a.AvgFee, 0) END AS NVARCHAR(40)),
+		p.Product_Code, p.Product_Name,
+		CASE WHEN r.Factor_ReferID IN (0, 101) THEN ISNULL(CASE WHEN r.Factor_ReferID = 0 THEN o.AvgFee ELSE a.AvgFee END, 0)
+			ELSE r.totalAmount / NULLIF(r.SumCount, 0) END
+	FROM rows1 r
+	LEFT JOIN dbo.Product p ON p.Product_ID = r.FactorDetail_ProductID
+	LEFT JOIN dbo.ProductAvgFee(ISNULL(@myToDate, @myLastDate)) a ON a.FactorDetail_ProductID = r.FactorDetail_ProductID
+	LEFT JOIN dbo.ProductAvgFee(DATEADD(DAY, -1, @myFromDate)) o ON o.FactorDetail_ProductID = r.FactorDetail_ProductID;
+	SELECT [ProductID], [SumCount], [totalAmount], [ReferID], [bahaTamamShodeh], [Product_Code], [Product_name], [AvgFee] FROM @Result ORDER BY [ProductID], [ReferID];
+END
+GO
+
+-- Totals up to a date of the invoices (of one accounting document type when given): purchases
+-- (1), buy returns (31), sales (2), sale returns (32), the purchases' discounts, and the cost of
+-- the sales and sale returns at the average buy fee.
+CREATE PROCEDURE dbo.sp_AvgTotalSaleAmountAndBahaeeTamamShodeh
+	@myToDate DATE,
+	@myDocumentType INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[SumBuyDiscount] DECIMAL(18,2) NULL,
+		[SumBuyReturnReal] INT NULL,
+		[SumBuyReal] INT NULL,
+		[SumSaleReturnReal] INT NULL,
+		[SumSaleReal] INT NULL,
+		[sumreturnAvg] INT NULL,
+		[sumsaleAvg] INT NULL
+	);
+	WITH lines AS (
+		SELECT f.Factor_ID, f.Factor_ReferID, f.Factor_TotalDiscount, fd.FactorDetail_Count, fd.FactorDetail_TotalAmount, a.AvgFee
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		LEFT JOIN dbo.ProductAvgFee(@myToDate) a ON a.FactorDetail_ProductID = fd.FactorDetail_ProductID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (1, 2, 31, 32)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+			AND (@myDocumentType IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocument d
+				WHERE d.AccountingDocument_ID = f.Factor_AccountDocID AND d.AccountingDocument_DocumentType = @myDocumentType))
+	)
+	INSERT INTO @Result ([SumBuyDiscount], [SumBuyReturnReal], [SumBuyReal], [SumSaleReturnReal], [SumSaleReal], [sumreturnAvg], [sumsaleAvg])
+	SELECT (SELECT SUM(f.Factor_TotalDiscount) FROM dbo.Factor f WHERE f.Factor_ID IN (SELECT l.Factor_ID FROM lines l WHERE l.Factor_ReferID = 1)),
+		CAST(SUM(CASE WHEN l.Factor_ReferID = 31 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
+		CAST(SUM(CASE WHEN l.Factor_ReferID = 1 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
+		CAST(SUM(CASE WHEN l.Factor_ReferID = 32 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
+		CAST(SUM(CASE WHEN l.Factor_ReferID = 2 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
+		CAST(SUM(CASE WHEN l.Factor_ReferID = 32 THEN l.FactorDetail_Count * ISNULL(l.AvgFee, 0) ELSE 0 END) AS INT),
+		CAST(SUM(CASE WHEN l.Factor_ReferID = 2 THEN l.FactorDetail_Count * ISNULL(l.AvgFee, 0) ELSE 0 END) AS INT)
+	FROM lines l;
+	SELECT [SumBuyDiscount], [SumBuyReturnReal], [SumBuyReal], [SumSaleReturnReal], [SumSaleReal], [sumreturnAvg], [sumsaleAvg] FROM @Result;
+END
+GO
+
