@@ -48,6 +48,11 @@ namespace AccountingTests
             "dbo.sp_AutomaticFormul",
             "dbo.sp_AvgProductAllOpertaionSeparate",
             "dbo.sp_AvgTotalSaleAmountAndBahaeeTamamShodeh",
+            "dbo.sp_BankOperation",
+            "dbo.sp_BankOperation_Currency",
+            "dbo.sp_BankOperationeMaxId",
+            "dbo.sp_BankOperationRowCount",
+            "dbo.sp_BankStatus",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

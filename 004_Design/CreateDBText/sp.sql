@@ -1641,3 +1641,261 @@ BEGIN
 END
 GO
 
+-- The bank operation lines UcReportBankOperationDetail filters (bank or bank account, person,
+-- user, dates, times, transaction number range, operation kind, cash box or other bank on the
+-- same document, deleted ones with @myRecycle), with the amounts of the bank's accounting line
+-- (in its currency and in base currency), numbered by date with both running balances.
+CREATE FUNCTION dbo.BankOperationRows(@myUsers INT, @myBankCoding BIGINT, @myBankId INT, @myCustomerId INT, @myCashId INT,
+	@myBankSearchId INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT,
+	@myReferID INT, @myReferStatus INT, @myRecycle BIT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT bd.BankOperationDetail_ID, bd.BankOperationDetail_BankOperationID, bd.BankOperationDetail_ReferID, bd.BankOperationDetail_TransactionNumber,
+			bd.BankOperationDetail_CustomerID, b.BankOperation_AccDocumentID, bd.BankOperationDetail_Description, bd.BankOperationDetail_AccountDocDetail_ID,
+			bd.BankOperationDetail_CurrencyID, bd.BankOperationDetail_CurrencyPrice, b.BankOperation_Date, b.BankOperation_DateSet,
+			ISNULL(ad.AccountingDocDetail_DebtorAmount, 0) AS DebtorAmountCu, ISNULL(ad.AccountingDocDetail_CreditorAmount, 0) AS CreditorAmountCu,
+			ISNULL(ad.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN ad.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(ad.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS DebtorAmount,
+			ISNULL(ad.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN ad.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(ad.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS CreditorAmount
+		FROM dbo.BankOperationDetail bd
+		INNER JOIN dbo.BankOperation b ON b.BankOperation_ID = bd.BankOperationDetail_BankOperationID
+		LEFT JOIN dbo.AccountingDocDetail ad ON ad.AccountingDocDetail_ID = bd.BankOperationDetail_AccountDocDetail_ID
+		WHERE ISNULL(b.BankOperation_Recycle, 0) = ISNULL(@myRecycle, 0)
+			AND (@myUsers IS NULL OR b.BankOperation_USID = @myUsers)
+			AND (@myBankId IS NULL OR bd.BankOperationDetail_BankID = @myBankId)
+			AND (@myBankCoding IS NULL OR bd.BankOperationDetail_BankID IN (SELECT bk.Bank_ID FROM dbo.Bank bk WHERE bk.Bank_Coding = @myBankCoding))
+			AND (@myCustomerId IS NULL OR bd.BankOperationDetail_CustomerID = @myCustomerId)
+			AND (@myCashId IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail cd INNER JOIN dbo.Cash c ON c.Cash_Coding = cd.AccountingDocDetail_Coding
+				WHERE cd.AccountingDocDetail_AccDocumentID = b.BankOperation_AccDocumentID AND c.Cash_ID = @myCashId))
+			AND (@myBankSearchId IS NULL OR EXISTS (SELECT 1 FROM dbo.BankOperationDetail od
+				WHERE od.BankOperationDetail_BankOperationID = b.BankOperation_ID AND od.BankOperationDetail_BankID = @myBankSearchId))
+			AND (@myFromDate IS NULL OR CAST(b.BankOperation_Date AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(b.BankOperation_Date AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(b.BankOperation_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(b.BankOperation_DateSet AS TIME) <= @myToTime)
+			AND (@myFromNumber IS NULL OR TRY_CAST(bd.BankOperationDetail_TransactionNumber AS BIGINT) >= @myFromNumber)
+			AND (@myToNumber IS NULL OR TRY_CAST(bd.BankOperationDetail_TransactionNumber AS BIGINT) <= @myToNumber)
+			AND (ISNULL(@myReferID, 0) = 0 OR bd.BankOperationDetail_ReferID = @myReferID)
+			AND (@myReferStatus IS NULL OR bd.BankOperationDetail_ReferID = @myReferStatus)
+	)
+	SELECT l.*,
+		ROW_NUMBER() OVER (ORDER BY l.BankOperation_Date, l.BankOperationDetail_BankOperationID, l.BankOperationDetail_ID) AS RowNum,
+		SUM(l.DebtorAmount - l.CreditorAmount) OVER (ORDER BY l.BankOperation_Date, l.BankOperationDetail_BankOperationID, l.BankOperationDetail_ID
+			ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal,
+		SUM(l.DebtorAmountCu - l.CreditorAmountCu) OVER (ORDER BY l.BankOperation_Date, l.BankOperationDetail_BankOperationID, l.BankOperationDetail_ID
+			ROWS UNBOUNDED PRECEDING) AS RemainRunningTotalCu
+	FROM lines l;
+GO
+
+-- One page of dbo.BankOperationRows in base currency, with the person, currency and document
+-- number; markID2 is the line's own mark key (MD5 of its id).
+CREATE PROCEDURE dbo.sp_BankOperation
+	@myUSID INT,
+	@myUsers INT,
+	@myBankCoding BIGINT,
+	@myBankId INT,
+	@myCustomerId INT,
+	@myCashId INT,
+	@myBankSearchId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myReferStatus INT,
+	@myRecycle BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[BankOperationDetail_BankOperationID] INT NULL,
+		[NemeFamily] NVARCHAR(MAX) NULL,
+		[BankOperationDetail_ReferID] INT NULL,
+		[BankOperationDetail_TransactionNumber] NVARCHAR(MAX) NULL,
+		[BankOperationDetail_CustomerID] INT NULL,
+		[BankOperation_AccDocumentID] INT NULL,
+		[BankOperationDetail_Description] NVARCHAR(MAX) NULL,
+		[BankOperationDetail_AccountDocDetail_ID] INT NULL,
+		[BankOperationDetail_CurrencyID] INT NULL,
+		[BankOperationDetail_CurrencyPrice] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[DebtorAmountCu] MONEY NULL,
+		[CreditorAmountCu] MONEY NULL,
+		[DebtorAmount] MONEY NULL,
+		[CreditorAmount] MONEY NULL,
+		[DateOperation] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[BankOperation_DateSet] DATETIME NULL,
+		[markID2] VARCHAR(32) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [BankOperationDetail_BankOperationID], [NemeFamily], [BankOperationDetail_ReferID], [BankOperationDetail_TransactionNumber], [BankOperationDetail_CustomerID], [BankOperation_AccDocumentID], [BankOperationDetail_Description], [BankOperationDetail_AccountDocDetail_ID], [BankOperationDetail_CurrencyID], [BankOperationDetail_CurrencyPrice], [CurrencyUnit_Title], [DebtorAmountCu], [CreditorAmountCu], [DebtorAmount], [CreditorAmount], [DateOperation], [AccountingDocument_IDCode], [BankOperation_DateSet], [markID2], [RemainRunningTotal])
+	SELECT r.RowNum, r.BankOperationDetail_BankOperationID, LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')),
+		r.BankOperationDetail_ReferID, r.BankOperationDetail_TransactionNumber, r.BankOperationDetail_CustomerID, r.BankOperation_AccDocumentID,
+		r.BankOperationDetail_Description, r.BankOperationDetail_AccountDocDetail_ID, r.BankOperationDetail_CurrencyID, r.BankOperationDetail_CurrencyPrice,
+		u.CurrencyUnit_Title, r.DebtorAmountCu, r.CreditorAmountCu, r.DebtorAmount, r.CreditorAmount, r.BankOperation_Date, d.AccountingDocument_IDCode,
+		r.BankOperation_DateSet, CONVERT(VARCHAR(32), HASHBYTES('MD5', CAST(r.BankOperationDetail_ID AS VARCHAR(20))), 2), r.RemainRunningTotal
+	FROM dbo.BankOperationRows(@myUsers, @myBankCoding, @myBankId, @myCustomerId, @myCashId, @myBankSearchId, @myFromDate, @myToDate,
+		@myFromtime, @myToTime, @myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle) r
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = r.BankOperationDetail_CustomerID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = r.BankOperationDetail_CurrencyID
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = r.BankOperation_AccDocumentID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [BankOperationDetail_BankOperationID], [NemeFamily], [BankOperationDetail_ReferID], [BankOperationDetail_TransactionNumber], [BankOperationDetail_CustomerID], [BankOperation_AccDocumentID], [BankOperationDetail_Description], [BankOperationDetail_AccountDocDetail_ID], [BankOperationDetail_CurrencyID], [BankOperationDetail_CurrencyPrice], [CurrencyUnit_Title], [DebtorAmountCu], [CreditorAmountCu], [DebtorAmount], [CreditorAmount], [DateOperation], [AccountingDocument_IDCode], [BankOperation_DateSet], [markID2], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- sp_BankOperation for a currency account: the amounts and running balance in the account's
+-- currency.
+CREATE PROCEDURE dbo.sp_BankOperation_Currency
+	@myUSID INT,
+	@myUsers INT,
+	@myBankCoding BIGINT,
+	@myBankId INT,
+	@myCustomerId INT,
+	@myCashId INT,
+	@myBankSearchId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myReferStatus INT,
+	@myRecycle BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CreditorAmountCu] MONEY NULL,
+		[DebtorAmountCu] MONEY NULL,
+		[BankOperationDetail_CurrencyID] INT NULL,
+		[BankOperationDetail_CurrencyPrice] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[BankOperationDetail_TransactionNumber] NVARCHAR(MAX) NULL,
+		[BankOperationDetail_ReferID] INT NULL,
+		[BankOperation_AccDocumentID] INT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[RemainRunningTotal] MONEY NULL,
+		[BankOperationDetail_Description] NVARCHAR(MAX) NULL,
+		[BankOperation_DateSet] DATETIME NULL,
+		[DateOperation] DATETIME NULL,
+		[NemeFamily] NVARCHAR(MAX) NULL,
+		[BankOperationDetail_CustomerID] INT NULL,
+		[BankOperationDetail_BankOperationID] INT NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([CreditorAmountCu], [DebtorAmountCu], [BankOperationDetail_CurrencyID], [BankOperationDetail_CurrencyPrice], [CurrencyUnit_Title], [BankOperationDetail_TransactionNumber], [BankOperationDetail_ReferID], [BankOperation_AccDocumentID], [AccountingDocument_IDCode], [RemainRunningTotal], [BankOperationDetail_Description], [BankOperation_DateSet], [DateOperation], [NemeFamily], [BankOperationDetail_CustomerID], [BankOperationDetail_BankOperationID], [RowNum])
+	SELECT r.CreditorAmountCu, r.DebtorAmountCu, r.BankOperationDetail_CurrencyID, r.BankOperationDetail_CurrencyPrice, u.CurrencyUnit_Title,
+		r.BankOperationDetail_TransactionNumber, r.BankOperationDetail_ReferID, r.BankOperation_AccDocumentID, d.AccountingDocument_IDCode,
+		r.RemainRunningTotalCu, r.BankOperationDetail_Description, r.BankOperation_DateSet, r.BankOperation_Date,
+		LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')), r.BankOperationDetail_CustomerID,
+		r.BankOperationDetail_BankOperationID, r.RowNum
+	FROM dbo.BankOperationRows(@myUsers, @myBankCoding, @myBankId, @myCustomerId, @myCashId, @myBankSearchId, @myFromDate, @myToDate,
+		@myFromtime, @myToTime, @myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle) r
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = r.BankOperationDetail_CustomerID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = r.BankOperationDetail_CurrencyID
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = r.BankOperation_AccDocumentID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [CreditorAmountCu], [DebtorAmountCu], [BankOperationDetail_CurrencyID], [BankOperationDetail_CurrencyPrice], [CurrencyUnit_Title], [BankOperationDetail_TransactionNumber], [BankOperationDetail_ReferID], [BankOperation_AccDocumentID], [AccountingDocument_IDCode], [RemainRunningTotal], [BankOperationDetail_Description], [BankOperation_DateSet], [DateOperation], [NemeFamily], [BankOperationDetail_CustomerID], [BankOperationDetail_BankOperationID], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- The highest bank operation id, where the old-version import starts its new operations.
+CREATE PROCEDURE dbo.sp_BankOperationeMaxId
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[maxId] INT NULL
+	);
+	INSERT INTO @Result ([maxId])
+	SELECT MAX(b.BankOperation_ID) FROM dbo.BankOperation b;
+	SELECT [maxId] FROM @Result;
+END
+GO
+
+-- How many lines sp_BankOperation and sp_BankOperation_Currency page through (same filters).
+CREATE PROCEDURE dbo.sp_BankOperationRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myBankCoding BIGINT,
+	@myBankId INT,
+	@myCustomerId INT,
+	@myCashId INT,
+	@myBankSearchId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myReferStatus INT,
+	@myRecycle BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.BankOperationRows(@myUsers, @myBankCoding, @myBankId, @myCustomerId, @myCashId, @myBankSearchId, @myFromDate,
+		@myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle) r;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- Each live bank account at a date: its account's balance, our issued cheques on it (22) due
+-- by then and customers' cheques in collection at it (23) due by then.
+CREATE PROCEDURE dbo.sp_BankStatus
+	@USID INT,
+	@Date DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[SumVosuli] DECIMAL(38,2) NULL,
+		[SumPayCheque] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Bank_Branch] NVARCHAR(MAX) NULL,
+		[Bank_Name] NVARCHAR(MAX) NULL,
+		[Bank_ID] INT NULL,
+		[Bank_AccountNumber] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([SumVosuli], [SumPayCheque], [Coding_Remained], [Bank_Branch], [Bank_Name], [Bank_ID], [Bank_AccountNumber])
+	SELECT
+		(SELECT SUM(ch.Check_Amount) FROM dbo.[Check] ch WHERE ch.Check_ReferID = 23 AND ISNULL(ch.Check_Recycle, 0) = 0
+			AND (@Date IS NULL OR ch.Check_CalendarDate <= CAST(@Date AS DATE))
+			AND EXISTS (SELECT 1 FROM dbo.CheckPerformance cp WHERE cp.CheckPerformance_CheckID = ch.Check_ID AND cp.CheckPerformance_BankID = bk.Bank_ID
+				AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0)),
+		CAST((SELECT SUM(ch.Check_Amount) FROM dbo.[Check] ch WHERE ch.Check_ReferID = 22 AND ISNULL(ch.Check_Recycle, 0) = 0
+			AND (@Date IS NULL OR ch.Check_CalendarDate <= CAST(@Date AS DATE))
+			AND EXISTS (SELECT 1 FROM dbo.CheckPerformance cp WHERE cp.CheckPerformance_CheckID = ch.Check_ID AND cp.CheckPerformance_BankID = bk.Bank_ID
+				AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0)) AS INT),
+		(SELECT SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
+			FROM dbo.AccountingDocDetail dd
+			INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+			WHERE dd.AccountingDocDetail_Coding = bk.Bank_Coding AND ISNULL(d.AccountingDocument_Recycle, 0) = 0
+				AND (@Date IS NULL OR d.AccountingDocument_DateDoc <= @Date)),
+		bk.Bank_Branch, bk.Bank_Name, bk.Bank_ID, bk.Bank_AccountNumber
+	FROM dbo.Bank bk
+	WHERE ISNULL(bk.Bank_Recycle, 0) = 0;
+	SELECT [SumVosuli], [SumPayCheque], [Coding_Remained], [Bank_Branch], [Bank_Name], [Bank_ID], [Bank_AccountNumber] FROM @Result ORDER BY [Bank_ID];
+END
+GO
+
