@@ -53,6 +53,11 @@ namespace AccountingTests
             "dbo.sp_BankOperationeMaxId",
             "dbo.sp_BankOperationRowCount",
             "dbo.sp_BankStatus",
+            "dbo.sp_CalculateTaraz",
+            "dbo.sp_CalculateTarazKol",
+            "dbo.sp_CalculateTraileTaraz",
+            "dbo.sp_CardexProductRemove",
+            "dbo.sp_CardexProductRemoveRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

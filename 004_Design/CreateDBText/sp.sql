@@ -1899,3 +1899,274 @@ BEGIN
 END
 GO
 
+-- Trial balance: the live accounts whose code has @LevelCodeLen digits (with @AllLevels, every
+-- level up to it), each with the base-currency debtor and creditor turnover of its lines and
+-- sub-accounts' lines in the dates, document numbers and document type given, and its debtor
+-- or creditor balance; accounts without lines are left out.
+CREATE FUNCTION dbo.TarazRows(@LevelCodeLen INT, @AllLevels BIT, @FromDate DATE, @ToDate DATE, @FromDocumentNumber DECIMAL(18,0),
+	@ToDocumentNumber DECIMAL(18,0), @DocumentType INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)) AS Code,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@FromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @FromDate)
+			AND (@ToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @ToDate)
+			AND (@FromDocumentNumber IS NULL OR d.AccountingDocument_Number >= @FromDocumentNumber)
+			AND (@ToDocumentNumber IS NULL OR d.AccountingDocument_Number <= @ToDocumentNumber)
+			AND (@DocumentType IS NULL OR d.AccountingDocument_DocumentType = @DocumentType)
+	), sums AS (
+		SELECT c.Coding_Coding, c.Coding_Title, SUM(l.Debtor) AS DebtorAmount, SUM(l.Creditor) AS CreditorAmount
+		FROM dbo.Coding c
+		INNER JOIN lines l ON l.Code LIKE CAST(c.Coding_Coding AS VARCHAR(20)) + '%'
+		WHERE ISNULL(c.Coding_Recycle, 0) = 0
+			AND (LEN(CAST(c.Coding_Coding AS VARCHAR(20))) = @LevelCodeLen OR (@AllLevels = 1 AND LEN(CAST(c.Coding_Coding AS VARCHAR(20))) <= @LevelCodeLen))
+		GROUP BY c.Coding_Coding, c.Coding_Title
+	)
+	SELECT s.Coding_Coding, s.Coding_Title, s.DebtorAmount, s.CreditorAmount,
+		CASE WHEN s.CreditorAmount > s.DebtorAmount THEN s.CreditorAmount - s.DebtorAmount ELSE 0 END AS RemainCreditor,
+		CASE WHEN s.DebtorAmount > s.CreditorAmount THEN s.DebtorAmount - s.CreditorAmount ELSE 0 END AS RemainDebtor
+	FROM sums s;
+GO
+
+-- Balance of the accounts of one level up to a date and a document number (dbo.TarazRows).
+CREATE PROCEDURE dbo.sp_CalculateTaraz
+	@myUSID INT,
+	@myLevelCodeLen INT,
+	@myToDate DATE,
+	@myToDocumentNumber DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Coding] BIGINT NULL,
+		[RemainCreditor] DECIMAL(18,2) NULL,
+		[RemainDebtor] DECIMAL(18,2) NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] MONEY NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Coding_Coding], [RemainCreditor], [RemainDebtor], [CreditorAmount], [DebtorAmount], [Coding_Title])
+	SELECT t.Coding_Coding, t.RemainCreditor, t.RemainDebtor, t.CreditorAmount, t.DebtorAmount, t.Coding_Title
+	FROM dbo.TarazRows(@myLevelCodeLen, 0, NULL, @myToDate, NULL, @myToDocumentNumber, NULL) t;
+	SELECT [Coding_Coding], [RemainCreditor], [RemainDebtor], [CreditorAmount], [DebtorAmount], [Coding_Title] FROM @Result ORDER BY [Coding_Coding];
+END
+GO
+
+-- sp_CalculateTaraz for the documents of one document type when given.
+CREATE PROCEDURE dbo.sp_CalculateTarazKol
+	@myUSID INT,
+	@myLevelCodeLen INT,
+	@myToDate DATE,
+	@myToDocumentNumber DECIMAL(18,0),
+	@myDocumentType INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Coding] BIGINT NULL,
+		[RemainCreditor] DECIMAL(18,2) NULL,
+		[RemainDebtor] DECIMAL(18,2) NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] MONEY NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Coding_Coding], [RemainCreditor], [RemainDebtor], [CreditorAmount], [DebtorAmount], [Coding_Title])
+	SELECT t.Coding_Coding, t.RemainCreditor, t.RemainDebtor, t.CreditorAmount, t.DebtorAmount, t.Coding_Title
+	FROM dbo.TarazRows(@myLevelCodeLen, 0, NULL, @myToDate, NULL, @myToDocumentNumber, @myDocumentType) t;
+	SELECT [Coding_Coding], [RemainCreditor], [RemainDebtor], [CreditorAmount], [DebtorAmount], [Coding_Title] FROM @Result ORDER BY [Coding_Coding];
+END
+GO
+
+-- Trial balance of every level up to @LevelCodeLen between dates and document numbers.
+CREATE PROCEDURE dbo.sp_CalculateTraileTaraz
+	@USID INT,
+	@LevelCodeLen INT,
+	@FromDate DATE,
+	@ToDate DATE,
+	@FromDocumentNumber DECIMAL(18,0),
+	@ToDocumentNumber DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Coding] BIGINT NULL,
+		[RemainCreditor] DECIMAL(18,2) NULL,
+		[RemainDebtor] DECIMAL(18,2) NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] MONEY NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Coding_Coding], [RemainCreditor], [RemainDebtor], [CreditorAmount], [DebtorAmount], [Coding_Title])
+	SELECT t.Coding_Coding, t.RemainCreditor, t.RemainDebtor, t.CreditorAmount, t.DebtorAmount, t.Coding_Title
+	FROM dbo.TarazRows(@LevelCodeLen, 1, @FromDate, @ToDate, @FromDocumentNumber, @ToDocumentNumber, NULL) t;
+	SELECT [Coding_Coding], [RemainCreditor], [RemainDebtor], [CreditorAmount], [DebtorAmount], [Coding_Title] FROM @Result ORDER BY [Coding_Coding];
+END
+GO
+
+-- Product cardex lines (CreateCardex's rules): the invoice and slip lines of a product (with
+-- @myShowSubGroup also of the products under it), in (1, 32, 34, 37) or out (2, 31, 35, 36) of
+-- their store, a move (38) out of its store and into Factor_FinalStoreID unless
+-- @myDoNotShowRelocationProduct; counts in the unit @myUnitId (stored in the product's third
+-- unit: second = / RatioSecondTofirst, first = / both ratios) and in the second count; filtered
+-- by store, user, dates, times, refer, person and attribute values (all of the comma separated
+-- ids in @myListOfAttributeID); the live invoices' lines, or the deleted ones' with @Recycled;
+-- numbered by date with the running balance.
+CREATE FUNCTION dbo.CardexRows(@Recycled BIT, @myUsers INT, @myProductId INT, @myStorageId INT, @myUnitId INT, @myShowSubGroup BIT,
+	@myDoNotShowRelocationProduct BIT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myReferID INT,
+	@myListOfAttributeID NVARCHAR(100), @myCustomerID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT fd.FactorDetail_ID, fd.FactorDetail_ProductID, fd.FactorDetail_StoreID AS StoreID, f.Factor_ID, f.Factor_ReferID, f.Factor_FactorNum,
+			f.Factor_FactorDate, f.Factor_CustomerID, f.Factor_VisitorID, fd.FactorDetail_Count AS Cnt, fd.FactorDetail_Count2 AS Cnt2,
+			CASE WHEN f.Factor_ReferID IN (1, 32, 34, 37) THEN 1 ELSE -1 END AS Sign
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		WHERE f.Factor_ReferID IN (1, 32, 34, 37, 2, 31, 35, 36, 38)
+		UNION ALL
+		SELECT fd.FactorDetail_ID, fd.FactorDetail_ProductID, fd.Factor_FinalStoreID, f.Factor_ID, f.Factor_ReferID, f.Factor_FactorNum,
+			f.Factor_FactorDate, f.Factor_CustomerID, f.Factor_VisitorID, fd.FactorDetail_Count, fd.FactorDetail_Count2, 1
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		WHERE f.Factor_ReferID = 38
+	), picked AS (
+		SELECT l.*,
+			ISNULL(l.Cnt, 0) / CASE WHEN @myUnitId = p.Product_UnitSecond THEN ISNULL(NULLIF(CAST(p.Product_RatioSecondTofirst AS DECIMAL(18,4)), 0), 1)
+				WHEN @myUnitId = p.Product_UnitFirst_ID THEN ISNULL(NULLIF(CAST(p.Product_RatioSecondTofirst AS DECIMAL(18,4)), 0), 1)
+					* ISNULL(NULLIF(CAST(p.Product_RatioThirdToSecond AS DECIMAL(18,4)), 0), 1) ELSE 1 END AS Qty
+		FROM lines l
+		INNER JOIN dbo.Factor f ON f.Factor_ID = l.Factor_ID
+		LEFT JOIN dbo.Product p ON p.Product_ID = l.FactorDetail_ProductID
+		WHERE ISNULL(f.Factor_Recycle, 0) = ISNULL(@Recycled, 0)
+			AND (@myProductId IS NULL OR l.FactorDetail_ProductID = @myProductId
+				OR (@myShowSubGroup = 1 AND p.Product_ParentCode = (SELECT pp.Product_Code FROM dbo.Product pp WHERE pp.Product_ID = @myProductId)))
+			AND (@myStorageId IS NULL OR l.StoreID = @myStorageId)
+			AND (ISNULL(@myDoNotShowRelocationProduct, 0) = 0 OR l.Factor_ReferID <> 38)
+			AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+			AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+			AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+			AND (ISNULL(@myListOfAttributeID, '') = '' OR (SELECT COUNT(*) FROM dbo.FactorDetailAttribute fa
+				WHERE fa.FactorDetailAttribute_FacrorDetailID = l.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
+					AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(fa.FactorDetailAttribute_AttributeValueID AS VARCHAR(12)) + ',%')
+				= LEN(@myListOfAttributeID) - LEN(REPLACE(@myListOfAttributeID, ',', '')) + 1)
+	)
+	SELECT k.*,
+		CASE WHEN k.Sign = 1 THEN k.Qty ELSE 0 END AS inProduct, CASE WHEN k.Sign = -1 THEN k.Qty ELSE 0 END AS OutProduct,
+		CASE WHEN k.Sign = 1 THEN ISNULL(k.Cnt2, 0) ELSE 0 END AS inProduct2, CASE WHEN k.Sign = -1 THEN ISNULL(k.Cnt2, 0) ELSE 0 END AS OutProduct2,
+		ROW_NUMBER() OVER (ORDER BY k.Factor_FactorDate, k.Factor_ID, k.FactorDetail_ID, k.Sign) AS RowNum,
+		SUM(k.Qty * k.Sign) OVER (ORDER BY k.Factor_FactorDate, k.Factor_ID, k.FactorDetail_ID, k.Sign ROWS UNBOUNDED PRECEDING) AS Remain,
+		SUM(ISNULL(k.Cnt2, 0) * k.Sign) OVER (ORDER BY k.Factor_FactorDate, k.Factor_ID, k.FactorDetail_ID, k.Sign ROWS UNBOUNDED PRECEDING) AS Remain2
+	FROM picked k;
+GO
+
+-- A cardex line's attribute values as "title: value", comma separated.
+CREATE FUNCTION dbo.FactorDetailAttributeTitles(@FactorDetailID INT)
+RETURNS NVARCHAR(MAX)
+AS
+BEGIN
+	RETURN STUFF((SELECT N', ' + a.Attribute_Title + N': ' + av.AttributeVlue_StringValue
+		FROM dbo.FactorDetailAttribute fa
+		INNER JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = fa.FactorDetailAttribute_AttributeValueID
+		INNER JOIN dbo.Attribute a ON a.Attribute_ID = av.AttributeVlue_Attribute_ID
+		WHERE fa.FactorDetailAttribute_FacrorDetailID = @FactorDetailID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
+		ORDER BY a.Attribute_ID FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N'');
+END
+GO
+
+-- One page of the product cardex of the deleted invoices and slips (dbo.CardexRows).
+CREATE PROCEDURE dbo.sp_CardexProductRemove
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myUnitId INT,
+	@myShowSubGroup BIT,
+	@myDoNotShowRelocationProduct BIT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myCustomerID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[FactorDetail_ID] INT NOT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[AllAttributeTitle] NVARCHAR(MAX) NULL,
+		[Factor_ReferID] INT NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[FactorDetail_FeeAmount] INT NULL,
+		[OutProduct] DECIMAL(18,2) NULL,
+		[inProduct] DECIMAL(18,2) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NULL,
+		[Remain] MONEY NULL,
+		[FactorDetail_CurrencyPrice] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([FactorDetail_ID], [CustomerNameFamily], [AllAttributeTitle], [Factor_ReferID], [FactorDetail_Description], [Factor_FactorNum], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [Factor_FactorDate], [Storage_Name], [RowNum], [Remain], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title])
+	SELECT k.FactorDetail_ID, LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')),
+		dbo.FactorDetailAttributeTitles(k.FactorDetail_ID), k.Factor_ReferID, fd.FactorDetail_Description, k.Factor_FactorNum,
+		CAST(fd.FactorDetail_FeeAmount AS INT), k.OutProduct, k.inProduct, k.Factor_FactorDate, s.Storage_Name, k.RowNum, k.Remain,
+		fd.FactorDetail_CurrencyPrice, ISNULL(u.CurrencyUnit_Title, '')
+	FROM dbo.CardexRows(1, @myUsers, @myProductId, @myStorageId, @myUnitId, @myShowSubGroup, @myDoNotShowRelocationProduct, @myFromDate,
+		@myToDate, @myFromtime, @myToTime, @myReferID, @myListOfAttributeID, @myCustomerID) k
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = k.FactorDetail_ID
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = k.Factor_CustomerID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = k.StoreID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = fd.FactorDetail_CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR k.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [FactorDetail_ID], [CustomerNameFamily], [AllAttributeTitle], [Factor_ReferID], [FactorDetail_Description], [Factor_FactorNum], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [Factor_FactorDate], [Storage_Name], [RowNum], [Remain], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and closing balance of sp_CardexProductRemove's lines over every page.
+CREATE PROCEDURE dbo.sp_CardexProductRemoveRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myUnitId INT,
+	@myShowSubGroup BIT,
+	@myDoNotShowRelocationProduct BIT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myCustomerID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RemainCount] DECIMAL(18,2) NULL,
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RemainCount], [RowCountAll])
+	SELECT SUM(k.inProduct - k.OutProduct), COUNT(*)
+	FROM dbo.CardexRows(1, @myUsers, @myProductId, @myStorageId, @myUnitId, @myShowSubGroup, @myDoNotShowRelocationProduct, @myFromDate,
+		@myToDate, @myFromtime, @myToTime, @myReferID, @myListOfAttributeID, @myCustomerID) k;
+	SELECT [RemainCount], [RowCountAll] FROM @Result;
+END
+GO
+
