@@ -58,6 +58,11 @@ namespace AccountingTests
             "dbo.sp_CalculateTraileTaraz",
             "dbo.sp_CardexProductRemove",
             "dbo.sp_CardexProductRemoveRowCount",
+            "dbo.sp_CashRemainList",
+            "dbo.sp_ChartFactorSaleBuy",
+            "dbo.sp_ChartFactorSaleBuyRowCont",
+            "dbo.sp_CheckFeeBuy",
+            "dbo.sp_CheckGroupOwner",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -2170,3 +2170,170 @@ BEGIN
 END
 GO
 
+-- A day's invoices of one refer (sale, buy...) for the chart: item count and amount a day,
+-- numbered by date.
+CREATE FUNCTION dbo.ChartFactorRows(@myCustomerID INT, @myFromDate DATETIME, @myToDate DATETIME, @myReferID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT CAST(CAST(f.Factor_FactorDate AS DATE) AS DATETIME) AS FactorDate, SUM(fd.FactorDetail_Count) AS sumCount,
+		SUM(fd.FactorDetail_TotalAmount) AS sumAmount, ROW_NUMBER() OVER (ORDER BY CAST(f.Factor_FactorDate AS DATE)) AS RowNum
+	FROM dbo.Factor f
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_FactorID = f.Factor_ID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= CAST(@myFromDate AS DATE))
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= CAST(@myToDate AS DATE))
+	GROUP BY CAST(f.Factor_FactorDate AS DATE);
+GO
+
+-- Each live cash box (or the one whose account is @CashId) with what it holds in its own
+-- currency from its account's lines between the dates.
+CREATE PROCEDURE dbo.sp_CashRemainList
+	@USID INT,
+	@CashId BIGINT,
+	@FromDate DATE,
+	@ToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[CRemainAmount] MONEY NULL,
+		[Cash_Name] NVARCHAR(MAX) NULL,
+		[Cash_ID] INT NOT NULL,
+		[RowNum] BIGINT NULL,
+		[Cash_Coding] BIGINT NULL
+	);
+	INSERT INTO @Result ([CurrencyUnit_Title], [CRemainAmount], [Cash_Name], [Cash_ID], [RowNum], [Cash_Coding])
+	SELECT u.CurrencyUnit_Title,
+		(SELECT SUM(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+			FROM dbo.AccountingDocDetail dd
+			INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+			WHERE dd.AccountingDocDetail_Coding = c.Cash_Coding AND ISNULL(d.AccountingDocument_Recycle, 0) = 0
+				AND (@FromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @FromDate)
+				AND (@ToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @ToDate)),
+		c.Cash_Name, c.Cash_ID, ROW_NUMBER() OVER (ORDER BY c.Cash_ID), c.Cash_Coding
+	FROM dbo.Cash c
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = c.Cash_CurrencyUnit_ID
+	WHERE ISNULL(c.Cash_Recycle, 0) = 0 AND (@CashId IS NULL OR c.Cash_Coding = @CashId);
+	SELECT [CurrencyUnit_Title], [CRemainAmount], [Cash_Name], [Cash_ID], [RowNum], [Cash_Coding] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- One page of dbo.ChartFactorRows.
+CREATE PROCEDURE dbo.sp_ChartFactorSaleBuy
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[sumCount] MONEY NULL,
+		[sumAmount] DECIMAL(18,2) NULL,
+		[FactorDate] DATETIME NULL
+	);
+	INSERT INTO @Result ([sumCount], [sumAmount], [FactorDate])
+	SELECT c.sumCount, c.sumAmount, c.FactorDate
+	FROM dbo.ChartFactorRows(@myCustomerID, @myFromDate, @myToDate, @myReferID) c
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR c.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [sumCount], [sumAmount], [FactorDate] FROM @Result ORDER BY [FactorDate];
+END
+GO
+
+-- How many days sp_ChartFactorSaleBuy pages through.
+CREATE PROCEDURE dbo.sp_ChartFactorSaleBuyRowCont
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.ChartFactorRows(@myCustomerID, @myFromDate, @myToDate, @myReferID) c;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The live products a buy fee list covers: those under the parent product @myParentCode and
+-- in the group @myGroupID (each when given).
+CREATE PROCEDURE dbo.sp_CheckFeeBuy
+	@myUSID INT,
+	@myParentCode BIGINT,
+	@myGroupID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_ID] INT NOT NULL
+	);
+	INSERT INTO @Result ([Product_ID])
+	SELECT p.Product_ID FROM dbo.Product p
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myParentCode IS NULL OR p.Product_ParentCode = @myParentCode)
+		AND (@myGroupID IS NULL OR p.Product_GroupID = @myGroupID);
+	SELECT [Product_ID] FROM @Result;
+END
+GO
+
+-- A cheque book's pages: every number from @mystartNmber to @myendNmber with our cheque of
+-- that serial (series @mySerialId, drawn on @myBankID, of refer @myCheckRefer when given), if
+-- one was written.
+CREATE PROCEDURE dbo.sp_CheckGroupOwner
+	@mystartNmber INT,
+	@myendNmber INT,
+	@mySerialId NVARCHAR(MAX),
+	@myCheckRefer INT,
+	@myBankID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] INT NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[Check_ReferID] INT NULL,
+		[Check_CustomerID] INT NULL,
+		[Check_Amount] MONEY NULL,
+		[Check_CalendarDate] DATE NULL,
+		[Check_TransferDate] DATE NULL,
+		[Check_ReturnsDate] DATE NULL,
+		[Check_RecoveryDate] DATE NULL,
+		[customerName] NVARCHAR(MAX) NULL
+	);
+	WITH pages AS (
+		SELECT @mystartNmber AS n WHERE @mystartNmber <= @myendNmber
+		UNION ALL
+		SELECT n + 1 FROM pages WHERE n < @myendNmber
+	)
+	INSERT INTO @Result ([radif], [Check_SerialID], [Check_ReferID], [Check_CustomerID], [Check_Amount], [Check_CalendarDate], [Check_TransferDate], [Check_ReturnsDate], [Check_RecoveryDate], [customerName])
+	SELECT p.n, ch.Check_SerialID, ch.Check_ReferID, ch.Check_CustomerID, ch.Check_Amount, ch.Check_CalendarDate, ch.Check_TransferDate,
+		ch.Check_ReturnsDate, ch.Check_RecoveryDate, LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, ''))
+	FROM pages p
+	OUTER APPLY (SELECT TOP 1 c.* FROM dbo.[Check] c
+		WHERE c.Check_SerialID = CAST(p.n AS NVARCHAR(20)) AND ISNULL(c.Check_Recycle, 0) = 0
+			AND c.Check_ReferID IN (22, 24, 27)
+			AND (@myCheckRefer IS NULL OR c.Check_ReferID = @myCheckRefer)
+			AND (ISNULL(@mySerialId, '') = '' OR c.Check_RowID = @mySerialId)
+			AND (@myBankID IS NULL OR EXISTS (SELECT 1 FROM dbo.CheckPerformance cp WHERE cp.CheckPerformance_CheckID = c.Check_ID
+				AND cp.CheckPerformance_BankID = @myBankID AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0))
+		ORDER BY c.Check_ID DESC) ch
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = ch.Check_CustomerID
+	OPTION (MAXRECURSION 0);
+	SELECT [radif], [Check_SerialID], [Check_ReferID], [Check_CustomerID], [Check_Amount], [Check_CalendarDate], [Check_TransferDate], [Check_ReturnsDate], [Check_RecoveryDate], [customerName] FROM @Result ORDER BY [radif];
+END
+GO
+
