@@ -63,6 +63,11 @@ namespace AccountingTests
             "dbo.sp_ChartFactorSaleBuyRowCont",
             "dbo.sp_CheckFeeBuy",
             "dbo.sp_CheckGroupOwner",
+            "dbo.sp_CheckList",
+            "dbo.sp_CheckListRowCount",
+            "dbo.sp_ChequePerformanceMaxId",
+            "dbo.sp_CodingAll",
+            "dbo.sp_CodingfloatRefer",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -2337,3 +2337,267 @@ BEGIN
 END
 GO
 
+-- The live cheques UcReportDocumentCheck filters: serial, back number (RowId), owner and
+-- recipient person, bank, serial number range, amount range, the states in @ReferID and the
+-- operations in @ReferIDInSearch (comma separated refer ids), and the calendar, recovery,
+-- transfer, delivery and return date ranges; numbered by due date.
+CREATE FUNCTION dbo.CheckListRows(@Users INT, @SerialId NVARCHAR(MAX), @RowId NVARCHAR(MAX), @CheckownerId INT, @CheckReciveId INT,
+	@CheckBankId INT, @FromNumber INT, @ToNumber INT, @FromAmount MONEY, @ToAmount MONEY, @ReferID NVARCHAR(100), @ReferIDInSearch NVARCHAR(100),
+	@FromCalendarDate DATE, @ToCalendarDate DATE, @FromRecoveryDate DATE, @ToRecoveryDate DATE, @FromTransferDate DATE, @ToTransferDate DATE,
+	@FromDeliveryDate DATE, @ToDeliveryDate DATE, @FromReturnsDate DATE, @ToReturnsDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT c.*, ROW_NUMBER() OVER (ORDER BY c.Check_CalendarDate, c.Check_ID) AS RowNum
+	FROM dbo.[Check] c
+	WHERE ISNULL(c.Check_Recycle, 0) = 0
+		AND (@Users IS NULL OR c.Check_USID = @Users)
+		AND (ISNULL(@SerialId, '') = '' OR c.Check_SerialID LIKE '%' + @SerialId + '%')
+		AND (ISNULL(@RowId, '') = '' OR c.Check_RowID = @RowId)
+		AND (@CheckownerId IS NULL OR c.Check_CustomerID = @CheckownerId)
+		AND (@CheckReciveId IS NULL OR ISNULL(c.Check_Recipient, 0) = @CheckReciveId)
+		AND (@CheckBankId IS NULL OR c.Check_AllBankID = @CheckBankId)
+		AND (@FromNumber IS NULL OR TRY_CAST(c.Check_SerialID AS BIGINT) >= @FromNumber)
+		AND (@ToNumber IS NULL OR TRY_CAST(c.Check_SerialID AS BIGINT) <= @ToNumber)
+		AND (@FromAmount IS NULL OR c.Check_Amount >= @FromAmount)
+		AND (@ToAmount IS NULL OR c.Check_Amount <= @ToAmount)
+		AND (ISNULL(@ReferID, '') = '' OR ',' + REPLACE(@ReferID, ' ', '') + ',' LIKE '%,' + CAST(c.Check_ReferID AS VARCHAR(12)) + ',%')
+		AND (ISNULL(@ReferIDInSearch, '') = '' OR EXISTS (SELECT 1 FROM dbo.CheckPerformance cp WHERE cp.CheckPerformance_CheckID = c.Check_ID
+			AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0
+			AND ',' + REPLACE(@ReferIDInSearch, ' ', '') + ',' LIKE '%,' + CAST(cp.CheckPerformance_ReferID AS VARCHAR(12)) + ',%'))
+		AND (@FromCalendarDate IS NULL OR c.Check_CalendarDate >= @FromCalendarDate)
+		AND (@ToCalendarDate IS NULL OR c.Check_CalendarDate <= @ToCalendarDate)
+		AND (@FromRecoveryDate IS NULL OR c.Check_RecoveryDate >= @FromRecoveryDate)
+		AND (@ToRecoveryDate IS NULL OR c.Check_RecoveryDate <= @ToRecoveryDate)
+		AND (@FromTransferDate IS NULL OR c.Check_TransferDate >= @FromTransferDate)
+		AND (@ToTransferDate IS NULL OR c.Check_TransferDate <= @ToTransferDate)
+		AND (@FromDeliveryDate IS NULL OR c.Check_DeliveryDate >= @FromDeliveryDate)
+		AND (@ToDeliveryDate IS NULL OR c.Check_DeliveryDate <= @ToDeliveryDate)
+		AND (@FromReturnsDate IS NULL OR c.Check_ReturnsDate >= @FromReturnsDate)
+		AND (@ToReturnsDate IS NULL OR c.Check_ReturnsDate <= @ToReturnsDate);
+GO
+
+-- One page of dbo.CheckListRows with the state, bank, owner and recipient names and currency.
+CREATE PROCEDURE dbo.sp_CheckList
+	@USID INT,
+	@Users INT,
+	@SerialId NVARCHAR(MAX),
+	@RowId NVARCHAR(MAX),
+	@CheckownerId INT,
+	@CheckReciveId INT,
+	@CheckBankId INT,
+	@FromNumber INT,
+	@ToNumber INT,
+	@FromAmount MONEY,
+	@ToAmount MONEY,
+	@ReferID NVARCHAR(100),
+	@ReferIDInSearch NVARCHAR(100),
+	@FromCalendarDate DATE,
+	@ToCalendarDate DATE,
+	@FromRecoveryDate DATE,
+	@ToRecoveryDate DATE,
+	@FromTransferDate DATE,
+	@ToTransferDate DATE,
+	@FromDeliveryDate DATE,
+	@ToDeliveryDate DATE,
+	@FromReturnsDate DATE,
+	@ToReturnsDate DATE,
+	@StartRow INT,
+	@PageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CheckState_Title] NVARCHAR(250) NULL,
+		[bankName] NVARCHAR(MAX) NULL,
+		[OwnerName] NVARCHAR(MAX) NULL,
+		[RecipientName] NVARCHAR(MAX) NULL,
+		[Check_ID] INT NOT NULL,
+		[Check_AllBankID] INT NULL,
+		[Check_ReferID] INT NULL,
+		[Check_CustomerID] INT NULL,
+		[Check_RowID] NVARCHAR(MAX) NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[Check_Recipient] INT NULL,
+		[Check_checking] NVARCHAR(MAX) NULL,
+		[Check_BranchName] NVARCHAR(MAX) NULL,
+		[Check_Description] NVARCHAR(MAX) NULL,
+		[Check_Amount] MONEY NULL,
+		[Check_DeliveryDate] DATE NULL,
+		[Check_CalendarDate] DATE NULL,
+		[Check_RecoveryDate] DATE NULL,
+		[Check_ReturnsDate] DATE NULL,
+		[Check_TransferDate] DATE NULL,
+		[Check_USID] INT NULL,
+		[Check_DateSet] DATETIME NULL,
+		[Check_Recycle] BIT NULL,
+		[Check_EditID] INT NULL,
+		[Check_RecycleUSID] INT NULL,
+		[Check_RecycleDateSet] DATETIME NULL,
+		[Check_CurrencyID] INT NULL,
+		[Check_CurrencyPrice] MONEY NULL,
+		[Check_CustomerCode] BIGINT NULL,
+		[Check_OldID] INT NULL,
+		[Check_Status] INT NULL,
+		[Check_UserOwner] INT NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [CheckState_Title], [bankName], [OwnerName], [RecipientName], [Check_ID], [Check_AllBankID], [Check_ReferID], [Check_CustomerID], [Check_RowID], [Check_SerialID], [Check_Recipient], [Check_checking], [Check_BranchName], [Check_Description], [Check_Amount], [Check_DeliveryDate], [Check_CalendarDate], [Check_RecoveryDate], [Check_ReturnsDate], [Check_TransferDate], [Check_USID], [Check_DateSet], [Check_Recycle], [Check_EditID], [Check_RecycleUSID], [Check_RecycleDateSet], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerCode], [Check_OldID], [Check_Status], [Check_UserOwner], [CurrencyUnit_Title])
+	SELECT c.RowNum, cs.CheckState_Title, ab.AllBank_Name, LTRIM(ISNULL(o.Customer_Name, '') + ' ' + ISNULL(o.Customer_family, '')),
+		LTRIM(ISNULL(r.Customer_Name, '') + ' ' + ISNULL(r.Customer_family, '')), c.Check_ID, c.Check_AllBankID, c.Check_ReferID, c.Check_CustomerID,
+		c.Check_RowID, c.Check_SerialID, c.Check_Recipient, c.Check_checking, c.Check_BranchName, c.Check_Description, c.Check_Amount,
+		c.Check_DeliveryDate, c.Check_CalendarDate, c.Check_RecoveryDate, c.Check_ReturnsDate, c.Check_TransferDate, c.Check_USID, c.Check_DateSet,
+		c.Check_Recycle, c.Check_EditID, c.Check_RecycleUSID, c.Check_RecycleDateSet, c.Check_CurrencyID, c.Check_CurrencyPrice, c.Check_CustomerCode,
+		c.Check_OldID, c.Check_Status, c.Check_UserOwner, u.CurrencyUnit_Title
+	FROM dbo.CheckListRows(@Users, @SerialId, @RowId, @CheckownerId, @CheckReciveId, @CheckBankId, @FromNumber, @ToNumber, @FromAmount, @ToAmount,
+		@ReferID, @ReferIDInSearch, @FromCalendarDate, @ToCalendarDate, @FromRecoveryDate, @ToRecoveryDate, @FromTransferDate, @ToTransferDate,
+		@FromDeliveryDate, @ToDeliveryDate, @FromReturnsDate, @ToReturnsDate) c
+	LEFT JOIN dbo.CheckState cs ON cs.CheckState_ID = c.Check_Status
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = c.Check_AllBankID
+	LEFT JOIN dbo.Customer o ON o.Customer_ID = c.Check_CustomerID
+	LEFT JOIN dbo.Customer r ON r.Customer_ID = c.Check_Recipient
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = c.Check_CurrencyID
+	WHERE ISNULL(@PageSize, 0) <= 0
+		OR c.RowNum BETWEEN (ISNULL(@StartRow, 1) - 1) * @PageSize + 1 AND ISNULL(@StartRow, 1) * @PageSize;
+	SELECT [RowNum], [CheckState_Title], [bankName], [OwnerName], [RecipientName], [Check_ID], [Check_AllBankID], [Check_ReferID], [Check_CustomerID], [Check_RowID], [Check_SerialID], [Check_Recipient], [Check_checking], [Check_BranchName], [Check_Description], [Check_Amount], [Check_DeliveryDate], [Check_CalendarDate], [Check_RecoveryDate], [Check_ReturnsDate], [Check_TransferDate], [Check_USID], [Check_DateSet], [Check_Recycle], [Check_EditID], [Check_RecycleUSID], [Check_RecycleDateSet], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerCode], [Check_OldID], [Check_Status], [Check_UserOwner], [CurrencyUnit_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many cheques sp_CheckList pages through (same filters).
+CREATE PROCEDURE dbo.sp_CheckListRowCount
+	@USID INT,
+	@Users INT,
+	@SerialId NVARCHAR(MAX),
+	@RowId NVARCHAR(MAX),
+	@CheckownerId INT,
+	@CheckReciveId INT,
+	@CheckBankId INT,
+	@FromNumber INT,
+	@ToNumber INT,
+	@FromAmount MONEY,
+	@ToAmount MONEY,
+	@ReferID NVARCHAR(100),
+	@ReferIDInSearch NVARCHAR(100),
+	@FromCalendarDate DATE,
+	@ToCalendarDate DATE,
+	@FromRecoveryDate DATE,
+	@ToRecoveryDate DATE,
+	@FromTransferDate DATE,
+	@ToTransferDate DATE,
+	@FromDeliveryDate DATE,
+	@ToDeliveryDate DATE,
+	@FromReturnsDate DATE,
+	@ToReturnsDate DATE,
+	@StartRow INT,
+	@PageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.CheckListRows(@Users, @SerialId, @RowId, @CheckownerId, @CheckReciveId, @CheckBankId, @FromNumber, @ToNumber,
+		@FromAmount, @ToAmount, @ReferID, @ReferIDInSearch, @FromCalendarDate, @ToCalendarDate, @FromRecoveryDate, @ToRecoveryDate,
+		@FromTransferDate, @ToTransferDate, @FromDeliveryDate, @ToDeliveryDate, @FromReturnsDate, @ToReturnsDate) c;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The highest cheque operation id, where the old-version import starts its new operations.
+CREATE PROCEDURE dbo.sp_ChequePerformanceMaxId
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[maxId] INT NULL
+	);
+	INSERT INTO @Result ([maxId])
+	SELECT MAX(cp.CheckPerformance_ID) FROM dbo.CheckPerformance cp;
+	SELECT [maxId] FROM @Result;
+END
+GO
+
+-- The live chart of accounts with each account's level codes and titles (prefixes of 1, 3, 5,
+-- 10 and 14 digits), its balance from the live documents and, for a person's account, the
+-- person and their currency.
+CREATE PROCEDURE dbo.sp_CodingAll
+	@USID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_ID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Code] BIGINT NULL,
+		[Coding_Parent] BIGINT NULL,
+		[tafzil2] NVARCHAR(MAX) NULL,
+		[Tafzil1] NVARCHAR(MAX) NULL,
+		[Moin] NVARCHAR(MAX) NULL,
+		[kol] NVARCHAR(MAX) NULL,
+		[GroupAll] NVARCHAR(MAX) NULL,
+		[Coding_tafzil2] BIGINT NULL,
+		[Coding_Tafzil1] BIGINT NULL,
+		[Coding_Moin] BIGINT NULL,
+		[Coding_kol] BIGINT NULL,
+		[Coding_GroupAll] BIGINT NULL,
+		[Coding_GroupId] INT NULL,
+		[Coding_MahiatId] INT NULL,
+		[Coding_RowOrder] DECIMAL(18,0) NULL,
+		[Coding_Type] INT NULL,
+		[customer_currency] INT NULL,
+		[isTafziliPazir] BIT NULL
+	);
+	INSERT INTO @Result ([Coding_ID], [Coding_Remained], [Coding_Coding], [Coding_Title], [Customer_Name], [Customer_family], [Customer_Code], [Coding_Parent], [tafzil2], [Tafzil1], [Moin], [kol], [GroupAll], [Coding_tafzil2], [Coding_Tafzil1], [Coding_Moin], [Coding_kol], [Coding_GroupAll], [Coding_GroupId], [Coding_MahiatId], [Coding_RowOrder], [Coding_Type], [customer_currency], [isTafziliPazir])
+	SELECT c.Coding_ID,
+		(SELECT SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
+			FROM dbo.AccountingDocDetail dd
+			INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+			WHERE dd.AccountingDocDetail_Coding = c.Coding_Coding AND ISNULL(d.AccountingDocument_Recycle, 0) = 0),
+		c.Coding_Coding, c.Coding_Title, cu.Customer_Name, cu.Customer_family, cu.Customer_CustomerCode, c.Coding_Parent,
+		dbo.CodingLevelTitle(c.Coding_Coding, 14), dbo.CodingLevelTitle(c.Coding_Coding, 10), dbo.CodingLevelTitle(c.Coding_Coding, 5),
+		dbo.CodingLevelTitle(c.Coding_Coding, 3), dbo.CodingLevelTitle(c.Coding_Coding, 1),
+		CASE WHEN LEN(CAST(c.Coding_Coding AS VARCHAR(20))) >= 14 THEN CAST(LEFT(CAST(c.Coding_Coding AS VARCHAR(20)), 14) AS BIGINT) END,
+		CASE WHEN LEN(CAST(c.Coding_Coding AS VARCHAR(20))) >= 10 THEN CAST(LEFT(CAST(c.Coding_Coding AS VARCHAR(20)), 10) AS BIGINT) END,
+		CASE WHEN LEN(CAST(c.Coding_Coding AS VARCHAR(20))) >= 5 THEN CAST(LEFT(CAST(c.Coding_Coding AS VARCHAR(20)), 5) AS BIGINT) END,
+		CASE WHEN LEN(CAST(c.Coding_Coding AS VARCHAR(20))) >= 3 THEN CAST(LEFT(CAST(c.Coding_Coding AS VARCHAR(20)), 3) AS BIGINT) END,
+		CAST(LEFT(CAST(c.Coding_Coding AS VARCHAR(20)), 1) AS BIGINT),
+		c.Coding_GroupId, c.Coding_MahiatId, c.Coding_RowOrder, c.Coding_Type, cu.Customer_CurrencyUnit_ID, c.Coding_TafziliPazir
+	FROM dbo.Coding c
+	OUTER APPLY (SELECT TOP 1 k.* FROM dbo.Customer k WHERE k.Customer_Coding = c.Coding_Coding AND ISNULL(k.Customer_Recycle, 0) = 0) cu
+	WHERE ISNULL(c.Coding_Recycle, 0) = 0;
+	SELECT [Coding_ID], [Coding_Remained], [Coding_Coding], [Coding_Title], [Customer_Name], [Customer_family], [Customer_Code], [Coding_Parent], [tafzil2], [Tafzil1], [Moin], [kol], [GroupAll], [Coding_tafzil2], [Coding_Tafzil1], [Coding_Moin], [Coding_kol], [Coding_GroupAll], [Coding_GroupId], [Coding_MahiatId], [Coding_RowOrder], [Coding_Type], [customer_currency], [isTafziliPazir] FROM @Result ORDER BY [Coding_Coding];
+END
+GO
+
+-- The float codes an account takes (all accounts' when @Coding is not given), with titles.
+CREATE PROCEDURE dbo.sp_CodingfloatRefer
+	@USID INT,
+	@Coding BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CodingfloatRefer_floatCodeID] INT NULL,
+		[CodingfloatRefer_Description] NVARCHAR(MAX) NULL,
+		[ID] INT NOT NULL,
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([CodingfloatRefer_floatCodeID], [CodingfloatRefer_Description], [ID], [Coding_Coding], [Coding_Title], [floatCode_Title])
+	SELECT r.CodingfloatRefer_floatCodeID, r.CodingfloatRefer_Description, r.ID, r.CodingfloatRefer_Coding, c.Coding_Title, f.floatCode_Title
+	FROM dbo.CodingfloatRefer r
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = r.CodingfloatRefer_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.floatCode f ON f.ID = r.CodingfloatRefer_floatCodeID
+	WHERE (@Coding IS NULL OR r.CodingfloatRefer_Coding = @Coding);
+	SELECT [CodingfloatRefer_floatCodeID], [CodingfloatRefer_Description], [ID], [Coding_Coding], [Coding_Title], [floatCode_Title] FROM @Result ORDER BY [Coding_Coding], [ID];
+END
+GO
+
