@@ -68,6 +68,9 @@ namespace AccountingTests
             "dbo.sp_ChequePerformanceMaxId",
             "dbo.sp_CodingAll",
             "dbo.sp_CodingfloatRefer",
+            "dbo.sp_CurrencyCustomerCardex",
+            "dbo.sp_CurrencyOrderBuycalc",
+            "dbo.sp_CustomerCardexDetail",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

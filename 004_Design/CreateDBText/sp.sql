@@ -2601,3 +2601,243 @@ BEGIN
 END
 GO
 
+-- A person's currency lines (CurrencyID > 1) in their currency amounts, between the dates, of
+-- one float code when given, numbered by date with the running balance.
+CREATE PROCEDURE dbo.sp_CurrencyCustomerCardex
+	@myUserID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myCustomer_ID INT,
+	@myFloatID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_BillNumber] MONEY NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocDetail_ID] INT NOT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocDetail_Coding] BIGINT NULL,
+		[AccountingDocDetail_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[AccountingDocDetail_floatCodeID] INT NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	WITH lines AS (
+		SELECT d.AccountingDocument_DateDoc, d.AccountingDocument_IDCode, d.AccountingDocument_ReferID, d.AccountingDocument_BillNumber,
+			d.AccountingDocument_Number, d.AccountingDocument_Description, dd.AccountingDocDetail_ID, dd.AccountingDocDetail_AccDocumentID,
+			dd.AccountingDocDetail_Coding, dd.AccountingDocDetail_Description, dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount,
+			dd.AccountingDocDetail_CurrencyPrice, dd.AccountingDocDetail_floatCodeID, dd.AccountingDocDetail_Row
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND dd.AccountingDocDetail_CurrencyID > 1
+			AND dd.AccountingDocDetail_Customer_ID = @myCustomer_ID
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFloatID IS NULL OR dd.AccountingDocDetail_floatCodeID = @myFloatID)
+	)
+	INSERT INTO @Result ([RowNum], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_ReferID], [AccountingDocument_BillNumber], [AccountingDocument_Number], [AccountingDocument_Description], [AccountingDocDetail_ID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_Coding], [AccountingDocDetail_Description], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_CurrencyPrice], [AccountingDocDetail_floatCodeID], [floatCode_Title], [RemainRunningTotal])
+	SELECT ROW_NUMBER() OVER (ORDER BY l.AccountingDocument_DateDoc, l.AccountingDocument_Number, l.AccountingDocDetail_AccDocumentID, l.AccountingDocDetail_Row, l.AccountingDocDetail_ID),
+		l.AccountingDocument_DateDoc, l.AccountingDocument_IDCode, l.AccountingDocument_ReferID, l.AccountingDocument_BillNumber, l.AccountingDocument_Number,
+		l.AccountingDocument_Description, l.AccountingDocDetail_ID, l.AccountingDocDetail_AccDocumentID, l.AccountingDocDetail_Coding,
+		l.AccountingDocDetail_Description, l.AccountingDocDetail_DebtorAmount, l.AccountingDocDetail_CreditorAmount, l.AccountingDocDetail_CurrencyPrice,
+		l.AccountingDocDetail_floatCodeID, f.floatCode_Title,
+		SUM(ISNULL(l.AccountingDocDetail_DebtorAmount, 0) - ISNULL(l.AccountingDocDetail_CreditorAmount, 0)) OVER (ORDER BY l.AccountingDocument_DateDoc,
+			l.AccountingDocument_Number, l.AccountingDocDetail_AccDocumentID, l.AccountingDocDetail_Row, l.AccountingDocDetail_ID ROWS UNBOUNDED PRECEDING)
+	FROM lines l
+	LEFT JOIN dbo.floatCode f ON f.ID = l.AccountingDocDetail_floatCodeID;
+	SELECT [RowNum], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_ReferID], [AccountingDocument_BillNumber], [AccountingDocument_Number], [AccountingDocument_Description], [AccountingDocDetail_ID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_Coding], [AccountingDocDetail_Description], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_CurrencyPrice], [AccountingDocDetail_floatCodeID], [floatCode_Title], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- A currency order's lines with what has been delivered of them by @Todate (invoice lines tied
+-- to the order line through DeliverDetail): ordered and remaining counts, fees in currency and
+-- in base currency, and the product's last buy fee.
+CREATE PROCEDURE dbo.sp_CurrencyOrderBuycalc
+	@Todate DATETIME,
+	@orderID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CurrencyOrderID] INT NULL,
+		[DetailTotalAmount] DECIMAL(18,2) NULL,
+		[price] DECIMAL(18,2) NULL,
+		[Count] DECIMAL(18,2) NOT NULL,
+		[DeliverDetail_OrderDetailID] INT NULL,
+		[currencyPrice] DECIMAL(18,2) NULL,
+		[currencyID] INT NULL,
+		[currencyOrderDetailID] INT NOT NULL,
+		[unitGoesID] INT NULL,
+		[remainCount] FLOAT NULL,
+		[feeorder] MONEY NULL,
+		[CurrencyID] INT NULL,
+		[pid] INT NULL,
+		[Product_ID] INT NULL,
+		[odate] DATETIME NULL,
+		[feeBase] DECIMAL(18,2) NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[lastfee] DECIMAL(18,2) NULL
+	);
+	INSERT INTO @Result ([CurrencyOrderID], [DetailTotalAmount], [price], [Count], [DeliverDetail_OrderDetailID], [currencyPrice], [currencyID], [currencyOrderDetailID], [unitGoesID], [remainCount], [feeorder], [CurrencyID], [pid], [Product_ID], [odate], [feeBase], [CurrencyUnit_Title], [lastfee])
+	SELECT o.CurrencyOrder_ID, od.CurrencyOrderDetail_TotalAmount * ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1),
+		od.CurrencyOrderDetail_FeeAmount * ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1), ISNULL(od.CurrencyOrderDetail_Count, 0),
+		dl.OrderDetailID, od.CurrencyOrderDetail_CurrencyPrice, od.CurrencyOrderDetail_CurrencyID, od.CurrencyOrderDetail_ID, od.UnitGoesID,
+		ISNULL(od.CurrencyOrderDetail_Count, 0) - ISNULL(dl.Delivered, 0), od.CurrencyOrderDetail_FeeAmount, od.CurrencyOrderDetail_CurrencyID,
+		od.CurrencyOrderDetail_ProductID, od.CurrencyOrderDetail_ProductID, o.CurrencyOrder_Date,
+		od.CurrencyOrderDetail_FeeAmount * ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1), u.CurrencyUnit_Title, p.Product_LastFeeBuy
+	FROM dbo.CurrencyOrder o
+	INNER JOIN dbo.CurrencyOrderDetail od ON od.CurrencyOrderDetail_OrderID = o.CurrencyOrder_ID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = od.CurrencyOrderDetail_CurrencyID
+	LEFT JOIN dbo.Product p ON p.Product_ID = od.CurrencyOrderDetail_ProductID
+	OUTER APPLY (SELECT MAX(dv.DeliverDetail_OrderDetailID) AS OrderDetailID, SUM(fd.FactorDetail_Count) AS Delivered
+		FROM dbo.DeliverDetail dv
+		INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = dv.DeliverDetail_FactorDetailID
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		WHERE dv.DeliverDetail_OrderDetailID = od.CurrencyOrderDetail_ID AND ISNULL(f.Factor_Recycle, 0) = 0
+			AND (@Todate IS NULL OR f.Factor_FactorDate <= @Todate)) dl
+	WHERE o.CurrencyOrder_ID = @orderID;
+	SELECT [CurrencyOrderID], [DetailTotalAmount], [price], [Count], [DeliverDetail_OrderDetailID], [currencyPrice], [currencyID], [currencyOrderDetailID], [unitGoesID], [remainCount], [feeorder], [CurrencyID], [pid], [Product_ID], [odate], [feeBase], [CurrencyUnit_Title], [lastfee] FROM @Result ORDER BY [currencyOrderDetailID];
+END
+GO
+
+-- A person's ledger lines (GetCustomerCardexDetail): the live accounting lines of the person
+-- and/or their account, of a float code, refer, dates and times when given, valued in base
+-- currency, with the invoice each document was made for (item count, second count, average
+-- fee, packing, visitor, clearing date), numbered by date with the running balance carried on
+-- from the balance before @myFromDate (OpeningDebtor/OpeningCreditor).
+CREATE FUNCTION dbo.CustomerCardexRows(@myCustomerID INT, @myCustomerCoding BIGINT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
+	@myToTime TIME, @myReferID INT, @myFloatID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT dd.AccountingDocDetail_ID, dd.AccountingDocDetail_floatCodeID, dd.AccountingDocDetail_Description, dd.AccountingDocDetail_Row,
+			d.AccountingDocument_ID, d.AccountingDocument_IDCode, d.AccountingDocument_ReferID, d.AccountingDocument_DateDoc, d.AccountingDocument_Number,
+			d.AccountingDocument_Description, d.AccountingDocument_DateSet,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@myCustomerID IS NULL OR dd.AccountingDocDetail_Customer_ID = @myCustomerID)
+			AND (@myCustomerCoding IS NULL OR dd.AccountingDocDetail_Coding = @myCustomerCoding)
+			AND (ISNULL(@myFloatID, 0) <= 0 OR dd.AccountingDocDetail_floatCodeID = @myFloatID)
+	), opening AS (
+		SELECT ISNULL(SUM(o.Debtor), 0) AS OpeningDebtor, ISNULL(SUM(o.Creditor), 0) AS OpeningCreditor
+		FROM lines o WHERE @myFromDate IS NOT NULL AND CAST(o.AccountingDocument_DateDoc AS DATE) < @myFromDate
+	), shown AS (
+		SELECT l.* FROM lines l
+		WHERE (@myFromDate IS NULL OR CAST(l.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(l.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(l.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(l.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myReferID IS NULL OR l.AccountingDocument_ReferID = @myReferID)
+	)
+	SELECT s.*, op.OpeningDebtor, op.OpeningCreditor, fa.Factor_ID, fa.Factor_FactorNum, fa.Factor_ClearingDate, fa.Factor_VisitorID,
+		ISNULL(fa.CountF, 0) AS CountF, fa.Count2, fa.fee, fa.FeeUnit2, fa.Packs, fa.Metrazh,
+		ROW_NUMBER() OVER (ORDER BY s.AccountingDocument_DateDoc, s.AccountingDocument_Number, s.AccountingDocument_ID, s.AccountingDocDetail_Row, s.AccountingDocDetail_ID) AS RowNum,
+		op.OpeningDebtor - op.OpeningCreditor + SUM(s.Debtor - s.Creditor) OVER (ORDER BY s.AccountingDocument_DateDoc, s.AccountingDocument_Number,
+			s.AccountingDocument_ID, s.AccountingDocDetail_Row, s.AccountingDocDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM shown s
+	CROSS JOIN opening op
+	OUTER APPLY (SELECT TOP 1 f.Factor_ID, f.Factor_FactorNum, f.Factor_ClearingDate, f.Factor_VisitorID,
+			(SELECT SUM(fd.FactorDetail_Count) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS CountF,
+			(SELECT SUM(fd.FactorDetail_Count2) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS Count2,
+			(SELECT SUM(fd.FactorDetail_TotalAmount) / NULLIF(SUM(fd.FactorDetail_Count), 0) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS fee,
+			(SELECT AVG(fd.FactorDetail_Fee_Unit2_PackingDetail) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS FeeUnit2,
+			(SELECT COUNT(*) FROM dbo.PackingDetail pk INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = pk.PackingDetail_FactorDetailID
+				WHERE fd.FactorDetail_FactorID = f.Factor_ID AND ISNULL(pk.PackingDetail_Recycle, 0) = 0) AS Packs,
+			(SELECT SUM(pk.PackingDetail_Metrazh) FROM dbo.PackingDetail pk INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = pk.PackingDetail_FactorDetailID
+				WHERE fd.FactorDetail_FactorID = f.Factor_ID AND ISNULL(pk.PackingDetail_Recycle, 0) = 0) AS Metrazh
+		FROM dbo.Factor f WHERE f.Factor_AccountDocID = s.AccountingDocument_ID AND ISNULL(f.Factor_Recycle, 0) = 0) fa;
+GO
+
+-- One page of a person's ledger (dbo.CustomerCardexRows); the first page starts with the
+-- balance brought forward (AccountingDocDetail_ID 0, RowNum 0) when a start date is given.
+CREATE PROCEDURE dbo.sp_CustomerCardexDetail
+	@myUSID INT,
+	@myCustomerID INT,
+	@myCustomerCoding BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myTypeReport INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[floatCodeID] INT NULL,
+		[AccountingDocDetail_ID] DECIMAL(18,2) NULL,
+		[RowNum] BIGINT NULL,
+		[MarkID2] INT NULL,
+		[visitorDetail] NVARCHAR(MAX) NULL,
+		[visitorBaseFactor] NVARCHAR(MAX) NULL,
+		[packingDetail_sumUnit2] DECIMAL(18,2) NULL,
+		[packingDetail_sumUnit1] DECIMAL(18,2) NULL,
+		[FactorDetail_Fee_Unit2_PackingDetail] INT NULL,
+		[DocumentReferID] INT NULL,
+		[ClearingDate] DATETIME NULL,
+		[SmallDescription] NVARCHAR(MAX) NULL,
+		[TypeAction] NVARCHAR(MAX) NULL,
+		[MarkID] INT NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[DocID] DECIMAL(18,2) NOT NULL,
+		[fee] INT NULL,
+		[Number] NVARCHAR(MAX) NULL,
+		[ReferId] INT NULL,
+		[Count2] DECIMAL(18,2) NULL,
+		[CountF] DECIMAL(18,2) NOT NULL,
+		[accountingDocID] INT NOT NULL,
+		[RemainRunningTotal] INT NULL,
+		[DescriptionDoc] NVARCHAR(MAX) NULL,
+		[DateDoc] DATETIME NULL,
+		[CreditorAmount] INT NULL,
+		[DebtorAmount] INT NULL
+	);
+	INSERT INTO @Result ([floatCodeID], [AccountingDocDetail_ID], [RowNum], [MarkID2], [visitorDetail], [visitorBaseFactor], [packingDetail_sumUnit2], [packingDetail_sumUnit1], [FactorDetail_Fee_Unit2_PackingDetail], [DocumentReferID], [ClearingDate], [SmallDescription], [TypeAction], [MarkID], [floatCode_Title], [DocID], [fee], [Number], [ReferId], [Count2], [CountF], [accountingDocID], [RemainRunningTotal], [DescriptionDoc], [DateDoc], [CreditorAmount], [DebtorAmount])
+	SELECT c.AccountingDocDetail_floatCodeID, c.AccountingDocDetail_ID, c.RowNum, c.AccountingDocument_ID,
+		(SELECT STUFF((SELECT DISTINCT N', ' + v.Visitor_Name + N' ' + ISNULL(v.Visitor_Family, N'') FROM dbo.FactorDetail fd
+			INNER JOIN dbo.Visitor v ON v.Visitor_Id = fd.FactorDetail_VisitorID WHERE fd.FactorDetail_FactorID = c.Factor_ID
+			FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N'')),
+		LTRIM(ISNULL(vf.Visitor_Name, '') + ' ' + ISNULL(vf.Visitor_Family, '')),
+		c.Metrazh, c.Packs, CAST(c.FeeUnit2 AS INT), c.AccountingDocument_ReferID, c.Factor_ClearingDate, c.AccountingDocDetail_Description,
+		r.Refer_Name, c.AccountingDocDetail_ID, f.floatCode_Title, ISNULL(c.AccountingDocument_IDCode, 0), CAST(c.fee AS INT),
+		CAST(ISNULL(c.Factor_FactorNum, c.AccountingDocument_Number) AS NVARCHAR(40)), c.AccountingDocument_ReferID, c.Count2, c.CountF,
+		c.AccountingDocument_ID, CAST(c.RemainRunningTotal AS INT), ISNULL(NULLIF(c.AccountingDocument_Description, ''), c.AccountingDocDetail_Description),
+		c.AccountingDocument_DateDoc, CAST(c.Creditor AS INT), CAST(c.Debtor AS INT)
+	FROM dbo.CustomerCardexRows(@myCustomerID, @myCustomerCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) c
+	LEFT JOIN dbo.Visitor vf ON vf.Visitor_Id = c.Factor_VisitorID
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = c.AccountingDocument_ReferID
+	LEFT JOIN dbo.floatCode f ON f.ID = c.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR c.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize
+	UNION ALL
+	SELECT NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, 0, NULL, NULL, NULL, NULL, 0, 0,
+		CAST(o.OpeningDebtor - o.OpeningCreditor AS INT), NULL, CAST(@myFromDate AS DATETIME), CAST(o.OpeningCreditor AS INT), CAST(o.OpeningDebtor AS INT)
+	FROM (SELECT ISNULL(SUM(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END), 0) AS OpeningDebtor,
+			ISNULL(SUM(ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END), 0) AS OpeningCreditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND CAST(d.AccountingDocument_DateDoc AS DATE) < @myFromDate
+			AND (@myCustomerID IS NULL OR dd.AccountingDocDetail_Customer_ID = @myCustomerID)
+			AND (@myCustomerCoding IS NULL OR dd.AccountingDocDetail_Coding = @myCustomerCoding)
+			AND (ISNULL(@myFloatID, 0) <= 0 OR dd.AccountingDocDetail_floatCodeID = @myFloatID)) o
+	WHERE @myFromDate IS NOT NULL AND ISNULL(@myStartRow, 1) <= 1;
+	SELECT [floatCodeID], [AccountingDocDetail_ID], [RowNum], [MarkID2], [visitorDetail], [visitorBaseFactor], [packingDetail_sumUnit2], [packingDetail_sumUnit1], [FactorDetail_Fee_Unit2_PackingDetail], [DocumentReferID], [ClearingDate], [SmallDescription], [TypeAction], [MarkID], [floatCode_Title], [DocID], [fee], [Number], [ReferId], [Count2], [CountF], [accountingDocID], [RemainRunningTotal], [DescriptionDoc], [DateDoc], [CreditorAmount], [DebtorAmount] FROM @Result ORDER BY [RowNum];
+END
+GO
+
