@@ -71,6 +71,12 @@ namespace AccountingTests
             "dbo.sp_CurrencyCustomerCardex",
             "dbo.sp_CurrencyOrderBuycalc",
             "dbo.sp_CustomerCardexDetail",
+            "dbo.sp_DiscountJournal",
+            "dbo.sp_DiscountJournalRowCount",
+            "dbo.sp_DocumentCashJournal",
+            "dbo.sp_DocumentCashJournalArzi",
+            "dbo.sp_DocumentCashJournalArziRowCount",
+            "dbo.sp_DocumentCashJournalRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -2841,3 +2841,331 @@ BEGIN
 END
 GO
 
+-- The cash boxes' lines (their accounts' accounting lines) UcReportAllCashPay filters: cash box,
+-- person or account on the same document, user, dates, times, numbers, refer, document type
+-- and float code; with @Arzi only the currency lines (CurrencyID > 1) and the running balance
+-- in currency, else every line and the running balance in base currency.
+CREATE FUNCTION dbo.CashJournalRows(@Arzi BIT, @myUsers INT, @myCustomerId INT, @myCustomer_Coding BIGINT, @myCashId INT, @myFromDate DATE,
+	@myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME, @myReferID INT, @myDocumentTypeID INT, @myFloatID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT d.AccountingDocument_DateDoc, d.AccountingDocument_DateSet, d.AccountingDocument_ReferID, dd.AccountingDocDetail_AccDocumentID,
+			dd.AccountingDocDetail_CurrencyID, dd.AccountingDocDetail_CurrencyPrice, dd.AccountingDocDetail_ID, dd.AccountingDocDetail_Row,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) AS DebtorAmountCu, ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) AS CreditorAmountCu,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS DebtorAmount,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS CreditorAmount,
+			d.AccountingDocument_IDCode, dd.AccountingDocDetail_Description, d.AccountingDocument_Number, d.AccountingDocument_DocumentType,
+			dd.AccountingDocDetail_floatCodeID, c.Cash_ID, c.Cash_Name
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		INNER JOIN dbo.Cash c ON c.Cash_Coding = dd.AccountingDocDetail_Coding AND ISNULL(c.Cash_Recycle, 0) = 0
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@Arzi = 0 OR dd.AccountingDocDetail_CurrencyID > 1)
+			AND (@myCashId IS NULL OR c.Cash_ID = @myCashId)
+			AND (@myCustomerId IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail pd
+				WHERE pd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND pd.AccountingDocDetail_Customer_ID = @myCustomerId))
+			AND (@myCustomer_Coding IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail pd
+				WHERE pd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND pd.AccountingDocDetail_Coding = @myCustomer_Coding))
+			AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+			AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+			AND (@Arzi = 1 OR @myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+			AND (@myFloatID IS NULL OR dd.AccountingDocDetail_floatCodeID = @myFloatID)
+	)
+	SELECT l.*,
+		ROW_NUMBER() OVER (ORDER BY l.AccountingDocument_DateDoc, l.AccountingDocument_Number, l.AccountingDocDetail_AccDocumentID, l.AccountingDocDetail_Row, l.AccountingDocDetail_ID) AS RowNum,
+		SUM(CASE WHEN @Arzi = 1 THEN l.DebtorAmountCu - l.CreditorAmountCu ELSE l.DebtorAmount - l.CreditorAmount END) OVER (ORDER BY l.AccountingDocument_DateDoc,
+			l.AccountingDocument_Number, l.AccountingDocDetail_AccDocumentID, l.AccountingDocDetail_Row, l.AccountingDocDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM lines l;
+GO
+
+-- The lines of the documents of one refer for the discount journals (UcReportDiscount: refer
+-- 1 purchase, 7 received, 10 paid discounts) by user, dates, times, numbers and float code,
+-- numbered by date with the running balance.
+CREATE FUNCTION dbo.DiscountJournalRows(@myUsers INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
+	@myToTime TIME, @myReferID INT, @myFloatID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT dd.AccountingDocDetail_AccDocumentID, d.AccountingDocument_IDCode, d.AccountingDocument_DateDoc, dd.AccountingDocDetail_DebtorAmount,
+		dd.AccountingDocDetail_CreditorAmount, d.AccountingDocument_ReferID, dd.AccountingDocDetail_Coding, dd.AccountingDocDetail_floatCodeID,
+		d.AccountingDocument_Description,
+		ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_DateDoc, d.AccountingDocument_Number, d.AccountingDocument_ID, dd.AccountingDocDetail_Row, dd.AccountingDocDetail_ID) AS RowNum,
+		SUM(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0)) OVER (ORDER BY d.AccountingDocument_DateDoc,
+			d.AccountingDocument_Number, d.AccountingDocument_ID, dd.AccountingDocDetail_Row, dd.AccountingDocDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+		AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+		AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+		AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+		AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+		AND (@myFloatID IS NULL OR dd.AccountingDocDetail_floatCodeID = @myFloatID);
+GO
+
+-- One page of dbo.DiscountJournalRows with account and float code titles.
+CREATE PROCEDURE dbo.sp_DiscountJournal
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_ReferID], [Coding_Coding], [Coding_Title], [floatCode_Title], [AccountingDocument_Description], [RemainRunningTotal])
+	SELECT j.RowNum, j.AccountingDocDetail_AccDocumentID, j.AccountingDocument_IDCode, j.AccountingDocument_DateDoc, j.AccountingDocDetail_DebtorAmount,
+		j.AccountingDocDetail_CreditorAmount, j.AccountingDocument_ReferID, j.AccountingDocDetail_Coding, c.Coding_Title, f.floatCode_Title,
+		j.AccountingDocument_Description, j.RemainRunningTotal
+	FROM dbo.DiscountJournalRows(@myUsers, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myReferID, @myFloatID) j
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = j.AccountingDocDetail_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.floatCode f ON f.ID = j.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocDetail_AccDocumentID], [AccountingDocument_IDCode], [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_ReferID], [Coding_Coding], [Coding_Title], [floatCode_Title], [AccountingDocument_Description], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and sums of sp_DiscountJournal's lines over every page.
+CREATE PROCEDURE dbo.sp_DiscountJournalRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumDebtorAmountAll] MONEY NULL,
+		[SumCreditorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(j.AccountingDocDetail_DebtorAmount), 0), ISNULL(SUM(j.AccountingDocDetail_CreditorAmount), 0)
+	FROM dbo.DiscountJournalRows(@myUsers, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myReferID, @myFloatID) j;
+	SELECT [CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll] FROM @Result;
+END
+GO
+
+-- One page of the cash boxes' lines (dbo.CashJournalRows, @Arzi 0) in base currency, with currency,
+-- document type and float code titles.
+CREATE PROCEDURE dbo.sp_DocumentCashJournal
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerId INT,
+	@myCustomer_Coding BIGINT,
+	@myCashId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocDetail_CurrencyID] INT NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[DebtorAmountCu] MONEY NULL,
+		[CreditorAmountCu] MONEY NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocDetail_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Number] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[Cash_ID] INT NOT NULL,
+		[Cash_Name] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocument_DateDoc], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [CurrencyUnit_Title], [DebtorAmountCu], [CreditorAmountCu], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_IDCode], [AccountingDocDetail_Description], [AccountingDocument_Number], [DocumentType_Title], [floatCode_Title], [Cash_ID], [Cash_Name], [RemainRunningTotal])
+	SELECT j.RowNum, j.AccountingDocument_DateDoc, j.AccountingDocument_DateSet, j.AccountingDocument_ReferID, j.AccountingDocDetail_AccDocumentID,
+		j.AccountingDocDetail_CurrencyID, j.AccountingDocDetail_CurrencyPrice, u.CurrencyUnit_Title, j.DebtorAmountCu, j.CreditorAmountCu,
+		j.DebtorAmount, j.CreditorAmount, j.AccountingDocument_IDCode, j.AccountingDocDetail_Description, j.AccountingDocument_Number, dt.DocumentType_Title,
+		f.floatCode_Title, j.Cash_ID, j.Cash_Name, j.RemainRunningTotal
+	FROM dbo.CashJournalRows(0, @myUsers, @myCustomerId, @myCustomer_Coding, @myCashId, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
+		@myFromtime, @myToTime, @myReferID, @myDocumentTypeID, @myFloatID) j
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = j.AccountingDocDetail_CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = j.AccountingDocument_DocumentType
+	LEFT JOIN dbo.floatCode f ON f.ID = j.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocument_DateDoc], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [CurrencyUnit_Title], [DebtorAmountCu], [CreditorAmountCu], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_IDCode], [AccountingDocDetail_Description], [AccountingDocument_Number], [DocumentType_Title], [floatCode_Title], [Cash_ID], [Cash_Name], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- One page of the cash boxes' lines (dbo.CashJournalRows, @Arzi 1) in currency, with currency,
+-- document type and float code titles.
+CREATE PROCEDURE dbo.sp_DocumentCashJournalArzi
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerId INT,
+	@myCustomer_Coding BIGINT,
+	@myCashId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocDetail_CurrencyID] INT NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[DebtorAmountCu] MONEY NULL,
+		[CreditorAmountCu] MONEY NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocDetail_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Number] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[Cash_ID] INT NOT NULL,
+		[Cash_Name] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocument_DateDoc], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [CurrencyUnit_Title], [DebtorAmountCu], [CreditorAmountCu], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_IDCode], [AccountingDocDetail_Description], [AccountingDocument_Number], [DocumentType_Title], [floatCode_Title], [Cash_ID], [Cash_Name], [RemainRunningTotal])
+	SELECT j.RowNum, j.AccountingDocument_DateDoc, j.AccountingDocument_DateSet, j.AccountingDocument_ReferID, j.AccountingDocDetail_AccDocumentID,
+		j.AccountingDocDetail_CurrencyID, j.AccountingDocDetail_CurrencyPrice, u.CurrencyUnit_Title, j.DebtorAmountCu, j.CreditorAmountCu,
+		j.DebtorAmountCu, j.CreditorAmountCu, j.AccountingDocument_IDCode, j.AccountingDocDetail_Description, j.AccountingDocument_Number, dt.DocumentType_Title,
+		f.floatCode_Title, j.Cash_ID, j.Cash_Name, j.RemainRunningTotal
+	FROM dbo.CashJournalRows(1, @myUsers, @myCustomerId, @myCustomer_Coding, @myCashId, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
+		@myFromtime, @myToTime, @myReferID, @myDocumentTypeID, @myFloatID) j
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = j.AccountingDocDetail_CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = j.AccountingDocument_DocumentType
+	LEFT JOIN dbo.floatCode f ON f.ID = j.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocument_DateDoc], [AccountingDocument_DateSet], [AccountingDocument_ReferID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [CurrencyUnit_Title], [DebtorAmountCu], [CreditorAmountCu], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocument_IDCode], [AccountingDocDetail_Description], [AccountingDocument_Number], [DocumentType_Title], [floatCode_Title], [Cash_ID], [Cash_Name], [RemainRunningTotal] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and currency sums of sp_DocumentCashJournalArzi's lines over every page.
+CREATE PROCEDURE dbo.sp_DocumentCashJournalArziRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerId INT,
+	@myCustomer_Coding BIGINT,
+	@myCashId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumDebtorAmountAll] MONEY NULL,
+		[SumCreditorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(j.DebtorAmountCu), 0), ISNULL(SUM(j.CreditorAmountCu), 0)
+	FROM dbo.CashJournalRows(1, @myUsers, @myCustomerId, @myCustomer_Coding, @myCashId, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
+		@myFromtime, @myToTime, @myReferID, @myDocumentTypeID, @myFloatID) j;
+	SELECT [CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll] FROM @Result;
+END
+GO
+
+-- Count and base-currency sums of sp_DocumentCashJournal's lines over every page.
+CREATE PROCEDURE dbo.sp_DocumentCashJournalRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerId INT,
+	@myCustomer_Coding BIGINT,
+	@myCashId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myFloatID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[SumDebtorAmountAll] MONEY NULL,
+		[SumCreditorAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(j.DebtorAmount), 0), ISNULL(SUM(j.CreditorAmount), 0)
+	FROM dbo.CashJournalRows(0, @myUsers, @myCustomerId, @myCustomer_Coding, @myCashId, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
+		@myFromtime, @myToTime, @myReferID, @myDocumentTypeID, @myFloatID) j;
+	SELECT [CountAllRow], [SumDebtorAmountAll], [SumCreditorAmountAll] FROM @Result;
+END
+GO
+
