@@ -77,6 +77,10 @@ namespace AccountingTests
             "dbo.sp_DocumentCashJournalArzi",
             "dbo.sp_DocumentCashJournalArziRowCount",
             "dbo.sp_DocumentCashJournalRowCount",
+            "dbo.sp_EditReport",
+            "dbo.sp_EditReportRowCount",
+            "dbo.sp_FacrorsClearingDate",
+            "dbo.sp_FactorNotRepeate",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -3169,3 +3169,197 @@ BEGIN
 END
 GO
 
+-- The deleted (recycled) records FillEditReport lists for a person or account: invoices and
+-- storage slips (their refer), receipts and payments (3, 4) and hand-made accounting documents
+-- (0, with their description), by document date and save time, numbered by deletion date.
+CREATE FUNCTION dbo.EditReportRows(@myCustomerCoding BIGINT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	WITH edits AS (
+		SELECT f.Factor_FactorDate AS DateDoc, f.Factor_DateSet AS DateSet, f.Factor_RecycleDateSet AS RecycleDate, f.Factor_CustomerID AS CustomerID,
+			f.Factor_ID AS ID, CAST(NULL AS NVARCHAR(MAX)) AS DescriptionString, f.Factor_ReferID AS ReferId, f.Factor_FactorNum AS FishId
+		FROM dbo.Factor f
+		WHERE f.Factor_Recycle = 1 AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+			AND (@myCustomerCoding IS NULL OR f.Factor_CustomerID IN (SELECT k.Customer_ID FROM dbo.Customer k WHERE k.Customer_Coding = @myCustomerCoding))
+		UNION ALL
+		SELECT rp.RecivePayment_Date, rp.RecivePayment_DateSet, rp.RecivePayment_RecycleDateSet, rp.RecivePayment_CustomerID, rp.RecivePayment_ID,
+			rp.RecivePayment_Description, rp.RecivePayment_ReferID, rp.RecivePayment_FishID
+		FROM dbo.RecivePayment rp
+		WHERE rp.RecivePayment_Recycle = 1 AND (@myCustomerID IS NULL OR rp.RecivePayment_CustomerID = @myCustomerID)
+			AND (@myCustomerCoding IS NULL OR rp.RecivePayment_CustomerID IN (SELECT k.Customer_ID FROM dbo.Customer k WHERE k.Customer_Coding = @myCustomerCoding))
+		UNION ALL
+		SELECT d.AccountingDocument_DateDoc, d.AccountingDocument_DateSet, d.AccountingDocument_RecycleDateSet, NULL, d.AccountingDocument_ID,
+			d.AccountingDocument_Description, 0, d.AccountingDocument_IDCode
+		FROM dbo.AccountingDocument d
+		WHERE d.AccountingDocument_Recycle = 1 AND ISNULL(d.AccountingDocument_ReferID, 0) = 0
+			AND (@myCustomerID IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+				WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND dd.AccountingDocDetail_Customer_ID = @myCustomerID))
+			AND (@myCustomerCoding IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+				WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND dd.AccountingDocDetail_Coding = @myCustomerCoding))
+	)
+	SELECT e.*, ROW_NUMBER() OVER (ORDER BY e.RecycleDate DESC, e.ID DESC) AS RowNum
+	FROM edits e
+	WHERE (@myFromDate IS NULL OR CAST(e.DateDoc AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(e.DateDoc AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(e.DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(e.DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of dbo.EditReportRows with the person's name.
+CREATE PROCEDURE dbo.sp_EditReport
+	@myUSID INT,
+	@myCustomerCoding BIGINT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[DateDoc] DATETIME NULL,
+		[DateSet] DATETIME NULL,
+		[RecycleDate] DATETIME NULL,
+		[NameFamily] NVARCHAR(MAX) NULL,
+		[ID] INT NOT NULL,
+		[DescriptionString] NVARCHAR(MAX) NULL,
+		[ReferId] INT NULL,
+		[FishId] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [DateDoc], [DateSet], [RecycleDate], [NameFamily], [ID], [DescriptionString], [ReferId], [FishId])
+	SELECT e.RowNum, e.DateDoc, e.DateSet, e.RecycleDate, LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')), e.ID,
+		e.DescriptionString, e.ReferId, e.FishId
+	FROM dbo.EditReportRows(@myCustomerCoding, @myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime) e
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = e.CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR e.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [DateDoc], [DateSet], [RecycleDate], [NameFamily], [ID], [DescriptionString], [ReferId], [FishId] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Every row of dbo.EditReportRows (all pages); FillEditReport only checks that one exists.
+CREATE PROCEDURE dbo.sp_EditReportRowCount
+	@myUSID INT,
+	@myCustomerCoding BIGINT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[DateDoc] DATETIME NULL,
+		[DateSet] DATETIME NULL,
+		[RecycleDate] DATETIME NULL,
+		[NameFamily] NVARCHAR(MAX) NULL,
+		[ID] INT NOT NULL,
+		[DescriptionString] NVARCHAR(MAX) NULL,
+		[ReferId] INT NULL,
+		[FishId] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [DateDoc], [DateSet], [RecycleDate], [NameFamily], [ID], [DescriptionString], [ReferId], [FishId])
+	SELECT e.RowNum, e.DateDoc, e.DateSet, e.RecycleDate, LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')), e.ID,
+		e.DescriptionString, e.ReferId, e.FishId
+	FROM dbo.EditReportRows(@myCustomerCoding, @myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime) e
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = e.CustomerID;
+	SELECT [RowNum], [DateDoc], [DateSet], [RecycleDate], [NameFamily], [ID], [DescriptionString], [ReferId], [FishId] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- One page of the live invoices that carry a clearing date (user, person, dates, times,
+-- numbers, refer), by clearing date, with the person's account balance.
+CREATE PROCEDURE dbo.sp_FacrorsClearingDate
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_ClearingDate] DATETIME NULL,
+		[Factor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Factor_Recycle] INT NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Customer_Remained] MONEY NULL
+	);
+	WITH inv AS (
+		SELECT f.*, ROW_NUMBER() OVER (ORDER BY f.Factor_ClearingDate, f.Factor_ID) AS RowNum
+		FROM dbo.Factor f
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ClearingDate IS NOT NULL
+			AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+			AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+			AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+			AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+			AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+	)
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [Factor_ClearingDate], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [Factor_RequestNumber], [Customer_Remained])
+	SELECT i.RowNum, LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')), i.Factor_FactorDate, i.Factor_FactorNum, i.Factor_ID,
+		i.Factor_DateSet, i.Factor_TotalAmount, i.Factor_ClearingDate, i.Factor_ReferID,
+		(SELECT SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
+			FROM dbo.AccountingDocDetail dd
+			INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+			WHERE dd.AccountingDocDetail_Coding = cu.Customer_Coding AND ISNULL(d.AccountingDocument_Recycle, 0) = 0),
+		CAST(ISNULL(i.Factor_Recycle, 0) AS INT), i.Factor_RequestNumber, cu.Customer_Remained
+	FROM inv i
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = i.Factor_CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR i.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [Factor_ClearingDate], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [Factor_RequestNumber], [Customer_Remained] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- The person's live invoices dated the same day as @myToDate (the repeat-invoice check).
+CREATE PROCEDURE dbo.sp_FactorNotRepeate
+	@myUSID INT,
+	@myCustomerID INT,
+	@myToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_CustomerID] INT NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_ReferID] INT NULL
+	);
+	INSERT INTO @Result ([Factor_FactorDate], [Factor_CustomerID], [Factor_ID], [Factor_ReferID])
+	SELECT f.Factor_FactorDate, f.Factor_CustomerID, f.Factor_ID, f.Factor_ReferID
+	FROM dbo.Factor f
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_CustomerID = @myCustomerID
+		AND CAST(f.Factor_FactorDate AS DATE) = CAST(@myToDate AS DATE);
+	SELECT [Factor_FactorDate], [Factor_CustomerID], [Factor_ID], [Factor_ReferID] FROM @Result ORDER BY [Factor_ID];
+END
+GO
+
