@@ -81,6 +81,14 @@ namespace AccountingTests
             "dbo.sp_EditReportRowCount",
             "dbo.sp_FacrorsClearingDate",
             "dbo.sp_FactorNotRepeate",
+            "dbo.sp_FactorsListMojodi",
+            "dbo.sp_FactorsMonitoring",
+            "dbo.sp_FeeBuyListAllCustomer",
+            "dbo.sp_FinancialRatio",
+            "dbo.sp_FloatReferWithCoding",
+            "dbo.sp_GetCheck",
+            "dbo.sp_GetIdFromReferAndNumber",
+            "dbo.sp_HeaderAccountDocumentSummery",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -3363,3 +3363,287 @@ BEGIN
 END
 GO
 
+-- The live invoice and slip lines that move stock (dbo.StockMoves' refers, a move's source
+-- line once) dated up to @myToDate, oldest first, for the stock valuation.
+CREATE PROCEDURE dbo.sp_FactorsListMojodi
+	@myUSID INT,
+	@myToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[FactorDetail_ProductID] INT NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[FactorDetail_Count] MONEY NULL,
+		[FactorDetail_FeeAmount] MONEY NULL,
+		[Factor_CustomerID] INT NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_ReferID] INT NULL,
+		[FactorDetail_ID] INT NOT NULL
+	);
+	INSERT INTO @Result ([FactorDetail_ProductID], [Factor_FactorDate], [FactorDetail_Count], [FactorDetail_FeeAmount], [Factor_CustomerID], [Factor_ID], [Factor_ReferID], [FactorDetail_ID])
+	SELECT fd.FactorDetail_ProductID, f.Factor_FactorDate, fd.FactorDetail_Count, fd.FactorDetail_FeeAmount, f.Factor_CustomerID, f.Factor_ID,
+		f.Factor_ReferID, fd.FactorDetail_ID
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (1, 32, 34, 37, 2, 31, 35, 36, 38)
+		AND (@myToDate IS NULL OR f.Factor_FactorDate <= @myToDate);
+	SELECT [FactorDetail_ProductID], [Factor_FactorDate], [FactorDetail_Count], [FactorDetail_FeeAmount], [Factor_CustomerID], [Factor_ID], [Factor_ReferID], [FactorDetail_ID] FROM @Result ORDER BY [Factor_FactorDate], [FactorDetail_ID];
+END
+GO
+
+-- A product's lines in the live invoices of one refer, with the person and how many deleted
+-- versions (edits) the invoice number has (fg).
+CREATE PROCEDURE dbo.sp_FactorsMonitoring
+	@myUSID INT,
+	@myRefer INT,
+	@myproductID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[FactorDetail_ProductID] INT NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[FactorDetail_Count] MONEY NULL,
+		[FactorDetail_FeeAmount] MONEY NULL,
+		[FactorDetail_TotalAmount] MONEY NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[FactorDetail_DiscountAmount1] MONEY NULL,
+		[FactorDetail_DiscountAmount12] MONEY NULL,
+		[FactorDetail_DiscountPercent1] FLOAT NULL,
+		[FactorDetail_DiscountPercent12] FLOAT NULL,
+		[FactorDetail_DuesPercent] FLOAT NULL,
+		[FactorDetail_DuesAmount] MONEY NULL,
+		[FactorDetail_TaxAmount] MONEY NULL,
+		[FactorDetail_TaxPercent] FLOAT NULL,
+		[Factor_CustomerID] INT NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_ReferID] INT NULL,
+		[FactorDetail_ID] INT NOT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[fg] INT NULL
+	);
+	INSERT INTO @Result ([FactorDetail_ProductID], [Factor_FactorDate], [FactorDetail_Count], [FactorDetail_FeeAmount], [FactorDetail_TotalAmount], [Factor_FactorNum], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountPercent1], [FactorDetail_DiscountPercent12], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxAmount], [FactorDetail_TaxPercent], [Factor_CustomerID], [Factor_ID], [Factor_ReferID], [FactorDetail_ID], [Customer_Name], [Customer_family], [Customer_CustomerCode], [fg])
+	SELECT fd.FactorDetail_ProductID, f.Factor_FactorDate, fd.FactorDetail_Count, fd.FactorDetail_FeeAmount, fd.FactorDetail_TotalAmount, f.Factor_FactorNum,
+		fd.FactorDetail_DiscountAmount1, fd.FactorDetail_DiscountAmount12, fd.FactorDetail_DiscountPercent1, fd.FactorDetail_DiscountPercent12,
+		fd.FactorDetail_DuesPercent, fd.FactorDetail_DuesAmount, fd.FactorDetail_TaxAmount, fd.FactorDetail_TaxPercent, f.Factor_CustomerID, f.Factor_ID,
+		f.Factor_ReferID, fd.FactorDetail_ID, cu.Customer_Name, cu.Customer_family, cu.Customer_CustomerCode,
+		(SELECT COUNT(*) FROM dbo.Factor e WHERE e.Factor_Recycle = 1 AND e.Factor_FactorNum = f.Factor_FactorNum AND e.Factor_ReferID = f.Factor_ReferID)
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = f.Factor_CustomerID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND (@myRefer IS NULL OR f.Factor_ReferID = @myRefer)
+		AND (@myproductID IS NULL OR fd.FactorDetail_ProductID = @myproductID);
+	SELECT [FactorDetail_ProductID], [Factor_FactorDate], [FactorDetail_Count], [FactorDetail_FeeAmount], [FactorDetail_TotalAmount], [Factor_FactorNum], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountPercent1], [FactorDetail_DiscountPercent12], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxAmount], [FactorDetail_TaxPercent], [Factor_CustomerID], [Factor_ID], [Factor_ReferID], [FactorDetail_ID], [Customer_Name], [Customer_family], [Customer_CustomerCode], [fg] FROM @Result ORDER BY [Factor_FactorDate] DESC, [FactorDetail_ID] DESC;
+END
+GO
+
+-- The live buy fee lists (of a person when given) whose period meets the dates, with the
+-- person; a list is active while today lies in its period. The model maps no date, active or
+-- recycle-date column for the lists, so ProductFeeBuyHeader_Date and _RecycleDateSet stay empty.
+CREATE PROCEDURE dbo.sp_FeeBuyListAllCustomer
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[ProductFeeBuyHeader_Active] BIT NULL,
+		[ProductFeeBuyHeader_CustomerID] INT NULL,
+		[ProductFeeBuyHeader_Date] DATETIME NULL,
+		[ProductFeeBuyHeader_Description] NVARCHAR(MAX) NULL,
+		[ProductFeeBuyHeader_EndDate] DATETIME NULL,
+		[ProductFeeBuyHeader_ID] INT NOT NULL,
+		[ProductFeeBuyHeader_Recycle] BIT NULL,
+		[ProductFeeBuyHeader_RecycleDateSet] DATETIME NULL,
+		[ProductFeeBuyHeader_RecycleUSID] INT NULL,
+		[ProductFeeBuyHeader_StartDate] DATETIME NULL,
+		[ProductFeeBuyHeader_Title] NVARCHAR(50) NULL,
+		[Customer_CustomerCode] BIGINT NULL
+	);
+	INSERT INTO @Result ([CustomerNameFamily], [ProductFeeBuyHeader_Active], [ProductFeeBuyHeader_CustomerID], [ProductFeeBuyHeader_Date], [ProductFeeBuyHeader_Description], [ProductFeeBuyHeader_EndDate], [ProductFeeBuyHeader_ID], [ProductFeeBuyHeader_Recycle], [ProductFeeBuyHeader_RecycleDateSet], [ProductFeeBuyHeader_RecycleUSID], [ProductFeeBuyHeader_StartDate], [ProductFeeBuyHeader_Title], [Customer_CustomerCode])
+	SELECT LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')),
+		CAST(CASE WHEN GETDATE() >= h.ProductFeeBuyHeader_StartDate AND (h.ProductFeeBuyHeader_EndDate IS NULL OR GETDATE() <= h.ProductFeeBuyHeader_EndDate) THEN 1 ELSE 0 END AS BIT),
+		h.ProductFeeBuyHeader_CustomerID, CAST(NULL AS DATETIME), h.ProductFeeBuyHeader_Description, h.ProductFeeBuyHeader_EndDate, h.ProductFeeBuyHeader_ID,
+		h.ProductFeeBuyHeader_Recycle, CAST(NULL AS DATETIME), h.ProductFeeBuyHeader_RecycleUSID, h.ProductFeeBuyHeader_StartDate,
+		LEFT(h.ProductFeeBuyHeader_Title, 50), cu.Customer_CustomerCode
+	FROM dbo.ProductFeeBuyHeader h
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = h.ProductFeeBuyHeader_CustomerID
+	WHERE ISNULL(h.ProductFeeBuyHeader_Recycle, 0) = 0
+		AND (@myCustomerID IS NULL OR h.ProductFeeBuyHeader_CustomerID = @myCustomerID)
+		AND (@myFromDate IS NULL OR h.ProductFeeBuyHeader_EndDate IS NULL OR CAST(h.ProductFeeBuyHeader_EndDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(h.ProductFeeBuyHeader_StartDate AS DATE) <= @myToDate);
+	SELECT [CustomerNameFamily], [ProductFeeBuyHeader_Active], [ProductFeeBuyHeader_CustomerID], [ProductFeeBuyHeader_Date], [ProductFeeBuyHeader_Description], [ProductFeeBuyHeader_EndDate], [ProductFeeBuyHeader_ID], [ProductFeeBuyHeader_Recycle], [ProductFeeBuyHeader_RecycleDateSet], [ProductFeeBuyHeader_RecycleUSID], [ProductFeeBuyHeader_StartDate], [ProductFeeBuyHeader_Title], [Customer_CustomerCode] FROM @Result ORDER BY [ProductFeeBuyHeader_StartDate], [ProductFeeBuyHeader_ID];
+END
+GO
+
+-- The balance (absolute, on the account's own side) of the account @myCoding and its
+-- sub-accounts in the live documents, in base currency, for the financial ratios.
+CREATE PROCEDURE dbo.sp_FinancialRatio
+	@myCoding NVARCHAR(50)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalAmount] MONEY NULL
+	);
+	INSERT INTO @Result ([TotalAmount])
+	SELECT ABS(ISNULL(SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+			* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END), 0))
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND ISNULL(@myCoding, '') <> ''
+		AND CAST(dd.AccountingDocDetail_Coding AS NVARCHAR(20)) LIKE @myCoding + '%';
+	SELECT [TotalAmount] FROM @Result;
+END
+GO
+
+-- The float codes each account takes (of one account and/or float code when given), with the
+-- account and float code titles; Float_ID is the link row's id.
+CREATE PROCEDURE dbo.sp_FloatReferWithCoding
+	@myUSID INT,
+	@myCoding BIGINT,
+	@myFloat_ID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Float_ID] INT NOT NULL,
+		[floatRefer_ID] INT NOT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Coding_Coding] BIGINT NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL,
+		[CodingfloatRefer_Description] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Float_ID], [floatRefer_ID], [Coding_Title], [Coding_Coding], [floatCode_Title], [CodingfloatRefer_Description])
+	SELECT r.ID, f.ID, c.Coding_Title, r.CodingfloatRefer_Coding, f.floatCode_Title, r.CodingfloatRefer_Description
+	FROM dbo.CodingfloatRefer r
+	INNER JOIN dbo.floatCode f ON f.ID = r.CodingfloatRefer_floatCodeID
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = r.CodingfloatRefer_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	WHERE (@myCoding IS NULL OR r.CodingfloatRefer_Coding = @myCoding) AND (@myFloat_ID IS NULL OR f.ID = @myFloat_ID);
+	SELECT [Float_ID], [floatRefer_ID], [Coding_Title], [Coding_Coding], [floatCode_Title], [CodingfloatRefer_Description] FROM @Result ORDER BY [Coding_Coding], [Float_ID];
+END
+GO
+
+-- The live cheques of a serial, id or back number (each when given), with bank, owner,
+-- recipient and currency.
+CREATE PROCEDURE dbo.sp_GetCheck
+	@myUSID INT,
+	@mySerialId NVARCHAR(MAX),
+	@mychequeId INT,
+	@myCheck_RowID NVARCHAR(MAX)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[Check_CurrencyPrice] MONEY NULL,
+		[Check_CurrencyID] INT NULL,
+		[Check_ID] INT NULL,
+		[OwnerName] NVARCHAR(MAX) NULL,
+		[Check_TransferDate] DATE NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[Check_RowID] NVARCHAR(MAX) NULL,
+		[Check_ReturnsDate] DATE NULL,
+		[Check_RecoveryDate] DATE NULL,
+		[RecipientName] NVARCHAR(MAX) NULL,
+		[Check_ReferID] INT NULL,
+		[Check_Description] NVARCHAR(MAX) NULL,
+		[Check_DeliveryDate] DATE NULL,
+		[Check_checking] NVARCHAR(MAX) NULL,
+		[Check_CalendarDate] DATE NULL,
+		[Check_BranchName] NVARCHAR(MAX) NULL,
+		[bankName] NVARCHAR(MAX) NULL,
+		[Check_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([CurrencyUnit_Title], [Check_CurrencyPrice], [Check_CurrencyID], [Check_ID], [OwnerName], [Check_TransferDate], [Check_SerialID], [Check_RowID], [Check_ReturnsDate], [Check_RecoveryDate], [RecipientName], [Check_ReferID], [Check_Description], [Check_DeliveryDate], [Check_checking], [Check_CalendarDate], [Check_BranchName], [bankName], [Check_Amount])
+	SELECT u.CurrencyUnit_Title, c.Check_CurrencyPrice, c.Check_CurrencyID, c.Check_ID, LTRIM(ISNULL(o.Customer_Name, '') + ' ' + ISNULL(o.Customer_family, '')),
+		c.Check_TransferDate, c.Check_SerialID, c.Check_RowID, c.Check_ReturnsDate, c.Check_RecoveryDate,
+		LTRIM(ISNULL(r.Customer_Name, '') + ' ' + ISNULL(r.Customer_family, '')), c.Check_ReferID, c.Check_Description, c.Check_DeliveryDate,
+		c.Check_checking, c.Check_CalendarDate, c.Check_BranchName, ab.AllBank_Name, c.Check_Amount
+	FROM dbo.[Check] c
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = c.Check_CurrencyID
+	LEFT JOIN dbo.Customer o ON o.Customer_ID = c.Check_CustomerID
+	LEFT JOIN dbo.Customer r ON r.Customer_ID = c.Check_Recipient
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = c.Check_AllBankID
+	WHERE ISNULL(c.Check_Recycle, 0) = 0
+		AND (ISNULL(@mySerialId, '') = '' OR c.Check_SerialID = @mySerialId)
+		AND (@mychequeId IS NULL OR c.Check_ID = @mychequeId)
+		AND (ISNULL(@myCheck_RowID, '') = '' OR c.Check_RowID = @myCheck_RowID);
+	SELECT [CurrencyUnit_Title], [Check_CurrencyPrice], [Check_CurrencyID], [Check_ID], [OwnerName], [Check_TransferDate], [Check_SerialID], [Check_RowID], [Check_ReturnsDate], [Check_RecoveryDate], [RecipientName], [Check_ReferID], [Check_Description], [Check_DeliveryDate], [Check_checking], [Check_CalendarDate], [Check_BranchName], [bankName], [Check_Amount] FROM @Result ORDER BY [Check_ID];
+END
+GO
+
+-- The id of the live record a refer and number name: an invoice or slip (its number), a
+-- receipt or payment (its slip number) or an accounting document (refer 0, its number).
+CREATE PROCEDURE dbo.sp_GetIdFromReferAndNumber
+	@myReferID INT,
+	@myNumber DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Id] INT NOT NULL
+	);
+	INSERT INTO @Result ([Id])
+	SELECT TOP 1 x.Id FROM (
+		SELECT f.Factor_ID AS Id FROM dbo.Factor f
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID = @myReferID AND f.Factor_FactorNum = @myNumber
+		UNION ALL
+		SELECT rp.RecivePayment_ID FROM dbo.RecivePayment rp
+		WHERE ISNULL(rp.RecivePayment_Recycle, 0) = 0 AND rp.RecivePayment_ReferID = @myReferID AND rp.RecivePayment_FishID = @myNumber
+		UNION ALL
+		SELECT d.AccountingDocument_ID FROM dbo.AccountingDocument d
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND ISNULL(@myReferID, 0) = 0 AND d.AccountingDocument_Number = @myNumber) x;
+	SELECT [Id] FROM @Result;
+END
+GO
+
+-- The summary journal: a day's base-currency debtor and creditor totals on each account of the
+-- level @myTajmieHeaderLength (the lines' code prefixes of that length), between dates and
+-- document numbers.
+CREATE PROCEDURE dbo.sp_HeaderAccountDocumentSummery
+	@myUSID INT,
+	@myTajmieHeaderLength INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] MONEY NULL
+	);
+	WITH lines AS (
+		SELECT CAST(CAST(d.AccountingDocument_DateDoc AS DATE) AS DATETIME) AS DayDoc,
+			CAST(LEFT(CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)), @myTajmieHeaderLength) AS BIGINT) AS Code,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND dd.AccountingDocDetail_Coding IS NOT NULL
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+			AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+	)
+	INSERT INTO @Result ([AccountingDocument_DateDoc], [Coding_Coding], [Coding_Title], [CreditorAmount], [DebtorAmount])
+	SELECT l.DayDoc, l.Code, c.Coding_Title, SUM(l.Creditor), SUM(l.Debtor)
+	FROM lines l
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = l.Code AND ISNULL(c.Coding_Recycle, 0) = 0
+	GROUP BY l.DayDoc, l.Code, c.Coding_Title;
+	SELECT [AccountingDocument_DateDoc], [Coding_Coding], [Coding_Title], [CreditorAmount], [DebtorAmount] FROM @Result ORDER BY [AccountingDocument_DateDoc], [Coding_Coding];
+END
+GO
+
