@@ -89,6 +89,13 @@ namespace AccountingTests
             "dbo.sp_GetCheck",
             "dbo.sp_GetIdFromReferAndNumber",
             "dbo.sp_HeaderAccountDocumentSummery",
+            "dbo.sp_JournalCheck",
+            "dbo.sp_JournalCheckRowCount",
+            "dbo.sp_JournalChequeOperation",
+            "dbo.sp_JournalDocumentShow",
+            "dbo.sp_JournalDocumentShowRowCount",
+            "dbo.sp_KolAccountingDocumentDetailSummery",
+            "dbo.sp_LoadFeeBuy",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -3647,3 +3647,299 @@ BEGIN
 END
 GO
 
+-- The live cheque operations the cheque journal filters (owner, receiving person or bank, dates,
+-- serial, times, operation refer, document type), each with its cheque's amount as debtor
+-- (received 20, own passed 24, own returned 27) or creditor (21, 22, 23, 25, 26), numbered by
+-- operation date.
+CREATE FUNCTION dbo.JournalCheckRows(@myCheckOwner INT, @myCheckRecivePerson INT, @myCheckReciveBank INT, @myFromDate DATE, @myToDate DATE,
+	@myCheckSerial NVARCHAR(MAX), @myFromtime TIME, @myToTime TIME, @myReferID INT, @myDocumentTypeID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT cp.CheckPerformance_ID, cp.CheckPerformance_ReferID, cp.CheckPerformance_PerformanceDate, cp.CheckPerformance_CustomerID, cp.CheckPerformance_BankID,
+		c.Check_CustomerID, c.Check_SerialID, c.Check_Description, d.AccountingDocument_Number, d.AccountingDocument_IDCode, d.AccountingDocument_DocumentType,
+		CASE WHEN cp.CheckPerformance_ReferID IN (20, 24, 27) THEN c.Check_Amount ELSE 0 END AS Debtor,
+		CASE WHEN cp.CheckPerformance_ReferID IN (20, 24, 27) THEN 0 ELSE c.Check_Amount END AS Creditor,
+		ROW_NUMBER() OVER (ORDER BY cp.CheckPerformance_PerformanceDate, cp.CheckPerformance_ID) AS RowNum
+	FROM dbo.CheckPerformance cp
+	INNER JOIN dbo.[Check] c ON c.Check_ID = cp.CheckPerformance_CheckID
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = cp.CheckPerformance_AccountingDocID
+	WHERE ISNULL(cp.CheckPerformance_Recycle, 0) = 0 AND ISNULL(c.Check_Recycle, 0) = 0
+		AND (@myCheckOwner IS NULL OR c.Check_CustomerID = @myCheckOwner)
+		AND (@myCheckRecivePerson IS NULL OR cp.CheckPerformance_CustomerID = @myCheckRecivePerson)
+		AND (@myCheckReciveBank IS NULL OR cp.CheckPerformance_BankID = @myCheckReciveBank)
+		AND (@myFromDate IS NULL OR CAST(cp.CheckPerformance_PerformanceDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(cp.CheckPerformance_PerformanceDate AS DATE) <= @myToDate)
+		AND (ISNULL(@myCheckSerial, '') = '' OR c.Check_SerialID LIKE '%' + @myCheckSerial + '%')
+		AND (@myFromtime IS NULL OR CAST(cp.CheckPerformance_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(cp.CheckPerformance_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR cp.CheckPerformance_ReferID = @myReferID)
+		AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID);
+GO
+
+-- One page of dbo.JournalCheckRows with the owner, the receiving person or bank and the
+-- document type.
+CREATE PROCEDURE dbo.sp_JournalCheck
+	@myUSID INT,
+	@myCheckOwner INT,
+	@myCheckRecivePerson INT,
+	@myCheckReciveBank INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myCheckSerial NVARCHAR(MAX),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CheckOwner] NVARCHAR(MAX) NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Number] DECIMAL(18,2) NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[CheckRecive] NVARCHAR(MAX) NULL,
+		[CheckPerformance_ReferID] INT NULL,
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Desctiption] NVARCHAR(MAX) NULL,
+		[CheckPerformance_PerformanceDate] DATETIME NULL,
+		[Creditor] DECIMAL(18,2) NULL,
+		[Debtor] DECIMAL(18,2) NULL
+	);
+	INSERT INTO @Result ([CheckOwner], [DocumentType_Title], [AccountingDocument_Number], [Check_SerialID], [CheckRecive], [CheckPerformance_ReferID], [RowNum], [AccountingDocument_IDCode], [Desctiption], [CheckPerformance_PerformanceDate], [Creditor], [Debtor])
+	SELECT LTRIM(ISNULL(o.Customer_Name, '') + ' ' + ISNULL(o.Customer_family, '')), dt.DocumentType_Title, j.AccountingDocument_Number, j.Check_SerialID,
+		ISNULL(LTRIM(r.Customer_Name + ' ' + ISNULL(r.Customer_family, '')), bk.Bank_Name), j.CheckPerformance_ReferID, j.RowNum, j.AccountingDocument_IDCode,
+		j.Check_Description, j.CheckPerformance_PerformanceDate, j.Creditor, j.Debtor
+	FROM dbo.JournalCheckRows(@myCheckOwner, @myCheckRecivePerson, @myCheckReciveBank, @myFromDate, @myToDate, @myCheckSerial, @myFromtime, @myToTime,
+		@myReferID, @myDocumentTypeID) j
+	LEFT JOIN dbo.Customer o ON o.Customer_ID = j.Check_CustomerID
+	LEFT JOIN dbo.Customer r ON r.Customer_ID = j.CheckPerformance_CustomerID
+	LEFT JOIN dbo.Bank bk ON bk.Bank_ID = j.CheckPerformance_BankID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = j.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [CheckOwner], [DocumentType_Title], [AccountingDocument_Number], [Check_SerialID], [CheckRecive], [CheckPerformance_ReferID], [RowNum], [AccountingDocument_IDCode], [Desctiption], [CheckPerformance_PerformanceDate], [Creditor], [Debtor] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Sums and count of sp_JournalCheck's rows over every page.
+CREATE PROCEDURE dbo.sp_JournalCheckRowCount
+	@myUSID INT,
+	@myCheckOwner INT,
+	@myCheckRecivePerson INT,
+	@myCheckReciveBank INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myCheckSerial NVARCHAR(MAX),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myDocumentTypeID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[SumDebtorAmountAll] MONEY NULL,
+		[SumCreditorAmountAll] MONEY NULL,
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([SumDebtorAmountAll], [SumCreditorAmountAll], [CountAllRow])
+	SELECT ISNULL(SUM(j.Debtor), 0), ISNULL(SUM(j.Creditor), 0), COUNT(*)
+	FROM dbo.JournalCheckRows(@myCheckOwner, @myCheckRecivePerson, @myCheckReciveBank, @myFromDate, @myToDate, @myCheckSerial, @myFromtime, @myToTime,
+		@myReferID, @myDocumentTypeID) j;
+	SELECT [SumDebtorAmountAll], [SumCreditorAmountAll], [CountAllRow] FROM @Result;
+END
+GO
+
+-- A cheque's live operations in date order: the user who recorded each (name and user name),
+-- the cheque's description and the operation's accounting document.
+CREATE PROCEDURE dbo.sp_JournalChequeOperation
+	@myUSID INT,
+	@myChequeID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[UserNameFamily] NVARCHAR(MAX) NULL,
+		[Users_UserName] NVARCHAR(MAX) NULL,
+		[Desctiption] NVARCHAR(MAX) NULL,
+		[CheckPerformance_PerformanceDate] DATETIME NULL,
+		[AccountingDocument_Number] DECIMAL(18,2) NULL,
+		[AccountingDocument_IDCode] MONEY NULL
+	);
+	INSERT INTO @Result ([UserNameFamily], [Users_UserName], [Desctiption], [CheckPerformance_PerformanceDate], [AccountingDocument_Number], [AccountingDocument_IDCode])
+	SELECT NULLIF(LTRIM(ISNULL(us.Users_Name, '') + ' ' + ISNULL(us.Users_Family, '')), ''), us.Users_UserName, c.Check_Description,
+		cp.CheckPerformance_PerformanceDate, d.AccountingDocument_Number, d.AccountingDocument_IDCode
+	FROM dbo.CheckPerformance cp
+	INNER JOIN dbo.[Check] c ON c.Check_ID = cp.CheckPerformance_CheckID
+	LEFT JOIN dbo.[User] us ON us.Users_ID = cp.CheckPerformance_USID
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = cp.CheckPerformance_AccountingDocID
+	WHERE cp.CheckPerformance_CheckID = @myChequeID AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0;
+	SELECT [UserNameFamily], [Users_UserName], [Desctiption], [CheckPerformance_PerformanceDate], [AccountingDocument_Number], [AccountingDocument_IDCode] FROM @Result ORDER BY [CheckPerformance_PerformanceDate];
+END
+GO
+
+-- The lines of the live journal (daftar) documents between dates and times, of one number
+-- and/or account (with its sub-accounts) when given: a document's debtor lines before its
+-- creditor lines, documents by date (@myOrderType 2: by number).
+CREATE FUNCTION dbo.JournalDocumentShowRows(@myOrderType INT, @myFromDate DATE, @myToDate DATE, @myNumber DECIMAL(18,0), @myFromtime TIME, @myToTime TIME,
+	@myCoding BIGINT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT j.Journal_Description, j.Journal_IDCode, j.Journal_DateDoc, jd.JournalDocDetail_Coding, jd.JournalDocDetail_CreditorAmount, jd.JournalDocDetail_DebtorAmount,
+		ROW_NUMBER() OVER (ORDER BY CASE WHEN @myOrderType = 2 THEN j.Journal_IDCode END, j.Journal_DateDoc, j.Journal_IDCode, j.Journal_ID,
+			CASE WHEN ISNULL(jd.JournalDocDetail_DebtorAmount, 0) > 0 THEN 0 ELSE 1 END, jd.JournalDocDetail_Coding, jd.JournalDocDetail_ID) AS RowNum
+	FROM dbo.JournalDocument j
+	INNER JOIN dbo.JournalDocDetail jd ON jd.JournalDocDetail_JournalID = j.Journal_ID
+	WHERE ISNULL(j.Journal_Recycle, 0) = 0
+		AND (@myFromDate IS NULL OR j.Journal_DateDoc >= @myFromDate)
+		AND (@myToDate IS NULL OR j.Journal_DateDoc <= @myToDate)
+		AND (@myNumber IS NULL OR j.Journal_IDCode = @myNumber)
+		AND (@myFromtime IS NULL OR CAST(j.Journal_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(j.Journal_DateSet AS TIME) <= @myToTime)
+		AND (@myCoding IS NULL OR CAST(jd.JournalDocDetail_Coding AS VARCHAR(20)) LIKE CAST(@myCoding AS VARCHAR(20)) + '%');
+GO
+
+-- One page of dbo.JournalDocumentShowRows with the account titles.
+CREATE PROCEDURE dbo.sp_JournalDocumentShow
+	@myUSID INT,
+	@myOrderType INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myCoding BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Journal_Description] NVARCHAR(MAX) NULL,
+		[Journal_IDCode] MONEY NULL,
+		[Journal_DateDoc] DATE NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[JournalDocDetail_CreditorAmount] MONEY NULL,
+		[JournalDocDetail_DebtorAmount] MONEY NULL
+	);
+	INSERT INTO @Result ([Journal_Description], [Journal_IDCode], [Journal_DateDoc], [Coding_Title], [JournalDocDetail_CreditorAmount], [JournalDocDetail_DebtorAmount])
+	SELECT j.Journal_Description, j.Journal_IDCode, j.Journal_DateDoc, c.Coding_Title, j.JournalDocDetail_CreditorAmount, j.JournalDocDetail_DebtorAmount
+	FROM dbo.JournalDocumentShowRows(@myOrderType, @myFromDate, @myToDate, @myNumber, @myFromtime, @myToTime, @myCoding) j
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = j.JournalDocDetail_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Journal_Description], [Journal_IDCode], [Journal_DateDoc], [Coding_Title], [JournalDocDetail_CreditorAmount], [JournalDocDetail_DebtorAmount] FROM @Result
+	ORDER BY CASE WHEN @myOrderType = 2 THEN [Journal_IDCode] END, [Journal_DateDoc], [Journal_IDCode],
+		CASE WHEN ISNULL([JournalDocDetail_DebtorAmount], 0) > 0 THEN 0 ELSE 1 END;
+END
+GO
+
+-- Sums and count of sp_JournalDocumentShow's lines over every page.
+CREATE PROCEDURE dbo.sp_JournalDocumentShowRowCount
+	@myUSID INT,
+	@myOrderType INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myCoding BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[SumCreaditorAmount] INT NULL,
+		[SumDebtoreAmount] INT NULL,
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([SumCreaditorAmount], [SumDebtoreAmount], [AllRowCount])
+	SELECT CAST(ISNULL(SUM(j.JournalDocDetail_CreditorAmount), 0) AS INT), CAST(ISNULL(SUM(j.JournalDocDetail_DebtorAmount), 0) AS INT), COUNT(*)
+	FROM dbo.JournalDocumentShowRows(@myOrderType, @myFromDate, @myToDate, @myNumber, @myFromtime, @myToTime, @myCoding) j;
+	SELECT [SumCreaditorAmount], [SumDebtoreAmount], [AllRowCount] FROM @Result;
+END
+GO
+
+-- One accounting document (by number) summed on the accounts of the level
+-- @myTajmieHeaderLength (its lines' code prefixes), in base currency, with their titles.
+CREATE PROCEDURE dbo.sp_KolAccountingDocumentDetailSummery
+	@myUSID INT,
+	@myDocumentNumber DECIMAL(18,0),
+	@myTajmieHeaderLength INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Number] DECIMAL(18,2) NULL,
+		[kol] NVARCHAR(MAX) NULL,
+		[Coding_Coding] BIGINT NULL,
+		[DebtorAmount] MONEY NULL,
+		[CreditorAmount] MONEY NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_ID] INT NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL
+	);
+	WITH lines AS (
+		SELECT d.AccountingDocument_ID, d.AccountingDocument_Number, d.AccountingDocument_ReferID, d.AccountingDocument_Description, d.AccountingDocument_DateDoc,
+			CAST(LEFT(CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)), @myTajmieHeaderLength) AS BIGINT) AS Code,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND d.AccountingDocument_Number = @myDocumentNumber AND dd.AccountingDocDetail_Coding IS NOT NULL
+	)
+	INSERT INTO @Result ([Number], [kol], [Coding_Coding], [DebtorAmount], [CreditorAmount], [AccountingDocument_ReferID], [AccountingDocument_ID], [AccountingDocument_Description], [AccountingDocument_DateDoc])
+	SELECT l.AccountingDocument_Number, c.Coding_Title, l.Code, SUM(l.Debtor), SUM(l.Creditor), l.AccountingDocument_ReferID, l.AccountingDocument_ID,
+		l.AccountingDocument_Description, l.AccountingDocument_DateDoc
+	FROM lines l
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = l.Code AND ISNULL(c.Coding_Recycle, 0) = 0
+	GROUP BY l.AccountingDocument_Number, c.Coding_Title, l.Code, l.AccountingDocument_ReferID, l.AccountingDocument_ID, l.AccountingDocument_Description,
+		l.AccountingDocument_DateDoc;
+	SELECT [Number], [kol], [Coding_Coding], [DebtorAmount], [CreditorAmount], [AccountingDocument_ReferID], [AccountingDocument_ID], [AccountingDocument_Description], [AccountingDocument_DateDoc] FROM @Result ORDER BY [AccountingDocument_ID], [Coding_Coding];
+END
+GO
+
+-- The live products under a parent product and in a group (each when given) with their buy fee
+-- in the person's latest live buy fee list.
+CREATE PROCEDURE dbo.sp_LoadFeeBuy
+	@myUSID INT,
+	@myParentCode BIGINT,
+	@myGroupID INT,
+	@myCustomerID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_UnitFirst_ID] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[Product_ID] INT NULL,
+		[ProductFeeBuyDetial_Amount] INT NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] INT NULL
+	);
+	INSERT INTO @Result ([Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [Product_ID], [ProductFeeBuyDetial_Amount], [Product_PrimerySerial], [Product_Name], [Product_Code])
+	SELECT p.Product_UnitFirst_ID, p.Product_UnitSecond, p.Product_UnitThird, p.Product_ID,
+		CAST((SELECT TOP 1 fb.ProductFeeBuyDetial_Amount FROM dbo.ProductFeeBuyDetial fb
+			INNER JOIN dbo.ProductFeeBuyHeader h ON h.ProductFeeBuyHeader_ID = fb.ProductFeeBuyDetial_HeaderID
+			WHERE fb.ProductFeeBuyDetial_ProductID = p.Product_ID AND ISNULL(h.ProductFeeBuyHeader_Recycle, 0) = 0
+				AND (@myCustomerID IS NULL OR h.ProductFeeBuyHeader_CustomerID = @myCustomerID)
+			ORDER BY h.ProductFeeBuyHeader_StartDate DESC, h.ProductFeeBuyHeader_ID DESC) AS INT),
+		p.Product_PrimerySerial, p.Product_Name, CAST(p.Product_Code AS INT)
+	FROM dbo.Product p
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myParentCode IS NULL OR p.Product_ParentCode = @myParentCode)
+		AND (@myGroupID IS NULL OR p.Product_GroupID = @myGroupID);
+	SELECT [Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [Product_ID], [ProductFeeBuyDetial_Amount], [Product_PrimerySerial], [Product_Name], [Product_Code] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
