@@ -96,6 +96,10 @@ namespace AccountingTests
             "dbo.sp_JournalDocumentShowRowCount",
             "dbo.sp_KolAccountingDocumentDetailSummery",
             "dbo.sp_LoadFeeBuy",
+            "dbo.sp_MinMaxOrderProductSefaresh",
+            "dbo.sp_PermenantJournalDocument",
+            "dbo.sp_PrintAllStorage",
+            "dbo.sp_PrintNumerator",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -3943,3 +3943,171 @@ BEGIN
 END
 GO
 
+-- The numerators (serial labels) and their prints the numerator report filters (creating and
+-- printing user, product, creation and print day, number), a row a print (a numerator never
+-- printed once), numbered newest first.
+CREATE FUNCTION dbo.PrintNumeratorRows(@myUserCreate INT, @myUserPrint INT, @myProductID INT, @myDateCreate DATE, @myDatePrint DATE, @myNumerator BIGINT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT n.Numerator_ID, n.Numerator_Numerator, n.Numerator_USID, n.Numerator_CeateDate, n.Numerator_ProductID, np.NumeratorPrint_PrintDate, np.NumeratorPrint_USID,
+		ROW_NUMBER() OVER (ORDER BY n.Numerator_CeateDate DESC, n.Numerator_ID DESC, np.NumeratorPrint_PrintDate DESC) AS RowNum
+	FROM dbo.Numerator n
+	LEFT JOIN dbo.NumeratorPrint np ON np.NumeratorPrint_NumeratorID = n.Numerator_ID
+	WHERE (@myUserCreate IS NULL OR n.Numerator_USID = @myUserCreate)
+		AND (@myUserPrint IS NULL OR np.NumeratorPrint_USID = @myUserPrint)
+		AND (@myProductID IS NULL OR n.Numerator_ProductID = @myProductID)
+		AND (@myDateCreate IS NULL OR CAST(n.Numerator_CeateDate AS DATE) = @myDateCreate)
+		AND (@myDatePrint IS NULL OR CAST(np.NumeratorPrint_PrintDate AS DATE) = @myDatePrint)
+		AND (@myNumerator IS NULL OR n.Numerator_Numerator = @myNumerator);
+GO
+
+-- The live products (under a parent product and in a group when given) with their stock in
+-- every store up to @mydatetime and its shortfall from the minimum (Kasri1) and maximum
+-- (Kasri2) order points: with @myMinOrMaxOrder 0 those at or under the minimum, with 1 those
+-- under the maximum (products without that point are kept for the caller's choice).
+CREATE PROCEDURE dbo.sp_MinMaxOrderProductSefaresh
+	@mydatetime DATETIME,
+	@myMinOrMaxOrder BIT,
+	@myParentCode BIGINT,
+	@myGroupId INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_ID] INT NOT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[ProductGroup_Group] NVARCHAR(MAX) NULL,
+		[GroupHeaderName] NVARCHAR(MAX) NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[SumProduct_Count] DECIMAL(18,2) NULL,
+		[Kasri1] FLOAT NULL,
+		[Kasri2] FLOAT NULL,
+		[CountKol] DECIMAL(18,2) NULL,
+		[Product_AvgFeeBuy] DECIMAL(18,2) NULL,
+		[Product_LastFeeBuy] DECIMAL(18,2) NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID, SUM(m.Qty) AS Stock
+		FROM dbo.StockMoves() m
+		WHERE @mydatetime IS NULL OR m.Factor_FactorDate <= @mydatetime
+		GROUP BY m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([Product_ID], [Product_Code], [Product_Name], [ProductGroup_Group], [GroupHeaderName], [Product_MinOrderPoint], [Product_MaxOrderPoint], [SumProduct_Count], [Kasri1], [Kasri2], [CountKol], [Product_AvgFeeBuy], [Product_LastFeeBuy])
+	SELECT p.Product_ID, p.Product_Code, p.Product_Name, g.ProductGroup_Group, hp.Product_Name, p.Product_MinOrderPoint, p.Product_MaxOrderPoint,
+		ISNULL(st.Stock, 0), p.Product_MinOrderPoint - ISNULL(st.Stock, 0), p.Product_MaxOrderPoint - ISNULL(st.Stock, 0), ISNULL(st.Stock, 0),
+		p.Product_AvgFeeBuy, p.Product_LastFeeBuy
+	FROM dbo.Product p
+	LEFT JOIN st ON st.FactorDetail_ProductID = p.Product_ID
+	LEFT JOIN dbo.Product hp ON hp.Product_Code = p.Product_ParentCode AND ISNULL(hp.Product_Recycle, 0) = 0
+	LEFT JOIN dbo.ProductGroup g ON g.ProductGroup_ID = p.Product_GroupID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myParentCode IS NULL OR p.Product_ParentCode = @myParentCode)
+		AND (@myGroupId IS NULL OR p.Product_GroupID = @myGroupId)
+		AND ((ISNULL(@myMinOrMaxOrder, 0) = 0 AND (p.Product_MinOrderPoint IS NULL OR ISNULL(st.Stock, 0) <= p.Product_MinOrderPoint))
+			OR (@myMinOrMaxOrder = 1 AND (p.Product_MaxOrderPoint IS NULL OR ISNULL(st.Stock, 0) < p.Product_MaxOrderPoint)));
+	SELECT [Product_ID], [Product_Code], [Product_Name], [ProductGroup_Group], [GroupHeaderName], [Product_MinOrderPoint], [Product_MaxOrderPoint], [SumProduct_Count], [Kasri1], [Kasri2], [CountKol], [Product_AvgFeeBuy], [Product_LastFeeBuy] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- The live accounting documents a journal (daftar) document took in (Referjournal), with refer
+-- and document type titles, by date and number.
+CREATE PROCEDURE dbo.sp_PermenantJournalDocument
+	@myUSID INT,
+	@myJournalID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_ID] INT NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_DateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([Refer_Name], [AccountingDocument_ReferID], [DocumentType_Title], [RowNum], [AccountingDocument_ID], [AccountingDocument_Description], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_DateSet])
+	SELECT r.Refer_Name, d.AccountingDocument_ReferID, dt.DocumentType_Title,
+		ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_DateDoc, d.AccountingDocument_Number, d.AccountingDocument_ID),
+		d.AccountingDocument_ID, d.AccountingDocument_Description, d.AccountingDocument_DateDoc, d.AccountingDocument_IDCode, d.AccountingDocument_DateSet
+	FROM dbo.AccountingDocument d
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = d.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = d.AccountingDocument_DocumentType
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND d.AccountingDocument_Referjournal = @myJournalID;
+	SELECT [Refer_Name], [AccountingDocument_ReferID], [DocumentType_Title], [RowNum], [AccountingDocument_ID], [AccountingDocument_Description], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_DateSet] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Every live store's stock of each live product (StoreProduct), with fees, by store and code.
+CREATE PROCEDURE dbo.sp_PrintAllStorage
+	@myUSID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Storage_ID] INT NULL,
+		[Product_PrimeryFiSale] MONEY NULL,
+		[LastFee] INT NULL,
+		[Product_AvgFeeBuy] INT NULL,
+		[Product_ID] INT NULL,
+		[StoreProduct_Count] INT NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] INT NULL,
+		[radif] BIGINT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Storage_ID], [Product_PrimeryFiSale], [LastFee], [Product_AvgFeeBuy], [Product_ID], [StoreProduct_Count], [Product_PrimerySerial], [Product_Name], [Product_Code], [radif], [Storage_Name])
+	SELECT s.Storage_ID, p.Product_PrimeryFiSale, CAST(p.Product_LastFeeBuy AS INT), CAST(p.Product_AvgFeeBuy AS INT), p.Product_ID,
+		CAST(sp.StoreProduct_Count AS INT), p.Product_PrimerySerial, p.Product_Name, CAST(p.Product_Code AS INT),
+		ROW_NUMBER() OVER (ORDER BY s.Storage_ID, p.Product_Code, p.Product_ID), s.Storage_Name
+	FROM dbo.StoreProduct sp
+	INNER JOIN dbo.Storage s ON s.Storage_ID = sp.StoreProduct_StorageID AND ISNULL(s.Storage_Receyle, 0) = 0
+	INNER JOIN dbo.Product p ON p.Product_ID = sp.StoreProduct_ProductID AND ISNULL(p.Product_Recycle, 0) = 0;
+	SELECT [Storage_ID], [Product_PrimeryFiSale], [LastFee], [Product_AvgFeeBuy], [Product_ID], [StoreProduct_Count], [Product_PrimerySerial], [Product_Name], [Product_Code], [radif], [Storage_Name] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- One page of dbo.PrintNumeratorRows with the users' and product's names.
+CREATE PROCEDURE dbo.sp_PrintNumerator
+	@myUSID INT,
+	@myUserCreate INT,
+	@myUserPrint INT,
+	@myProductID INT,
+	@myDateCreate DATE,
+	@myDatePrint DATE,
+	@myNumerator BIGINT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[NumeratorPrint_PrintDate] DATETIME NULL,
+		[usernameprint] NVARCHAR(MAX) NULL,
+		[usernamecreate] NVARCHAR(MAX) NULL,
+		[Numerator_USID] INT NULL,
+		[Numerator_Numerator] BIGINT NOT NULL,
+		[Numerator_CeateDate] DATETIME NULL,
+		[Numerator_ID] INT NOT NULL,
+		[Numerator_ProductID] INT NOT NULL,
+		[ProductName] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([NumeratorPrint_PrintDate], [usernameprint], [usernamecreate], [Numerator_USID], [Numerator_Numerator], [Numerator_CeateDate], [Numerator_ID], [Numerator_ProductID], [ProductName])
+	SELECT n.NumeratorPrint_PrintDate, up.Users_UserName, uc.Users_UserName, n.Numerator_USID, n.Numerator_Numerator, n.Numerator_CeateDate, n.Numerator_ID,
+		ISNULL(n.Numerator_ProductID, 0), p.Product_Name
+	FROM dbo.PrintNumeratorRows(@myUserCreate, @myUserPrint, @myProductID, @myDateCreate, @myDatePrint, @myNumerator) n
+	LEFT JOIN dbo.[User] uc ON uc.Users_ID = n.Numerator_USID
+	LEFT JOIN dbo.[User] up ON up.Users_ID = n.NumeratorPrint_USID
+	LEFT JOIN dbo.Product p ON p.Product_ID = n.Numerator_ProductID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR n.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [NumeratorPrint_PrintDate], [usernameprint], [usernamecreate], [Numerator_USID], [Numerator_Numerator], [Numerator_CeateDate], [Numerator_ID], [Numerator_ProductID], [ProductName] FROM @Result ORDER BY [Numerator_CeateDate] DESC, [Numerator_ID] DESC;
+END
+GO
+
