@@ -100,6 +100,9 @@ namespace AccountingTests
             "dbo.sp_PermenantJournalDocument",
             "dbo.sp_PrintAllStorage",
             "dbo.sp_PrintNumerator",
+            "dbo.sp_ProduceAndConsumeProduct",
+            "dbo.sp_ProduceAndConsumeProductTajmiee",
+            "dbo.sp_ProduceCanProduce",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -4111,3 +4111,140 @@ BEGIN
 END
 GO
 
+-- The product lines (consumed 1, produced 3) of the live production documents the production
+-- report filters (user, dates, store, product, debtor/creditor side, save days), numbered by
+-- document date.
+CREATE FUNCTION dbo.ProduceDocRows(@myUsers INT, @myFromDate DATE, @myToDate DATE, @myStoreID INT, @myProductID INT, @myReferID INT,
+	@myDateSetFrom DATE, @myDateSetTo DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT h.ProduceDocHeader_ID, h.ProduceDocHeader_CodeDocManually, h.ProduceDocHeader_Date, d.ProduceDocDetail_ID, d.ProduceDocDetail_Amount, d.ProduceDocDetail_Fee,
+		d.ProduceDocDetail_USID, d.ProduceDocDetail_DateSet, d.ProduceDocDetail_StoreId, d.ProduceDocDetail_ProductOrCustomerID, d.ProduceDocDetail_QTY,
+		ROW_NUMBER() OVER (ORDER BY h.ProduceDocHeader_Date, h.ProduceDocHeader_ID, d.ProduceDocDetail_ID) AS RowNum
+	FROM dbo.ProduceDocHeader h
+	INNER JOIN dbo.ProduceDocDetail d ON d.ProduceDocDetail_DocHeaderId = h.ProduceDocHeader_ID
+	WHERE ISNULL(h.ProduceDocHeader_Recycle, 0) = 0 AND ISNULL(d.ProduceDocDetail_Recycle, 0) = 0 AND d.ProduceDocDetail_TypeContent IN (1, 3)
+		AND (@myUsers IS NULL OR h.ProduceDocHeader_USID = @myUsers)
+		AND (@myFromDate IS NULL OR CAST(h.ProduceDocHeader_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(h.ProduceDocHeader_Date AS DATE) <= @myToDate)
+		AND (@myStoreID IS NULL OR d.ProduceDocDetail_StoreId = @myStoreID)
+		AND (@myProductID IS NULL OR d.ProduceDocDetail_ProductOrCustomerID = @myProductID)
+		AND (@myReferID IS NULL OR d.ProduceDocDetail_TypeBedBes = @myReferID)
+		AND (@myDateSetFrom IS NULL OR CAST(d.ProduceDocDetail_DateSet AS DATE) >= @myDateSetFrom)
+		AND (@myDateSetTo IS NULL OR CAST(d.ProduceDocDetail_DateSet AS DATE) <= @myDateSetTo);
+GO
+
+-- One page of dbo.ProduceDocRows with user, store and product; @TotalCount returns how many
+-- lines match.
+CREATE PROCEDURE dbo.sp_ProduceAndConsumeProduct
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myStoreID INT,
+	@myProductID INT,
+	@myReferID INT,
+	@myDateSetFrom DATE,
+	@myDateSetTo DATE,
+	@myStartRow INT,
+	@myPageSize INT,
+	@TotalCount INT OUTPUT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProduceDocHeader_ID] DECIMAL(18,2) NULL,
+		[ProduceDocDetail_Amount] MONEY NULL,
+		[FeeAmount] DECIMAL(18,2) NULL,
+		[Users_UserName] NVARCHAR(MAX) NULL,
+		[ProduceDocDetail_DateSet] DATETIME NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[ProduceDocHeader_Date] DATETIME NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[ProduceDocDetail_QTY] DECIMAL(18,3) NULL,
+		[Product_Code] INT NULL,
+		[RowNum] BIGINT NULL
+	);
+	SELECT @TotalCount = COUNT(*) FROM dbo.ProduceDocRows(@myUsers, @myFromDate, @myToDate, @myStoreID, @myProductID, @myReferID, @myDateSetFrom, @myDateSetTo) r;
+	INSERT INTO @Result ([ProduceDocHeader_ID], [ProduceDocDetail_Amount], [FeeAmount], [Users_UserName], [ProduceDocDetail_DateSet], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_Date], [Storage_Name], [Product_Name], [ProduceDocDetail_QTY], [Product_Code], [RowNum])
+	SELECT r.ProduceDocHeader_ID, r.ProduceDocDetail_Amount, r.ProduceDocDetail_Fee, us.Users_UserName, r.ProduceDocDetail_DateSet, r.ProduceDocHeader_CodeDocManually,
+		r.ProduceDocHeader_Date, s.Storage_Name, p.Product_Name, r.ProduceDocDetail_QTY, CAST(p.Product_Code AS INT), r.RowNum
+	FROM dbo.ProduceDocRows(@myUsers, @myFromDate, @myToDate, @myStoreID, @myProductID, @myReferID, @myDateSetFrom, @myDateSetTo) r
+	LEFT JOIN dbo.[User] us ON us.Users_ID = r.ProduceDocDetail_USID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = r.ProduceDocDetail_StoreId
+	LEFT JOIN dbo.Product p ON p.Product_ID = r.ProduceDocDetail_ProductOrCustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [ProduceDocHeader_ID], [ProduceDocDetail_Amount], [FeeAmount], [Users_UserName], [ProduceDocDetail_DateSet], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_Date], [Storage_Name], [Product_Name], [ProduceDocDetail_QTY], [Product_Code], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- dbo.ProduceDocRows summed a product; @TotalCount returns how many products.
+CREATE PROCEDURE dbo.sp_ProduceAndConsumeProductTajmiee
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myStoreID INT,
+	@myProductID INT,
+	@myReferID INT,
+	@TotalCount INT OUTPUT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[SumTajmieQty] DECIMAL(18,2) NULL,
+		[Product_Code] INT NULL
+	);
+	INSERT INTO @Result ([Product_Name], [SumTajmieQty], [Product_Code])
+	SELECT p.Product_Name, SUM(r.ProduceDocDetail_QTY), CAST(p.Product_Code AS INT)
+	FROM dbo.ProduceDocRows(@myUsers, @myFromDate, @myToDate, @myStoreID, @myProductID, @myReferID, NULL, NULL) r
+	LEFT JOIN dbo.Product p ON p.Product_ID = r.ProduceDocDetail_ProductOrCustomerID
+	GROUP BY r.ProduceDocDetail_ProductOrCustomerID, p.Product_Name, p.Product_Code;
+	SELECT @TotalCount = COUNT(*) FROM @Result;
+	SELECT [Product_Name], [SumTajmieQty], [Product_Code] FROM @Result;
+END
+GO
+
+-- For each live formula, its produced product (line type 3) and how many times it can be made
+-- from the stock at @mydatetime of its consumed lines (type 1) in their stores.
+CREATE PROCEDURE dbo.sp_ProduceCanProduce
+	@myUSID INT,
+	@mydatetime DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[CanProduce] INT NULL,
+		[ProduceHeader_Title] NVARCHAR(MAX) NULL,
+		[Product_Code] INT NULL,
+		[ProduceDetail_ProductOrCustomerID] INT NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID, m.StoreID, SUM(m.Qty) AS Stock
+		FROM dbo.StockMoves() m
+		WHERE @mydatetime IS NULL OR m.Factor_FactorDate <= @mydatetime
+		GROUP BY m.FactorDetail_ProductID, m.StoreID
+	), can AS (
+		SELECT d.ProduceDetail_HeaderID, MIN(FLOOR(ISNULL(st.Stock, 0) / NULLIF(d.ProduceDetail_QTY, 0))) AS CanMake
+		FROM dbo.ProduceDetail d
+		LEFT JOIN st ON st.FactorDetail_ProductID = d.ProduceDetail_ProductOrCustomerID AND st.StoreID = d.ProduceDetail_StoreID
+		WHERE ISNULL(d.ProduceDetail_Recycle, 0) = 0 AND d.ProduceDetail_Type = 1
+		GROUP BY d.ProduceDetail_HeaderID
+	)
+	INSERT INTO @Result ([Product_Name], [CanProduce], [ProduceHeader_Title], [Product_Code], [ProduceDetail_ProductOrCustomerID])
+	SELECT p.Product_Name, CAST(CASE WHEN c.CanMake < 0 THEN 0 ELSE ISNULL(c.CanMake, 0) END AS INT), h.ProduceHeader_Title, CAST(p.Product_Code AS INT),
+		pd.ProduceDetail_ProductOrCustomerID
+	FROM dbo.ProduceHeader h
+	INNER JOIN dbo.ProduceDetail pd ON pd.ProduceDetail_HeaderID = h.ID AND pd.ProduceDetail_Type = 3 AND ISNULL(pd.ProduceDetail_Recycle, 0) = 0
+	LEFT JOIN can c ON c.ProduceDetail_HeaderID = h.ID
+	LEFT JOIN dbo.Product p ON p.Product_ID = pd.ProduceDetail_ProductOrCustomerID
+	WHERE ISNULL(h.ProduceHeader_Recycle, 0) = 0;
+	SELECT [Product_Name], [CanProduce], [ProduceHeader_Title], [Product_Code], [ProduceDetail_ProductOrCustomerID] FROM @Result ORDER BY [ProduceHeader_Title];
+END
+GO
+
