@@ -103,6 +103,10 @@ namespace AccountingTests
             "dbo.sp_ProduceAndConsumeProduct",
             "dbo.sp_ProduceAndConsumeProductTajmiee",
             "dbo.sp_ProduceCanProduce",
+            "dbo.sp_ProduceDocumentList",
+            "dbo.sp_ProduceHeaderList",
+            "dbo.sp_ProduceRozname",
+            "dbo.sp_ProduceRoznameRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

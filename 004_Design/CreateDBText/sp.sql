@@ -4248,3 +4248,199 @@ BEGIN
 END
 GO
 
+-- The production journal: the live production documents' lines (products and persons) the
+-- production journal filters (user, person line, product line, dates, times, manual numbers),
+-- numbered by date.
+CREATE FUNCTION dbo.ProduceRoznameRows(@myUsers INT, @myCustomerID INT, @myProductID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
+	@myToTime TIME, @myFromNumber INT, @myToNumber INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT h.ProduceDocHeader_ID, h.ProduceDocHeader_Date, h.ProduceDocHeader_CodeDocManually, h.ProduceDocHeader_DateSet, h.ProduceDocHeader_TotalAmount,
+		h.ProduceDocHeader_Recycle, h.ProduceDocHeader_AccountingDocId, d.ProduceDocDetail_DocHeaderId, d.ProduceDocDetail_Amount, d.ProduceDocDetail_Code,
+		d.ProduceDocDetail_Date, d.ProduceDocDetail_Description, d.ProduceDocDetail_Fee, d.ProduceDocDetail_ID, d.ProduceDocDetail_ProductOrCustomerID,
+		d.ProduceDocDetail_ProductUnit, d.ProduceDocDetail_QTY, d.ProduceDocDetail_StoreId, d.ProduceDocDetail_TypeBedBes, d.ProduceDocDetail_TypeContent,
+		d.ProduceDocDetail_USID,
+		ROW_NUMBER() OVER (ORDER BY h.ProduceDocHeader_Date, h.ProduceDocHeader_ID, d.ProduceDocDetail_ID) AS RowNum
+	FROM dbo.ProduceDocHeader h
+	INNER JOIN dbo.ProduceDocDetail d ON d.ProduceDocDetail_DocHeaderId = h.ProduceDocHeader_ID
+	WHERE ISNULL(h.ProduceDocHeader_Recycle, 0) = 0 AND ISNULL(d.ProduceDocDetail_Recycle, 0) = 0
+		AND (@myUsers IS NULL OR h.ProduceDocHeader_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR (d.ProduceDocDetail_TypeContent = 2 AND d.ProduceDocDetail_ProductOrCustomerID = @myCustomerID))
+		AND (@myProductID IS NULL OR (d.ProduceDocDetail_TypeContent IN (1, 3) AND d.ProduceDocDetail_ProductOrCustomerID = @myProductID))
+		AND (@myFromDate IS NULL OR CAST(h.ProduceDocHeader_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(h.ProduceDocHeader_Date AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(h.ProduceDocHeader_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(h.ProduceDocHeader_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR h.ProduceDocHeader_CodeDocManually >= @myFromNumber)
+		AND (@myToNumber IS NULL OR h.ProduceDocHeader_CodeDocManually <= @myToNumber);
+GO
+
+-- One page of the live production documents (user, description, dates, manual numbers, their
+-- accounting document's number) with that number; @TotalCount returns how many match.
+CREATE PROCEDURE dbo.sp_ProduceDocumentList
+	@USID INT,
+	@Users INT,
+	@Title NVARCHAR(100),
+	@FromDate DATE,
+	@ToDate DATE,
+	@UserID INT,
+	@FromNumber DECIMAL(18,0),
+	@ToNumber DECIMAL(18,0),
+	@IDCode DECIMAL(18,0),
+	@StartRow INT,
+	@PageSize INT,
+	@TotalCount INT OUTPUT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProduceDocHeader_ID] INT NULL,
+		[AccountingDocument_IDCode] NVARCHAR(MAX) NULL,
+		[ProduceDocHeader_AccountingDocId] INT NULL,
+		[RowNum] BIGINT NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[ProduceDocHeader_Description] NVARCHAR(MAX) NULL,
+		[ProduceDocHeader_Date] DATETIME NULL
+	);
+	DECLARE @docs TABLE (ID INT, AccCode MONEY, AccID INT, RowNum BIGINT, CodeDoc DECIMAL(18,0), Descr NVARCHAR(MAX), DocDate DATETIME);
+	INSERT INTO @docs (ID, AccCode, AccID, RowNum, CodeDoc, Descr, DocDate)
+	SELECT h.ProduceDocHeader_ID, d.AccountingDocument_IDCode, h.ProduceDocHeader_AccountingDocId,
+		ROW_NUMBER() OVER (ORDER BY h.ProduceDocHeader_Date DESC, h.ProduceDocHeader_ID DESC), h.ProduceDocHeader_CodeDocManually,
+		h.ProduceDocHeader_Description, h.ProduceDocHeader_Date
+	FROM dbo.ProduceDocHeader h
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = h.ProduceDocHeader_AccountingDocId
+	WHERE ISNULL(h.ProduceDocHeader_Recycle, 0) = 0
+		AND (@Users IS NULL OR h.ProduceDocHeader_USID = @Users)
+		AND (@UserID IS NULL OR h.ProduceDocHeader_USID = @UserID)
+		AND (ISNULL(@Title, '') = '' OR h.ProduceDocHeader_Description LIKE '%' + @Title + '%')
+		AND (@FromDate IS NULL OR CAST(h.ProduceDocHeader_Date AS DATE) >= @FromDate)
+		AND (@ToDate IS NULL OR CAST(h.ProduceDocHeader_Date AS DATE) <= @ToDate)
+		AND (@FromNumber IS NULL OR h.ProduceDocHeader_CodeDocManually >= @FromNumber)
+		AND (@ToNumber IS NULL OR h.ProduceDocHeader_CodeDocManually <= @ToNumber)
+		AND (@IDCode IS NULL OR d.AccountingDocument_IDCode = @IDCode);
+	SELECT @TotalCount = COUNT(*) FROM @docs;
+	INSERT INTO @Result ([ProduceDocHeader_ID], [AccountingDocument_IDCode], [ProduceDocHeader_AccountingDocId], [RowNum], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_Description], [ProduceDocHeader_Date])
+	SELECT x.ID, CAST(x.AccCode AS NVARCHAR(40)), x.AccID, x.RowNum, x.CodeDoc, x.Descr, x.DocDate
+	FROM @docs x
+	WHERE ISNULL(@PageSize, 0) <= 0 OR x.RowNum BETWEEN (ISNULL(@StartRow, 1) - 1) * @PageSize + 1 AND ISNULL(@StartRow, 1) * @PageSize;
+	SELECT [ProduceDocHeader_ID], [AccountingDocument_IDCode], [ProduceDocHeader_AccountingDocId], [RowNum], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_Description], [ProduceDocHeader_Date] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- The live production formulas of a user and kind (TypeMode), whose title holds @myDefination.
+CREATE PROCEDURE dbo.sp_ProduceHeaderList
+	@myUSID INT,
+	@myUsers INT,
+	@myTypeMode INT,
+	@myDefination NVARCHAR(100)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ID] INT NULL,
+		[ProduceHeader_isActive] BIT NOT NULL,
+		[ProduceHeader_Title] NVARCHAR(MAX) NULL,
+		[ProduceHeader_DateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([ID], [ProduceHeader_isActive], [ProduceHeader_Title], [ProduceHeader_DateSet])
+	SELECT h.ID, ISNULL(h.ProduceHeader_isActive, 1), h.ProduceHeader_Title, h.ProduceHeader_DateSet
+	FROM dbo.ProduceHeader h
+	WHERE ISNULL(h.ProduceHeader_Recycle, 0) = 0
+		AND (@myUsers IS NULL OR h.ProduceHeader_USID = @myUsers)
+		AND (@myTypeMode IS NULL OR h.ProduceHeader_TypeMode = @myTypeMode)
+		AND (ISNULL(@myDefination, '') = '' OR h.ProduceHeader_Title LIKE '%' + @myDefination + '%');
+	SELECT [ID], [ProduceHeader_isActive], [ProduceHeader_Title], [ProduceHeader_DateSet] FROM @Result ORDER BY [ID];
+END
+GO
+
+-- One page of dbo.ProduceRoznameRows with the product's or person's name and code and the
+-- store.
+CREATE PROCEDURE dbo.sp_ProduceRozname
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myProductID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerProductNameFamily] NVARCHAR(MAX) NULL,
+		[CustomerProductCode] BIGINT NULL,
+		[ProduceDocHeader_Date] DATETIME NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[ProduceDocHeader_ID] INT NOT NULL,
+		[ProduceDocHeader_DateSet] DATETIME NULL,
+		[ProduceDocHeader_TotalAmount] DECIMAL(18,4) NULL,
+		[ProduceDocHeader_Recycle] INT NULL,
+		[Customer_Remained] MONEY NULL,
+		[Customer_ID] INT NULL,
+		[ProduceDocDetail_DocHeaderId] INT NULL,
+		[ProduceDocDetail_Amount] MONEY NULL,
+		[ProduceDocDetail_Code] INT NULL,
+		[ProduceDocDetail_Date] DATETIME NULL,
+		[ProduceDocDetail_Description] NVARCHAR(MAX) NULL,
+		[ProduceDocDetail_Fee] MONEY NULL,
+		[ProduceDocDetail_ID] INT NULL,
+		[ProduceDocDetail_ProductOrCustomerID] INT NULL,
+		[ProduceDocDetail_ProductUnit] INT NULL,
+		[ProduceDocDetail_QTY] DECIMAL(18,2) NULL,
+		[ProduceDocDetail_StoreId] INT NULL,
+		[ProduceDocDetail_TypeBedBes] INT NULL,
+		[ProduceDocDetail_TypeContent] INT NULL,
+		[ProduceDocDetail_USID] INT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[ProduceDocHeader_AccountingDocId] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerProductNameFamily], [CustomerProductCode], [ProduceDocHeader_Date], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_ID], [ProduceDocHeader_DateSet], [ProduceDocHeader_TotalAmount], [ProduceDocHeader_Recycle], [Customer_Remained], [Customer_ID], [ProduceDocDetail_DocHeaderId], [ProduceDocDetail_Amount], [ProduceDocDetail_Code], [ProduceDocDetail_Date], [ProduceDocDetail_Description], [ProduceDocDetail_Fee], [ProduceDocDetail_ID], [ProduceDocDetail_ProductOrCustomerID], [ProduceDocDetail_ProductUnit], [ProduceDocDetail_QTY], [ProduceDocDetail_StoreId], [ProduceDocDetail_TypeBedBes], [ProduceDocDetail_TypeContent], [ProduceDocDetail_USID], [Storage_Name], [ProduceDocHeader_AccountingDocId])
+	SELECT r.RowNum, CASE WHEN r.ProduceDocDetail_TypeContent = 2 THEN LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')) ELSE p.Product_Name END,
+		CASE WHEN r.ProduceDocDetail_TypeContent = 2 THEN cu.Customer_CustomerCode ELSE p.Product_Code END, r.ProduceDocHeader_Date, r.ProduceDocHeader_CodeDocManually,
+		r.ProduceDocHeader_ID, r.ProduceDocHeader_DateSet, r.ProduceDocHeader_TotalAmount, CAST(ISNULL(r.ProduceDocHeader_Recycle, 0) AS INT),
+		CASE WHEN r.ProduceDocDetail_TypeContent = 2 THEN cu.Customer_Remained END, CASE WHEN r.ProduceDocDetail_TypeContent = 2 THEN cu.Customer_ID END,
+		r.ProduceDocDetail_DocHeaderId, r.ProduceDocDetail_Amount, r.ProduceDocDetail_Code, r.ProduceDocDetail_Date, r.ProduceDocDetail_Description,
+		r.ProduceDocDetail_Fee, r.ProduceDocDetail_ID, r.ProduceDocDetail_ProductOrCustomerID, r.ProduceDocDetail_ProductUnit, r.ProduceDocDetail_QTY,
+		r.ProduceDocDetail_StoreId, r.ProduceDocDetail_TypeBedBes, r.ProduceDocDetail_TypeContent, r.ProduceDocDetail_USID, s.Storage_Name,
+		r.ProduceDocHeader_AccountingDocId
+	FROM dbo.ProduceRoznameRows(@myUsers, @myCustomerID, @myProductID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber) r
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = r.ProduceDocDetail_ProductOrCustomerID
+	LEFT JOIN dbo.Product p ON p.Product_ID = r.ProduceDocDetail_ProductOrCustomerID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = r.ProduceDocDetail_StoreId
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerProductNameFamily], [CustomerProductCode], [ProduceDocHeader_Date], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_ID], [ProduceDocHeader_DateSet], [ProduceDocHeader_TotalAmount], [ProduceDocHeader_Recycle], [Customer_Remained], [Customer_ID], [ProduceDocDetail_DocHeaderId], [ProduceDocDetail_Amount], [ProduceDocDetail_Code], [ProduceDocDetail_Date], [ProduceDocDetail_Description], [ProduceDocDetail_Fee], [ProduceDocDetail_ID], [ProduceDocDetail_ProductOrCustomerID], [ProduceDocDetail_ProductUnit], [ProduceDocDetail_QTY], [ProduceDocDetail_StoreId], [ProduceDocDetail_TypeBedBes], [ProduceDocDetail_TypeContent], [ProduceDocDetail_USID], [Storage_Name], [ProduceDocHeader_AccountingDocId] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many lines sp_ProduceRozname pages through (same filters).
+CREATE PROCEDURE dbo.sp_ProduceRoznameRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myProductID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.ProduceRoznameRows(@myUsers, @myCustomerID, @myProductID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber) r;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
