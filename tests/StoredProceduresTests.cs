@@ -107,6 +107,12 @@ namespace AccountingTests
             "dbo.sp_ProduceHeaderList",
             "dbo.sp_ProduceRozname",
             "dbo.sp_ProduceRoznameRowCount",
+            "dbo.sp_ProductCardex",
+            "dbo.sp_ProductCardexRowCount",
+            "dbo.sp_ProductFormuleProduce",
+            "dbo.sp_ProductFormuleProduce_anbardari",
+            "dbo.sp_ProductPishFactorCardex",
+            "dbo.sp_ProductPishFactorCardexRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -4444,3 +4444,310 @@ BEGIN
 END
 GO
 
+-- One page of the product cardex of the live invoices and slips (dbo.CardexRows) with the
+-- line's prices, discounts, taxes, packing, visitors, store, person and currency.
+CREATE PROCEDURE dbo.sp_ProductCardex
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myUnitId INT,
+	@myShowSubGroup BIT,
+	@myDoNotShowRelocationProduct BIT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myCustomerID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Fee_Riali] DECIMAL(18,2) NULL,
+		[ProductGroup] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Remain2] DECIMAL(18,2) NULL,
+		[OutProduct2] DECIMAL(18,2) NULL,
+		[inProduct2] DECIMAL(18,2) NULL,
+		[visitor_factorDetail] NVARCHAR(MAX) NULL,
+		[visitor_factor] NVARCHAR(MAX) NULL,
+		[FactorDetail_Fee_Unit2_PackingDetail] INT NULL,
+		[Factor_ReferID] INT NULL,
+		[packingDetail_sumUnit1] INT NULL,
+		[packingDetail_sumUnit2] FLOAT NULL,
+		[FactorDetail_FeeAmount] INT NULL,
+		[OutProduct] DECIMAL(18,2) NULL,
+		[inProduct] DECIMAL(18,2) NULL,
+		[FactorDetail_HavaleStore] NVARCHAR(50) NULL,
+		[FactorDetail_RowStore] NVARCHAR(50) NULL,
+		[FactorDetail_ID] INT NOT NULL,
+		[FactorDetail_TotalAmount] INT NULL,
+		[FactorDetail_DuesAmount] MONEY NULL,
+		[FactorDetail_DuesPercent] FLOAT NULL,
+		[FactorDetail_TaxAmount] MONEY NULL,
+		[FactorDetail_TaxPercent] FLOAT NULL,
+		[FactorDetail_DiscountAmount12] MONEY NULL,
+		[FactorDetail_DiscountPercent12] FLOAT NULL,
+		[FactorDetail_DiscountAmount1] MONEY NULL,
+		[FactorDetail_DiscountPercent1] FLOAT NULL,
+		[customerid] INT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[AllAttributeTitle] NVARCHAR(MAX) NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NULL,
+		[Remain] MONEY NULL,
+		[FactorDetail_CurrencyPrice] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Fee_Riali], [ProductGroup], [Product_Name], [Remain2], [OutProduct2], [inProduct2], [visitor_factorDetail], [visitor_factor], [FactorDetail_Fee_Unit2_PackingDetail], [Factor_ReferID], [packingDetail_sumUnit1], [packingDetail_sumUnit2], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [FactorDetail_HavaleStore], [FactorDetail_RowStore], [FactorDetail_ID], [FactorDetail_TotalAmount], [FactorDetail_DuesAmount], [FactorDetail_DuesPercent], [FactorDetail_TaxAmount], [FactorDetail_TaxPercent], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [customerid], [CustomerNameFamily], [AllAttributeTitle], [FactorDetail_Description], [Factor_FactorNum], [Factor_FactorDate], [Storage_Name], [RowNum], [Remain], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title])
+	SELECT fd.FactorDetail_FeeAmount * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END, g.ProductGroup_Group,
+		p.Product_Name, k.Remain2, k.OutProduct2, k.inProduct2, LTRIM(ISNULL(vd.Visitor_Name, '') + ' ' + ISNULL(vd.Visitor_Family, '')),
+		LTRIM(ISNULL(vf.Visitor_Name, '') + ' ' + ISNULL(vf.Visitor_Family, '')), CAST(fd.FactorDetail_Fee_Unit2_PackingDetail AS INT), k.Factor_ReferID,
+		(SELECT COUNT(*) FROM dbo.PackingDetail pk WHERE pk.PackingDetail_FactorDetailID = fd.FactorDetail_ID AND ISNULL(pk.PackingDetail_Recycle, 0) = 0),
+		(SELECT SUM(pk.PackingDetail_Metrazh) FROM dbo.PackingDetail pk WHERE pk.PackingDetail_FactorDetailID = fd.FactorDetail_ID AND ISNULL(pk.PackingDetail_Recycle, 0) = 0),
+		CAST(fd.FactorDetail_FeeAmount AS INT), k.OutProduct, k.inProduct, fd.FactorDetail_HavaleStore, fd.FactorDetail_RowStore, k.FactorDetail_ID,
+		CAST(fd.FactorDetail_TotalAmount AS INT), fd.FactorDetail_DuesAmount, fd.FactorDetail_DuesPercent, fd.FactorDetail_TaxAmount, fd.FactorDetail_TaxPercent,
+		fd.FactorDetail_DiscountAmount12, fd.FactorDetail_DiscountPercent12, fd.FactorDetail_DiscountAmount1, fd.FactorDetail_DiscountPercent1, k.Factor_CustomerID,
+		LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')), dbo.FactorDetailAttributeTitles(k.FactorDetail_ID), fd.FactorDetail_Description,
+		k.Factor_FactorNum, k.Factor_FactorDate, s.Storage_Name, k.RowNum, k.Remain, fd.FactorDetail_CurrencyPrice, ISNULL(u.CurrencyUnit_Title, '')
+	FROM dbo.CardexRows(0, @myUsers, @myProductId, @myStorageId, @myUnitId, @myShowSubGroup, @myDoNotShowRelocationProduct, @myFromDate,
+		@myToDate, @myFromtime, @myToTime, @myReferID, @myListOfAttributeID, @myCustomerID) k
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = k.FactorDetail_ID
+	LEFT JOIN dbo.Product p ON p.Product_ID = k.FactorDetail_ProductID
+	LEFT JOIN dbo.ProductGroup g ON g.ProductGroup_ID = p.Product_GroupID
+	LEFT JOIN dbo.Visitor vd ON vd.Visitor_Id = fd.FactorDetail_VisitorID
+	LEFT JOIN dbo.Visitor vf ON vf.Visitor_Id = k.Factor_VisitorID
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = k.Factor_CustomerID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = k.StoreID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = fd.FactorDetail_CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR k.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Fee_Riali], [ProductGroup], [Product_Name], [Remain2], [OutProduct2], [inProduct2], [visitor_factorDetail], [visitor_factor], [FactorDetail_Fee_Unit2_PackingDetail], [Factor_ReferID], [packingDetail_sumUnit1], [packingDetail_sumUnit2], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [FactorDetail_HavaleStore], [FactorDetail_RowStore], [FactorDetail_ID], [FactorDetail_TotalAmount], [FactorDetail_DuesAmount], [FactorDetail_DuesPercent], [FactorDetail_TaxAmount], [FactorDetail_TaxPercent], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [customerid], [CustomerNameFamily], [AllAttributeTitle], [FactorDetail_Description], [Factor_FactorNum], [Factor_FactorDate], [Storage_Name], [RowNum], [Remain], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count and closing balance of sp_ProductCardex's lines over every page.
+CREATE PROCEDURE dbo.sp_ProductCardexRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myUnitId INT,
+	@myShowSubGroup BIT,
+	@myDoNotShowRelocationProduct BIT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myCustomerID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RemainCount] DECIMAL(18,2) NULL,
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RemainCount], [RowCountAll])
+	SELECT SUM(k.inProduct - k.OutProduct), COUNT(*)
+	FROM dbo.CardexRows(0, @myUsers, @myProductId, @myStorageId, @myUnitId, @myShowSubGroup, @myDoNotShowRelocationProduct, @myFromDate,
+		@myToDate, @myFromtime, @myToTime, @myReferID, @myListOfAttributeID, @myCustomerID) k;
+	SELECT [RemainCount], [RowCountAll] FROM @Result;
+END
+GO
+
+-- Pre-invoice lines for the pre-invoice product cardex: the live pre-invoices' lines filtered
+-- by person, dates, numbers, times, visitor, refer, product, parent product code and product
+-- type, in (refer 1, 32, 34, 37) or out (others) as the cardex counts them, numbered by date.
+CREATE FUNCTION dbo.PishFactorCardexRows(@myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
+	@myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductParentCode NVARCHAR(18), @myPishFactorTypeID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT pd.PishFactorDetail_ID, pf.PishFactor_FactorDate, pd.PishFactorDetail_StoreID, pd.PishFactorDetail_ProductID, pd.PishFactorDetail_TotalAmount,
+		pf.PishFactor_CustomerID,
+		CASE WHEN pf.PishFactor_ReferID IN (1, 32, 34, 37) THEN 0 ELSE pd.PishFactorDetail_Count END AS OutProduct,
+		CASE WHEN pf.PishFactor_ReferID IN (1, 32, 34, 37) THEN pd.PishFactorDetail_Count ELSE 0 END AS InProduct,
+		ROW_NUMBER() OVER (ORDER BY pf.PishFactor_FactorDate, pf.PishFactor_ID, pd.PishFactorDetail_ID) AS RowNum
+	FROM dbo.PishFactorDeatail pd
+	INNER JOIN dbo.PishFactor pf ON pf.PishFactor_ID = pd.PishFactorDetail_FactorID
+	INNER JOIN dbo.Product p ON p.Product_ID = pd.PishFactorDetail_ProductID
+	WHERE ISNULL(pf.PishFactor_Recycle, 0) = 0
+		AND (@myCustomerID IS NULL OR pf.PishFactor_CustomerID = @myCustomerID)
+		AND (@myFromDate IS NULL OR CAST(pf.PishFactor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(pf.PishFactor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR pf.PishFactor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR pf.PishFactor_FactorNum <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(pf.PishFactor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(pf.PishFactor_DateSet AS TIME) <= @myToTime)
+		AND (@myVisitorID IS NULL OR pf.PishFactor_VisitorID = @myVisitorID)
+		AND (@myReferID IS NULL OR pf.PishFactor_ReferID = @myReferID)
+		AND (@myProductID IS NULL OR pd.PishFactorDetail_ProductID = @myProductID)
+		AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
+		AND (@myPishFactorTypeID IS NULL OR p.Product_Type = @myPishFactorTypeID);
+GO
+
+-- A formula's product lines (consumed 1, produced 3) with each product's stock on hand
+-- (StoreProduct) in the store or store group given, and its order points.
+CREATE PROCEDURE dbo.sp_ProductFormuleProduce
+	@myHeaderProduce_ID INT,
+	@myStoreId INT,
+	@myStoreGroupID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProduceDetail_Creditor] MONEY NULL,
+		[RemainCount] INT NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[ProduceDetail_QTY] FLOAT NULL,
+		[Product_ID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[ProduceDetail_fee] MONEY NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[ProduceDetail_ProductUnit] INT NULL,
+		[ProduceDetail_ID] INT NULL,
+		[ProduceDetail_Debtor] MONEY NULL
+	);
+	INSERT INTO @Result ([ProduceDetail_Creditor], [RemainCount], [Product_MinOrderPoint], [ProduceDetail_QTY], [Product_ID], [Product_Name], [Product_Code], [ProduceDetail_fee], [Product_MaxOrderPoint], [ProduceDetail_ProductUnit], [ProduceDetail_ID], [ProduceDetail_Debtor])
+	SELECT d.ProduceDetail_Creditor,
+		CAST((SELECT SUM(sp.StoreProduct_Count) FROM dbo.StoreProduct sp INNER JOIN dbo.Storage s ON s.Storage_ID = sp.StoreProduct_StorageID
+			WHERE sp.StoreProduct_ProductID = d.ProduceDetail_ProductOrCustomerID AND (@myStoreId IS NULL OR sp.StoreProduct_StorageID = @myStoreId)
+				AND (@myStoreGroupID IS NULL OR s.Storage_GroupNumber = @myStoreGroupID)) AS INT),
+		p.Product_MinOrderPoint, d.ProduceDetail_QTY, p.Product_ID, p.Product_Name, p.Product_Code, d.ProduceDetail_fee, p.Product_MaxOrderPoint,
+		d.ProduceDetail_ProductUnit, d.ProduceDetail_ID, d.ProduceDetail_Debtor
+	FROM dbo.ProduceDetail d
+	INNER JOIN dbo.Product p ON p.Product_ID = d.ProduceDetail_ProductOrCustomerID
+	WHERE d.ProduceDetail_HeaderID = @myHeaderProduce_ID AND ISNULL(d.ProduceDetail_Recycle, 0) = 0 AND d.ProduceDetail_Type IN (1, 3);
+	SELECT [ProduceDetail_Creditor], [RemainCount], [Product_MinOrderPoint], [ProduceDetail_QTY], [Product_ID], [Product_Name], [Product_Code], [ProduceDetail_fee], [Product_MaxOrderPoint], [ProduceDetail_ProductUnit], [ProduceDetail_ID], [ProduceDetail_Debtor] FROM @Result ORDER BY [ProduceDetail_ID];
+END
+GO
+
+-- sp_ProductFormuleProduce with the stock counted from the warehouse movements
+-- (dbo.StockMoves) of the store or store group.
+CREATE PROCEDURE dbo.sp_ProductFormuleProduce_anbardari
+	@myHeaderProduce_ID INT,
+	@myStoreId INT,
+	@myStoreGroupID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RemainCount] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[ProduceDetail_QTY] FLOAT NULL,
+		[ProduceDetail_ProductUnit] INT NULL,
+		[ProduceDetail_ID] INT NULL,
+		[ProduceDetail_fee] MONEY NULL,
+		[ProduceDetail_Debtor] MONEY NULL,
+		[ProduceDetail_Creditor] MONEY NULL
+	);
+	INSERT INTO @Result ([RemainCount], [Product_Name], [Product_MinOrderPoint], [Product_MaxOrderPoint], [Product_ID], [Product_Code], [ProduceDetail_QTY], [ProduceDetail_ProductUnit], [ProduceDetail_ID], [ProduceDetail_fee], [ProduceDetail_Debtor], [ProduceDetail_Creditor])
+	SELECT CAST((SELECT SUM(m.Qty) FROM dbo.StockMoves() m LEFT JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+			WHERE m.FactorDetail_ProductID = d.ProduceDetail_ProductOrCustomerID AND (@myStoreId IS NULL OR m.StoreID = @myStoreId)
+				AND (@myStoreGroupID IS NULL OR s.Storage_GroupNumber = @myStoreGroupID)) AS INT),
+		p.Product_Name, p.Product_MinOrderPoint, p.Product_MaxOrderPoint, p.Product_ID, p.Product_Code, d.ProduceDetail_QTY, d.ProduceDetail_ProductUnit,
+		d.ProduceDetail_ID, d.ProduceDetail_fee, d.ProduceDetail_Debtor, d.ProduceDetail_Creditor
+	FROM dbo.ProduceDetail d
+	INNER JOIN dbo.Product p ON p.Product_ID = d.ProduceDetail_ProductOrCustomerID
+	WHERE d.ProduceDetail_HeaderID = @myHeaderProduce_ID AND ISNULL(d.ProduceDetail_Recycle, 0) = 0 AND d.ProduceDetail_Type IN (1, 3);
+	SELECT [RemainCount], [Product_Name], [Product_MinOrderPoint], [Product_MaxOrderPoint], [Product_ID], [Product_Code], [ProduceDetail_QTY], [ProduceDetail_ProductUnit], [ProduceDetail_ID], [ProduceDetail_fee], [ProduceDetail_Debtor], [ProduceDetail_Creditor] FROM @Result ORDER BY [ProduceDetail_ID];
+END
+GO
+
+-- One page of dbo.PishFactorCardexRows with the line's attribute values, store, product and
+-- person.
+CREATE PROCEDURE dbo.sp_ProductPishFactorCardex
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myProductParentCode NVARCHAR(18),
+	@myPishFactorTypeID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AttributeVlue_StringValue] NVARCHAR(MAX) NULL,
+		[PishFactor_FactorDate] DATETIME NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NOT NULL,
+		[Product_Code] BIGINT NULL,
+		[PishFactorDetail_TotalAmount] MONEY NULL,
+		[OutProduct] DECIMAL(18,2) NULL,
+		[InProduct] DECIMAL(18,2) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Coding] BIGINT NULL
+	);
+	INSERT INTO @Result ([AttributeVlue_StringValue], [PishFactor_FactorDate], [Storage_Name], [RowNum], [Product_Name], [Product_ID], [Product_Code], [PishFactorDetail_TotalAmount], [OutProduct], [InProduct], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_Coding])
+	SELECT STUFF((SELECT N', ' + av.AttributeVlue_StringValue FROM dbo.PishFactorDetailAttribute pa
+			INNER JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = pa.PishFactorDetailAttribute_AttributeValueID
+			WHERE pa.PishFactorDetailAttribute_FacrorDetailID = k.PishFactorDetail_ID AND ISNULL(pa.PishFactorDetailAttribute_Recycle, 0) = 0
+			FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
+		k.PishFactor_FactorDate, s.Storage_Name, k.RowNum, p.Product_Name, p.Product_ID, p.Product_Code, k.PishFactorDetail_TotalAmount, k.OutProduct, k.InProduct,
+		cu.Customer_family, cu.Customer_Name, cu.Customer_CustomerCode, cu.Customer_Coding
+	FROM dbo.PishFactorCardexRows(@myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myVisitorID, @myReferID,
+		@myProductID, @myProductParentCode, @myPishFactorTypeID) k
+	INNER JOIN dbo.Product p ON p.Product_ID = k.PishFactorDetail_ProductID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = k.PishFactorDetail_StoreID
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = k.PishFactor_CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR k.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [AttributeVlue_StringValue], [PishFactor_FactorDate], [Storage_Name], [RowNum], [Product_Name], [Product_ID], [Product_Code], [PishFactorDetail_TotalAmount], [OutProduct], [InProduct], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_Coding] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many lines sp_ProductPishFactorCardex pages through (same filters).
+CREATE PROCEDURE dbo.sp_ProductPishFactorCardexRowCount
+	@myUSID INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myProductParentCode NVARCHAR(18),
+	@myPishFactorTypeID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalRowCount] INT NULL
+	);
+	INSERT INTO @Result ([TotalRowCount])
+	SELECT COUNT(*) FROM dbo.PishFactorCardexRows(@myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myVisitorID,
+		@myReferID, @myProductID, @myProductParentCode, @myPishFactorTypeID) k;
+	SELECT [TotalRowCount] FROM @Result;
+END
+GO
+
