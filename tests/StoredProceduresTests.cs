@@ -113,6 +113,10 @@ namespace AccountingTests
             "dbo.sp_ProductFormuleProduce_anbardari",
             "dbo.sp_ProductPishFactorCardex",
             "dbo.sp_ProductPishFactorCardexRowCount",
+            "dbo.sp_ProductSearch",
+            "dbo.sp_ProductSearchWithMojodi",
+            "dbo.sp_RatioSaleToReturnSale",
+            "dbo.sp_ReminderForUser",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

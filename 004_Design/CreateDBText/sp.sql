@@ -4751,3 +4751,207 @@ BEGIN
 END
 GO
 
+-- The live products the product search picks: one product, those under a parent product code,
+-- of a product type, and with @myIslistParent 1 only the parent (header) products, with 0 only
+-- the others (each when given).
+CREATE FUNCTION dbo.ProductSearchRows(@myProductId INT, @myParentCode BIGINT, @myTypeOfProduct INT, @myIslistParent INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT p.Product_ID
+	FROM dbo.Product p
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myProductId IS NULL OR p.Product_ID = @myProductId)
+		AND (@myParentCode IS NULL OR p.Product_ParentCode = @myParentCode)
+		AND (@myTypeOfProduct IS NULL OR p.Product_Type = @myTypeOfProduct)
+		AND (@myIslistParent IS NULL
+			OR (@myIslistParent = 1 AND EXISTS (SELECT 1 FROM dbo.Product c WHERE c.Product_ParentCode = p.Product_Code AND ISNULL(c.Product_Recycle, 0) = 0))
+			OR (@myIslistParent = 0 AND NOT EXISTS (SELECT 1 FROM dbo.Product c WHERE c.Product_ParentCode = p.Product_Code AND ISNULL(c.Product_Recycle, 0) = 0)));
+GO
+
+-- The ids of the products dbo.ProductSearchRows picks.
+CREATE PROCEDURE dbo.sp_ProductSearch
+	@myUSID INT,
+	@myProductId INT,
+	@myParentCode INT,
+	@myTypeOfProduct INT,
+	@myIslistParent INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_ID] INT NULL
+	);
+	INSERT INTO @Result ([Product_ID])
+	SELECT s.Product_ID FROM dbo.ProductSearchRows(@myProductId, @myParentCode, @myTypeOfProduct, @myIslistParent) s;
+	SELECT [Product_ID] FROM @Result ORDER BY [Product_ID];
+END
+GO
+
+-- The products dbo.ProductSearchRows picks, with their group, parent product and default unit
+-- and their stock: on hand in the stores (StoreProduct, Countproduct) and from the warehouse
+-- movements (dbo.StockMoves, CountproductAnbardari).
+CREATE PROCEDURE dbo.sp_ProductSearchWithMojodi
+	@myUSID INT,
+	@myProductId INT,
+	@myParentCode BIGINT,
+	@myTypeOfProduct INT,
+	@myIslistParent INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_PackingUnitTwo] NVARCHAR(MAX) NULL,
+		[Product_PackingUnitOne] NVARCHAR(MAX) NULL,
+		[Product_PackingThreeUnits] BIT NULL,
+		[Product_Packing] BIT NULL,
+		[Product_MinimumValue] DECIMAL(18,2) NULL,
+		[GroupHeaderName] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_MarkTitle] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_LatinName] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_UseSerialAll] BIT NULL,
+		[Product_LastFeeBuy] DECIMAL(18,2) NULL,
+		[Product_AvgFeeBuy] DECIMAL(18,2) NULL,
+		[CountproductAnbardari] DECIMAL(18,2) NULL,
+		[Countproduct] DECIMAL(18,2) NULL,
+		[ProductGroup_ID] INT NULL,
+		[ProductGroup_Group] NVARCHAR(MAX) NULL,
+		[ProductGroup_Description] NVARCHAR(MAX) NULL,
+		[Product_Visit] INT NULL,
+		[Product_USID] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitFirst_ID] INT NULL,
+		[Product_Type] INT NULL,
+		[Product_StockPrice] DECIMAL(18,2) NULL,
+		[Product_SizeThirdID] INT NULL,
+		[Product_SizeSecondID] INT NULL,
+		[Product_SizeFirstID] INT NULL,
+		[Product_Remained] FLOAT NULL,
+		[Product_Recycle] BIT NULL,
+		[Product_RatioThirdToSecond] FLOAT NULL,
+		[Product_RatioSecondTofirst] FLOAT NULL,
+		[Product_KeepDescription] NVARCHAR(MAX) NULL,
+		[Product_GroupID] INT NULL,
+		[Product_EditID] INT NULL,
+		[Product_DefaultUnitShow] INT NULL,
+		[Product_DateSet] DATETIME NULL,
+		[Product_Company_ID] INT NULL,
+		[Product_ParentCode] BIGINT NULL,
+		[UnitDefault] NVARCHAR(MAX) NULL,
+		[Product_MinOrderPoint] FLOAT NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_MinDegree] FLOAT NULL,
+		[Product_MaxDegree] FLOAT NULL,
+		[Product_GuaranteeDuration] INT NULL,
+		[Product_PrimeryFiSale] MONEY NULL,
+		[Product_VisitorPercent] FLOAT NULL,
+		[Product_TaxPercent] FLOAT NULL,
+		[Product_DuesPercent] FLOAT NULL,
+		[Product_Description] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NOT NULL,
+		[Product_Profit] DECIMAL(18,2) NULL
+	);
+	INSERT INTO @Result ([Product_PackingUnitTwo], [Product_PackingUnitOne], [Product_PackingThreeUnits], [Product_Packing], [Product_MinimumValue], [GroupHeaderName], [Product_PrimerySerial], [Product_MarkTitle], [Product_ShortName], [Product_LatinName], [Product_Code], [Product_Name], [Product_UseSerialAll], [Product_LastFeeBuy], [Product_AvgFeeBuy], [CountproductAnbardari], [Countproduct], [ProductGroup_ID], [ProductGroup_Group], [ProductGroup_Description], [Product_Visit], [Product_USID], [Product_UnitThird], [Product_UnitSecond], [Product_UnitFirst_ID], [Product_Type], [Product_StockPrice], [Product_SizeThirdID], [Product_SizeSecondID], [Product_SizeFirstID], [Product_Remained], [Product_Recycle], [Product_RatioThirdToSecond], [Product_RatioSecondTofirst], [Product_KeepDescription], [Product_GroupID], [Product_EditID], [Product_DefaultUnitShow], [Product_DateSet], [Product_Company_ID], [Product_ParentCode], [UnitDefault], [Product_MinOrderPoint], [Product_MaxOrderPoint], [Product_MinDegree], [Product_MaxDegree], [Product_GuaranteeDuration], [Product_PrimeryFiSale], [Product_VisitorPercent], [Product_TaxPercent], [Product_DuesPercent], [Product_Description], [Product_ID], [Product_Profit])
+	SELECT p.Product_PackingUnitTwo, p.Product_PackingUnitOne, p.Product_PackingThreeUnits, p.Product_Packing, p.Product_MinimumValue, hp.Product_Name,
+		p.Product_PrimerySerial, p.Product_MarkTitle, p.Product_ShortName, p.Product_LatinName, p.Product_Code, p.Product_Name, p.Product_UseSerialAll,
+		p.Product_LastFeeBuy, p.Product_AvgFeeBuy, (SELECT SUM(m.Qty) FROM dbo.StockMoves() m WHERE m.FactorDetail_ProductID = p.Product_ID),
+		(SELECT SUM(sp.StoreProduct_Count) FROM dbo.StoreProduct sp WHERE sp.StoreProduct_ProductID = p.Product_ID), g.ProductGroup_ID, g.ProductGroup_Group,
+		g.ProductGroup_Description, p.Product_Visit, p.Product_USID, p.Product_UnitThird, p.Product_UnitSecond, p.Product_UnitFirst_ID, p.Product_Type,
+		p.Product_StockPrice, p.Product_SizeThirdID, p.Product_SizeSecondID, p.Product_SizeFirstID, p.Product_Remained, p.Product_Recycle,
+		p.Product_RatioThirdToSecond, p.Product_RatioSecondTofirst, p.Product_KeepDescription, p.Product_GroupID, p.Product_EditID,
+		p.Product_DefaultUnitShow, p.Product_DateSet, p.Product_Company_ID, p.Product_ParentCode, COALESCE(u3.Unit_Unit, u2.Unit_Unit, u1.Unit_Unit),
+		p.Product_MinOrderPoint, p.Product_MaxOrderPoint, p.Product_MinDegree, p.Product_MaxDegree, p.Product_GuaranteeDuration, p.Product_PrimeryFiSale,
+		p.Product_VisitorPercent, p.Product_TaxPercent, p.Product_DuesPercent, p.Product_Description, p.Product_ID, p.Product_Profit
+	FROM dbo.ProductSearchRows(@myProductId, @myParentCode, @myTypeOfProduct, @myIslistParent) s
+	INNER JOIN dbo.Product p ON p.Product_ID = s.Product_ID
+	LEFT JOIN dbo.Product hp ON hp.Product_Code = p.Product_ParentCode AND ISNULL(hp.Product_Recycle, 0) = 0
+	LEFT JOIN dbo.ProductGroup g ON g.ProductGroup_ID = p.Product_GroupID
+	LEFT JOIN dbo.Unit u1 ON u1.Unit_ID = p.Product_UnitFirst_ID
+	LEFT JOIN dbo.Unit u2 ON u2.Unit_ID = p.Product_UnitSecond
+	LEFT JOIN dbo.Unit u3 ON u3.Unit_ID = p.Product_UnitThird;
+	SELECT [Product_PackingUnitTwo], [Product_PackingUnitOne], [Product_PackingThreeUnits], [Product_Packing], [Product_MinimumValue], [GroupHeaderName], [Product_PrimerySerial], [Product_MarkTitle], [Product_ShortName], [Product_LatinName], [Product_Code], [Product_Name], [Product_UseSerialAll], [Product_LastFeeBuy], [Product_AvgFeeBuy], [CountproductAnbardari], [Countproduct], [ProductGroup_ID], [ProductGroup_Group], [ProductGroup_Description], [Product_Visit], [Product_USID], [Product_UnitThird], [Product_UnitSecond], [Product_UnitFirst_ID], [Product_Type], [Product_StockPrice], [Product_SizeThirdID], [Product_SizeSecondID], [Product_SizeFirstID], [Product_Remained], [Product_Recycle], [Product_RatioThirdToSecond], [Product_RatioSecondTofirst], [Product_KeepDescription], [Product_GroupID], [Product_EditID], [Product_DefaultUnitShow], [Product_DateSet], [Product_Company_ID], [Product_ParentCode], [UnitDefault], [Product_MinOrderPoint], [Product_MaxOrderPoint], [Product_MinDegree], [Product_MaxDegree], [Product_GuaranteeDuration], [Product_PrimeryFiSale], [Product_VisitorPercent], [Product_TaxPercent], [Product_DuesPercent], [Product_Description], [Product_ID], [Product_Profit] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- Each person's live sales (refer 2) and sale returns (32) in total, and the returns' share of
+-- the sales (rate), by person.
+CREATE PROCEDURE dbo.sp_RatioSaleToReturnSale
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Customer_ID] INT NOT NULL,
+		[fullname] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[sumSaleFactor] MONEY NULL,
+		[SumReturnSale] MONEY NULL,
+		[rate] MONEY NULL
+	);
+	WITH sums AS (
+		SELECT f.Factor_CustomerID,
+			SUM(CASE WHEN f.Factor_ReferID = 2 THEN ISNULL(f.Factor_TotalAmount, 0) ELSE 0 END) AS SumSale,
+			SUM(CASE WHEN f.Factor_ReferID = 32 THEN ISNULL(f.Factor_TotalAmount, 0) ELSE 0 END) AS SumReturn
+		FROM dbo.Factor f
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (2, 32)
+		GROUP BY f.Factor_CustomerID
+	)
+	INSERT INTO @Result ([radif], [Customer_ID], [fullname], [Customer_CustomerCode], [sumSaleFactor], [SumReturnSale], [rate])
+	SELECT ROW_NUMBER() OVER (ORDER BY cu.Customer_CustomerCode, cu.Customer_ID), cu.Customer_ID,
+		LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, '')), cu.Customer_CustomerCode, s.SumSale, s.SumReturn,
+		s.SumReturn / NULLIF(s.SumSale, 0)
+	FROM sums s
+	INNER JOIN dbo.Customer cu ON cu.Customer_ID = s.Factor_CustomerID;
+	SELECT [radif], [Customer_ID], [fullname], [Customer_CustomerCode], [sumSaleFactor], [SumReturnSale], [rate] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The live reminders due for a user now (GetReminder's rules): one-time ones (TypeSend 1)
+-- started and not read, for the user or their group; daily (2) and weekly (3, on the weekday
+-- LoopNumOfDay, Sunday 0: days since the Sunday 1900-01-07 modulo 7, whatever DATEFIRST says)
+-- ones started and not ended, for the user or no user, with no detail
+-- row dated today (@myFromDate to @myToDate); user 1 gets all, others only their group's.
+CREATE PROCEDURE dbo.sp_ReminderForUser
+	@myUSID INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME,
+	@myDateNow DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ID] INT NOT NULL,
+		[ReminderHeader_FromDate] DATETIME NULL,
+		[ReminderHeader_ToDate] DATETIME NULL,
+		[ReminderHeader_TypeSend] INT NULL,
+		[ReminderHeader_Description] NVARCHAR(MAX) NULL,
+		[ReminderHeader_Customer] NVARCHAR(MAX) NULL,
+		[USID] INT NULL,
+		[ReminderHeader_GroupUser] INT NULL,
+		[ReminderHeader_User] INT NULL,
+		[ReminderHeader_LoopNumOfDay] INT NULL,
+		[ReminderHeader_CustomerID] INT NULL
+	);
+	INSERT INTO @Result ([ID], [ReminderHeader_FromDate], [ReminderHeader_ToDate], [ReminderHeader_TypeSend], [ReminderHeader_Description], [ReminderHeader_Customer], [USID], [ReminderHeader_GroupUser], [ReminderHeader_User], [ReminderHeader_LoopNumOfDay], [ReminderHeader_CustomerID])
+	SELECT h.ID, h.ReminderHeader_FromDate, h.ReminderHeader_ToDate, h.ReminderHeader_TypeSend, h.ReminderHeader_Description, h.ReminderHeader_Customer,
+		h.USID, h.ReminderHeader_GroupUser, h.ReminderHeader_User, h.ReminderHeader_LoopNumOfDay, h.ReminderHeader_CustomerID
+	FROM dbo.ReminderHeader h
+	CROSS JOIN (SELECT MAX(u.Users_GroupID) AS GroupID FROM dbo.[User] u WHERE u.Users_ID = @myUSID) ug
+	WHERE ISNULL(h.Recycled, 0) = 0 AND h.ReminderHeader_FromDate <= @myDateNow
+		AND ((h.ReminderHeader_TypeSend = 1 AND (h.ReminderHeader_User = @myUSID OR h.ReminderHeader_GroupUser = ug.GroupID)
+				AND NOT EXISTS (SELECT 1 FROM dbo.ReminderDetail rd WHERE rd.ReminderDetail_HeaderID = h.ID AND rd.ReminderDetail_IsRead = 1))
+			OR (h.ReminderHeader_TypeSend IN (2, 3) AND h.ReminderHeader_ToDate >= @myDateNow
+				AND (h.ReminderHeader_User = @myUSID OR h.ReminderHeader_User IS NULL)
+				AND (h.ReminderHeader_TypeSend = 2 OR h.ReminderHeader_LoopNumOfDay = DATEDIFF(DAY, '19000107', @myDateNow) % 7)
+				AND NOT EXISTS (SELECT 1 FROM dbo.ReminderDetail rd WHERE rd.ReminderDetail_HeaderID = h.ID
+					AND rd.ReminderDetail_Date BETWEEN @myFromDate AND @myToDate)))
+		AND (@myUSID = 1 OR h.ReminderHeader_GroupUser IS NULL OR h.ReminderHeader_GroupUser = ug.GroupID);
+	SELECT [ID], [ReminderHeader_FromDate], [ReminderHeader_ToDate], [ReminderHeader_TypeSend], [ReminderHeader_Description], [ReminderHeader_Customer], [USID], [ReminderHeader_GroupUser], [ReminderHeader_User], [ReminderHeader_LoopNumOfDay], [ReminderHeader_CustomerID] FROM @Result ORDER BY [ReminderHeader_TypeSend], [ReminderHeader_FromDate];
+END
+GO
+
