@@ -117,6 +117,14 @@ namespace AccountingTests
             "dbo.sp_ProductSearchWithMojodi",
             "dbo.sp_RatioSaleToReturnSale",
             "dbo.sp_ReminderForUser",
+            "dbo.sp_ReportEditBankOperation",
+            "dbo.sp_ReportEditBankOperationRowCount",
+            "dbo.sp_ReportEditFactor",
+            "dbo.sp_ReportEditFactorRowCount",
+            "dbo.sp_ReportEditHavale",
+            "dbo.sp_ReportEditHavaleRowCount",
+            "dbo.sp_ReportEditRecievePay",
+            "dbo.sp_ReportEditRecievePayRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -4955,3 +4955,379 @@ BEGIN
 END
 GO
 
+-- The edited invoices (refer 1, 2, 31, 32; with @Havale the moves between stores, 38): deleted
+-- versions that a later invoice replaced (its Factor_EditID), filtered by user, person,
+-- visitor, product, dates, numbers and times, numbered by id.
+CREATE FUNCTION dbo.ReportEditFactorRows(@Havale BIT, @myUsers INT, @myCustomerID INT, @myVisitorID INT, @myProductID INT, @myFromDate DATE, @myToDate DATE,
+	@myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	SELECT f.*, ROW_NUMBER() OVER (ORDER BY f.Factor_ID) AS RowNum
+	FROM dbo.Factor f
+	WHERE f.Factor_Recycle = 1 AND EXISTS (SELECT 1 FROM dbo.Factor n WHERE n.Factor_EditID = f.Factor_ID)
+		AND ((@Havale = 1 AND f.Factor_ReferID = 38) OR (@Havale = 0 AND f.Factor_ReferID IN (1, 2, 31, 32)))
+		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+		AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
+		AND (@myProductID IS NULL OR EXISTS (SELECT 1 FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID AND fd.FactorDetail_ProductID = @myProductID))
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime);
+GO
+
+-- The edited receipts and payments: deleted versions a later one replaced (RecivePayment_EditID),
+-- by user, person, visitor, dates, slip numbers and times, numbered by id.
+CREATE FUNCTION dbo.ReportEditRecievePayRows(@myUsers INT, @myCustomerID INT, @myVisitorID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT,
+	@myToNumber INT, @myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	SELECT rp.*, ROW_NUMBER() OVER (ORDER BY rp.RecivePayment_ID) AS RowNum
+	FROM dbo.RecivePayment rp
+	WHERE rp.RecivePayment_Recycle = 1 AND EXISTS (SELECT 1 FROM dbo.RecivePayment n WHERE n.RecivePayment_EditID = rp.RecivePayment_ID)
+		AND (@myUsers IS NULL OR rp.RecivePayment_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR rp.RecivePayment_CustomerID = @myCustomerID)
+		AND (@myVisitorID IS NULL OR rp.RecivePayment_VisitorID = @myVisitorID)
+		AND (@myFromDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR rp.RecivePayment_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR rp.RecivePayment_FishID <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(rp.RecivePayment_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(rp.RecivePayment_DateSet AS TIME) <= @myToTime);
+GO
+
+-- The edited bank operations: deleted versions a later one replaced (BankOperation_EditID), by
+-- user, person, operation kinds (comma separated refer ids), dates, slip numbers and times, with
+-- their first line and total amount, numbered by id.
+CREATE FUNCTION dbo.ReportEditBankOperationRows(@myUsers INT, @myCustomerID INT, @myOperationID NVARCHAR(50), @myFromDate DATE, @myToDate DATE,
+	@myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	SELECT b.*, bd.BankOperationDetail_ReferID, bd.BankOperationDetail_CustomerID, bd.BankOperationDetail_Description, bd.BankOperationDetail_checkID,
+		bd.BankOperationDetail_BankID, bd.BankOperationDetail_TransactionNumber,
+		(SELECT SUM(t.BankOperationDetail_Amount) FROM dbo.BankOperationDetail t WHERE t.BankOperationDetail_BankOperationID = b.BankOperation_ID) AS totalAmount,
+		ROW_NUMBER() OVER (ORDER BY b.BankOperation_ID) AS RowNum
+	FROM dbo.BankOperation b
+	CROSS APPLY (SELECT TOP 1 d.* FROM dbo.BankOperationDetail d WHERE d.BankOperationDetail_BankOperationID = b.BankOperation_ID
+		ORDER BY d.BankOperationDetail_ID) bd
+	WHERE b.BankOperation_Recycle = 1 AND EXISTS (SELECT 1 FROM dbo.BankOperation n WHERE n.BankOperation_EditID = b.BankOperation_ID)
+		AND (@myUsers IS NULL OR b.BankOperation_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR bd.BankOperationDetail_CustomerID = @myCustomerID)
+		AND (ISNULL(@myOperationID, '') = '' OR ',' + REPLACE(@myOperationID, ' ', '') + ',' LIKE '%,' + CAST(bd.BankOperationDetail_ReferID AS VARCHAR(12)) + ',%')
+		AND (@myFromDate IS NULL OR CAST(b.BankOperation_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(b.BankOperation_Date AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR b.BankOperation_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR b.BankOperation_FishID <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(b.BankOperation_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(b.BankOperation_DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of dbo.ReportEditBankOperationRows with the operation's accounting document number.
+CREATE PROCEDURE dbo.sp_ReportEditBankOperation
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myOperationID NVARCHAR(50),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[descrip] NVARCHAR(MAX) NULL,
+		[BankOperation_ID] INT NOT NULL,
+		[BankOperationDetail_ReferID] INT NULL,
+		[BankOperationDetail_CustomerID] INT NULL,
+		[BankOperation_USID] INT NULL,
+		[BankOperation_Date] DATETIME NULL,
+		[BankOperation_AccDocumentID] INT NULL,
+		[BankOperation_FishID] MONEY NULL,
+		[BankOperation_EditID] INT NULL,
+		[BankOperation_DateSet] DATETIME NULL,
+		[BankOperation_RecycleDateSet] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[totalAmount] MONEY NULL,
+		[BankOperationDetail_checkID] INT NULL,
+		[BankOperationDetail_BankID] INT NULL,
+		[BankOperationDetail_TransactionNumber] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [descrip], [BankOperation_ID], [BankOperationDetail_ReferID], [BankOperationDetail_CustomerID], [BankOperation_USID], [BankOperation_Date], [BankOperation_AccDocumentID], [BankOperation_FishID], [BankOperation_EditID], [BankOperation_DateSet], [BankOperation_RecycleDateSet], [AccountingDocument_IDCode], [totalAmount], [BankOperationDetail_checkID], [BankOperationDetail_BankID], [BankOperationDetail_TransactionNumber])
+	SELECT r.RowNum, r.BankOperationDetail_Description, r.BankOperation_ID, r.BankOperationDetail_ReferID, r.BankOperationDetail_CustomerID, r.BankOperation_USID,
+		r.BankOperation_Date, r.BankOperation_AccDocumentID, r.BankOperation_FishID, r.BankOperation_EditID, r.BankOperation_DateSet, r.BankOperation_RecycleDateSet,
+		d.AccountingDocument_IDCode, r.totalAmount, r.BankOperationDetail_checkID, r.BankOperationDetail_BankID, r.BankOperationDetail_TransactionNumber
+	FROM dbo.ReportEditBankOperationRows(@myUsers, @myCustomerID, @myOperationID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) r
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = r.BankOperation_AccDocumentID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [descrip], [BankOperation_ID], [BankOperationDetail_ReferID], [BankOperationDetail_CustomerID], [BankOperation_USID], [BankOperation_Date], [BankOperation_AccDocumentID], [BankOperation_FishID], [BankOperation_EditID], [BankOperation_DateSet], [BankOperation_RecycleDateSet], [AccountingDocument_IDCode], [totalAmount], [BankOperationDetail_checkID], [BankOperationDetail_BankID], [BankOperationDetail_TransactionNumber] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many operations sp_ReportEditBankOperation pages through.
+CREATE PROCEDURE dbo.sp_ReportEditBankOperationRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myOperationID NVARCHAR(50),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.ReportEditBankOperationRows(@myUsers, @myCustomerID, @myOperationID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) r;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- One page of the edited invoices (dbo.ReportEditFactorRows) with person and visitor.
+CREATE PROCEDURE dbo.sp_ReportEditFactor
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myProductID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_Remained] MONEY NULL,
+		[Factor_VisitorID] INT NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_ReferID] INT NULL,
+		[Factor_CustomerID] INT NULL,
+		[Factor_USID] INT NULL,
+		[Factor_VisitorPercent] FLOAT NULL,
+		[Factor_VisitorAmount] MONEY NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_AccountDocID] INT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_EditID] INT NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_RecycleDateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([RowNum], [Customer_Name], [Customer_family], [Customer_CustomerCode], [Customer_Coding], [Customer_Remained], [Factor_VisitorID], [Visitor_Name], [Visitor_Family], [Factor_ID], [Factor_ReferID], [Factor_CustomerID], [Factor_USID], [Factor_VisitorPercent], [Factor_VisitorAmount], [Factor_FactorDate], [Factor_Description], [Factor_AccountDocID], [Factor_FactorNum], [Factor_EditID], [Factor_TotalAmount], [Factor_RequestNumber], [Factor_DateSet], [Factor_RecycleDateSet])
+	SELECT r.RowNum, cu.Customer_Name, cu.Customer_family, cu.Customer_CustomerCode, cu.Customer_Coding, cu.Customer_Remained, r.Factor_VisitorID, v.Visitor_Name,
+		v.Visitor_Family, r.Factor_ID, r.Factor_ReferID, r.Factor_CustomerID, r.Factor_USID, r.Factor_VisitorPercent, r.Factor_VisitorAmount, r.Factor_FactorDate,
+		r.Factor_Description, r.Factor_AccountDocID, r.Factor_FactorNum, r.Factor_EditID, r.Factor_TotalAmount, r.Factor_RequestNumber, r.Factor_DateSet,
+		r.Factor_RecycleDateSet
+	FROM dbo.ReportEditFactorRows(0, @myUsers, @myCustomerID, @myVisitorID, @myProductID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) r
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = r.Factor_CustomerID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = r.Factor_VisitorID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Customer_Name], [Customer_family], [Customer_CustomerCode], [Customer_Coding], [Customer_Remained], [Factor_VisitorID], [Visitor_Name], [Visitor_Family], [Factor_ID], [Factor_ReferID], [Factor_CustomerID], [Factor_USID], [Factor_VisitorPercent], [Factor_VisitorAmount], [Factor_FactorDate], [Factor_Description], [Factor_AccountDocID], [Factor_FactorNum], [Factor_EditID], [Factor_TotalAmount], [Factor_RequestNumber], [Factor_DateSet], [Factor_RecycleDateSet] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many invoices sp_ReportEditFactor pages through.
+CREATE PROCEDURE dbo.sp_ReportEditFactorRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myProductID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[TotalAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [TotalAmountAll])
+	SELECT COUNT(*) FROM dbo.ReportEditFactorRows(0, @myUsers, @myCustomerID, @myVisitorID, @myProductID, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
+		@myFromtime, @myToTime) r;
+	SELECT [CountAllRow], [TotalAmountAll] FROM @Result;
+END
+GO
+
+-- One page of the edited moves between stores (dbo.ReportEditFactorRows, refer 38) with their
+-- item count.
+CREATE PROCEDURE dbo.sp_ReportEditHavale
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_ReferID] INT NULL,
+		[Factor_CustomerID] INT NULL,
+		[Factor_USID] INT NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_AccountDocID] INT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_EditID] INT NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_RecycleDateSet] DATETIME NULL,
+		[Factor_RecycleUSID] INT NULL,
+		[totalCount] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [Factor_ID], [Factor_ReferID], [Factor_CustomerID], [Factor_USID], [Factor_FactorDate], [Factor_Description], [Factor_AccountDocID], [Factor_FactorNum], [Factor_EditID], [Factor_TotalAmount], [Factor_RequestNumber], [Factor_DateSet], [Factor_RecycleDateSet], [Factor_RecycleUSID], [totalCount])
+	SELECT r.RowNum, r.Factor_ID, r.Factor_ReferID, r.Factor_CustomerID, r.Factor_USID, r.Factor_FactorDate, r.Factor_Description, r.Factor_AccountDocID,
+		r.Factor_FactorNum, r.Factor_EditID, r.Factor_TotalAmount, r.Factor_RequestNumber, r.Factor_DateSet, r.Factor_RecycleDateSet, r.Factor_RecycleUSID,
+		(SELECT SUM(fd.FactorDetail_Count) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = r.Factor_ID)
+	FROM dbo.ReportEditFactorRows(1, @myUsers, NULL, NULL, NULL, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) r
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Factor_ID], [Factor_ReferID], [Factor_CustomerID], [Factor_USID], [Factor_FactorDate], [Factor_Description], [Factor_AccountDocID], [Factor_FactorNum], [Factor_EditID], [Factor_TotalAmount], [Factor_RequestNumber], [Factor_DateSet], [Factor_RecycleDateSet], [Factor_RecycleUSID], [totalCount] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many moves sp_ReportEditHavale pages through.
+CREATE PROCEDURE dbo.sp_ReportEditHavaleRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.ReportEditFactorRows(1, @myUsers, NULL, NULL, NULL, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) r;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- One page of the edited receipts and payments (dbo.ReportEditRecievePayRows) with their total,
+-- person and visitor.
+CREATE PROCEDURE dbo.sp_ReportEditRecievePay
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[totalAmount] MONEY NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Coding] BIGINT NULL,
+		[RecivePayment_VisitorID] INT NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[RecivePayment_ID] INT NOT NULL,
+		[RecivePayment_ReferID] INT NULL,
+		[RecivePayment_CustomerID] INT NULL,
+		[RecivePayment_USID] INT NULL,
+		[RecivePayment_Date] DATETIME NULL,
+		[RecivePayment_Description] NVARCHAR(MAX) NULL,
+		[RecivePayment_AccountDoc_ID] INT NULL,
+		[RecivePayment_FishID] MONEY NULL,
+		[RecivePayment_EditID] INT NULL,
+		[RecivePayment_RequestNumber] DECIMAL(18,0) NULL,
+		[RecivePayment_DateSet] DATETIME NULL,
+		[RecivePayment_RecycleDateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([RowNum], [totalAmount], [Customer_Name], [Customer_family], [Customer_CustomerCode], [Customer_Coding], [RecivePayment_VisitorID], [Visitor_Name], [Visitor_Family], [RecivePayment_ID], [RecivePayment_ReferID], [RecivePayment_CustomerID], [RecivePayment_USID], [RecivePayment_Date], [RecivePayment_Description], [RecivePayment_AccountDoc_ID], [RecivePayment_FishID], [RecivePayment_EditID], [RecivePayment_RequestNumber], [RecivePayment_DateSet], [RecivePayment_RecycleDateSet])
+	SELECT r.RowNum, (SELECT SUM(d.RecivePaymentDetail_Amount) FROM dbo.RecivePaymentDetail d WHERE d.RecivePaymentDetail_RecivePaymentID = r.RecivePayment_ID),
+		cu.Customer_Name, cu.Customer_family, cu.Customer_CustomerCode, cu.Customer_Coding, r.RecivePayment_VisitorID, v.Visitor_Name, v.Visitor_Family,
+		r.RecivePayment_ID, r.RecivePayment_ReferID, r.RecivePayment_CustomerID, r.RecivePayment_USID, r.RecivePayment_Date, r.RecivePayment_Description,
+		r.RecivePayment_AccountDoc_ID, r.RecivePayment_FishID, r.RecivePayment_EditID, r.RecivePayment_RequestNumber, r.RecivePayment_DateSet,
+		r.RecivePayment_RecycleDateSet
+	FROM dbo.ReportEditRecievePayRows(@myUsers, @myCustomerID, @myVisitorID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) r
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = r.RecivePayment_CustomerID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = r.RecivePayment_VisitorID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [totalAmount], [Customer_Name], [Customer_family], [Customer_CustomerCode], [Customer_Coding], [RecivePayment_VisitorID], [Visitor_Name], [Visitor_Family], [RecivePayment_ID], [RecivePayment_ReferID], [RecivePayment_CustomerID], [RecivePayment_USID], [RecivePayment_Date], [RecivePayment_Description], [RecivePayment_AccountDoc_ID], [RecivePayment_FishID], [RecivePayment_EditID], [RecivePayment_RequestNumber], [RecivePayment_DateSet], [RecivePayment_RecycleDateSet] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many receipts and payments sp_ReportEditRecievePay pages through.
+CREATE PROCEDURE dbo.sp_ReportEditRecievePayRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.ReportEditRecievePayRows(@myUsers, @myCustomerID, @myVisitorID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) r;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
