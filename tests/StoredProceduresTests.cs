@@ -125,6 +125,10 @@ namespace AccountingTests
             "dbo.sp_ReportEditHavaleRowCount",
             "dbo.sp_ReportEditRecievePay",
             "dbo.sp_ReportEditRecievePayRowCount",
+            "dbo.sp_ReturnChequeDocument",
+            "dbo.sp_ReturnChequeDocumentRowCount",
+            "dbo.sp_SaleBuyAggregate",
+            "dbo.sp_SaleBuyDetail",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -5331,3 +5331,280 @@ BEGIN
 END
 GO
 
+-- Customers' cheques returned to them (their live return operation, refer 26), of a known
+-- person: by person,
+-- serial, back number and return date, numbered newest first.
+CREATE FUNCTION dbo.ReturnChequeRows(@myCustomerID INT, @mySerial NVARCHAR(MAX), @myBackNumber NVARCHAR(MAX), @myFromDate DATE, @myToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT c.Check_ID, cp.CheckPerformance_BankID, cp.CheckPerformance_PerformanceDate,
+		ROW_NUMBER() OVER (ORDER BY cp.CheckPerformance_PerformanceDate DESC, c.Check_ID DESC) AS RowNum
+	FROM dbo.[Check] c
+	CROSS APPLY (SELECT TOP 1 p.CheckPerformance_BankID, p.CheckPerformance_PerformanceDate FROM dbo.CheckPerformance p
+		WHERE p.CheckPerformance_CheckID = c.Check_ID AND p.CheckPerformance_ReferID = 26 AND ISNULL(p.CheckPerformance_Recycle, 0) = 0
+		ORDER BY p.CheckPerformance_PerformanceDate DESC, p.CheckPerformance_ID DESC) cp
+	INNER JOIN dbo.Customer k ON k.Customer_ID = c.Check_CustomerID
+	WHERE ISNULL(c.Check_Recycle, 0) = 0 AND c.Check_ReferID = 26
+		AND (@myCustomerID IS NULL OR c.Check_CustomerID = @myCustomerID)
+		AND (ISNULL(@mySerial, '') = '' OR c.Check_SerialID = @mySerial)
+		AND (ISNULL(@myBackNumber, '') = '' OR c.Check_RowID = @myBackNumber)
+		AND (@myFromDate IS NULL OR CAST(cp.CheckPerformance_PerformanceDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(cp.CheckPerformance_PerformanceDate AS DATE) <= @myToDate);
+GO
+
+-- The live invoices' lines the sale/buy detail report filters (user, person, dates, numbers,
+-- times, visitor, refer, product, product group, parent product code, taxed (1) or untaxed (0)
+-- lines, accounting document type), numbered by date with the running total of their amounts.
+CREATE FUNCTION dbo.SaleBuyDetailRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
+	@myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT, @myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT,
+	@myDocumentTypeID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT fd.FactorDetail_ID, fd.FactorDetail_TotalAmount,
+		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ID, fd.FactorDetail_ID) AS RowNum,
+		SUM(ISNULL(fd.FactorDetail_TotalAmount, 0)) OVER (ORDER BY f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ID, fd.FactorDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0
+		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+		AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+		AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)
+		AND (@myProductGroupID IS NULL OR p.Product_GroupID = @myProductGroupID)
+		AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
+		AND (@myAvarezMalitCheck IS NULL OR (@myAvarezMalitCheck = 1 AND fd.FactorDetail_TaxAmount > 0)
+			OR (@myAvarezMalitCheck = 0 AND ISNULL(fd.FactorDetail_TaxAmount, 0) = 0))
+		AND (@myDocumentTypeID IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocument ad
+			WHERE ad.AccountingDocument_ID = f.Factor_AccountDocID AND ad.AccountingDocument_DocumentType = @myDocumentTypeID));
+GO
+
+-- One page of dbo.ReturnChequeRows with the cheque, its owner and bank.
+CREATE PROCEDURE dbo.sp_ReturnChequeDocument
+	@myUSID INT,
+	@myCustomerID INT,
+	@mySerial NVARCHAR(MAX),
+	@myBackNumber NVARCHAR(MAX),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Check_checking] NVARCHAR(MAX) NULL,
+		[Check_AllBankID] INT NULL,
+		[Check_Amount] MONEY NULL,
+		[Check_BranchName] NVARCHAR(MAX) NULL,
+		[Check_CalendarDate] DATE NULL,
+		[Check_CurrencyID] INT NULL,
+		[Check_CurrencyPrice] MONEY NULL,
+		[Check_CustomerID] INT NULL,
+		[Check_DeliveryDate] DATE NULL,
+		[Check_Recipient] INT NULL,
+		[Check_ID] INT NOT NULL,
+		[Check_ReturnsDate] DATE NULL,
+		[Check_ReferID] INT NULL,
+		[Check_RowID] NVARCHAR(MAX) NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[CheckPerformance_BankID] INT NULL,
+		[CheckPerformance_PerformanceDate] DATETIME NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NOT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[AllBank_Name] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([Customer_Address], [Check_checking], [Check_AllBankID], [Check_Amount], [Check_BranchName], [Check_CalendarDate], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerID], [Check_DeliveryDate], [Check_Recipient], [Check_ID], [Check_ReturnsDate], [Check_ReferID], [Check_RowID], [Check_SerialID], [CheckPerformance_BankID], [CheckPerformance_PerformanceDate], [Customer_family], [Customer_Name], [Customer_ID], [Customer_CustomerCode], [AllBank_Name], [RowNum])
+	SELECT cu.Customer_Address, c.Check_checking, c.Check_AllBankID, c.Check_Amount, c.Check_BranchName, c.Check_CalendarDate, c.Check_CurrencyID,
+		c.Check_CurrencyPrice, c.Check_CustomerID, c.Check_DeliveryDate, c.Check_Recipient, c.Check_ID, c.Check_ReturnsDate, c.Check_ReferID, c.Check_RowID,
+		c.Check_SerialID, r.CheckPerformance_BankID, r.CheckPerformance_PerformanceDate, cu.Customer_family, cu.Customer_Name, cu.Customer_ID,
+		cu.Customer_CustomerCode, ab.AllBank_Name, r.RowNum
+	FROM dbo.ReturnChequeRows(@myCustomerID, @mySerial, @myBackNumber, @myFromDate, @myToDate) r
+	INNER JOIN dbo.[Check] c ON c.Check_ID = r.Check_ID
+	INNER JOIN dbo.Customer cu ON cu.Customer_ID = c.Check_CustomerID
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = c.Check_AllBankID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Customer_Address], [Check_checking], [Check_AllBankID], [Check_Amount], [Check_BranchName], [Check_CalendarDate], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerID], [Check_DeliveryDate], [Check_Recipient], [Check_ID], [Check_ReturnsDate], [Check_ReferID], [Check_RowID], [Check_SerialID], [CheckPerformance_BankID], [CheckPerformance_PerformanceDate], [Customer_family], [Customer_Name], [Customer_ID], [Customer_CustomerCode], [AllBank_Name], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many cheques sp_ReturnChequeDocument pages through (same filters).
+CREATE PROCEDURE dbo.sp_ReturnChequeDocumentRowCount
+	@myUSID INT,
+	@myCustomerID INT,
+	@mySerial NVARCHAR(MAX),
+	@myBackNumber NVARCHAR(MAX),
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.ReturnChequeRows(@myCustomerID, @mySerial, @myBackNumber, @myFromDate, @myToDate) r;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- A day's live invoices of one refer (sale 2, buy 1...) and of its returns (the refer 30 above:
+-- 32, 31) by user and dates: their totals and the net.
+CREATE PROCEDURE dbo.sp_SaleBuyAggregate
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[OperationDate] DATE NULL,
+		[sum_sale] MONEY NULL,
+		[sum__return_sale] MONEY NULL,
+		[net_price] MONEY NULL
+	);
+	INSERT INTO @Result ([OperationDate], [sum_sale], [sum__return_sale], [net_price])
+	SELECT CAST(f.Factor_FactorDate AS DATE),
+		SUM(CASE WHEN f.Factor_ReferID = @myReferID THEN ISNULL(f.Factor_TotalAmount, 0) ELSE 0 END),
+		SUM(CASE WHEN f.Factor_ReferID = @myReferID + 30 THEN ISNULL(f.Factor_TotalAmount, 0) ELSE 0 END),
+		SUM(CASE WHEN f.Factor_ReferID = @myReferID THEN ISNULL(f.Factor_TotalAmount, 0) ELSE -ISNULL(f.Factor_TotalAmount, 0) END)
+	FROM dbo.Factor f
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (@myReferID, @myReferID + 30)
+		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+	GROUP BY CAST(f.Factor_FactorDate AS DATE);
+	SELECT [OperationDate], [sum_sale], [sum__return_sale], [net_price] FROM @Result ORDER BY [OperationDate];
+END
+GO
+
+-- One page of the invoice lines of dbo.SaleBuyDetailRows with product, unit, store, person,
+-- person group, casual buyer (OtherCustomer), visitor, document type and attribute values.
+CREATE PROCEDURE dbo.sp_SaleBuyDetail
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myProductGroupID INT,
+	@myProductParentCode NVARCHAR(18),
+	@myAvarezMalitCheck INT,
+	@myDocumentTypeID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[OtherCustomer_CustomerAddress] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerMobile] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerTell] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerName] NVARCHAR(MAX) NOT NULL,
+		[Product_Type] INT NULL,
+		[Product_MinimumValue] DECIMAL(18,2) NOT NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[FactorDetail_RowStore] NVARCHAR(50) NULL,
+		[FactorDetail_HavaleStore] NVARCHAR(50) NULL,
+		[AttributeVlue_StringValue] NVARCHAR(MAX) NULL,
+		[CustomerGroup_title] NVARCHAR(MAX) NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[FactorDetail_Count] MONEY NULL,
+		[FactorDetail_CurrencyPrice] INT NULL,
+		[FactorDetail_CurrencyID] INT NULL,
+		[FactorDetail_FeeAmount] MONEY NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[FactorDetail_ExpireDate] DATE NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Unit_Unit] NVARCHAR(MAX) NULL,
+		[FactorDetail_DuesPercent] FLOAT NULL,
+		[FactorDetail_DuesAmount] MONEY NULL,
+		[FactorDetail_TaxPercent] FLOAT NULL,
+		[FactorDetail_TaxAmount] MONEY NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[FactorDetail_TotalAmount] MONEY NULL,
+		[FactorDetail_ClearingDuration] FLOAT NULL,
+		[FactorDetail_DiscountPercent12] FLOAT NULL,
+		[FactorDetail_DiscountAmount12] MONEY NULL,
+		[FactorDetail_DiscountAmount1] MONEY NULL,
+		[FactorDetail_DiscountPercent1] FLOAT NULL,
+		[FactorDetail_TotalCurrencyAmount] MONEY NULL,
+		[Factor_VisitorPercent] FLOAT NULL,
+		[Factor_VisitorAmount] MONEY NULL,
+		[FactorDetail_StoreID] INT NULL,
+		[FactorDetail_ReferFactoDetailID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NOT NULL,
+		[Product_Code] BIGINT NULL,
+		[FactorDetail_ID] INT NOT NULL,
+		[Factor_ID] INT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NOT NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL
+	);
+	INSERT INTO @Result ([OtherCustomer_CustomerAddress], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerTell], [OtherCustomer_CustomerName], [Product_Type], [Product_MinimumValue], [Product_ShortName], [Product_PrimerySerial], [FactorDetail_RowStore], [FactorDetail_HavaleStore], [AttributeVlue_StringValue], [CustomerGroup_title], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [DocumentType_Title], [FactorDetail_Count], [FactorDetail_CurrencyPrice], [FactorDetail_CurrencyID], [FactorDetail_FeeAmount], [Visitor_Family], [Visitor_Name], [RemainRunningTotal], [Storage_Name], [FactorDetail_ExpireDate], [Factor_FactorDate], [Unit_Unit], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxPercent], [FactorDetail_TaxAmount], [FactorDetail_Description], [FactorDetail_TotalAmount], [FactorDetail_ClearingDuration], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [FactorDetail_TotalCurrencyAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [FactorDetail_StoreID], [FactorDetail_ReferFactoDetailID], [Product_Name], [Product_ID], [Product_Code], [FactorDetail_ID], [Factor_ID], [Factor_FactorNum], [Customer_family], [Customer_Name], [Customer_Postal_Code], [RowNum], [Customer_Coding], [Customer_CustomerCode])
+	SELECT oc.OtherCustomer_CustomerAddress, oc.OtherCustomer_CustomerMobile, oc.OtherCustomer_CustomerTell, ISNULL(oc.OtherCustomer_CustomerName, N''),
+		p.Product_Type, p.Product_ShortName, p.Product_PrimerySerial, fd.FactorDetail_RowStore, fd.FactorDetail_HavaleStore,
+		STUFF((SELECT N', ' + av.AttributeVlue_StringValue FROM dbo.FactorDetailAttribute fa INNER JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = fa.FactorDetailAttribute_AttributeValueID
+			WHERE fa.FactorDetailAttribute_FacrorDetailID = r.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0 FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
+		cg.CustomerGroup_Title, cu.Customer_National_Code, cu.Customer_Tell, cu.Customer_Mobile, cu.Customer_Address, dt.DocumentType_Title,
+		fd.FactorDetail_Count, CAST(fd.FactorDetail_CurrencyPrice AS INT), fd.FactorDetail_CurrencyID, fd.FactorDetail_FeeAmount, v.Visitor_Family,
+		v.Visitor_Name, r.RemainRunningTotal, s.Storage_Name, fd.FactorDetail_ExpireDate, f.Factor_FactorDate, u.Unit_Unit, fd.FactorDetail_DuesPercent,
+		fd.FactorDetail_DuesAmount, fd.FactorDetail_TaxPercent, fd.FactorDetail_TaxAmount, fd.FactorDetail_Description, fd.FactorDetail_TotalAmount,
+		fd.FactorDetail_ClearingDuration, fd.FactorDetail_DiscountPercent12, fd.FactorDetail_DiscountAmount12, fd.FactorDetail_DiscountAmount1,
+		fd.FactorDetail_DiscountPercent1, fd.FactorDetail_TotalCurrencyAmount, f.Factor_VisitorPercent, f.Factor_VisitorAmount, fd.FactorDetail_StoreID,
+		fd.FactorDetail_ReferFactoDetailID, p.Product_Name, p.Product_ID, p.Product_Code, fd.FactorDetail_ID, f.Factor_ID, f.Factor_FactorNum,
+		cu.Customer_family, cu.Customer_Name, cu.Customer_Postal_Code, r.RowNum, cu.Customer_Coding, cu.Customer_CustomerCode
+	FROM dbo.SaleBuyDetailRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myVisitorID, @myReferID,
+		@myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID) r
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = r.FactorDetail_ID
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+	LEFT JOIN dbo.Unit u ON u.Unit_ID = fd.FactorDetail_ProductUnit
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = fd.FactorDetail_StoreID
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = f.Factor_CustomerID
+	LEFT JOIN dbo.CustomerGroup cg ON cg.CustomerGroup_ID = cu.Customer_Group_ID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = f.Factor_VisitorID
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = d.AccountingDocument_DocumentType
+	OUTER APPLY (SELECT TOP 1 o.* FROM dbo.OtherCustomer o WHERE o.OtherCustomer_FactorID = f.Factor_ID ORDER BY o.OtherCustomer_ID DESC) oc
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [OtherCustomer_CustomerAddress], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerTell], [OtherCustomer_CustomerName], [Product_Type], [Product_MinimumValue], [Product_ShortName], [Product_PrimerySerial], [FactorDetail_RowStore], [FactorDetail_HavaleStore], [AttributeVlue_StringValue], [CustomerGroup_title], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [DocumentType_Title], [FactorDetail_Count], [FactorDetail_CurrencyPrice], [FactorDetail_CurrencyID], [FactorDetail_FeeAmount], [Visitor_Family], [Visitor_Name], [RemainRunningTotal], [Storage_Name], [FactorDetail_ExpireDate], [Factor_FactorDate], [Unit_Unit], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxPercent], [FactorDetail_TaxAmount], [FactorDetail_Description], [FactorDetail_TotalAmount], [FactorDetail_ClearingDuration], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [FactorDetail_TotalCurrencyAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [FactorDetail_StoreID], [FactorDetail_ReferFactoDetailID], [Product_Name], [Product_ID], [Product_Code], [FactorDetail_ID], [Factor_ID], [Factor_FactorNum], [Customer_family], [Customer_Name], [Customer_Postal_Code], [RowNum], [Customer_Coding], [Customer_CustomerCode] FROM @Result ORDER BY [RowNum];
+END
+GO
+
