@@ -191,8 +191,8 @@ namespace AccountingTests
         class Collector : TSqlFragmentVisitor
         {
             public readonly List<TSqlFragment> Routines = new List<TSqlFragment>();
-            public override void Visit(CreateProcedureStatement node) { Routines.Add(node); }
-            public override void Visit(CreateFunctionStatement node) { Routines.Add(node); }
+            public override void Visit(ProcedureStatementBody node) { Routines.Add(node); }
+            public override void Visit(FunctionStatementBody node) { Routines.Add(node); }
         }
 
         class BodyReader : TSqlFragmentVisitor
@@ -241,11 +241,11 @@ namespace AccountingTests
             var collector = new Collector();
             Script.Value.Accept(collector);
             TSqlFragment routine = collector.Routines.SingleOrDefault(r => Bare(string.Join(".",
-                (r is CreateProcedureStatement ? ((CreateProcedureStatement)r).ProcedureReference.Name : ((CreateFunctionStatement)r).Name).Identifiers.Select(i => i.Value))) == Bare(name));
+                (r is ProcedureStatementBody ? ((ProcedureStatementBody)r).ProcedureReference.Name : ((FunctionStatementBody)r).Name).Identifiers.Select(i => i.Value))) == Bare(name));
             Assert.True(routine != null, name + " is missing from sp.sql");
 
             // Parameters: names, SQL types and OUTPUT as the [Parameter] attributes and ref declare them.
-            IList<ProcedureParameter> sqlParams = routine is CreateProcedureStatement ? ((CreateProcedureStatement)routine).Parameters : ((CreateFunctionStatement)routine).Parameters;
+            IList<ProcedureParameter> sqlParams = routine is ProcedureStatementBody ? ((ProcedureStatementBody)routine).Parameters : ((FunctionStatementBody)routine).Parameters;
             ParameterInfo[] clrParams = method.GetParameters();
             Assert.Equal(clrParams.Select(p => "@" + (p.GetCustomAttribute<ParameterAttribute>().Name ?? p.Name) + " " + Norm(p.GetCustomAttribute<ParameterAttribute>().DbType) + (p.ParameterType.IsByRef ? " OUTPUT" : "")).ToList(),
                 sqlParams.Select(p => p.VariableName.Value + " " + Text(p.DataType) + (p.Modifier == Microsoft.SqlServer.TransactSql.ScriptDom.ParameterModifier.Output ? " OUTPUT" : "")).ToList());
@@ -261,8 +261,8 @@ namespace AccountingTests
                 Assert.True(body.ResultSelects.Count == 1, name + " returns " + body.ResultSelects.Count + " result sets");
                 var q = (QuerySpecification)body.ResultSelects[0].QueryExpression;
                 Assert.Equal(expected.Select(c => c.Item1).ToList(), q.SelectElements.Select(OutputName).ToList());
-                IList<ColumnDefinition> defs = routine is CreateFunctionStatement && ((CreateFunctionStatement)routine).ReturnType is TableValuedFunctionReturnType
-                    ? ((TableValuedFunctionReturnType)((CreateFunctionStatement)routine).ReturnType).DeclareTableVariableBody.Definition.ColumnDefinitions
+                IList<ColumnDefinition> defs = routine is FunctionStatementBody && ((FunctionStatementBody)routine).ReturnType is TableValuedFunctionReturnType
+                    ? ((TableValuedFunctionReturnType)((FunctionStatementBody)routine).ReturnType).DeclareTableVariableBody.Definition.ColumnDefinitions
                     : body.TableVariables.Select(t => t.Definition.ColumnDefinitions).LastOrDefault(d => d.Select(c => c.ColumnIdentifier.Value).SequenceEqual(expected.Select(c => c.Item1)));
                 Assert.True(defs != null, name + ": no table variable declares the result columns");
                 Assert.Equal(expected.Select(c => c.Item1 + " " + c.Item2 + (c.Item3 ? " NULL" : " NOT NULL")).ToList(),
@@ -278,7 +278,7 @@ namespace AccountingTests
         {
             var collector = new Collector();
             Script.Value.Accept(collector);
-            foreach (CreateFunctionStatement f in collector.Routines.OfType<CreateFunctionStatement>())
+            foreach (FunctionStatementBody f in collector.Routines.OfType<FunctionStatementBody>())
             {
                 var body = new BodyReader();
                 f.Accept(body);

@@ -1,11 +1,13 @@
 -- The stored procedures the program calls through the [Function] methods of
 -- SharedDLL.SharedDatabaseDataContext, run batch by batch (split at GO) when the database is
--- made (CreateDataBase) and on update (csUpdateSpSQl). Each result set is typed by the
--- @Result table variable, whose columns are the result class's mapped members.
+-- made (CreateDataBase) and again on update (csUpdateSpSQl), hence CREATE OR ALTER. Each result
+-- set is typed by the @Result table variable, whose columns are the result class's mapped
+-- members. A list procedure's @myStartRow is the pager's page index (from 1) and @myPageSize
+-- its rows a page; no page size returns every row.
 -- Amounts: a detail's Debtor/Creditor amount is in its currency; the base-currency value is
 -- amount * CurrencyPrice when CurrencyID > 1 (as the program's own LINQ code reckons it).
 
-CREATE PROCEDURE dbo.Currecny_journal_tafzili
+CREATE OR ALTER PROCEDURE dbo.Currecny_journal_tafzili
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -44,7 +46,7 @@ GO
 
 -- Title of an account's level: the account whose code is the first @Digits digits of @Coding
 -- (1 group, 3 kol, 5 moein, 10 tafzili 1, 14 tafzili 2), as csDetailPrintInvoice finds it.
-CREATE FUNCTION dbo.CodingLevelTitle(@Coding BIGINT, @Digits INT)
+CREATE OR ALTER FUNCTION dbo.CodingLevelTitle(@Coding BIGINT, @Digits INT)
 RETURNS NVARCHAR(MAX)
 AS
 BEGIN
@@ -58,7 +60,7 @@ GO
 -- The journal lines ucJournal filters (document user, dates, times, numbers, refer, account
 -- code and its sub-accounts, person, float code, description), numbered in journal order with
 -- the running balance; with @myIsTajmie the lines of one document on one account are summed.
-CREATE FUNCTION dbo.AccountingDocumentHeaderRows(@myUsers INT, @myFromDate DATETIME, @myToDate DATETIME,
+CREATE OR ALTER FUNCTION dbo.AccountingDocumentHeaderRows(@myUsers INT, @myFromDate DATETIME, @myToDate DATETIME,
 	@myCustomer_ID INT, @myCoding BIGINT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0), @myFromtime TIME,
 	@myToTime TIME, @myReferID INT, @myFloatID INT, @myIsTajmie BIT, @myDescriptionAll NVARCHAR(450))
 RETURNS TABLE
@@ -104,7 +106,7 @@ RETURN
 	FROM lines l;
 GO
 
-CREATE PROCEDURE dbo.sp_AccountingDocumentHeader
+CREATE OR ALTER PROCEDURE dbo.sp_AccountingDocumentHeader
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -184,7 +186,7 @@ END
 GO
 
 -- The totals of sp_AccountingDocumentHeader's lines over every page (same filters).
-CREATE PROCEDURE dbo.sp_AccountingDocumentHeaderCount
+CREATE OR ALTER PROCEDURE dbo.sp_AccountingDocumentHeaderCount
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATETIME,
@@ -219,7 +221,7 @@ GO
 
 -- The documents FillDocumentTypeShow filters: user, a line's person or account, dates, times,
 -- numbers and document type, numbered by date and number.
-CREATE FUNCTION dbo.AccountingDocumentTypeRows(@myUsers INT, @myCustomer_ID INT, @myCustomerCoding BIGINT, @myFromDate DATE,
+CREATE OR ALTER FUNCTION dbo.AccountingDocumentTypeRows(@myUsers INT, @myCustomer_ID INT, @myCustomerCoding BIGINT, @myFromDate DATE,
 	@myToDate DATE, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0), @myFromtime TIME, @myToTime TIME, @myDocumentType INT)
 RETURNS TABLE
 AS
@@ -245,7 +247,7 @@ GO
 
 -- The lines of one accounting document for its edit screen, in row order; a recycled document
 -- loads only in correction mode (@myIsEdit), which the loader forces for it.
-CREATE PROCEDURE dbo.sp_AccountingDocumentLoad
+CREATE OR ALTER PROCEDURE dbo.sp_AccountingDocumentLoad
 	@myUSID INT,
 	@myAccountingDocument_ID INT,
 	@myIsEdit BIT
@@ -306,7 +308,7 @@ END
 GO
 
 -- The highest accounting document id, where the old-version import starts its new documents.
-CREATE PROCEDURE dbo.sp_AccountingDocumentMaxId
+CREATE OR ALTER PROCEDURE dbo.sp_AccountingDocumentMaxId
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -320,7 +322,7 @@ END
 GO
 
 -- Accounting documents of one document type (FillDocumentTypeShow), one page of them.
-CREATE PROCEDURE dbo.sp_AccountingDocumentType
+CREATE OR ALTER PROCEDURE dbo.sp_AccountingDocumentType
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomer_ID INT,
@@ -362,7 +364,7 @@ END
 GO
 
 -- How many documents sp_AccountingDocumentType pages through (same filters).
-CREATE PROCEDURE dbo.sp_AccountingDocumentTypeRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AccountingDocumentTypeRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomer_ID INT,
@@ -389,7 +391,7 @@ GO
 
 -- The contact records ucReportContactCRM filters (user, person, call dates, title, number),
 -- numbered newest call first.
-CREATE FUNCTION dbo.ContactCRMRows(@myUSID INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myTitle NVARCHAR(MAX),
+CREATE OR ALTER FUNCTION dbo.ContactCRMRows(@myUSID INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myTitle NVARCHAR(MAX),
 	@myTellNumber NVARCHAR(MAX))
 RETURNS TABLE
 AS
@@ -407,7 +409,7 @@ GO
 
 -- What all the cash boxes hold up to a date: their accounts' debtor less creditor lines of
 -- the accounting documents, valued in base currency.
-CREATE PROCEDURE dbo.sp_AllCashRemain
+CREATE OR ALTER PROCEDURE dbo.sp_AllCashRemain
 	@myUSID INT,
 	@myToDate DATE
 AS
@@ -430,7 +432,7 @@ GO
 
 -- One page of contact records with the person, the recording user and the person's latest
 -- reminder.
-CREATE PROCEDURE dbo.sp_AllContactCRM
+CREATE OR ALTER PROCEDURE dbo.sp_AllContactCRM
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATE,
@@ -482,7 +484,7 @@ END
 GO
 
 -- How many contact records sp_AllContactCRM pages through (same filters).
-CREATE PROCEDURE dbo.sp_AllContactCRM_RowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AllContactCRM_RowCount
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATE,
@@ -504,7 +506,7 @@ GO
 -- The accounting document lines UcReportAllDocument filters: the account @myCoding with its
 -- sub-accounts (@myReportType 1 and 3) or that account alone (2), dates, times, refer and float
 -- code; numbered in journal order with the running balance.
-CREATE FUNCTION dbo.AllDocumentRows(@myReportType INT, @myCoding NVARCHAR(18), @myFromDate DATETIME, @myToDate DATETIME,
+CREATE OR ALTER FUNCTION dbo.AllDocumentRows(@myReportType INT, @myCoding NVARCHAR(18), @myFromDate DATETIME, @myToDate DATETIME,
 	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myFloatID INT)
 RETURNS TABLE
 AS
@@ -530,7 +532,7 @@ RETURN
 GO
 
 -- The same lines summed a day and account (the summary view of UcReportAllDocument).
-CREATE FUNCTION dbo.AllDocumentTajmieeRows(@myReportType INT, @myCoding NVARCHAR(18), @myFromDate DATE, @myToDate DATE,
+CREATE OR ALTER FUNCTION dbo.AllDocumentTajmieeRows(@myReportType INT, @myCoding NVARCHAR(18), @myFromDate DATE, @myToDate DATE,
 	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myFloatID INT)
 RETURNS TABLE
 AS
@@ -548,7 +550,7 @@ RETURN
 GO
 
 -- One page of the lines of dbo.AllDocumentRows with account, currency and float code titles.
-CREATE PROCEDURE dbo.sp_AllDocument
+CREATE OR ALTER PROCEDURE dbo.sp_AllDocument
 	@myUSID INT,
 	@myReportType INT,
 	@myCoding NVARCHAR(18),
@@ -598,7 +600,7 @@ END
 GO
 
 -- Count and sums of sp_AllDocument's lines over every page.
-CREATE PROCEDURE dbo.sp_AllDocumentRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AllDocumentRowCount
 	@myUSID INT,
 	@myReportType INT,
 	@myCoding NVARCHAR(18),
@@ -626,7 +628,7 @@ END
 GO
 
 -- One page of the day-and-account sums of dbo.AllDocumentTajmieeRows.
-CREATE PROCEDURE dbo.sp_AllDocumentTajmiee
+CREATE OR ALTER PROCEDURE dbo.sp_AllDocumentTajmiee
 	@myUSID INT,
 	@myReportType INT,
 	@myCoding NVARCHAR(18),
@@ -661,7 +663,7 @@ END
 GO
 
 -- Count and sums of sp_AllDocumentTajmiee's rows over every page.
-CREATE PROCEDURE dbo.sp_AllDocumentTajmieeRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AllDocumentTajmieeRowCount
 	@myUSID INT,
 	@myReportType INT,
 	@myCoding NVARCHAR(18),
@@ -690,7 +692,7 @@ GO
 -- base currency, with the invoice a document was made for (Factor_AccountDocID) and its item
 -- count and average fee (of @myProductID alone when given, which keeps only its invoices);
 -- with @myIsTajmie a document's lines on one account are summed.
-CREATE FUNCTION dbo.JournalDocument2Rows(@myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME,
+CREATE OR ALTER FUNCTION dbo.JournalDocument2Rows(@myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME,
 	@myReferID INT, @myProductID INT, @myfloatCodeId INT, @myIsTajmie BIT)
 RETURNS TABLE
 AS
@@ -729,7 +731,7 @@ RETURN
 GO
 
 -- One page of dbo.JournalDocument2Rows.
-CREATE PROCEDURE dbo.sp_AllJournalDocument2
+CREATE OR ALTER PROCEDURE dbo.sp_AllJournalDocument2
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATE,
@@ -769,7 +771,7 @@ END
 GO
 
 -- Count and sums of sp_AllJournalDocument2's lines over every page.
-CREATE PROCEDURE dbo.sp_AllJournalDocument2RowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AllJournalDocument2RowCount
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATE,
@@ -799,7 +801,7 @@ GO
 -- The receipt (@Side 1: debtor lines) or payment (@Side 2: creditor lines) lines of the
 -- documents UcReportAllPay filters (refer, user, dates, times, numbers, document type, float
 -- code), numbered in journal order with the running total of the amounts.
-CREATE FUNCTION dbo.RecivePayJournalRows(@Side INT, @myUsers INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT,
+CREATE OR ALTER FUNCTION dbo.RecivePayJournalRows(@Side INT, @myUsers INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT,
 	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myDocumentTypeID INT, @myFloatID INT)
 RETURNS TABLE
 AS
@@ -833,7 +835,7 @@ RETURN
 GO
 
 -- One page of the Paypayment lines of dbo.RecivePayJournalRows with account level, document type and float code titles.
-CREATE PROCEDURE dbo.sp_AllPayJournal
+CREATE OR ALTER PROCEDURE dbo.sp_AllPayJournal
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -893,7 +895,7 @@ END
 GO
 
 -- Count and total of sp_AllPayJournal's lines over every page.
-CREATE PROCEDURE dbo.sp_AllPayJournalRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AllPayJournalRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -921,7 +923,7 @@ END
 GO
 
 -- One page of the receiptRecive lines of dbo.RecivePayJournalRows with account level, document type and float code titles.
-CREATE PROCEDURE dbo.sp_AllReciveJournal
+CREATE OR ALTER PROCEDURE dbo.sp_AllReciveJournal
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -981,7 +983,7 @@ END
 GO
 
 -- Count and total of sp_AllReciveJournal's lines over every page.
-CREATE PROCEDURE dbo.sp_AllReciveJournalRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AllReciveJournalRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -1010,7 +1012,7 @@ GO
 
 -- The receipts and payments to repair (LoadRecive/LoadPay save them again): live ones whose
 -- live bank operation lies on another accounting document than their own.
-CREATE PROCEDURE dbo.sp_ALLRecivePayTarmim
+CREATE OR ALTER PROCEDURE dbo.sp_ALLRecivePayTarmim
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -1030,7 +1032,7 @@ GO
 -- The consigned goods the consignment report filters (bill number or range, user, person,
 -- product, start dates and times, guaranty certificate, card number, status), numbered newest
 -- first.
-CREATE FUNCTION dbo.AmanatKalaRows(@myFixBillNumber BIGINT, @myUsers INT, @myCustomerId BIGINT, @myProductId BIGINT, @myFromDate DATE,
+CREATE OR ALTER FUNCTION dbo.AmanatKalaRows(@myFixBillNumber BIGINT, @myUsers INT, @myCustomerId BIGINT, @myProductId BIGINT, @myFromDate DATE,
 	@myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME, @myGurantyCertificate NVARCHAR(MAX),
 	@myCardNumber INT, @myStatus BIT)
 RETURNS TABLE
@@ -1055,7 +1057,7 @@ RETURN
 GO
 
 -- One page of dbo.AmanatKalaRows with the person, product and recording user.
-CREATE PROCEDURE dbo.sp_AmanatKalaAll
+CREATE OR ALTER PROCEDURE dbo.sp_AmanatKalaAll
 	@myUSID INT,
 	@myFixBillNumber BIGINT,
 	@myUsers INT,
@@ -1111,7 +1113,7 @@ END
 GO
 
 -- How many consigned goods sp_AmanatKalaAll pages through (same filters).
-CREATE PROCEDURE dbo.sp_AmanatKalaAllRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_AmanatKalaAllRowCount
 	@myUSID INT,
 	@myFixBillNumber BIGINT,
 	@myUsers INT,
@@ -1143,7 +1145,7 @@ GO
 -- (CreateCardex) counts them: refer 1, 32, 34 and 37 bring goods into the line's store, 2, 31,
 -- 35 and 36 take them out, and a move (38) takes them out of the line's store into
 -- Factor_FinalStoreID. Qty is signed (+ in, - out).
-CREATE FUNCTION dbo.StockMoves()
+CREATE OR ALTER FUNCTION dbo.StockMoves()
 RETURNS TABLE
 AS
 RETURN
@@ -1165,7 +1167,7 @@ GO
 -- chosen store or store group up to @myToDate (SumProduct_Count) and today (SumProduct_Count2),
 -- in every store up to @myToDate, the average buy fee up to then, the last sale and buy dates
 -- and the product's units and group; without @myIsShowAllProduct only products holding stock.
-CREATE PROCEDURE dbo.sp_AmarProduct2
+CREATE OR ALTER PROCEDURE dbo.sp_AmarProduct2
 	@myUSID INT,
 	@myproductId INT,
 	@myStoreId INT,
@@ -1244,7 +1246,7 @@ GO
 
 -- Stock statistics of the products bought (refer 1) from one person: stock in the chosen store
 -- up to @myToDate, last sale and buy dates, units and group.
-CREATE PROCEDURE dbo.sp_AmarProduct_buy_from_one_Customer
+CREATE OR ALTER PROCEDURE dbo.sp_AmarProduct_buy_from_one_Customer
 	@myUSID INT,
 	@myproductId INT,
 	@myStoreId INT,
@@ -1310,7 +1312,7 @@ GO
 
 -- The stock a product holds from the invoice lines (dbo.StockMoves) in a store, up to a date,
 -- of one refer when given; one page of products in id order.
-CREATE PROCEDURE dbo.sp_AmarProductFromFacror
+CREATE OR ALTER PROCEDURE dbo.sp_AmarProductFromFacror
 	@myUSID INT,
 	@myproductId INT,
 	@myStoreId INT,
@@ -1346,7 +1348,7 @@ GO
 
 -- sp_AmarProduct2's stock statistics with the product's attributes (title: value, comma
 -- separated), for a store up to a date; @AsShowJustMojodi keeps the products holding stock.
-CREATE PROCEDURE dbo.sp_AmarProductWithAttribute
+CREATE OR ALTER PROCEDURE dbo.sp_AmarProductWithAttribute
 	@AsUSID INT,
 	@AsStoreId INT,
 	@AsToDate DATE,
@@ -1418,7 +1420,7 @@ GO
 -- Stock up to a date in every store with the weighted average buy fee (refer 1) up to then and
 -- the fees of the last sale (2) and buy (1); without @myIsShowAllProduct only products holding
 -- stock.
-CREATE PROCEDURE dbo.sp_AmarProductWithAvgFee
+CREATE OR ALTER PROCEDURE dbo.sp_AmarProductWithAvgFee
 	@myToDate DATE,
 	@myGroupId INT,
 	@myParentCode BIGINT,
@@ -1485,7 +1487,7 @@ GO
 
 -- Each product's weighted average buy fee up to a date: the buy (1) and first-balance (51)
 -- invoice lines' amounts over their counts, the purchases AVGProduct averages.
-CREATE FUNCTION dbo.ProductAvgFee(@ToDate DATE)
+CREATE OR ALTER FUNCTION dbo.ProductAvgFee(@ToDate DATE)
 RETURNS TABLE
 AS
 RETURN
@@ -1499,7 +1501,7 @@ GO
 
 -- The active production formulas' consumed lines (type 1) with the stock of their store and
 -- how many times the formula can be made from that stock (the least over its consumed lines).
-CREATE PROCEDURE dbo.sp_AutomaticFormul
+CREATE OR ALTER PROCEDURE dbo.sp_AutomaticFormul
 	@myUSID INT
 AS
 BEGIN
@@ -1544,7 +1546,7 @@ GO
 -- returns (32) between the dates, a row a refer, with count, amount and average fee; the sales'
 -- cost at the average buy fee (bahaTamamShodeh); refer 0 the opening stock before @myFromDate
 -- and 101 the closing stock at @myToDate (@myLastDate when open), valued at the average buy fee.
-CREATE PROCEDURE dbo.sp_AvgProductAllOpertaionSeparate
+CREATE OR ALTER PROCEDURE dbo.sp_AvgProductAllOpertaionSeparate
 	@myFromDate DATE,
 	@myToDate DATE,
 	@myLastDate DATE
@@ -1603,7 +1605,7 @@ GO
 -- Totals up to a date of the invoices (of one accounting document type when given): purchases
 -- (1), buy returns (31), sales (2), sale returns (32), the purchases' discounts, and the cost of
 -- the sales and sale returns at the average buy fee.
-CREATE PROCEDURE dbo.sp_AvgTotalSaleAmountAndBahaeeTamamShodeh
+CREATE OR ALTER PROCEDURE dbo.sp_AvgTotalSaleAmountAndBahaeeTamamShodeh
 	@myToDate DATE,
 	@myDocumentType INT
 AS
@@ -1645,7 +1647,7 @@ GO
 -- user, dates, times, transaction number range, operation kind, cash box or other bank on the
 -- same document, deleted ones with @myRecycle), with the amounts of the bank's accounting line
 -- (in its currency and in base currency), numbered by date with both running balances.
-CREATE FUNCTION dbo.BankOperationRows(@myUsers INT, @myBankCoding BIGINT, @myBankId INT, @myCustomerId INT, @myCashId INT,
+CREATE OR ALTER FUNCTION dbo.BankOperationRows(@myUsers INT, @myBankCoding BIGINT, @myBankId INT, @myCustomerId INT, @myCashId INT,
 	@myBankSearchId INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT,
 	@myReferID INT, @myReferStatus INT, @myRecycle BIT)
 RETURNS TABLE
@@ -1690,7 +1692,7 @@ GO
 
 -- One page of dbo.BankOperationRows in base currency, with the person, currency and document
 -- number; markID2 is the line's own mark key (MD5 of its id).
-CREATE PROCEDURE dbo.sp_BankOperation
+CREATE OR ALTER PROCEDURE dbo.sp_BankOperation
 	@myUSID INT,
 	@myUsers INT,
 	@myBankCoding BIGINT,
@@ -1754,7 +1756,7 @@ GO
 
 -- sp_BankOperation for a currency account: the amounts and running balance in the account's
 -- currency.
-CREATE PROCEDURE dbo.sp_BankOperation_Currency
+CREATE OR ALTER PROCEDURE dbo.sp_BankOperation_Currency
 	@myUSID INT,
 	@myUsers INT,
 	@myBankCoding BIGINT,
@@ -1813,7 +1815,7 @@ END
 GO
 
 -- The highest bank operation id, where the old-version import starts its new operations.
-CREATE PROCEDURE dbo.sp_BankOperationeMaxId
+CREATE OR ALTER PROCEDURE dbo.sp_BankOperationeMaxId
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -1827,7 +1829,7 @@ END
 GO
 
 -- How many lines sp_BankOperation and sp_BankOperation_Currency page through (same filters).
-CREATE PROCEDURE dbo.sp_BankOperationRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_BankOperationRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myBankCoding BIGINT,
@@ -1861,7 +1863,7 @@ GO
 
 -- Each live bank account at a date: its account's balance, our issued cheques on it (22) due
 -- by then and customers' cheques in collection at it (23) due by then.
-CREATE PROCEDURE dbo.sp_BankStatus
+CREATE OR ALTER PROCEDURE dbo.sp_BankStatus
 	@USID INT,
 	@Date DATETIME
 AS
@@ -1903,7 +1905,7 @@ GO
 -- level up to it), each with the base-currency debtor and creditor turnover of its lines and
 -- sub-accounts' lines in the dates, document numbers and document type given, and its debtor
 -- or creditor balance; accounts without lines are left out.
-CREATE FUNCTION dbo.TarazRows(@LevelCodeLen INT, @AllLevels BIT, @FromDate DATE, @ToDate DATE, @FromDocumentNumber DECIMAL(18,0),
+CREATE OR ALTER FUNCTION dbo.TarazRows(@LevelCodeLen INT, @AllLevels BIT, @FromDate DATE, @ToDate DATE, @FromDocumentNumber DECIMAL(18,0),
 	@ToDocumentNumber DECIMAL(18,0), @DocumentType INT)
 RETURNS TABLE
 AS
@@ -1935,7 +1937,7 @@ RETURN
 GO
 
 -- Balance of the accounts of one level up to a date and a document number (dbo.TarazRows).
-CREATE PROCEDURE dbo.sp_CalculateTaraz
+CREATE OR ALTER PROCEDURE dbo.sp_CalculateTaraz
 	@myUSID INT,
 	@myLevelCodeLen INT,
 	@myToDate DATE,
@@ -1959,7 +1961,7 @@ END
 GO
 
 -- sp_CalculateTaraz for the documents of one document type when given.
-CREATE PROCEDURE dbo.sp_CalculateTarazKol
+CREATE OR ALTER PROCEDURE dbo.sp_CalculateTarazKol
 	@myUSID INT,
 	@myLevelCodeLen INT,
 	@myToDate DATE,
@@ -1984,7 +1986,7 @@ END
 GO
 
 -- Trial balance of every level up to @LevelCodeLen between dates and document numbers.
-CREATE PROCEDURE dbo.sp_CalculateTraileTaraz
+CREATE OR ALTER PROCEDURE dbo.sp_CalculateTraileTaraz
 	@USID INT,
 	@LevelCodeLen INT,
 	@FromDate DATE,
@@ -2017,7 +2019,7 @@ GO
 -- by store, user, dates, times, refer, person and attribute values (all of the comma separated
 -- ids in @myListOfAttributeID); the live invoices' lines, or the deleted ones' with @Recycled;
 -- numbered by date with the running balance.
-CREATE FUNCTION dbo.CardexRows(@Recycled BIT, @myUsers INT, @myProductId INT, @myStorageId INT, @myUnitId INT, @myShowSubGroup BIT,
+CREATE OR ALTER FUNCTION dbo.CardexRows(@Recycled BIT, @myUsers INT, @myProductId INT, @myStorageId INT, @myUnitId INT, @myShowSubGroup BIT,
 	@myDoNotShowRelocationProduct BIT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myReferID INT,
 	@myListOfAttributeID NVARCHAR(100), @myCustomerID INT)
 RETURNS TABLE
@@ -2071,7 +2073,7 @@ RETURN
 GO
 
 -- A cardex line's attribute values as "title: value", comma separated.
-CREATE FUNCTION dbo.FactorDetailAttributeTitles(@FactorDetailID INT)
+CREATE OR ALTER FUNCTION dbo.FactorDetailAttributeTitles(@FactorDetailID INT)
 RETURNS NVARCHAR(MAX)
 AS
 BEGIN
@@ -2085,7 +2087,7 @@ END
 GO
 
 -- One page of the product cardex of the deleted invoices and slips (dbo.CardexRows).
-CREATE PROCEDURE dbo.sp_CardexProductRemove
+CREATE OR ALTER PROCEDURE dbo.sp_CardexProductRemove
 	@myUSID INT,
 	@myUsers INT,
 	@myProductId INT,
@@ -2140,7 +2142,7 @@ END
 GO
 
 -- Count and closing balance of sp_CardexProductRemove's lines over every page.
-CREATE PROCEDURE dbo.sp_CardexProductRemoveRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_CardexProductRemoveRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myProductId INT,
@@ -2172,7 +2174,7 @@ GO
 
 -- A day's invoices of one refer (sale, buy...) for the chart: item count and amount a day,
 -- numbered by date.
-CREATE FUNCTION dbo.ChartFactorRows(@myCustomerID INT, @myFromDate DATETIME, @myToDate DATETIME, @myReferID INT)
+CREATE OR ALTER FUNCTION dbo.ChartFactorRows(@myCustomerID INT, @myFromDate DATETIME, @myToDate DATETIME, @myReferID INT)
 RETURNS TABLE
 AS
 RETURN
@@ -2190,7 +2192,7 @@ GO
 
 -- Each live cash box (or the one whose account is @CashId) with what it holds in its own
 -- currency from its account's lines between the dates.
-CREATE PROCEDURE dbo.sp_CashRemainList
+CREATE OR ALTER PROCEDURE dbo.sp_CashRemainList
 	@USID INT,
 	@CashId BIGINT,
 	@FromDate DATE,
@@ -2223,7 +2225,7 @@ END
 GO
 
 -- One page of dbo.ChartFactorRows.
-CREATE PROCEDURE dbo.sp_ChartFactorSaleBuy
+CREATE OR ALTER PROCEDURE dbo.sp_ChartFactorSaleBuy
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATETIME,
@@ -2249,7 +2251,7 @@ END
 GO
 
 -- How many days sp_ChartFactorSaleBuy pages through.
-CREATE PROCEDURE dbo.sp_ChartFactorSaleBuyRowCont
+CREATE OR ALTER PROCEDURE dbo.sp_ChartFactorSaleBuyRowCont
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATETIME,
@@ -2271,7 +2273,7 @@ GO
 
 -- The live products a buy fee list covers: those under the parent product @myParentCode and
 -- in the group @myGroupID (each when given).
-CREATE PROCEDURE dbo.sp_CheckFeeBuy
+CREATE OR ALTER PROCEDURE dbo.sp_CheckFeeBuy
 	@myUSID INT,
 	@myParentCode BIGINT,
 	@myGroupID INT
@@ -2293,7 +2295,7 @@ GO
 -- A cheque book's pages: every number from @mystartNmber to @myendNmber with our cheque of
 -- that serial (series @mySerialId, drawn on @myBankID, of refer @myCheckRefer when given), if
 -- one was written.
-CREATE PROCEDURE dbo.sp_CheckGroupOwner
+CREATE OR ALTER PROCEDURE dbo.sp_CheckGroupOwner
 	@mystartNmber INT,
 	@myendNmber INT,
 	@mySerialId NVARCHAR(MAX),
@@ -2341,7 +2343,7 @@ GO
 -- recipient person, bank, serial number range, amount range, the states in @ReferID and the
 -- operations in @ReferIDInSearch (comma separated refer ids), and the calendar, recovery,
 -- transfer, delivery and return date ranges; numbered by due date.
-CREATE FUNCTION dbo.CheckListRows(@Users INT, @SerialId NVARCHAR(MAX), @RowId NVARCHAR(MAX), @CheckownerId INT, @CheckReciveId INT,
+CREATE OR ALTER FUNCTION dbo.CheckListRows(@Users INT, @SerialId NVARCHAR(MAX), @RowId NVARCHAR(MAX), @CheckownerId INT, @CheckReciveId INT,
 	@CheckBankId INT, @FromNumber INT, @ToNumber INT, @FromAmount MONEY, @ToAmount MONEY, @ReferID NVARCHAR(100), @ReferIDInSearch NVARCHAR(100),
 	@FromCalendarDate DATE, @ToCalendarDate DATE, @FromRecoveryDate DATE, @ToRecoveryDate DATE, @FromTransferDate DATE, @ToTransferDate DATE,
 	@FromDeliveryDate DATE, @ToDeliveryDate DATE, @FromReturnsDate DATE, @ToReturnsDate DATE)
@@ -2378,7 +2380,7 @@ RETURN
 GO
 
 -- One page of dbo.CheckListRows with the state, bank, owner and recipient names and currency.
-CREATE PROCEDURE dbo.sp_CheckList
+CREATE OR ALTER PROCEDURE dbo.sp_CheckList
 	@USID INT,
 	@Users INT,
 	@SerialId NVARCHAR(MAX),
@@ -2465,7 +2467,7 @@ END
 GO
 
 -- How many cheques sp_CheckList pages through (same filters).
-CREATE PROCEDURE dbo.sp_CheckListRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_CheckListRowCount
 	@USID INT,
 	@Users INT,
 	@SerialId NVARCHAR(MAX),
@@ -2506,7 +2508,7 @@ END
 GO
 
 -- The highest cheque operation id, where the old-version import starts its new operations.
-CREATE PROCEDURE dbo.sp_ChequePerformanceMaxId
+CREATE OR ALTER PROCEDURE dbo.sp_ChequePerformanceMaxId
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -2522,7 +2524,7 @@ GO
 -- The live chart of accounts with each account's level codes and titles (prefixes of 1, 3, 5,
 -- 10 and 14 digits), its balance from the live documents and, for a person's account, the
 -- person and their currency.
-CREATE PROCEDURE dbo.sp_CodingAll
+CREATE OR ALTER PROCEDURE dbo.sp_CodingAll
 	@USID INT
 AS
 BEGIN
@@ -2577,7 +2579,7 @@ END
 GO
 
 -- The float codes an account takes (all accounts' when @Coding is not given), with titles.
-CREATE PROCEDURE dbo.sp_CodingfloatRefer
+CREATE OR ALTER PROCEDURE dbo.sp_CodingfloatRefer
 	@USID INT,
 	@Coding BIGINT
 AS
@@ -2603,7 +2605,7 @@ GO
 
 -- A person's currency lines (CurrencyID > 1) in their currency amounts, between the dates, of
 -- one float code when given, numbered by date with the running balance.
-CREATE PROCEDURE dbo.sp_CurrencyCustomerCardex
+CREATE OR ALTER PROCEDURE dbo.sp_CurrencyCustomerCardex
 	@myUserID INT,
 	@myFromDate DATE,
 	@myToDate DATE,
@@ -2661,7 +2663,7 @@ GO
 -- A currency order's lines with what has been delivered of them by @Todate (invoice lines tied
 -- to the order line through DeliverDetail): ordered and remaining counts, fees in currency and
 -- in base currency, and the product's last buy fee.
-CREATE PROCEDURE dbo.sp_CurrencyOrderBuycalc
+CREATE OR ALTER PROCEDURE dbo.sp_CurrencyOrderBuycalc
 	@Todate DATETIME,
 	@orderID INT
 AS
@@ -2714,7 +2716,7 @@ GO
 -- currency, with the invoice each document was made for (item count, second count, average
 -- fee, packing, visitor, clearing date), numbered by date with the running balance carried on
 -- from the balance before @myFromDate (OpeningDebtor/OpeningCreditor).
-CREATE FUNCTION dbo.CustomerCardexRows(@myCustomerID INT, @myCustomerCoding BIGINT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
+CREATE OR ALTER FUNCTION dbo.CustomerCardexRows(@myCustomerID INT, @myCustomerCoding BIGINT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
 	@myToTime TIME, @myReferID INT, @myFloatID INT)
 RETURNS TABLE
 AS
@@ -2763,7 +2765,7 @@ GO
 
 -- One page of a person's ledger (dbo.CustomerCardexRows); the first page starts with the
 -- balance brought forward (AccountingDocDetail_ID 0, RowNum 0) when a start date is given.
-CREATE PROCEDURE dbo.sp_CustomerCardexDetail
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCardexDetail
 	@myUSID INT,
 	@myCustomerID INT,
 	@myCustomerCoding BIGINT,
@@ -2845,7 +2847,7 @@ GO
 -- person or account on the same document, user, dates, times, numbers, refer, document type
 -- and float code; with @Arzi only the currency lines (CurrencyID > 1) and the running balance
 -- in currency, else every line and the running balance in base currency.
-CREATE FUNCTION dbo.CashJournalRows(@Arzi BIT, @myUsers INT, @myCustomerId INT, @myCustomer_Coding BIGINT, @myCashId INT, @myFromDate DATE,
+CREATE OR ALTER FUNCTION dbo.CashJournalRows(@Arzi BIT, @myUsers INT, @myCustomerId INT, @myCustomer_Coding BIGINT, @myCashId INT, @myFromDate DATE,
 	@myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME, @myReferID INT, @myDocumentTypeID INT, @myFloatID INT)
 RETURNS TABLE
 AS
@@ -2889,7 +2891,7 @@ GO
 -- The lines of the documents of one refer for the discount journals (UcReportDiscount: refer
 -- 1 purchase, 7 received, 10 paid discounts) by user, dates, times, numbers and float code,
 -- numbered by date with the running balance.
-CREATE FUNCTION dbo.DiscountJournalRows(@myUsers INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
+CREATE OR ALTER FUNCTION dbo.DiscountJournalRows(@myUsers INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
 	@myToTime TIME, @myReferID INT, @myFloatID INT)
 RETURNS TABLE
 AS
@@ -2915,7 +2917,7 @@ RETURN
 GO
 
 -- One page of dbo.DiscountJournalRows with account and float code titles.
-CREATE PROCEDURE dbo.sp_DiscountJournal
+CREATE OR ALTER PROCEDURE dbo.sp_DiscountJournal
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -2959,7 +2961,7 @@ END
 GO
 
 -- Count and sums of sp_DiscountJournal's lines over every page.
-CREATE PROCEDURE dbo.sp_DiscountJournalRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_DiscountJournalRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -2987,7 +2989,7 @@ GO
 
 -- One page of the cash boxes' lines (dbo.CashJournalRows, @Arzi 0) in base currency, with currency,
 -- document type and float code titles.
-CREATE PROCEDURE dbo.sp_DocumentCashJournal
+CREATE OR ALTER PROCEDURE dbo.sp_DocumentCashJournal
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerId INT,
@@ -3047,7 +3049,7 @@ GO
 
 -- One page of the cash boxes' lines (dbo.CashJournalRows, @Arzi 1) in currency, with currency,
 -- document type and float code titles.
-CREATE PROCEDURE dbo.sp_DocumentCashJournalArzi
+CREATE OR ALTER PROCEDURE dbo.sp_DocumentCashJournalArzi
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerId INT,
@@ -3106,7 +3108,7 @@ END
 GO
 
 -- Count and currency sums of sp_DocumentCashJournalArzi's lines over every page.
-CREATE PROCEDURE dbo.sp_DocumentCashJournalArziRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_DocumentCashJournalArziRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerId INT,
@@ -3138,7 +3140,7 @@ END
 GO
 
 -- Count and base-currency sums of sp_DocumentCashJournal's lines over every page.
-CREATE PROCEDURE dbo.sp_DocumentCashJournalRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_DocumentCashJournalRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerId INT,
@@ -3172,7 +3174,7 @@ GO
 -- The deleted (recycled) records FillEditReport lists for a person or account: invoices and
 -- storage slips (their refer), receipts and payments (3, 4) and hand-made accounting documents
 -- (0, with their description), by document date and save time, numbered by deletion date.
-CREATE FUNCTION dbo.EditReportRows(@myCustomerCoding BIGINT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME)
+CREATE OR ALTER FUNCTION dbo.EditReportRows(@myCustomerCoding BIGINT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME)
 RETURNS TABLE
 AS
 RETURN
@@ -3207,7 +3209,7 @@ RETURN
 GO
 
 -- One page of dbo.EditReportRows with the person's name.
-CREATE PROCEDURE dbo.sp_EditReport
+CREATE OR ALTER PROCEDURE dbo.sp_EditReport
 	@myUSID INT,
 	@myCustomerCoding BIGINT,
 	@myCustomerID INT,
@@ -3243,7 +3245,7 @@ END
 GO
 
 -- Every row of dbo.EditReportRows (all pages); FillEditReport only checks that one exists.
-CREATE PROCEDURE dbo.sp_EditReportRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_EditReportRowCount
 	@myUSID INT,
 	@myCustomerCoding BIGINT,
 	@myCustomerID INT,
@@ -3278,7 +3280,7 @@ GO
 
 -- One page of the live invoices that carry a clearing date (user, person, dates, times,
 -- numbers, refer), by clearing date, with the person's account balance.
-CREATE PROCEDURE dbo.sp_FacrorsClearingDate
+CREATE OR ALTER PROCEDURE dbo.sp_FacrorsClearingDate
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -3341,7 +3343,7 @@ END
 GO
 
 -- The person's live invoices dated the same day as @myToDate (the repeat-invoice check).
-CREATE PROCEDURE dbo.sp_FactorNotRepeate
+CREATE OR ALTER PROCEDURE dbo.sp_FactorNotRepeate
 	@myUSID INT,
 	@myCustomerID INT,
 	@myToDate DATETIME
@@ -3365,7 +3367,7 @@ GO
 
 -- The live invoice and slip lines that move stock (dbo.StockMoves' refers, a move's source
 -- line once) dated up to @myToDate, oldest first, for the stock valuation.
-CREATE PROCEDURE dbo.sp_FactorsListMojodi
+CREATE OR ALTER PROCEDURE dbo.sp_FactorsListMojodi
 	@myUSID INT,
 	@myToDate DATETIME
 AS
@@ -3394,7 +3396,7 @@ GO
 
 -- A product's lines in the live invoices of one refer, with the person and how many deleted
 -- versions (edits) the invoice number has (fg).
-CREATE PROCEDURE dbo.sp_FactorsMonitoring
+CREATE OR ALTER PROCEDURE dbo.sp_FactorsMonitoring
 	@myUSID INT,
 	@myRefer INT,
 	@myproductID INT
@@ -3443,7 +3445,7 @@ GO
 -- The live buy fee lists (of a person when given) whose period meets the dates, with the
 -- person; a list is active while today lies in its period. The model maps no date, active or
 -- recycle-date column for the lists, so ProductFeeBuyHeader_Date and _RecycleDateSet stay empty.
-CREATE PROCEDURE dbo.sp_FeeBuyListAllCustomer
+CREATE OR ALTER PROCEDURE dbo.sp_FeeBuyListAllCustomer
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -3485,7 +3487,7 @@ GO
 
 -- The balance (absolute, on the account's own side) of the account @myCoding and its
 -- sub-accounts in the live documents, in base currency, for the financial ratios.
-CREATE PROCEDURE dbo.sp_FinancialRatio
+CREATE OR ALTER PROCEDURE dbo.sp_FinancialRatio
 	@myCoding NVARCHAR(50)
 AS
 BEGIN
@@ -3506,7 +3508,7 @@ GO
 
 -- The float codes each account takes (of one account and/or float code when given), with the
 -- account and float code titles; Float_ID is the link row's id.
-CREATE PROCEDURE dbo.sp_FloatReferWithCoding
+CREATE OR ALTER PROCEDURE dbo.sp_FloatReferWithCoding
 	@myUSID INT,
 	@myCoding BIGINT,
 	@myFloat_ID INT
@@ -3533,7 +3535,7 @@ GO
 
 -- The live cheques of a serial, id or back number (each when given), with bank, owner,
 -- recipient and currency.
-CREATE PROCEDURE dbo.sp_GetCheck
+CREATE OR ALTER PROCEDURE dbo.sp_GetCheck
 	@myUSID INT,
 	@mySerialId NVARCHAR(MAX),
 	@mychequeId INT,
@@ -3582,7 +3584,7 @@ GO
 
 -- The id of the live record a refer and number name: an invoice or slip (its number), a
 -- receipt or payment (its slip number) or an accounting document (refer 0, its number).
-CREATE PROCEDURE dbo.sp_GetIdFromReferAndNumber
+CREATE OR ALTER PROCEDURE dbo.sp_GetIdFromReferAndNumber
 	@myReferID INT,
 	@myNumber DECIMAL(18,0)
 AS
@@ -3608,7 +3610,7 @@ GO
 -- The summary journal: a day's base-currency debtor and creditor totals on each account of the
 -- level @myTajmieHeaderLength (the lines' code prefixes of that length), between dates and
 -- document numbers.
-CREATE PROCEDURE dbo.sp_HeaderAccountDocumentSummery
+CREATE OR ALTER PROCEDURE dbo.sp_HeaderAccountDocumentSummery
 	@myUSID INT,
 	@myTajmieHeaderLength INT,
 	@myFromDate DATE,
@@ -3651,7 +3653,7 @@ GO
 -- serial, times, operation refer, document type), each with its cheque's amount as debtor
 -- (received 20, own passed 24, own returned 27) or creditor (21, 22, 23, 25, 26), numbered by
 -- operation date.
-CREATE FUNCTION dbo.JournalCheckRows(@myCheckOwner INT, @myCheckRecivePerson INT, @myCheckReciveBank INT, @myFromDate DATE, @myToDate DATE,
+CREATE OR ALTER FUNCTION dbo.JournalCheckRows(@myCheckOwner INT, @myCheckRecivePerson INT, @myCheckReciveBank INT, @myFromDate DATE, @myToDate DATE,
 	@myCheckSerial NVARCHAR(MAX), @myFromtime TIME, @myToTime TIME, @myReferID INT, @myDocumentTypeID INT)
 RETURNS TABLE
 AS
@@ -3679,7 +3681,7 @@ GO
 
 -- One page of dbo.JournalCheckRows with the owner, the receiving person or bank and the
 -- document type.
-CREATE PROCEDURE dbo.sp_JournalCheck
+CREATE OR ALTER PROCEDURE dbo.sp_JournalCheck
 	@myUSID INT,
 	@myCheckOwner INT,
 	@myCheckRecivePerson INT,
@@ -3727,7 +3729,7 @@ END
 GO
 
 -- Sums and count of sp_JournalCheck's rows over every page.
-CREATE PROCEDURE dbo.sp_JournalCheckRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_JournalCheckRowCount
 	@myUSID INT,
 	@myCheckOwner INT,
 	@myCheckRecivePerson INT,
@@ -3759,7 +3761,7 @@ GO
 
 -- A cheque's live operations in date order: the user who recorded each (name and user name),
 -- the cheque's description and the operation's accounting document.
-CREATE PROCEDURE dbo.sp_JournalChequeOperation
+CREATE OR ALTER PROCEDURE dbo.sp_JournalChequeOperation
 	@myUSID INT,
 	@myChequeID INT
 AS
@@ -3788,7 +3790,7 @@ GO
 -- The lines of the live journal (daftar) documents between dates and times, of one number
 -- and/or account (with its sub-accounts) when given: a document's debtor lines before its
 -- creditor lines, documents by date (@myOrderType 2: by number).
-CREATE FUNCTION dbo.JournalDocumentShowRows(@myOrderType INT, @myFromDate DATE, @myToDate DATE, @myNumber DECIMAL(18,0), @myFromtime TIME, @myToTime TIME,
+CREATE OR ALTER FUNCTION dbo.JournalDocumentShowRows(@myOrderType INT, @myFromDate DATE, @myToDate DATE, @myNumber DECIMAL(18,0), @myFromtime TIME, @myToTime TIME,
 	@myCoding BIGINT)
 RETURNS TABLE
 AS
@@ -3808,7 +3810,7 @@ RETURN
 GO
 
 -- One page of dbo.JournalDocumentShowRows with the account titles.
-CREATE PROCEDURE dbo.sp_JournalDocumentShow
+CREATE OR ALTER PROCEDURE dbo.sp_JournalDocumentShow
 	@myUSID INT,
 	@myOrderType INT,
 	@myFromDate DATE,
@@ -3843,7 +3845,7 @@ END
 GO
 
 -- Sums and count of sp_JournalDocumentShow's lines over every page.
-CREATE PROCEDURE dbo.sp_JournalDocumentShowRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_JournalDocumentShowRowCount
 	@myUSID INT,
 	@myOrderType INT,
 	@myFromDate DATE,
@@ -3869,7 +3871,7 @@ GO
 
 -- One accounting document (by number) summed on the accounts of the level
 -- @myTajmieHeaderLength (its lines' code prefixes), in base currency, with their titles.
-CREATE PROCEDURE dbo.sp_KolAccountingDocumentDetailSummery
+CREATE OR ALTER PROCEDURE dbo.sp_KolAccountingDocumentDetailSummery
 	@myUSID INT,
 	@myDocumentNumber DECIMAL(18,0),
 	@myTajmieHeaderLength INT
@@ -3909,7 +3911,7 @@ GO
 
 -- The live products under a parent product and in a group (each when given) with their buy fee
 -- in the person's latest live buy fee list.
-CREATE PROCEDURE dbo.sp_LoadFeeBuy
+CREATE OR ALTER PROCEDURE dbo.sp_LoadFeeBuy
 	@myUSID INT,
 	@myParentCode BIGINT,
 	@myGroupID INT,
@@ -3946,7 +3948,7 @@ GO
 -- The numerators (serial labels) and their prints the numerator report filters (creating and
 -- printing user, product, creation and print day, number), a row a print (a numerator never
 -- printed once), numbered newest first.
-CREATE FUNCTION dbo.PrintNumeratorRows(@myUserCreate INT, @myUserPrint INT, @myProductID INT, @myDateCreate DATE, @myDatePrint DATE, @myNumerator BIGINT)
+CREATE OR ALTER FUNCTION dbo.PrintNumeratorRows(@myUserCreate INT, @myUserPrint INT, @myProductID INT, @myDateCreate DATE, @myDatePrint DATE, @myNumerator BIGINT)
 RETURNS TABLE
 AS
 RETURN
@@ -3966,7 +3968,7 @@ GO
 -- every store up to @mydatetime and its shortfall from the minimum (Kasri1) and maximum
 -- (Kasri2) order points: with @myMinOrMaxOrder 0 those at or under the minimum, with 1 those
 -- under the maximum (products without that point are kept for the caller's choice).
-CREATE PROCEDURE dbo.sp_MinMaxOrderProductSefaresh
+CREATE OR ALTER PROCEDURE dbo.sp_MinMaxOrderProductSefaresh
 	@mydatetime DATETIME,
 	@myMinOrMaxOrder BIT,
 	@myParentCode BIGINT,
@@ -4014,7 +4016,7 @@ GO
 
 -- The live accounting documents a journal (daftar) document took in (Referjournal), with refer
 -- and document type titles, by date and number.
-CREATE PROCEDURE dbo.sp_PermenantJournalDocument
+CREATE OR ALTER PROCEDURE dbo.sp_PermenantJournalDocument
 	@myUSID INT,
 	@myJournalID INT
 AS
@@ -4044,7 +4046,7 @@ END
 GO
 
 -- Every live store's stock of each live product (StoreProduct), with fees, by store and code.
-CREATE PROCEDURE dbo.sp_PrintAllStorage
+CREATE OR ALTER PROCEDURE dbo.sp_PrintAllStorage
 	@myUSID INT
 AS
 BEGIN
@@ -4074,7 +4076,7 @@ END
 GO
 
 -- One page of dbo.PrintNumeratorRows with the users' and product's names.
-CREATE PROCEDURE dbo.sp_PrintNumerator
+CREATE OR ALTER PROCEDURE dbo.sp_PrintNumerator
 	@myUSID INT,
 	@myUserCreate INT,
 	@myUserPrint INT,
@@ -4114,7 +4116,7 @@ GO
 -- The product lines (consumed 1, produced 3) of the live production documents the production
 -- report filters (user, dates, store, product, debtor/creditor side, save days), numbered by
 -- document date.
-CREATE FUNCTION dbo.ProduceDocRows(@myUsers INT, @myFromDate DATE, @myToDate DATE, @myStoreID INT, @myProductID INT, @myReferID INT,
+CREATE OR ALTER FUNCTION dbo.ProduceDocRows(@myUsers INT, @myFromDate DATE, @myToDate DATE, @myStoreID INT, @myProductID INT, @myReferID INT,
 	@myDateSetFrom DATE, @myDateSetTo DATE)
 RETURNS TABLE
 AS
@@ -4137,7 +4139,7 @@ GO
 
 -- One page of dbo.ProduceDocRows with user, store and product; @TotalCount returns how many
 -- lines match.
-CREATE PROCEDURE dbo.sp_ProduceAndConsumeProduct
+CREATE OR ALTER PROCEDURE dbo.sp_ProduceAndConsumeProduct
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -4182,7 +4184,7 @@ END
 GO
 
 -- dbo.ProduceDocRows summed a product; @TotalCount returns how many products.
-CREATE PROCEDURE dbo.sp_ProduceAndConsumeProductTajmiee
+CREATE OR ALTER PROCEDURE dbo.sp_ProduceAndConsumeProductTajmiee
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -4211,7 +4213,7 @@ GO
 
 -- For each live formula, its produced product (line type 3) and how many times it can be made
 -- from the stock at @mydatetime of its consumed lines (type 1) in their stores.
-CREATE PROCEDURE dbo.sp_ProduceCanProduce
+CREATE OR ALTER PROCEDURE dbo.sp_ProduceCanProduce
 	@myUSID INT,
 	@mydatetime DATETIME
 AS
@@ -4251,7 +4253,7 @@ GO
 -- The production journal: the live production documents' lines (products and persons) the
 -- production journal filters (user, person line, product line, dates, times, manual numbers),
 -- numbered by date.
-CREATE FUNCTION dbo.ProduceRoznameRows(@myUsers INT, @myCustomerID INT, @myProductID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
+CREATE OR ALTER FUNCTION dbo.ProduceRoznameRows(@myUsers INT, @myCustomerID INT, @myProductID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
 	@myToTime TIME, @myFromNumber INT, @myToNumber INT)
 RETURNS TABLE
 AS
@@ -4278,7 +4280,7 @@ GO
 
 -- One page of the live production documents (user, description, dates, manual numbers, their
 -- accounting document's number) with that number; @TotalCount returns how many match.
-CREATE PROCEDURE dbo.sp_ProduceDocumentList
+CREATE OR ALTER PROCEDURE dbo.sp_ProduceDocumentList
 	@USID INT,
 	@Users INT,
 	@Title NVARCHAR(100),
@@ -4329,7 +4331,7 @@ END
 GO
 
 -- The live production formulas of a user and kind (TypeMode), whose title holds @myDefination.
-CREATE PROCEDURE dbo.sp_ProduceHeaderList
+CREATE OR ALTER PROCEDURE dbo.sp_ProduceHeaderList
 	@myUSID INT,
 	@myUsers INT,
 	@myTypeMode INT,
@@ -4356,7 +4358,7 @@ GO
 
 -- One page of dbo.ProduceRoznameRows with the product's or person's name and code and the
 -- store.
-CREATE PROCEDURE dbo.sp_ProduceRozname
+CREATE OR ALTER PROCEDURE dbo.sp_ProduceRozname
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -4421,7 +4423,7 @@ END
 GO
 
 -- How many lines sp_ProduceRozname pages through (same filters).
-CREATE PROCEDURE dbo.sp_ProduceRoznameRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ProduceRoznameRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -4446,7 +4448,7 @@ GO
 
 -- One page of the product cardex of the live invoices and slips (dbo.CardexRows) with the
 -- line's prices, discounts, taxes, packing, visitors, store, person and currency.
-CREATE PROCEDURE dbo.sp_ProductCardex
+CREATE OR ALTER PROCEDURE dbo.sp_ProductCardex
 	@myUSID INT,
 	@myUsers INT,
 	@myProductId INT,
@@ -4534,7 +4536,7 @@ END
 GO
 
 -- Count and closing balance of sp_ProductCardex's lines over every page.
-CREATE PROCEDURE dbo.sp_ProductCardexRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ProductCardexRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myProductId INT,
@@ -4567,7 +4569,7 @@ GO
 -- Pre-invoice lines for the pre-invoice product cardex: the live pre-invoices' lines filtered
 -- by person, dates, numbers, times, visitor, refer, product, parent product code and product
 -- type, in (refer 1, 32, 34, 37) or out (others) as the cardex counts them, numbered by date.
-CREATE FUNCTION dbo.PishFactorCardexRows(@myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
+CREATE OR ALTER FUNCTION dbo.PishFactorCardexRows(@myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
 	@myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductParentCode NVARCHAR(18), @myPishFactorTypeID INT)
 RETURNS TABLE
 AS
@@ -4597,7 +4599,7 @@ GO
 
 -- A formula's product lines (consumed 1, produced 3) with each product's stock on hand
 -- (StoreProduct) in the store or store group given, and its order points.
-CREATE PROCEDURE dbo.sp_ProductFormuleProduce
+CREATE OR ALTER PROCEDURE dbo.sp_ProductFormuleProduce
 	@myHeaderProduce_ID INT,
 	@myStoreId INT,
 	@myStoreGroupID INT
@@ -4634,7 +4636,7 @@ GO
 
 -- sp_ProductFormuleProduce with the stock counted from the warehouse movements
 -- (dbo.StockMoves) of the store or store group.
-CREATE PROCEDURE dbo.sp_ProductFormuleProduce_anbardari
+CREATE OR ALTER PROCEDURE dbo.sp_ProductFormuleProduce_anbardari
 	@myHeaderProduce_ID INT,
 	@myStoreId INT,
 	@myStoreGroupID INT
@@ -4670,7 +4672,7 @@ GO
 
 -- One page of dbo.PishFactorCardexRows with the line's attribute values, store, product and
 -- person.
-CREATE PROCEDURE dbo.sp_ProductPishFactorCardex
+CREATE OR ALTER PROCEDURE dbo.sp_ProductPishFactorCardex
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATE,
@@ -4724,7 +4726,7 @@ END
 GO
 
 -- How many lines sp_ProductPishFactorCardex pages through (same filters).
-CREATE PROCEDURE dbo.sp_ProductPishFactorCardexRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ProductPishFactorCardexRowCount
 	@myUSID INT,
 	@myCustomerID INT,
 	@myFromDate DATE,
@@ -4754,7 +4756,7 @@ GO
 -- The live products the product search picks: one product, those under a parent product code,
 -- of a product type, and with @myIslistParent 1 only the parent (header) products, with 0 only
 -- the others (each when given).
-CREATE FUNCTION dbo.ProductSearchRows(@myProductId INT, @myParentCode BIGINT, @myTypeOfProduct INT, @myIslistParent INT)
+CREATE OR ALTER FUNCTION dbo.ProductSearchRows(@myProductId INT, @myParentCode BIGINT, @myTypeOfProduct INT, @myIslistParent INT)
 RETURNS TABLE
 AS
 RETURN
@@ -4770,7 +4772,7 @@ RETURN
 GO
 
 -- The ids of the products dbo.ProductSearchRows picks.
-CREATE PROCEDURE dbo.sp_ProductSearch
+CREATE OR ALTER PROCEDURE dbo.sp_ProductSearch
 	@myUSID INT,
 	@myProductId INT,
 	@myParentCode INT,
@@ -4791,7 +4793,7 @@ GO
 -- The products dbo.ProductSearchRows picks, with their group, parent product and default unit
 -- and their stock: on hand in the stores (StoreProduct, Countproduct) and from the warehouse
 -- movements (dbo.StockMoves, CountproductAnbardari).
-CREATE PROCEDURE dbo.sp_ProductSearchWithMojodi
+CREATE OR ALTER PROCEDURE dbo.sp_ProductSearchWithMojodi
 	@myUSID INT,
 	@myProductId INT,
 	@myParentCode BIGINT,
@@ -4880,7 +4882,7 @@ GO
 
 -- Each person's live sales (refer 2) and sale returns (32) in total, and the returns' share of
 -- the sales (rate), by person.
-CREATE PROCEDURE dbo.sp_RatioSaleToReturnSale
+CREATE OR ALTER PROCEDURE dbo.sp_RatioSaleToReturnSale
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -4916,7 +4918,7 @@ GO
 -- LoopNumOfDay, Sunday 0: days since the Sunday 1900-01-07 modulo 7, whatever DATEFIRST says)
 -- ones started and not ended, for the user or no user, with no detail
 -- row dated today (@myFromDate to @myToDate); user 1 gets all, others only their group's.
-CREATE PROCEDURE dbo.sp_ReminderForUser
+CREATE OR ALTER PROCEDURE dbo.sp_ReminderForUser
 	@myUSID INT,
 	@myFromDate DATETIME,
 	@myToDate DATETIME,
@@ -4958,7 +4960,7 @@ GO
 -- The edited invoices (refer 1, 2, 31, 32; with @Havale the moves between stores, 38): deleted
 -- versions that a later invoice replaced (its Factor_EditID), filtered by user, person,
 -- visitor, product, dates, numbers and times, numbered by id.
-CREATE FUNCTION dbo.ReportEditFactorRows(@Havale BIT, @myUsers INT, @myCustomerID INT, @myVisitorID INT, @myProductID INT, @myFromDate DATE, @myToDate DATE,
+CREATE OR ALTER FUNCTION dbo.ReportEditFactorRows(@Havale BIT, @myUsers INT, @myCustomerID INT, @myVisitorID INT, @myProductID INT, @myFromDate DATE, @myToDate DATE,
 	@myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME)
 RETURNS TABLE
 AS
@@ -4981,7 +4983,7 @@ GO
 
 -- The edited receipts and payments: deleted versions a later one replaced (RecivePayment_EditID),
 -- by user, person, visitor, dates, slip numbers and times, numbered by id.
-CREATE FUNCTION dbo.ReportEditRecievePayRows(@myUsers INT, @myCustomerID INT, @myVisitorID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT,
+CREATE OR ALTER FUNCTION dbo.ReportEditRecievePayRows(@myUsers INT, @myCustomerID INT, @myVisitorID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT,
 	@myToNumber INT, @myFromtime TIME, @myToTime TIME)
 RETURNS TABLE
 AS
@@ -5003,7 +5005,7 @@ GO
 -- The edited bank operations: deleted versions a later one replaced (BankOperation_EditID), by
 -- user, person, operation kinds (comma separated refer ids), dates, slip numbers and times, with
 -- their first line and total amount, numbered by id.
-CREATE FUNCTION dbo.ReportEditBankOperationRows(@myUsers INT, @myCustomerID INT, @myOperationID NVARCHAR(50), @myFromDate DATE, @myToDate DATE,
+CREATE OR ALTER FUNCTION dbo.ReportEditBankOperationRows(@myUsers INT, @myCustomerID INT, @myOperationID NVARCHAR(50), @myFromDate DATE, @myToDate DATE,
 	@myFromNumber INT, @myToNumber INT, @myFromtime TIME, @myToTime TIME)
 RETURNS TABLE
 AS
@@ -5028,7 +5030,7 @@ RETURN
 GO
 
 -- One page of dbo.ReportEditBankOperationRows with the operation's accounting document number.
-CREATE PROCEDURE dbo.sp_ReportEditBankOperation
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditBankOperation
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -5076,7 +5078,7 @@ END
 GO
 
 -- How many operations sp_ReportEditBankOperation pages through.
-CREATE PROCEDURE dbo.sp_ReportEditBankOperationRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditBankOperationRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -5100,7 +5102,7 @@ END
 GO
 
 -- One page of the edited invoices (dbo.ReportEditFactorRows) with person and visitor.
-CREATE PROCEDURE dbo.sp_ReportEditFactor
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditFactor
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -5158,7 +5160,7 @@ END
 GO
 
 -- How many invoices sp_ReportEditFactor pages through.
-CREATE PROCEDURE dbo.sp_ReportEditFactorRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditFactorRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -5186,7 +5188,7 @@ GO
 
 -- One page of the edited moves between stores (dbo.ReportEditFactorRows, refer 38) with their
 -- item count.
-CREATE PROCEDURE dbo.sp_ReportEditHavale
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditHavale
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -5230,7 +5232,7 @@ END
 GO
 
 -- How many moves sp_ReportEditHavale pages through.
-CREATE PROCEDURE dbo.sp_ReportEditHavaleRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditHavaleRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -5253,7 +5255,7 @@ GO
 
 -- One page of the edited receipts and payments (dbo.ReportEditRecievePayRows) with their total,
 -- person and visitor.
-CREATE PROCEDURE dbo.sp_ReportEditRecievePay
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditRecievePay
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -5308,7 +5310,7 @@ END
 GO
 
 -- How many receipts and payments sp_ReportEditRecievePay pages through.
-CREATE PROCEDURE dbo.sp_ReportEditRecievePayRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ReportEditRecievePayRowCount
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
@@ -5334,7 +5336,7 @@ GO
 -- Customers' cheques returned to them (their live return operation, refer 26), of a known
 -- person: by person,
 -- serial, back number and return date, numbered newest first.
-CREATE FUNCTION dbo.ReturnChequeRows(@myCustomerID INT, @mySerial NVARCHAR(MAX), @myBackNumber NVARCHAR(MAX), @myFromDate DATE, @myToDate DATE)
+CREATE OR ALTER FUNCTION dbo.ReturnChequeRows(@myCustomerID INT, @mySerial NVARCHAR(MAX), @myBackNumber NVARCHAR(MAX), @myFromDate DATE, @myToDate DATE)
 RETURNS TABLE
 AS
 RETURN
@@ -5356,7 +5358,7 @@ GO
 -- The live invoices' lines the sale/buy detail report filters (user, person, dates, numbers,
 -- times, visitor, refer, product, product group, parent product code, taxed (1) or untaxed (0)
 -- lines, accounting document type), numbered by date with the running total of their amounts.
-CREATE FUNCTION dbo.SaleBuyDetailRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
+CREATE OR ALTER FUNCTION dbo.SaleBuyDetailRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
 	@myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT, @myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT,
 	@myDocumentTypeID INT)
 RETURNS TABLE
@@ -5389,7 +5391,7 @@ RETURN
 GO
 
 -- One page of dbo.ReturnChequeRows with the cheque, its owner and bank.
-CREATE PROCEDURE dbo.sp_ReturnChequeDocument
+CREATE OR ALTER PROCEDURE dbo.sp_ReturnChequeDocument
 	@myUSID INT,
 	@myCustomerID INT,
 	@mySerial NVARCHAR(MAX),
@@ -5443,7 +5445,7 @@ END
 GO
 
 -- How many cheques sp_ReturnChequeDocument pages through (same filters).
-CREATE PROCEDURE dbo.sp_ReturnChequeDocumentRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_ReturnChequeDocumentRowCount
 	@myUSID INT,
 	@myCustomerID INT,
 	@mySerial NVARCHAR(MAX),
@@ -5464,7 +5466,7 @@ GO
 
 -- A day's live invoices of one refer (sale 2, buy 1...) and of its returns (the refer 30 above:
 -- 32, 31) by user and dates: their totals and the net.
-CREATE PROCEDURE dbo.sp_SaleBuyAggregate
+CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyAggregate
 	@myUSID INT,
 	@myUsers INT,
 	@myFromDate DATE,
@@ -5496,7 +5498,7 @@ GO
 
 -- One page of the invoice lines of dbo.SaleBuyDetailRows with product, unit, store, person,
 -- person group, casual buyer (OtherCustomer), visitor, document type and attribute values.
-CREATE PROCEDURE dbo.sp_SaleBuyDetail
+CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyDetail
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerID INT,
