@@ -203,6 +203,7 @@ namespace AccountingTests
             public readonly HashSet<string> Ctes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public readonly List<DeclareTableVariableBody> TableVariables = new List<DeclareTableVariableBody>();
             public readonly List<SelectStatement> ResultSelects = new List<SelectStatement>();
+            public readonly List<string> InsertMismatches = new List<string>();
             public override void Visit(NamedTableReference node) { Tables.Add(node); }
             public override void Visit(ColumnReferenceExpression node) { if (node.ColumnType == ColumnType.Regular) Columns.Add(node); }
             public override void Visit(SelectScalarExpression node) { if (node.ColumnName != null) LocalNames.Add(node.ColumnName.Value); }
@@ -215,6 +216,21 @@ namespace AccountingTests
             {
                 TableVariables.Add(node);
                 foreach (ColumnDefinition c in node.Definition.ColumnDefinitions) LocalNames.Add(c.ColumnIdentifier.Value);
+            }
+            public override void Visit(InsertStatement node)
+            {
+                var source = node.InsertSpecification.InsertSource as SelectInsertSource;
+                var pending = new Stack<QueryExpression>();
+                if (source != null) pending.Push(source.Select);
+                int columns = node.InsertSpecification.Columns.Count;
+                while (pending.Count > 0)
+                {
+                    QueryExpression q = pending.Pop();
+                    if (q is BinaryQueryExpression) { pending.Push(((BinaryQueryExpression)q).FirstQueryExpression); pending.Push(((BinaryQueryExpression)q).SecondQueryExpression); }
+                    else if (q is QueryParenthesisExpression) pending.Push(((QueryParenthesisExpression)q).QueryExpression);
+                    else if (columns > 0 && q is QuerySpecification && ((QuerySpecification)q).SelectElements.Count != columns)
+                        InsertMismatches.Add("line " + q.StartLine + ": " + columns + " columns, " + ((QuerySpecification)q).SelectElements.Count + " values");
+                }
             }
             public override void Visit(SelectStatement node)
             {
@@ -269,6 +285,7 @@ namespace AccountingTests
                     defs.Select(c => c.ColumnIdentifier.Value + " " + Text(c.DataType) + (c.Constraints.OfType<NullableConstraintDefinition>().Single().Nullable ? " NULL" : " NOT NULL")).ToList());
             }
 
+            Assert.True(body.InsertMismatches.Count == 0, name + " inserts a wrong number of values: " + string.Join("; ", body.InsertMismatches));
             CheckModel(name, body);
         }
 

@@ -2818,7 +2818,7 @@ BEGIN
 		LTRIM(ISNULL(vf.Visitor_Name, '') + ' ' + ISNULL(vf.Visitor_Family, '')),
 		c.Metrazh, c.Packs, CAST(c.FeeUnit2 AS INT), c.AccountingDocument_ReferID, c.Factor_ClearingDate, c.AccountingDocDetail_Description,
 		r.Refer_Name, c.AccountingDocDetail_ID, f.floatCode_Title, ISNULL(c.AccountingDocument_IDCode, 0), CAST(c.fee AS INT),
-		CAST(ISNULL(c.Factor_FactorNum, c.AccountingDocument_Number) AS NVARCHAR(40)), c.AccountingDocument_ReferID, c.Count2, c.CountF,
+		CAST(CAST(ISNULL(c.Factor_FactorNum, c.AccountingDocument_Number) AS BIGINT) AS NVARCHAR(40)), c.AccountingDocument_ReferID, c.Count2, c.CountF,
 		c.AccountingDocument_ID, CAST(c.RemainRunningTotal AS INT), ISNULL(NULLIF(c.AccountingDocument_Description, ''), c.AccountingDocDetail_Description),
 		c.AccountingDocument_DateDoc, CAST(c.Creditor AS INT), CAST(c.Debtor AS INT)
 	FROM dbo.CustomerCardexRows(@myCustomerID, @myCustomerCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) c
@@ -4323,7 +4323,7 @@ BEGIN
 		AND (@IDCode IS NULL OR d.AccountingDocument_IDCode = @IDCode);
 	SELECT @TotalCount = COUNT(*) FROM @docs;
 	INSERT INTO @Result ([ProduceDocHeader_ID], [AccountingDocument_IDCode], [ProduceDocHeader_AccountingDocId], [RowNum], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_Description], [ProduceDocHeader_Date])
-	SELECT x.ID, CAST(x.AccCode AS NVARCHAR(40)), x.AccID, x.RowNum, x.CodeDoc, x.Descr, x.DocDate
+	SELECT x.ID, CAST(CAST(x.AccCode AS BIGINT) AS NVARCHAR(40)), x.AccID, x.RowNum, x.CodeDoc, x.Descr, x.DocDate
 	FROM @docs x
 	WHERE ISNULL(@PageSize, 0) <= 0 OR x.RowNum BETWEEN (ISNULL(@StartRow, 1) - 1) * @PageSize + 1 AND ISNULL(@StartRow, 1) * @PageSize;
 	SELECT [ProduceDocHeader_ID], [AccountingDocument_IDCode], [ProduceDocHeader_AccountingDocId], [RowNum], [ProduceDocHeader_CodeDocManually], [ProduceDocHeader_Description], [ProduceDocHeader_Date] FROM @Result ORDER BY [RowNum];
@@ -5159,7 +5159,7 @@ BEGIN
 END
 GO
 
--- How many invoices sp_ReportEditFactor pages through.
+-- How many invoices sp_ReportEditFactor pages through, and their total.
 CREATE OR ALTER PROCEDURE dbo.sp_ReportEditFactorRowCount
 	@myUSID INT,
 	@myUsers INT,
@@ -5180,8 +5180,8 @@ BEGIN
 		[TotalAmountAll] MONEY NULL
 	);
 	INSERT INTO @Result ([CountAllRow], [TotalAmountAll])
-	SELECT COUNT(*) FROM dbo.ReportEditFactorRows(0, @myUsers, @myCustomerID, @myVisitorID, @myProductID, @myFromDate, @myToDate, @myFromNumber, @myToNumber,
-		@myFromtime, @myToTime) r;
+	SELECT COUNT(*), SUM(r.Factor_TotalAmount) FROM dbo.ReportEditFactorRows(0, @myUsers, @myCustomerID, @myVisitorID, @myProductID, @myFromDate, @myToDate,
+		@myFromNumber, @myToNumber, @myFromtime, @myToTime) r;
 	SELECT [CountAllRow], [TotalAmountAll] FROM @Result;
 END
 GO
@@ -5580,7 +5580,7 @@ BEGIN
 	);
 	INSERT INTO @Result ([OtherCustomer_CustomerAddress], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerTell], [OtherCustomer_CustomerName], [Product_Type], [Product_MinimumValue], [Product_ShortName], [Product_PrimerySerial], [FactorDetail_RowStore], [FactorDetail_HavaleStore], [AttributeVlue_StringValue], [CustomerGroup_title], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [DocumentType_Title], [FactorDetail_Count], [FactorDetail_CurrencyPrice], [FactorDetail_CurrencyID], [FactorDetail_FeeAmount], [Visitor_Family], [Visitor_Name], [RemainRunningTotal], [Storage_Name], [FactorDetail_ExpireDate], [Factor_FactorDate], [Unit_Unit], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxPercent], [FactorDetail_TaxAmount], [FactorDetail_Description], [FactorDetail_TotalAmount], [FactorDetail_ClearingDuration], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [FactorDetail_TotalCurrencyAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [FactorDetail_StoreID], [FactorDetail_ReferFactoDetailID], [Product_Name], [Product_ID], [Product_Code], [FactorDetail_ID], [Factor_ID], [Factor_FactorNum], [Customer_family], [Customer_Name], [Customer_Postal_Code], [RowNum], [Customer_Coding], [Customer_CustomerCode])
 	SELECT oc.OtherCustomer_CustomerAddress, oc.OtherCustomer_CustomerMobile, oc.OtherCustomer_CustomerTell, ISNULL(oc.OtherCustomer_CustomerName, N''),
-		p.Product_Type, p.Product_ShortName, p.Product_PrimerySerial, fd.FactorDetail_RowStore, fd.FactorDetail_HavaleStore,
+		p.Product_Type, ISNULL(p.Product_MinimumValue, 0), p.Product_ShortName, p.Product_PrimerySerial, fd.FactorDetail_RowStore, fd.FactorDetail_HavaleStore,
 		STUFF((SELECT N', ' + av.AttributeVlue_StringValue FROM dbo.FactorDetailAttribute fa INNER JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = fa.FactorDetailAttribute_AttributeValueID
 			WHERE fa.FactorDetailAttribute_FacrorDetailID = r.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0 FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
 		cg.CustomerGroup_Title, cu.Customer_National_Code, cu.Customer_Tell, cu.Customer_Mobile, cu.Customer_Address, dt.DocumentType_Title,
