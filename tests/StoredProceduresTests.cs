@@ -129,6 +129,8 @@ namespace AccountingTests
             "dbo.sp_ReturnChequeDocumentRowCount",
             "dbo.sp_SaleBuyAggregate",
             "dbo.sp_SaleBuyDetail",
+            "dbo.sp_CustomerCardexDetailRowCount",
+            "dbo.sp_PrintNumeratorRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

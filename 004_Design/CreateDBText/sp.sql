@@ -5610,3 +5610,53 @@ BEGIN
 END
 GO
 
+-- Count and sums of sp_CustomerCardexDetail's lines over every page (the balance brought
+-- forward is not counted; the caller adds its row).
+CREATE PROCEDURE dbo.sp_CustomerCardexDetailRowCount
+	@myUSID INT,
+	@myCustomerID INT,
+	@myCustomerCoding BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myFloatID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[DebtorAmount] MONEY NULL,
+		[CreditorAmount] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [DebtorAmount], [CreditorAmount])
+	SELECT COUNT(*), ISNULL(SUM(c.Debtor), 0), ISNULL(SUM(c.Creditor), 0)
+	FROM dbo.CustomerCardexRows(@myCustomerID, @myCustomerCoding, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myFloatID) c;
+	SELECT [CountAllRow], [DebtorAmount], [CreditorAmount] FROM @Result;
+END
+GO
+
+-- How many rows sp_PrintNumerator pages through (same filters).
+CREATE PROCEDURE dbo.sp_PrintNumeratorRowCount
+	@myUSID INT,
+	@myUserCreate INT,
+	@myUserPrint INT,
+	@myProductID INT,
+	@myDateCreate DATE,
+	@myDatePrint DATE,
+	@myNumerator BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.PrintNumeratorRows(@myUserCreate, @myUserPrint, @myProductID, @myDateCreate, @myDatePrint, @myNumerator) n;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
