@@ -131,6 +131,8 @@ namespace AccountingTests
             "dbo.sp_SaleBuyDetail",
             "dbo.sp_CustomerCardexDetailRowCount",
             "dbo.sp_PrintNumeratorRowCount",
+            "dbo.sp_CustomerCardex",
+            "dbo.sp_CustomerCardexRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }
@@ -247,7 +249,7 @@ namespace AccountingTests
             if (s == null) return "*";
             if (s.ColumnName != null) return s.ColumnName.Value;
             var c = s.Expression as ColumnReferenceExpression;
-            return c != null ? c.MultiPartIdentifier.Identifiers.Last().Value : "?";
+            return c != null ? c.MultiPartIdentifier.Identifiers.Last().Value : "";
         }
 
         [Theory]
@@ -279,10 +281,19 @@ namespace AccountingTests
                 Assert.True(body.ResultSelects.Count == 1, name + " returns " + body.ResultSelects.Count + " result sets");
                 var q = (QuerySpecification)body.ResultSelects[0].QueryExpression;
                 Assert.Equal(expected.Select(c => c.Item1).ToList(), q.SelectElements.Select(OutputName).ToList());
+                // A column the result class maps with an empty name is SQL's unnamed column: a CAST to its type.
+                for (int i = 0; i < expected.Count; i++)
+                    if (expected[i].Item1 == "")
+                    {
+                        var cast = ((SelectScalarExpression)q.SelectElements[i]).Expression as CastCall;
+                        Assert.True(cast != null && Text(cast.DataType) == expected[i].Item2, name + ": unnamed column " + i + " is not a CAST to " + expected[i].Item2);
+                    }
+                expected = expected.Where(c => c.Item1 != "").ToList();
                 IList<ColumnDefinition> defs = routine is FunctionStatementBody && ((FunctionStatementBody)routine).ReturnType is TableValuedFunctionReturnType
                     ? ((TableValuedFunctionReturnType)((FunctionStatementBody)routine).ReturnType).DeclareTableVariableBody.Definition.ColumnDefinitions
                     : body.TableVariables.Select(t => t.Definition.ColumnDefinitions).LastOrDefault(d => d.Select(c => c.ColumnIdentifier.Value).SequenceEqual(expected.Select(c => c.Item1)));
-                Assert.True(defs != null, name + ": no table variable declares the result columns");
+                Assert.True(defs != null || expected.Count == 0, name + ": no table variable declares the result columns");
+                if (defs == null) defs = new List<ColumnDefinition>();
                 Assert.Equal(expected.Select(c => c.Item1 + " " + c.Item2 + (c.Item3 ? " NULL" : " NOT NULL")).ToList(),
                     defs.Select(c => c.ColumnIdentifier.Value + " " + Text(c.DataType) + (c.Constraints.OfType<NullableConstraintDefinition>().Single().Nullable ? " NULL" : " NOT NULL")).ToList());
             }

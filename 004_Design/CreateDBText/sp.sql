@@ -5660,3 +5660,121 @@ BEGIN
 END
 GO
 
+-- A person's ledger for the person cardex (GetCustomerCardex): the live accounting lines of
+-- the person (with @myParentCustomer, of the persons under that customer code too) on the
+-- account @myCustomerCoding and its sub-accounts, of the documents whose refer is in
+-- @myIdInSide (comma separated) and the user, dates, times and refer given, valued in base
+-- currency, numbered by date with the running balance.
+CREATE FUNCTION dbo.CustomerCardexHeaderRows(@myUsers INT, @myCustomerCoding BIGINT, @mycustomer_ID INT, @myParentCustomer BIGINT,
+	@myIdInSide NVARCHAR(100), @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myReferID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT d.AccountingDocument_DateDoc, d.AccountingDocument_Description, d.AccountingDocument_IDCode, d.AccountingDocument_ID, d.AccountingDocument_Number,
+			d.AccountingDocument_BillNumber, d.AccountingDocument_ReferID, d.AccountingDocument_DateSet, dd.AccountingDocDetail_ID, dd.AccountingDocDetail_Row,
+			dd.AccountingDocDetail_Description, dd.AccountingDocDetail_CurrencyID, dd.AccountingDocDetail_CurrencyPrice, dd.AccountingDocDetail_floatCodeID,
+			dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS DebtorAmount,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS CreditorAmount
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@mycustomer_ID IS NULL OR dd.AccountingDocDetail_Customer_ID = @mycustomer_ID
+				OR (@myParentCustomer IS NOT NULL AND dd.AccountingDocDetail_Customer_ID IN (SELECT k.Customer_ID FROM dbo.Customer k WHERE k.Customer_ParentNum = @myParentCustomer)))
+			AND (@myCustomerCoding IS NULL OR CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)) LIKE CAST(@myCustomerCoding AS VARCHAR(20)) + '%')
+			AND (ISNULL(@myIdInSide, '') = '' OR ',' + REPLACE(@myIdInSide, ' ', '') + ',' LIKE '%,' + CAST(d.AccountingDocument_ReferID AS VARCHAR(12)) + ',%')
+			AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+	)
+	SELECT l.*,
+		ROW_NUMBER() OVER (ORDER BY l.AccountingDocument_DateDoc, l.AccountingDocument_Number, l.AccountingDocument_ID, l.AccountingDocDetail_Row, l.AccountingDocDetail_ID) AS RowNum,
+		SUM(l.DebtorAmount - l.CreditorAmount) OVER (ORDER BY l.AccountingDocument_DateDoc, l.AccountingDocument_Number, l.AccountingDocument_ID,
+			l.AccountingDocDetail_Row, l.AccountingDocDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM lines l;
+GO
+
+-- One page of dbo.CustomerCardexHeaderRows with refer, currency and float code titles.
+CREATE PROCEDURE dbo.sp_CustomerCardex
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerCoding BIGINT,
+	@mycustomer_ID INT,
+	@myParentCustomer BIGINT,
+	@myIdInSide NVARCHAR(100),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_ID] INT NOT NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] MONEY NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_BillNumber] MONEY NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[RemainRunningTotal] MONEY NULL,
+		[shortdesc] NVARCHAR(MAX) NULL,
+		[longdesc] NVARCHAR(MAX) NULL,
+		[CurrencyUnitTitle] NVARCHAR(MAX) NULL,
+		[CurrencyPrice] MONEY NULL,
+		[DocDetailDebtorAmount] MONEY NULL,
+		[DocDetailCreditorAmount] MONEY NULL,
+		[typeOperation] NVARCHAR(20) NULL,
+		[floatCode_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocument_DateDoc], [AccountingDocument_Description], [AccountingDocument_IDCode], [AccountingDocument_ID], [CreditorAmount], [DebtorAmount], [AccountingDocument_Number], [AccountingDocument_BillNumber], [AccountingDocument_ReferID], [AccountingDocument_DateSet], [RemainRunningTotal], [shortdesc], [longdesc], [CurrencyUnitTitle], [CurrencyPrice], [DocDetailDebtorAmount], [DocDetailCreditorAmount], [typeOperation], [floatCode_Title])
+	SELECT c.RowNum, c.AccountingDocument_DateDoc, c.AccountingDocument_Description, c.AccountingDocument_IDCode, c.AccountingDocument_ID, c.CreditorAmount,
+		c.DebtorAmount, c.AccountingDocument_Number, c.AccountingDocument_BillNumber, c.AccountingDocument_ReferID, c.AccountingDocument_DateSet,
+		c.RemainRunningTotal, c.AccountingDocDetail_Description, c.AccountingDocument_Description, u.CurrencyUnit_Title, c.AccountingDocDetail_CurrencyPrice,
+		c.AccountingDocDetail_DebtorAmount, c.AccountingDocDetail_CreditorAmount, LEFT(r.Refer_Name, 20), f.floatCode_Title
+	FROM dbo.CustomerCardexHeaderRows(@myUsers, @myCustomerCoding, @mycustomer_ID, @myParentCustomer, @myIdInSide, @myFromDate, @myToDate, @myFromtime,
+		@myToTime, @myReferID) c
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = c.AccountingDocDetail_CurrencyID
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = c.AccountingDocument_ReferID
+	LEFT JOIN dbo.floatCode f ON f.ID = c.AccountingDocDetail_floatCodeID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR c.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocument_DateDoc], [AccountingDocument_Description], [AccountingDocument_IDCode], [AccountingDocument_ID], [CreditorAmount], [DebtorAmount], [AccountingDocument_Number], [AccountingDocument_BillNumber], [AccountingDocument_ReferID], [AccountingDocument_DateSet], [RemainRunningTotal], [shortdesc], [longdesc], [CurrencyUnitTitle], [CurrencyPrice], [DocDetailDebtorAmount], [DocDetailCreditorAmount], [typeOperation], [floatCode_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many lines sp_CustomerCardex pages through, in the unnamed column its result class maps.
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCardexRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerCoding BIGINT,
+	@Mycustomer_ID INT,
+	@myParentCustomer BIGINT,
+	@myIdInSide NVARCHAR(100),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	SELECT CAST(COUNT(*) AS INT)
+	FROM dbo.CustomerCardexHeaderRows(@myUsers, @myCustomerCoding, @Mycustomer_ID, @myParentCustomer, @myIdInSide, @myFromDate, @myToDate, @myFromtime,
+		@myToTime, @myReferID) c;
+END
+GO
+
