@@ -133,6 +133,10 @@ namespace AccountingTests
             "dbo.sp_PrintNumeratorRowCount",
             "dbo.sp_CustomerCardex",
             "dbo.sp_CustomerCardexRowCount",
+            "dbo.sp_CustomerRemainAmountAll",
+            "dbo.sp_CustomerAccountLastTop",
+            "dbo.sp_CustomerAccountList",
+            "dbo.sp_CustomerAccountListRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -5778,3 +5778,226 @@ BEGIN
 END
 GO
 
+-- A person's balance in base currency: their live accounting lines (on their account when
+-- @myCustomerCoding is given).
+CREATE PROCEDURE dbo.sp_CustomerRemainAmountAll
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RemainAll] MONEY NULL
+	);
+	INSERT INTO @Result ([RemainAll])
+	SELECT SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+			* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND dd.AccountingDocDetail_Customer_ID = @myCustomer_ID
+		AND (@myCustomerCoding IS NULL OR dd.AccountingDocDetail_Coding = @myCustomerCoding);
+	SELECT [RemainAll] FROM @Result;
+END
+GO
+
+-- A person's last @TopCount live accounting lines (user, dates and times when given), newest
+-- first.
+CREATE PROCEDURE dbo.sp_CustomerAccountLastTop
+	@USID INT,
+	@Users INT,
+	@Customer_ID INT,
+	@FromDate DATE,
+	@ToDate DATE,
+	@Fromtime TIME,
+	@ToTime TIME,
+	@TopCount INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocDetail_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_ID] INT NOT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_BillNumber] MONEY NULL
+	);
+	INSERT INTO @Result ([AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Description], [AccountingDocument_IDCode], [AccountingDocument_ID], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_BillNumber])
+	SELECT TOP (ISNULL(@TopCount, 10)) d.AccountingDocument_DateDoc, dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount,
+		dd.AccountingDocDetail_Description, d.AccountingDocument_IDCode, d.AccountingDocument_ID, d.AccountingDocument_ReferID, d.AccountingDocument_Number,
+		d.AccountingDocument_BillNumber
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND dd.AccountingDocDetail_Customer_ID = @Customer_ID
+		AND (@Users IS NULL OR d.AccountingDocument_USID = @Users)
+		AND (@FromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @FromDate)
+		AND (@ToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @ToDate)
+		AND (@Fromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @Fromtime)
+		AND (@ToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @ToTime)
+	ORDER BY d.AccountingDocument_DateDoc DESC, d.AccountingDocument_ID DESC, dd.AccountingDocDetail_ID DESC;
+	SELECT [AccountingDocument_DateDoc], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Description], [AccountingDocument_IDCode], [AccountingDocument_ID], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_BillNumber] FROM @Result ORDER BY [AccountingDocument_DateDoc] DESC, [AccountingDocument_ID] DESC;
+END
+GO
+
+-- The live persons of the customer code range with their base-currency balance from their
+-- live accounting lines in the dates, times, refer and float code given and their last
+-- operation's date; with @myBed only debtors, with @myBes only creditors (both or neither:
+-- everyone); numbered by customer code.
+CREATE OR ALTER FUNCTION dbo.CustomerAccountListRows(@myCustomerCodeFrom BIGINT, @myCustomerCodeTo BIGINT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myBed INT, @myBes INT, @MyFloatCode INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH sums AS (
+		SELECT dd.AccountingDocDetail_Customer_ID,
+			SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END) AS Remain,
+			MAX(d.AccountingDocument_DateDoc) AS LastOperation
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0 AND dd.AccountingDocDetail_Customer_ID IS NOT NULL
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+			AND (@MyFloatCode IS NULL OR dd.AccountingDocDetail_floatCodeID = @MyFloatCode)
+		GROUP BY dd.AccountingDocDetail_Customer_ID
+	)
+	SELECT cu.Customer_ID, s.Remain, s.LastOperation, ROW_NUMBER() OVER (ORDER BY cu.Customer_CustomerCode, cu.Customer_ID) AS RowNum
+	FROM dbo.Customer cu
+	LEFT JOIN sums s ON s.AccountingDocDetail_Customer_ID = cu.Customer_ID
+	WHERE ISNULL(cu.Customer_Recycle, 0) = 0
+		AND (@myCustomerCodeFrom IS NULL OR cu.Customer_CustomerCode >= @myCustomerCodeFrom)
+		AND (@myCustomerCodeTo IS NULL OR cu.Customer_CustomerCode <= @myCustomerCodeTo)
+		AND ((ISNULL(@myBed, 0) = 0 AND ISNULL(@myBes, 0) = 0) OR (@myBed = 1 AND @myBes = 1)
+			OR (@myBed = 1 AND s.Remain > 0) OR (@myBes = 1 AND s.Remain < 0));
+GO
+
+-- One page of dbo.CustomerAccountListRows with each person's details, account, group, type,
+-- status, currency, region, city, visitor and parent person (Customer_ParentNum); ssss and
+-- ParentTitle give the person's account's parent account.
+CREATE PROCEDURE dbo.sp_CustomerAccountList
+	@myUSID INT,
+	@myCustomerCodeFrom BIGINT,
+	@myCustomerCodeTo BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myBed INT,
+	@myBes INT,
+	@MyFloatCode INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocDetail_Customer_ID] INT NULL,
+		[LastOperation] DATETIME NULL,
+		[CRemainAmount] MONEY NULL,
+		[parentName] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CityZoneID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Coding_GroupId] INT NULL,
+		[citycode] BIGINT NULL,
+		[cityname] NVARCHAR(MAX) NULL,
+		[parentcode] INT NULL,
+		[AccountGroupName] NVARCHAR(MAX) NULL,
+		[AccountStatusName] NVARCHAR(MAX) NULL,
+		[AccountTypeName] NVARCHAR(MAX) NULL,
+		[CurrencyUnitName] NVARCHAR(MAX) NULL,
+		[CustomerGroupName] NVARCHAR(MAX) NULL,
+		[CustomerTypeName] NVARCHAR(MAX) NULL,
+		[PostalRegionName] NVARCHAR(MAX) NULL,
+		[visitorName] NVARCHAR(MAX) NULL,
+		[visitorFamily] NVARCHAR(MAX) NULL,
+		[ssss] BIGINT NULL,
+		[ParentTitle] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocDetail_Customer_ID], [LastOperation], [CRemainAmount], [parentName], [Customer_ID], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId], [citycode], [cityname], [parentcode], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CurrencyUnitName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [visitorName], [visitorFamily], [ssss], [ParentTitle])
+	SELECT r.RowNum, r.Customer_ID, r.LastOperation, r.Remain, LTRIM(ISNULL(pc.Customer_Name, '') + ' ' + ISNULL(pc.Customer_family, '')), cu.Customer_ID,
+		cu.Customer_Name, cu.Customer_family, cu.Customer_Nickname, cu.Customer_Coding, c.Coding_Remained, cu.Customer_Company_ID, cu.Customer_CurrencyUnit_ID,
+		cu.Customer_ParentNum, cu.Customer_CustomerCode, cu.Customer_National_Code, cu.Customer_Tell, cu.Customer_Mobile, cu.Customer_Address, cu.Customer_Fax,
+		cu.Customer_Postal_Code, cu.Customer_Gurantee_Document, cu.Customer_EconomicCode, cu.Customer_RegisterNumber, cu.Customer_NationalNumber, c.Coding_Title,
+		cu.Customer_Group_AccountNum, cu.Customer_AccountStatus_ID, cu.Customer_Acccount_Type, cu.Customer_Group_ID, cu.Customer_CustomerType_ID,
+		cu.Customer_PostalRegion_ID, cu.Customer_CityZoneID, cu.Customer_Visitor_Id, c.Coding_GroupId, cz.CityCode, cz.CityName, cz.ParentCode,
+		ag.AccountGroup_Group, ast.AccountStatus_Status, aty.AccountType_Type, un.CurrencyUnit_Title, cg.CustomerGroup_Title, ct.CustomerType_Title,
+		pr.PostalRegion_Title, v.Visitor_Name, v.Visitor_Family, c.Coding_Parent, cpar.Coding_Title
+	FROM dbo.CustomerAccountListRows(@myCustomerCodeFrom, @myCustomerCodeTo, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myBed, @myBes,
+		@MyFloatCode) r
+	INNER JOIN dbo.Customer cu ON cu.Customer_ID = r.Customer_ID
+	LEFT JOIN dbo.Customer pc ON pc.Customer_CustomerCode = cu.Customer_ParentNum AND ISNULL(pc.Customer_Recycle, 0) = 0
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = cu.Customer_Coding AND ISNULL(c.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Coding cpar ON cpar.Coding_Coding = c.Coding_Parent AND ISNULL(cpar.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.CityZone cz ON cz.CityCode = cu.Customer_CityZoneID
+	LEFT JOIN dbo.AccountGroup ag ON ag.AccountGroup_ID = cu.Customer_Group_AccountNum
+	LEFT JOIN dbo.AccountStatus ast ON ast.AccountStatus_ID = cu.Customer_AccountStatus_ID
+	LEFT JOIN dbo.AccountType aty ON aty.AccountType_ID = cu.Customer_Acccount_Type
+	LEFT JOIN dbo.CurrencyUnit un ON un.CurrencyUnit_ID = cu.Customer_CurrencyUnit_ID
+	LEFT JOIN dbo.CustomerGroup cg ON cg.CustomerGroup_ID = cu.Customer_Group_ID
+	LEFT JOIN dbo.CustomerType ct ON ct.CustomerType_ID = cu.Customer_CustomerType_ID
+	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = cu.Customer_PostalRegion_ID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = cu.Customer_Visitor_Id
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocDetail_Customer_ID], [LastOperation], [CRemainAmount], [parentName], [Customer_ID], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId], [citycode], [cityname], [parentcode], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CurrencyUnitName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [visitorName], [visitorFamily], [ssss], [ParentTitle] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many persons sp_CustomerAccountList pages through, in the unnamed column its result
+-- class maps (sp_CustomerAccountList's filters but the float code, which this call doesn't take).
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerAccountListRowCount
+	@myUSID INT,
+	@myCustomerCodeFrom BIGINT,
+	@myCustomerCodeTo BIGINT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myBed INT,
+	@myBes INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	SELECT CAST(COUNT(*) AS INT)
+	FROM dbo.CustomerAccountListRows(@myCustomerCodeFrom, @myCustomerCodeTo, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myBed, @myBes, NULL) r;
+END
+GO
+
