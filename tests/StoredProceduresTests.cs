@@ -137,6 +137,8 @@ namespace AccountingTests
             "dbo.sp_CustomerAccountLastTop",
             "dbo.sp_CustomerAccountList",
             "dbo.sp_CustomerAccountListRowCount",
+            "dbo.sp_CustomerCheckStatus",
+            "dbo.sp_NumeratorPrintDoNotUse",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -6001,3 +6001,48 @@ BEGIN
 END
 GO
 
+-- A person's live cheques summed by their state (Check_ReferID); @ChequeTotalAmount returns
+-- the sum of them all.
+CREATE PROCEDURE dbo.sp_CustomerCheckStatus
+	@CustomerID INT,
+	@ChequeTotalAmount MONEY OUTPUT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Check_ReferID] INT NULL,
+		[Totalamount] MONEY NULL
+	);
+	SELECT @ChequeTotalAmount = ISNULL(SUM(c.Check_Amount), 0) FROM dbo.[Check] c
+	WHERE ISNULL(c.Check_Recycle, 0) = 0 AND c.Check_CustomerID = @CustomerID;
+	INSERT INTO @Result ([Check_ReferID], [Totalamount])
+	SELECT c.Check_ReferID, SUM(c.Check_Amount)
+	FROM dbo.[Check] c
+	WHERE ISNULL(c.Check_Recycle, 0) = 0 AND c.Check_CustomerID = @CustomerID
+	GROUP BY c.Check_ReferID;
+	SELECT [Check_ReferID], [Totalamount] FROM @Result ORDER BY [Check_ReferID];
+END
+GO
+
+-- The numerators (serial labels) never printed yet (no NumeratorPrint row), with their product.
+CREATE PROCEDURE dbo.sp_NumeratorPrintDoNotUse
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Numerator_ID] INT NOT NULL,
+		[Numerator_ProductID] INT NOT NULL,
+		[Numerator_Numerator] BIGINT NOT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Product_PrimerySerial], [Numerator_ID], [Numerator_ProductID], [Numerator_Numerator], [Product_Code], [Product_Name])
+	SELECT p.Product_PrimerySerial, n.Numerator_ID, ISNULL(n.Numerator_ProductID, 0), n.Numerator_Numerator, p.Product_Code, p.Product_Name
+	FROM dbo.Numerator n
+	LEFT JOIN dbo.Product p ON p.Product_ID = n.Numerator_ProductID
+	WHERE NOT EXISTS (SELECT 1 FROM dbo.NumeratorPrint np WHERE np.NumeratorPrint_NumeratorID = n.Numerator_ID);
+	SELECT [Product_PrimerySerial], [Numerator_ID], [Numerator_ProductID], [Numerator_Numerator], [Product_Code], [Product_Name] FROM @Result ORDER BY [Numerator_Numerator];
+END
+GO
+
