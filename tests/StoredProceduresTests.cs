@@ -45,6 +45,9 @@ namespace AccountingTests
             "dbo.sp_AmarProductFromFacror",
             "dbo.sp_AmarProductWithAttribute",
             "dbo.sp_AmarProductWithAvgFee",
+            "dbo.sp_SaleBuyDetailRowCount",
+            "dbo.sp_SaleBuyHeader",
+            "dbo.sp_SaleBuyHeaderRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

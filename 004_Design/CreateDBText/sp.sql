@@ -1483,3 +1483,249 @@ BEGIN
 END
 GO
 
+
+-- The invoice lines the sale/buy reports filter (UcReportSaleBuy2, UcJReportSaleBuy1): user,
+-- person, dates, times, invoice and request numbers, visitor, refer, product, its group and
+-- parent code, the document type of the invoice's accounting document, and the dues/tax check
+-- of the report's boxes (1 with dues, 2 with tax, 3 with both, 4 without dues, 5 without tax,
+-- 6 without either, 0 all). Lines are numbered in invoice order (RowNum) and each invoice is
+-- ranked (FactorNum) with the running total of the invoices' amounts.
+CREATE FUNCTION dbo.SaleBuyDetailRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT,
+	@myToNumber INT, @myFromtime TIME, @myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT,
+	@myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT, @myDocumentTypeID INT, @myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT f.Factor_ID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_DateSet, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_USID,
+			f.Factor_ReferID, f.Factor_TotalTax, f.Factor_TotalDues, f.Factor_TotalDiscount, f.Factor_TotalAmount, f.Factor_RequestID,
+			f.Factor_HavaleID, f.Factor_EditID, f.Factor_Description, f.Factor_CompanyID, f.Factor_ClearStatus, f.Factor_ClearingDate,
+			f.Factor_AccountDocID, f.Factor_RequestNumber, f.Factor_VisitorPercent AS FactorVisitorPercent, f.Factor_VisitorAmount AS FactorVisitorAmount,
+			fd.FactorDetail_ID, fd.FactorDetail_ReferFactoDetailID, fd.FactorDetail_ProductID, fd.FactorDetail_StoreID, fd.FactorDetail_Count,
+			fd.FactorDetail_TotalCurrencyAmount, fd.FactorDetail_DiscountPercent1, fd.FactorDetail_DiscountAmount1, fd.FactorDetail_ClearingDuration,
+			fd.FactorDetail_FeeAmount, fd.FactorDetail_TotalAmount, fd.FactorDetail_Description, fd.FactorDetail_ExpireDate,
+			fd.FactorDetail_DiscountPercent12, fd.FactorDetail_DiscountAmount12, fd.FactorDetail_TaxPercent, fd.FactorDetail_TaxAmount,
+			fd.Factor_VisitorPercent, fd.Factor_VisitorAmount, fd.FactorDetail_DuesPercent, fd.FactorDetail_DuesAmount, fd.FactorDetail_CurrencyID,
+			fd.FactorDetail_CurrencyPrice, fd.FactorDetail_ProductUnit,
+			ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END AS LineAmount,
+			d.AccountingDocument_IDCode, d.AccountingDocument_DocumentType
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+		LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0
+			AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+			AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+			AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+			AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+			AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+			AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
+			AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+			AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)
+			AND (@myProductGroupID IS NULL OR p.Product_GroupID = @myProductGroupID)
+			AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
+			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+			AND (@myRequestNumberStart IS NULL OR f.Factor_RequestNumber >= @myRequestNumberStart)
+			AND (@myRequestNumberEnd IS NULL OR f.Factor_RequestNumber <= @myRequestNumberEnd)
+			AND (ISNULL(@myAvarezMalitCheck, 0) = 0
+				OR (@myAvarezMalitCheck = 1 AND ISNULL(f.Factor_TotalDues, 0) <> 0)
+				OR (@myAvarezMalitCheck = 2 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+				OR (@myAvarezMalitCheck = 3 AND ISNULL(f.Factor_TotalDues, 0) <> 0 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+				OR (@myAvarezMalitCheck = 4 AND ISNULL(f.Factor_TotalDues, 0) = 0)
+				OR (@myAvarezMalitCheck = 5 AND ISNULL(f.Factor_TotalTax, 0) = 0)
+				OR (@myAvarezMalitCheck = 6 AND ISNULL(f.Factor_TotalDues, 0) = 0 AND ISNULL(f.Factor_TotalTax, 0) = 0))
+	), ranked AS (
+		SELECT l.*,
+			ROW_NUMBER() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID, l.FactorDetail_ID) AS RowNum,
+			DENSE_RANK() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID) AS FactorRank,
+			ROW_NUMBER() OVER (PARTITION BY l.Factor_ID ORDER BY l.FactorDetail_ID) AS LineOfFactor
+		FROM lines l
+	)
+	SELECT r.*,
+		SUM(CASE WHEN r.LineOfFactor = 1 THEN ISNULL(r.Factor_TotalAmount, 0) ELSE 0 END)
+			OVER (ORDER BY r.FactorRank, r.LineOfFactor ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM ranked r;
+GO
+
+-- Count and total (in base currency) of the invoice lines sp_SaleBuyDetail pages through.
+CREATE PROCEDURE dbo.sp_SaleBuyDetailRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myProductGroupID INT,
+	@myProductParentCode NVARCHAR(18),
+	@myAvarezMalitCheck INT,
+	@myDocumentTypeID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[TotalAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [TotalAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(s.LineAmount), 0)
+	FROM dbo.SaleBuyDetailRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
+		@myVisitorID, @myReferID, @myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, NULL, NULL) s;
+	SELECT [CountAllRow], [TotalAmountAll] FROM @Result;
+END
+GO
+
+-- The invoices of the sale/buy list, one page of them (RowNum ranks an invoice; each of its lines
+-- is a row), with person, visitor, store, unit, document type and the running total of the
+-- invoices' amounts.
+CREATE PROCEDURE dbo.sp_SaleBuyHeader
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myAvarezMalitCheck INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NOT NULL,
+		[Factor_ID] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[FactorDetail_Count] MONEY NULL,
+		[FactorDetail_CurrencyPrice] INT NULL,
+		[FactorDetail_CurrencyID] INT NULL,
+		[FactorDetail_FeeAmount] MONEY NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[FactorDetail_ExpireDate] DATE NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Unit_Unit] NVARCHAR(MAX) NULL,
+		[FactorDetail_DuesPercent] FLOAT NULL,
+		[FactorDetail_DuesAmount] MONEY NULL,
+		[FactorDetail_TaxPercent] FLOAT NULL,
+		[FactorDetail_TaxAmount] MONEY NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[FactorDetail_TotalAmount] MONEY NULL,
+		[FactorDetail_ClearingDuration] FLOAT NULL,
+		[FactorDetail_DiscountPercent12] FLOAT NULL,
+		[FactorDetail_DiscountAmount12] MONEY NULL,
+		[FactorDetail_DiscountAmount1] MONEY NULL,
+		[FactorDetail_DiscountPercent1] FLOAT NULL,
+		[FactorDetail_TotalCurrencyAmount] MONEY NULL,
+		[Factor_VisitorPercent] FLOAT NULL,
+		[Factor_VisitorAmount] MONEY NULL,
+		[FactorDetail_StoreID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[FactorDetail_ID] INT NOT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Remained] DECIMAL(18,2) NULL,
+		[TaxDues] MONEY NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Factor_VisitorID] INT NULL,
+		[Factor_USID] INT NULL,
+		[Factor_TotalTax] MONEY NULL,
+		[Factor_TotalDues] MONEY NULL,
+		[Factor_TotalDiscount] MONEY NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_RequestID] NVARCHAR(MAX) NULL,
+		[Factor_HavaleID] INT NULL,
+		[Factor_EditID] INT NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_CustomerID] INT NULL,
+		[Factor_CompanyID] INT NULL,
+		[Factor_ClearStatus] INT NULL,
+		[Factor_ClearingDate] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Factor_AccountDocID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [Factor_ID], [DocumentType_Title], [FactorDetail_Count], [FactorDetail_CurrencyPrice], [FactorDetail_CurrencyID], [FactorDetail_FeeAmount], [Visitor_Family], [Visitor_Name], [RemainRunningTotal], [Storage_Name], [FactorDetail_ExpireDate], [Factor_FactorDate], [Unit_Unit], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxPercent], [FactorDetail_TaxAmount], [FactorDetail_Description], [FactorDetail_TotalAmount], [FactorDetail_ClearingDuration], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [FactorDetail_TotalCurrencyAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [FactorDetail_StoreID], [Product_Name], [Product_ID], [Product_Code], [FactorDetail_ID], [Factor_FactorNum], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_Remained], [TaxDues], [Factor_RequestNumber], [Factor_VisitorID], [Factor_USID], [Factor_TotalTax], [Factor_TotalDues], [Factor_TotalDiscount], [Factor_TotalAmount], [Factor_RequestID], [Factor_HavaleID], [Factor_EditID], [Factor_Description], [Factor_CustomerID], [Factor_CompanyID], [Factor_ClearStatus], [Factor_ClearingDate], [AccountingDocument_IDCode], [Factor_AccountDocID])
+	SELECT s.FactorRank, s.Factor_ID, dt.DocumentType_Title, s.FactorDetail_Count, s.FactorDetail_CurrencyPrice, s.FactorDetail_CurrencyID,
+		s.FactorDetail_FeeAmount, v.Visitor_Family, v.Visitor_Name, s.RemainRunningTotal, st.Storage_Name, s.FactorDetail_ExpireDate,
+		s.Factor_FactorDate, u.Unit_Unit, s.FactorDetail_DuesPercent, s.FactorDetail_DuesAmount, s.FactorDetail_TaxPercent, s.FactorDetail_TaxAmount,
+		s.FactorDetail_Description, s.FactorDetail_TotalAmount, s.FactorDetail_ClearingDuration, s.FactorDetail_DiscountPercent12,
+		s.FactorDetail_DiscountAmount12, s.FactorDetail_DiscountAmount1, s.FactorDetail_DiscountPercent1, s.FactorDetail_TotalCurrencyAmount,
+		s.FactorVisitorPercent, s.FactorVisitorAmount, s.FactorDetail_StoreID, p.Product_Name, p.Product_ID, p.Product_Code, s.FactorDetail_ID,
+		s.Factor_FactorNum, c.Customer_family, c.Customer_Name, c.Customer_CustomerCode, c.Customer_Remained,
+		ISNULL(s.Factor_TotalTax, 0) + ISNULL(s.Factor_TotalDues, 0), s.Factor_RequestNumber, s.Factor_VisitorID, s.Factor_USID,
+		s.Factor_TotalTax, s.Factor_TotalDues, s.Factor_TotalDiscount, s.Factor_TotalAmount, s.Factor_RequestID, s.Factor_HavaleID, s.Factor_EditID,
+		s.Factor_Description, s.Factor_CustomerID, s.Factor_CompanyID, s.Factor_ClearStatus, s.Factor_ClearingDate, s.AccountingDocument_IDCode,
+		s.Factor_AccountDocID
+	FROM dbo.SaleBuyDetailRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
+		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) s
+	LEFT JOIN dbo.Product p ON p.Product_ID = s.FactorDetail_ProductID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = s.Factor_CustomerID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = s.Factor_VisitorID
+	LEFT JOIN dbo.Storage st ON st.Storage_ID = s.FactorDetail_StoreID
+	LEFT JOIN dbo.Unit u ON u.Unit_ID = ISNULL(s.FactorDetail_ProductUnit, p.Product_UnitFirst_ID)
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = s.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.FactorRank BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Factor_ID], [DocumentType_Title], [FactorDetail_Count], [FactorDetail_CurrencyPrice], [FactorDetail_CurrencyID], [FactorDetail_FeeAmount], [Visitor_Family], [Visitor_Name], [RemainRunningTotal], [Storage_Name], [FactorDetail_ExpireDate], [Factor_FactorDate], [Unit_Unit], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxPercent], [FactorDetail_TaxAmount], [FactorDetail_Description], [FactorDetail_TotalAmount], [FactorDetail_ClearingDuration], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [FactorDetail_TotalCurrencyAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [FactorDetail_StoreID], [Product_Name], [Product_ID], [Product_Code], [FactorDetail_ID], [Factor_FactorNum], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_Remained], [TaxDues], [Factor_RequestNumber], [Factor_VisitorID], [Factor_USID], [Factor_TotalTax], [Factor_TotalDues], [Factor_TotalDiscount], [Factor_TotalAmount], [Factor_RequestID], [Factor_HavaleID], [Factor_EditID], [Factor_Description], [Factor_CustomerID], [Factor_CompanyID], [Factor_ClearStatus], [Factor_ClearingDate], [AccountingDocument_IDCode], [Factor_AccountDocID] FROM @Result ORDER BY [RowNum], [FactorDetail_ID];
+END
+GO
+
+-- Count of invoices and total of their amounts that sp_SaleBuyHeader pages through.
+CREATE PROCEDURE dbo.sp_SaleBuyHeaderRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myAvarezMalitCheck INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalAmountAll] MONEY NULL,
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([TotalAmountAll], [CountAllRow])
+	SELECT ISNULL(SUM(CASE WHEN s.LineOfFactor = 1 THEN ISNULL(s.Factor_TotalAmount, 0) ELSE 0 END), 0), COUNT(DISTINCT s.Factor_ID)
+	FROM dbo.SaleBuyDetailRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
+		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) s;
+	SELECT [TotalAmountAll], [CountAllRow] FROM @Result;
+END
+GO
