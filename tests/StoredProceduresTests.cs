@@ -48,6 +48,18 @@ namespace AccountingTests
             "dbo.sp_SaleBuyDetailRowCount",
             "dbo.sp_SaleBuyHeader",
             "dbo.sp_SaleBuyHeaderRowCount",
+            "dbo.sp_SeeDocumentList",
+            "dbo.sp_SeeDocumentListDescription",
+            "dbo.sp_SeeDocumentListRowCount",
+            "dbo.sp_SeeDocumentListRowCountDescription",
+            "dbo.sp_SeeFacrorsList",
+            "dbo.sp_SeeFacrorsListRowcount",
+            "dbo.sp_SeeFactorClearingList",
+            "dbo.sp_SeeFactorClearingListRowcount",
+            "dbo.sp_SeeHavaleList",
+            "dbo.sp_SeeHavaleListRowcount",
+            "dbo.sp_SeePishFacrorsList",
+            "dbo.sp_SeePishFacrorsListRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -1729,3 +1729,709 @@ BEGIN
 	SELECT [TotalAmountAll], [CountAllRow] FROM @Result;
 END
 GO
+
+-- The accounting documents the document search filters: user, a line's person or account,
+-- the visitor of the invoice the document was made for, dates, times, numbers, refer, status
+-- (@myReferStatus: comma list of 0 temporary, 1 permanent, 2 definite), deleted ones with
+-- @myRecycle, document type, the document's total (its debtor lines in base currency) between
+-- the amounts, and the document's or a line's description; numbered by date and number.
+CREATE FUNCTION dbo.SeeDocumentRows(@myUsers INT, @myCustomer_ID INT, @myCustomerCoding BIGINT, @myvisitorId INT, @myFromDate DATE,
+	@myToDate DATE, @myFromtime TIME, @myToTime TIME, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0), @myReferID INT,
+	@myReferStatus NVARCHAR(100), @myRecycle BIT, @myDocumentTypeID INT, @myFromAmount DECIMAL(18,0), @myToAmount DECIMAL(18,0),
+	@myDescriptionAll NVARCHAR(450), @myDescriptionRow NVARCHAR(450))
+RETURNS TABLE
+AS
+RETURN
+	WITH docs AS (
+		SELECT d.AccountingDocument_ID, d.AccountingDocument_Number, d.AccountingDocument_ReferID, d.AccountingDocument_Recycle,
+			d.AccountingDocument_DefinateStatus, d.AccountingDocument_DateSet, d.AccountingDocument_IDCode, d.AccountingDocument_Description,
+			d.AccountingDocument_DateDoc, d.AccountingDocument_DocumentType,
+			(SELECT SUM(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
+				FROM dbo.AccountingDocDetail dd WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID) AS totalAmount
+		FROM dbo.AccountingDocument d
+		WHERE (ISNULL(@myRecycle, 0) = 1 OR ISNULL(d.AccountingDocument_Recycle, 0) = 0)
+			AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+			AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+			AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+			AND (ISNULL(@myReferStatus, '') = '' OR ',' + @myReferStatus + ',' LIKE '%,' + CAST(ISNULL(d.AccountingDocument_DefinateStatus, 0) AS NVARCHAR(10)) + ',%')
+			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+			AND (ISNULL(@myDescriptionAll, '') = '' OR d.AccountingDocument_Description LIKE '%' + @myDescriptionAll + '%')
+			AND (ISNULL(@myDescriptionRow, '') = '' OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+				WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND dd.AccountingDocDetail_Description LIKE '%' + @myDescriptionRow + '%'))
+			AND (@myCustomer_ID IS NULL AND @myCustomerCoding IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+				WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID
+					AND (@myCustomer_ID IS NULL OR dd.AccountingDocDetail_Customer_ID = @myCustomer_ID)
+					AND (@myCustomerCoding IS NULL OR dd.AccountingDocDetail_Coding = @myCustomerCoding)))
+			AND (@myvisitorId IS NULL OR EXISTS (SELECT 1 FROM dbo.Factor f
+				WHERE f.Factor_AccountDocID = d.AccountingDocument_ID AND f.Factor_VisitorID = @myvisitorId))
+	)
+	SELECT x.*, ROW_NUMBER() OVER (ORDER BY x.AccountingDocument_DateDoc, x.AccountingDocument_Number, x.AccountingDocument_ID) AS RowNum
+	FROM docs x
+	WHERE (@myFromAmount IS NULL OR ISNULL(x.totalAmount, 0) >= @myFromAmount)
+		AND (@myToAmount IS NULL OR ISNULL(x.totalAmount, 0) <= @myToAmount);
+GO
+
+-- One page of the accounting documents the document search (UcReportSearchAccountDoc) filters.
+CREATE PROCEDURE dbo.sp_SeeDocumentList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[totalAmount] MONEY NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Recycle] BIT NULL,
+		[AccountingDocument_DefinateStatus] INT NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_ID] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum])
+	SELECT s.AccountingDocument_Number, s.AccountingDocument_ReferID, s.totalAmount, dt.DocumentType_Title, s.AccountingDocument_Recycle,
+		s.AccountingDocument_DefinateStatus, s.AccountingDocument_DateSet, s.AccountingDocument_IDCode, r.Refer_Name, s.AccountingDocument_Description,
+		s.AccountingDocument_ID, s.AccountingDocument_DateDoc, s.RowNum
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = s.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = s.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- The same page when a description filter is given (the caller switches to it then).
+CREATE PROCEDURE dbo.sp_SeeDocumentListDescription
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[totalAmount] MONEY NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Recycle] BIT NULL,
+		[AccountingDocument_DefinateStatus] INT NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_ID] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum])
+	SELECT s.AccountingDocument_Number, s.AccountingDocument_ReferID, s.totalAmount, dt.DocumentType_Title, s.AccountingDocument_Recycle,
+		s.AccountingDocument_DefinateStatus, s.AccountingDocument_DateSet, s.AccountingDocument_IDCode, r.Refer_Name, s.AccountingDocument_Description,
+		s.AccountingDocument_ID, s.AccountingDocument_DateDoc, s.RowNum
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = s.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = s.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many documents sp_SeeDocumentList pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeeDocumentListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- How many documents sp_SeeDocumentListDescription pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeeDocumentListRowCountDescription
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The invoices the invoice search (UcReportSearchFactor) and the clearing-date list
+-- (UcReportClearingDateFactor) filter: user, person, visitor, dates, clearing dates, times,
+-- numbers, refer, deleted state (@myRecycle null: all), the document type of the invoice's
+-- accounting document, request numbers, delivery note made or not (@myFactorHavale) and clearing
+-- state (@myTypeClearing 1 not cleared, 2 cleared); numbered newest first.
+CREATE FUNCTION dbo.FactorListRows(@myUsers INT, @myCustomerID INT, @myvisitorId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromDateClearing DATE, @myToDateClearing DATE, @myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT,
+	@myReferID INT, @myRecycle BIT, @myDocumentTypeID INT, @myRequestNumberStart DECIMAL(18,0), @myRequestNumberEnd DECIMAL(18,0),
+	@myFactorHavale BIT, @myTypeClearing INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_DateSet, f.Factor_TotalAmount, f.Factor_ReferID, f.Factor_Recycle,
+		f.Factor_RequestNumber, f.Factor_TotalDues, f.Factor_TotalTax, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_ClearingDate,
+		f.Factor_ClearStatus, d.AccountingDocument_DocumentType,
+		(SELECT TOP 1 fd.FactorDetail_CurrencyID FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID ORDER BY fd.FactorDetail_ID) AS CurrencyID,
+		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate DESC, f.Factor_FactorNum DESC, f.Factor_ID DESC) AS RowNum
+	FROM dbo.Factor f
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+	WHERE (@myRecycle IS NULL OR ISNULL(f.Factor_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+		AND (@myvisitorId IS NULL OR f.Factor_VisitorID = @myvisitorId)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromDateClearing IS NULL OR CAST(f.Factor_ClearingDate AS DATE) >= @myFromDateClearing)
+		AND (@myToDateClearing IS NULL OR CAST(f.Factor_ClearingDate AS DATE) <= @myToDateClearing)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+		AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+		AND (@myRequestNumberStart IS NULL OR f.Factor_RequestNumber >= @myRequestNumberStart)
+		AND (@myRequestNumberEnd IS NULL OR f.Factor_RequestNumber <= @myRequestNumberEnd)
+		AND (@myFactorHavale IS NULL OR (@myFactorHavale = 1 AND ISNULL(f.Factor_HavaleID, 0) > 0) OR (@myFactorHavale = 0 AND ISNULL(f.Factor_HavaleID, 0) = 0))
+		AND (@myTypeClearing IS NULL OR (@myTypeClearing = 1 AND ISNULL(f.Factor_ClearStatus, 0) <> 2) OR (@myTypeClearing = 2 AND f.Factor_ClearStatus = 2));
+GO
+
+-- One page of the invoices of dbo.FactorListRows with the person (and the other person the
+-- invoice names), visitor, currency, the person's account balance and document type.
+CREATE PROCEDURE dbo.sp_SeeFacrorsList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myFactorHavale BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[Factor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Factor_Recycle] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Customer_Remained] MONEY NULL,
+		[TaxDues] MONEY NULL,
+		[Factor_TotalDues] MONEY NULL,
+		[Factor_TotalTax] MONEY NULL,
+		[Customer_ID] INT NULL,
+		[OtherCustomer_CustomerAddress] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerMobile] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerName] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerTell] NVARCHAR(MAX) NULL,
+		[OtherCustomer_FactorID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [TaxDues], [Factor_TotalDues], [Factor_TotalTax], [Customer_ID], [OtherCustomer_CustomerAddress], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_FactorID])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''),
+		x.Factor_FactorDate, x.Factor_FactorNum, x.Factor_ID, x.Factor_DateSet, x.Factor_TotalAmount, u.CurrencyUnit_Title, x.Factor_ReferID,
+		cd.Coding_Remained, CAST(ISNULL(x.Factor_Recycle, 0) AS INT), dt.DocumentType_Title, x.Factor_RequestNumber, c.Customer_Remained,
+		ISNULL(x.Factor_TotalTax, 0) + ISNULL(x.Factor_TotalDues, 0), x.Factor_TotalDues, x.Factor_TotalTax, c.Customer_ID,
+		o.OtherCustomer_CustomerAddress, o.OtherCustomer_CustomerMobile, o.OtherCustomer_CustomerName, o.OtherCustomer_CustomerTell, o.OtherCustomer_FactorID
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, NULL, NULL, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, @myFactorHavale, NULL) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.Factor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = x.AccountingDocument_DocumentType
+	OUTER APPLY (SELECT TOP 1 oc.* FROM dbo.OtherCustomer oc WHERE oc.OtherCustomer_FactorID = x.Factor_ID ORDER BY oc.OtherCustomer_ID) o
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [TaxDues], [Factor_TotalDues], [Factor_TotalTax], [Customer_ID], [OtherCustomer_CustomerAddress], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_FactorID] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many invoices sp_SeeFacrorsList pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeeFacrorsListRowcount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myFactorHavale BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, NULL, NULL, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, @myFactorHavale, NULL) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- One page of the invoices by clearing date and clearing state (dbo.FactorListRows).
+CREATE PROCEDURE dbo.sp_SeeFactorClearingList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromDateClearing DATE,
+	@myToDateClearing DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myTypeClearing INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[Factor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Factor_Recycle] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Factor_ClearingDate] DATETIME NULL,
+		[Factor_ClearStatus] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [Factor_ClearingDate], [Factor_ClearStatus])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''),
+		x.Factor_FactorDate, x.Factor_FactorNum, x.Factor_ID, x.Factor_DateSet, x.Factor_TotalAmount, u.CurrencyUnit_Title, x.Factor_ReferID,
+		cd.Coding_Remained, CAST(ISNULL(x.Factor_Recycle, 0) AS INT), dt.DocumentType_Title, x.Factor_RequestNumber, c.Customer_Remained,
+		x.Factor_ClearingDate, x.Factor_ClearStatus
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromDateClearing, @myToDateClearing, @myFromtime,
+		@myToTime, @myFromNumber, @myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, NULL, @myTypeClearing) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.Factor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = x.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [Factor_ClearingDate], [Factor_ClearStatus] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many invoices sp_SeeFactorClearingList pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeeFactorClearingListRowcount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromDateClearing DATE,
+	@myToDateClearing DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myTypeClearing INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromDateClearing, @myToDateClearing, @myFromtime,
+		@myToTime, @myFromNumber, @myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, NULL, @myTypeClearing) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The storage slips (Havale) the in/out report (ucReportEnterExitProduct) filters: user, person,
+-- dates, times, slip numbers (Havale_FishID), refers (@myReferID: comma list such as 34,35,38),
+-- origin (@myTypeSodour 1 all, 2 made by hand, 3 from an invoice, 4 transfer), registered in an
+-- invoice or not (@myFactorHavale) and return slips (@myIsReturn); numbered newest first.
+CREATE FUNCTION dbo.HavaleListRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME,
+	@myFromNumber INT, @myToNumber INT, @myReferID NVARCHAR(30), @myTypeSodour INT, @myFactorHavale BIT, @myIsReturn BIT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT h.*, ROW_NUMBER() OVER (ORDER BY h.Havale_Date DESC, h.Havale_FishID DESC, h.Havale_ID DESC) AS RowNum
+	FROM dbo.Havale h
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0
+		AND (@myUsers IS NULL OR h.Havale_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR h.Havale_CustomerID = @myCustomerID)
+		AND (@myFromDate IS NULL OR CAST(h.Havale_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(h.Havale_Date AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(h.Havale_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(h.Havale_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR h.Havale_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR h.Havale_FishID <= @myToNumber)
+		AND (ISNULL(@myReferID, '') = '' OR ',' + REPLACE(@myReferID, ' ', '') + ',' LIKE '%,' + CAST(h.Havale_ReferID AS NVARCHAR(10)) + ',%')
+		AND (ISNULL(@myTypeSodour, 1) = 1
+			OR (@myTypeSodour = 2 AND ISNULL(h.Havale_FactorID, 0) = 0 AND ISNULL(h.Havale_isTransfer, 0) = 0)
+			OR (@myTypeSodour = 3 AND ISNULL(h.Havale_FactorID, 0) > 0)
+			OR (@myTypeSodour = 4 AND h.Havale_isTransfer = 1))
+		AND (@myFactorHavale IS NULL OR @myFactorHavale = CASE WHEN ISNULL(h.Havale_FactorID, 0) > 0
+			OR EXISTS (SELECT 1 FROM dbo.Factor f WHERE f.Factor_HavaleID = h.Havale_ID AND ISNULL(f.Factor_Recycle, 0) = 0) THEN 1 ELSE 0 END)
+		AND (@myIsReturn IS NULL OR ISNULL(h.Havale_isReturn, 0) = @myIsReturn);
+GO
+
+-- One page of the storage slips of dbo.HavaleListRows with the person and the invoice number.
+CREATE PROCEDURE dbo.sp_SeeHavaleList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID NVARCHAR(30),
+	@myTypeSodour INT,
+	@myFactorHavale BIT,
+	@myIsReturn BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Havale_FactorID] INT NULL,
+		[Havale_isTransfer] BIT NULL,
+		[Havale_Date] DATETIME NULL,
+		[Havale_FishID] MONEY NULL,
+		[Havale_ID] INT NOT NULL,
+		[Havale_DateSet] DATETIME NULL,
+		[Havale_ReferID] INT NULL,
+		[Havale_Recycle] INT NULL,
+		[Havale_Description] NVARCHAR(MAX) NULL,
+		[Havale_isReturn] BIT NULL,
+		[Factor_FactorNum] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Havale_FactorID], [Havale_isTransfer], [Havale_Date], [Havale_FishID], [Havale_ID], [Havale_DateSet], [Havale_ReferID], [Havale_Recycle], [Havale_Description], [Havale_isReturn], [Factor_FactorNum])
+	SELECT h.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), h.Havale_FactorID, h.Havale_isTransfer, h.Havale_Date,
+		h.Havale_FishID, h.Havale_ID, h.Havale_DateSet, h.Havale_ReferID, CAST(ISNULL(h.Havale_Recycle, 0) AS INT), h.Havale_Description,
+		h.Havale_isReturn, f.Factor_FactorNum
+	FROM dbo.HavaleListRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber, @myReferID,
+		@myTypeSodour, @myFactorHavale, @myIsReturn) h
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = h.Havale_CustomerID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = h.Havale_FactorID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR h.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Havale_FactorID], [Havale_isTransfer], [Havale_Date], [Havale_FishID], [Havale_ID], [Havale_DateSet], [Havale_ReferID], [Havale_Recycle], [Havale_Description], [Havale_isReturn], [Factor_FactorNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many storage slips sp_SeeHavaleList pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeeHavaleListRowcount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID NVARCHAR(30),
+	@myTypeSodour INT,
+	@myFactorHavale BIT,
+	@myIsReturn BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.HavaleListRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber, @myReferID,
+		@myTypeSodour, @myFactorHavale, @myIsReturn) h;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The pre-invoices the pre-invoice search (UcReportSearchPishFactor) filters: user, person,
+-- visitor, dates, times, numbers, refer, deleted state (@myRecycle null: all), status
+-- (@myStatus: comma list of PishFactor_Status, 0 not confirmed, 1 confirmed, 2 finalized) and
+-- request numbers; numbered newest first.
+CREATE FUNCTION dbo.PishFactorListRows(@myUsers INT, @myCustomerID INT, @myvisitorId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT, @myReferID INT, @myRecycle BIT, @myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0), @myRequestNumberEnd DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	SELECT p.PishFactor_ID, p.PishFactor_FactorDate, p.PishFactor_FactorNum, p.PishFactor_DateSet, p.PishFactor_TotalAmount, p.PishFactor_ReferID,
+		p.PishFactor_Recycle, p.PishFactor_Status, p.PishFactor_RequestNumber, p.PishFactor_USID, p.PishFactor_CustomerID, p.PishFactor_VisitorID,
+		(SELECT TOP 1 pd.PishFactorDetail_CurrencyID FROM dbo.PishFactorDeatail pd WHERE pd.PishFactorDetail_FactorID = p.PishFactor_ID
+			ORDER BY pd.PishFactorDetail_ID) AS CurrencyID,
+		ROW_NUMBER() OVER (ORDER BY p.PishFactor_FactorDate DESC, p.PishFactor_FactorNum DESC, p.PishFactor_ID DESC) AS RowNum
+	FROM dbo.PishFactor p
+	WHERE (@myRecycle IS NULL OR ISNULL(p.PishFactor_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR p.PishFactor_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR p.PishFactor_CustomerID = @myCustomerID)
+		AND (@myvisitorId IS NULL OR p.PishFactor_VisitorID = @myvisitorId)
+		AND (@myFromDate IS NULL OR CAST(p.PishFactor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(p.PishFactor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(p.PishFactor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(p.PishFactor_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR p.PishFactor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR p.PishFactor_FactorNum <= @myToNumber)
+		AND (@myReferID IS NULL OR p.PishFactor_ReferID = @myReferID)
+		AND (ISNULL(@myStatus, '') = '' OR ',' + REPLACE(@myStatus, ' ', '') + ',' LIKE '%,' + CAST(ISNULL(p.PishFactor_Status, 0) AS NVARCHAR(10)) + ',%')
+		AND (@myRequestNumberStart IS NULL OR p.PishFactor_RequestNumber >= @myRequestNumberStart)
+		AND (@myRequestNumberEnd IS NULL OR p.PishFactor_RequestNumber <= @myRequestNumberEnd);
+GO
+
+-- One page of the pre-invoices of dbo.PishFactorListRows with person, visitor, currency and the
+-- person's account balance.
+CREATE PROCEDURE dbo.sp_SeePishFacrorsList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[PishFactor_FactorDate] DATETIME NULL,
+		[PishFactor_FactorNum] MONEY NULL,
+		[PishFactor_ID] INT NOT NULL,
+		[PishFactor_DateSet] DATETIME NULL,
+		[PishFactor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[PishFactor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[PishFactor_Recycle] INT NULL,
+		[PishFactor_Status] INT NULL,
+		[PishFactor_RequestNumber] DECIMAL(18,0) NULL,
+		[PishFactor_USID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), c.Customer_ID,
+		ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''), x.PishFactor_FactorDate, x.PishFactor_FactorNum, x.PishFactor_ID,
+		x.PishFactor_DateSet, x.PishFactor_TotalAmount, u.CurrencyUnit_Title, x.PishFactor_ReferID, cd.Coding_Remained,
+		CAST(ISNULL(x.PishFactor_Recycle, 0) AS INT), x.PishFactor_Status, x.PishFactor_RequestNumber, x.PishFactor_USID
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishFactor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.PishFactor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many pre-invoices sp_SeePishFacrorsList pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeePishFacrorsListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
