@@ -60,6 +60,18 @@ namespace AccountingTests
             "dbo.sp_SeeHavaleListRowcount",
             "dbo.sp_SeePishFacrorsList",
             "dbo.sp_SeePishFacrorsListRowCount",
+            "dbo.sp_SeePishProduce",
+            "dbo.sp_SeePishProduceDetail",
+            "dbo.sp_SeePishProduceDetailRowCount",
+            "dbo.sp_SeePishProduceList",
+            "dbo.sp_SeePishProduceListRowCount",
+            "dbo.sp_SeePishProduceRowCount",
+            "dbo.sp_SeeRecivePaymentOperation",
+            "dbo.sp_SeeRecivePaymentOperationRowCount",
+            "dbo.sp_SerialProductSelect",
+            "dbo.sp_SerialProductSelectRowCount",
+            "dbo.sp_SerialStatus",
+            "dbo.sp_SerialStatusRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -2435,3 +2435,622 @@ BEGIN
 	SELECT [RowCountAll] FROM @Result;
 END
 GO
+
+-- The production requests (PishProduce) the request search (UcReportSearchPishProduce) filters:
+-- user, person, priority, dates, times, numbers, refer, deleted state (@myRecycle null: all),
+-- status (@myStatus: comma list of PishProduce_Status, 0 not confirmed, 1 first, 2 second
+-- confirmation, 3 definite) and @myVazeiat 3 (in production: a line has a produce document);
+-- numbered newest first.
+CREATE FUNCTION dbo.PishProduceRows(@myUsers INT, @myCustomerID INT, @myPriority INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
+	@myToTime TIME, @myFromNumber INT, @myToNumber INT, @myReferID INT, @myRecycle BIT, @myStatus NVARCHAR(100), @myVazeiat INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT p.*, ROW_NUMBER() OVER (ORDER BY p.PishProduce_FactorDate DESC, p.PishProduce_FactorNum DESC, p.PishProduce_ID DESC) AS RowNum
+	FROM dbo.PishProduce p
+	WHERE (@myRecycle IS NULL OR ISNULL(p.PishProduce_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR p.PishProduce_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR p.PishProduce_CustomerID = @myCustomerID)
+		AND (@myPriority IS NULL OR p.PishProduce_Priority = @myPriority)
+		AND (@myFromDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR p.PishProduce_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR p.PishProduce_FactorNum <= @myToNumber)
+		AND (@myReferID IS NULL OR p.PishProduce_ReferID = @myReferID)
+		AND (ISNULL(@myStatus, '') = '' OR ',' + REPLACE(@myStatus, ' ', '') + ',' LIKE '%,' + CAST(ISNULL(p.PishProduce_Status, 0) AS NVARCHAR(10)) + ',%')
+		AND (ISNULL(@myVazeiat, 0) <> 3 OR EXISTS (SELECT 1 FROM dbo.PishProduceDetail pd
+			WHERE pd.PishProduceDetail_PishProduceID = p.PishProduce_ID AND ISNULL(pd.PishProduceDetail_ProduceID, 0) > 0));
+GO
+
+-- One page of the production requests of dbo.PishProduceRows with person and priority title.
+CREATE PROCEDURE dbo.sp_SeePishProduce
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[PishProduce_Status] INT NULL,
+		[PishProduce_ReferID] INT NULL,
+		[PishProduce_Recycle] BIT NULL,
+		[title] NVARCHAR(50) NULL,
+		[PishProduce_DateSet] DATETIME NULL,
+		[PishProduce_FactorNum] MONEY NULL,
+		[PishProduce_ID] INT NULL,
+		[PishProduce_FactorDate] DATETIME NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([PishProduce_Status], [PishProduce_ReferID], [PishProduce_Recycle], [title], [PishProduce_DateSet], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum])
+	SELECT x.PishProduce_Status, x.PishProduce_ReferID, x.PishProduce_Recycle, LEFT(pr.PishProducePriority_Title, 50), x.PishProduce_DateSet,
+		x.PishProduce_FactorNum, x.PishProduce_ID, x.PishProduce_FactorDate, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), x.RowNum
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		NULL, @myRecycle, @myStatus, NULL) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishProduce_CustomerID
+	LEFT JOIN dbo.PishProducePriority pr ON pr.PishProducePriority_ID = x.PishProduce_Priority
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [PishProduce_Status], [PishProduce_ReferID], [PishProduce_Recycle], [title], [PishProduce_DateSet], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- The lines of the live production requests the line search (ucReportSearchPishProduceDetail)
+-- filters: user, person, priority, dates, times, numbers, state (@myVaziat 1 no produce document
+-- yet, 2 first produce document made, 3 second one made too, 0 all) and, with
+-- @MYIsPrintNumerator, only requests marked to print their numerator; numbered newest first.
+CREATE FUNCTION dbo.PishProduceDetailRows(@myUsers INT, @myCustomerID INT, @myPriority INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT, @myVaziat INT, @MYIsPrintNumerator BIT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT p.PishProduce_ID, p.PishProduce_FactorNum, p.PishProduce_DateSet, p.PishProduce_FactorDate, p.PishProduce_CustomerID, p.PishProduce_Priority,
+		pd.PishProduceDetail_ID, pd.PishProduceDetail_ProductID, pd.PishProduceDetail_Count, pd.PishProduceDetail_ProductUnit, pd.PishProduceDetail_FactorID,
+		pd.PishProduceDetail_ProduceID, pd.PishProduceDetail_ProduceID2, pd.PishProduceDetail_RelocationID,
+		ROW_NUMBER() OVER (ORDER BY p.PishProduce_FactorDate DESC, p.PishProduce_FactorNum DESC, p.PishProduce_ID DESC, pd.PishProduceDetail_ID) AS RowNum
+	FROM dbo.PishProduceDetail pd
+	INNER JOIN dbo.PishProduce p ON p.PishProduce_ID = pd.PishProduceDetail_PishProduceID
+	WHERE ISNULL(p.PishProduce_Recycle, 0) = 0
+		AND (@myUsers IS NULL OR p.PishProduce_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR p.PishProduce_CustomerID = @myCustomerID)
+		AND (@myPriority IS NULL OR p.PishProduce_Priority = @myPriority)
+		AND (@myFromDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR p.PishProduce_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR p.PishProduce_FactorNum <= @myToNumber)
+		AND (@MYIsPrintNumerator IS NULL OR ISNULL(p.PishProduce_isPrintNumerator, 0) = @MYIsPrintNumerator)
+		AND (ISNULL(@myVaziat, 0) = 0
+			OR (@myVaziat = 1 AND ISNULL(pd.PishProduceDetail_ProduceID, 0) = 0)
+			OR (@myVaziat = 2 AND ISNULL(pd.PishProduceDetail_ProduceID, 0) > 0 AND ISNULL(pd.PishProduceDetail_ProduceID2, 0) = 0)
+			OR (@myVaziat = 3 AND ISNULL(pd.PishProduceDetail_ProduceID2, 0) > 0));
+GO
+
+-- One page of the request lines of dbo.PishProduceDetailRows with product, unit, person, priority
+-- and the numbers of the produce documents (ProduceDocHeader_CodeDocManually) and of the
+-- relocation slip (Havale_FishID) made for a line.
+CREATE PROCEDURE dbo.sp_SeePishProduceDetail
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myVaziat INT,
+	@MYIsPrintNumerator BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProducePageNumber2] INT NULL,
+		[PishProduceDetail_ProduceID2] INT NULL,
+		[PishProduce_FactorNum] INT NULL,
+		[realocationPageNumber] INT NULL,
+		[ProducePageNumber] INT NULL,
+		[PishProduceDetail_ProduceID] INT NULL,
+		[PishProduceDetail_RelocationID] INT NULL,
+		[Product_ID] INT NULL,
+		[PishProduce_ID] INT NULL,
+		[PishProduceDetail_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[Unit_Unit] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[PishProduceDetail_Count] INT NULL,
+		[title] NVARCHAR(50) NULL,
+		[PishProduce_DateSet] DATETIME NULL,
+		[PishProduceDetail_FactorID] INT NULL,
+		[PishProduce_FactorDate] DATETIME NOT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NOT NULL
+	);
+	INSERT INTO @Result ([ProducePageNumber2], [PishProduceDetail_ProduceID2], [PishProduce_FactorNum], [realocationPageNumber], [ProducePageNumber], [PishProduceDetail_ProduceID], [PishProduceDetail_RelocationID], [Product_ID], [PishProduce_ID], [PishProduceDetail_ID], [Product_Code], [Unit_Unit], [Product_Name], [PishProduceDetail_Count], [title], [PishProduce_DateSet], [PishProduceDetail_FactorID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum])
+	SELECT CAST(p2.ProduceDocHeader_CodeDocManually AS INT), x.PishProduceDetail_ProduceID2, CAST(x.PishProduce_FactorNum AS INT), CAST(h.Havale_FishID AS INT),
+		CAST(p1.ProduceDocHeader_CodeDocManually AS INT), x.PishProduceDetail_ProduceID, x.PishProduceDetail_RelocationID, pr.Product_ID, x.PishProduce_ID,
+		x.PishProduceDetail_ID, pr.Product_Code, u.Unit_Unit, pr.Product_Name, CAST(x.PishProduceDetail_Count AS INT), LEFT(pp.PishProducePriority_Title, 50),
+		x.PishProduce_DateSet, x.PishProduceDetail_FactorID, x.PishProduce_FactorDate, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), x.RowNum
+	FROM dbo.PishProduceDetailRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myVaziat, @MYIsPrintNumerator) x
+	LEFT JOIN dbo.Product pr ON pr.Product_ID = x.PishProduceDetail_ProductID
+	LEFT JOIN dbo.Unit u ON u.Unit_ID = ISNULL(x.PishProduceDetail_ProductUnit, pr.Product_UnitFirst_ID)
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishProduce_CustomerID
+	LEFT JOIN dbo.PishProducePriority pp ON pp.PishProducePriority_ID = x.PishProduce_Priority
+	LEFT JOIN dbo.ProduceDocHeader p1 ON p1.ProduceDocHeader_ID = x.PishProduceDetail_ProduceID
+	LEFT JOIN dbo.ProduceDocHeader p2 ON p2.ProduceDocHeader_ID = x.PishProduceDetail_ProduceID2
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = x.PishProduceDetail_RelocationID
+	WHERE x.PishProduce_FactorDate IS NOT NULL AND (ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize);
+	SELECT [ProducePageNumber2], [PishProduceDetail_ProduceID2], [PishProduce_FactorNum], [realocationPageNumber], [ProducePageNumber], [PishProduceDetail_ProduceID], [PishProduceDetail_RelocationID], [Product_ID], [PishProduce_ID], [PishProduceDetail_ID], [Product_Code], [Unit_Unit], [Product_Name], [PishProduceDetail_Count], [title], [PishProduce_DateSet], [PishProduceDetail_FactorID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many request lines sp_SeePishProduceDetail pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeePishProduceDetailRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myVaziat INT,
+	@MYIsPrintNumerator BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishProduceDetailRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myVaziat, @MYIsPrintNumerator) x
+	WHERE x.PishProduce_FactorDate IS NOT NULL;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- One page of the production requests of dbo.PishProduceRows with person, priority, currency,
+-- the person's account balance, print flags and the requested and ordered counts of the lines.
+CREATE PROCEDURE dbo.sp_SeePishProduceList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myVazeiat INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[title] NVARCHAR(50) NULL,
+		[PishProduce_FactorDate] DATETIME NULL,
+		[PishProduce_FactorNum] MONEY NULL,
+		[PishProduce_ID] INT NOT NULL,
+		[PishProduce_DateSet] DATETIME NULL,
+		[PishProduce_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[PishProduce_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[PishProduce_Recycle] INT NULL,
+		[PishProduce_Status] INT NULL,
+		[PishProduce_isPrintAttribute] BIT NULL,
+		[PishProduce_isPrintNumerator] BIT NULL,
+		[PishProduce_isPrintPishBiniTolid] BIT NULL,
+		[sumRequestCount] MONEY NULL,
+		[sumCount] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [title], [PishProduce_FactorDate], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_DateSet], [PishProduce_TotalAmount], [CurrencyUnit_Title], [PishProduce_ReferID], [Coding_Remained], [PishProduce_Recycle], [PishProduce_Status], [PishProduce_isPrintAttribute], [PishProduce_isPrintNumerator], [PishProduce_isPrintPishBiniTolid], [sumRequestCount], [sumCount])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), LEFT(pr.PishProducePriority_Title, 50), x.PishProduce_FactorDate,
+		x.PishProduce_FactorNum, x.PishProduce_ID, x.PishProduce_DateSet, x.PishProduce_TotalAmount, u.CurrencyUnit_Title, x.PishProduce_ReferID,
+		cd.Coding_Remained, CAST(ISNULL(x.PishProduce_Recycle, 0) AS INT), x.PishProduce_Status, x.PishProduce_isPrintAttribute,
+		x.PishProduce_isPrintNumerator, x.PishProduce_isPrintPishBiniTolid, l.sumRequestCount, l.sumCount
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		@myReferID, @myRecycle, @myStatus, @myVazeiat) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishProduce_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.PishProducePriority pr ON pr.PishProducePriority_ID = x.PishProduce_Priority
+	OUTER APPLY (SELECT SUM(pd.PishProduceDetail_RequestCount) AS sumRequestCount, SUM(pd.PishProduceDetail_Count) AS sumCount,
+			MIN(pd.PishProduceDetail_CurrencyID) AS CurrencyID
+		FROM dbo.PishProduceDetail pd WHERE pd.PishProduceDetail_PishProduceID = x.PishProduce_ID) l
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = l.CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [title], [PishProduce_FactorDate], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_DateSet], [PishProduce_TotalAmount], [CurrencyUnit_Title], [PishProduce_ReferID], [Coding_Remained], [PishProduce_Recycle], [PishProduce_Status], [PishProduce_isPrintAttribute], [PishProduce_isPrintNumerator], [PishProduce_isPrintPishBiniTolid], [sumRequestCount], [sumCount] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many production requests sp_SeePishProduceList pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeePishProduceListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myVazeiat INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		@myReferID, @myRecycle, @myStatus, @myVazeiat) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- How many production requests sp_SeePishProduce pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeePishProduceRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*)
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		NULL, @myRecycle, @myStatus, NULL) x;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The receipts and payments the receipt/payment search filters: user, person, visitor, dates,
+-- times, numbers (RecivePayment_FishID), refer, deleted state (@myRecycle null: all), the
+-- document type of their accounting document and request numbers; with their total (the lines'
+-- amounts in base currency) and the lines' currency; numbered newest first.
+CREATE FUNCTION dbo.RecivePaymentOperationRows(@myUsers INT, @myCustomerID INT, @myvisitorId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT, @myReferID INT, @myRecycle BIT, @myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0), @myRequestNumberEnd DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	SELECT rp.*, d.AccountingDocument_IDCode, d.AccountingDocument_DocumentType, l.AmountRecivePay, l.CurrencyID,
+		ROW_NUMBER() OVER (ORDER BY rp.RecivePayment_Date DESC, rp.RecivePayment_FishID DESC, rp.RecivePayment_ID DESC) AS RowNum
+	FROM dbo.RecivePayment rp
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = rp.RecivePayment_AccountDoc_ID
+	OUTER APPLY (SELECT SUM(ISNULL(rd.RecivePaymentDetail_Amount, 0) * CASE WHEN rd.RecivePaymentDetail_CurrencyID > 1 THEN ISNULL(rd.RecivePaymentDetail_CurrencyPrice, 1) ELSE 1 END) AS AmountRecivePay,
+			MIN(rd.RecivePaymentDetail_CurrencyID) AS CurrencyID
+		FROM dbo.RecivePaymentDetail rd WHERE rd.RecivePaymentDetail_RecivePaymentID = rp.RecivePayment_ID) l
+	WHERE (@myRecycle IS NULL OR ISNULL(rp.RecivePayment_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR rp.RecivePayment_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR rp.RecivePayment_CustomerID = @myCustomerID)
+		AND (@myvisitorId IS NULL OR rp.RecivePayment_VisitorID = @myvisitorId)
+		AND (@myFromDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(rp.RecivePayment_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(rp.RecivePayment_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR rp.RecivePayment_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR rp.RecivePayment_FishID <= @myToNumber)
+		AND (@myReferID IS NULL OR rp.RecivePayment_ReferID = @myReferID)
+		AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+		AND (@myRequestNumberStart IS NULL OR rp.RecivePayment_RequestNumber >= @myRequestNumberStart)
+		AND (@myRequestNumberEnd IS NULL OR rp.RecivePayment_RequestNumber <= @myRequestNumberEnd);
+GO
+
+-- One page of the receipts and payments of dbo.RecivePaymentOperationRows with person, visitor,
+-- currency, the person's account balance, document type and the other person named on them.
+CREATE PROCEDURE dbo.sp_SeeRecivePaymentOperation
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[RecivePayment_Description] NVARCHAR(MAX) NULL,
+		[RecivePayment_DateSet] DATETIME NULL,
+		[RecivePayment_AccountDoc_ID] INT NULL,
+		[RecivePayment_FishID] MONEY NULL,
+		[RecivePayment_Date] DATETIME NULL,
+		[RecivePayment_ReferID] INT NULL,
+		[RecivePayment_ID] INT NOT NULL,
+		[RecivePayment_Recycle] BIT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[AmountRecivePay] MONEY NULL,
+		[Coding_Remained] MONEY NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[RecivePayment_RequestNumber] DECIMAL(18,0) NULL,
+		[OtherCustomer_CustomerName] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerTell] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerMobile] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerAddress] NVARCHAR(MAX) NULL,
+		[AccountingDocument_IDCode] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [RecivePayment_Description], [RecivePayment_DateSet], [RecivePayment_AccountDoc_ID], [RecivePayment_FishID], [RecivePayment_Date], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_Recycle], [CustomerNameFamily], [Visitor_Name], [CurrencyUnit_Title], [AmountRecivePay], [Coding_Remained], [DocumentType_Title], [RecivePayment_RequestNumber], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerAddress], [AccountingDocument_IDCode])
+	SELECT x.RowNum, x.RecivePayment_Description, x.RecivePayment_DateSet, x.RecivePayment_AccountDoc_ID, x.RecivePayment_FishID, x.RecivePayment_Date,
+		x.RecivePayment_ReferID, x.RecivePayment_ID, x.RecivePayment_Recycle, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''),
+		ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''), u.CurrencyUnit_Title, x.AmountRecivePay, cd.Coding_Remained,
+		dt.DocumentType_Title, x.RecivePayment_RequestNumber, o.OtherCustomer_CustomerName, o.OtherCustomer_CustomerTell,
+		o.OtherCustomer_CustomerMobile, o.OtherCustomer_CustomerAddress, x.AccountingDocument_IDCode
+	FROM dbo.RecivePaymentOperationRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.RecivePayment_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.RecivePayment_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = x.AccountingDocument_DocumentType
+	OUTER APPLY (SELECT TOP 1 oc.* FROM dbo.OtherCustomer oc WHERE oc.OtherCustomer_RecievePaymentId = x.RecivePayment_ID ORDER BY oc.OtherCustomer_ID) o
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [RecivePayment_Description], [RecivePayment_DateSet], [RecivePayment_AccountDoc_ID], [RecivePayment_FishID], [RecivePayment_Date], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_Recycle], [CustomerNameFamily], [Visitor_Name], [CurrencyUnit_Title], [AmountRecivePay], [Coding_Remained], [DocumentType_Title], [RecivePayment_RequestNumber], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerAddress], [AccountingDocument_IDCode] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many receipts and payments sp_SeeRecivePaymentOperation pages through (same filters).
+CREATE PROCEDURE dbo.sp_SeeRecivePaymentOperationRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.RecivePaymentOperationRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The live product serials the serial search (GetSerialProductSelect) filters: product, serial
+-- text, and the number of the invoice, production document or storage slip that recorded the
+-- serial; with that document, its person and date, numbered by product and serial.
+CREATE FUNCTION dbo.SerialProductRows(@myProductID INT, @mySerial NVARCHAR(MAX), @myFactorNum DECIMAL(18,0), @myProduceNum DECIMAL(18,0),
+	@myHavaleNum DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	SELECT ps.ProductSerial_ID, ps.ProductSerial_Serial, ps.ProductSerial_ReferID, ps.ProductSerial_FactorDetailID, ps.ProductSerial_ProduceDetailID,
+		ISNULL(ps.ProductSerial_ProductID, ISNULL(fd.FactorDetail_ProductID, hd.HavaleDetail_ProductID)) AS ProductID,
+		f.Factor_ID, f.Factor_FactorNum, f.Factor_FactorDate, h.Havale_ID, h.Havale_FishID, h.Havale_Date, ph.ProduceDocHeader_ID,
+		ph.ProduceDocHeader_CodeDocManually, ph.ProduceDocHeader_Date, ISNULL(f.Factor_CustomerID, h.Havale_CustomerID) AS CustomerID,
+		ROW_NUMBER() OVER (ORDER BY ISNULL(ps.ProductSerial_ProductID, ISNULL(fd.FactorDetail_ProductID, hd.HavaleDetail_ProductID)), ps.ProductSerial_Serial, ps.ProductSerial_ID) AS RowNum
+	FROM dbo.ProductSerial ps
+	LEFT JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = ps.ProductSerial_FactorDetailID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	LEFT JOIN dbo.HavaleDetail hd ON hd.HavaleDetail_ID = ps.StorageSerial_StorageDetailID
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = hd.HavaleDetail_HavaleID
+	LEFT JOIN dbo.ProduceDocDetail pdd ON pdd.ProduceDocDetail_ID = ps.ProductSerial_ProduceDetailID
+	LEFT JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pdd.ProduceDocDetail_DocHeaderId
+	WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0
+		AND (@myProductID IS NULL OR ISNULL(ps.ProductSerial_ProductID, ISNULL(fd.FactorDetail_ProductID, hd.HavaleDetail_ProductID)) = @myProductID)
+		AND (ISNULL(@mySerial, '') = '' OR ps.ProductSerial_Serial LIKE '%' + @mySerial + '%')
+		AND (@myFactorNum IS NULL OR f.Factor_FactorNum = @myFactorNum)
+		AND (@myProduceNum IS NULL OR ph.ProduceDocHeader_CodeDocManually = @myProduceNum)
+		AND (@myHavaleNum IS NULL OR h.Havale_FishID = @myHavaleNum);
+GO
+
+-- One page of the serials of dbo.SerialProductRows with product and person.
+CREATE PROCEDURE dbo.sp_SerialProductSelect
+	@myUSID INT,
+	@myProductID INT,
+	@mySerial NVARCHAR(MAX),
+	@myFactorNum DECIMAL(18,0),
+	@myProduceNum DECIMAL(18,0),
+	@myHavaleNum DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Factor_ID] INT NULL,
+		[ProductSerial_ProduceDetailID] INT NULL,
+		[ProductSerial_FactorDetailID] INT NULL,
+		[ProductSerial_ReferID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_ID] INT NULL,
+		[ProduceDocHeader_Date] DATETIME NULL,
+		[Havale_Date] DATETIME NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Havale_ID] INT NULL,
+		[ProduceDocHeader_ID] INT NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Havale_FishID] MONEY NULL,
+		[Product_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[ProductSerial_ID] INT NOT NULL
+	);
+	INSERT INTO @Result ([Factor_ID], [ProductSerial_ProduceDetailID], [ProductSerial_FactorDetailID], [ProductSerial_ReferID], [Product_Name], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_ID], [ProduceDocHeader_Date], [Havale_Date], [Factor_FactorDate], [Havale_ID], [ProduceDocHeader_ID], [ProduceDocHeader_CodeDocManually], [Factor_FactorNum], [Havale_FishID], [Product_ID], [Product_Code], [ProductSerial_Serial], [ProductSerial_ID])
+	SELECT s.Factor_ID, s.ProductSerial_ProduceDetailID, s.ProductSerial_FactorDetailID, s.ProductSerial_ReferID, p.Product_Name, c.Customer_family,
+		c.Customer_Name, c.Customer_CustomerCode, c.Customer_ID, s.ProduceDocHeader_Date, s.Havale_Date, s.Factor_FactorDate, s.Havale_ID,
+		s.ProduceDocHeader_ID, s.ProduceDocHeader_CodeDocManually, s.Factor_FactorNum, s.Havale_FishID, p.Product_ID, p.Product_Code,
+		s.ProductSerial_Serial, s.ProductSerial_ID
+	FROM dbo.SerialProductRows(@myProductID, @mySerial, @myFactorNum, @myProduceNum, @myHavaleNum) s
+	LEFT JOIN dbo.Product p ON p.Product_ID = s.ProductID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = s.CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Factor_ID], [ProductSerial_ProduceDetailID], [ProductSerial_FactorDetailID], [ProductSerial_ReferID], [Product_Name], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_ID], [ProduceDocHeader_Date], [Havale_Date], [Factor_FactorDate], [Havale_ID], [ProduceDocHeader_ID], [ProduceDocHeader_CodeDocManually], [Factor_FactorNum], [Havale_FishID], [Product_ID], [Product_Code], [ProductSerial_Serial], [ProductSerial_ID] FROM @Result;
+END
+GO
+
+-- How many serials sp_SerialProductSelect pages through (same filters).
+CREATE PROCEDURE dbo.sp_SerialProductSelectRowCount
+	@myUSID INT,
+	@myProductID INT,
+	@mySerial NVARCHAR(MAX),
+	@myFactorNum DECIMAL(18,0),
+	@myProduceNum DECIMAL(18,0),
+	@myHavaleNum DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.SerialProductRows(@myProductID, @mySerial, @myFactorNum, @myProduceNum, @myHavaleNum) s;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The live serials of a product by kind (ucSearchStatusSerial): @myTypeSerial 1 the serials that
+-- came in (refer 1 buy, 32 return from sale, 34 storage entry, 48 production), 2 those that went
+-- out (any other refer), 3 those that came in and never went out, 4 those that went out and
+-- never came in; with the serial text, numbered by product and serial.
+CREATE FUNCTION dbo.SerialStatusRows(@myProductID INT, @myTypeSerial INT, @mySerial NVARCHAR(MAX))
+RETURNS TABLE
+AS
+RETURN
+	WITH s AS (
+		SELECT ps.ProductSerial_ID, ps.ProductSerial_Serial, ps.ProductSerial_ReferID,
+			ISNULL(ps.ProductSerial_ProductID, fd.FactorDetail_ProductID) AS ProductID,
+			CASE WHEN ps.ProductSerial_ReferID IN (1, 32, 34, 48) THEN 1 ELSE 2 END AS Kind
+		FROM dbo.ProductSerial ps
+		LEFT JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = ps.ProductSerial_FactorDetailID
+		WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0
+	)
+	SELECT s.*, ROW_NUMBER() OVER (ORDER BY s.ProductID, s.ProductSerial_Serial, s.ProductSerial_ID) AS RowNum
+	FROM s
+	WHERE (@myProductID IS NULL OR s.ProductID = @myProductID)
+		AND (ISNULL(@mySerial, '') = '' OR s.ProductSerial_Serial LIKE '%' + @mySerial + '%')
+		AND ((@myTypeSerial IN (1, 2) AND s.Kind = @myTypeSerial)
+			OR (@myTypeSerial IN (3, 4) AND s.Kind = @myTypeSerial - 2 AND NOT EXISTS (SELECT 1 FROM s o
+				WHERE o.ProductID = s.ProductID AND o.ProductSerial_Serial = s.ProductSerial_Serial AND o.Kind <> s.Kind)));
+GO
+
+-- One page of the serials of dbo.SerialStatusRows with the product.
+CREATE PROCEDURE dbo.sp_SerialStatus
+	@myUSID INT,
+	@myProductID INT,
+	@myTypeSerial INT,
+	@mySerial NVARCHAR(MAX),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductSerial_ReferID] INT NULL,
+		[ProductSerial_ID] INT NOT NULL,
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[ProductName] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([ProductSerial_ReferID], [ProductSerial_ID], [ProductSerial_Serial], [Product_Code], [ProductName])
+	SELECT s.ProductSerial_ReferID, s.ProductSerial_ID, s.ProductSerial_Serial, p.Product_Code, p.Product_Name
+	FROM dbo.SerialStatusRows(@myProductID, @myTypeSerial, @mySerial) s
+	LEFT JOIN dbo.Product p ON p.Product_ID = s.ProductID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [ProductSerial_ReferID], [ProductSerial_ID], [ProductSerial_Serial], [Product_Code], [ProductName] FROM @Result;
+END
+GO
+
+-- How many serials of the kind dbo.SerialStatusRows holds (all pages).
+CREATE PROCEDURE dbo.sp_SerialStatusRowCount
+	@myUSID INT,
+	@myProductID INT,
+	@myTypeSerial INT,
+	@mySerial NVARCHAR(MAX),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.SerialStatusRows(@myProductID, @myTypeSerial, @mySerial) s;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
