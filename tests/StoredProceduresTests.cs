@@ -72,6 +72,10 @@ namespace AccountingTests
             "dbo.sp_SerialProductSelectRowCount",
             "dbo.sp_SerialStatus",
             "dbo.sp_SerialStatusRowCount",
+            "dbo.sp_SetPriceList",
+            "dbo.sp_ShowPermanentDocument",
+            "dbo.sp_ShowPermanentDocumentRowCount",
+            "dbo.sp_SingleProductAvgFee",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

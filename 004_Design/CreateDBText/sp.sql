@@ -3054,3 +3054,184 @@ BEGIN
 	SELECT [RowCountAll] FROM @Result;
 END
 GO
+
+-- A product's stock and weighted average buy fee up to a date: the signed quantities of
+-- dbo.StockMoves and the amount over the count of its buy lines (refer 1), the same average
+-- the product statistics (sp_AmarProductWithAvgFee) show; with @DocumentType only the invoices
+-- whose accounting document has that document type.
+CREATE FUNCTION dbo.ProductRemainAvgFee(@ToDate DATE, @DocumentType INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT m.FactorDetail_ProductID, SUM(m.Qty) AS Remain,
+		SUM(CASE WHEN m.Factor_ReferID = 1 THEN m.FactorDetail_TotalAmount END) / NULLIF(SUM(CASE WHEN m.Factor_ReferID = 1 THEN m.Qty END), 0) AS AvgFee
+	FROM dbo.StockMoves() m
+	INNER JOIN dbo.Factor f ON f.Factor_ID = m.Factor_ID
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+	WHERE (@ToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @ToDate)
+		AND (@DocumentType IS NULL OR d.AccountingDocument_DocumentType = @DocumentType)
+	GROUP BY m.FactorDetail_ProductID;
+GO
+
+-- The sale price list (GetListPrice): the live products of a group (@myGroupProduct, "0" all)
+-- whose code starts with @myparenProductCode ("0" all), with stock, units, first sale fee, last
+-- buy and sale fees and the fee of each price title ([1]..[10] are the TitlePriceList ids) named
+-- in @mysss ("[3],[7]"; empty: every title).
+CREATE PROCEDURE dbo.sp_SetPriceList
+	@myGroupProduct VARCHAR(18),
+	@mysss NVARCHAR(200),
+	@myquery NVARCHAR(MAX),
+	@myparenProductCode VARCHAR(18)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[IsHaveInStore] INT NULL,
+		[GProduct_Name] NVARCHAR(500) NULL,
+		[GProduct_PrimerySerial] NVARCHAR(500) NULL,
+		[Product_id] INT NULL,
+		[PRoduct_Name] NVARCHAR(500) NULL,
+		[product_UnitFirst_ID] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[Product_PrimerySerial] NVARCHAR(500) NULL,
+		[product_shortName] NVARCHAR(500) NULL,
+		[product_code] BIGINT NULL,
+		[sumtedad] MONEY NULL,
+		[Product_PrimeryFiSale] MONEY NULL,
+		[product_lastFeeBuy] MONEY NULL,
+		[Product_LastFeeSale] MONEY NULL,
+		[Product_Parentcode] BIGINT NULL,
+		[[1]]] MONEY NULL,
+		[[2]]] MONEY NULL,
+		[[3]]] MONEY NULL,
+		[[4]]] MONEY NULL,
+		[[5]]] MONEY NULL,
+		[[6]]] MONEY NULL,
+		[[7]]] MONEY NULL,
+		[[8]]] MONEY NULL,
+		[[9]]] MONEY NULL,
+		[[10]]] MONEY NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID, SUM(m.Qty) AS Qty,
+			(SELECT TOP 1 l.FactorDetail_FeeAmount FROM dbo.StockMoves() l WHERE l.FactorDetail_ProductID = m.FactorDetail_ProductID AND l.Factor_ReferID = 2
+				ORDER BY l.Factor_FactorDate DESC, l.FactorDetail_ID DESC) AS LastFeeSale
+		FROM dbo.StockMoves() m
+		GROUP BY m.FactorDetail_ProductID
+	), fee AS (
+		SELECT s.SubSaleFiProduct_Product_ID, s.SubSaleFiProduct_TitleID, MAX(s.SubSaleFiProduct_SaleFi) AS SaleFi
+		FROM dbo.SubSaleFiProduct s
+		WHERE ISNULL(@mysss, '') = '' OR @mysss LIKE '%[[]' + CAST(s.SubSaleFiProduct_TitleID AS NVARCHAR(10)) + ']%'
+		GROUP BY s.SubSaleFiProduct_Product_ID, s.SubSaleFiProduct_TitleID
+	)
+	INSERT INTO @Result ([IsHaveInStore], [GProduct_Name], [GProduct_PrimerySerial], [Product_id], [PRoduct_Name], [product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [Product_PrimerySerial], [product_shortName], [product_code], [sumtedad], [Product_PrimeryFiSale], [product_lastFeeBuy], [Product_LastFeeSale], [Product_Parentcode], [[1]]], [[2]]], [[3]]], [[4]]], [[5]]], [[6]]], [[7]]], [[8]]], [[9]]], [[10]]])
+	SELECT CASE WHEN ISNULL(st.Qty, 0) > 0 THEN 1 ELSE 0 END, p.Product_Name, p.Product_PrimerySerial, p.Product_ID, p.Product_Name,
+		p.Product_UnitFirst_ID, p.Product_UnitSecond, p.Product_UnitThird, p.Product_PrimerySerial, p.Product_ShortName, p.Product_Code,
+		ISNULL(st.Qty, 0), p.Product_PrimeryFiSale, p.Product_LastFeeBuy, st.LastFeeSale, p.Product_ParentCode,
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 1),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 2),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 3),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 4),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 5),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 6),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 7),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 8),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 9),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 10)
+	FROM dbo.Product p
+	LEFT JOIN st ON st.FactorDetail_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (ISNULL(@myGroupProduct, '0') IN ('0', '') OR CAST(p.Product_GroupID AS VARCHAR(18)) = @myGroupProduct)
+		AND (ISNULL(@myparenProductCode, '0') IN ('0', '') OR CAST(p.Product_Code AS VARCHAR(18)) LIKE @myparenProductCode + '%');
+	SELECT [IsHaveInStore], [GProduct_Name], [GProduct_PrimerySerial], [Product_id], [PRoduct_Name], [product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [Product_PrimerySerial], [product_shortName], [product_code], [sumtedad], [Product_PrimeryFiSale], [product_lastFeeBuy], [Product_LastFeeSale], [Product_Parentcode], [[1]]], [[2]]], [[3]]], [[4]]], [[5]]], [[6]]], [[7]]], [[8]]], [[9]]], [[10]]] FROM @Result ORDER BY [product_code];
+END
+GO
+
+-- The live permanent (journal) documents the permanent list (UcReportAllPermanentsList)
+-- filters: description, dates, times and number; numbered by date (@myOrderType 1) or number (2).
+CREATE FUNCTION dbo.PermanentDocumentRows(@myOrderType INT, @myDescription NVARCHAR(30), @myFromDate DATE, @myToDate DATE,
+	@myNumber DECIMAL(18,0), @myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	SELECT j.*, ROW_NUMBER() OVER (ORDER BY CASE WHEN @myOrderType = 2 THEN NULL ELSE j.Journal_DateDoc END, j.Journal_IDCode, j.Journal_ID) AS RowNum
+	FROM dbo.JournalDocument j
+	WHERE ISNULL(j.Journal_Recycle, 0) = 0
+		AND (ISNULL(@myDescription, '') = '' OR j.Journal_Description LIKE '%' + @myDescription + '%')
+		AND (@myFromDate IS NULL OR CAST(j.Journal_DateDoc AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(j.Journal_DateDoc AS DATE) <= @myToDate)
+		AND (@myNumber IS NULL OR j.Journal_IDCode = @myNumber)
+		AND (@myFromtime IS NULL OR CAST(j.Journal_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(j.Journal_DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of the permanent documents of dbo.PermanentDocumentRows.
+CREATE PROCEDURE dbo.sp_ShowPermanentDocument
+	@myUSID INT,
+	@myOrderType INT,
+	@myDescription NVARCHAR(30),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Journal_DateDoc] DATE NULL,
+		[Journal_IDCode] MONEY NULL,
+		[Journal_ID] INT NOT NULL,
+		[Journal_Description] NVARCHAR(MAX) NULL,
+		[Journal_DateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([RowNum], [Journal_DateDoc], [Journal_IDCode], [Journal_ID], [Journal_Description], [Journal_DateSet])
+	SELECT j.RowNum, j.Journal_DateDoc, j.Journal_IDCode, j.Journal_ID, j.Journal_Description, j.Journal_DateSet
+	FROM dbo.PermanentDocumentRows(@myOrderType, @myDescription, @myFromDate, @myToDate, @myNumber, @myFromtime, @myToTime) j
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Journal_DateDoc], [Journal_IDCode], [Journal_ID], [Journal_Description], [Journal_DateSet] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many permanent documents sp_ShowPermanentDocument pages through (same filters).
+CREATE PROCEDURE dbo.sp_ShowPermanentDocumentRowCount
+	@myUSID INT,
+	@myOrderType INT,
+	@myDescription NVARCHAR(30),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.PermanentDocumentRows(@myOrderType, @myDescription, @myFromDate, @myToDate, @myNumber, @myFromtime, @myToTime) j;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- One product's weighted average buy fee up to a date (dbo.ProductRemainAvgFee).
+CREATE PROCEDURE dbo.sp_SingleProductAvgFee
+	@myToDate DATE,
+	@myProductID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AvgFee] INT NULL
+	);
+	INSERT INTO @Result ([AvgFee])
+	SELECT CAST(a.AvgFee AS INT) FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a WHERE a.FactorDetail_ProductID = @myProductID;
+	SELECT [AvgFee] FROM @Result;
+END
+GO
