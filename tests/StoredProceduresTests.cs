@@ -76,6 +76,14 @@ namespace AccountingTests
             "dbo.sp_ShowPermanentDocument",
             "dbo.sp_ShowPermanentDocumentRowCount",
             "dbo.sp_SingleProductAvgFee",
+            "dbo.sp_StatusBankUser",
+            "dbo.sp_StatusBankUserCash",
+            "dbo.sp_StatusBankUserCheque",
+            "dbo.sp_StatusBankUserDeposit",
+            "dbo.sp_StorageProduceProductCardex",
+            "dbo.sp_StorageProduceProductCardexRowCount",
+            "dbo.sp_StorageProductCardex",
+            "dbo.sp_StorageProductCardexRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -3235,3 +3235,365 @@ BEGIN
 	SELECT [AvgFee] FROM @Result;
 END
 GO
+
+-- The cash lines (RecivePaymentDetail refer 10 cash, 7 cash settlement) of the live receipts
+-- (RecivePayment refer 3) and payments (4) a user recorded between two dates; Amount is signed
+-- (+ received, - paid).
+CREATE FUNCTION dbo.UserCashRows(@myUserID INT, @myFromDate DATE, @myToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT rp.RecivePayment_USID, rp.RecivePayment_ReferID, rp.RecivePayment_Date, rp.RecivePayment_DateSet, rd.RecivePaymentDetail_CashID,
+		ISNULL(rd.RecivePaymentDetail_Amount, 0) * CASE WHEN rd.RecivePaymentDetail_CurrencyID > 1 THEN ISNULL(rd.RecivePaymentDetail_CurrencyPrice, 1) ELSE 1 END AS Amount,
+		CASE WHEN rp.RecivePayment_ReferID = 3 THEN 1 ELSE -1 END AS Sign
+	FROM dbo.RecivePaymentDetail rd
+	INNER JOIN dbo.RecivePayment rp ON rp.RecivePayment_ID = rd.RecivePaymentDetail_RecivePaymentID
+	WHERE ISNULL(rp.RecivePayment_Recycle, 0) = 0 AND rp.RecivePayment_ReferID IN (3, 4) AND rd.RecivePaymentDetail_ReferID IN (7, 10)
+		AND (@myUserID IS NULL OR rp.RecivePayment_USID = @myUserID)
+		AND (@myFromDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) <= @myToDate);
+GO
+-- The live cheque operations a user recorded between two dates: received cheques (performance
+-- refer 20) and paid ones (21 customer cheque paid, 22 own cheque paid).
+CREATE FUNCTION dbo.UserChequeRows(@myUserID INT, @myFromDate DATE, @myToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT cp.CheckPerformance_USID, cp.CheckPerformance_ReferID, cp.CheckPerformance_DateSet, cp.CheckPerformance_CustomerID, c.Check_CustomerID,
+		c.Check_checking, c.Check_SerialID, c.Check_RowID, c.Check_CalendarDate, c.Check_AllBankID,
+		ISNULL(c.Check_Amount, 0) * CASE WHEN c.Check_CurrencyID > 1 THEN ISNULL(c.Check_CurrencyPrice, 1) ELSE 1 END AS Amount
+	FROM dbo.CheckPerformance cp
+	INNER JOIN dbo.[Check] c ON c.Check_ID = cp.CheckPerformance_CheckID
+	WHERE ISNULL(cp.CheckPerformance_Recycle, 0) = 0 AND ISNULL(c.Check_Recycle, 0) = 0 AND cp.CheckPerformance_ReferID IN (20, 21, 22)
+		AND (@myUserID IS NULL OR cp.CheckPerformance_USID = @myUserID)
+		AND (@myFromDate IS NULL OR CAST(ISNULL(cp.CheckPerformance_PerformanceDate, cp.CheckPerformance_DateSet) AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(ISNULL(cp.CheckPerformance_PerformanceDate, cp.CheckPerformance_DateSet) AS DATE) <= @myToDate);
+GO
+-- The bank lines of the live bank operations a user recorded between two dates.
+CREATE FUNCTION dbo.UserDepositRows(@myUserID INT, @myFromDate DATE, @myToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT b.BankOperation_USID, b.BankOperation_Date, b.BankOperation_DateSet, bd.BankOperationDetail_BankID,
+		ISNULL(bd.BankOperationDetail_Amount, 0) * CASE WHEN bd.BankOperationDetail_CurrencyID > 1 THEN ISNULL(bd.BankOperationDetail_CurrencyPrice, 1) ELSE 1 END AS Amount
+	FROM dbo.BankOperationDetail bd
+	INNER JOIN dbo.BankOperation b ON b.BankOperation_ID = bd.BankOperationDetail_BankOperationID
+	WHERE ISNULL(b.BankOperation_Recycle, 0) = 0 AND bd.BankOperationDetail_BankID IS NOT NULL
+		AND (@myUserID IS NULL OR b.BankOperation_USID = @myUserID)
+		AND (@myFromDate IS NULL OR CAST(b.BankOperation_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(b.BankOperation_Date AS DATE) <= @myToDate);
+GO
+
+-- Each live user's financial work between two dates (FillBankUser): net cash received less paid,
+-- count and amount of cheques received and paid, and bank deposits.
+CREATE PROCEDURE dbo.sp_StatusBankUser
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Users_UserName] NVARCHAR(MAX) NULL,
+		[Users_ID] INT NULL,
+		[SumAmoutCheckPay] INT NULL,
+		[SumAmoutCheckRecieve] INT NULL,
+		[SumDeposit] INT NULL,
+		[SumCountCheckPay] INT NULL,
+		[SumCountCheckRecieve] INT NULL,
+		[SumCash] INT NULL
+	);
+	INSERT INTO @Result ([Users_UserName], [Users_ID], [SumAmoutCheckPay], [SumAmoutCheckRecieve], [SumDeposit], [SumCountCheckPay], [SumCountCheckRecieve], [SumCash])
+	SELECT u.Users_UserName, u.Users_ID,
+		CAST((SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID IN (21, 22)) AS INT),
+		CAST((SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID = 20) AS INT),
+		CAST((SELECT SUM(d.Amount) FROM dbo.UserDepositRows(u.Users_ID, @myFromDate, @myToDate) d) AS INT),
+		(SELECT COUNT(*) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID IN (21, 22)),
+		(SELECT COUNT(*) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID = 20),
+		CAST((SELECT SUM(k.Amount * k.Sign) FROM dbo.UserCashRows(u.Users_ID, @myFromDate, @myToDate) k) AS INT)
+	FROM dbo.[User] u
+	WHERE ISNULL(u.Users_Recycle, 0) = 0;
+	SELECT [Users_UserName], [Users_ID], [SumAmoutCheckPay], [SumAmoutCheckRecieve], [SumDeposit], [SumCountCheckPay], [SumCountCheckRecieve], [SumCash] FROM @Result ORDER BY [Users_ID];
+END
+GO
+
+-- One user's cash receipts and payments between two dates, newest first.
+CREATE PROCEDURE dbo.sp_StatusBankUserCash
+	@myUserID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[typeAction] NVARCHAR(MAX) NULL,
+		[RecivePayment_DateSet] DATETIME NULL,
+		[RecivePayment_Date] DATETIME NULL,
+		[Cash_Name] NVARCHAR(MAX) NULL,
+		[Cash_ID] INT NULL,
+		[RecivePaymentDetail_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([typeAction], [RecivePayment_DateSet], [RecivePayment_Date], [Cash_Name], [Cash_ID], [RecivePaymentDetail_Amount])
+	SELECT CASE WHEN k.Sign = 1 THEN N'دریافت' ELSE N'پرداخت' END, k.RecivePayment_DateSet, k.RecivePayment_Date, c.Cash_Name, c.Cash_ID, k.Amount
+	FROM dbo.UserCashRows(@myUserID, @myFromDate, @myToDate) k
+	LEFT JOIN dbo.Cash c ON c.Cash_ID = k.RecivePaymentDetail_CashID;
+	SELECT [typeAction], [RecivePayment_DateSet], [RecivePayment_Date], [Cash_Name], [Cash_ID], [RecivePaymentDetail_Amount] FROM @Result ORDER BY [RecivePayment_Date] DESC, [RecivePayment_DateSet] DESC;
+END
+GO
+
+-- One user's received and paid cheques between two dates, with the bank, the person who paid the
+-- cheque (the cheque's person) and the one who received it (the operation's person).
+CREATE PROCEDURE dbo.sp_StatusBankUserCheque
+	@myUserID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CheckPerformance_ReferID] INT NULL,
+		[customerrecievefamily] NVARCHAR(MAX) NULL,
+		[customerrecivename] NVARCHAR(MAX) NULL,
+		[customerpayfamily] NVARCHAR(MAX) NULL,
+		[customerpayname] NVARCHAR(MAX) NULL,
+		[Check_checking] NVARCHAR(MAX) NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[Check_RowID] NVARCHAR(MAX) NULL,
+		[CheckPerformance_DateSet] DATETIME NULL,
+		[Check_CalendarDate] DATE NULL,
+		[AllBank_Name] NVARCHAR(MAX) NULL,
+		[AllBank_ID] INT NULL,
+		[Check_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([CheckPerformance_ReferID], [customerrecievefamily], [customerrecivename], [customerpayfamily], [customerpayname], [Check_checking], [Check_SerialID], [Check_RowID], [CheckPerformance_DateSet], [Check_CalendarDate], [AllBank_Name], [AllBank_ID], [Check_Amount])
+	SELECT q.CheckPerformance_ReferID, cr.Customer_family, cr.Customer_Name, cp.Customer_family, cp.Customer_Name, q.Check_checking, q.Check_SerialID,
+		q.Check_RowID, q.CheckPerformance_DateSet, q.Check_CalendarDate, b.AllBank_Name, b.AllBank_ID, q.Amount
+	FROM dbo.UserChequeRows(@myUserID, @myFromDate, @myToDate) q
+	LEFT JOIN dbo.AllBank b ON b.AllBank_ID = q.Check_AllBankID
+	LEFT JOIN dbo.Customer cp ON cp.Customer_ID = q.Check_CustomerID
+	LEFT JOIN dbo.Customer cr ON cr.Customer_ID = q.CheckPerformance_CustomerID;
+	SELECT [CheckPerformance_ReferID], [customerrecievefamily], [customerrecivename], [customerpayfamily], [customerpayname], [Check_checking], [Check_SerialID], [Check_RowID], [CheckPerformance_DateSet], [Check_CalendarDate], [AllBank_Name], [AllBank_ID], [Check_Amount] FROM @Result ORDER BY [CheckPerformance_DateSet] DESC;
+END
+GO
+
+-- One user's bank deposits between two dates, newest first.
+CREATE PROCEDURE dbo.sp_StatusBankUserDeposit
+	@myUserID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[BankOperation_DateSet] DATETIME NULL,
+		[BankOperation_Date] DATETIME NULL,
+		[Bank_Name] NVARCHAR(MAX) NULL,
+		[Bank_ID] INT NULL,
+		[BankOperationDetail_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([BankOperation_DateSet], [BankOperation_Date], [Bank_Name], [Bank_ID], [BankOperationDetail_Amount])
+	SELECT d.BankOperation_DateSet, d.BankOperation_Date, b.Bank_Name, b.Bank_ID, d.Amount
+	FROM dbo.UserDepositRows(@myUserID, @myFromDate, @myToDate) d
+	LEFT JOIN dbo.Bank b ON b.Bank_ID = d.BankOperationDetail_BankID;
+	SELECT [BankOperation_DateSet], [BankOperation_Date], [Bank_Name], [Bank_ID], [BankOperationDetail_Amount] FROM @Result ORDER BY [BankOperation_Date] DESC, [BankOperation_DateSet] DESC;
+END
+GO
+
+-- The product cardex lines of the invoices and storage slips (dbo.StockMoves) the cardex
+-- (GetStorageProductCardex) filters: user, product, store, dates, times, refer and the lines
+-- carrying one of the attribute values @myListOfAttributeID (comma list); numbered by date.
+CREATE FUNCTION dbo.StorageProductCardexRows(@myUsers INT, @myProductId INT, @myStorageId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myListOfAttributeID NVARCHAR(100))
+RETURNS TABLE
+AS
+RETURN
+	SELECT m.FactorDetail_ID, m.Factor_ReferID, m.Factor_FactorNum, m.Factor_FactorDate, m.Factor_CustomerID, m.FactorDetail_ProductID,
+		m.FactorDetail_FeeAmount, fd.FactorDetail_Description, fd.FactorDetail_CurrencyID, fd.FactorDetail_CurrencyPrice,
+		CASE WHEN m.Qty > 0 THEN m.Qty ELSE 0 END AS inProduct, CASE WHEN m.Qty < 0 THEN -m.Qty ELSE 0 END AS OutProduct,
+		ROW_NUMBER() OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID, m.Qty DESC) AS RowNum
+	FROM dbo.StockMoves() m
+	INNER JOIN dbo.Factor f ON f.Factor_ID = m.Factor_ID
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = m.FactorDetail_ID
+	WHERE (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myProductId IS NULL OR m.FactorDetail_ProductID = @myProductId)
+		AND (@myStorageId IS NULL OR m.StoreID = @myStorageId)
+		AND (@myFromDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR m.Factor_ReferID = @myReferID)
+		AND (ISNULL(@myListOfAttributeID, '') = '' OR EXISTS (SELECT 1 FROM dbo.FactorDetailAttribute a
+			WHERE a.FactorDetailAttribute_FacrorDetailID = m.FactorDetail_ID AND ISNULL(a.FactorDetailAttribute_Recycle, 0) = 0
+				AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(a.FactorDetailAttribute_AttributeValueID AS NVARCHAR(10)) + ',%'));
+GO
+-- The product lines of the live production documents the production cardex filters: user,
+-- product, store, dates, times, the refer of the document's accounting document and attribute
+-- values (comma list); a produced product (TypeContent 1) comes into the store, a consumed one
+-- (3) goes out; numbered by date.
+CREATE FUNCTION dbo.StorageProduceCardexRows(@myUsers INT, @myProductId INT, @myStorageId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myListOfAttributeID NVARCHAR(100))
+RETURNS TABLE
+AS
+RETURN
+	SELECT pd.ProduceDocDetail_ID, pd.ProduceDocDetail_ProductOrCustomerID, pd.ProduceDocDetail_Description, pd.ProduceDocDetail_Fee,
+		pd.ProduceDocDetail_Date, ph.ProduceDocHeader_CodeDocManually, d.AccountingDocument_ReferID,
+		CASE WHEN pd.ProduceDocDetail_TypeContent = 1 THEN ISNULL(pd.ProduceDocDetail_QTY, 0) ELSE 0 END AS inProduct,
+		CASE WHEN pd.ProduceDocDetail_TypeContent = 3 THEN ISNULL(pd.ProduceDocDetail_QTY, 0) ELSE 0 END AS OutProduct,
+		ROW_NUMBER() OVER (ORDER BY pd.ProduceDocDetail_Date, ph.ProduceDocHeader_CodeDocManually, pd.ProduceDocDetail_ID) AS RowNum
+	FROM dbo.ProduceDocDetail pd
+	INNER JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pd.ProduceDocDetail_DocHeaderId
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = ph.ProduceDocHeader_AccountingDocId
+	WHERE ISNULL(ph.ProduceDocHeader_Recycle, 0) = 0 AND ISNULL(pd.ProduceDocDetail_Recycle, 0) = 0 AND pd.ProduceDocDetail_TypeContent IN (1, 3)
+		AND (@myUsers IS NULL OR ph.ProduceDocHeader_USID = @myUsers)
+		AND (@myProductId IS NULL OR pd.ProduceDocDetail_ProductOrCustomerID = @myProductId)
+		AND (@myStorageId IS NULL OR pd.ProduceDocDetail_StoreId = @myStorageId)
+		AND (@myFromDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(pd.ProduceDocDetail_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(pd.ProduceDocDetail_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+		AND (ISNULL(@myListOfAttributeID, '') = '' OR EXISTS (SELECT 1 FROM dbo.ProduceDocDetailAttribute a
+			WHERE a.ProduceDocDetailAttribute_FacrorDetailID = pd.ProduceDocDetail_ID AND ISNULL(a.ProduceDocDetailAttribute_Recycle, 0) = 0
+				AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(a.ProduceDocDetailAttribute_AttributeValueID AS NVARCHAR(10)) + ',%'));
+GO
+
+-- One page of the production cardex lines of dbo.StorageProduceCardexRows with the product.
+CREATE PROCEDURE dbo.sp_StorageProduceProductCardex
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[ReferID] INT NOT NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[FeeAmount] DECIMAL(18,2) NULL,
+		[OutProduct] DECIMAL(18,2) NULL,
+		[inProduct] DECIMAL(18,2) NULL,
+		[ProduceDocDetail_Date] DATETIME NULL,
+		[RowNum] BIGINT NULL,
+		[FactorDetail_CurrencyPrice] INT NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Product_Code], [Product_Name], [ReferID], [FactorDetail_Description], [ProduceDocHeader_CodeDocManually], [FeeAmount], [OutProduct], [inProduct], [ProduceDocDetail_Date], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title])
+	SELECT p.Product_Code, p.Product_Name, ISNULL(x.AccountingDocument_ReferID, 0), x.ProduceDocDetail_Description, x.ProduceDocHeader_CodeDocManually,
+		x.ProduceDocDetail_Fee, x.OutProduct, x.inProduct, x.ProduceDocDetail_Date, x.RowNum, NULL, NULL
+	FROM dbo.StorageProduceCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID,
+		@myListOfAttributeID) x
+	LEFT JOIN dbo.Product p ON p.Product_ID = x.ProduceDocDetail_ProductOrCustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Product_Code], [Product_Name], [ReferID], [FactorDetail_Description], [ProduceDocHeader_CodeDocManually], [FeeAmount], [OutProduct], [inProduct], [ProduceDocDetail_Date], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many lines sp_StorageProduceProductCardex pages through (same filters).
+CREATE PROCEDURE dbo.sp_StorageProduceProductCardexRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.StorageProduceCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID, @myListOfAttributeID) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- One page of the invoice and storage slip cardex lines of dbo.StorageProductCardexRows with the
+-- product, the person and the line's currency.
+CREATE PROCEDURE dbo.sp_StorageProductCardex
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[customerid] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Factor_ReferID] INT NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[FactorDetail_FeeAmount] MONEY NULL,
+		[OutProduct] DECIMAL(18,2) NULL,
+		[inProduct] DECIMAL(18,2) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[RowNum] BIGINT NULL,
+		[FactorDetail_CurrencyPrice] INT NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([customerid], [Product_Code], [Product_Name], [CustomerNameFamily], [Factor_ReferID], [FactorDetail_Description], [Factor_FactorNum], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [Factor_FactorDate], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title])
+	SELECT x.Factor_CustomerID, p.Product_Code, p.Product_Name, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), x.Factor_ReferID,
+		x.FactorDetail_Description, x.Factor_FactorNum, x.FactorDetail_FeeAmount, x.OutProduct, x.inProduct, x.Factor_FactorDate, x.RowNum,
+		x.FactorDetail_CurrencyPrice, u.CurrencyUnit_Title
+	FROM dbo.StorageProductCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID,
+		@myListOfAttributeID) x
+	LEFT JOIN dbo.Product p ON p.Product_ID = x.FactorDetail_ProductID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.FactorDetail_CurrencyID AND x.FactorDetail_CurrencyID > 1
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [customerid], [Product_Code], [Product_Name], [CustomerNameFamily], [Factor_ReferID], [FactorDetail_Description], [Factor_FactorNum], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [Factor_FactorDate], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many lines sp_StorageProductCardex pages through (same filters).
+CREATE PROCEDURE dbo.sp_StorageProductCardexRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.StorageProductCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID, @myListOfAttributeID) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
