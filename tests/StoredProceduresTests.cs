@@ -84,6 +84,17 @@ namespace AccountingTests
             "dbo.sp_StorageProduceProductCardexRowCount",
             "dbo.sp_StorageProductCardex",
             "dbo.sp_StorageProductCardexRowCount",
+            "dbo.sp_StoreInOutDetailProduct",
+            "dbo.sp_StoreInOutDetailProductRowCount",
+            "dbo.sp_StoreInOutProduct",
+            "dbo.sp_StoreInOutProductRowCount",
+            "dbo.sp_StoreInOutProductHavale",
+            "dbo.sp_StoreInOutProductHavaleRowCount",
+            "dbo.sp_StoreRemainProductAmount",
+            "dbo.sp_TarazDocumntSummery",
+            "dbo.sp_TarmimBakOperationDetail",
+            "dbo.sp_TarmimCustomerID_InReminder",
+            "dbo.sp_TarmimPrimaryFloatCode",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -3597,3 +3597,423 @@ BEGIN
 	SELECT [RowCountAll] FROM @Result;
 END
 GO
+
+-- The lines of the live store transfers and other invoices of the refers in
+-- @myStringReferIDSplite (comma list) the transfer detail report (FillStoreInOutDetailProducte)
+-- filters: person, product, numbers, dates, stores (@myStorIDSplite) and units
+-- (@myUnitProductIDSplite). A line appears once for the store it leaves (Storage_ID =
+-- FactorDetail_StoreID) and, for a transfer (38), once more for Factor_FinalStoreID it enters;
+-- numbered by date and number.
+CREATE FUNCTION dbo.StoreInOutDetailRows(@myCustomertId INT, @myproductId INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0),
+	@myFromDate DATE, @myToDate DATE, @myStorIDSplite NVARCHAR(30), @myUnitProductIDSplite NVARCHAR(30), @myStringReferIDSplite NVARCHAR(30))
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT fd.FactorDetail_ID, fd.FactorDetail_ProductID, fd.FactorDetail_StoreID, fd.FactorDetail_Description, fd.FactorDetail_Count,
+			ISNULL(fd.FactorDetail_ProductUnit, p.Product_UnitFirst_ID) AS UnitID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_CustomerID,
+			s.StoreID
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+		CROSS APPLY (SELECT fd.FactorDetail_StoreID AS StoreID UNION ALL SELECT fd.Factor_FinalStoreID WHERE f.Factor_ReferID = 38) s
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0
+			AND (ISNULL(@myStringReferIDSplite, '') = '' OR ',' + REPLACE(@myStringReferIDSplite, ' ', '') + ',' LIKE '%,' + CAST(f.Factor_ReferID AS NVARCHAR(10)) + ',%')
+			AND (@myCustomertId IS NULL OR f.Factor_CustomerID = @myCustomertId)
+			AND (@myproductId IS NULL OR fd.FactorDetail_ProductID = @myproductId)
+			AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+			AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+	)
+	SELECT l.*, ROW_NUMBER() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.FactorDetail_ID, CASE WHEN l.StoreID = l.FactorDetail_StoreID THEN 0 ELSE 1 END) AS RowNum
+	FROM lines l
+	WHERE (ISNULL(@myStorIDSplite, '') = '' OR ',' + REPLACE(@myStorIDSplite, ' ', '') + ',' LIKE '%,' + CAST(l.StoreID AS NVARCHAR(10)) + ',%')
+		AND (ISNULL(@myUnitProductIDSplite, '') = '' OR ',' + REPLACE(@myUnitProductIDSplite, ' ', '') + ',' LIKE '%,' + CAST(l.UnitID AS NVARCHAR(10)) + ',%');
+GO
+
+-- One page of the lines of dbo.StoreInOutDetailRows with unit, store, product and person.
+CREATE PROCEDURE dbo.sp_StoreInOutDetailProduct
+	@myUSID INT,
+	@myCustomertId INT,
+	@myproductId INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myStorIDSplite NVARCHAR(30),
+	@myUnitProductIDSplite NVARCHAR(30),
+	@myStringReferIDSplite NVARCHAR(30),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Unit_Unit] NVARCHAR(MAX) NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[FactorDetail_ProductID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] INT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Storage_ID] INT NULL,
+		[FactorDetail_StoreID] INT NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[NameFamily] NVARCHAR(MAX) NULL,
+		[FactorDetail_Count] MONEY NULL
+	);
+	INSERT INTO @Result ([Unit_Unit], [Storage_Name], [FactorDetail_ProductID], [Product_Name], [Product_Code], [Factor_FactorNum], [Factor_FactorDate], [Storage_ID], [FactorDetail_StoreID], [FactorDetail_Description], [NameFamily], [FactorDetail_Count])
+	SELECT u.Unit_Unit, st.Storage_Name, x.FactorDetail_ProductID, p.Product_Name, CAST(p.Product_Code AS INT), x.Factor_FactorNum, x.Factor_FactorDate,
+		x.StoreID, x.FactorDetail_StoreID, x.FactorDetail_Description, c.Customer_Name + ' ' + c.Customer_family, x.FactorDetail_Count
+	FROM dbo.StoreInOutDetailRows(@myCustomertId, @myproductId, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myStorIDSplite,
+		@myUnitProductIDSplite, @myStringReferIDSplite) x
+	LEFT JOIN dbo.Product p ON p.Product_ID = x.FactorDetail_ProductID
+	LEFT JOIN dbo.Unit u ON u.Unit_ID = x.UnitID
+	LEFT JOIN dbo.Storage st ON st.Storage_ID = x.StoreID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Unit_Unit], [Storage_Name], [FactorDetail_ProductID], [Product_Name], [Product_Code], [Factor_FactorNum], [Factor_FactorDate], [Storage_ID], [FactorDetail_StoreID], [FactorDetail_Description], [NameFamily], [FactorDetail_Count] FROM @Result ORDER BY [Factor_FactorDate], [Factor_FactorNum];
+END
+GO
+
+-- How many rows sp_StoreInOutDetailProduct pages through (same filters).
+CREATE PROCEDURE dbo.sp_StoreInOutDetailProductRowCount
+	@myUSID INT,
+	@myCustomertId INT,
+	@myproductId INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myStorIDSplite NVARCHAR(30),
+	@myUnitProductIDSplite NVARCHAR(30),
+	@myStringReferIDSplite NVARCHAR(30)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.StoreInOutDetailRows(@myCustomertId, @myproductId, @myFromNumber, @myToNumber, @myFromDate, @myToDate,
+		@myStorIDSplite, @myUnitProductIDSplite, @myStringReferIDSplite) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The invoices of the refers in @myStringReferIDSplite (comma list; the transfers, 38) the
+-- transfer list (FillStoreInOutProducte) filters: person, user, numbers, dates, times, and the
+-- deleted ones too with @myRecycle; with the count of their lines, numbered newest first.
+CREATE FUNCTION dbo.StoreInOutRows(@myCustomertId INT, @myUsers INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0), @myFromDate DATE,
+	@myToDate DATE, @myFromTime TIME, @myToTime TIME, @myRecycle BIT, @myStringReferIDSplite NVARCHAR(30))
+RETURNS TABLE
+AS
+RETURN
+	SELECT f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ReferID, f.Factor_Description, f.Factor_DateSet, f.Factor_CustomerID,
+		f.Factor_Recycle, (SELECT SUM(fd.FactorDetail_Count) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS countF,
+		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate DESC, f.Factor_FactorNum DESC, f.Factor_ID DESC) AS RowNum
+	FROM dbo.Factor f
+	WHERE (ISNULL(@myRecycle, 0) = 1 OR ISNULL(f.Factor_Recycle, 0) = 0)
+		AND (ISNULL(@myStringReferIDSplite, '') = '' OR ',' + REPLACE(@myStringReferIDSplite, ' ', '') + ',' LIKE '%,' + CAST(f.Factor_ReferID AS NVARCHAR(10)) + ',%')
+		AND (@myCustomertId IS NULL OR f.Factor_CustomerID = @myCustomertId)
+		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromTime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromTime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of the invoices of dbo.StoreInOutRows with the person.
+CREATE PROCEDURE dbo.sp_StoreInOutProduct
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_ReferID] INT NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[NameFamily] NVARCHAR(MAX) NULL,
+		[countF] MONEY NULL,
+		[Factor_Recycle] BIT NULL
+	);
+	INSERT INTO @Result ([RowNum], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_ReferID], [Factor_Description], [Factor_DateSet], [NameFamily], [countF], [Factor_Recycle])
+	SELECT x.RowNum, x.Factor_FactorDate, x.Factor_FactorNum, x.Factor_ID, x.Factor_ReferID, x.Factor_Description, x.Factor_DateSet,
+		c.Customer_Name + ' ' + c.Customer_family, x.countF, x.Factor_Recycle
+	FROM dbo.StoreInOutRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime, @myToTime, @myRecycle,
+		@myStringReferIDSplite) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_ReferID], [Factor_Description], [Factor_DateSet], [NameFamily], [countF], [Factor_Recycle] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many invoices sp_StoreInOutProduct pages through (same filters).
+CREATE PROCEDURE dbo.sp_StoreInOutProductRowCount
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.StoreInOutRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime, @myToTime,
+		@myRecycle, @myStringReferIDSplite) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The storage slips (Havale) of the refers in @myStringReferIDSplite (comma list) the slip list
+-- (FillStoreInOutProducteHavale) filters: person, user, slip numbers, dates, times, and the
+-- deleted ones too with @myRecycle; with the count of their lines, numbered newest first.
+CREATE FUNCTION dbo.StoreInOutHavaleRows(@myCustomertId INT, @myUsers INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0),
+	@myFromDate DATE, @myToDate DATE, @myFromTime TIME, @myToTime TIME, @myRecycle BIT, @myStringReferIDSplite NVARCHAR(30))
+RETURNS TABLE
+AS
+RETURN
+	SELECT h.Havale_ID, h.Havale_DateSet, h.Havale_Description, h.Havale_FishID, h.Havale_Date, h.Havale_ReferID,
+		(SELECT SUM(hd.HavaleDetail_Count) FROM dbo.HavaleDetail hd WHERE hd.HavaleDetail_HavaleID = h.Havale_ID) AS countF,
+		ROW_NUMBER() OVER (ORDER BY h.Havale_Date DESC, h.Havale_FishID DESC, h.Havale_ID DESC) AS RowNum
+	FROM dbo.Havale h
+	WHERE (ISNULL(@myRecycle, 0) = 1 OR ISNULL(h.Havale_Recycle, 0) = 0)
+		AND (ISNULL(@myStringReferIDSplite, '') = '' OR ',' + REPLACE(@myStringReferIDSplite, ' ', '') + ',' LIKE '%,' + CAST(h.Havale_ReferID AS NVARCHAR(10)) + ',%')
+		AND (@myCustomertId IS NULL OR h.Havale_CustomerID = @myCustomertId)
+		AND (@myUsers IS NULL OR h.Havale_USID = @myUsers)
+		AND (@myFromNumber IS NULL OR h.Havale_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR h.Havale_FishID <= @myToNumber)
+		AND (@myFromDate IS NULL OR CAST(h.Havale_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(h.Havale_Date AS DATE) <= @myToDate)
+		AND (@myFromTime IS NULL OR CAST(h.Havale_DateSet AS TIME) >= @myFromTime)
+		AND (@myToTime IS NULL OR CAST(h.Havale_DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of the storage slips of dbo.StoreInOutHavaleRows.
+CREATE PROCEDURE dbo.sp_StoreInOutProductHavale
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Havale_DateSet] DATETIME NULL,
+		[Havale_Description] NVARCHAR(MAX) NULL,
+		[countF] MONEY NULL,
+		[Havale_FishID] MONEY NULL,
+		[Havale_Date] DATETIME NULL,
+		[Havale_ReferID] INT NULL,
+		[Havale_ID] INT NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([Havale_DateSet], [Havale_Description], [countF], [Havale_FishID], [Havale_Date], [Havale_ReferID], [Havale_ID], [RowNum])
+	SELECT x.Havale_DateSet, x.Havale_Description, x.countF, x.Havale_FishID, x.Havale_Date, x.Havale_ReferID, x.Havale_ID, x.RowNum
+	FROM dbo.StoreInOutHavaleRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime, @myToTime,
+		@myRecycle, @myStringReferIDSplite) x
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Havale_DateSet], [Havale_Description], [countF], [Havale_FishID], [Havale_Date], [Havale_ReferID], [Havale_ID], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many storage slips sp_StoreInOutProductHavale pages through (same filters).
+CREATE PROCEDURE dbo.sp_StoreInOutProductHavaleRowCount
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.StoreInOutHavaleRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime,
+		@myToTime, @myRecycle, @myStringReferIDSplite) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- What each store (or @myStorID) holds up to a date (FillStoreRemain): the count of its stock
+-- (dbo.StockMoves) and its value at each product's weighted average buy fee
+-- (dbo.ProductRemainAvgFee).
+CREATE PROCEDURE dbo.sp_StoreRemainProductAmount
+	@myStorID INT,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[StoreID] INT NOT NULL,
+		[TotalAmount] MONEY NULL,
+		[TotalCount] MONEY NULL,
+		[storage_name] NVARCHAR(MAX) NULL
+	);
+	WITH st AS (
+		SELECT m.StoreID, m.FactorDetail_ProductID, SUM(m.Qty) AS Qty
+		FROM dbo.StockMoves() m
+		WHERE m.StoreID IS NOT NULL AND (@myStorID IS NULL OR m.StoreID = @myStorID)
+			AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+		GROUP BY m.StoreID, m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([StoreID], [TotalAmount], [TotalCount], [storage_name])
+	SELECT st.StoreID, SUM(st.Qty * ISNULL(a.AvgFee, 0)), SUM(st.Qty), s.Storage_Name
+	FROM st
+	LEFT JOIN dbo.ProductRemainAvgFee(@myToDate, NULL) a ON a.FactorDetail_ProductID = st.FactorDetail_ProductID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = st.StoreID
+	GROUP BY st.StoreID, s.Storage_Name;
+	SELECT [StoreID], [TotalAmount], [TotalCount], [storage_name] FROM @Result ORDER BY [StoreID];
+END
+GO
+
+-- The trial balance of the accounts under @myCoding (the top accounts when it is null) up to a
+-- date and document number (GetAllDocumentTaraz): each account's own lines and the lines of its
+-- sub-accounts (codes that start with it), debtor and creditor in base currency, and the number of
+-- documents of each.
+CREATE PROCEDURE dbo.sp_TarazDocumntSummery
+	@myCoding BIGINT,
+	@myToDate DATETIME,
+	@myToNumber DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[OwnCreditorAmount] MONEY NULL,
+		[OwnDebtorAmount] MONEY NULL,
+		[OwnDocCount] INT NULL,
+		[ChildCreditorAmount] MONEY NULL,
+		[ChildDebtorAmount] MONEY NULL,
+		[ChildDocCount] INT NULL
+	);
+	WITH lines AS (
+		SELECT dd.AccountingDocDetail_Coding, dd.AccountingDocDetail_AccDocumentID,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@myToDate IS NULL OR d.AccountingDocument_DateDoc <= @myToDate)
+			AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+	)
+	INSERT INTO @Result ([Coding_Coding], [Coding_Title], [OwnCreditorAmount], [OwnDebtorAmount], [OwnDocCount], [ChildCreditorAmount], [ChildDebtorAmount], [ChildDocCount])
+	SELECT c.Coding_Coding, c.Coding_Title, o.Creditor, o.Debtor, o.Docs, ch.Creditor, ch.Debtor, ch.Docs
+	FROM dbo.Coding c
+	OUTER APPLY (SELECT SUM(l.Creditor) AS Creditor, SUM(l.Debtor) AS Debtor, COUNT(DISTINCT l.AccountingDocDetail_AccDocumentID) AS Docs
+		FROM lines l WHERE l.AccountingDocDetail_Coding = c.Coding_Coding) o
+	OUTER APPLY (SELECT SUM(l.Creditor) AS Creditor, SUM(l.Debtor) AS Debtor, COUNT(DISTINCT l.AccountingDocDetail_AccDocumentID) AS Docs
+		FROM lines l WHERE l.AccountingDocDetail_Coding <> c.Coding_Coding
+			AND CAST(l.AccountingDocDetail_Coding AS VARCHAR(20)) LIKE CAST(c.Coding_Coding AS VARCHAR(20)) + '%') ch
+	WHERE ISNULL(c.Coding_Recycle, 0) = 0
+		AND ((@myCoding IS NULL AND ISNULL(c.Coding_Parent, 0) = 0) OR c.Coding_Parent = @myCoding);
+	SELECT [Coding_Coding], [Coding_Title], [OwnCreditorAmount], [OwnDebtorAmount], [OwnDocCount], [ChildCreditorAmount], [ChildDebtorAmount], [ChildDocCount] FROM @Result ORDER BY [Coding_Coding];
+END
+GO
+
+-- Repair after the old-version cheque and receipt import (TarmimBankOperationDetail): a bank
+-- operation line with no accounting line links to the line of its operation's accounting
+-- document on the same person with the same amount.
+CREATE PROCEDURE dbo.sp_TarmimBakOperationDetail
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.BankOperationDetail SET BankOperationDetail_AccountDocDetail_ID = (SELECT TOP 1 dd.AccountingDocDetail_ID
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.BankOperation b ON b.BankOperation_AccDocumentID = dd.AccountingDocDetail_AccDocumentID
+		WHERE b.BankOperation_ID = BankOperationDetail.BankOperationDetail_BankOperationID
+			AND (BankOperationDetail.BankOperationDetail_CustomerID IS NULL OR dd.AccountingDocDetail_Customer_ID = BankOperationDetail.BankOperationDetail_CustomerID)
+			AND BankOperationDetail.BankOperationDetail_Amount IN (dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount)
+		ORDER BY dd.AccountingDocDetail_Row, dd.AccountingDocDetail_ID)
+	WHERE BankOperationDetail_AccountDocDetail_ID IS NULL
+		AND EXISTS (SELECT 1 FROM dbo.BankOperation b WHERE b.BankOperation_ID = BankOperationDetail.BankOperationDetail_BankOperationID
+			AND b.BankOperation_AccDocumentID IS NOT NULL);
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the reminders (Tarmim_FillingCustomerID_InReminder): a reminder that names a person
+-- (ReminderHeader_Customer, the person's name and family as the reminder screen saves it) but
+-- holds no person id gets the id of the one live person of that name.
+CREATE PROCEDURE dbo.sp_TarmimCustomerID_InReminder
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.ReminderHeader SET ReminderHeader_CustomerID = (SELECT MIN(c.Customer_ID) FROM dbo.Customer c
+		WHERE ISNULL(c.Customer_Recycle, 0) = 0 AND c.Customer_Name + ' ' + c.Customer_family = ReminderHeader.ReminderHeader_Customer)
+	WHERE ISNULL(ReminderHeader_CustomerID, 0) = 0 AND ISNULL(ReminderHeader_Customer, '') <> ''
+		AND (SELECT COUNT(*) FROM dbo.Customer c WHERE ISNULL(c.Customer_Recycle, 0) = 0
+			AND c.Customer_Name + ' ' + c.Customer_family = ReminderHeader.ReminderHeader_Customer) = 1;
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the people's primary float coding groups (PrimeryFloatCodingDetail): rows of people
+-- who are deleted or gone are removed, and a live person whose account lies under a parent
+-- account gets the row of that parent group when it lacks it.
+CREATE PROCEDURE dbo.sp_TarmimPrimaryFloatCode
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DELETE FROM dbo.PrimeryFloatCodingDetail
+	WHERE NOT EXISTS (SELECT 1 FROM dbo.Customer c WHERE c.Customer_ID = PrimeryFloatCodingDetail.PrimeryFloatCodingDetail_Customer_ID
+		AND ISNULL(c.Customer_Recycle, 0) = 0);
+	INSERT INTO dbo.PrimeryFloatCodingDetail (PrimeryFloatCodingDetail_ParentCoding, DateSet, PrimeryFloatCodingDetail_Customer_ID)
+	SELECT DISTINCT cd.Coding_Parent, GETDATE(), c.Customer_ID
+	FROM dbo.Customer c
+	INNER JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	WHERE ISNULL(c.Customer_Recycle, 0) = 0 AND ISNULL(cd.Coding_Parent, 0) > 0
+		AND NOT EXISTS (SELECT 1 FROM dbo.PrimeryFloatCodingDetail p
+			WHERE p.PrimeryFloatCodingDetail_Customer_ID = c.Customer_ID AND p.PrimeryFloatCodingDetail_ParentCoding = cd.Coding_Parent);
+	RETURN @@ROWCOUNT;
+END
+GO
