@@ -95,6 +95,14 @@ namespace AccountingTests
             "dbo.sp_TarmimBakOperationDetail",
             "dbo.sp_TarmimCustomerID_InReminder",
             "dbo.sp_TarmimPrimaryFloatCode",
+            "dbo.sp_TotalProductRemainAmountAVG",
+            "dbo.sp_TotalProductRemainAmountAVG_withDocumentType",
+            "dbo.sp_TotalSaleBuy",
+            "dbo.sp_UpdateProductLastFee",
+            "dbo.sp_UpdateProductLastFeeAllProduct",
+            "dbo.sp_VisitorPercentCustomerByCustomer",
+            "dbo.sp_VisitorPercentFactorByFactor",
+            "dbo.sp_VisitorPercentFactorByFactorRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -4017,3 +4017,285 @@ BEGIN
 	RETURN @@ROWCOUNT;
 END
 GO
+
+-- The value of all stock up to a date at each product's weighted average buy fee
+-- (dbo.ProductRemainAvgFee), as AvgProductTotalAmount reads it.
+CREATE PROCEDURE dbo.sp_TotalProductRemainAmountAVG
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalAmount] FLOAT NULL
+	);
+	INSERT INTO @Result ([TotalAmount])
+	SELECT CAST(SUM(a.Remain * ISNULL(a.AvgFee, 0)) AS FLOAT) FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a;
+	SELECT [TotalAmount] FROM @Result;
+END
+GO
+
+-- The same value of stock counting only the invoices whose accounting document has
+-- @MyDocumentType.
+CREATE PROCEDURE dbo.sp_TotalProductRemainAmountAVG_withDocumentType
+	@myToDate DATE,
+	@MyDocumentType INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalAmount] FLOAT NULL
+	);
+	INSERT INTO @Result ([TotalAmount])
+	SELECT CAST(SUM(a.Remain * ISNULL(a.AvgFee, 0)) AS FLOAT) FROM dbo.ProductRemainAvgFee(@myToDate, @MyDocumentType) a;
+	SELECT [TotalAmount] FROM @Result;
+END
+GO
+
+-- Sales and returns a person (GetReportFActorSaleReturn) for a person code, product code,
+-- visitor and dates: the live sale invoices' (refer 2) line amounts and discounts, their service
+-- revenue (the lines of their accounting documents on the service revenue account, CodeConfig 34,
+-- as the profit and loss report takes it), the returns from sale (refer 32) and the net sale.
+CREATE PROCEDURE dbo.sp_TotalSaleBuy
+	@myCustomerCode VARCHAR(18),
+	@myProductCode VARCHAR(18),
+	@myVisitorId INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[totalSale_Product] MONEY NULL,
+		[totalSale_discount] MONEY NULL,
+		[totalSale_khadamat] MONEY NULL,
+		[totalReturnSale] MONEY NULL,
+		[NetSale] MONEY NULL
+	);
+	WITH inv AS (
+		SELECT f.Factor_ID, f.Factor_ReferID, f.Factor_CustomerID, f.Factor_AccountDocID,
+			(SELECT SUM(ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END)
+				FROM dbo.FactorDetail fd LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+				WHERE fd.FactorDetail_FactorID = f.Factor_ID AND (ISNULL(@myProductCode, '') = '' OR CAST(p.Product_Code AS VARCHAR(18)) = @myProductCode)) AS Amount,
+			(SELECT SUM((ISNULL(fd.FactorDetail_DiscountAmount1, 0) + ISNULL(fd.FactorDetail_DiscountAmount12, 0)) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END)
+				FROM dbo.FactorDetail fd LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+				WHERE fd.FactorDetail_FactorID = f.Factor_ID AND (ISNULL(@myProductCode, '') = '' OR CAST(p.Product_Code AS VARCHAR(18)) = @myProductCode)) AS Discount,
+			(SELECT SUM(ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) - ISNULL(dd.AccountingDocDetail_DebtorAmount, 0))
+				FROM dbo.AccountingDocDetail dd INNER JOIN dbo.CodeConfig cc ON cc.CodeConfig_Coding = dd.AccountingDocDetail_Coding AND cc.CodeConfig_ID = 34
+				WHERE dd.AccountingDocDetail_AccDocumentID = f.Factor_AccountDocID) AS Khadamat
+		FROM dbo.Factor f
+		LEFT JOIN dbo.Customer c ON c.Customer_ID = f.Factor_CustomerID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (2, 32)
+			AND (ISNULL(@myCustomerCode, '') = '' OR CAST(c.Customer_CustomerCode AS VARCHAR(18)) = @myCustomerCode)
+			AND (@myVisitorId IS NULL OR f.Factor_VisitorID = @myVisitorId)
+			AND (@myFromDate IS NULL OR f.Factor_FactorDate >= @myFromDate)
+			AND (@myToDate IS NULL OR f.Factor_FactorDate <= @myToDate)
+	), per AS (
+		SELECT i.Factor_CustomerID,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN ISNULL(i.Amount, 0) ELSE 0 END) AS SaleProduct,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN ISNULL(i.Discount, 0) ELSE 0 END) AS SaleDiscount,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN ISNULL(i.Khadamat, 0) ELSE 0 END) AS SaleKhadamat,
+			SUM(CASE WHEN i.Factor_ReferID = 32 THEN ISNULL(i.Amount, 0) ELSE 0 END) AS ReturnSale
+		FROM inv i
+		WHERE ISNULL(@myProductCode, '') = '' OR i.Amount IS NOT NULL
+		GROUP BY i.Factor_CustomerID
+	)
+	INSERT INTO @Result ([RowNum], [Customer_CustomerCode], [Customer_Name], [Customer_family], [totalSale_Product], [totalSale_discount], [totalSale_khadamat], [totalReturnSale], [NetSale])
+	SELECT ROW_NUMBER() OVER (ORDER BY c.Customer_CustomerCode, x.Factor_CustomerID), c.Customer_CustomerCode, c.Customer_Name, c.Customer_family,
+		x.SaleProduct, x.SaleDiscount, x.SaleKhadamat, x.ReturnSale, x.SaleProduct + x.SaleKhadamat - x.ReturnSale
+	FROM per x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID;
+	SELECT [RowNum], [Customer_CustomerCode], [Customer_Name], [Customer_family], [totalSale_Product], [totalSale_discount], [totalSale_khadamat], [totalReturnSale], [NetSale] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- After an invoice (@myIsFactor 1) or a production document (0) is saved, edited or deleted, the
+-- products on it get their last buy fee (the fee of their latest live buy line, refer 1), their
+-- weighted average buy fee and their stock price (dbo.ProductRemainAvgFee) up to @myToDate again;
+-- the products are returned.
+CREATE PROCEDURE dbo.sp_UpdateProductLastFee
+	@myToDate DATE,
+	@myBill_ID INT,
+	@myIsFactor BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductID] INT NULL
+	);
+	INSERT INTO @Result ([ProductID])
+	SELECT fd.FactorDetail_ProductID FROM dbo.FactorDetail fd
+	WHERE @myIsFactor = 1 AND fd.FactorDetail_FactorID = @myBill_ID AND fd.FactorDetail_ProductID IS NOT NULL
+	UNION
+	SELECT pd.ProduceDocDetail_ProductOrCustomerID FROM dbo.ProduceDocDetail pd
+	WHERE ISNULL(@myIsFactor, 0) = 0 AND pd.ProduceDocDetail_DocHeaderId = @myBill_ID AND pd.ProduceDocDetail_TypeContent IN (1, 3);
+	UPDATE dbo.Product SET
+		Product_LastFeeBuy = ISNULL((SELECT TOP 1 m.FactorDetail_FeeAmount FROM dbo.StockMoves() m
+			WHERE m.FactorDetail_ProductID = Product.Product_ID AND m.Factor_ReferID = 1 AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+			ORDER BY m.Factor_FactorDate DESC, m.FactorDetail_ID DESC), Product_LastFeeBuy),
+		Product_AvgFeeBuy = ISNULL((SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID), Product_AvgFeeBuy),
+		Product_StockPrice = (SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID)
+	WHERE Product_ID IN (SELECT r.ProductID FROM @Result r);
+	SELECT [ProductID] FROM @Result;
+END
+GO
+
+-- The same refresh of the last buy fee, average buy fee and stock price for every live product
+-- (automatic repair); the products are returned.
+CREATE PROCEDURE dbo.sp_UpdateProductLastFeeAllProduct
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductID] INT NULL
+	);
+	INSERT INTO @Result ([ProductID])
+	SELECT p.Product_ID FROM dbo.Product p WHERE ISNULL(p.Product_Recycle, 0) = 0;
+	UPDATE dbo.Product SET
+		Product_LastFeeBuy = ISNULL((SELECT TOP 1 m.FactorDetail_FeeAmount FROM dbo.StockMoves() m
+			WHERE m.FactorDetail_ProductID = Product.Product_ID AND m.Factor_ReferID = 1
+			ORDER BY m.Factor_FactorDate DESC, m.FactorDetail_ID DESC), Product_LastFeeBuy),
+		Product_AvgFeeBuy = ISNULL((SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID), Product_AvgFeeBuy),
+		Product_StockPrice = (SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID)
+	WHERE Product_ID IN (SELECT r.ProductID FROM @Result r);
+	SELECT [ProductID] FROM @Result;
+END
+GO
+
+-- The live invoices with a visitor the visitor commission reports filter (user, person, visitor,
+-- numbers, dates, times, refer), with the invoice's commission and the commission of its lines;
+-- numbered by date and number. An invoice's commission is its own amount, or its lines' when it has none.
+CREATE FUNCTION dbo.VisitorFactorRows(@myUSID INT, @myCustomerID INT, @myVisitorID INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0),
+	@myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myReferID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT f.Factor_ID, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_DateSet, f.Factor_TotalAmount,
+		f.Factor_VisitorPercent, f.Factor_VisitorAmount, f.Factor_ReferID,
+		(SELECT SUM(fd.Factor_VisitorAmount) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS DetailVisitorAmount,
+		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ID) AS RowNum
+	FROM dbo.Factor f
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND ISNULL(f.Factor_VisitorID, 0) > 0
+		AND (@myUSID IS NULL OR f.Factor_USID = @myUSID)
+		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+		AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID);
+GO
+
+-- The visitor commission a person (GetVisitorCustomerByCustomer): the invoices of
+-- dbo.VisitorFactorRows summed a person, with their count.
+CREATE PROCEDURE dbo.sp_VisitorPercentCustomerByCustomer
+	@myUSID INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Factor_CustomerID] INT NULL,
+		[FactorTotalAmount] MONEY NULL,
+		[VisitorTotalAmount] MONEY NULL,
+		[countCustomerFactor] INT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Factor_CustomerID], [FactorTotalAmount], [VisitorTotalAmount], [countCustomerFactor], [CustomerNameFamily])
+	SELECT x.Factor_CustomerID, SUM(x.Factor_TotalAmount), SUM(COALESCE(NULLIF(x.Factor_VisitorAmount, 0), x.DetailVisitorAmount, 0)), COUNT(*),
+		MAX(c.Customer_Name + ' ' + c.Customer_family)
+	FROM dbo.VisitorFactorRows(@myUSID, @myCustomerID, @myVisitorID, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	GROUP BY x.Factor_CustomerID;
+	SELECT [Factor_CustomerID], [FactorTotalAmount], [VisitorTotalAmount], [countCustomerFactor], [CustomerNameFamily] FROM @Result ORDER BY [CustomerNameFamily];
+END
+GO
+
+-- One page of the invoices of dbo.VisitorFactorRows with person, visitor and refer.
+CREATE PROCEDURE dbo.sp_VisitorPercentFactorByFactor
+	@myUSID INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[visitorNameFamily] NVARCHAR(MAX) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_VisitorPercent] FLOAT NULL,
+		[Factor_VisitorAmount] MONEY NULL,
+		[factorDetail_visitorAmount] MONEY NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [visitorNameFamily], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [factorDetail_visitorAmount], [Refer_Name])
+	SELECT x.RowNum, c.Customer_Name + ' ' + c.Customer_family, v.Visitor_Name + ' ' + v.Visitor_Family, x.Factor_FactorDate, x.Factor_FactorNum,
+		x.Factor_ID, x.Factor_DateSet, x.Factor_TotalAmount, x.Factor_VisitorPercent, x.Factor_VisitorAmount, x.DetailVisitorAmount, r.Refer_Name
+	FROM dbo.VisitorFactorRows(@myUSID, @myCustomerID, @myVisitorID, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.Factor_VisitorID
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = x.Factor_ReferID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [visitorNameFamily], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [factorDetail_visitorAmount], [Refer_Name] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count, sales and commission of the invoices sp_VisitorPercentFactorByFactor pages through.
+CREATE PROCEDURE dbo.sp_VisitorPercentFactorByFactorRowCount
+	@myUSID INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalRowCount] INT NULL,
+		[TotalSellAmount] MONEY NULL,
+		[TotalVisitorAmount] MONEY NULL
+	);
+	INSERT INTO @Result ([TotalRowCount], [TotalSellAmount], [TotalVisitorAmount])
+	SELECT COUNT(*), SUM(x.Factor_TotalAmount), SUM(COALESCE(NULLIF(x.Factor_VisitorAmount, 0), x.DetailVisitorAmount, 0))
+	FROM dbo.VisitorFactorRows(@myUSID, @myCustomerID, @myVisitorID, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID) x;
+	SELECT [TotalRowCount], [TotalSellAmount], [TotalVisitorAmount] FROM @Result;
+END
+GO
