@@ -103,6 +103,12 @@ namespace AccountingTests
             "dbo.sp_VisitorPercentCustomerByCustomer",
             "dbo.sp_VisitorPercentFactorByFactor",
             "dbo.sp_VisitorPercentFactorByFactorRowCount",
+            "dbo.usp_AllJournalReceivePaymentHeader",
+            "dbo.usp_Amarkala_Anbardari",
+            "dbo.usp_Anbardari_AmarKala_per_Storage",
+            "dbo.usp_Anbardari_Rozname",
+            "dbo.usp_Anbardari_RoznameRowCount",
+            "dbo.usp_Anbardari_Talab_Bedehi_Product",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -4299,3 +4299,301 @@ BEGIN
 	SELECT [TotalRowCount], [TotalSellAmount], [TotalVisitorAmount] FROM @Result;
 END
 GO
+
+-- The live receipts (refer 3) and payments (4) of the receipt/payment journal
+-- (ucAllReceivePayment): user, refer and dates, with the person and the total of their lines in
+-- base currency, numbered by date.
+CREATE PROCEDURE dbo.usp_AllJournalReceivePaymentHeader
+	@MYUSID INT,
+	@MYRefer INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[RecivePayment_ReferID] INT NULL,
+		[RecivePayment_ID] INT NOT NULL,
+		[RecivePayment_AccountDoc_ID] INT NULL,
+		[RecivePayment_Date] DATETIME NULL,
+		[RecivePayment_DateSet] DATETIME NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[description] VARCHAR(6) NULL,
+		[RecivePayment_FishID] MONEY NULL,
+		[amount] MONEY NULL
+	);
+	INSERT INTO @Result ([radif], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_AccountDoc_ID], [RecivePayment_Date], [RecivePayment_DateSet], [Customer_CustomerCode], [FullName], [description], [RecivePayment_FishID], [amount])
+	SELECT ROW_NUMBER() OVER (ORDER BY rp.RecivePayment_Date, rp.RecivePayment_FishID, rp.RecivePayment_ID), rp.RecivePayment_ReferID, rp.RecivePayment_ID,
+		rp.RecivePayment_AccountDoc_ID, rp.RecivePayment_Date, rp.RecivePayment_DateSet, c.Customer_CustomerCode, c.Customer_Name + ' ' + c.Customer_family,
+		CASE WHEN rp.RecivePayment_ReferID = 3 THEN 'Recive' ELSE 'Pay' END, rp.RecivePayment_FishID,
+		(SELECT SUM(ISNULL(rd.RecivePaymentDetail_Amount, 0) * CASE WHEN rd.RecivePaymentDetail_CurrencyID > 1 THEN ISNULL(rd.RecivePaymentDetail_CurrencyPrice, 1) ELSE 1 END)
+			FROM dbo.RecivePaymentDetail rd WHERE rd.RecivePaymentDetail_RecivePaymentID = rp.RecivePayment_ID)
+	FROM dbo.RecivePayment rp
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = rp.RecivePayment_CustomerID
+	WHERE ISNULL(rp.RecivePayment_Recycle, 0) = 0 AND rp.RecivePayment_ReferID IN (3, 4)
+		AND (@MYUSID IS NULL OR rp.RecivePayment_USID = @MYUSID)
+		AND (@MYRefer IS NULL OR rp.RecivePayment_ReferID = @MYRefer)
+		AND (@myFromDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) >= CAST(@myFromDate AS DATE))
+		AND (@myToDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) <= CAST(@myToDate AS DATE));
+	SELECT [radif], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_AccountDoc_ID], [RecivePayment_Date], [RecivePayment_DateSet], [Customer_CustomerCode], [FullName], [description], [RecivePayment_FishID], [amount] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- Every stock movement of the live storage slips (the warehouse side, Anbardari), as the slip
+-- save and delete (SaveBaseHavale/DeleteBaseHavale) move StoreProductAnbardari: a load slip
+-- (refer 34) brings its lines into their store, any other slip takes them out, and a relocation
+-- (38) brings them into HavaleDetail_FinalStoreID as well. Qty is signed (+ in, - out).
+CREATE FUNCTION dbo.HavaleStockMoves()
+RETURNS TABLE
+AS
+RETURN
+	SELECT hd.HavaleDetail_ID, h.Havale_ID, h.Havale_ReferID, h.Havale_FishID, h.Havale_Date, h.Havale_CustomerID, hd.HavaleDetail_ProductID,
+		hd.HavaleDetail_StoreID AS StoreID,
+		CASE WHEN h.Havale_ReferID = 34 THEN ISNULL(hd.HavaleDetail_Count, 0) ELSE -ISNULL(hd.HavaleDetail_Count, 0) END AS Qty
+	FROM dbo.HavaleDetail hd
+	INNER JOIN dbo.Havale h ON h.Havale_ID = hd.HavaleDetail_HavaleID
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0
+	UNION ALL
+	SELECT hd.HavaleDetail_ID, h.Havale_ID, h.Havale_ReferID, h.Havale_FishID, h.Havale_Date, h.Havale_CustomerID, hd.HavaleDetail_ProductID,
+		hd.HavaleDetail_FinalStoreID, ISNULL(hd.HavaleDetail_Count, 0)
+	FROM dbo.HavaleDetail hd
+	INNER JOIN dbo.Havale h ON h.Havale_ID = hd.HavaleDetail_HavaleID
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0 AND h.Havale_ReferID = 38;
+GO
+
+-- The warehouse stock statistics of the live products (dbo.HavaleStockMoves) in a store or store
+-- group, under a parent product code, up to a date: what came in, what went out and what remains.
+CREATE PROCEDURE dbo.usp_Amarkala_Anbardari
+	@myAnbarID INT,
+	@myproductCodeParent BIGINT,
+	@myStoreGroupID INT,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_ID] INT NOT NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_UnitFirst_ID] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[vorod] DECIMAL(18,2) NULL,
+		[remain] MONEY NULL,
+		[khoroj] DECIMAL(18,2) NULL
+	);
+	WITH st AS (
+		SELECT m.HavaleDetail_ProductID, SUM(CASE WHEN m.Qty > 0 THEN m.Qty ELSE 0 END) AS vorod, SUM(CASE WHEN m.Qty < 0 THEN -m.Qty ELSE 0 END) AS khoroj
+		FROM dbo.HavaleStockMoves() m
+		LEFT JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+		WHERE (@myAnbarID IS NULL OR m.StoreID = @myAnbarID)
+			AND (@myStoreGroupID IS NULL OR s.Storage_GroupNumber = @myStoreGroupID)
+			AND (@myToDate IS NULL OR CAST(m.Havale_Date AS DATE) <= @myToDate)
+		GROUP BY m.HavaleDetail_ProductID
+	)
+	INSERT INTO @Result ([Product_ID], [Product_ShortName], [Product_PrimerySerial], [Product_Name], [Product_Code], [Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [vorod], [remain], [khoroj])
+	SELECT p.Product_ID, p.Product_ShortName, p.Product_PrimerySerial, p.Product_Name, p.Product_Code, p.Product_UnitFirst_ID, p.Product_UnitSecond,
+		p.Product_UnitThird, st.vorod, st.vorod - st.khoroj, st.khoroj
+	FROM dbo.Product p
+	INNER JOIN st ON st.HavaleDetail_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myproductCodeParent IS NULL OR p.Product_ParentCode = @myproductCodeParent);
+	SELECT [Product_ID], [Product_ShortName], [Product_PrimerySerial], [Product_Name], [Product_Code], [Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [vorod], [remain], [khoroj] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- What each store holds of each product on the warehouse side (dbo.HavaleStockMoves), for the
+-- warehouse closing documents (BastanHesab_Anbardari); stores and products with nothing left
+-- are left out.
+CREATE PROCEDURE dbo.usp_Anbardari_AmarKala_per_Storage
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[HavaleDetail_StoreID] INT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[sumCount] MONEY NULL,
+		[radif] BIGINT NULL,
+		[HavaleDetail_ProductID] INT NULL
+	);
+	INSERT INTO @Result ([HavaleDetail_StoreID], [Storage_Name], [Product_PrimerySerial], [Product_Code], [Product_Name], [sumCount], [radif], [HavaleDetail_ProductID])
+	SELECT m.StoreID, s.Storage_Name, p.Product_PrimerySerial, p.Product_Code, p.Product_Name, SUM(m.Qty),
+		ROW_NUMBER() OVER (ORDER BY m.StoreID, p.Product_Code), m.HavaleDetail_ProductID
+	FROM dbo.HavaleStockMoves() m
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+	LEFT JOIN dbo.Product p ON p.Product_ID = m.HavaleDetail_ProductID
+	WHERE m.StoreID IS NOT NULL
+	GROUP BY m.StoreID, s.Storage_Name, p.Product_PrimerySerial, p.Product_Code, p.Product_Name, m.HavaleDetail_ProductID
+	HAVING SUM(m.Qty) <> 0;
+	SELECT [HavaleDetail_StoreID], [Storage_Name], [Product_PrimerySerial], [Product_Code], [Product_Name], [sumCount], [radif], [HavaleDetail_ProductID] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The warehouse journal lines (ucReportEnterExitProduct journal): the slip lines of
+-- dbo.HavaleStockMoves filtered by dates, person, product, parent product code, slip numbers or
+-- one slip number, refers (comma list) and store, with the running stock of the product in date
+-- order. @ArchiveNumber has no column in the model and filters nothing.
+CREATE FUNCTION dbo.AnbardariRoznameRows(@fromDate DATETIME, @Todate DATETIME, @customerID INT, @ProductID INT, @ParentProductCode BIGINT,
+	@fromFishID BIGINT, @ToFishID BIGINT, @referID NVARCHAR(30), @OnlyThisFishID INT, @StoreID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT m.*, p.Product_ParentCode
+		FROM dbo.HavaleStockMoves() m
+		LEFT JOIN dbo.Product p ON p.Product_ID = m.HavaleDetail_ProductID
+		WHERE (@fromDate IS NULL OR m.Havale_Date >= @fromDate)
+			AND (@Todate IS NULL OR m.Havale_Date <= @Todate)
+			AND (@customerID IS NULL OR m.Havale_CustomerID = @customerID)
+			AND (@ProductID IS NULL OR m.HavaleDetail_ProductID = @ProductID)
+			AND (@ParentProductCode IS NULL OR p.Product_ParentCode = @ParentProductCode)
+			AND (@fromFishID IS NULL OR m.Havale_FishID >= @fromFishID)
+			AND (@ToFishID IS NULL OR m.Havale_FishID <= @ToFishID)
+			AND (@OnlyThisFishID IS NULL OR m.Havale_FishID = @OnlyThisFishID)
+			AND (ISNULL(@referID, '') = '' OR ',' + REPLACE(@referID, ' ', '') + ',' LIKE '%,' + CAST(m.Havale_ReferID AS NVARCHAR(10)) + ',%')
+			AND (@StoreID IS NULL OR m.StoreID = @StoreID)
+	)
+	SELECT l.*,
+		ROW_NUMBER() OVER (ORDER BY l.Havale_Date, l.Havale_FishID, l.HavaleDetail_ID, l.Qty) AS row1,
+		SUM(l.Qty) OVER (PARTITION BY l.HavaleDetail_ProductID ORDER BY l.Havale_Date, l.Havale_FishID, l.HavaleDetail_ID, l.Qty ROWS UNBOUNDED PRECEDING) AS RunningTotal
+	FROM lines l;
+GO
+
+-- One page of the warehouse journal lines of dbo.AnbardariRoznameRows with product, store,
+-- person, the invoice or production document the slip was made for and its number.
+CREATE PROCEDURE dbo.usp_Anbardari_Rozname
+	@fromDate DATETIME,
+	@Todate DATETIME,
+	@customerID INT,
+	@ProductID INT,
+	@ParentProductCode BIGINT,
+	@fromFishID BIGINT,
+	@ToFishID BIGINT,
+	@referID NVARCHAR(30),
+	@OnlyThisFishID INT,
+	@StoreID INT,
+	@ArchiveNumber DECIMAL(18,2),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_UnitFirst_ID] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[ArchiveNumber] DECIMAL(18,2) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[HavaleFactorProduce_ProduceID] INT NULL,
+		[HavaleFactorProduce_FactorID] INT NULL,
+		[HavaleDetail_StoreID] INT NULL,
+		[HavaleDetail_FinalStoreID] INT NULL,
+		[HavaleDetail_Description] NVARCHAR(MAX) NULL,
+		[RunningTotalSELECT] DECIMAL(18,2) NULL,
+		[ExitCount] DECIMAL(18,2) NULL,
+		[EnterCount] DECIMAL(18,2) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_ID] INT NOT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Havale_isTransfer] BIT NULL,
+		[description] VARCHAR(6) NULL,
+		[Havale_ReferID] INT NULL,
+		[Havale_FishID] MONEY NULL,
+		[Havale_Description] NVARCHAR(MAX) NULL,
+		[Havale_Date] DATETIME NULL,
+		[Customer_ID] INT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[row1] BIGINT NULL
+	);
+	INSERT INTO @Result ([Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [ArchiveNumber], [Product_Name], [ProduceDocHeader_CodeDocManually], [HavaleFactorProduce_ProduceID], [HavaleFactorProduce_FactorID], [HavaleDetail_StoreID], [HavaleDetail_FinalStoreID], [HavaleDetail_Description], [RunningTotalSELECT], [ExitCount], [EnterCount], [Factor_FactorNum], [Product_Code], [Product_ID], [Storage_Name], [Havale_isTransfer], [description], [Havale_ReferID], [Havale_FishID], [Havale_Description], [Havale_Date], [Customer_ID], [customerName], [Customer_CustomerCode], [row1])
+	SELECT p.Product_UnitFirst_ID, p.Product_UnitSecond, p.Product_UnitThird, NULL, p.Product_Name, pd.ProduceDocHeader_CodeDocManually,
+		hf.HavaleFactorProduce_ProduceID, hf.HavaleFactorProduce_FactorID, hd.HavaleDetail_StoreID, hd.HavaleDetail_FinalStoreID, hd.HavaleDetail_Description,
+		x.RunningTotal, CASE WHEN x.Qty < 0 THEN -x.Qty ELSE 0 END, CASE WHEN x.Qty > 0 THEN x.Qty ELSE 0 END, f.Factor_FactorNum, p.Product_Code,
+		x.HavaleDetail_ProductID, s.Storage_Name, h.Havale_isTransfer, CASE WHEN x.Qty > 0 THEN 'Enter' ELSE 'Exit' END, x.Havale_ReferID, x.Havale_FishID,
+		h.Havale_Description, x.Havale_Date, c.Customer_ID, c.Customer_Name + ' ' + c.Customer_family, c.Customer_CustomerCode, x.row1
+	FROM dbo.AnbardariRoznameRows(@fromDate, @Todate, @customerID, @ProductID, @ParentProductCode, @fromFishID, @ToFishID, @referID, @OnlyThisFishID,
+		@StoreID) x
+	INNER JOIN dbo.HavaleDetail hd ON hd.HavaleDetail_ID = x.HavaleDetail_ID
+	INNER JOIN dbo.Havale h ON h.Havale_ID = x.Havale_ID
+	INNER JOIN dbo.Product p ON p.Product_ID = x.HavaleDetail_ProductID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = x.StoreID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Havale_CustomerID
+	OUTER APPLY (SELECT TOP 1 r.HavaleFactorProduce_FactorID, r.HavaleFactorProduce_ProduceID FROM dbo.HavaleFactorProduce r
+		WHERE r.HavaleFactorProduce_HavaleID = x.Havale_ID ORDER BY r.HavaleFactorProduce_ID) hf
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = ISNULL(hf.HavaleFactorProduce_FactorID, h.Havale_FactorID)
+	LEFT JOIN dbo.ProduceDocHeader pd ON pd.ProduceDocHeader_ID = ISNULL(hf.HavaleFactorProduce_ProduceID, h.Havale_ProduceID)
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.row1 BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [ArchiveNumber], [Product_Name], [ProduceDocHeader_CodeDocManually], [HavaleFactorProduce_ProduceID], [HavaleFactorProduce_FactorID], [HavaleDetail_StoreID], [HavaleDetail_FinalStoreID], [HavaleDetail_Description], [RunningTotalSELECT], [ExitCount], [EnterCount], [Factor_FactorNum], [Product_Code], [Product_ID], [Storage_Name], [Havale_isTransfer], [description], [Havale_ReferID], [Havale_FishID], [Havale_Description], [Havale_Date], [Customer_ID], [customerName], [Customer_CustomerCode], [row1] FROM @Result ORDER BY [row1];
+END
+GO
+
+-- How many lines usp_Anbardari_Rozname pages through (same filters).
+CREATE PROCEDURE dbo.usp_Anbardari_RoznameRowCount
+	@fromDate DATETIME,
+	@Todate DATETIME,
+	@customerID INT,
+	@ProductID INT,
+	@ParentProductCode BIGINT,
+	@fromFishID BIGINT,
+	@ToFishID BIGINT,
+	@referID NVARCHAR(30),
+	@OnlyThisFishID INT,
+	@StoreID INT,
+	@ArchiveNumber DECIMAL(18,2)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.AnbardariRoznameRows(@fromDate, @Todate, @customerID, @ProductID, @ParentProductCode, @fromFishID, @ToFishID, @referID,
+		@OnlyThisFishID, @StoreID) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The goods each person has brought into or taken out of the warehouse (the slips with a person of
+-- dbo.HavaleStockMoves, + in, - out), a person and product, for a person code and product code;
+-- the warehouse closing adds it to the stock left.
+CREATE PROCEDURE dbo.usp_Anbardari_Talab_Bedehi_Product
+	@CustomerCode BIGINT,
+	@ProductCode BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[SumCount] DECIMAL(18,2) NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[CustomerCode] BIGINT NULL,
+		[productName] NVARCHAR(MAX) NULL,
+		[productCode] BIGINT NULL,
+		[radif] BIGINT NULL,
+		[productID] INT NULL,
+		[customerID] INT NULL
+	);
+	INSERT INTO @Result ([SumCount], [customerName], [CustomerCode], [productName], [productCode], [radif], [productID], [customerID])
+	SELECT SUM(m.Qty), c.Customer_Name + ' ' + c.Customer_family, c.Customer_CustomerCode, p.Product_Name, p.Product_Code,
+		ROW_NUMBER() OVER (ORDER BY c.Customer_CustomerCode, p.Product_Code), m.HavaleDetail_ProductID, m.Havale_CustomerID
+	FROM dbo.HavaleStockMoves() m
+	INNER JOIN dbo.Customer c ON c.Customer_ID = m.Havale_CustomerID
+	LEFT JOIN dbo.Product p ON p.Product_ID = m.HavaleDetail_ProductID
+	WHERE m.Havale_ReferID <> 38
+		AND (@CustomerCode IS NULL OR c.Customer_CustomerCode = @CustomerCode)
+		AND (@ProductCode IS NULL OR p.Product_Code = @ProductCode)
+	GROUP BY m.Havale_CustomerID, c.Customer_Name, c.Customer_family, c.Customer_CustomerCode, m.HavaleDetail_ProductID, p.Product_Name, p.Product_Code
+	HAVING SUM(m.Qty) <> 0;
+	SELECT [SumCount], [customerName], [CustomerCode], [productName], [productCode], [radif], [productID], [customerID] FROM @Result ORDER BY [radif];
+END
+GO
