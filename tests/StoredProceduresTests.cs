@@ -109,6 +109,14 @@ namespace AccountingTests
             "dbo.usp_Anbardari_Rozname",
             "dbo.usp_Anbardari_RoznameRowCount",
             "dbo.usp_Anbardari_Talab_Bedehi_Product",
+            "dbo.usp_beginig_calc_date_of_leave_sanavat_eidi",
+            "dbo.usp_CashList",
+            "dbo.usp_ChartSaleBuy_summary",
+            "dbo.usp_Control_produceDoc_tavazon",
+            "dbo.usp_CostCurrencyGrouped_By_Customer",
+            "dbo.usp_CostCurrencyGroupedWithDetails",
+            "dbo.usp_CustomerAccessUserLimitation",
+            "dbo.usp_CustomerAccessWithRecycle",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

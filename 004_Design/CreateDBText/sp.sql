@@ -4597,3 +4597,376 @@ BEGIN
 	SELECT [SumCount], [customerName], [CustomerCode], [productName], [productCode], [radif], [productID], [customerID] FROM @Result ORDER BY [radif];
 END
 GO
+
+-- The date an employee's leave, severance or bonus reckoning starts from (@refer is the clearing
+-- cycle type the payroll screens settle: 1 clearing, 2 bonus, 3 leave): the day after the end of
+-- the employee's latest live clearing cycle of that type, else @StartDate, else the employee's
+-- work start date (PERSONAL_WBDATE) or employment date.
+CREATE PROCEDURE dbo.usp_beginig_calc_date_of_leave_sanavat_eidi
+	@StartDate DATETIME,
+	@refer INT,
+	@personalID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[bigining_Date_for_calculate] DATETIME NULL
+	);
+	INSERT INTO @Result ([bigining_Date_for_calculate])
+	SELECT COALESCE(
+		(SELECT DATEADD(DAY, 1, MAX(cc.CLEARCYCLE_DATEEND)) FROM dbo.PayRollClearCycle cc
+			WHERE cc.PERSONALID = @personalID AND cc.CLEARCYCLE_TYPE = @refer AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0),
+		@StartDate,
+		(SELECT CAST(p.PERSONAL_WBDATE AS DATETIME) FROM dbo.PayRollPersonal p WHERE p.PERSONALID = @personalID),
+		(SELECT CAST(MIN(e.EMPLOYMENT_EMPLOYMENT_DATE) AS DATETIME) FROM dbo.PayRollEmployment e WHERE e.PERSONALID = @personalID));
+	SELECT [bigining_Date_for_calculate] FROM @Result;
+END
+GO
+
+-- The live cash boxes (GetCash), the default one first.
+CREATE PROCEDURE dbo.usp_CashList
+	@USID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Cash_Name] NVARCHAR(MAX) NULL,
+		[Cash_IsDefault] BIT NULL,
+		[Cash_ID] INT NOT NULL,
+		[Cash_CurrencyUnit_ID] INT NULL,
+		[Cash_Coding] BIGINT NULL,
+		[Cash_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([Cash_Name], [Cash_IsDefault], [Cash_ID], [Cash_CurrencyUnit_ID], [Cash_Coding], [Cash_Amount])
+	SELECT c.Cash_Name, c.Cash_IsDefault, c.Cash_ID, c.Cash_CurrencyUnit_ID, c.Cash_Coding, c.Cash_Amount
+	FROM dbo.Cash c
+	WHERE ISNULL(c.Cash_Recycle, 0) = 0;
+	SELECT [Cash_Name], [Cash_IsDefault], [Cash_ID], [Cash_CurrencyUnit_ID], [Cash_Coding], [Cash_Amount] FROM @Result ORDER BY [Cash_IsDefault] DESC, [Cash_ID];
+END
+GO
+
+-- The sale/buy chart (uc_chartSaleBuy_summary): the live invoice lines of a refer, person code,
+-- product code (the product or one under it in the product tree) and dates, summed a product of
+-- the chosen level of the product tree (@myProductLevel 1 the top products; a product higher up
+-- than that level stands for itself): count and amount in base currency.
+CREATE PROCEDURE dbo.usp_ChartSaleBuy_summary
+	@myUSID INT,
+	@myCustomerCode BIGINT,
+	@myProductCode BIGINT,
+	@myProductLevel INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[sumCount] MONEY NULL,
+		[sumAmount] DECIMAL(18,2) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[productCode] NVARCHAR(MAX) NULL
+	);
+	WITH anc AS (
+		SELECT p.Product_ID, p.Product_ID AS AncID, p.Product_Code AS AncCode, p.Product_ParentCode AS AncParent, 0 AS Depth
+		FROM dbo.Product p
+		UNION ALL
+		SELECT a.Product_ID, par.Product_ID, par.Product_Code, par.Product_ParentCode, a.Depth + 1
+		FROM anc a
+		INNER JOIN dbo.Product par ON par.Product_Code = a.AncParent AND par.Product_ID <> a.AncID
+		WHERE a.Depth < 20
+	), lvl AS (
+		SELECT a.*, MAX(a.Depth) OVER (PARTITION BY a.Product_ID) - a.Depth + 1 AS AncLevel
+		FROM anc a
+	), grp AS (
+		SELECT l.Product_ID, l.AncID
+		FROM lvl l
+		WHERE l.AncLevel = ISNULL(@myProductLevel, 1)
+			OR (l.Depth = 0 AND l.AncLevel < ISNULL(@myProductLevel, 1))
+	)
+	INSERT INTO @Result ([sumCount], [sumAmount], [Product_Name], [Product_ShortName], [productCode])
+	SELECT SUM(fd.FactorDetail_Count),
+		SUM(ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END),
+		g.Product_Name, g.Product_ShortName, CAST(g.Product_Code AS NVARCHAR(MAX))
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	INNER JOIN grp ON grp.Product_ID = fd.FactorDetail_ProductID
+	INNER JOIN dbo.Product g ON g.Product_ID = grp.AncID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = f.Factor_CustomerID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+		AND (@myCustomerCode IS NULL OR c.Customer_CustomerCode = @myCustomerCode)
+		AND (@myFromDate IS NULL OR f.Factor_FactorDate >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= CAST(@myToDate AS DATE))
+		AND (@myProductCode IS NULL OR EXISTS (SELECT 1 FROM anc x WHERE x.Product_ID = fd.FactorDetail_ProductID AND x.AncCode = @myProductCode))
+	GROUP BY g.Product_ID, g.Product_Name, g.Product_ShortName, g.Product_Code
+	OPTION (MAXRECURSION 0);
+	SELECT [sumCount], [sumAmount], [Product_Name], [Product_ShortName], [productCode] FROM @Result ORDER BY [productCode];
+END
+GO
+
+-- The live production documents whose debtor lines (TypeBedBes 1) and creditor lines (2) do not
+-- balance (automatic repair check).
+CREATE PROCEDURE dbo.usp_Control_produceDoc_tavazon
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL
+	);
+	INSERT INTO @Result ([ProduceDocHeader_CodeDocManually])
+	SELECT h.ProduceDocHeader_CodeDocManually
+	FROM dbo.ProduceDocHeader h
+	INNER JOIN dbo.ProduceDocDetail d ON d.ProduceDocDetail_DocHeaderId = h.ProduceDocHeader_ID AND ISNULL(d.ProduceDocDetail_Recycle, 0) = 0
+	WHERE ISNULL(h.ProduceDocHeader_Recycle, 0) = 0
+	GROUP BY h.ProduceDocHeader_ID, h.ProduceDocHeader_CodeDocManually
+	HAVING SUM(CASE WHEN d.ProduceDocDetail_TypeBedBes = 1 THEN ISNULL(d.ProduceDocDetail_Amount, 0) ELSE 0 END)
+		<> SUM(CASE WHEN d.ProduceDocDetail_TypeBedBes = 2 THEN ISNULL(d.ProduceDocDetail_Amount, 0) ELSE 0 END);
+	SELECT [ProduceDocHeader_CodeDocManually] FROM @Result ORDER BY [ProduceDocHeader_CodeDocManually];
+END
+GO
+
+-- The currency order's costs (CostCurrency of @myOrderID) summed into group rows (radif > 0):
+-- @ByCustomer 1 a group a person, else a group a description; each group row is followed by its
+-- cost rows (radif 0). Amounts: sumArzi in the cost's currency, sumRial times its rate. keyField
+-- and parentField tie a cost row to its group row as ucCostCurrencyGroupedReport builds the tree.
+CREATE FUNCTION dbo.CostCurrencyGroupedRows(@myOrderID INT, @ByCustomer BIT)
+RETURNS TABLE
+AS
+RETURN
+	WITH cost AS (
+		SELECT cc.*, CASE WHEN @ByCustomer = 1 THEN CAST(cc.CostCurrency_CustomerID AS NVARCHAR(MAX)) ELSE ISNULL(cc.CostCurrency_Description, N'') END AS GroupKey,
+			ISNULL(cc.CostCurrency_Price, 0) AS Arzi, ISNULL(cc.CostCurrency_Price, 0) * ISNULL(cc.CostCurrency_CurrencyPrice, 1) AS Rial
+		FROM dbo.CostCurrency cc
+		WHERE ISNULL(cc.CostCurrency_Recycle, 0) = 0 AND cc.CostCurrency_OrderID = @myOrderID
+	), grp AS (
+		SELECT c.GroupKey, ROW_NUMBER() OVER (ORDER BY MIN(c.CostCurrency_Date), c.GroupKey) AS radif, MIN(c.CostCurrency_ID) AS markid,
+			MIN(c.CostCurrency_CustomerID) AS CustomerID, MIN(c.CostCurrency_Date) AS CostDate, MIN(c.CostCurrency_Description) AS Description,
+			MIN(c.CostCurrency_CurrencyID) AS CurrencyID, SUM(c.Rial) / NULLIF(SUM(c.Arzi), 0) AS CurrencyPrice, SUM(c.Rial) AS sumRial, SUM(c.Arzi) AS sumArzi
+		FROM cost c
+		GROUP BY c.GroupKey
+	)
+	SELECT g.radif, g.markid, g.CustomerID, g.CostDate, g.Description, g.CurrencyID, g.CurrencyPrice, g.sumRial, g.sumArzi,
+		CASE WHEN @ByCustomer = 1 THEN CAST(g.CustomerID AS BIGINT) ELSE g.radif END AS keyField, CAST(0 AS BIGINT) AS parentField, g.radif AS GroupOrder, 0 AS LineOrder
+	FROM grp g
+	UNION ALL
+	SELECT CAST(0 AS BIGINT), c.CostCurrency_ID, c.CostCurrency_CustomerID, c.CostCurrency_Date, c.CostCurrency_Description, c.CostCurrency_CurrencyID,
+		c.CostCurrency_CurrencyPrice, c.Rial, c.Arzi, -ROW_NUMBER() OVER (ORDER BY g.radif, c.CostCurrency_ID),
+		CASE WHEN @ByCustomer = 1 THEN CAST(g.CustomerID AS BIGINT) ELSE g.radif END, g.radif, c.CostCurrency_ID
+	FROM cost c
+	INNER JOIN grp g ON g.GroupKey = c.GroupKey;
+GO
+
+-- The costs of a currency order grouped a person (dbo.CostCurrencyGroupedRows), each group row
+-- with its person's name. @myUserID is the caller's user and filters nothing.
+CREATE PROCEDURE dbo.usp_CostCurrencyGrouped_By_Customer
+	@myOrderID INT,
+	@myUserID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[dateString] NVARCHAR(MAX) NULL,
+		[sumRial] MONEY NULL,
+		[sumArzi] MONEY NULL,
+		[radif] BIGINT NULL,
+		[parentField] BIGINT NULL,
+		[keyField] BIGINT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[CostCurrency_Description] NVARCHAR(MAX) NULL,
+		[CostCurrency_Date] DATETIME NULL,
+		[CostCurrency_CustomerID] INT NULL,
+		[CostCurrency_CurrencyPrice] MONEY NULL,
+		[CostCurrency_CurrencyID] INT NULL,
+		[markid] INT NULL
+	);
+	INSERT INTO @Result ([dateString], [sumRial], [sumArzi], [radif], [parentField], [keyField], [customerName], [CostCurrency_Description], [CostCurrency_Date], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [markid])
+	SELECT CONVERT(NVARCHAR(10), x.CostDate, 111), x.sumRial, x.sumArzi, x.radif, x.parentField, x.keyField, c.Customer_Name + ' ' + c.Customer_family,
+		x.Description, x.CostDate, x.CustomerID, x.CurrencyPrice, x.CurrencyID, x.markid
+	FROM dbo.CostCurrencyGroupedRows(@myOrderID, 1) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.CustomerID
+	ORDER BY x.GroupOrder, x.LineOrder;
+	SELECT [dateString], [sumRial], [sumArzi], [radif], [parentField], [keyField], [customerName], [CostCurrency_Description], [CostCurrency_Date], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [markid] FROM @Result;
+END
+GO
+
+-- The costs of a currency order grouped a description (dbo.CostCurrencyGroupedRows).
+-- @myUserID is the caller's user and filters nothing.
+CREATE PROCEDURE dbo.usp_CostCurrencyGroupedWithDetails
+	@myOrderID INT,
+	@myUserID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[markid] INT NOT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[CostCurrency_Date] DATETIME NULL,
+		[CostCurrency_Description] NVARCHAR(MAX) NULL,
+		[CostCurrency_CustomerID] INT NULL,
+		[CostCurrency_CurrencyPrice] MONEY NULL,
+		[CostCurrency_CurrencyID] INT NULL,
+		[sumRial] MONEY NULL,
+		[sumArzi] MONEY NULL,
+		[keyField] BIGINT NULL,
+		[parentField] BIGINT NULL
+	);
+	INSERT INTO @Result ([radif], [markid], [customerName], [CostCurrency_Date], [CostCurrency_Description], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [sumRial], [sumArzi], [keyField], [parentField])
+	SELECT x.radif, x.markid, c.Customer_Name + ' ' + c.Customer_family, x.CostDate, x.Description, x.CustomerID, x.CurrencyPrice, x.CurrencyID,
+		x.sumRial, x.sumArzi, x.keyField, x.parentField
+	FROM dbo.CostCurrencyGroupedRows(@myOrderID, 0) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.CustomerID
+	ORDER BY x.GroupOrder, x.LineOrder;
+	SELECT [radif], [markid], [customerName], [CostCurrency_Date], [CostCurrency_Description], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [sumRial], [sumArzi], [keyField], [parentField] FROM @Result;
+END
+GO
+
+-- The people a user may see, by the user's access rows (CustomerAccessUser) as Check_LimitAccess
+-- reads them: with no row naming a person code every person; when the first such row's
+-- CustomerAccessUser_Access is 1 the people whose code starts with none of the rows' codes, when
+-- it is 0 those whose code starts with one of them.
+CREATE FUNCTION dbo.CustomerAccessible(@USID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lim AS (
+		SELECT a.CustomerAccessUser_ID, a.CustomerAccessUser_CustomerCode, a.CustomerAccessUser_Access
+		FROM dbo.CustomerAccessUser a
+		WHERE a.CustomerAccessUser_USID = @USID AND a.CustomerAccessUser_CustomerCode IS NOT NULL
+	), mode AS (
+		SELECT TOP 1 ISNULL(l.CustomerAccessUser_Access, 0) AS Excluding FROM lim l ORDER BY l.CustomerAccessUser_ID
+	)
+	SELECT c.Customer_ID
+	FROM dbo.Customer c
+	WHERE NOT EXISTS (SELECT 1 FROM lim)
+		OR ((SELECT m.Excluding FROM mode m) = 1 AND NOT EXISTS (SELECT 1 FROM lim l
+			WHERE CAST(c.Customer_CustomerCode AS NVARCHAR(20)) LIKE CAST(l.CustomerAccessUser_CustomerCode AS NVARCHAR(20)) + '%'))
+		OR ((SELECT m.Excluding FROM mode m) = 0 AND EXISTS (SELECT 1 FROM lim l
+			WHERE CAST(c.Customer_CustomerCode AS NVARCHAR(20)) LIKE CAST(l.CustomerAccessUser_CustomerCode AS NVARCHAR(20)) + '%'));
+GO
+
+-- The user access report (ucReportUserLimitation): the access rows of a user (all users when
+-- null), each with the person it names, the user, the user's group and the user who made it.
+CREATE PROCEDURE dbo.usp_CustomerAccessUserLimitation
+	@UserId INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Customer_ID] INT NOT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[userNameFamily] NVARCHAR(MAX) NULL,
+		[Users_UserName] NVARCHAR(MAX) NULL,
+		[UsersGroup_Name] NVARCHAR(MAX) NULL,
+		[Users_UserName1] NVARCHAR(MAX) NULL,
+		[Users_ID] INT NOT NULL,
+		[Users_USID] INT NULL,
+		[CustomerAccessUser_Access] BIT NULL
+	);
+	INSERT INTO @Result ([radif], [Customer_ID], [customerName], [Customer_Coding], [Customer_CustomerCode], [userNameFamily], [Users_UserName], [UsersGroup_Name], [Users_UserName1], [Users_ID], [Users_USID], [CustomerAccessUser_Access])
+	SELECT ROW_NUMBER() OVER (ORDER BY u.Users_ID, a.CustomerAccessUser_ID), c.Customer_ID, c.Customer_Name + ' ' + c.Customer_family, c.Customer_Coding,
+		c.Customer_CustomerCode, u.Users_Name + ' ' + u.Users_Family, u.Users_UserName, g.UsersGroup_Name, mk.Users_UserName, u.Users_ID, u.Users_USID,
+		a.CustomerAccessUser_Access
+	FROM dbo.CustomerAccessUser a
+	INNER JOIN dbo.[User] u ON u.Users_ID = a.CustomerAccessUser_USID
+	INNER JOIN dbo.Customer c ON c.Customer_ID = a.CustomerAccessUser_Customer_ID
+		OR (a.CustomerAccessUser_Customer_ID IS NULL AND c.Customer_CustomerCode = a.CustomerAccessUser_CustomerCode)
+	LEFT JOIN dbo.UsersGroup g ON g.UsersGroup_ID = u.Users_GroupID
+	LEFT JOIN dbo.[User] mk ON mk.Users_ID = u.Users_USID
+	WHERE @UserId IS NULL OR a.CustomerAccessUser_USID = @UserId;
+	SELECT [radif], [Customer_ID], [customerName], [Customer_Coding], [Customer_CustomerCode], [userNameFamily], [Users_UserName], [UsersGroup_Name], [Users_UserName1], [Users_ID], [Users_USID], [CustomerAccessUser_Access] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- Every person the user may see (dbo.CustomerAccessible), the deleted ones too, with currency,
+-- parent person, account group, status and type, person group and type, postal region and
+-- visitor (GetAllCustomerWithRecycle).
+CREATE PROCEDURE dbo.usp_CustomerAccessWithRecycle
+	@USID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Customer_ID] INT NOT NULL,
+		[Customer_USID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Credit_ByDocument] MONEY NULL,
+		[Customer_Credit_NoDocument] MONEY NULL,
+		[Customer_Clearing_Duration] FLOAT NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Duration] DATE NULL,
+		[Customer_Duration_Title] NVARCHAR(MAX) NULL,
+		[Customer_Clearing_Mounth] NVARCHAR(31) NULL,
+		[Customer_Clearing_Week] NVARCHAR(7) NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Customer_SubscriptionCode] NVARCHAR(MAX) NULL,
+		[Customer_IsActive] BIT NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[parentname] NVARCHAR(MAX) NULL,
+		[parentfamily] NVARCHAR(MAX) NULL,
+		[AccountGroupName] NVARCHAR(MAX) NULL,
+		[AccountStatusName] NVARCHAR(MAX) NULL,
+		[AccountTypeName] NVARCHAR(MAX) NULL,
+		[CustomerGroupName] NVARCHAR(MAX) NULL,
+		[CustomerTypeName] NVARCHAR(MAX) NULL,
+		[PostalRegionName] NVARCHAR(MAX) NULL,
+		[Customer_PercentVisitor] FLOAT NULL,
+		[Customer_PercentDiscount] FLOAT NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Customer_BirthDate] DATE NULL,
+		[Customer_Marital] BIT NULL,
+		[Customer_DateSet] DATETIME NULL,
+		[Customer_Recycle] BIT NULL
+	);
+	INSERT INTO @Result ([Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_Recycle])
+	SELECT c.Customer_ID, c.Customer_USID, c.Customer_CustomerType_ID, c.Customer_Group_ID, c.Customer_Group_AccountNum, c.Customer_Acccount_Type,
+		c.Customer_AccountStatus_ID, c.Customer_Visitor_Id, c.Customer_Company_ID, c.Customer_PostalRegion_ID, c.Customer_CurrencyUnit_ID, c.Customer_ParentNum,
+		c.Customer_CustomerCode, c.Customer_Credit_ByDocument, c.Customer_Credit_NoDocument, c.Customer_Clearing_Duration, c.Customer_National_Code,
+		c.Customer_Name, c.Customer_family, c.Customer_Nickname, c.Customer_Tell, c.Customer_Mobile, c.Customer_Fax, c.Customer_Postal_Code,
+		c.Customer_Duration, c.Customer_Duration_Title, c.Customer_Clearing_Mounth, c.Customer_Clearing_Week, c.Customer_Gurantee_Document, c.Customer_Coding,
+		c.Customer_EconomicCode, c.Customer_RegisterNumber, c.Customer_NationalNumber, c.Customer_Address, c.Customer_Remained, c.Customer_SubscriptionCode,
+		c.Customer_IsActive, cu.CurrencyUnit_Title, pc.Customer_Name, pc.Customer_family, ag.AccountGroup_Group, st.AccountStatus_Status, at.AccountType_Type,
+		cg.CustomerGroup_Title, ct.CustomerType_Title, pr.PostalRegion_Title, c.Customer_PercentVisitor, c.Customer_PercentDiscount, v.Visitor_Name,
+		v.Visitor_Family, c.Customer_BirthDate, c.Customer_Marital, c.Customer_DateSet, c.Customer_Recycle
+	FROM dbo.Customer c
+	INNER JOIN dbo.CustomerAccessible(@USID) ok ON ok.Customer_ID = c.Customer_ID
+	LEFT JOIN dbo.CurrencyUnit cu ON cu.CurrencyUnit_ID = c.Customer_CurrencyUnit_ID
+	LEFT JOIN dbo.Customer pc ON pc.Customer_CustomerCode = c.Customer_ParentNum
+	LEFT JOIN dbo.AccountGroup ag ON ag.AccountGroup_ID = c.Customer_Group_AccountNum
+	LEFT JOIN dbo.AccountStatus st ON st.AccountStatus_ID = c.Customer_AccountStatus_ID
+	LEFT JOIN dbo.AccountType at ON at.AccountType_ID = c.Customer_Acccount_Type
+	LEFT JOIN dbo.CustomerGroup cg ON cg.CustomerGroup_ID = c.Customer_Group_ID
+	LEFT JOIN dbo.CustomerType ct ON ct.CustomerType_ID = c.Customer_CustomerType_ID
+	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = c.Customer_PostalRegion_ID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = c.Customer_Visitor_Id;
+	SELECT [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_Recycle] FROM @Result ORDER BY [Customer_CustomerCode];
+END
+GO
