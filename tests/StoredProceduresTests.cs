@@ -117,6 +117,11 @@ namespace AccountingTests
             "dbo.usp_CostCurrencyGroupedWithDetails",
             "dbo.usp_CustomerAccessUserLimitation",
             "dbo.usp_CustomerAccessWithRecycle",
+            "dbo.usp_CustomerList_with_SubGroupRemain",
+            "dbo.usp_DaftarAsnadPardakhti_daryafti",
+            "dbo.usp_DashBoardPishFactorsList",
+            "dbo.usp_DashBoardPishFactorsListRowCount",
+            "dbo.usp_DashBoardTabsCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -4970,3 +4970,258 @@ BEGIN
 	SELECT [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_Recycle] FROM @Result ORDER BY [Customer_CustomerCode];
 END
 GO
+
+-- The people the user may see (dbo.CustomerAccessible) with the balance of their account between
+-- two dates (debtor less creditor of the live documents' lines in base currency) and the balance
+-- of every account under the same parent account (remainKol_subGroup).
+CREATE PROCEDURE dbo.usp_CustomerList_with_SubGroupRemain
+	@My_usid INT,
+	@my_startDate DATE,
+	@my_EndDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Customer_ID] INT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CityZoneID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Coding_GroupId] INT NULL,
+		[remainKol_subGroup] MONEY NULL
+	);
+	WITH bal AS (
+		SELECT dd.AccountingDocDetail_Coding,
+			SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END) AS Remain
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@my_startDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @my_startDate)
+			AND (@my_EndDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @my_EndDate)
+		GROUP BY dd.AccountingDocDetail_Coding
+	)
+	INSERT INTO @Result ([Customer_ID], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId], [remainKol_subGroup])
+	SELECT c.Customer_ID, c.Customer_Name, c.Customer_family, c.Customer_Nickname, c.Customer_Coding, ISNULL(b.Remain, 0), c.Customer_Company_ID,
+		c.Customer_CurrencyUnit_ID, c.Customer_ParentNum, c.Customer_CustomerCode, c.Customer_National_Code, c.Customer_Tell, c.Customer_Mobile,
+		c.Customer_Address, c.Customer_Fax, c.Customer_Postal_Code, c.Customer_Gurantee_Document, c.Customer_EconomicCode, c.Customer_RegisterNumber,
+		c.Customer_NationalNumber, cd.Coding_Title, c.Customer_Group_AccountNum, c.Customer_AccountStatus_ID, c.Customer_Acccount_Type, c.Customer_Group_ID,
+		c.Customer_CustomerType_ID, c.Customer_PostalRegion_ID, c.Customer_CityZoneID, c.Customer_Visitor_Id, cd.Coding_GroupId,
+		(SELECT SUM(s.Remain) FROM bal s INNER JOIN dbo.Coding sc ON sc.Coding_Coding = s.AccountingDocDetail_Coding AND ISNULL(sc.Coding_Recycle, 0) = 0
+			WHERE sc.Coding_Parent = cd.Coding_Parent)
+	FROM dbo.Customer c
+	INNER JOIN dbo.CustomerAccessible(@My_usid) ok ON ok.Customer_ID = c.Customer_ID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN bal b ON b.AccountingDocDetail_Coding = c.Customer_Coding
+	WHERE ISNULL(c.Customer_Recycle, 0) = 0;
+	SELECT [Customer_ID], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId], [remainKol_subGroup] FROM @Result ORDER BY [Customer_CustomerCode];
+END
+GO
+
+-- The register of paid (@ReferID 1: cheques of refer 21) or received (2: refer 20) cheques due
+-- between two dates (ucJournalAsnadPayReceive), with person, bank and state.
+CREATE PROCEDURE dbo.usp_DaftarAsnadPardakhti_daryafti
+	@myEndDate DATE,
+	@myStartDate DATE,
+	@ReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[AllBank_Name] NVARCHAR(MAX) NULL,
+		[CheckState_Title] NVARCHAR(250) NULL,
+		[Check_ID] INT NOT NULL,
+		[Check_AllBankID] INT NULL,
+		[Check_ReferID] INT NULL,
+		[Check_CustomerID] INT NULL,
+		[Check_RowID] NVARCHAR(MAX) NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[Check_Recipient] INT NULL,
+		[Check_checking] NVARCHAR(MAX) NULL,
+		[Check_BranchName] NVARCHAR(MAX) NULL,
+		[Check_Description] NVARCHAR(MAX) NULL,
+		[Check_Amount] MONEY NULL,
+		[Check_DeliveryDate] DATE NULL,
+		[Check_CalendarDate] DATE NULL,
+		[Check_RecoveryDate] DATE NULL,
+		[Check_ReturnsDate] DATE NULL,
+		[Check_TransferDate] DATE NULL,
+		[Check_USID] INT NULL,
+		[Check_DateSet] DATETIME NULL,
+		[Check_Recycle] BIT NULL,
+		[Check_EditID] INT NULL,
+		[Check_RecycleUSID] INT NULL,
+		[Check_RecycleDateSet] DATETIME NULL,
+		[Check_CurrencyID] INT NULL,
+		[Check_CurrencyPrice] MONEY NULL,
+		[Check_CustomerCode] BIGINT NULL,
+		[Check_OldID] INT NULL,
+		[Check_Status] INT NULL,
+		[Check_UserOwner] INT NULL
+	);
+	INSERT INTO @Result ([radif], [customerName], [AllBank_Name], [CheckState_Title], [Check_ID], [Check_AllBankID], [Check_ReferID], [Check_CustomerID], [Check_RowID], [Check_SerialID], [Check_Recipient], [Check_checking], [Check_BranchName], [Check_Description], [Check_Amount], [Check_DeliveryDate], [Check_CalendarDate], [Check_RecoveryDate], [Check_ReturnsDate], [Check_TransferDate], [Check_USID], [Check_DateSet], [Check_Recycle], [Check_EditID], [Check_RecycleUSID], [Check_RecycleDateSet], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerCode], [Check_OldID], [Check_Status], [Check_UserOwner])
+	SELECT ROW_NUMBER() OVER (ORDER BY k.Check_CalendarDate, k.Check_ID), c.Customer_Name + ' ' + c.Customer_family, b.AllBank_Name, s.CheckState_Title,
+		k.Check_ID, k.Check_AllBankID, k.Check_ReferID, k.Check_CustomerID, k.Check_RowID, k.Check_SerialID, k.Check_Recipient, k.Check_checking,
+		k.Check_BranchName, k.Check_Description, k.Check_Amount, k.Check_DeliveryDate, k.Check_CalendarDate, k.Check_RecoveryDate, k.Check_ReturnsDate,
+		k.Check_TransferDate, k.Check_USID, k.Check_DateSet, k.Check_Recycle, k.Check_EditID, k.Check_RecycleUSID, k.Check_RecycleDateSet, k.Check_CurrencyID,
+		k.Check_CurrencyPrice, k.Check_CustomerCode, k.Check_OldID, k.Check_Status, k.Check_UserOwner
+	FROM dbo.[Check] k
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = k.Check_CustomerID
+	LEFT JOIN dbo.AllBank b ON b.AllBank_ID = k.Check_AllBankID
+	LEFT JOIN dbo.CheckState s ON s.CheckState_ID = k.Check_Status
+	WHERE ISNULL(k.Check_Recycle, 0) = 0
+		AND k.Check_ReferID = CASE WHEN @ReferID = 1 THEN 21 ELSE 20 END
+		AND (@myStartDate IS NULL OR k.Check_CalendarDate >= @myStartDate)
+		AND (@myEndDate IS NULL OR k.Check_CalendarDate <= @myEndDate);
+	SELECT [radif], [customerName], [AllBank_Name], [CheckState_Title], [Check_ID], [Check_AllBankID], [Check_ReferID], [Check_CustomerID], [Check_RowID], [Check_SerialID], [Check_Recipient], [Check_checking], [Check_BranchName], [Check_Description], [Check_Amount], [Check_DeliveryDate], [Check_CalendarDate], [Check_RecoveryDate], [Check_ReturnsDate], [Check_TransferDate], [Check_USID], [Check_DateSet], [Check_Recycle], [Check_EditID], [Check_RecycleUSID], [Check_RecycleDateSet], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerCode], [Check_OldID], [Check_Status], [Check_UserOwner] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The dashboard's page of pre-invoices (GetDashBoardPishFactor): the pre-invoices of
+-- dbo.PishFactorListRows with person, visitor, currency and the person's account balance.
+CREATE PROCEDURE dbo.usp_DashBoardPishFactorsList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[PishFactor_FactorDate] DATETIME NULL,
+		[PishFactor_FactorNum] MONEY NULL,
+		[PishFactor_ID] INT NOT NULL,
+		[PishFactor_DateSet] DATETIME NULL,
+		[PishFactor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[PishFactor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[PishFactor_Recycle] INT NULL,
+		[PishFactor_Status] INT NULL,
+		[PishFactor_RequestNumber] DECIMAL(18,0) NULL,
+		[PishFactor_USID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), c.Customer_ID,
+		ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''), x.PishFactor_FactorDate, x.PishFactor_FactorNum, x.PishFactor_ID,
+		x.PishFactor_DateSet, x.PishFactor_TotalAmount, u.CurrencyUnit_Title, x.PishFactor_ReferID, cd.Coding_Remained,
+		CAST(ISNULL(x.PishFactor_Recycle, 0) AS INT), x.PishFactor_Status, x.PishFactor_RequestNumber, x.PishFactor_USID
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishFactor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.PishFactor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many pre-invoices usp_DashBoardPishFactorsList pages through (same filters).
+CREATE PROCEDURE dbo.usp_DashBoardPishFactorsListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The dashboard tab counts of a user (every user when null): the live pre-invoices by status
+-- (StatusPishFactor: 0 new, 1 confirmed and 3 waiting are verified, 2 made into an invoice) and
+-- those whose verification failed, and the live invoices. @ReferID names the dashboard the caller
+-- fills (pre-invoices, orders, invoices) and filters nothing.
+CREATE PROCEDURE dbo.usp_DashBoardTabsCount
+	@ReferID INT,
+	@UserID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RegisterdePishFactors] INT NULL,
+		[NotVerified] INT NULL,
+		[VerifiedCount] INT NULL,
+		[ConfirmedCount] INT NULL,
+		[factorCount] INT NULL
+	);
+	INSERT INTO @Result ([RegisterdePishFactors], [NotVerified], [VerifiedCount], [ConfirmedCount], [factorCount])
+	SELECT
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND ISNULL(p.PishFactor_Status, 0) = 0),
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND p.PishFactor_FailedVerifiedDate IS NOT NULL AND ISNULL(p.PishFactor_Status, 0) = 0),
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND p.PishFactor_Status IN (1, 3)),
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND p.PishFactor_Status = 2),
+		(SELECT COUNT(*) FROM dbo.Factor f WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND (@UserID IS NULL OR f.Factor_USID = @UserID));
+	SELECT [RegisterdePishFactors], [NotVerified], [VerifiedCount], [ConfirmedCount], [factorCount] FROM @Result;
+END
+GO
