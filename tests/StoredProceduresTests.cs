@@ -122,6 +122,12 @@ namespace AccountingTests
             "dbo.usp_DashBoardPishFactorsList",
             "dbo.usp_DashBoardPishFactorsListRowCount",
             "dbo.usp_DashBoardTabsCount",
+            "dbo.usp_FactorHaveNotTechnicalSerial",
+            "dbo.usp_FindDifferenceInAccountingDocument",
+            "dbo.usp_FixedAttribute_PishProduce",
+            "dbo.usp_GetAll_AvgFee_Products",
+            "dbo.usp_GetPackingListMojodi_by_Product",
+            "dbo.usp_GetPackinList_Amar",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

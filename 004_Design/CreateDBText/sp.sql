@@ -5225,3 +5225,305 @@ BEGIN
 	SELECT [RegisterdePishFactors], [NotVerified], [VerifiedCount], [ConfirmedCount], [factorCount] FROM @Result;
 END
 GO
+
+-- The live invoices of a refer (ucFactorsHaveNotSerial) that have a line of a serial product
+-- (Product_IsSerial) carrying fewer live serials than its count.
+CREATE PROCEDURE dbo.usp_FactorHaveNotTechnicalSerial
+	@myRefer INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[FactorID] INT NULL,
+		[CustomerName] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_ID] INT NOT NULL
+	);
+	INSERT INTO @Result ([FactorID], [CustomerName], [Factor_FactorNum], [Factor_FactorDate], [Factor_DateSet], [Factor_Description], [Factor_TotalAmount], [Factor_ID])
+	SELECT f.Factor_ID, c.Customer_Name + ' ' + c.Customer_family, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_DateSet, f.Factor_Description,
+		f.Factor_TotalAmount, f.Factor_ID
+	FROM dbo.Factor f
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = f.Factor_CustomerID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND (@myRefer IS NULL OR f.Factor_ReferID = @myRefer)
+		AND EXISTS (SELECT 1 FROM dbo.FactorDetail fd
+			INNER JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID AND p.Product_IsSerial = 1
+			WHERE fd.FactorDetail_FactorID = f.Factor_ID
+				AND (SELECT COUNT(*) FROM dbo.ProductSerial ps WHERE ps.ProductSerial_FactorDetailID = fd.FactorDetail_ID
+					AND ISNULL(ps.ProductSerial_Recycle, 0) = 0) < ISNULL(fd.FactorDetail_Count, 0));
+	SELECT [FactorID], [CustomerName], [Factor_FactorNum], [Factor_FactorDate], [Factor_DateSet], [Factor_Description], [Factor_TotalAmount], [Factor_ID] FROM @Result ORDER BY [Factor_FactorDate], [Factor_FactorNum];
+END
+GO
+
+-- The accounting lines with a person whose debtor or creditor amount is @myValue (the amount
+-- UcReportAllCode looks for), with their document, person and refer, numbered by date.
+CREATE PROCEDURE dbo.usp_FindDifferenceInAccountingDocument
+	@myValue BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[Refer_ID] INT NOT NULL,
+		[Customer_ID] INT NOT NULL,
+		[Customer_USID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Credit_ByDocument] MONEY NULL,
+		[Customer_Credit_NoDocument] MONEY NULL,
+		[Customer_Clearing_Duration] FLOAT NULL,
+		[Customer_ShowRemAcc_FacPrint] BIT NULL,
+		[Customer_Description] NVARCHAR(MAX) NULL,
+		[Customer_Delivery_Place] NVARCHAR(MAX) NULL,
+		[Customer_Access_Password] NVARCHAR(MAX) NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Email] NVARCHAR(MAX) NULL,
+		[Customer_Marital] BIT NULL,
+		[Customer_WebSite] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Duration] DATE NULL,
+		[Customer_Duration_Title] NVARCHAR(MAX) NULL,
+		[Customer_BirthDate] DATE NULL,
+		[Customer_Clearing_Mounth] NVARCHAR(31) NULL,
+		[Customer_Clearing_Week] NVARCHAR(7) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_DateSet] DATETIME NULL,
+		[Customer_Recycle] BIT NULL,
+		[Customer_RecycleUSID] INT NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Customer_EnabledType] INT NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_BongahMojodiMinus] BIT NULL,
+		[Customer_CityZoneID] INT NULL,
+		[Customer_IsActive] BIT NULL,
+		[Customer_SubscriptionCode] NVARCHAR(MAX) NULL,
+		[Customer_PercentVisitor] FLOAT NULL,
+		[Customer_PercentDiscount] FLOAT NULL,
+		[Customer_MobileTwo] NVARCHAR(MAX) NULL,
+		[Customer_PriceListID] INT NULL,
+		[Customer_OtherCustomer] BIT NULL,
+		[AccountingDocument_ID] INT NOT NULL,
+		[AccountingDocument_USID] INT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_Recycle] BIT NULL,
+		[AccountingDocument_RecycleID] INT NULL,
+		[AccountingDocument_RecycleUSID] INT NULL,
+		[AccountingDocument_RecycleDateSet] DATETIME NULL,
+		[AccountingDocument_Referjournal] INT NULL,
+		[AccountingDocument_DefinateDate] DATE NULL,
+		[AccountingDocument_PermenentDate] DATE NULL,
+		[AccountingDocument_DefinateStatus] INT NULL,
+		[AccountingDocument_DefinateDateSet] DATETIME NULL,
+		[AccountingDocument_PermenentDateSet] DATETIME NULL,
+		[AccountingDocument_FixedNumber] MONEY NULL,
+		[AccountingDocument_PreviousDocNumber] MONEY NULL,
+		[AccountingDocument_DocumentType] INT NULL,
+		[AccountingDocument_BillNumber] MONEY NULL,
+		[AccountingDocDetail_ID] INT NOT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocDetail_Coding] BIGINT NULL,
+		[AccountingDocDetail_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocDetail_Row] INT NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocDetail_Count] INT NULL,
+		[AccountingDocDetail_CurrencyID] INT NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[AccountingDocDetail_floatCodeID] INT NULL,
+		[AccountingDocDetail_Customer_ID] INT NULL
+	);
+	INSERT INTO @Result ([radif], [Refer_Name], [Refer_ID], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Address], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_ShowRemAcc_FacPrint], [Customer_Description], [Customer_Delivery_Place], [Customer_Access_Password], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Email], [Customer_Marital], [Customer_WebSite], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_BirthDate], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Remained], [Customer_Gurantee_Document], [Customer_Coding], [Customer_DateSet], [Customer_Recycle], [Customer_RecycleUSID], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_EnabledType], [Customer_Nickname], [Customer_BongahMojodiMinus], [Customer_CityZoneID], [Customer_IsActive], [Customer_SubscriptionCode], [Customer_PercentVisitor], [Customer_PercentDiscount], [Customer_MobileTwo], [Customer_PriceListID], [Customer_OtherCustomer], [AccountingDocument_ID], [AccountingDocument_USID], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_Description], [AccountingDocument_DateSet], [AccountingDocument_Recycle], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_RecycleDateSet], [AccountingDocument_Referjournal], [AccountingDocument_DefinateDate], [AccountingDocument_PermenentDate], [AccountingDocument_DefinateStatus], [AccountingDocument_DefinateDateSet], [AccountingDocument_PermenentDateSet], [AccountingDocument_FixedNumber], [AccountingDocument_PreviousDocNumber], [AccountingDocument_DocumentType], [AccountingDocument_BillNumber], [AccountingDocDetail_ID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_Coding], [AccountingDocDetail_Description], [AccountingDocDetail_Row], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Count], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [AccountingDocDetail_floatCodeID], [AccountingDocDetail_Customer_ID])
+	SELECT ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_DateDoc, d.AccountingDocument_Number, dd.AccountingDocDetail_ID), r.Refer_Name, r.Refer_ID,
+		c.Customer_ID, c.Customer_USID, c.Customer_CustomerType_ID, c.Customer_Group_ID, c.Customer_Group_AccountNum, c.Customer_Acccount_Type,
+		c.Customer_AccountStatus_ID, c.Customer_Visitor_Id, c.Customer_Company_ID, c.Customer_PostalRegion_ID, c.Customer_CurrencyUnit_ID, c.Customer_ParentNum,
+		c.Customer_CustomerCode, c.Customer_Address, c.Customer_Credit_ByDocument, c.Customer_Credit_NoDocument, c.Customer_Clearing_Duration,
+		c.Customer_ShowRemAcc_FacPrint, c.Customer_Description, c.Customer_Delivery_Place, c.Customer_Access_Password, c.Customer_National_Code, c.Customer_Name,
+		c.Customer_family, c.Customer_Tell, c.Customer_Mobile, c.Customer_Fax, c.Customer_Email, c.Customer_Marital, c.Customer_WebSite, c.Customer_Postal_Code,
+		c.Customer_Duration, c.Customer_Duration_Title, c.Customer_BirthDate, c.Customer_Clearing_Mounth, c.Customer_Clearing_Week, c.Customer_Remained,
+		c.Customer_Gurantee_Document, c.Customer_Coding, c.Customer_DateSet, c.Customer_Recycle, c.Customer_RecycleUSID, c.Customer_EconomicCode,
+		c.Customer_RegisterNumber, c.Customer_NationalNumber, c.Customer_EnabledType, c.Customer_Nickname, c.Customer_BongahMojodiMinus, c.Customer_CityZoneID,
+		c.Customer_IsActive, c.Customer_SubscriptionCode, c.Customer_PercentVisitor, c.Customer_PercentDiscount, c.Customer_MobileTwo, c.Customer_PriceListID,
+		c.Customer_OtherCustomer, d.AccountingDocument_ID, d.AccountingDocument_USID, d.AccountingDocument_ReferID, d.AccountingDocument_Number,
+		d.AccountingDocument_DateDoc, d.AccountingDocument_IDCode, d.AccountingDocument_Description, d.AccountingDocument_DateSet, d.AccountingDocument_Recycle,
+		d.AccountingDocument_RecycleID, d.AccountingDocument_RecycleUSID, d.AccountingDocument_RecycleDateSet, d.AccountingDocument_Referjournal,
+		d.AccountingDocument_DefinateDate, d.AccountingDocument_PermenentDate, d.AccountingDocument_DefinateStatus, d.AccountingDocument_DefinateDateSet,
+		d.AccountingDocument_PermenentDateSet, d.AccountingDocument_FixedNumber, d.AccountingDocument_PreviousDocNumber, d.AccountingDocument_DocumentType,
+		d.AccountingDocument_BillNumber, dd.AccountingDocDetail_ID, dd.AccountingDocDetail_AccDocumentID, dd.AccountingDocDetail_Coding,
+		dd.AccountingDocDetail_Description, dd.AccountingDocDetail_Row, dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount,
+		dd.AccountingDocDetail_Count, dd.AccountingDocDetail_CurrencyID, dd.AccountingDocDetail_CurrencyPrice, dd.AccountingDocDetail_floatCodeID,
+		dd.AccountingDocDetail_Customer_ID
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	INNER JOIN dbo.Customer c ON c.Customer_ID = dd.AccountingDocDetail_Customer_ID
+	INNER JOIN dbo.Refer r ON r.Refer_ID = d.AccountingDocument_ReferID
+	WHERE dd.AccountingDocDetail_DebtorAmount = @myValue OR dd.AccountingDocDetail_CreditorAmount = @myValue;
+	SELECT [radif], [Refer_Name], [Refer_ID], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Address], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_ShowRemAcc_FacPrint], [Customer_Description], [Customer_Delivery_Place], [Customer_Access_Password], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Email], [Customer_Marital], [Customer_WebSite], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_BirthDate], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Remained], [Customer_Gurantee_Document], [Customer_Coding], [Customer_DateSet], [Customer_Recycle], [Customer_RecycleUSID], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_EnabledType], [Customer_Nickname], [Customer_BongahMojodiMinus], [Customer_CityZoneID], [Customer_IsActive], [Customer_SubscriptionCode], [Customer_PercentVisitor], [Customer_PercentDiscount], [Customer_MobileTwo], [Customer_PriceListID], [Customer_OtherCustomer], [AccountingDocument_ID], [AccountingDocument_USID], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_Description], [AccountingDocument_DateSet], [AccountingDocument_Recycle], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_RecycleDateSet], [AccountingDocument_Referjournal], [AccountingDocument_DefinateDate], [AccountingDocument_PermenentDate], [AccountingDocument_DefinateStatus], [AccountingDocument_DefinateDateSet], [AccountingDocument_PermenentDateSet], [AccountingDocument_FixedNumber], [AccountingDocument_PreviousDocNumber], [AccountingDocument_DocumentType], [AccountingDocument_BillNumber], [AccountingDocDetail_ID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_Coding], [AccountingDocDetail_Description], [AccountingDocDetail_Row], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Count], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [AccountingDocDetail_floatCodeID], [AccountingDocDetail_Customer_ID] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The value a product has for the fixed (not dynamic) live attribute numbered @Number (the
+-- Attribute_Number that places it in column 1..20 of GetAttributeHeader): its attribute value's
+-- text, else its number.
+CREATE FUNCTION dbo.ProductFixedAttributeValue(@ProductID INT, @Number INT)
+RETURNS NVARCHAR(450)
+AS
+BEGIN
+	RETURN (SELECT TOP 1 LEFT(ISNULL(av.AttributeVlue_StringValue, CAST(pa.ProductAttribute_intValue AS NVARCHAR(40))), 450)
+		FROM dbo.ProductAttribute pa
+		INNER JOIN dbo.Attribute a ON a.Attribute_ID = pa.ProductAttribute_Attribute_ID
+		LEFT JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = pa.ProductAttribute_AttributeValue_ID
+		WHERE pa.ProductAttribute_Product_ID = @ProductID AND ISNULL(a.Attribute_isDynamic, 0) = 0 AND ISNULL(a.Attribute_Recycle, 0) = 0
+			AND a.Attribute_Number = @Number
+		ORDER BY a.Attribute_ID DESC);
+END
+GO
+
+-- The products of a production request, each with its fixed attribute values in the columns
+-- c1..c20 of their Attribute_Number (dbo.ProductFixedAttributeValue).
+CREATE PROCEDURE dbo.usp_FixedAttribute_PishProduce
+	@MypishProduceID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_id] INT NULL,
+		[c1] NVARCHAR(450) NULL,
+		[c2] NVARCHAR(450) NULL,
+		[c3] NVARCHAR(450) NULL,
+		[c4] NVARCHAR(450) NULL,
+		[c5] NVARCHAR(450) NULL,
+		[c6] NVARCHAR(450) NULL,
+		[c7] NVARCHAR(450) NULL,
+		[c8] NVARCHAR(450) NULL,
+		[c9] NVARCHAR(450) NULL,
+		[c10] NVARCHAR(450) NULL,
+		[c11] NVARCHAR(450) NULL,
+		[c12] NVARCHAR(450) NULL,
+		[c13] NVARCHAR(450) NULL,
+		[c14] NVARCHAR(450) NULL,
+		[c15] NVARCHAR(450) NULL,
+		[c16] NVARCHAR(450) NULL,
+		[c17] NVARCHAR(450) NULL,
+		[c18] NVARCHAR(450) NULL,
+		[c19] NVARCHAR(450) NULL,
+		[c20] NVARCHAR(450) NULL
+	);
+	INSERT INTO @Result ([Product_id], [c1], [c2], [c3], [c4], [c5], [c6], [c7], [c8], [c9], [c10], [c11], [c12], [c13], [c14], [c15], [c16], [c17], [c18], [c19], [c20])
+	SELECT x.ProductID,
+		dbo.ProductFixedAttributeValue(x.ProductID, 1), dbo.ProductFixedAttributeValue(x.ProductID, 2), dbo.ProductFixedAttributeValue(x.ProductID, 3),
+		dbo.ProductFixedAttributeValue(x.ProductID, 4), dbo.ProductFixedAttributeValue(x.ProductID, 5), dbo.ProductFixedAttributeValue(x.ProductID, 6),
+		dbo.ProductFixedAttributeValue(x.ProductID, 7), dbo.ProductFixedAttributeValue(x.ProductID, 8), dbo.ProductFixedAttributeValue(x.ProductID, 9),
+		dbo.ProductFixedAttributeValue(x.ProductID, 10), dbo.ProductFixedAttributeValue(x.ProductID, 11), dbo.ProductFixedAttributeValue(x.ProductID, 12),
+		dbo.ProductFixedAttributeValue(x.ProductID, 13), dbo.ProductFixedAttributeValue(x.ProductID, 14), dbo.ProductFixedAttributeValue(x.ProductID, 15),
+		dbo.ProductFixedAttributeValue(x.ProductID, 16), dbo.ProductFixedAttributeValue(x.ProductID, 17), dbo.ProductFixedAttributeValue(x.ProductID, 18),
+		dbo.ProductFixedAttributeValue(x.ProductID, 19), dbo.ProductFixedAttributeValue(x.ProductID, 20)
+	FROM (SELECT DISTINCT pd.PishProduceDetail_ProductID AS ProductID FROM dbo.PishProduceDetail pd
+		WHERE pd.PishProduceDetail_PishProduceID = @MypishProduceID AND pd.PishProduceDetail_ProductID IS NOT NULL) x;
+	SELECT [Product_id], [c1], [c2], [c3], [c4], [c5], [c6], [c7], [c8], [c9], [c10], [c11], [c12], [c13], [c14], [c15], [c16], [c17], [c18], [c19], [c20] FROM @Result ORDER BY [Product_id];
+END
+GO
+
+-- Every product's stock and weighted average buy fee up to a date (dbo.ProductRemainAvgFee),
+-- with the date of its latest movement up to then (profit reports, production repair).
+CREATE PROCEDURE dbo.usp_GetAll_AvgFee_Products
+	@ToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[DateOp] DATETIME NULL,
+		[ProductID] INT NULL,
+		[AvgFee] INT NULL,
+		[Remain] MONEY NULL
+	);
+	INSERT INTO @Result ([DateOp], [ProductID], [AvgFee], [Remain])
+	SELECT (SELECT MAX(m.Factor_FactorDate) FROM dbo.StockMoves() m WHERE m.FactorDetail_ProductID = a.FactorDetail_ProductID
+			AND (@ToDate IS NULL OR m.Factor_FactorDate <= @ToDate)),
+		a.FactorDetail_ProductID, CAST(a.AvgFee AS INT), a.Remain
+	FROM dbo.ProductRemainAvgFee(CAST(@ToDate AS DATE), NULL) a;
+	SELECT [DateOp], [ProductID], [AvgFee], [Remain] FROM @Result ORDER BY [ProductID];
+END
+GO
+
+-- The packed pieces of a product in a store (csPacking): the live packing lines still holding
+-- some of their length (PackingDetail_Remain), counted a remaining length.
+CREATE PROCEDURE dbo.usp_GetPackingListMojodi_by_Product
+	@productid INT,
+	@storeid INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[tedad] INT NULL,
+		[metrazh] FLOAT NOT NULL,
+		[storeid] INT NOT NULL
+	);
+	INSERT INTO @Result ([tedad], [metrazh], [storeid])
+	SELECT COUNT(*), pk.PackingDetail_Remain, pk.PackingDetail_StoreID
+	FROM dbo.PackingDetail pk
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0 AND pk.PackingDetail_Remain > 0
+		AND pk.PackingDetail_ProductID = @productid AND (@storeid IS NULL OR pk.PackingDetail_StoreID = @storeid)
+	GROUP BY pk.PackingDetail_Remain, pk.PackingDetail_StoreID;
+	SELECT [tedad], [metrazh], [storeid] FROM @Result ORDER BY [storeid], [metrazh];
+END
+GO
+
+-- The packing statistics a store and product: the length left (PackingDetail_Remain) and the
+-- number of live packed pieces still holding some of it.
+CREATE PROCEDURE dbo.usp_GetPackinList_Amar
+	@mystoreid INT,
+	@myproductid INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[storeid] INT NOT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[PackingDetail_ProductID] INT NOT NULL,
+		[metrazh] FLOAT NULL,
+		[tedad] INT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([storeid], [Storage_Name], [Product_ShortName], [Product_Name], [PackingDetail_ProductID], [metrazh], [tedad], [radif])
+	SELECT pk.PackingDetail_StoreID, s.Storage_Name, p.Product_ShortName, p.Product_Name, pk.PackingDetail_ProductID, SUM(pk.PackingDetail_Remain), COUNT(*),
+		ROW_NUMBER() OVER (ORDER BY pk.PackingDetail_StoreID, pk.PackingDetail_ProductID)
+	FROM dbo.PackingDetail pk
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = pk.PackingDetail_StoreID
+	LEFT JOIN dbo.Product p ON p.Product_ID = pk.PackingDetail_ProductID
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0 AND pk.PackingDetail_Remain > 0
+		AND (@mystoreid IS NULL OR pk.PackingDetail_StoreID = @mystoreid)
+		AND (@myproductid IS NULL OR pk.PackingDetail_ProductID = @myproductid)
+	GROUP BY pk.PackingDetail_StoreID, s.Storage_Name, p.Product_ShortName, p.Product_Name, pk.PackingDetail_ProductID;
+	SELECT [storeid], [Storage_Name], [Product_ShortName], [Product_Name], [PackingDetail_ProductID], [metrazh], [tedad], [radif] FROM @Result ORDER BY [radif];
+END
+GO
