@@ -128,6 +128,11 @@ namespace AccountingTests
             "dbo.usp_GetAll_AvgFee_Products",
             "dbo.usp_GetPackingListMojodi_by_Product",
             "dbo.usp_GetPackinList_Amar",
+            "dbo.usp_GetTags",
+            "dbo.usp_GiftCardReport",
+            "dbo.usp_GroupedRoznameReport",
+            "dbo.usp_orderPointProducts_withStoreGroup",
+            "dbo.Usp_OrderTracing",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

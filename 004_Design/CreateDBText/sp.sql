@@ -5527,3 +5527,223 @@ BEGIN
 	SELECT [storeid], [Storage_Name], [Product_ShortName], [Product_Name], [PackingDetail_ProductID], [metrazh], [tedad], [radif] FROM @Result ORDER BY [radif];
 END
 GO
+
+-- The tags of the rows of one kind (@type, TagMap_Type; the production list reads kind 1): a row
+-- (TagMap_TableID) with its tag titles, comma separated.
+CREATE PROCEDURE dbo.usp_GetTags
+	@type INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TagMap_TableID] INT NULL,
+		[tags] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([TagMap_TableID], [tags])
+	SELECT m.TagMap_TableID,
+		STUFF((SELECT N', ' + t.Tag_Title FROM dbo.TagMap m2 INNER JOIN dbo.Tag t ON t.Tag_id = m2.TagMap_TagID
+			WHERE m2.TagMap_Type = @type AND m2.TagMap_TableID = m.TagMap_TableID ORDER BY t.Tag_Title FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N'')
+	FROM dbo.TagMap m
+	WHERE m.TagMap_Type = @type
+	GROUP BY m.TagMap_TableID;
+	SELECT [TagMap_TableID], [tags] FROM @Result ORDER BY [TagMap_TableID];
+END
+GO
+
+-- The live gift cards (UcReportGiftCards) with what their history has used and what is left:
+-- @type 2 the cards with credit (not expired and something left), 1 the others, null all.
+CREATE PROCEDURE dbo.usp_GiftCardReport
+	@type INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[GiftCardID] INT NOT NULL,
+		[Serial] NVARCHAR(MAX) NULL,
+		[giftCardAmount] DECIMAL(18,2) NULL,
+		[ExpireDate] DATETIME NULL,
+		[RecivePayment_ID] INT NULL,
+		[RecivePayment_FishID] MONEY NULL,
+		[remainCreditDays] INT NULL,
+		[creditType] NVARCHAR(5) NOT NULL,
+		[CustomerID] INT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[amount_estefadeShode] DECIMAL(38,2) NULL,
+		[remainCredit] DECIMAL(38,2) NULL
+	);
+	WITH g AS (
+		SELECT gc.GiftCardID, gc.Serial, gc.Amount, gc.ExpireDate, gc.RecivePaymentID, gc.CustomerID,
+			(SELECT SUM(h.Amount) FROM dbo.GiftCardHistory h WHERE h.GiftCardID = gc.GiftCardID) AS Used,
+			DATEDIFF(DAY, GETDATE(), gc.ExpireDate) AS DaysLeft
+		FROM dbo.GiftCard gc
+		WHERE ISNULL(gc.Recycle, 0) = 0
+	), k AS (
+		SELECT g.*, ISNULL(g.Amount, 0) - ISNULL(g.Used, 0) AS RemainCredit,
+			CASE WHEN ISNULL(g.DaysLeft, 0) >= 0 AND ISNULL(g.Amount, 0) - ISNULL(g.Used, 0) > 0 THEN 2 ELSE 1 END AS Kind
+		FROM g
+	)
+	INSERT INTO @Result ([radif], [GiftCardID], [Serial], [giftCardAmount], [ExpireDate], [RecivePayment_ID], [RecivePayment_FishID], [remainCreditDays], [creditType], [CustomerID], [customerName], [Customer_Mobile], [amount_estefadeShode], [remainCredit])
+	SELECT ROW_NUMBER() OVER (ORDER BY k.GiftCardID), k.GiftCardID, k.Serial, k.Amount, k.ExpireDate, k.RecivePaymentID, rp.RecivePayment_FishID,
+		CASE WHEN k.DaysLeft > 0 THEN k.DaysLeft ELSE 0 END, CASE WHEN k.Kind = 2 THEN N'معتبر' ELSE N'منقضی' END, k.CustomerID,
+		c.Customer_Name + ' ' + c.Customer_family, c.Customer_Mobile, ISNULL(k.Used, 0), k.RemainCredit
+	FROM k
+	LEFT JOIN dbo.RecivePayment rp ON rp.RecivePayment_ID = k.RecivePaymentID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = k.CustomerID
+	WHERE @type IS NULL OR k.Kind = @type;
+	SELECT [radif], [GiftCardID], [Serial], [giftCardAmount], [ExpireDate], [RecivePayment_ID], [RecivePayment_FishID], [remainCreditDays], [creditType], [CustomerID], [customerName], [Customer_Mobile], [amount_estefadeShode], [remainCredit] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The journal summed an account of one level (ucGroupedDocumentRozname: @mylevel 1 kol, the first
+-- 3 digits; 2 moein, 5; 3 tafzili, 10) under @mycoding, between two dates: debtor and creditor of
+-- the live documents' lines in base currency. @myuserID is the caller's user and filters nothing.
+CREATE PROCEDURE dbo.usp_GroupedRoznameReport
+	@mylevel INT,
+	@mycoding VARCHAR(18),
+	@myuserID INT,
+	@myFromDate DATETIME,
+	@myEndDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[coding] VARCHAR(18) NULL,
+		[sumbedtor] MONEY NULL,
+		[sumcreditor] MONEY NULL
+	);
+	WITH lines AS (
+		SELECT LEFT(CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)), CASE @mylevel WHEN 1 THEN 3 WHEN 2 THEN 5 ELSE 10 END) AS Code,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@myFromDate IS NULL OR d.AccountingDocument_DateDoc >= @myFromDate)
+			AND (@myEndDate IS NULL OR d.AccountingDocument_DateDoc <= @myEndDate)
+			AND (ISNULL(@mycoding, '') = '' OR CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)) LIKE @mycoding + '%')
+	)
+	INSERT INTO @Result ([radif], [Coding_Title], [coding], [sumbedtor], [sumcreditor])
+	SELECT ROW_NUMBER() OVER (ORDER BY l.Code), MAX(c.Coding_Title), l.Code, SUM(l.Debtor), SUM(l.Creditor)
+	FROM lines l
+	LEFT JOIN dbo.Coding c ON CAST(c.Coding_Coding AS VARCHAR(20)) = l.Code AND ISNULL(c.Coding_Recycle, 0) = 0
+	GROUP BY l.Code;
+	SELECT [radif], [Coding_Title], [coding], [sumbedtor], [sumcreditor] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The order point report (Get_OrderPointWithStoreGroup) a product and store group: the
+-- stock of the group's stores from the invoices (dbo.StockMoves, mojodiHesabdari) and from the
+-- storage slips (dbo.HavaleStockMoves, mojodiAnbardari), the stores' minimum order points, and
+-- what is needed to reach the minimum and the product's maximum order point on either side.
+CREATE PROCEDURE dbo.usp_orderPointProducts_withStoreGroup
+	@myproductCode BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[neddedAnbardariMin] INT NULL,
+		[neededAnbardariMax] DECIMAL(18,2) NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[OrderPoint_MinPoint] MONEY NULL,
+		[needed2] DECIMAL(18,2) NULL,
+		[needed1] INT NULL,
+		[mojodiHesabdari] INT NULL,
+		[mojodiAnbardari] INT NULL,
+		[GroupNumber] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL
+	);
+	WITH acc AS (
+		SELECT m.FactorDetail_ProductID AS ProductID, s.Storage_GroupNumber AS GroupNumber, SUM(m.Qty) AS Qty
+		FROM dbo.StockMoves() m INNER JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+		GROUP BY m.FactorDetail_ProductID, s.Storage_GroupNumber
+	), wh AS (
+		SELECT m.HavaleDetail_ProductID AS ProductID, s.Storage_GroupNumber AS GroupNumber, SUM(m.Qty) AS Qty
+		FROM dbo.HavaleStockMoves() m INNER JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+		GROUP BY m.HavaleDetail_ProductID, s.Storage_GroupNumber
+	), op AS (
+		SELECT o.OrderPoint_ProductID AS ProductID, s.Storage_GroupNumber AS GroupNumber, SUM(o.OrderPoint_MinPoint) AS MinPoint
+		FROM dbo.OrderPoint o INNER JOIN dbo.Storage s ON s.Storage_ID = o.OrderPoint_StoreID
+		GROUP BY o.OrderPoint_ProductID, s.Storage_GroupNumber
+	)
+	INSERT INTO @Result ([neddedAnbardariMin], [neededAnbardariMax], [Product_MaxOrderPoint], [Product_Name], [OrderPoint_MinPoint], [needed2], [needed1], [mojodiHesabdari], [mojodiAnbardari], [GroupNumber], [Product_Code])
+	SELECT CAST(ISNULL(op.MinPoint, 0) - ISNULL(wh.Qty, 0) AS INT), ISNULL(p.Product_MaxOrderPoint, 0) - ISNULL(wh.Qty, 0), p.Product_MaxOrderPoint,
+		p.Product_Name, op.MinPoint, ISNULL(p.Product_MaxOrderPoint, 0) - ISNULL(acc.Qty, 0), CAST(ISNULL(op.MinPoint, 0) - ISNULL(acc.Qty, 0) AS INT),
+		CAST(acc.Qty AS INT), CAST(wh.Qty AS INT), CAST(op.GroupNumber AS NVARCHAR(MAX)), p.Product_Code
+	FROM op
+	INNER JOIN dbo.Product p ON p.Product_ID = op.ProductID AND ISNULL(p.Product_Recycle, 0) = 0
+	LEFT JOIN acc ON acc.ProductID = op.ProductID AND acc.GroupNumber = op.GroupNumber
+	LEFT JOIN wh ON wh.ProductID = op.ProductID AND wh.GroupNumber = op.GroupNumber
+	WHERE @myproductCode IS NULL OR p.Product_Code = @myproductCode;
+	SELECT [neddedAnbardariMin], [neededAnbardariMax], [Product_MaxOrderPoint], [Product_Name], [OrderPoint_MinPoint], [needed2], [needed1], [mojodiHesabdari], [mojodiAnbardari], [GroupNumber], [Product_Code] FROM @Result ORDER BY [neddedAnbardariMin] DESC;
+END
+GO
+
+-- The order tracing report (SearchOrderTrace): the live pre-invoices registered between two
+-- dates (by @UserID, all users when null) with who registered, confirmed, finalized or failed
+-- them and when, the invoice made from them (number, date, amount, clearing date), its storage
+-- slip and the person's balance. @Mode is the report's view (0) and filters nothing.
+CREATE PROCEDURE dbo.Usp_OrderTracing
+	@StartDate DATETIME,
+	@EndDate DATETIME,
+	@UserID INT,
+	@Mode INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[BuyRegister] NVARCHAR(MAX) NULL,
+		[Factor_ClearingDate] DATETIME NULL,
+		[FactorPrice] MONEY NULL,
+		[ConfirmDate] DATETIME NULL,
+		[registerDate] DATETIME NULL,
+		[factorId] INT NULL,
+		[PishFactorStatus] INT NULL,
+		[RegisterhavaleDate] DATETIME NULL,
+		[PishFactorID] INT NOT NULL,
+		[CustomerCode] BIGINT NULL,
+		[CustomerID] INT NOT NULL,
+		[FailedVerifiedUserID] INT NULL,
+		[FailedVerifiedName] NVARCHAR(MAX) NULL,
+		[UserDefiniteID] INT NULL,
+		[UserConfirmID] INT NULL,
+		[Havale_USID] INT NULL,
+		[PishfactorReferID] INT NULL,
+		[Remain] MONEY NULL,
+		[FailedVerifiedDate] DATETIME NULL,
+		[pishFactorNumber] MONEY NULL,
+		[DefiniteDate] DATETIME NULL,
+		[HavaleUserName] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[ConfirmName] NVARCHAR(MAX) NULL,
+		[Havale_FishID] MONEY NULL,
+		[definateName] NVARCHAR(MAX) NULL,
+		[CustomerName] NVARCHAR(MAX) NULL,
+		[FactorDate] DATETIME NULL
+	);
+	INSERT INTO @Result ([BuyRegister], [Factor_ClearingDate], [FactorPrice], [ConfirmDate], [registerDate], [factorId], [PishFactorStatus], [RegisterhavaleDate], [PishFactorID], [CustomerCode], [CustomerID], [FailedVerifiedUserID], [FailedVerifiedName], [UserDefiniteID], [UserConfirmID], [Havale_USID], [PishfactorReferID], [Remain], [FailedVerifiedDate], [pishFactorNumber], [DefiniteDate], [HavaleUserName], [Factor_FactorNum], [ConfirmName], [Havale_FishID], [definateName], [CustomerName], [FactorDate])
+	SELECT ur.Users_Name + ' ' + ur.Users_Family, f.Factor_ClearingDate, f.Factor_TotalAmount, p.PishFactor_VerifiedDate, p.PishFactor_DateSet, f.Factor_ID,
+		p.PishFactor_Status, h.Havale_DateSet, p.PishFactor_ID, c.Customer_CustomerCode, c.Customer_ID, p.PishFactor_FailedVerifiedUserID,
+		uf.Users_Name + ' ' + uf.Users_Family, p.PishFactor_UserDefiniteID, p.PishFactor_UserConfirmID, h.Havale_USID, p.PishFactor_ReferID, c.Customer_Remained,
+		p.PishFactor_FailedVerifiedDate, p.PishFactor_FactorNum, p.PishFactor_ConfirmedDate, uh.Users_Name + ' ' + uh.Users_Family, f.Factor_FactorNum,
+		uc.Users_Name + ' ' + uc.Users_Family, h.Havale_FishID, ud.Users_Name + ' ' + ud.Users_Family, c.Customer_Name + ' ' + c.Customer_family, f.Factor_FactorDate
+	FROM dbo.PishFactor p
+	INNER JOIN dbo.Customer c ON c.Customer_ID = p.PishFactor_CustomerID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = p.PishFactor_FactorID AND ISNULL(f.Factor_Recycle, 0) = 0
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = f.Factor_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0
+	LEFT JOIN dbo.[User] ur ON ur.Users_ID = p.PishFactor_USID
+	LEFT JOIN dbo.[User] uc ON uc.Users_ID = p.PishFactor_UserConfirmID
+	LEFT JOIN dbo.[User] ud ON ud.Users_ID = p.PishFactor_UserDefiniteID
+	LEFT JOIN dbo.[User] uf ON uf.Users_ID = p.PishFactor_FailedVerifiedUserID
+	LEFT JOIN dbo.[User] uh ON uh.Users_ID = h.Havale_USID
+	WHERE ISNULL(p.PishFactor_Recycle, 0) = 0
+		AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+		AND (@StartDate IS NULL OR p.PishFactor_DateSet >= @StartDate)
+		AND (@EndDate IS NULL OR p.PishFactor_DateSet <= @EndDate);
+	SELECT [BuyRegister], [Factor_ClearingDate], [FactorPrice], [ConfirmDate], [registerDate], [factorId], [PishFactorStatus], [RegisterhavaleDate], [PishFactorID], [CustomerCode], [CustomerID], [FailedVerifiedUserID], [FailedVerifiedName], [UserDefiniteID], [UserConfirmID], [Havale_USID], [PishfactorReferID], [Remain], [FailedVerifiedDate], [pishFactorNumber], [DefiniteDate], [HavaleUserName], [Factor_FactorNum], [ConfirmName], [Havale_FishID], [definateName], [CustomerName], [FactorDate] FROM @Result ORDER BY [registerDate] DESC;
+END
+GO
