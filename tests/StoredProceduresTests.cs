@@ -133,6 +133,11 @@ namespace AccountingTests
             "dbo.usp_GroupedRoznameReport",
             "dbo.usp_orderPointProducts_withStoreGroup",
             "dbo.Usp_OrderTracing",
+            "dbo.usp_ProductProfits",
+            "dbo.usp_ProductProperty",
+            "dbo.usp_ProductSerial_amar_Mojod",
+            "dbo.usp_ProductCirculate_in_Storage_Header",
+            "dbo.usp_ProductKardex_Packing",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -5473,8 +5473,9 @@ BEGIN
 END
 GO
 
--- The packed pieces of a product in a store (csPacking): the live packing lines still holding
--- some of their length (PackingDetail_Remain), counted a remaining length.
+-- The rolls of a product in a store (csPacking): the live packing rows counted a length and
+-- store, those coming in (PackingDetail_Refer 1, as SavePackingList writes a buy or return from
+-- sale) less those going out (2); lengths with rolls left.
 CREATE PROCEDURE dbo.usp_GetPackingListMojodi_by_Product
 	@productid INT,
 	@storeid INT
@@ -5487,17 +5488,18 @@ BEGIN
 		[storeid] INT NOT NULL
 	);
 	INSERT INTO @Result ([tedad], [metrazh], [storeid])
-	SELECT COUNT(*), pk.PackingDetail_Remain, pk.PackingDetail_StoreID
+	SELECT SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN 1 WHEN pk.PackingDetail_Refer = 2 THEN -1 ELSE 0 END), pk.PackingDetail_Metrazh, pk.PackingDetail_StoreID
 	FROM dbo.PackingDetail pk
-	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0 AND pk.PackingDetail_Remain > 0
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0
 		AND pk.PackingDetail_ProductID = @productid AND (@storeid IS NULL OR pk.PackingDetail_StoreID = @storeid)
-	GROUP BY pk.PackingDetail_Remain, pk.PackingDetail_StoreID;
+	GROUP BY pk.PackingDetail_Metrazh, pk.PackingDetail_StoreID
+	HAVING SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN 1 WHEN pk.PackingDetail_Refer = 2 THEN -1 ELSE 0 END) > 0;
 	SELECT [tedad], [metrazh], [storeid] FROM @Result ORDER BY [storeid], [metrazh];
 END
 GO
 
--- The packing statistics a store and product: the length left (PackingDetail_Remain) and the
--- number of live packed pieces still holding some of it.
+-- The packing statistics a store and product: the length and the number of rolls left, the live
+-- packing rows coming in (PackingDetail_Refer 1) less those going out (2).
 CREATE PROCEDURE dbo.usp_GetPackinList_Amar
 	@mystoreid INT,
 	@myproductid INT
@@ -5515,12 +5517,14 @@ BEGIN
 		[radif] BIGINT NULL
 	);
 	INSERT INTO @Result ([storeid], [Storage_Name], [Product_ShortName], [Product_Name], [PackingDetail_ProductID], [metrazh], [tedad], [radif])
-	SELECT pk.PackingDetail_StoreID, s.Storage_Name, p.Product_ShortName, p.Product_Name, pk.PackingDetail_ProductID, SUM(pk.PackingDetail_Remain), COUNT(*),
+	SELECT pk.PackingDetail_StoreID, s.Storage_Name, p.Product_ShortName, p.Product_Name, pk.PackingDetail_ProductID,
+		SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN pk.PackingDetail_Metrazh WHEN pk.PackingDetail_Refer = 2 THEN -pk.PackingDetail_Metrazh ELSE 0 END),
+		SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN 1 WHEN pk.PackingDetail_Refer = 2 THEN -1 ELSE 0 END),
 		ROW_NUMBER() OVER (ORDER BY pk.PackingDetail_StoreID, pk.PackingDetail_ProductID)
 	FROM dbo.PackingDetail pk
 	LEFT JOIN dbo.Storage s ON s.Storage_ID = pk.PackingDetail_StoreID
 	LEFT JOIN dbo.Product p ON p.Product_ID = pk.PackingDetail_ProductID
-	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0 AND pk.PackingDetail_Remain > 0
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0
 		AND (@mystoreid IS NULL OR pk.PackingDetail_StoreID = @mystoreid)
 		AND (@myproductid IS NULL OR pk.PackingDetail_ProductID = @myproductid)
 	GROUP BY pk.PackingDetail_StoreID, s.Storage_Name, p.Product_ShortName, p.Product_Name, pk.PackingDetail_ProductID;
@@ -5745,5 +5749,233 @@ BEGIN
 		AND (@StartDate IS NULL OR p.PishFactor_DateSet >= @StartDate)
 		AND (@EndDate IS NULL OR p.PishFactor_DateSet <= @EndDate);
 	SELECT [BuyRegister], [Factor_ClearingDate], [FactorPrice], [ConfirmDate], [registerDate], [factorId], [PishFactorStatus], [RegisterhavaleDate], [PishFactorID], [CustomerCode], [CustomerID], [FailedVerifiedUserID], [FailedVerifiedName], [UserDefiniteID], [UserConfirmID], [Havale_USID], [PishfactorReferID], [Remain], [FailedVerifiedDate], [pishFactorNumber], [DefiniteDate], [HavaleUserName], [Factor_FactorNum], [ConfirmName], [Havale_FishID], [definateName], [CustomerName], [FactorDate] FROM @Result ORDER BY [registerDate] DESC;
+END
+GO
+
+-- The profit a product between two dates (product profit report): the live invoices' line
+-- amounts in base currency of buys (refer 1), sales (2), returns from sale (32) and returns of
+-- buys (31), the production documents' produced (TypeContent 1) and consumed (3) amounts, the
+-- count sold, the stock's value at the end date's weighted average buy fee
+-- (dbo.ProductRemainAvgFee), and the profit: net sales less the net count sold at that fee.
+CREATE PROCEDURE dbo.usp_ProductProfits
+	@startDate DATE,
+	@endDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[tolid] DECIMAL(18,2) NULL,
+		[Sell_sumPrice] DECIMAL(18,2) NULL,
+		[ret_Buy_sumPrice] DECIMAL(18,2) NULL,
+		[returnSell_sumPrice] DECIMAL(18,2) NULL,
+		[profit] DECIMAL(18,2) NULL,
+		[masraf] DECIMAL(18,2) NULL,
+		[count1] DECIMAL(18,2) NULL,
+		[Buy_sumPrice] DECIMAL(18,2) NULL,
+		[arzeshkala] DECIMAL(18,2) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL
+	);
+	WITH inv AS (
+		SELECT fd.FactorDetail_ProductID AS ProductID, f.Factor_ReferID,
+			SUM(ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END) AS Amount,
+			SUM(ISNULL(fd.FactorDetail_Count, 0)) AS Qty
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (1, 2, 31, 32)
+			AND (@startDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @startDate)
+			AND (@endDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @endDate)
+		GROUP BY fd.FactorDetail_ProductID, f.Factor_ReferID
+	), prd AS (
+		SELECT pd.ProduceDocDetail_ProductOrCustomerID AS ProductID,
+			SUM(CASE WHEN pd.ProduceDocDetail_TypeContent = 1 THEN ISNULL(pd.ProduceDocDetail_Amount, 0) ELSE 0 END) AS Tolid,
+			SUM(CASE WHEN pd.ProduceDocDetail_TypeContent = 3 THEN ISNULL(pd.ProduceDocDetail_Amount, 0) ELSE 0 END) AS Masraf
+		FROM dbo.ProduceDocDetail pd
+		INNER JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pd.ProduceDocDetail_DocHeaderId
+		WHERE ISNULL(ph.ProduceDocHeader_Recycle, 0) = 0 AND ISNULL(pd.ProduceDocDetail_Recycle, 0) = 0 AND pd.ProduceDocDetail_TypeContent IN (1, 3)
+			AND (@startDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) >= @startDate)
+			AND (@endDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) <= @endDate)
+		GROUP BY pd.ProduceDocDetail_ProductOrCustomerID
+	), agg AS (
+		SELECT i.ProductID,
+			SUM(CASE WHEN i.Factor_ReferID = 1 THEN i.Amount END) AS Buy, SUM(CASE WHEN i.Factor_ReferID = 2 THEN i.Amount END) AS Sell,
+			SUM(CASE WHEN i.Factor_ReferID = 32 THEN i.Amount END) AS RetSell, SUM(CASE WHEN i.Factor_ReferID = 31 THEN i.Amount END) AS RetBuy,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN i.Qty END) AS SoldQty, SUM(CASE WHEN i.Factor_ReferID = 32 THEN i.Qty END) AS ReturnedQty
+		FROM inv i
+		GROUP BY i.ProductID
+	)
+	INSERT INTO @Result ([tolid], [Sell_sumPrice], [ret_Buy_sumPrice], [returnSell_sumPrice], [profit], [masraf], [count1], [Buy_sumPrice], [arzeshkala], [Product_Name], [Product_Code])
+	SELECT prd.Tolid, a.Sell, a.RetBuy, a.RetSell,
+		ISNULL(a.Sell, 0) - ISNULL(a.RetSell, 0) - (ISNULL(a.SoldQty, 0) - ISNULL(a.ReturnedQty, 0)) * ISNULL(av.AvgFee, 0),
+		prd.Masraf, a.SoldQty, a.Buy, av.Remain * av.AvgFee, p.Product_Name, p.Product_Code
+	FROM dbo.Product p
+	LEFT JOIN agg a ON a.ProductID = p.Product_ID
+	LEFT JOIN prd ON prd.ProductID = p.Product_ID
+	LEFT JOIN dbo.ProductRemainAvgFee(@endDate, NULL) av ON av.FactorDetail_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0 AND (a.ProductID IS NOT NULL OR prd.ProductID IS NOT NULL OR av.FactorDetail_ProductID IS NOT NULL);
+	SELECT [tolid], [Sell_sumPrice], [ret_Buy_sumPrice], [returnSell_sumPrice], [profit], [masraf], [count1], [Buy_sumPrice], [arzeshkala], [Product_Name], [Product_Code] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- The live products with their ten description fields (ProductDescription), numbered by code.
+CREATE PROCEDURE dbo.usp_ProductProperty
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductDescription_Desc10] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc9] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc8] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc7] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc6] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc5] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc4] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc3] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc2] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc1] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([ProductDescription_Desc10], [ProductDescription_Desc9], [ProductDescription_Desc8], [ProductDescription_Desc7], [ProductDescription_Desc6], [ProductDescription_Desc5], [ProductDescription_Desc4], [ProductDescription_Desc3], [ProductDescription_Desc2], [ProductDescription_Desc1], [Product_PrimerySerial], [Product_Code], [Product_Name], [Product_ID], [radif])
+	SELECT d.ProductDescription_Desc10, d.ProductDescription_Desc9, d.ProductDescription_Desc8, d.ProductDescription_Desc7, d.ProductDescription_Desc6,
+		d.ProductDescription_Desc5, d.ProductDescription_Desc4, d.ProductDescription_Desc3, d.ProductDescription_Desc2, d.ProductDescription_Desc1,
+		p.Product_PrimerySerial, p.Product_Code, p.Product_Name, p.Product_ID, ROW_NUMBER() OVER (ORDER BY p.Product_Code, p.Product_ID)
+	FROM dbo.Product p
+	LEFT JOIN dbo.ProductDescription d ON d.ProductDescription_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0;
+	SELECT [ProductDescription_Desc10], [ProductDescription_Desc9], [ProductDescription_Desc8], [ProductDescription_Desc7], [ProductDescription_Desc6], [ProductDescription_Desc5], [ProductDescription_Desc4], [ProductDescription_Desc3], [ProductDescription_Desc2], [ProductDescription_Desc1], [Product_PrimerySerial], [Product_Code], [Product_Name], [Product_ID], [radif] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The serials of a product in stock: live serials recorded more often coming in (refer 1 buy,
+-- 32 return from sale, 34 storage entry, 48 production; the rule GetProductProfit counts) than
+-- going out.
+CREATE PROCEDURE dbo.usp_ProductSerial_amar_Mojod
+	@MyproductID BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[ProductSerial_ProductID] INT NULL
+	);
+	INSERT INTO @Result ([ProductSerial_Serial], [ProductSerial_ProductID])
+	SELECT ps.ProductSerial_Serial, ps.ProductSerial_ProductID
+	FROM dbo.ProductSerial ps
+	WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0 AND ps.ProductSerial_ProductID = @MyproductID
+	GROUP BY ps.ProductSerial_ProductID, ps.ProductSerial_Serial
+	HAVING SUM(CASE WHEN ps.ProductSerial_ReferID IN (1, 32, 34, 48) THEN 1 ELSE -1 END) > 0;
+	SELECT [ProductSerial_Serial], [ProductSerial_ProductID] FROM @Result ORDER BY [ProductSerial_Serial];
+END
+GO
+
+-- The packing movements of the live invoices' lines between two dates: a line's rolls coming in
+-- (PackingDetail_Refer 1) or going out (2) with their length, and the line's own count on the
+-- same side.
+CREATE FUNCTION dbo.PackingMoves(@myStartDate DATE, @myEndDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT pk.PackingDetail_ProductID, pk.PackingDetail_StoreID, pk.PackingDetail_Refer, f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ReferID,
+		fd.FactorDetail_ID, COUNT(*) AS Rolls, SUM(pk.PackingDetail_Metrazh) AS Metrazh, MAX(ISNULL(fd.FactorDetail_Count, 0)) AS LineCount
+	FROM dbo.PackingDetail pk
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = pk.PackingDetail_FactorDetailID
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0 AND ISNULL(f.Factor_Recycle, 0) = 0 AND pk.PackingDetail_Refer IN (1, 2)
+		AND (@myStartDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myStartDate)
+		AND (@myEndDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myEndDate)
+	GROUP BY pk.PackingDetail_ProductID, pk.PackingDetail_StoreID, pk.PackingDetail_Refer, f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum,
+		f.Factor_ReferID, fd.FactorDetail_ID;
+GO
+
+-- The packed products' flow between two dates (ucProductFlowAnbardari): rolls, length and line
+-- count in and out (dbo.PackingMoves) and what remains, a product.
+CREATE PROCEDURE dbo.usp_ProductCirculate_in_Storage_Header
+	@myStartDate DATE,
+	@myEndDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[product_name] NVARCHAR(MAX) NULL,
+		[product_ID] INT NOT NULL,
+		[product_code] BIGINT NULL,
+		[Enter_cnt] INT NULL,
+		[Enter_PackingDetailCount] FLOAT NULL,
+		[Enter_FactorDetailCount] MONEY NULL,
+		[Exit_cnt] INT NULL,
+		[Exit_PackingDetailCount] FLOAT NULL,
+		[Exit_FactorDetailCount] MONEY NULL,
+		[remaiv_count] INT NULL,
+		[remain_PackingDetailCount] FLOAT NULL,
+		[remain_FactorDetail_count] MONEY NULL
+	);
+	INSERT INTO @Result ([radif], [product_name], [product_ID], [product_code], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remaiv_count], [remain_PackingDetailCount], [remain_FactorDetail_count])
+	SELECT ROW_NUMBER() OVER (ORDER BY p.Product_Code), p.Product_Name, p.Product_ID, p.Product_Code,
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE 0 END), SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 2 THEN m.Rolls ELSE 0 END), SUM(CASE WHEN m.PackingDetail_Refer = 2 THEN m.Metrazh ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 2 THEN m.LineCount ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE -m.Rolls END), SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE -m.Metrazh END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE -m.LineCount END)
+	FROM dbo.PackingMoves(@myStartDate, @myEndDate) m
+	INNER JOIN dbo.Product p ON p.Product_ID = m.PackingDetail_ProductID
+	GROUP BY p.Product_ID, p.Product_Name, p.Product_Code;
+	SELECT [radif], [product_name], [product_ID], [product_code], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remaiv_count], [remain_PackingDetailCount], [remain_FactorDetail_count] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- One product's packing cardex between two dates (GetProductCardexPacking): each invoice line's
+-- rolls, length and count in or out in its store (dbo.PackingMoves) with the running remains,
+-- in date order.
+CREATE PROCEDURE dbo.usp_ProductKardex_Packing
+	@myStartdate DATE,
+	@myEndDate DATE,
+	@MyProductID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ReferID] INT NULL,
+		[product_name] NVARCHAR(MAX) NULL,
+		[product_ID] INT NOT NULL,
+		[product_code] BIGINT NULL,
+		[Storage_id] INT NOT NULL,
+		[storage_name] NVARCHAR(MAX) NULL,
+		[Enter_cnt] INT NULL,
+		[Enter_PackingDetailCount] FLOAT NULL,
+		[Enter_FactorDetailCount] MONEY NULL,
+		[Exit_cnt] INT NULL,
+		[Exit_PackingDetailCount] FLOAT NULL,
+		[Exit_FactorDetailCount] MONEY NULL,
+		[remain_cnt] INT NULL,
+		[remain_PackingDetailCount] FLOAT NULL,
+		[remain_FactorDetailCount] MONEY NULL
+	);
+	INSERT INTO @Result ([radif], [Factor_FactorDate], [Factor_FactorNum], [Factor_ReferID], [product_name], [product_ID], [product_code], [Storage_id], [storage_name], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remain_cnt], [remain_PackingDetailCount], [remain_FactorDetailCount])
+	SELECT ROW_NUMBER() OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID, m.PackingDetail_Refer), m.Factor_FactorDate,
+		m.Factor_FactorNum, m.Factor_ReferID, p.Product_Name, p.Product_ID, p.Product_Code, m.PackingDetail_StoreID, s.Storage_Name,
+		CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE 0 END, CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE 0 END,
+		CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE 0 END,
+		CASE WHEN m.PackingDetail_Refer = 2 THEN m.Rolls ELSE 0 END, CASE WHEN m.PackingDetail_Refer = 2 THEN m.Metrazh ELSE 0 END,
+		CASE WHEN m.PackingDetail_Refer = 2 THEN m.LineCount ELSE 0 END,
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE -m.Rolls END) OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID,
+			m.PackingDetail_Refer ROWS UNBOUNDED PRECEDING),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE -m.Metrazh END) OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID,
+			m.PackingDetail_Refer ROWS UNBOUNDED PRECEDING),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE -m.LineCount END) OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID,
+			m.PackingDetail_Refer ROWS UNBOUNDED PRECEDING)
+	FROM dbo.PackingMoves(@myStartdate, @myEndDate) m
+	INNER JOIN dbo.Product p ON p.Product_ID = m.PackingDetail_ProductID
+	INNER JOIN dbo.Storage s ON s.Storage_ID = m.PackingDetail_StoreID
+	WHERE m.PackingDetail_ProductID = @MyProductID;
+	SELECT [radif], [Factor_FactorDate], [Factor_FactorNum], [Factor_ReferID], [product_name], [product_ID], [product_code], [Storage_id], [storage_name], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remain_cnt], [remain_PackingDetailCount], [remain_FactorDetailCount] FROM @Result ORDER BY [radif];
 END
 GO
