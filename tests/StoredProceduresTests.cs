@@ -138,6 +138,12 @@ namespace AccountingTests
             "dbo.usp_ProductSerial_amar_Mojod",
             "dbo.usp_ProductCirculate_in_Storage_Header",
             "dbo.usp_ProductKardex_Packing",
+            "dbo.usp_Remain_coding_grouped",
+            "dbo.usp_ReportEditAllDocument",
+            "dbo.usp_ReportEditAllDocumentRowCount",
+            "dbo.USP_SaleTracing",
+            "dbo.usp_SponsorDetail",
+            "dbo.usp_SponsorRemain",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -5979,3 +5979,270 @@ BEGIN
 	SELECT [radif], [Factor_FactorDate], [Factor_FactorNum], [Factor_ReferID], [product_name], [product_ID], [product_code], [Storage_id], [storage_name], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remain_cnt], [remain_PackingDetailCount], [remain_FactorDetailCount] FROM @Result ORDER BY [radif];
 END
 GO
+
+-- The costs chart (UcCostsChart): the balance (debtor less creditor in base currency) of the live
+-- documents' lines between two dates under @mycoding, summed an account of one level (@mylevel 1
+-- group, the first digit; 2 kol, 3 digits; 3 moein, 5; 4 tafzili, 10).
+CREATE PROCEDURE dbo.usp_Remain_coding_grouped
+	@mylevel INT,
+	@mystartDate DATE,
+	@myendDate DATE,
+	@mycoding VARCHAR(18)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[remain] FLOAT NULL,
+		[coding] VARCHAR(18) NULL
+	);
+	WITH lines AS (
+		SELECT LEFT(CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)), CASE @mylevel WHEN 1 THEN 1 WHEN 2 THEN 3 WHEN 3 THEN 5 ELSE 10 END) AS Code,
+			(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Remain
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@mystartDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @mystartDate)
+			AND (@myendDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myendDate)
+			AND (ISNULL(@mycoding, '') = '' OR CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)) LIKE @mycoding + '%')
+	)
+	INSERT INTO @Result ([Coding_Title], [remain], [coding])
+	SELECT MAX(c.Coding_Title), CAST(SUM(l.Remain) AS FLOAT), l.Code
+	FROM lines l
+	LEFT JOIN dbo.Coding c ON CAST(c.Coding_Coding AS VARCHAR(20)) = l.Code AND ISNULL(c.Coding_Recycle, 0) = 0
+	GROUP BY l.Code;
+	SELECT [Coding_Title], [remain], [coding] FROM @Result ORDER BY [remain] DESC;
+END
+GO
+
+-- The accounting documents edited or deleted (recycled) that the edit report
+-- (GetReportEditDocument) filters: user, dates, numbers, times and a line's person; numbered by
+-- when they were recycled.
+CREATE FUNCTION dbo.EditAllDocumentRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT,
+	@myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	SELECT d.*, ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_RecycleDateSet DESC, d.AccountingDocument_ID DESC) AS RowNum
+	FROM dbo.AccountingDocument d
+	WHERE d.AccountingDocument_Recycle = 1
+		AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+		AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+		AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+		AND (@myCustomerID IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+			WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND dd.AccountingDocDetail_Customer_ID = @myCustomerID));
+GO
+
+-- One page of the edited or deleted documents of dbo.EditAllDocumentRows.
+CREATE PROCEDURE dbo.usp_ReportEditAllDocument
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_ID] INT NOT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_USID] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_RecycleID] INT NULL,
+		[AccountingDocument_RecycleUSID] INT NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_RecycleDateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocument_ID], [AccountingDocument_ReferID], [AccountingDocument_USID], [AccountingDocument_DateDoc], [AccountingDocument_Description], [AccountingDocument_IDCode], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_DateSet], [AccountingDocument_RecycleDateSet])
+	SELECT x.RowNum, x.AccountingDocument_ID, x.AccountingDocument_ReferID, x.AccountingDocument_USID, x.AccountingDocument_DateDoc,
+		x.AccountingDocument_Description, x.AccountingDocument_IDCode, x.AccountingDocument_RecycleID, x.AccountingDocument_RecycleUSID,
+		x.AccountingDocument_DateSet, x.AccountingDocument_RecycleDateSet
+	FROM dbo.EditAllDocumentRows(@myUsers, NULL, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) x
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocument_ID], [AccountingDocument_ReferID], [AccountingDocument_USID], [AccountingDocument_DateDoc], [AccountingDocument_Description], [AccountingDocument_IDCode], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_DateSet], [AccountingDocument_RecycleDateSet] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many edited or deleted documents dbo.EditAllDocumentRows holds (with the person filter).
+CREATE PROCEDURE dbo.usp_ReportEditAllDocumentRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.EditAllDocumentRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) x;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The sale tracing report (SaleTraceManager): the live pre-invoices registered between two
+-- dates (by @UserID, all users when null) with the seller, who confirmed, finalized or failed
+-- them and when, the invoice made from them, its storage slip and the person's balance. @Mode is
+-- the report's view and filters nothing.
+CREATE PROCEDURE dbo.USP_SaleTracing
+	@StartDate DATETIME,
+	@EndDate DATETIME,
+	@UserID INT,
+	@Mode INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[PishFactorID] INT NOT NULL,
+		[PishFactor_USID] INT NULL,
+		[Seller] NVARCHAR(MAX) NULL,
+		[registerDate] DATETIME NULL,
+		[UserConfirmID] INT NULL,
+		[ConfirmName] NVARCHAR(MAX) NULL,
+		[ConfirmDate] DATETIME NULL,
+		[UserDefiniteID] INT NULL,
+		[definateName] NVARCHAR(MAX) NULL,
+		[DefiniteDate] DATETIME NULL,
+		[FailedVerifiedDate] DATETIME NULL,
+		[FailedVerifiedUserID] INT NULL,
+		[FailedVerifiedName] NVARCHAR(MAX) NULL,
+		[Havale_USID] INT NULL,
+		[HavaleUserName] NVARCHAR(MAX) NULL,
+		[RegisterhavaleDate] DATETIME NULL,
+		[Havale_FishID] MONEY NULL,
+		[pishFactorNumber] MONEY NULL,
+		[PishFactorDate] DATETIME NULL,
+		[PishfactorReferID] INT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[FactorDate] DATETIME NULL,
+		[factorId] INT NULL,
+		[CustomerID] INT NOT NULL,
+		[CustomerName] NVARCHAR(MAX) NULL,
+		[CustomerCode] BIGINT NULL,
+		[Remain] MONEY NULL,
+		[PishFactorStatus] INT NULL,
+		[FactorPrice] MONEY NULL,
+		[Factor_ClearingDate] DATETIME NULL
+	);
+	INSERT INTO @Result ([PishFactorID], [PishFactor_USID], [Seller], [registerDate], [UserConfirmID], [ConfirmName], [ConfirmDate], [UserDefiniteID], [definateName], [DefiniteDate], [FailedVerifiedDate], [FailedVerifiedUserID], [FailedVerifiedName], [Havale_USID], [HavaleUserName], [RegisterhavaleDate], [Havale_FishID], [pishFactorNumber], [PishFactorDate], [PishfactorReferID], [Factor_FactorNum], [FactorDate], [factorId], [CustomerID], [CustomerName], [CustomerCode], [Remain], [PishFactorStatus], [FactorPrice], [Factor_ClearingDate])
+	SELECT p.PishFactor_ID, p.PishFactor_USID, ur.Users_Name + ' ' + ur.Users_Family, p.PishFactor_DateSet, p.PishFactor_UserConfirmID,
+		uc.Users_Name + ' ' + uc.Users_Family, p.PishFactor_VerifiedDate, p.PishFactor_UserDefiniteID, ud.Users_Name + ' ' + ud.Users_Family,
+		p.PishFactor_ConfirmedDate, p.PishFactor_FailedVerifiedDate, p.PishFactor_FailedVerifiedUserID, uf.Users_Name + ' ' + uf.Users_Family, h.Havale_USID,
+		uh.Users_Name + ' ' + uh.Users_Family, h.Havale_DateSet, h.Havale_FishID, p.PishFactor_FactorNum, p.PishFactor_FactorDate, p.PishFactor_ReferID,
+		f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_ID, c.Customer_ID, c.Customer_Name + ' ' + c.Customer_family, c.Customer_CustomerCode,
+		c.Customer_Remained, p.PishFactor_Status, f.Factor_TotalAmount, f.Factor_ClearingDate
+	FROM dbo.PishFactor p
+	INNER JOIN dbo.Customer c ON c.Customer_ID = p.PishFactor_CustomerID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = p.PishFactor_FactorID AND ISNULL(f.Factor_Recycle, 0) = 0
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = f.Factor_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0
+	LEFT JOIN dbo.[User] ur ON ur.Users_ID = p.PishFactor_USID
+	LEFT JOIN dbo.[User] uc ON uc.Users_ID = p.PishFactor_UserConfirmID
+	LEFT JOIN dbo.[User] ud ON ud.Users_ID = p.PishFactor_UserDefiniteID
+	LEFT JOIN dbo.[User] uf ON uf.Users_ID = p.PishFactor_FailedVerifiedUserID
+	LEFT JOIN dbo.[User] uh ON uh.Users_ID = h.Havale_USID
+	WHERE ISNULL(p.PishFactor_Recycle, 0) = 0
+		AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+		AND (@StartDate IS NULL OR p.PishFactor_DateSet >= @StartDate)
+		AND (@EndDate IS NULL OR p.PishFactor_DateSet <= @EndDate);
+	SELECT [PishFactorID], [PishFactor_USID], [Seller], [registerDate], [UserConfirmID], [ConfirmName], [ConfirmDate], [UserDefiniteID], [definateName], [DefiniteDate], [FailedVerifiedDate], [FailedVerifiedUserID], [FailedVerifiedName], [Havale_USID], [HavaleUserName], [RegisterhavaleDate], [Havale_FishID], [pishFactorNumber], [PishFactorDate], [PishfactorReferID], [Factor_FactorNum], [FactorDate], [factorId], [CustomerID], [CustomerName], [CustomerCode], [Remain], [PishFactorStatus], [FactorPrice], [Factor_ClearingDate] FROM @Result ORDER BY [registerDate] DESC;
+END
+GO
+
+-- The live instalment plans with what their live instalments total, what was received of them
+-- and how many are still unpaid, with the date of the last one.
+CREATE FUNCTION dbo.InstallmentRows()
+RETURNS TABLE
+AS
+RETURN
+	SELECT i.Installment_ID, i.Installment_CustomerID, i.Installment_CustomerSpansorId1, i.Installment_TotalAmount, i.Installment_ProfitPercent,
+		(SELECT SUM(ISNULL(d.InstallmentDetail_Amount, 0)) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID
+			AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0) AS DueAmount,
+		(SELECT SUM(ISNULL(d.InstallmentDetail_ReciveAmount, 0)) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID
+			AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0) AS ReceivedAmount,
+		(SELECT COUNT(*) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0
+			AND ISNULL(d.InstallmentDetail_ReciveAmount, 0) < ISNULL(d.InstallmentDetail_Amount, 0)) AS RemainCount,
+		(SELECT MAX(d.InstallmentDetail_DateInstallment) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID
+			AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0) AS LastDate
+	FROM dbo.Installment i
+	WHERE ISNULL(i.Installment_Recycle, 0) = 0;
+GO
+
+-- The instalment plans a person sponsors (first sponsor), with the borrower, the amount still
+-- unpaid, the number of unpaid instalments and the last instalment's date.
+CREATE PROCEDURE dbo.usp_SponsorDetail
+	@myCustomerID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Installment_TotalAmount] MONEY NULL,
+		[RemainAmount] DECIMAL(18,2) NULL,
+		[Installment_ProfitPercent] MONEY NULL,
+		[RemainCount] INT NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[etmamVam] DATETIME NULL
+	);
+	INSERT INTO @Result ([Installment_TotalAmount], [RemainAmount], [Installment_ProfitPercent], [RemainCount], [FullName], [etmamVam])
+	SELECT x.Installment_TotalAmount, ISNULL(x.DueAmount, 0) - ISNULL(x.ReceivedAmount, 0), x.Installment_ProfitPercent, x.RemainCount,
+		c.Customer_Name + ' ' + c.Customer_family, x.LastDate
+	FROM dbo.InstallmentRows() x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Installment_CustomerID
+	WHERE x.Installment_CustomerSpansorId1 = @myCustomerID;
+	SELECT [Installment_TotalAmount], [RemainAmount], [Installment_ProfitPercent], [RemainCount], [FullName], [etmamVam] FROM @Result ORDER BY [etmamVam];
+END
+GO
+
+-- Each sponsor (first sponsor of the live instalment plans) with the instalments due up to
+-- @myDate on the plans they sponsor, what was received of them and what remains, and the
+-- sponsor's own balance.
+CREATE PROCEDURE dbo.usp_SponsorRemain
+	@myDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Remain] MONEY NULL,
+		[ReceiveAmount] DECIMAL(18,2) NULL,
+		[TotalAmount] MONEY NULL,
+		[Customer_Remained] DECIMAL(18,2) NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Installment_CustomerSpansorId1] INT NULL
+	);
+	WITH due AS (
+		SELECT i.Installment_CustomerSpansorId1 AS SponsorID,
+			SUM(ISNULL(d.InstallmentDetail_Amount, 0)) AS TotalAmount, SUM(ISNULL(d.InstallmentDetail_ReciveAmount, 0)) AS ReceiveAmount
+		FROM dbo.Installment i
+		INNER JOIN dbo.InstallmentDetail d ON d.InstallmentDetail_InstallmentID = i.Installment_ID AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0
+		WHERE ISNULL(i.Installment_Recycle, 0) = 0 AND i.Installment_CustomerSpansorId1 IS NOT NULL
+			AND (@myDate IS NULL OR d.InstallmentDetail_DateInstallment <= CAST(@myDate AS DATE))
+		GROUP BY i.Installment_CustomerSpansorId1
+	)
+	INSERT INTO @Result ([Remain], [ReceiveAmount], [TotalAmount], [Customer_Remained], [FullName], [Customer_CustomerCode], [Installment_CustomerSpansorId1])
+	SELECT x.TotalAmount - x.ReceiveAmount, x.ReceiveAmount, x.TotalAmount, c.Customer_Remained, c.Customer_Name + ' ' + c.Customer_family,
+		c.Customer_CustomerCode, x.SponsorID
+	FROM due x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.SponsorID;
+	SELECT [Remain], [ReceiveAmount], [TotalAmount], [Customer_Remained], [FullName], [Customer_CustomerCode], [Installment_CustomerSpansorId1] FROM @Result ORDER BY [Remain] DESC;
+END
+GO
