@@ -144,6 +144,11 @@ namespace AccountingTests
             "dbo.USP_SaleTracing",
             "dbo.usp_SponsorDetail",
             "dbo.usp_SponsorRemain",
+            "dbo.usp_tarmim_Coding_GroupID",
+            "dbo.usp_tarmim_factors_not_have_havale",
+            "dbo.usp_Tarmim_Havale_Factor_Produce",
+            "dbo.usp_Tarmim_Products_AVGFeeBuy",
+            "dbo.usp_Tarmim_StorageProductAttribute",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

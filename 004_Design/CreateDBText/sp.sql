@@ -6246,3 +6246,94 @@ BEGIN
 	SELECT [Remain], [ReceiveAmount], [TotalAmount], [Customer_Remained], [FullName], [Customer_CustomerCode], [Installment_CustomerSpansorId1] FROM @Result ORDER BY [Remain] DESC;
 END
 GO
+
+-- Repair of the accounts' groups (Tarmim_Group_Coding): Coding_GroupId again from the account
+-- code's first digit, as the person accounts are given it (InsertEditDeleteCustomer): 1 to 5
+-- give 1, 6 to 8 give 2, 9 gives 3.
+CREATE PROCEDURE dbo.usp_tarmim_Coding_GroupID
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.Coding SET Coding_GroupId = CASE WHEN LEFT(CAST(Coding_Coding AS VARCHAR(20)), 1) IN ('6', '7', '8') THEN 2
+		WHEN LEFT(CAST(Coding_Coding AS VARCHAR(20)), 1) = '9' THEN 3 ELSE 1 END
+	WHERE Coding_Coding IS NOT NULL;
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the invoices' storage slips (Tarmim_Factor_Not_have_Havale): a live invoice whose
+-- Factor_HavaleID is empty or names no live slip takes the live slip made for it
+-- (Havale_FactorID), or none when there is no such slip.
+CREATE PROCEDURE dbo.usp_tarmim_factors_not_have_havale
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.Factor SET Factor_HavaleID = (SELECT MAX(h.Havale_ID) FROM dbo.Havale h
+		WHERE h.Havale_FactorID = Factor.Factor_ID AND ISNULL(h.Havale_Recycle, 0) = 0)
+	WHERE ISNULL(Factor_Recycle, 0) = 0
+		AND NOT EXISTS (SELECT 1 FROM dbo.Havale h WHERE h.Havale_ID = Factor.Factor_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0)
+		AND (Factor_HavaleID IS NOT NULL OR EXISTS (SELECT 1 FROM dbo.Havale h WHERE h.Havale_FactorID = Factor.Factor_ID AND ISNULL(h.Havale_Recycle, 0) = 0));
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the slip-to-invoice links (Tarmim_Havale_Factor_Produce): a live slip made for an
+-- invoice (Havale_FactorID) with no HavaleFactorProduce row gets the row the slip save writes
+-- for it (type 2), and rows of slips that are gone or deleted are removed.
+CREATE PROCEDURE dbo.usp_Tarmim_Havale_Factor_Produce
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DELETE FROM dbo.HavaleFactorProduce
+	WHERE NOT EXISTS (SELECT 1 FROM dbo.Havale h WHERE h.Havale_ID = HavaleFactorProduce.HavaleFactorProduce_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0);
+	INSERT INTO dbo.HavaleFactorProduce (HavaleFactorProduce_FactorID, HavaleFactorProduce_HavaleID, HavaleFactorProduce_Type)
+	SELECT h.Havale_FactorID, h.Havale_ID, 2
+	FROM dbo.Havale h
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0 AND h.Havale_FactorID > 0
+		AND NOT EXISTS (SELECT 1 FROM dbo.HavaleFactorProduce r WHERE r.HavaleFactorProduce_HavaleID = h.Havale_ID);
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the products' average buy fee: Product_AvgFeeBuy again from the weighted average of
+-- their live buy lines (dbo.ProductRemainAvgFee), for the products that have one.
+CREATE PROCEDURE dbo.usp_Tarmim_Products_AVGFeeBuy
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.Product SET Product_AvgFeeBuy = (SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID)
+	WHERE EXISTS (SELECT 1 FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID AND a.AvgFee IS NOT NULL);
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the stock by attribute (TarmimStorageProductAttribute): StoreProductAttribute made
+-- again from the live invoice lines (dbo.StockMoves) that carry attributes, a store row
+-- (StoreProduct) and combination of the values of the attributes ordered 1, 2 and 3 for the
+-- store (Attribute_StoreProductAttributeOrder; 0 where none), as UpdateStoreProduct keeps it.
+CREATE PROCEDURE dbo.usp_Tarmim_StorageProductAttribute
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DELETE FROM dbo.StoreProductAttribute;
+	WITH lineAv AS (
+		SELECT m.FactorDetail_ID, m.FactorDetail_ProductID, m.StoreID, m.Qty,
+			ISNULL(MAX(CASE WHEN a.Attribute_StoreProductAttributeOrder = 1 THEN fa.FactorDetailAttribute_AttributeValueID END), 0) AS AV1,
+			ISNULL(MAX(CASE WHEN a.Attribute_StoreProductAttributeOrder = 2 THEN fa.FactorDetailAttribute_AttributeValueID END), 0) AS AV2,
+			ISNULL(MAX(CASE WHEN a.Attribute_StoreProductAttributeOrder = 3 THEN fa.FactorDetailAttribute_AttributeValueID END), 0) AS AV3
+		FROM dbo.StockMoves() m
+		INNER JOIN dbo.FactorDetailAttribute fa ON fa.FactorDetailAttribute_FacrorDetailID = m.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
+		INNER JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = fa.FactorDetailAttribute_AttributeValueID
+		INNER JOIN dbo.Attribute a ON a.Attribute_ID = av.AttributeVlue_Attribute_ID
+		GROUP BY m.FactorDetail_ID, m.FactorDetail_ProductID, m.StoreID, m.Qty
+	)
+	INSERT INTO dbo.StoreProductAttribute (StoreProductAttribute_StoreProductID, StoreProductAttribute_AV1, StoreProductAttribute_AV2,
+		StoreProductAttribute_AV3, StoreProductAttribute_Count)
+	SELECT sp.StoreProduct_ID, l.AV1, l.AV2, l.AV3, SUM(l.Qty)
+	FROM lineAv l
+	INNER JOIN dbo.StoreProduct sp ON sp.StoreProduct_ProductID = l.FactorDetail_ProductID AND sp.StoreProduct_StorageID = l.StoreID
+	WHERE l.AV1 + l.AV2 + l.AV3 > 0
+	GROUP BY sp.StoreProduct_ID, l.AV1, l.AV2, l.AV3;
+	RETURN @@ROWCOUNT;
+END
+GO
