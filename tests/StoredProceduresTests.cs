@@ -149,6 +149,8 @@ namespace AccountingTests
             "dbo.usp_Tarmim_Havale_Factor_Produce",
             "dbo.usp_Tarmim_Products_AVGFeeBuy",
             "dbo.usp_Tarmim_StorageProductAttribute",
+            "dbo.usp_ReportCommerceImportProduct",
+            "dbo.usp_ReportContiner",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

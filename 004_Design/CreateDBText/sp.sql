@@ -6337,3 +6337,243 @@ BEGIN
 	RETURN @@ROWCOUNT;
 END
 GO
+
+-- The import files report (csImportProductGeneral): each product line of an import file
+-- (CommercImportProductDetail) with its file, the file's status dates, the parties it names
+-- (Commerce rows: ship line, its agent, clearance agent, exchange, insurer, currency and licence
+-- types), the currency order and its line, the person, the store, the bank and the file's
+-- containers (count a size). Filters: store, part, ship line, product, clearance type, person,
+-- proforma receipt date, licence type (@CommerceId), proforma number, insurer and order number.
+CREATE PROCEDURE dbo.usp_ReportCommerceImportProduct
+	@StorageId INT,
+	@PartNumber NVARCHAR(250),
+	@ShipId INT,
+	@ProductId INT,
+	@TypeTarkhis INT,
+	@CustomerID INT,
+	@DateRecievePerfourm DATE,
+	@CommerceId INT,
+	@PerfourmNumber NVARCHAR(50),
+	@InsuranceId INT,
+	@ShomareSefaresh NVARCHAR(50)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[country] NVARCHAR(MAX) NULL,
+		[requestType] NVARCHAR(MAX) NULL,
+		[TotalAmountRiali] DECIMAL(18,2) NULL,
+		[ImportProduct_ImportProductStatusID] INT NULL,
+		[ImportProductStatus_DaryaftMadarek] DATETIME NULL,
+		[DateDaryaftPerfoum] DATETIME NULL,
+		[TaedMojavez] DATETIME NULL,
+		[sabtSefaresh] DATETIME NULL,
+		[tarikhEteberSefaresh] DATETIME NULL,
+		[ImportProductStatus_DarkhastTakhsis] DATETIME NULL,
+		[ImportProductStatus_TakhsisArz] DATETIME NULL,
+		[ImportProductStatus_EnghezaTakhsis] DATETIME NULL,
+		[ImportProductStatus_TahvilBazrasiBank] DATETIME NULL,
+		[ImportProductStatus_AzadSazi] DATETIME NULL,
+		[ImportProductStatus_TasvihKeshtiRani] DATETIME NULL,
+		[residBargashtContiner] DATETIME NULL,
+		[ImportProductStatus_CombakContainer] DATETIME NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[ImportProductStatus_Bargiry] DATETIME NULL,
+		[elamVajh] DATETIME NULL,
+		[ImportProductStatus_VarizVajh] DATETIME NULL,
+		[ImportProductStatus_BargSabz] DATETIME NULL,
+		[ImportProductStatus_ErsalBargSabzBank] DATETIME NULL,
+		[ImportProductStatus_DaryaftBargSabz] DATETIME NULL,
+		[ImportProductStatus_TahvilTarkhisKar] DATETIME NULL,
+		[ImportProductStatus_SodorTarkhis] DATETIME NULL,
+		[ImportProductStatus_EalamVoroud] DATETIME NULL,
+		[ImportProductStatus_BankSendForm] DATETIME NULL,
+		[ImportProductStatus_DaryaftBimeh] DATETIME NULL,
+		[ImportProductStatus_HamlBar] DATETIME NULL,
+		[ImportProductStatus_ExpirPourouformdate] DATETIME NULL,
+		[ImportProductStatus_PazirshSarafi] DATETIME NULL,
+		[ImportProductStatus_CreateCurrncySystem] DATETIME NULL,
+		[tarikhTaahod] DATETIME NULL,
+		[CommerceProformaInvoice_BenesBank] NVARCHAR(50) NULL,
+		[nameTarkhisKar] NVARCHAR(MAX) NULL,
+		[NamayandeShipLine] NVARCHAR(MAX) NULL,
+		[ShipLineName] NVARCHAR(MAX) NULL,
+		[sarafiAmel] NVARCHAR(MAX) NULL,
+		[NameBime] NVARCHAR(MAX) NULL,
+		[TypeArz] NVARCHAR(MAX) NULL,
+		[AllBank_Name] NVARCHAR(MAX) NULL,
+		[PostalRegion_Title] NVARCHAR(MAX) NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[countainerSizeCount] NVARCHAR(MAX) NULL,
+		[CurrencyOrder_TotalAmount] DECIMAL(18,2) NULL,
+		[shomareSefaresh] NVARCHAR(MAX) NULL,
+		[ShomareBarge] DECIMAL(18,2) NULL,
+		[TypeMojavez] NVARCHAR(MAX) NULL,
+		[ImportProduct_PishPardakht] NVARCHAR(50) NULL,
+		[ImportProduct_TypeTarkhis] TINYINT NULL,
+		[arzeshGomrokiProduct] NVARCHAR(MAX) NULL,
+		[ImportProduct_Kutazh] NVARCHAR(50) NULL,
+		[ImportProduct_BankHavaleNumber] NVARCHAR(50) NULL,
+		[ImportProduct_InspectionNUmber] NVARCHAR(50) NULL,
+		[ImportProduct_FileNumber] NVARCHAR(50) NULL,
+		[CreateDateFolder] DATETIME NULL,
+		[ImportProduct_ProufourmNumber] NVARCHAR(50) NULL,
+		[CurrencyOrderDetail_CurrencyPrice] MONEY NULL,
+		[gheymateVahedArzMabda] NVARCHAR(MAX) NULL,
+		[ImportProductDetails_ExchangeRate] FLOAT NULL,
+		[ImportProductDetails_ProductGrops] NVARCHAR(50) NULL,
+		[Weight_Kg] DECIMAL(18,2) NULL,
+		[ImportProductDetails_HoghoghVorodi] NVARCHAR(50) NULL,
+		[CodeTarefe] INT NULL,
+		[shenaseCustomer] NVARCHAR(MAX) NULL,
+		[CustomerFullName] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_ID] INT NULL,
+		[CurrencyOrderDetail_Count] MONEY NULL,
+		[origionKala] NVARCHAR(MAX) NULL,
+		[ImportProductDetails_ProductGridProduct] NVARCHAR(MAX) NULL,
+		[ImportProduct_Part] NVARCHAR(250) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([country], [requestType], [TotalAmountRiali], [ImportProduct_ImportProductStatusID], [ImportProductStatus_DaryaftMadarek], [DateDaryaftPerfoum], [TaedMojavez], [sabtSefaresh], [tarikhEteberSefaresh], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [ImportProductStatus_TahvilBazrasiBank], [ImportProductStatus_AzadSazi], [ImportProductStatus_TasvihKeshtiRani], [residBargashtContiner], [ImportProductStatus_CombakContainer], [Storage_Name], [ImportProductStatus_Bargiry], [elamVajh], [ImportProductStatus_VarizVajh], [ImportProductStatus_BargSabz], [ImportProductStatus_ErsalBargSabzBank], [ImportProductStatus_DaryaftBargSabz], [ImportProductStatus_TahvilTarkhisKar], [ImportProductStatus_SodorTarkhis], [ImportProductStatus_EalamVoroud], [ImportProductStatus_BankSendForm], [ImportProductStatus_DaryaftBimeh], [ImportProductStatus_HamlBar], [ImportProductStatus_ExpirPourouformdate], [ImportProductStatus_PazirshSarafi], [ImportProductStatus_CreateCurrncySystem], [tarikhTaahod], [CommerceProformaInvoice_BenesBank], [nameTarkhisKar], [NamayandeShipLine], [ShipLineName], [sarafiAmel], [NameBime], [TypeArz], [AllBank_Name], [PostalRegion_Title], [CurrencyUnit_Title], [countainerSizeCount], [CurrencyOrder_TotalAmount], [shomareSefaresh], [ShomareBarge], [TypeMojavez], [ImportProduct_PishPardakht], [ImportProduct_TypeTarkhis], [arzeshGomrokiProduct], [ImportProduct_Kutazh], [ImportProduct_BankHavaleNumber], [ImportProduct_InspectionNUmber], [ImportProduct_FileNumber], [CreateDateFolder], [ImportProduct_ProufourmNumber], [CurrencyOrderDetail_CurrencyPrice], [gheymateVahedArzMabda], [ImportProductDetails_ExchangeRate], [ImportProductDetails_ProductGrops], [Weight_Kg], [ImportProductDetails_HoghoghVorodi], [CodeTarefe], [shenaseCustomer], [CustomerFullName], [Customer_Coding], [Customer_ID], [CurrencyOrderDetail_Count], [origionKala], [ImportProductDetails_ProductGridProduct], [ImportProduct_Part], [Product_Name], [radif])
+	SELECT pf.CommerceProformaInvoice_CountryZinaf, rq.Commerce_Title, ip.ImportProduct_ResultRial, ip.ImportProduct_ImportProductStatusID,
+		st.ImportProductStatus_DaryaftMadarek, st.ImportProductStatus_GetPourouformDate, st.ImportProductStatus_GetLisenseDate, st.ImportProductStatus_SeveOrderDate,
+		st.ImportProductStatus_ValidDateOrder, st.ImportProductStatus_DarkhastTakhsis, st.ImportProductStatus_TakhsisArz, st.ImportProductStatus_EnghezaTakhsis,
+		st.ImportProductStatus_TahvilBazrasiBank, st.ImportProductStatus_AzadSazi, st.ImportProductStatus_TasvihKeshtiRani, st.ImportProductStatus_DaryftResidContiner,
+		st.ImportProductStatus_CombakContainer, s.Storage_Name, st.ImportProductStatus_Bargiry, st.ImportProductStatus_VajhTarkhisKar, st.ImportProductStatus_VarizVajh,
+		st.ImportProductStatus_BargSabz, st.ImportProductStatus_ErsalBargSabzBank, st.ImportProductStatus_DaryaftBargSabz, st.ImportProductStatus_TahvilTarkhisKar,
+		st.ImportProductStatus_SodorTarkhis, st.ImportProductStatus_EalamVoroud, st.ImportProductStatus_BankSendForm, st.ImportProductStatus_DaryaftBimeh,
+		st.ImportProductStatus_HamlBar, st.ImportProductStatus_ExpirPourouformdate, st.ImportProductStatus_PazirshSarafi, st.ImportProductStatus_CreateCurrncySystem,
+		st.ImportProductStatus_ConfirmDate, pf.CommerceProformaInvoice_BenesBank, jc.Commerce_Title, rs.Commerce_Title, sl.Commerce_Title, ex.Commerce_Title,
+		ym.Commerce_Title, ca.Commerce_Title, ab.AllBank_Name, pr.PostalRegion_Title, cu.CurrencyUnit_Title,
+		STUFF((SELECT N', ' + CAST(k.Container_Size AS NVARCHAR(10)) + N' x ' + CAST(COUNT(*) AS NVARCHAR(10)) FROM dbo.CommerceContainer k
+			WHERE k.Container_ImprotProductId = ip.ImportProduct_ID GROUP BY k.Container_Size ORDER BY k.Container_Size FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
+		co.CurrencyOrder_TotalAmount, CAST(co.CurrencyOrder_Number AS NVARCHAR(MAX)), co.CurrencyOrder_FishID, lt.Commerce_Title, ip.ImportProduct_PishPardakht,
+		ip.ImportProduct_TypeTarkhis, ip.ImportProduct_Customsvalue, ip.ImportProduct_Kutazh, ip.ImportProduct_BankHavaleNumber, ip.ImportProduct_InspectionNUmber,
+		ip.ImportProduct_FileNumber, ip.ImportProduct_CreateDate, ip.ImportProduct_ProufourmNumber, cod.CurrencyOrderDetail_CurrencyPrice,
+		CAST(d.ImportProductDetails_UnitPricFOB AS NVARCHAR(MAX)), d.ImportProductDetails_ExchangeRate, d.ImportProductDetails_ProductGrops, d.ImportProductDetails_Weight,
+		d.ImportProductDetails_HoghoghVorodi, d.ImportProductDetails_TariffCode, c.Customer_National_Code, c.Customer_Name + ' ' + c.Customer_family, c.Customer_Coding,
+		c.Customer_ID, cod.CurrencyOrderDetail_Count, d.ImportProductDetails_ProductOrgin, d.ImportProductDetails_ProductGridProduct, ip.ImportProduct_Part,
+		p.Product_Name, ROW_NUMBER() OVER (ORDER BY ip.ImportProduct_ID, d.ImportProductDetails_ID)
+	FROM dbo.CommercImportProductDetail d
+	INNER JOIN dbo.CommercImportProduct ip ON ip.ImportProduct_ID = d.ImportProductDetails_ImportProductID
+	LEFT JOIN dbo.CommercImportProductStatus st ON st.ImportProduct_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.CommerceProformaInvoice pf ON pf.CommerceProformaInvoice_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.Commerce rq ON rq.Commerce_Id = ip.ImportProduct_RequestCurrencyTypedID
+	LEFT JOIN dbo.Commerce jc ON jc.Commerce_Id = ip.ImportProduct_JobClearanceID
+	LEFT JOIN dbo.Commerce rs ON rs.Commerce_Id = ip.ImportProduct_RepresentationLineShipNameID
+	LEFT JOIN dbo.Commerce sl ON sl.Commerce_Id = ip.ImportProduct_LineShipNameID
+	LEFT JOIN dbo.Commerce ex ON ex.Commerce_Id = ip.ImportProduct_ExchangeID
+	LEFT JOIN dbo.Commerce ym ON ym.Commerce_Id = ip.ImportProduct_YummyCompanyID
+	LEFT JOIN dbo.Commerce ca ON ca.Commerce_Id = ip.ImportProduct_CurrencyAllocatedTypeID
+	LEFT JOIN dbo.Commerce lt ON lt.Commerce_Id = ip.ImportProduct_CurrencyProufourmTypeID
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = ip.ImportProduct_BankID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = ip.ImportProduct_ProductStorId
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = ip.ImportProduct_CustomerID
+	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = c.Customer_PostalRegion_ID
+	LEFT JOIN dbo.CurrencyOrder co ON co.CurrencyOrder_ID = ip.ImportProduct_CurrencyOrderID
+	LEFT JOIN dbo.CurrencyOrderDetail cod ON cod.CurrencyOrderDetail_ID = d.ImportProductDetails_CurnncyOrderDetailID
+	LEFT JOIN dbo.CurrencyUnit cu ON cu.CurrencyUnit_ID = cod.CurrencyOrderDetail_CurrencyID
+	LEFT JOIN dbo.Product p ON p.Product_ID = d.ImportProductDetails_ProductID
+	WHERE (@StorageId IS NULL OR ip.ImportProduct_ProductStorId = @StorageId)
+		AND (ISNULL(@PartNumber, '') = '' OR ip.ImportProduct_Part = @PartNumber)
+		AND (@ShipId IS NULL OR ip.ImportProduct_LineShipNameID = @ShipId)
+		AND (@ProductId IS NULL OR d.ImportProductDetails_ProductID = @ProductId)
+		AND (@TypeTarkhis IS NULL OR ip.ImportProduct_TypeTarkhis = @TypeTarkhis)
+		AND (@CustomerID IS NULL OR ip.ImportProduct_CustomerID = @CustomerID)
+		AND (@DateRecievePerfourm IS NULL OR CAST(st.ImportProductStatus_GetPourouformDate AS DATE) = @DateRecievePerfourm)
+		AND (@CommerceId IS NULL OR ip.ImportProduct_CurrencyProufourmTypeID = @CommerceId)
+		AND (ISNULL(@PerfourmNumber, '') = '' OR ip.ImportProduct_ProufourmNumber = @PerfourmNumber)
+		AND (@InsuranceId IS NULL OR ip.ImportProduct_YummyCompanyID = @InsuranceId)
+		AND (ISNULL(@ShomareSefaresh, '') = '' OR CAST(co.CurrencyOrder_Number AS NVARCHAR(50)) = @ShomareSefaresh);
+	SELECT [country], [requestType], [TotalAmountRiali], [ImportProduct_ImportProductStatusID], [ImportProductStatus_DaryaftMadarek], [DateDaryaftPerfoum], [TaedMojavez], [sabtSefaresh], [tarikhEteberSefaresh], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [ImportProductStatus_TahvilBazrasiBank], [ImportProductStatus_AzadSazi], [ImportProductStatus_TasvihKeshtiRani], [residBargashtContiner], [ImportProductStatus_CombakContainer], [Storage_Name], [ImportProductStatus_Bargiry], [elamVajh], [ImportProductStatus_VarizVajh], [ImportProductStatus_BargSabz], [ImportProductStatus_ErsalBargSabzBank], [ImportProductStatus_DaryaftBargSabz], [ImportProductStatus_TahvilTarkhisKar], [ImportProductStatus_SodorTarkhis], [ImportProductStatus_EalamVoroud], [ImportProductStatus_BankSendForm], [ImportProductStatus_DaryaftBimeh], [ImportProductStatus_HamlBar], [ImportProductStatus_ExpirPourouformdate], [ImportProductStatus_PazirshSarafi], [ImportProductStatus_CreateCurrncySystem], [tarikhTaahod], [CommerceProformaInvoice_BenesBank], [nameTarkhisKar], [NamayandeShipLine], [ShipLineName], [sarafiAmel], [NameBime], [TypeArz], [AllBank_Name], [PostalRegion_Title], [CurrencyUnit_Title], [countainerSizeCount], [CurrencyOrder_TotalAmount], [shomareSefaresh], [ShomareBarge], [TypeMojavez], [ImportProduct_PishPardakht], [ImportProduct_TypeTarkhis], [arzeshGomrokiProduct], [ImportProduct_Kutazh], [ImportProduct_BankHavaleNumber], [ImportProduct_InspectionNUmber], [ImportProduct_FileNumber], [CreateDateFolder], [ImportProduct_ProufourmNumber], [CurrencyOrderDetail_CurrencyPrice], [gheymateVahedArzMabda], [ImportProductDetails_ExchangeRate], [ImportProductDetails_ProductGrops], [Weight_Kg], [ImportProductDetails_HoghoghVorodi], [CodeTarefe], [shenaseCustomer], [CustomerFullName], [Customer_Coding], [Customer_ID], [CurrencyOrderDetail_Count], [origionKala], [ImportProductDetails_ProductGridProduct], [ImportProduct_Part], [Product_Name], [radif] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The containers of the import files (lstReportContainerInCurrencyOrder): each product line of an
+-- import file with the containers carrying that product (one row a container, or one row when
+-- none), the file's status dates, ship line, bank, proforma swift code, currency order, person,
+-- store and product. Filters: store, part, bill number, ship line, product, clearance type,
+-- person, person's account and payment date.
+CREATE PROCEDURE dbo.usp_ReportContiner
+	@StorageId INT,
+	@PartNumber NVARCHAR(250),
+	@Barnumber NVARCHAR(50),
+	@ShipId INT,
+	@ProductId INT,
+	@TypeTarkhis INT,
+	@CustomerID INT,
+	@CustomerCoding BIGINT,
+	@DatePardakht DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ImportProduct_Kutazh] NVARCHAR(50) NULL,
+		[ImportProductStatus_ValidDateOrder] DATETIME NULL,
+		[ImportProductStatus_DarkhastTakhsis] DATETIME NULL,
+		[ImportProductStatus_SeveOrderDate] DATETIME NULL,
+		[ImportProductStatus_TakhsisArz] DATETIME NULL,
+		[ImportProductStatus_EnghezaTakhsis] DATETIME NULL,
+		[importproductstatus_confirmsystemnima] DATETIME NULL,
+		[ImportProduct_ImportProductStatusID] INT NULL,
+		[GovahiBazresi] NVARCHAR(MAX) NULL,
+		[ShomareBimeName] NVARCHAR(MAX) NULL,
+		[ImportProduct_FileNumber] NVARCHAR(50) NULL,
+		[ImportProduct_BankHavaleNumber] NVARCHAR(50) NULL,
+		[tarikhPardakht] DATETIME NULL,
+		[CommerceProformaInvoice_Swift] NVARCHAR(50) NULL,
+		[bank] NVARCHAR(MAX) NULL,
+		[shomareHesab] NVARCHAR(MAX) NULL,
+		[customerNameFamily] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[shoamreSefaresh] NVARCHAR(MAX) NULL,
+		[shomareBarge] DECIMAL(18,2) NULL,
+		[Container_Number] NVARCHAR(50) NULL,
+		[Commerce_Id] INT NULL,
+		[Commerce_Title] NVARCHAR(250) NOT NULL,
+		[ImportProduct_TypeTarkhis] TINYINT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Storage_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[ImportProduct_barNumber] NVARCHAR(50) NULL,
+		[ImportProduct_Part] NVARCHAR(250) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_LatinName] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([ImportProduct_Kutazh], [ImportProductStatus_ValidDateOrder], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_SeveOrderDate], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [importproductstatus_confirmsystemnima], [ImportProduct_ImportProductStatusID], [GovahiBazresi], [ShomareBimeName], [ImportProduct_FileNumber], [ImportProduct_BankHavaleNumber], [tarikhPardakht], [CommerceProformaInvoice_Swift], [bank], [shomareHesab], [customerNameFamily], [Customer_ID], [shoamreSefaresh], [shomareBarge], [Container_Number], [Commerce_Id], [Commerce_Title], [ImportProduct_TypeTarkhis], [Storage_Name], [Storage_ID], [Product_Code], [ImportProduct_barNumber], [ImportProduct_Part], [Product_ShortName], [Product_LatinName], [Product_Name], [Product_ID], [radif])
+	SELECT ip.ImportProduct_Kutazh, st.ImportProductStatus_ValidDateOrder, st.ImportProductStatus_DarkhastTakhsis, st.ImportProductStatus_SeveOrderDate,
+		st.ImportProductStatus_TakhsisArz, st.ImportProductStatus_EnghezaTakhsis, st.ImportProductStatus_ConfirmSystemNima, ip.ImportProduct_ImportProductStatusID,
+		ip.ImportProduct_InspectionNUmber, ip.ImportProduct_YummyNumber, ip.ImportProduct_FileNumber, ip.ImportProduct_BankHavaleNumber,
+		st.ImportProductStatus_Pardakht, pf.CommerceProformaInvoice_Swift, ab.AllBank_Name, acb.Commerce_Title, c.Customer_Name + ' ' + c.Customer_family,
+		c.Customer_ID, CAST(co.CurrencyOrder_Number AS NVARCHAR(MAX)), co.CurrencyOrder_FishID, k.Container_Number, sl.Commerce_Id, ISNULL(sl.Commerce_Title, N''),
+		ip.ImportProduct_TypeTarkhis, s.Storage_Name, s.Storage_ID, p.Product_Code, ip.ImportProduct_barNumber, ip.ImportProduct_Part, p.Product_ShortName,
+		p.Product_LatinName, p.Product_Name, p.Product_ID, ROW_NUMBER() OVER (ORDER BY ip.ImportProduct_ID, d.ImportProductDetails_ID, k.Container_Id)
+	FROM dbo.CommercImportProductDetail d
+	INNER JOIN dbo.CommercImportProduct ip ON ip.ImportProduct_ID = d.ImportProductDetails_ImportProductID
+	LEFT JOIN dbo.CommerceContainer k ON k.Container_ImprotProductId = ip.ImportProduct_ID AND k.Container_ProductId = d.ImportProductDetails_ProductID
+	LEFT JOIN dbo.CommercImportProductStatus st ON st.ImportProduct_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.CommerceProformaInvoice pf ON pf.CommerceProformaInvoice_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.Commerce sl ON sl.Commerce_Id = ip.ImportProduct_LineShipNameID
+	LEFT JOIN dbo.Commerce acb ON acb.Commerce_Id = ip.ImportProduct_AccountBalanceID
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = ip.ImportProduct_BankID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = ip.ImportProduct_ProductStorId
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = ip.ImportProduct_CustomerID
+	LEFT JOIN dbo.CurrencyOrder co ON co.CurrencyOrder_ID = ip.ImportProduct_CurrencyOrderID
+	LEFT JOIN dbo.Product p ON p.Product_ID = d.ImportProductDetails_ProductID
+	WHERE (@StorageId IS NULL OR ip.ImportProduct_ProductStorId = @StorageId)
+		AND (ISNULL(@PartNumber, '') = '' OR ip.ImportProduct_Part = @PartNumber)
+		AND (ISNULL(@Barnumber, '') = '' OR ip.ImportProduct_barNumber = @Barnumber)
+		AND (@ShipId IS NULL OR ip.ImportProduct_LineShipNameID = @ShipId)
+		AND (@ProductId IS NULL OR d.ImportProductDetails_ProductID = @ProductId)
+		AND (@TypeTarkhis IS NULL OR ip.ImportProduct_TypeTarkhis = @TypeTarkhis)
+		AND (@CustomerID IS NULL OR ip.ImportProduct_CustomerID = @CustomerID)
+		AND (@CustomerCoding IS NULL OR c.Customer_Coding = @CustomerCoding)
+		AND (@DatePardakht IS NULL OR CAST(st.ImportProductStatus_Pardakht AS DATE) = @DatePardakht);
+	SELECT [ImportProduct_Kutazh], [ImportProductStatus_ValidDateOrder], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_SeveOrderDate], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [importproductstatus_confirmsystemnima], [ImportProduct_ImportProductStatusID], [GovahiBazresi], [ShomareBimeName], [ImportProduct_FileNumber], [ImportProduct_BankHavaleNumber], [tarikhPardakht], [CommerceProformaInvoice_Swift], [bank], [shomareHesab], [customerNameFamily], [Customer_ID], [shoamreSefaresh], [shomareBarge], [Container_Number], [Commerce_Id], [Commerce_Title], [ImportProduct_TypeTarkhis], [Storage_Name], [Storage_ID], [Product_Code], [ImportProduct_barNumber], [ImportProduct_Part], [Product_ShortName], [Product_LatinName], [Product_Name], [Product_ID], [radif] FROM @Result ORDER BY [radif];
+END
+GO
