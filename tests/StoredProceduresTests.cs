@@ -151,6 +151,7 @@ namespace AccountingTests
             "dbo.usp_Tarmim_StorageProductAttribute",
             "dbo.usp_ReportCommerceImportProduct",
             "dbo.usp_ReportContiner",
+            "dbo.usp_SerialProductList",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

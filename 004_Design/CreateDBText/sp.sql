@@ -6577,3 +6577,51 @@ BEGIN
 	SELECT [ImportProduct_Kutazh], [ImportProductStatus_ValidDateOrder], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_SeveOrderDate], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [importproductstatus_confirmsystemnima], [ImportProduct_ImportProductStatusID], [GovahiBazresi], [ShomareBimeName], [ImportProduct_FileNumber], [ImportProduct_BankHavaleNumber], [tarikhPardakht], [CommerceProformaInvoice_Swift], [bank], [shomareHesab], [customerNameFamily], [Customer_ID], [shoamreSefaresh], [shomareBarge], [Container_Number], [Commerce_Id], [Commerce_Title], [ImportProduct_TypeTarkhis], [Storage_Name], [Storage_ID], [Product_Code], [ImportProduct_barNumber], [ImportProduct_Part], [Product_ShortName], [Product_LatinName], [Product_Name], [Product_ID], [radif] FROM @Result ORDER BY [radif];
 END
 GO
+
+-- The serials production recorded (Get_ProducedSerials): the live serials of production
+-- document lines whose document is dated between two dates, of a product code, with the
+-- product, its first fixed attribute (dbo.ProductFixedAttributeValue), its descriptions and the
+-- numerator row that printed the serial.
+CREATE PROCEDURE dbo.usp_SerialProductList
+	@mystartDate DATETIME,
+	@myendDate DATETIME,
+	@myproductCode BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Desc7] NVARCHAR(MAX) NULL,
+		[Desc6] NVARCHAR(MAX) NULL,
+		[Desc5] NVARCHAR(MAX) NULL,
+		[Desc4] NVARCHAR(MAX) NULL,
+		[Desc3] NVARCHAR(MAX) NULL,
+		[Desc2] NVARCHAR(MAX) NULL,
+		[Desc1] NVARCHAR(MAX) NULL,
+		[Numerator_ID] INT NULL,
+		[ProduceDocHeader_Date] DATETIME NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[attribute1] NVARCHAR(MAX) NULL,
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([Desc7], [Desc6], [Desc5], [Desc4], [Desc3], [Desc2], [Desc1], [Numerator_ID], [ProduceDocHeader_Date], [Product_PrimerySerial], [attribute1], [ProductSerial_Serial], [Product_Name], [Product_Code], [radif])
+	SELECT pds.ProductDescription_Desc7, pds.ProductDescription_Desc6, pds.ProductDescription_Desc5, pds.ProductDescription_Desc4,
+		pds.ProductDescription_Desc3, pds.ProductDescription_Desc2, pds.ProductDescription_Desc1, n.Numerator_ID, ph.ProduceDocHeader_Date,
+		p.Product_PrimerySerial, dbo.ProductFixedAttributeValue(p.Product_ID, 1), ps.ProductSerial_Serial, p.Product_Name, p.Product_Code,
+		ROW_NUMBER() OVER (ORDER BY ph.ProduceDocHeader_Date, p.Product_Code, ps.ProductSerial_Serial)
+	FROM dbo.ProductSerial ps
+	INNER JOIN dbo.ProduceDocDetail pdd ON pdd.ProduceDocDetail_ID = ps.ProductSerial_ProduceDetailID
+	INNER JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pdd.ProduceDocDetail_DocHeaderId AND ISNULL(ph.ProduceDocHeader_Recycle, 0) = 0
+	INNER JOIN dbo.Product p ON p.Product_ID = ISNULL(ps.ProductSerial_ProductID, pdd.ProduceDocDetail_ProductOrCustomerID)
+	LEFT JOIN dbo.ProductDescription pds ON pds.ProductDescription_ProductID = p.Product_ID
+	OUTER APPLY (SELECT TOP 1 nm.Numerator_ID FROM dbo.Numerator nm WHERE nm.Numerator_ProductID = p.Product_ID
+		AND nm.Numerator_PrintedSerial = ps.ProductSerial_Serial ORDER BY nm.Numerator_ID) n
+	WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0
+		AND (@mystartDate IS NULL OR ph.ProduceDocHeader_Date >= @mystartDate)
+		AND (@myendDate IS NULL OR ph.ProduceDocHeader_Date <= @myendDate)
+		AND (@myproductCode IS NULL OR p.Product_Code = @myproductCode);
+	SELECT [Desc7], [Desc6], [Desc5], [Desc4], [Desc3], [Desc2], [Desc1], [Numerator_ID], [ProduceDocHeader_Date], [Product_PrimerySerial], [attribute1], [ProductSerial_Serial], [Product_Name], [Product_Code], [radif] FROM @Result ORDER BY [radif];
+END
+GO
