@@ -152,6 +152,8 @@ namespace AccountingTests
             "dbo.usp_ReportCommerceImportProduct",
             "dbo.usp_ReportContiner",
             "dbo.usp_SerialProductList",
+            "dbo.usp_PayrollTasviePersonel",
+            "dbo.usp_summaryBillList",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -6625,3 +6625,127 @@ BEGIN
 	SELECT [Desc7], [Desc6], [Desc5], [Desc4], [Desc3], [Desc2], [Desc1], [Numerator_ID], [ProduceDocHeader_Date], [Product_PrimerySerial], [attribute1], [ProductSerial_Serial], [Product_Name], [Product_Code], [radif] FROM @Result ORDER BY [radif];
 END
 GO
+
+-- The employees' settlement figures for a period (TasvieHesab): the severance (clearing cycle
+-- type 1), bonus (2) and leave (3) settled by live clearing cycles ending in the period, the
+-- employee's person account and balance, and the employee's loans, what was paid of them and what
+-- remains.
+CREATE PROCEDURE dbo.usp_PayrollTasviePersonel
+	@MYStartDate DATETIME,
+	@MYEndDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[PERSONALID] INT NOT NULL,
+		[PERSONAL_NAME] NVARCHAR(MAX) NULL,
+		[PERSONAL_Family] NVARCHAR(MAX) NULL,
+		[PERSONAL_A1NUMBER] NVARCHAR(MAX) NULL,
+		[PERSONAL_STATE] BIT NULL,
+		[sanavat] FLOAT NULL,
+		[eidi] FLOAT NULL,
+		[morkhasi] FLOAT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Remained] MONEY NULL,
+		[loanAmount] FLOAT NULL,
+		[payAmount] FLOAT NULL,
+		[remain] FLOAT NULL,
+		[PERSONAL_NPERSSONAL] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([radif], [PERSONALID], [PERSONAL_NAME], [PERSONAL_Family], [PERSONAL_A1NUMBER], [PERSONAL_STATE], [sanavat], [eidi], [morkhasi], [Customer_CustomerCode], [Customer_Remained], [loanAmount], [payAmount], [remain], [PERSONAL_NPERSSONAL])
+	SELECT ROW_NUMBER() OVER (ORDER BY p.PERSONALID), p.PERSONALID, p.PERSONAL_NAME, p.PERSONAL_FAMILY, p.PERSONAL_A1NUMBER, p.PERSONAL_STATE,
+		(SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = p.PERSONALID AND cc.CLEARCYCLE_TYPE = 1
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		(SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = p.PERSONALID AND cc.CLEARCYCLE_TYPE = 2
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		(SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = p.PERSONALID AND cc.CLEARCYCLE_TYPE = 3
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		c.Customer_CustomerCode, c.Customer_Remained, l.LoanAmount, l.PayAmount, ISNULL(l.LoanAmount, 0) - ISNULL(l.PayAmount, 0), p.PERSONAL_NPERSSONAL
+	FROM dbo.PayRollPersonal p
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = p.Customer_ID
+	OUTER APPLY (SELECT SUM(ln.LOAN_LAMOUNT) AS LoanAmount,
+			(SELECT SUM(pl.PAYLOAN_AMOUNT) FROM dbo.PayRollPayLoan pl WHERE pl.PERSONALID = p.PERSONALID) AS PayAmount
+		FROM dbo.PayRollLoan ln WHERE ln.PERSONALID = p.PERSONALID) l;
+	SELECT [radif], [PERSONALID], [PERSONAL_NAME], [PERSONAL_Family], [PERSONAL_A1NUMBER], [PERSONAL_STATE], [sanavat], [eidi], [morkhasi], [Customer_CustomerCode], [Customer_Remained], [loanAmount], [payAmount], [remain], [PERSONAL_NPERSSONAL] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The payslip totals an employee for the payslips of the period (SumBill: live bills whose month,
+-- BILL_MONTH, lies between the dates), each figure summed from the bill field the payslip screen
+-- saves it in (WinNewCyclicBill), with the bonus settled by clearing cycles (type 2) ending in the
+-- period.
+CREATE PROCEDURE dbo.usp_summaryBillList
+	@MYStartDate DATETIME,
+	@MYEndDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[sum_Eidi_daryafti] FLOAT NULL,
+		[sumEidi] FLOAT NULL,
+		[sumTax] FLOAT NULL,
+		[sumDirkard] NVARCHAR(MAX) NULL,
+		[sumBimeTakmily] FLOAT NULL,
+		[sumBime] FLOAT NULL,
+		[sumSick] FLOAT NULL,
+		[sumKasrLoan] FLOAT NULL,
+		[sumAbsence] FLOAT NULL,
+		[sumTobikhi] FLOAT NULL,
+		[sumNOPAYMENT] FLOAT NULL,
+		[sumTransportation] FLOAT NULL,
+		[sumShift] FLOAT NULL,
+		[sumSanavatRozane] FLOAT NULL,
+		[sumPorsant] FLOAT NULL,
+		[sumRefahAndAngize] FLOAT NULL,
+		[sumPersuade] FLOAT NULL,
+		[sumPadash] FLOAT NULL,
+		[sumOverTime] FLOAT NULL,
+		[sumOverShiftNight] FLOAT NULL,
+		[sumOverHoliday] FLOAT NULL,
+		[sumMission] FLOAT NULL,
+		[sumMazaya] FLOAT NULL,
+		[sumMaskan] FLOAT NULL,
+		[sumLunch] FLOAT NULL,
+		[sumGrocery] FLOAT NULL,
+		[sumFamilyRight] FLOAT NULL,
+		[sumEfficiency] FLOAT NULL,
+		[sumDorKari] FLOAT NULL,
+		[sumChildren] FLOAT NULL,
+		[sumBossRight] FLOAT NULL,
+		[sumBon] FLOAT NULL,
+		[sumSanavat] FLOAT NULL,
+		[sumIncomes] FLOAT NULL,
+		[sumKasri] FLOAT NULL,
+		[sumDaysOfWorking] FLOAT NULL,
+		[PersonalNumber] NVARCHAR(MAX) NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[PersonalID] INT NULL,
+		[radif] BIGINT NULL
+	);
+	WITH b AS (
+		SELECT * FROM dbo.PayRollBill x
+		WHERE ISNULL(x.BILL_Recycle, 0) = 0
+			AND (@MYStartDate IS NULL OR x.BILL_MONTH >= CAST(@MYStartDate AS DATE))
+			AND (@MYEndDate IS NULL OR x.BILL_MONTH <= CAST(@MYEndDate AS DATE))
+	)
+	INSERT INTO @Result ([sum_Eidi_daryafti], [sumEidi], [sumTax], [sumDirkard], [sumBimeTakmily], [sumBime], [sumSick], [sumKasrLoan], [sumAbsence], [sumTobikhi], [sumNOPAYMENT], [sumTransportation], [sumShift], [sumSanavatRozane], [sumPorsant], [sumRefahAndAngize], [sumPersuade], [sumPadash], [sumOverTime], [sumOverShiftNight], [sumOverHoliday], [sumMission], [sumMazaya], [sumMaskan], [sumLunch], [sumGrocery], [sumFamilyRight], [sumEfficiency], [sumDorKari], [sumChildren], [sumBossRight], [sumBon], [sumSanavat], [sumIncomes], [sumKasri], [sumDaysOfWorking], [PersonalNumber], [FullName], [PersonalID], [radif])
+	SELECT (SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = b.PERSONALID AND cc.CLEARCYCLE_TYPE = 2
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		SUM(b.BILL_FESTIVE), SUM(b.BILL_TAX), CAST(SUM(b.BILL_DIRKARD) AS NVARCHAR(MAX)), SUM(b.BILL_Insurance), SUM(b.BILL_SPINSURNCE), SUM(b.BILL_SICK),
+		SUM(b.BILL_INSLOANS), SUM(b.BILL_ABSENCE), SUM(b.BILL_REBUK), SUM(b.BILL_NOPAYMENT), SUM(b.BILL_TRANSPORTATION), SUM(b.BILL_SHIFTS),
+		SUM(b.BILL_DaylyYearsAmount), SUM(b.BILL_FEE), SUM(b.BILL_RefahAndAngize), SUM(b.BILL_PERSUADE), SUM(b.BILL_REWARD), SUM(b.BILL_NOVERTIME),
+		SUM(b.BILL_WANIGHT), SUM(b.BILL_OFRIDAY), SUM(b.BILL_MISSION), SUM(b.BILL_OTHERMAZAYA), SUM(b.BILL_HOUSING), SUM(b.BILL_LUNCH), SUM(b.BILL_GROCERY),
+		SUM(b.BILL_FAMILYRIGHT), SUM(b.BILL_EFFICIENCY), SUM(b.BILL_AAD), SUM(b.BILL_DESCENDANTS), SUM(b.BILL_DLAW), SUM(b.BILL_BEN), SUM(b.BILL_YEARS),
+		SUM(b.BILL_NOMOUNTH), SUM(b.BILL_DEDUCTIONS), SUM(b.BILL_NUMBERDAYWORK), MAX(p.PERSONAL_NPERSSONAL), MAX(p.PERSONAL_NAME + ' ' + p.PERSONAL_FAMILY),
+		b.PERSONALID, ROW_NUMBER() OVER (ORDER BY b.PERSONALID)
+	FROM b
+	LEFT JOIN dbo.PayRollPersonal p ON p.PERSONALID = b.PERSONALID
+	GROUP BY b.PERSONALID;
+	SELECT [sum_Eidi_daryafti], [sumEidi], [sumTax], [sumDirkard], [sumBimeTakmily], [sumBime], [sumSick], [sumKasrLoan], [sumAbsence], [sumTobikhi], [sumNOPAYMENT], [sumTransportation], [sumShift], [sumSanavatRozane], [sumPorsant], [sumRefahAndAngize], [sumPersuade], [sumPadash], [sumOverTime], [sumOverShiftNight], [sumOverHoliday], [sumMission], [sumMazaya], [sumMaskan], [sumLunch], [sumGrocery], [sumFamilyRight], [sumEfficiency], [sumDorKari], [sumChildren], [sumBossRight], [sumBon], [sumSanavat], [sumIncomes], [sumKasri], [sumDaysOfWorking], [PersonalNumber], [FullName], [PersonalID], [radif] FROM @Result ORDER BY [radif];
+END
+GO
