@@ -6667,9 +6667,8 @@ BEGIN
 		c.Customer_CustomerCode, c.Customer_Remained, l.LoanAmount, l.PayAmount, ISNULL(l.LoanAmount, 0) - ISNULL(l.PayAmount, 0), p.PERSONAL_NPERSSONAL
 	FROM dbo.PayRollPersonal p
 	LEFT JOIN dbo.Customer c ON c.Customer_ID = p.Customer_ID
-	OUTER APPLY (SELECT SUM(ln.LOAN_LAMOUNT) AS LoanAmount,
-			(SELECT SUM(pl.PAYLOAN_AMOUNT) FROM dbo.PayRollPayLoan pl WHERE pl.PERSONALID = p.PERSONALID) AS PayAmount
-		FROM dbo.PayRollLoan ln WHERE ln.PERSONALID = p.PERSONALID) l;
+	OUTER APPLY (SELECT (SELECT SUM(ln.LOAN_LAMOUNT) FROM dbo.PayRollLoan ln WHERE ln.PERSONALID = p.PERSONALID) AS LoanAmount,
+			(SELECT SUM(pl.PAYLOAN_AMOUNT) FROM dbo.PayRollPayLoan pl WHERE pl.PERSONALID = p.PERSONALID) AS PayAmount) l;
 	SELECT [radif], [PERSONALID], [PERSONAL_NAME], [PERSONAL_Family], [PERSONAL_A1NUMBER], [PERSONAL_STATE], [sanavat], [eidi], [morkhasi], [Customer_CustomerCode], [Customer_Remained], [loanAmount], [payAmount], [remain], [PERSONAL_NPERSSONAL] FROM @Result ORDER BY [radif];
 END
 GO
