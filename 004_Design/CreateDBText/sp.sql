@@ -5612,7 +5612,7 @@ GO
 
 -- Count and sums of sp_CustomerCardexDetail's lines over every page (the balance brought
 -- forward is not counted; the caller adds its row).
-CREATE PROCEDURE dbo.sp_CustomerCardexDetailRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCardexDetailRowCount
 	@myUSID INT,
 	@myCustomerID INT,
 	@myCustomerCoding BIGINT,
@@ -5640,7 +5640,7 @@ END
 GO
 
 -- How many rows sp_PrintNumerator pages through (same filters).
-CREATE PROCEDURE dbo.sp_PrintNumeratorRowCount
+CREATE OR ALTER PROCEDURE dbo.sp_PrintNumeratorRowCount
 	@myUSID INT,
 	@myUserCreate INT,
 	@myUserPrint INT,
@@ -5665,7 +5665,7 @@ GO
 -- account @myCustomerCoding and its sub-accounts, of the documents whose refer is in
 -- @myIdInSide (comma separated) and the user, dates, times and refer given, valued in base
 -- currency, numbered by date with the running balance.
-CREATE FUNCTION dbo.CustomerCardexHeaderRows(@myUsers INT, @myCustomerCoding BIGINT, @mycustomer_ID INT, @myParentCustomer BIGINT,
+CREATE OR ALTER FUNCTION dbo.CustomerCardexHeaderRows(@myUsers INT, @myCustomerCoding BIGINT, @mycustomer_ID INT, @myParentCustomer BIGINT,
 	@myIdInSide NVARCHAR(100), @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myReferID INT)
 RETURNS TABLE
 AS
@@ -5699,7 +5699,7 @@ RETURN
 GO
 
 -- One page of dbo.CustomerCardexHeaderRows with refer, currency and float code titles.
-CREATE PROCEDURE dbo.sp_CustomerCardex
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCardex
 	@myUSID INT,
 	@myUsers INT,
 	@myCustomerCoding BIGINT,
@@ -5780,7 +5780,7 @@ GO
 
 -- A person's balance in base currency: their live accounting lines (on their account when
 -- @myCustomerCoding is given).
-CREATE PROCEDURE dbo.sp_CustomerRemainAmountAll
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerRemainAmountAll
 	@myCustomer_ID INT,
 	@myCustomerCoding BIGINT
 AS
@@ -5802,7 +5802,7 @@ GO
 
 -- A person's last @TopCount live accounting lines (user, dates and times when given), newest
 -- first.
-CREATE PROCEDURE dbo.sp_CustomerAccountLastTop
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerAccountLastTop
 	@USID INT,
 	@Users INT,
 	@Customer_ID INT,
@@ -5880,7 +5880,7 @@ GO
 -- One page of dbo.CustomerAccountListRows with each person's details, account, group, type,
 -- status, currency, region, city, visitor and parent person (Customer_ParentNum); ssss and
 -- ParentTitle give the person's account's parent account.
-CREATE PROCEDURE dbo.sp_CustomerAccountList
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerAccountList
 	@myUSID INT,
 	@myCustomerCodeFrom BIGINT,
 	@myCustomerCodeTo BIGINT,
@@ -6003,7 +6003,7 @@ GO
 
 -- A person's live cheques summed by their state (Check_ReferID); @ChequeTotalAmount returns
 -- the sum of them all.
-CREATE PROCEDURE dbo.sp_CustomerCheckStatus
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCheckStatus
 	@CustomerID INT,
 	@ChequeTotalAmount MONEY OUTPUT
 AS
@@ -6025,7 +6025,7 @@ END
 GO
 
 -- The numerators (serial labels) never printed yet (no NumeratorPrint row), with their product.
-CREATE PROCEDURE dbo.sp_NumeratorPrintDoNotUse
+CREATE OR ALTER PROCEDURE dbo.sp_NumeratorPrintDoNotUse
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -6046,3 +6046,5268 @@ BEGIN
 END
 GO
 
+
+-- The invoice lines the sale/buy reports filter (UcReportSaleBuy2, UcJReportSaleBuy1): user,
+-- person, dates, times, invoice and request numbers, visitor, refer, product, its group and
+-- parent code, the document type of the invoice's accounting document, and the dues/tax check
+-- of the report's boxes (1 with dues, 2 with tax, 3 with both, 4 without dues, 5 without tax,
+-- 6 without either, 0 all). Lines are numbered in invoice order (RowNum) and each invoice is
+-- ranked (FactorNum) with the running total of the invoices' amounts.
+CREATE OR ALTER FUNCTION dbo.SaleBuyLines(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT,
+	@myToNumber INT, @myFromtime TIME, @myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT,
+	@myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT, @myDocumentTypeID INT, @myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT f.Factor_ID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_DateSet, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_USID,
+			f.Factor_ReferID, f.Factor_TotalTax, f.Factor_TotalDues, f.Factor_TotalDiscount, f.Factor_TotalAmount, f.Factor_RequestID,
+			f.Factor_HavaleID, f.Factor_EditID, f.Factor_Description, f.Factor_CompanyID, f.Factor_ClearStatus, f.Factor_ClearingDate,
+			f.Factor_AccountDocID, f.Factor_RequestNumber, f.Factor_VisitorPercent AS FactorVisitorPercent, f.Factor_VisitorAmount AS FactorVisitorAmount,
+			fd.FactorDetail_ID, fd.FactorDetail_ReferFactoDetailID, fd.FactorDetail_ProductID, fd.FactorDetail_StoreID, fd.FactorDetail_Count,
+			fd.FactorDetail_TotalCurrencyAmount, fd.FactorDetail_DiscountPercent1, fd.FactorDetail_DiscountAmount1, fd.FactorDetail_ClearingDuration,
+			fd.FactorDetail_FeeAmount, fd.FactorDetail_TotalAmount, fd.FactorDetail_Description, fd.FactorDetail_ExpireDate,
+			fd.FactorDetail_DiscountPercent12, fd.FactorDetail_DiscountAmount12, fd.FactorDetail_TaxPercent, fd.FactorDetail_TaxAmount,
+			fd.Factor_VisitorPercent, fd.Factor_VisitorAmount, fd.FactorDetail_DuesPercent, fd.FactorDetail_DuesAmount, fd.FactorDetail_CurrencyID,
+			fd.FactorDetail_CurrencyPrice, fd.FactorDetail_ProductUnit,
+			ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END AS LineAmount,
+			d.AccountingDocument_IDCode, d.AccountingDocument_DocumentType
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+		LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0
+			AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+			AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+			AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+			AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+			AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+			AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
+			AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+			AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)
+			AND (@myProductGroupID IS NULL OR p.Product_GroupID = @myProductGroupID)
+			AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
+			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+			AND (@myRequestNumberStart IS NULL OR f.Factor_RequestNumber >= @myRequestNumberStart)
+			AND (@myRequestNumberEnd IS NULL OR f.Factor_RequestNumber <= @myRequestNumberEnd)
+			AND (ISNULL(@myAvarezMalitCheck, 0) = 0
+				OR (@myAvarezMalitCheck = 1 AND ISNULL(f.Factor_TotalDues, 0) <> 0)
+				OR (@myAvarezMalitCheck = 2 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+				OR (@myAvarezMalitCheck = 3 AND ISNULL(f.Factor_TotalDues, 0) <> 0 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+				OR (@myAvarezMalitCheck = 4 AND ISNULL(f.Factor_TotalDues, 0) = 0)
+				OR (@myAvarezMalitCheck = 5 AND ISNULL(f.Factor_TotalTax, 0) = 0)
+				OR (@myAvarezMalitCheck = 6 AND ISNULL(f.Factor_TotalDues, 0) = 0 AND ISNULL(f.Factor_TotalTax, 0) = 0))
+	), ranked AS (
+		SELECT l.*,
+			ROW_NUMBER() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID, l.FactorDetail_ID) AS RowNum,
+			DENSE_RANK() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID) AS FactorRank,
+			ROW_NUMBER() OVER (PARTITION BY l.Factor_ID ORDER BY l.FactorDetail_ID) AS LineOfFactor
+		FROM lines l
+	)
+	SELECT r.*,
+		SUM(CASE WHEN r.LineOfFactor = 1 THEN ISNULL(r.Factor_TotalAmount, 0) ELSE 0 END)
+			OVER (ORDER BY r.FactorRank, r.LineOfFactor ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM ranked r;
+GO
+
+-- Count and total (in base currency) of the invoice lines sp_SaleBuyDetail pages through.
+CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyDetailRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myProductGroupID INT,
+	@myProductParentCode NVARCHAR(18),
+	@myAvarezMalitCheck INT,
+	@myDocumentTypeID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL,
+		[TotalAmountAll] MONEY NULL
+	);
+	INSERT INTO @Result ([CountAllRow], [TotalAmountAll])
+	SELECT COUNT(*), ISNULL(SUM(s.LineAmount), 0)
+	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
+		@myVisitorID, @myReferID, @myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, NULL, NULL) s;
+	SELECT [CountAllRow], [TotalAmountAll] FROM @Result;
+END
+GO
+
+-- The invoices of the sale/buy list, one page of them (RowNum ranks an invoice; each of its lines
+-- is a row), with person, visitor, store, unit, document type and the running total of the
+-- invoices' amounts.
+CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyHeader
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myAvarezMalitCheck INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NOT NULL,
+		[Factor_ID] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[FactorDetail_Count] MONEY NULL,
+		[FactorDetail_CurrencyPrice] INT NULL,
+		[FactorDetail_CurrencyID] INT NULL,
+		[FactorDetail_FeeAmount] MONEY NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[RemainRunningTotal] MONEY NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[FactorDetail_ExpireDate] DATE NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Unit_Unit] NVARCHAR(MAX) NULL,
+		[FactorDetail_DuesPercent] FLOAT NULL,
+		[FactorDetail_DuesAmount] MONEY NULL,
+		[FactorDetail_TaxPercent] FLOAT NULL,
+		[FactorDetail_TaxAmount] MONEY NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[FactorDetail_TotalAmount] MONEY NULL,
+		[FactorDetail_ClearingDuration] FLOAT NULL,
+		[FactorDetail_DiscountPercent12] FLOAT NULL,
+		[FactorDetail_DiscountAmount12] MONEY NULL,
+		[FactorDetail_DiscountAmount1] MONEY NULL,
+		[FactorDetail_DiscountPercent1] FLOAT NULL,
+		[FactorDetail_TotalCurrencyAmount] MONEY NULL,
+		[Factor_VisitorPercent] FLOAT NULL,
+		[Factor_VisitorAmount] MONEY NULL,
+		[FactorDetail_StoreID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[FactorDetail_ID] INT NOT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Remained] DECIMAL(18,2) NULL,
+		[TaxDues] MONEY NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Factor_VisitorID] INT NULL,
+		[Factor_USID] INT NULL,
+		[Factor_TotalTax] MONEY NULL,
+		[Factor_TotalDues] MONEY NULL,
+		[Factor_TotalDiscount] MONEY NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_RequestID] NVARCHAR(MAX) NULL,
+		[Factor_HavaleID] INT NULL,
+		[Factor_EditID] INT NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_CustomerID] INT NULL,
+		[Factor_CompanyID] INT NULL,
+		[Factor_ClearStatus] INT NULL,
+		[Factor_ClearingDate] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Factor_AccountDocID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [Factor_ID], [DocumentType_Title], [FactorDetail_Count], [FactorDetail_CurrencyPrice], [FactorDetail_CurrencyID], [FactorDetail_FeeAmount], [Visitor_Family], [Visitor_Name], [RemainRunningTotal], [Storage_Name], [FactorDetail_ExpireDate], [Factor_FactorDate], [Unit_Unit], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxPercent], [FactorDetail_TaxAmount], [FactorDetail_Description], [FactorDetail_TotalAmount], [FactorDetail_ClearingDuration], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [FactorDetail_TotalCurrencyAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [FactorDetail_StoreID], [Product_Name], [Product_ID], [Product_Code], [FactorDetail_ID], [Factor_FactorNum], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_Remained], [TaxDues], [Factor_RequestNumber], [Factor_VisitorID], [Factor_USID], [Factor_TotalTax], [Factor_TotalDues], [Factor_TotalDiscount], [Factor_TotalAmount], [Factor_RequestID], [Factor_HavaleID], [Factor_EditID], [Factor_Description], [Factor_CustomerID], [Factor_CompanyID], [Factor_ClearStatus], [Factor_ClearingDate], [AccountingDocument_IDCode], [Factor_AccountDocID])
+	SELECT s.FactorRank, s.Factor_ID, dt.DocumentType_Title, s.FactorDetail_Count, s.FactorDetail_CurrencyPrice, s.FactorDetail_CurrencyID,
+		s.FactorDetail_FeeAmount, v.Visitor_Family, v.Visitor_Name, s.RemainRunningTotal, st.Storage_Name, s.FactorDetail_ExpireDate,
+		s.Factor_FactorDate, u.Unit_Unit, s.FactorDetail_DuesPercent, s.FactorDetail_DuesAmount, s.FactorDetail_TaxPercent, s.FactorDetail_TaxAmount,
+		s.FactorDetail_Description, s.FactorDetail_TotalAmount, s.FactorDetail_ClearingDuration, s.FactorDetail_DiscountPercent12,
+		s.FactorDetail_DiscountAmount12, s.FactorDetail_DiscountAmount1, s.FactorDetail_DiscountPercent1, s.FactorDetail_TotalCurrencyAmount,
+		s.FactorVisitorPercent, s.FactorVisitorAmount, s.FactorDetail_StoreID, p.Product_Name, p.Product_ID, p.Product_Code, s.FactorDetail_ID,
+		s.Factor_FactorNum, c.Customer_family, c.Customer_Name, c.Customer_CustomerCode, c.Customer_Remained,
+		ISNULL(s.Factor_TotalTax, 0) + ISNULL(s.Factor_TotalDues, 0), s.Factor_RequestNumber, s.Factor_VisitorID, s.Factor_USID,
+		s.Factor_TotalTax, s.Factor_TotalDues, s.Factor_TotalDiscount, s.Factor_TotalAmount, s.Factor_RequestID, s.Factor_HavaleID, s.Factor_EditID,
+		s.Factor_Description, s.Factor_CustomerID, s.Factor_CompanyID, s.Factor_ClearStatus, s.Factor_ClearingDate, s.AccountingDocument_IDCode,
+		s.Factor_AccountDocID
+	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
+		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) s
+	LEFT JOIN dbo.Product p ON p.Product_ID = s.FactorDetail_ProductID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = s.Factor_CustomerID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = s.Factor_VisitorID
+	LEFT JOIN dbo.Storage st ON st.Storage_ID = s.FactorDetail_StoreID
+	LEFT JOIN dbo.Unit u ON u.Unit_ID = ISNULL(s.FactorDetail_ProductUnit, p.Product_UnitFirst_ID)
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = s.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.FactorRank BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Factor_ID], [DocumentType_Title], [FactorDetail_Count], [FactorDetail_CurrencyPrice], [FactorDetail_CurrencyID], [FactorDetail_FeeAmount], [Visitor_Family], [Visitor_Name], [RemainRunningTotal], [Storage_Name], [FactorDetail_ExpireDate], [Factor_FactorDate], [Unit_Unit], [FactorDetail_DuesPercent], [FactorDetail_DuesAmount], [FactorDetail_TaxPercent], [FactorDetail_TaxAmount], [FactorDetail_Description], [FactorDetail_TotalAmount], [FactorDetail_ClearingDuration], [FactorDetail_DiscountPercent12], [FactorDetail_DiscountAmount12], [FactorDetail_DiscountAmount1], [FactorDetail_DiscountPercent1], [FactorDetail_TotalCurrencyAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [FactorDetail_StoreID], [Product_Name], [Product_ID], [Product_Code], [FactorDetail_ID], [Factor_FactorNum], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_Remained], [TaxDues], [Factor_RequestNumber], [Factor_VisitorID], [Factor_USID], [Factor_TotalTax], [Factor_TotalDues], [Factor_TotalDiscount], [Factor_TotalAmount], [Factor_RequestID], [Factor_HavaleID], [Factor_EditID], [Factor_Description], [Factor_CustomerID], [Factor_CompanyID], [Factor_ClearStatus], [Factor_ClearingDate], [AccountingDocument_IDCode], [Factor_AccountDocID] FROM @Result ORDER BY [RowNum], [FactorDetail_ID];
+END
+GO
+
+-- Count of invoices and total of their amounts that sp_SaleBuyHeader pages through.
+CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyHeaderRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myVisitorID INT,
+	@myReferID INT,
+	@myProductID INT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myAvarezMalitCheck INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalAmountAll] MONEY NULL,
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([TotalAmountAll], [CountAllRow])
+	SELECT ISNULL(SUM(CASE WHEN s.LineOfFactor = 1 THEN ISNULL(s.Factor_TotalAmount, 0) ELSE 0 END), 0), COUNT(DISTINCT s.Factor_ID)
+	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
+		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) s;
+	SELECT [TotalAmountAll], [CountAllRow] FROM @Result;
+END
+GO
+
+-- The accounting documents the document search filters: user, a line's person or account,
+-- the visitor of the invoice the document was made for, dates, times, numbers, refer, status
+-- (@myReferStatus: comma list of 0 temporary, 1 permanent, 2 definite), deleted ones with
+-- @myRecycle, document type, the document's total (its debtor lines in base currency) between
+-- the amounts, and the document's or a line's description; numbered by date and number.
+CREATE OR ALTER FUNCTION dbo.SeeDocumentRows(@myUsers INT, @myCustomer_ID INT, @myCustomerCoding BIGINT, @myvisitorId INT, @myFromDate DATE,
+	@myToDate DATE, @myFromtime TIME, @myToTime TIME, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0), @myReferID INT,
+	@myReferStatus NVARCHAR(100), @myRecycle BIT, @myDocumentTypeID INT, @myFromAmount DECIMAL(18,0), @myToAmount DECIMAL(18,0),
+	@myDescriptionAll NVARCHAR(450), @myDescriptionRow NVARCHAR(450))
+RETURNS TABLE
+AS
+RETURN
+	WITH docs AS (
+		SELECT d.AccountingDocument_ID, d.AccountingDocument_Number, d.AccountingDocument_ReferID, d.AccountingDocument_Recycle,
+			d.AccountingDocument_DefinateStatus, d.AccountingDocument_DateSet, d.AccountingDocument_IDCode, d.AccountingDocument_Description,
+			d.AccountingDocument_DateDoc, d.AccountingDocument_DocumentType,
+			(SELECT SUM(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
+				FROM dbo.AccountingDocDetail dd WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID) AS totalAmount
+		FROM dbo.AccountingDocument d
+		WHERE (ISNULL(@myRecycle, 0) = 1 OR ISNULL(d.AccountingDocument_Recycle, 0) = 0)
+			AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+			AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+			AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+			AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+			AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+			AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+			AND (ISNULL(@myReferStatus, '') = '' OR ',' + @myReferStatus + ',' LIKE '%,' + CAST(ISNULL(d.AccountingDocument_DefinateStatus, 0) AS NVARCHAR(10)) + ',%')
+			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+			AND (ISNULL(@myDescriptionAll, '') = '' OR d.AccountingDocument_Description LIKE '%' + @myDescriptionAll + '%')
+			AND (ISNULL(@myDescriptionRow, '') = '' OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+				WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND dd.AccountingDocDetail_Description LIKE '%' + @myDescriptionRow + '%'))
+			AND (@myCustomer_ID IS NULL AND @myCustomerCoding IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+				WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID
+					AND (@myCustomer_ID IS NULL OR dd.AccountingDocDetail_Customer_ID = @myCustomer_ID)
+					AND (@myCustomerCoding IS NULL OR dd.AccountingDocDetail_Coding = @myCustomerCoding)))
+			AND (@myvisitorId IS NULL OR EXISTS (SELECT 1 FROM dbo.Factor f
+				WHERE f.Factor_AccountDocID = d.AccountingDocument_ID AND f.Factor_VisitorID = @myvisitorId))
+	)
+	SELECT x.*, ROW_NUMBER() OVER (ORDER BY x.AccountingDocument_DateDoc, x.AccountingDocument_Number, x.AccountingDocument_ID) AS RowNum
+	FROM docs x
+	WHERE (@myFromAmount IS NULL OR ISNULL(x.totalAmount, 0) >= @myFromAmount)
+		AND (@myToAmount IS NULL OR ISNULL(x.totalAmount, 0) <= @myToAmount);
+GO
+
+-- One page of the accounting documents the document search (UcReportSearchAccountDoc) filters.
+CREATE OR ALTER PROCEDURE dbo.sp_SeeDocumentList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[totalAmount] MONEY NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Recycle] BIT NULL,
+		[AccountingDocument_DefinateStatus] INT NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_ID] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum])
+	SELECT s.AccountingDocument_Number, s.AccountingDocument_ReferID, s.totalAmount, dt.DocumentType_Title, s.AccountingDocument_Recycle,
+		s.AccountingDocument_DefinateStatus, s.AccountingDocument_DateSet, s.AccountingDocument_IDCode, r.Refer_Name, s.AccountingDocument_Description,
+		s.AccountingDocument_ID, s.AccountingDocument_DateDoc, s.RowNum
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = s.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = s.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- The same page when a description filter is given (the caller switches to it then).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeDocumentListDescription
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[totalAmount] MONEY NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Recycle] BIT NULL,
+		[AccountingDocument_DefinateStatus] INT NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_ID] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum])
+	SELECT s.AccountingDocument_Number, s.AccountingDocument_ReferID, s.totalAmount, dt.DocumentType_Title, s.AccountingDocument_Recycle,
+		s.AccountingDocument_DefinateStatus, s.AccountingDocument_DateSet, s.AccountingDocument_IDCode, r.Refer_Name, s.AccountingDocument_Description,
+		s.AccountingDocument_ID, s.AccountingDocument_DateDoc, s.RowNum
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = s.AccountingDocument_ReferID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = s.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [AccountingDocument_Number], [AccountingDocument_ReferID], [totalAmount], [DocumentType_Title], [AccountingDocument_Recycle], [AccountingDocument_DefinateStatus], [AccountingDocument_DateSet], [AccountingDocument_IDCode], [Refer_Name], [AccountingDocument_Description], [AccountingDocument_ID], [AccountingDocument_DateDoc], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many documents sp_SeeDocumentList pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeDocumentListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- How many documents sp_SeeDocumentListDescription pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeDocumentListRowCountDescription
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomer_ID INT,
+	@myCustomerCoding BIGINT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myReferID INT,
+	@myReferStatus NVARCHAR(100),
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myFromAmount DECIMAL(18,0),
+	@myToAmount DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT,
+	@myDescriptionAll NVARCHAR(450),
+	@myDescriptionRow NVARCHAR(450)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.SeeDocumentRows(@myUsers, @myCustomer_ID, @myCustomerCoding, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myFromNumber, @myToNumber, @myReferID, @myReferStatus, @myRecycle, @myDocumentTypeID, @myFromAmount, @myToAmount, @myDescriptionAll,
+		@myDescriptionRow) s;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The invoices the invoice search (UcReportSearchFactor) and the clearing-date list
+-- (UcReportClearingDateFactor) filter: user, person, visitor, dates, clearing dates, times,
+-- numbers, refer, deleted state (@myRecycle null: all), the document type of the invoice's
+-- accounting document, request numbers, delivery note made or not (@myFactorHavale) and clearing
+-- state (@myTypeClearing 1 not cleared, 2 cleared); numbered newest first.
+CREATE OR ALTER FUNCTION dbo.FactorListRows(@myUsers INT, @myCustomerID INT, @myvisitorId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromDateClearing DATE, @myToDateClearing DATE, @myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT,
+	@myReferID INT, @myRecycle BIT, @myDocumentTypeID INT, @myRequestNumberStart DECIMAL(18,0), @myRequestNumberEnd DECIMAL(18,0),
+	@myFactorHavale BIT, @myTypeClearing INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_DateSet, f.Factor_TotalAmount, f.Factor_ReferID, f.Factor_Recycle,
+		f.Factor_RequestNumber, f.Factor_TotalDues, f.Factor_TotalTax, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_ClearingDate,
+		f.Factor_ClearStatus, d.AccountingDocument_DocumentType,
+		(SELECT TOP 1 fd.FactorDetail_CurrencyID FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID ORDER BY fd.FactorDetail_ID) AS CurrencyID,
+		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate DESC, f.Factor_FactorNum DESC, f.Factor_ID DESC) AS RowNum
+	FROM dbo.Factor f
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+	WHERE (@myRecycle IS NULL OR ISNULL(f.Factor_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+		AND (@myvisitorId IS NULL OR f.Factor_VisitorID = @myvisitorId)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromDateClearing IS NULL OR CAST(f.Factor_ClearingDate AS DATE) >= @myFromDateClearing)
+		AND (@myToDateClearing IS NULL OR CAST(f.Factor_ClearingDate AS DATE) <= @myToDateClearing)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+		AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+		AND (@myRequestNumberStart IS NULL OR f.Factor_RequestNumber >= @myRequestNumberStart)
+		AND (@myRequestNumberEnd IS NULL OR f.Factor_RequestNumber <= @myRequestNumberEnd)
+		AND (@myFactorHavale IS NULL OR (@myFactorHavale = 1 AND ISNULL(f.Factor_HavaleID, 0) > 0) OR (@myFactorHavale = 0 AND ISNULL(f.Factor_HavaleID, 0) = 0))
+		AND (@myTypeClearing IS NULL OR (@myTypeClearing = 1 AND ISNULL(f.Factor_ClearStatus, 0) <> 2) OR (@myTypeClearing = 2 AND f.Factor_ClearStatus = 2));
+GO
+
+-- One page of the invoices of dbo.FactorListRows with the person (and the other person the
+-- invoice names), visitor, currency, the person's account balance and document type.
+CREATE OR ALTER PROCEDURE dbo.sp_SeeFacrorsList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myFactorHavale BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[Factor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Factor_Recycle] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Customer_Remained] MONEY NULL,
+		[TaxDues] MONEY NULL,
+		[Factor_TotalDues] MONEY NULL,
+		[Factor_TotalTax] MONEY NULL,
+		[Customer_ID] INT NULL,
+		[OtherCustomer_CustomerAddress] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerMobile] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerName] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerTell] NVARCHAR(MAX) NULL,
+		[OtherCustomer_FactorID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [TaxDues], [Factor_TotalDues], [Factor_TotalTax], [Customer_ID], [OtherCustomer_CustomerAddress], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_FactorID])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''),
+		x.Factor_FactorDate, x.Factor_FactorNum, x.Factor_ID, x.Factor_DateSet, x.Factor_TotalAmount, u.CurrencyUnit_Title, x.Factor_ReferID,
+		cd.Coding_Remained, CAST(ISNULL(x.Factor_Recycle, 0) AS INT), dt.DocumentType_Title, x.Factor_RequestNumber, c.Customer_Remained,
+		ISNULL(x.Factor_TotalTax, 0) + ISNULL(x.Factor_TotalDues, 0), x.Factor_TotalDues, x.Factor_TotalTax, c.Customer_ID,
+		o.OtherCustomer_CustomerAddress, o.OtherCustomer_CustomerMobile, o.OtherCustomer_CustomerName, o.OtherCustomer_CustomerTell, o.OtherCustomer_FactorID
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, NULL, NULL, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, @myFactorHavale, NULL) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.Factor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = x.AccountingDocument_DocumentType
+	OUTER APPLY (SELECT TOP 1 oc.* FROM dbo.OtherCustomer oc WHERE oc.OtherCustomer_FactorID = x.Factor_ID ORDER BY oc.OtherCustomer_ID) o
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [TaxDues], [Factor_TotalDues], [Factor_TotalTax], [Customer_ID], [OtherCustomer_CustomerAddress], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_FactorID] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many invoices sp_SeeFacrorsList pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeFacrorsListRowcount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myFactorHavale BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, NULL, NULL, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, @myFactorHavale, NULL) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- One page of the invoices by clearing date and clearing state (dbo.FactorListRows).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeFactorClearingList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromDateClearing DATE,
+	@myToDateClearing DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myTypeClearing INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[Factor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Factor_Recycle] INT NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[Factor_RequestNumber] DECIMAL(18,0) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Factor_ClearingDate] DATETIME NULL,
+		[Factor_ClearStatus] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [Factor_ClearingDate], [Factor_ClearStatus])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''),
+		x.Factor_FactorDate, x.Factor_FactorNum, x.Factor_ID, x.Factor_DateSet, x.Factor_TotalAmount, u.CurrencyUnit_Title, x.Factor_ReferID,
+		cd.Coding_Remained, CAST(ISNULL(x.Factor_Recycle, 0) AS INT), dt.DocumentType_Title, x.Factor_RequestNumber, c.Customer_Remained,
+		x.Factor_ClearingDate, x.Factor_ClearStatus
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromDateClearing, @myToDateClearing, @myFromtime,
+		@myToTime, @myFromNumber, @myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, NULL, @myTypeClearing) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.Factor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = x.AccountingDocument_DocumentType
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [visitor], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [CurrencyUnit_Title], [Factor_ReferID], [Coding_Remained], [Factor_Recycle], [DocumentType_Title], [Factor_RequestNumber], [Customer_Remained], [Factor_ClearingDate], [Factor_ClearStatus] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many invoices sp_SeeFactorClearingList pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeFactorClearingListRowcount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromDateClearing DATE,
+	@myToDateClearing DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myTypeClearing INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.FactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromDateClearing, @myToDateClearing, @myFromtime,
+		@myToTime, @myFromNumber, @myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, NULL, @myTypeClearing) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The storage slips (Havale) the in/out report (ucReportEnterExitProduct) filters: user, person,
+-- dates, times, slip numbers (Havale_FishID), refers (@myReferID: comma list such as 34,35,38),
+-- origin (@myTypeSodour 1 all, 2 made by hand, 3 from an invoice, 4 transfer), registered in an
+-- invoice or not (@myFactorHavale) and return slips (@myIsReturn); numbered newest first.
+CREATE OR ALTER FUNCTION dbo.HavaleListRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME,
+	@myFromNumber INT, @myToNumber INT, @myReferID NVARCHAR(30), @myTypeSodour INT, @myFactorHavale BIT, @myIsReturn BIT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT h.*, ROW_NUMBER() OVER (ORDER BY h.Havale_Date DESC, h.Havale_FishID DESC, h.Havale_ID DESC) AS RowNum
+	FROM dbo.Havale h
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0
+		AND (@myUsers IS NULL OR h.Havale_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR h.Havale_CustomerID = @myCustomerID)
+		AND (@myFromDate IS NULL OR CAST(h.Havale_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(h.Havale_Date AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(h.Havale_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(h.Havale_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR h.Havale_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR h.Havale_FishID <= @myToNumber)
+		AND (ISNULL(@myReferID, '') = '' OR ',' + REPLACE(@myReferID, ' ', '') + ',' LIKE '%,' + CAST(h.Havale_ReferID AS NVARCHAR(10)) + ',%')
+		AND (ISNULL(@myTypeSodour, 1) = 1
+			OR (@myTypeSodour = 2 AND ISNULL(h.Havale_FactorID, 0) = 0 AND ISNULL(h.Havale_isTransfer, 0) = 0)
+			OR (@myTypeSodour = 3 AND ISNULL(h.Havale_FactorID, 0) > 0)
+			OR (@myTypeSodour = 4 AND h.Havale_isTransfer = 1))
+		AND (@myFactorHavale IS NULL OR @myFactorHavale = CASE WHEN ISNULL(h.Havale_FactorID, 0) > 0
+			OR EXISTS (SELECT 1 FROM dbo.Factor f WHERE f.Factor_HavaleID = h.Havale_ID AND ISNULL(f.Factor_Recycle, 0) = 0) THEN 1 ELSE 0 END)
+		AND (@myIsReturn IS NULL OR ISNULL(h.Havale_isReturn, 0) = @myIsReturn);
+GO
+
+-- One page of the storage slips of dbo.HavaleListRows with the person and the invoice number.
+CREATE OR ALTER PROCEDURE dbo.sp_SeeHavaleList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID NVARCHAR(30),
+	@myTypeSodour INT,
+	@myFactorHavale BIT,
+	@myIsReturn BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Havale_FactorID] INT NULL,
+		[Havale_isTransfer] BIT NULL,
+		[Havale_Date] DATETIME NULL,
+		[Havale_FishID] MONEY NULL,
+		[Havale_ID] INT NOT NULL,
+		[Havale_DateSet] DATETIME NULL,
+		[Havale_ReferID] INT NULL,
+		[Havale_Recycle] INT NULL,
+		[Havale_Description] NVARCHAR(MAX) NULL,
+		[Havale_isReturn] BIT NULL,
+		[Factor_FactorNum] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Havale_FactorID], [Havale_isTransfer], [Havale_Date], [Havale_FishID], [Havale_ID], [Havale_DateSet], [Havale_ReferID], [Havale_Recycle], [Havale_Description], [Havale_isReturn], [Factor_FactorNum])
+	SELECT h.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), h.Havale_FactorID, h.Havale_isTransfer, h.Havale_Date,
+		h.Havale_FishID, h.Havale_ID, h.Havale_DateSet, h.Havale_ReferID, CAST(ISNULL(h.Havale_Recycle, 0) AS INT), h.Havale_Description,
+		h.Havale_isReturn, f.Factor_FactorNum
+	FROM dbo.HavaleListRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber, @myReferID,
+		@myTypeSodour, @myFactorHavale, @myIsReturn) h
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = h.Havale_CustomerID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = h.Havale_FactorID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR h.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Havale_FactorID], [Havale_isTransfer], [Havale_Date], [Havale_FishID], [Havale_ID], [Havale_DateSet], [Havale_ReferID], [Havale_Recycle], [Havale_Description], [Havale_isReturn], [Factor_FactorNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many storage slips sp_SeeHavaleList pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeHavaleListRowcount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID NVARCHAR(30),
+	@myTypeSodour INT,
+	@myFactorHavale BIT,
+	@myIsReturn BIT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.HavaleListRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber, @myReferID,
+		@myTypeSodour, @myFactorHavale, @myIsReturn) h;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The pre-invoices the pre-invoice search (UcReportSearchPishFactor) filters: user, person,
+-- visitor, dates, times, numbers, refer, deleted state (@myRecycle null: all), status
+-- (@myStatus: comma list of PishFactor_Status, 0 not confirmed, 1 confirmed, 2 finalized) and
+-- request numbers; numbered newest first.
+CREATE OR ALTER FUNCTION dbo.PishFactorListRows(@myUsers INT, @myCustomerID INT, @myvisitorId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT, @myReferID INT, @myRecycle BIT, @myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0), @myRequestNumberEnd DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	SELECT p.PishFactor_ID, p.PishFactor_FactorDate, p.PishFactor_FactorNum, p.PishFactor_DateSet, p.PishFactor_TotalAmount, p.PishFactor_ReferID,
+		p.PishFactor_Recycle, p.PishFactor_Status, p.PishFactor_RequestNumber, p.PishFactor_USID, p.PishFactor_CustomerID, p.PishFactor_VisitorID,
+		(SELECT TOP 1 pd.PishFactorDetail_CurrencyID FROM dbo.PishFactorDeatail pd WHERE pd.PishFactorDetail_FactorID = p.PishFactor_ID
+			ORDER BY pd.PishFactorDetail_ID) AS CurrencyID,
+		ROW_NUMBER() OVER (ORDER BY p.PishFactor_FactorDate DESC, p.PishFactor_FactorNum DESC, p.PishFactor_ID DESC) AS RowNum
+	FROM dbo.PishFactor p
+	WHERE (@myRecycle IS NULL OR ISNULL(p.PishFactor_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR p.PishFactor_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR p.PishFactor_CustomerID = @myCustomerID)
+		AND (@myvisitorId IS NULL OR p.PishFactor_VisitorID = @myvisitorId)
+		AND (@myFromDate IS NULL OR CAST(p.PishFactor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(p.PishFactor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(p.PishFactor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(p.PishFactor_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR p.PishFactor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR p.PishFactor_FactorNum <= @myToNumber)
+		AND (@myReferID IS NULL OR p.PishFactor_ReferID = @myReferID)
+		AND (ISNULL(@myStatus, '') = '' OR ',' + REPLACE(@myStatus, ' ', '') + ',' LIKE '%,' + CAST(ISNULL(p.PishFactor_Status, 0) AS NVARCHAR(10)) + ',%')
+		AND (@myRequestNumberStart IS NULL OR p.PishFactor_RequestNumber >= @myRequestNumberStart)
+		AND (@myRequestNumberEnd IS NULL OR p.PishFactor_RequestNumber <= @myRequestNumberEnd);
+GO
+
+-- One page of the pre-invoices of dbo.PishFactorListRows with person, visitor, currency and the
+-- person's account balance.
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishFacrorsList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[PishFactor_FactorDate] DATETIME NULL,
+		[PishFactor_FactorNum] MONEY NULL,
+		[PishFactor_ID] INT NOT NULL,
+		[PishFactor_DateSet] DATETIME NULL,
+		[PishFactor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[PishFactor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[PishFactor_Recycle] INT NULL,
+		[PishFactor_Status] INT NULL,
+		[PishFactor_RequestNumber] DECIMAL(18,0) NULL,
+		[PishFactor_USID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), c.Customer_ID,
+		ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''), x.PishFactor_FactorDate, x.PishFactor_FactorNum, x.PishFactor_ID,
+		x.PishFactor_DateSet, x.PishFactor_TotalAmount, u.CurrencyUnit_Title, x.PishFactor_ReferID, cd.Coding_Remained,
+		CAST(ISNULL(x.PishFactor_Recycle, 0) AS INT), x.PishFactor_Status, x.PishFactor_RequestNumber, x.PishFactor_USID
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishFactor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.PishFactor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many pre-invoices sp_SeePishFacrorsList pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishFacrorsListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The production requests (PishProduce) the request search (UcReportSearchPishProduce) filters:
+-- user, person, priority, dates, times, numbers, refer, deleted state (@myRecycle null: all),
+-- status (@myStatus: comma list of PishProduce_Status, 0 not confirmed, 1 first, 2 second
+-- confirmation, 3 definite) and @myVazeiat 3 (in production: a line has a produce document);
+-- numbered newest first.
+CREATE OR ALTER FUNCTION dbo.PishProduceRows(@myUsers INT, @myCustomerID INT, @myPriority INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME,
+	@myToTime TIME, @myFromNumber INT, @myToNumber INT, @myReferID INT, @myRecycle BIT, @myStatus NVARCHAR(100), @myVazeiat INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT p.*, ROW_NUMBER() OVER (ORDER BY p.PishProduce_FactorDate DESC, p.PishProduce_FactorNum DESC, p.PishProduce_ID DESC) AS RowNum
+	FROM dbo.PishProduce p
+	WHERE (@myRecycle IS NULL OR ISNULL(p.PishProduce_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR p.PishProduce_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR p.PishProduce_CustomerID = @myCustomerID)
+		AND (@myPriority IS NULL OR p.PishProduce_Priority = @myPriority)
+		AND (@myFromDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR p.PishProduce_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR p.PishProduce_FactorNum <= @myToNumber)
+		AND (@myReferID IS NULL OR p.PishProduce_ReferID = @myReferID)
+		AND (ISNULL(@myStatus, '') = '' OR ',' + REPLACE(@myStatus, ' ', '') + ',' LIKE '%,' + CAST(ISNULL(p.PishProduce_Status, 0) AS NVARCHAR(10)) + ',%')
+		AND (ISNULL(@myVazeiat, 0) <> 3 OR EXISTS (SELECT 1 FROM dbo.PishProduceDetail pd
+			WHERE pd.PishProduceDetail_PishProduceID = p.PishProduce_ID AND ISNULL(pd.PishProduceDetail_ProduceID, 0) > 0));
+GO
+
+-- One page of the production requests of dbo.PishProduceRows with person and priority title.
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishProduce
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[PishProduce_Status] INT NULL,
+		[PishProduce_ReferID] INT NULL,
+		[PishProduce_Recycle] BIT NULL,
+		[title] NVARCHAR(50) NULL,
+		[PishProduce_DateSet] DATETIME NULL,
+		[PishProduce_FactorNum] MONEY NULL,
+		[PishProduce_ID] INT NULL,
+		[PishProduce_FactorDate] DATETIME NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([PishProduce_Status], [PishProduce_ReferID], [PishProduce_Recycle], [title], [PishProduce_DateSet], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum])
+	SELECT x.PishProduce_Status, x.PishProduce_ReferID, x.PishProduce_Recycle, LEFT(pr.PishProducePriority_Title, 50), x.PishProduce_DateSet,
+		x.PishProduce_FactorNum, x.PishProduce_ID, x.PishProduce_FactorDate, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), x.RowNum
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		NULL, @myRecycle, @myStatus, NULL) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishProduce_CustomerID
+	LEFT JOIN dbo.PishProducePriority pr ON pr.PishProducePriority_ID = x.PishProduce_Priority
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [PishProduce_Status], [PishProduce_ReferID], [PishProduce_Recycle], [title], [PishProduce_DateSet], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- The lines of the live production requests the line search (ucReportSearchPishProduceDetail)
+-- filters: user, person, priority, dates, times, numbers, state (@myVaziat 1 no produce document
+-- yet, 2 first produce document made, 3 second one made too, 0 all) and, with
+-- @MYIsPrintNumerator, only requests marked to print their numerator; numbered newest first.
+CREATE OR ALTER FUNCTION dbo.PishProduceDetailRows(@myUsers INT, @myCustomerID INT, @myPriority INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT, @myVaziat INT, @MYIsPrintNumerator BIT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT p.PishProduce_ID, p.PishProduce_FactorNum, p.PishProduce_DateSet, p.PishProduce_FactorDate, p.PishProduce_CustomerID, p.PishProduce_Priority,
+		pd.PishProduceDetail_ID, pd.PishProduceDetail_ProductID, pd.PishProduceDetail_Count, pd.PishProduceDetail_ProductUnit, pd.PishProduceDetail_FactorID,
+		pd.PishProduceDetail_ProduceID, pd.PishProduceDetail_ProduceID2, pd.PishProduceDetail_RelocationID,
+		ROW_NUMBER() OVER (ORDER BY p.PishProduce_FactorDate DESC, p.PishProduce_FactorNum DESC, p.PishProduce_ID DESC, pd.PishProduceDetail_ID) AS RowNum
+	FROM dbo.PishProduceDetail pd
+	INNER JOIN dbo.PishProduce p ON p.PishProduce_ID = pd.PishProduceDetail_PishProduceID
+	WHERE ISNULL(p.PishProduce_Recycle, 0) = 0
+		AND (@myUsers IS NULL OR p.PishProduce_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR p.PishProduce_CustomerID = @myCustomerID)
+		AND (@myPriority IS NULL OR p.PishProduce_Priority = @myPriority)
+		AND (@myFromDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(p.PishProduce_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(p.PishProduce_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR p.PishProduce_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR p.PishProduce_FactorNum <= @myToNumber)
+		AND (@MYIsPrintNumerator IS NULL OR ISNULL(p.PishProduce_isPrintNumerator, 0) = @MYIsPrintNumerator)
+		AND (ISNULL(@myVaziat, 0) = 0
+			OR (@myVaziat = 1 AND ISNULL(pd.PishProduceDetail_ProduceID, 0) = 0)
+			OR (@myVaziat = 2 AND ISNULL(pd.PishProduceDetail_ProduceID, 0) > 0 AND ISNULL(pd.PishProduceDetail_ProduceID2, 0) = 0)
+			OR (@myVaziat = 3 AND ISNULL(pd.PishProduceDetail_ProduceID2, 0) > 0));
+GO
+
+-- One page of the request lines of dbo.PishProduceDetailRows with product, unit, person, priority
+-- and the numbers of the produce documents (ProduceDocHeader_CodeDocManually) and of the
+-- relocation slip (Havale_FishID) made for a line.
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishProduceDetail
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myVaziat INT,
+	@MYIsPrintNumerator BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProducePageNumber2] INT NULL,
+		[PishProduceDetail_ProduceID2] INT NULL,
+		[PishProduce_FactorNum] INT NULL,
+		[realocationPageNumber] INT NULL,
+		[ProducePageNumber] INT NULL,
+		[PishProduceDetail_ProduceID] INT NULL,
+		[PishProduceDetail_RelocationID] INT NULL,
+		[Product_ID] INT NULL,
+		[PishProduce_ID] INT NULL,
+		[PishProduceDetail_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[Unit_Unit] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[PishProduceDetail_Count] INT NULL,
+		[title] NVARCHAR(50) NULL,
+		[PishProduce_DateSet] DATETIME NULL,
+		[PishProduceDetail_FactorID] INT NULL,
+		[PishProduce_FactorDate] DATETIME NOT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[RowNum] BIGINT NOT NULL
+	);
+	INSERT INTO @Result ([ProducePageNumber2], [PishProduceDetail_ProduceID2], [PishProduce_FactorNum], [realocationPageNumber], [ProducePageNumber], [PishProduceDetail_ProduceID], [PishProduceDetail_RelocationID], [Product_ID], [PishProduce_ID], [PishProduceDetail_ID], [Product_Code], [Unit_Unit], [Product_Name], [PishProduceDetail_Count], [title], [PishProduce_DateSet], [PishProduceDetail_FactorID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum])
+	SELECT CAST(p2.ProduceDocHeader_CodeDocManually AS INT), x.PishProduceDetail_ProduceID2, CAST(x.PishProduce_FactorNum AS INT), CAST(h.Havale_FishID AS INT),
+		CAST(p1.ProduceDocHeader_CodeDocManually AS INT), x.PishProduceDetail_ProduceID, x.PishProduceDetail_RelocationID, pr.Product_ID, x.PishProduce_ID,
+		x.PishProduceDetail_ID, pr.Product_Code, u.Unit_Unit, pr.Product_Name, CAST(x.PishProduceDetail_Count AS INT), LEFT(pp.PishProducePriority_Title, 50),
+		x.PishProduce_DateSet, x.PishProduceDetail_FactorID, x.PishProduce_FactorDate, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), x.RowNum
+	FROM dbo.PishProduceDetailRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myVaziat, @MYIsPrintNumerator) x
+	LEFT JOIN dbo.Product pr ON pr.Product_ID = x.PishProduceDetail_ProductID
+	LEFT JOIN dbo.Unit u ON u.Unit_ID = ISNULL(x.PishProduceDetail_ProductUnit, pr.Product_UnitFirst_ID)
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishProduce_CustomerID
+	LEFT JOIN dbo.PishProducePriority pp ON pp.PishProducePriority_ID = x.PishProduce_Priority
+	LEFT JOIN dbo.ProduceDocHeader p1 ON p1.ProduceDocHeader_ID = x.PishProduceDetail_ProduceID
+	LEFT JOIN dbo.ProduceDocHeader p2 ON p2.ProduceDocHeader_ID = x.PishProduceDetail_ProduceID2
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = x.PishProduceDetail_RelocationID
+	WHERE x.PishProduce_FactorDate IS NOT NULL AND (ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize);
+	SELECT [ProducePageNumber2], [PishProduceDetail_ProduceID2], [PishProduce_FactorNum], [realocationPageNumber], [ProducePageNumber], [PishProduceDetail_ProduceID], [PishProduceDetail_RelocationID], [Product_ID], [PishProduce_ID], [PishProduceDetail_ID], [Product_Code], [Unit_Unit], [Product_Name], [PishProduceDetail_Count], [title], [PishProduce_DateSet], [PishProduceDetail_FactorID], [PishProduce_FactorDate], [CustomerNameFamily], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many request lines sp_SeePishProduceDetail pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishProduceDetailRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myVaziat INT,
+	@MYIsPrintNumerator BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishProduceDetailRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myVaziat, @MYIsPrintNumerator) x
+	WHERE x.PishProduce_FactorDate IS NOT NULL;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- One page of the production requests of dbo.PishProduceRows with person, priority, currency,
+-- the person's account balance, print flags and the requested and ordered counts of the lines.
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishProduceList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myVazeiat INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[title] NVARCHAR(50) NULL,
+		[PishProduce_FactorDate] DATETIME NULL,
+		[PishProduce_FactorNum] MONEY NULL,
+		[PishProduce_ID] INT NOT NULL,
+		[PishProduce_DateSet] DATETIME NULL,
+		[PishProduce_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[PishProduce_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[PishProduce_Recycle] INT NULL,
+		[PishProduce_Status] INT NULL,
+		[PishProduce_isPrintAttribute] BIT NULL,
+		[PishProduce_isPrintNumerator] BIT NULL,
+		[PishProduce_isPrintPishBiniTolid] BIT NULL,
+		[sumRequestCount] MONEY NULL,
+		[sumCount] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [title], [PishProduce_FactorDate], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_DateSet], [PishProduce_TotalAmount], [CurrencyUnit_Title], [PishProduce_ReferID], [Coding_Remained], [PishProduce_Recycle], [PishProduce_Status], [PishProduce_isPrintAttribute], [PishProduce_isPrintNumerator], [PishProduce_isPrintPishBiniTolid], [sumRequestCount], [sumCount])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), LEFT(pr.PishProducePriority_Title, 50), x.PishProduce_FactorDate,
+		x.PishProduce_FactorNum, x.PishProduce_ID, x.PishProduce_DateSet, x.PishProduce_TotalAmount, u.CurrencyUnit_Title, x.PishProduce_ReferID,
+		cd.Coding_Remained, CAST(ISNULL(x.PishProduce_Recycle, 0) AS INT), x.PishProduce_Status, x.PishProduce_isPrintAttribute,
+		x.PishProduce_isPrintNumerator, x.PishProduce_isPrintPishBiniTolid, l.sumRequestCount, l.sumCount
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		@myReferID, @myRecycle, @myStatus, @myVazeiat) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishProduce_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.PishProducePriority pr ON pr.PishProducePriority_ID = x.PishProduce_Priority
+	OUTER APPLY (SELECT SUM(pd.PishProduceDetail_RequestCount) AS sumRequestCount, SUM(pd.PishProduceDetail_Count) AS sumCount,
+			MIN(pd.PishProduceDetail_CurrencyID) AS CurrencyID
+		FROM dbo.PishProduceDetail pd WHERE pd.PishProduceDetail_PishProduceID = x.PishProduce_ID) l
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = l.CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [title], [PishProduce_FactorDate], [PishProduce_FactorNum], [PishProduce_ID], [PishProduce_DateSet], [PishProduce_TotalAmount], [CurrencyUnit_Title], [PishProduce_ReferID], [Coding_Remained], [PishProduce_Recycle], [PishProduce_Status], [PishProduce_isPrintAttribute], [PishProduce_isPrintNumerator], [PishProduce_isPrintPishBiniTolid], [sumRequestCount], [sumCount] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many production requests sp_SeePishProduceList pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishProduceListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myVazeiat INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		@myReferID, @myRecycle, @myStatus, @myVazeiat) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- How many production requests sp_SeePishProduce pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeePishProduceRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myPriority INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*)
+	FROM dbo.PishProduceRows(@myUsers, @myCustomerID, @myPriority, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber, @myToNumber,
+		NULL, @myRecycle, @myStatus, NULL) x;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The receipts and payments the receipt/payment search filters: user, person, visitor, dates,
+-- times, numbers (RecivePayment_FishID), refer, deleted state (@myRecycle null: all), the
+-- document type of their accounting document and request numbers; with their total (the lines'
+-- amounts in base currency) and the lines' currency; numbered newest first.
+CREATE OR ALTER FUNCTION dbo.RecivePaymentOperationRows(@myUsers INT, @myCustomerID INT, @myvisitorId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myFromNumber INT, @myToNumber INT, @myReferID INT, @myRecycle BIT, @myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0), @myRequestNumberEnd DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	SELECT rp.*, d.AccountingDocument_IDCode, d.AccountingDocument_DocumentType, l.AmountRecivePay, l.CurrencyID,
+		ROW_NUMBER() OVER (ORDER BY rp.RecivePayment_Date DESC, rp.RecivePayment_FishID DESC, rp.RecivePayment_ID DESC) AS RowNum
+	FROM dbo.RecivePayment rp
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = rp.RecivePayment_AccountDoc_ID
+	OUTER APPLY (SELECT SUM(ISNULL(rd.RecivePaymentDetail_Amount, 0) * CASE WHEN rd.RecivePaymentDetail_CurrencyID > 1 THEN ISNULL(rd.RecivePaymentDetail_CurrencyPrice, 1) ELSE 1 END) AS AmountRecivePay,
+			MIN(rd.RecivePaymentDetail_CurrencyID) AS CurrencyID
+		FROM dbo.RecivePaymentDetail rd WHERE rd.RecivePaymentDetail_RecivePaymentID = rp.RecivePayment_ID) l
+	WHERE (@myRecycle IS NULL OR ISNULL(rp.RecivePayment_Recycle, 0) = @myRecycle)
+		AND (@myUsers IS NULL OR rp.RecivePayment_USID = @myUsers)
+		AND (@myCustomerID IS NULL OR rp.RecivePayment_CustomerID = @myCustomerID)
+		AND (@myvisitorId IS NULL OR rp.RecivePayment_VisitorID = @myvisitorId)
+		AND (@myFromDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(rp.RecivePayment_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(rp.RecivePayment_DateSet AS TIME) <= @myToTime)
+		AND (@myFromNumber IS NULL OR rp.RecivePayment_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR rp.RecivePayment_FishID <= @myToNumber)
+		AND (@myReferID IS NULL OR rp.RecivePayment_ReferID = @myReferID)
+		AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+		AND (@myRequestNumberStart IS NULL OR rp.RecivePayment_RequestNumber >= @myRequestNumberStart)
+		AND (@myRequestNumberEnd IS NULL OR rp.RecivePayment_RequestNumber <= @myRequestNumberEnd);
+GO
+
+-- One page of the receipts and payments of dbo.RecivePaymentOperationRows with person, visitor,
+-- currency, the person's account balance, document type and the other person named on them.
+CREATE OR ALTER PROCEDURE dbo.sp_SeeRecivePaymentOperation
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[RecivePayment_Description] NVARCHAR(MAX) NULL,
+		[RecivePayment_DateSet] DATETIME NULL,
+		[RecivePayment_AccountDoc_ID] INT NULL,
+		[RecivePayment_FishID] MONEY NULL,
+		[RecivePayment_Date] DATETIME NULL,
+		[RecivePayment_ReferID] INT NULL,
+		[RecivePayment_ID] INT NOT NULL,
+		[RecivePayment_Recycle] BIT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[AmountRecivePay] MONEY NULL,
+		[Coding_Remained] MONEY NULL,
+		[DocumentType_Title] NVARCHAR(MAX) NULL,
+		[RecivePayment_RequestNumber] DECIMAL(18,0) NULL,
+		[OtherCustomer_CustomerName] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerTell] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerMobile] NVARCHAR(MAX) NULL,
+		[OtherCustomer_CustomerAddress] NVARCHAR(MAX) NULL,
+		[AccountingDocument_IDCode] MONEY NULL
+	);
+	INSERT INTO @Result ([RowNum], [RecivePayment_Description], [RecivePayment_DateSet], [RecivePayment_AccountDoc_ID], [RecivePayment_FishID], [RecivePayment_Date], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_Recycle], [CustomerNameFamily], [Visitor_Name], [CurrencyUnit_Title], [AmountRecivePay], [Coding_Remained], [DocumentType_Title], [RecivePayment_RequestNumber], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerAddress], [AccountingDocument_IDCode])
+	SELECT x.RowNum, x.RecivePayment_Description, x.RecivePayment_DateSet, x.RecivePayment_AccountDoc_ID, x.RecivePayment_FishID, x.RecivePayment_Date,
+		x.RecivePayment_ReferID, x.RecivePayment_ID, x.RecivePayment_Recycle, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''),
+		ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''), u.CurrencyUnit_Title, x.AmountRecivePay, cd.Coding_Remained,
+		dt.DocumentType_Title, x.RecivePayment_RequestNumber, o.OtherCustomer_CustomerName, o.OtherCustomer_CustomerTell,
+		o.OtherCustomer_CustomerMobile, o.OtherCustomer_CustomerAddress, x.AccountingDocument_IDCode
+	FROM dbo.RecivePaymentOperationRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.RecivePayment_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.RecivePayment_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	LEFT JOIN dbo.DocumentType dt ON dt.DocumentType_ID = x.AccountingDocument_DocumentType
+	OUTER APPLY (SELECT TOP 1 oc.* FROM dbo.OtherCustomer oc WHERE oc.OtherCustomer_RecievePaymentId = x.RecivePayment_ID ORDER BY oc.OtherCustomer_ID) o
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [RecivePayment_Description], [RecivePayment_DateSet], [RecivePayment_AccountDoc_ID], [RecivePayment_FishID], [RecivePayment_Date], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_Recycle], [CustomerNameFamily], [Visitor_Name], [CurrencyUnit_Title], [AmountRecivePay], [Coding_Remained], [DocumentType_Title], [RecivePayment_RequestNumber], [OtherCustomer_CustomerName], [OtherCustomer_CustomerTell], [OtherCustomer_CustomerMobile], [OtherCustomer_CustomerAddress], [AccountingDocument_IDCode] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many receipts and payments sp_SeeRecivePaymentOperation pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SeeRecivePaymentOperationRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myDocumentTypeID INT,
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.RecivePaymentOperationRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The live product serials the serial search (GetSerialProductSelect) filters: product, serial
+-- text, and the number of the invoice, production document or storage slip that recorded the
+-- serial; with that document, its person and date, numbered by product and serial.
+CREATE OR ALTER FUNCTION dbo.SerialProductRows(@myProductID INT, @mySerial NVARCHAR(MAX), @myFactorNum DECIMAL(18,0), @myProduceNum DECIMAL(18,0),
+	@myHavaleNum DECIMAL(18,0))
+RETURNS TABLE
+AS
+RETURN
+	SELECT ps.ProductSerial_ID, ps.ProductSerial_Serial, ps.ProductSerial_ReferID, ps.ProductSerial_FactorDetailID, ps.ProductSerial_ProduceDetailID,
+		ISNULL(ps.ProductSerial_ProductID, ISNULL(fd.FactorDetail_ProductID, hd.HavaleDetail_ProductID)) AS ProductID,
+		f.Factor_ID, f.Factor_FactorNum, f.Factor_FactorDate, h.Havale_ID, h.Havale_FishID, h.Havale_Date, ph.ProduceDocHeader_ID,
+		ph.ProduceDocHeader_CodeDocManually, ph.ProduceDocHeader_Date, ISNULL(f.Factor_CustomerID, h.Havale_CustomerID) AS CustomerID,
+		ROW_NUMBER() OVER (ORDER BY ISNULL(ps.ProductSerial_ProductID, ISNULL(fd.FactorDetail_ProductID, hd.HavaleDetail_ProductID)), ps.ProductSerial_Serial, ps.ProductSerial_ID) AS RowNum
+	FROM dbo.ProductSerial ps
+	LEFT JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = ps.ProductSerial_FactorDetailID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	LEFT JOIN dbo.HavaleDetail hd ON hd.HavaleDetail_ID = ps.StorageSerial_StorageDetailID
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = hd.HavaleDetail_HavaleID
+	LEFT JOIN dbo.ProduceDocDetail pdd ON pdd.ProduceDocDetail_ID = ps.ProductSerial_ProduceDetailID
+	LEFT JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pdd.ProduceDocDetail_DocHeaderId
+	WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0
+		AND (@myProductID IS NULL OR ISNULL(ps.ProductSerial_ProductID, ISNULL(fd.FactorDetail_ProductID, hd.HavaleDetail_ProductID)) = @myProductID)
+		AND (ISNULL(@mySerial, '') = '' OR ps.ProductSerial_Serial LIKE '%' + @mySerial + '%')
+		AND (@myFactorNum IS NULL OR f.Factor_FactorNum = @myFactorNum)
+		AND (@myProduceNum IS NULL OR ph.ProduceDocHeader_CodeDocManually = @myProduceNum)
+		AND (@myHavaleNum IS NULL OR h.Havale_FishID = @myHavaleNum);
+GO
+
+-- One page of the serials of dbo.SerialProductRows with product and person.
+CREATE OR ALTER PROCEDURE dbo.sp_SerialProductSelect
+	@myUSID INT,
+	@myProductID INT,
+	@mySerial NVARCHAR(MAX),
+	@myFactorNum DECIMAL(18,0),
+	@myProduceNum DECIMAL(18,0),
+	@myHavaleNum DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Factor_ID] INT NULL,
+		[ProductSerial_ProduceDetailID] INT NULL,
+		[ProductSerial_FactorDetailID] INT NULL,
+		[ProductSerial_ReferID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_ID] INT NULL,
+		[ProduceDocHeader_Date] DATETIME NULL,
+		[Havale_Date] DATETIME NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Havale_ID] INT NULL,
+		[ProduceDocHeader_ID] INT NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Havale_FishID] MONEY NULL,
+		[Product_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[ProductSerial_ID] INT NOT NULL
+	);
+	INSERT INTO @Result ([Factor_ID], [ProductSerial_ProduceDetailID], [ProductSerial_FactorDetailID], [ProductSerial_ReferID], [Product_Name], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_ID], [ProduceDocHeader_Date], [Havale_Date], [Factor_FactorDate], [Havale_ID], [ProduceDocHeader_ID], [ProduceDocHeader_CodeDocManually], [Factor_FactorNum], [Havale_FishID], [Product_ID], [Product_Code], [ProductSerial_Serial], [ProductSerial_ID])
+	SELECT s.Factor_ID, s.ProductSerial_ProduceDetailID, s.ProductSerial_FactorDetailID, s.ProductSerial_ReferID, p.Product_Name, c.Customer_family,
+		c.Customer_Name, c.Customer_CustomerCode, c.Customer_ID, s.ProduceDocHeader_Date, s.Havale_Date, s.Factor_FactorDate, s.Havale_ID,
+		s.ProduceDocHeader_ID, s.ProduceDocHeader_CodeDocManually, s.Factor_FactorNum, s.Havale_FishID, p.Product_ID, p.Product_Code,
+		s.ProductSerial_Serial, s.ProductSerial_ID
+	FROM dbo.SerialProductRows(@myProductID, @mySerial, @myFactorNum, @myProduceNum, @myHavaleNum) s
+	LEFT JOIN dbo.Product p ON p.Product_ID = s.ProductID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = s.CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Factor_ID], [ProductSerial_ProduceDetailID], [ProductSerial_FactorDetailID], [ProductSerial_ReferID], [Product_Name], [Customer_family], [Customer_Name], [Customer_CustomerCode], [Customer_ID], [ProduceDocHeader_Date], [Havale_Date], [Factor_FactorDate], [Havale_ID], [ProduceDocHeader_ID], [ProduceDocHeader_CodeDocManually], [Factor_FactorNum], [Havale_FishID], [Product_ID], [Product_Code], [ProductSerial_Serial], [ProductSerial_ID] FROM @Result;
+END
+GO
+
+-- How many serials sp_SerialProductSelect pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_SerialProductSelectRowCount
+	@myUSID INT,
+	@myProductID INT,
+	@mySerial NVARCHAR(MAX),
+	@myFactorNum DECIMAL(18,0),
+	@myProduceNum DECIMAL(18,0),
+	@myHavaleNum DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.SerialProductRows(@myProductID, @mySerial, @myFactorNum, @myProduceNum, @myHavaleNum) s;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The live serials of a product by kind (ucSearchStatusSerial): @myTypeSerial 1 the serials that
+-- came in (refer 1 buy, 32 return from sale, 34 storage entry, 48 production), 2 those that went
+-- out (any other refer), 3 those that came in and never went out, 4 those that went out and
+-- never came in; with the serial text, numbered by product and serial.
+CREATE OR ALTER FUNCTION dbo.SerialStatusRows(@myProductID INT, @myTypeSerial INT, @mySerial NVARCHAR(MAX))
+RETURNS TABLE
+AS
+RETURN
+	WITH s AS (
+		SELECT ps.ProductSerial_ID, ps.ProductSerial_Serial, ps.ProductSerial_ReferID,
+			ISNULL(ps.ProductSerial_ProductID, fd.FactorDetail_ProductID) AS ProductID,
+			CASE WHEN ps.ProductSerial_ReferID IN (1, 32, 34, 48) THEN 1 ELSE 2 END AS Kind
+		FROM dbo.ProductSerial ps
+		LEFT JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = ps.ProductSerial_FactorDetailID
+		WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0
+	)
+	SELECT s.*, ROW_NUMBER() OVER (ORDER BY s.ProductID, s.ProductSerial_Serial, s.ProductSerial_ID) AS RowNum
+	FROM s
+	WHERE (@myProductID IS NULL OR s.ProductID = @myProductID)
+		AND (ISNULL(@mySerial, '') = '' OR s.ProductSerial_Serial LIKE '%' + @mySerial + '%')
+		AND ((@myTypeSerial IN (1, 2) AND s.Kind = @myTypeSerial)
+			OR (@myTypeSerial IN (3, 4) AND s.Kind = @myTypeSerial - 2 AND NOT EXISTS (SELECT 1 FROM s o
+				WHERE o.ProductID = s.ProductID AND o.ProductSerial_Serial = s.ProductSerial_Serial AND o.Kind <> s.Kind)));
+GO
+
+-- One page of the serials of dbo.SerialStatusRows with the product.
+CREATE OR ALTER PROCEDURE dbo.sp_SerialStatus
+	@myUSID INT,
+	@myProductID INT,
+	@myTypeSerial INT,
+	@mySerial NVARCHAR(MAX),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductSerial_ReferID] INT NULL,
+		[ProductSerial_ID] INT NOT NULL,
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[ProductName] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([ProductSerial_ReferID], [ProductSerial_ID], [ProductSerial_Serial], [Product_Code], [ProductName])
+	SELECT s.ProductSerial_ReferID, s.ProductSerial_ID, s.ProductSerial_Serial, p.Product_Code, p.Product_Name
+	FROM dbo.SerialStatusRows(@myProductID, @myTypeSerial, @mySerial) s
+	LEFT JOIN dbo.Product p ON p.Product_ID = s.ProductID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR s.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [ProductSerial_ReferID], [ProductSerial_ID], [ProductSerial_Serial], [Product_Code], [ProductName] FROM @Result;
+END
+GO
+
+-- How many serials of the kind dbo.SerialStatusRows holds (all pages).
+CREATE OR ALTER PROCEDURE dbo.sp_SerialStatusRowCount
+	@myUSID INT,
+	@myProductID INT,
+	@myTypeSerial INT,
+	@mySerial NVARCHAR(MAX),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.SerialStatusRows(@myProductID, @myTypeSerial, @mySerial) s;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- A product's stock and weighted average buy fee up to a date: the signed quantities of
+-- dbo.StockMoves and the amount over the count of its buy lines (refer 1), the same average
+-- the product statistics (sp_AmarProductWithAvgFee) show; with @DocumentType only the invoices
+-- whose accounting document has that document type.
+CREATE OR ALTER FUNCTION dbo.ProductRemainAvgFee(@ToDate DATE, @DocumentType INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT m.FactorDetail_ProductID, SUM(m.Qty) AS Remain,
+		SUM(CASE WHEN m.Factor_ReferID = 1 THEN m.FactorDetail_TotalAmount END) / NULLIF(SUM(CASE WHEN m.Factor_ReferID = 1 THEN m.Qty END), 0) AS AvgFee
+	FROM dbo.StockMoves() m
+	INNER JOIN dbo.Factor f ON f.Factor_ID = m.Factor_ID
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+	WHERE (@ToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @ToDate)
+		AND (@DocumentType IS NULL OR d.AccountingDocument_DocumentType = @DocumentType)
+	GROUP BY m.FactorDetail_ProductID;
+GO
+
+-- The sale price list (GetListPrice): the live products of a group (@myGroupProduct, "0" all)
+-- whose code starts with @myparenProductCode ("0" all), with stock, units, first sale fee, last
+-- buy and sale fees and the fee of each price title ([1]..[10] are the TitlePriceList ids) named
+-- in @mysss ("[3],[7]"; empty: every title).
+CREATE OR ALTER PROCEDURE dbo.sp_SetPriceList
+	@myGroupProduct VARCHAR(18),
+	@mysss NVARCHAR(200),
+	@myquery NVARCHAR(MAX),
+	@myparenProductCode VARCHAR(18)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[IsHaveInStore] INT NULL,
+		[GProduct_Name] NVARCHAR(500) NULL,
+		[GProduct_PrimerySerial] NVARCHAR(500) NULL,
+		[Product_id] INT NULL,
+		[PRoduct_Name] NVARCHAR(500) NULL,
+		[product_UnitFirst_ID] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[Product_PrimerySerial] NVARCHAR(500) NULL,
+		[product_shortName] NVARCHAR(500) NULL,
+		[product_code] BIGINT NULL,
+		[sumtedad] MONEY NULL,
+		[Product_PrimeryFiSale] MONEY NULL,
+		[product_lastFeeBuy] MONEY NULL,
+		[Product_LastFeeSale] MONEY NULL,
+		[Product_Parentcode] BIGINT NULL,
+		[[1]]] MONEY NULL,
+		[[2]]] MONEY NULL,
+		[[3]]] MONEY NULL,
+		[[4]]] MONEY NULL,
+		[[5]]] MONEY NULL,
+		[[6]]] MONEY NULL,
+		[[7]]] MONEY NULL,
+		[[8]]] MONEY NULL,
+		[[9]]] MONEY NULL,
+		[[10]]] MONEY NULL
+	);
+	WITH st AS (
+		SELECT m.FactorDetail_ProductID, SUM(m.Qty) AS Qty,
+			(SELECT TOP 1 l.FactorDetail_FeeAmount FROM dbo.StockMoves() l WHERE l.FactorDetail_ProductID = m.FactorDetail_ProductID AND l.Factor_ReferID = 2
+				ORDER BY l.Factor_FactorDate DESC, l.FactorDetail_ID DESC) AS LastFeeSale
+		FROM dbo.StockMoves() m
+		GROUP BY m.FactorDetail_ProductID
+	), fee AS (
+		SELECT s.SubSaleFiProduct_Product_ID, s.SubSaleFiProduct_TitleID, MAX(s.SubSaleFiProduct_SaleFi) AS SaleFi
+		FROM dbo.SubSaleFiProduct s
+		WHERE ISNULL(@mysss, '') = '' OR @mysss LIKE '%[[]' + CAST(s.SubSaleFiProduct_TitleID AS NVARCHAR(10)) + ']%'
+		GROUP BY s.SubSaleFiProduct_Product_ID, s.SubSaleFiProduct_TitleID
+	)
+	INSERT INTO @Result ([IsHaveInStore], [GProduct_Name], [GProduct_PrimerySerial], [Product_id], [PRoduct_Name], [product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [Product_PrimerySerial], [product_shortName], [product_code], [sumtedad], [Product_PrimeryFiSale], [product_lastFeeBuy], [Product_LastFeeSale], [Product_Parentcode], [[1]]], [[2]]], [[3]]], [[4]]], [[5]]], [[6]]], [[7]]], [[8]]], [[9]]], [[10]]])
+	SELECT CASE WHEN ISNULL(st.Qty, 0) > 0 THEN 1 ELSE 0 END, p.Product_Name, p.Product_PrimerySerial, p.Product_ID, p.Product_Name,
+		p.Product_UnitFirst_ID, p.Product_UnitSecond, p.Product_UnitThird, p.Product_PrimerySerial, p.Product_ShortName, p.Product_Code,
+		ISNULL(st.Qty, 0), p.Product_PrimeryFiSale, p.Product_LastFeeBuy, st.LastFeeSale, p.Product_ParentCode,
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 1),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 2),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 3),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 4),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 5),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 6),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 7),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 8),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 9),
+		(SELECT f.SaleFi FROM fee f WHERE f.SubSaleFiProduct_Product_ID = p.Product_ID AND f.SubSaleFiProduct_TitleID = 10)
+	FROM dbo.Product p
+	LEFT JOIN st ON st.FactorDetail_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (ISNULL(@myGroupProduct, '0') IN ('0', '') OR CAST(p.Product_GroupID AS VARCHAR(18)) = @myGroupProduct)
+		AND (ISNULL(@myparenProductCode, '0') IN ('0', '') OR CAST(p.Product_Code AS VARCHAR(18)) LIKE @myparenProductCode + '%');
+	SELECT [IsHaveInStore], [GProduct_Name], [GProduct_PrimerySerial], [Product_id], [PRoduct_Name], [product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [Product_PrimerySerial], [product_shortName], [product_code], [sumtedad], [Product_PrimeryFiSale], [product_lastFeeBuy], [Product_LastFeeSale], [Product_Parentcode], [[1]]], [[2]]], [[3]]], [[4]]], [[5]]], [[6]]], [[7]]], [[8]]], [[9]]], [[10]]] FROM @Result ORDER BY [product_code];
+END
+GO
+
+-- The live permanent (journal) documents the permanent list (UcReportAllPermanentsList)
+-- filters: description, dates, times and number; numbered by date (@myOrderType 1) or number (2).
+CREATE OR ALTER FUNCTION dbo.PermanentDocumentRows(@myOrderType INT, @myDescription NVARCHAR(30), @myFromDate DATE, @myToDate DATE,
+	@myNumber DECIMAL(18,0), @myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	SELECT j.*, ROW_NUMBER() OVER (ORDER BY CASE WHEN @myOrderType = 2 THEN NULL ELSE j.Journal_DateDoc END, j.Journal_IDCode, j.Journal_ID) AS RowNum
+	FROM dbo.JournalDocument j
+	WHERE ISNULL(j.Journal_Recycle, 0) = 0
+		AND (ISNULL(@myDescription, '') = '' OR j.Journal_Description LIKE '%' + @myDescription + '%')
+		AND (@myFromDate IS NULL OR CAST(j.Journal_DateDoc AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(j.Journal_DateDoc AS DATE) <= @myToDate)
+		AND (@myNumber IS NULL OR j.Journal_IDCode = @myNumber)
+		AND (@myFromtime IS NULL OR CAST(j.Journal_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(j.Journal_DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of the permanent documents of dbo.PermanentDocumentRows.
+CREATE OR ALTER PROCEDURE dbo.sp_ShowPermanentDocument
+	@myUSID INT,
+	@myOrderType INT,
+	@myDescription NVARCHAR(30),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Journal_DateDoc] DATE NULL,
+		[Journal_IDCode] MONEY NULL,
+		[Journal_ID] INT NOT NULL,
+		[Journal_Description] NVARCHAR(MAX) NULL,
+		[Journal_DateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([RowNum], [Journal_DateDoc], [Journal_IDCode], [Journal_ID], [Journal_Description], [Journal_DateSet])
+	SELECT j.RowNum, j.Journal_DateDoc, j.Journal_IDCode, j.Journal_ID, j.Journal_Description, j.Journal_DateSet
+	FROM dbo.PermanentDocumentRows(@myOrderType, @myDescription, @myFromDate, @myToDate, @myNumber, @myFromtime, @myToTime) j
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR j.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Journal_DateDoc], [Journal_IDCode], [Journal_ID], [Journal_Description], [Journal_DateSet] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many permanent documents sp_ShowPermanentDocument pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_ShowPermanentDocumentRowCount
+	@myUSID INT,
+	@myOrderType INT,
+	@myDescription NVARCHAR(30),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myNumber DECIMAL(18,0),
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.PermanentDocumentRows(@myOrderType, @myDescription, @myFromDate, @myToDate, @myNumber, @myFromtime, @myToTime) j;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- One product's weighted average buy fee up to a date (dbo.ProductRemainAvgFee).
+CREATE OR ALTER PROCEDURE dbo.sp_SingleProductAvgFee
+	@myToDate DATE,
+	@myProductID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AvgFee] INT NULL
+	);
+	INSERT INTO @Result ([AvgFee])
+	SELECT CAST(a.AvgFee AS INT) FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a WHERE a.FactorDetail_ProductID = @myProductID;
+	SELECT [AvgFee] FROM @Result;
+END
+GO
+
+-- The cash lines (RecivePaymentDetail refer 10 cash, 7 cash settlement) of the live receipts
+-- (RecivePayment refer 3) and payments (4) a user recorded between two dates; Amount is signed
+-- (+ received, - paid).
+CREATE OR ALTER FUNCTION dbo.UserCashRows(@myUserID INT, @myFromDate DATE, @myToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT rp.RecivePayment_USID, rp.RecivePayment_ReferID, rp.RecivePayment_Date, rp.RecivePayment_DateSet, rd.RecivePaymentDetail_CashID,
+		ISNULL(rd.RecivePaymentDetail_Amount, 0) * CASE WHEN rd.RecivePaymentDetail_CurrencyID > 1 THEN ISNULL(rd.RecivePaymentDetail_CurrencyPrice, 1) ELSE 1 END AS Amount,
+		CASE WHEN rp.RecivePayment_ReferID = 3 THEN 1 ELSE -1 END AS Sign
+	FROM dbo.RecivePaymentDetail rd
+	INNER JOIN dbo.RecivePayment rp ON rp.RecivePayment_ID = rd.RecivePaymentDetail_RecivePaymentID
+	WHERE ISNULL(rp.RecivePayment_Recycle, 0) = 0 AND rp.RecivePayment_ReferID IN (3, 4) AND rd.RecivePaymentDetail_ReferID IN (7, 10)
+		AND (@myUserID IS NULL OR rp.RecivePayment_USID = @myUserID)
+		AND (@myFromDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) <= @myToDate);
+GO
+-- The live cheque operations a user recorded between two dates: received cheques (performance
+-- refer 20) and paid ones (21 customer cheque paid, 22 own cheque paid).
+CREATE OR ALTER FUNCTION dbo.UserChequeRows(@myUserID INT, @myFromDate DATE, @myToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT cp.CheckPerformance_USID, cp.CheckPerformance_ReferID, cp.CheckPerformance_DateSet, cp.CheckPerformance_CustomerID, c.Check_CustomerID,
+		c.Check_checking, c.Check_SerialID, c.Check_RowID, c.Check_CalendarDate, c.Check_AllBankID,
+		ISNULL(c.Check_Amount, 0) * CASE WHEN c.Check_CurrencyID > 1 THEN ISNULL(c.Check_CurrencyPrice, 1) ELSE 1 END AS Amount
+	FROM dbo.CheckPerformance cp
+	INNER JOIN dbo.[Check] c ON c.Check_ID = cp.CheckPerformance_CheckID
+	WHERE ISNULL(cp.CheckPerformance_Recycle, 0) = 0 AND ISNULL(c.Check_Recycle, 0) = 0 AND cp.CheckPerformance_ReferID IN (20, 21, 22)
+		AND (@myUserID IS NULL OR cp.CheckPerformance_USID = @myUserID)
+		AND (@myFromDate IS NULL OR CAST(ISNULL(cp.CheckPerformance_PerformanceDate, cp.CheckPerformance_DateSet) AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(ISNULL(cp.CheckPerformance_PerformanceDate, cp.CheckPerformance_DateSet) AS DATE) <= @myToDate);
+GO
+-- The bank lines of the live bank operations a user recorded between two dates.
+CREATE OR ALTER FUNCTION dbo.UserDepositRows(@myUserID INT, @myFromDate DATE, @myToDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT b.BankOperation_USID, b.BankOperation_Date, b.BankOperation_DateSet, bd.BankOperationDetail_BankID,
+		ISNULL(bd.BankOperationDetail_Amount, 0) * CASE WHEN bd.BankOperationDetail_CurrencyID > 1 THEN ISNULL(bd.BankOperationDetail_CurrencyPrice, 1) ELSE 1 END AS Amount
+	FROM dbo.BankOperationDetail bd
+	INNER JOIN dbo.BankOperation b ON b.BankOperation_ID = bd.BankOperationDetail_BankOperationID
+	WHERE ISNULL(b.BankOperation_Recycle, 0) = 0 AND bd.BankOperationDetail_BankID IS NOT NULL
+		AND (@myUserID IS NULL OR b.BankOperation_USID = @myUserID)
+		AND (@myFromDate IS NULL OR CAST(b.BankOperation_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(b.BankOperation_Date AS DATE) <= @myToDate);
+GO
+
+-- Each live user's financial work between two dates (FillBankUser): net cash received less paid,
+-- count and amount of cheques received and paid, and bank deposits.
+CREATE OR ALTER PROCEDURE dbo.sp_StatusBankUser
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Users_UserName] NVARCHAR(MAX) NULL,
+		[Users_ID] INT NULL,
+		[SumAmoutCheckPay] INT NULL,
+		[SumAmoutCheckRecieve] INT NULL,
+		[SumDeposit] INT NULL,
+		[SumCountCheckPay] INT NULL,
+		[SumCountCheckRecieve] INT NULL,
+		[SumCash] INT NULL
+	);
+	INSERT INTO @Result ([Users_UserName], [Users_ID], [SumAmoutCheckPay], [SumAmoutCheckRecieve], [SumDeposit], [SumCountCheckPay], [SumCountCheckRecieve], [SumCash])
+	SELECT u.Users_UserName, u.Users_ID,
+		CAST((SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID IN (21, 22)) AS INT),
+		CAST((SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID = 20) AS INT),
+		CAST((SELECT SUM(d.Amount) FROM dbo.UserDepositRows(u.Users_ID, @myFromDate, @myToDate) d) AS INT),
+		(SELECT COUNT(*) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID IN (21, 22)),
+		(SELECT COUNT(*) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID = 20),
+		CAST((SELECT SUM(k.Amount * k.Sign) FROM dbo.UserCashRows(u.Users_ID, @myFromDate, @myToDate) k) AS INT)
+	FROM dbo.[User] u
+	WHERE ISNULL(u.Users_Recycle, 0) = 0;
+	SELECT [Users_UserName], [Users_ID], [SumAmoutCheckPay], [SumAmoutCheckRecieve], [SumDeposit], [SumCountCheckPay], [SumCountCheckRecieve], [SumCash] FROM @Result ORDER BY [Users_ID];
+END
+GO
+
+-- One user's cash receipts and payments between two dates, newest first.
+CREATE OR ALTER PROCEDURE dbo.sp_StatusBankUserCash
+	@myUserID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[typeAction] NVARCHAR(MAX) NULL,
+		[RecivePayment_DateSet] DATETIME NULL,
+		[RecivePayment_Date] DATETIME NULL,
+		[Cash_Name] NVARCHAR(MAX) NULL,
+		[Cash_ID] INT NULL,
+		[RecivePaymentDetail_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([typeAction], [RecivePayment_DateSet], [RecivePayment_Date], [Cash_Name], [Cash_ID], [RecivePaymentDetail_Amount])
+	SELECT CASE WHEN k.Sign = 1 THEN N'دریافت' ELSE N'پرداخت' END, k.RecivePayment_DateSet, k.RecivePayment_Date, c.Cash_Name, c.Cash_ID, k.Amount
+	FROM dbo.UserCashRows(@myUserID, @myFromDate, @myToDate) k
+	LEFT JOIN dbo.Cash c ON c.Cash_ID = k.RecivePaymentDetail_CashID;
+	SELECT [typeAction], [RecivePayment_DateSet], [RecivePayment_Date], [Cash_Name], [Cash_ID], [RecivePaymentDetail_Amount] FROM @Result ORDER BY [RecivePayment_Date] DESC, [RecivePayment_DateSet] DESC;
+END
+GO
+
+-- One user's received and paid cheques between two dates, with the bank, the person who paid the
+-- cheque (the cheque's person) and the one who received it (the operation's person).
+CREATE OR ALTER PROCEDURE dbo.sp_StatusBankUserCheque
+	@myUserID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CheckPerformance_ReferID] INT NULL,
+		[customerrecievefamily] NVARCHAR(MAX) NULL,
+		[customerrecivename] NVARCHAR(MAX) NULL,
+		[customerpayfamily] NVARCHAR(MAX) NULL,
+		[customerpayname] NVARCHAR(MAX) NULL,
+		[Check_checking] NVARCHAR(MAX) NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[Check_RowID] NVARCHAR(MAX) NULL,
+		[CheckPerformance_DateSet] DATETIME NULL,
+		[Check_CalendarDate] DATE NULL,
+		[AllBank_Name] NVARCHAR(MAX) NULL,
+		[AllBank_ID] INT NULL,
+		[Check_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([CheckPerformance_ReferID], [customerrecievefamily], [customerrecivename], [customerpayfamily], [customerpayname], [Check_checking], [Check_SerialID], [Check_RowID], [CheckPerformance_DateSet], [Check_CalendarDate], [AllBank_Name], [AllBank_ID], [Check_Amount])
+	SELECT q.CheckPerformance_ReferID, cr.Customer_family, cr.Customer_Name, cp.Customer_family, cp.Customer_Name, q.Check_checking, q.Check_SerialID,
+		q.Check_RowID, q.CheckPerformance_DateSet, q.Check_CalendarDate, b.AllBank_Name, b.AllBank_ID, q.Amount
+	FROM dbo.UserChequeRows(@myUserID, @myFromDate, @myToDate) q
+	LEFT JOIN dbo.AllBank b ON b.AllBank_ID = q.Check_AllBankID
+	LEFT JOIN dbo.Customer cp ON cp.Customer_ID = q.Check_CustomerID
+	LEFT JOIN dbo.Customer cr ON cr.Customer_ID = q.CheckPerformance_CustomerID;
+	SELECT [CheckPerformance_ReferID], [customerrecievefamily], [customerrecivename], [customerpayfamily], [customerpayname], [Check_checking], [Check_SerialID], [Check_RowID], [CheckPerformance_DateSet], [Check_CalendarDate], [AllBank_Name], [AllBank_ID], [Check_Amount] FROM @Result ORDER BY [CheckPerformance_DateSet] DESC;
+END
+GO
+
+-- One user's bank deposits between two dates, newest first.
+CREATE OR ALTER PROCEDURE dbo.sp_StatusBankUserDeposit
+	@myUserID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[BankOperation_DateSet] DATETIME NULL,
+		[BankOperation_Date] DATETIME NULL,
+		[Bank_Name] NVARCHAR(MAX) NULL,
+		[Bank_ID] INT NULL,
+		[BankOperationDetail_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([BankOperation_DateSet], [BankOperation_Date], [Bank_Name], [Bank_ID], [BankOperationDetail_Amount])
+	SELECT d.BankOperation_DateSet, d.BankOperation_Date, b.Bank_Name, b.Bank_ID, d.Amount
+	FROM dbo.UserDepositRows(@myUserID, @myFromDate, @myToDate) d
+	LEFT JOIN dbo.Bank b ON b.Bank_ID = d.BankOperationDetail_BankID;
+	SELECT [BankOperation_DateSet], [BankOperation_Date], [Bank_Name], [Bank_ID], [BankOperationDetail_Amount] FROM @Result ORDER BY [BankOperation_Date] DESC, [BankOperation_DateSet] DESC;
+END
+GO
+
+-- The product cardex lines of the invoices and storage slips (dbo.StockMoves) the cardex
+-- (GetStorageProductCardex) filters: user, product, store, dates, times, refer and the lines
+-- carrying one of the attribute values @myListOfAttributeID (comma list); numbered by date.
+CREATE OR ALTER FUNCTION dbo.StorageProductCardexRows(@myUsers INT, @myProductId INT, @myStorageId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myListOfAttributeID NVARCHAR(100))
+RETURNS TABLE
+AS
+RETURN
+	SELECT m.FactorDetail_ID, m.Factor_ReferID, m.Factor_FactorNum, m.Factor_FactorDate, m.Factor_CustomerID, m.FactorDetail_ProductID,
+		m.FactorDetail_FeeAmount, fd.FactorDetail_Description, fd.FactorDetail_CurrencyID, fd.FactorDetail_CurrencyPrice,
+		CASE WHEN m.Qty > 0 THEN m.Qty ELSE 0 END AS inProduct, CASE WHEN m.Qty < 0 THEN -m.Qty ELSE 0 END AS OutProduct,
+		ROW_NUMBER() OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID, m.Qty DESC) AS RowNum
+	FROM dbo.StockMoves() m
+	INNER JOIN dbo.Factor f ON f.Factor_ID = m.Factor_ID
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = m.FactorDetail_ID
+	WHERE (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myProductId IS NULL OR m.FactorDetail_ProductID = @myProductId)
+		AND (@myStorageId IS NULL OR m.StoreID = @myStorageId)
+		AND (@myFromDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR m.Factor_ReferID = @myReferID)
+		AND (ISNULL(@myListOfAttributeID, '') = '' OR EXISTS (SELECT 1 FROM dbo.FactorDetailAttribute a
+			WHERE a.FactorDetailAttribute_FacrorDetailID = m.FactorDetail_ID AND ISNULL(a.FactorDetailAttribute_Recycle, 0) = 0
+				AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(a.FactorDetailAttribute_AttributeValueID AS NVARCHAR(10)) + ',%'));
+GO
+-- The product lines of the live production documents the production cardex filters: user,
+-- product, store, dates, times, the refer of the document's accounting document and attribute
+-- values (comma list); a produced product (TypeContent 1) comes into the store, a consumed one
+-- (3) goes out; numbered by date.
+CREATE OR ALTER FUNCTION dbo.StorageProduceCardexRows(@myUsers INT, @myProductId INT, @myStorageId INT, @myFromDate DATE, @myToDate DATE,
+	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myListOfAttributeID NVARCHAR(100))
+RETURNS TABLE
+AS
+RETURN
+	SELECT pd.ProduceDocDetail_ID, pd.ProduceDocDetail_ProductOrCustomerID, pd.ProduceDocDetail_Description, pd.ProduceDocDetail_Fee,
+		pd.ProduceDocDetail_Date, ph.ProduceDocHeader_CodeDocManually, d.AccountingDocument_ReferID,
+		CASE WHEN pd.ProduceDocDetail_TypeContent = 1 THEN ISNULL(pd.ProduceDocDetail_QTY, 0) ELSE 0 END AS inProduct,
+		CASE WHEN pd.ProduceDocDetail_TypeContent = 3 THEN ISNULL(pd.ProduceDocDetail_QTY, 0) ELSE 0 END AS OutProduct,
+		ROW_NUMBER() OVER (ORDER BY pd.ProduceDocDetail_Date, ph.ProduceDocHeader_CodeDocManually, pd.ProduceDocDetail_ID) AS RowNum
+	FROM dbo.ProduceDocDetail pd
+	INNER JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pd.ProduceDocDetail_DocHeaderId
+	LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = ph.ProduceDocHeader_AccountingDocId
+	WHERE ISNULL(ph.ProduceDocHeader_Recycle, 0) = 0 AND ISNULL(pd.ProduceDocDetail_Recycle, 0) = 0 AND pd.ProduceDocDetail_TypeContent IN (1, 3)
+		AND (@myUsers IS NULL OR ph.ProduceDocHeader_USID = @myUsers)
+		AND (@myProductId IS NULL OR pd.ProduceDocDetail_ProductOrCustomerID = @myProductId)
+		AND (@myStorageId IS NULL OR pd.ProduceDocDetail_StoreId = @myStorageId)
+		AND (@myFromDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(pd.ProduceDocDetail_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(pd.ProduceDocDetail_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR d.AccountingDocument_ReferID = @myReferID)
+		AND (ISNULL(@myListOfAttributeID, '') = '' OR EXISTS (SELECT 1 FROM dbo.ProduceDocDetailAttribute a
+			WHERE a.ProduceDocDetailAttribute_FacrorDetailID = pd.ProduceDocDetail_ID AND ISNULL(a.ProduceDocDetailAttribute_Recycle, 0) = 0
+				AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(a.ProduceDocDetailAttribute_AttributeValueID AS NVARCHAR(10)) + ',%'));
+GO
+
+-- One page of the production cardex lines of dbo.StorageProduceCardexRows with the product.
+CREATE OR ALTER PROCEDURE dbo.sp_StorageProduceProductCardex
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[ReferID] INT NOT NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[FeeAmount] DECIMAL(18,2) NULL,
+		[OutProduct] DECIMAL(18,2) NULL,
+		[inProduct] DECIMAL(18,2) NULL,
+		[ProduceDocDetail_Date] DATETIME NULL,
+		[RowNum] BIGINT NULL,
+		[FactorDetail_CurrencyPrice] INT NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Product_Code], [Product_Name], [ReferID], [FactorDetail_Description], [ProduceDocHeader_CodeDocManually], [FeeAmount], [OutProduct], [inProduct], [ProduceDocDetail_Date], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title])
+	SELECT p.Product_Code, p.Product_Name, ISNULL(x.AccountingDocument_ReferID, 0), x.ProduceDocDetail_Description, x.ProduceDocHeader_CodeDocManually,
+		x.ProduceDocDetail_Fee, x.OutProduct, x.inProduct, x.ProduceDocDetail_Date, x.RowNum, NULL, NULL
+	FROM dbo.StorageProduceCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID,
+		@myListOfAttributeID) x
+	LEFT JOIN dbo.Product p ON p.Product_ID = x.ProduceDocDetail_ProductOrCustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Product_Code], [Product_Name], [ReferID], [FactorDetail_Description], [ProduceDocHeader_CodeDocManually], [FeeAmount], [OutProduct], [inProduct], [ProduceDocDetail_Date], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many lines sp_StorageProduceProductCardex pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_StorageProduceProductCardexRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.StorageProduceCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID, @myListOfAttributeID) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- One page of the invoice and storage slip cardex lines of dbo.StorageProductCardexRows with the
+-- product, the person and the line's currency.
+CREATE OR ALTER PROCEDURE dbo.sp_StorageProductCardex
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[customerid] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Factor_ReferID] INT NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[FactorDetail_FeeAmount] MONEY NULL,
+		[OutProduct] DECIMAL(18,2) NULL,
+		[inProduct] DECIMAL(18,2) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[RowNum] BIGINT NULL,
+		[FactorDetail_CurrencyPrice] INT NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([customerid], [Product_Code], [Product_Name], [CustomerNameFamily], [Factor_ReferID], [FactorDetail_Description], [Factor_FactorNum], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [Factor_FactorDate], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title])
+	SELECT x.Factor_CustomerID, p.Product_Code, p.Product_Name, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), x.Factor_ReferID,
+		x.FactorDetail_Description, x.Factor_FactorNum, x.FactorDetail_FeeAmount, x.OutProduct, x.inProduct, x.Factor_FactorDate, x.RowNum,
+		x.FactorDetail_CurrencyPrice, u.CurrencyUnit_Title
+	FROM dbo.StorageProductCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID,
+		@myListOfAttributeID) x
+	LEFT JOIN dbo.Product p ON p.Product_ID = x.FactorDetail_ProductID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.FactorDetail_CurrencyID AND x.FactorDetail_CurrencyID > 1
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [customerid], [Product_Code], [Product_Name], [CustomerNameFamily], [Factor_ReferID], [FactorDetail_Description], [Factor_FactorNum], [FactorDetail_FeeAmount], [OutProduct], [inProduct], [Factor_FactorDate], [RowNum], [FactorDetail_CurrencyPrice], [CurrencyUnit_Title] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many lines sp_StorageProductCardex pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_StorageProductCardexRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myProductId INT,
+	@myStorageId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myListOfAttributeID NVARCHAR(100)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.StorageProductCardexRows(@myUsers, @myProductId, @myStorageId, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID, @myListOfAttributeID) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The lines of the live store transfers and other invoices of the refers in
+-- @myStringReferIDSplite (comma list) the transfer detail report (FillStoreInOutDetailProducte)
+-- filters: person, product, numbers, dates, stores (@myStorIDSplite) and units
+-- (@myUnitProductIDSplite). A line appears once for the store it leaves (Storage_ID =
+-- FactorDetail_StoreID) and, for a transfer (38), once more for Factor_FinalStoreID it enters;
+-- numbered by date and number.
+CREATE OR ALTER FUNCTION dbo.StoreInOutDetailRows(@myCustomertId INT, @myproductId INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0),
+	@myFromDate DATE, @myToDate DATE, @myStorIDSplite NVARCHAR(30), @myUnitProductIDSplite NVARCHAR(30), @myStringReferIDSplite NVARCHAR(30))
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT fd.FactorDetail_ID, fd.FactorDetail_ProductID, fd.FactorDetail_StoreID, fd.FactorDetail_Description, fd.FactorDetail_Count,
+			ISNULL(fd.FactorDetail_ProductUnit, p.Product_UnitFirst_ID) AS UnitID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_CustomerID,
+			s.StoreID
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+		CROSS APPLY (SELECT fd.FactorDetail_StoreID AS StoreID UNION ALL SELECT fd.Factor_FinalStoreID WHERE f.Factor_ReferID = 38) s
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0
+			AND (ISNULL(@myStringReferIDSplite, '') = '' OR ',' + REPLACE(@myStringReferIDSplite, ' ', '') + ',' LIKE '%,' + CAST(f.Factor_ReferID AS NVARCHAR(10)) + ',%')
+			AND (@myCustomertId IS NULL OR f.Factor_CustomerID = @myCustomertId)
+			AND (@myproductId IS NULL OR fd.FactorDetail_ProductID = @myproductId)
+			AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+			AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+	)
+	SELECT l.*, ROW_NUMBER() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.FactorDetail_ID, CASE WHEN l.StoreID = l.FactorDetail_StoreID THEN 0 ELSE 1 END) AS RowNum
+	FROM lines l
+	WHERE (ISNULL(@myStorIDSplite, '') = '' OR ',' + REPLACE(@myStorIDSplite, ' ', '') + ',' LIKE '%,' + CAST(l.StoreID AS NVARCHAR(10)) + ',%')
+		AND (ISNULL(@myUnitProductIDSplite, '') = '' OR ',' + REPLACE(@myUnitProductIDSplite, ' ', '') + ',' LIKE '%,' + CAST(l.UnitID AS NVARCHAR(10)) + ',%');
+GO
+
+-- One page of the lines of dbo.StoreInOutDetailRows with unit, store, product and person.
+CREATE OR ALTER PROCEDURE dbo.sp_StoreInOutDetailProduct
+	@myUSID INT,
+	@myCustomertId INT,
+	@myproductId INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myStorIDSplite NVARCHAR(30),
+	@myUnitProductIDSplite NVARCHAR(30),
+	@myStringReferIDSplite NVARCHAR(30),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Unit_Unit] NVARCHAR(MAX) NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[FactorDetail_ProductID] INT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] INT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Storage_ID] INT NULL,
+		[FactorDetail_StoreID] INT NULL,
+		[FactorDetail_Description] NVARCHAR(MAX) NULL,
+		[NameFamily] NVARCHAR(MAX) NULL,
+		[FactorDetail_Count] MONEY NULL
+	);
+	INSERT INTO @Result ([Unit_Unit], [Storage_Name], [FactorDetail_ProductID], [Product_Name], [Product_Code], [Factor_FactorNum], [Factor_FactorDate], [Storage_ID], [FactorDetail_StoreID], [FactorDetail_Description], [NameFamily], [FactorDetail_Count])
+	SELECT u.Unit_Unit, st.Storage_Name, x.FactorDetail_ProductID, p.Product_Name, CAST(p.Product_Code AS INT), x.Factor_FactorNum, x.Factor_FactorDate,
+		x.StoreID, x.FactorDetail_StoreID, x.FactorDetail_Description, c.Customer_Name + ' ' + c.Customer_family, x.FactorDetail_Count
+	FROM dbo.StoreInOutDetailRows(@myCustomertId, @myproductId, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myStorIDSplite,
+		@myUnitProductIDSplite, @myStringReferIDSplite) x
+	LEFT JOIN dbo.Product p ON p.Product_ID = x.FactorDetail_ProductID
+	LEFT JOIN dbo.Unit u ON u.Unit_ID = x.UnitID
+	LEFT JOIN dbo.Storage st ON st.Storage_ID = x.StoreID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Unit_Unit], [Storage_Name], [FactorDetail_ProductID], [Product_Name], [Product_Code], [Factor_FactorNum], [Factor_FactorDate], [Storage_ID], [FactorDetail_StoreID], [FactorDetail_Description], [NameFamily], [FactorDetail_Count] FROM @Result ORDER BY [Factor_FactorDate], [Factor_FactorNum];
+END
+GO
+
+-- How many rows sp_StoreInOutDetailProduct pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_StoreInOutDetailProductRowCount
+	@myUSID INT,
+	@myCustomertId INT,
+	@myproductId INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myStorIDSplite NVARCHAR(30),
+	@myUnitProductIDSplite NVARCHAR(30),
+	@myStringReferIDSplite NVARCHAR(30)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.StoreInOutDetailRows(@myCustomertId, @myproductId, @myFromNumber, @myToNumber, @myFromDate, @myToDate,
+		@myStorIDSplite, @myUnitProductIDSplite, @myStringReferIDSplite) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The invoices of the refers in @myStringReferIDSplite (comma list; the transfers, 38) the
+-- transfer list (FillStoreInOutProducte) filters: person, user, numbers, dates, times, and the
+-- deleted ones too with @myRecycle; with the count of their lines, numbered newest first.
+CREATE OR ALTER FUNCTION dbo.StoreInOutRows(@myCustomertId INT, @myUsers INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0), @myFromDate DATE,
+	@myToDate DATE, @myFromTime TIME, @myToTime TIME, @myRecycle BIT, @myStringReferIDSplite NVARCHAR(30))
+RETURNS TABLE
+AS
+RETURN
+	SELECT f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ReferID, f.Factor_Description, f.Factor_DateSet, f.Factor_CustomerID,
+		f.Factor_Recycle, (SELECT SUM(fd.FactorDetail_Count) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS countF,
+		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate DESC, f.Factor_FactorNum DESC, f.Factor_ID DESC) AS RowNum
+	FROM dbo.Factor f
+	WHERE (ISNULL(@myRecycle, 0) = 1 OR ISNULL(f.Factor_Recycle, 0) = 0)
+		AND (ISNULL(@myStringReferIDSplite, '') = '' OR ',' + REPLACE(@myStringReferIDSplite, ' ', '') + ',' LIKE '%,' + CAST(f.Factor_ReferID AS NVARCHAR(10)) + ',%')
+		AND (@myCustomertId IS NULL OR f.Factor_CustomerID = @myCustomertId)
+		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromTime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromTime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of the invoices of dbo.StoreInOutRows with the person.
+CREATE OR ALTER PROCEDURE dbo.sp_StoreInOutProduct
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_ReferID] INT NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[NameFamily] NVARCHAR(MAX) NULL,
+		[countF] MONEY NULL,
+		[Factor_Recycle] BIT NULL
+	);
+	INSERT INTO @Result ([RowNum], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_ReferID], [Factor_Description], [Factor_DateSet], [NameFamily], [countF], [Factor_Recycle])
+	SELECT x.RowNum, x.Factor_FactorDate, x.Factor_FactorNum, x.Factor_ID, x.Factor_ReferID, x.Factor_Description, x.Factor_DateSet,
+		c.Customer_Name + ' ' + c.Customer_family, x.countF, x.Factor_Recycle
+	FROM dbo.StoreInOutRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime, @myToTime, @myRecycle,
+		@myStringReferIDSplite) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_ReferID], [Factor_Description], [Factor_DateSet], [NameFamily], [countF], [Factor_Recycle] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many invoices sp_StoreInOutProduct pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_StoreInOutProductRowCount
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.StoreInOutRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime, @myToTime,
+		@myRecycle, @myStringReferIDSplite) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The storage slips (Havale) of the refers in @myStringReferIDSplite (comma list) the slip list
+-- (FillStoreInOutProducteHavale) filters: person, user, slip numbers, dates, times, and the
+-- deleted ones too with @myRecycle; with the count of their lines, numbered newest first.
+CREATE OR ALTER FUNCTION dbo.StoreInOutHavaleRows(@myCustomertId INT, @myUsers INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0),
+	@myFromDate DATE, @myToDate DATE, @myFromTime TIME, @myToTime TIME, @myRecycle BIT, @myStringReferIDSplite NVARCHAR(30))
+RETURNS TABLE
+AS
+RETURN
+	SELECT h.Havale_ID, h.Havale_DateSet, h.Havale_Description, h.Havale_FishID, h.Havale_Date, h.Havale_ReferID,
+		(SELECT SUM(hd.HavaleDetail_Count) FROM dbo.HavaleDetail hd WHERE hd.HavaleDetail_HavaleID = h.Havale_ID) AS countF,
+		ROW_NUMBER() OVER (ORDER BY h.Havale_Date DESC, h.Havale_FishID DESC, h.Havale_ID DESC) AS RowNum
+	FROM dbo.Havale h
+	WHERE (ISNULL(@myRecycle, 0) = 1 OR ISNULL(h.Havale_Recycle, 0) = 0)
+		AND (ISNULL(@myStringReferIDSplite, '') = '' OR ',' + REPLACE(@myStringReferIDSplite, ' ', '') + ',' LIKE '%,' + CAST(h.Havale_ReferID AS NVARCHAR(10)) + ',%')
+		AND (@myCustomertId IS NULL OR h.Havale_CustomerID = @myCustomertId)
+		AND (@myUsers IS NULL OR h.Havale_USID = @myUsers)
+		AND (@myFromNumber IS NULL OR h.Havale_FishID >= @myFromNumber)
+		AND (@myToNumber IS NULL OR h.Havale_FishID <= @myToNumber)
+		AND (@myFromDate IS NULL OR CAST(h.Havale_Date AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(h.Havale_Date AS DATE) <= @myToDate)
+		AND (@myFromTime IS NULL OR CAST(h.Havale_DateSet AS TIME) >= @myFromTime)
+		AND (@myToTime IS NULL OR CAST(h.Havale_DateSet AS TIME) <= @myToTime);
+GO
+
+-- One page of the storage slips of dbo.StoreInOutHavaleRows.
+CREATE OR ALTER PROCEDURE dbo.sp_StoreInOutProductHavale
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Havale_DateSet] DATETIME NULL,
+		[Havale_Description] NVARCHAR(MAX) NULL,
+		[countF] MONEY NULL,
+		[Havale_FishID] MONEY NULL,
+		[Havale_Date] DATETIME NULL,
+		[Havale_ReferID] INT NULL,
+		[Havale_ID] INT NULL,
+		[RowNum] BIGINT NULL
+	);
+	INSERT INTO @Result ([Havale_DateSet], [Havale_Description], [countF], [Havale_FishID], [Havale_Date], [Havale_ReferID], [Havale_ID], [RowNum])
+	SELECT x.Havale_DateSet, x.Havale_Description, x.countF, x.Havale_FishID, x.Havale_Date, x.Havale_ReferID, x.Havale_ID, x.RowNum
+	FROM dbo.StoreInOutHavaleRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime, @myToTime,
+		@myRecycle, @myStringReferIDSplite) x
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Havale_DateSet], [Havale_Description], [countF], [Havale_FishID], [Havale_Date], [Havale_ReferID], [Havale_ID], [RowNum] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many storage slips sp_StoreInOutProductHavale pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_StoreInOutProductHavaleRowCount
+	@myUSID INT,
+	@myCustomertId INT,
+	@myUsers INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromTime TIME,
+	@myToTime TIME,
+	@myRecycle BIT,
+	@myStringReferIDSplite NVARCHAR(30)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.StoreInOutHavaleRows(@myCustomertId, @myUsers, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromTime,
+		@myToTime, @myRecycle, @myStringReferIDSplite) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- What each store (or @myStorID) holds up to a date (FillStoreRemain): the count of its stock
+-- (dbo.StockMoves) and its value at each product's weighted average buy fee
+-- (dbo.ProductRemainAvgFee).
+CREATE OR ALTER PROCEDURE dbo.sp_StoreRemainProductAmount
+	@myStorID INT,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[StoreID] INT NOT NULL,
+		[TotalAmount] MONEY NULL,
+		[TotalCount] MONEY NULL,
+		[storage_name] NVARCHAR(MAX) NULL
+	);
+	WITH st AS (
+		SELECT m.StoreID, m.FactorDetail_ProductID, SUM(m.Qty) AS Qty
+		FROM dbo.StockMoves() m
+		WHERE m.StoreID IS NOT NULL AND (@myStorID IS NULL OR m.StoreID = @myStorID)
+			AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+		GROUP BY m.StoreID, m.FactorDetail_ProductID
+	)
+	INSERT INTO @Result ([StoreID], [TotalAmount], [TotalCount], [storage_name])
+	SELECT st.StoreID, SUM(st.Qty * ISNULL(a.AvgFee, 0)), SUM(st.Qty), s.Storage_Name
+	FROM st
+	LEFT JOIN dbo.ProductRemainAvgFee(@myToDate, NULL) a ON a.FactorDetail_ProductID = st.FactorDetail_ProductID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = st.StoreID
+	GROUP BY st.StoreID, s.Storage_Name;
+	SELECT [StoreID], [TotalAmount], [TotalCount], [storage_name] FROM @Result ORDER BY [StoreID];
+END
+GO
+
+-- The trial balance of the accounts under @myCoding (the top accounts when it is null) up to a
+-- date and document number (GetAllDocumentTaraz): each account's own lines and the lines of its
+-- sub-accounts (codes that start with it), debtor and creditor in base currency, and the number of
+-- documents of each.
+CREATE OR ALTER PROCEDURE dbo.sp_TarazDocumntSummery
+	@myCoding BIGINT,
+	@myToDate DATETIME,
+	@myToNumber DECIMAL(18,0)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Coding] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[OwnCreditorAmount] MONEY NULL,
+		[OwnDebtorAmount] MONEY NULL,
+		[OwnDocCount] INT NULL,
+		[ChildCreditorAmount] MONEY NULL,
+		[ChildDebtorAmount] MONEY NULL,
+		[ChildDocCount] INT NULL
+	);
+	WITH lines AS (
+		SELECT dd.AccountingDocDetail_Coding, dd.AccountingDocDetail_AccDocumentID,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@myToDate IS NULL OR d.AccountingDocument_DateDoc <= @myToDate)
+			AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+	)
+	INSERT INTO @Result ([Coding_Coding], [Coding_Title], [OwnCreditorAmount], [OwnDebtorAmount], [OwnDocCount], [ChildCreditorAmount], [ChildDebtorAmount], [ChildDocCount])
+	SELECT c.Coding_Coding, c.Coding_Title, o.Creditor, o.Debtor, o.Docs, ch.Creditor, ch.Debtor, ch.Docs
+	FROM dbo.Coding c
+	OUTER APPLY (SELECT SUM(l.Creditor) AS Creditor, SUM(l.Debtor) AS Debtor, COUNT(DISTINCT l.AccountingDocDetail_AccDocumentID) AS Docs
+		FROM lines l WHERE l.AccountingDocDetail_Coding = c.Coding_Coding) o
+	OUTER APPLY (SELECT SUM(l.Creditor) AS Creditor, SUM(l.Debtor) AS Debtor, COUNT(DISTINCT l.AccountingDocDetail_AccDocumentID) AS Docs
+		FROM lines l WHERE l.AccountingDocDetail_Coding <> c.Coding_Coding
+			AND CAST(l.AccountingDocDetail_Coding AS VARCHAR(20)) LIKE CAST(c.Coding_Coding AS VARCHAR(20)) + '%') ch
+	WHERE ISNULL(c.Coding_Recycle, 0) = 0
+		AND ((@myCoding IS NULL AND ISNULL(c.Coding_Parent, 0) = 0) OR c.Coding_Parent = @myCoding);
+	SELECT [Coding_Coding], [Coding_Title], [OwnCreditorAmount], [OwnDebtorAmount], [OwnDocCount], [ChildCreditorAmount], [ChildDebtorAmount], [ChildDocCount] FROM @Result ORDER BY [Coding_Coding];
+END
+GO
+
+-- Repair after the old-version cheque and receipt import (TarmimBankOperationDetail): a bank
+-- operation line with no accounting line links to the line of its operation's accounting
+-- document on the same person with the same amount.
+CREATE OR ALTER PROCEDURE dbo.sp_TarmimBakOperationDetail
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.BankOperationDetail SET BankOperationDetail_AccountDocDetail_ID = (SELECT TOP 1 dd.AccountingDocDetail_ID
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.BankOperation b ON b.BankOperation_AccDocumentID = dd.AccountingDocDetail_AccDocumentID
+		WHERE b.BankOperation_ID = BankOperationDetail.BankOperationDetail_BankOperationID
+			AND (BankOperationDetail.BankOperationDetail_CustomerID IS NULL OR dd.AccountingDocDetail_Customer_ID = BankOperationDetail.BankOperationDetail_CustomerID)
+			AND BankOperationDetail.BankOperationDetail_Amount IN (dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount)
+		ORDER BY dd.AccountingDocDetail_Row, dd.AccountingDocDetail_ID)
+	WHERE BankOperationDetail_AccountDocDetail_ID IS NULL
+		AND EXISTS (SELECT 1 FROM dbo.BankOperation b WHERE b.BankOperation_ID = BankOperationDetail.BankOperationDetail_BankOperationID
+			AND b.BankOperation_AccDocumentID IS NOT NULL);
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the reminders (Tarmim_FillingCustomerID_InReminder): a reminder that names a person
+-- (ReminderHeader_Customer, the person's name and family as the reminder screen saves it) but
+-- holds no person id gets the id of the one live person of that name.
+CREATE OR ALTER PROCEDURE dbo.sp_TarmimCustomerID_InReminder
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.ReminderHeader SET ReminderHeader_CustomerID = (SELECT MIN(c.Customer_ID) FROM dbo.Customer c
+		WHERE ISNULL(c.Customer_Recycle, 0) = 0 AND c.Customer_Name + ' ' + c.Customer_family = ReminderHeader.ReminderHeader_Customer)
+	WHERE ISNULL(ReminderHeader_CustomerID, 0) = 0 AND ISNULL(ReminderHeader_Customer, '') <> ''
+		AND (SELECT COUNT(*) FROM dbo.Customer c WHERE ISNULL(c.Customer_Recycle, 0) = 0
+			AND c.Customer_Name + ' ' + c.Customer_family = ReminderHeader.ReminderHeader_Customer) = 1;
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the people's primary float coding groups (PrimeryFloatCodingDetail): rows of people
+-- who are deleted or gone are removed, and a live person whose account lies under a parent
+-- account gets the row of that parent group when it lacks it.
+CREATE OR ALTER PROCEDURE dbo.sp_TarmimPrimaryFloatCode
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DELETE FROM dbo.PrimeryFloatCodingDetail
+	WHERE NOT EXISTS (SELECT 1 FROM dbo.Customer c WHERE c.Customer_ID = PrimeryFloatCodingDetail.PrimeryFloatCodingDetail_Customer_ID
+		AND ISNULL(c.Customer_Recycle, 0) = 0);
+	INSERT INTO dbo.PrimeryFloatCodingDetail (PrimeryFloatCodingDetail_ParentCoding, DateSet, PrimeryFloatCodingDetail_Customer_ID)
+	SELECT DISTINCT cd.Coding_Parent, GETDATE(), c.Customer_ID
+	FROM dbo.Customer c
+	INNER JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	WHERE ISNULL(c.Customer_Recycle, 0) = 0 AND ISNULL(cd.Coding_Parent, 0) > 0
+		AND NOT EXISTS (SELECT 1 FROM dbo.PrimeryFloatCodingDetail p
+			WHERE p.PrimeryFloatCodingDetail_Customer_ID = c.Customer_ID AND p.PrimeryFloatCodingDetail_ParentCoding = cd.Coding_Parent);
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- The value of all stock up to a date at each product's weighted average buy fee
+-- (dbo.ProductRemainAvgFee), as AvgProductTotalAmount reads it.
+CREATE OR ALTER PROCEDURE dbo.sp_TotalProductRemainAmountAVG
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalAmount] FLOAT NULL
+	);
+	INSERT INTO @Result ([TotalAmount])
+	SELECT CAST(SUM(a.Remain * ISNULL(a.AvgFee, 0)) AS FLOAT) FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a;
+	SELECT [TotalAmount] FROM @Result;
+END
+GO
+
+-- The same value of stock counting only the invoices whose accounting document has
+-- @MyDocumentType.
+CREATE OR ALTER PROCEDURE dbo.sp_TotalProductRemainAmountAVG_withDocumentType
+	@myToDate DATE,
+	@MyDocumentType INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalAmount] FLOAT NULL
+	);
+	INSERT INTO @Result ([TotalAmount])
+	SELECT CAST(SUM(a.Remain * ISNULL(a.AvgFee, 0)) AS FLOAT) FROM dbo.ProductRemainAvgFee(@myToDate, @MyDocumentType) a;
+	SELECT [TotalAmount] FROM @Result;
+END
+GO
+
+-- Sales and returns a person (GetReportFActorSaleReturn) for a person code, product code,
+-- visitor and dates: the live sale invoices' (refer 2) line amounts and discounts, their service
+-- revenue (the lines of their accounting documents on the service revenue account, CodeConfig 34,
+-- as the profit and loss report takes it), the returns from sale (refer 32) and the net sale.
+CREATE OR ALTER PROCEDURE dbo.sp_TotalSaleBuy
+	@myCustomerCode VARCHAR(18),
+	@myProductCode VARCHAR(18),
+	@myVisitorId INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[totalSale_Product] MONEY NULL,
+		[totalSale_discount] MONEY NULL,
+		[totalSale_khadamat] MONEY NULL,
+		[totalReturnSale] MONEY NULL,
+		[NetSale] MONEY NULL
+	);
+	WITH inv AS (
+		SELECT f.Factor_ID, f.Factor_ReferID, f.Factor_CustomerID, f.Factor_AccountDocID,
+			(SELECT SUM(ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END)
+				FROM dbo.FactorDetail fd LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+				WHERE fd.FactorDetail_FactorID = f.Factor_ID AND (ISNULL(@myProductCode, '') = '' OR CAST(p.Product_Code AS VARCHAR(18)) = @myProductCode)) AS Amount,
+			(SELECT SUM((ISNULL(fd.FactorDetail_DiscountAmount1, 0) + ISNULL(fd.FactorDetail_DiscountAmount12, 0)) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END)
+				FROM dbo.FactorDetail fd LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+				WHERE fd.FactorDetail_FactorID = f.Factor_ID AND (ISNULL(@myProductCode, '') = '' OR CAST(p.Product_Code AS VARCHAR(18)) = @myProductCode)) AS Discount,
+			(SELECT SUM(ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) - ISNULL(dd.AccountingDocDetail_DebtorAmount, 0))
+				FROM dbo.AccountingDocDetail dd INNER JOIN dbo.CodeConfig cc ON cc.CodeConfig_Coding = dd.AccountingDocDetail_Coding AND cc.CodeConfig_ID = 34
+				WHERE dd.AccountingDocDetail_AccDocumentID = f.Factor_AccountDocID) AS Khadamat
+		FROM dbo.Factor f
+		LEFT JOIN dbo.Customer c ON c.Customer_ID = f.Factor_CustomerID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (2, 32)
+			AND (ISNULL(@myCustomerCode, '') = '' OR CAST(c.Customer_CustomerCode AS VARCHAR(18)) = @myCustomerCode)
+			AND (@myVisitorId IS NULL OR f.Factor_VisitorID = @myVisitorId)
+			AND (@myFromDate IS NULL OR f.Factor_FactorDate >= @myFromDate)
+			AND (@myToDate IS NULL OR f.Factor_FactorDate <= @myToDate)
+	), per AS (
+		SELECT i.Factor_CustomerID,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN ISNULL(i.Amount, 0) ELSE 0 END) AS SaleProduct,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN ISNULL(i.Discount, 0) ELSE 0 END) AS SaleDiscount,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN ISNULL(i.Khadamat, 0) ELSE 0 END) AS SaleKhadamat,
+			SUM(CASE WHEN i.Factor_ReferID = 32 THEN ISNULL(i.Amount, 0) ELSE 0 END) AS ReturnSale
+		FROM inv i
+		WHERE ISNULL(@myProductCode, '') = '' OR i.Amount IS NOT NULL
+		GROUP BY i.Factor_CustomerID
+	)
+	INSERT INTO @Result ([RowNum], [Customer_CustomerCode], [Customer_Name], [Customer_family], [totalSale_Product], [totalSale_discount], [totalSale_khadamat], [totalReturnSale], [NetSale])
+	SELECT ROW_NUMBER() OVER (ORDER BY c.Customer_CustomerCode, x.Factor_CustomerID), c.Customer_CustomerCode, c.Customer_Name, c.Customer_family,
+		x.SaleProduct, x.SaleDiscount, x.SaleKhadamat, x.ReturnSale, x.SaleProduct + x.SaleKhadamat - x.ReturnSale
+	FROM per x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID;
+	SELECT [RowNum], [Customer_CustomerCode], [Customer_Name], [Customer_family], [totalSale_Product], [totalSale_discount], [totalSale_khadamat], [totalReturnSale], [NetSale] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- After an invoice (@myIsFactor 1) or a production document (0) is saved, edited or deleted, the
+-- products on it get their last buy fee (the fee of their latest live buy line, refer 1), their
+-- weighted average buy fee and their stock price (dbo.ProductRemainAvgFee) up to @myToDate again;
+-- the products are returned.
+CREATE OR ALTER PROCEDURE dbo.sp_UpdateProductLastFee
+	@myToDate DATE,
+	@myBill_ID INT,
+	@myIsFactor BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductID] INT NULL
+	);
+	INSERT INTO @Result ([ProductID])
+	SELECT fd.FactorDetail_ProductID FROM dbo.FactorDetail fd
+	WHERE @myIsFactor = 1 AND fd.FactorDetail_FactorID = @myBill_ID AND fd.FactorDetail_ProductID IS NOT NULL
+	UNION
+	SELECT pd.ProduceDocDetail_ProductOrCustomerID FROM dbo.ProduceDocDetail pd
+	WHERE ISNULL(@myIsFactor, 0) = 0 AND pd.ProduceDocDetail_DocHeaderId = @myBill_ID AND pd.ProduceDocDetail_TypeContent IN (1, 3);
+	UPDATE dbo.Product SET
+		Product_LastFeeBuy = ISNULL((SELECT TOP 1 m.FactorDetail_FeeAmount FROM dbo.StockMoves() m
+			WHERE m.FactorDetail_ProductID = Product.Product_ID AND m.Factor_ReferID = 1 AND (@myToDate IS NULL OR CAST(m.Factor_FactorDate AS DATE) <= @myToDate)
+			ORDER BY m.Factor_FactorDate DESC, m.FactorDetail_ID DESC), Product_LastFeeBuy),
+		Product_AvgFeeBuy = ISNULL((SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID), Product_AvgFeeBuy),
+		Product_StockPrice = (SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(@myToDate, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID)
+	WHERE Product_ID IN (SELECT r.ProductID FROM @Result r);
+	SELECT [ProductID] FROM @Result;
+END
+GO
+
+-- The same refresh of the last buy fee, average buy fee and stock price for every live product
+-- (automatic repair); the products are returned.
+CREATE OR ALTER PROCEDURE dbo.sp_UpdateProductLastFeeAllProduct
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductID] INT NULL
+	);
+	INSERT INTO @Result ([ProductID])
+	SELECT p.Product_ID FROM dbo.Product p WHERE ISNULL(p.Product_Recycle, 0) = 0;
+	UPDATE dbo.Product SET
+		Product_LastFeeBuy = ISNULL((SELECT TOP 1 m.FactorDetail_FeeAmount FROM dbo.StockMoves() m
+			WHERE m.FactorDetail_ProductID = Product.Product_ID AND m.Factor_ReferID = 1
+			ORDER BY m.Factor_FactorDate DESC, m.FactorDetail_ID DESC), Product_LastFeeBuy),
+		Product_AvgFeeBuy = ISNULL((SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID), Product_AvgFeeBuy),
+		Product_StockPrice = (SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID)
+	WHERE Product_ID IN (SELECT r.ProductID FROM @Result r);
+	SELECT [ProductID] FROM @Result;
+END
+GO
+
+-- The live invoices with a visitor the visitor commission reports filter (user, person, visitor,
+-- numbers, dates, times, refer), with the invoice's commission and the commission of its lines;
+-- numbered by date and number. An invoice's commission is its own amount, or its lines' when it has none.
+CREATE OR ALTER FUNCTION dbo.VisitorFactorRows(@myUSID INT, @myCustomerID INT, @myVisitorID INT, @myFromNumber DECIMAL(18,0), @myToNumber DECIMAL(18,0),
+	@myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME, @myReferID INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT f.Factor_ID, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_DateSet, f.Factor_TotalAmount,
+		f.Factor_VisitorPercent, f.Factor_VisitorAmount, f.Factor_ReferID,
+		(SELECT SUM(fd.Factor_VisitorAmount) FROM dbo.FactorDetail fd WHERE fd.FactorDetail_FactorID = f.Factor_ID) AS DetailVisitorAmount,
+		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ID) AS RowNum
+	FROM dbo.Factor f
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND ISNULL(f.Factor_VisitorID, 0) > 0
+		AND (@myUSID IS NULL OR f.Factor_USID = @myUSID)
+		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+		AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
+		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID);
+GO
+
+-- The visitor commission a person (GetVisitorCustomerByCustomer): the invoices of
+-- dbo.VisitorFactorRows summed a person, with their count.
+CREATE OR ALTER PROCEDURE dbo.sp_VisitorPercentCustomerByCustomer
+	@myUSID INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Factor_CustomerID] INT NULL,
+		[FactorTotalAmount] MONEY NULL,
+		[VisitorTotalAmount] MONEY NULL,
+		[countCustomerFactor] INT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([Factor_CustomerID], [FactorTotalAmount], [VisitorTotalAmount], [countCustomerFactor], [CustomerNameFamily])
+	SELECT x.Factor_CustomerID, SUM(x.Factor_TotalAmount), SUM(COALESCE(NULLIF(x.Factor_VisitorAmount, 0), x.DetailVisitorAmount, 0)), COUNT(*),
+		MAX(c.Customer_Name + ' ' + c.Customer_family)
+	FROM dbo.VisitorFactorRows(@myUSID, @myCustomerID, @myVisitorID, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	GROUP BY x.Factor_CustomerID;
+	SELECT [Factor_CustomerID], [FactorTotalAmount], [VisitorTotalAmount], [countCustomerFactor], [CustomerNameFamily] FROM @Result ORDER BY [CustomerNameFamily];
+END
+GO
+
+-- One page of the invoices of dbo.VisitorFactorRows with person, visitor and refer.
+CREATE OR ALTER PROCEDURE dbo.sp_VisitorPercentFactorByFactor
+	@myUSID INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[visitorNameFamily] NVARCHAR(MAX) NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ID] INT NOT NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_VisitorPercent] FLOAT NULL,
+		[Factor_VisitorAmount] MONEY NULL,
+		[factorDetail_visitorAmount] MONEY NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [visitorNameFamily], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [factorDetail_visitorAmount], [Refer_Name])
+	SELECT x.RowNum, c.Customer_Name + ' ' + c.Customer_family, v.Visitor_Name + ' ' + v.Visitor_Family, x.Factor_FactorDate, x.Factor_FactorNum,
+		x.Factor_ID, x.Factor_DateSet, x.Factor_TotalAmount, x.Factor_VisitorPercent, x.Factor_VisitorAmount, x.DetailVisitorAmount, r.Refer_Name
+	FROM dbo.VisitorFactorRows(@myUSID, @myCustomerID, @myVisitorID, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Factor_CustomerID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.Factor_VisitorID
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = x.Factor_ReferID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [visitorNameFamily], [Factor_FactorDate], [Factor_FactorNum], [Factor_ID], [Factor_DateSet], [Factor_TotalAmount], [Factor_VisitorPercent], [Factor_VisitorAmount], [factorDetail_visitorAmount], [Refer_Name] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- Count, sales and commission of the invoices sp_VisitorPercentFactorByFactor pages through.
+CREATE OR ALTER PROCEDURE dbo.sp_VisitorPercentFactorByFactorRowCount
+	@myUSID INT,
+	@myCustomerID INT,
+	@myVisitorID INT,
+	@myFromNumber DECIMAL(18,0),
+	@myToNumber DECIMAL(18,0),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TotalRowCount] INT NULL,
+		[TotalSellAmount] MONEY NULL,
+		[TotalVisitorAmount] MONEY NULL
+	);
+	INSERT INTO @Result ([TotalRowCount], [TotalSellAmount], [TotalVisitorAmount])
+	SELECT COUNT(*), SUM(x.Factor_TotalAmount), SUM(COALESCE(NULLIF(x.Factor_VisitorAmount, 0), x.DetailVisitorAmount, 0))
+	FROM dbo.VisitorFactorRows(@myUSID, @myCustomerID, @myVisitorID, @myFromNumber, @myToNumber, @myFromDate, @myToDate, @myFromtime, @myToTime,
+		@myReferID) x;
+	SELECT [TotalRowCount], [TotalSellAmount], [TotalVisitorAmount] FROM @Result;
+END
+GO
+
+-- The live receipts (refer 3) and payments (4) of the receipt/payment journal
+-- (ucAllReceivePayment): user, refer and dates, with the person and the total of their lines in
+-- base currency, numbered by date.
+CREATE OR ALTER PROCEDURE dbo.usp_AllJournalReceivePaymentHeader
+	@MYUSID INT,
+	@MYRefer INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[RecivePayment_ReferID] INT NULL,
+		[RecivePayment_ID] INT NOT NULL,
+		[RecivePayment_AccountDoc_ID] INT NULL,
+		[RecivePayment_Date] DATETIME NULL,
+		[RecivePayment_DateSet] DATETIME NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[description] VARCHAR(6) NULL,
+		[RecivePayment_FishID] MONEY NULL,
+		[amount] MONEY NULL
+	);
+	INSERT INTO @Result ([radif], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_AccountDoc_ID], [RecivePayment_Date], [RecivePayment_DateSet], [Customer_CustomerCode], [FullName], [description], [RecivePayment_FishID], [amount])
+	SELECT ROW_NUMBER() OVER (ORDER BY rp.RecivePayment_Date, rp.RecivePayment_FishID, rp.RecivePayment_ID), rp.RecivePayment_ReferID, rp.RecivePayment_ID,
+		rp.RecivePayment_AccountDoc_ID, rp.RecivePayment_Date, rp.RecivePayment_DateSet, c.Customer_CustomerCode, c.Customer_Name + ' ' + c.Customer_family,
+		CASE WHEN rp.RecivePayment_ReferID = 3 THEN 'Recive' ELSE 'Pay' END, rp.RecivePayment_FishID,
+		(SELECT SUM(ISNULL(rd.RecivePaymentDetail_Amount, 0) * CASE WHEN rd.RecivePaymentDetail_CurrencyID > 1 THEN ISNULL(rd.RecivePaymentDetail_CurrencyPrice, 1) ELSE 1 END)
+			FROM dbo.RecivePaymentDetail rd WHERE rd.RecivePaymentDetail_RecivePaymentID = rp.RecivePayment_ID)
+	FROM dbo.RecivePayment rp
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = rp.RecivePayment_CustomerID
+	WHERE ISNULL(rp.RecivePayment_Recycle, 0) = 0 AND rp.RecivePayment_ReferID IN (3, 4)
+		AND (@MYUSID IS NULL OR rp.RecivePayment_USID = @MYUSID)
+		AND (@MYRefer IS NULL OR rp.RecivePayment_ReferID = @MYRefer)
+		AND (@myFromDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) >= CAST(@myFromDate AS DATE))
+		AND (@myToDate IS NULL OR CAST(rp.RecivePayment_Date AS DATE) <= CAST(@myToDate AS DATE));
+	SELECT [radif], [RecivePayment_ReferID], [RecivePayment_ID], [RecivePayment_AccountDoc_ID], [RecivePayment_Date], [RecivePayment_DateSet], [Customer_CustomerCode], [FullName], [description], [RecivePayment_FishID], [amount] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- Every stock movement of the live storage slips (the warehouse side, Anbardari), as the slip
+-- save and delete (SaveBaseHavale/DeleteBaseHavale) move StoreProductAnbardari: a load slip
+-- (refer 34) brings its lines into their store, any other slip takes them out, and a relocation
+-- (38) brings them into HavaleDetail_FinalStoreID as well. Qty is signed (+ in, - out).
+CREATE OR ALTER FUNCTION dbo.HavaleStockMoves()
+RETURNS TABLE
+AS
+RETURN
+	SELECT hd.HavaleDetail_ID, h.Havale_ID, h.Havale_ReferID, h.Havale_FishID, h.Havale_Date, h.Havale_CustomerID, hd.HavaleDetail_ProductID,
+		hd.HavaleDetail_StoreID AS StoreID,
+		CASE WHEN h.Havale_ReferID = 34 THEN ISNULL(hd.HavaleDetail_Count, 0) ELSE -ISNULL(hd.HavaleDetail_Count, 0) END AS Qty
+	FROM dbo.HavaleDetail hd
+	INNER JOIN dbo.Havale h ON h.Havale_ID = hd.HavaleDetail_HavaleID
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0
+	UNION ALL
+	SELECT hd.HavaleDetail_ID, h.Havale_ID, h.Havale_ReferID, h.Havale_FishID, h.Havale_Date, h.Havale_CustomerID, hd.HavaleDetail_ProductID,
+		hd.HavaleDetail_FinalStoreID, ISNULL(hd.HavaleDetail_Count, 0)
+	FROM dbo.HavaleDetail hd
+	INNER JOIN dbo.Havale h ON h.Havale_ID = hd.HavaleDetail_HavaleID
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0 AND h.Havale_ReferID = 38;
+GO
+
+-- The warehouse stock statistics of the live products (dbo.HavaleStockMoves) in a store or store
+-- group, under a parent product code, up to a date: what came in, what went out and what remains.
+CREATE OR ALTER PROCEDURE dbo.usp_Amarkala_Anbardari
+	@myAnbarID INT,
+	@myproductCodeParent BIGINT,
+	@myStoreGroupID INT,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_ID] INT NOT NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_UnitFirst_ID] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[vorod] DECIMAL(18,2) NULL,
+		[remain] MONEY NULL,
+		[khoroj] DECIMAL(18,2) NULL
+	);
+	WITH st AS (
+		SELECT m.HavaleDetail_ProductID, SUM(CASE WHEN m.Qty > 0 THEN m.Qty ELSE 0 END) AS vorod, SUM(CASE WHEN m.Qty < 0 THEN -m.Qty ELSE 0 END) AS khoroj
+		FROM dbo.HavaleStockMoves() m
+		LEFT JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+		WHERE (@myAnbarID IS NULL OR m.StoreID = @myAnbarID)
+			AND (@myStoreGroupID IS NULL OR s.Storage_GroupNumber = @myStoreGroupID)
+			AND (@myToDate IS NULL OR CAST(m.Havale_Date AS DATE) <= @myToDate)
+		GROUP BY m.HavaleDetail_ProductID
+	)
+	INSERT INTO @Result ([Product_ID], [Product_ShortName], [Product_PrimerySerial], [Product_Name], [Product_Code], [Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [vorod], [remain], [khoroj])
+	SELECT p.Product_ID, p.Product_ShortName, p.Product_PrimerySerial, p.Product_Name, p.Product_Code, p.Product_UnitFirst_ID, p.Product_UnitSecond,
+		p.Product_UnitThird, st.vorod, st.vorod - st.khoroj, st.khoroj
+	FROM dbo.Product p
+	INNER JOIN st ON st.HavaleDetail_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0
+		AND (@myproductCodeParent IS NULL OR p.Product_ParentCode = @myproductCodeParent);
+	SELECT [Product_ID], [Product_ShortName], [Product_PrimerySerial], [Product_Name], [Product_Code], [Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [vorod], [remain], [khoroj] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- What each store holds of each product on the warehouse side (dbo.HavaleStockMoves), for the
+-- warehouse closing documents (BastanHesab_Anbardari); stores and products with nothing left
+-- are left out.
+CREATE OR ALTER PROCEDURE dbo.usp_Anbardari_AmarKala_per_Storage
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[HavaleDetail_StoreID] INT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[sumCount] MONEY NULL,
+		[radif] BIGINT NULL,
+		[HavaleDetail_ProductID] INT NULL
+	);
+	INSERT INTO @Result ([HavaleDetail_StoreID], [Storage_Name], [Product_PrimerySerial], [Product_Code], [Product_Name], [sumCount], [radif], [HavaleDetail_ProductID])
+	SELECT m.StoreID, s.Storage_Name, p.Product_PrimerySerial, p.Product_Code, p.Product_Name, SUM(m.Qty),
+		ROW_NUMBER() OVER (ORDER BY m.StoreID, p.Product_Code), m.HavaleDetail_ProductID
+	FROM dbo.HavaleStockMoves() m
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+	LEFT JOIN dbo.Product p ON p.Product_ID = m.HavaleDetail_ProductID
+	WHERE m.StoreID IS NOT NULL
+	GROUP BY m.StoreID, s.Storage_Name, p.Product_PrimerySerial, p.Product_Code, p.Product_Name, m.HavaleDetail_ProductID
+	HAVING SUM(m.Qty) <> 0;
+	SELECT [HavaleDetail_StoreID], [Storage_Name], [Product_PrimerySerial], [Product_Code], [Product_Name], [sumCount], [radif], [HavaleDetail_ProductID] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The warehouse journal lines (ucReportEnterExitProduct journal): the slip lines of
+-- dbo.HavaleStockMoves filtered by dates, person, product, parent product code, slip numbers or
+-- one slip number, refers (comma list) and store, with the running stock of the product in date
+-- order. @ArchiveNumber has no column in the model and filters nothing.
+CREATE OR ALTER FUNCTION dbo.AnbardariRoznameRows(@fromDate DATETIME, @Todate DATETIME, @customerID INT, @ProductID INT, @ParentProductCode BIGINT,
+	@fromFishID BIGINT, @ToFishID BIGINT, @referID NVARCHAR(30), @OnlyThisFishID INT, @StoreID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT m.*, p.Product_ParentCode
+		FROM dbo.HavaleStockMoves() m
+		LEFT JOIN dbo.Product p ON p.Product_ID = m.HavaleDetail_ProductID
+		WHERE (@fromDate IS NULL OR m.Havale_Date >= @fromDate)
+			AND (@Todate IS NULL OR m.Havale_Date <= @Todate)
+			AND (@customerID IS NULL OR m.Havale_CustomerID = @customerID)
+			AND (@ProductID IS NULL OR m.HavaleDetail_ProductID = @ProductID)
+			AND (@ParentProductCode IS NULL OR p.Product_ParentCode = @ParentProductCode)
+			AND (@fromFishID IS NULL OR m.Havale_FishID >= @fromFishID)
+			AND (@ToFishID IS NULL OR m.Havale_FishID <= @ToFishID)
+			AND (@OnlyThisFishID IS NULL OR m.Havale_FishID = @OnlyThisFishID)
+			AND (ISNULL(@referID, '') = '' OR ',' + REPLACE(@referID, ' ', '') + ',' LIKE '%,' + CAST(m.Havale_ReferID AS NVARCHAR(10)) + ',%')
+			AND (@StoreID IS NULL OR m.StoreID = @StoreID)
+	)
+	SELECT l.*,
+		ROW_NUMBER() OVER (ORDER BY l.Havale_Date, l.Havale_FishID, l.HavaleDetail_ID, l.Qty) AS row1,
+		SUM(l.Qty) OVER (PARTITION BY l.HavaleDetail_ProductID ORDER BY l.Havale_Date, l.Havale_FishID, l.HavaleDetail_ID, l.Qty ROWS UNBOUNDED PRECEDING) AS RunningTotal
+	FROM lines l;
+GO
+
+-- One page of the warehouse journal lines of dbo.AnbardariRoznameRows with product, store,
+-- person, the invoice or production document the slip was made for and its number.
+CREATE OR ALTER PROCEDURE dbo.usp_Anbardari_Rozname
+	@fromDate DATETIME,
+	@Todate DATETIME,
+	@customerID INT,
+	@ProductID INT,
+	@ParentProductCode BIGINT,
+	@fromFishID BIGINT,
+	@ToFishID BIGINT,
+	@referID NVARCHAR(30),
+	@OnlyThisFishID INT,
+	@StoreID INT,
+	@ArchiveNumber DECIMAL(18,2),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_UnitFirst_ID] INT NULL,
+		[Product_UnitSecond] INT NULL,
+		[Product_UnitThird] INT NULL,
+		[ArchiveNumber] DECIMAL(18,2) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL,
+		[HavaleFactorProduce_ProduceID] INT NULL,
+		[HavaleFactorProduce_FactorID] INT NULL,
+		[HavaleDetail_StoreID] INT NULL,
+		[HavaleDetail_FinalStoreID] INT NULL,
+		[HavaleDetail_Description] NVARCHAR(MAX) NULL,
+		[RunningTotalSELECT] DECIMAL(18,2) NULL,
+		[ExitCount] DECIMAL(18,2) NULL,
+		[EnterCount] DECIMAL(18,2) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_ID] INT NOT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Havale_isTransfer] BIT NULL,
+		[description] VARCHAR(6) NULL,
+		[Havale_ReferID] INT NULL,
+		[Havale_FishID] MONEY NULL,
+		[Havale_Description] NVARCHAR(MAX) NULL,
+		[Havale_Date] DATETIME NULL,
+		[Customer_ID] INT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[row1] BIGINT NULL
+	);
+	INSERT INTO @Result ([Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [ArchiveNumber], [Product_Name], [ProduceDocHeader_CodeDocManually], [HavaleFactorProduce_ProduceID], [HavaleFactorProduce_FactorID], [HavaleDetail_StoreID], [HavaleDetail_FinalStoreID], [HavaleDetail_Description], [RunningTotalSELECT], [ExitCount], [EnterCount], [Factor_FactorNum], [Product_Code], [Product_ID], [Storage_Name], [Havale_isTransfer], [description], [Havale_ReferID], [Havale_FishID], [Havale_Description], [Havale_Date], [Customer_ID], [customerName], [Customer_CustomerCode], [row1])
+	SELECT p.Product_UnitFirst_ID, p.Product_UnitSecond, p.Product_UnitThird, NULL, p.Product_Name, pd.ProduceDocHeader_CodeDocManually,
+		hf.HavaleFactorProduce_ProduceID, hf.HavaleFactorProduce_FactorID, hd.HavaleDetail_StoreID, hd.HavaleDetail_FinalStoreID, hd.HavaleDetail_Description,
+		x.RunningTotal, CASE WHEN x.Qty < 0 THEN -x.Qty ELSE 0 END, CASE WHEN x.Qty > 0 THEN x.Qty ELSE 0 END, f.Factor_FactorNum, p.Product_Code,
+		x.HavaleDetail_ProductID, s.Storage_Name, h.Havale_isTransfer, CASE WHEN x.Qty > 0 THEN 'Enter' ELSE 'Exit' END, x.Havale_ReferID, x.Havale_FishID,
+		h.Havale_Description, x.Havale_Date, c.Customer_ID, c.Customer_Name + ' ' + c.Customer_family, c.Customer_CustomerCode, x.row1
+	FROM dbo.AnbardariRoznameRows(@fromDate, @Todate, @customerID, @ProductID, @ParentProductCode, @fromFishID, @ToFishID, @referID, @OnlyThisFishID,
+		@StoreID) x
+	INNER JOIN dbo.HavaleDetail hd ON hd.HavaleDetail_ID = x.HavaleDetail_ID
+	INNER JOIN dbo.Havale h ON h.Havale_ID = x.Havale_ID
+	INNER JOIN dbo.Product p ON p.Product_ID = x.HavaleDetail_ProductID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = x.StoreID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Havale_CustomerID
+	OUTER APPLY (SELECT TOP 1 r.HavaleFactorProduce_FactorID, r.HavaleFactorProduce_ProduceID FROM dbo.HavaleFactorProduce r
+		WHERE r.HavaleFactorProduce_HavaleID = x.Havale_ID ORDER BY r.HavaleFactorProduce_ID) hf
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = ISNULL(hf.HavaleFactorProduce_FactorID, h.Havale_FactorID)
+	LEFT JOIN dbo.ProduceDocHeader pd ON pd.ProduceDocHeader_ID = ISNULL(hf.HavaleFactorProduce_ProduceID, h.Havale_ProduceID)
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.row1 BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [Product_UnitFirst_ID], [Product_UnitSecond], [Product_UnitThird], [ArchiveNumber], [Product_Name], [ProduceDocHeader_CodeDocManually], [HavaleFactorProduce_ProduceID], [HavaleFactorProduce_FactorID], [HavaleDetail_StoreID], [HavaleDetail_FinalStoreID], [HavaleDetail_Description], [RunningTotalSELECT], [ExitCount], [EnterCount], [Factor_FactorNum], [Product_Code], [Product_ID], [Storage_Name], [Havale_isTransfer], [description], [Havale_ReferID], [Havale_FishID], [Havale_Description], [Havale_Date], [Customer_ID], [customerName], [Customer_CustomerCode], [row1] FROM @Result ORDER BY [row1];
+END
+GO
+
+-- How many lines usp_Anbardari_Rozname pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.usp_Anbardari_RoznameRowCount
+	@fromDate DATETIME,
+	@Todate DATETIME,
+	@customerID INT,
+	@ProductID INT,
+	@ParentProductCode BIGINT,
+	@fromFishID BIGINT,
+	@ToFishID BIGINT,
+	@referID NVARCHAR(30),
+	@OnlyThisFishID INT,
+	@StoreID INT,
+	@ArchiveNumber DECIMAL(18,2)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[AllRowCount] INT NULL
+	);
+	INSERT INTO @Result ([AllRowCount])
+	SELECT COUNT(*) FROM dbo.AnbardariRoznameRows(@fromDate, @Todate, @customerID, @ProductID, @ParentProductCode, @fromFishID, @ToFishID, @referID,
+		@OnlyThisFishID, @StoreID) x;
+	SELECT [AllRowCount] FROM @Result;
+END
+GO
+
+-- The goods each person has brought into or taken out of the warehouse (the slips with a person of
+-- dbo.HavaleStockMoves, + in, - out), a person and product, for a person code and product code;
+-- the warehouse closing adds it to the stock left.
+CREATE OR ALTER PROCEDURE dbo.usp_Anbardari_Talab_Bedehi_Product
+	@CustomerCode BIGINT,
+	@ProductCode BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[SumCount] DECIMAL(18,2) NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[CustomerCode] BIGINT NULL,
+		[productName] NVARCHAR(MAX) NULL,
+		[productCode] BIGINT NULL,
+		[radif] BIGINT NULL,
+		[productID] INT NULL,
+		[customerID] INT NULL
+	);
+	INSERT INTO @Result ([SumCount], [customerName], [CustomerCode], [productName], [productCode], [radif], [productID], [customerID])
+	SELECT SUM(m.Qty), c.Customer_Name + ' ' + c.Customer_family, c.Customer_CustomerCode, p.Product_Name, p.Product_Code,
+		ROW_NUMBER() OVER (ORDER BY c.Customer_CustomerCode, p.Product_Code), m.HavaleDetail_ProductID, m.Havale_CustomerID
+	FROM dbo.HavaleStockMoves() m
+	INNER JOIN dbo.Customer c ON c.Customer_ID = m.Havale_CustomerID
+	LEFT JOIN dbo.Product p ON p.Product_ID = m.HavaleDetail_ProductID
+	WHERE m.Havale_ReferID <> 38
+		AND (@CustomerCode IS NULL OR c.Customer_CustomerCode = @CustomerCode)
+		AND (@ProductCode IS NULL OR p.Product_Code = @ProductCode)
+	GROUP BY m.Havale_CustomerID, c.Customer_Name, c.Customer_family, c.Customer_CustomerCode, m.HavaleDetail_ProductID, p.Product_Name, p.Product_Code
+	HAVING SUM(m.Qty) <> 0;
+	SELECT [SumCount], [customerName], [CustomerCode], [productName], [productCode], [radif], [productID], [customerID] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The date an employee's leave, severance or bonus reckoning starts from (@refer is the clearing
+-- cycle type the payroll screens settle: 1 clearing, 2 bonus, 3 leave): the day after the end of
+-- the employee's latest live clearing cycle of that type, else @StartDate, else the employee's
+-- work start date (PERSONAL_WBDATE) or employment date.
+CREATE OR ALTER PROCEDURE dbo.usp_beginig_calc_date_of_leave_sanavat_eidi
+	@StartDate DATETIME,
+	@refer INT,
+	@personalID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[bigining_Date_for_calculate] DATETIME NULL
+	);
+	INSERT INTO @Result ([bigining_Date_for_calculate])
+	SELECT COALESCE(
+		(SELECT DATEADD(DAY, 1, MAX(cc.CLEARCYCLE_DATEEND)) FROM dbo.PayRollClearCycle cc
+			WHERE cc.PERSONALID = @personalID AND cc.CLEARCYCLE_TYPE = @refer AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0),
+		@StartDate,
+		(SELECT CAST(p.PERSONAL_WBDATE AS DATETIME) FROM dbo.PayRollPersonal p WHERE p.PERSONALID = @personalID),
+		(SELECT CAST(MIN(e.EMPLOYMENT_EMPLOYMENT_DATE) AS DATETIME) FROM dbo.PayRollEmployment e WHERE e.PERSONALID = @personalID));
+	SELECT [bigining_Date_for_calculate] FROM @Result;
+END
+GO
+
+-- The live cash boxes (GetCash), the default one first.
+CREATE OR ALTER PROCEDURE dbo.usp_CashList
+	@USID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Cash_Name] NVARCHAR(MAX) NULL,
+		[Cash_IsDefault] BIT NULL,
+		[Cash_ID] INT NOT NULL,
+		[Cash_CurrencyUnit_ID] INT NULL,
+		[Cash_Coding] BIGINT NULL,
+		[Cash_Amount] MONEY NULL
+	);
+	INSERT INTO @Result ([Cash_Name], [Cash_IsDefault], [Cash_ID], [Cash_CurrencyUnit_ID], [Cash_Coding], [Cash_Amount])
+	SELECT c.Cash_Name, c.Cash_IsDefault, c.Cash_ID, c.Cash_CurrencyUnit_ID, c.Cash_Coding, c.Cash_Amount
+	FROM dbo.Cash c
+	WHERE ISNULL(c.Cash_Recycle, 0) = 0;
+	SELECT [Cash_Name], [Cash_IsDefault], [Cash_ID], [Cash_CurrencyUnit_ID], [Cash_Coding], [Cash_Amount] FROM @Result ORDER BY [Cash_IsDefault] DESC, [Cash_ID];
+END
+GO
+
+-- The sale/buy chart (uc_chartSaleBuy_summary): the live invoice lines of a refer, person code,
+-- product code (the product or one under it in the product tree) and dates, summed a product of
+-- the chosen level of the product tree (@myProductLevel 1 the top products; a product higher up
+-- than that level stands for itself): count and amount in base currency.
+CREATE OR ALTER PROCEDURE dbo.usp_ChartSaleBuy_summary
+	@myUSID INT,
+	@myCustomerCode BIGINT,
+	@myProductCode BIGINT,
+	@myProductLevel INT,
+	@myFromDate DATETIME,
+	@myToDate DATETIME,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[sumCount] MONEY NULL,
+		[sumAmount] DECIMAL(18,2) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[productCode] NVARCHAR(MAX) NULL
+	);
+	WITH anc AS (
+		SELECT p.Product_ID, p.Product_ID AS AncID, p.Product_Code AS AncCode, p.Product_ParentCode AS AncParent, 0 AS Depth
+		FROM dbo.Product p
+		UNION ALL
+		SELECT a.Product_ID, par.Product_ID, par.Product_Code, par.Product_ParentCode, a.Depth + 1
+		FROM anc a
+		INNER JOIN dbo.Product par ON par.Product_Code = a.AncParent AND par.Product_ID <> a.AncID
+		WHERE a.Depth < 20
+	), lvl AS (
+		SELECT a.*, MAX(a.Depth) OVER (PARTITION BY a.Product_ID) - a.Depth + 1 AS AncLevel
+		FROM anc a
+	), grp AS (
+		SELECT l.Product_ID, l.AncID
+		FROM lvl l
+		WHERE l.AncLevel = ISNULL(@myProductLevel, 1)
+			OR (l.Depth = 0 AND l.AncLevel < ISNULL(@myProductLevel, 1))
+	)
+	INSERT INTO @Result ([sumCount], [sumAmount], [Product_Name], [Product_ShortName], [productCode])
+	SELECT SUM(fd.FactorDetail_Count),
+		SUM(ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END),
+		g.Product_Name, g.Product_ShortName, CAST(g.Product_Code AS NVARCHAR(MAX))
+	FROM dbo.FactorDetail fd
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	INNER JOIN grp ON grp.Product_ID = fd.FactorDetail_ProductID
+	INNER JOIN dbo.Product g ON g.Product_ID = grp.AncID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = f.Factor_CustomerID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0
+		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+		AND (@myCustomerCode IS NULL OR c.Customer_CustomerCode = @myCustomerCode)
+		AND (@myFromDate IS NULL OR f.Factor_FactorDate >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= CAST(@myToDate AS DATE))
+		AND (@myProductCode IS NULL OR EXISTS (SELECT 1 FROM anc x WHERE x.Product_ID = fd.FactorDetail_ProductID AND x.AncCode = @myProductCode))
+	GROUP BY g.Product_ID, g.Product_Name, g.Product_ShortName, g.Product_Code
+	OPTION (MAXRECURSION 0);
+	SELECT [sumCount], [sumAmount], [Product_Name], [Product_ShortName], [productCode] FROM @Result ORDER BY [productCode];
+END
+GO
+
+-- The live production documents whose debtor lines (TypeBedBes 1) and creditor lines (2) do not
+-- balance (automatic repair check).
+CREATE OR ALTER PROCEDURE dbo.usp_Control_produceDoc_tavazon
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProduceDocHeader_CodeDocManually] DECIMAL(18,0) NULL
+	);
+	INSERT INTO @Result ([ProduceDocHeader_CodeDocManually])
+	SELECT h.ProduceDocHeader_CodeDocManually
+	FROM dbo.ProduceDocHeader h
+	INNER JOIN dbo.ProduceDocDetail d ON d.ProduceDocDetail_DocHeaderId = h.ProduceDocHeader_ID AND ISNULL(d.ProduceDocDetail_Recycle, 0) = 0
+	WHERE ISNULL(h.ProduceDocHeader_Recycle, 0) = 0
+	GROUP BY h.ProduceDocHeader_ID, h.ProduceDocHeader_CodeDocManually
+	HAVING SUM(CASE WHEN d.ProduceDocDetail_TypeBedBes = 1 THEN ISNULL(d.ProduceDocDetail_Amount, 0) ELSE 0 END)
+		<> SUM(CASE WHEN d.ProduceDocDetail_TypeBedBes = 2 THEN ISNULL(d.ProduceDocDetail_Amount, 0) ELSE 0 END);
+	SELECT [ProduceDocHeader_CodeDocManually] FROM @Result ORDER BY [ProduceDocHeader_CodeDocManually];
+END
+GO
+
+-- The currency order's costs (CostCurrency of @myOrderID) summed into group rows (radif > 0):
+-- @ByCustomer 1 a group a person, else a group a description; each group row is followed by its
+-- cost rows (radif 0). Amounts: sumArzi in the cost's currency, sumRial times its rate. keyField
+-- and parentField tie a cost row to its group row as ucCostCurrencyGroupedReport builds the tree.
+CREATE OR ALTER FUNCTION dbo.CostCurrencyGroupedRows(@myOrderID INT, @ByCustomer BIT)
+RETURNS TABLE
+AS
+RETURN
+	WITH cost AS (
+		SELECT cc.*, CASE WHEN @ByCustomer = 1 THEN CAST(cc.CostCurrency_CustomerID AS NVARCHAR(MAX)) ELSE ISNULL(cc.CostCurrency_Description, N'') END AS GroupKey,
+			ISNULL(cc.CostCurrency_Price, 0) AS Arzi, ISNULL(cc.CostCurrency_Price, 0) * ISNULL(cc.CostCurrency_CurrencyPrice, 1) AS Rial
+		FROM dbo.CostCurrency cc
+		WHERE ISNULL(cc.CostCurrency_Recycle, 0) = 0 AND cc.CostCurrency_OrderID = @myOrderID
+	), grp AS (
+		SELECT c.GroupKey, ROW_NUMBER() OVER (ORDER BY MIN(c.CostCurrency_Date), c.GroupKey) AS radif, MIN(c.CostCurrency_ID) AS markid,
+			MIN(c.CostCurrency_CustomerID) AS CustomerID, MIN(c.CostCurrency_Date) AS CostDate, MIN(c.CostCurrency_Description) AS Description,
+			MIN(c.CostCurrency_CurrencyID) AS CurrencyID, SUM(c.Rial) / NULLIF(SUM(c.Arzi), 0) AS CurrencyPrice, SUM(c.Rial) AS sumRial, SUM(c.Arzi) AS sumArzi
+		FROM cost c
+		GROUP BY c.GroupKey
+	)
+	SELECT g.radif, g.markid, g.CustomerID, g.CostDate, g.Description, g.CurrencyID, g.CurrencyPrice, g.sumRial, g.sumArzi,
+		CASE WHEN @ByCustomer = 1 THEN CAST(g.CustomerID AS BIGINT) ELSE g.radif END AS keyField, CAST(0 AS BIGINT) AS parentField, g.radif AS GroupOrder, 0 AS LineOrder
+	FROM grp g
+	UNION ALL
+	SELECT CAST(0 AS BIGINT), c.CostCurrency_ID, c.CostCurrency_CustomerID, c.CostCurrency_Date, c.CostCurrency_Description, c.CostCurrency_CurrencyID,
+		c.CostCurrency_CurrencyPrice, c.Rial, c.Arzi, -ROW_NUMBER() OVER (ORDER BY g.radif, c.CostCurrency_ID),
+		CASE WHEN @ByCustomer = 1 THEN CAST(g.CustomerID AS BIGINT) ELSE g.radif END, g.radif, c.CostCurrency_ID
+	FROM cost c
+	INNER JOIN grp g ON g.GroupKey = c.GroupKey;
+GO
+
+-- The costs of a currency order grouped a person (dbo.CostCurrencyGroupedRows), each group row
+-- with its person's name. @myUserID is the caller's user and filters nothing.
+CREATE OR ALTER PROCEDURE dbo.usp_CostCurrencyGrouped_By_Customer
+	@myOrderID INT,
+	@myUserID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[dateString] NVARCHAR(MAX) NULL,
+		[sumRial] MONEY NULL,
+		[sumArzi] MONEY NULL,
+		[radif] BIGINT NULL,
+		[parentField] BIGINT NULL,
+		[keyField] BIGINT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[CostCurrency_Description] NVARCHAR(MAX) NULL,
+		[CostCurrency_Date] DATETIME NULL,
+		[CostCurrency_CustomerID] INT NULL,
+		[CostCurrency_CurrencyPrice] MONEY NULL,
+		[CostCurrency_CurrencyID] INT NULL,
+		[markid] INT NULL
+	);
+	INSERT INTO @Result ([dateString], [sumRial], [sumArzi], [radif], [parentField], [keyField], [customerName], [CostCurrency_Description], [CostCurrency_Date], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [markid])
+	SELECT CONVERT(NVARCHAR(10), x.CostDate, 111), x.sumRial, x.sumArzi, x.radif, x.parentField, x.keyField, c.Customer_Name + ' ' + c.Customer_family,
+		x.Description, x.CostDate, x.CustomerID, x.CurrencyPrice, x.CurrencyID, x.markid
+	FROM dbo.CostCurrencyGroupedRows(@myOrderID, 1) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.CustomerID
+	ORDER BY x.GroupOrder, x.LineOrder;
+	SELECT [dateString], [sumRial], [sumArzi], [radif], [parentField], [keyField], [customerName], [CostCurrency_Description], [CostCurrency_Date], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [markid] FROM @Result;
+END
+GO
+
+-- The costs of a currency order grouped a description (dbo.CostCurrencyGroupedRows).
+-- @myUserID is the caller's user and filters nothing.
+CREATE OR ALTER PROCEDURE dbo.usp_CostCurrencyGroupedWithDetails
+	@myOrderID INT,
+	@myUserID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[markid] INT NOT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[CostCurrency_Date] DATETIME NULL,
+		[CostCurrency_Description] NVARCHAR(MAX) NULL,
+		[CostCurrency_CustomerID] INT NULL,
+		[CostCurrency_CurrencyPrice] MONEY NULL,
+		[CostCurrency_CurrencyID] INT NULL,
+		[sumRial] MONEY NULL,
+		[sumArzi] MONEY NULL,
+		[keyField] BIGINT NULL,
+		[parentField] BIGINT NULL
+	);
+	INSERT INTO @Result ([radif], [markid], [customerName], [CostCurrency_Date], [CostCurrency_Description], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [sumRial], [sumArzi], [keyField], [parentField])
+	SELECT x.radif, x.markid, c.Customer_Name + ' ' + c.Customer_family, x.CostDate, x.Description, x.CustomerID, x.CurrencyPrice, x.CurrencyID,
+		x.sumRial, x.sumArzi, x.keyField, x.parentField
+	FROM dbo.CostCurrencyGroupedRows(@myOrderID, 0) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.CustomerID
+	ORDER BY x.GroupOrder, x.LineOrder;
+	SELECT [radif], [markid], [customerName], [CostCurrency_Date], [CostCurrency_Description], [CostCurrency_CustomerID], [CostCurrency_CurrencyPrice], [CostCurrency_CurrencyID], [sumRial], [sumArzi], [keyField], [parentField] FROM @Result;
+END
+GO
+
+-- The people a user may see, by the user's access rows (CustomerAccessUser) as Check_LimitAccess
+-- reads them: with no row naming a person code every person; when the first such row's
+-- CustomerAccessUser_Access is 1 the people whose code starts with none of the rows' codes, when
+-- it is 0 those whose code starts with one of them.
+CREATE OR ALTER FUNCTION dbo.CustomerAccessible(@USID INT)
+RETURNS TABLE
+AS
+RETURN
+	WITH lim AS (
+		SELECT a.CustomerAccessUser_ID, a.CustomerAccessUser_CustomerCode, a.CustomerAccessUser_Access
+		FROM dbo.CustomerAccessUser a
+		WHERE a.CustomerAccessUser_USID = @USID AND a.CustomerAccessUser_CustomerCode IS NOT NULL
+	), mode AS (
+		SELECT TOP 1 ISNULL(l.CustomerAccessUser_Access, 0) AS Excluding FROM lim l ORDER BY l.CustomerAccessUser_ID
+	)
+	SELECT c.Customer_ID
+	FROM dbo.Customer c
+	WHERE NOT EXISTS (SELECT 1 FROM lim)
+		OR ((SELECT m.Excluding FROM mode m) = 1 AND NOT EXISTS (SELECT 1 FROM lim l
+			WHERE CAST(c.Customer_CustomerCode AS NVARCHAR(20)) LIKE CAST(l.CustomerAccessUser_CustomerCode AS NVARCHAR(20)) + '%'))
+		OR ((SELECT m.Excluding FROM mode m) = 0 AND EXISTS (SELECT 1 FROM lim l
+			WHERE CAST(c.Customer_CustomerCode AS NVARCHAR(20)) LIKE CAST(l.CustomerAccessUser_CustomerCode AS NVARCHAR(20)) + '%'));
+GO
+
+-- The user access report (ucReportUserLimitation): the access rows of a user (all users when
+-- null), each with the person it names, the user, the user's group and the user who made it.
+CREATE OR ALTER PROCEDURE dbo.usp_CustomerAccessUserLimitation
+	@UserId INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Customer_ID] INT NOT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[userNameFamily] NVARCHAR(MAX) NULL,
+		[Users_UserName] NVARCHAR(MAX) NULL,
+		[UsersGroup_Name] NVARCHAR(MAX) NULL,
+		[Users_UserName1] NVARCHAR(MAX) NULL,
+		[Users_ID] INT NOT NULL,
+		[Users_USID] INT NULL,
+		[CustomerAccessUser_Access] BIT NULL
+	);
+	INSERT INTO @Result ([radif], [Customer_ID], [customerName], [Customer_Coding], [Customer_CustomerCode], [userNameFamily], [Users_UserName], [UsersGroup_Name], [Users_UserName1], [Users_ID], [Users_USID], [CustomerAccessUser_Access])
+	SELECT ROW_NUMBER() OVER (ORDER BY u.Users_ID, a.CustomerAccessUser_ID), c.Customer_ID, c.Customer_Name + ' ' + c.Customer_family, c.Customer_Coding,
+		c.Customer_CustomerCode, u.Users_Name + ' ' + u.Users_Family, u.Users_UserName, g.UsersGroup_Name, mk.Users_UserName, u.Users_ID, u.Users_USID,
+		a.CustomerAccessUser_Access
+	FROM dbo.CustomerAccessUser a
+	INNER JOIN dbo.[User] u ON u.Users_ID = a.CustomerAccessUser_USID
+	INNER JOIN dbo.Customer c ON c.Customer_ID = a.CustomerAccessUser_Customer_ID
+		OR (a.CustomerAccessUser_Customer_ID IS NULL AND c.Customer_CustomerCode = a.CustomerAccessUser_CustomerCode)
+	LEFT JOIN dbo.UsersGroup g ON g.UsersGroup_ID = u.Users_GroupID
+	LEFT JOIN dbo.[User] mk ON mk.Users_ID = u.Users_USID
+	WHERE @UserId IS NULL OR a.CustomerAccessUser_USID = @UserId;
+	SELECT [radif], [Customer_ID], [customerName], [Customer_Coding], [Customer_CustomerCode], [userNameFamily], [Users_UserName], [UsersGroup_Name], [Users_UserName1], [Users_ID], [Users_USID], [CustomerAccessUser_Access] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- Every person the user may see (dbo.CustomerAccessible), the deleted ones too, with currency,
+-- parent person, account group, status and type, person group and type, postal region and
+-- visitor (GetAllCustomerWithRecycle).
+CREATE OR ALTER PROCEDURE dbo.usp_CustomerAccessWithRecycle
+	@USID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Customer_ID] INT NOT NULL,
+		[Customer_USID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Credit_ByDocument] MONEY NULL,
+		[Customer_Credit_NoDocument] MONEY NULL,
+		[Customer_Clearing_Duration] FLOAT NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Duration] DATE NULL,
+		[Customer_Duration_Title] NVARCHAR(MAX) NULL,
+		[Customer_Clearing_Mounth] NVARCHAR(31) NULL,
+		[Customer_Clearing_Week] NVARCHAR(7) NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Customer_SubscriptionCode] NVARCHAR(MAX) NULL,
+		[Customer_IsActive] BIT NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[parentname] NVARCHAR(MAX) NULL,
+		[parentfamily] NVARCHAR(MAX) NULL,
+		[AccountGroupName] NVARCHAR(MAX) NULL,
+		[AccountStatusName] NVARCHAR(MAX) NULL,
+		[AccountTypeName] NVARCHAR(MAX) NULL,
+		[CustomerGroupName] NVARCHAR(MAX) NULL,
+		[CustomerTypeName] NVARCHAR(MAX) NULL,
+		[PostalRegionName] NVARCHAR(MAX) NULL,
+		[Customer_PercentVisitor] FLOAT NULL,
+		[Customer_PercentDiscount] FLOAT NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Customer_BirthDate] DATE NULL,
+		[Customer_Marital] BIT NULL,
+		[Customer_DateSet] DATETIME NULL,
+		[Customer_Recycle] BIT NULL
+	);
+	INSERT INTO @Result ([Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_Recycle])
+	SELECT c.Customer_ID, c.Customer_USID, c.Customer_CustomerType_ID, c.Customer_Group_ID, c.Customer_Group_AccountNum, c.Customer_Acccount_Type,
+		c.Customer_AccountStatus_ID, c.Customer_Visitor_Id, c.Customer_Company_ID, c.Customer_PostalRegion_ID, c.Customer_CurrencyUnit_ID, c.Customer_ParentNum,
+		c.Customer_CustomerCode, c.Customer_Credit_ByDocument, c.Customer_Credit_NoDocument, c.Customer_Clearing_Duration, c.Customer_National_Code,
+		c.Customer_Name, c.Customer_family, c.Customer_Nickname, c.Customer_Tell, c.Customer_Mobile, c.Customer_Fax, c.Customer_Postal_Code,
+		c.Customer_Duration, c.Customer_Duration_Title, c.Customer_Clearing_Mounth, c.Customer_Clearing_Week, c.Customer_Gurantee_Document, c.Customer_Coding,
+		c.Customer_EconomicCode, c.Customer_RegisterNumber, c.Customer_NationalNumber, c.Customer_Address, c.Customer_Remained, c.Customer_SubscriptionCode,
+		c.Customer_IsActive, cu.CurrencyUnit_Title, pc.Customer_Name, pc.Customer_family, ag.AccountGroup_Group, st.AccountStatus_Status, at.AccountType_Type,
+		cg.CustomerGroup_Title, ct.CustomerType_Title, pr.PostalRegion_Title, c.Customer_PercentVisitor, c.Customer_PercentDiscount, v.Visitor_Name,
+		v.Visitor_Family, c.Customer_BirthDate, c.Customer_Marital, c.Customer_DateSet, c.Customer_Recycle
+	FROM dbo.Customer c
+	INNER JOIN dbo.CustomerAccessible(@USID) ok ON ok.Customer_ID = c.Customer_ID
+	LEFT JOIN dbo.CurrencyUnit cu ON cu.CurrencyUnit_ID = c.Customer_CurrencyUnit_ID
+	LEFT JOIN dbo.Customer pc ON pc.Customer_CustomerCode = c.Customer_ParentNum
+	LEFT JOIN dbo.AccountGroup ag ON ag.AccountGroup_ID = c.Customer_Group_AccountNum
+	LEFT JOIN dbo.AccountStatus st ON st.AccountStatus_ID = c.Customer_AccountStatus_ID
+	LEFT JOIN dbo.AccountType at ON at.AccountType_ID = c.Customer_Acccount_Type
+	LEFT JOIN dbo.CustomerGroup cg ON cg.CustomerGroup_ID = c.Customer_Group_ID
+	LEFT JOIN dbo.CustomerType ct ON ct.CustomerType_ID = c.Customer_CustomerType_ID
+	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = c.Customer_PostalRegion_ID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = c.Customer_Visitor_Id;
+	SELECT [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_Recycle] FROM @Result ORDER BY [Customer_CustomerCode];
+END
+GO
+
+-- The people the user may see (dbo.CustomerAccessible) with the balance of their account between
+-- two dates (debtor less creditor of the live documents' lines in base currency) and the balance
+-- of every account under the same parent account (remainKol_subGroup).
+CREATE OR ALTER PROCEDURE dbo.usp_CustomerList_with_SubGroupRemain
+	@My_usid INT,
+	@my_startDate DATE,
+	@my_EndDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Customer_ID] INT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CityZoneID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Coding_GroupId] INT NULL,
+		[remainKol_subGroup] MONEY NULL
+	);
+	WITH bal AS (
+		SELECT dd.AccountingDocDetail_Coding,
+			SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END) AS Remain
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@my_startDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @my_startDate)
+			AND (@my_EndDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @my_EndDate)
+		GROUP BY dd.AccountingDocDetail_Coding
+	)
+	INSERT INTO @Result ([Customer_ID], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId], [remainKol_subGroup])
+	SELECT c.Customer_ID, c.Customer_Name, c.Customer_family, c.Customer_Nickname, c.Customer_Coding, ISNULL(b.Remain, 0), c.Customer_Company_ID,
+		c.Customer_CurrencyUnit_ID, c.Customer_ParentNum, c.Customer_CustomerCode, c.Customer_National_Code, c.Customer_Tell, c.Customer_Mobile,
+		c.Customer_Address, c.Customer_Fax, c.Customer_Postal_Code, c.Customer_Gurantee_Document, c.Customer_EconomicCode, c.Customer_RegisterNumber,
+		c.Customer_NationalNumber, cd.Coding_Title, c.Customer_Group_AccountNum, c.Customer_AccountStatus_ID, c.Customer_Acccount_Type, c.Customer_Group_ID,
+		c.Customer_CustomerType_ID, c.Customer_PostalRegion_ID, c.Customer_CityZoneID, c.Customer_Visitor_Id, cd.Coding_GroupId,
+		(SELECT SUM(s.Remain) FROM bal s INNER JOIN dbo.Coding sc ON sc.Coding_Coding = s.AccountingDocDetail_Coding AND ISNULL(sc.Coding_Recycle, 0) = 0
+			WHERE sc.Coding_Parent = cd.Coding_Parent)
+	FROM dbo.Customer c
+	INNER JOIN dbo.CustomerAccessible(@My_usid) ok ON ok.Customer_ID = c.Customer_ID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN bal b ON b.AccountingDocDetail_Coding = c.Customer_Coding
+	WHERE ISNULL(c.Customer_Recycle, 0) = 0;
+	SELECT [Customer_ID], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId], [remainKol_subGroup] FROM @Result ORDER BY [Customer_CustomerCode];
+END
+GO
+
+-- The register of paid (@ReferID 1: cheques of refer 21) or received (2: refer 20) cheques due
+-- between two dates (ucJournalAsnadPayReceive), with person, bank and state.
+CREATE OR ALTER PROCEDURE dbo.usp_DaftarAsnadPardakhti_daryafti
+	@myEndDate DATE,
+	@myStartDate DATE,
+	@ReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[AllBank_Name] NVARCHAR(MAX) NULL,
+		[CheckState_Title] NVARCHAR(250) NULL,
+		[Check_ID] INT NOT NULL,
+		[Check_AllBankID] INT NULL,
+		[Check_ReferID] INT NULL,
+		[Check_CustomerID] INT NULL,
+		[Check_RowID] NVARCHAR(MAX) NULL,
+		[Check_SerialID] NVARCHAR(MAX) NULL,
+		[Check_Recipient] INT NULL,
+		[Check_checking] NVARCHAR(MAX) NULL,
+		[Check_BranchName] NVARCHAR(MAX) NULL,
+		[Check_Description] NVARCHAR(MAX) NULL,
+		[Check_Amount] MONEY NULL,
+		[Check_DeliveryDate] DATE NULL,
+		[Check_CalendarDate] DATE NULL,
+		[Check_RecoveryDate] DATE NULL,
+		[Check_ReturnsDate] DATE NULL,
+		[Check_TransferDate] DATE NULL,
+		[Check_USID] INT NULL,
+		[Check_DateSet] DATETIME NULL,
+		[Check_Recycle] BIT NULL,
+		[Check_EditID] INT NULL,
+		[Check_RecycleUSID] INT NULL,
+		[Check_RecycleDateSet] DATETIME NULL,
+		[Check_CurrencyID] INT NULL,
+		[Check_CurrencyPrice] MONEY NULL,
+		[Check_CustomerCode] BIGINT NULL,
+		[Check_OldID] INT NULL,
+		[Check_Status] INT NULL,
+		[Check_UserOwner] INT NULL
+	);
+	INSERT INTO @Result ([radif], [customerName], [AllBank_Name], [CheckState_Title], [Check_ID], [Check_AllBankID], [Check_ReferID], [Check_CustomerID], [Check_RowID], [Check_SerialID], [Check_Recipient], [Check_checking], [Check_BranchName], [Check_Description], [Check_Amount], [Check_DeliveryDate], [Check_CalendarDate], [Check_RecoveryDate], [Check_ReturnsDate], [Check_TransferDate], [Check_USID], [Check_DateSet], [Check_Recycle], [Check_EditID], [Check_RecycleUSID], [Check_RecycleDateSet], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerCode], [Check_OldID], [Check_Status], [Check_UserOwner])
+	SELECT ROW_NUMBER() OVER (ORDER BY k.Check_CalendarDate, k.Check_ID), c.Customer_Name + ' ' + c.Customer_family, b.AllBank_Name, s.CheckState_Title,
+		k.Check_ID, k.Check_AllBankID, k.Check_ReferID, k.Check_CustomerID, k.Check_RowID, k.Check_SerialID, k.Check_Recipient, k.Check_checking,
+		k.Check_BranchName, k.Check_Description, k.Check_Amount, k.Check_DeliveryDate, k.Check_CalendarDate, k.Check_RecoveryDate, k.Check_ReturnsDate,
+		k.Check_TransferDate, k.Check_USID, k.Check_DateSet, k.Check_Recycle, k.Check_EditID, k.Check_RecycleUSID, k.Check_RecycleDateSet, k.Check_CurrencyID,
+		k.Check_CurrencyPrice, k.Check_CustomerCode, k.Check_OldID, k.Check_Status, k.Check_UserOwner
+	FROM dbo.[Check] k
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = k.Check_CustomerID
+	LEFT JOIN dbo.AllBank b ON b.AllBank_ID = k.Check_AllBankID
+	LEFT JOIN dbo.CheckState s ON s.CheckState_ID = k.Check_Status
+	WHERE ISNULL(k.Check_Recycle, 0) = 0
+		AND k.Check_ReferID = CASE WHEN @ReferID = 1 THEN 21 ELSE 20 END
+		AND (@myStartDate IS NULL OR k.Check_CalendarDate >= @myStartDate)
+		AND (@myEndDate IS NULL OR k.Check_CalendarDate <= @myEndDate);
+	SELECT [radif], [customerName], [AllBank_Name], [CheckState_Title], [Check_ID], [Check_AllBankID], [Check_ReferID], [Check_CustomerID], [Check_RowID], [Check_SerialID], [Check_Recipient], [Check_checking], [Check_BranchName], [Check_Description], [Check_Amount], [Check_DeliveryDate], [Check_CalendarDate], [Check_RecoveryDate], [Check_ReturnsDate], [Check_TransferDate], [Check_USID], [Check_DateSet], [Check_Recycle], [Check_EditID], [Check_RecycleUSID], [Check_RecycleDateSet], [Check_CurrencyID], [Check_CurrencyPrice], [Check_CustomerCode], [Check_OldID], [Check_Status], [Check_UserOwner] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The dashboard's page of pre-invoices (GetDashBoardPishFactor): the pre-invoices of
+-- dbo.PishFactorListRows with person, visitor, currency and the person's account balance.
+CREATE OR ALTER PROCEDURE dbo.usp_DashBoardPishFactorsList
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[visitor] NVARCHAR(MAX) NULL,
+		[PishFactor_FactorDate] DATETIME NULL,
+		[PishFactor_FactorNum] MONEY NULL,
+		[PishFactor_ID] INT NOT NULL,
+		[PishFactor_DateSet] DATETIME NULL,
+		[PishFactor_TotalAmount] MONEY NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[PishFactor_ReferID] INT NULL,
+		[Coding_Remained] MONEY NULL,
+		[PishFactor_Recycle] INT NULL,
+		[PishFactor_Status] INT NULL,
+		[PishFactor_RequestNumber] DECIMAL(18,0) NULL,
+		[PishFactor_USID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID])
+	SELECT x.RowNum, ISNULL(c.Customer_Name, '') + ' ' + ISNULL(c.Customer_family, ''), c.Customer_ID,
+		ISNULL(v.Visitor_Name, '') + ' ' + ISNULL(v.Visitor_Family, ''), x.PishFactor_FactorDate, x.PishFactor_FactorNum, x.PishFactor_ID,
+		x.PishFactor_DateSet, x.PishFactor_TotalAmount, u.CurrencyUnit_Title, x.PishFactor_ReferID, cd.Coding_Remained,
+		CAST(ISNULL(x.PishFactor_Recycle, 0) AS INT), x.PishFactor_Status, x.PishFactor_RequestNumber, x.PishFactor_USID
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.PishFactor_CustomerID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = x.PishFactor_VisitorID
+	LEFT JOIN dbo.CurrencyUnit u ON u.CurrencyUnit_ID = x.CurrencyID
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [CustomerNameFamily], [Customer_ID], [visitor], [PishFactor_FactorDate], [PishFactor_FactorNum], [PishFactor_ID], [PishFactor_DateSet], [PishFactor_TotalAmount], [CurrencyUnit_Title], [PishFactor_ReferID], [Coding_Remained], [PishFactor_Recycle], [PishFactor_Status], [PishFactor_RequestNumber], [PishFactor_USID] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many pre-invoices usp_DashBoardPishFactorsList pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.usp_DashBoardPishFactorsListRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myvisitorId INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myReferID INT,
+	@myRecycle BIT,
+	@myStatus NVARCHAR(100),
+	@myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0),
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*)
+	FROM dbo.PishFactorListRows(@myUsers, @myCustomerID, @myvisitorId, @myFromDate, @myToDate, @myFromtime, @myToTime, @myFromNumber,
+		@myToNumber, @myReferID, @myRecycle, @myStatus, @myRequestNumberStart, @myRequestNumberEnd) x;
+	SELECT [RowCountAll] FROM @Result;
+END
+GO
+
+-- The dashboard tab counts of a user (every user when null): the live pre-invoices by status
+-- (StatusPishFactor: 0 new, 1 confirmed and 3 waiting are verified, 2 made into an invoice) and
+-- those whose verification failed, and the live invoices. @ReferID names the dashboard the caller
+-- fills (pre-invoices, orders, invoices) and filters nothing.
+CREATE OR ALTER PROCEDURE dbo.usp_DashBoardTabsCount
+	@ReferID INT,
+	@UserID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RegisterdePishFactors] INT NULL,
+		[NotVerified] INT NULL,
+		[VerifiedCount] INT NULL,
+		[ConfirmedCount] INT NULL,
+		[factorCount] INT NULL
+	);
+	INSERT INTO @Result ([RegisterdePishFactors], [NotVerified], [VerifiedCount], [ConfirmedCount], [factorCount])
+	SELECT
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND ISNULL(p.PishFactor_Status, 0) = 0),
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND p.PishFactor_FailedVerifiedDate IS NOT NULL AND ISNULL(p.PishFactor_Status, 0) = 0),
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND p.PishFactor_Status IN (1, 3)),
+		(SELECT COUNT(*) FROM dbo.PishFactor p WHERE ISNULL(p.PishFactor_Recycle, 0) = 0 AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+			AND p.PishFactor_Status = 2),
+		(SELECT COUNT(*) FROM dbo.Factor f WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND (@UserID IS NULL OR f.Factor_USID = @UserID));
+	SELECT [RegisterdePishFactors], [NotVerified], [VerifiedCount], [ConfirmedCount], [factorCount] FROM @Result;
+END
+GO
+
+-- The live invoices of a refer (ucFactorsHaveNotSerial) that have a line of a serial product
+-- (Product_IsSerial) carrying fewer live serials than its count.
+CREATE OR ALTER PROCEDURE dbo.usp_FactorHaveNotTechnicalSerial
+	@myRefer INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[FactorID] INT NULL,
+		[CustomerName] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_DateSet] DATETIME NULL,
+		[Factor_Description] NVARCHAR(MAX) NULL,
+		[Factor_TotalAmount] MONEY NULL,
+		[Factor_ID] INT NOT NULL
+	);
+	INSERT INTO @Result ([FactorID], [CustomerName], [Factor_FactorNum], [Factor_FactorDate], [Factor_DateSet], [Factor_Description], [Factor_TotalAmount], [Factor_ID])
+	SELECT f.Factor_ID, c.Customer_Name + ' ' + c.Customer_family, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_DateSet, f.Factor_Description,
+		f.Factor_TotalAmount, f.Factor_ID
+	FROM dbo.Factor f
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = f.Factor_CustomerID
+	WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND (@myRefer IS NULL OR f.Factor_ReferID = @myRefer)
+		AND EXISTS (SELECT 1 FROM dbo.FactorDetail fd
+			INNER JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID AND p.Product_IsSerial = 1
+			WHERE fd.FactorDetail_FactorID = f.Factor_ID
+				AND (SELECT COUNT(*) FROM dbo.ProductSerial ps WHERE ps.ProductSerial_FactorDetailID = fd.FactorDetail_ID
+					AND ISNULL(ps.ProductSerial_Recycle, 0) = 0) < ISNULL(fd.FactorDetail_Count, 0));
+	SELECT [FactorID], [CustomerName], [Factor_FactorNum], [Factor_FactorDate], [Factor_DateSet], [Factor_Description], [Factor_TotalAmount], [Factor_ID] FROM @Result ORDER BY [Factor_FactorDate], [Factor_FactorNum];
+END
+GO
+
+-- The accounting lines with a person whose debtor or creditor amount is @myValue (the amount
+-- UcReportAllCode looks for), with their document, person and refer, numbered by date.
+CREATE OR ALTER PROCEDURE dbo.usp_FindDifferenceInAccountingDocument
+	@myValue BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Refer_Name] NVARCHAR(MAX) NULL,
+		[Refer_ID] INT NOT NULL,
+		[Customer_ID] INT NOT NULL,
+		[Customer_USID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Credit_ByDocument] MONEY NULL,
+		[Customer_Credit_NoDocument] MONEY NULL,
+		[Customer_Clearing_Duration] FLOAT NULL,
+		[Customer_ShowRemAcc_FacPrint] BIT NULL,
+		[Customer_Description] NVARCHAR(MAX) NULL,
+		[Customer_Delivery_Place] NVARCHAR(MAX) NULL,
+		[Customer_Access_Password] NVARCHAR(MAX) NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Email] NVARCHAR(MAX) NULL,
+		[Customer_Marital] BIT NULL,
+		[Customer_WebSite] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Duration] DATE NULL,
+		[Customer_Duration_Title] NVARCHAR(MAX) NULL,
+		[Customer_BirthDate] DATE NULL,
+		[Customer_Clearing_Mounth] NVARCHAR(31) NULL,
+		[Customer_Clearing_Week] NVARCHAR(7) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_DateSet] DATETIME NULL,
+		[Customer_Recycle] BIT NULL,
+		[Customer_RecycleUSID] INT NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Customer_EnabledType] INT NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_BongahMojodiMinus] BIT NULL,
+		[Customer_CityZoneID] INT NULL,
+		[Customer_IsActive] BIT NULL,
+		[Customer_SubscriptionCode] NVARCHAR(MAX) NULL,
+		[Customer_PercentVisitor] FLOAT NULL,
+		[Customer_PercentDiscount] FLOAT NULL,
+		[Customer_MobileTwo] NVARCHAR(MAX) NULL,
+		[Customer_PriceListID] INT NULL,
+		[Customer_OtherCustomer] BIT NULL,
+		[AccountingDocument_ID] INT NOT NULL,
+		[AccountingDocument_USID] INT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_Number] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_Recycle] BIT NULL,
+		[AccountingDocument_RecycleID] INT NULL,
+		[AccountingDocument_RecycleUSID] INT NULL,
+		[AccountingDocument_RecycleDateSet] DATETIME NULL,
+		[AccountingDocument_Referjournal] INT NULL,
+		[AccountingDocument_DefinateDate] DATE NULL,
+		[AccountingDocument_PermenentDate] DATE NULL,
+		[AccountingDocument_DefinateStatus] INT NULL,
+		[AccountingDocument_DefinateDateSet] DATETIME NULL,
+		[AccountingDocument_PermenentDateSet] DATETIME NULL,
+		[AccountingDocument_FixedNumber] MONEY NULL,
+		[AccountingDocument_PreviousDocNumber] MONEY NULL,
+		[AccountingDocument_DocumentType] INT NULL,
+		[AccountingDocument_BillNumber] MONEY NULL,
+		[AccountingDocDetail_ID] INT NOT NULL,
+		[AccountingDocDetail_AccDocumentID] INT NULL,
+		[AccountingDocDetail_Coding] BIGINT NULL,
+		[AccountingDocDetail_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocDetail_Row] INT NULL,
+		[AccountingDocDetail_DebtorAmount] MONEY NULL,
+		[AccountingDocDetail_CreditorAmount] MONEY NULL,
+		[AccountingDocDetail_Count] INT NULL,
+		[AccountingDocDetail_CurrencyID] INT NULL,
+		[AccountingDocDetail_CurrencyPrice] MONEY NULL,
+		[AccountingDocDetail_floatCodeID] INT NULL,
+		[AccountingDocDetail_Customer_ID] INT NULL
+	);
+	INSERT INTO @Result ([radif], [Refer_Name], [Refer_ID], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Address], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_ShowRemAcc_FacPrint], [Customer_Description], [Customer_Delivery_Place], [Customer_Access_Password], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Email], [Customer_Marital], [Customer_WebSite], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_BirthDate], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Remained], [Customer_Gurantee_Document], [Customer_Coding], [Customer_DateSet], [Customer_Recycle], [Customer_RecycleUSID], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_EnabledType], [Customer_Nickname], [Customer_BongahMojodiMinus], [Customer_CityZoneID], [Customer_IsActive], [Customer_SubscriptionCode], [Customer_PercentVisitor], [Customer_PercentDiscount], [Customer_MobileTwo], [Customer_PriceListID], [Customer_OtherCustomer], [AccountingDocument_ID], [AccountingDocument_USID], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_Description], [AccountingDocument_DateSet], [AccountingDocument_Recycle], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_RecycleDateSet], [AccountingDocument_Referjournal], [AccountingDocument_DefinateDate], [AccountingDocument_PermenentDate], [AccountingDocument_DefinateStatus], [AccountingDocument_DefinateDateSet], [AccountingDocument_PermenentDateSet], [AccountingDocument_FixedNumber], [AccountingDocument_PreviousDocNumber], [AccountingDocument_DocumentType], [AccountingDocument_BillNumber], [AccountingDocDetail_ID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_Coding], [AccountingDocDetail_Description], [AccountingDocDetail_Row], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Count], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [AccountingDocDetail_floatCodeID], [AccountingDocDetail_Customer_ID])
+	SELECT ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_DateDoc, d.AccountingDocument_Number, dd.AccountingDocDetail_ID), r.Refer_Name, r.Refer_ID,
+		c.Customer_ID, c.Customer_USID, c.Customer_CustomerType_ID, c.Customer_Group_ID, c.Customer_Group_AccountNum, c.Customer_Acccount_Type,
+		c.Customer_AccountStatus_ID, c.Customer_Visitor_Id, c.Customer_Company_ID, c.Customer_PostalRegion_ID, c.Customer_CurrencyUnit_ID, c.Customer_ParentNum,
+		c.Customer_CustomerCode, c.Customer_Address, c.Customer_Credit_ByDocument, c.Customer_Credit_NoDocument, c.Customer_Clearing_Duration,
+		c.Customer_ShowRemAcc_FacPrint, c.Customer_Description, c.Customer_Delivery_Place, c.Customer_Access_Password, c.Customer_National_Code, c.Customer_Name,
+		c.Customer_family, c.Customer_Tell, c.Customer_Mobile, c.Customer_Fax, c.Customer_Email, c.Customer_Marital, c.Customer_WebSite, c.Customer_Postal_Code,
+		c.Customer_Duration, c.Customer_Duration_Title, c.Customer_BirthDate, c.Customer_Clearing_Mounth, c.Customer_Clearing_Week, c.Customer_Remained,
+		c.Customer_Gurantee_Document, c.Customer_Coding, c.Customer_DateSet, c.Customer_Recycle, c.Customer_RecycleUSID, c.Customer_EconomicCode,
+		c.Customer_RegisterNumber, c.Customer_NationalNumber, c.Customer_EnabledType, c.Customer_Nickname, c.Customer_BongahMojodiMinus, c.Customer_CityZoneID,
+		c.Customer_IsActive, c.Customer_SubscriptionCode, c.Customer_PercentVisitor, c.Customer_PercentDiscount, c.Customer_MobileTwo, c.Customer_PriceListID,
+		c.Customer_OtherCustomer, d.AccountingDocument_ID, d.AccountingDocument_USID, d.AccountingDocument_ReferID, d.AccountingDocument_Number,
+		d.AccountingDocument_DateDoc, d.AccountingDocument_IDCode, d.AccountingDocument_Description, d.AccountingDocument_DateSet, d.AccountingDocument_Recycle,
+		d.AccountingDocument_RecycleID, d.AccountingDocument_RecycleUSID, d.AccountingDocument_RecycleDateSet, d.AccountingDocument_Referjournal,
+		d.AccountingDocument_DefinateDate, d.AccountingDocument_PermenentDate, d.AccountingDocument_DefinateStatus, d.AccountingDocument_DefinateDateSet,
+		d.AccountingDocument_PermenentDateSet, d.AccountingDocument_FixedNumber, d.AccountingDocument_PreviousDocNumber, d.AccountingDocument_DocumentType,
+		d.AccountingDocument_BillNumber, dd.AccountingDocDetail_ID, dd.AccountingDocDetail_AccDocumentID, dd.AccountingDocDetail_Coding,
+		dd.AccountingDocDetail_Description, dd.AccountingDocDetail_Row, dd.AccountingDocDetail_DebtorAmount, dd.AccountingDocDetail_CreditorAmount,
+		dd.AccountingDocDetail_Count, dd.AccountingDocDetail_CurrencyID, dd.AccountingDocDetail_CurrencyPrice, dd.AccountingDocDetail_floatCodeID,
+		dd.AccountingDocDetail_Customer_ID
+	FROM dbo.AccountingDocDetail dd
+	INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+	INNER JOIN dbo.Customer c ON c.Customer_ID = dd.AccountingDocDetail_Customer_ID
+	INNER JOIN dbo.Refer r ON r.Refer_ID = d.AccountingDocument_ReferID
+	WHERE dd.AccountingDocDetail_DebtorAmount = @myValue OR dd.AccountingDocDetail_CreditorAmount = @myValue;
+	SELECT [radif], [Refer_Name], [Refer_ID], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Address], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_ShowRemAcc_FacPrint], [Customer_Description], [Customer_Delivery_Place], [Customer_Access_Password], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Email], [Customer_Marital], [Customer_WebSite], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_BirthDate], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Remained], [Customer_Gurantee_Document], [Customer_Coding], [Customer_DateSet], [Customer_Recycle], [Customer_RecycleUSID], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_EnabledType], [Customer_Nickname], [Customer_BongahMojodiMinus], [Customer_CityZoneID], [Customer_IsActive], [Customer_SubscriptionCode], [Customer_PercentVisitor], [Customer_PercentDiscount], [Customer_MobileTwo], [Customer_PriceListID], [Customer_OtherCustomer], [AccountingDocument_ID], [AccountingDocument_USID], [AccountingDocument_ReferID], [AccountingDocument_Number], [AccountingDocument_DateDoc], [AccountingDocument_IDCode], [AccountingDocument_Description], [AccountingDocument_DateSet], [AccountingDocument_Recycle], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_RecycleDateSet], [AccountingDocument_Referjournal], [AccountingDocument_DefinateDate], [AccountingDocument_PermenentDate], [AccountingDocument_DefinateStatus], [AccountingDocument_DefinateDateSet], [AccountingDocument_PermenentDateSet], [AccountingDocument_FixedNumber], [AccountingDocument_PreviousDocNumber], [AccountingDocument_DocumentType], [AccountingDocument_BillNumber], [AccountingDocDetail_ID], [AccountingDocDetail_AccDocumentID], [AccountingDocDetail_Coding], [AccountingDocDetail_Description], [AccountingDocDetail_Row], [AccountingDocDetail_DebtorAmount], [AccountingDocDetail_CreditorAmount], [AccountingDocDetail_Count], [AccountingDocDetail_CurrencyID], [AccountingDocDetail_CurrencyPrice], [AccountingDocDetail_floatCodeID], [AccountingDocDetail_Customer_ID] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The value a product has for the fixed (not dynamic) live attribute numbered @Number (the
+-- Attribute_Number that places it in column 1..20 of GetAttributeHeader): its attribute value's
+-- text, else its number.
+CREATE OR ALTER FUNCTION dbo.ProductFixedAttributeValue(@ProductID INT, @Number INT)
+RETURNS NVARCHAR(450)
+AS
+BEGIN
+	RETURN (SELECT TOP 1 LEFT(ISNULL(av.AttributeVlue_StringValue, CAST(pa.ProductAttribute_intValue AS NVARCHAR(40))), 450)
+		FROM dbo.ProductAttribute pa
+		INNER JOIN dbo.Attribute a ON a.Attribute_ID = pa.ProductAttribute_Attribute_ID
+		LEFT JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = pa.ProductAttribute_AttributeValue_ID
+		WHERE pa.ProductAttribute_Product_ID = @ProductID AND ISNULL(a.Attribute_isDynamic, 0) = 0 AND ISNULL(a.Attribute_Recycle, 0) = 0
+			AND a.Attribute_Number = @Number
+		ORDER BY a.Attribute_ID DESC);
+END
+GO
+
+-- The products of a production request, each with its fixed attribute values in the columns
+-- c1..c20 of their Attribute_Number (dbo.ProductFixedAttributeValue).
+CREATE OR ALTER PROCEDURE dbo.usp_FixedAttribute_PishProduce
+	@MypishProduceID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Product_id] INT NULL,
+		[c1] NVARCHAR(450) NULL,
+		[c2] NVARCHAR(450) NULL,
+		[c3] NVARCHAR(450) NULL,
+		[c4] NVARCHAR(450) NULL,
+		[c5] NVARCHAR(450) NULL,
+		[c6] NVARCHAR(450) NULL,
+		[c7] NVARCHAR(450) NULL,
+		[c8] NVARCHAR(450) NULL,
+		[c9] NVARCHAR(450) NULL,
+		[c10] NVARCHAR(450) NULL,
+		[c11] NVARCHAR(450) NULL,
+		[c12] NVARCHAR(450) NULL,
+		[c13] NVARCHAR(450) NULL,
+		[c14] NVARCHAR(450) NULL,
+		[c15] NVARCHAR(450) NULL,
+		[c16] NVARCHAR(450) NULL,
+		[c17] NVARCHAR(450) NULL,
+		[c18] NVARCHAR(450) NULL,
+		[c19] NVARCHAR(450) NULL,
+		[c20] NVARCHAR(450) NULL
+	);
+	INSERT INTO @Result ([Product_id], [c1], [c2], [c3], [c4], [c5], [c6], [c7], [c8], [c9], [c10], [c11], [c12], [c13], [c14], [c15], [c16], [c17], [c18], [c19], [c20])
+	SELECT x.ProductID,
+		dbo.ProductFixedAttributeValue(x.ProductID, 1), dbo.ProductFixedAttributeValue(x.ProductID, 2), dbo.ProductFixedAttributeValue(x.ProductID, 3),
+		dbo.ProductFixedAttributeValue(x.ProductID, 4), dbo.ProductFixedAttributeValue(x.ProductID, 5), dbo.ProductFixedAttributeValue(x.ProductID, 6),
+		dbo.ProductFixedAttributeValue(x.ProductID, 7), dbo.ProductFixedAttributeValue(x.ProductID, 8), dbo.ProductFixedAttributeValue(x.ProductID, 9),
+		dbo.ProductFixedAttributeValue(x.ProductID, 10), dbo.ProductFixedAttributeValue(x.ProductID, 11), dbo.ProductFixedAttributeValue(x.ProductID, 12),
+		dbo.ProductFixedAttributeValue(x.ProductID, 13), dbo.ProductFixedAttributeValue(x.ProductID, 14), dbo.ProductFixedAttributeValue(x.ProductID, 15),
+		dbo.ProductFixedAttributeValue(x.ProductID, 16), dbo.ProductFixedAttributeValue(x.ProductID, 17), dbo.ProductFixedAttributeValue(x.ProductID, 18),
+		dbo.ProductFixedAttributeValue(x.ProductID, 19), dbo.ProductFixedAttributeValue(x.ProductID, 20)
+	FROM (SELECT DISTINCT pd.PishProduceDetail_ProductID AS ProductID FROM dbo.PishProduceDetail pd
+		WHERE pd.PishProduceDetail_PishProduceID = @MypishProduceID AND pd.PishProduceDetail_ProductID IS NOT NULL) x;
+	SELECT [Product_id], [c1], [c2], [c3], [c4], [c5], [c6], [c7], [c8], [c9], [c10], [c11], [c12], [c13], [c14], [c15], [c16], [c17], [c18], [c19], [c20] FROM @Result ORDER BY [Product_id];
+END
+GO
+
+-- Every product's stock and weighted average buy fee up to a date (dbo.ProductRemainAvgFee),
+-- with the date of its latest movement up to then (profit reports, production repair).
+CREATE OR ALTER PROCEDURE dbo.usp_GetAll_AvgFee_Products
+	@ToDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[DateOp] DATETIME NULL,
+		[ProductID] INT NULL,
+		[AvgFee] INT NULL,
+		[Remain] MONEY NULL
+	);
+	INSERT INTO @Result ([DateOp], [ProductID], [AvgFee], [Remain])
+	SELECT (SELECT MAX(m.Factor_FactorDate) FROM dbo.StockMoves() m WHERE m.FactorDetail_ProductID = a.FactorDetail_ProductID
+			AND (@ToDate IS NULL OR m.Factor_FactorDate <= @ToDate)),
+		a.FactorDetail_ProductID, CAST(a.AvgFee AS INT), a.Remain
+	FROM dbo.ProductRemainAvgFee(CAST(@ToDate AS DATE), NULL) a;
+	SELECT [DateOp], [ProductID], [AvgFee], [Remain] FROM @Result ORDER BY [ProductID];
+END
+GO
+
+-- The rolls of a product in a store (csPacking): the live packing rows counted a length and
+-- store, those coming in (PackingDetail_Refer 1, as SavePackingList writes a buy or return from
+-- sale) less those going out (2); lengths with rolls left.
+CREATE OR ALTER PROCEDURE dbo.usp_GetPackingListMojodi_by_Product
+	@productid INT,
+	@storeid INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[tedad] INT NULL,
+		[metrazh] FLOAT NOT NULL,
+		[storeid] INT NOT NULL
+	);
+	INSERT INTO @Result ([tedad], [metrazh], [storeid])
+	SELECT SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN 1 WHEN pk.PackingDetail_Refer = 2 THEN -1 ELSE 0 END), pk.PackingDetail_Metrazh, pk.PackingDetail_StoreID
+	FROM dbo.PackingDetail pk
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0
+		AND pk.PackingDetail_ProductID = @productid AND (@storeid IS NULL OR pk.PackingDetail_StoreID = @storeid)
+	GROUP BY pk.PackingDetail_Metrazh, pk.PackingDetail_StoreID
+	HAVING SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN 1 WHEN pk.PackingDetail_Refer = 2 THEN -1 ELSE 0 END) > 0;
+	SELECT [tedad], [metrazh], [storeid] FROM @Result ORDER BY [storeid], [metrazh];
+END
+GO
+
+-- The packing statistics a store and product: the length and the number of rolls left, the live
+-- packing rows coming in (PackingDetail_Refer 1) less those going out (2).
+CREATE OR ALTER PROCEDURE dbo.usp_GetPackinList_Amar
+	@mystoreid INT,
+	@myproductid INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[storeid] INT NOT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[PackingDetail_ProductID] INT NOT NULL,
+		[metrazh] FLOAT NULL,
+		[tedad] INT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([storeid], [Storage_Name], [Product_ShortName], [Product_Name], [PackingDetail_ProductID], [metrazh], [tedad], [radif])
+	SELECT pk.PackingDetail_StoreID, s.Storage_Name, p.Product_ShortName, p.Product_Name, pk.PackingDetail_ProductID,
+		SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN pk.PackingDetail_Metrazh WHEN pk.PackingDetail_Refer = 2 THEN -pk.PackingDetail_Metrazh ELSE 0 END),
+		SUM(CASE WHEN pk.PackingDetail_Refer = 1 THEN 1 WHEN pk.PackingDetail_Refer = 2 THEN -1 ELSE 0 END),
+		ROW_NUMBER() OVER (ORDER BY pk.PackingDetail_StoreID, pk.PackingDetail_ProductID)
+	FROM dbo.PackingDetail pk
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = pk.PackingDetail_StoreID
+	LEFT JOIN dbo.Product p ON p.Product_ID = pk.PackingDetail_ProductID
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0
+		AND (@mystoreid IS NULL OR pk.PackingDetail_StoreID = @mystoreid)
+		AND (@myproductid IS NULL OR pk.PackingDetail_ProductID = @myproductid)
+	GROUP BY pk.PackingDetail_StoreID, s.Storage_Name, p.Product_ShortName, p.Product_Name, pk.PackingDetail_ProductID;
+	SELECT [storeid], [Storage_Name], [Product_ShortName], [Product_Name], [PackingDetail_ProductID], [metrazh], [tedad], [radif] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The tags of the rows of one kind (@type, TagMap_Type; the production list reads kind 1): a row
+-- (TagMap_TableID) with its tag titles, comma separated.
+CREATE OR ALTER PROCEDURE dbo.usp_GetTags
+	@type INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TagMap_TableID] INT NULL,
+		[tags] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([TagMap_TableID], [tags])
+	SELECT m.TagMap_TableID,
+		STUFF((SELECT N', ' + t.Tag_Title FROM dbo.TagMap m2 INNER JOIN dbo.Tag t ON t.Tag_id = m2.TagMap_TagID
+			WHERE m2.TagMap_Type = @type AND m2.TagMap_TableID = m.TagMap_TableID ORDER BY t.Tag_Title FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N'')
+	FROM dbo.TagMap m
+	WHERE m.TagMap_Type = @type
+	GROUP BY m.TagMap_TableID;
+	SELECT [TagMap_TableID], [tags] FROM @Result ORDER BY [TagMap_TableID];
+END
+GO
+
+-- The live gift cards (UcReportGiftCards) with what their history has used and what is left:
+-- @type 2 the cards with credit (not expired and something left), 1 the others, null all.
+CREATE OR ALTER PROCEDURE dbo.usp_GiftCardReport
+	@type INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[GiftCardID] INT NOT NULL,
+		[Serial] NVARCHAR(MAX) NULL,
+		[giftCardAmount] DECIMAL(18,2) NULL,
+		[ExpireDate] DATETIME NULL,
+		[RecivePayment_ID] INT NULL,
+		[RecivePayment_FishID] MONEY NULL,
+		[remainCreditDays] INT NULL,
+		[creditType] NVARCHAR(5) NOT NULL,
+		[CustomerID] INT NULL,
+		[customerName] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[amount_estefadeShode] DECIMAL(38,2) NULL,
+		[remainCredit] DECIMAL(38,2) NULL
+	);
+	WITH g AS (
+		SELECT gc.GiftCardID, gc.Serial, gc.Amount, gc.ExpireDate, gc.RecivePaymentID, gc.CustomerID,
+			(SELECT SUM(h.Amount) FROM dbo.GiftCardHistory h WHERE h.GiftCardID = gc.GiftCardID) AS Used,
+			DATEDIFF(DAY, GETDATE(), gc.ExpireDate) AS DaysLeft
+		FROM dbo.GiftCard gc
+		WHERE ISNULL(gc.Recycle, 0) = 0
+	), k AS (
+		SELECT g.*, ISNULL(g.Amount, 0) - ISNULL(g.Used, 0) AS RemainCredit,
+			CASE WHEN ISNULL(g.DaysLeft, 0) >= 0 AND ISNULL(g.Amount, 0) - ISNULL(g.Used, 0) > 0 THEN 2 ELSE 1 END AS Kind
+		FROM g
+	)
+	INSERT INTO @Result ([radif], [GiftCardID], [Serial], [giftCardAmount], [ExpireDate], [RecivePayment_ID], [RecivePayment_FishID], [remainCreditDays], [creditType], [CustomerID], [customerName], [Customer_Mobile], [amount_estefadeShode], [remainCredit])
+	SELECT ROW_NUMBER() OVER (ORDER BY k.GiftCardID), k.GiftCardID, k.Serial, k.Amount, k.ExpireDate, k.RecivePaymentID, rp.RecivePayment_FishID,
+		CASE WHEN k.DaysLeft > 0 THEN k.DaysLeft ELSE 0 END, CASE WHEN k.Kind = 2 THEN N'معتبر' ELSE N'منقضی' END, k.CustomerID,
+		c.Customer_Name + ' ' + c.Customer_family, c.Customer_Mobile, ISNULL(k.Used, 0), k.RemainCredit
+	FROM k
+	LEFT JOIN dbo.RecivePayment rp ON rp.RecivePayment_ID = k.RecivePaymentID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = k.CustomerID
+	WHERE @type IS NULL OR k.Kind = @type;
+	SELECT [radif], [GiftCardID], [Serial], [giftCardAmount], [ExpireDate], [RecivePayment_ID], [RecivePayment_FishID], [remainCreditDays], [creditType], [CustomerID], [customerName], [Customer_Mobile], [amount_estefadeShode], [remainCredit] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The journal summed an account of one level (ucGroupedDocumentRozname: @mylevel 1 kol, the first
+-- 3 digits; 2 moein, 5; 3 tafzili, 10) under @mycoding, between two dates: debtor and creditor of
+-- the live documents' lines in base currency. @myuserID is the caller's user and filters nothing.
+CREATE OR ALTER PROCEDURE dbo.usp_GroupedRoznameReport
+	@mylevel INT,
+	@mycoding VARCHAR(18),
+	@myuserID INT,
+	@myFromDate DATETIME,
+	@myEndDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[coding] VARCHAR(18) NULL,
+		[sumbedtor] MONEY NULL,
+		[sumcreditor] MONEY NULL
+	);
+	WITH lines AS (
+		SELECT LEFT(CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)), CASE @mylevel WHEN 1 THEN 3 WHEN 2 THEN 5 ELSE 10 END) AS Code,
+			ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Debtor,
+			ISNULL(dd.AccountingDocDetail_CreditorAmount, 0) * CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Creditor
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@myFromDate IS NULL OR d.AccountingDocument_DateDoc >= @myFromDate)
+			AND (@myEndDate IS NULL OR d.AccountingDocument_DateDoc <= @myEndDate)
+			AND (ISNULL(@mycoding, '') = '' OR CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)) LIKE @mycoding + '%')
+	)
+	INSERT INTO @Result ([radif], [Coding_Title], [coding], [sumbedtor], [sumcreditor])
+	SELECT ROW_NUMBER() OVER (ORDER BY l.Code), MAX(c.Coding_Title), l.Code, SUM(l.Debtor), SUM(l.Creditor)
+	FROM lines l
+	LEFT JOIN dbo.Coding c ON CAST(c.Coding_Coding AS VARCHAR(20)) = l.Code AND ISNULL(c.Coding_Recycle, 0) = 0
+	GROUP BY l.Code;
+	SELECT [radif], [Coding_Title], [coding], [sumbedtor], [sumcreditor] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The order point report (Get_OrderPointWithStoreGroup) a product and store group: the
+-- stock of the group's stores from the invoices (dbo.StockMoves, mojodiHesabdari) and from the
+-- storage slips (dbo.HavaleStockMoves, mojodiAnbardari), the stores' minimum order points, and
+-- what is needed to reach the minimum and the product's maximum order point on either side.
+CREATE OR ALTER PROCEDURE dbo.usp_orderPointProducts_withStoreGroup
+	@myproductCode BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[neddedAnbardariMin] INT NULL,
+		[neededAnbardariMax] DECIMAL(18,2) NULL,
+		[Product_MaxOrderPoint] FLOAT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[OrderPoint_MinPoint] MONEY NULL,
+		[needed2] DECIMAL(18,2) NULL,
+		[needed1] INT NULL,
+		[mojodiHesabdari] INT NULL,
+		[mojodiAnbardari] INT NULL,
+		[GroupNumber] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL
+	);
+	WITH acc AS (
+		SELECT m.FactorDetail_ProductID AS ProductID, s.Storage_GroupNumber AS GroupNumber, SUM(m.Qty) AS Qty
+		FROM dbo.StockMoves() m INNER JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+		GROUP BY m.FactorDetail_ProductID, s.Storage_GroupNumber
+	), wh AS (
+		SELECT m.HavaleDetail_ProductID AS ProductID, s.Storage_GroupNumber AS GroupNumber, SUM(m.Qty) AS Qty
+		FROM dbo.HavaleStockMoves() m INNER JOIN dbo.Storage s ON s.Storage_ID = m.StoreID
+		GROUP BY m.HavaleDetail_ProductID, s.Storage_GroupNumber
+	), op AS (
+		SELECT o.OrderPoint_ProductID AS ProductID, s.Storage_GroupNumber AS GroupNumber, SUM(o.OrderPoint_MinPoint) AS MinPoint
+		FROM dbo.OrderPoint o INNER JOIN dbo.Storage s ON s.Storage_ID = o.OrderPoint_StoreID
+		GROUP BY o.OrderPoint_ProductID, s.Storage_GroupNumber
+	)
+	INSERT INTO @Result ([neddedAnbardariMin], [neededAnbardariMax], [Product_MaxOrderPoint], [Product_Name], [OrderPoint_MinPoint], [needed2], [needed1], [mojodiHesabdari], [mojodiAnbardari], [GroupNumber], [Product_Code])
+	SELECT CAST(ISNULL(op.MinPoint, 0) - ISNULL(wh.Qty, 0) AS INT), ISNULL(p.Product_MaxOrderPoint, 0) - ISNULL(wh.Qty, 0), p.Product_MaxOrderPoint,
+		p.Product_Name, op.MinPoint, ISNULL(p.Product_MaxOrderPoint, 0) - ISNULL(acc.Qty, 0), CAST(ISNULL(op.MinPoint, 0) - ISNULL(acc.Qty, 0) AS INT),
+		CAST(acc.Qty AS INT), CAST(wh.Qty AS INT), CAST(op.GroupNumber AS NVARCHAR(MAX)), p.Product_Code
+	FROM op
+	INNER JOIN dbo.Product p ON p.Product_ID = op.ProductID AND ISNULL(p.Product_Recycle, 0) = 0
+	LEFT JOIN acc ON acc.ProductID = op.ProductID AND acc.GroupNumber = op.GroupNumber
+	LEFT JOIN wh ON wh.ProductID = op.ProductID AND wh.GroupNumber = op.GroupNumber
+	WHERE @myproductCode IS NULL OR p.Product_Code = @myproductCode;
+	SELECT [neddedAnbardariMin], [neededAnbardariMax], [Product_MaxOrderPoint], [Product_Name], [OrderPoint_MinPoint], [needed2], [needed1], [mojodiHesabdari], [mojodiAnbardari], [GroupNumber], [Product_Code] FROM @Result ORDER BY [neddedAnbardariMin] DESC;
+END
+GO
+
+-- The order tracing report (SearchOrderTrace): the live pre-invoices registered between two
+-- dates (by @UserID, all users when null) with who registered, confirmed, finalized or failed
+-- them and when, the invoice made from them (number, date, amount, clearing date), its storage
+-- slip and the person's balance. @Mode is the report's view (0) and filters nothing.
+CREATE OR ALTER PROCEDURE dbo.Usp_OrderTracing
+	@StartDate DATETIME,
+	@EndDate DATETIME,
+	@UserID INT,
+	@Mode INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[BuyRegister] NVARCHAR(MAX) NULL,
+		[Factor_ClearingDate] DATETIME NULL,
+		[FactorPrice] MONEY NULL,
+		[ConfirmDate] DATETIME NULL,
+		[registerDate] DATETIME NULL,
+		[factorId] INT NULL,
+		[PishFactorStatus] INT NULL,
+		[RegisterhavaleDate] DATETIME NULL,
+		[PishFactorID] INT NOT NULL,
+		[CustomerCode] BIGINT NULL,
+		[CustomerID] INT NOT NULL,
+		[FailedVerifiedUserID] INT NULL,
+		[FailedVerifiedName] NVARCHAR(MAX) NULL,
+		[UserDefiniteID] INT NULL,
+		[UserConfirmID] INT NULL,
+		[Havale_USID] INT NULL,
+		[PishfactorReferID] INT NULL,
+		[Remain] MONEY NULL,
+		[FailedVerifiedDate] DATETIME NULL,
+		[pishFactorNumber] MONEY NULL,
+		[DefiniteDate] DATETIME NULL,
+		[HavaleUserName] NVARCHAR(MAX) NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[ConfirmName] NVARCHAR(MAX) NULL,
+		[Havale_FishID] MONEY NULL,
+		[definateName] NVARCHAR(MAX) NULL,
+		[CustomerName] NVARCHAR(MAX) NULL,
+		[FactorDate] DATETIME NULL
+	);
+	INSERT INTO @Result ([BuyRegister], [Factor_ClearingDate], [FactorPrice], [ConfirmDate], [registerDate], [factorId], [PishFactorStatus], [RegisterhavaleDate], [PishFactorID], [CustomerCode], [CustomerID], [FailedVerifiedUserID], [FailedVerifiedName], [UserDefiniteID], [UserConfirmID], [Havale_USID], [PishfactorReferID], [Remain], [FailedVerifiedDate], [pishFactorNumber], [DefiniteDate], [HavaleUserName], [Factor_FactorNum], [ConfirmName], [Havale_FishID], [definateName], [CustomerName], [FactorDate])
+	SELECT ur.Users_Name + ' ' + ur.Users_Family, f.Factor_ClearingDate, f.Factor_TotalAmount, p.PishFactor_VerifiedDate, p.PishFactor_DateSet, f.Factor_ID,
+		p.PishFactor_Status, h.Havale_DateSet, p.PishFactor_ID, c.Customer_CustomerCode, c.Customer_ID, p.PishFactor_FailedVerifiedUserID,
+		uf.Users_Name + ' ' + uf.Users_Family, p.PishFactor_UserDefiniteID, p.PishFactor_UserConfirmID, h.Havale_USID, p.PishFactor_ReferID, c.Customer_Remained,
+		p.PishFactor_FailedVerifiedDate, p.PishFactor_FactorNum, p.PishFactor_ConfirmedDate, uh.Users_Name + ' ' + uh.Users_Family, f.Factor_FactorNum,
+		uc.Users_Name + ' ' + uc.Users_Family, h.Havale_FishID, ud.Users_Name + ' ' + ud.Users_Family, c.Customer_Name + ' ' + c.Customer_family, f.Factor_FactorDate
+	FROM dbo.PishFactor p
+	INNER JOIN dbo.Customer c ON c.Customer_ID = p.PishFactor_CustomerID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = p.PishFactor_FactorID AND ISNULL(f.Factor_Recycle, 0) = 0
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = f.Factor_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0
+	LEFT JOIN dbo.[User] ur ON ur.Users_ID = p.PishFactor_USID
+	LEFT JOIN dbo.[User] uc ON uc.Users_ID = p.PishFactor_UserConfirmID
+	LEFT JOIN dbo.[User] ud ON ud.Users_ID = p.PishFactor_UserDefiniteID
+	LEFT JOIN dbo.[User] uf ON uf.Users_ID = p.PishFactor_FailedVerifiedUserID
+	LEFT JOIN dbo.[User] uh ON uh.Users_ID = h.Havale_USID
+	WHERE ISNULL(p.PishFactor_Recycle, 0) = 0
+		AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+		AND (@StartDate IS NULL OR p.PishFactor_DateSet >= @StartDate)
+		AND (@EndDate IS NULL OR p.PishFactor_DateSet <= @EndDate);
+	SELECT [BuyRegister], [Factor_ClearingDate], [FactorPrice], [ConfirmDate], [registerDate], [factorId], [PishFactorStatus], [RegisterhavaleDate], [PishFactorID], [CustomerCode], [CustomerID], [FailedVerifiedUserID], [FailedVerifiedName], [UserDefiniteID], [UserConfirmID], [Havale_USID], [PishfactorReferID], [Remain], [FailedVerifiedDate], [pishFactorNumber], [DefiniteDate], [HavaleUserName], [Factor_FactorNum], [ConfirmName], [Havale_FishID], [definateName], [CustomerName], [FactorDate] FROM @Result ORDER BY [registerDate] DESC;
+END
+GO
+
+-- The profit a product between two dates (product profit report): the live invoices' line
+-- amounts in base currency of buys (refer 1), sales (2), returns from sale (32) and returns of
+-- buys (31), the production documents' produced (TypeContent 1) and consumed (3) amounts, the
+-- count sold, the stock's value at the end date's weighted average buy fee
+-- (dbo.ProductRemainAvgFee), and the profit: net sales less the net count sold at that fee.
+CREATE OR ALTER PROCEDURE dbo.usp_ProductProfits
+	@startDate DATE,
+	@endDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[tolid] DECIMAL(18,2) NULL,
+		[Sell_sumPrice] DECIMAL(18,2) NULL,
+		[ret_Buy_sumPrice] DECIMAL(18,2) NULL,
+		[returnSell_sumPrice] DECIMAL(18,2) NULL,
+		[profit] DECIMAL(18,2) NULL,
+		[masraf] DECIMAL(18,2) NULL,
+		[count1] DECIMAL(18,2) NULL,
+		[Buy_sumPrice] DECIMAL(18,2) NULL,
+		[arzeshkala] DECIMAL(18,2) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL
+	);
+	WITH inv AS (
+		SELECT fd.FactorDetail_ProductID AS ProductID, f.Factor_ReferID,
+			SUM(ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END) AS Amount,
+			SUM(ISNULL(fd.FactorDetail_Count, 0)) AS Qty
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (1, 2, 31, 32)
+			AND (@startDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @startDate)
+			AND (@endDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @endDate)
+		GROUP BY fd.FactorDetail_ProductID, f.Factor_ReferID
+	), prd AS (
+		SELECT pd.ProduceDocDetail_ProductOrCustomerID AS ProductID,
+			SUM(CASE WHEN pd.ProduceDocDetail_TypeContent = 1 THEN ISNULL(pd.ProduceDocDetail_Amount, 0) ELSE 0 END) AS Tolid,
+			SUM(CASE WHEN pd.ProduceDocDetail_TypeContent = 3 THEN ISNULL(pd.ProduceDocDetail_Amount, 0) ELSE 0 END) AS Masraf
+		FROM dbo.ProduceDocDetail pd
+		INNER JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pd.ProduceDocDetail_DocHeaderId
+		WHERE ISNULL(ph.ProduceDocHeader_Recycle, 0) = 0 AND ISNULL(pd.ProduceDocDetail_Recycle, 0) = 0 AND pd.ProduceDocDetail_TypeContent IN (1, 3)
+			AND (@startDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) >= @startDate)
+			AND (@endDate IS NULL OR CAST(pd.ProduceDocDetail_Date AS DATE) <= @endDate)
+		GROUP BY pd.ProduceDocDetail_ProductOrCustomerID
+	), agg AS (
+		SELECT i.ProductID,
+			SUM(CASE WHEN i.Factor_ReferID = 1 THEN i.Amount END) AS Buy, SUM(CASE WHEN i.Factor_ReferID = 2 THEN i.Amount END) AS Sell,
+			SUM(CASE WHEN i.Factor_ReferID = 32 THEN i.Amount END) AS RetSell, SUM(CASE WHEN i.Factor_ReferID = 31 THEN i.Amount END) AS RetBuy,
+			SUM(CASE WHEN i.Factor_ReferID = 2 THEN i.Qty END) AS SoldQty, SUM(CASE WHEN i.Factor_ReferID = 32 THEN i.Qty END) AS ReturnedQty
+		FROM inv i
+		GROUP BY i.ProductID
+	)
+	INSERT INTO @Result ([tolid], [Sell_sumPrice], [ret_Buy_sumPrice], [returnSell_sumPrice], [profit], [masraf], [count1], [Buy_sumPrice], [arzeshkala], [Product_Name], [Product_Code])
+	SELECT prd.Tolid, a.Sell, a.RetBuy, a.RetSell,
+		ISNULL(a.Sell, 0) - ISNULL(a.RetSell, 0) - (ISNULL(a.SoldQty, 0) - ISNULL(a.ReturnedQty, 0)) * ISNULL(av.AvgFee, 0),
+		prd.Masraf, a.SoldQty, a.Buy, av.Remain * av.AvgFee, p.Product_Name, p.Product_Code
+	FROM dbo.Product p
+	LEFT JOIN agg a ON a.ProductID = p.Product_ID
+	LEFT JOIN prd ON prd.ProductID = p.Product_ID
+	LEFT JOIN dbo.ProductRemainAvgFee(@endDate, NULL) av ON av.FactorDetail_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0 AND (a.ProductID IS NOT NULL OR prd.ProductID IS NOT NULL OR av.FactorDetail_ProductID IS NOT NULL);
+	SELECT [tolid], [Sell_sumPrice], [ret_Buy_sumPrice], [returnSell_sumPrice], [profit], [masraf], [count1], [Buy_sumPrice], [arzeshkala], [Product_Name], [Product_Code] FROM @Result ORDER BY [Product_Code];
+END
+GO
+
+-- The live products with their ten description fields (ProductDescription), numbered by code.
+CREATE OR ALTER PROCEDURE dbo.usp_ProductProperty
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductDescription_Desc10] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc9] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc8] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc7] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc6] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc5] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc4] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc3] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc2] NVARCHAR(MAX) NULL,
+		[ProductDescription_Desc1] NVARCHAR(MAX) NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([ProductDescription_Desc10], [ProductDescription_Desc9], [ProductDescription_Desc8], [ProductDescription_Desc7], [ProductDescription_Desc6], [ProductDescription_Desc5], [ProductDescription_Desc4], [ProductDescription_Desc3], [ProductDescription_Desc2], [ProductDescription_Desc1], [Product_PrimerySerial], [Product_Code], [Product_Name], [Product_ID], [radif])
+	SELECT d.ProductDescription_Desc10, d.ProductDescription_Desc9, d.ProductDescription_Desc8, d.ProductDescription_Desc7, d.ProductDescription_Desc6,
+		d.ProductDescription_Desc5, d.ProductDescription_Desc4, d.ProductDescription_Desc3, d.ProductDescription_Desc2, d.ProductDescription_Desc1,
+		p.Product_PrimerySerial, p.Product_Code, p.Product_Name, p.Product_ID, ROW_NUMBER() OVER (ORDER BY p.Product_Code, p.Product_ID)
+	FROM dbo.Product p
+	LEFT JOIN dbo.ProductDescription d ON d.ProductDescription_ProductID = p.Product_ID
+	WHERE ISNULL(p.Product_Recycle, 0) = 0;
+	SELECT [ProductDescription_Desc10], [ProductDescription_Desc9], [ProductDescription_Desc8], [ProductDescription_Desc7], [ProductDescription_Desc6], [ProductDescription_Desc5], [ProductDescription_Desc4], [ProductDescription_Desc3], [ProductDescription_Desc2], [ProductDescription_Desc1], [Product_PrimerySerial], [Product_Code], [Product_Name], [Product_ID], [radif] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The serials of a product in stock: live serials recorded more often coming in (refer 1 buy,
+-- 32 return from sale, 34 storage entry, 48 production; the rule GetProductProfit counts) than
+-- going out.
+CREATE OR ALTER PROCEDURE dbo.usp_ProductSerial_amar_Mojod
+	@MyproductID BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[ProductSerial_ProductID] INT NULL
+	);
+	INSERT INTO @Result ([ProductSerial_Serial], [ProductSerial_ProductID])
+	SELECT ps.ProductSerial_Serial, ps.ProductSerial_ProductID
+	FROM dbo.ProductSerial ps
+	WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0 AND ps.ProductSerial_ProductID = @MyproductID
+	GROUP BY ps.ProductSerial_ProductID, ps.ProductSerial_Serial
+	HAVING SUM(CASE WHEN ps.ProductSerial_ReferID IN (1, 32, 34, 48) THEN 1 ELSE -1 END) > 0;
+	SELECT [ProductSerial_Serial], [ProductSerial_ProductID] FROM @Result ORDER BY [ProductSerial_Serial];
+END
+GO
+
+-- The packing movements of the live invoices' lines between two dates: a line's rolls coming in
+-- (PackingDetail_Refer 1) or going out (2) with their length, and the line's own count on the
+-- same side.
+CREATE OR ALTER FUNCTION dbo.PackingMoves(@myStartDate DATE, @myEndDate DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT pk.PackingDetail_ProductID, pk.PackingDetail_StoreID, pk.PackingDetail_Refer, f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ReferID,
+		fd.FactorDetail_ID, COUNT(*) AS Rolls, SUM(pk.PackingDetail_Metrazh) AS Metrazh, MAX(ISNULL(fd.FactorDetail_Count, 0)) AS LineCount
+	FROM dbo.PackingDetail pk
+	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = pk.PackingDetail_FactorDetailID
+	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+	WHERE ISNULL(pk.PackingDetail_Recycle, 0) = 0 AND ISNULL(f.Factor_Recycle, 0) = 0 AND pk.PackingDetail_Refer IN (1, 2)
+		AND (@myStartDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myStartDate)
+		AND (@myEndDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myEndDate)
+	GROUP BY pk.PackingDetail_ProductID, pk.PackingDetail_StoreID, pk.PackingDetail_Refer, f.Factor_ID, f.Factor_FactorDate, f.Factor_FactorNum,
+		f.Factor_ReferID, fd.FactorDetail_ID;
+GO
+
+-- The packed products' flow between two dates (ucProductFlowAnbardari): rolls, length and line
+-- count in and out (dbo.PackingMoves) and what remains, a product.
+CREATE OR ALTER PROCEDURE dbo.usp_ProductCirculate_in_Storage_Header
+	@myStartDate DATE,
+	@myEndDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[product_name] NVARCHAR(MAX) NULL,
+		[product_ID] INT NOT NULL,
+		[product_code] BIGINT NULL,
+		[Enter_cnt] INT NULL,
+		[Enter_PackingDetailCount] FLOAT NULL,
+		[Enter_FactorDetailCount] MONEY NULL,
+		[Exit_cnt] INT NULL,
+		[Exit_PackingDetailCount] FLOAT NULL,
+		[Exit_FactorDetailCount] MONEY NULL,
+		[remaiv_count] INT NULL,
+		[remain_PackingDetailCount] FLOAT NULL,
+		[remain_FactorDetail_count] MONEY NULL
+	);
+	INSERT INTO @Result ([radif], [product_name], [product_ID], [product_code], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remaiv_count], [remain_PackingDetailCount], [remain_FactorDetail_count])
+	SELECT ROW_NUMBER() OVER (ORDER BY p.Product_Code), p.Product_Name, p.Product_ID, p.Product_Code,
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE 0 END), SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 2 THEN m.Rolls ELSE 0 END), SUM(CASE WHEN m.PackingDetail_Refer = 2 THEN m.Metrazh ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 2 THEN m.LineCount ELSE 0 END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE -m.Rolls END), SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE -m.Metrazh END),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE -m.LineCount END)
+	FROM dbo.PackingMoves(@myStartDate, @myEndDate) m
+	INNER JOIN dbo.Product p ON p.Product_ID = m.PackingDetail_ProductID
+	GROUP BY p.Product_ID, p.Product_Name, p.Product_Code;
+	SELECT [radif], [product_name], [product_ID], [product_code], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remaiv_count], [remain_PackingDetailCount], [remain_FactorDetail_count] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- One product's packing cardex between two dates (GetProductCardexPacking): each invoice line's
+-- rolls, length and count in or out in its store (dbo.PackingMoves) with the running remains,
+-- in date order.
+CREATE OR ALTER PROCEDURE dbo.usp_ProductKardex_Packing
+	@myStartdate DATE,
+	@myEndDate DATE,
+	@MyProductID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Factor_FactorDate] DATETIME NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[Factor_ReferID] INT NULL,
+		[product_name] NVARCHAR(MAX) NULL,
+		[product_ID] INT NOT NULL,
+		[product_code] BIGINT NULL,
+		[Storage_id] INT NOT NULL,
+		[storage_name] NVARCHAR(MAX) NULL,
+		[Enter_cnt] INT NULL,
+		[Enter_PackingDetailCount] FLOAT NULL,
+		[Enter_FactorDetailCount] MONEY NULL,
+		[Exit_cnt] INT NULL,
+		[Exit_PackingDetailCount] FLOAT NULL,
+		[Exit_FactorDetailCount] MONEY NULL,
+		[remain_cnt] INT NULL,
+		[remain_PackingDetailCount] FLOAT NULL,
+		[remain_FactorDetailCount] MONEY NULL
+	);
+	INSERT INTO @Result ([radif], [Factor_FactorDate], [Factor_FactorNum], [Factor_ReferID], [product_name], [product_ID], [product_code], [Storage_id], [storage_name], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remain_cnt], [remain_PackingDetailCount], [remain_FactorDetailCount])
+	SELECT ROW_NUMBER() OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID, m.PackingDetail_Refer), m.Factor_FactorDate,
+		m.Factor_FactorNum, m.Factor_ReferID, p.Product_Name, p.Product_ID, p.Product_Code, m.PackingDetail_StoreID, s.Storage_Name,
+		CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE 0 END, CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE 0 END,
+		CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE 0 END,
+		CASE WHEN m.PackingDetail_Refer = 2 THEN m.Rolls ELSE 0 END, CASE WHEN m.PackingDetail_Refer = 2 THEN m.Metrazh ELSE 0 END,
+		CASE WHEN m.PackingDetail_Refer = 2 THEN m.LineCount ELSE 0 END,
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Rolls ELSE -m.Rolls END) OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID,
+			m.PackingDetail_Refer ROWS UNBOUNDED PRECEDING),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.Metrazh ELSE -m.Metrazh END) OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID,
+			m.PackingDetail_Refer ROWS UNBOUNDED PRECEDING),
+		SUM(CASE WHEN m.PackingDetail_Refer = 1 THEN m.LineCount ELSE -m.LineCount END) OVER (ORDER BY m.Factor_FactorDate, m.Factor_FactorNum, m.FactorDetail_ID,
+			m.PackingDetail_Refer ROWS UNBOUNDED PRECEDING)
+	FROM dbo.PackingMoves(@myStartdate, @myEndDate) m
+	INNER JOIN dbo.Product p ON p.Product_ID = m.PackingDetail_ProductID
+	INNER JOIN dbo.Storage s ON s.Storage_ID = m.PackingDetail_StoreID
+	WHERE m.PackingDetail_ProductID = @MyProductID;
+	SELECT [radif], [Factor_FactorDate], [Factor_FactorNum], [Factor_ReferID], [product_name], [product_ID], [product_code], [Storage_id], [storage_name], [Enter_cnt], [Enter_PackingDetailCount], [Enter_FactorDetailCount], [Exit_cnt], [Exit_PackingDetailCount], [Exit_FactorDetailCount], [remain_cnt], [remain_PackingDetailCount], [remain_FactorDetailCount] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The costs chart (UcCostsChart): the balance (debtor less creditor in base currency) of the live
+-- documents' lines between two dates under @mycoding, summed an account of one level (@mylevel 1
+-- group, the first digit; 2 kol, 3 digits; 3 moein, 5; 4 tafzili, 10).
+CREATE OR ALTER PROCEDURE dbo.usp_Remain_coding_grouped
+	@mylevel INT,
+	@mystartDate DATE,
+	@myendDate DATE,
+	@mycoding VARCHAR(18)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[remain] FLOAT NULL,
+		[coding] VARCHAR(18) NULL
+	);
+	WITH lines AS (
+		SELECT LEFT(CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)), CASE @mylevel WHEN 1 THEN 1 WHEN 2 THEN 3 WHEN 3 THEN 5 ELSE 10 END) AS Code,
+			(ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
+				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END AS Remain
+		FROM dbo.AccountingDocDetail dd
+		INNER JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = dd.AccountingDocDetail_AccDocumentID
+		WHERE ISNULL(d.AccountingDocument_Recycle, 0) = 0
+			AND (@mystartDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @mystartDate)
+			AND (@myendDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myendDate)
+			AND (ISNULL(@mycoding, '') = '' OR CAST(dd.AccountingDocDetail_Coding AS VARCHAR(20)) LIKE @mycoding + '%')
+	)
+	INSERT INTO @Result ([Coding_Title], [remain], [coding])
+	SELECT MAX(c.Coding_Title), CAST(SUM(l.Remain) AS FLOAT), l.Code
+	FROM lines l
+	LEFT JOIN dbo.Coding c ON CAST(c.Coding_Coding AS VARCHAR(20)) = l.Code AND ISNULL(c.Coding_Recycle, 0) = 0
+	GROUP BY l.Code;
+	SELECT [Coding_Title], [remain], [coding] FROM @Result ORDER BY [remain] DESC;
+END
+GO
+
+-- The accounting documents edited or deleted (recycled) that the edit report
+-- (GetReportEditDocument) filters: user, dates, numbers, times and a line's person; numbered by
+-- when they were recycled.
+CREATE OR ALTER FUNCTION dbo.EditAllDocumentRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT,
+	@myFromtime TIME, @myToTime TIME)
+RETURNS TABLE
+AS
+RETURN
+	SELECT d.*, ROW_NUMBER() OVER (ORDER BY d.AccountingDocument_RecycleDateSet DESC, d.AccountingDocument_ID DESC) AS RowNum
+	FROM dbo.AccountingDocument d
+	WHERE d.AccountingDocument_Recycle = 1
+		AND (@myUsers IS NULL OR d.AccountingDocument_USID = @myUsers)
+		AND (@myFromDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(d.AccountingDocument_DateDoc AS DATE) <= @myToDate)
+		AND (@myFromNumber IS NULL OR d.AccountingDocument_Number >= @myFromNumber)
+		AND (@myToNumber IS NULL OR d.AccountingDocument_Number <= @myToNumber)
+		AND (@myFromtime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(d.AccountingDocument_DateSet AS TIME) <= @myToTime)
+		AND (@myCustomerID IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocDetail dd
+			WHERE dd.AccountingDocDetail_AccDocumentID = d.AccountingDocument_ID AND dd.AccountingDocDetail_Customer_ID = @myCustomerID));
+GO
+
+-- One page of the edited or deleted documents of dbo.EditAllDocumentRows.
+CREATE OR ALTER PROCEDURE dbo.usp_ReportEditAllDocument
+	@myUSID INT,
+	@myUsers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myStartRow INT,
+	@myPageSize INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocument_ID] INT NOT NULL,
+		[AccountingDocument_ReferID] INT NULL,
+		[AccountingDocument_USID] INT NULL,
+		[AccountingDocument_DateDoc] DATETIME NULL,
+		[AccountingDocument_Description] NVARCHAR(MAX) NULL,
+		[AccountingDocument_IDCode] MONEY NULL,
+		[AccountingDocument_RecycleID] INT NULL,
+		[AccountingDocument_RecycleUSID] INT NULL,
+		[AccountingDocument_DateSet] DATETIME NULL,
+		[AccountingDocument_RecycleDateSet] DATETIME NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocument_ID], [AccountingDocument_ReferID], [AccountingDocument_USID], [AccountingDocument_DateDoc], [AccountingDocument_Description], [AccountingDocument_IDCode], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_DateSet], [AccountingDocument_RecycleDateSet])
+	SELECT x.RowNum, x.AccountingDocument_ID, x.AccountingDocument_ReferID, x.AccountingDocument_USID, x.AccountingDocument_DateDoc,
+		x.AccountingDocument_Description, x.AccountingDocument_IDCode, x.AccountingDocument_RecycleID, x.AccountingDocument_RecycleUSID,
+		x.AccountingDocument_DateSet, x.AccountingDocument_RecycleDateSet
+	FROM dbo.EditAllDocumentRows(@myUsers, NULL, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) x
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocument_ID], [AccountingDocument_ReferID], [AccountingDocument_USID], [AccountingDocument_DateDoc], [AccountingDocument_Description], [AccountingDocument_IDCode], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_DateSet], [AccountingDocument_RecycleDateSet] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many edited or deleted documents dbo.EditAllDocumentRows holds (with the person filter).
+CREATE OR ALTER PROCEDURE dbo.usp_ReportEditAllDocumentRowCount
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromNumber INT,
+	@myToNumber INT,
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[CountAllRow] INT NULL
+	);
+	INSERT INTO @Result ([CountAllRow])
+	SELECT COUNT(*) FROM dbo.EditAllDocumentRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) x;
+	SELECT [CountAllRow] FROM @Result;
+END
+GO
+
+-- The sale tracing report (SaleTraceManager): the live pre-invoices registered between two
+-- dates (by @UserID, all users when null) with the seller, who confirmed, finalized or failed
+-- them and when, the invoice made from them, its storage slip and the person's balance. @Mode is
+-- the report's view and filters nothing.
+CREATE OR ALTER PROCEDURE dbo.USP_SaleTracing
+	@StartDate DATETIME,
+	@EndDate DATETIME,
+	@UserID INT,
+	@Mode INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[PishFactorID] INT NOT NULL,
+		[PishFactor_USID] INT NULL,
+		[Seller] NVARCHAR(MAX) NULL,
+		[registerDate] DATETIME NULL,
+		[UserConfirmID] INT NULL,
+		[ConfirmName] NVARCHAR(MAX) NULL,
+		[ConfirmDate] DATETIME NULL,
+		[UserDefiniteID] INT NULL,
+		[definateName] NVARCHAR(MAX) NULL,
+		[DefiniteDate] DATETIME NULL,
+		[FailedVerifiedDate] DATETIME NULL,
+		[FailedVerifiedUserID] INT NULL,
+		[FailedVerifiedName] NVARCHAR(MAX) NULL,
+		[Havale_USID] INT NULL,
+		[HavaleUserName] NVARCHAR(MAX) NULL,
+		[RegisterhavaleDate] DATETIME NULL,
+		[Havale_FishID] MONEY NULL,
+		[pishFactorNumber] MONEY NULL,
+		[PishFactorDate] DATETIME NULL,
+		[PishfactorReferID] INT NULL,
+		[Factor_FactorNum] MONEY NULL,
+		[FactorDate] DATETIME NULL,
+		[factorId] INT NULL,
+		[CustomerID] INT NOT NULL,
+		[CustomerName] NVARCHAR(MAX) NULL,
+		[CustomerCode] BIGINT NULL,
+		[Remain] MONEY NULL,
+		[PishFactorStatus] INT NULL,
+		[FactorPrice] MONEY NULL,
+		[Factor_ClearingDate] DATETIME NULL
+	);
+	INSERT INTO @Result ([PishFactorID], [PishFactor_USID], [Seller], [registerDate], [UserConfirmID], [ConfirmName], [ConfirmDate], [UserDefiniteID], [definateName], [DefiniteDate], [FailedVerifiedDate], [FailedVerifiedUserID], [FailedVerifiedName], [Havale_USID], [HavaleUserName], [RegisterhavaleDate], [Havale_FishID], [pishFactorNumber], [PishFactorDate], [PishfactorReferID], [Factor_FactorNum], [FactorDate], [factorId], [CustomerID], [CustomerName], [CustomerCode], [Remain], [PishFactorStatus], [FactorPrice], [Factor_ClearingDate])
+	SELECT p.PishFactor_ID, p.PishFactor_USID, ur.Users_Name + ' ' + ur.Users_Family, p.PishFactor_DateSet, p.PishFactor_UserConfirmID,
+		uc.Users_Name + ' ' + uc.Users_Family, p.PishFactor_VerifiedDate, p.PishFactor_UserDefiniteID, ud.Users_Name + ' ' + ud.Users_Family,
+		p.PishFactor_ConfirmedDate, p.PishFactor_FailedVerifiedDate, p.PishFactor_FailedVerifiedUserID, uf.Users_Name + ' ' + uf.Users_Family, h.Havale_USID,
+		uh.Users_Name + ' ' + uh.Users_Family, h.Havale_DateSet, h.Havale_FishID, p.PishFactor_FactorNum, p.PishFactor_FactorDate, p.PishFactor_ReferID,
+		f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_ID, c.Customer_ID, c.Customer_Name + ' ' + c.Customer_family, c.Customer_CustomerCode,
+		c.Customer_Remained, p.PishFactor_Status, f.Factor_TotalAmount, f.Factor_ClearingDate
+	FROM dbo.PishFactor p
+	INNER JOIN dbo.Customer c ON c.Customer_ID = p.PishFactor_CustomerID
+	LEFT JOIN dbo.Factor f ON f.Factor_ID = p.PishFactor_FactorID AND ISNULL(f.Factor_Recycle, 0) = 0
+	LEFT JOIN dbo.Havale h ON h.Havale_ID = f.Factor_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0
+	LEFT JOIN dbo.[User] ur ON ur.Users_ID = p.PishFactor_USID
+	LEFT JOIN dbo.[User] uc ON uc.Users_ID = p.PishFactor_UserConfirmID
+	LEFT JOIN dbo.[User] ud ON ud.Users_ID = p.PishFactor_UserDefiniteID
+	LEFT JOIN dbo.[User] uf ON uf.Users_ID = p.PishFactor_FailedVerifiedUserID
+	LEFT JOIN dbo.[User] uh ON uh.Users_ID = h.Havale_USID
+	WHERE ISNULL(p.PishFactor_Recycle, 0) = 0
+		AND (@UserID IS NULL OR p.PishFactor_USID = @UserID)
+		AND (@StartDate IS NULL OR p.PishFactor_DateSet >= @StartDate)
+		AND (@EndDate IS NULL OR p.PishFactor_DateSet <= @EndDate);
+	SELECT [PishFactorID], [PishFactor_USID], [Seller], [registerDate], [UserConfirmID], [ConfirmName], [ConfirmDate], [UserDefiniteID], [definateName], [DefiniteDate], [FailedVerifiedDate], [FailedVerifiedUserID], [FailedVerifiedName], [Havale_USID], [HavaleUserName], [RegisterhavaleDate], [Havale_FishID], [pishFactorNumber], [PishFactorDate], [PishfactorReferID], [Factor_FactorNum], [FactorDate], [factorId], [CustomerID], [CustomerName], [CustomerCode], [Remain], [PishFactorStatus], [FactorPrice], [Factor_ClearingDate] FROM @Result ORDER BY [registerDate] DESC;
+END
+GO
+
+-- The live instalment plans with what their live instalments total, what was received of them
+-- and how many are still unpaid, with the date of the last one.
+CREATE OR ALTER FUNCTION dbo.InstallmentRows()
+RETURNS TABLE
+AS
+RETURN
+	SELECT i.Installment_ID, i.Installment_CustomerID, i.Installment_CustomerSpansorId1, i.Installment_TotalAmount, i.Installment_ProfitPercent,
+		(SELECT SUM(ISNULL(d.InstallmentDetail_Amount, 0)) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID
+			AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0) AS DueAmount,
+		(SELECT SUM(ISNULL(d.InstallmentDetail_ReciveAmount, 0)) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID
+			AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0) AS ReceivedAmount,
+		(SELECT COUNT(*) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0
+			AND ISNULL(d.InstallmentDetail_ReciveAmount, 0) < ISNULL(d.InstallmentDetail_Amount, 0)) AS RemainCount,
+		(SELECT MAX(d.InstallmentDetail_DateInstallment) FROM dbo.InstallmentDetail d WHERE d.InstallmentDetail_InstallmentID = i.Installment_ID
+			AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0) AS LastDate
+	FROM dbo.Installment i
+	WHERE ISNULL(i.Installment_Recycle, 0) = 0;
+GO
+
+-- The instalment plans a person sponsors (first sponsor), with the borrower, the amount still
+-- unpaid, the number of unpaid instalments and the last instalment's date.
+CREATE OR ALTER PROCEDURE dbo.usp_SponsorDetail
+	@myCustomerID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Installment_TotalAmount] MONEY NULL,
+		[RemainAmount] DECIMAL(18,2) NULL,
+		[Installment_ProfitPercent] MONEY NULL,
+		[RemainCount] INT NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[etmamVam] DATETIME NULL
+	);
+	INSERT INTO @Result ([Installment_TotalAmount], [RemainAmount], [Installment_ProfitPercent], [RemainCount], [FullName], [etmamVam])
+	SELECT x.Installment_TotalAmount, ISNULL(x.DueAmount, 0) - ISNULL(x.ReceivedAmount, 0), x.Installment_ProfitPercent, x.RemainCount,
+		c.Customer_Name + ' ' + c.Customer_family, x.LastDate
+	FROM dbo.InstallmentRows() x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.Installment_CustomerID
+	WHERE x.Installment_CustomerSpansorId1 = @myCustomerID;
+	SELECT [Installment_TotalAmount], [RemainAmount], [Installment_ProfitPercent], [RemainCount], [FullName], [etmamVam] FROM @Result ORDER BY [etmamVam];
+END
+GO
+
+-- Each sponsor (first sponsor of the live instalment plans) with the instalments due up to
+-- @myDate on the plans they sponsor, what was received of them and what remains, and the
+-- sponsor's own balance.
+CREATE OR ALTER PROCEDURE dbo.usp_SponsorRemain
+	@myDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Remain] MONEY NULL,
+		[ReceiveAmount] DECIMAL(18,2) NULL,
+		[TotalAmount] MONEY NULL,
+		[Customer_Remained] DECIMAL(18,2) NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Installment_CustomerSpansorId1] INT NULL
+	);
+	WITH due AS (
+		SELECT i.Installment_CustomerSpansorId1 AS SponsorID,
+			SUM(ISNULL(d.InstallmentDetail_Amount, 0)) AS TotalAmount, SUM(ISNULL(d.InstallmentDetail_ReciveAmount, 0)) AS ReceiveAmount
+		FROM dbo.Installment i
+		INNER JOIN dbo.InstallmentDetail d ON d.InstallmentDetail_InstallmentID = i.Installment_ID AND ISNULL(d.InstallmentDetail_Recycle, 0) = 0
+		WHERE ISNULL(i.Installment_Recycle, 0) = 0 AND i.Installment_CustomerSpansorId1 IS NOT NULL
+			AND (@myDate IS NULL OR d.InstallmentDetail_DateInstallment <= CAST(@myDate AS DATE))
+		GROUP BY i.Installment_CustomerSpansorId1
+	)
+	INSERT INTO @Result ([Remain], [ReceiveAmount], [TotalAmount], [Customer_Remained], [FullName], [Customer_CustomerCode], [Installment_CustomerSpansorId1])
+	SELECT x.TotalAmount - x.ReceiveAmount, x.ReceiveAmount, x.TotalAmount, c.Customer_Remained, c.Customer_Name + ' ' + c.Customer_family,
+		c.Customer_CustomerCode, x.SponsorID
+	FROM due x
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = x.SponsorID;
+	SELECT [Remain], [ReceiveAmount], [TotalAmount], [Customer_Remained], [FullName], [Customer_CustomerCode], [Installment_CustomerSpansorId1] FROM @Result ORDER BY [Remain] DESC;
+END
+GO
+
+-- Repair of the accounts' groups (Tarmim_Group_Coding): Coding_GroupId again from the account
+-- code's first digit, as the person accounts are given it (InsertEditDeleteCustomer): 1 to 5
+-- give 1, 6 to 8 give 2, 9 gives 3.
+CREATE OR ALTER PROCEDURE dbo.usp_tarmim_Coding_GroupID
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.Coding SET Coding_GroupId = CASE WHEN LEFT(CAST(Coding_Coding AS VARCHAR(20)), 1) IN ('6', '7', '8') THEN 2
+		WHEN LEFT(CAST(Coding_Coding AS VARCHAR(20)), 1) = '9' THEN 3 ELSE 1 END
+	WHERE Coding_Coding IS NOT NULL;
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the invoices' storage slips (Tarmim_Factor_Not_have_Havale): a live invoice whose
+-- Factor_HavaleID is empty or names no live slip takes the live slip made for it
+-- (Havale_FactorID), or none when there is no such slip.
+CREATE OR ALTER PROCEDURE dbo.usp_tarmim_factors_not_have_havale
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.Factor SET Factor_HavaleID = (SELECT MAX(h.Havale_ID) FROM dbo.Havale h
+		WHERE h.Havale_FactorID = Factor.Factor_ID AND ISNULL(h.Havale_Recycle, 0) = 0)
+	WHERE ISNULL(Factor_Recycle, 0) = 0
+		AND NOT EXISTS (SELECT 1 FROM dbo.Havale h WHERE h.Havale_ID = Factor.Factor_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0)
+		AND (Factor_HavaleID IS NOT NULL OR EXISTS (SELECT 1 FROM dbo.Havale h WHERE h.Havale_FactorID = Factor.Factor_ID AND ISNULL(h.Havale_Recycle, 0) = 0));
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the slip-to-invoice links (Tarmim_Havale_Factor_Produce): a live slip made for an
+-- invoice (Havale_FactorID) with no HavaleFactorProduce row gets the row the slip save writes
+-- for it (type 2), and rows of slips that are gone or deleted are removed.
+CREATE OR ALTER PROCEDURE dbo.usp_Tarmim_Havale_Factor_Produce
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DELETE FROM dbo.HavaleFactorProduce
+	WHERE NOT EXISTS (SELECT 1 FROM dbo.Havale h WHERE h.Havale_ID = HavaleFactorProduce.HavaleFactorProduce_HavaleID AND ISNULL(h.Havale_Recycle, 0) = 0);
+	INSERT INTO dbo.HavaleFactorProduce (HavaleFactorProduce_FactorID, HavaleFactorProduce_HavaleID, HavaleFactorProduce_Type)
+	SELECT h.Havale_FactorID, h.Havale_ID, 2
+	FROM dbo.Havale h
+	WHERE ISNULL(h.Havale_Recycle, 0) = 0 AND h.Havale_FactorID > 0
+		AND NOT EXISTS (SELECT 1 FROM dbo.HavaleFactorProduce r WHERE r.HavaleFactorProduce_HavaleID = h.Havale_ID);
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the products' average buy fee: Product_AvgFeeBuy again from the weighted average of
+-- their live buy lines (dbo.ProductRemainAvgFee), for the products that have one.
+CREATE OR ALTER PROCEDURE dbo.usp_Tarmim_Products_AVGFeeBuy
+AS
+BEGIN
+	SET NOCOUNT ON;
+	UPDATE dbo.Product SET Product_AvgFeeBuy = (SELECT a.AvgFee FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID)
+	WHERE EXISTS (SELECT 1 FROM dbo.ProductRemainAvgFee(NULL, NULL) a WHERE a.FactorDetail_ProductID = Product.Product_ID AND a.AvgFee IS NOT NULL);
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- Repair of the stock by attribute (TarmimStorageProductAttribute): StoreProductAttribute made
+-- again from the live invoice lines (dbo.StockMoves) that carry attributes, a store row
+-- (StoreProduct) and combination of the values of the attributes ordered 1, 2 and 3 for the
+-- store (Attribute_StoreProductAttributeOrder; 0 where none), as UpdateStoreProduct keeps it.
+CREATE OR ALTER PROCEDURE dbo.usp_Tarmim_StorageProductAttribute
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DELETE FROM dbo.StoreProductAttribute;
+	WITH lineAv AS (
+		SELECT m.FactorDetail_ID, m.FactorDetail_ProductID, m.StoreID, m.Qty,
+			ISNULL(MAX(CASE WHEN a.Attribute_StoreProductAttributeOrder = 1 THEN fa.FactorDetailAttribute_AttributeValueID END), 0) AS AV1,
+			ISNULL(MAX(CASE WHEN a.Attribute_StoreProductAttributeOrder = 2 THEN fa.FactorDetailAttribute_AttributeValueID END), 0) AS AV2,
+			ISNULL(MAX(CASE WHEN a.Attribute_StoreProductAttributeOrder = 3 THEN fa.FactorDetailAttribute_AttributeValueID END), 0) AS AV3
+		FROM dbo.StockMoves() m
+		INNER JOIN dbo.FactorDetailAttribute fa ON fa.FactorDetailAttribute_FacrorDetailID = m.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
+		INNER JOIN dbo.AttributeValue av ON av.AttributeVlue_ID = fa.FactorDetailAttribute_AttributeValueID
+		INNER JOIN dbo.Attribute a ON a.Attribute_ID = av.AttributeVlue_Attribute_ID
+		GROUP BY m.FactorDetail_ID, m.FactorDetail_ProductID, m.StoreID, m.Qty
+	)
+	INSERT INTO dbo.StoreProductAttribute (StoreProductAttribute_StoreProductID, StoreProductAttribute_AV1, StoreProductAttribute_AV2,
+		StoreProductAttribute_AV3, StoreProductAttribute_Count)
+	SELECT sp.StoreProduct_ID, l.AV1, l.AV2, l.AV3, SUM(l.Qty)
+	FROM lineAv l
+	INNER JOIN dbo.StoreProduct sp ON sp.StoreProduct_ProductID = l.FactorDetail_ProductID AND sp.StoreProduct_StorageID = l.StoreID
+	WHERE l.AV1 + l.AV2 + l.AV3 > 0
+	GROUP BY sp.StoreProduct_ID, l.AV1, l.AV2, l.AV3;
+	RETURN @@ROWCOUNT;
+END
+GO
+
+-- The import files report (csImportProductGeneral): each product line of an import file
+-- (CommercImportProductDetail) with its file, the file's status dates, the parties it names
+-- (Commerce rows: ship line, its agent, clearance agent, exchange, insurer, currency and licence
+-- types), the currency order and its line, the person, the store, the bank and the file's
+-- containers (count a size). Filters: store, part, ship line, product, clearance type, person,
+-- proforma receipt date, licence type (@CommerceId), proforma number, insurer and order number.
+CREATE OR ALTER PROCEDURE dbo.usp_ReportCommerceImportProduct
+	@StorageId INT,
+	@PartNumber NVARCHAR(250),
+	@ShipId INT,
+	@ProductId INT,
+	@TypeTarkhis INT,
+	@CustomerID INT,
+	@DateRecievePerfourm DATE,
+	@CommerceId INT,
+	@PerfourmNumber NVARCHAR(50),
+	@InsuranceId INT,
+	@ShomareSefaresh NVARCHAR(50)
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[country] NVARCHAR(MAX) NULL,
+		[requestType] NVARCHAR(MAX) NULL,
+		[TotalAmountRiali] DECIMAL(18,2) NULL,
+		[ImportProduct_ImportProductStatusID] INT NULL,
+		[ImportProductStatus_DaryaftMadarek] DATETIME NULL,
+		[DateDaryaftPerfoum] DATETIME NULL,
+		[TaedMojavez] DATETIME NULL,
+		[sabtSefaresh] DATETIME NULL,
+		[tarikhEteberSefaresh] DATETIME NULL,
+		[ImportProductStatus_DarkhastTakhsis] DATETIME NULL,
+		[ImportProductStatus_TakhsisArz] DATETIME NULL,
+		[ImportProductStatus_EnghezaTakhsis] DATETIME NULL,
+		[ImportProductStatus_TahvilBazrasiBank] DATETIME NULL,
+		[ImportProductStatus_AzadSazi] DATETIME NULL,
+		[ImportProductStatus_TasvihKeshtiRani] DATETIME NULL,
+		[residBargashtContiner] DATETIME NULL,
+		[ImportProductStatus_CombakContainer] DATETIME NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[ImportProductStatus_Bargiry] DATETIME NULL,
+		[elamVajh] DATETIME NULL,
+		[ImportProductStatus_VarizVajh] DATETIME NULL,
+		[ImportProductStatus_BargSabz] DATETIME NULL,
+		[ImportProductStatus_ErsalBargSabzBank] DATETIME NULL,
+		[ImportProductStatus_DaryaftBargSabz] DATETIME NULL,
+		[ImportProductStatus_TahvilTarkhisKar] DATETIME NULL,
+		[ImportProductStatus_SodorTarkhis] DATETIME NULL,
+		[ImportProductStatus_EalamVoroud] DATETIME NULL,
+		[ImportProductStatus_BankSendForm] DATETIME NULL,
+		[ImportProductStatus_DaryaftBimeh] DATETIME NULL,
+		[ImportProductStatus_HamlBar] DATETIME NULL,
+		[ImportProductStatus_ExpirPourouformdate] DATETIME NULL,
+		[ImportProductStatus_PazirshSarafi] DATETIME NULL,
+		[ImportProductStatus_CreateCurrncySystem] DATETIME NULL,
+		[tarikhTaahod] DATETIME NULL,
+		[CommerceProformaInvoice_BenesBank] NVARCHAR(50) NULL,
+		[nameTarkhisKar] NVARCHAR(MAX) NULL,
+		[NamayandeShipLine] NVARCHAR(MAX) NULL,
+		[ShipLineName] NVARCHAR(MAX) NULL,
+		[sarafiAmel] NVARCHAR(MAX) NULL,
+		[NameBime] NVARCHAR(MAX) NULL,
+		[TypeArz] NVARCHAR(MAX) NULL,
+		[AllBank_Name] NVARCHAR(MAX) NULL,
+		[PostalRegion_Title] NVARCHAR(MAX) NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[countainerSizeCount] NVARCHAR(MAX) NULL,
+		[CurrencyOrder_TotalAmount] DECIMAL(18,2) NULL,
+		[shomareSefaresh] NVARCHAR(MAX) NULL,
+		[ShomareBarge] DECIMAL(18,2) NULL,
+		[TypeMojavez] NVARCHAR(MAX) NULL,
+		[ImportProduct_PishPardakht] NVARCHAR(50) NULL,
+		[ImportProduct_TypeTarkhis] TINYINT NULL,
+		[arzeshGomrokiProduct] NVARCHAR(MAX) NULL,
+		[ImportProduct_Kutazh] NVARCHAR(50) NULL,
+		[ImportProduct_BankHavaleNumber] NVARCHAR(50) NULL,
+		[ImportProduct_InspectionNUmber] NVARCHAR(50) NULL,
+		[ImportProduct_FileNumber] NVARCHAR(50) NULL,
+		[CreateDateFolder] DATETIME NULL,
+		[ImportProduct_ProufourmNumber] NVARCHAR(50) NULL,
+		[CurrencyOrderDetail_CurrencyPrice] MONEY NULL,
+		[gheymateVahedArzMabda] NVARCHAR(MAX) NULL,
+		[ImportProductDetails_ExchangeRate] FLOAT NULL,
+		[ImportProductDetails_ProductGrops] NVARCHAR(50) NULL,
+		[Weight_Kg] DECIMAL(18,2) NULL,
+		[ImportProductDetails_HoghoghVorodi] NVARCHAR(50) NULL,
+		[CodeTarefe] INT NULL,
+		[shenaseCustomer] NVARCHAR(MAX) NULL,
+		[CustomerFullName] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_ID] INT NULL,
+		[CurrencyOrderDetail_Count] MONEY NULL,
+		[origionKala] NVARCHAR(MAX) NULL,
+		[ImportProductDetails_ProductGridProduct] NVARCHAR(MAX) NULL,
+		[ImportProduct_Part] NVARCHAR(250) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([country], [requestType], [TotalAmountRiali], [ImportProduct_ImportProductStatusID], [ImportProductStatus_DaryaftMadarek], [DateDaryaftPerfoum], [TaedMojavez], [sabtSefaresh], [tarikhEteberSefaresh], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [ImportProductStatus_TahvilBazrasiBank], [ImportProductStatus_AzadSazi], [ImportProductStatus_TasvihKeshtiRani], [residBargashtContiner], [ImportProductStatus_CombakContainer], [Storage_Name], [ImportProductStatus_Bargiry], [elamVajh], [ImportProductStatus_VarizVajh], [ImportProductStatus_BargSabz], [ImportProductStatus_ErsalBargSabzBank], [ImportProductStatus_DaryaftBargSabz], [ImportProductStatus_TahvilTarkhisKar], [ImportProductStatus_SodorTarkhis], [ImportProductStatus_EalamVoroud], [ImportProductStatus_BankSendForm], [ImportProductStatus_DaryaftBimeh], [ImportProductStatus_HamlBar], [ImportProductStatus_ExpirPourouformdate], [ImportProductStatus_PazirshSarafi], [ImportProductStatus_CreateCurrncySystem], [tarikhTaahod], [CommerceProformaInvoice_BenesBank], [nameTarkhisKar], [NamayandeShipLine], [ShipLineName], [sarafiAmel], [NameBime], [TypeArz], [AllBank_Name], [PostalRegion_Title], [CurrencyUnit_Title], [countainerSizeCount], [CurrencyOrder_TotalAmount], [shomareSefaresh], [ShomareBarge], [TypeMojavez], [ImportProduct_PishPardakht], [ImportProduct_TypeTarkhis], [arzeshGomrokiProduct], [ImportProduct_Kutazh], [ImportProduct_BankHavaleNumber], [ImportProduct_InspectionNUmber], [ImportProduct_FileNumber], [CreateDateFolder], [ImportProduct_ProufourmNumber], [CurrencyOrderDetail_CurrencyPrice], [gheymateVahedArzMabda], [ImportProductDetails_ExchangeRate], [ImportProductDetails_ProductGrops], [Weight_Kg], [ImportProductDetails_HoghoghVorodi], [CodeTarefe], [shenaseCustomer], [CustomerFullName], [Customer_Coding], [Customer_ID], [CurrencyOrderDetail_Count], [origionKala], [ImportProductDetails_ProductGridProduct], [ImportProduct_Part], [Product_Name], [radif])
+	SELECT pf.CommerceProformaInvoice_CountryZinaf, rq.Commerce_Title, ip.ImportProduct_ResultRial, ip.ImportProduct_ImportProductStatusID,
+		st.ImportProductStatus_DaryaftMadarek, st.ImportProductStatus_GetPourouformDate, st.ImportProductStatus_GetLisenseDate, st.ImportProductStatus_SeveOrderDate,
+		st.ImportProductStatus_ValidDateOrder, st.ImportProductStatus_DarkhastTakhsis, st.ImportProductStatus_TakhsisArz, st.ImportProductStatus_EnghezaTakhsis,
+		st.ImportProductStatus_TahvilBazrasiBank, st.ImportProductStatus_AzadSazi, st.ImportProductStatus_TasvihKeshtiRani, st.ImportProductStatus_DaryftResidContiner,
+		st.ImportProductStatus_CombakContainer, s.Storage_Name, st.ImportProductStatus_Bargiry, st.ImportProductStatus_VajhTarkhisKar, st.ImportProductStatus_VarizVajh,
+		st.ImportProductStatus_BargSabz, st.ImportProductStatus_ErsalBargSabzBank, st.ImportProductStatus_DaryaftBargSabz, st.ImportProductStatus_TahvilTarkhisKar,
+		st.ImportProductStatus_SodorTarkhis, st.ImportProductStatus_EalamVoroud, st.ImportProductStatus_BankSendForm, st.ImportProductStatus_DaryaftBimeh,
+		st.ImportProductStatus_HamlBar, st.ImportProductStatus_ExpirPourouformdate, st.ImportProductStatus_PazirshSarafi, st.ImportProductStatus_CreateCurrncySystem,
+		st.ImportProductStatus_ConfirmDate, pf.CommerceProformaInvoice_BenesBank, jc.Commerce_Title, rs.Commerce_Title, sl.Commerce_Title, ex.Commerce_Title,
+		ym.Commerce_Title, ca.Commerce_Title, ab.AllBank_Name, pr.PostalRegion_Title, cu.CurrencyUnit_Title,
+		STUFF((SELECT N', ' + CAST(k.Container_Size AS NVARCHAR(10)) + N' x ' + CAST(COUNT(*) AS NVARCHAR(10)) FROM dbo.CommerceContainer k
+			WHERE k.Container_ImprotProductId = ip.ImportProduct_ID GROUP BY k.Container_Size ORDER BY k.Container_Size FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
+		co.CurrencyOrder_TotalAmount, CAST(co.CurrencyOrder_Number AS NVARCHAR(MAX)), co.CurrencyOrder_FishID, lt.Commerce_Title, ip.ImportProduct_PishPardakht,
+		ip.ImportProduct_TypeTarkhis, ip.ImportProduct_Customsvalue, ip.ImportProduct_Kutazh, ip.ImportProduct_BankHavaleNumber, ip.ImportProduct_InspectionNUmber,
+		ip.ImportProduct_FileNumber, ip.ImportProduct_CreateDate, ip.ImportProduct_ProufourmNumber, cod.CurrencyOrderDetail_CurrencyPrice,
+		CAST(d.ImportProductDetails_UnitPricFOB AS NVARCHAR(MAX)), d.ImportProductDetails_ExchangeRate, d.ImportProductDetails_ProductGrops, d.ImportProductDetails_Weight,
+		d.ImportProductDetails_HoghoghVorodi, d.ImportProductDetails_TariffCode, c.Customer_National_Code, c.Customer_Name + ' ' + c.Customer_family, c.Customer_Coding,
+		c.Customer_ID, cod.CurrencyOrderDetail_Count, d.ImportProductDetails_ProductOrgin, d.ImportProductDetails_ProductGridProduct, ip.ImportProduct_Part,
+		p.Product_Name, ROW_NUMBER() OVER (ORDER BY ip.ImportProduct_ID, d.ImportProductDetails_ID)
+	FROM dbo.CommercImportProductDetail d
+	INNER JOIN dbo.CommercImportProduct ip ON ip.ImportProduct_ID = d.ImportProductDetails_ImportProductID
+	LEFT JOIN dbo.CommercImportProductStatus st ON st.ImportProduct_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.CommerceProformaInvoice pf ON pf.CommerceProformaInvoice_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.Commerce rq ON rq.Commerce_Id = ip.ImportProduct_RequestCurrencyTypedID
+	LEFT JOIN dbo.Commerce jc ON jc.Commerce_Id = ip.ImportProduct_JobClearanceID
+	LEFT JOIN dbo.Commerce rs ON rs.Commerce_Id = ip.ImportProduct_RepresentationLineShipNameID
+	LEFT JOIN dbo.Commerce sl ON sl.Commerce_Id = ip.ImportProduct_LineShipNameID
+	LEFT JOIN dbo.Commerce ex ON ex.Commerce_Id = ip.ImportProduct_ExchangeID
+	LEFT JOIN dbo.Commerce ym ON ym.Commerce_Id = ip.ImportProduct_YummyCompanyID
+	LEFT JOIN dbo.Commerce ca ON ca.Commerce_Id = ip.ImportProduct_CurrencyAllocatedTypeID
+	LEFT JOIN dbo.Commerce lt ON lt.Commerce_Id = ip.ImportProduct_CurrencyProufourmTypeID
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = ip.ImportProduct_BankID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = ip.ImportProduct_ProductStorId
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = ip.ImportProduct_CustomerID
+	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = c.Customer_PostalRegion_ID
+	LEFT JOIN dbo.CurrencyOrder co ON co.CurrencyOrder_ID = ip.ImportProduct_CurrencyOrderID
+	LEFT JOIN dbo.CurrencyOrderDetail cod ON cod.CurrencyOrderDetail_ID = d.ImportProductDetails_CurnncyOrderDetailID
+	LEFT JOIN dbo.CurrencyUnit cu ON cu.CurrencyUnit_ID = cod.CurrencyOrderDetail_CurrencyID
+	LEFT JOIN dbo.Product p ON p.Product_ID = d.ImportProductDetails_ProductID
+	WHERE (@StorageId IS NULL OR ip.ImportProduct_ProductStorId = @StorageId)
+		AND (ISNULL(@PartNumber, '') = '' OR ip.ImportProduct_Part = @PartNumber)
+		AND (@ShipId IS NULL OR ip.ImportProduct_LineShipNameID = @ShipId)
+		AND (@ProductId IS NULL OR d.ImportProductDetails_ProductID = @ProductId)
+		AND (@TypeTarkhis IS NULL OR ip.ImportProduct_TypeTarkhis = @TypeTarkhis)
+		AND (@CustomerID IS NULL OR ip.ImportProduct_CustomerID = @CustomerID)
+		AND (@DateRecievePerfourm IS NULL OR CAST(st.ImportProductStatus_GetPourouformDate AS DATE) = @DateRecievePerfourm)
+		AND (@CommerceId IS NULL OR ip.ImportProduct_CurrencyProufourmTypeID = @CommerceId)
+		AND (ISNULL(@PerfourmNumber, '') = '' OR ip.ImportProduct_ProufourmNumber = @PerfourmNumber)
+		AND (@InsuranceId IS NULL OR ip.ImportProduct_YummyCompanyID = @InsuranceId)
+		AND (ISNULL(@ShomareSefaresh, '') = '' OR CAST(co.CurrencyOrder_Number AS NVARCHAR(50)) = @ShomareSefaresh);
+	SELECT [country], [requestType], [TotalAmountRiali], [ImportProduct_ImportProductStatusID], [ImportProductStatus_DaryaftMadarek], [DateDaryaftPerfoum], [TaedMojavez], [sabtSefaresh], [tarikhEteberSefaresh], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [ImportProductStatus_TahvilBazrasiBank], [ImportProductStatus_AzadSazi], [ImportProductStatus_TasvihKeshtiRani], [residBargashtContiner], [ImportProductStatus_CombakContainer], [Storage_Name], [ImportProductStatus_Bargiry], [elamVajh], [ImportProductStatus_VarizVajh], [ImportProductStatus_BargSabz], [ImportProductStatus_ErsalBargSabzBank], [ImportProductStatus_DaryaftBargSabz], [ImportProductStatus_TahvilTarkhisKar], [ImportProductStatus_SodorTarkhis], [ImportProductStatus_EalamVoroud], [ImportProductStatus_BankSendForm], [ImportProductStatus_DaryaftBimeh], [ImportProductStatus_HamlBar], [ImportProductStatus_ExpirPourouformdate], [ImportProductStatus_PazirshSarafi], [ImportProductStatus_CreateCurrncySystem], [tarikhTaahod], [CommerceProformaInvoice_BenesBank], [nameTarkhisKar], [NamayandeShipLine], [ShipLineName], [sarafiAmel], [NameBime], [TypeArz], [AllBank_Name], [PostalRegion_Title], [CurrencyUnit_Title], [countainerSizeCount], [CurrencyOrder_TotalAmount], [shomareSefaresh], [ShomareBarge], [TypeMojavez], [ImportProduct_PishPardakht], [ImportProduct_TypeTarkhis], [arzeshGomrokiProduct], [ImportProduct_Kutazh], [ImportProduct_BankHavaleNumber], [ImportProduct_InspectionNUmber], [ImportProduct_FileNumber], [CreateDateFolder], [ImportProduct_ProufourmNumber], [CurrencyOrderDetail_CurrencyPrice], [gheymateVahedArzMabda], [ImportProductDetails_ExchangeRate], [ImportProductDetails_ProductGrops], [Weight_Kg], [ImportProductDetails_HoghoghVorodi], [CodeTarefe], [shenaseCustomer], [CustomerFullName], [Customer_Coding], [Customer_ID], [CurrencyOrderDetail_Count], [origionKala], [ImportProductDetails_ProductGridProduct], [ImportProduct_Part], [Product_Name], [radif] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The containers of the import files (lstReportContainerInCurrencyOrder): each product line of an
+-- import file with the containers carrying that product (one row a container, or one row when
+-- none), the file's status dates, ship line, bank, proforma swift code, currency order, person,
+-- store and product. Filters: store, part, bill number, ship line, product, clearance type,
+-- person, person's account and payment date.
+CREATE OR ALTER PROCEDURE dbo.usp_ReportContiner
+	@StorageId INT,
+	@PartNumber NVARCHAR(250),
+	@Barnumber NVARCHAR(50),
+	@ShipId INT,
+	@ProductId INT,
+	@TypeTarkhis INT,
+	@CustomerID INT,
+	@CustomerCoding BIGINT,
+	@DatePardakht DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[ImportProduct_Kutazh] NVARCHAR(50) NULL,
+		[ImportProductStatus_ValidDateOrder] DATETIME NULL,
+		[ImportProductStatus_DarkhastTakhsis] DATETIME NULL,
+		[ImportProductStatus_SeveOrderDate] DATETIME NULL,
+		[ImportProductStatus_TakhsisArz] DATETIME NULL,
+		[ImportProductStatus_EnghezaTakhsis] DATETIME NULL,
+		[importproductstatus_confirmsystemnima] DATETIME NULL,
+		[ImportProduct_ImportProductStatusID] INT NULL,
+		[GovahiBazresi] NVARCHAR(MAX) NULL,
+		[ShomareBimeName] NVARCHAR(MAX) NULL,
+		[ImportProduct_FileNumber] NVARCHAR(50) NULL,
+		[ImportProduct_BankHavaleNumber] NVARCHAR(50) NULL,
+		[tarikhPardakht] DATETIME NULL,
+		[CommerceProformaInvoice_Swift] NVARCHAR(50) NULL,
+		[bank] NVARCHAR(MAX) NULL,
+		[shomareHesab] NVARCHAR(MAX) NULL,
+		[customerNameFamily] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NULL,
+		[shoamreSefaresh] NVARCHAR(MAX) NULL,
+		[shomareBarge] DECIMAL(18,2) NULL,
+		[Container_Number] NVARCHAR(50) NULL,
+		[Commerce_Id] INT NULL,
+		[Commerce_Title] NVARCHAR(250) NOT NULL,
+		[ImportProduct_TypeTarkhis] TINYINT NULL,
+		[Storage_Name] NVARCHAR(MAX) NULL,
+		[Storage_ID] INT NULL,
+		[Product_Code] BIGINT NULL,
+		[ImportProduct_barNumber] NVARCHAR(50) NULL,
+		[ImportProduct_Part] NVARCHAR(250) NULL,
+		[Product_ShortName] NVARCHAR(MAX) NULL,
+		[Product_LatinName] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_ID] INT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([ImportProduct_Kutazh], [ImportProductStatus_ValidDateOrder], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_SeveOrderDate], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [importproductstatus_confirmsystemnima], [ImportProduct_ImportProductStatusID], [GovahiBazresi], [ShomareBimeName], [ImportProduct_FileNumber], [ImportProduct_BankHavaleNumber], [tarikhPardakht], [CommerceProformaInvoice_Swift], [bank], [shomareHesab], [customerNameFamily], [Customer_ID], [shoamreSefaresh], [shomareBarge], [Container_Number], [Commerce_Id], [Commerce_Title], [ImportProduct_TypeTarkhis], [Storage_Name], [Storage_ID], [Product_Code], [ImportProduct_barNumber], [ImportProduct_Part], [Product_ShortName], [Product_LatinName], [Product_Name], [Product_ID], [radif])
+	SELECT ip.ImportProduct_Kutazh, st.ImportProductStatus_ValidDateOrder, st.ImportProductStatus_DarkhastTakhsis, st.ImportProductStatus_SeveOrderDate,
+		st.ImportProductStatus_TakhsisArz, st.ImportProductStatus_EnghezaTakhsis, st.ImportProductStatus_ConfirmSystemNima, ip.ImportProduct_ImportProductStatusID,
+		ip.ImportProduct_InspectionNUmber, ip.ImportProduct_YummyNumber, ip.ImportProduct_FileNumber, ip.ImportProduct_BankHavaleNumber,
+		st.ImportProductStatus_Pardakht, pf.CommerceProformaInvoice_Swift, ab.AllBank_Name, acb.Commerce_Title, c.Customer_Name + ' ' + c.Customer_family,
+		c.Customer_ID, CAST(co.CurrencyOrder_Number AS NVARCHAR(MAX)), co.CurrencyOrder_FishID, k.Container_Number, sl.Commerce_Id, ISNULL(sl.Commerce_Title, N''),
+		ip.ImportProduct_TypeTarkhis, s.Storage_Name, s.Storage_ID, p.Product_Code, ip.ImportProduct_barNumber, ip.ImportProduct_Part, p.Product_ShortName,
+		p.Product_LatinName, p.Product_Name, p.Product_ID, ROW_NUMBER() OVER (ORDER BY ip.ImportProduct_ID, d.ImportProductDetails_ID, k.Container_Id)
+	FROM dbo.CommercImportProductDetail d
+	INNER JOIN dbo.CommercImportProduct ip ON ip.ImportProduct_ID = d.ImportProductDetails_ImportProductID
+	LEFT JOIN dbo.CommerceContainer k ON k.Container_ImprotProductId = ip.ImportProduct_ID AND k.Container_ProductId = d.ImportProductDetails_ProductID
+	LEFT JOIN dbo.CommercImportProductStatus st ON st.ImportProduct_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.CommerceProformaInvoice pf ON pf.CommerceProformaInvoice_ImportProductID = ip.ImportProduct_ID
+	LEFT JOIN dbo.Commerce sl ON sl.Commerce_Id = ip.ImportProduct_LineShipNameID
+	LEFT JOIN dbo.Commerce acb ON acb.Commerce_Id = ip.ImportProduct_AccountBalanceID
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = ip.ImportProduct_BankID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = ip.ImportProduct_ProductStorId
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = ip.ImportProduct_CustomerID
+	LEFT JOIN dbo.CurrencyOrder co ON co.CurrencyOrder_ID = ip.ImportProduct_CurrencyOrderID
+	LEFT JOIN dbo.Product p ON p.Product_ID = d.ImportProductDetails_ProductID
+	WHERE (@StorageId IS NULL OR ip.ImportProduct_ProductStorId = @StorageId)
+		AND (ISNULL(@PartNumber, '') = '' OR ip.ImportProduct_Part = @PartNumber)
+		AND (ISNULL(@Barnumber, '') = '' OR ip.ImportProduct_barNumber = @Barnumber)
+		AND (@ShipId IS NULL OR ip.ImportProduct_LineShipNameID = @ShipId)
+		AND (@ProductId IS NULL OR d.ImportProductDetails_ProductID = @ProductId)
+		AND (@TypeTarkhis IS NULL OR ip.ImportProduct_TypeTarkhis = @TypeTarkhis)
+		AND (@CustomerID IS NULL OR ip.ImportProduct_CustomerID = @CustomerID)
+		AND (@CustomerCoding IS NULL OR c.Customer_Coding = @CustomerCoding)
+		AND (@DatePardakht IS NULL OR CAST(st.ImportProductStatus_Pardakht AS DATE) = @DatePardakht);
+	SELECT [ImportProduct_Kutazh], [ImportProductStatus_ValidDateOrder], [ImportProductStatus_DarkhastTakhsis], [ImportProductStatus_SeveOrderDate], [ImportProductStatus_TakhsisArz], [ImportProductStatus_EnghezaTakhsis], [importproductstatus_confirmsystemnima], [ImportProduct_ImportProductStatusID], [GovahiBazresi], [ShomareBimeName], [ImportProduct_FileNumber], [ImportProduct_BankHavaleNumber], [tarikhPardakht], [CommerceProformaInvoice_Swift], [bank], [shomareHesab], [customerNameFamily], [Customer_ID], [shoamreSefaresh], [shomareBarge], [Container_Number], [Commerce_Id], [Commerce_Title], [ImportProduct_TypeTarkhis], [Storage_Name], [Storage_ID], [Product_Code], [ImportProduct_barNumber], [ImportProduct_Part], [Product_ShortName], [Product_LatinName], [Product_Name], [Product_ID], [radif] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The serials production recorded (Get_ProducedSerials): the live serials of production
+-- document lines whose document is dated between two dates, of a product code, with the
+-- product, its first fixed attribute (dbo.ProductFixedAttributeValue), its descriptions and the
+-- numerator row that printed the serial.
+CREATE OR ALTER PROCEDURE dbo.usp_SerialProductList
+	@mystartDate DATETIME,
+	@myendDate DATETIME,
+	@myproductCode BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Desc7] NVARCHAR(MAX) NULL,
+		[Desc6] NVARCHAR(MAX) NULL,
+		[Desc5] NVARCHAR(MAX) NULL,
+		[Desc4] NVARCHAR(MAX) NULL,
+		[Desc3] NVARCHAR(MAX) NULL,
+		[Desc2] NVARCHAR(MAX) NULL,
+		[Desc1] NVARCHAR(MAX) NULL,
+		[Numerator_ID] INT NULL,
+		[ProduceDocHeader_Date] DATETIME NULL,
+		[Product_PrimerySerial] NVARCHAR(MAX) NULL,
+		[attribute1] NVARCHAR(MAX) NULL,
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[Product_Name] NVARCHAR(MAX) NULL,
+		[Product_Code] BIGINT NULL,
+		[radif] BIGINT NULL
+	);
+	INSERT INTO @Result ([Desc7], [Desc6], [Desc5], [Desc4], [Desc3], [Desc2], [Desc1], [Numerator_ID], [ProduceDocHeader_Date], [Product_PrimerySerial], [attribute1], [ProductSerial_Serial], [Product_Name], [Product_Code], [radif])
+	SELECT pds.ProductDescription_Desc7, pds.ProductDescription_Desc6, pds.ProductDescription_Desc5, pds.ProductDescription_Desc4,
+		pds.ProductDescription_Desc3, pds.ProductDescription_Desc2, pds.ProductDescription_Desc1, n.Numerator_ID, ph.ProduceDocHeader_Date,
+		p.Product_PrimerySerial, dbo.ProductFixedAttributeValue(p.Product_ID, 1), ps.ProductSerial_Serial, p.Product_Name, p.Product_Code,
+		ROW_NUMBER() OVER (ORDER BY ph.ProduceDocHeader_Date, p.Product_Code, ps.ProductSerial_Serial)
+	FROM dbo.ProductSerial ps
+	INNER JOIN dbo.ProduceDocDetail pdd ON pdd.ProduceDocDetail_ID = ps.ProductSerial_ProduceDetailID
+	INNER JOIN dbo.ProduceDocHeader ph ON ph.ProduceDocHeader_ID = pdd.ProduceDocDetail_DocHeaderId AND ISNULL(ph.ProduceDocHeader_Recycle, 0) = 0
+	INNER JOIN dbo.Product p ON p.Product_ID = ISNULL(ps.ProductSerial_ProductID, pdd.ProduceDocDetail_ProductOrCustomerID)
+	LEFT JOIN dbo.ProductDescription pds ON pds.ProductDescription_ProductID = p.Product_ID
+	OUTER APPLY (SELECT TOP 1 nm.Numerator_ID FROM dbo.Numerator nm WHERE nm.Numerator_ProductID = p.Product_ID
+		AND nm.Numerator_PrintedSerial = ps.ProductSerial_Serial ORDER BY nm.Numerator_ID) n
+	WHERE ISNULL(ps.ProductSerial_Recycle, 0) = 0
+		AND (@mystartDate IS NULL OR ph.ProduceDocHeader_Date >= @mystartDate)
+		AND (@myendDate IS NULL OR ph.ProduceDocHeader_Date <= @myendDate)
+		AND (@myproductCode IS NULL OR p.Product_Code = @myproductCode);
+	SELECT [Desc7], [Desc6], [Desc5], [Desc4], [Desc3], [Desc2], [Desc1], [Numerator_ID], [ProduceDocHeader_Date], [Product_PrimerySerial], [attribute1], [ProductSerial_Serial], [Product_Name], [Product_Code], [radif] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The employees' settlement figures for a period (TasvieHesab): the severance (clearing cycle
+-- type 1), bonus (2) and leave (3) settled by live clearing cycles ending in the period, the
+-- employee's person account and balance, and the employee's loans, what was paid of them and what
+-- remains.
+CREATE OR ALTER PROCEDURE dbo.usp_PayrollTasviePersonel
+	@MYStartDate DATETIME,
+	@MYEndDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[PERSONALID] INT NOT NULL,
+		[PERSONAL_NAME] NVARCHAR(MAX) NULL,
+		[PERSONAL_Family] NVARCHAR(MAX) NULL,
+		[PERSONAL_A1NUMBER] NVARCHAR(MAX) NULL,
+		[PERSONAL_STATE] BIT NULL,
+		[sanavat] FLOAT NULL,
+		[eidi] FLOAT NULL,
+		[morkhasi] FLOAT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Remained] MONEY NULL,
+		[loanAmount] FLOAT NULL,
+		[payAmount] FLOAT NULL,
+		[remain] FLOAT NULL,
+		[PERSONAL_NPERSSONAL] NVARCHAR(MAX) NULL
+	);
+	INSERT INTO @Result ([radif], [PERSONALID], [PERSONAL_NAME], [PERSONAL_Family], [PERSONAL_A1NUMBER], [PERSONAL_STATE], [sanavat], [eidi], [morkhasi], [Customer_CustomerCode], [Customer_Remained], [loanAmount], [payAmount], [remain], [PERSONAL_NPERSSONAL])
+	SELECT ROW_NUMBER() OVER (ORDER BY p.PERSONALID), p.PERSONALID, p.PERSONAL_NAME, p.PERSONAL_FAMILY, p.PERSONAL_A1NUMBER, p.PERSONAL_STATE,
+		(SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = p.PERSONALID AND cc.CLEARCYCLE_TYPE = 1
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		(SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = p.PERSONALID AND cc.CLEARCYCLE_TYPE = 2
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		(SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = p.PERSONALID AND cc.CLEARCYCLE_TYPE = 3
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		c.Customer_CustomerCode, c.Customer_Remained, l.LoanAmount, l.PayAmount, ISNULL(l.LoanAmount, 0) - ISNULL(l.PayAmount, 0), p.PERSONAL_NPERSSONAL
+	FROM dbo.PayRollPersonal p
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = p.Customer_ID
+	OUTER APPLY (SELECT (SELECT SUM(ln.LOAN_LAMOUNT) FROM dbo.PayRollLoan ln WHERE ln.PERSONALID = p.PERSONALID) AS LoanAmount,
+			(SELECT SUM(pl.PAYLOAN_AMOUNT) FROM dbo.PayRollPayLoan pl WHERE pl.PERSONALID = p.PERSONALID) AS PayAmount) l;
+	SELECT [radif], [PERSONALID], [PERSONAL_NAME], [PERSONAL_Family], [PERSONAL_A1NUMBER], [PERSONAL_STATE], [sanavat], [eidi], [morkhasi], [Customer_CustomerCode], [Customer_Remained], [loanAmount], [payAmount], [remain], [PERSONAL_NPERSSONAL] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- The payslip totals an employee for the payslips of the period (SumBill: live bills whose month,
+-- BILL_MONTH, lies between the dates), each figure summed from the bill field the payslip screen
+-- saves it in (WinNewCyclicBill), with the bonus settled by clearing cycles (type 2) ending in the
+-- period.
+CREATE OR ALTER PROCEDURE dbo.usp_summaryBillList
+	@MYStartDate DATETIME,
+	@MYEndDate DATETIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[sum_Eidi_daryafti] FLOAT NULL,
+		[sumEidi] FLOAT NULL,
+		[sumTax] FLOAT NULL,
+		[sumDirkard] NVARCHAR(MAX) NULL,
+		[sumBimeTakmily] FLOAT NULL,
+		[sumBime] FLOAT NULL,
+		[sumSick] FLOAT NULL,
+		[sumKasrLoan] FLOAT NULL,
+		[sumAbsence] FLOAT NULL,
+		[sumTobikhi] FLOAT NULL,
+		[sumNOPAYMENT] FLOAT NULL,
+		[sumTransportation] FLOAT NULL,
+		[sumShift] FLOAT NULL,
+		[sumSanavatRozane] FLOAT NULL,
+		[sumPorsant] FLOAT NULL,
+		[sumRefahAndAngize] FLOAT NULL,
+		[sumPersuade] FLOAT NULL,
+		[sumPadash] FLOAT NULL,
+		[sumOverTime] FLOAT NULL,
+		[sumOverShiftNight] FLOAT NULL,
+		[sumOverHoliday] FLOAT NULL,
+		[sumMission] FLOAT NULL,
+		[sumMazaya] FLOAT NULL,
+		[sumMaskan] FLOAT NULL,
+		[sumLunch] FLOAT NULL,
+		[sumGrocery] FLOAT NULL,
+		[sumFamilyRight] FLOAT NULL,
+		[sumEfficiency] FLOAT NULL,
+		[sumDorKari] FLOAT NULL,
+		[sumChildren] FLOAT NULL,
+		[sumBossRight] FLOAT NULL,
+		[sumBon] FLOAT NULL,
+		[sumSanavat] FLOAT NULL,
+		[sumIncomes] FLOAT NULL,
+		[sumKasri] FLOAT NULL,
+		[sumDaysOfWorking] FLOAT NULL,
+		[PersonalNumber] NVARCHAR(MAX) NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[PersonalID] INT NULL,
+		[radif] BIGINT NULL
+	);
+	WITH b AS (
+		SELECT * FROM dbo.PayRollBill x
+		WHERE ISNULL(x.BILL_Recycle, 0) = 0
+			AND (@MYStartDate IS NULL OR x.BILL_MONTH >= CAST(@MYStartDate AS DATE))
+			AND (@MYEndDate IS NULL OR x.BILL_MONTH <= CAST(@MYEndDate AS DATE))
+	)
+	INSERT INTO @Result ([sum_Eidi_daryafti], [sumEidi], [sumTax], [sumDirkard], [sumBimeTakmily], [sumBime], [sumSick], [sumKasrLoan], [sumAbsence], [sumTobikhi], [sumNOPAYMENT], [sumTransportation], [sumShift], [sumSanavatRozane], [sumPorsant], [sumRefahAndAngize], [sumPersuade], [sumPadash], [sumOverTime], [sumOverShiftNight], [sumOverHoliday], [sumMission], [sumMazaya], [sumMaskan], [sumLunch], [sumGrocery], [sumFamilyRight], [sumEfficiency], [sumDorKari], [sumChildren], [sumBossRight], [sumBon], [sumSanavat], [sumIncomes], [sumKasri], [sumDaysOfWorking], [PersonalNumber], [FullName], [PersonalID], [radif])
+	SELECT (SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = b.PERSONALID AND cc.CLEARCYCLE_TYPE = 2
+			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
+			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
+		SUM(b.BILL_FESTIVE), SUM(b.BILL_TAX), CAST(SUM(b.BILL_DIRKARD) AS NVARCHAR(MAX)), SUM(b.BILL_Insurance), SUM(b.BILL_SPINSURNCE), SUM(b.BILL_SICK),
+		SUM(b.BILL_INSLOANS), SUM(b.BILL_ABSENCE), SUM(b.BILL_REBUK), SUM(b.BILL_NOPAYMENT), SUM(b.BILL_TRANSPORTATION), SUM(b.BILL_SHIFTS),
+		SUM(b.BILL_DaylyYearsAmount), SUM(b.BILL_FEE), SUM(b.BILL_RefahAndAngize), SUM(b.BILL_PERSUADE), SUM(b.BILL_REWARD), SUM(b.BILL_NOVERTIME),
+		SUM(b.BILL_WANIGHT), SUM(b.BILL_OFRIDAY), SUM(b.BILL_MISSION), SUM(b.BILL_OTHERMAZAYA), SUM(b.BILL_HOUSING), SUM(b.BILL_LUNCH), SUM(b.BILL_GROCERY),
+		SUM(b.BILL_FAMILYRIGHT), SUM(b.BILL_EFFICIENCY), SUM(b.BILL_AAD), SUM(b.BILL_DESCENDANTS), SUM(b.BILL_DLAW), SUM(b.BILL_BEN), SUM(b.BILL_YEARS),
+		SUM(b.BILL_NOMOUNTH), SUM(b.BILL_DEDUCTIONS), SUM(b.BILL_NUMBERDAYWORK), MAX(p.PERSONAL_NPERSSONAL), MAX(p.PERSONAL_NAME + ' ' + p.PERSONAL_FAMILY),
+		b.PERSONALID, ROW_NUMBER() OVER (ORDER BY b.PERSONALID)
+	FROM b
+	LEFT JOIN dbo.PayRollPersonal p ON p.PERSONALID = b.PERSONALID
+	GROUP BY b.PERSONALID;
+	SELECT [sum_Eidi_daryafti], [sumEidi], [sumTax], [sumDirkard], [sumBimeTakmily], [sumBime], [sumSick], [sumKasrLoan], [sumAbsence], [sumTobikhi], [sumNOPAYMENT], [sumTransportation], [sumShift], [sumSanavatRozane], [sumPorsant], [sumRefahAndAngize], [sumPersuade], [sumPadash], [sumOverTime], [sumOverShiftNight], [sumOverHoliday], [sumMission], [sumMazaya], [sumMaskan], [sumLunch], [sumGrocery], [sumFamilyRight], [sumEfficiency], [sumDorKari], [sumChildren], [sumBossRight], [sumBon], [sumSanavat], [sumIncomes], [sumKasri], [sumDaysOfWorking], [PersonalNumber], [FullName], [PersonalID], [radif] FROM @Result ORDER BY [radif];
+END
+GO
