@@ -53,6 +53,7 @@ namespace Report.SQLReport.Controls.Bank
                 CurrencyMode = _CurrencyMode;
                 new csLanguageManage().ConvertLanguage(this, 2);
                 new csSettDevGrid().LoadGridSetting(grdReportBank.Columns.ToList(), 112);
+                colCurrencyTitle.Visible = colCurrencyPriceUnit.Visible = colCurrencyAmount.Visible = CurrencyMode;
                 this.dkp = _dkp;
                 BankID = _BankID;
                 IsSearch = _IsSearch;
