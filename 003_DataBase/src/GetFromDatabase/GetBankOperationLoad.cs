@@ -46,13 +46,13 @@ namespace DataBase.GetFromDatabase
         }
 
         /// <summary>
-        /// Own cheques of this bank paid out and not yet passed (refer 21, the bank of their last
+        /// Own cheques of this bank paid out and not yet passed (refer 22, the bank of their last
         /// performance) in the given currency (none counts as 1), delivered on or before the date
         /// and not recycled.
         /// </summary>
         public List<Check> GetCheckOwner(int currencyId, int bankId, DateTime date)
         {
-            return GetBankCheques(21, currencyId, bankId, date);
+            return GetBankCheques((int)Referal.CheckRecourds, currencyId, bankId, date);
         }
 
         private List<Check> GetBankCheques(int referId, int currencyId, int bankId, DateTime? date)
@@ -62,8 +62,9 @@ namespace DataBase.GetFromDatabase
                 using (var db = new GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     return (from c in db.Checks
-                            join p in db.CheckPerformances on c.Check_LastCheckPerformanceID equals (int?)p.CheckPerformance_ID
-                            where c.Check_ReferID == referId
+                            join p in db.CheckPerformances on (int?)c.Check_ID equals p.CheckPerformance_CheckID
+                            where p.CheckPerformance_ID == db.CheckPerformances.Where(w => w.CheckPerformance_CheckID == c.Check_ID && (w.CheckPerformance_Recycle == null || w.CheckPerformance_Recycle == false)).Max(m => (int?)m.CheckPerformance_ID)
+                                  && c.Check_ReferID == referId
                                   && (c.Check_Recycle == null || c.Check_Recycle == false)
                                   && (c.Check_CurrencyID ?? 1) == currencyId
                                   && p.CheckPerformance_BankID == bankId
@@ -107,8 +108,9 @@ namespace DataBase.GetFromDatabase
                 using (var db = new GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     return (from c in db.Checks
-                            join p in db.CheckPerformances on c.Check_LastCheckPerformanceID equals (int?)p.CheckPerformance_ID
-                            where c.Check_ID == checkId
+                            join p in db.CheckPerformances on (int?)c.Check_ID equals p.CheckPerformance_CheckID
+                            where p.CheckPerformance_ID == db.CheckPerformances.Where(w => w.CheckPerformance_CheckID == c.Check_ID && (w.CheckPerformance_Recycle == null || w.CheckPerformance_Recycle == false)).Max(m => (int?)m.CheckPerformance_ID)
+                                  && c.Check_ID == checkId
                             select p.CheckPerformance_AccountingDocID).FirstOrDefault();
                 }
             }
@@ -142,7 +144,7 @@ namespace DataBase.GetFromDatabase
                     result.Add(new SharedDLL.fld_ControlClass.fld_Bank.csBankOperation(row++, b.Bank_Name, b.Bank_Branch, b.Bank_ID,
                         codings.Where(c => c.Coding_Coding == b.Bank_Coding).Select(c => c.Coding_Remained).FirstOrDefault() ?? 0,
                         GetBankCheques(23, currency, b.Bank_ID, null).Sum(c => c.Check_Amount ?? 0),
-                        GetBankCheques(21, currency, b.Bank_ID, null).Sum(c => c.Check_Amount ?? 0),
+                        GetBankCheques((int)Referal.CheckRecourds, currency, b.Bank_ID, null).Sum(c => c.Check_Amount ?? 0),
                         currency, b.Bank_Coding));
                 }
             }

@@ -1,21 +1,20 @@
 namespace SharedDLL.DocumentEngine
 {
     /// <summary>
-    /// Kind of a receipt/payment line (RecivePaymentDetail_ReferID).
-    /// Values found in the code: a bank receipt line is stored with 11 and a newly received
-    /// customer cheque with 20 (SavePayment and the data conversion write these literals).
-    /// For ReceiveCheque, CustomerChequeCart, CustomerCash, Customerchequesingiancheck and
-    /// cartPardakhtfish no value is written down anywhere; they are declared in order of first
-    /// use and take the C# default numbering.
+    /// Kind of a receipt/payment line (RecivePaymentDetail_ReferID), as SavePayment writes them
+    /// and the edit screens read them (ucEditPay, ucEditRecive, GetTableFromDataBase.6/.8):
+    /// bank lines 8 (payment) and 11 (receipt), a newly received customer cheque 20, a customer
+    /// cheque handed on 21 (its action undone on edit), an own cheque 22 (its action undone on
+    /// edit), returned cheques 26 and 27 (the cheque itself undone on edit).
     /// </summary>
     public enum RefrenceReceiv : byte
     {
-        ReceiveCheque,
+        ReceiveCheque = 8,
         ReceiveFromBank = 11,
         CustomerCheque = 20,
-        CustomerChequeCart,
-        CustomerCash,
-        Customerchequesingiancheck,
-        cartPardakhtfish
+        CustomerChequeCart = 26,
+        CustomerCash = 27,
+        Customerchequesingiancheck = 22,
+        cartPardakhtfish = 21
     }
 }

@@ -6,8 +6,8 @@ namespace Design.DefinitionsWindows
     /// 19 withdrawal, 16 cheque collection, 17 cheque payment, 11 draft, 12 cost, 13
     /// miscellaneous, 18 transfer), the rows winTransfer writes (20 transfer without a cheque,
     /// 21 transfer by cheque), the transfer detail codes of ClassForReferChange (28 transfer in,
-    /// 29 transfer out), the own-cheque state the cheque transfer save expects (21, as
-    /// Referal.CheckRecourds) and the receive lines of GetTableFromDataBase (5 cash to bank,
+    /// 29 transfer out), the own-cheque state the cheque transfer save writes and passes (22, as
+    /// Referal.CheckRecourds and SavePayment) and the receive lines of GetTableFromDataBase (5 cash to bank,
     /// 6 cash, 7 discount, 11 bank operation, 20 cheques, 26 customer's returned cheques,
     /// 27 own returned cheques). Codes of different screens share numbers.
     /// </summary>
@@ -28,7 +28,7 @@ namespace Design.DefinitionsWindows
         Payment_Cash = 20,
         PayMentCheck = 20,
         CheckCancel = 21,
-        ReceiveChequesTemp = 21,
+        ReceiveChequesTemp = 22,
         GetChequeOutside = 26,
         GetChequeOwnerBack = 27,
         Temp_Bank = 28,
