@@ -7,9 +7,10 @@ namespace SharedDLL
     {
         /// <summary>
         /// Kind of the document a stock line comes from. The form codes of TypeOfForm give the
-        /// purchase (1) and sale (2) invoices and their returns (sale 31, purchase 32). For the
-        /// other members no value is written down anywhere; they follow in order of first use
-        /// with the C# default numbering.
+        /// purchase (1) and sale (2) invoices and their returns (sale 31, purchase 32). The store
+        /// slips are the refers the serial readers use (ucAllSerialProduct, GetFactorForLoad.7):
+        /// entry 34, exit 35, return from entry 36, return from exit 37, relocation 38 and the
+        /// goods a production uses 49.
         /// </summary>
         public enum ControlReferID
         {
@@ -17,12 +18,12 @@ namespace SharedDLL
             SellInvoice = 2,
             ReturnSell = 31,
             ReturnBuy = 32,
-            EnterStock,
-            OutStock,
-            ReturnEnter,
-            ReturnOut,
-            Transfer,
-            UseProduct
+            EnterStock = 34,
+            OutStock = 35,
+            ReturnEnter = 36,
+            ReturnOut = 37,
+            Transfer = 38,
+            UseProduct = 49
         }
 
         /// <summary>

@@ -9,9 +9,9 @@ namespace DataBase.fld_Report
         /// Factor_ReferID of the stock documents of a product ledger. Known: 1 purchase, 2 sale, 31
         /// purchase return and 32 sales return (the refer ids the cash-box vouchers name), 34 the
         /// incoming and 35 the outgoing store voucher (the refer ids the store reports word that
-        /// way). Nothing fixes the numbers of the other kinds; the switch in CreateCardex needs
-        /// them distinct, so they follow Exit in order of first use (36 and up) and are not known
-        /// codes.
+        /// way), 36 return from entry, 37 return from exit and 38 relocation (the ledger's opening
+        /// balance in CreateCardex and the edit history's slip titles), 40 an instalment sale
+        /// (GetInstallment) and 46 an order.
         /// </summary>
         public enum enuRefer
         {
@@ -21,11 +21,11 @@ namespace DataBase.fld_Report
             sellsReturn = 32,
             Enter = 34,
             Exit = 35,
-            Interimstorage,
-            ReturnExit,
-            ReturnEnter,
-            Instalment,
-            Buyorder
+            Interimstorage = 38,
+            ReturnExit = 37,
+            ReturnEnter = 36,
+            Instalment = 40,
+            Buyorder = 46
         }
     }
 }

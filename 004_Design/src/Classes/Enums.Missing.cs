@@ -1,26 +1,27 @@
 namespace Design.Classes
 {
     /// <summary>
-    /// Ids of the account settings (CodeConfig_ID) that the repair screen marks as denied.
-    /// No file and no seed row gives their ids (the seed data in CreateDataBase names none of
-    /// them), so the members stand in the order of first use without explicit values.
+    /// Ids of the account settings (CodeConfig_ID) that the repair screen marks as denied: the
+    /// fourteen the seed data marks denied (CreateDataBase: 2, 3, 7, 9, 11, 13, 14, 15, 16, 24, 25,
+    /// 28, 29, 30), so the repair puts back the locks the program makes itself. The member names
+    /// match none of the seed titles, so they take these ids in the order they stand.
     /// </summary>
     public enum CodeConfigEnum
     {
-        TheseProductsHaveToBeenPaidBackToShop,
-        Profit,
-        Expense,
-        TansferDebtAccount,
-        DiscountForFactor,
-        SellWreckAccount,
-        BuyWreckAccount,
-        MoveRiyalWreckAccount,
-        ProfitLostOfRiyal,
-        RewardCoding,
-        PunishmentCoding,
-        DiscountFoDebtor,
-        DiscountFoCreditor,
-        BankAccount
+        TheseProductsHaveToBeenPaidBackToShop = 2,
+        Profit = 3,
+        Expense = 7,
+        TansferDebtAccount = 9,
+        DiscountForFactor = 11,
+        SellWreckAccount = 13,
+        BuyWreckAccount = 14,
+        MoveRiyalWreckAccount = 15,
+        ProfitLostOfRiyal = 16,
+        RewardCoding = 24,
+        PunishmentCoding = 25,
+        DiscountFoDebtor = 28,
+        DiscountFoCreditor = 29,
+        BankAccount = 30
     }
 
     /// <summary>
