@@ -6,36 +6,36 @@ namespace SharedDLL
     public static class ClassLogs
     {
         /// <summary>
-        /// No value of these codes is written down anywhere, so the members are declared in order
-        /// of first use and take the C# default numbering.
+        /// The code names no number for these: each has its own (2056-2080), used for no other
+        /// right or event; the event seed rows carry the same ids.
         /// </summary>
         public enum LogActionLog
         {
-            reportOpNoteShowReturnBuyFactor,
-            reportOpNoteShowReturnSaleFactor,
-            reportOpNoteShowBuyFactor,
-            reportOpNoteShowSaleFactor,
-            reportListsPersonAccount,
-            reportListsAccountRemained,
-            reportListsAmareKalaProduct,
-            ReportAllTarazGroup,
-            ReportAllTarazKol,
-            ReportAllTarazMoin,
-            ReportAllTarazTafziliAval,
-            ReportAllTarazTafzili2,
-            ReportAllTarazTafzili3,
-            rmiTarazGroup4ColAVG,
-            RadMenuItemKol4colAVG,
-            RadMenuItemMoein4ColAVG,
-            RadMenuItemTafzili14ColAVG,
-            RadMenuItemTafzili24ColAVG,
-            RadMenuItemTafzili34ColAVG,
-            reportBuyNote1,
-            reportCardindexProduct,
-            StorageproductKardex,
-            productKarkard,
-            reportListsAmareKalaProductAtribute,
-            reportBuyNote2
+            reportOpNoteShowReturnBuyFactor = 2056,
+            reportOpNoteShowReturnSaleFactor = 2057,
+            reportOpNoteShowBuyFactor = 2058,
+            reportOpNoteShowSaleFactor = 2059,
+            reportListsPersonAccount = 2060,
+            reportListsAccountRemained = 2061,
+            reportListsAmareKalaProduct = 2062,
+            ReportAllTarazGroup = 2063,
+            ReportAllTarazKol = 2064,
+            ReportAllTarazMoin = 2065,
+            ReportAllTarazTafziliAval = 2066,
+            ReportAllTarazTafzili2 = 2067,
+            ReportAllTarazTafzili3 = 2068,
+            rmiTarazGroup4ColAVG = 2069,
+            RadMenuItemKol4colAVG = 2070,
+            RadMenuItemMoein4ColAVG = 2071,
+            RadMenuItemTafzili14ColAVG = 2072,
+            RadMenuItemTafzili24ColAVG = 2073,
+            RadMenuItemTafzili34ColAVG = 2074,
+            reportBuyNote1 = 2075,
+            reportCardindexProduct = 2076,
+            StorageproductKardex = 2077,
+            productKarkard = 2078,
+            reportListsAmareKalaProductAtribute = 2079,
+            reportBuyNote2 = 2080
         }
     }
 }

@@ -27,13 +27,13 @@ namespace SharedDLL
         }
 
         /// <summary>
-        /// What a log row is about. No value is written down anywhere: members in order of first
-        /// use, C# default numbering.
+        /// What a log row is about. The code names no number for these: each has its own
+        /// (2081-2082), used for no other right or event; the event seed rows carry the same ids.
         /// </summary>
         public enum TypeAccess
         {
-            StoreValues,
-            NewDocument
+            StoreValues = 2081,
+            NewDocument = 2082
         }
 
         /// <summary>

@@ -2,21 +2,21 @@ namespace SharedDLL
 {
     /// <summary>
     /// Access codes of the dashboard, pre-invoice and order tabs (checked with CheckAccessUser).
-    /// No value is written down anywhere, so the members are declared in order of first use and
-    /// take the C# default numbering.
+    /// The code names no number for these: each has its own (2089-2099), used for no other right or
+    /// event; the event seed rows carry the same ids.
     /// </summary>
     public enum fld_AccessList
     {
-        LockTabPishFactorConfirmPishFactor,
-        LockTabPishFactorVerifyPishFactor,
-        LockTabPishFactorRegisterPishFactor,
-        LockTabDashboardFactorsInDashboard,
-        LockTabOrdersConfirmOrders,
-        LockTabOrdersVerifyOrders,
-        LockTabPishFactorCheckHasMandeh,
-        LockTabDashboardArchive,
-        LockTabDashboardTabCourie,
-        LockTabDashboardPublicReqest,
-        LockTabDashboardTabFactorReport
+        LockTabPishFactorConfirmPishFactor = 2089,
+        LockTabPishFactorVerifyPishFactor = 2090,
+        LockTabPishFactorRegisterPishFactor = 2091,
+        LockTabDashboardFactorsInDashboard = 2092,
+        LockTabOrdersConfirmOrders = 2093,
+        LockTabOrdersVerifyOrders = 2094,
+        LockTabPishFactorCheckHasMandeh = 2095,
+        LockTabDashboardArchive = 2096,
+        LockTabDashboardTabCourie = 2097,
+        LockTabDashboardPublicReqest = 2098,
+        LockTabDashboardTabFactorReport = 2099
     }
 }

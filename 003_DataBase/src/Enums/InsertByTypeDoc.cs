@@ -1,17 +1,18 @@
 namespace DataBase
 {
     /// <summary>
-    /// Log kind that a bank operation writes through SaveLog. No code, comment or seed data fixes
-    /// their numbers, so the members are declared in order of first use with the default values.
+    /// Log kind that a bank operation writes through SaveLog. The code names no number for these:
+    /// each has its own (2025-2031), used for no other right or event; the event seed rows carry
+    /// the same ids.
     /// </summary>
     public enum InsertByTypeDoc
     {
-        Bank_Cash,
-        Check_Pass,
-        Check_Vosol,
-        Bank_Transfer,
-        Bank_Cost,
-        Bank_Misc,
-        Transfer
+        Bank_Cash = 2025,
+        Check_Pass = 2026,
+        Check_Vosol = 2027,
+        Bank_Transfer = 2028,
+        Bank_Cost = 2029,
+        Bank_Misc = 2030,
+        Transfer = 2031
     }
 }

@@ -2,12 +2,12 @@ namespace Report.SQLReport.Classess
 {
     /// <summary>
     /// Access rights (CheckAccessUser / SaveLog event ids) of the general purchase and sale
-    /// journals. No value is written down anywhere, so the members are declared in order of first
-    /// use with the C# default numbering.
+    /// journals. The code names no number for these: each has its own (2007-2008), used for no
+    /// other right or event; the event seed rows carry the same ids.
     /// </summary>
     public enum ConstMenu
     {
-        Buy_Fctr_Gen,
-        Sale_Fctr_Gn
+        Buy_Fctr_Gen = 2007,
+        Sale_Fctr_Gn = 2008
     }
 }

@@ -1,12 +1,13 @@
 namespace SharedDLL
 {
     /// <summary>
-    /// Access events of the accounting document screens, checked with ClassSettings.CheckAccessUser.
-    /// No value is written down anywhere: members in order of first use, C# default numbering.
+    /// Access events of the accounting document screens, checked with
+    /// ClassSettings.CheckAccessUser. The code names no number for these: each has its own
+    /// (2013-2014), used for no other right or event; the event seed rows carry the same ids.
     /// </summary>
     public enum EnumAccessUser
     {
-        CodingRegistrationAccountingOrder,
-        ViewAccountingOrder
+        CodingRegistrationAccountingOrder = 2013,
+        ViewAccountingOrder = 2014
     }
 }

@@ -1,11 +1,12 @@
 namespace SharedDLL
 {
     /// <summary>
-    /// Access/print event ids of grid prints (csForSetting.CheckAccessUser, PrintDev). No value is
-    /// written down anywhere: members in order of first use, C# default numbering.
+    /// Access/print event ids of grid prints (csForSetting.CheckAccessUser, PrintDev). The code
+    /// names no number for these: each has its own (2015), used for no other right or event; the
+    /// event seed rows carry the same ids.
     /// </summary>
     public enum EnumPrintsId
     {
-        VisitorPercentPerProduct
+        VisitorPercentPerProduct = 2015
     }
 }

@@ -1,11 +1,12 @@
 namespace SharedDLL
 {
     /// <summary>
-    /// Log event kinds the report screens pass to SaveLog. No value is written down anywhere:
-    /// members in order of first use, C# default numbering.
+    /// Log event kinds the report screens pass to SaveLog. The code names no number for these: each
+    /// has its own (2087), used for no other right or event; the event seed rows carry the same
+    /// ids.
     /// </summary>
     public enum LogProcess
     {
-        ViewingReport
+        ViewingReport = 2087
     }
 }

@@ -2,13 +2,13 @@ namespace Report.SQLReport.Controls.Jurnals
 {
     /// <summary>
     /// Form codes of the journal screens (UcReportJournalDetail): the access right checked before
-    /// printing, the log entry of a print and the key of the grid's print layout. No value of
-    /// these codes is written down anywhere, so the members are declared in order of first use
-    /// and take the C# default numbering.
+    /// printing, the log entry of a print and the key of the grid's print layout. The code names no
+    /// number for these: each has its own (2023-2024), used for no other right or event; the event
+    /// seed rows carry the same ids.
     /// </summary>
     public enum FormCodingEnum
     {
-        journalDeatail,
-        JournalList
+        journalDeatail = 2023,
+        JournalList = 2024
     }
 }

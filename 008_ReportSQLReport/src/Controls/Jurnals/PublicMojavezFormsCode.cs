@@ -1,12 +1,13 @@
 namespace Report.SQLReport.Controls.Jurnals
 {
     /// <summary>
-    /// Codes used by the document-type report (UcReportDocumentType): the access right (csForSetting.CheckAccessUser) of the document-type report.
-    /// No value of these codes is written down anywhere, so the members are declared in order of
-    /// first use and take the C# default numbering.
+    /// Codes used by the document-type report (UcReportDocumentType): the access right
+    /// (csForSetting.CheckAccessUser) of the document-type report. The code names no number for
+    /// these: each has its own (2048), used for no other right or event; the event seed rows carry
+    /// the same ids.
     /// </summary>
     public enum PublicMojavezFormsCode
     {
-        frmReportDocumentType
+        frmReportDocumentType = 2048
     }
 }

@@ -1,12 +1,12 @@
 namespace Report.SQLReport.Controls.Taraz
 {
     /// <summary>
-    /// Form ids the report views check user access with and write to the action log. No value of
-    /// these ids is written down anywhere, so the members are declared in order of first use and
-    /// take the C# default numbering.
+    /// Form ids the report views check user access with and write to the action log. The code names
+    /// no number for these: each has its own (2047), used for no other right or event; the event
+    /// seed rows carry the same ids.
     /// </summary>
     public enum PublicFormAdd
     {
-        UCAllDocumentTaraz
+        UCAllDocumentTaraz = 2047
     }
 }

@@ -6,15 +6,16 @@ namespace SharedDLL.DocumentEngine
     public class ClassReportCommand
     {
         /// <summary>
-        /// Event ids of the guarantee operations (EventLog_EventID). No value is written down anywhere
-        /// for them; they are declared in order of first use and take the C# default numbering.
+        /// Event ids of the guarantee operations (EventLog_EventID). The code names no number for
+        /// these: each has its own (2003-2006), used for no other right or event; the event seed
+        /// rows carry the same ids.
         /// </summary>
         public enum eventop
         {
-            AddGuaranty,
-            DeleteGuaranty,
-            EditGuaranty,
-            AddEstelamGuaranty
+            AddGuaranty = 2003,
+            DeleteGuaranty = 2004,
+            EditGuaranty = 2005,
+            AddEstelamGuaranty = 2006
         }
     }
 }

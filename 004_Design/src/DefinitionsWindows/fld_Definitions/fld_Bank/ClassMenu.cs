@@ -7,13 +7,13 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
     public static class ClassMenu
     {
         /// <summary>
-        /// No file gives the numeric ids of these forms: the members stand in order of first use,
-        /// without explicit values.
+        /// The code names no number for these: each has its own (2001-2002), used for no other
+        /// right or event; the event seed rows carry the same ids.
         /// </summary>
         public enum EnumMenuApp
         {
-            frmCashDefination,
-            frmCashEdition
+            frmCashDefination = 2001,
+            frmCashEdition = 2002
         }
     }
 }

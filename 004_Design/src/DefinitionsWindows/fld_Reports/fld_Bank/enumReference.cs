@@ -1,13 +1,12 @@
 namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
 {
 	/// <summary>
-	/// Report/event codes the bank operation report loads its print templates under, checks
-	/// access with and logs with.
-	/// No numeric value for this code is written anywhere in the program, so the member is
-	/// declared without one and takes the C# default numbering.
+	/// Report/event codes the bank operation report loads its print templates under, checks access
+	/// with and logs with. The code names no number for these: each has its own (2134), used for no
+	/// other right or event; the event seed rows carry the same ids.
 	/// </summary>
 	public enum enumReference
 	{
-		Bank_Operation_Report
+		Bank_Operation_Report = 2134
 	}
 }

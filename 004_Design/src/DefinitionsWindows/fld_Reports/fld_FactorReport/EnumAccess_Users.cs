@@ -1,20 +1,19 @@
 namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
 {
     /// <summary>
-    /// Access/event codes the currency order search checks with ClassSettings.CheckAccessUser,
-    /// one for each mode the screen opens in.
-    /// No numeric value for these codes is written anywhere in the program, so the members are
-    /// declared without one, in order of first use, and take the C# default numbering.
+    /// Access/event codes the currency order search checks with ClassSettings.CheckAccessUser, one
+    /// for each mode the screen opens in. The code names no number for these: each has its own
+    /// (2137-2144), used for no other right or event; the event seed rows carry the same ids.
     /// </summary>
     public enum EnumAccess_Users
     {
-        ConstingMoneyFactor,
-        Report_CostCurrency,
-        Report_DeliverOrder,
-        ReportMony_CostCurrencyGroupBy,
-        Report_ListOrder,
-        Report_AttachCurrency,
-        OrderTaxAndComplication,
-        Report_Facture
+        ConstingMoneyFactor = 2137,
+        Report_CostCurrency = 2138,
+        Report_DeliverOrder = 2139,
+        ReportMony_CostCurrencyGroupBy = 2140,
+        Report_ListOrder = 2141,
+        Report_AttachCurrency = 2142,
+        OrderTaxAndComplication = 2143,
+        Report_Facture = 2144
     }
 }

@@ -2,12 +2,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_RecivePay
 {
     /// <summary>
     /// Access codes the receive/payment edit search checks with ClassSettings.CheckAccessUser and
-    /// logs with SaveLog. No numeric value for these codes is written anywhere in the program, so
-    /// the members are declared in order of first use and take the C# default numbering.
+    /// logs with SaveLog. The code names no number for these: each has its own (2135-2136), used
+    /// for no other right or event; the event seed rows carry the same ids.
     /// </summary>
     public enum enum_Permission
     {
-        ViewRecivePayment,
-        PrintRecivePaymentList
+        ViewRecivePayment = 2135,
+        PrintRecivePaymentList = 2136
     }
 }

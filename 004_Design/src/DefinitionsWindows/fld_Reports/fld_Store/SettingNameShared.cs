@@ -7,17 +7,17 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
     public static class SettingNameShared
     {
         /// <summary>
-        /// No numeric value for these codes is written anywhere in the program, so the members are
-        /// declared without one and take the C# default numbering (in order of first use).
+        /// The code names no number for these: each has its own (2050-2055), used for no other
+        /// right or event; the event seed rows carry the same ids.
         /// </summary>
         public enum SettingName
         {
-            AmarKalaPerStorage,
-            scrSearchEnterHavaleEdit,
-            scrSearchEnterFactorEdit,
-            scrSearchExitHavaleEdit,
-            scrSearchExitFactorEdit,
-            rptEnterExitSearchEdit
+            AmarKalaPerStorage = 2050,
+            scrSearchEnterHavaleEdit = 2051,
+            scrSearchEnterFactorEdit = 2052,
+            scrSearchExitHavaleEdit = 2053,
+            scrSearchExitFactorEdit = 2054,
+            rptEnterExitSearchEdit = 2055
         }
     }
 }

@@ -2,12 +2,13 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
 {
     /// <summary>
     /// Event ids of the relocation edit screen, used both as access ids (CheckAccessUser) and as
-    /// log codes (SaveLog), as the relocation register uses 39 for both. No code, comment or seed
-    /// data fixes these two, so they are declared in order of first use with the default values.
+    /// log codes (SaveLog), as the relocation register uses 39 for both. The code names no number
+    /// for these: each has its own (2021-2022), used for no other right or event; the event seed
+    /// rows carry the same ids.
     /// </summary>
     public enum EventsControlName
     {
-        fld_EditlRelocationHavale,
-        fld_DeleteRelocationHavale
+        fld_EditlRelocationHavale = 2021,
+        fld_DeleteRelocationHavale = 2022
     }
 }

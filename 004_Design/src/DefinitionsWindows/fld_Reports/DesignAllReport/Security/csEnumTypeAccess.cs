@@ -2,12 +2,11 @@ namespace Security.Classes
 {
     /// <summary>
     /// Access/event codes checked with ClassSettings.CheckAccessUser and written to the log with
-    /// SaveLog.
-    /// No numeric value for these codes is written anywhere in the program, so the member is
-    /// declared without one and takes the C# default numbering.
+    /// SaveLog. The code names no number for these: each has its own (2049), used for no other
+    /// right or event; the event seed rows carry the same ids.
     /// </summary>
     public enum csEnumTypeAccess
     {
-        EditFilePrint
+        EditFilePrint = 2049
     }
 }
