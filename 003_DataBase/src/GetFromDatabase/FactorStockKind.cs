@@ -1,12 +1,13 @@
 namespace DataBase.GetFromDatabase
 {
     /// <summary>
-    /// Factor_ReferID of the invoices that move stock out. No code, comment or seed data gives
-    /// their numbers, so the members are declared in order of first use with the default values.
+    /// Factor_ReferID of the returns the transfer balance counts, the numbers its mirror
+    /// (Load_Bedehkar_Havale_Detail_Transfer) counts beside the purchase (1) and sale (2): the
+    /// sales return 32 with the purchase, the purchase return 31 with the sale.
     /// </summary>
     public enum FactorStockKind
     {
-        Out_Stock_By_Factor,
-        Out_Stock
+        Out_Stock_By_Factor = 31,
+        Out_Stock = 32
     }
 }

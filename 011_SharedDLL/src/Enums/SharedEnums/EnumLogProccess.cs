@@ -1,11 +1,12 @@
 namespace SharedDLL.EnumClasses
 {
     /// <summary>
-    /// Log event ids passed straight to csSaveLog.SaveLog(int ...), hence int constants. No value
-    /// is written down anywhere, so the first takes 0 as the default numbering of an enum would.
+    /// Log event ids passed straight to csSaveLog.SaveLog(int ...), hence int constants. The
+    /// visitor-percent print is logged under the code of the right checked before it
+    /// (EnumPrintsId.VisitorPercentPerProduct, 2015).
     /// </summary>
     public static class EnumLogProccess
     {
-        public const int VisitorPercentPerProduct = 0;
+        public const int VisitorPercentPerProduct = 2015;
     }
 }

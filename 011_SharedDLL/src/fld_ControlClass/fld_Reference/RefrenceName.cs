@@ -6,9 +6,10 @@ namespace SharedDLL.fld_ControlClass.fld_Reference
     /// codes give receive (3), pay (4), Cost (12) and the two miscellaneous kinds (13 debtor, 14
     /// creditor); InsertEditBankOperation stores 15 for cash into the bank (the screen's cash case),
     /// 19 bank to cash, 11 a draft, 18 a transfer, 30 a transfer by cheque, 24 a cheque passed to
-    /// the cash desk and 25 a collected cheque; 8 is named "پرداخت از بانک" (a paid draft). For the
-    /// remaining members no value is written down anywhere; they take the C# default numbering
-    /// after the last known one.
+    /// the cash desk and 25 a collected cheque; 8 is named "پرداخت از بانک" (a paid draft). The
+    /// opening-period cheque kinds and the amount-and-fee kind have no number in the code: each has
+    /// its own (70-75), used for no other document refer (31-36 are invoice returns, the
+    /// pre-invoice and store slips).
     /// </summary>
     public enum RefrenceName
     {
@@ -25,11 +26,11 @@ namespace SharedDLL.fld_ControlClass.fld_Reference
         PassSandogh = 24,
         PassCheck = 25,
         Transfer_ByCheck = 30,
-        firstPeriodToAccount_Chequentity,
-        firstPeriodToAccount_ReceivedCheck,
-        AmountAndFee,
-        firstPeriodOfPersonelCheck_Receive,
-        firstPeriodOfPersonelCheck_Pay,
-        firstPeriodToAccount_PayedCheque
+        firstPeriodToAccount_Chequentity = 70,
+        firstPeriodToAccount_ReceivedCheck = 71,
+        AmountAndFee = 72,
+        firstPeriodOfPersonelCheck_Receive = 73,
+        firstPeriodOfPersonelCheck_Pay = 74,
+        firstPeriodToAccount_PayedCheque = 75
     }
 }

@@ -16,11 +16,12 @@ namespace SharedDLL.fld_ControlClass.fld_Print
 namespace SharedDLL.fld_ControlClass.fld_Log
 {
     /// <summary>
-    /// Event ids of the log rows ClassSettings.SaveLog writes for prints. No value is written
-    /// anywhere: the member is declared in order of first use with the C# default numbering.
+    /// Event ids of the log rows ClassSettings.SaveLog writes for prints. A print is logged under
+    /// the code of the right that allowed it: the bank operation print right of csTankhahForm
+    /// (2149).
     /// </summary>
     public enum csLogFormDescription
     {
-        پرینت_عملیات_بانکی_ویرایش
+        پرینت_عملیات_بانکی_ویرایش = 2149
     }
 }
