@@ -2,21 +2,26 @@ namespace SharedDLL
 {
     /// <summary>
     /// Access codes of the dashboard, pre-invoice and order tabs (checked with CheckAccessUser).
-    /// The code names no number for these: each has its own (2089-2099), used for no other right or
-    /// event; the event seed rows carry the same ids.
+    /// The tabs take the ids MainWindowsDev.GetUserDashboardAccess checks and sends the dashboard
+    /// server for the same lists: pre-invoices 24 (registered), 25 (verified), 26 (definite),
+    /// invoices without a storage slip 344, orders 109, 117 (verified), 118 (definite), archive 984,
+    /// courier 985, public requests 986. The order tabs' third all-users right
+    /// (LockTabPishFactorCheckHasMandeh, beside the verified and definite order rights as the
+    /// pre-invoice list is beside its two) takes the order list's 109. The factor report tab is named
+    /// by no number: it has its own (2099), used for no other right or event.
     /// </summary>
     public enum fld_AccessList
     {
-        LockTabPishFactorConfirmPishFactor = 2089,
-        LockTabPishFactorVerifyPishFactor = 2090,
-        LockTabPishFactorRegisterPishFactor = 2091,
-        LockTabDashboardFactorsInDashboard = 2092,
-        LockTabOrdersConfirmOrders = 2093,
-        LockTabOrdersVerifyOrders = 2094,
-        LockTabPishFactorCheckHasMandeh = 2095,
-        LockTabDashboardArchive = 2096,
-        LockTabDashboardTabCourie = 2097,
-        LockTabDashboardPublicReqest = 2098,
+        LockTabPishFactorConfirmPishFactor = 26,
+        LockTabPishFactorVerifyPishFactor = 25,
+        LockTabPishFactorRegisterPishFactor = 24,
+        LockTabDashboardFactorsInDashboard = 344,
+        LockTabOrdersConfirmOrders = 118,
+        LockTabOrdersVerifyOrders = 117,
+        LockTabPishFactorCheckHasMandeh = 109,
+        LockTabDashboardArchive = 984,
+        LockTabDashboardTabCourie = 985,
+        LockTabDashboardPublicReqest = 986,
         LockTabDashboardTabFactorReport = 2099
     }
 }
