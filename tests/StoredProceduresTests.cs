@@ -139,6 +139,13 @@ namespace AccountingTests
             "dbo.sp_CustomerAccountListRowCount",
             "dbo.sp_CustomerCheckStatus",
             "dbo.sp_NumeratorPrintDoNotUse",
+            "dbo.sp_CustomerCardexGroupRemainPerMonth",
+            "dbo.sp_CustomerCardexCheckReturnPerMonth",
+            "dbo.sp_CustomerCardexSellReturnPerMonth",
+            "dbo.sp_SearchRemainInstallment",
+            "dbo.usp_productSerial_amar_negative",
+            "dbo.sp_CustomerBenefitAvgFee",
+            "dbo.sp_CurrencyOrderProductCardex",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

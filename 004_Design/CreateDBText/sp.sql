@@ -6046,3 +6046,356 @@ BEGIN
 END
 GO
 
+
+-- The Solar Hijri (Persian calendar) year and month of a date, the months the program's
+-- PersianCalendar reports group by: the arithmetic 33-year-cycle reckoning from the day count.
+CREATE OR ALTER FUNCTION dbo.PersianYearMonth(@Date DATE)
+RETURNS TABLE
+AS
+RETURN
+	SELECT a.jy + CASE WHEN a.r > 365 THEN (a.r - 1) / 365 ELSE 0 END AS PYear,
+		CASE WHEN b.dd < 186 THEN 1 + b.dd / 31 ELSE 7 + (b.dd - 186) / 30 END AS PMonth
+	FROM (SELECT DATEDIFF(DAY, CAST('0001-01-01' AS DATE), @Date) + 356033 AS n) z
+	CROSS APPLY (SELECT -1595 + 33 * (z.n / 12053) + 4 * (z.n % 12053 / 1461) AS jy, z.n % 12053 % 1461 AS r) a
+	CROSS APPLY (SELECT CASE WHEN a.r > 365 THEN (a.r - 1) % 365 ELSE a.r END AS dd) b;
+GO
+
+-- A person's ledger (dbo.CustomerCardexHeaderRows: the person's lines on the account
+-- @myCustomerCoding and its sub-accounts, refers in @myIdInSide, user, dates, times, refer)
+-- summed by Persian month: debtor, creditor and the month's balance (debtor - creditor), for
+-- the monthly remain of the person cardex (GetCustomerCardexwithMonthlyRemain).
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCardexGroupRemainPerMonth
+	@myUSID INT,
+	@myUsers INT,
+	@myCustomerCoding BIGINT,
+	@myCustomerID INT,
+	@myIdInSide NVARCHAR(100),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[year] INT NULL,
+		[Month] INT NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] MONEY NULL,
+		[remain] MONEY NULL
+	);
+	INSERT INTO @Result ([year], [Month], [CreditorAmount], [DebtorAmount], [remain])
+	SELECT pm.PYear, pm.PMonth, SUM(h.CreditorAmount), SUM(h.DebtorAmount), SUM(h.DebtorAmount - h.CreditorAmount)
+	FROM dbo.CustomerCardexHeaderRows(@myUsers, @myCustomerCoding, @myCustomerID, NULL, @myIdInSide, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID) h
+	CROSS APPLY dbo.PersianYearMonth(h.AccountingDocument_DateDoc) pm
+	GROUP BY pm.PYear, pm.PMonth;
+	SELECT [year], [Month], [CreditorAmount], [DebtorAmount], [remain] FROM @Result ORDER BY [year], [Month];
+END
+GO
+
+-- The person's returned cheques (their lines on the refer 26 documents, same filters as
+-- sp_CustomerCardexGroupRemainPerMonth) by Persian month: the amount charged back to them
+-- (DebtorAmount), which is the credit their cheque had given and the monthly remain takes out
+-- of the month's credit (CreditorAmount).
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCardexCheckReturnPerMonth
+	@myUSID INT,
+	@myUsers INT,
+	@mycustomerID INT,
+	@myIdInSide NVARCHAR(100),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[year] INT NULL,
+		[Month] INT NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] INT NOT NULL
+	);
+	INSERT INTO @Result ([year], [Month], [CreditorAmount], [DebtorAmount])
+	SELECT pm.PYear, pm.PMonth, SUM(h.DebtorAmount - h.CreditorAmount), CAST(ISNULL(SUM(h.DebtorAmount - h.CreditorAmount), 0) AS INT)
+	FROM dbo.CustomerCardexHeaderRows(@myUsers, NULL, @mycustomerID, NULL, @myIdInSide, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID) h
+	CROSS APPLY dbo.PersianYearMonth(h.AccountingDocument_DateDoc) pm
+	WHERE h.AccountingDocument_ReferID = 26
+	GROUP BY pm.PYear, pm.PMonth;
+	SELECT [year], [Month], [CreditorAmount], [DebtorAmount] FROM @Result ORDER BY [year], [Month];
+END
+GO
+
+-- The person's sales returns (their lines on the refer 32 documents, same filters as
+-- sp_CustomerCardexGroupRemainPerMonth) by Persian month: the amount credited to them
+-- (CreditorAmount), which the monthly remain takes off the month's debt, and their debtor
+-- amount on those documents.
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerCardexSellReturnPerMonth
+	@myUSID INT,
+	@myUsers INT,
+	@mycustomerID INT,
+	@myIdInSide NVARCHAR(100),
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[year] INT NULL,
+		[Month] INT NULL,
+		[CreditorAmount] MONEY NULL,
+		[DebtorAmount] INT NOT NULL
+	);
+	INSERT INTO @Result ([year], [Month], [CreditorAmount], [DebtorAmount])
+	SELECT pm.PYear, pm.PMonth, SUM(h.CreditorAmount), CAST(ISNULL(SUM(h.DebtorAmount), 0) AS INT)
+	FROM dbo.CustomerCardexHeaderRows(@myUsers, NULL, @mycustomerID, NULL, @myIdInSide, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID) h
+	CROSS APPLY dbo.PersianYearMonth(h.AccountingDocument_DateDoc) pm
+	WHERE h.AccountingDocument_ReferID = 32
+	GROUP BY pm.PYear, pm.PMonth;
+	SELECT [year], [Month], [CreditorAmount], [DebtorAmount] FROM @Result ORDER BY [year], [Month];
+END
+GO
+
+-- The unpaid instalment rows (received less than the row amount) of the live instalment plans
+-- and rows, as csRemainInstallmentManager reads them: of one person (@myCustomers) or all, due
+-- between the dates, the plan registered between the times, in due-date order.
+CREATE OR ALTER PROCEDURE dbo.sp_SearchRemainInstallment
+	@myUSID INT,
+	@myCustomers INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[InstallmentDetail_ReciveAmount] MONEY NULL,
+		[Installment_ID] INT NOT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Installment_Count] INT NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Installment_FishID] MONEY NULL,
+		[InstallmentDetail_Discount] MONEY NULL,
+		[InstallmentDetail_Amount] MONEY NULL,
+		[InstallmentDetail_LateAmount] MONEY NULL,
+		[InstallmentDetail_DateInstallment] DATE NULL,
+		[Installment_TotalAmount] MONEY NULL
+	);
+	INSERT INTO @Result ([InstallmentDetail_ReciveAmount], [Installment_ID], [Customer_CustomerCode], [Installment_Count], [Customer_family], [Customer_Name], [Installment_FishID], [InstallmentDetail_Discount], [InstallmentDetail_Amount], [InstallmentDetail_LateAmount], [InstallmentDetail_DateInstallment], [Installment_TotalAmount])
+	SELECT d.InstallmentDetail_ReciveAmount, i.Installment_ID, cu.Customer_CustomerCode, i.Installment_Count, cu.Customer_family, cu.Customer_Name,
+		i.Installment_FishID, d.InstallmentDetail_Discount, d.InstallmentDetail_Amount, d.InstallmentDetail_LateAmount, d.InstallmentDetail_DateInstallment,
+		i.Installment_TotalAmount
+	FROM dbo.InstallmentDetail d
+	INNER JOIN dbo.Installment i ON i.Installment_ID = d.InstallmentDetail_InstallmentID
+	INNER JOIN dbo.Customer cu ON cu.Customer_ID = i.Installment_CustomerID
+	WHERE ISNULL(d.InstallmentDetail_Recycle, 0) = 0 AND ISNULL(i.Installment_Recycle, 0) = 0
+		AND ISNULL(d.InstallmentDetail_ReciveAmount, 0) < ISNULL(d.InstallmentDetail_Amount, 0)
+		AND (@myCustomers IS NULL OR i.Installment_CustomerID = @myCustomers)
+		AND (@myFromDate IS NULL OR d.InstallmentDetail_DateInstallment >= @myFromDate)
+		AND (@myToDate IS NULL OR d.InstallmentDetail_DateInstallment <= @myToDate)
+		AND (@myFromtime IS NULL OR CAST(i.Installment_DateSet AS TIME) >= @myFromtime)
+		AND (@myToTime IS NULL OR CAST(i.Installment_DateSet AS TIME) <= @myToTime);
+	SELECT [InstallmentDetail_ReciveAmount], [Installment_ID], [Customer_CustomerCode], [Installment_Count], [Customer_family], [Customer_Name], [Installment_FishID], [InstallmentDetail_Discount], [InstallmentDetail_Amount], [InstallmentDetail_LateAmount], [InstallmentDetail_DateInstallment], [Installment_TotalAmount] FROM @Result ORDER BY [InstallmentDetail_DateInstallment], [Installment_ID];
+END
+GO
+
+-- The live serials of a product (by its code; every product when none is given) that moved one
+-- way only: referID 1 for a serial that only came in (refers 1, 32, 34, 48, as the serial
+-- check counts entries), 2 for one that only went out; each of its serial rows with its refer.
+CREATE OR ALTER PROCEDURE dbo.usp_productSerial_amar_negative
+	@ProductCode BIGINT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[referID] INT NULL,
+		[ProductSerial_Serial] NVARCHAR(MAX) NULL,
+		[ProductSerial_ReferID] INT NULL,
+		[ProductSerial_ID] INT NOT NULL,
+		[Product_Code] BIGINT NULL,
+		[Product_Name] NVARCHAR(MAX) NULL
+	);
+	WITH moves AS (
+		SELECT s.ProductSerial_ID, s.ProductSerial_Serial, s.ProductSerial_ReferID, s.ProductSerial_ProductID,
+			SUM(CASE WHEN s.ProductSerial_ReferID IN (1, 32, 34, 48) THEN 1 ELSE 0 END) OVER (PARTITION BY s.ProductSerial_ProductID, s.ProductSerial_Serial) AS Ins,
+			SUM(CASE WHEN s.ProductSerial_ReferID IN (1, 32, 34, 48) THEN 0 ELSE 1 END) OVER (PARTITION BY s.ProductSerial_ProductID, s.ProductSerial_Serial) AS Outs
+		FROM dbo.ProductSerial s
+		INNER JOIN dbo.Product p ON p.Product_ID = s.ProductSerial_ProductID
+		WHERE ISNULL(s.ProductSerial_Recycle, 0) = 0 AND (@ProductCode IS NULL OR p.Product_Code = @ProductCode)
+	)
+	INSERT INTO @Result ([referID], [ProductSerial_Serial], [ProductSerial_ReferID], [ProductSerial_ID], [Product_Code], [Product_Name])
+	SELECT CASE WHEN m.Outs = 0 THEN 1 ELSE 2 END, m.ProductSerial_Serial, m.ProductSerial_ReferID, m.ProductSerial_ID, p.Product_Code, p.Product_Name
+	FROM moves m
+	INNER JOIN dbo.Product p ON p.Product_ID = m.ProductSerial_ProductID
+	WHERE m.Ins = 0 OR m.Outs = 0;
+	SELECT [referID], [ProductSerial_Serial], [ProductSerial_ReferID], [ProductSerial_ID], [Product_Code], [Product_Name] FROM @Result ORDER BY [Product_Code], [ProductSerial_Serial], [ProductSerial_ID];
+END
+GO
+
+-- Each person's sales between the dates (the live sale invoices' (2) lines less their sale
+-- returns' (32)) and the profit on them: the amount less the count at the average buy fee up
+-- to @myToDate (dbo.ProductAvgFee); with the person's details and account; most profitable
+-- first.
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerBenefitAvgFee
+	@myUSID INT,
+	@myFromDate DATE,
+	@myToDate DATE
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Customer_ID] INT NULL,
+		[benefit] MONEY NULL,
+		[SumSale] FLOAT NULL,
+		[Customer_ID1] INT NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Coding_Remained] MONEY NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CityZoneID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Coding_GroupId] INT NULL
+	);
+	WITH sales AS (
+		SELECT f.Factor_CustomerID,
+			SUM(CASE WHEN f.Factor_ReferID = 2 THEN 1 ELSE -1 END * ISNULL(fd.FactorDetail_TotalAmount, 0)) AS SumSale,
+			SUM(CASE WHEN f.Factor_ReferID = 2 THEN 1 ELSE -1 END * (ISNULL(fd.FactorDetail_TotalAmount, 0) - ISNULL(fd.FactorDetail_Count, 0) * ISNULL(a.AvgFee, 0))) AS Benefit
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		LEFT JOIN dbo.ProductAvgFee(@myToDate) a ON a.FactorDetail_ProductID = fd.FactorDetail_ProductID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND f.Factor_ReferID IN (2, 32) AND f.Factor_CustomerID IS NOT NULL
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+		GROUP BY f.Factor_CustomerID
+	)
+	INSERT INTO @Result ([Customer_ID], [benefit], [SumSale], [Customer_ID1], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId])
+	SELECT s.Factor_CustomerID, s.Benefit, CAST(s.SumSale AS FLOAT), cu.Customer_ID, cu.Customer_Name, cu.Customer_family, cu.Customer_Nickname, cu.Customer_Coding,
+		c.Coding_Remained, cu.Customer_Company_ID, cu.Customer_CurrencyUnit_ID, cu.Customer_ParentNum, cu.Customer_CustomerCode, cu.Customer_National_Code,
+		cu.Customer_Tell, cu.Customer_Mobile, cu.Customer_Address, cu.Customer_Fax, cu.Customer_Postal_Code, cu.Customer_Gurantee_Document,
+		cu.Customer_EconomicCode, cu.Customer_RegisterNumber, cu.Customer_NationalNumber, c.Coding_Title, cu.Customer_Group_AccountNum,
+		cu.Customer_AccountStatus_ID, cu.Customer_Acccount_Type, cu.Customer_Group_ID, cu.Customer_CustomerType_ID, cu.Customer_PostalRegion_ID,
+		cu.Customer_CityZoneID, cu.Customer_Visitor_Id, c.Coding_GroupId
+	FROM sales s
+	INNER JOIN dbo.Customer cu ON cu.Customer_ID = s.Factor_CustomerID
+	LEFT JOIN dbo.Coding c ON c.Coding_Coding = cu.Customer_Coding AND ISNULL(c.Coding_Recycle, 0) = 0;
+	SELECT [Customer_ID], [benefit], [SumSale], [Customer_ID1], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Coding], [Coding_Remained], [Customer_Company_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_National_Code], [Customer_Tell], [Customer_Mobile], [Customer_Address], [Customer_Fax], [Customer_Postal_Code], [Customer_Gurantee_Document], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Coding_Title], [Customer_Group_AccountNum], [Customer_AccountStatus_ID], [Customer_Acccount_Type], [Customer_Group_ID], [Customer_CustomerType_ID], [Customer_PostalRegion_ID], [Customer_CityZoneID], [Customer_Visitor_Id], [Coding_GroupId] FROM @Result ORDER BY [benefit] DESC;
+END
+GO
+
+-- The cardex of a currency order's line (@myODetailID; every line of @myorderID when no line is
+-- given) up to @myTodate: the order itself, its deliveries (the live invoice lines tied to it
+-- through DeliverDetail) and its live costs (the line's own and the order's), each titled by
+-- its refer, in date order with the count still to deliver and the final fee a unit so far as
+-- the currency order reckons it (CalcurteFinalFeeAmount): the line's amount plus its own costs
+-- plus its share (line amount / order amount) of the order's costs, in base currency, over the
+-- ordered count; feeBaseCurrency is that fee at the line's currency rate.
+CREATE OR ALTER PROCEDURE dbo.sp_CurrencyOrderProductCardex
+	@myTodate DATETIME,
+	@myorderID INT,
+	@myODetailID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[TypeOperation] NVARCHAR(100) NULL,
+		[OPDate] DATETIME NULL,
+		[lastfeeRial] MONEY NULL,
+		[odate] DATETIME NULL,
+		[pid] INT NULL,
+		[Countbase] FLOAT NULL,
+		[DeliverCount] FLOAT NULL,
+		[feeorder] MONEY NULL,
+		[feeBaseCurrency] MONEY NULL,
+		[remainCount] FLOAT NULL,
+		[orderDetail_ID] INT NULL,
+		[CurrencyID] INT NULL,
+		[CostAmount] MONEY NULL,
+		[CostAmountCurrency] MONEY NULL,
+		[CurrencyPrice] MONEY NULL,
+		[DescriptionAll] NVARCHAR(MAX) NULL,
+		[CustomerID] INT NULL,
+		[CustomerNameFamily] NVARCHAR(MAX) NULL
+	);
+	WITH lines AS (
+		SELECT od.CurrencyOrderDetail_ID, od.CurrencyOrderDetail_OrderID, od.CurrencyOrderDetail_ProductID, od.CurrencyOrderDetail_CurrencyID,
+			od.CurrencyOrderDetail_FeeAmount, ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1) AS Rate, ISNULL(od.CurrencyOrderDetail_Count, 0) AS Cnt,
+			ISNULL(od.CurrencyOrderDetail_TotalAmount, 0) * ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1) AS LineRial,
+			(SELECT SUM(ISNULL(x.CurrencyOrderDetail_TotalAmount, 0) * ISNULL(x.CurrencyOrderDetail_CurrencyPrice, 1)) FROM dbo.CurrencyOrderDetail x
+				WHERE x.CurrencyOrderDetail_OrderID = o.CurrencyOrder_ID) AS OrderRial,
+			o.CurrencyOrder_Date, o.CurrencyOrder_ReferID, o.CurrencyOrder_CustomerID, o.CurrencyOrder_Description
+		FROM dbo.CurrencyOrderDetail od
+		INNER JOIN dbo.CurrencyOrder o ON o.CurrencyOrder_ID = od.CurrencyOrderDetail_OrderID
+		WHERE ISNULL(o.CurrencyOrder_Recycle, 0) = 0
+			AND (@myorderID IS NULL OR o.CurrencyOrder_ID = @myorderID)
+			AND (@myODetailID IS NULL OR od.CurrencyOrderDetail_ID = @myODetailID)
+	), ops AS (
+		SELECT l.CurrencyOrderDetail_ID AS LineID, 0 AS Kind, l.CurrencyOrderDetail_ID AS OpID, l.CurrencyOrder_Date AS OPDate, l.CurrencyOrder_ReferID AS OpReferID,
+			CAST(0 AS MONEY) AS Delivered, CAST(NULL AS MONEY) AS CostCur, CAST(NULL AS MONEY) AS CostRial, 0 AS OwnCost, l.Rate AS OpRate,
+			l.CurrencyOrder_CustomerID AS OpCustomerID, l.CurrencyOrder_Description AS OpDescription
+		FROM lines l
+		UNION ALL
+		SELECT l.CurrencyOrderDetail_ID, 1, fd.FactorDetail_ID, f.Factor_FactorDate, f.Factor_ReferID, ISNULL(fd.FactorDetail_Count, 0), NULL, NULL, 0, l.Rate,
+			f.Factor_CustomerID, fd.FactorDetail_Description
+		FROM lines l
+		INNER JOIN dbo.DeliverDetail dv ON dv.DeliverDetail_OrderDetailID = l.CurrencyOrderDetail_ID
+		INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = dv.DeliverDetail_FactorDetailID
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0 AND (@myTodate IS NULL OR f.Factor_FactorDate <= @myTodate)
+		UNION ALL
+		SELECT l.CurrencyOrderDetail_ID, 2, c.CostCurrency_ID, c.CostCurrency_Date, d.AccountingDocument_ReferID, 0, c.CostCurrency_Price,
+			ISNULL(c.CostCurrency_Price, 0) * CASE WHEN c.CostCurrency_CurrencyID > 1 THEN ISNULL(c.CostCurrency_CurrencyPrice, 1) ELSE 1 END,
+			CASE WHEN c.CostCurrency_OrderDetailID = l.CurrencyOrderDetail_ID THEN 1 ELSE 0 END, c.CostCurrency_CurrencyPrice, c.CostCurrency_CustomerID,
+			c.CostCurrency_Description
+		FROM lines l
+		INNER JOIN dbo.CostCurrency c ON c.CostCurrency_OrderDetailID = l.CurrencyOrderDetail_ID
+			OR (c.CostCurrency_OrderID = l.CurrencyOrderDetail_OrderID AND ISNULL(c.CostCurrency_OrderDetailID, 0) = 0)
+		LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = c.CostCurrency_DocumentID
+		WHERE ISNULL(c.CostCurrency_Recycle, 0) = 0 AND (@myTodate IS NULL OR c.CostCurrency_Date <= @myTodate)
+	), run AS (
+		SELECT p.*,
+			SUM(p.Delivered) OVER (PARTITION BY p.LineID ORDER BY p.OPDate, p.Kind, p.OpID ROWS UNBOUNDED PRECEDING) AS DeliveredSoFar,
+			SUM(CASE WHEN p.OwnCost = 1 THEN p.CostRial ELSE 0 END) OVER (PARTITION BY p.LineID ORDER BY p.OPDate, p.Kind, p.OpID ROWS UNBOUNDED PRECEDING) AS OwnCostSoFar,
+			SUM(CASE WHEN p.Kind = 2 AND p.OwnCost = 0 THEN p.CostRial ELSE 0 END) OVER (PARTITION BY p.LineID ORDER BY p.OPDate, p.Kind, p.OpID ROWS UNBOUNDED PRECEDING) AS OrderCostSoFar
+		FROM ops p
+	)
+	INSERT INTO @Result ([TypeOperation], [OPDate], [lastfeeRial], [odate], [pid], [Countbase], [DeliverCount], [feeorder], [feeBaseCurrency], [remainCount], [orderDetail_ID], [CurrencyID], [CostAmount], [CostAmountCurrency], [CurrencyPrice], [DescriptionAll], [CustomerID], [CustomerNameFamily])
+	SELECT LEFT(r.Refer_Name, 100), u.OPDate, fe.FeeRial, l.CurrencyOrder_Date, l.CurrencyOrderDetail_ProductID, CAST(l.Cnt AS FLOAT), CAST(u.Delivered AS FLOAT),
+		l.CurrencyOrderDetail_FeeAmount, fe.FeeRial / NULLIF(l.Rate, 0), CAST(l.Cnt - u.DeliveredSoFar AS FLOAT), l.CurrencyOrderDetail_ID,
+		l.CurrencyOrderDetail_CurrencyID, u.CostRial, u.CostCur, u.OpRate, u.OpDescription, u.OpCustomerID,
+		LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, ''))
+	FROM run u
+	INNER JOIN lines l ON l.CurrencyOrderDetail_ID = u.LineID
+	CROSS APPLY (SELECT (l.LineRial + u.OwnCostSoFar + l.LineRial * u.OrderCostSoFar / NULLIF(l.OrderRial, 0)) / NULLIF(l.Cnt, 0) AS FeeRial) fe
+	LEFT JOIN dbo.Refer r ON r.Refer_ID = u.OpReferID
+	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = u.OpCustomerID;
+	SELECT [TypeOperation], [OPDate], [lastfeeRial], [odate], [pid], [Countbase], [DeliverCount], [feeorder], [feeBaseCurrency], [remainCount], [orderDetail_ID], [CurrencyID], [CostAmount], [CostAmountCurrency], [CurrencyPrice], [DescriptionAll], [CustomerID], [CustomerNameFamily] FROM @Result ORDER BY [orderDetail_ID], [OPDate];
+END
+GO
