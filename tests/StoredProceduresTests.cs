@@ -146,6 +146,8 @@ namespace AccountingTests
             "dbo.usp_productSerial_amar_negative",
             "dbo.sp_CustomerBenefitAvgFee",
             "dbo.sp_CurrencyOrderProductCardex",
+            "dbo.sp_CustomerAccountListWithSearchItem",
+            "dbo.sp_CustomerAccountListWithSearchItemRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

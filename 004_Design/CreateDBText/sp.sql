@@ -5844,8 +5844,8 @@ GO
 
 -- The live persons of the customer code range with their base-currency balance from their
 -- live accounting lines in the dates, times, refer and float code given and their last
--- operation's date; with @myBed only debtors, with @myBes only creditors (both or neither:
--- everyone); numbered by customer code.
+-- operation's date; a @myBed given (the callers send 0) asks for debtors only, a @myBes for
+-- creditors only (both or neither: everyone); numbered by customer code.
 CREATE OR ALTER FUNCTION dbo.CustomerAccountListRows(@myCustomerCodeFrom BIGINT, @myCustomerCodeTo BIGINT, @myFromDate DATE, @myToDate DATE,
 	@myFromtime TIME, @myToTime TIME, @myReferID INT, @myBed INT, @myBes INT, @MyFloatCode INT)
 RETURNS TABLE
@@ -5873,8 +5873,8 @@ RETURN
 	WHERE ISNULL(cu.Customer_Recycle, 0) = 0
 		AND (@myCustomerCodeFrom IS NULL OR cu.Customer_CustomerCode >= @myCustomerCodeFrom)
 		AND (@myCustomerCodeTo IS NULL OR cu.Customer_CustomerCode <= @myCustomerCodeTo)
-		AND ((ISNULL(@myBed, 0) = 0 AND ISNULL(@myBes, 0) = 0) OR (@myBed = 1 AND @myBes = 1)
-			OR (@myBed = 1 AND s.Remain > 0) OR (@myBes = 1 AND s.Remain < 0));
+		AND ((@myBed IS NULL AND @myBes IS NULL) OR (@myBed IS NOT NULL AND @myBes IS NOT NULL)
+			OR (@myBed IS NOT NULL AND s.Remain > 0) OR (@myBes IS NOT NULL AND s.Remain < 0));
 GO
 
 -- One page of dbo.CustomerAccountListRows with each person's details, account, group, type,
@@ -6393,9 +6393,260 @@ BEGIN
 		LTRIM(ISNULL(cu.Customer_Name, '') + ' ' + ISNULL(cu.Customer_family, ''))
 	FROM run u
 	INNER JOIN lines l ON l.CurrencyOrderDetail_ID = u.LineID
-	CROSS APPLY (SELECT (l.LineRial + u.OwnCostSoFar + l.LineRial * u.OrderCostSoFar / NULLIF(l.OrderRial, 0)) / NULLIF(l.Cnt, 0) AS FeeRial) fe
+	CROSS APPLY (SELECT (l.LineRial + u.OwnCostSoFar + ISNULL(l.LineRial * u.OrderCostSoFar / NULLIF(l.OrderRial, 0), 0)) / NULLIF(l.Cnt, 0) AS FeeRial) fe
 	LEFT JOIN dbo.Refer r ON r.Refer_ID = u.OpReferID
 	LEFT JOIN dbo.Customer cu ON cu.Customer_ID = u.OpCustomerID;
 	SELECT [TypeOperation], [OPDate], [lastfeeRial], [odate], [pid], [Countbase], [DeliverCount], [feeorder], [feeBaseCurrency], [remainCount], [orderDetail_ID], [CurrencyID], [CostAmount], [CostAmountCurrency], [CurrencyPrice], [DescriptionAll], [CustomerID], [CustomerNameFamily] FROM @Result ORDER BY [orderDetail_ID], [OPDate];
+END
+GO
+
+-- The persons of dbo.CustomerAccountListRows (customer code range; balance and last operation in
+-- the dates, times, refer and float code; debtors / creditors as @myBed / @myBes ask) that match
+-- the person account search (UcReportPersonAccount): person group and type, parent person
+-- (Customer_ParentNum), account under @myCustomerAccountingGroup, name (name, family or
+-- nickname), phone, mobile (either), fax, postal code, description and address containing the
+-- text given, postal region, credit with and without documents in their ranges, account group,
+-- type and status, currency, city and visitor; numbered by customer code.
+CREATE OR ALTER FUNCTION dbo.CustomerAccountSearchRows(@myCustomerCodeFrom BIGINT, @myCustomerCodeTo BIGINT, @myCustomerGroup INT, @myCustomerType INT,
+	@myCustomerParent BIGINT, @myCustomerAccountingGroup BIGINT, @myName NVARCHAR(30), @myTell NVARCHAR(20), @myMobile NVARCHAR(20), @myFax NVARCHAR(20),
+	@myPostalRegion INT, @myPostalCode NVARCHAR(10), @myDescription NVARCHAR(30), @myAddress NVARCHAR(30), @myStartCredit_ByDocument DECIMAL(18,0),
+	@myEndCredit_ByDocumen DECIMAL(18,0), @myStartCredit_NonDocument DECIMAL(18,0), @myEndCredit_NonDocument DECIMAL(18,0), @myAccountGroup INT,
+	@myAccountType INT, @myAccountStatus INT, @myCurrencyUnit_Currency INT, @myFromDate DATE, @myToDate DATE, @myFromtime TIME, @myToTime TIME,
+	@myReferID INT, @myBed INT, @myBes INT, @myCityID DECIMAL(18,0), @myVisitorID DECIMAL(18,0), @myFloatCode INT)
+RETURNS TABLE
+AS
+RETURN
+	SELECT r.Customer_ID, r.Remain, r.LastOperation, ROW_NUMBER() OVER (ORDER BY k.Customer_CustomerCode, k.Customer_ID) AS RowNum
+	FROM dbo.CustomerAccountListRows(@myCustomerCodeFrom, @myCustomerCodeTo, @myFromDate, @myToDate, @myFromtime, @myToTime, @myReferID, @myBed, @myBes,
+		@myFloatCode) r
+	INNER JOIN dbo.Customer k ON k.Customer_ID = r.Customer_ID
+	WHERE (@myCustomerGroup IS NULL OR k.Customer_Group_ID = @myCustomerGroup)
+		AND (@myCustomerType IS NULL OR k.Customer_CustomerType_ID = @myCustomerType)
+		AND (@myCustomerParent IS NULL OR k.Customer_ParentNum = @myCustomerParent)
+		AND (@myCustomerAccountingGroup IS NULL OR CAST(k.Customer_Coding AS VARCHAR(20)) LIKE CAST(@myCustomerAccountingGroup AS VARCHAR(20)) + '%')
+		AND (ISNULL(@myName, '') = '' OR k.Customer_Name LIKE '%' + @myName + '%' OR k.Customer_family LIKE '%' + @myName + '%'
+			OR ISNULL(k.Customer_Name, '') + ' ' + ISNULL(k.Customer_family, '') LIKE '%' + @myName + '%' OR k.Customer_Nickname LIKE '%' + @myName + '%')
+		AND (ISNULL(@myTell, '') = '' OR k.Customer_Tell LIKE '%' + @myTell + '%')
+		AND (ISNULL(@myMobile, '') = '' OR k.Customer_Mobile LIKE '%' + @myMobile + '%' OR k.Customer_MobileTwo LIKE '%' + @myMobile + '%')
+		AND (ISNULL(@myFax, '') = '' OR k.Customer_Fax LIKE '%' + @myFax + '%')
+		AND (@myPostalRegion IS NULL OR k.Customer_PostalRegion_ID = @myPostalRegion)
+		AND (ISNULL(@myPostalCode, '') = '' OR k.Customer_Postal_Code LIKE '%' + @myPostalCode + '%')
+		AND (ISNULL(@myDescription, '') = '' OR k.Customer_Description LIKE '%' + @myDescription + '%')
+		AND (ISNULL(@myAddress, '') = '' OR k.Customer_Address LIKE '%' + @myAddress + '%')
+		AND (@myStartCredit_ByDocument IS NULL OR k.Customer_Credit_ByDocument >= @myStartCredit_ByDocument)
+		AND (@myEndCredit_ByDocumen IS NULL OR k.Customer_Credit_ByDocument <= @myEndCredit_ByDocumen)
+		AND (@myStartCredit_NonDocument IS NULL OR k.Customer_Credit_NoDocument >= @myStartCredit_NonDocument)
+		AND (@myEndCredit_NonDocument IS NULL OR k.Customer_Credit_NoDocument <= @myEndCredit_NonDocument)
+		AND (@myAccountGroup IS NULL OR k.Customer_Group_AccountNum = @myAccountGroup)
+		AND (@myAccountType IS NULL OR k.Customer_Acccount_Type = @myAccountType)
+		AND (@myAccountStatus IS NULL OR k.Customer_AccountStatus_ID = @myAccountStatus)
+		AND (@myCurrencyUnit_Currency IS NULL OR k.Customer_CurrencyUnit_ID = @myCurrencyUnit_Currency)
+		AND (@myCityID IS NULL OR k.Customer_CityZoneID = @myCityID)
+		AND (@myVisitorID IS NULL OR k.Customer_Visitor_Id = @myVisitorID);
+GO
+
+-- One page of dbo.CustomerAccountSearchRows with each person's record, parent person, city,
+-- account group, status and type, currency, person group and type, postal region and visitor.
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerAccountListWithSearchItem
+	@myUSID INT,
+	@myCustomerCodeFrom BIGINT,
+	@myCustomerCodeTo BIGINT,
+	@myCustomerGroup INT,
+	@myCustomerType INT,
+	@myCustomerParent BIGINT,
+	@myCustomerAccountingGroup BIGINT,
+	@myName NVARCHAR(30),
+	@myTell NVARCHAR(20),
+	@myMobile NVARCHAR(20),
+	@myFax NVARCHAR(20),
+	@myPostalRegion INT,
+	@myPostalCode NVARCHAR(10),
+	@myDescription NVARCHAR(30),
+	@myAddress NVARCHAR(30),
+	@myStartCredit_ByDocument DECIMAL(18,0),
+	@myEndCredit_ByDocumen DECIMAL(18,0),
+	@myStartCredit_NonDocument DECIMAL(18,0),
+	@myEndCredit_NonDocument DECIMAL(18,0),
+	@myAccountGroup INT,
+	@myAccountType INT,
+	@myAccountStatus INT,
+	@myCurrencyUnit_Currency INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myBed INT,
+	@myBes INT,
+	@myCityID DECIMAL(18,0),
+	@myVisitorID DECIMAL(18,0),
+	@myFloatCod INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowNum] BIGINT NULL,
+		[AccountingDocDetail_Customer_ID] INT NULL,
+		[LastOperation] DATETIME NULL,
+		[CRemainAmount] MONEY NULL,
+		[parentName] NVARCHAR(MAX) NULL,
+		[Customer_ID] INT NOT NULL,
+		[Customer_USID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Credit_ByDocument] MONEY NULL,
+		[Customer_Credit_NoDocument] MONEY NULL,
+		[Customer_Clearing_Duration] FLOAT NULL,
+		[Customer_ShowRemAcc_FacPrint] BIT NULL,
+		[Customer_Description] NVARCHAR(MAX) NULL,
+		[Customer_Delivery_Place] NVARCHAR(MAX) NULL,
+		[Customer_Access_Password] NVARCHAR(MAX) NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Email] NVARCHAR(MAX) NULL,
+		[Customer_Marital] BIT NULL,
+		[Customer_WebSite] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Duration] DATE NULL,
+		[Customer_Duration_Title] NVARCHAR(MAX) NULL,
+		[Customer_BirthDate] DATE NULL,
+		[Customer_Clearing_Mounth] NVARCHAR(31) NULL,
+		[Customer_Clearing_Week] NVARCHAR(7) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_DateSet] DATETIME NULL,
+		[Customer_Recycle] BIT NULL,
+		[Customer_RecycleUSID] INT NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Customer_EnabledType] INT NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_BongahMojodiMinus] BIT NULL,
+		[Customer_CityZoneID] INT NULL,
+		[Customer_IsActive] BIT NULL,
+		[Customer_SubscriptionCode] NVARCHAR(MAX) NULL,
+		[Customer_PercentVisitor] FLOAT NULL,
+		[Customer_PercentDiscount] FLOAT NULL,
+		[Customer_MobileTwo] NVARCHAR(MAX) NULL,
+		[Customer_PriceListID] INT NULL,
+		[Customer_OtherCustomer] BIT NULL,
+		[CityCode] BIGINT NULL,
+		[CityName] NVARCHAR(MAX) NULL,
+		[ParentCode] INT NULL,
+		[AccountGroupName] NVARCHAR(MAX) NULL,
+		[AccountStatusName] NVARCHAR(MAX) NULL,
+		[AccountTypeName] NVARCHAR(MAX) NULL,
+		[CurrencyUnitName] NVARCHAR(MAX) NULL,
+		[CustomerGroupName] NVARCHAR(MAX) NULL,
+		[CustomerTypeName] NVARCHAR(MAX) NULL,
+		[PostalRegionName] NVARCHAR(MAX) NULL,
+		[Visitor_Id] INT NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Visitor_CustomerID] INT NULL
+	);
+	INSERT INTO @Result ([RowNum], [AccountingDocDetail_Customer_ID], [LastOperation], [CRemainAmount], [parentName], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Address], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_ShowRemAcc_FacPrint], [Customer_Description], [Customer_Delivery_Place], [Customer_Access_Password], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Email], [Customer_Marital], [Customer_WebSite], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_BirthDate], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Remained], [Customer_Gurantee_Document], [Customer_Coding], [Customer_DateSet], [Customer_Recycle], [Customer_RecycleUSID], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_EnabledType], [Customer_Nickname], [Customer_BongahMojodiMinus], [Customer_CityZoneID], [Customer_IsActive], [Customer_SubscriptionCode], [Customer_PercentVisitor], [Customer_PercentDiscount], [Customer_MobileTwo], [Customer_PriceListID], [Customer_OtherCustomer], [CityCode], [CityName], [ParentCode], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CurrencyUnitName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Visitor_Id], [Visitor_Name], [Visitor_Family], [Visitor_CustomerID])
+	SELECT r.RowNum, r.Customer_ID, r.LastOperation, r.Remain, LTRIM(ISNULL(pc.Customer_Name, '') + ' ' + ISNULL(pc.Customer_family, '')),
+		cu.Customer_ID, cu.Customer_USID, cu.Customer_CustomerType_ID, cu.Customer_Group_ID, cu.Customer_Group_AccountNum, cu.Customer_Acccount_Type,
+		cu.Customer_AccountStatus_ID, cu.Customer_Visitor_Id, cu.Customer_Company_ID, cu.Customer_PostalRegion_ID, cu.Customer_CurrencyUnit_ID,
+		cu.Customer_ParentNum, cu.Customer_CustomerCode, cu.Customer_Address, cu.Customer_Credit_ByDocument, cu.Customer_Credit_NoDocument,
+		cu.Customer_Clearing_Duration, cu.Customer_ShowRemAcc_FacPrint, cu.Customer_Description, cu.Customer_Delivery_Place, cu.Customer_Access_Password,
+		cu.Customer_National_Code, cu.Customer_Name, cu.Customer_family, cu.Customer_Tell, cu.Customer_Mobile, cu.Customer_Fax, cu.Customer_Email,
+		cu.Customer_Marital, cu.Customer_WebSite, cu.Customer_Postal_Code, cu.Customer_Duration, cu.Customer_Duration_Title, cu.Customer_BirthDate,
+		cu.Customer_Clearing_Mounth, cu.Customer_Clearing_Week, cu.Customer_Remained, cu.Customer_Gurantee_Document, cu.Customer_Coding,
+		cu.Customer_DateSet, cu.Customer_Recycle, cu.Customer_RecycleUSID, cu.Customer_EconomicCode, cu.Customer_RegisterNumber,
+		cu.Customer_NationalNumber, cu.Customer_EnabledType, cu.Customer_Nickname, cu.Customer_BongahMojodiMinus, cu.Customer_CityZoneID,
+		cu.Customer_IsActive, cu.Customer_SubscriptionCode, cu.Customer_PercentVisitor, cu.Customer_PercentDiscount, cu.Customer_MobileTwo,
+		cu.Customer_PriceListID, cu.Customer_OtherCustomer, cz.CityCode, cz.CityName, cz.ParentCode, ag.AccountGroup_Group, ast.AccountStatus_Status,
+		aty.AccountType_Type, un.CurrencyUnit_Title, cg.CustomerGroup_Title, ct.CustomerType_Title, pr.PostalRegion_Title, v.Visitor_Id, v.Visitor_Name,
+		v.Visitor_Family, v.Visitor_CustomerID
+	FROM dbo.CustomerAccountSearchRows(@myCustomerCodeFrom, @myCustomerCodeTo, @myCustomerGroup, @myCustomerType, @myCustomerParent, @myCustomerAccountingGroup, @myName, @myTell,
+		@myMobile, @myFax, @myPostalRegion, @myPostalCode, @myDescription, @myAddress, @myStartCredit_ByDocument, @myEndCredit_ByDocumen,
+		@myStartCredit_NonDocument, @myEndCredit_NonDocument, @myAccountGroup, @myAccountType, @myAccountStatus, @myCurrencyUnit_Currency, @myFromDate,
+		@myToDate, @myFromtime, @myToTime, @myReferID, @myBed, @myBes, @myCityID, @myVisitorID, @myFloatCod) r
+	INNER JOIN dbo.Customer cu ON cu.Customer_ID = r.Customer_ID
+	LEFT JOIN dbo.Customer pc ON pc.Customer_CustomerCode = cu.Customer_ParentNum AND ISNULL(pc.Customer_Recycle, 0) = 0
+	LEFT JOIN dbo.CityZone cz ON cz.CityCode = cu.Customer_CityZoneID
+	LEFT JOIN dbo.AccountGroup ag ON ag.AccountGroup_ID = cu.Customer_Group_AccountNum
+	LEFT JOIN dbo.AccountStatus ast ON ast.AccountStatus_ID = cu.Customer_AccountStatus_ID
+	LEFT JOIN dbo.AccountType aty ON aty.AccountType_ID = cu.Customer_Acccount_Type
+	LEFT JOIN dbo.CurrencyUnit un ON un.CurrencyUnit_ID = cu.Customer_CurrencyUnit_ID
+	LEFT JOIN dbo.CustomerGroup cg ON cg.CustomerGroup_ID = cu.Customer_Group_ID
+	LEFT JOIN dbo.CustomerType ct ON ct.CustomerType_ID = cu.Customer_CustomerType_ID
+	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = cu.Customer_PostalRegion_ID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = cu.Customer_Visitor_Id
+	WHERE ISNULL(@myPageSize, 0) <= 0
+		OR r.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
+	SELECT [RowNum], [AccountingDocDetail_Customer_ID], [LastOperation], [CRemainAmount], [parentName], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Address], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_ShowRemAcc_FacPrint], [Customer_Description], [Customer_Delivery_Place], [Customer_Access_Password], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Email], [Customer_Marital], [Customer_WebSite], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_BirthDate], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Remained], [Customer_Gurantee_Document], [Customer_Coding], [Customer_DateSet], [Customer_Recycle], [Customer_RecycleUSID], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_EnabledType], [Customer_Nickname], [Customer_BongahMojodiMinus], [Customer_CityZoneID], [Customer_IsActive], [Customer_SubscriptionCode], [Customer_PercentVisitor], [Customer_PercentDiscount], [Customer_MobileTwo], [Customer_PriceListID], [Customer_OtherCustomer], [CityCode], [CityName], [ParentCode], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CurrencyUnitName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Visitor_Id], [Visitor_Name], [Visitor_Family], [Visitor_CustomerID] FROM @Result ORDER BY [RowNum];
+END
+GO
+
+-- How many persons sp_CustomerAccountListWithSearchItem pages through (same filters).
+CREATE OR ALTER PROCEDURE dbo.sp_CustomerAccountListWithSearchItemRowCount
+	@myUSID INT,
+	@myCustomerCodeFrom BIGINT,
+	@myCustomerCodeTo BIGINT,
+	@myCustomerGroup INT,
+	@myCustomerType INT,
+	@myCustomerParent BIGINT,
+	@myCustomerAccountingGroup BIGINT,
+	@myName NVARCHAR(30),
+	@myTell NVARCHAR(20),
+	@myMobile NVARCHAR(20),
+	@myFax NVARCHAR(20),
+	@myPostalRegion INT,
+	@myPostalCode NVARCHAR(10),
+	@myDescription NVARCHAR(30),
+	@myAddress NVARCHAR(30),
+	@myStartCredit_ByDocument DECIMAL(18,0),
+	@myEndCredit_ByDocumen DECIMAL(18,0),
+	@myStartCredit_NonDocument DECIMAL(18,0),
+	@myEndCredit_NonDocument DECIMAL(18,0),
+	@myAccountGroup INT,
+	@myAccountType INT,
+	@myAccountStatus INT,
+	@myCurrencyUnit_Currency INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myFromtime TIME,
+	@myToTime TIME,
+	@myReferID INT,
+	@myStartRow INT,
+	@myPageSize INT,
+	@myBed INT,
+	@myBes INT,
+	@myCityID DECIMAL(18,0),
+	@myVisitorID DECIMAL(18,0),
+	@myFloatCode INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[RowCountAll] INT NULL
+	);
+	INSERT INTO @Result ([RowCountAll])
+	SELECT COUNT(*) FROM dbo.CustomerAccountSearchRows(@myCustomerCodeFrom, @myCustomerCodeTo, @myCustomerGroup, @myCustomerType, @myCustomerParent, @myCustomerAccountingGroup, @myName, @myTell,
+		@myMobile, @myFax, @myPostalRegion, @myPostalCode, @myDescription, @myAddress, @myStartCredit_ByDocument, @myEndCredit_ByDocumen,
+		@myStartCredit_NonDocument, @myEndCredit_NonDocument, @myAccountGroup, @myAccountType, @myAccountStatus, @myCurrencyUnit_Currency, @myFromDate,
+		@myToDate, @myFromtime, @myToTime, @myReferID, @myBed, @myBes, @myCityID, @myVisitorID, @myFloatCode) r;
+	SELECT [RowCountAll] FROM @Result;
 END
 GO
