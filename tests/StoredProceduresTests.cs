@@ -248,6 +248,15 @@ namespace AccountingTests
             "dbo.usp_SerialProductList",
             "dbo.usp_PayrollTasviePersonel",
             "dbo.usp_summaryBillList",
+            "dbo.sp_CustomerCardexGroupRemainPerMonth",
+            "dbo.sp_CustomerCardexCheckReturnPerMonth",
+            "dbo.sp_CustomerCardexSellReturnPerMonth",
+            "dbo.sp_SearchRemainInstallment",
+            "dbo.usp_productSerial_amar_negative",
+            "dbo.sp_CustomerBenefitAvgFee",
+            "dbo.sp_CurrencyOrderProductCardex",
+            "dbo.sp_CustomerAccountListWithSearchItem",
+            "dbo.sp_CustomerAccountListWithSearchItemRowCount",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }
