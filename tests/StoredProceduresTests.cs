@@ -248,6 +248,7 @@ namespace AccountingTests
             "dbo.usp_SerialProductList",
             "dbo.usp_PayrollTasviePersonel",
             "dbo.usp_summaryBillList",
+            "dbo.usp_ImportProduct",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

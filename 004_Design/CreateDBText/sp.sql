@@ -11311,3 +11311,137 @@ BEGIN
 	SELECT [sum_Eidi_daryafti], [sumEidi], [sumTax], [sumDirkard], [sumBimeTakmily], [sumBime], [sumSick], [sumKasrLoan], [sumAbsence], [sumTobikhi], [sumNOPAYMENT], [sumTransportation], [sumShift], [sumSanavatRozane], [sumPorsant], [sumRefahAndAngize], [sumPersuade], [sumPadash], [sumOverTime], [sumOverShiftNight], [sumOverHoliday], [sumMission], [sumMazaya], [sumMaskan], [sumLunch], [sumGrocery], [sumFamilyRight], [sumEfficiency], [sumDorKari], [sumChildren], [sumBossRight], [sumBon], [sumSanavat], [sumIncomes], [sumKasri], [sumDaysOfWorking], [PersonalNumber], [FullName], [PersonalID], [radif] FROM @Result ORDER BY [radif];
 END
 GO
+
+-- The import files of the currency orders (ucReportImortProductCurrncy): one row an import file
+-- (CommercImportProduct) with its work-stage dates (CommercImportProductStatus, the dates the
+-- work-steps screen saves, ConfirmDate to AzadSazi), its proforma (date, beneficiary country),
+-- its commercial card, the seller (the file's person: code and name), the currency order's
+-- number and its summary (SummaryImport: clearing date, clearing swift date, bank tracking code),
+-- the parties it names (Commerce rows: ship line, its agent, insurer, inspector, clearance agent,
+-- exchange, balance status, currency and request types), its bank and store, its product names,
+-- whether it has a surplus (DrainageFraction refer 2) or a discharge shortfall (refer 1) as the
+-- import screen shows it ("دارد"/"ندارد"), its clearance type as the import files report names it
+-- and the file status of its stage (1-36 under way, 37 cancelled, 38 finished, else pending).
+CREATE OR ALTER PROCEDURE dbo.usp_ImportProduct
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[TarikhTaidSefarsh] DATETIME NULL,
+		[TarikhDaryaftPorFourm] DATETIME NULL,
+		[Arzashgomrokikalla] NVARCHAR(50) NULL,
+		[ShomarehPorufourm] NVARCHAR(50) NULL,
+		[TarikhProufourm] DATETIME NULL,
+		[TarikhEnghzaPorufourm] DATETIME NULL,
+		[NameKartBazargani] NVARCHAR(MAX) NULL,
+		[TarikhEijadParvandeh] DATETIME NULL,
+		[ShomarehParvandeh] NVARCHAR(50) NULL,
+		[TarikhMojavez] DATETIME NULL,
+		[ShomarehSabtSefarsh] NVARCHAR(50) NULL,
+		[TarikhSabtSefarsh] DATETIME NULL,
+		[TarikhEatebarSEfarsh] DATETIME NULL,
+		[CodeShakhse] BIGINT NULL,
+		[NameForoushandeh] NVARCHAR(MAX) NULL,
+		[KeshvarFroshandeh] NVARCHAR(MAX) NULL,
+		[DarkhastTakhsis] DATETIME NULL,
+		[TarikhTakhsisArz] DATETIME NULL,
+		[EnghzaTakhsis] DATETIME NULL,
+		[ShomarehSabtSefsrdh] NVARCHAR(50) NULL,
+		[DaryaftBimeh] DATETIME NULL,
+		[TarikhTaiydDarSamanehNima] DATETIME NULL,
+		[TarikhEIjadDakhastArzDarSamaneh] DATETIME NULL,
+		[TarikhPazirshSarafi] DATETIME NULL,
+		[BankName] NVARCHAR(MAX) NULL,
+		[shipLineTitle] NVARCHAR(250) NULL,
+		[bimeTitle] NVARCHAR(250) NULL,
+		[SarafiAmle] NVARCHAR(250) NULL,
+		[TarikhTasvih] DATETIME NULL,
+		[TarikhSoviftTasvih] DATETIME NULL,
+		[TarikhHamlBar] DATETIME NULL,
+		[TarikhDaryaftMadrak] DATETIME NULL,
+		[TarikhBargSabz] DATETIME NULL,
+		[Shomarehkotazh] NVARCHAR(50) NULL,
+		[EilamehVajh] DATETIME NULL,
+		[VarizVajh] DATETIME NULL,
+		[Bargiry] DATETIME NULL,
+		[TakhlihBarDarBongah] DATETIME NULL,
+		[BargashtContiner] DATETIME NULL,
+		[DaryaftResidContiner] DATETIME NULL,
+		[TasvihKeshtiRany] DATETIME NULL,
+		[TahvilBargSabzBeBank] DATETIME NULL,
+		[TarikhAzadSaziTahod] DATETIME NULL,
+		[DaryaftBargSabz] DATETIME NULL,
+		[TarkhisKar] NVARCHAR(250) NULL,
+		[SHerkatBazrsi] NVARCHAR(250) NULL,
+		[NameNamayandegiKhatKeshtiRani] NVARCHAR(250) NULL,
+		[VazaitMandehHesab] NVARCHAR(250) NULL,
+		[NameNamayandgiKeshtiRani] NVARCHAR(250) NULL,
+		[DarkhastTahiyehArz] NVARCHAR(250) NULL,
+		[NoveArz] NVARCHAR(250) NULL,
+		[SarafiAmel] NVARCHAR(250) NULL,
+		[Bishbood] VARCHAR(5) NOT NULL,
+		[KasrTakhlie] VARCHAR(5) NOT NULL,
+		[products] NVARCHAR(MAX) NULL,
+		[TarkhisNo] VARCHAR(16) NULL,
+		[StatusFileImpoetProduct] VARCHAR(14) NOT NULL,
+		[NameStore] NVARCHAR(MAX) NULL,
+		[CodeRahgiry] NVARCHAR(50) NULL,
+		[TarikhEalamVorode] DATETIME NULL,
+		[ThvilBeBankBazrasi] DATETIME NULL,
+		[EarsalMadarekBank] DATETIME NULL,
+		[tarikhSovift] DATETIME NULL,
+		[TarikhSodorBazrasi] DATETIME NULL,
+		[TarikhSodorTarkhis] DATETIME NULL,
+		[PishPardakht] NVARCHAR(50) NULL
+	);
+	INSERT INTO @Result ([radif], [TarikhTaidSefarsh], [TarikhDaryaftPorFourm], [Arzashgomrokikalla], [ShomarehPorufourm], [TarikhProufourm], [TarikhEnghzaPorufourm], [NameKartBazargani], [TarikhEijadParvandeh], [ShomarehParvandeh], [TarikhMojavez], [ShomarehSabtSefarsh], [TarikhSabtSefarsh], [TarikhEatebarSEfarsh], [CodeShakhse], [NameForoushandeh], [KeshvarFroshandeh], [DarkhastTakhsis], [TarikhTakhsisArz], [EnghzaTakhsis], [ShomarehSabtSefsrdh], [DaryaftBimeh], [TarikhTaiydDarSamanehNima], [TarikhEIjadDakhastArzDarSamaneh], [TarikhPazirshSarafi], [BankName], [shipLineTitle], [bimeTitle], [SarafiAmle], [TarikhTasvih], [TarikhSoviftTasvih], [TarikhHamlBar], [TarikhDaryaftMadrak], [TarikhBargSabz], [Shomarehkotazh], [EilamehVajh], [VarizVajh], [Bargiry], [TakhlihBarDarBongah], [BargashtContiner], [DaryaftResidContiner], [TasvihKeshtiRany], [TahvilBargSabzBeBank], [TarikhAzadSaziTahod], [DaryaftBargSabz], [TarkhisKar], [SHerkatBazrsi], [NameNamayandegiKhatKeshtiRani], [VazaitMandehHesab], [NameNamayandgiKeshtiRani], [DarkhastTahiyehArz], [NoveArz], [SarafiAmel], [Bishbood], [KasrTakhlie], [products], [TarkhisNo], [StatusFileImpoetProduct], [NameStore], [CodeRahgiry], [TarikhEalamVorode], [ThvilBeBankBazrasi], [EarsalMadarekBank], [tarikhSovift], [TarikhSodorBazrasi], [TarikhSodorTarkhis], [PishPardakht])
+	SELECT ROW_NUMBER() OVER (ORDER BY ip.ImportProduct_ID), st.ImportProductStatus_ConfirmDate, st.ImportProductStatus_GetPourouformDate,
+		ip.ImportProduct_Customsvalue, ip.ImportProduct_ProufourmNumber, pf.CommerceProformaInvoice_ProformaInvoiceDate,
+		st.ImportProductStatus_ExpirPourouformdate, cc.CardName, st.ImportProductStatus_CreateFaileDate, ip.ImportProduct_FileNumber,
+		st.ImportProductStatus_GetLisenseDate, CAST(co.CurrencyOrder_Number AS NVARCHAR(50)), st.ImportProductStatus_SeveOrderDate,
+		st.ImportProductStatus_ValidDateOrder, c.Customer_CustomerCode, c.Customer_Name + ' ' + c.Customer_family,
+		pf.CommerceProformaInvoice_CountryZinaf, st.ImportProductStatus_DarkhastTakhsis, st.ImportProductStatus_TakhsisArz,
+		st.ImportProductStatus_EnghezaTakhsis, CAST(co.CurrencyOrder_Number AS NVARCHAR(50)), st.ImportProductStatus_DaryaftBimeh,
+		st.ImportProductStatus_ConfirmSystemNima, st.ImportProductStatus_CreateCurrncySystem, st.ImportProductStatus_PazirshSarafi,
+		ab.AllBank_Name, sl.Commerce_Title, ym.Commerce_Title, ex.Commerce_Title, si.ClearingCurrencyProformaDate, si.ReceiveClearSwiftDate,
+		st.ImportProductStatus_HamlBar, st.ImportProductStatus_DaryaftMadarek, st.ImportProductStatus_BargSabz, ip.ImportProduct_Kutazh,
+		st.ImportProductStatus_VajhTarkhisKar, st.ImportProductStatus_VarizVajh, st.ImportProductStatus_Bargiry, st.ImportProductStatus_ThlihBar,
+		st.ImportProductStatus_CombakContainer, st.ImportProductStatus_DaryftResidContiner, st.ImportProductStatus_TasvihKeshtiRani,
+		st.ImportProductStatus_ErsalBargSabzBank, st.ImportProductStatus_AzadSazi, st.ImportProductStatus_DaryaftBargSabz,
+		jc.Commerce_Title, ic.Commerce_Title, rs.Commerce_Title, bs.Commerce_Title, bsh.Commerce_Title, rq.Commerce_Title, ca.Commerce_Title,
+		ex.Commerce_Title,
+		CASE WHEN EXISTS (SELECT 1 FROM dbo.CommerceDrainageFraction df WHERE df.DrainageFraction_ImprotProductId = ip.ImportProduct_ID AND df.DrainageFraction_Refer = 2)
+			THEN N'دارد' ELSE N'ندارد' END,
+		CASE WHEN EXISTS (SELECT 1 FROM dbo.CommerceDrainageFraction df WHERE df.DrainageFraction_ImprotProductId = ip.ImportProduct_ID AND df.DrainageFraction_Refer = 1)
+			THEN N'دارد' ELSE N'ندارد' END,
+		STUFF((SELECT N', ' + p.Product_Name FROM dbo.CommercImportProductDetail d INNER JOIN dbo.Product p ON p.Product_ID = d.ImportProductDetails_ProductID
+			WHERE d.ImportProductDetails_ImportProductID = ip.ImportProduct_ID ORDER BY d.ImportProductDetails_ID FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
+		CASE WHEN ISNULL(ip.ImportProduct_TypeTarkhis, 0) = 1 THEN N'استریپت' ELSE N'با کانتینر' END,
+		CASE WHEN st.ImportProductStatus_Statous BETWEEN 1 AND 36 THEN N'در حال انجام' WHEN st.ImportProductStatus_Statous = 37 THEN N'کنسل شده'
+			WHEN st.ImportProductStatus_Statous = 38 THEN N'به اتمام رسیده' ELSE N'در دست اقدام' END,
+		s.Storage_Name, CAST(si.CodeRahgiriBank AS NVARCHAR(50)), st.ImportProductStatus_EalamVoroud, st.ImportProductStatus_TahvilBazrasiBank,
+		st.ImportProductStatus_Earsalmadarkbank, st.ImportProductStatus_Sovift, st.ImportProductStatus_DaryaftBazrasi, st.ImportProductStatus_SodorTarkhis,
+		ip.ImportProduct_PishPardakht
+	FROM dbo.CommercImportProduct ip
+	OUTER APPLY (SELECT TOP 1 * FROM dbo.CommercImportProductStatus xs WHERE xs.ImportProduct_ImportProductID = ip.ImportProduct_ID ORDER BY xs.ImportProductStatus_ID) st
+	OUTER APPLY (SELECT TOP 1 * FROM dbo.CommerceProformaInvoice xp WHERE xp.CommerceProformaInvoice_ImportProductID = ip.ImportProduct_ID ORDER BY xp.CommerceProformaInvoice_ID) pf
+	OUTER APPLY (SELECT TOP 1 * FROM dbo.SummaryImport xi WHERE xi.CurrencyOrderID = ip.ImportProduct_CurrencyOrderID ORDER BY xi.SummaryImportID) si
+	LEFT JOIN dbo.CurrencyOrder co ON co.CurrencyOrder_ID = ip.ImportProduct_CurrencyOrderID
+	LEFT JOIN dbo.CommercialCard cc ON cc.CardID = ip.ImportProduct_CommerceCardID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = ip.ImportProduct_CustomerID
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = ip.ImportProduct_BankID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = ip.ImportProduct_ProductStorId
+	LEFT JOIN dbo.Commerce sl ON sl.Commerce_Id = ip.ImportProduct_LineShipNameID
+	LEFT JOIN dbo.Commerce rs ON rs.Commerce_Id = ip.ImportProduct_RepresentationLineShipNameID
+	LEFT JOIN dbo.Commerce bsh ON bsh.Commerce_Id = ip.ImportProduct_AccountBalanceShipID
+	LEFT JOIN dbo.Commerce bs ON bs.Commerce_Id = ip.ImportProduct_AccountBalanceID
+	LEFT JOIN dbo.Commerce ym ON ym.Commerce_Id = ip.ImportProduct_YummyCompanyID
+	LEFT JOIN dbo.Commerce ic ON ic.Commerce_Id = ip.ImportProduct_InspectionCompanyID
+	LEFT JOIN dbo.Commerce jc ON jc.Commerce_Id = ip.ImportProduct_JobClearanceID
+	LEFT JOIN dbo.Commerce ex ON ex.Commerce_Id = ip.ImportProduct_ExchangeID
+	LEFT JOIN dbo.Commerce rq ON rq.Commerce_Id = ip.ImportProduct_RequestCurrencyTypedID
+	LEFT JOIN dbo.Commerce ca ON ca.Commerce_Id = ip.ImportProduct_CurrencyAllocatedTypeID;
+	SELECT [radif], [TarikhTaidSefarsh], [TarikhDaryaftPorFourm], [Arzashgomrokikalla], [ShomarehPorufourm], [TarikhProufourm], [TarikhEnghzaPorufourm], [NameKartBazargani], [TarikhEijadParvandeh], [ShomarehParvandeh], [TarikhMojavez], [ShomarehSabtSefarsh], [TarikhSabtSefarsh], [TarikhEatebarSEfarsh], [CodeShakhse], [NameForoushandeh], [KeshvarFroshandeh], [DarkhastTakhsis], [TarikhTakhsisArz], [EnghzaTakhsis], [ShomarehSabtSefsrdh], [DaryaftBimeh], [TarikhTaiydDarSamanehNima], [TarikhEIjadDakhastArzDarSamaneh], [TarikhPazirshSarafi], [BankName], [shipLineTitle], [bimeTitle], [SarafiAmle], [TarikhTasvih], [TarikhSoviftTasvih], [TarikhHamlBar], [TarikhDaryaftMadrak], [TarikhBargSabz], [Shomarehkotazh], [EilamehVajh], [VarizVajh], [Bargiry], [TakhlihBarDarBongah], [BargashtContiner], [DaryaftResidContiner], [TasvihKeshtiRany], [TahvilBargSabzBeBank], [TarikhAzadSaziTahod], [DaryaftBargSabz], [TarkhisKar], [SHerkatBazrsi], [NameNamayandegiKhatKeshtiRani], [VazaitMandehHesab], [NameNamayandgiKeshtiRani], [DarkhastTahiyehArz], [NoveArz], [SarafiAmel], [Bishbood], [KasrTakhlie], [products], [TarkhisNo], [StatusFileImpoetProduct], [NameStore], [CodeRahgiry], [TarikhEalamVorode], [ThvilBeBankBazrasi], [EarsalMadarekBank], [tarikhSovift], [TarikhSodorBazrasi], [TarikhSodorTarkhis], [PishPardakht] FROM @Result ORDER BY [radif];
+END
+GO
