@@ -249,6 +249,7 @@ namespace AccountingTests
             "dbo.usp_PayrollTasviePersonel",
             "dbo.usp_summaryBillList",
             "dbo.usp_ImportProduct",
+            "dbo.usp_PayRoll_GetLeave_summary",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

@@ -11445,3 +11445,101 @@ BEGIN
 	SELECT [radif], [TarikhTaidSefarsh], [TarikhDaryaftPorFourm], [Arzashgomrokikalla], [ShomarehPorufourm], [TarikhProufourm], [TarikhEnghzaPorufourm], [NameKartBazargani], [TarikhEijadParvandeh], [ShomarehParvandeh], [TarikhMojavez], [ShomarehSabtSefarsh], [TarikhSabtSefarsh], [TarikhEatebarSEfarsh], [CodeShakhse], [NameForoushandeh], [KeshvarFroshandeh], [DarkhastTakhsis], [TarikhTakhsisArz], [EnghzaTakhsis], [ShomarehSabtSefsrdh], [DaryaftBimeh], [TarikhTaiydDarSamanehNima], [TarikhEIjadDakhastArzDarSamaneh], [TarikhPazirshSarafi], [BankName], [shipLineTitle], [bimeTitle], [SarafiAmle], [TarikhTasvih], [TarikhSoviftTasvih], [TarikhHamlBar], [TarikhDaryaftMadrak], [TarikhBargSabz], [Shomarehkotazh], [EilamehVajh], [VarizVajh], [Bargiry], [TakhlihBarDarBongah], [BargashtContiner], [DaryaftResidContiner], [TasvihKeshtiRany], [TahvilBargSabzBeBank], [TarikhAzadSaziTahod], [DaryaftBargSabz], [TarkhisKar], [SHerkatBazrsi], [NameNamayandegiKhatKeshtiRani], [VazaitMandehHesab], [NameNamayandgiKeshtiRani], [DarkhastTahiyehArz], [NoveArz], [SarafiAmel], [Bishbood], [KasrTakhlie], [products], [TarkhisNo], [StatusFileImpoetProduct], [NameStore], [CodeRahgiry], [TarikhEalamVorode], [ThvilBeBankBazrasi], [EarsalMadarekBank], [tarikhSovift], [TarikhSodorBazrasi], [TarikhSodorTarkhis], [PishPardakht] FROM @Result ORDER BY [radif];
 END
 GO
+
+-- Minutes as the payroll screens show a time amount: hours:minutes (two minute digits), with a
+-- leading minus for a negative amount.
+CREATE OR ALTER FUNCTION dbo.MinutesText(@Minutes FLOAT)
+RETURNS NVARCHAR(MAX)
+AS
+BEGIN
+	DECLARE @m BIGINT = ROUND(ABS(@Minutes), 0);
+	RETURN CASE WHEN @Minutes < 0 THEN N'-' ELSE N'' END + CAST(@m / 60 AS NVARCHAR(20)) + N':' + RIGHT(N'0' + CAST(@m % 60 AS NVARCHAR(2)), 2);
+END
+GO
+
+-- The leave an employee took between two days (null: open), as the leave reports count it
+-- against the entitlement: live entitled leave (type 1) and, with @Calc_Estelaji, sick leave
+-- (type 2). Full-day leave in days of the leave inside the range less the public holidays
+-- (PayRollVacationsPublic), as WinLeaveTafkik walks them; hourly leave in minutes, end less
+-- start time, when its day lies inside the range.
+CREATE OR ALTER FUNCTION dbo.PayRollLeaveTaken(@PersonalID INT, @FromDate DATE, @ToDate DATE, @Calc_Estelaji BIT)
+RETURNS TABLE
+AS
+RETURN (
+	SELECT SUM(CASE WHEN l.LEAVE_FULLTIME = 1 AND d.FromDay <= d.ToDay THEN DATEDIFF(DAY, d.FromDay, d.ToDay) + 1 - h.Holidays ELSE 0 END) AS LeaveDays,
+		SUM(CASE WHEN ISNULL(l.LEAVE_FULLTIME, 0) = 0 AND (@FromDate IS NULL OR l.LEAVE_DATESTART >= @FromDate) AND (@ToDate IS NULL OR l.LEAVE_DATESTART <= @ToDate)
+			THEN DATEDIFF(MINUTE, l.LEAVE_STIME, l.LEAVE_ETIME) ELSE 0 END) AS LeaveMinutes
+	FROM dbo.PayRollLeave l
+	CROSS APPLY (SELECT CASE WHEN @FromDate IS NULL OR l.LEAVE_DATESTART > @FromDate THEN l.LEAVE_DATESTART ELSE @FromDate END AS FromDay,
+		CASE WHEN @ToDate IS NULL OR l.LEAVE_DATEEND < @ToDate THEN l.LEAVE_DATEEND ELSE @ToDate END AS ToDay) d
+	CROSS APPLY (SELECT COUNT(DISTINCT v.VACTIONSPUBLIC_HOLIDAY) AS Holidays FROM dbo.PayRollVacationsPublic v
+		WHERE v.VACTIONSPUBLIC_HOLIDAY BETWEEN d.FromDay AND d.ToDay) h
+	WHERE l.PERSONALID = @PersonalID AND ISNULL(l.LEAVE_Recycle, 0) = 0
+		AND (l.LEAVE_TYPELEAVE = 1 OR (l.LEAVE_TYPELEAVE = 2 AND @Calc_Estelaji = 1))
+);
+GO
+
+-- The leave summary an employee (uc_leave_in_summary, ucLeaveDetail, WinLeaveTafkik, the leave
+-- clearing and the year closing), employees of @PersonalState (null: all). The legal status in
+-- force is the employee's live private one, else the live public one (as WinLeaveTafkik and
+-- SettingUCFirstDocument read it): its monthly leave hours (APLEAVE) and its average working day
+-- (AverageDaylyKarkard), the length of a day of leave. Leave taken in the period (days, hourly
+-- leave as hours:minutes, all in minutes) counts entitled leave and, with @Calc_Estelaji, sick
+-- leave. The reckoning starts the day after the latest live leave clearing cycle (type 3), else
+-- at @startDate, else at the work start date (as usp_beginig_calc_date_of_leave_sanavat_eidi);
+-- the leave entitlement is the elapsed days from there to @endDate (else today) over 30 times
+-- the monthly hours in minutes (as ReportLeave accrues it), plus the balance the year closing
+-- carried over (PayRoll_TalabMorkhasi_In_Min) while no leave clearing has settled it, less the
+-- leave taken since the reckoning start.
+CREATE OR ALTER PROCEDURE dbo.usp_PayRoll_GetLeave_summary
+	@startDate DATETIME,
+	@endDate DATETIME,
+	@PersonalState BIT,
+	@Calc_Estelaji BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[real_talab_morkhasi_in_min] FLOAT NULL,
+		[real_talabMorkhasi] NVARCHAR(MAX) NULL,
+		[personal_state] BIT NULL,
+		[Default_total_talab_morkhasi_in_hours] FLOAT NULL,
+		[date_tasvie_morkhasi] DATETIME NULL,
+		[cnt_tasvie] INT NULL,
+		[leave_in_time] NVARCHAR(MAX) NULL,
+		[totalLeave] FLOAT NULL,
+		[leave_in_day] FLOAT NULL,
+		[fullname] NVARCHAR(MAX) NULL,
+		[PERSONALID] INT NULL,
+		[row] BIGINT NULL
+	);
+	WITH s AS (
+		SELECT p.PERSONALID, p.PERSONAL_NAME + ' ' + p.PERSONAL_FAMILY AS FullName, p.PERSONAL_STATE,
+			CASE WHEN lp.ID IS NOT NULL THEN lp.LEGALSTATUSPRIVATE_APLEAVE ELSE pu.LEGALSTATUSPUBLIC_APLEAVE END AS MonthHours,
+			ISNULL(DATEPART(HOUR, CASE WHEN lp.ID IS NOT NULL THEN lp.LEGALSTATUSPRIVATE_AverageDaylyKarkard ELSE pu.LEGALSTATUSPUBLIC_AverageDaylyKarkard END) * 60
+				+ DATEPART(MINUTE, CASE WHEN lp.ID IS NOT NULL THEN lp.LEGALSTATUSPRIVATE_AverageDaylyKarkard ELSE pu.LEGALSTATUSPUBLIC_AverageDaylyKarkard END), 0) AS DayMinutes,
+			COALESCE(DATEADD(DAY, 1, cc.LastEnd), @startDate, CAST(p.PERSONAL_WBDATE AS DATETIME)) AS CalcStart,
+			cc.Settled,
+			CASE WHEN cc.Settled = 0 THEN (SELECT SUM(t.TalabMorkhasi_Minute) FROM dbo.PayRoll_TalabMorkhasi_In_Min t WHERE t.TalabMorkhasi_PersonalID = p.PERSONALID) END AS Carried
+		FROM dbo.PayRollPersonal p
+		OUTER APPLY (SELECT TOP 1 * FROM dbo.PayRollLegalStatusPrivate x
+			WHERE x.PERSONALID = p.PERSONALID AND ISNULL(x.LEGALSTATUSPRIVATE_Recycle, 0) = 0 ORDER BY x.ID) lp
+		OUTER APPLY (SELECT TOP 1 * FROM dbo.PayRollLegalStatusPublic y WHERE ISNULL(y.LEGALSTATUSPUBLIC_Recycle, 0) = 0 ORDER BY y.ID) pu
+		OUTER APPLY (SELECT MAX(c.CLEARCYCLE_DATEEND) AS LastEnd, COUNT(*) AS Settled FROM dbo.PayRollClearCycle c
+			WHERE c.PERSONALID = p.PERSONALID AND c.CLEARCYCLE_TYPE = 3 AND ISNULL(c.CLEARCYCLE_Recycle, 0) = 0
+				AND (@endDate IS NULL OR c.CLEARCYCLE_DATEEND <= @endDate)) cc
+		WHERE @PersonalState IS NULL OR p.PERSONAL_STATE = @PersonalState
+	)
+	INSERT INTO @Result ([real_talab_morkhasi_in_min], [real_talabMorkhasi], [personal_state], [Default_total_talab_morkhasi_in_hours], [date_tasvie_morkhasi], [cnt_tasvie], [leave_in_time], [totalLeave], [leave_in_day], [fullname], [PERSONALID], [row])
+	SELECT r.Balance, dbo.MinutesText(r.Balance), s.PERSONAL_STATE, s.MonthHours, s.CalcStart, s.Settled, dbo.MinutesText(ISNULL(u.LeaveMinutes, 0)),
+		ISNULL(u.LeaveDays, 0) * s.DayMinutes + ISNULL(u.LeaveMinutes, 0), ISNULL(u.LeaveDays, 0), s.FullName, s.PERSONALID,
+		ROW_NUMBER() OVER (ORDER BY s.PERSONALID)
+	FROM s
+	OUTER APPLY dbo.PayRollLeaveTaken(s.PERSONALID, @startDate, @endDate, @Calc_Estelaji) u
+	OUTER APPLY dbo.PayRollLeaveTaken(s.PERSONALID, s.CalcStart, ISNULL(@endDate, GETDATE()), @Calc_Estelaji) b
+	CROSS APPLY (SELECT ISNULL(s.Carried, 0)
+		+ ROUND((DATEDIFF(DAY, s.CalcStart, ISNULL(@endDate, GETDATE())) + 1) / 30.0 * s.MonthHours * 60, 0)
+		- (ISNULL(b.LeaveDays, 0) * s.DayMinutes + ISNULL(b.LeaveMinutes, 0)) AS Balance) r;
+	SELECT [real_talab_morkhasi_in_min], [real_talabMorkhasi], [personal_state], [Default_total_talab_morkhasi_in_hours], [date_tasvie_morkhasi], [cnt_tasvie], [leave_in_time], [totalLeave], [leave_in_day], [fullname], [PERSONALID], [row] FROM @Result ORDER BY [row];
+END
+GO
