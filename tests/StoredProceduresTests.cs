@@ -257,6 +257,8 @@ namespace AccountingTests
             "dbo.sp_CurrencyOrderProductCardex",
             "dbo.sp_CustomerAccountListWithSearchItem",
             "dbo.sp_CustomerAccountListWithSearchItemRowCount",
+            "dbo.usp_ImportProduct",
+            "dbo.usp_PayRoll_GetLeave_summary",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }

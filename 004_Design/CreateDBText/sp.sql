@@ -11915,3 +11915,235 @@ BEGIN
 	SELECT [RowCountAll] FROM @Result;
 END
 GO
+
+-- The import files of the currency orders (ucReportImortProductCurrncy): one row an import file
+-- (CommercImportProduct) with its work-stage dates (CommercImportProductStatus, the dates the
+-- work-steps screen saves, ConfirmDate to AzadSazi), its proforma (date, beneficiary country),
+-- its commercial card, the seller (the file's person: code and name), the currency order's
+-- number and its summary (SummaryImport: clearing date, clearing swift date, bank tracking code),
+-- the parties it names (Commerce rows: ship line, its agent, insurer, inspector, clearance agent,
+-- exchange, balance status, currency and request types), its bank and store, its product names,
+-- whether it has a surplus (DrainageFraction refer 2) or a discharge shortfall (refer 1) as the
+-- import screen shows it ("دارد"/"ندارد"), its clearance type as the import files report names it
+-- and the file status of its stage (1-36 under way, 37 cancelled, 38 finished, else pending).
+CREATE OR ALTER PROCEDURE dbo.usp_ImportProduct
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[TarikhTaidSefarsh] DATETIME NULL,
+		[TarikhDaryaftPorFourm] DATETIME NULL,
+		[Arzashgomrokikalla] NVARCHAR(50) NULL,
+		[ShomarehPorufourm] NVARCHAR(50) NULL,
+		[TarikhProufourm] DATETIME NULL,
+		[TarikhEnghzaPorufourm] DATETIME NULL,
+		[NameKartBazargani] NVARCHAR(MAX) NULL,
+		[TarikhEijadParvandeh] DATETIME NULL,
+		[ShomarehParvandeh] NVARCHAR(50) NULL,
+		[TarikhMojavez] DATETIME NULL,
+		[ShomarehSabtSefarsh] NVARCHAR(50) NULL,
+		[TarikhSabtSefarsh] DATETIME NULL,
+		[TarikhEatebarSEfarsh] DATETIME NULL,
+		[CodeShakhse] BIGINT NULL,
+		[NameForoushandeh] NVARCHAR(MAX) NULL,
+		[KeshvarFroshandeh] NVARCHAR(MAX) NULL,
+		[DarkhastTakhsis] DATETIME NULL,
+		[TarikhTakhsisArz] DATETIME NULL,
+		[EnghzaTakhsis] DATETIME NULL,
+		[ShomarehSabtSefsrdh] NVARCHAR(50) NULL,
+		[DaryaftBimeh] DATETIME NULL,
+		[TarikhTaiydDarSamanehNima] DATETIME NULL,
+		[TarikhEIjadDakhastArzDarSamaneh] DATETIME NULL,
+		[TarikhPazirshSarafi] DATETIME NULL,
+		[BankName] NVARCHAR(MAX) NULL,
+		[shipLineTitle] NVARCHAR(250) NULL,
+		[bimeTitle] NVARCHAR(250) NULL,
+		[SarafiAmle] NVARCHAR(250) NULL,
+		[TarikhTasvih] DATETIME NULL,
+		[TarikhSoviftTasvih] DATETIME NULL,
+		[TarikhHamlBar] DATETIME NULL,
+		[TarikhDaryaftMadrak] DATETIME NULL,
+		[TarikhBargSabz] DATETIME NULL,
+		[Shomarehkotazh] NVARCHAR(50) NULL,
+		[EilamehVajh] DATETIME NULL,
+		[VarizVajh] DATETIME NULL,
+		[Bargiry] DATETIME NULL,
+		[TakhlihBarDarBongah] DATETIME NULL,
+		[BargashtContiner] DATETIME NULL,
+		[DaryaftResidContiner] DATETIME NULL,
+		[TasvihKeshtiRany] DATETIME NULL,
+		[TahvilBargSabzBeBank] DATETIME NULL,
+		[TarikhAzadSaziTahod] DATETIME NULL,
+		[DaryaftBargSabz] DATETIME NULL,
+		[TarkhisKar] NVARCHAR(250) NULL,
+		[SHerkatBazrsi] NVARCHAR(250) NULL,
+		[NameNamayandegiKhatKeshtiRani] NVARCHAR(250) NULL,
+		[VazaitMandehHesab] NVARCHAR(250) NULL,
+		[NameNamayandgiKeshtiRani] NVARCHAR(250) NULL,
+		[DarkhastTahiyehArz] NVARCHAR(250) NULL,
+		[NoveArz] NVARCHAR(250) NULL,
+		[SarafiAmel] NVARCHAR(250) NULL,
+		[Bishbood] VARCHAR(5) NOT NULL,
+		[KasrTakhlie] VARCHAR(5) NOT NULL,
+		[products] NVARCHAR(MAX) NULL,
+		[TarkhisNo] VARCHAR(16) NULL,
+		[StatusFileImpoetProduct] VARCHAR(14) NOT NULL,
+		[NameStore] NVARCHAR(MAX) NULL,
+		[CodeRahgiry] NVARCHAR(50) NULL,
+		[TarikhEalamVorode] DATETIME NULL,
+		[ThvilBeBankBazrasi] DATETIME NULL,
+		[EarsalMadarekBank] DATETIME NULL,
+		[tarikhSovift] DATETIME NULL,
+		[TarikhSodorBazrasi] DATETIME NULL,
+		[TarikhSodorTarkhis] DATETIME NULL,
+		[PishPardakht] NVARCHAR(50) NULL
+	);
+	INSERT INTO @Result ([radif], [TarikhTaidSefarsh], [TarikhDaryaftPorFourm], [Arzashgomrokikalla], [ShomarehPorufourm], [TarikhProufourm], [TarikhEnghzaPorufourm], [NameKartBazargani], [TarikhEijadParvandeh], [ShomarehParvandeh], [TarikhMojavez], [ShomarehSabtSefarsh], [TarikhSabtSefarsh], [TarikhEatebarSEfarsh], [CodeShakhse], [NameForoushandeh], [KeshvarFroshandeh], [DarkhastTakhsis], [TarikhTakhsisArz], [EnghzaTakhsis], [ShomarehSabtSefsrdh], [DaryaftBimeh], [TarikhTaiydDarSamanehNima], [TarikhEIjadDakhastArzDarSamaneh], [TarikhPazirshSarafi], [BankName], [shipLineTitle], [bimeTitle], [SarafiAmle], [TarikhTasvih], [TarikhSoviftTasvih], [TarikhHamlBar], [TarikhDaryaftMadrak], [TarikhBargSabz], [Shomarehkotazh], [EilamehVajh], [VarizVajh], [Bargiry], [TakhlihBarDarBongah], [BargashtContiner], [DaryaftResidContiner], [TasvihKeshtiRany], [TahvilBargSabzBeBank], [TarikhAzadSaziTahod], [DaryaftBargSabz], [TarkhisKar], [SHerkatBazrsi], [NameNamayandegiKhatKeshtiRani], [VazaitMandehHesab], [NameNamayandgiKeshtiRani], [DarkhastTahiyehArz], [NoveArz], [SarafiAmel], [Bishbood], [KasrTakhlie], [products], [TarkhisNo], [StatusFileImpoetProduct], [NameStore], [CodeRahgiry], [TarikhEalamVorode], [ThvilBeBankBazrasi], [EarsalMadarekBank], [tarikhSovift], [TarikhSodorBazrasi], [TarikhSodorTarkhis], [PishPardakht])
+	SELECT ROW_NUMBER() OVER (ORDER BY ip.ImportProduct_ID), st.ImportProductStatus_ConfirmDate, st.ImportProductStatus_GetPourouformDate,
+		ip.ImportProduct_Customsvalue, ip.ImportProduct_ProufourmNumber, pf.CommerceProformaInvoice_ProformaInvoiceDate,
+		st.ImportProductStatus_ExpirPourouformdate, cc.CardName, st.ImportProductStatus_CreateFaileDate, ip.ImportProduct_FileNumber,
+		st.ImportProductStatus_GetLisenseDate, CAST(co.CurrencyOrder_Number AS NVARCHAR(50)), st.ImportProductStatus_SeveOrderDate,
+		st.ImportProductStatus_ValidDateOrder, c.Customer_CustomerCode, c.Customer_Name + ' ' + c.Customer_family,
+		pf.CommerceProformaInvoice_CountryZinaf, st.ImportProductStatus_DarkhastTakhsis, st.ImportProductStatus_TakhsisArz,
+		st.ImportProductStatus_EnghezaTakhsis, CAST(co.CurrencyOrder_Number AS NVARCHAR(50)), st.ImportProductStatus_DaryaftBimeh,
+		st.ImportProductStatus_ConfirmSystemNima, st.ImportProductStatus_CreateCurrncySystem, st.ImportProductStatus_PazirshSarafi,
+		ab.AllBank_Name, sl.Commerce_Title, ym.Commerce_Title, ex.Commerce_Title, si.ClearingCurrencyProformaDate, si.ReceiveClearSwiftDate,
+		st.ImportProductStatus_HamlBar, st.ImportProductStatus_DaryaftMadarek, st.ImportProductStatus_BargSabz, ip.ImportProduct_Kutazh,
+		st.ImportProductStatus_VajhTarkhisKar, st.ImportProductStatus_VarizVajh, st.ImportProductStatus_Bargiry, st.ImportProductStatus_ThlihBar,
+		st.ImportProductStatus_CombakContainer, st.ImportProductStatus_DaryftResidContiner, st.ImportProductStatus_TasvihKeshtiRani,
+		st.ImportProductStatus_ErsalBargSabzBank, st.ImportProductStatus_AzadSazi, st.ImportProductStatus_DaryaftBargSabz,
+		jc.Commerce_Title, ic.Commerce_Title, rs.Commerce_Title, bs.Commerce_Title, bsh.Commerce_Title, rq.Commerce_Title, ca.Commerce_Title,
+		ex.Commerce_Title,
+		CASE WHEN EXISTS (SELECT 1 FROM dbo.CommerceDrainageFraction df WHERE df.DrainageFraction_ImprotProductId = ip.ImportProduct_ID AND df.DrainageFraction_Refer = 2)
+			THEN N'دارد' ELSE N'ندارد' END,
+		CASE WHEN EXISTS (SELECT 1 FROM dbo.CommerceDrainageFraction df WHERE df.DrainageFraction_ImprotProductId = ip.ImportProduct_ID AND df.DrainageFraction_Refer = 1)
+			THEN N'دارد' ELSE N'ندارد' END,
+		STUFF((SELECT N', ' + p.Product_Name FROM dbo.CommercImportProductDetail d INNER JOIN dbo.Product p ON p.Product_ID = d.ImportProductDetails_ProductID
+			WHERE d.ImportProductDetails_ImportProductID = ip.ImportProduct_ID ORDER BY d.ImportProductDetails_ID FOR XML PATH(''), TYPE).value('.', 'NVARCHAR(MAX)'), 1, 2, N''),
+		CASE WHEN ISNULL(ip.ImportProduct_TypeTarkhis, 0) = 1 THEN N'استریپت' ELSE N'با کانتینر' END,
+		CASE WHEN st.ImportProductStatus_Statous BETWEEN 1 AND 36 THEN N'در حال انجام' WHEN st.ImportProductStatus_Statous = 37 THEN N'کنسل شده'
+			WHEN st.ImportProductStatus_Statous = 38 THEN N'به اتمام رسیده' ELSE N'در دست اقدام' END,
+		s.Storage_Name, CAST(si.CodeRahgiriBank AS NVARCHAR(50)), st.ImportProductStatus_EalamVoroud, st.ImportProductStatus_TahvilBazrasiBank,
+		st.ImportProductStatus_Earsalmadarkbank, st.ImportProductStatus_Sovift, st.ImportProductStatus_DaryaftBazrasi, st.ImportProductStatus_SodorTarkhis,
+		ip.ImportProduct_PishPardakht
+	FROM dbo.CommercImportProduct ip
+	OUTER APPLY (SELECT TOP 1 * FROM dbo.CommercImportProductStatus xs WHERE xs.ImportProduct_ImportProductID = ip.ImportProduct_ID ORDER BY xs.ImportProductStatus_ID) st
+	OUTER APPLY (SELECT TOP 1 * FROM dbo.CommerceProformaInvoice xp WHERE xp.CommerceProformaInvoice_ImportProductID = ip.ImportProduct_ID ORDER BY xp.CommerceProformaInvoice_ID) pf
+	OUTER APPLY (SELECT TOP 1 * FROM dbo.SummaryImport xi WHERE xi.CurrencyOrderID = ip.ImportProduct_CurrencyOrderID ORDER BY xi.SummaryImportID) si
+	LEFT JOIN dbo.CurrencyOrder co ON co.CurrencyOrder_ID = ip.ImportProduct_CurrencyOrderID
+	LEFT JOIN dbo.CommercialCard cc ON cc.CardID = ip.ImportProduct_CommerceCardID
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = ip.ImportProduct_CustomerID
+	LEFT JOIN dbo.AllBank ab ON ab.AllBank_ID = ip.ImportProduct_BankID
+	LEFT JOIN dbo.Storage s ON s.Storage_ID = ip.ImportProduct_ProductStorId
+	LEFT JOIN dbo.Commerce sl ON sl.Commerce_Id = ip.ImportProduct_LineShipNameID
+	LEFT JOIN dbo.Commerce rs ON rs.Commerce_Id = ip.ImportProduct_RepresentationLineShipNameID
+	LEFT JOIN dbo.Commerce bsh ON bsh.Commerce_Id = ip.ImportProduct_AccountBalanceShipID
+	LEFT JOIN dbo.Commerce bs ON bs.Commerce_Id = ip.ImportProduct_AccountBalanceID
+	LEFT JOIN dbo.Commerce ym ON ym.Commerce_Id = ip.ImportProduct_YummyCompanyID
+	LEFT JOIN dbo.Commerce ic ON ic.Commerce_Id = ip.ImportProduct_InspectionCompanyID
+	LEFT JOIN dbo.Commerce jc ON jc.Commerce_Id = ip.ImportProduct_JobClearanceID
+	LEFT JOIN dbo.Commerce ex ON ex.Commerce_Id = ip.ImportProduct_ExchangeID
+	LEFT JOIN dbo.Commerce rq ON rq.Commerce_Id = ip.ImportProduct_RequestCurrencyTypedID
+	LEFT JOIN dbo.Commerce ca ON ca.Commerce_Id = ip.ImportProduct_CurrencyAllocatedTypeID;
+	SELECT [radif], [TarikhTaidSefarsh], [TarikhDaryaftPorFourm], [Arzashgomrokikalla], [ShomarehPorufourm], [TarikhProufourm], [TarikhEnghzaPorufourm], [NameKartBazargani], [TarikhEijadParvandeh], [ShomarehParvandeh], [TarikhMojavez], [ShomarehSabtSefarsh], [TarikhSabtSefarsh], [TarikhEatebarSEfarsh], [CodeShakhse], [NameForoushandeh], [KeshvarFroshandeh], [DarkhastTakhsis], [TarikhTakhsisArz], [EnghzaTakhsis], [ShomarehSabtSefsrdh], [DaryaftBimeh], [TarikhTaiydDarSamanehNima], [TarikhEIjadDakhastArzDarSamaneh], [TarikhPazirshSarafi], [BankName], [shipLineTitle], [bimeTitle], [SarafiAmle], [TarikhTasvih], [TarikhSoviftTasvih], [TarikhHamlBar], [TarikhDaryaftMadrak], [TarikhBargSabz], [Shomarehkotazh], [EilamehVajh], [VarizVajh], [Bargiry], [TakhlihBarDarBongah], [BargashtContiner], [DaryaftResidContiner], [TasvihKeshtiRany], [TahvilBargSabzBeBank], [TarikhAzadSaziTahod], [DaryaftBargSabz], [TarkhisKar], [SHerkatBazrsi], [NameNamayandegiKhatKeshtiRani], [VazaitMandehHesab], [NameNamayandgiKeshtiRani], [DarkhastTahiyehArz], [NoveArz], [SarafiAmel], [Bishbood], [KasrTakhlie], [products], [TarkhisNo], [StatusFileImpoetProduct], [NameStore], [CodeRahgiry], [TarikhEalamVorode], [ThvilBeBankBazrasi], [EarsalMadarekBank], [tarikhSovift], [TarikhSodorBazrasi], [TarikhSodorTarkhis], [PishPardakht] FROM @Result ORDER BY [radif];
+END
+GO
+
+-- Minutes as the payroll screens show a time amount: hours:minutes (two minute digits), with a
+-- leading minus for a negative amount.
+CREATE OR ALTER FUNCTION dbo.MinutesText(@Minutes FLOAT)
+RETURNS NVARCHAR(MAX)
+AS
+BEGIN
+	DECLARE @m BIGINT = ROUND(ABS(@Minutes), 0);
+	RETURN CASE WHEN @Minutes < 0 THEN N'-' ELSE N'' END + CAST(@m / 60 AS NVARCHAR(20)) + N':' + RIGHT(N'0' + CAST(@m % 60 AS NVARCHAR(2)), 2);
+END
+GO
+
+-- The leave an employee took between two days (null: open), as the leave reports count it
+-- against the entitlement: live entitled leave (type 1) and, with @Calc_Estelaji, sick leave
+-- (type 2). Full-day leave in days of the leave inside the range less the public holidays
+-- (PayRollVacationsPublic), as WinLeaveTafkik walks them; hourly leave in minutes, end less
+-- start time, when its day lies inside the range.
+CREATE OR ALTER FUNCTION dbo.PayRollLeaveTaken(@PersonalID INT, @FromDate DATE, @ToDate DATE, @Calc_Estelaji BIT)
+RETURNS TABLE
+AS
+RETURN (
+	SELECT SUM(CASE WHEN l.LEAVE_FULLTIME = 1 AND d.FromDay <= d.ToDay THEN DATEDIFF(DAY, d.FromDay, d.ToDay) + 1 - h.Holidays ELSE 0 END) AS LeaveDays,
+		SUM(CASE WHEN ISNULL(l.LEAVE_FULLTIME, 0) = 0 AND (@FromDate IS NULL OR l.LEAVE_DATESTART >= @FromDate) AND (@ToDate IS NULL OR l.LEAVE_DATESTART <= @ToDate)
+			THEN DATEDIFF(MINUTE, l.LEAVE_STIME, l.LEAVE_ETIME) ELSE 0 END) AS LeaveMinutes
+	FROM dbo.PayRollLeave l
+	CROSS APPLY (SELECT CASE WHEN @FromDate IS NULL OR l.LEAVE_DATESTART > @FromDate THEN l.LEAVE_DATESTART ELSE @FromDate END AS FromDay,
+		CASE WHEN @ToDate IS NULL OR l.LEAVE_DATEEND < @ToDate THEN l.LEAVE_DATEEND ELSE @ToDate END AS ToDay) d
+	CROSS APPLY (SELECT COUNT(DISTINCT v.VACTIONSPUBLIC_HOLIDAY) AS Holidays FROM dbo.PayRollVacationsPublic v
+		WHERE v.VACTIONSPUBLIC_HOLIDAY BETWEEN d.FromDay AND d.ToDay) h
+	WHERE l.PERSONALID = @PersonalID AND ISNULL(l.LEAVE_Recycle, 0) = 0
+		AND (l.LEAVE_TYPELEAVE = 1 OR (l.LEAVE_TYPELEAVE = 2 AND @Calc_Estelaji = 1))
+);
+GO
+
+-- The leave summary an employee (uc_leave_in_summary, ucLeaveDetail, WinLeaveTafkik, the leave
+-- clearing and the year closing), employees of @PersonalState (null: all). The legal status in
+-- force is the employee's live private one, else the live public one (as WinLeaveTafkik and
+-- SettingUCFirstDocument read it): its monthly leave hours (APLEAVE) and its average working day
+-- (AverageDaylyKarkard), the length of a day of leave. Leave taken in the period (days, hourly
+-- leave as hours:minutes, all in minutes) counts entitled leave and, with @Calc_Estelaji, sick
+-- leave. The reckoning starts the day after the latest live leave clearing cycle (type 3), else
+-- at @startDate, else at the work start date (as usp_beginig_calc_date_of_leave_sanavat_eidi);
+-- the leave entitlement is the elapsed days from there to @endDate (else today) over 30 times
+-- the monthly hours in minutes (as ReportLeave accrues it), plus the balance the year closing
+-- carried over (PayRoll_TalabMorkhasi_In_Min) while no leave clearing has settled it, less the
+-- leave taken since the reckoning start.
+CREATE OR ALTER PROCEDURE dbo.usp_PayRoll_GetLeave_summary
+	@startDate DATETIME,
+	@endDate DATETIME,
+	@PersonalState BIT,
+	@Calc_Estelaji BIT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[real_talab_morkhasi_in_min] FLOAT NULL,
+		[real_talabMorkhasi] NVARCHAR(MAX) NULL,
+		[personal_state] BIT NULL,
+		[Default_total_talab_morkhasi_in_hours] FLOAT NULL,
+		[date_tasvie_morkhasi] DATETIME NULL,
+		[cnt_tasvie] INT NULL,
+		[leave_in_time] NVARCHAR(MAX) NULL,
+		[totalLeave] FLOAT NULL,
+		[leave_in_day] FLOAT NULL,
+		[fullname] NVARCHAR(MAX) NULL,
+		[PERSONALID] INT NULL,
+		[row] BIGINT NULL
+	);
+	WITH s AS (
+		SELECT p.PERSONALID, p.PERSONAL_NAME + ' ' + p.PERSONAL_FAMILY AS FullName, p.PERSONAL_STATE,
+			CASE WHEN lp.ID IS NOT NULL THEN lp.LEGALSTATUSPRIVATE_APLEAVE ELSE pu.LEGALSTATUSPUBLIC_APLEAVE END AS MonthHours,
+			ISNULL(DATEPART(HOUR, CASE WHEN lp.ID IS NOT NULL THEN lp.LEGALSTATUSPRIVATE_AverageDaylyKarkard ELSE pu.LEGALSTATUSPUBLIC_AverageDaylyKarkard END) * 60
+				+ DATEPART(MINUTE, CASE WHEN lp.ID IS NOT NULL THEN lp.LEGALSTATUSPRIVATE_AverageDaylyKarkard ELSE pu.LEGALSTATUSPUBLIC_AverageDaylyKarkard END), 0) AS DayMinutes,
+			COALESCE(DATEADD(DAY, 1, cc.LastEnd), @startDate, CAST(p.PERSONAL_WBDATE AS DATETIME)) AS CalcStart,
+			cc.Settled,
+			CASE WHEN cc.Settled = 0 THEN (SELECT SUM(t.TalabMorkhasi_Minute) FROM dbo.PayRoll_TalabMorkhasi_In_Min t WHERE t.TalabMorkhasi_PersonalID = p.PERSONALID) END AS Carried
+		FROM dbo.PayRollPersonal p
+		OUTER APPLY (SELECT TOP 1 * FROM dbo.PayRollLegalStatusPrivate x
+			WHERE x.PERSONALID = p.PERSONALID AND ISNULL(x.LEGALSTATUSPRIVATE_Recycle, 0) = 0 ORDER BY x.ID) lp
+		OUTER APPLY (SELECT TOP 1 * FROM dbo.PayRollLegalStatusPublic y WHERE ISNULL(y.LEGALSTATUSPUBLIC_Recycle, 0) = 0 ORDER BY y.ID) pu
+		OUTER APPLY (SELECT MAX(c.CLEARCYCLE_DATEEND) AS LastEnd, COUNT(*) AS Settled FROM dbo.PayRollClearCycle c
+			WHERE c.PERSONALID = p.PERSONALID AND c.CLEARCYCLE_TYPE = 3 AND ISNULL(c.CLEARCYCLE_Recycle, 0) = 0
+				AND (@endDate IS NULL OR c.CLEARCYCLE_DATEEND <= @endDate)) cc
+		WHERE @PersonalState IS NULL OR p.PERSONAL_STATE = @PersonalState
+	)
+	INSERT INTO @Result ([real_talab_morkhasi_in_min], [real_talabMorkhasi], [personal_state], [Default_total_talab_morkhasi_in_hours], [date_tasvie_morkhasi], [cnt_tasvie], [leave_in_time], [totalLeave], [leave_in_day], [fullname], [PERSONALID], [row])
+	SELECT r.Balance, dbo.MinutesText(r.Balance), s.PERSONAL_STATE, s.MonthHours, s.CalcStart, s.Settled, dbo.MinutesText(ISNULL(u.LeaveMinutes, 0)),
+		ISNULL(u.LeaveDays, 0) * s.DayMinutes + ISNULL(u.LeaveMinutes, 0), ISNULL(u.LeaveDays, 0), s.FullName, s.PERSONALID,
+		ROW_NUMBER() OVER (ORDER BY s.PERSONALID)
+	FROM s
+	OUTER APPLY dbo.PayRollLeaveTaken(s.PERSONALID, @startDate, @endDate, @Calc_Estelaji) u
+	OUTER APPLY dbo.PayRollLeaveTaken(s.PERSONALID, s.CalcStart, ISNULL(@endDate, GETDATE()), @Calc_Estelaji) b
+	CROSS APPLY (SELECT ISNULL(s.Carried, 0)
+		+ ROUND((DATEDIFF(DAY, s.CalcStart, ISNULL(@endDate, GETDATE())) + 1) / 30.0 * s.MonthHours * 60, 0)
+		- (ISNULL(b.LeaveDays, 0) * s.DayMinutes + ISNULL(b.LeaveMinutes, 0)) AS Balance) r;
+	SELECT [real_talab_morkhasi_in_min], [real_talabMorkhasi], [personal_state], [Default_total_talab_morkhasi_in_hours], [date_tasvie_morkhasi], [cnt_tasvie], [leave_in_time], [totalLeave], [leave_in_day], [fullname], [PERSONALID], [row] FROM @Result ORDER BY [row];
+END
+GO
