@@ -2,12 +2,12 @@ namespace SharedDLL
 {
     /// <summary>
     /// Access events of the accounting document screens, checked with
-    /// ClassSettings.CheckAccessUser. The code names no number for these: each has its own
-    /// (2013-2014), used for no other right or event; the event seed rows carry the same ids.
+    /// ClassSettings.CheckAccessUser: the numbers the accounting document screens use for the same
+    /// rights (registration 21, view and print 23; Design's fld_Operation.EnumAccessUser).
     /// </summary>
     public enum EnumAccessUser
     {
-        CodingRegistrationAccountingOrder = 2013,
-        ViewAccountingOrder = 2014
+        CodingRegistrationAccountingOrder = 21,
+        ViewAccountingOrder = 23
     }
 }

@@ -7,9 +7,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Benefit
     public static class atfSaveLog
     {
         /// <summary>
-        /// No numeric value for this code is written anywhere in the program; it takes the first
-        /// value, as an enum member declared without one would.
+        /// No number for this event is written anywhere in the program: it has its own (2243), used
+        /// for no other event, with its event seed row.
         /// </summary>
-        public const int frmBenefitProductCustomers = 0;
+        public const int frmBenefitProductCustomers = 2243;
     }
 }
