@@ -91,5 +91,37 @@ namespace AccountingTests
             foreach (string key in new[] { "General.Doc", "Message.ManualDocument" })
                 Assert.Contains(texts, r => r["TextValue_TagKey"] == key && r["TextValue_PersianTranslateText"] != "");
         }
+
+        // The log's foreign key needs an Event row for every event the code writes: here the ones a
+        // SaveLog, CheckAccessUser or SetEvent call names through an enum member or a constant, their
+        // values read from the built program (004_Design's output, which the README's command builds).
+        [Fact]
+        public void Every_event_the_code_logs_or_checks_by_name_has_an_event_row()
+        {
+            var call = new Regex(@"(?:SaveLog|CheckAccessUser(?:ToMenues)?|SetEvent)\s*\(\s*(?:\(int\)\s*\(?\s*)?([\p{L}_][\w.]*\.[\p{L}_]\w*)");
+            var names = Directory.GetDirectories(Folder, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories))
+                .SelectMany(f => call.Matches(File.ReadAllText(f)).Cast<Match>().Select(m => m.Groups[1].Value)).Distinct().ToList();
+            var types = new List<Type>();
+            string output = Path.Combine(Folder, "004_Design", "bin", "Debug", "net48");
+            foreach (string assembly in new[] { "Design.exe", "SharedDLL.dll", "DataBase.dll", "ReportSQLReport.dll", "Report.dll", "Setting.dll", "Standard.dll", "Clock.dll", "Personals.dll", "Distribution1.dll", "PrintClasses.dll" })
+            {
+                try { types.AddRange(System.Reflection.Assembly.LoadFrom(Path.Combine(output, assembly)).GetTypes()); }
+                catch (System.Reflection.ReflectionTypeLoadException e) { types.AddRange(e.Types.Where(t => t != null)); }
+            }
+            var rows = new HashSet<string>(Read<Event>("EventText.txt", "event.fmt").Select(r => r["Event_ID"]));
+            var missing = new List<string>();
+            foreach (string name in names)
+            {
+                string owner = name.Substring(0, name.LastIndexOf('.')), member = name.Substring(name.LastIndexOf('.') + 1);
+                foreach (Type t in types.Where(t => { string n = (t.FullName ?? "").Replace('+', '.'); return n == owner || n.EndsWith("." + owner); }))
+                {
+                    var field = t.GetField(member, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                    if (field != null && field.IsLiteral && (t.IsEnum || field.FieldType == typeof(int)) && !rows.Contains(Convert.ToInt64(field.GetRawConstantValue()).ToString()))
+                        missing.Add(name + " = " + field.GetRawConstantValue());
+                }
+            }
+            Assert.True(names.Count > 100);
+            Assert.Empty(missing);
+        }
     }
 }
