@@ -2,12 +2,12 @@ namespace Report.SQLReport.Classess
 {
     /// <summary>
     /// Mark-list ids (TypeMark of SaveMarks/LoadMarks) of the general purchase and sale journals.
-    /// No value is written down anywhere, so the members are declared in order of first use with
-    /// the C# default numbering.
+    /// The second journals mark under 10 (purchase) and 12 (sale) (UcReportSaleBuy2); these first
+    /// journals take the numbers beside them, 9 and 11, which no other mark list uses.
     /// </summary>
     public enum RequestDocument
     {
-        Buy_Factor_General,
-        Sell_Factor_General
+        Buy_Factor_General = 9,
+        Sell_Factor_General = 11
     }
 }
