@@ -11,17 +11,30 @@ namespace AccountingTests
     // The call-center client's REST calls, answered by the local replacement server (stubs/LocalApiServer).
     public class BellCenterClientTests
     {
-        private static string StartServer()
+        internal static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string data = Path.GetTempFileName();
-            File.WriteAllText(data, "{\"Visitors\":[{\"Coding\":1001,\"Visitor_Id\":4,\"Visitor_Name\":\"Ali\",\"Visitor_Family\":\"Karimi\",\"Visitor_Password\":\"x\"}]}");
-            new Thread(() => LocalApiServer.Program.Main(new[] { port.ToString(), data })) { IsBackground = true }.Start();
+            return port;
+        }
+
+        // Starts the local server on a free loopback port with the given records; returns its address.
+        internal static string StartServer(string records, out string data)
+        {
+            int port = FreePort();
+            string file = data = Path.GetTempFileName();
+            File.WriteAllText(file, records);
+            new Thread(() => LocalApiServer.Program.Main(new[] { port.ToString(), file })) { IsBackground = true }.Start();
             Thread.Sleep(500);
             return "http://127.0.0.1:" + port + "/";
+        }
+
+        private static string StartServer()
+        {
+            string data;
+            return StartServer("{\"Visitors\":[{\"Coding\":1001,\"Visitor_Id\":4,\"Visitor_Name\":\"Ali\",\"Visitor_Family\":\"Karimi\",\"Visitor_Password\":\"x\"}]}", out data);
         }
 
         [Fact]

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.AspNet.SignalR.Client;
@@ -18,10 +16,7 @@ namespace AccountingTests
 
         private static string StartServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = BellCenterClientTests.FreePort();
             new Thread(() => LocalHubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
             Thread.Sleep(500);
             return "http://127.0.0.1:" + port + "/";

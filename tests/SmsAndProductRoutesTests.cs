@@ -1,7 +1,5 @@
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Distribution1.Classes;
 using Distribution1.ViewModel;
 using Newtonsoft.Json;
@@ -15,24 +13,10 @@ namespace AccountingTests
     // The SMS sender and the send-to-service request against the local replacement server (stubs/LocalApiServer).
     public class SmsAndProductRoutesTests
     {
-        private static string StartServer(string records, out string api)
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            api = "http://127.0.0.1:" + port + "/";
-            string data = Path.GetTempFileName();
-            File.WriteAllText(data, records);
-            new Thread(() => LocalApiServer.Program.Main(new[] { port.ToString(), data })) { IsBackground = true }.Start();
-            Thread.Sleep(500);
-            return data;
-        }
-
         [Fact]
         public void SentSmsGetsATrackingCodeTheProgramDoesNotReadAsAnError()
         {
-            StartServer("{\"SmsAccounts\":[{\"UserName\":\"u\",\"Password\":\"p\",\"Line\":\"3000\",\"Balance\":100,\"PersianPrice\":10,\"EnglishPrice\":10}]}", out string api);
+            string api = BellCenterClientTests.StartServer("{\"SmsAccounts\":[{\"UserName\":\"u\",\"Password\":\"p\",\"Line\":\"3000\",\"Balance\":100,\"PersianPrice\":10,\"EnglishPrice\":10}]}", out string data);
             // The request the program's senders (SendSMSRahyab.Sms_Send, PrintClasses.SMS.SendSMS) build; their
             // sender fields come from ClassDataBaseAsan7, whose WPF resources Mono can't load.
             string Send(string password)
@@ -56,7 +40,8 @@ namespace AccountingTests
         [Fact]
         public void SendToServiceKeepsTheProductForTheCompany()
         {
-            string data = StartServer("{\"Companies\":[{\"CompanyID\":1,\"UserName\":\"c\",\"Password\":\"p\",\"Title\":\"T\"}]}", out string api);
+            string data;
+            string api = BellCenterClientTests.StartServer("{\"Companies\":[{\"CompanyID\":1,\"UserName\":\"c\",\"Password\":\"p\",\"Title\":\"T\"}]}", out data);
             // The request ucSendToService builds for each product.
             RestRequest Request(Token token)
             {
