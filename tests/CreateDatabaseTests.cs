@@ -1,12 +1,16 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure.Pluralization;
+using System.Reflection;
 using System.Data.Linq.Mapping;
 using System.Data.Linq.SqlClient;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
 using AccountingDataContext;
+using SharedDLL.Model.Bongah;
 using Xunit;
 
 namespace AccountingTests
@@ -73,6 +77,36 @@ namespace AccountingTests
             Assert.Contains("[dbo].[Coding]", created);
             Assert.NotEmpty(referenced);
             Assert.Empty(referenced.Where(r => !created.Contains(r)).Distinct());
+        }
+
+        // The tables BongahDataContext.CreateTables adds, by lower-case name with their columns: the
+        // context keeps Entity Framework's conventions, which name each set's row class in the plural
+        // and map its scalar properties. (EF's own model can't be built under Mono: it reads every
+        // type of SharedDLL, WPF's among them.)
+        public static Dictionary<string, HashSet<string>> BongahTables()
+        {
+            Assert.Equal(typeof(DbContext), typeof(BongahDataContext).GetMethod("OnModelCreating", BindingFlags.NonPublic | BindingFlags.Instance).DeclaringType);
+            var plural = new EnglishPluralizationService();
+            return typeof(BongahDataContext).GetProperties()
+                .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
+                .Select(p => p.PropertyType.GetGenericArguments()[0])
+                .ToDictionary(t => plural.Pluralize(t.Name).ToLowerInvariant(), t => new HashSet<string>(
+                    t.GetProperties().Where(c => c.PropertyType.IsValueType || c.PropertyType == typeof(string)).Select(c => c.Name), System.StringComparer.OrdinalIgnoreCase));
+        }
+
+        // The transport tables come beside the accounting ones, under the names the new-year copy
+        // keeps, and none of them is an accounting table again.
+        [Fact]
+        public void A_new_database_gets_the_transport_tables_beside_the_accounting_tables()
+        {
+            var connection = new ScriptConnection();
+            using (var db = new Model(connection))
+                db.CreateDatabase();
+            var accounting = Regex.Matches(string.Join("\n", connection.Script), @"CREATE TABLE \[dbo\]\.\[([^\]]+)\]").Cast<Match>().Select(m => m.Groups[1].Value.ToLowerInvariant());
+            var transport = BongahTables().Keys;
+
+            Assert.Subset(new HashSet<string>(transport), new HashSet<string> { "cardrivers", "sizes", "sizeprices" });
+            Assert.Empty(transport.Intersect(accounting));
         }
     }
 }

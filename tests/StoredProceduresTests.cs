@@ -259,6 +259,7 @@ namespace AccountingTests
             "dbo.sp_CustomerAccountListWithSearchItemRowCount",
             "dbo.usp_ImportProduct",
             "dbo.usp_PayRoll_GetLeave_summary",
+            "dbo.usp_Bongah_HavaleList",
         };
 
         public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }
@@ -300,6 +301,8 @@ namespace AccountingTests
                     if (c != null) cols.Add(c.Name ?? m.Name);
                 }
             }
+            // The transport tables of BongahDataContext.
+            foreach (var t in CreateDatabaseTests.BongahTables()) tables.Add(t.Key, t.Value);
             return tables;
         }
 

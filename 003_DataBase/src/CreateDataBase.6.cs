@@ -223,7 +223,12 @@ namespace DataBase
                 if (ucprogressBar != null)
                     ucprogressBar.SetProgress(5, "ایجاد بانک اطلاعاتی", false, 1);
                 if (!DataBaseAsan.DatabaseExists())
+                {
                     DataBaseAsan.CreateDatabase();
+                    // The transport (bongah) tables belong to the Entity Framework model, which
+                    // creates no schema of its own.
+                    SharedDLL.Model.Bongah.BongahDataContext.CreateTables(connectionString);
+                }
 
                 if (ucprogressBar != null)
                     ucprogressBar.SetProgress(5, "ایجاد بانک اطلاعاتی پیوست ها", false, 1);

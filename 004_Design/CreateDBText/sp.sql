@@ -12147,3 +12147,72 @@ BEGIN
 	SELECT [real_talab_morkhasi_in_min], [real_talabMorkhasi], [personal_state], [Default_total_talab_morkhasi_in_hours], [date_tasvie_morkhasi], [cnt_tasvie], [leave_in_time], [totalLeave], [leave_in_day], [fullname], [PERSONALID], [row] FROM @Result ORDER BY [row];
 END
 GO
+
+-- The agency's slips (the transport tables of BongahDataContext, which CreateTables adds to the
+-- database) with their owner, receiver (transfer customer) and driver names, what the driver
+-- was paid (the lines of the slip's driver payment) and the slip's product count, oldest first.
+-- Filters: owner, driver, date range and slip kind (34 delivery, 35 clearance, 38/39 the two
+-- halves of a rename); null passes all. @myUSID filters nothing: the slip screens reload any
+-- user's slip through this list.
+CREATE OR ALTER PROCEDURE dbo.usp_Bongah_HavaleList
+	@myUSID INT,
+	@myCustomerID INT,
+	@myCarDriverID INT,
+	@myFromDate DATE,
+	@myToDate DATE,
+	@myReferID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[radif] BIGINT NULL,
+		[Bonghah_AccountDocID] INT NOT NULL,
+		[Bonghah_barbari] NVARCHAR(MAX) NULL,
+		[Bonghah_BarnamehNumber] NVARCHAR(MAX) NULL,
+		[BonghahPageNum] DECIMAL(18,2) NOT NULL,
+		[Bonghah_CarDeriverID] INT NULL,
+		[FullName] NVARCHAR(MAX) NULL,
+		[Bonghah_CarNumber] NVARCHAR(MAX) NULL,
+		[Bonghah_PaymentIdDriver] DECIMAL(18,2) NULL,
+		[Bonghah_CustomerTransfer_ID] INT NULL,
+		[TransferName] NVARCHAR(MAX) NULL,
+		[Bonghah_CityAddress] NVARCHAR(MAX) NULL,
+		[Bonghah_CustomerID] INT NOT NULL,
+		[CustomerName] NVARCHAR(MAX) NULL,
+		[Bongah_Date] DATETIME NOT NULL,
+		[Bonghah_DateSet] DATETIME NOT NULL,
+		[Bonghah_Description] NVARCHAR(MAX) NULL,
+		[Bonghah_HeaderDescription] NVARCHAR(MAX) NULL,
+		[Bonghah_ID] INT NOT NULL,
+		[Bonghah_license] NVARCHAR(MAX) NULL,
+		[Bonghah_SenderName] NVARCHAR(MAX) NULL,
+		[Bonghah_TotalAmount] DECIMAL(18,2) NOT NULL,
+		[Bonghah_USID] INT NOT NULL,
+		[ReferRelocationInOut] DECIMAL(18,2) NOT NULL,
+		[Bonghah_ReferID] INT NULL,
+		[Bonghah_HavalehNumber] DECIMAL(18,2) NOT NULL,
+		[sumPayToDriver] MONEY NULL,
+		[TotalCount] DECIMAL(38,2) NULL
+	);
+	INSERT INTO @Result ([radif], [Bonghah_AccountDocID], [Bonghah_barbari], [Bonghah_BarnamehNumber], [BonghahPageNum], [Bonghah_CarDeriverID], [FullName], [Bonghah_CarNumber], [Bonghah_PaymentIdDriver], [Bonghah_CustomerTransfer_ID], [TransferName], [Bonghah_CityAddress], [Bonghah_CustomerID], [CustomerName], [Bongah_Date], [Bonghah_DateSet], [Bonghah_Description], [Bonghah_HeaderDescription], [Bonghah_ID], [Bonghah_license], [Bonghah_SenderName], [Bonghah_TotalAmount], [Bonghah_USID], [ReferRelocationInOut], [Bonghah_ReferID], [Bonghah_HavalehNumber], [sumPayToDriver], [TotalCount])
+	SELECT ROW_NUMBER() OVER (ORDER BY b.[Date], b.BonghahPageNum, b.Bonghah_ID), b.Bonghah_AccountDocID, b.Bonghah_barbari, b.Bonghah_BarnamehNumber,
+		b.BonghahPageNum, b.Bonghah_CarDeriverID, dr.FullName, b.Bonghah_CarNumber, b.Bonghah_PaymentIdDriver, b.Bonghah_CustomerTransfer_ID,
+		LTRIM(tc.Customer_Name + ' ' + ISNULL(tc.Customer_family, '')), b.Bonghah_CityAddress, b.Bonghah_CustomerID,
+		LTRIM(c.Customer_Name + ' ' + ISNULL(c.Customer_family, '')), b.[Date], b.Bonghah_DateSet, b.Bonghah_Description, b.Bonghah_HeaderDescription,
+		b.Bonghah_ID, b.Bonghah_license, b.Bonghah_SenderName, ISNULL(b.Bonghah_TotalAmount, 0), b.Bonghah_USID, ISNULL(b.ReferRelocationInOut, 0),
+		b.Bonghah_ReferID, ISNULL(b.Bonghah_HavalehNumber, 0),
+		(SELECT SUM(pd.RecivePaymentDetail_Amount) FROM dbo.RecivePaymentDetail pd WHERE pd.RecivePaymentDetail_RecivePaymentID = b.Bonghah_PaymentIdDriver),
+		(SELECT SUM(d.BonghahDetail_Count) FROM dbo.BonghahDetails d WHERE d.BongahDetail_BongahID = b.Bonghah_ID)
+	FROM dbo.Bongahs b
+	LEFT JOIN dbo.Customer c ON c.Customer_ID = b.Bonghah_CustomerID
+	LEFT JOIN dbo.Customer tc ON tc.Customer_ID = b.Bonghah_CustomerTransfer_ID
+	LEFT JOIN dbo.CarDrivers dr ON dr.CarDriverID = b.Bonghah_CarDeriverID
+	WHERE ISNULL(b.Bonghah_Recycle, 0) = 0
+		AND (@myCustomerID IS NULL OR b.Bonghah_CustomerID = @myCustomerID)
+		AND (@myCarDriverID IS NULL OR b.Bonghah_CarDeriverID = @myCarDriverID)
+		AND (@myFromDate IS NULL OR CAST(b.[Date] AS DATE) >= @myFromDate)
+		AND (@myToDate IS NULL OR CAST(b.[Date] AS DATE) <= @myToDate)
+		AND (@myReferID IS NULL OR b.Bonghah_ReferID = @myReferID);
+	SELECT [radif], [Bonghah_AccountDocID], [Bonghah_barbari], [Bonghah_BarnamehNumber], [BonghahPageNum], [Bonghah_CarDeriverID], [FullName], [Bonghah_CarNumber], [Bonghah_PaymentIdDriver], [Bonghah_CustomerTransfer_ID], [TransferName], [Bonghah_CityAddress], [Bonghah_CustomerID], [CustomerName], [Bongah_Date], [Bonghah_DateSet], [Bonghah_Description], [Bonghah_HeaderDescription], [Bonghah_ID], [Bonghah_license], [Bonghah_SenderName], [Bonghah_TotalAmount], [Bonghah_USID], [ReferRelocationInOut], [Bonghah_ReferID], [Bonghah_HavalehNumber], [sumPayToDriver], [TotalCount] FROM @Result ORDER BY [radif];
+END
+GO

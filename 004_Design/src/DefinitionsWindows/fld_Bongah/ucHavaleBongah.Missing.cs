@@ -130,7 +130,14 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 Bonghah_HavalehNumber = havaleNumber,
                 Bonghah_ReferID = ReferId,
                 Date = dtpDate.SelectedDateTime.Value,
-                Bonghah_TotalAmount = lstHavale.Where(w => w.ProductID > 0).Sum(w => w.TotalAmount)
+                Bonghah_TotalAmount = lstHavale.Where(w => w.ProductID > 0).Sum(w => w.TotalAmount),
+                Bonghah_USID = SharedClassStatic.USID,
+                Bonghah_barbari = txtBarbari.Text.Trim(),
+                Bonghah_license = txtCertificate.Text.Trim(),
+                Bonghah_SenderName = txtSender.Text.Trim(),
+                Bonghah_CityAddress = txtFrom.Text.Trim(),
+                Bonghah_Description = txtHavaleDescription.Text.Trim(),
+                Bonghah_HeaderDescription = cmbHavale.SelectedIndex > 0 ? ((ComboBoxItem)cmbHavale.SelectedItem).Content.ToString() : null
             };
             bongah.BonghahDetail = csBongahSlip.GetDetails(lstHavale.Where(w => w.ProductID > 0).ToList());
             return bongah;

@@ -154,6 +154,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
 
             bongahOut = GetSlip((int)ReferId.HavaleHorof, senderID, receiverID, fish, havaleNumber, date, total, rows);
             bongahIn = GetSlip((int)ReferId.HavaleVarede, receiverID, senderID, fish, havaleNumber, date, total, rows);
+            bongahOut.Bonghah_HeaderDescription = bongahIn.Bonghah_HeaderDescription = cmbHavale.SelectedIndex > 0 ? ((ComboBoxItem)cmbHavale.SelectedItem).Content.ToString() : null;
         }
 
         /// <summary>
@@ -172,6 +173,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 Bonghah_ReferID = referID,
                 Date = date,
                 Bonghah_TotalAmount = total,
+                Bonghah_USID = SharedClassStatic.USID,
                 BonghahDetail = csBongahSlip.GetDetails(rows)
             };
         }

@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace SharedDLL.Model.Bongah
 {
     /// <summary>
-    /// Entity Framework row of dbo.Bongah, read and written through BongahDataContext.
+    /// Entity Framework row of dbo.Bongahs, read and written through BongahDataContext.
     /// </summary>
     public class Bongah
     {
@@ -47,6 +47,20 @@ namespace SharedDLL.Model.Bongah
         public decimal? ReferRelocationInOut { get; set; }
 
         public decimal? Bonghah_TotalAmount { get; set; }
+
+        public int Bonghah_USID { get; set; }
+
+        public string Bonghah_barbari { get; set; }
+
+        public string Bonghah_license { get; set; }
+
+        public string Bonghah_SenderName { get; set; }
+
+        public string Bonghah_CityAddress { get; set; }
+
+        public string Bonghah_Description { get; set; }
+
+        public string Bonghah_HeaderDescription { get; set; }
 
         public virtual ICollection<BonghahDetail> BonghahDetail { get; set; }
     }

@@ -1,12 +1,15 @@
 using System.Data.Entity;
-using System.Data.Entity.ModelConfiguration.Conventions;
+using System.Data.Entity.Infrastructure;
 
 namespace SharedDLL.Model.Bongah
 {
     /// <summary>
     /// Entity Framework context of the transport (bongah) tables. It opens the same database as the
     /// accounting context, through the connection string the program keeps in
-    /// SharedClassStatic.GartevelConnectionString, and never creates or migrates the schema itself.
+    /// SharedClassStatic.GartevelConnectionString, and never creates or migrates the schema itself:
+    /// CreateTables adds its tables to the database the program makes. Each table takes the plural
+    /// of its row class (dbo.CarDrivers, dbo.Sizes, dbo.SizePrices ...), the names the new-year copy
+    /// keeps.
     /// </summary>
     public class BongahDataContext : DbContext
     {
@@ -36,11 +39,13 @@ namespace SharedDLL.Model.Bongah
         public virtual DbSet<SizePrice> SizePrice { get; set; }
 
         /// <summary>
-        /// Each table keeps the name of its row class (dbo.Size, dbo.SizePrice ...), not a plural.
+        /// Creates this model's tables in the existing database the connection string names (the
+        /// script Entity Framework writes for the model, without the CREATE DATABASE).
         /// </summary>
-        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        public static void CreateTables(string connectionString)
         {
-            modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
+            using (BongahDataContext db = new BongahDataContext(connectionString))
+                db.Database.ExecuteSqlCommand(((IObjectContextAdapter)db).ObjectContext.CreateDatabaseScript());
         }
     }
 }

@@ -6,9 +6,8 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace SharedDLL.Model.Bongah
 {
     /// <summary>
-    /// Entity Framework row of dbo.BongahDetail, read and written through BongahDataContext.
+    /// Entity Framework row of dbo.BonghahDetails, read and written through BongahDataContext.
     /// </summary>
-    [Table("BongahDetail")]
     public class BonghahDetail
     {
         [Key]

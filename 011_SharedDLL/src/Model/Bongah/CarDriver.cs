@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace SharedDLL.Model.Bongah
 {
     /// <summary>
-    /// Entity Framework row of dbo.CarDriver, read and written through BongahDataContext.
+    /// Entity Framework row of dbo.CarDrivers, read and written through BongahDataContext.
     /// </summary>
     public class CarDriver
     {
