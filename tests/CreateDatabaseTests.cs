@@ -3,11 +3,11 @@ using System.Data;
 using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure.Pluralization;
-using System.Reflection;
 using System.Data.Linq.Mapping;
 using System.Data.Linq.SqlClient;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using AccountingDataContext;
 using SharedDLL.Model.Bongah;
@@ -63,13 +63,19 @@ namespace AccountingTests
             public override void Prepare() { }
         }
 
-        [Fact]
-        public void A_new_database_gets_every_table_its_foreign_keys_point_at()
+        // The script the model's CreateDatabase() sends.
+        private static readonly System.Lazy<string> Script = new System.Lazy<string>(() =>
         {
             var connection = new ScriptConnection();
             using (var db = new Model(connection))
                 db.CreateDatabase();
-            string script = string.Join("\n", connection.Script);
+            return string.Join("\n", connection.Script);
+        });
+
+        [Fact]
+        public void A_new_database_gets_every_table_its_foreign_keys_point_at()
+        {
+            string script = Script.Value;
 
             var created = new HashSet<string>(Regex.Matches(script, @"CREATE TABLE (\[[^\]]+\]\.\[[^\]]+\])").Cast<Match>().Select(m => m.Groups[1].Value));
             var referenced = Regex.Matches(script, @"FOREIGN KEY \([^)]*\) REFERENCES (\[[^\]]+\]\.\[[^\]]+\])").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
@@ -99,10 +105,7 @@ namespace AccountingTests
         [Fact]
         public void A_new_database_gets_the_transport_tables_beside_the_accounting_tables()
         {
-            var connection = new ScriptConnection();
-            using (var db = new Model(connection))
-                db.CreateDatabase();
-            var accounting = Regex.Matches(string.Join("\n", connection.Script), @"CREATE TABLE \[dbo\]\.\[([^\]]+)\]").Cast<Match>().Select(m => m.Groups[1].Value.ToLowerInvariant());
+            var accounting = Regex.Matches(Script.Value, @"CREATE TABLE \[dbo\]\.\[([^\]]+)\]").Cast<Match>().Select(m => m.Groups[1].Value.ToLowerInvariant());
             var transport = BongahTables().Keys;
 
             Assert.Subset(new HashSet<string>(transport), new HashSet<string> { "cardrivers", "sizes", "sizeprices" });
