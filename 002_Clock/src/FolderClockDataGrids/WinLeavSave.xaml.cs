@@ -648,6 +648,10 @@ namespace Clock.FolderClockDataGrids {
                     leave.LEAVE_DATESTART = start;
                     leave.LEAVE_DATEEND = end;
                     leave.LEAVE_FULLTIME = fullTime;
+                    // The moments the cyclic cardex, state and slip read: the typed times (inSet/OutSet) or the
+                    // day bounds, ending on the last day's last second since readers match by its date.
+                    leave.LEAVE_DATEIN = fullTime ? start : start + tin;
+                    leave.LEAVE_DATEOUT = fullTime ? end.AddDays(1).AddSeconds(-1) : start + texit;
                     if (!fullTime) {
                         leave.LEAVE_STIME = tin;
                         leave.LEAVE_ETIME = texit;

@@ -313,6 +313,9 @@ namespace Clock.FolderClockDataGrids
                     mission.MISSION_TYPE = missionType;
                     mission.MISSION_SDATE = start;
                     mission.MISSION_EDATE = end;
+                    // The moments the cyclic cardex, state and slip read, as the leave window stores them.
+                    mission.MISSION_INDATETIME = missionType == 0 ? start + tin : start;
+                    mission.MISSION_OUTDATETIME = missionType == 0 ? start + texit : end.AddDays(1).AddSeconds(-1);
                     if (missionType == 0)
                     {
                         mission.MISSION_TENTRY = tin;

@@ -367,6 +367,7 @@ namespace Standard.FolderStandardPrivate
                         {
                             chkNobatKari.IsChecked = false;
                         }
+                        chkNegahbani.IsChecked = longcomManage.LEGALSTATUSPRIVATE_Negahbani == true;
                         // A null STATICWORKING leaves the check box, and so staticwork, unchanged.
                         if (longcomManage.LEGALSTATUSPRIVATE_STATICWORKING != null)
                         chkshift.IsChecked = longcomManage.LEGALSTATUSPRIVATE_STATICWORKING;
@@ -858,6 +859,7 @@ namespace Standard.FolderStandardPrivate
                     row.LEGALSTATUSPRIVATE_RefahAndAngize = ToDoubleOrZero(TXTRefahAndAngize.Text);
                     row.LEGALSTATUSPRIVATE_OTHERS = ToDoubleOrZero(TxtSayer.Text);
                     row.LEGALSTATUSPRIVATE_NobatKari = chkNobatKari.IsChecked == true;
+                    row.LEGALSTATUSPRIVATE_Negahbani = chkNegahbani.IsChecked == true;
                     row.LEGALSTATUSPRIVATE_STATICWORKING = chkshift.IsChecked == true;
                     row.LEGALSTATUSPRIVATE_Insurance23PercentDontCalc = chkHaghKarfarma.IsChecked == true;
                     row.LEGALSTATUSPRIVATE_TBTHURSDAY = ToTime(txtmaskBefor.Text, txtbeformin.Text);
