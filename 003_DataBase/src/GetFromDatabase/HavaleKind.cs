@@ -1,13 +1,14 @@
 namespace DataBase.GetFromDatabase
 {
     /// <summary>
-    /// Havale_ReferID of the two transfer kinds. ReferID 34 is the incoming voucher (receipt) and
-    /// any other, 35, the outgoing one, as the store reports word them (ucShowEditTransfer,
-    /// ucShowEditReport); these are also the two refer ids most compared in the code.
+    /// Havale_ReferID of the two transfer kinds the transfer balance (cmbDelivery_bedehkar_Transfer)
+    /// counts, the numbers its mirror (Load_Bedehkar_Havale_Detail_Transfer) uses: it adds the
+    /// count on 35 (sarresid) and takes the count on 34 (Azad_Send), so one customer and product
+    /// show the same count from either.
     /// </summary>
     public enum HavaleKind
     {
-        sarresid = 34,
-        Azad_Send = 35
+        sarresid = 35,
+        Azad_Send = 34
     }
 }

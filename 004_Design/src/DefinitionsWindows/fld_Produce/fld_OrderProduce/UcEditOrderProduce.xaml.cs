@@ -399,7 +399,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                         lblAccount.Content = Lang.ChangLanguage("General.Status", "وضعیت") + " : " + Lang.ChangLanguage("General.NotConfim", "تایید نشده");
                     else if (produce.PishProduce_Status == (int)EnumeratioActionOnJournal.SetConfim)
                         lblAccount.Content = Lang.ChangLanguage("General.Status", "وضعیت") + " : " + Lang.ChangLanguage("General.SetConfim", "تایید شده");
-                    else if (produce.PishProduce_Status == (int)EnumeratioActionOnJournal.Definite)
+                    else if (produce.PishProduce_Status == 3)
                         lblAccount.Content = Lang.ChangLanguage("General.Status", "وضعیت") + " : " + Lang.ChangLanguage("General.Definite", "قطعی شده");
 
 
