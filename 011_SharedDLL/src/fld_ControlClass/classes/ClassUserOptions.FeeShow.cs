@@ -31,17 +31,17 @@ namespace SharedDLL.fld_ControlClass.classes
         }
 
         /// <summary>
-        /// denied is set when the pre-invoice has a visitor the current user may not use: no ticked
-        /// row of this option code (IntValue = the visitor id), as for the cash boxes and stores.
-        /// referId (the invoice kind) does not change the answer.
+        /// denied is set when the pre-invoice has a visitor the current user may not use: a row of
+        /// this option code (IntValue = the visitor id) that is not ticked; a visitor with no row is
+        /// allowed, as the user screen shows it (ucUsers). referId does not change the answer.
         /// </summary>
         public void CheckVisitorUserOptionInEdit(int optionCode, int referId, AccountingDataContextDataContext db, PishFactor factor, ref bool denied)
         {
             if (factor == null || (factor.PishFactor_VisitorID ?? 0) <= 0)
                 return;
             int visitorId = factor.PishFactor_VisitorID.Value;
-            denied = !Use(db, con => con.UserOptionDetails.Any(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == optionCode
-                                                                   && w.UserOptionDetail_State == true && w.UserOptionDetail_IntValue == visitorId));
+            denied = Use(db, con => con.UserOptionDetails.Any(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == optionCode
+                                                                  && w.UserOptionDetail_State == false && w.UserOptionDetail_IntValue == visitorId));
         }
 
         /// <summary>
@@ -59,16 +59,17 @@ namespace SharedDLL.fld_ControlClass.classes
         }
 
         /// <summary>
-        /// The visitors (not recycled) the current user may use: those with a ticked row of this
-        /// option code (IntValue = the visitor id), as combo items (Content the name, Tag the id).
+        /// The visitors (not recycled) the current user may use: all but those whose row of this
+        /// option code (IntValue = the visitor id) is not ticked, as the user screen shows them
+        /// (ucUsers: a visitor with no row ticked), as combo items (Content the name, Tag the id).
         /// referId (the invoice kind) does not change the list.
         /// </summary>
         public void VisitorFilterUserOprion(int optionCode, int referId, out List<System.Windows.Controls.ComboBoxItem> visitorItems)
         {
             visitorItems = Use(null, con => (from v in con.Visitors
                                              where v.Visitor_Recycle == false || v.Visitor_Recycle == null
-                                             where con.UserOptionDetails.Any(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == optionCode
-                                                                                  && w.UserOptionDetail_State == true && w.UserOptionDetail_IntValue == v.Visitor_Id)
+                                             where !con.UserOptionDetails.Any(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == optionCode
+                                                                                   && w.UserOptionDetail_State == false && w.UserOptionDetail_IntValue == v.Visitor_Id)
                                              select new { v.Visitor_Id, v.Visitor_Name, v.Visitor_Family }).ToList())
                 .Select(v => new System.Windows.Controls.ComboBoxItem { Content = v.Visitor_Name + " " + v.Visitor_Family, Tag = v.Visitor_Id })
                 .ToList();

@@ -647,6 +647,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
                 }
+                // The main part of "edit and print" prints with its first template, as that button does.
+                if (_sender == splbtnEditPrint)
+                    _sender = ((splbtnEditPrint.DropDownContent as ScrollViewer).Content as StackPanel).Children[0];
                 string fileName = (_sender as Button)?.Tag?.ToString() ?? "";
                 if (fileName == "" || _factorId <= 0)
                     return;

@@ -175,31 +175,6 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         }
 
         /// <summary>
-        /// The stored count (third unit) from the shown count of the row's unit: the reverse of
-        /// CalcuteCount, used after the count or the unit of a row was changed.
-        /// </summary>
-        private void SetCountFromDisplayCount(ClassFactorDetail factorRow)
-        {
-            if (factorRow.selectUnit != null && factorRow.selectUnit.idUnit == factorRow.unit1)
-                factorRow.FactorDetail_Count = factorRow.DisplayCount * (decimal)((factorRow.RatioSecondTofirst != 0 ? factorRow.RatioSecondTofirst : 1) * (factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1));
-            else if (factorRow.selectUnit != null && factorRow.selectUnit.idUnit == factorRow.unit2)
-                factorRow.FactorDetail_Count = factorRow.DisplayCount * (decimal)(factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1);
-            else
-                factorRow.FactorDetail_Count = factorRow.DisplayCount;
-        }
-
-        /// <summary>
-        /// The row class raises no change notifications, so the rows are drawn again after their
-        /// amounts were recalculated in code; not while a cell is still being edited.
-        /// </summary>
-        private void RefreshRows()
-        {
-            var view = (System.ComponentModel.IEditableCollectionView)grdFactorSale.Items;
-            if (!view.IsEditingItem && !view.IsAddingNew)
-                grdFactorSale.Items.Refresh();
-        }
-
-        /// <summary>
         /// Option 401: the second discount is taken on the amount left after the first one.
         /// </summary>
         private bool Takhfif2OnNet()
@@ -270,89 +245,12 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         }
 
         /// <summary>
-        /// Recalculates the edited row once the edit is committed to the row (CellEditEnding runs
-        /// before the binding writes the typed value): count and unit set the stored count, the
-        /// total works the fee back, a percent or amount column sets its partner, then the totals.
+        /// Recalculates the edited row and the totals (FactorScreenShared.RowEdited, shared with the
+        /// invoice register screen).
         /// </summary>
         private void grdFactorSale_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
-            try
-            {
-                if (e.EditAction != DataGridEditAction.Commit)
-                    return;
-                ClassFactorDetail row = e.Row.Item as ClassFactorDetail;
-                if (row == null)
-                    return;
-                DataGridColumn column = e.Column;
-                Dispatcher.BeginInvoke(new Action(() =>
-                {
-                    try
-                    {
-                        int visitorId = 0;
-                        int.TryParse((cmbVisitor.SelectedItem as ComboBoxItem)?.Tag?.ToString(), out visitorId);
-                        if (visitorId == 0)
-                        {
-                            row.FactorDetail_VisitorPercent = 0;
-                            row.FactorDetail_VisitorAmount = 0;
-                        }
-                        bool onNet = Takhfif2OnNet();
-                        if (column == colPrCount || column == colPrUnit)
-                        {
-                            if (column == colPrUnit && row.selectUnit != null)
-                                row.FactorDetail_ProductUnit = row.selectUnit.idUnit;
-                            SetCountFromDisplayCount(row);
-                            fdClass.CalcForFactor(row, onNet, null);
-                        }
-                        else if (column == colFee)
-                            fdClass.CalcForFactor(row, onNet, null);
-                        else if (column == colTotalAmount)
-                            fdClass.CalcForFactor(row, onNet, null, true);
-                        else if (column == colDisPer1)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.DisPer1);
-                        else if (column == colDisAmount1)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.DisAmount1);
-                        else if (column == colDisPer2)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.DisPer2);
-                        else if (column == colDisAmount2)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.DisAmount2);
-                        else if (column == colTaxPer)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.TaxPer);
-                        else if (column == colTaxAmount)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.TaxAmount);
-                        else if (column == colDuesPer)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.AvarezPer);
-                        else if (column == colDuesAmount)
-                            fdClass.CalcForFactor(row, onNet, Percent_Amount_Factor.AvarezAmount);
-                        else if (column == colVisitorPer && visitorId > 0)
-                            fdClass.CalcForFactor(row, onNet, null);
-                        else if (column == colVisitorAmount && visitorId > 0)
-                        {
-                            decimal net = row.DisplayCount * row.FactorDetail_Fee - (row.FactorDetail_DiscountAmount + row.FactorDetail_DiscountAmount2);
-                            row.FactorDetail_VisitorPercent = net != 0 ? (double)(row.FactorDetail_VisitorAmount * 100 / net) : 0;
-                        }
-                        else if (column == colDesc)
-                        {
-                            if (!string.IsNullOrEmpty(row.FactorDetail_Description))
-                            {
-                                if (!IsPageUpOrDown)
-                                    new csTempDictionary().InsertTempDictionary(row.FactorDetail_Description);
-                                else
-                                    IsPageUpOrDown = false;
-                            }
-                        }
-                        RefreshRows();
-                        CalcuteAmount();
-                    }
-                    catch (Exception ex)
-                    {
-                        ClassExceptions.exeption(ex, "");
-                    }
-                }));
-            }
-            catch (Exception ex)
-            {
-                ClassExceptions.exeption(ex, "");
-            }
+            FactorScreenShared.RowEdited(grdFactorSale, e, cmbVisitor, colPrUnit, () => { bool p = IsPageUpOrDown; IsPageUpOrDown = false; return p; }, CalcuteAmount);
         }
 
         /// <summary>
@@ -413,9 +311,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     ClassFactorDetail row = lstfactor[grdFactorSale.SelectedIndex];
                     if (row.selectUnit != null)
                         row.FactorDetail_ProductUnit = row.selectUnit.idUnit;
-                    SetCountFromDisplayCount(row);
+                    FactorScreenShared.SetCountFromDisplayCount(row);
                     fdClass.CalcForFactor(row, Takhfif2OnNet(), null);
-                    RefreshRows();
+                    FactorScreenShared.RefreshRows(grdFactorSale);
                     CalcuteAmount();
                 }
             }

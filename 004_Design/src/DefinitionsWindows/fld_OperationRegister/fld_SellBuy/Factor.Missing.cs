@@ -104,6 +104,15 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             catch (Exception exc) { ClassExceptions.exeption(exc, ""); }
         }
 
+        /// <summary>
+        /// A typed count, fee, total, discount, tax, dues or commission recalculates its row and
+        /// the totals, as on the pre-invoice edit screen (FactorScreenShared.RowEdited).
+        /// </summary>
+        private void grdFactorSale_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
+        {
+            FactorScreenShared.RowEdited(grdFactorSale, e, cmbVisitor, colPrUnit, () => { bool p = IsPageUpOrDown; IsPageUpOrDown = false; return p; }, CalcuteAmount);
+        }
+
         private void unit_Closing(object sender, CancelEventArgs e)
         {
             try
@@ -363,8 +372,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
         /// <summary>
         /// Checks the rows and writes the invoice with its lines, accounting voucher, attachments,
-        /// discount-card voucher and walk-in customer details. Returns the new invoice id, or 0 when
-        /// nothing was saved.
+        /// discount-card voucher and walk-in customer details (a currency order: the order and its
+        /// voucher). Returns the new invoice (order) id, or 0 when nothing was saved.
         /// </summary>
         private int SaveFactor(out decimal factorNum, out int reciveID)
         {
@@ -429,6 +438,26 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             long primeryFloatCoding = (cmbPrimeryfloatCoding?.SelectedItem as csPrimeryFloatCodingDetail)?.ParentCoding_Coding ?? 0;
             int currencyId = CustomerFrm.CustomerCode.Currency_ID > 1 ? CustomerFrm.CustomerCode.Currency_ID.Value : 1;
             bool isPish = ReferFactor == 33 || ReferFactor == 46;
+            // "Save, receive cash and print" takes the cash box the receive screen would offer this
+            // user (option 6) in the customer's currency: the only one, else the one marked
+            // default; with neither the invoice is not saved.
+            WithPayment = 0;
+            if (DirectRecive && !isPish && ReferFactor != 51)
+            {
+                List<Cash> cashes = new List<Cash>();
+                UserOprionDb.UserOptionCasheAccessDenny(6, 0, ref cashes);
+                cashes = cashes.Where(w => (w.Cash_CurrencyUnit_ID ?? 1) == currencyId).ToList();
+                WithPayment = cashes.Count == 1 ? cashes[0].Cash_ID : cashes.Where(w => w.Cash_IsDefault == true).Select(w => w.Cash_ID).FirstOrDefault();
+                if (WithPayment == 0)
+                {
+                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.NoCashForReceive", "صندوقی برای دریافت نقد شما تعیین نشده است (یک صندوق مجاز یا صندوق پیش فرض)"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    return 0;
+                }
+            }
+            // The chosen floating code goes to the voucher, as the invoice edit passes it.
+            lstcsCodingfloatRefer.Clear();
+            if ((cmbfloat.SelectedItem as csCodingfloatRefer)?.CodingfloatRefer_floatCodeID > 0)
+                lstcsCodingfloatRefer.Add(cmbfloat.SelectedItem as csCodingfloatRefer);
             int FactorID;
             decimal accountNum;
             flagSave = true;
@@ -447,6 +476,15 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         PishFactor_VisitorCoding = idVisitor > 0 ? visitorCoding : null, PishFactor_Description = "", PishFactor_TotalAmount = total,
                         PishFactor_ClearingDate = fa.Factor_ClearingDate, PishFactor_Status = (int)SharedDLL.DocumentEngine.InsertFishFactor.StatusPishFactor.New, PishFactor_Recycle = false
                     }, rows, currencyId, currencyPrice, dtpDate.SelectedDateTime.Value.AddDays(clearingDay));
+                // Currency orders (51) go to the table their number, search, edit and print read,
+                // built as the order edit (ucEditFactor.8) builds them; status 0 is "not delivered".
+                else if (ReferFactor == 51)
+                    FactorID = new InsertEditDeleteCurrency().SaveCurrencyOrders(new CurrencyOrder
+                    {
+                        CurrencyOrder_CustomerID = fa.Factor_CustomerID, CurrencyOrder_Date = fa.Factor_FactorDate, CurrencyOrder_FishID = factorNum, CurrencyOrder_DateSet = fa.Factor_DateSet,
+                        CurrencyOrder_Description = "", CurrencyOrder_Recycle = false, CurrencyOrder_ReferID = 51, CurrencyOrder_TotalAmount = total, CurrencyOrder_USID = SharedClassStatic.USID,
+                        CurrencyOrder_VisitorAmount = 0, CurrencyOrder_VisitorID = 0, CurrencyOrder_VisitorPercent = 0, CurrencyOrder_Status = 0, CurrencyOrder_Number = txtCurrencyNumber.Text
+                    }, primeryFloatCoding > 0 ? primeryFloatCoding : (CustomerFrm.CustomerCode.Customer_Coding ?? 0), total, currencyId, currencyPrice, rows, discount, dues, tax, 1, out accountNum);
                 else
                     new InsertEditFactor().SaveFactor(fa, primeryFloatCoding, visitorCoding ?? 0, rows, lstcsCodingfloatRefer, ReferFactor, "", total, currencyId, currencyPrice,
                         out FactorID, out accountNum, out reciveID, fa.Factor_HavaleID, 1, factorGroupID, DirectRecive ? WithPayment : 0, false, null, 0, null);
@@ -460,9 +498,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
             new ClassAttachmentFile().SaveFileAttachment(lstFile, FactorID, ReferFactor);
             lstFile.Clear();
-            if (!isPish)
+            if (!isPish && ReferFactor != 51)
                 DiscountCard_Process(FactorID);
-            Save_otherCustomer_Data(FactorID, isPish);
+            if (ReferFactor != 51)
+                Save_otherCustomer_Data(FactorID, isPish);
             AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.FactorNumber", "شماره فاکتور") + " " + factorNum.ToString("#.##") + " " + Lang.ChangLanguage("Message.Saved", "ذخیره شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
             return FactorID;
         }

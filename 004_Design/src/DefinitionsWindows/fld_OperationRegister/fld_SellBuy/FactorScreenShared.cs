@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using SharedDLL;
+using SharedDLL.DocumentEngine.InsertOperation;
+using SharedDLL.fld_ControlClass.classes;
 using SharedDLL.fld_ControlClass.fld_JournalClass;
 
 namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
@@ -73,6 +76,114 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 ClassExceptions.exeption(ex, "");
             }
+        }
+
+        /// <summary>
+        /// The typed field CalcForFactor takes, numbered as the screens' Percent_Amount_Factor.
+        /// </summary>
+        enum TypedField { DisPer1 = 1, DisAmount1 = 2, DisPer2 = 3, DisAmount2 = 4, AvarezPer = 5, AvarezAmount = 6, TaxPer = 7, TaxAmount = 8 }
+
+        /// <summary>
+        /// The typed field of each row member a percent or amount column binds.
+        /// </summary>
+        static readonly Dictionary<string, TypedField> FieldOfMember = new Dictionary<string, TypedField>
+        {
+            { "FactorDetail_DiscountPercent", TypedField.DisPer1 }, { "FactorDetail_DiscountAmount", TypedField.DisAmount1 },
+            { "FactorDetail_DiscountPercent2", TypedField.DisPer2 }, { "FactorDetail_DiscountAmount2", TypedField.DisAmount2 },
+            { "FactorDetail_DuesPercent", TypedField.AvarezPer }, { "FactorDetail_DuesAmount", TypedField.AvarezAmount },
+            { "FactorDetail_TaxPercent", TypedField.TaxPer }, { "FactorDetail_TaxAmount", TypedField.TaxAmount }
+        };
+
+        /// <summary>
+        /// CellEditEnding of the invoice grids (Factor, ucEditPishFactor). CellEditEnding runs
+        /// before the binding writes the typed value, so the row is recalculated once the edit is
+        /// in (RecalcRow, by the member the column binds; colUnit, the unit column, as
+        /// "selectUnit"); a typed description goes to the temporary dictionary unless
+        /// takePageUpOrDown (the screen's flag, read and cleared) says the dictionary filled it.
+        /// Then the rows are drawn again and totals runs.
+        /// </summary>
+        internal static void RowEdited(DataGrid grid, DataGridCellEditEndingEventArgs e, ComboBox cmbVisitor, DataGridColumn colUnit, Func<bool> takePageUpOrDown, Action totals)
+        {
+            ClassFactorDetail row = e.Row.Item as ClassFactorDetail;
+            if (e.EditAction != DataGridEditAction.Commit || row == null)
+                return;
+            string path = e.Column == colUnit ? "selectUnit" : ((e.Column as DataGridBoundColumn)?.Binding as Binding)?.Path.Path;
+            grid.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    int visitorId = 0;
+                    int.TryParse((cmbVisitor.SelectedItem as ComboBoxItem)?.Tag?.ToString(), out visitorId);
+                    if (path == "FactorDetail_Description")
+                    {
+                        if (!string.IsNullOrEmpty(row.FactorDetail_Description) && !takePageUpOrDown())
+                            new csTempDictionary().InsertTempDictionary(row.FactorDetail_Description);
+                    }
+                    else if (path != null)
+                        RecalcRow(row, path, visitorId > 0, new ClassUserOptions().CheckOption_BooleanValue(401, null));
+                    RefreshRows(grid);
+                    totals();
+                }
+                catch (Exception ex)
+                {
+                    ClassExceptions.exeption(ex, "");
+                }
+            }));
+        }
+
+        /// <summary>
+        /// The row class raises no change notifications, so the rows are drawn again after their
+        /// amounts were recalculated in code; not while a cell is still being edited.
+        /// </summary>
+        internal static void RefreshRows(DataGrid grid)
+        {
+            var view = (System.ComponentModel.IEditableCollectionView)grid.Items;
+            if (!view.IsEditingItem && !view.IsAddingNew)
+                grid.Items.Refresh();
+        }
+
+        /// <summary>
+        /// The row after its member <paramref name="path"/> was typed: count and unit set the
+        /// stored count from the shown count, the total works the fee back, a percent or amount
+        /// sets its partner, the commission amount its percent; without a visitor the row keeps no
+        /// commission. <paramref name="takhfif2OnNet"/> is option 401 (the second discount on the
+        /// amount left after the first).
+        /// </summary>
+        internal static void RecalcRow(ClassFactorDetail row, string path, bool hasVisitor, bool takhfif2OnNet)
+        {
+            TypedField field;
+            if (!hasVisitor)
+            {
+                row.FactorDetail_VisitorPercent = 0;
+                row.FactorDetail_VisitorAmount = 0;
+            }
+            if (path == "selectUnit" && row.selectUnit != null)
+                row.FactorDetail_ProductUnit = row.selectUnit.idUnit;
+            if (path == "DisplayCount" || path == "selectUnit")
+                SetCountFromDisplayCount(row);
+            if (FieldOfMember.TryGetValue(path, out field))
+                row.CalcForFactor(row, takhfif2OnNet, field);
+            else if (path == "FactorDetail_VisitorAmount" && hasVisitor)
+            {
+                decimal net = row.DisplayCount * row.FactorDetail_Fee - (row.FactorDetail_DiscountAmount + row.FactorDetail_DiscountAmount2);
+                row.FactorDetail_VisitorPercent = net != 0 ? (double)(row.FactorDetail_VisitorAmount * 100 / net) : 0;
+            }
+            else if (path == "DisplayCount" || path == "selectUnit" || path == "FactorDetail_Fee" || path == "FactorDetail_TotalAmount" || (path == "FactorDetail_VisitorPercent" && hasVisitor))
+                row.CalcForFactor(row, takhfif2OnNet, null, path == "FactorDetail_TotalAmount");
+        }
+
+        /// <summary>
+        /// The stored count (third unit) from the shown count of the row's unit: the reverse of
+        /// the edit screens' CalcuteCount, used after the count or the unit of a row was changed.
+        /// </summary>
+        internal static void SetCountFromDisplayCount(ClassFactorDetail factorRow)
+        {
+            if (factorRow.selectUnit != null && factorRow.selectUnit.idUnit == factorRow.unit1)
+                factorRow.FactorDetail_Count = factorRow.DisplayCount * (decimal)((factorRow.RatioSecondTofirst != 0 ? factorRow.RatioSecondTofirst : 1) * (factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1));
+            else if (factorRow.selectUnit != null && factorRow.selectUnit.idUnit == factorRow.unit2)
+                factorRow.FactorDetail_Count = factorRow.DisplayCount * (decimal)(factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1);
+            else
+                factorRow.FactorDetail_Count = factorRow.DisplayCount;
         }
 
         /// <summary>
