@@ -5,266 +5,44 @@ using System.Data.Linq.Mapping;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Xunit;
 
 namespace AccountingTests
 {
-    // 004_Design/CreateDBText/sp.sql against the [Function] methods of SharedDatabaseDataContext
-    // (parameters, result class columns) and the tables of the AccountingDataContext model.
+    // 004_Design/CreateDBText/sp.sql against the [Function] methods the code calls (parameters,
+    // result class columns) and the tables of the AccountingDataContext model.
     public class StoredProceduresTests
     {
-        // The procedures sp.sql holds so far; each name is checked by Procedure_matches_its_mapping.
-        public static readonly string[] Done =
+        // Every [Function] of the model and of each data context in the built program (004_Design's
+        // output, which the README's command builds) that the code calls (".Name(" in a part's source).
+        static readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..");
+        static readonly Lazy<Dictionary<string, MethodInfo>> Called = new Lazy<Dictionary<string, MethodInfo>>(FindCalled);
+
+        static Dictionary<string, MethodInfo> FindCalled()
         {
-            "dbo.Currecny_journal_tafzili",
-            "dbo.sp_AccountingDocumentHeader",
-            "dbo.sp_AccountingDocumentHeaderCount",
-            "dbo.sp_AccountingDocumentLoad",
-            "dbo.sp_AccountingDocumentMaxId",
-            "dbo.sp_AccountingDocumentType",
-            "dbo.sp_AccountingDocumentTypeRowCount",
-            "dbo.sp_AllCashRemain",
-            "dbo.sp_AllContactCRM",
-            "dbo.sp_AllContactCRM_RowCount",
-            "dbo.sp_AllDocument",
-            "dbo.sp_AllDocumentRowCount",
-            "dbo.sp_AllDocumentTajmiee",
-            "dbo.sp_AllDocumentTajmieeRowCount",
-            "dbo.sp_AllJournalDocument2",
-            "dbo.sp_AllJournalDocument2RowCount",
-            "dbo.sp_AllPayJournal",
-            "dbo.sp_AllPayJournalRowCount",
-            "dbo.sp_AllReciveJournal",
-            "dbo.sp_AllReciveJournalRowCount",
-            "dbo.sp_ALLRecivePayTarmim",
-            "dbo.sp_AmanatKalaAll",
-            "dbo.sp_AmanatKalaAllRowCount",
-            "dbo.sp_AmarProduct2",
-            "dbo.sp_AmarProduct_buy_from_one_Customer",
-            "dbo.sp_AmarProductFromFacror",
-            "dbo.sp_AmarProductWithAttribute",
-            "dbo.sp_AmarProductWithAvgFee",
-            "dbo.sp_AutomaticFormul",
-            "dbo.sp_AvgProductAllOpertaionSeparate",
-            "dbo.sp_AvgTotalSaleAmountAndBahaeeTamamShodeh",
-            "dbo.sp_BankOperation",
-            "dbo.sp_BankOperation_Currency",
-            "dbo.sp_BankOperationeMaxId",
-            "dbo.sp_BankOperationRowCount",
-            "dbo.sp_BankStatus",
-            "dbo.sp_CalculateTaraz",
-            "dbo.sp_CalculateTarazKol",
-            "dbo.sp_CalculateTraileTaraz",
-            "dbo.sp_CardexProductRemove",
-            "dbo.sp_CardexProductRemoveRowCount",
-            "dbo.sp_CashRemainList",
-            "dbo.sp_ChartFactorSaleBuy",
-            "dbo.sp_ChartFactorSaleBuyRowCont",
-            "dbo.sp_CheckFeeBuy",
-            "dbo.sp_CheckGroupOwner",
-            "dbo.sp_CheckList",
-            "dbo.sp_CheckListRowCount",
-            "dbo.sp_ChequePerformanceMaxId",
-            "dbo.sp_CodingAll",
-            "dbo.sp_CodingfloatRefer",
-            "dbo.sp_CurrencyCustomerCardex",
-            "dbo.sp_CurrencyOrderBuycalc",
-            "dbo.sp_CustomerCardexDetail",
-            "dbo.sp_DiscountJournal",
-            "dbo.sp_DiscountJournalRowCount",
-            "dbo.sp_DocumentCashJournal",
-            "dbo.sp_DocumentCashJournalArzi",
-            "dbo.sp_DocumentCashJournalArziRowCount",
-            "dbo.sp_DocumentCashJournalRowCount",
-            "dbo.sp_EditReport",
-            "dbo.sp_EditReportRowCount",
-            "dbo.sp_FacrorsClearingDate",
-            "dbo.sp_FactorNotRepeate",
-            "dbo.sp_FactorsListMojodi",
-            "dbo.sp_FactorsMonitoring",
-            "dbo.sp_FeeBuyListAllCustomer",
-            "dbo.sp_FinancialRatio",
-            "dbo.sp_FloatReferWithCoding",
-            "dbo.sp_GetCheck",
-            "dbo.sp_GetIdFromReferAndNumber",
-            "dbo.sp_HeaderAccountDocumentSummery",
-            "dbo.sp_JournalCheck",
-            "dbo.sp_JournalCheckRowCount",
-            "dbo.sp_JournalChequeOperation",
-            "dbo.sp_JournalDocumentShow",
-            "dbo.sp_JournalDocumentShowRowCount",
-            "dbo.sp_KolAccountingDocumentDetailSummery",
-            "dbo.sp_LoadFeeBuy",
-            "dbo.sp_MinMaxOrderProductSefaresh",
-            "dbo.sp_PermenantJournalDocument",
-            "dbo.sp_PrintAllStorage",
-            "dbo.sp_PrintNumerator",
-            "dbo.sp_ProduceAndConsumeProduct",
-            "dbo.sp_ProduceAndConsumeProductTajmiee",
-            "dbo.sp_ProduceCanProduce",
-            "dbo.sp_ProduceDocumentList",
-            "dbo.sp_ProduceHeaderList",
-            "dbo.sp_ProduceRozname",
-            "dbo.sp_ProduceRoznameRowCount",
-            "dbo.sp_ProductCardex",
-            "dbo.sp_ProductCardexRowCount",
-            "dbo.sp_ProductFormuleProduce",
-            "dbo.sp_ProductFormuleProduce_anbardari",
-            "dbo.sp_ProductPishFactorCardex",
-            "dbo.sp_ProductPishFactorCardexRowCount",
-            "dbo.sp_ProductSearch",
-            "dbo.sp_ProductSearchWithMojodi",
-            "dbo.sp_RatioSaleToReturnSale",
-            "dbo.sp_ReminderForUser",
-            "dbo.sp_ReportEditBankOperation",
-            "dbo.sp_ReportEditBankOperationRowCount",
-            "dbo.sp_ReportEditFactor",
-            "dbo.sp_ReportEditFactorRowCount",
-            "dbo.sp_ReportEditHavale",
-            "dbo.sp_ReportEditHavaleRowCount",
-            "dbo.sp_ReportEditRecievePay",
-            "dbo.sp_ReportEditRecievePayRowCount",
-            "dbo.sp_ReturnChequeDocument",
-            "dbo.sp_ReturnChequeDocumentRowCount",
-            "dbo.sp_SaleBuyAggregate",
-            "dbo.sp_SaleBuyDetail",
-            "dbo.sp_CustomerCardexDetailRowCount",
-            "dbo.sp_PrintNumeratorRowCount",
-            "dbo.sp_CustomerCardex",
-            "dbo.sp_CustomerCardexRowCount",
-            "dbo.sp_CustomerRemainAmountAll",
-            "dbo.sp_CustomerAccountLastTop",
-            "dbo.sp_CustomerAccountList",
-            "dbo.sp_CustomerAccountListRowCount",
-            "dbo.sp_CustomerCheckStatus",
-            "dbo.sp_NumeratorPrintDoNotUse",
-            "dbo.sp_SaleBuyDetailRowCount",
-            "dbo.sp_SaleBuyHeader",
-            "dbo.sp_SaleBuyHeaderRowCount",
-            "dbo.sp_SeeDocumentList",
-            "dbo.sp_SeeDocumentListDescription",
-            "dbo.sp_SeeDocumentListRowCount",
-            "dbo.sp_SeeDocumentListRowCountDescription",
-            "dbo.sp_SeeFacrorsList",
-            "dbo.sp_SeeFacrorsListRowcount",
-            "dbo.sp_SeeFactorClearingList",
-            "dbo.sp_SeeFactorClearingListRowcount",
-            "dbo.sp_SeeHavaleList",
-            "dbo.sp_SeeHavaleListRowcount",
-            "dbo.sp_SeePishFacrorsList",
-            "dbo.sp_SeePishFacrorsListRowCount",
-            "dbo.sp_SeePishProduce",
-            "dbo.sp_SeePishProduceDetail",
-            "dbo.sp_SeePishProduceDetailRowCount",
-            "dbo.sp_SeePishProduceList",
-            "dbo.sp_SeePishProduceListRowCount",
-            "dbo.sp_SeePishProduceRowCount",
-            "dbo.sp_SeeRecivePaymentOperation",
-            "dbo.sp_SeeRecivePaymentOperationRowCount",
-            "dbo.sp_SerialProductSelect",
-            "dbo.sp_SerialProductSelectRowCount",
-            "dbo.sp_SerialStatus",
-            "dbo.sp_SerialStatusRowCount",
-            "dbo.sp_SetPriceList",
-            "dbo.sp_ShowPermanentDocument",
-            "dbo.sp_ShowPermanentDocumentRowCount",
-            "dbo.sp_SingleProductAvgFee",
-            "dbo.sp_StatusBankUser",
-            "dbo.sp_StatusBankUserCash",
-            "dbo.sp_StatusBankUserCheque",
-            "dbo.sp_StatusBankUserDeposit",
-            "dbo.sp_StorageProduceProductCardex",
-            "dbo.sp_StorageProduceProductCardexRowCount",
-            "dbo.sp_StorageProductCardex",
-            "dbo.sp_StorageProductCardexRowCount",
-            "dbo.sp_StoreInOutDetailProduct",
-            "dbo.sp_StoreInOutDetailProductRowCount",
-            "dbo.sp_StoreInOutProduct",
-            "dbo.sp_StoreInOutProductRowCount",
-            "dbo.sp_StoreInOutProductHavale",
-            "dbo.sp_StoreInOutProductHavaleRowCount",
-            "dbo.sp_StoreRemainProductAmount",
-            "dbo.sp_TarazDocumntSummery",
-            "dbo.sp_TarmimBakOperationDetail",
-            "dbo.sp_TarmimCustomerID_InReminder",
-            "dbo.sp_TarmimPrimaryFloatCode",
-            "dbo.sp_TotalProductRemainAmountAVG",
-            "dbo.sp_TotalProductRemainAmountAVG_withDocumentType",
-            "dbo.sp_TotalSaleBuy",
-            "dbo.sp_UpdateProductLastFee",
-            "dbo.sp_UpdateProductLastFeeAllProduct",
-            "dbo.sp_VisitorPercentCustomerByCustomer",
-            "dbo.sp_VisitorPercentFactorByFactor",
-            "dbo.sp_VisitorPercentFactorByFactorRowCount",
-            "dbo.usp_AllJournalReceivePaymentHeader",
-            "dbo.usp_Amarkala_Anbardari",
-            "dbo.usp_Anbardari_AmarKala_per_Storage",
-            "dbo.usp_Anbardari_Rozname",
-            "dbo.usp_Anbardari_RoznameRowCount",
-            "dbo.usp_Anbardari_Talab_Bedehi_Product",
-            "dbo.usp_beginig_calc_date_of_leave_sanavat_eidi",
-            "dbo.usp_CashList",
-            "dbo.usp_ChartSaleBuy_summary",
-            "dbo.usp_Control_produceDoc_tavazon",
-            "dbo.usp_CostCurrencyGrouped_By_Customer",
-            "dbo.usp_CostCurrencyGroupedWithDetails",
-            "dbo.usp_CustomerAccessUserLimitation",
-            "dbo.usp_CustomerAccessWithRecycle",
-            "dbo.usp_CustomerList_with_SubGroupRemain",
-            "dbo.usp_DaftarAsnadPardakhti_daryafti",
-            "dbo.usp_DashBoardPishFactorsList",
-            "dbo.usp_DashBoardPishFactorsListRowCount",
-            "dbo.usp_DashBoardTabsCount",
-            "dbo.usp_FactorHaveNotTechnicalSerial",
-            "dbo.usp_FindDifferenceInAccountingDocument",
-            "dbo.usp_FixedAttribute_PishProduce",
-            "dbo.usp_GetAll_AvgFee_Products",
-            "dbo.usp_GetPackingListMojodi_by_Product",
-            "dbo.usp_GetPackinList_Amar",
-            "dbo.usp_GetTags",
-            "dbo.usp_GiftCardReport",
-            "dbo.usp_GroupedRoznameReport",
-            "dbo.usp_orderPointProducts_withStoreGroup",
-            "dbo.Usp_OrderTracing",
-            "dbo.usp_ProductProfits",
-            "dbo.usp_ProductProperty",
-            "dbo.usp_ProductSerial_amar_Mojod",
-            "dbo.usp_ProductCirculate_in_Storage_Header",
-            "dbo.usp_ProductKardex_Packing",
-            "dbo.usp_Remain_coding_grouped",
-            "dbo.usp_ReportEditAllDocument",
-            "dbo.usp_ReportEditAllDocumentRowCount",
-            "dbo.USP_SaleTracing",
-            "dbo.usp_SponsorDetail",
-            "dbo.usp_SponsorRemain",
-            "dbo.usp_tarmim_Coding_GroupID",
-            "dbo.usp_tarmim_factors_not_have_havale",
-            "dbo.usp_Tarmim_Havale_Factor_Produce",
-            "dbo.usp_Tarmim_Products_AVGFeeBuy",
-            "dbo.usp_Tarmim_StorageProductAttribute",
-            "dbo.usp_ReportCommerceImportProduct",
-            "dbo.usp_ReportContiner",
-            "dbo.usp_SerialProductList",
-            "dbo.usp_PayrollTasviePersonel",
-            "dbo.usp_summaryBillList",
-            "dbo.sp_CustomerCardexGroupRemainPerMonth",
-            "dbo.sp_CustomerCardexCheckReturnPerMonth",
-            "dbo.sp_CustomerCardexSellReturnPerMonth",
-            "dbo.sp_SearchRemainInstallment",
-            "dbo.usp_productSerial_amar_negative",
-            "dbo.sp_CustomerBenefitAvgFee",
-            "dbo.sp_CurrencyOrderProductCardex",
-            "dbo.sp_CustomerAccountListWithSearchItem",
-            "dbo.sp_CustomerAccountListWithSearchItemRowCount",
-            "dbo.usp_ImportProduct",
-            "dbo.usp_PayRoll_GetLeave_summary",
-            "dbo.usp_Bongah_HavaleList",
-        };
+            string output = Path.Combine(Root, "004_Design", "bin", "Debug", "net48");
+            var functions = new List<MethodInfo>();
+            foreach (string project in Directory.GetFiles(Root, "*.csproj", SearchOption.AllDirectories))
+                foreach (string file in new[] { ".dll", ".exe" }.Select(e => Path.Combine(output, Path.GetFileNameWithoutExtension(project) + e)).Where(File.Exists))
+                {
+                    Type[] types;
+                    try { types = Assembly.LoadFrom(file).GetTypes(); }
+                    catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                    // Walks the base types: IsAssignableFrom would load the fields of WPF classes, which Mono lacks.
+                    functions.AddRange(types.Where(t => { for (Type b = t.BaseType; b != null; b = b.BaseType) if (b == typeof(DataContext)) return true; return false; })
+                        .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                        .Where(m => m.GetCustomAttribute<FunctionAttribute>() != null));
+                }
+            var calls = new HashSet<string>(Directory.GetDirectories(Root, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories))
+                .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"\.\s*(\w+)\s*\(").Cast<Match>().Select(m => m.Groups[1].Value)));
+            return functions.Where(m => calls.Contains(m.Name)).GroupBy(m => m.GetCustomAttribute<FunctionAttribute>().Name).ToDictionary(g => g.Key, g => g.First());
+        }
 
-        public static IEnumerable<object[]> Names() { return Done.Select(n => new object[] { n }); }
+        public static IEnumerable<object[]> Names() { return Called.Value.Keys.OrderBy(n => n).Select(n => new object[] { n }); }
 
-        static readonly string SqlPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "004_Design", "CreateDBText", "sp.sql");
+        static readonly string SqlPath = Path.Combine(Root, "004_Design", "CreateDBText", "sp.sql");
         static readonly Lazy<string> Sql = new Lazy<string>(() => File.ReadAllText(SqlPath));
         static readonly Lazy<TSqlFragment> Script = new Lazy<TSqlFragment>(Parse);
         static readonly Lazy<Dictionary<string, HashSet<string>>> Model = new Lazy<Dictionary<string, HashSet<string>>>(ReadModel);
@@ -337,6 +115,8 @@ namespace AccountingTests
             public readonly List<DeclareTableVariableBody> TableVariables = new List<DeclareTableVariableBody>();
             public readonly List<SelectStatement> ResultSelects = new List<SelectStatement>();
             public readonly List<string> InsertMismatches = new List<string>();
+            public readonly List<InsertStatement> Inserts = new List<InsertStatement>();
+            public readonly List<string> DuplicateColumns = new List<string>();
             public override void Visit(NamedTableReference node) { Tables.Add(node); }
             public override void Visit(ColumnReferenceExpression node) { if (node.ColumnType == ColumnType.Regular) Columns.Add(node); }
             public override void Visit(SelectScalarExpression node) { if (node.ColumnName != null) LocalNames.Add(node.ColumnName.Value); }
@@ -352,18 +132,17 @@ namespace AccountingTests
             }
             public override void Visit(InsertStatement node)
             {
+                Inserts.Add(node);
                 var source = node.InsertSpecification.InsertSource as SelectInsertSource;
-                var pending = new Stack<QueryExpression>();
-                if (source != null) pending.Push(source.Select);
                 int columns = node.InsertSpecification.Columns.Count;
-                while (pending.Count > 0)
-                {
-                    QueryExpression q = pending.Pop();
-                    if (q is BinaryQueryExpression) { pending.Push(((BinaryQueryExpression)q).FirstQueryExpression); pending.Push(((BinaryQueryExpression)q).SecondQueryExpression); }
-                    else if (q is QueryParenthesisExpression) pending.Push(((QueryParenthesisExpression)q).QueryExpression);
-                    else if (columns > 0 && q is QuerySpecification && ((QuerySpecification)q).SelectElements.Count != columns)
-                        InsertMismatches.Add("line " + q.StartLine + ": " + columns + " columns, " + ((QuerySpecification)q).SelectElements.Count + " values");
-                }
+                foreach (QuerySpecification q in source == null ? new List<QuerySpecification>() : Specifications(source.Select))
+                    if (columns > 0 && q.SelectElements.Count != columns)
+                        InsertMismatches.Add("line " + q.StartLine + ": " + columns + " columns, " + q.SelectElements.Count + " values");
+            }
+            public override void Visit(TableDefinition node)
+            {
+                foreach (var same in node.ColumnDefinitions.GroupBy(c => c.ColumnIdentifier.Value, StringComparer.OrdinalIgnoreCase).Where(g => g.Count() > 1))
+                    DuplicateColumns.Add("line " + node.StartLine + ": " + string.Join(", ", same.Select(c => c.ColumnIdentifier.Value)));
             }
             public override void Visit(SelectStatement node)
             {
@@ -385,8 +164,7 @@ namespace AccountingTests
         [MemberData(nameof(Names))]
         public void Procedure_matches_its_mapping(string name)
         {
-            MethodInfo method = typeof(SharedDLL.SharedDatabaseDataContext).GetMethods()
-                .Single(m => m.GetCustomAttribute<FunctionAttribute>() != null && m.GetCustomAttribute<FunctionAttribute>().Name == name);
+            MethodInfo method = Called.Value[name];
             var collector = new Collector();
             Script.Value.Accept(collector);
             TSqlFragment routine = collector.Routines.SingleOrDefault(r => Bare(string.Join(".",
@@ -402,7 +180,8 @@ namespace AccountingTests
             var body = new BodyReader();
             routine.Accept(body);
 
-            // Result columns: one result SELECT naming the result class's columns, typed by a table variable.
+            // Result columns: one result SELECT naming the result class's columns, each typed by the column
+            // it reads of the table variable it selects from (one column may be read under two names).
             Type row = method.ReturnType.IsGenericType ? method.ReturnType.GetGenericArguments()[0] : null;
             if (row != null)
             {
@@ -417,18 +196,120 @@ namespace AccountingTests
                         var cast = ((SelectScalarExpression)q.SelectElements[i]).Expression as CastCall;
                         Assert.True(cast != null && Text(cast.DataType) == expected[i].Item2, name + ": unnamed column " + i + " is not a CAST to " + expected[i].Item2);
                     }
-                expected = expected.Where(c => c.Item1 != "").ToList();
+                List<int> named = Enumerable.Range(0, expected.Count).Where(i => expected[i].Item1 != "").ToList();
+                var from = q.FromClause == null ? null : q.FromClause.TableReferences.OfType<VariableTableReference>().FirstOrDefault();
+                DeclareTableVariableBody table = from == null ? null : body.TableVariables.LastOrDefault(t => Same(t.VariableName.Value, from.Variable.Name));
                 IList<ColumnDefinition> defs = routine is FunctionStatementBody && ((FunctionStatementBody)routine).ReturnType is TableValuedFunctionReturnType
                     ? ((TableValuedFunctionReturnType)((FunctionStatementBody)routine).ReturnType).DeclareTableVariableBody.Definition.ColumnDefinitions
-                    : body.TableVariables.Select(t => t.Definition.ColumnDefinitions).LastOrDefault(d => d.Select(c => c.ColumnIdentifier.Value).SequenceEqual(expected.Select(c => c.Item1)));
-                Assert.True(defs != null || expected.Count == 0, name + ": no table variable declares the result columns");
+                    : table == null ? null : table.Definition.ColumnDefinitions;
+                Assert.True(defs != null || named.Count == 0, name + ": no table variable declares the result columns");
                 if (defs == null) defs = new List<ColumnDefinition>();
-                Assert.Equal(expected.Select(c => c.Item1 + " " + c.Item2 + (c.Item3 ? " NULL" : " NOT NULL")).ToList(),
-                    defs.Select(c => c.ColumnIdentifier.Value + " " + Text(c.DataType) + (c.Constraints.OfType<NullableConstraintDefinition>().Single().Nullable ? " NULL" : " NOT NULL")).ToList());
+                Assert.Equal(named.Select(i => expected[i].Item1 + " " + expected[i].Item2 + (expected[i].Item3 ? " NULL" : " NOT NULL")).ToList(),
+                    named.Select(i =>
+                    {
+                        var read = ((SelectScalarExpression)q.SelectElements[i]).Expression as ColumnReferenceExpression;
+                        ColumnDefinition c = defs.FirstOrDefault(d => Same(d.ColumnIdentifier.Value, read != null ? read.MultiPartIdentifier.Identifiers.Last().Value : expected[i].Item1));
+                        return expected[i].Item1 + " " + (c == null ? "(no such column)" : Text(c.DataType) + (AllowsNull(c) ? " NULL" : " NOT NULL"));
+                    }).ToList());
+
+                // What the result SELECT and the INSERTs into its table variable put in each column: no amount
+                // kept as decimal or money cast to a whole number on the way, and no NOT NULL column filled
+                // straight from the outer side of a join.
+                foreach (int i in named)
+                    Assert.True(!IsAmount(expected[i].Item2) || WholeNumberCasts(q.SelectElements[i]).Count == 0, name + ": " + expected[i].Item1 + " is cast to a whole number");
+                foreach (InsertStatement insert in body.Inserts.Where(s => table != null && s.InsertSpecification.Target is VariableTableReference
+                    && Same(((VariableTableReference)s.InsertSpecification.Target).Variable.Name, table.VariableName.Value)))
+                {
+                    List<string> columns = insert.InsertSpecification.Columns.Count > 0
+                        ? insert.InsertSpecification.Columns.Select(c => c.MultiPartIdentifier.Identifiers.Last().Value).ToList()
+                        : defs.Select(c => c.ColumnIdentifier.Value).ToList();
+                    var source = insert.InsertSpecification.InsertSource as SelectInsertSource;
+                    foreach (QuerySpecification spec in source == null ? new List<QuerySpecification>() : Specifications(source.Select))
+                    {
+                        HashSet<string> outer = OuterSides(spec.FromClause == null ? new List<TableReference>() : spec.FromClause.TableReferences, false);
+                        for (int i = 0; i < Math.Min(columns.Count, spec.SelectElements.Count); i++)
+                        {
+                            ColumnDefinition c = defs.FirstOrDefault(d => Same(d.ColumnIdentifier.Value, columns[i]));
+                            if (c == null) continue;
+                            Assert.True(!IsAmount(Text(c.DataType)) || WholeNumberCasts(spec.SelectElements[i]).Count == 0,
+                                name + ": " + columns[i] + " is cast to a whole number (line " + spec.SelectElements[i].StartLine + ")");
+                            var value = spec.SelectElements[i] is SelectScalarExpression ? ((SelectScalarExpression)spec.SelectElements[i]).Expression : null;
+                            while (value is ParenthesisExpression) value = ((ParenthesisExpression)value).Expression;
+                            IList<Identifier> ids = value is ColumnReferenceExpression ? ((ColumnReferenceExpression)value).MultiPartIdentifier.Identifiers : new List<Identifier>();
+                            Assert.True(AllowsNull(c) || ids.Count < 2 || !outer.Contains(ids[ids.Count - 2].Value),
+                                name + ": NOT NULL column " + columns[i] + " takes " + string.Join(".", ids.Select(d => d.Value)) + " from the outer side of a join");
+                        }
+                    }
+                }
             }
 
             Assert.True(body.InsertMismatches.Count == 0, name + " inserts a wrong number of values: " + string.Join("; ", body.InsertMismatches));
+            Assert.True(body.DuplicateColumns.Count == 0, name + " declares a column twice (names are case-insensitive): " + string.Join("; ", body.DuplicateColumns));
             CheckModel(name, body);
+        }
+
+        static bool Same(string a, string b) { return string.Equals(a, b, StringComparison.OrdinalIgnoreCase); }
+
+        static bool AllowsNull(ColumnDefinition c) { return c.Constraints.OfType<NullableConstraintDefinition>().Single().Nullable; }
+
+        static bool IsAmount(string type) { return type == "MONEY" || type.StartsWith("DECIMAL") || type.StartsWith("NUMERIC"); }
+
+        // The CASTs and CONVERTs to a whole-number type anywhere in a fragment.
+        static List<DataTypeReference> WholeNumberCasts(TSqlFragment f)
+        {
+            var casts = new CastReader();
+            f.Accept(casts);
+            return casts.Types.Where(t => new[] { "INT", "BIGINT", "SMALLINT", "TINYINT" }.Contains(Text(t))).ToList();
+        }
+
+        class CastReader : TSqlFragmentVisitor
+        {
+            public readonly List<DataTypeReference> Types = new List<DataTypeReference>();
+            public override void Visit(CastCall node) { Types.Add(node.DataType); }
+            public override void Visit(TryCastCall node) { Types.Add(node.DataType); }
+            public override void Visit(ConvertCall node) { Types.Add(node.DataType); }
+            public override void Visit(TryConvertCall node) { Types.Add(node.DataType); }
+        }
+
+        // The aliases (or names) of the tables a FROM reads on the outer side of a join, whose columns may be NULL.
+        static HashSet<string> OuterSides(IEnumerable<TableReference> tables, bool outer)
+        {
+            var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (TableReference t in tables)
+            {
+                var q = t as QualifiedJoin;
+                var u = t as UnqualifiedJoin;
+                if (q != null)
+                {
+                    names.UnionWith(OuterSides(new[] { q.FirstTableReference }, outer || q.QualifiedJoinType == QualifiedJoinType.RightOuter || q.QualifiedJoinType == QualifiedJoinType.FullOuter));
+                    names.UnionWith(OuterSides(new[] { q.SecondTableReference }, outer || q.QualifiedJoinType != QualifiedJoinType.Inner));
+                }
+                else if (u != null)
+                {
+                    names.UnionWith(OuterSides(new[] { u.FirstTableReference }, outer));
+                    names.UnionWith(OuterSides(new[] { u.SecondTableReference }, outer || u.UnqualifiedJoinType == UnqualifiedJoinType.OuterApply));
+                }
+                else if (t is JoinParenthesisTableReference) names.UnionWith(OuterSides(new[] { ((JoinParenthesisTableReference)t).Join }, outer));
+                else if (outer && t is TableReferenceWithAlias)
+                    names.Add(((TableReferenceWithAlias)t).Alias != null ? ((TableReferenceWithAlias)t).Alias.Value : t is NamedTableReference ? ((NamedTableReference)t).SchemaObject.BaseIdentifier.Value : "");
+            }
+            return names;
+        }
+
+        // The SELECTs of a query, through UNIONs and parentheses.
+        static List<QuerySpecification> Specifications(QueryExpression query)
+        {
+            var specs = new List<QuerySpecification>();
+            var pending = new Stack<QueryExpression>();
+            pending.Push(query);
+            while (pending.Count > 0)
+            {
+                QueryExpression q = pending.Pop();
+                if (q is BinaryQueryExpression) { pending.Push(((BinaryQueryExpression)q).FirstQueryExpression); pending.Push(((BinaryQueryExpression)q).SecondQueryExpression); }
+                else if (q is QueryParenthesisExpression) pending.Push(((QueryParenthesisExpression)q).QueryExpression);
+                else if (q is QuerySpecification) specs.Add((QuerySpecification)q);
+            }
+            return specs;
         }
 
         // The helper functions sp.sql adds for the procedures name only model tables and columns too.
@@ -442,6 +323,7 @@ namespace AccountingTests
                 var body = new BodyReader();
                 f.Accept(body);
                 CheckModel(f.Name.BaseIdentifier.Value, body);
+                Assert.True(body.DuplicateColumns.Count == 0, f.Name.BaseIdentifier.Value + " declares a column twice (names are case-insensitive): " + string.Join("; ", body.DuplicateColumns));
             }
         }
 

@@ -1613,12 +1613,12 @@ BEGIN
 	SET NOCOUNT ON;
 	DECLARE @Result TABLE (
 		[SumBuyDiscount] DECIMAL(18,2) NULL,
-		[SumBuyReturnReal] INT NULL,
-		[SumBuyReal] INT NULL,
-		[SumSaleReturnReal] INT NULL,
-		[SumSaleReal] INT NULL,
-		[sumreturnAvg] INT NULL,
-		[sumsaleAvg] INT NULL
+		[SumBuyReturnReal] MONEY NULL,
+		[SumBuyReal] MONEY NULL,
+		[SumSaleReturnReal] MONEY NULL,
+		[SumSaleReal] MONEY NULL,
+		[sumreturnAvg] MONEY NULL,
+		[sumsaleAvg] MONEY NULL
 	);
 	WITH lines AS (
 		SELECT f.Factor_ID, f.Factor_ReferID, f.Factor_TotalDiscount, fd.FactorDetail_Count, fd.FactorDetail_TotalAmount, a.AvgFee
@@ -1632,12 +1632,12 @@ BEGIN
 	)
 	INSERT INTO @Result ([SumBuyDiscount], [SumBuyReturnReal], [SumBuyReal], [SumSaleReturnReal], [SumSaleReal], [sumreturnAvg], [sumsaleAvg])
 	SELECT (SELECT SUM(f.Factor_TotalDiscount) FROM dbo.Factor f WHERE f.Factor_ID IN (SELECT l.Factor_ID FROM lines l WHERE l.Factor_ReferID = 1)),
-		CAST(SUM(CASE WHEN l.Factor_ReferID = 31 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
-		CAST(SUM(CASE WHEN l.Factor_ReferID = 1 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
-		CAST(SUM(CASE WHEN l.Factor_ReferID = 32 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
-		CAST(SUM(CASE WHEN l.Factor_ReferID = 2 THEN l.FactorDetail_TotalAmount ELSE 0 END) AS INT),
-		CAST(SUM(CASE WHEN l.Factor_ReferID = 32 THEN l.FactorDetail_Count * ISNULL(l.AvgFee, 0) ELSE 0 END) AS INT),
-		CAST(SUM(CASE WHEN l.Factor_ReferID = 2 THEN l.FactorDetail_Count * ISNULL(l.AvgFee, 0) ELSE 0 END) AS INT)
+		SUM(CASE WHEN l.Factor_ReferID = 31 THEN l.FactorDetail_TotalAmount ELSE 0 END),
+		SUM(CASE WHEN l.Factor_ReferID = 1 THEN l.FactorDetail_TotalAmount ELSE 0 END),
+		SUM(CASE WHEN l.Factor_ReferID = 32 THEN l.FactorDetail_TotalAmount ELSE 0 END),
+		SUM(CASE WHEN l.Factor_ReferID = 2 THEN l.FactorDetail_TotalAmount ELSE 0 END),
+		SUM(CASE WHEN l.Factor_ReferID = 32 THEN l.FactorDetail_Count * ISNULL(l.AvgFee, 0) ELSE 0 END),
+		SUM(CASE WHEN l.Factor_ReferID = 2 THEN l.FactorDetail_Count * ISNULL(l.AvgFee, 0) ELSE 0 END)
 	FROM lines l;
 	SELECT [SumBuyDiscount], [SumBuyReturnReal], [SumBuyReal], [SumSaleReturnReal], [SumSaleReal], [sumreturnAvg], [sumsaleAvg] FROM @Result;
 END
@@ -1871,7 +1871,7 @@ BEGIN
 	SET NOCOUNT ON;
 	DECLARE @Result TABLE (
 		[SumVosuli] DECIMAL(38,2) NULL,
-		[SumPayCheque] INT NULL,
+		[SumPayCheque] MONEY NULL,
 		[Coding_Remained] MONEY NULL,
 		[Bank_Branch] NVARCHAR(MAX) NULL,
 		[Bank_Name] NVARCHAR(MAX) NULL,
@@ -1884,10 +1884,10 @@ BEGIN
 			AND (@Date IS NULL OR ch.Check_CalendarDate <= CAST(@Date AS DATE))
 			AND EXISTS (SELECT 1 FROM dbo.CheckPerformance cp WHERE cp.CheckPerformance_CheckID = ch.Check_ID AND cp.CheckPerformance_BankID = bk.Bank_ID
 				AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0)),
-		CAST((SELECT SUM(ch.Check_Amount) FROM dbo.[Check] ch WHERE ch.Check_ReferID = 22 AND ISNULL(ch.Check_Recycle, 0) = 0
+		(SELECT SUM(ch.Check_Amount) FROM dbo.[Check] ch WHERE ch.Check_ReferID = 22 AND ISNULL(ch.Check_Recycle, 0) = 0
 			AND (@Date IS NULL OR ch.Check_CalendarDate <= CAST(@Date AS DATE))
 			AND EXISTS (SELECT 1 FROM dbo.CheckPerformance cp WHERE cp.CheckPerformance_CheckID = ch.Check_ID AND cp.CheckPerformance_BankID = bk.Bank_ID
-				AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0)) AS INT),
+				AND ISNULL(cp.CheckPerformance_Recycle, 0) = 0)),
 		(SELECT SUM((ISNULL(dd.AccountingDocDetail_DebtorAmount, 0) - ISNULL(dd.AccountingDocDetail_CreditorAmount, 0))
 				* CASE WHEN dd.AccountingDocDetail_CurrencyID > 1 THEN ISNULL(dd.AccountingDocDetail_CurrencyPrice, 1) ELSE 1 END)
 			FROM dbo.AccountingDocDetail dd
@@ -2660,9 +2660,10 @@ BEGIN
 END
 GO
 
--- A currency order's lines with what has been delivered of them by @Todate (invoice lines tied
--- to the order line through DeliverDetail): ordered and remaining counts, fees in currency and
--- in base currency, and the product's last buy fee.
+-- A currency order's lines (every order's when @orderID is null) with what has been delivered of
+-- them by @Todate (invoice lines tied to the order line through DeliverDetail): ordered and
+-- remaining counts, fees in currency and in base currency, and the product's last buy fee; the
+-- currency id once, returned as both currencyID and CurrencyID.
 CREATE OR ALTER PROCEDURE dbo.sp_CurrencyOrderBuycalc
 	@Todate DATETIME,
 	@orderID INT
@@ -2681,7 +2682,6 @@ BEGIN
 		[unitGoesID] INT NULL,
 		[remainCount] FLOAT NULL,
 		[feeorder] MONEY NULL,
-		[CurrencyID] INT NULL,
 		[pid] INT NULL,
 		[Product_ID] INT NULL,
 		[odate] DATETIME NULL,
@@ -2689,11 +2689,11 @@ BEGIN
 		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
 		[lastfee] DECIMAL(18,2) NULL
 	);
-	INSERT INTO @Result ([CurrencyOrderID], [DetailTotalAmount], [price], [Count], [DeliverDetail_OrderDetailID], [currencyPrice], [currencyID], [currencyOrderDetailID], [unitGoesID], [remainCount], [feeorder], [CurrencyID], [pid], [Product_ID], [odate], [feeBase], [CurrencyUnit_Title], [lastfee])
+	INSERT INTO @Result ([CurrencyOrderID], [DetailTotalAmount], [price], [Count], [DeliverDetail_OrderDetailID], [currencyPrice], [currencyID], [currencyOrderDetailID], [unitGoesID], [remainCount], [feeorder], [pid], [Product_ID], [odate], [feeBase], [CurrencyUnit_Title], [lastfee])
 	SELECT o.CurrencyOrder_ID, od.CurrencyOrderDetail_TotalAmount * ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1),
 		od.CurrencyOrderDetail_FeeAmount * ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1), ISNULL(od.CurrencyOrderDetail_Count, 0),
 		dl.OrderDetailID, od.CurrencyOrderDetail_CurrencyPrice, od.CurrencyOrderDetail_CurrencyID, od.CurrencyOrderDetail_ID, od.UnitGoesID,
-		ISNULL(od.CurrencyOrderDetail_Count, 0) - ISNULL(dl.Delivered, 0), od.CurrencyOrderDetail_FeeAmount, od.CurrencyOrderDetail_CurrencyID,
+		ISNULL(od.CurrencyOrderDetail_Count, 0) - ISNULL(dl.Delivered, 0), od.CurrencyOrderDetail_FeeAmount,
 		od.CurrencyOrderDetail_ProductID, od.CurrencyOrderDetail_ProductID, o.CurrencyOrder_Date,
 		od.CurrencyOrderDetail_FeeAmount * ISNULL(od.CurrencyOrderDetail_CurrencyPrice, 1), u.CurrencyUnit_Title, p.Product_LastFeeBuy
 	FROM dbo.CurrencyOrder o
@@ -2706,8 +2706,8 @@ BEGIN
 		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
 		WHERE dv.DeliverDetail_OrderDetailID = od.CurrencyOrderDetail_ID AND ISNULL(f.Factor_Recycle, 0) = 0
 			AND (@Todate IS NULL OR f.Factor_FactorDate <= @Todate)) dl
-	WHERE o.CurrencyOrder_ID = @orderID;
-	SELECT [CurrencyOrderID], [DetailTotalAmount], [price], [Count], [DeliverDetail_OrderDetailID], [currencyPrice], [currencyID], [currencyOrderDetailID], [unitGoesID], [remainCount], [feeorder], [CurrencyID], [pid], [Product_ID], [odate], [feeBase], [CurrencyUnit_Title], [lastfee] FROM @Result ORDER BY [currencyOrderDetailID];
+	WHERE @orderID IS NULL OR o.CurrencyOrder_ID = @orderID;
+	SELECT [CurrencyOrderID], [DetailTotalAmount], [price], [Count], [DeliverDetail_OrderDetailID], [currencyPrice], [currencyID], [currencyOrderDetailID], [unitGoesID], [remainCount], [feeorder], [currencyID] AS [CurrencyID], [pid], [Product_ID], [odate], [feeBase], [CurrencyUnit_Title], [lastfee] FROM @Result ORDER BY [currencyOrderDetailID];
 END
 GO
 
@@ -3858,12 +3858,12 @@ AS
 BEGIN
 	SET NOCOUNT ON;
 	DECLARE @Result TABLE (
-		[SumCreaditorAmount] INT NULL,
-		[SumDebtoreAmount] INT NULL,
+		[SumCreaditorAmount] MONEY NULL,
+		[SumDebtoreAmount] MONEY NULL,
 		[AllRowCount] INT NULL
 	);
 	INSERT INTO @Result ([SumCreaditorAmount], [SumDebtoreAmount], [AllRowCount])
-	SELECT CAST(ISNULL(SUM(j.JournalDocDetail_CreditorAmount), 0) AS INT), CAST(ISNULL(SUM(j.JournalDocDetail_DebtorAmount), 0) AS INT), COUNT(*)
+	SELECT ISNULL(SUM(j.JournalDocDetail_CreditorAmount), 0), ISNULL(SUM(j.JournalDocDetail_DebtorAmount), 0), COUNT(*)
 	FROM dbo.JournalDocumentShowRows(@myOrderType, @myFromDate, @myToDate, @myNumber, @myFromtime, @myToTime, @myCoding) j;
 	SELECT [SumCreaditorAmount], [SumDebtoreAmount], [AllRowCount] FROM @Result;
 END
@@ -5497,7 +5497,8 @@ END
 GO
 
 -- One page of the invoice lines of dbo.SaleBuyDetailRows with product, unit, store, person,
--- person group, casual buyer (OtherCustomer), visitor, document type and attribute values.
+-- person group, casual buyer (OtherCustomer), visitor, document type and attribute values; a
+-- line without a product has Product_ID 0.
 CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyDetail
 	@myUSID INT,
 	@myUsers INT,
@@ -5589,7 +5590,7 @@ BEGIN
 		fd.FactorDetail_DuesAmount, fd.FactorDetail_TaxPercent, fd.FactorDetail_TaxAmount, fd.FactorDetail_Description, fd.FactorDetail_TotalAmount,
 		fd.FactorDetail_ClearingDuration, fd.FactorDetail_DiscountPercent12, fd.FactorDetail_DiscountAmount12, fd.FactorDetail_DiscountAmount1,
 		fd.FactorDetail_DiscountPercent1, fd.FactorDetail_TotalCurrencyAmount, f.Factor_VisitorPercent, f.Factor_VisitorAmount, fd.FactorDetail_StoreID,
-		fd.FactorDetail_ReferFactoDetailID, p.Product_Name, p.Product_ID, p.Product_Code, fd.FactorDetail_ID, f.Factor_ID, f.Factor_FactorNum,
+		fd.FactorDetail_ReferFactoDetailID, p.Product_Name, ISNULL(fd.FactorDetail_ProductID, 0), p.Product_Code, fd.FactorDetail_ID, f.Factor_ID, f.Factor_FactorNum,
 		cu.Customer_family, cu.Customer_Name, cu.Customer_Postal_Code, r.RowNum, cu.Customer_Coding, cu.Customer_CustomerCode
 	FROM dbo.SaleBuyDetailRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myVisitorID, @myReferID,
 		@myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID) r
@@ -7858,21 +7859,21 @@ BEGIN
 	DECLARE @Result TABLE (
 		[Users_UserName] NVARCHAR(MAX) NULL,
 		[Users_ID] INT NULL,
-		[SumAmoutCheckPay] INT NULL,
-		[SumAmoutCheckRecieve] INT NULL,
-		[SumDeposit] INT NULL,
+		[SumAmoutCheckPay] MONEY NULL,
+		[SumAmoutCheckRecieve] MONEY NULL,
+		[SumDeposit] MONEY NULL,
 		[SumCountCheckPay] INT NULL,
 		[SumCountCheckRecieve] INT NULL,
-		[SumCash] INT NULL
+		[SumCash] MONEY NULL
 	);
 	INSERT INTO @Result ([Users_UserName], [Users_ID], [SumAmoutCheckPay], [SumAmoutCheckRecieve], [SumDeposit], [SumCountCheckPay], [SumCountCheckRecieve], [SumCash])
 	SELECT u.Users_UserName, u.Users_ID,
-		CAST((SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID IN (21, 22)) AS INT),
-		CAST((SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID = 20) AS INT),
-		CAST((SELECT SUM(d.Amount) FROM dbo.UserDepositRows(u.Users_ID, @myFromDate, @myToDate) d) AS INT),
+		(SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID IN (21, 22)),
+		(SELECT SUM(q.Amount) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID = 20),
+		(SELECT SUM(d.Amount) FROM dbo.UserDepositRows(u.Users_ID, @myFromDate, @myToDate) d),
 		(SELECT COUNT(*) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID IN (21, 22)),
 		(SELECT COUNT(*) FROM dbo.UserChequeRows(u.Users_ID, @myFromDate, @myToDate) q WHERE q.CheckPerformance_ReferID = 20),
-		CAST((SELECT SUM(k.Amount * k.Sign) FROM dbo.UserCashRows(u.Users_ID, @myFromDate, @myToDate) k) AS INT)
+		(SELECT SUM(k.Amount * k.Sign) FROM dbo.UserCashRows(u.Users_ID, @myFromDate, @myToDate) k)
 	FROM dbo.[User] u
 	WHERE ISNULL(u.Users_Recycle, 0) = 0;
 	SELECT [Users_UserName], [Users_ID], [SumAmoutCheckPay], [SumAmoutCheckRecieve], [SumDeposit], [SumCountCheckPay], [SumCountCheckRecieve], [SumCash] FROM @Result ORDER BY [Users_ID];
@@ -9531,6 +9532,102 @@ BEGIN
 	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = c.Customer_PostalRegion_ID
 	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = c.Customer_Visitor_Id;
 	SELECT [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_Recycle] FROM @Result ORDER BY [Customer_CustomerCode];
+END
+GO
+
+-- The live people the user may see (dbo.CustomerAccessible) for the person search list
+-- (GetAllCustomer), with their account's title and stored balance, currency, parent person,
+-- account group, status and type, person group and type, postal region and visitor; the
+-- casual-buyer flag (Customer_OtherCustomer '1') as a bit.
+CREATE OR ALTER PROCEDURE dbo.SPCustomerAcccess
+	@USID INT
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DECLARE @Result TABLE (
+		[Coding_Remained] MONEY NULL,
+		[Customer_ID] INT NOT NULL,
+		[Customer_USID] INT NULL,
+		[Customer_CustomerType_ID] INT NULL,
+		[Customer_Group_ID] INT NULL,
+		[Customer_Group_AccountNum] INT NULL,
+		[Customer_Acccount_Type] INT NULL,
+		[Customer_AccountStatus_ID] INT NULL,
+		[Customer_Visitor_Id] INT NULL,
+		[Customer_Company_ID] INT NULL,
+		[Customer_PostalRegion_ID] INT NULL,
+		[Customer_CurrencyUnit_ID] INT NULL,
+		[Customer_ParentNum] BIGINT NULL,
+		[Customer_CustomerCode] BIGINT NULL,
+		[Customer_Credit_ByDocument] MONEY NULL,
+		[Customer_Credit_NoDocument] MONEY NULL,
+		[Customer_Clearing_Duration] FLOAT NULL,
+		[Customer_National_Code] NVARCHAR(MAX) NULL,
+		[Customer_Name] NVARCHAR(MAX) NULL,
+		[Customer_family] NVARCHAR(MAX) NULL,
+		[Customer_Nickname] NVARCHAR(MAX) NULL,
+		[Customer_Tell] NVARCHAR(MAX) NULL,
+		[Customer_Mobile] NVARCHAR(MAX) NULL,
+		[Customer_Fax] NVARCHAR(MAX) NULL,
+		[Customer_Postal_Code] NVARCHAR(MAX) NULL,
+		[Customer_Duration] DATE NULL,
+		[Customer_Duration_Title] NVARCHAR(MAX) NULL,
+		[Customer_Clearing_Mounth] NVARCHAR(31) NULL,
+		[Customer_Clearing_Week] NVARCHAR(7) NULL,
+		[Customer_Gurantee_Document] NVARCHAR(MAX) NULL,
+		[Customer_Coding] BIGINT NULL,
+		[Customer_EconomicCode] NVARCHAR(MAX) NULL,
+		[Customer_RegisterNumber] NVARCHAR(MAX) NULL,
+		[Customer_NationalNumber] NVARCHAR(MAX) NULL,
+		[Customer_Address] NVARCHAR(MAX) NULL,
+		[Customer_Remained] MONEY NULL,
+		[Customer_SubscriptionCode] NVARCHAR(MAX) NULL,
+		[Customer_IsActive] BIT NULL,
+		[Coding_Title] NVARCHAR(MAX) NULL,
+		[CurrencyUnit_Title] NVARCHAR(MAX) NULL,
+		[parentname] NVARCHAR(MAX) NULL,
+		[parentfamily] NVARCHAR(MAX) NULL,
+		[AccountGroupName] NVARCHAR(MAX) NULL,
+		[AccountStatusName] NVARCHAR(MAX) NULL,
+		[AccountTypeName] NVARCHAR(MAX) NULL,
+		[CustomerGroupName] NVARCHAR(MAX) NULL,
+		[CustomerTypeName] NVARCHAR(MAX) NULL,
+		[PostalRegionName] NVARCHAR(MAX) NULL,
+		[Customer_PercentVisitor] FLOAT NULL,
+		[Customer_PercentDiscount] FLOAT NULL,
+		[Visitor_Name] NVARCHAR(MAX) NULL,
+		[Visitor_Family] NVARCHAR(MAX) NULL,
+		[Customer_BirthDate] DATE NULL,
+		[Customer_Marital] BIT NULL,
+		[Customer_DateSet] DATETIME NULL,
+		[Customer_PriceListID] INT NULL,
+		[customer_otherCustomer] BIT NULL
+	);
+	INSERT INTO @Result ([Coding_Remained], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [Coding_Title], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_PriceListID], [customer_otherCustomer])
+	SELECT cd.Coding_Remained, c.Customer_ID, c.Customer_USID, c.Customer_CustomerType_ID, c.Customer_Group_ID, c.Customer_Group_AccountNum, c.Customer_Acccount_Type,
+		c.Customer_AccountStatus_ID, c.Customer_Visitor_Id, c.Customer_Company_ID, c.Customer_PostalRegion_ID, c.Customer_CurrencyUnit_ID, c.Customer_ParentNum,
+		c.Customer_CustomerCode, c.Customer_Credit_ByDocument, c.Customer_Credit_NoDocument, c.Customer_Clearing_Duration, c.Customer_National_Code,
+		c.Customer_Name, ISNULL(c.Customer_family, N''), c.Customer_Nickname, c.Customer_Tell, c.Customer_Mobile, c.Customer_Fax, c.Customer_Postal_Code,
+		c.Customer_Duration, c.Customer_Duration_Title, c.Customer_Clearing_Mounth, c.Customer_Clearing_Week, c.Customer_Gurantee_Document, c.Customer_Coding,
+		c.Customer_EconomicCode, c.Customer_RegisterNumber, c.Customer_NationalNumber, c.Customer_Address, c.Customer_Remained, c.Customer_SubscriptionCode,
+		c.Customer_IsActive, cd.Coding_Title, cu.CurrencyUnit_Title, pc.Customer_Name, pc.Customer_family, ag.AccountGroup_Group, st.AccountStatus_Status,
+		at.AccountType_Type, cg.CustomerGroup_Title, ct.CustomerType_Title, pr.PostalRegion_Title, c.Customer_PercentVisitor, c.Customer_PercentDiscount,
+		v.Visitor_Name, v.Visitor_Family, c.Customer_BirthDate, c.Customer_Marital, c.Customer_DateSet, c.Customer_PriceListID,
+		CAST(CASE WHEN c.Customer_OtherCustomer = N'1' THEN 1 ELSE 0 END AS BIT)
+	FROM dbo.Customer c
+	INNER JOIN dbo.CustomerAccessible(@USID) ok ON ok.Customer_ID = c.Customer_ID
+	LEFT JOIN dbo.Coding cd ON cd.Coding_Coding = c.Customer_Coding AND ISNULL(cd.Coding_Recycle, 0) = 0
+	LEFT JOIN dbo.CurrencyUnit cu ON cu.CurrencyUnit_ID = c.Customer_CurrencyUnit_ID
+	LEFT JOIN dbo.Customer pc ON pc.Customer_CustomerCode = c.Customer_ParentNum AND ISNULL(pc.Customer_Recycle, 0) = 0
+	LEFT JOIN dbo.AccountGroup ag ON ag.AccountGroup_ID = c.Customer_Group_AccountNum
+	LEFT JOIN dbo.AccountStatus st ON st.AccountStatus_ID = c.Customer_AccountStatus_ID
+	LEFT JOIN dbo.AccountType at ON at.AccountType_ID = c.Customer_Acccount_Type
+	LEFT JOIN dbo.CustomerGroup cg ON cg.CustomerGroup_ID = c.Customer_Group_ID
+	LEFT JOIN dbo.CustomerType ct ON ct.CustomerType_ID = c.Customer_CustomerType_ID
+	LEFT JOIN dbo.PostalRegion pr ON pr.PostalRegion_ID = c.Customer_PostalRegion_ID
+	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = c.Customer_Visitor_Id
+	WHERE ISNULL(c.Customer_Recycle, 0) = 0;
+	SELECT [Coding_Remained], [Customer_ID], [Customer_USID], [Customer_CustomerType_ID], [Customer_Group_ID], [Customer_Group_AccountNum], [Customer_Acccount_Type], [Customer_AccountStatus_ID], [Customer_Visitor_Id], [Customer_Company_ID], [Customer_PostalRegion_ID], [Customer_CurrencyUnit_ID], [Customer_ParentNum], [Customer_CustomerCode], [Customer_Credit_ByDocument], [Customer_Credit_NoDocument], [Customer_Clearing_Duration], [Customer_National_Code], [Customer_Name], [Customer_family], [Customer_Nickname], [Customer_Tell], [Customer_Mobile], [Customer_Fax], [Customer_Postal_Code], [Customer_Duration], [Customer_Duration_Title], [Customer_Clearing_Mounth], [Customer_Clearing_Week], [Customer_Gurantee_Document], [Customer_Coding], [Customer_EconomicCode], [Customer_RegisterNumber], [Customer_NationalNumber], [Customer_Address], [Customer_Remained], [Customer_SubscriptionCode], [Customer_IsActive], [Coding_Title], [CurrencyUnit_Title], [parentname], [parentfamily], [AccountGroupName], [AccountStatusName], [AccountTypeName], [CustomerGroupName], [CustomerTypeName], [PostalRegionName], [Customer_PercentVisitor], [Customer_PercentDiscount], [Visitor_Name], [Visitor_Family], [Customer_BirthDate], [Customer_Marital], [Customer_DateSet], [Customer_PriceListID], [customer_otherCustomer] FROM @Result ORDER BY [Customer_CustomerCode];
 END
 GO
 

@@ -12,17 +12,17 @@ namespace SharedDLL
 		
 		private System.Nullable<decimal> _SumBuyDiscount;
 		
-		private System.Nullable<int> _SumBuyReturnReal;
+		private System.Nullable<decimal> _SumBuyReturnReal;
 		
-		private System.Nullable<int> _SumBuyReal;
+		private System.Nullable<decimal> _SumBuyReal;
 		
-		private System.Nullable<int> _SumSaleReturnReal;
+		private System.Nullable<decimal> _SumSaleReturnReal;
 		
-		private System.Nullable<int> _SumSaleReal;
+		private System.Nullable<decimal> _SumSaleReal;
 		
-		private System.Nullable<int> _sumreturnAvg;
+		private System.Nullable<decimal> _sumreturnAvg;
 		
-		private System.Nullable<int> _sumsaleAvg;
+		private System.Nullable<decimal> _sumsaleAvg;
 		
 		public sp_AvgTotalSaleAmountAndBahaeeTamamShodehResult()
 		{
@@ -44,8 +44,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumBuyReturnReal", DbType="Int")]
-		public System.Nullable<int> SumBuyReturnReal
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumBuyReturnReal", DbType="Money")]
+		public System.Nullable<decimal> SumBuyReturnReal
 		{
 			get
 			{
@@ -60,8 +60,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumBuyReal", DbType="Int")]
-		public System.Nullable<int> SumBuyReal
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumBuyReal", DbType="Money")]
+		public System.Nullable<decimal> SumBuyReal
 		{
 			get
 			{
@@ -76,8 +76,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumSaleReturnReal", DbType="Int")]
-		public System.Nullable<int> SumSaleReturnReal
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumSaleReturnReal", DbType="Money")]
+		public System.Nullable<decimal> SumSaleReturnReal
 		{
 			get
 			{
@@ -92,8 +92,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumSaleReal", DbType="Int")]
-		public System.Nullable<int> SumSaleReal
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumSaleReal", DbType="Money")]
+		public System.Nullable<decimal> SumSaleReal
 		{
 			get
 			{
@@ -108,8 +108,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sumreturnAvg", DbType="Int")]
-		public System.Nullable<int> sumreturnAvg
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sumreturnAvg", DbType="Money")]
+		public System.Nullable<decimal> sumreturnAvg
 		{
 			get
 			{
@@ -124,8 +124,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sumsaleAvg", DbType="Int")]
-		public System.Nullable<int> sumsaleAvg
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sumsaleAvg", DbType="Money")]
+		public System.Nullable<decimal> sumsaleAvg
 		{
 			get
 			{

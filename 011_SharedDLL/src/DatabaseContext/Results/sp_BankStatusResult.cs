@@ -12,7 +12,7 @@ namespace SharedDLL
 		
 		private System.Nullable<decimal> _SumVosuli;
 		
-		private System.Nullable<int> _SumPayCheque;
+		private System.Nullable<decimal> _SumPayCheque;
 		
 		private System.Nullable<decimal> _Coding_Remained;
 		
@@ -44,8 +44,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumPayCheque", DbType="Int")]
-		public System.Nullable<int> SumPayCheque
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumPayCheque", DbType="Money")]
+		public System.Nullable<decimal> SumPayCheque
 		{
 			get
 			{

@@ -10,9 +10,9 @@ namespace SharedDLL
 	public partial class sp_JournalDocumentShowRowCountResult
 	{
 		
-		private System.Nullable<int> _SumCreaditorAmount;
+		private System.Nullable<decimal> _SumCreaditorAmount;
 		
-		private System.Nullable<int> _SumDebtoreAmount;
+		private System.Nullable<decimal> _SumDebtoreAmount;
 		
 		private System.Nullable<int> _AllRowCount;
 		
@@ -20,8 +20,8 @@ namespace SharedDLL
 		{
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumCreaditorAmount", DbType="Int")]
-		public System.Nullable<int> SumCreaditorAmount
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumCreaditorAmount", DbType="Money")]
+		public System.Nullable<decimal> SumCreaditorAmount
 		{
 			get
 			{
@@ -36,8 +36,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumDebtoreAmount", DbType="Int")]
-		public System.Nullable<int> SumDebtoreAmount
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumDebtoreAmount", DbType="Money")]
+		public System.Nullable<decimal> SumDebtoreAmount
 		{
 			get
 			{

@@ -14,17 +14,17 @@ namespace SharedDLL
 		
 		private System.Nullable<int> _Users_ID;
 		
-		private System.Nullable<int> _SumAmoutCheckPay;
+		private System.Nullable<decimal> _SumAmoutCheckPay;
 		
-		private System.Nullable<int> _SumAmoutCheckRecieve;
+		private System.Nullable<decimal> _SumAmoutCheckRecieve;
 		
-		private System.Nullable<int> _SumDeposit;
+		private System.Nullable<decimal> _SumDeposit;
 		
 		private System.Nullable<int> _SumCountCheckPay;
 		
 		private System.Nullable<int> _SumCountCheckRecieve;
 		
-		private System.Nullable<int> _SumCash;
+		private System.Nullable<decimal> _SumCash;
 		
 		public sp_StatusBankUserResult()
 		{
@@ -62,8 +62,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumAmoutCheckPay", DbType="Int")]
-		public System.Nullable<int> SumAmoutCheckPay
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumAmoutCheckPay", DbType="Money")]
+		public System.Nullable<decimal> SumAmoutCheckPay
 		{
 			get
 			{
@@ -78,8 +78,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumAmoutCheckRecieve", DbType="Int")]
-		public System.Nullable<int> SumAmoutCheckRecieve
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumAmoutCheckRecieve", DbType="Money")]
+		public System.Nullable<decimal> SumAmoutCheckRecieve
 		{
 			get
 			{
@@ -94,8 +94,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumDeposit", DbType="Int")]
-		public System.Nullable<int> SumDeposit
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumDeposit", DbType="Money")]
+		public System.Nullable<decimal> SumDeposit
 		{
 			get
 			{
@@ -142,8 +142,8 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumCash", DbType="Int")]
-		public System.Nullable<int> SumCash
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SumCash", DbType="Money")]
+		public System.Nullable<decimal> SumCash
 		{
 			get
 			{
