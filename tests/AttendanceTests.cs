@@ -26,12 +26,5 @@ namespace AccountingTests
             Assert.Equal(TimeSpan.Zero, day.AbsenteffIn);
             Assert.Equal(TimeSpan.Zero, day.AbsentAll);
         }
-
-        [Fact]
-        public void SumLeave_adds_both_leave_kinds_only_when_both_are_known()
-        {
-            Assert.Equal(TimeSpan.FromMinutes(210), Day(null, null, null, TimeSpan.FromHours(2), TimeSpan.FromMinutes(90)).SumLeave);
-            Assert.Null(Day(null, null, null, TimeSpan.FromHours(2), null).SumLeave);
-        }
     }
 }

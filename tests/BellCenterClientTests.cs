@@ -20,10 +20,10 @@ namespace AccountingTests
             return port;
         }
 
-        // Starts the local server on a free loopback port with the given records; returns its address.
-        internal static string StartServer(string records, out string data)
+        // Starts the local server on the given loopback port (a free one by default) with the given records; returns its address.
+        internal static string StartServer(string records, out string data, int port = 0)
         {
-            int port = FreePort();
+            if (port == 0) port = FreePort();
             string file = data = Path.GetTempFileName();
             File.WriteAllText(file, records);
             new Thread(() => LocalApiServer.Program.Main(new[] { port.ToString(), file })) { IsBackground = true }.Start();

@@ -189,7 +189,7 @@ namespace AccountingTests
         }
 
         [Fact]
-        public void A_payment_edit_undoes_its_bank_line_and_gives_a_handed_on_cheque_back()
+        public void A_payment_edit_picks_out_its_bank_line_and_cheque_actions_to_undo()
         {
             // The lines SavePayment writes for one payment: a bank line (8) on bank operation 70, a
             // customer cheque handed on (21, cheque 31, action 41) and an own cheque (22, cheque 32,

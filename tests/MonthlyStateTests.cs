@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AccountingTests
 {
-    // The payroll day rules of Report.Class.getMonthlyState: lateness, early leave, leave, night work and overtime.
+    // The payroll day rules of Report.Class.getMonthlyState: lateness, early leave, leave, missions, night work and overtime.
     public class MonthlyStateTests
     {
         private static readonly DateTime Day = new DateTime(2024, 5, 11);
@@ -45,6 +45,21 @@ namespace AccountingTests
             Assert.Equal(TimeSpan.Zero, absent);
             state.GetDirkard(At(8), At(16), Punches(8.5, 16), TimeSpan.FromMinutes(20), new List<PayRollLeave>(), out late, out absent, 0);
             Assert.Equal(TimeSpan.FromMinutes(30), absent);
+        }
+
+        // The day missions the mission window stores (its two day kinds: 1 shift, 2 twenty-four hours), as the slip counts them.
+        [Fact]
+        public void A_shift_mission_counts_the_shift_and_a_24_hour_mission_a_whole_day_of_which_the_shift_is_worked()
+        {
+            TimeSpan worked;
+
+            TimeSpan mission = state.GetMission(At(8), At(16), new List<PayRollInOutCycle>(), new List<PayRollMission> { new PayRollMission { MISSION_TYPE = 1 } }, out worked);
+            Assert.Equal(TimeSpan.FromHours(8), mission);
+            Assert.Equal(TimeSpan.FromHours(8), worked);
+
+            mission = state.GetMission(At(8), At(16), new List<PayRollInOutCycle>(), new List<PayRollMission> { new PayRollMission { MISSION_TYPE = 2 } }, out worked);
+            Assert.Equal(TimeSpan.FromHours(24), mission);
+            Assert.Equal(TimeSpan.FromHours(8), worked);
         }
 
         [Fact]

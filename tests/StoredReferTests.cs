@@ -19,6 +19,12 @@ namespace AccountingTests
             Assert.Equal("حواله به بانک", bank.ReferChangeBankOperation((int)Referal.CamsToBank_Hawala));
             Assert.Equal("هزینه بانکی", bank.ReferChangeBankOperation((int)Referal.CamsFromBank_Cost));
             Assert.Equal("متفرقه", bank.ReferChangeBankOperation((int)Referal.CamsToBank_CashGet));
+            // The bank operation labels name 24 and 25 for themselves, a manual voucher is 0, and
+            // the cheque labels have none for 0.
+            Assert.Equal("پاس شدن چک", bank.ReferChangeBankOperation((int)Referal.CamsFromBank_PassCheck));
+            Assert.Equal("وصول چک", bank.ReferChangeBankOperation((int)Referal.CamsFromBank_Vosol));
+            Assert.Equal("سند دستی", bank.ReferChangeBankOperation(0));
+            Assert.Equal("", cheques.ReferChangeDocumentCheck(0));
         }
     }
 }

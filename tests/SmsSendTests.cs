@@ -1,0 +1,41 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Design.DefinitionsWindows.fld_MessageProject.Classes;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace AccountingTests
+{
+    // The program's SMS sender against the local replacement gateway (stubs/LocalApiServer), at the
+    // address of the program's SmsApiUrl setting.
+    public class SmsSendTests
+    {
+        [Fact]
+        public void A_sent_sms_gets_a_tracking_code_the_program_reads_as_sent()
+        {
+            string records = "{\"SmsAccounts\":[{\"UserName\":\"u\",\"Password\":\"p\",\"Line\":\"3000\",\"Balance\":100,\"PersianPrice\":10,\"EnglishPrice\":10}]}";
+            BellCenterClientTests.StartServer(records, out string data, new Uri(ConfigurationManager.AppSettings["SmsApiUrl"]).Port);
+            // The sender's field initializers copy the line and login from ClassDataBaseAsan7, whose
+            // initialisation reads WPF's Application (not under Mono): it is made without them and
+            // given the account's here.
+            var sender = (SendSMSRahyab)FormatterServices.GetUninitializedObject(typeof(SendSMSRahyab));
+            foreach (var field in new[] { Tuple.Create("line", "3000"), Tuple.Create("userName", "u"), Tuple.Create("password", "p") })
+                typeof(SendSMSRahyab).GetField(field.Item1, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sender, field.Item2);
+
+            string code = sender.Sms_Send("salam", "09120000000");
+
+            // csAllMethod.StateSendMessage reads each code it names as an error and any other as sent
+            // (its texts go through the translator, which reaches WPF types: its codes are read from its IL).
+            Module design = typeof(SendSMSRahyab).Module;
+            Assert.DoesNotContain(code, CreateDatabaseTests.Operands(design, "StateSendMessage", design.ResolveString, 0x72));
+            JToken sms = JObject.Parse(File.ReadAllText(data))["SmsMessages"].Single();
+            Assert.Equal(code, (string)sms["ID"]);
+            Assert.Equal("09120000000", (string)sms["ToNumber"]);
+            Assert.Equal("salam", (string)sms["Body"]);
+        }
+    }
+}
