@@ -86,6 +86,12 @@ namespace AccountingTests
             var controls = Read<AllControl>("setlstAllControltxt.txt", "AllControl.fmt");
             Assert.NotEmpty(controls);
             Assert.All(controls, r => Assert.True(r["Control_Name"] != "" && r["Control_Assembly"] != "" && r["Control_Title"] != ""));
+            // The repair's control settings item (ucAutoTarmim.Update_AllControl) writes to these rows
+            // without checking that they exist.
+            var repaired = Regex.Matches(Source("004_Design/src/DefinitionsWindows/fld_Settings/fld_Standard/ucAutoTarmim.xaml.cs"),
+                @"var (\w+) = ControlAll\.Where\(q => q\.Control_ID == (\d+)\)\.FirstOrDefault\(\);\s*\1\.").Cast<Match>().Select(m => m.Groups[2].Value).ToList();
+            Assert.NotEmpty(repaired);
+            Assert.Empty(repaired.Where(id => !controls.Any(r => r["Control_ID"] == id)));
 
             var texts = Read<TextValueTable>("setTextValueTables.txt", "TextvalueTable.fmt");
             foreach (string key in new[] { "General.Doc", "Message.ManualDocument" })
@@ -93,14 +99,64 @@ namespace AccountingTests
         }
 
         // The log's foreign key needs an Event row for every event the code writes: here the ones a
-        // SaveLog, CheckAccessUser or SetEvent call names through an enum member or a constant, their
+        // SaveLog or CheckAccessUser call (or the grid print and Excel export, which check and log
+        // their last argument) names through a number, an enum member or a constant (also under an
+        // (int) or (Int32) cast), or through a variable or field that the class's files give such a
+        // value before the call (a compared refer is no id, a number 0 logs nothing); the members'
         // values read from the built program (004_Design's output, which the README's command builds).
         [Fact]
         public void Every_event_the_code_logs_or_checks_by_name_has_an_event_row()
         {
-            var call = new Regex(@"(?:SaveLog|CheckAccessUser(?:ToMenues)?|SetEvent)\s*\(\s*(?:\(int\)\s*\(?\s*)?([\p{L}_][\w.]*\.[\p{L}_]\w*)");
-            var names = Directory.GetDirectories(Folder, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories))
-                .SelectMany(f => call.Matches(File.ReadAllText(f)).Cast<Match>().Select(m => m.Groups[1].Value)).Distinct().ToList();
+            var call = new Regex(@"\b(?:(?<log>SaveLog|CheckAccessUser)|PrintDev|ExcelExport)\s*\(");
+            var term = new Regex(@"(?<![\w.])(?:\((?:int|Int32)\)\s*)?(?:(?<num>0x[0-9a-fA-F]+|\d+)|(?<name>[\p{L}_][\w.]*))(?![\w.]|\s*\()");
+            var files = Directory.GetDirectories(Folder, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories))
+                .ToDictionary(f => f, f => Regex.Replace(File.ReadAllText(f), @"/\*.*?\*/|//[^\n]*|@""(?:[^""]|"""")*""|""(?:[^""\\\n]|\\.)*""|'(?:[^'\\\n]|\\.)'", m => m.Value.StartsWith("/") ? " " : "\"\"", RegexOptions.Singleline));
+            var names = new List<string>();
+            var numbers = new List<string>();
+            Action<string, string, int> follow = null;
+            follow = (expr, file, depth) =>
+            {
+                foreach (Match m in term.Matches(expr))
+                {
+                    string before = expr.Substring(0, m.Index).TrimEnd(), after = expr.Substring(m.Index + m.Length).TrimStart();
+                    if (Regex.IsMatch(before, "[=!<>]=?$") || Regex.IsMatch(after, "^[=!<>]"))
+                        continue;
+                    string name = Regex.Replace(m.Groups["name"].Value, @"^this\.", "");
+                    if (m.Groups["num"].Success)
+                        numbers.Add(Convert.ToInt64(m.Groups["num"].Value, m.Groups["num"].Value.StartsWith("0x") ? 16 : 10) + " (" + Path.GetFileName(file) + ")");
+                    else if (name.Contains("."))
+                        names.Add(name);
+                    else if (depth < 3 && !new[] { "int", "Int32", "null", "true", "false" }.Contains(name))
+                    {
+                        // The assignments to the variable or field in the class's files (the file's
+                        // name up to its first dot), when the value is plain: numbers, members, casts
+                        // and choices, no arithmetic.
+                        string stem = Path.GetFileName(file).Split('.')[0];
+                        var assign = new Regex(@"(?<![\w.])(?:this\.)?" + Regex.Escape(name) + @"\s*=(?![=>])\s*([^;{}]*);");
+                        foreach (var f in files.Where(f => Path.GetDirectoryName(f.Key) == Path.GetDirectoryName(file) && Path.GetFileName(f.Key).Split('.')[0] == stem))
+                            foreach (Match a in assign.Matches(f.Value))
+                                if (!Regex.IsMatch(a.Groups[1].Value, @"[-+*/\[]|\b(?:new|typeof)\b"))
+                                    follow(a.Groups[1].Value, f.Key, depth + 1);
+                    }
+                }
+            };
+            foreach (var file in files)
+                foreach (Match m in call.Matches(file.Value))
+                {
+                    var args = new List<string> { "" };
+                    for (int i = m.Index + m.Length, depth = 0; i < file.Value.Length && (depth > 0 || file.Value[i] != ')'); i++)
+                    {
+                        depth += file.Value[i] == '(' ? 1 : file.Value[i] == ')' ? -1 : 0;
+                        if (depth == 0 && file.Value[i] == ',')
+                            args.Add("");
+                        else
+                            args[args.Count - 1] += file.Value[i];
+                    }
+                    string expr = m.Groups["log"].Success ? args[0] : args.Count == 3 ? args[2] : "";
+                    if (!Regex.IsMatch(expr, @"^\s*(?:int|Int32)\??\s"))
+                        follow(expr, file.Key, 0);
+                }
+            names = names.Distinct().ToList();
             var types = new List<Type>();
             string output = Path.Combine(Folder, "004_Design", "bin", "Debug", "net48");
             foreach (string assembly in new[] { "Design.exe", "SharedDLL.dll", "DataBase.dll", "ReportSQLReport.dll", "Report.dll", "Setting.dll", "Standard.dll", "Clock.dll", "Personals.dll", "Distribution1.dll", "PrintClasses.dll" })
@@ -109,7 +165,7 @@ namespace AccountingTests
                 catch (System.Reflection.ReflectionTypeLoadException e) { types.AddRange(e.Types.Where(t => t != null)); }
             }
             var rows = new HashSet<string>(Read<Event>("EventText.txt", "event.fmt").Select(r => r["Event_ID"]));
-            var missing = new List<string>();
+            var missing = numbers.Where(n => n.Split(' ')[0] != "0" && !rows.Contains(n.Split(' ')[0])).Distinct().ToList();
             foreach (string name in names)
             {
                 string owner = name.Substring(0, name.LastIndexOf('.')), member = name.Substring(name.LastIndexOf('.') + 1);
@@ -121,7 +177,7 @@ namespace AccountingTests
                 }
             }
             Assert.True(names.Count > 100);
-            Assert.Empty(missing);
+            Assert.True(missing.Count == 0, string.Join(", ", missing));
         }
     }
 }

@@ -28,7 +28,8 @@ namespace SharedDLL
 
         /// <summary>
         /// What a log row is about. The code names no number for these: each has its own
-        /// (2081-2082), used for no other right or event; the event seed rows carry the same ids.
+        /// (2081-2082), used for no other right or event; StoreValues, the one logged and checked,
+        /// has its event seed row.
         /// </summary>
         public enum TypeAccess
         {

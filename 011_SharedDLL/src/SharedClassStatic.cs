@@ -13,12 +13,12 @@ namespace SharedDLL
     {
         /// <summary>
         /// Report parts whose print or export is checked and logged by event id
-        /// (csGeneralSettingControlOperation.PrintDev / ExcelExport). No value is written down
-        /// anywhere: members in order of first use, C# default numbering.
+        /// (csGeneralSettingControlOperation.PrintDev / ExcelExport): the currency orders' sale
+        /// notice is 777, the event the main window logs when it opens that screen.
         /// </summary>
         public enum Enum_ReportPart
         {
-            CurrencyNotifySell
+            CurrencyNotifySell = 777
         }
 
         /// <summary>

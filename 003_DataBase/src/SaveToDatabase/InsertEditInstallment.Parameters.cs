@@ -4,7 +4,8 @@ namespace DataBase.SaveToDatabase
     /// Event-log ids (EventLog_EventID, passed to ClassSettings.SaveLog) of the installment saves.
     /// Installment_Save is 371, the id the installment register screen logs a new installment
     /// under; Installment_Edit is 377, the id of the installment edit screen. Nothing fixes the
-    /// other three: they are chosen as the next free ids after 377 (no code logs 378-380).
+    /// other three: delete and details edit take the next free ids after 377 (no code logs 378 or
+    /// 379); completely paid its own, 2247 (380 is the return-entry slip's view right).
     /// </summary>
     internal static class Log
     {
@@ -12,7 +13,7 @@ namespace DataBase.SaveToDatabase
         public const int Installment_Edit = 377;
         public const int Installment_Delete = 378;
         public const int Installment_Details_Edit = 379;
-        public const int Installment_Completely_paid = 380;
+        public const int Installment_Completely_paid = 2247;
     }
 
     /// <summary>

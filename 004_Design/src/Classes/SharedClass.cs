@@ -67,12 +67,14 @@ namespace Design
         }
 
         /// <summary>
-        /// Tasks whose grid print and Excel export settings are kept per user.
+        /// Tasks whose grid print and Excel export settings are kept per user, also the events the
+        /// print and export check and log. The code names no number for these: each has its own
+        /// (2245-2246), used for no other right or event, with its event seed row.
         /// </summary>
         public enum UsersTasks
         {
-            BongahStoreCardex,
-            BongahProductExpiermentCardex
+            BongahStoreCardex = 2245,
+            BongahProductExpiermentCardex = 2246
         }
 
         /// <summary>

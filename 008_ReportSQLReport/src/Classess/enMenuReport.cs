@@ -1,14 +1,13 @@
 namespace Report.SQLReport.Classess
 {
     /// <summary>
-    /// Event ids (SaveLog, PrintDev, ExcelExport) of the discount journals. No value is written
-    /// down anywhere, so the members are declared in order of first use with the C# default
-    /// numbering.
+    /// Event ids (SaveLog, PrintDev, ExcelExport) of the discount journals: the events the main
+    /// window logs when it opens each of them (137 discounts, 138 received, 139 paid discounts).
     /// </summary>
     public enum enMenuReport
     {
-        DiscountsDocumentPurchase,
-        ReceivedDiscountsDocument,
-        DiscountPaymentsDocument
+        DiscountsDocumentPurchase = 137,
+        ReceivedDiscountsDocument = 138,
+        DiscountPaymentsDocument = 139
     }
 }

@@ -6,11 +6,13 @@ namespace SharedDLL.fld_EnumClass
     public static class csFormMaster
     {
         /// <summary>
-        /// No value is written down anywhere, so the member takes the C# default numbering.
+        /// Also the event the print and export check and log (PrintDev / ExcelExport). The code
+        /// names no number for it: its own (2244), used for no other right or event, with its event
+        /// seed row.
         /// </summary>
         public enum FormGeneralMenu
         {
-            PrintTablePayCheque
+            PrintTablePayCheque = 2244
         }
     }
 }

@@ -1,12 +1,12 @@
 namespace Report.ReportManagement
 {
     /// <summary>
-    /// Report forms, used as the key of a grid's print layout (csGeneralSettingControlOperation.PrintDev).
-    /// No value of these codes is written down anywhere, so the members are declared in order of
-    /// first use and take the C# default numbering.
+    /// Report forms, used as the key of a grid's print layout and the event of its print
+    /// (csGeneralSettingControlOperation.PrintDev): the product statistics list is 2062, the event
+    /// the main window logs when it opens that screen (ClassLogs.LogActionLog.reportListsAmareKalaProduct).
     /// </summary>
     public enum Form
     {
-        AmarProduct
+        AmarProduct = 2062
     }
 }

@@ -8,9 +8,10 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
     {
         /// <summary>
         /// Runs the repair chosen in cmbTarmim. The items stand in the order the repairs are
-        /// written in this class; the ones that report progress get the screen's progress bar.
-        /// The list the program shipped with is lost: it had at least 25 items (item 24 is the
-        /// dated repair in cmbTarmim_DropDownClosed), so the picker there does not follow this list.
+        /// written in this class, then the repairs no screen runs (the account remains here, the
+        /// cheque repairs of csChequeOperationConvert, the invoice voucher rebuild), and last, as
+        /// item 24, the dated repair whose date picker cmbTarmim_DropDownClosed shows; the ones
+        /// that report progress get the screen's progress bar.
         /// </summary>
         private void btnTarmim_Click(object sender, RoutedEventArgs e)
         {
@@ -31,12 +32,18 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     case 10: Tarmim_Deny_CodeConfig(ucprogressBar); break;
                     case 11: Tarmim_Group_Coding(ucprogressBar); break;
                     case 12: Tarmim_Havale_Factor_Produce(ucprogressBar); break;
-                    case 13: Clearing_Factor_Date(ucprogressBar); break;
-                    case 14: Tarmim_Factor_Not_have_Havale(); break;
-                    case 15: TarmimEvent(); break;
-                    case 16: TarmimCityZone(); break;
-                    case 17: TarmimSalary(); break;
-                    case 18: ProductRemain(); break;
+                    case 13: Tarmim_Factor_Not_have_Havale(); break;
+                    case 14: TarmimEvent(); break;
+                    case 15: TarmimCityZone(); break;
+                    case 16: TarmimSalary(); break;
+                    case 17: ProductRemain(); break;
+                    case 18: AccountRemain(); break;
+                    case 19: new ConvertAsan6ToAsan7.ConvertClass.csChequeOperationConvert().TarmimCheque(); break;
+                    case 20: new ConvertAsan6ToAsan7.ConvertClass.csChequeOperationConvert().TarmimDateCheque(ucprogressBar); break;
+                    case 21: new ConvertAsan6ToAsan7.ConvertClass.csChequeOperationConvert().TarmimBankOperationDetail(ucprogressBar); break;
+                    case 22: new ConvertAsan6ToAsan7.ConvertClass.csChequeOperationConvert().TarmimDescriptionAccountingReturnCheque(); break;
+                    case 23: new SharedDLL.DocumentEngine.InsertOperation.UpdateReorderAccountingDocID().FactorDocumentDetailSaveAgain(); break;
+                    case 24: Clearing_Factor_Date(ucprogressBar); break;
                     default: return;
                 }
             }

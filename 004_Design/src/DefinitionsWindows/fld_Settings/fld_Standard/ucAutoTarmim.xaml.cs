@@ -285,10 +285,11 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     {
                         item.Control_intValue2 = 0;
                     }
-                    // These lookups assume the rows exist; a missing ID throws, the exception is
-                    // reported and none of the changes in this method are saved.
+                    // The rows of the screens the seed names (CreateDBText's setlstAllControltxt.txt)
+                    // are assumed to exist; 42, 94, 113, 156 and 175, whose screens no code names,
+                    // are changed only where the database has them.
                     var A2 = ControlAll.Where(q => q.Control_ID == 42).FirstOrDefault();
-                    A2.Control_intValue = 0;
+                    if (A2 != null) A2.Control_intValue = 0;
                     var A3 = ControlAll.Where(q => q.Control_ID == 62).FirstOrDefault();
                     A3.Control_intValue = 1;
                     A3.Control_Name = " Report.SQLReport.Controls.List.UcReportAmarProduct2";
@@ -300,7 +301,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     }
 
                     var A5 = ControlAll.Where(q => q.Control_ID == 94).FirstOrDefault();
-                    A5.Control_boolValue = false;
+                    if (A5 != null) A5.Control_boolValue = false;
 
                     var A6 = ControlAll.Where(q => q.Control_ID == 109).FirstOrDefault();
                     A6.Control_Assembly = "Report";
@@ -311,7 +312,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     A7.Control_Name = "Report.SQLReport.Controls.Document.UcReportShowChequeOp";
 
                     var A8 = ControlAll.Where(q => q.Control_ID == 113).FirstOrDefault();
-                    A8.Control_intValue = 1;
+                    if (A8 != null) A8.Control_intValue = 1;
 
                     var A9 = ControlAll.Where(q => q.Control_ID == 123).FirstOrDefault();
                     A9.Control_Title = "صفات ثابت کالا";
@@ -335,7 +336,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     A12.Control_Title = "ویرایش سفارش تولید";
 
                     var A13 = ControlAll.Where(q => q.Control_ID == 156).FirstOrDefault();
-                    A13.Control_intValue = 3;
+                    if (A13 != null) A13.Control_intValue = 3;
 
                     var A14 = ControlAll.Where(q => q.Control_ID == 158).FirstOrDefault();
                     A14.Control_Name = "Design.DefinitionsWindows.fld_Produce.fld_EditeProduce.UcEditeProduce";
@@ -343,7 +344,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     A14.Control_Title = "لیست سندهای تولید";
 
                     var A15 = ControlAll.Where(q => q.Control_ID == 175).FirstOrDefault();
-                    A15.Control_boolValue = true;
+                    if (A15 != null) A15.Control_boolValue = true;
 
                     var A17 = ControlAll.Where(q => q.Control_ID == 185).FirstOrDefault();
                     A17.Control_Title = "ویرایش منشی هوشمند";
