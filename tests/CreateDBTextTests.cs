@@ -12,7 +12,7 @@ namespace AccountingTests
 {
     public class CreateDBTextTests
     {
-        private static readonly string Folder = FindFolder();
+        internal static readonly string Folder = FindFolder();
 
         private static string FindFolder()
         {
@@ -49,6 +49,25 @@ namespace AccountingTests
                 rows.Add(columns.Select((c, i) => new { c, v = values[i] }).ToDictionary(x => x.c, x => x.v));
             }
             return rows;
+        }
+
+        // The .cs files of the numbered parts.
+        internal static IEnumerable<string> PartSources()
+        {
+            return Directory.GetDirectories(Folder, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories));
+        }
+
+        // The types of these assemblies of the built program (004_Design's output, which the README's
+        // command builds), less the ones Mono can't load (WPF's).
+        internal static List<Type> ProgramTypes(IEnumerable<string> assemblies)
+        {
+            var types = new List<Type>();
+            foreach (string assembly in assemblies)
+            {
+                try { types.AddRange(System.Reflection.Assembly.LoadFrom(Path.Combine(Folder, "004_Design", "bin", "Debug", "net48", assembly)).GetTypes()); }
+                catch (System.Reflection.ReflectionTypeLoadException e) { types.AddRange(e.Types.Where(t => t != null)); }
+            }
+            return types;
         }
 
         private static string Source(string path)
@@ -109,8 +128,7 @@ namespace AccountingTests
         {
             var call = new Regex(@"\b(?:(?<log>SaveLog|CheckAccessUser)|PrintDev|ExcelExport)\s*\(");
             var term = new Regex(@"(?<![\w.])(?:\((?:int|Int32)\)\s*)?(?:(?<num>0x[0-9a-fA-F]+|\d+)|(?<name>[\p{L}_][\w.]*))(?![\w.]|\s*\()");
-            var files = Directory.GetDirectories(Folder, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories))
-                .ToDictionary(f => f, f => Regex.Replace(File.ReadAllText(f), @"/\*.*?\*/|//[^\n]*|@""(?:[^""]|"""")*""|""(?:[^""\\\n]|\\.)*""|'(?:[^'\\\n]|\\.)'", m => m.Value.StartsWith("/") ? " " : "\"\"", RegexOptions.Singleline));
+            var files = PartSources().ToDictionary(f => f, f => Regex.Replace(File.ReadAllText(f), @"/\*.*?\*/|//[^\n]*|@""(?:[^""]|"""")*""|""(?:[^""\\\n]|\\.)*""|'(?:[^'\\\n]|\\.)'", m => m.Value.StartsWith("/") ? " " : "\"\"", RegexOptions.Singleline));
             var names = new List<string>();
             var numbers = new List<string>();
             Action<string, string, int> follow = null;
@@ -157,13 +175,7 @@ namespace AccountingTests
                         follow(expr, file.Key, 0);
                 }
             names = names.Distinct().ToList();
-            var types = new List<Type>();
-            string output = Path.Combine(Folder, "004_Design", "bin", "Debug", "net48");
-            foreach (string assembly in new[] { "Design.exe", "SharedDLL.dll", "DataBase.dll", "ReportSQLReport.dll", "Report.dll", "Setting.dll", "Standard.dll", "Clock.dll", "Personals.dll", "Distribution1.dll", "PrintClasses.dll" })
-            {
-                try { types.AddRange(System.Reflection.Assembly.LoadFrom(Path.Combine(output, assembly)).GetTypes()); }
-                catch (System.Reflection.ReflectionTypeLoadException e) { types.AddRange(e.Types.Where(t => t != null)); }
-            }
+            List<Type> types = ProgramTypes(new[] { "Design.exe", "SharedDLL.dll", "DataBase.dll", "ReportSQLReport.dll", "Report.dll", "Setting.dll", "Standard.dll", "Clock.dll", "Personals.dll", "Distribution1.dll", "PrintClasses.dll" });
             var rows = new HashSet<string>(Read<Event>("EventText.txt", "event.fmt").Select(r => r["Event_ID"]));
             var missing = numbers.Where(n => n.Split(' ')[0] != "0" && !rows.Contains(n.Split(' ')[0])).Distinct().ToList();
             foreach (string name in names)

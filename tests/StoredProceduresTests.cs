@@ -17,25 +17,21 @@ namespace AccountingTests
     {
         // Every [Function] of the model and of each data context in the built program (004_Design's
         // output, which the README's command builds) that the code calls (".Name(" in a part's source).
-        static readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..");
+        static readonly string Root = CreateDBTextTests.Folder;
         static readonly Lazy<Dictionary<string, MethodInfo>> Called = new Lazy<Dictionary<string, MethodInfo>>(FindCalled);
 
         static Dictionary<string, MethodInfo> FindCalled()
         {
             string output = Path.Combine(Root, "004_Design", "bin", "Debug", "net48");
-            var functions = new List<MethodInfo>();
-            foreach (string project in Directory.GetFiles(Root, "*.csproj", SearchOption.AllDirectories))
-                foreach (string file in new[] { ".dll", ".exe" }.Select(e => Path.Combine(output, Path.GetFileNameWithoutExtension(project) + e)).Where(File.Exists))
-                {
-                    Type[] types;
-                    try { types = Assembly.LoadFrom(file).GetTypes(); }
-                    catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                    // Walks the base types: IsAssignableFrom would load the fields of WPF classes, which Mono lacks.
-                    functions.AddRange(types.Where(t => { for (Type b = t.BaseType; b != null; b = b.BaseType) if (b == typeof(DataContext)) return true; return false; })
-                        .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-                        .Where(m => m.GetCustomAttribute<FunctionAttribute>() != null));
-                }
-            var calls = new HashSet<string>(Directory.GetDirectories(Root, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories))
+            IEnumerable<string> files = Directory.GetFiles(Root, "*.csproj", SearchOption.AllDirectories)
+                .SelectMany(project => new[] { ".dll", ".exe" }.Select(e => Path.GetFileNameWithoutExtension(project) + e))
+                .Where(file => File.Exists(Path.Combine(output, file)));
+            // Walks the base types: IsAssignableFrom would load the fields of WPF classes, which Mono lacks.
+            List<MethodInfo> functions = CreateDBTextTests.ProgramTypes(files)
+                .Where(t => { for (Type b = t.BaseType; b != null; b = b.BaseType) if (b == typeof(DataContext)) return true; return false; })
+                .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                .Where(m => m.GetCustomAttribute<FunctionAttribute>() != null).ToList();
+            var calls = new HashSet<string>(CreateDBTextTests.PartSources()
                 .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"\.\s*(\w+)\s*\(").Cast<Match>().Select(m => m.Groups[1].Value)));
             return functions.Where(m => calls.Contains(m.Name)).GroupBy(m => m.GetCustomAttribute<FunctionAttribute>().Name).ToDictionary(g => g.Key, g => g.First());
         }
