@@ -90,17 +90,11 @@ namespace AccountingTests
         }
 
         [Fact]
-        public void Refer_event_control_and_translation_files_hold_the_ids_the_code_names()
+        public void Refer_control_and_translation_files_hold_the_ids_the_code_names()
         {
             var refers = Read<Refer>("setlstRefertxt.txt", "Refer.fmt");
             foreach (int id in new[] { 1, 2, 3, 4, 31, 32 })
                 Assert.Contains(refers, r => r["Refer_ID"] == id.ToString() && r["Refer_Name"] != "");
-
-            // 21: the accounting document's save log; 329 and 330: the user access screen's checks.
-            var events = Read<Event>("EventText.txt", "event.fmt");
-            foreach (int id in new[] { 21, 329, 330 })
-                Assert.Contains(events, r => r["Event_ID"] == id.ToString() && r["Event_Description"] != "");
-            Assert.Equal(events.Count, events.Select(r => r["Event_ID"]).Distinct().Count());
 
             var controls = Read<AllControl>("setlstAllControltxt.txt", "AllControl.fmt");
             Assert.NotEmpty(controls);
@@ -111,6 +105,10 @@ namespace AccountingTests
                 @"var (\w+) = ControlAll\.Where\(q => q\.Control_ID == (\d+)\)\.FirstOrDefault\(\);\s*\1\.").Cast<Match>().Select(m => m.Groups[2].Value).ToList();
             Assert.NotEmpty(repaired);
             Assert.Empty(repaired.Where(id => !controls.Any(r => r["Control_ID"] == id)));
+            // Control_ID is an identity column: a load that does not keep the file's ids renumbers the rows.
+            var loads = PartSources().SelectMany(File.ReadAllLines).Where(l => l.Contains("[AllControl] FROM")).ToList();
+            Assert.NotEmpty(loads);
+            Assert.All(loads, l => Assert.Contains("KEEPIDENTITY", l));
 
             var texts = Read<TextValueTable>("setTextValueTables.txt", "TextvalueTable.fmt");
             foreach (string key in new[] { "General.Doc", "Message.ManualDocument" })

@@ -1155,7 +1155,7 @@ namespace DataBase
             SQLConstring.Open();
             if (File.Exists(Environment.CurrentDirectory + @"\CreateDBText\setlstAllControltxt.txt"))
             {
-                SqlCommand Command1 = new SqlCommand(@"BULK INSERT [" + SQLConstring.Database.Replace("]", "]]") + "].[dbo].[AllControl] FROM '" + Environment.CurrentDirectory.Replace("'", "''") + @"\CreateDBText\setlstAllControltxt.txt'  WITH  (FORMATFILE='" + Environment.CurrentDirectory.Replace("'", "''") + @"\CreateDBText\AllControl.fmt')", SQLConstring);
+                SqlCommand Command1 = new SqlCommand(@"BULK INSERT [" + SQLConstring.Database.Replace("]", "]]") + "].[dbo].[AllControl] FROM '" + Environment.CurrentDirectory.Replace("'", "''") + @"\CreateDBText\setlstAllControltxt.txt'  WITH  (FORMATFILE='" + Environment.CurrentDirectory.Replace("'", "''") + @"\CreateDBText\AllControl.fmt', KEEPIDENTITY)", SQLConstring);
                 Command1.ExecuteNonQuery();
             }
             SQLConstring.Close();

@@ -3168,7 +3168,7 @@ end";
 
             if (File.Exists(Environment.CurrentDirectory + @"\CreateDBText\setlstAllControltxt.txt"))
             {
-                SqlCommand cmd5 = new SqlCommand("BULK INSERT " + QuoteSqlName(myConn.Database) + @".[dbo].[AllControl] FROM '" + QuoteSqlPath(Environment.CurrentDirectory) + @"\CreateDBText\setlstAllControltxt.txt'" + "  WITH  " + @" (FORMATFILE='" + QuoteSqlPath(Environment.CurrentDirectory) + @"\CreateDBText\AllControl.fmt'" + ")", myConn);
+                SqlCommand cmd5 = new SqlCommand("BULK INSERT " + QuoteSqlName(myConn.Database) + @".[dbo].[AllControl] FROM '" + QuoteSqlPath(Environment.CurrentDirectory) + @"\CreateDBText\setlstAllControltxt.txt'" + "  WITH  " + @" (FORMATFILE='" + QuoteSqlPath(Environment.CurrentDirectory) + @"\CreateDBText\AllControl.fmt', KEEPIDENTITY" + ")", myConn);
                 cmd5.ExecuteNonQuery();
             }
             myConn.Close();

@@ -85,7 +85,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                     // server, so the server must be able to reach this client's
                                     // current directory path. SqlText doubles quotes so that a
                                     // path containing ' stays inside the literal.
-                                    SqlCommand command = new SqlCommand("BULK INSERT " + SqlName(con.Database) + ".[dbo].[AllControl] FROM '" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\setlstAllControltxt.txt'  WITH  (FORMATFILE='" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\AllControl.fmt')",con);
+                                    SqlCommand command = new SqlCommand("BULK INSERT " + SqlName(con.Database) + ".[dbo].[AllControl] FROM '" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\setlstAllControltxt.txt'  WITH  (FORMATFILE='" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\AllControl.fmt', KEEPIDENTITY)",con);
                                     command.ExecuteNonQuery();
                                 }
 
