@@ -90,6 +90,9 @@ namespace AccountingTests
                 if (c == null) continue;
                 string db = Norm(c.DbType ?? "");
                 bool notNull = db.Contains("NOTNULL");
+                Type clr = m is PropertyInfo ? ((PropertyInfo)m).PropertyType : ((FieldInfo)m).FieldType;
+                clr = Nullable.GetUnderlyingType(clr) ?? clr;
+                Assert.False((clr.IsPrimitive || clr == typeof(decimal)) && (db.Contains("CHAR") || db.Contains("TEXT")), t.Name + "." + m.Name + " reads a number from text");
                 list.Add(Tuple.Create(c.Name ?? m.Name, db.Replace("NOTNULL", "").Replace("IDENTITY", ""), !notNull));
             }
             return list;

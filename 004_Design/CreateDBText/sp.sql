@@ -1558,7 +1558,7 @@ BEGIN
 		[SumCount] DECIMAL(18,2) NULL,
 		[totalAmount] MONEY NULL,
 		[ReferID] INT NULL,
-		[bahaTamamShodeh] NVARCHAR(MAX) NULL,
+		[bahaTamamShodeh] MONEY NULL,
 		[Product_Code] BIGINT NULL,
 		[Product_name] NVARCHAR(MAX) NULL,
 		[AvgFee] DECIMAL(18,2) NULL
@@ -1590,7 +1590,7 @@ BEGIN
 	SELECT r.FactorDetail_ProductID, r.SumCount,
 		CASE WHEN r.Factor_ReferID = 0 THEN r.SumCount * ISNULL(o.AvgFee, 0) ELSE r.totalAmount END,
 		r.Factor_ReferID,
-		CAST(CASE WHEN r.Factor_ReferID = 0 THEN r.SumCount * ISNULL(o.AvgFee, 0) ELSE r.SumCount * ISNULL(a.AvgFee, 0) END AS NVARCHAR(40)),
+		CASE WHEN r.Factor_ReferID = 0 THEN r.SumCount * ISNULL(o.AvgFee, 0) ELSE r.SumCount * ISNULL(a.AvgFee, 0) END,
 		p.Product_Code, p.Product_Name,
 		CASE WHEN r.Factor_ReferID IN (0, 101) THEN ISNULL(CASE WHEN r.Factor_ReferID = 0 THEN o.AvgFee ELSE a.AvgFee END, 0)
 			ELSE r.totalAmount / NULLIF(r.SumCount, 0) END
@@ -11347,7 +11347,7 @@ BEGIN
 		[sum_Eidi_daryafti] FLOAT NULL,
 		[sumEidi] FLOAT NULL,
 		[sumTax] FLOAT NULL,
-		[sumDirkard] NVARCHAR(MAX) NULL,
+		[sumDirkard] FLOAT NULL,
 		[sumBimeTakmily] FLOAT NULL,
 		[sumBime] FLOAT NULL,
 		[sumSick] FLOAT NULL,
@@ -11395,7 +11395,7 @@ BEGIN
 	SELECT (SELECT SUM(cc.CLEARCYCLE_ALLAMOUNT) FROM dbo.PayRollClearCycle cc WHERE cc.PERSONALID = b.PERSONALID AND cc.CLEARCYCLE_TYPE = 2
 			AND ISNULL(cc.CLEARCYCLE_Recycle, 0) = 0 AND (@MYStartDate IS NULL OR cc.CLEARCYCLE_DATEEND >= @MYStartDate)
 			AND (@MYEndDate IS NULL OR cc.CLEARCYCLE_DATEEND <= @MYEndDate)),
-		SUM(b.BILL_FESTIVE), SUM(b.BILL_TAX), CAST(SUM(b.BILL_DIRKARD) AS NVARCHAR(MAX)), SUM(b.BILL_Insurance), SUM(b.BILL_SPINSURNCE), SUM(b.BILL_SICK),
+		SUM(b.BILL_FESTIVE), SUM(b.BILL_TAX), SUM(b.BILL_DIRKARD), SUM(b.BILL_Insurance), SUM(b.BILL_SPINSURNCE), SUM(b.BILL_SICK),
 		SUM(b.BILL_INSLOANS), SUM(b.BILL_ABSENCE), SUM(b.BILL_REBUK), SUM(b.BILL_NOPAYMENT), SUM(b.BILL_TRANSPORTATION), SUM(b.BILL_SHIFTS),
 		SUM(b.BILL_DaylyYearsAmount), SUM(b.BILL_FEE), SUM(b.BILL_RefahAndAngize), SUM(b.BILL_PERSUADE), SUM(b.BILL_REWARD), SUM(b.BILL_NOVERTIME),
 		SUM(b.BILL_WANIGHT), SUM(b.BILL_OFRIDAY), SUM(b.BILL_MISSION), SUM(b.BILL_OTHERMAZAYA), SUM(b.BILL_HOUSING), SUM(b.BILL_LUNCH), SUM(b.BILL_GROCERY),

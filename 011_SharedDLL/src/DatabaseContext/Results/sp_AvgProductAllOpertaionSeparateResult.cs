@@ -94,7 +94,7 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bahaTamamShodeh", DbType="NVarChar(MAX)")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bahaTamamShodeh", DbType="Money")]
 		public System.Nullable<decimal> bahaTamamShodeh
 		{
 			get

@@ -142,7 +142,7 @@ namespace SharedDLL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sumDirkard", DbType="NVarChar(MAX)")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sumDirkard", DbType="Float")]
 		public System.Nullable<double> sumDirkard
 		{
 			get
