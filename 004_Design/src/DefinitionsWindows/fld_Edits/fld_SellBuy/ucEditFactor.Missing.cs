@@ -402,9 +402,10 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         }
 
         /// <summary>
-        /// Saves the edited invoice the way EditCurrencyOrder saves an order: access, date,
-        /// customer, number and row checks, then InsertEditFactor.EditFactor (which recycles the
-        /// previous invoice and writes the new one). _type 1 reopens an empty editor, 2 reopens it
+        /// Saves the edited invoice the way EditCurrencyOrder saves an order: access, number,
+        /// customer, date and row checks (FactorScreenShared.CheckRows), then
+        /// InsertEditFactor.EditFactor (which recycles the previous invoice and writes the new
+        /// one). _type 1 reopens an empty editor, 2 reopens it
         /// and prints the saved invoice with the pressed template button, 3 closes the window.
         /// </summary>
         private void EditFactor(int _type, object _Sender)
@@ -416,16 +417,6 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 SetEvent(ReferFactor);
                 if (!MayChange(EventIDEdit))
                     return;
-                if (dtpDate.SelectedDateTime == null)
-                {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.FirstSelectDate", "لطفاً ابتدا تاریخ فاکتور را مشخص کنید"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                    return;
-                }
-                if (CustomerFrm.CustomerCode == null || CustomerFrm.CustomerCode.Customer_ID <= 0)
-                {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectPersonName", "لطفاً ابتدا نام شخص / شرکت را انتخاب کنید"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                    return;
-                }
                 decimal factorNum = Design.Classes.ClassConvertor.ConvertTodecimal(txtFactorNumber.Text) ?? 0;
                 if (factorNum == 0)
                 {
@@ -433,27 +424,15 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     return;
                 }
                 List<ClassFactorDetail> rows = (grdFactorSale.ItemsSource as List<ClassFactorDetail>).Where(w => (w.FactorDetail_ProductID ?? 0) > 0).ToList();
-                if (rows.Count == 0)
-                {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllRowSelectProduct", "در تمامی ردیفها باید محصول انتخاب شود"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                // Goods rows move stock and need a store, as on the register screen.
+                if (!Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.FactorScreenShared.CheckRows(rows, CustomerFrm, dtpDate.SelectedDateTime,
+                    item => (item.FactorDetail_StoreID ?? 0) == 0 && (item.FactorDetail_ReferFactoDetailID == 41 || item.FactorDetail_ReferFactoDetailID == 56) && ReferFactor != 46 && ReferFactor != 33))
                     return;
-                }
                 foreach (ClassFactorDetail item in rows)
                 {
-                    if (item.DisplayCount <= 0)
-                    {
-                        csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllRowCountUpZero", "تعداد در تمامی ردیفها باید بیشتر از صفر باشد") + " " + item.FactorDetail_ProductName, Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                        return;
-                    }
                     if ((item.selectUnit == null || item.selectUnit.idUnit == 0) && item.FactorDetail_ReferFactoDetailID == 41)
                     {
                         csAsanMessageBox.Show(Lang.ChangLanguage("Message.You have to select unit for all products", "در تمامی ردیف ها واحد کالا باید انتخاب شود."), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                        return;
-                    }
-                    // Goods rows move stock and need a store, as on the register screen.
-                    if ((item.FactorDetail_StoreID ?? 0) == 0 && (item.FactorDetail_ReferFactoDetailID == 41 || item.FactorDetail_ReferFactoDetailID == 56) && ReferFactor != 46 && ReferFactor != 33)
-                    {
-                        csAsanMessageBox.Show(Lang.ChangLanguage("Message.AllMustSelectedRepository", "در تمامی ردیفها باید انبار انتخاب شود") + " " + item.FactorDetail_ProductName, Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
                         return;
                     }
                 }

@@ -822,7 +822,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 AsanMessageBox.csAsanMessageBox.Show("این پیش فاکتور قطعی شده و قابل ویرایش نمی باشد", "خطا", MessageBoxButton.OK, MessageBoxImage.Error);
                 return 0;
             }
-            grdFactorSale.CommitEdit();
+            FactorScreenShared.EndEdit(grdFactorSale);
             List<ClassFactorDetail> rows = lstfactor.Where(w => (w.FactorDetail_ProductID ?? 0) > 0).ToList();
             if (!FactorScreenShared.CheckRows(rows, CustomerFrm, dtpDate.SelectedDateTime, null))
                 return 0;

@@ -123,7 +123,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // A MegdarKala of zero or less means the unit window gave no quantity, so the row
                     // keeps its current count.
                     lstFactor[s].FactorDetail_Count = MegdarKala > 0 ? MegdarKala : lstFactor[s].FactorDetail_Count;
-                    lstFactor[s].DisplayCount = lstFactor[s].FactorDetail_Count;
+                    FactorScreenShared.SetDisplayCountFromCount(lstFactor[s]);
                     if (unit != "")
                         lstFactor[s].FactorDetail_Unit = unit;
                     fdClass.CalcForFactor(lstFactor[s], new ClassUserOptions().CheckOption_BooleanValue(401), null);
@@ -381,14 +381,15 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             reciveID = 0;
             if (flagSave)
                 return 0;
+            FactorScreenShared.EndEdit(grdFactorSale);
             List<ClassFactorDetail> rows = lstFactor.Where(w => (w.FactorDetail_ProductID ?? 0) > 0).ToList();
-            // Goods rows move stock and need a store, except on pro-forma, order and currency
-            // invoices, which move none.
+            // Goods rows move stock and need a store (and serials, unless option 499), except on
+            // pro-forma, order and currency invoices, which move none.
             if (!FactorScreenShared.CheckRows(rows, CustomerFrm, dtpDate.SelectedDateTime, item => item.FactorDetail_StoreID == null && (item.FactorDetail_ReferFactoDetailID == 41 || item.FactorDetail_ReferFactoDetailID == 56)
                 && ReferFactor != 51 && ReferFactor != 46 && ReferFactor != 33))
                 return 0;
             ClassFactorDetail serialRow;
-            if (!CheckSerial(out serialRow))
+            if (ReferFactor != 51 && ReferFactor != 46 && ReferFactor != 33 && !CheckSerial(out serialRow))
             {
                 AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.SerialCountNotEqual", "تعداد سریال با تعداد کالا برابر نیست") + " " + serialRow.FactorDetail_ProductName, Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return 0;

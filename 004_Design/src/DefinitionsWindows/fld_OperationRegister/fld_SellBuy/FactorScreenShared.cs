@@ -79,6 +79,18 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         }
 
         /// <summary>
+        /// The first step of a save (Factor, ucEditPishFactor): ends the open cell and row edit, so
+        /// the typed value reaches its row, and waits behind the recalculation that RowEdited
+        /// queued for it (BeginInvoke, Normal priority), so the rows and totals read next are
+        /// recalculated.
+        /// </summary>
+        internal static void EndEdit(DataGrid grid)
+        {
+            grid.CommitEdit(DataGridEditingUnit.Row, true);
+            grid.Dispatcher.Invoke(new Action(() => { }), System.Windows.Threading.DispatcherPriority.Normal);
+        }
+
+        /// <summary>
         /// The typed field CalcForFactor takes, numbered as the screens' Percent_Amount_Factor.
         /// </summary>
         enum TypedField { DisPer1 = 1, DisAmount1 = 2, DisPer2 = 3, DisAmount2 = 4, AvarezPer = 5, AvarezAmount = 6, TaxPer = 7, TaxAmount = 8 }
@@ -144,10 +156,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
         /// <summary>
         /// The row after its member <paramref name="path"/> was typed: count and unit set the
-        /// stored count from the shown count, the total works the fee back, a percent or amount
-        /// sets its partner, the commission amount its percent; without a visitor the row keeps no
-        /// commission. <paramref name="takhfif2OnNet"/> is option 401 (the second discount on the
-        /// amount left after the first).
+        /// stored count from the shown count, the total works the fee back and is kept as typed,
+        /// a second-unit fee sets total and fee (both as ucEditFactor's CellEditEnding does), a
+        /// percent or amount sets its partner, the commission amount its percent; without a
+        /// visitor the row keeps no commission. <paramref name="takhfif2OnNet"/> is option 401 (the
+        /// second discount on the amount left after the first).
         /// </summary>
         internal static void RecalcRow(ClassFactorDetail row, string path, bool hasVisitor, bool takhfif2OnNet)
         {
@@ -168,8 +181,21 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 decimal net = row.DisplayCount * row.FactorDetail_Fee - (row.FactorDetail_DiscountAmount + row.FactorDetail_DiscountAmount2);
                 row.FactorDetail_VisitorPercent = net != 0 ? (double)(row.FactorDetail_VisitorAmount * 100 / net) : 0;
             }
-            else if (path == "DisplayCount" || path == "selectUnit" || path == "FactorDetail_Fee" || path == "FactorDetail_TotalAmount" || (path == "FactorDetail_VisitorPercent" && hasVisitor))
-                row.CalcForFactor(row, takhfif2OnNet, null, path == "FactorDetail_TotalAmount");
+            else if (path == "DisplayCount" || path == "selectUnit" || path == "FactorDetail_Fee" || (path == "FactorDetail_VisitorPercent" && hasVisitor))
+                row.CalcForFactor(row, takhfif2OnNet, null);
+            else if (path == "FactorDetail_TotalAmount")
+            {
+                decimal? total = row.FactorDetail_TotalAmount;
+                decimal feeUnit2 = row.FactorDetail_Fee_unit2_packingDetail;
+                row.CalcForFactor(row, takhfif2OnNet, null, true);
+                row.FactorDetail_TotalAmount = total;
+                row.FactorDetail_Fee_unit2_packingDetail = feeUnit2;
+            }
+            else if (path == "FactorDetail_Fee_unit2_packingDetail" && (row.Displaycount_unit2_PackingDetail != 0 || row.FactorDetail_Count2 > 0))
+            {
+                row.FactorDetail_TotalAmount = (row.Displaycount_unit2_PackingDetail != 0 ? row.Displaycount_unit2_PackingDetail : row.FactorDetail_Count2.Value) * row.FactorDetail_Fee_unit2_packingDetail;
+                row.FactorDetail_Fee = row.FactorDetail_TotalAmount.Value / row.DisplayCount;
+            }
         }
 
         /// <summary>
@@ -184,6 +210,20 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 factorRow.FactorDetail_Count = factorRow.DisplayCount * (decimal)(factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1);
             else
                 factorRow.FactorDetail_Count = factorRow.DisplayCount;
+        }
+
+        /// <summary>
+        /// The shown count from the stored count (third unit) for the row's unit: the edit
+        /// screens' CalcuteCount, the reverse of SetCountFromDisplayCount.
+        /// </summary>
+        internal static void SetDisplayCountFromCount(ClassFactorDetail factorRow)
+        {
+            if (factorRow.selectUnit != null && factorRow.selectUnit.idUnit == factorRow.unit1)
+                factorRow.DisplayCount = factorRow.FactorDetail_Count / (decimal)((factorRow.RatioSecondTofirst != 0 ? factorRow.RatioSecondTofirst : 1) * (factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1));
+            else if (factorRow.selectUnit != null && factorRow.selectUnit.idUnit == factorRow.unit2)
+                factorRow.DisplayCount = factorRow.FactorDetail_Count / (decimal)(factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1);
+            else
+                factorRow.DisplayCount = factorRow.FactorDetail_Count;
         }
 
         /// <summary>
