@@ -321,8 +321,8 @@ namespace Clock.FolderClockDataGrids
                             // Only the first mission with type above zero that covers this day is
                             // shown. Type 1 is a daily mission and any other positive type a
                             // 24-hour one; type 0 is handled as hourly below.
-                            PayRollMission mis1 = mission.Where(w => w.MISSION_INDATETIME.Value.Date <= start.Date
-                                && w.MISSION_OUTDATETIME.Value.Date >= start.Date && w.MISSION_TYPE>0).FirstOrDefault();
+                            PayRollMission mis1 = mission.Where(w => w.MISSION_SDATE.Value.Date <= start.Date
+                                && w.MISSION_EDATE.Value.Date >= start.Date && w.MISSION_TYPE>0).FirstOrDefault();
                             if (mis1 != null)
                             {
                                 if (mis1.MISSION_TYPE == 1)

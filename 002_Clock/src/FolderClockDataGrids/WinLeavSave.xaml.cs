@@ -55,12 +55,15 @@ namespace Clock.FolderClockDataGrids {
                 MissionDaycalc();
             }
         }
+        void StCycleShift() {
+            StCycleShift(personalID, dtpFrom.SelectedDateTime.Value, ref haveCycleshift, ref inShift, ref OutShift);
+        }
         /// <summary>
-        /// Looks up the employee's cyclic shift for the "from" date and records whether one exists
+        /// Looks up the employee's cyclic shift for the given day and records whether one exists
         /// in haveCycleshift, along with its start and end in inShift and OutShift. Rows with
         /// RECYCLED set to true are ignored, and a null RECYCLED counts the same as false.
         /// </summary>
-        void StCycleShift() {
+        static void StCycleShift(int personalID, DateTime day, ref bool haveCycleshift, ref DateTime inShift, ref DateTime OutShift) {
             using (var Gartevel_dbGartevel7 = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString)) {
                 // This first query only tests whether the employee has any active cyclic row at
                 // all. Its result is replaced by one of the two date-specific lookups below.
@@ -68,14 +71,14 @@ namespace Clock.FolderClockDataGrids {
                 if (dd != null)
                 {
                     // The employee has their own cyclic rows, so only their row that starts on the
-                    // chosen "from" day is used. If that day has no row, dd becomes null and
+                    // given day is used. If that day has no row, dd becomes null and
                     // haveCycleshift ends up false, even though other days have rows.
-                    dd = Gartevel_dbGartevel7.PayRollSetShiftCyclics.Where(w => w.PERSONALID == personalID && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == dtpFrom.SelectedDateTime.Value.Date && (w.RECYCLED == false || w.RECYCLED == null)).FirstOrDefault();
+                    dd = Gartevel_dbGartevel7.PayRollSetShiftCyclics.Where(w => w.PERSONALID == personalID && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == day.Date && (w.RECYCLED == false || w.RECYCLED == null)).FirstOrDefault();
                 }
                 else {
                     // The employee has no cyclic rows of their own, so the lookup falls back to
                     // rows stored with PERSONALID 0 for the same day.
-                    dd = Gartevel_dbGartevel7.PayRollSetShiftCyclics.Where(w => w.PERSONALID == 0 && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == dtpFrom.SelectedDateTime.Value.Date && (w.RECYCLED == false || w.RECYCLED == null)).FirstOrDefault();
+                    dd = Gartevel_dbGartevel7.PayRollSetShiftCyclics.Where(w => w.PERSONALID == 0 && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date == day.Date && (w.RECYCLED == false || w.RECYCLED == null)).FirstOrDefault();
                 }
                 // inShift and OutShift are only updated when a row is found. When none is found
                 // they keep whatever values an earlier call left in them, so read them only when
@@ -95,12 +98,16 @@ namespace Clock.FolderClockDataGrids {
                 }
             }
         }
+        void setInOutshift()
+        {
+            setInOutshift(personalID, dtpFrom.SelectedDateTime.Value, ref SETSHIFT_IN1a, ref SETSHIFT_IN2a, ref SETSHIFT_OUT1a, ref SETSHIFT_OUT2a);
+        }
         /// <summary>
         /// Fills the four SETSHIFT_*a fields with the planned first and second entry and exit times
-        /// for the weekday of the "from" date. A per-employee private schedule is used in
+        /// for the weekday of the given day. A per-employee private schedule is used in
         /// preference to the single public schedule.
         /// </summary>
-        void setInOutshift()
+        static void setInOutshift(int personalID, DateTime day, ref TimeSpan SETSHIFT_IN1a, ref TimeSpan SETSHIFT_IN2a, ref TimeSpan SETSHIFT_OUT1a, ref TimeSpan SETSHIFT_OUT2a)
         {
             try
             {
@@ -124,49 +131,49 @@ namespace Clock.FolderClockDataGrids {
                         // Exactly one of these seven weekday blocks matches, because DayOfWeek has
                         // one value per day. Each block maps that day's "1" and "2" columns onto
                         // the four fields.
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Saturday)
+                        if (day.DayOfWeek == DayOfWeek.Saturday)
                         {
                             SETSHIFT_IN1a = dd.SETSHIFTPRIVATE_INSAT1.HasValue ? dd.SETSHIFTPRIVATE_INSAT1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = dd.SETSHIFTPRIVATE_INSAT2.HasValue ? dd.SETSHIFTPRIVATE_INSAT2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = dd.SETSHIFTPRIVATE_OUTSAT1.HasValue ? dd.SETSHIFTPRIVATE_OUTSAT1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = dd.SETSHIFTPRIVATE_OUTSAT2.HasValue ? dd.SETSHIFTPRIVATE_OUTSAT2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Sunday)
+                        if (day.DayOfWeek == DayOfWeek.Sunday)
                         {
                             SETSHIFT_IN1a = dd.SETSHIFTPRIVATE_INSUN1.HasValue ? dd.SETSHIFTPRIVATE_INSUN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = dd.SETSHIFTPRIVATE_INSUN2.HasValue ? dd.SETSHIFTPRIVATE_INSUN2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = dd.SETSHIFTPRIVATE_OUTSUN1.HasValue ? dd.SETSHIFTPRIVATE_OUTSUN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = dd.SETSHIFTPRIVATE_OUTSUN2.HasValue ? dd.SETSHIFTPRIVATE_OUTSUN2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Monday)
+                        if (day.DayOfWeek == DayOfWeek.Monday)
                         {
                             SETSHIFT_IN1a = dd.SETSHIFTPRIVATE_INMON1.HasValue ? dd.SETSHIFTPRIVATE_INMON1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = dd.SETSHIFTPRIVATE_INMON2.HasValue ? dd.SETSHIFTPRIVATE_INMON2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = dd.SETSHIFTPRIVATE_OUTMON1.HasValue ? dd.SETSHIFTPRIVATE_OUTMON1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = dd.SETSHIFTPRIVATE_OUTMON2.HasValue ? dd.SETSHIFTPRIVATE_OUTMON2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Tuesday)
+                        if (day.DayOfWeek == DayOfWeek.Tuesday)
                         {
                             SETSHIFT_IN1a = dd.SETSHIFTPRIVATE_INTUE1.HasValue ? dd.SETSHIFTPRIVATE_INTUE1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = dd.SETSHIFTPRIVATE_INTUE2.HasValue ? dd.SETSHIFTPRIVATE_INTUE2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = dd.SETSHIFTPRIVATE_OUTTUE1.HasValue ? dd.SETSHIFTPRIVATE_OUTTUE1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = dd.SETSHIFTPRIVATE_OUTTUE2.HasValue ? dd.SETSHIFTPRIVATE_OUTTUE2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Wednesday)
+                        if (day.DayOfWeek == DayOfWeek.Wednesday)
                         {
                             SETSHIFT_IN1a = dd.SETSHIFTPRIVATE_INWEN1.HasValue ? dd.SETSHIFTPRIVATE_INWEN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = dd.SETSHIFTPRIVATE_INWEN2.HasValue ? dd.SETSHIFTPRIVATE_INWEN2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = dd.SETSHIFTPRIVATE_OUTWEN1.HasValue ? dd.SETSHIFTPRIVATE_OUTWEN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = dd.SETSHIFTPRIVATE_OUTWEN2.HasValue ? dd.SETSHIFTPRIVATE_OUTWEN2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Thursday)
+                        if (day.DayOfWeek == DayOfWeek.Thursday)
                         {
                             SETSHIFT_IN1a = dd.SETSHIFTPRIVATE_INTHUR1.HasValue ? dd.SETSHIFTPRIVATE_INTHUR1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = dd.SETSHIFTPRIVATE_INTHUR2.HasValue ? dd.SETSHIFTPRIVATE_INTHUR2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = dd.SETSHIFTPRIVATE_OUTTHUR1.HasValue ? dd.SETSHIFTPRIVATE_OUTTHUR1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = dd.SETSHIFTPRIVATE_OUTTHUR2.HasValue ? dd.SETSHIFTPRIVATE_OUTTHUR2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Friday)
+                        if (day.DayOfWeek == DayOfWeek.Friday)
                         {
                             SETSHIFT_IN1a = dd.SETSHIFTPRIVATE_INFRI1.HasValue ? dd.SETSHIFTPRIVATE_INFRI1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = dd.SETSHIFTPRIVATE_INFRI2.HasValue ? dd.SETSHIFTPRIVATE_INFRI2.Value : new TimeSpan(0, 0, 0);
@@ -179,49 +186,49 @@ namespace Clock.FolderClockDataGrids {
                         // No private schedule exists for this employee, so the same weekday
                         // mapping is applied to the public schedule. If the public table is empty,
                         // Publicd is null and reading it throws into the catch block below.
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Saturday)
+                        if (day.DayOfWeek == DayOfWeek.Saturday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INSAT1.HasValue ? Publicd.SETSHIFTPUBLIC_INSAT1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = Publicd.SETSHIFTPUBLIC_INSAT2.HasValue ? Publicd.SETSHIFTPUBLIC_INSAT2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = Publicd.SETSHIFTPUBLIC_OUTSAT1.HasValue ? Publicd.SETSHIFTPUBLIC_OUTSAT1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = Publicd.SETSHIFTPUBLIC_OUTSAT2.HasValue ? Publicd.SETSHIFTPUBLIC_OUTSAT2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Sunday)
+                        if (day.DayOfWeek == DayOfWeek.Sunday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INSUN1.HasValue ? Publicd.SETSHIFTPUBLIC_INSUN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = Publicd.SETSHIFTPUBLIC_INSUN2.HasValue ? Publicd.SETSHIFTPUBLIC_INSUN2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = Publicd.SETSHIFTPUBLIC_OUTSUN1.HasValue ? Publicd.SETSHIFTPUBLIC_OUTSUN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = Publicd.SETSHIFTPUBLIC_OUTSUN2.HasValue ? Publicd.SETSHIFTPUBLIC_OUTSUN2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Monday)
+                        if (day.DayOfWeek == DayOfWeek.Monday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INMON1.HasValue ? Publicd.SETSHIFTPUBLIC_INMON1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = Publicd.SETSHIFTPUBLIC_INMON2.HasValue ? Publicd.SETSHIFTPUBLIC_INMON2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = Publicd.SETSHIFTPUBLIC_OUTMON1.HasValue ? Publicd.SETSHIFTPUBLIC_OUTMON1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = Publicd.SETSHIFTPUBLIC_OUTMON2.HasValue ? Publicd.SETSHIFTPUBLIC_OUTMON2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Tuesday)
+                        if (day.DayOfWeek == DayOfWeek.Tuesday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INTUE1.HasValue ? Publicd.SETSHIFTPUBLIC_INTUE1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = Publicd.SETSHIFTPUBLIC_INTUE2.HasValue ? Publicd.SETSHIFTPUBLIC_INTUE2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = Publicd.SETSHIFTPUBLIC_OUTTUE1.HasValue ? Publicd.SETSHIFTPUBLIC_OUTTUE1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = Publicd.SETSHIFTPUBLIC_OUTTUE2.HasValue ? Publicd.SETSHIFTPUBLIC_OUTTUE2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Wednesday)
+                        if (day.DayOfWeek == DayOfWeek.Wednesday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INWEN1.HasValue ? Publicd.SETSHIFTPUBLIC_INWEN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = Publicd.SETSHIFTPUBLIC_INWEN2.HasValue ? Publicd.SETSHIFTPUBLIC_INWEN2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = Publicd.SETSHIFTPUBLIC_OUTWEN1.HasValue ? Publicd.SETSHIFTPUBLIC_OUTWEN1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = Publicd.SETSHIFTPUBLIC_OUTWEN2.HasValue ? Publicd.SETSHIFTPUBLIC_OUTWEN2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Thursday)
+                        if (day.DayOfWeek == DayOfWeek.Thursday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INTHUR1.HasValue ? Publicd.SETSHIFTPUBLIC_INTHUR1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = Publicd.SETSHIFTPUBLIC_INTHUR2.HasValue ? Publicd.SETSHIFTPUBLIC_INTHUR2.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT1a = Publicd.SETSHIFTPUBLIC_OUTTHUR1.HasValue ? Publicd.SETSHIFTPUBLIC_OUTTHUR1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_OUT2a = Publicd.SETSHIFTPUBLIC_OUTTHUR2.HasValue ? Publicd.SETSHIFTPUBLIC_OUTTHUR2.Value : new TimeSpan(0, 0, 0);
                         }
-                        if (dtpFrom.SelectedDateTime.Value.DayOfWeek == DayOfWeek.Friday)
+                        if (day.DayOfWeek == DayOfWeek.Friday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INFRI1.HasValue ? Publicd.SETSHIFTPUBLIC_INFRI1.Value : new TimeSpan(0, 0, 0);
                             SETSHIFT_IN2a = Publicd.SETSHIFTPUBLIC_INFRI2.HasValue ? Publicd.SETSHIFTPUBLIC_INFRI2.Value : new TimeSpan(0, 0, 0);
@@ -234,6 +241,31 @@ namespace Clock.FolderClockDataGrids {
             catch (Exception ex)
             {
                 SharedDLL.ClassExceptions.exeption(ex, "");
+            }
+        }
+        /// <summary>
+        /// The moments of one covered day of a full-day leave or a daily shift mission: the day's
+        /// cyclic shift (StCycleShift), else its weekday schedule (setInOutshift) from the first
+        /// entry to the last exit, an exit earlier than the entry falling on the next day. A day
+        /// with no shift keeps the day bounds.
+        /// </summary>
+        internal static void DayShift(int personalID, DateTime day, out DateTime dayIn, out DateTime dayOut) {
+            bool cyclic = false;
+            dayIn = day;
+            dayOut = day;
+            StCycleShift(personalID, day, ref cyclic, ref dayIn, ref dayOut);
+            if (!cyclic) {
+                TimeSpan in1 = TimeSpan.Zero, in2 = TimeSpan.Zero, out1 = TimeSpan.Zero, out2 = TimeSpan.Zero;
+                setInOutshift(personalID, day, ref in1, ref in2, ref out1, ref out2);
+                dayIn = day + in1;
+                dayOut = day + (out2 != TimeSpan.Zero ? out2 : out1);
+                if (dayOut < dayIn) {
+                    dayOut = dayOut.AddDays(1);
+                }
+            }
+            if (dayIn == dayOut) {
+                dayIn = day;
+                dayOut = day.AddDays(1).AddSeconds(-1);
             }
         }
         void setTimeCycle() {
@@ -600,7 +632,8 @@ namespace Clock.FolderClockDataGrids {
         }
         /// <summary>
         /// Stores one leave for the employee. Hourly mode takes the two masked times on the "from"
-        /// day, one-day mode a full day, many-day mode the full days from "from" to "to". The type
+        /// day, an exit earlier than the entry on the next day; one-day mode a full day, many-day
+        /// mode the full days from "from" to "to", one row a day holding that day's shift. The type
         /// is the index picked in cmbtypeleave (0 incentive, 1 paid, 2 sick, 3 unpaid, as the grid
         /// shows them); with nothing picked it is a paid leave. A leave that overlaps a stored one
         /// is refused. After saving the grid is rebuilt.
@@ -628,7 +661,8 @@ namespace Clock.FolderClockDataGrids {
                     }
                     tin = TimeSpan.Parse(txtmaskin.Text);
                     texit = TimeSpan.Parse(txtmaskout.Text);
-                    if (tin >= texit) {
+                    txtmask_LostFocus();
+                    if (tin == texit) {
                         SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.EnterTheTimeCorrectly", "ساعت را درست وارد کنید"), "", MessageBoxButton.OK);
                         return;
                     }
@@ -638,29 +672,35 @@ namespace Clock.FolderClockDataGrids {
                 using (var Gartevel_dbGartevel7 = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString)) {
                     var stored = Gartevel_dbGartevel7.PayRollLeaves.Where(w => w.PERSONALID == personalID && w.LEAVE_DATESTART.Value.Date <= end && w.LEAVE_DATEEND.Value.Date >= start && (w.LEAVE_Recycle == false || w.LEAVE_Recycle == null)).ToList();
                     // Two hourly leaves on one day clash only when their times overlap.
-                    bool clash = stored.Any(w => fullTime || w.LEAVE_FULLTIME == true || (w.LEAVE_STIME < texit && w.LEAVE_ETIME > tin));
+                    bool clash = stored.Any(w => fullTime || w.LEAVE_FULLTIME == true || (w.LEAVE_DATEIN < OutSet && w.LEAVE_DATEOUT > inSet));
                     if (clash) {
                         SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.ThisLeaveOverlapsAStoredLeave", "این مرخصی با مرخصی ثبت شده تداخل دارد"), "", MessageBoxButton.OK);
                         return;
                     }
-                    PayRollLeave leave = new PayRollLeave();
-                    leave.PERSONALID = personalID;
-                    leave.LEAVE_DATESTART = start;
-                    leave.LEAVE_DATEEND = end;
-                    leave.LEAVE_FULLTIME = fullTime;
-                    // The moments the cyclic cardex, state and slip read: the typed times (inSet/OutSet) or the
-                    // day bounds, ending on the last day's last second since readers match by its date.
-                    leave.LEAVE_DATEIN = fullTime ? start : start + tin;
-                    leave.LEAVE_DATEOUT = fullTime ? end.AddDays(1).AddSeconds(-1) : start + texit;
-                    if (!fullTime) {
-                        leave.LEAVE_STIME = tin;
-                        leave.LEAVE_ETIME = texit;
+                    for (DateTime day = start; day <= end; day = day.AddDays(1)) {
+                        PayRollLeave leave = new PayRollLeave();
+                        leave.PERSONALID = personalID;
+                        leave.LEAVE_DATESTART = day;
+                        leave.LEAVE_DATEEND = day;
+                        leave.LEAVE_FULLTIME = fullTime;
+                        // The moments the cyclic cardex, state, slip and leave reports read, one row a
+                        // day since they match by its date: the typed times (inSet/OutSet) or the day's shift.
+                        DateTime dayIn = inSet, dayOut = OutSet;
+                        if (fullTime) {
+                            DayShift(personalID, day, out dayIn, out dayOut);
+                        }
+                        leave.LEAVE_DATEIN = dayIn;
+                        leave.LEAVE_DATEOUT = dayOut;
+                        if (!fullTime) {
+                            leave.LEAVE_STIME = tin;
+                            leave.LEAVE_ETIME = texit;
+                        }
+                        leave.LEAVE_TYPELEAVE = typeLeave;
+                        leave.LEAVE_DATESET = DateTime.Now;
+                        leave.LEAVE_Recycle = false;
+                        leave.USID = DataBase.ClassDataBaseGartevel7.USID.ToString();
+                        Gartevel_dbGartevel7.PayRollLeaves.InsertOnSubmit(leave);
                     }
-                    leave.LEAVE_TYPELEAVE = typeLeave;
-                    leave.LEAVE_DATESET = DateTime.Now;
-                    leave.LEAVE_Recycle = false;
-                    leave.USID = DataBase.ClassDataBaseGartevel7.USID.ToString();
-                    Gartevel_dbGartevel7.PayRollLeaves.InsertOnSubmit(leave);
                     Gartevel_dbGartevel7.SubmitChanges();
                 }
                 if (flagCycle) {

@@ -254,7 +254,8 @@ namespace Clock.FolderClockDataGrids
         /// Stores one mission for the employee. Hourly mode (type 0) takes the two masked times on
         /// the From day. The day modes store a daily shift mission (type 1), or a 24-hour mission
         /// (type 2) when the second entry of cmbtypeleave is picked; one-day mode covers the From
-        /// day, many-day mode From to To. A mission that overlaps a stored one is refused. After
+        /// day, many-day mode From to To, a daily shift mission as one row a day holding that day's
+        /// shift, a 24-hour one as whole days. A mission that overlaps a stored one is refused. After
         /// saving the grid is rebuilt.
         /// </summary>
         private void btnSave_Click(object sender, RoutedEventArgs e)
@@ -308,23 +309,33 @@ namespace Clock.FolderClockDataGrids
                         SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("General.ThisMissionOverlapsAStoredMission", "این ماموریت با ماموریت ثبت شده تداخل دارد"), "", MessageBoxButton.OK);
                         return;
                     }
-                    AccountingDataContext.PayRollMission mission = new AccountingDataContext.PayRollMission();
-                    mission.PERSONALID = personalID;
-                    mission.MISSION_TYPE = missionType;
-                    mission.MISSION_SDATE = start;
-                    mission.MISSION_EDATE = end;
-                    // The moments the cyclic cardex, state and slip read, as the leave window stores them.
-                    mission.MISSION_INDATETIME = missionType == 0 ? start + tin : start;
-                    mission.MISSION_OUTDATETIME = missionType == 0 ? start + texit : end.AddDays(1).AddSeconds(-1);
-                    if (missionType == 0)
+                    for (DateTime day = start; day <= (missionType == 1 ? end : start); day = day.AddDays(1))
                     {
-                        mission.MISSION_TENTRY = tin;
-                        mission.MISSION_TEXIT = texit;
+                        AccountingDataContext.PayRollMission mission = new AccountingDataContext.PayRollMission();
+                        mission.PERSONALID = personalID;
+                        mission.MISSION_TYPE = missionType;
+                        mission.MISSION_SDATE = day;
+                        mission.MISSION_EDATE = missionType == 1 ? day : end;
+                        // The moments the cyclic cardex, state and slip read, as the leave window stores them:
+                        // the typed times, the day's shift (one row a day) or whole days.
+                        DateTime dayIn = missionType == 0 ? start + tin : start;
+                        DateTime dayOut = missionType == 0 ? start + texit : end.AddDays(1).AddSeconds(-1);
+                        if (missionType == 1)
+                        {
+                            WinLeavSave.DayShift(personalID, day, out dayIn, out dayOut);
+                        }
+                        mission.MISSION_INDATETIME = dayIn;
+                        mission.MISSION_OUTDATETIME = dayOut;
+                        if (missionType == 0)
+                        {
+                            mission.MISSION_TENTRY = tin;
+                            mission.MISSION_TEXIT = texit;
+                        }
+                        mission.MISSION_DATESET = DateTime.Now;
+                        mission.MISSION_Recycle = false;
+                        mission.USID = DataBase.ClassDataBaseGartevel7.USID.ToString();
+                        db.PayRollMissions.InsertOnSubmit(mission);
                     }
-                    mission.MISSION_DATESET = DateTime.Now;
-                    mission.MISSION_Recycle = false;
-                    mission.USID = DataBase.ClassDataBaseGartevel7.USID.ToString();
-                    db.PayRollMissions.InsertOnSubmit(mission);
                     db.SubmitChanges();
                 }
                 MissionDaycalc();

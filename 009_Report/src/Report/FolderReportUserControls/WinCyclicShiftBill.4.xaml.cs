@@ -102,7 +102,7 @@ namespace Report.FolderReportUserControls
                         var levToday = lev.Where(w => w.LEAVE_DATEOUT.Value <= shtoday.SETSHIFTCICLIC_DATETIMEOUT.Value && w.LEAVE_DATEIN.Value >= shtoday.SETSHIFTCICLIC_DATETIMEIN.Value).ToList();
                         // Full-day leave that covers today's date, matched by date only.
                         var levTodayDakheleNoBat = lev.
-                            Where(w => (w.LEAVE_DATEOUT.Value.Date >= startc.Date) && (w.LEAVE_DATEIN.Value.Date <= startc.Date) && w.LEAVE_FULLTIME == true).ToList();
+                            Where(w => (w.LEAVE_DATEEND.Value.Date >= startc.Date) && (w.LEAVE_DATESTART.Value.Date <= startc.Date) && w.LEAVE_FULLTIME == true).ToList();
                         // Missions whose date range covers today, of any type.
                         var missToday = mis.Where(w => w.MISSION_EDATE.Value.Date >= startc.Date && w.MISSION_SDATE.Value.Date <= startc.Date).ToList();
                         #endregion
