@@ -147,26 +147,13 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
         /// <summary>
         /// The shown count from the stored count (kept in the third, smallest unit) for the row's
-        /// chosen unit: divided by both ratios for the first unit, by the third-to-second ratio for
-        /// the second; a ratio of 0 counts as 1. The reverse of CalcuteFeeAmount.
+        /// chosen unit (FactorScreenShared.SetDisplayCountFromCount). The reverse of CalcuteFeeAmount.
         /// </summary>
         private void CalcuteCount(ClassFactorDetail factorRow)
         {
             try
             {
-                if ((factorRow.FactorDetail_ProductID ?? 0) != 0 && factorRow.FactorDetail_Count > 0 && factorRow.selectUnit != null)
-                {
-                    if (factorRow.selectUnit.idUnit == factorRow.unit1)
-                        factorRow.DisplayCount = factorRow.FactorDetail_Count / (decimal)((factorRow.RatioSecondTofirst != 0 ? factorRow.RatioSecondTofirst : 1) * (factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1));
-                    else if (factorRow.selectUnit.idUnit == factorRow.unit2)
-                        factorRow.DisplayCount = factorRow.FactorDetail_Count / (decimal)(factorRow.RatioThirdToSecond != 0 ? factorRow.RatioThirdToSecond : 1);
-                    else
-                        factorRow.DisplayCount = factorRow.FactorDetail_Count;
-                }
-                else
-                {
-                    factorRow.DisplayCount = factorRow.FactorDetail_Count;
-                }
+                FactorScreenShared.SetDisplayCountFromCount(factorRow);
             }
             catch (Exception ex)
             {
