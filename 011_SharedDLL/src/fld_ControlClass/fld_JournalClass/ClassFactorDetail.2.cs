@@ -17,7 +17,8 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
         /// null (or havale) recalculates every amount from the percents.
         /// <paramref name="takhfif2OnNet"/> is the user option that takes the second discount on the
         /// amount left after the first one instead of on the gross amount.
-        /// With <paramref name="fromTotal"/> the fee is first worked back from the typed total.
+        /// With <paramref name="fromTotal"/> the fee is first worked back from the typed total, which
+        /// is kept, as is the second-unit fee (ucEditFactor's CellEditEnding rule).
         /// </summary>
         public void CalcForFactor(ClassFactorDetail row, bool takhfif2OnNet, Enum changedField, bool fromTotal = false)
         {
@@ -56,8 +57,10 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
 
             row.FactorDetail_VisitorAmount = (net * Convert.ToDecimal(row.FactorDetail_VisitorPercent)) / 100;
 
-            row.FactorDetail_TotalAmount = net + (row.FactorDetail_TaxAmount ?? 0) + (row.FactorDetail_DuesAmount ?? 0);
             row.GrossAmount = mablaghKol;
+            if (fromTotal)
+                return;
+            row.FactorDetail_TotalAmount = net + (row.FactorDetail_TaxAmount ?? 0) + (row.FactorDetail_DuesAmount ?? 0);
 
             if ((row.FactorDetail_ProductPacking || row.FactorDetail_ProductPacking3Unit) && row.Displaycount_unit2_PackingDetail != 0)
                 row.FactorDetail_Fee_unit2_packingDetail = (row.FactorDetail_TotalAmount ?? 0) / row.Displaycount_unit2_PackingDetail;

@@ -181,16 +181,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 decimal net = row.DisplayCount * row.FactorDetail_Fee - (row.FactorDetail_DiscountAmount + row.FactorDetail_DiscountAmount2);
                 row.FactorDetail_VisitorPercent = net != 0 ? (double)(row.FactorDetail_VisitorAmount * 100 / net) : 0;
             }
-            else if (path == "DisplayCount" || path == "selectUnit" || path == "FactorDetail_Fee" || (path == "FactorDetail_VisitorPercent" && hasVisitor))
-                row.CalcForFactor(row, takhfif2OnNet, null);
-            else if (path == "FactorDetail_TotalAmount")
-            {
-                decimal? total = row.FactorDetail_TotalAmount;
-                decimal feeUnit2 = row.FactorDetail_Fee_unit2_packingDetail;
-                row.CalcForFactor(row, takhfif2OnNet, null, true);
-                row.FactorDetail_TotalAmount = total;
-                row.FactorDetail_Fee_unit2_packingDetail = feeUnit2;
-            }
+            else if (path == "DisplayCount" || path == "selectUnit" || path == "FactorDetail_Fee" || path == "FactorDetail_TotalAmount" || (path == "FactorDetail_VisitorPercent" && hasVisitor))
+                row.CalcForFactor(row, takhfif2OnNet, null, path == "FactorDetail_TotalAmount");
             else if (path == "FactorDetail_Fee_unit2_packingDetail" && (row.Displaycount_unit2_PackingDetail != 0 || row.FactorDetail_Count2 > 0))
             {
                 row.FactorDetail_TotalAmount = (row.Displaycount_unit2_PackingDetail != 0 ? row.Displaycount_unit2_PackingDetail : row.FactorDetail_Count2.Value) * row.FactorDetail_Fee_unit2_packingDetail;
