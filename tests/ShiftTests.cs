@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using ClockShift = Clock.Class.PersonalShift;
 
@@ -24,6 +27,17 @@ namespace AccountingTests
             Assert.Equal(H(day), clock.Week(true, shift, ""));
             Assert.Equal(H(10 + day), clock.Week(false, shift, ""));
             Assert.Equal(TimeSpan.Zero, clock.Week(true, null, ""));
+        }
+
+        // An hourly leave 23:00-01:00 is stored with its raw times; every slip and leave report that
+        // measures it as end minus start must take the end on the next day (2 h, not -22 h).
+        [Fact]
+        public void Every_hourly_leave_length_counts_an_end_before_the_start_on_the_next_day()
+        {
+            var lengths = CreateDBTextTests.PartSources().SelectMany(File.ReadAllLines)
+                .Where(l => Regex.IsMatch(l, @"LEAVE_ETIME\.Value(\.TotalMinutes)? - [\w\[\]]+\.LEAVE_STIME\.Value")).ToList();
+            Assert.True(lengths.Count >= 9);
+            Assert.All(lengths, l => Assert.Contains("LEAVE_ETIME.Value < ", l));
         }
     }
 }

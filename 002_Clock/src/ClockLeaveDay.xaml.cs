@@ -199,7 +199,7 @@ namespace Clock
                         List<PayRollLeave> ListPayRollLeaveall = DB.PayRollLeaves.Where(w => w.PERSONALID == ClassDataBaseAsan7.IDPersonal && w.LEAVE_FULLTIME == false && w.LEAVE_DATESTART.Value.Date >= startmonth.Date && w.LEAVE_DATEEND.Value.Date <= endmonth.Date && (w.LEAVE_Recycle==false||w.LEAVE_Recycle==null)).ToList();
                         if (ListPayRollLeaveall.Count > 0)
                         {
-                            double t = ListPayRollLeaveall.Sum(w => w.LEAVE_ETIME.Value.TotalMinutes - w.LEAVE_STIME.Value.TotalMinutes);
+                            double t = ListPayRollLeaveall.Sum(w => w.LEAVE_ETIME.Value.TotalMinutes - w.LEAVE_STIME.Value.TotalMinutes + (w.LEAVE_ETIME.Value < w.LEAVE_STIME.Value ? 1440 : 0));
                             // Total leave minutes over all hourly records. The value is split into
                             // days of 24 hours, leftover hours and minutes. For example, 1530
                             // minutes gives 25 hours and 30 minutes, which is 1 day plus "1:30".

@@ -540,9 +540,9 @@ namespace Report
                                 LeavePr.exit = tempBedoneHoghogh[i1].LEAVE_ETIME;
                                 LeavePr.leaveID = tempBedoneHoghogh[i1].ID;
                                 LeavePr.PERSONALID = Q7.ElementAt(i2).Key;
-                                // Hourly leave uses only the time-of-day values STIME and ETIME,
-                                // regardless of how many dates the leave spans.
-                                var qwe22 = int.Parse(System.Math.Round((tempBedoneHoghogh[i1].LEAVE_ETIME.Value - tempBedoneHoghogh[i1].LEAVE_STIME.Value).TotalMinutes).ToString());
+                                // Hourly leave uses only the time-of-day values STIME and ETIME;
+                                // an ETIME earlier than STIME is on the next day.
+                                var qwe22 = int.Parse(System.Math.Round((tempBedoneHoghogh[i1].LEAVE_ETIME.Value - tempBedoneHoghogh[i1].LEAVE_STIME.Value + TimeSpan.FromDays(tempBedoneHoghogh[i1].LEAVE_ETIME.Value < tempBedoneHoghogh[i1].LEAVE_STIME.Value ? 1 : 0)).TotalMinutes).ToString());
                                 var qwe2 = qwe22 / 60;
                                 var qwe3 = qwe22 % 60;
                                 // This builds an "hours.minutes" number, not decimal hours. The

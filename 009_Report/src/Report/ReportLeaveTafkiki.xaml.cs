@@ -252,8 +252,9 @@ namespace Report
                 for (int q = 0; q < leav2.Count; q++)
                 {
                     // Hourly leave counts end time minus start time, rounded to whole minutes;
-                    // e.g. 08:00 to 10:30 adds 150.
-                    TotalTimeHoursM += int.Parse(Math.Round(((leav2[q].LEAVE_ETIME.Value - leav2[q].LEAVE_STIME.Value).TotalMinutes)).ToString());
+                    // e.g. 08:00 to 10:30 adds 150; an end earlier than the start is on the next
+                    // day, so 23:00 to 01:00 adds 120.
+                    TotalTimeHoursM += int.Parse(Math.Round(((leav2[q].LEAVE_ETIME.Value - leav2[q].LEAVE_STIME.Value + TimeSpan.FromDays(leav2[q].LEAVE_ETIME.Value < leav2[q].LEAVE_STIME.Value ? 1 : 0)).TotalMinutes)).ToString());
                 }
                 foreach (var item in leav1)
                 {

@@ -66,7 +66,7 @@ namespace Report.FolderReportUserControls
                         }
                         else if (leave.LEAVE_FULLTIME == false && leave.LEAVE_DATESTART.HasValue && leave.LEAVE_DATESTART.Value.Date >= StartDate.Date && leave.LEAVE_DATESTART.Value.Date <= EndDate.Date && leave.LEAVE_STIME.HasValue && leave.LEAVE_ETIME.HasValue)
                         {
-                            long ticks = (leave.LEAVE_ETIME.Value - leave.LEAVE_STIME.Value).Ticks;
+                            long ticks = (leave.LEAVE_ETIME.Value - leave.LEAVE_STIME.Value + TimeSpan.FromDays(leave.LEAVE_ETIME.Value < leave.LEAVE_STIME.Value ? 1 : 0)).Ticks;
                             if (leave.LEAVE_TYPELEAVE == 1)
                                 SumTimeEstehghaghi += ticks;
                             else if (leave.LEAVE_TYPELEAVE == 2)

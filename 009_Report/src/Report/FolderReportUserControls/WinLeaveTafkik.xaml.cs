@@ -194,7 +194,7 @@ namespace Report.FolderReportUserControls
                         kh.exit = list[i].LEAVE_ETIME;
                         kh.leaveID = list[i].ID;
                         kh.PERSONALID = personalId;
-                        int sumtime = int.Parse(Math.Round((list[i].LEAVE_ETIME.Value - list[i].LEAVE_STIME.Value).TotalMinutes).ToString());
+                        int sumtime = int.Parse(Math.Round((list[i].LEAVE_ETIME.Value - list[i].LEAVE_STIME.Value + TimeSpan.FromDays(list[i].LEAVE_ETIME.Value < list[i].LEAVE_STIME.Value ? 1 : 0)).TotalMinutes).ToString());
                         int hourtime = sumtime / 60;
                         int mnttime = sumtime % 60;
                         double minut = double.Parse(sumtime.ToString()) % (double)60 / 100;

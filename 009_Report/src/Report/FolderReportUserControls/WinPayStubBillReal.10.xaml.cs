@@ -206,10 +206,9 @@ namespace Report.FolderReportUserControls
                 double ttmin = 0;
                 for (int yu = 0; yu < baghimande.Count; yu++)
                 {
-                    // Hourly leave deducts its end minus start time, rounded to whole minutes. A
-                    // leave that crosses midnight gives a negative span and would add to the
-                    // balance.
-                    totalhour_baghimande += int.Parse(Math.Round((baghimande[yu].LEAVE_ETIME.Value - baghimande[yu].LEAVE_STIME.Value).TotalMinutes).ToString());
+                    // Hourly leave deducts its end minus start time, rounded to whole minutes; an
+                    // end earlier than the start is on the next day (23:00 to 01:00 is 120).
+                    totalhour_baghimande += int.Parse(Math.Round((baghimande[yu].LEAVE_ETIME.Value - baghimande[yu].LEAVE_STIME.Value + TimeSpan.FromDays(baghimande[yu].LEAVE_ETIME.Value < baghimande[yu].LEAVE_STIME.Value ? 1 : 0)).TotalMinutes).ToString());
                 }
 
                 if (anstlahgri.Count > 0)

@@ -174,7 +174,7 @@ namespace Report.FolderReportUserControls
                         // Hourly leaves of the day.
                         foreach (PayRollLeave hourLeave in leaves.Where(w => w.LEAVE_FULLTIME == false && w.LEAVE_DATESTART.HasValue && w.LEAVE_DATESTART.Value.Date == day && w.LEAVE_STIME.HasValue && w.LEAVE_ETIME.HasValue))
                         {
-                            AddLeave(hourLeave.LEAVE_TYPELEAVE, hourLeave.LEAVE_ETIME.Value - hourLeave.LEAVE_STIME.Value);
+                            AddLeave(hourLeave.LEAVE_TYPELEAVE, hourLeave.LEAVE_ETIME.Value - hourLeave.LEAVE_STIME.Value + TimeSpan.FromDays(hourLeave.LEAVE_ETIME.Value < hourLeave.LEAVE_STIME.Value ? 1 : 0));
                         }
                     }
 

@@ -66,7 +66,7 @@ namespace Report.FolderReportUserControls
                     // Hourly leave counts its own hours; a full-day leave counts the day's shift.
                     TimeSpan leaveTime = zero;
                     foreach (var lv in dayLeaves)
-                        leaveTime += (lv.LEAVE_FULLTIME == true || lv.LEAVE_STIME == null || lv.LEAVE_ETIME == null) ? shiftLength : lv.LEAVE_ETIME.Value - lv.LEAVE_STIME.Value;
+                        leaveTime += (lv.LEAVE_FULLTIME == true || lv.LEAVE_STIME == null || lv.LEAVE_ETIME == null) ? shiftLength : lv.LEAVE_ETIME.Value - lv.LEAVE_STIME.Value + TimeSpan.FromDays(lv.LEAVE_ETIME.Value < lv.LEAVE_STIME.Value ? 1 : 0);
                     // A one-day mission with entry and exit hours counts those hours; a longer one
                     // counts the day's shift.
                     TimeSpan missionTime = zero;

@@ -63,7 +63,7 @@ namespace ReportPayroll.FolderReportUserControls
                         else if (item.LEAVE_FULLTIME == false && item.LEAVE_STIME.HasValue && item.LEAVE_ETIME.HasValue
                             && item.LEAVE_DATESTART.Value.Date >= startDate.Date && item.LEAVE_DATESTART.Value.Date <= enddate.Date)
                         {
-                            usedMinutes += (item.LEAVE_ETIME.Value - item.LEAVE_STIME.Value).TotalMinutes;
+                            usedMinutes += (item.LEAVE_ETIME.Value - item.LEAVE_STIME.Value + TimeSpan.FromDays(item.LEAVE_ETIME.Value < item.LEAVE_STIME.Value ? 1 : 0)).TotalMinutes;
                         }
                     }
                     int remainMinutes = (int)Math.Round(monthlyLeaveHours * 60 - usedMinutes, 0);
