@@ -275,11 +275,13 @@ namespace Clock.Class
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    SharedDLL.ClassExceptions.exeption(ex, "");
+                    return;
                 }
-                // Added whether or not an insert happened or succeeded, so the result also
-                // includes punches already in the database.
+                // Added whether or not an insert happened, so the result also includes punches
+                // already in the database; a punch whose insert failed is reported and not added.
                 listrecive.Add(GetData);
 
             }
