@@ -47,12 +47,13 @@ namespace Clock.Class
         {
             // Loads the full shift table and keeps the first row for this employee; with no row
             // the lookup gives null, and Week then returns zero for both times.
+            personalShiftLists.ConnetcStringPersonalShift = Connectstr;
             PersonalShift personalShiftList = personalShiftLists
                 .GetPersonalShift()
                 .Where(p => p.PersonalID == pERSONALID).AsQueryable()
                 .FirstOrDefault();
             if (personalShiftList != null)
-                personalShiftList.ConnetcStringPersonalShift = ConnetcStringPersonalTable;
+                personalShiftList.ConnetcStringPersonalShift = Connectstr;
 
             NPERSSONAL = nPERSSONAL;
             PERSONALID = pERSONALID;
