@@ -49,7 +49,7 @@ namespace Clock.Class.STPRO
 
                 try
                 {
-                    // The record is removed with NextRecord only after it has been read and added.
+                    // A valid record is removed with NextRecord only after it has been read and added.
                     var record = (EosClocks.ClockRecord)_clock.GetRecord();
                     clockRecords.Add(record);
                     _clock.NextRecord();
@@ -61,6 +61,7 @@ namespace Clock.Class.STPRO
                         if (exception is InvalidRecordException || exception is InvalidDataInRecordException)
                         {
                             MessageBox.Show($"Bad Record :{Environment.NewLine}{exception.Data["RecordRawData"]}");
+                            _clock.NextRecord();
                         }
                         else
                             MessageBox.Show(exception.ToString());
