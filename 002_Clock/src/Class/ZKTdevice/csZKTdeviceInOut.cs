@@ -81,9 +81,11 @@ namespace Clock.Class.ZKTdevice
             List<ClassFillDevicePersonal> SQLData1 = new List<ClassFillDevicePersonal>();
             
             ConnectError = false;
+            bool deviceDisabled = false;
             try
             {
                 //first test iP  and con to device
+                bIsConnected = false;
                 if (!ConnectTest(_IP, _Port))
                 {
                     return new List<ClassFillDevicePersonal>();
@@ -111,6 +113,7 @@ namespace Clock.Class.ZKTdevice
 
                 // Disables the device while its log is read, and re-enables it afterwards.
                 axCZKEM1.EnableDevice(iMachineNumber, false);
+                deviceDisabled = true;
 
                 // Loads the device's whole attendance log into SDK memory before the records are
                 // pulled one by one.
@@ -141,12 +144,24 @@ namespace Clock.Class.ZKTdevice
                     axCZKEM1.GetLastError(ref idwErrorCode);
                 }
 
-                // Skipped if an exception is thrown above, which leaves the device disabled.
+                // If an exception is thrown above, the catch re-enables the device instead.
+                deviceDisabled = false;
                 axCZKEM1.EnableDevice(iMachineNumber, true);//enable the device
             }
             catch (Exception exp)
             {
                 ClassExceptions.exeption(exp, "");
+                if (deviceDisabled)
+                {
+                    try
+                    {
+                        axCZKEM1.EnableDevice(iMachineNumber, true);//enable the device
+                    }
+                    catch (Exception exp2)
+                    {
+                        ClassExceptions.exeption(exp2, "");
+                    }
+                }
             }
 
             return SQLData1;
