@@ -563,7 +563,14 @@ namespace Clock
                         _continueGetRecords = !_continueGetRecords;
                         if (_continueGetRecords)
                         {
-                            StartStFacecGetRecords();
+                            try
+                            {
+                                StartStFacecGetRecords();
+                            }
+                            finally
+                            {
+                                _continueGetRecords = false;
+                            }
                         }
                     }
                 }
@@ -893,8 +900,8 @@ namespace Clock
 
         /// <summary>
         /// Stores a file-sourced punch unless the database already has a row with the same card,
-        /// calendar date and time of day. Record types are always "00" and "01". Unlike
-        /// SearchPerson, a failed insert still adds the row to the grid.
+        /// calendar date and time of day. Record types are always "00" and "01". As in
+        /// SearchPerson, a failed insert is reported and the row is not added to the grid.
         /// </summary>
         public void SearchPersonMinolin(ClassFillDevicePersonal item)
         {
@@ -961,9 +968,10 @@ namespace Clock
 
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    ClassExceptions.exeption(ex, "خطا در ورود به دیتابیس");
+                    return;
                 }
                 listrecive.Add(ClassFillDevicePersonal);
                 this.dtgDevice.ItemsSource = listrecive;
@@ -1054,12 +1062,13 @@ namespace Clock
                             string tarikhevorod = subs[1].Replace("\"", "");
                             string zamanevorod = subs[2].Replace("\"", "");
                             // A date longer than 8 characters is "yyyy/MM/dd" in the Persian
-                            // calendar. In that branch Time is left at its default of zero.
+                            // calendar. The time field is read as in the short form.
                             if (tarikhevorod.Length > 8)
                             {
                                 sth.DatetimeIO = new DateTime(int.Parse(tarikhevorod.Substring(0, 4)),
                                     int.Parse(tarikhevorod.Substring(5, 2)),
                                     int.Parse(tarikhevorod.Substring(8, 2)), myPC);
+                                sth.Time = new TimeSpan(int.Parse(zamanevorod.Substring(0, 2)),int.Parse(zamanevorod.Substring(3, 2)),0);
                             }
                             else
                             {
@@ -1164,9 +1173,10 @@ namespace Clock
 
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    ClassExceptions.exeption(ex, "خطا در ورود به دیتابیس");
+                    return;
                 }
 
                 listrecive.Add(ClassFillDevicePersonal);
@@ -1545,9 +1555,10 @@ namespace Clock
 
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    ClassExceptions.exeption(ex, "خطا در ورود به دیتابیس");
+                    return;
                 }
 
 
@@ -1640,11 +1651,11 @@ namespace Clock
             // ignore it.
             if (IPADDRESS_Codeq == 6)
             {
-                face.Disconnect();
+                face?.Disconnect();
             }
             else if (IPADDRESS_Codeq == 1)
             {
-                _clock.Disconnect();
+                _clock?.Disconnect();
             }
         }
 
@@ -1988,8 +1999,8 @@ namespace Clock
                     // compare calendar dates only.
                     if (DtpStart?.SelectedDateTime != null || DtpEnd?.SelectedDateTime != null)
                     {
-                        list = list.Where(a => a.DatetimeIO.Date >= DtpStart.SelectedDateTime.Value.Date &&
-                                                a.DatetimeIO.Date <= DtpEnd.SelectedDateTime.Value.Date).ToList();
+                        list = list.Where(a => (DtpStart?.SelectedDateTime == null || a.DatetimeIO.Date >= DtpStart.SelectedDateTime.Value.Date) &&
+                                                (DtpEnd?.SelectedDateTime == null || a.DatetimeIO.Date <= DtpEnd.SelectedDateTime.Value.Date)).ToList();
                     }
                     else
                     {
