@@ -80,6 +80,7 @@ namespace Clock
 
                 SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem TItem = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 TItem.Title = changetime.ShowTime(DatePickerTransfer.SelectedDateTime.ToString());
+                TItem.Tag = DatePickerTransfer.SelectedDateTime.Value;
                 TabMain.Items.Add(TItem);
                 TItem.Focus();
 
@@ -147,6 +148,9 @@ namespace Clock
         {
 
             // Every tab change reloads the details through the same Load button path.
+            SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem SelectedTab = TabMain.SelectedItem as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem;
+            if (SelectedTab != null && SelectedTab.Tag is DateTime)
+                ClassDataBaseAsan7.dateTime = (DateTime)SelectedTab.Tag;
             ButtonAutomationPeer ButtonAuto = new ButtonAutomationPeer(BTNLoad);
             IInvokeProvider ButtonInvoke = ButtonAuto.GetPattern(PatternInterface.Invoke) as IInvokeProvider;
             ButtonInvoke.Invoke();
@@ -204,7 +208,7 @@ namespace Clock
                             // days of 24 hours, leftover hours and minutes. For example, 1530
                             // minutes gives 25 hours and 30 minutes, which is 1 day plus "1:30".
                             // Only the whole days go into LeaveInMonth.
-                            int number1 = int.Parse(t.ToString());
+                            int number1 = (int)t;
                             int number1h = number1 / 60;
                             int number1min = number1 % 60;
                             int e1 = number1h / 24;
@@ -215,7 +219,7 @@ namespace Clock
                         
 
                         IQueryable<PayRollLeave> Strtfromlastmonth = DB.PayRollLeaves.Where(w => w.PERSONALID == ClassDataBaseAsan7.IDPersonal && ((w.LEAVE_DATESTART.Value.Date < startmonth.Date && w.LEAVE_DATEEND.Value.Date >= (startmonth)) && w.LEAVE_FULLTIME == true &&(w.LEAVE_Recycle==false||w.LEAVE_Recycle==null)));
-                        IQueryable<PayRollLeave> endinnextmonth = DB.PayRollLeaves.Where(w => w.PERSONALID == ClassDataBaseAsan7.IDPersonal && ((w.LEAVE_DATESTART.Value.Date <= endmonth.Date && (w.LEAVE_DATEEND.Value.Date) > endmonth.Date) && w.LEAVE_FULLTIME == true&&(w.LEAVE_Recycle == false||w.LEAVE_Recycle==null)));
+                        IQueryable<PayRollLeave> endinnextmonth = DB.PayRollLeaves.Where(w => w.PERSONALID == ClassDataBaseAsan7.IDPersonal && ((w.LEAVE_DATESTART.Value.Date >= startmonth.Date && w.LEAVE_DATESTART.Value.Date <= endmonth.Date && (w.LEAVE_DATEEND.Value.Date) > endmonth.Date) && w.LEAVE_FULLTIME == true&&(w.LEAVE_Recycle == false||w.LEAVE_Recycle==null)));
                         IQueryable<PayRollLeave> betweenMonth = DB.PayRollLeaves.Where(l => l.PERSONALID == ClassDataBaseAsan7.IDPersonal && l.LEAVE_FULLTIME == true && (l.LEAVE_DATESTART.Value.Date >= startmonth.Date && l.LEAVE_DATEEND.Value.Date <= endmonth.Date)&&(l.LEAVE_Recycle==false||l.LEAVE_Recycle==null));
                         // Full-day leave is counted in three groups: leave that started before
                         // this month, leave that runs into next month, and leave that sits wholly
@@ -226,18 +230,21 @@ namespace Clock
                             if (Strtfromlastmonth.Count() != 0)
                             {
                                 // Only the first record that started in an earlier month is used.
-                                // The days from the first of the month to its end date, inclusive,
-                                // are counted, less any public holidays in that span. For example,
+                                // The days from the first of the month to its end date, capped at
+                                // the month's end, inclusive, are counted, less any public holidays
+                                // in that span. For example,
                                 // a leave ending on the 4th adds 4 days, or 3 if one holiday falls
                                 // between the 1st and the 4th.
-                                List<PayRollVacationsPublic> ListHolliday = DB.PayRollVacationsPublics.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date <= Strtfromlastmonth.First().LEAVE_DATEEND.Value.Date && w.VACTIONSPUBLIC_HOLIDAY.Value.Date >= startmonth.Date).ToList();
+                                DateTime lastLeaveDay = Strtfromlastmonth.First().LEAVE_DATEEND.Value.Date;
+                                if (lastLeaveDay > endmonth.Date) lastLeaveDay = endmonth.Date;
+                                List<PayRollVacationsPublic> ListHolliday = DB.PayRollVacationsPublics.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date <= lastLeaveDay && w.VACTIONSPUBLIC_HOLIDAY.Value.Date >= startmonth.Date).ToList();
                                 if (ListHolliday.Count != 0)
                                 {
-                                    LeaveInMonth = LeaveInMonth + int.Parse(((Strtfromlastmonth.First().LEAVE_DATEEND.Value.Date - startmonth.Date).TotalDays + 1).ToString()) - ListHolliday.Count();
+                                    LeaveInMonth = LeaveInMonth + int.Parse(((lastLeaveDay - startmonth.Date).TotalDays + 1).ToString()) - ListHolliday.Count();
                                 }
                                 else
                                 {
-                                    LeaveInMonth = LeaveInMonth + int.Parse(((Strtfromlastmonth.First().LEAVE_DATEEND.Value.Date - startmonth.Date).TotalDays + 1).ToString());
+                                    LeaveInMonth = LeaveInMonth + int.Parse(((lastLeaveDay - startmonth.Date).TotalDays + 1).ToString());
                                 }
                             }
                             if (endinnextmonth.Count() != 0)
@@ -264,11 +271,9 @@ namespace Clock
                             }
                             if (betweenMonth.Count() != 0)
                             {
-                                // Holidays are loaded once for the span of the first leave record
-                                // only. Each record in the loop then filters that list to its own
-                                // dates. A holiday outside the first record's span is never
-                                // subtracted from any other record.
-                                List<PayRollVacationsPublic> ListHolliday = DB.PayRollVacationsPublics.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date <= betweenMonth.First().LEAVE_DATEEND.Value.Date && w.VACTIONSPUBLIC_HOLIDAY.Value.Date >= betweenMonth.First().LEAVE_DATESTART.Value.Date).ToList();
+                                // Holidays are loaded once for the whole month. Each record in the
+                                // loop then filters that list to its own dates.
+                                List<PayRollVacationsPublic> ListHolliday = DB.PayRollVacationsPublics.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date <= endmonth.Date && w.VACTIONSPUBLIC_HOLIDAY.Value.Date >= startmonth.Date).ToList();
                                 foreach (var item in betweenMonth)
                                 {
                                     List<PayRollVacationsPublic> ListHolliday2 = ListHolliday.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date <= item.LEAVE_DATEEND.Value.Date && w.VACTIONSPUBLIC_HOLIDAY.Value.Date >= item.LEAVE_DATESTART.Value.Date).ToList();
