@@ -82,6 +82,7 @@ namespace Clock
         {
             TI = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
             TI.Title = (changetime.ShowTime(DatePickerTransfer.SelectedDateTime.ToString()));
+            TI.Tag = DatePickerTransfer.SelectedDateTime.Value;
             TabMain.Items.Add(TI);
             TI.Focus();
 
@@ -119,8 +120,8 @@ namespace Clock
                 if (pay_Risklast.Count != 0)
                 {
                     // The else-if order matters. A trip that starts before the month and ends
-                    // after it matches the first branch, so it is counted from StartDate to its
-                    // own end date.
+                    // after it matches the first branch, so it is counted from StartDate to the
+                    // earlier of its own end date and EndDate.
                     foreach (var item in pay_Risklast)
                     {
                         // اگر تاریخ شروع مامویت در ماه قبل باشد و تاریخ اتمام مامویت به ماه جاری تعلق داشته باشد.
@@ -128,7 +129,7 @@ namespace Clock
                         {
                             // Both values are whole dates, so TotalDays is a whole number and its
                             // string parses as an int.
-                            Double dd = (item.MISSION_EDATE.Value.Date - StartDate.Date).TotalDays + 1;
+                            Double dd = ((item.MISSION_EDATE.Value.Date > EndDate.Date ? EndDate.Date : item.MISSION_EDATE.Value.Date) - StartDate.Date).TotalDays + 1;
                             days += int.Parse((dd).ToString());
 
                         }
@@ -165,25 +166,24 @@ namespace Clock
                 {
                     foreach (var item in pay_Risklast2)
                     {
-                        // Rows with no entry time are skipped. The exit time is read without a
-                        // null check.
-                        if (item.MISSION_TENTRY != null)
+                        // Rows with no entry time or no exit time are skipped.
+                        if (item.MISSION_TENTRY != null && item.MISSION_TEXIT != null)
                         {
                             times = times + (item.MISSION_TEXIT.Value - item.MISSION_TENTRY.Value);
                         }
                     }
                 }
 
-                 // The "hh" format shows only the hours part of the TimeSpan. Whole days in the
-                 // total do not appear in the label.
-                 LabelMissionInMonth.Content =days.ToString() + Lang.ChangLanguage("General.Day", "روز") +"  و  " + times.ToString(@"hh\:mm") + Lang.ChangLanguage("General.Hour", "ساعت");
+                 // The hours are taken from TotalHours, so whole days in the total are shown as
+                 // hours in the label.
+                 LabelMissionInMonth.Content =days.ToString() + Lang.ChangLanguage("General.Day", "روز") +"  و  " + ((int)times.TotalHours).ToString("00") + ":" + times.ToString(@"mm") + Lang.ChangLanguage("General.Hour", "ساعت");
             }
         }
 
         /// <summary>
         /// Fills the summary labels for the person in ClassDataBaseAsan7.IDPersonal and the date in
-        /// ClassDataBaseAsan7.dateTime. If no such person exists, First throws and the empty catch
-        /// keeps the earlier label values.
+        /// ClassDataBaseAsan7.dateTime. If no such person exists, First throws and the catch
+        /// clears the labels.
         /// </summary>
         private void BTNLoad_Click(object sender, RoutedEventArgs e)
         {
@@ -220,7 +220,14 @@ namespace Clock
                         LabelEndDateMission.Content = "0";
                     }
                 }
-                catch { }
+                catch
+                {
+                    LabelNpersonal.Content = "";
+                    LabelName.Content = "";
+                    LabelFamily.Content = "";
+                    LabelMissionInMonth.Content = "";
+                    LabelEndDateMission.Content = "";
+                }
                 try
                 {
                     // Counts trips of all staff, not only the selected person, that start on the
@@ -233,6 +240,8 @@ namespace Clock
 
         private void buttonTransfer_Click(object sender, RoutedEventArgs e)
         {
+            if (DatePickerTransfer.SelectedDateTime == null)
+                return;
             // If a tab for this date is already open, it is focused and no second tab is made.
             for (int a = 0; a < TabMain.Items.Count; a++)
             {
@@ -255,7 +264,9 @@ namespace Clock
         /// </summary>
         private void TabMain_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            
+            SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem SelectedTab = TabMain.SelectedItem as SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem;
+            if (SelectedTab != null && SelectedTab.Tag is DateTime)
+                ClassDataBaseAsan7.dateTime = (DateTime)SelectedTab.Tag;
             ButtonAutomationPeer peer = new ButtonAutomationPeer(BTNLoad);
             IInvokeProvider invokeProv = peer.GetPattern(PatternInterface.Invoke) as IInvokeProvider;
             invokeProv.Invoke();
