@@ -262,9 +262,9 @@ namespace Clock
         {
             try
             {
-                // The working date is set to today on load, and the picker is set to match.
-                datetime = DateTime.Now;
-                DatePickerTransfer.SelectedDateTime = DateTime.Now;
+                // The working date is set to the start date on load, and the picker is set to match.
+                datetime = dateTimeset;
+                DatePickerTransfer.SelectedDateTime = dateTimeset;
                 using (Asan_dbAsan7 con = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
                     // PERSONAL_STATE == false selects the active employees. Q1 is cached here once
@@ -341,6 +341,7 @@ namespace Clock
                 {
                     // Only the date part is kept, since permissions are matched by day.
                     datetime = DatePickerTransfer.SelectedDateTime.Value.Date;
+                    LoadPersons();
                     searchPersons();
                 }
             }
@@ -358,6 +359,7 @@ namespace Clock
                     // Switching to "With permission" re-applies the text filters and keeps only
                     // rows that carry a permission date.
                     datetime = DatePickerTransfer.SelectedDateTime.Value.Date;
+                    LoadPersons();
                     searchPersons();
                 }
             }
