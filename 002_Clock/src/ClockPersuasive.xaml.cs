@@ -51,13 +51,12 @@ namespace Clock
             {
                 SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem newtab = new SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem();
                 newtab.Title = changetime.ShowTime(DatePickerTransfer.SelectedDateTime.ToString());
-                TabMain.Items.Add(newtab);
-                newtab.Focus();
                 // The tab's content reads the selected date here, so this cast throws if no date
-                // is picked; the catch below then leaves a tab with no content already added to
-                // TabMain.
+                // is picked; the tab is only added to TabMain once its content is set.
                 Clock.FolderClockDataGrids.ContentClockPersuasive controlContent = new Clock.FolderClockDataGrids.ContentClockPersuasive((DateTime)DatePickerTransfer.SelectedDateTime, this, flagisForlag, idEdite);
                 newtab.Content = controlContent;
+                TabMain.Items.Add(newtab);
+                newtab.Focus();
                 // The tab name is "TI" plus the displayed date with slashes removed.
                 // buttonTransfer_Click rebuilds the same string to find an open tab, so both
                 // places must stay identical.
@@ -77,6 +76,8 @@ namespace Clock
         }
         private void buttonTransfer_Click(object sender, RoutedEventArgs e)
         {
+            if (DatePickerTransfer.SelectedDateTime == null)
+                return;
             // Every item is cast to CloseableTabItem. Any other item type in TabMain would throw
             // here.
             for (int i = 0; i < TabMain.Items.Count; i++)
@@ -99,23 +100,21 @@ namespace Clock
                 try
                 {
                     // First() throws when no row matches ClassDataBaseGartevel7.IDPersonal. The
-                    // empty catch then leaves the name labels and totals as they were.
+                    // catch then clears the name labels and totals.
                     PayRollPersonal per = dbcontext.PayRollPersonals.Where(n => n.PERSONALID == ClassDataBaseGartevel7.IDPersonal).First();
                     LabelNpersonal.Content = per.PERSONAL_NPERSSONAL.ToString();
                     LabelName.Content = per.PERSONAL_NAME.ToString();
                     LabelFamily.Content = per.PERSONAL_FAMILY.ToString();
-                    // Only rows on exactly the shared date count here, so the "last date" label is
-                    // filled only when the employee has a row on that date.
-                    var EndDate = dbcontext.PayRollEncourageAndRebukes.Where(l => (l.ENCOURAGEANDREBUKE_Recycle == false || l.ENCOURAGEANDREBUKE_Recycle == null) && l.PERSONALID == ClassDataBaseGartevel7.IDPersonal && l.ENCOURAGEANDREBUKE_DATE == ClassDataBaseGartevel7.dateTime);
-                    // When there is no row on that date, the monthly total is reset to "0" even if
-                    // other days in the month have bonuses.
+                    // Rows on or before the shared date count here, so the "last date" label shows
+                    // the employee's latest row up to that date.
+                    var EndDate = dbcontext.PayRollEncourageAndRebukes.Where(l => (l.ENCOURAGEANDREBUKE_Recycle == false || l.ENCOURAGEANDREBUKE_Recycle == null) && l.PERSONALID == ClassDataBaseGartevel7.IDPersonal && l.ENCOURAGEANDREBUKE_DATE <= ClassDataBaseGartevel7.dateTime);
+                    // When there is no row up to that date, the monthly total is reset to "0".
                     if (EndDate.Count() != 0)
                     {
                         LabelEndDatePersuasive.Content = changetime.ShowTime(EndDate.OrderByDescending(t => t.ENCOURAGEANDREBUKE_DATE).First().ENCOURAGEANDREBUKE_DATE.Value.ToShortDateString());
                         double? allPersonalPersuasive = 0;
-                        // This matches on month number alone, not year. A date in March 2023
-                        // therefore also sums March rows from every other year.
-                        var result = dbcontext.PayRollEncourageAndRebukes.Where(l => (l.ENCOURAGEANDREBUKE_Recycle == false || l.ENCOURAGEANDREBUKE_Recycle == null) && l.PERSONALID == ClassDataBaseGartevel7.IDPersonal && ClassDataBaseGartevel7.dateTime.Month == l.ENCOURAGEANDREBUKE_DATE.Value.Month && l.ENCOURAGEANDREBUKE_TYPE == true);
+                        // This matches on both month and year of the shared date.
+                        var result = dbcontext.PayRollEncourageAndRebukes.Where(l => (l.ENCOURAGEANDREBUKE_Recycle == false || l.ENCOURAGEANDREBUKE_Recycle == null) && l.PERSONALID == ClassDataBaseGartevel7.IDPersonal && ClassDataBaseGartevel7.dateTime.Month == l.ENCOURAGEANDREBUKE_DATE.Value.Month && ClassDataBaseGartevel7.dateTime.Year == l.ENCOURAGEANDREBUKE_DATE.Value.Year && l.ENCOURAGEANDREBUKE_TYPE == true);
                         if (result.Count() != 0)
                         {
                             foreach (PayRollEncourageAndRebuke item in result)
@@ -140,7 +139,11 @@ namespace Clock
                 }
                 catch
                 {
-
+                    LabelNpersonal.Content = "";
+                    LabelName.Content = "";
+                    LabelFamily.Content = "";
+                    LabelEndDatePersuasive.Content = "";
+                    LabelPersuasiveInMonth.Content = "0";
                 }
 
                 // The day panel is kept in a separate try so a failure loading the employee does

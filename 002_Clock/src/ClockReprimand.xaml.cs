@@ -97,6 +97,8 @@ namespace Clock
         }
         private void buttonTransfer_Click(object sender, RoutedEventArgs e)
         {
+            if (DatePickerTransfer.SelectedDateTime == null)
+                return;
             for (int i = 0; i < TabMain.Items.Count; i++)
             {
                 // One tab per day: if a tab with this date's key exists it is focused instead of
@@ -119,8 +121,8 @@ namespace Clock
                 try
                 {
                     // The card shown is for ClassDataBaseGartevel7.IDPersonal, set elsewhere;
-                    // First throws when no row matches, and the empty catch below then leaves the
-                    // labels from the previous run in place.
+                    // First throws when no row matches, and the catch below then clears the
+                    // labels.
                     AccountingDataContext.PayRollPersonal personalinfo = dbclock.PayRollPersonals.Where(n => n.PERSONALID == ClassDataBaseGartevel7.IDPersonal).First();
                     LabelNpersonal.Content = personalinfo.PERSONAL_NPERSSONAL.ToString();
                     LabelName.Content = personalinfo.PERSONAL_NAME.ToString();
@@ -163,7 +165,13 @@ namespace Clock
 
                 }
                 catch
-                { }
+                {
+                    LabelNpersonal.Content = "";
+                    LabelName.Content = "";
+                    LabelFamily.Content = "";
+                    LabelEndDateReprimand.Content = "0";
+                    LabelReprimandInMonth.Content = "0";
+                }
                 // A separate try keeps the day totals updating even when the per-employee block
                 // above fails.
                 try
