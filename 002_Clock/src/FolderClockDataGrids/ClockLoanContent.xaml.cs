@@ -111,22 +111,21 @@ namespace Clock.FolderClockDataGrids
                         if (INSAMOUNT.Text.Trim() != "" && INSAMOUNT.Text.Trim().Length >= 4 && LAMOUNT.Text.Trim() != "")
                         {
                             // This runs only once the instalment text has at least four
-                            // characters, so a divisor below 100 never reaches the integer
-                            // division by hundreds, where it would become zero. A typed value of 0
+                            // characters. A typed value of 0
                             // still fails on the modulo and is reported by the catch.
                             if (Convert.ToInt64(double.Parse(LAMOUNT.Text)) % Convert.ToInt64(double.Parse(INSAMOUNT.Text)) != 0)
                             {
                                 // When the total does not divide evenly, the count is one more
                                 // than the whole number of full instalments, and the remainder
-                                // becomes the last instalment. Both amounts are cut to whole
-                                // hundreds before dividing, so 1,000,050 over 300,000 gives 10000
-                                // / 3000 + 1 = 4 instalments with a remainder of 100,050.
-                                txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / 100 / (Convert.ToInt64(double.Parse(INSAMOUNT.Text)) / 100) + 1).ToString();
+                                // becomes the last instalment. The whole amounts are divided,
+                                // so 1,000,050 over 300,000 gives
+                                // 3 + 1 = 4 instalments with a remainder of 100,050.
+                                txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / Convert.ToInt64(double.Parse(INSAMOUNT.Text)) + 1).ToString();
                                 num1 = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) % Convert.ToInt64(double.Parse(INSAMOUNT.Text))).ToString();
                             }
                             else
                             {
-                                txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / 100 / (Convert.ToInt64(double.Parse(INSAMOUNT.Text)) / 100)).ToString();
+                                txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / Convert.ToInt64(double.Parse(INSAMOUNT.Text))).ToString();
                             }
                         }
 
@@ -403,15 +402,15 @@ namespace Clock.FolderClockDataGrids
                 {
                     if (Convert.ToInt64(double.Parse(LAMOUNT.Text)) % Convert.ToInt64(double.Parse(INSAMOUNT.Text)) != 0)
                     {
-                        // This has the same rounding as the edit path: both amounts are cut to
-                        // whole hundreds, and one is added for a remainder. For example, 500,000
-                        // at 150,000 gives 5000 / 1500 + 1 = 4, with a last instalment of 50,000.
-                        txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / 100 / (Convert.ToInt64(double.Parse(INSAMOUNT.Text)) / 100) + 1).ToString();
+                        // This has the same rounding as the edit path: the whole amounts are
+                        // divided, and one is added for a remainder. For example, 500,000
+                        // at 150,000 gives 3 + 1 = 4, with a last instalment of 50,000.
+                        txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / Convert.ToInt64(double.Parse(INSAMOUNT.Text)) + 1).ToString();
                         num1 = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) % Convert.ToInt64(double.Parse(INSAMOUNT.Text))).ToString();
                     }
                     else
                     {
-                        txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / 100 / (Convert.ToInt64(double.Parse(INSAMOUNT.Text)) / 100)).ToString();
+                        txtnumberLoan.Text = (Convert.ToInt64(double.Parse(LAMOUNT.Text)) / Convert.ToInt64(double.Parse(INSAMOUNT.Text))).ToString();
                     }
                 }
                 txtDescription.Text = "";
