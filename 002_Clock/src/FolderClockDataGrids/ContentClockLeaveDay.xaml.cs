@@ -296,11 +296,10 @@ namespace Clock.FolderClockDataGrids
             ClassDataBaseGartevel7.dateTime = dateTimeAll;
             using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
             {
-                // Matches LEAVE_DATESTART against the full dateTimeAll value, including its time
-                // of day, unlike the date-only comparisons used when listing. So only a daily
-                // leave that starts on this exact value is withdrawn. The withdrawal is a soft
+                // Matches a daily leave whose range covers the date of dateTimeAll, using the same
+                // date-only comparisons as the listing. The withdrawal is a soft
                 // delete: the row is kept and flagged as recycled, along with when and by whom.
-                var row = db.PayRollLeaves.Where(n => n.PERSONALID == pt.PERSONALID && n.LEAVE_DATESTART == dateTimeAll && n.LEAVE_FULLTIME == true
+                var row = db.PayRollLeaves.Where(n => n.PERSONALID == pt.PERSONALID && n.LEAVE_DATESTART.Value.Date <= dateTimeAll.Date && n.LEAVE_DATEEND.Value.Date >= dateTimeAll.Date && n.LEAVE_FULLTIME == true
                     && (n.LEAVE_Recycle == false || n.LEAVE_Recycle == null)).FirstOrDefault();
                 if (row == null)
                     return;
