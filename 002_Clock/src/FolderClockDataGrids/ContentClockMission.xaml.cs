@@ -147,8 +147,9 @@ namespace Clock.FolderClockDataGrids
                             }
                         }
 
-                        // personal is null when the employee is inactive or missing, and reading
-                        // its fields then throws.
+                        // personal is null when the employee is inactive or missing, and then no
+                        // row is added.
+                        if (personal != null)
                         objtemp.Add(new PersonalTableNew()
                         {
                             PERSONALID = personal.PERSONALID,
@@ -177,7 +178,7 @@ namespace Clock.FolderClockDataGrids
                 // Only an assignment starting exactly on the chosen day can be recycled;
                 // assignments that began earlier are not matched, which matches those rows being
                 // disabled in LoadingRow.
-                var queri = dc.PayRollMissions.Where(n => n.PERSONALID == pt.PERSONALID && n.MISSION_SDATE.Value.Date == dateTimeAll.Date);
+                var queri = dc.PayRollMissions.Where(n => n.PERSONALID == pt.PERSONALID && n.MISSION_SDATE.Value.Date == dateTimeAll.Date && (n.MISSION_Recycle == false || n.MISSION_Recycle == null));
                 if (queri.Count() == 0)
                 {
                     return;
@@ -235,6 +236,8 @@ namespace Clock.FolderClockDataGrids
                     // assignments, newest end date first, so the first decisive match is the
                     // latest one.
                     List<PayRollMission> result = join.Where(n => n.n2.PERSONALID == (e.Row.Item as PersonalTableNew).PERSONALID && (n.n2.MISSION_Recycle == false || n.n2.MISSION_Recycle == null)).Select(n => n.n2).OrderByDescending(d => d.MISSION_EDATE).ToList();
+                    e.Row.Background = new SolidColorBrush(Colors.White);
+                    e.Row.IsEnabled = true;
                     if (result != null)
                     {
                         for (int i = 0; i < result.Count(); i++)
