@@ -141,8 +141,10 @@ namespace Clock.FolderClockDataGrids
                     if (item != null)
                     {
                         // Personal is null when the employee is inactive or missing, and the
-                        // property reads below then throw.
+                        // record is then not shown.
                         PayRollPersonal Personal = db.PayRollPersonals.Where(w => w.PERSONAL_STATE == false && item.PERSONALID == w.PERSONALID).FirstOrDefault();
+                        if (Personal == null)
+                            return;
 
                         string desc = "";
                         if (item.ENCOURAGEANDREBUKE_TYPE == true)
