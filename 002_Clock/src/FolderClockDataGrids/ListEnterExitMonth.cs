@@ -64,6 +64,10 @@ public class ListEnterExitMonth
             ShiftEnterTimeM2 = _ShiftEnterTimeM2;
             ShiftExitTimeM2 = _ShiftExitTimeM2;
             CountEnterExit = _CountEnterExit;
+            this.DateTimeIn = DateTimeIn;
+            this.DateTimout = DateTimout;
+            this.DateTimeShiftIn = DateTimeShiftIn;
+            this.DateTimShiftout = DateTimShiftout;
         }
     }
 }
