@@ -34,8 +34,8 @@ namespace Clock.FolderClockDataGrids
         int checker = 0;
         /// <summary>
         /// Holds the shift boundary times used for the order checks. The code compares them as [0]
-        /// first entry, [1] second entry, [2] first exit and [3] second exit. A zero value at [1]
-        /// or [2] is treated as unset and does not block the check.
+        /// first entry, [1] second entry, [2] first exit and [3] second exit. A zero value at [1],
+        /// [2] or [3] is treated as unset and does not block the check.
         /// </summary>
         TimeSpan[] enter1 = new TimeSpan[4];
         ClockRegisterAll clockRegisterAll = new ClockRegisterAll(false, null, false, 0, 0);
@@ -120,9 +120,8 @@ namespace Clock.FolderClockDataGrids
                             #region checker == 3
                             else if (checker == 3)
                             {
-                                // There is no zero exemption here, so an unset first exit or
-                                // second exit makes this check fail.
-                                if (TpTimeEnterq.Value.Value.TimeOfDay > enter1[2] && TpTimeEnterq.Value.Value.TimeOfDay < enter1[3])
+                                // An unset second exit is treated as no upper bound.
+                                if (TpTimeEnterq.Value.Value.TimeOfDay > enter1[2] && (TpTimeEnterq.Value.Value.TimeOfDay < enter1[3] || enter1[3].Equals(new TimeSpan(0, 0, 0))))
                                 {
                                     ((PersonalTableNew)content.dataGrid1.SelectedItems[j]).TIMEENTRYANDEXIT_ENTRYTIME_2 = TpTimeEnterq.Value.Value.TimeOfDay;
                                     content.InsertTimeEntryAndExit((PersonalTableNew)content.dataGrid1.SelectedItems[j]);
