@@ -26,8 +26,8 @@ namespace Clock.FolderClockDataGrids
         private bool treedevicefl = false;
         /// <summary>
         /// Shift bounds used to check the typed time. Index 0 and 1 are compared in the checker 2
-        /// and 4 rules, and index 2 and 3 in the checker 1 and 3 rules. A zero value in index 1 or
-        /// 2 is read as "no bound" where those checks allow it.
+        /// and 4 rules, and index 2 and 3 in the checker 1 and 3 rules. A zero value in index 1, 2
+        /// or 3 is read as "no bound" where those checks allow it.
         /// </summary>
         private TimeSpan[] enter1 = new TimeSpan[4];
         private string namfamilyt = "";
@@ -109,7 +109,12 @@ namespace Clock.FolderClockDataGrids
         {
             if (valid)
             {
-                if (treedevicefl)
+                if (wintreedevicefl)
+                {
+                    WinNegahbanInterExites.savetimer = DateTime.Parse(txtmask.Text);
+                    Close();
+                }
+                else if (treedevicefl)
                 {
                     // DateTime.Parse takes today's date plus the typed time. The caller reads
                     // savetimer after Close.
@@ -302,9 +307,9 @@ namespace Clock.FolderClockDataGrids
                                         {
                                             var ext1 = enter1[2];
                                             var ext2 = enter1[3];
-                                            // Both bounds are strict and a zero is not treated as
-                                            // open. With enter1[3] = 0, no time passes this check.
-                                            if (ysss.TimeOfDay > ext1 && ysss.TimeOfDay < ext2)
+                                            // Both bounds are strict. A zero enter1[3] means no
+                                            // upper bound.
+                                            if (ysss.TimeOfDay > ext1 && (ysss.TimeOfDay < ext2 || ext2 == new TimeSpan(0, 0, 0)))
                                             {
                                                 ((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]).TIMEENTRYANDEXIT_ENTRYTIME_2 = ysss.TimeOfDay;
                                                 ((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).InsertTimeEntryAndExit((PersonalTableNew)((ContentRegisterAll)((SharedDLL.fld_Control.fld_OnDemandControl.CloseableTabItem)clockRegisterAll.TabControlMain.Items[y]).Content).dataGrid1.SelectedItems[c]);
@@ -399,8 +404,8 @@ namespace Clock.FolderClockDataGrids
                 if (e.Key == Key.Return)
                     if (valid)
                     {
-                        // The WinNegahbanInterExite opener is served only from the Enter key. The
-                        // insert button handler does not test wintreedevicefl.
+                        // The WinNegahbanInterExite opener is served from the Enter key and from
+                        // the insert button handler.
                         if (wintreedevicefl)
                         {
                             WinNegahbanInterExites.savetimer = DateTime.Parse(txtmask.Text);
