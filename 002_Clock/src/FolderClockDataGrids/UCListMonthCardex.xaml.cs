@@ -285,7 +285,7 @@ namespace Clock.FolderClockDataGrids
                     shiftPrivate = dbasan1.PayRollSetShiftPrivates.Where(w => w.PERSONALID ==pid).FirstOrDefault();
                     if (shiftPrivate == null)
                     { 
-                        shiftPublic = dbasan1.PayRollSetShiftPublics.FirstOrDefault();
+                        shiftPublic = dbasan1.PayRollSetShiftPublics.FirstOrDefault() ?? new PayRollSetShiftPublic();
                     }
                     for (int i = 0; i < total; i++)
                     {
@@ -538,7 +538,7 @@ namespace Clock.FolderClockDataGrids
                     else
                     {
                         PayRollSetShiftPublic pte = dbasan1.PayRollSetShiftPublics.FirstOrDefault();
-                        PUblicShift(pte);
+                        PUblicShift(pte ?? new PayRollSetShiftPublic());
                     }
                     // Removing columns shifts the display indexes of the remaining ones. The
                     // Enter-key column jumps are counted on display indexes.
