@@ -184,9 +184,10 @@ namespace Clock.FolderClockDataGrids
                             // For an insert, the logged id is the inserted cycle itself, shown
                             // alone as the registered record.
                             var InOutAlleee = db.PayRollInOutCycles.Where(w => idEditeLog == w.INOUTCTCLE_ID).FirstOrDefault();
-                            // The person is looked up in personalAll, so the record can only be
-                            // shown if that person passes the active-staff filter above.
-                            var itemPerson = personalAll.Where(w => w.PERSONALID == InOutAlleee.PERSONALID).FirstOrDefault();
+                            // The person is looked up in personalAll first, then in the whole
+                            // staff table when not in the active-staff list above.
+                            var itemPerson = personalAll.Where(w => w.PERSONALID == InOutAlleee.PERSONALID).FirstOrDefault()
+                                ?? db.PayRollPersonals.Where(w => w.PERSONALID == InOutAlleee.PERSONALID).FirstOrDefault();
                             Source.Add(new PersonalTableNew()
                             {
                                 PERSONALID = itemPerson.PERSONALID,
@@ -211,7 +212,8 @@ namespace Clock.FolderClockDataGrids
                             if (Source.Count == 0)
                             {
                                 var InOutAlleee = db.PayRollInOutCycles.Where(w => idEditeLog == w.INOUTCTCLE_ID).FirstOrDefault();
-                                var itemPerson = personalAll.Where(w => w.PERSONALID == InOutAlleee.PERSONALID).FirstOrDefault();
+                                var itemPerson = personalAll.Where(w => w.PERSONALID == InOutAlleee.PERSONALID).FirstOrDefault()
+                                    ?? db.PayRollPersonals.Where(w => w.PERSONALID == InOutAlleee.PERSONALID).FirstOrDefault();
                                 Source.Add(new PersonalTableNew()
                                 {
                                     PERSONALID = itemPerson.PERSONALID,
@@ -250,13 +252,16 @@ namespace Clock.FolderClockDataGrids
                             }
                         }
                     }
-                    // Any exception while building the list is swallowed, leaving the grid with
+                    // Any exception while building the list is reported, leaving the grid with
                     // whatever Source held before.
                     dtgAll.ItemsSource = Source;
                     dtgAll.Items.Refresh();
 
                 }
-                catch { }
+                catch (Exception exp)
+                {
+                    SharedDLL.ClassExceptions.exeption(exp, "");
+                }
             }
         }
         private void UserControl_Loaded_1(object sender, RoutedEventArgs e)
