@@ -73,6 +73,7 @@ namespace Clock.FolderClockDataGrids
                 uccardexmonth = _uccardexmonth;
                  namfamily = _namfamily;
                  flagTypeShow = _flagTypeShow;
+                KarkatdSati = _WorkingHourly;
                 // Fields are assigned before InitializeComponent; the grid exists only afterwards,
                 // and the list builders below need it.
                 InitializeComponent();
@@ -264,10 +265,9 @@ namespace Clock.FolderClockDataGrids
 
                                 }
                             }
-                            // Both bounds compare against the same date, so this matches full-day
-                            // leave whose begin date is exactly this day; only the first match
-                            // adds a row.
-                            PayRollLeave leav1 = leave.Where(w => w.LEAVE_DATEIN.Value.Date <= start.Date && w.LEAVE_DATEIN.Value.Date >= start.Date && w.LEAVE_FULLTIME == true).FirstOrDefault();
+                            // Matches full-day leave whose day range (LEAVE_DATESTART to
+                            // LEAVE_DATEEND) covers this day; only the first match adds a row.
+                            PayRollLeave leav1 = leave.Where(w => w.LEAVE_DATESTART.Value.Date <= start.Date && w.LEAVE_DATEEND.Value.Date >= start.Date && w.LEAVE_FULLTIME == true).FirstOrDefault();
                             if (leav1 != null)
                             {
                                 ListEnterExitMonthCyclic newlist = new ListEnterExitMonthCyclic();
@@ -913,15 +913,15 @@ namespace Clock.FolderClockDataGrids
                     e.Handled = true;
                     if (grdListmonth.SelectedIndex != -1)
                     {
-                        DependencyObject row = (e.Source as DataGrid).ItemContainerGenerator.ContainerFromItem((e.Source as DataGrid).CurrentCell.Item);
+                        DependencyObject row = grdListmonth.ItemContainerGenerator.ContainerFromItem(grdListmonth.CurrentCell.Item);
                         DataGridCellsPresenter presenter = GetVisualChild<DataGridCellsPresenter>(row);
-                        DependencyObject presenterItem = presenter.ItemContainerGenerator.ContainerFromItem((e.Source as DataGrid).CurrentCell.Item);
+                        DependencyObject presenterItem = presenter.ItemContainerGenerator.ContainerFromItem(grdListmonth.CurrentCell.Item);
                         DataGridCell cellFromPresent = presenterItem as DataGridCell;
                         if (cellFromPresent == null)
                         {
                             // if its null we need to layout it for it to work
-                            (e.Source as DataGrid).ScrollIntoView(row, (e.Source as DataGrid).CurrentCell.Column);
-                            presenterItem = presenter.ItemContainerGenerator.ContainerFromItem((e.Source as DataGrid).CurrentCell.Item);
+                            grdListmonth.ScrollIntoView(row, grdListmonth.CurrentCell.Column);
+                            presenterItem = presenter.ItemContainerGenerator.ContainerFromItem(grdListmonth.CurrentCell.Item);
                             cellFromPresent = presenterItem as DataGridCell;
                         }
 
@@ -938,19 +938,19 @@ namespace Clock.FolderClockDataGrids
                                 return;
                             }
 
-                            if (e.Source != null && e.Source is DataGrid)
+                            if (grdListmonth != null)
                             {
-                                if ((e.Source as DataGrid).CurrentCell.Column.Header.ToString() == Lang.ChangLanguage("Fixed.TimeOfArrival", "ساعت ورود"))
+                                if (grdListmonth.CurrentCell.Column.Header.ToString() == Lang.ChangLanguage("Fixed.TimeOfArrival", "ساعت ورود"))
                                 {
 
-                                    winTimeSpanDate fr = new winTimeSpanDate(((e.Source as DataGrid).CurrentCell.Item as ListEnterExitMonthCyclic).DateTimeM, 0, ((e.Source as DataGrid).SelectedItem as ListEnterExitMonthCyclic).DateTimeIn);
+                                    winTimeSpanDate fr = new winTimeSpanDate((grdListmonth.CurrentCell.Item as ListEnterExitMonthCyclic).DateTimeM, 0, (grdListmonth.SelectedItem as ListEnterExitMonthCyclic).DateTimeIn);
                                     fr.FontFamily = this.FontFamily;
                                     fr.FontSize = this.FontSize;
                                     fr.ShowDialog();
                                     grdListmonth.SelectedIndex = rowindex;
                                     if (fr.FlagDateOk)
                                     {
-                                        ((e.Source as DataGrid).SelectedItem as ListEnterExitMonthCyclic).DateTimeIn =
+                                        (grdListmonth.SelectedItem as ListEnterExitMonthCyclic).DateTimeIn =
                                             new DateTime(fr.DateTimeSave.Date.Year, fr.DateTimeSave.Date.Month, fr.DateTimeSave.Date.Day, fr.DateTimeSave.TimeOfDay.Hours, fr.DateTimeSave.TimeOfDay.Minutes, 0);
                                         SetTime();
                                     }
@@ -966,20 +966,20 @@ namespace Clock.FolderClockDataGrids
                                         grdListmonth.CurrentCell = new DataGridCellInfo(grdListmonth.SelectedItem, nextcolumn);
                                     }
                                 }
-                                else if ((e.Source as DataGrid).CurrentCell.Column.Header.ToString() == Lang.ChangLanguage("Fixed.TimeOut", "ساعت خروج"))
+                                else if (grdListmonth.CurrentCell.Column.Header.ToString() == Lang.ChangLanguage("Fixed.TimeOut", "ساعت خروج"))
                                 {
                                     // Without an arrival the exit dialog is not opened and a
                                     // message asks for the arrival first.
                                     if (((ListEnterExitMonthCyclic)grdListmonth.CurrentItem).DateTimeIn.HasValue)
                                     {
-                                        winTimeSpanDate fr1 = new winTimeSpanDate(((e.Source as DataGrid).CurrentCell.Item as ListEnterExitMonthCyclic).DateTimeM, 1, ((e.Source as DataGrid).SelectedItem as ListEnterExitMonthCyclic).DateTimeIn);
+                                        winTimeSpanDate fr1 = new winTimeSpanDate((grdListmonth.CurrentCell.Item as ListEnterExitMonthCyclic).DateTimeM, 1, (grdListmonth.SelectedItem as ListEnterExitMonthCyclic).DateTimeIn);
                                         fr1.FontFamily = this.FontFamily;
                                         fr1.FontSize = this.FontSize;
                                         fr1.ShowDialog();
 
                                         if (fr1.FlagDateOk)
                                         {
-                                            ((e.Source as DataGrid).SelectedItem as ListEnterExitMonthCyclic).DateTimout =
+                                            (grdListmonth.SelectedItem as ListEnterExitMonthCyclic).DateTimout =
                                                 new DateTime(fr1.DateTimeSave.Date.Year, fr1.DateTimeSave.Date.Month, fr1.DateTimeSave.Date.Day, fr1.DateTimeSave.TimeOfDay.Hours, fr1.DateTimeSave.TimeOfDay.Minutes, 0);
                                             SetTime();
                                         }
@@ -1094,7 +1094,7 @@ namespace Clock.FolderClockDataGrids
         }
 
         /// <summary>
-        /// Soft-deletes the selected record and rebuilds the list from the database. Rows with ID 0
+        /// Soft-deletes the selected in/out record and rebuilds the list from the database. Rows with ID 0
         /// are only in memory, and the rebuild drops them along with any other unsaved rows.
         /// </summary>
         private void M_item_delete_Click(object sender, RoutedEventArgs e)
@@ -1103,9 +1103,16 @@ namespace Clock.FolderClockDataGrids
             {
                 ListEnterExitMonthCyclic currentrow = grdListmonth.SelectedItem as ListEnterExitMonthCyclic;
                 var indexus = grdListmonth.SelectedIndex;
-                DelFromDb(currentrow.ID);
+                if (currentrow.TypeIO == 1 || currentrow.TypeIO == 5)
+                    DelFromDb(currentrow.ID);
                 listm.Remove(currentrow);
-                ReadFromExitEnter();
+                if (KarkatdSati)
+                {
+                    listm.Clear();
+                    SetKarkardSatiCalc();
+                }
+                else
+                    ReadFromExitEnter();
                 // The old index is reselected after the rebuild; the row there may now belong to
                 // another entry.
                 grdListmonth.SelectedIndex = indexus;
