@@ -199,7 +199,7 @@ namespace Clock.FolderClockDataGrids
                             {
                                 if (u == 0)
                                 {
-                                    ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                    dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                         "1";
                                     rlag = true;
 
@@ -212,7 +212,7 @@ namespace Clock.FolderClockDataGrids
                                     Double Cal = A1.TotalHours;
                                     if (Cal > 23)
                                     {
-                                        ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                        dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                             "1";
                                         rlag = true;
 
@@ -221,13 +221,13 @@ namespace Clock.FolderClockDataGrids
                                     {
                                         if (rlag == false)
                                         {
-                                            ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                            dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                                 "1";
                                             rlag = true;
                                         }
                                         else
                                         {
-                                            ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                            dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                                 "2";
                                             rlag = false;
                                         }
@@ -255,7 +255,7 @@ namespace Clock.FolderClockDataGrids
                                 {
                                     if (u == 0)
                                     {
-                                        ((Source.Where(w => w.InCycle_DATETIME.Value == dPersoncyclic[u].InCycle_DATETIME.Value && w.PERSONALID == dPersoncyclic[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                        dPersoncyclic[u].TIMINGPUBLIC_DESCRIPTION =
                                             "1";
                                         rlag = true;
 
@@ -264,13 +264,13 @@ namespace Clock.FolderClockDataGrids
                                     {
                                         if (rlag == false)
                                         {
-                                            ((Source.Where(w => w.InCycle_DATETIME.Value == dPersoncyclic[u].InCycle_DATETIME.Value && w.PERSONALID == dPersoncyclic[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                            dPersoncyclic[u].TIMINGPUBLIC_DESCRIPTION =
                                                 "1";
                                             rlag = true;
                                         }
                                         else
                                         {
-                                            ((Source.Where(w => w.InCycle_DATETIME.Value == dPersoncyclic[u].InCycle_DATETIME.Value && w.PERSONALID == dPersoncyclic[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                            dPersoncyclic[u].TIMINGPUBLIC_DESCRIPTION =
                                                 "2";
                                             rlag = false;
                                         }
@@ -658,6 +658,7 @@ namespace Clock.FolderClockDataGrids
                             for (int i3 = 0; i3 < Source.Count; i3++)
                             {
                                 {
+                                    db.SubmitChanges();
                                     var dQuWr = db.PayRollInOutCycles.Where(p => p.PERSONALID == Source[i3].PERSONALID && p.INOUTCTCLE_OUT == null && p.INOUTCTCLE_IN != null);   
 
                                     if (dQuWr.Any())
@@ -965,7 +966,7 @@ namespace Clock.FolderClockDataGrids
                             {
                                 if (u == 0)
                                 {
-                                    ((Source.Where(w => w.InCycle_DATETIME.Value == dPersoncyclic[u].InCycle_DATETIME.Value && w.PERSONALID == dPersoncyclic[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                    dPersoncyclic[u].TIMINGPUBLIC_DESCRIPTION =
                                         "1";
                                     rlag = true;
 
@@ -975,13 +976,13 @@ namespace Clock.FolderClockDataGrids
 
                                     if (rlag == false)
                                     {
-                                        ((Source.Where(w => w.InCycle_DATETIME.Value == dPersoncyclic[u].InCycle_DATETIME.Value && w.PERSONALID == dPersoncyclic[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                        dPersoncyclic[u].TIMINGPUBLIC_DESCRIPTION =
                                             "1";
                                         rlag = true;
                                     }
                                     else
                                     {
-                                        ((Source.Where(w => w.InCycle_DATETIME.Value == dPersoncyclic[u].InCycle_DATETIME.Value && w.PERSONALID == dPersoncyclic[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                        dPersoncyclic[u].TIMINGPUBLIC_DESCRIPTION =
                                             "2";
                                         rlag = false;
                                     }
@@ -1014,7 +1015,7 @@ namespace Clock.FolderClockDataGrids
                         {
                             if (u == 0)
                             {
-                                ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                     "1";
                                 rlag = true;
 
@@ -1027,7 +1028,7 @@ namespace Clock.FolderClockDataGrids
                                 Double Cal = A1.TotalHours;
                                 if (Cal > 23)
                                 {
-                                    ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                    dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                         "1";
                                     rlag = true;
 
@@ -1036,13 +1037,13 @@ namespace Clock.FolderClockDataGrids
                                 {
                                     if (rlag == false)
                                     {
-                                        ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                        dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                             "1";
                                         rlag = true;
                                     }
                                     else
                                     {
-                                        ((Source.Where(w => w.InCycle_DATETIME.Value == dPerson[u].InCycle_DATETIME.Value && w.PERSONALID == dPerson[u].PERSONALID).FirstOrDefault()) as PersonalTableNew).TIMINGPUBLIC_DESCRIPTION =
+                                        dPerson[u].TIMINGPUBLIC_DESCRIPTION =
                                             "2";
                                         rlag = false;
                                     }
@@ -1104,8 +1105,8 @@ namespace Clock.FolderClockDataGrids
 
                             MessageBox.Show("حذف انجام شد");
                         }
-                        // Only the grid is cleared. Source keeps its old rows until the next
-                        // loadpersons.
+                        // The grid and Source are both cleared.
+                        Source = new List<PersonalTableNew>();
                         dtg.ItemsSource = null;
                     }
                 }
