@@ -93,7 +93,7 @@ namespace Clock.FolderClockDataGrids
                                     bj.definetion = "  " + Lang.ChangLanguage("Fixed.AsHour", "از ساعت") +
                                                    "  " + item.INOUTCTCLE_IN.Value.Hour + ":" + item.INOUTCTCLE_IN.Value.Minute + "  " +
                                                    Lang.ChangLanguage("Fixed.Hours", "تا ساعت") +
-                                                   "  " + item.INOUTCTCLE_OUT.Value.Hour + ":" + item.INOUTCTCLE_OUT.Value.Minute;
+                                                   "  " + (item.INOUTCTCLE_OUT.HasValue ? item.INOUTCTCLE_OUT.Value.Hour + ":" + item.INOUTCTCLE_OUT.Value.Minute : "");
 
                                     bj.datefrom = item.INOUTCTCLE_IN.Value;
                                     CLM.Add(bj);
