@@ -543,10 +543,9 @@ namespace Clock.FolderClockDataGrids
         }
 
         /// <summary>
-        /// Splits work across midnight. Days are taken in grouping order, which is the order they
-        /// first appear in Source. For each day and the day after it, an exit at 23:59 is added on
-        /// the first day and an entry at 00:01 is added on the next, so each day can pair on its
-        /// own.
+        /// Splits work across midnight. Days are taken in date order. For each day whose next
+        /// calendar day also has punches, an exit at 23:59 is added on the first day and an entry
+        /// at 00:01 is added on the next, so each day can pair on its own.
         /// </summary>
         private void chkExiteInOtherDay_Checked(object sender, RoutedEventArgs e)
         {
@@ -563,6 +562,7 @@ namespace Clock.FolderClockDataGrids
                 var r = (from o in AAA
                          group o by o.BILL_DATESET.Value
                              into op
+                             orderby op.Key
                              select new
                              {
                                  op.Key,
@@ -577,7 +577,7 @@ namespace Clock.FolderClockDataGrids
                         // day h+1. They supply only the copied fields: the new rows carry fixed
                         // times and have no LOAN_ID.
                         PersonalTableNew firstent = r[h].dfg.OrderBy(p => p.TIMINGPRIVATE_EXIT1).ToList().Last();
-                        if (r[h + 1].dfg.Count > 0)
+                        if (r[h + 1].dfg.Count > 0 && r[h + 1].Key.Date == r[h].Key.Date.AddDays(1))
                         {
                             PersonalTableNew lastexit = r[h + 1].dfg.OrderBy(p => p.TIMINGPRIVATE_EXIT1).ToList().First();
                             pp.Add(new PersonalTableNew
@@ -686,6 +686,8 @@ namespace Clock.FolderClockDataGrids
                                 TT.TIMEENTRYANDEXIT_ENTRYTIME_2 = bb[2].TIMINGPRIVATE_EXIT1;
                                 TT.TIMEENTRYANDEXIT_EXTIME_2 = bb.Max(p => p.TIMINGPRIVATE_EXIT1);
                                 TT.PERSONALID = bb[1].PERSONALID;
+                                TT.TIMEENTRYANDEXIT_DATE = Jameh[i].Key;
+                                TT.TIMEENTRYANDEXIT_DATESET = DateTime.Now;
                                 TT.USID = ClassDataBaseGartevel7.USID.ToString();
                                 db.PayRollTimeEntryAndExits.InsertOnSubmit(TT);
                                 var dris = db.PayRollDeviceEOCs.Where(w => w.DEVICE_PersonalId == bb.FirstOrDefault().PERSONALID
@@ -699,16 +701,16 @@ namespace Clock.FolderClockDataGrids
                             {
                                 List<PersonalTableNew> aa = new List<PersonalTableNew>();
                                 aa = Jameh[i].dfg.OrderBy(w => w.TIMINGPRIVATE_EXIT1).ToList();
-                                // Sorted punches are paired as (0,1), (2,3) and so on. An odd
-                                // count makes aa[k + 1] go out of range, which throws and ends the
-                                // save in the catch, after the earlier days were already
-                                // committed.
+                                // Sorted punches are paired as (0,1), (2,3) and so on. A last
+                                // punch without a partner is saved as an entry without exit.
                                 for (int k = 0; k < aa.Count; k = k + 2)
                                 {
                                     PayRollTimeEntryAndExit T = new PayRollTimeEntryAndExit();
                                     T.TIMEENTRYANDEXIT_ENTRYTIME_1 = aa[k].TIMINGPRIVATE_EXIT1;
-                                    T.TIMEENTRYANDEXIT_EXTIME_1 = aa[k + 1].TIMINGPRIVATE_EXIT1;
+                                    T.TIMEENTRYANDEXIT_EXTIME_1 = k + 1 < aa.Count ? aa[k + 1].TIMINGPRIVATE_EXIT1 : null;
                                     T.PERSONALID = aa[k].PERSONALID;
+                                    T.TIMEENTRYANDEXIT_DATE = Jameh[i].Key;
+                                    T.TIMEENTRYANDEXIT_DATESET = DateTime.Now;
                                     T.USID = ClassDataBaseGartevel7.USID.ToString();
 
                                     db.PayRollTimeEntryAndExits.InsertOnSubmit(T);
@@ -733,10 +735,9 @@ namespace Clock.FolderClockDataGrids
                             {
                                 PayRollTimeEntryAndExit T = new PayRollTimeEntryAndExit();
                                 T.TIMEENTRYANDEXIT_ENTRYTIME_1 = aa[k].TIMINGPRIVATE_EXIT1;
-                                T.TIMEENTRYANDEXIT_EXTIME_1 = aa[k + 1].TIMINGPRIVATE_EXIT1;
+                                T.TIMEENTRYANDEXIT_EXTIME_1 = k + 1 < aa.Count ? aa[k + 1].TIMINGPRIVATE_EXIT1 : null;
                                 T.PERSONALID = aa[k].PERSONALID;
-                                // Only this branch sets the record's date and the time it was
-                                // stored.
+                                // Sets the record's date and the time it was stored.
                                 T.TIMEENTRYANDEXIT_DATE = Jameh[i].Key;
                                 T.TIMEENTRYANDEXIT_DATESET = DateTime.Now;
                                 T.USID = ClassDataBaseGartevel7.USID.ToString();
