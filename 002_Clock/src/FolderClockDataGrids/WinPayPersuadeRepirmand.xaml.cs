@@ -127,6 +127,7 @@ namespace Clock.FolderClockDataGrids
                             var gg = (from w in db.PayRollEncourageAndRebukes where w.ID == _preab.ID select w).FirstOrDefault();
                             if (gg != null)
                             {
+                                double amount = double.Parse(txtAmount.Text);
                                 gg.ENCOURAGEANDREBUKE_Recycle = true;
                                 gg.ENCOURAGEANDREBUKE_RecycleDateSet = DateTime.Now;
                                 gg.ENCOURAGEANDREBUKE_RecycleUSID = ClassDataBaseGartevel7.USID;
@@ -145,7 +146,7 @@ namespace Clock.FolderClockDataGrids
                                 // double.Parse uses the current culture, and the amount holds the
                                 // group separators added by txtAmount_KeyUp. Parsing succeeds only
                                 // when those separators match the current culture's.
-                                ss.ENCOURAGEANDREBUKE_AMOUNT = double.Parse(txtAmount.Text);
+                                ss.ENCOURAGEANDREBUKE_AMOUNT = amount;
                                 ss.PERSONALID = ClassDataBaseGartevel7.IDPersonal;
                                 ss.USID = ClassDataBaseGartevel7.USID.ToString();
                                 ss.ENCOURAGEANDREBUKE_RecycleID = gg.ID;
@@ -329,14 +330,15 @@ namespace Clock.FolderClockDataGrids
 
         /// <summary>
         /// Delete is a soft delete. The row is flagged as recycled with a time and a user, then the
-        /// grid reloads without it. This handler has no try/catch, so a null selection throws to
-        /// the caller.
+        /// grid reloads without it. This handler has no try/catch; with no selection it does
+        /// nothing.
         /// </summary>
         private void M_item_delete_Click(object sender, RoutedEventArgs e)
         {
             using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(DataBase.ClassDataBaseGartevel7.ConnectionString))
             {
                 PayRollEncourageAndRebuke _preab = dtgpr.SelectedItem as PayRollEncourageAndRebuke;
+                if (_preab == null) return;
                 var gg = (from w in db.PayRollEncourageAndRebukes where w.ID == _preab.ID select w).FirstOrDefault();
                 if (gg != null)
                 {
