@@ -58,12 +58,13 @@ namespace Clock.FolderClockDataGrids
                     {
                         if (txtmaskin.Text != null && txtmaskout.Text != null)
                         {
-                            // An underscore means the mask is not fully filled. The saved values,
-                            // though, are tin and texit, which change only on LostFocus when the
-                            // text is valid. If a field still has focus or holds invalid text, an
-                            // earlier value or zero is stored.
-                            if(!txtmaskin.Text.Contains("_")&&!txtmaskout.Text.Contains("_"))
+                            // An underscore means the mask is not fully filled. Both fields must
+                            // also hold valid text; tin and texit are then read from the current
+                            // text so the stored range matches what is shown.
+                            if(!txtmaskin.Text.Contains("_")&&!txtmaskout.Text.Contains("_")&&txtmaskin.IsTextValid()&&txtmaskout.IsTextValid())
                             {
+                                tin = TimeSpan.Parse(txtmaskin.Text);
+                                texit = TimeSpan.Parse(txtmaskout.Text);
                                 PayRollOverTimepermission pot = new PayRollOverTimepermission();
                                 // dateTimeAlls is the constructor value until the picker changes
                                 // it. After the picker it holds only the date part, because
