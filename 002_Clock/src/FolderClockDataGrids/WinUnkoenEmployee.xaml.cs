@@ -329,7 +329,7 @@ namespace Clock.FolderClockDataGrids
         }
 
         /// <summary>
-        /// Links every punch of CardId to the employee shown, then reports success.
+        /// Links the unlinked, unsaved punches of CardId to the employee shown, then reports success.
         /// </summary>
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
@@ -346,10 +346,12 @@ namespace Clock.FolderClockDataGrids
                 }
                 using (Asan_dbAsan7 db = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
-                    // Unlike the load query this has no DEVICE_ISSAVE or DEVICE_PersonalId filter,
-                    // so every punch on the card, linked or not, gets the new PERSONALID.
+                    // Same filter as the load query, so only the unlinked, unsaved punches on the
+                    // card get the new PERSONALID.
                     var payrolldeviceeocC = (from d in db.PayRollDeviceEOCs
-                                             where d.DEVICE_CARDID == CardId
+                                             where d.DEVICE_ISSAVE == false
+                                             && d.DEVICE_PersonalId == 0
+                                             && d.DEVICE_CARDID == CardId
                                              select d).ToList();
 
                     for (int i = 0; i < payrolldeviceeocC.Count; i++)
