@@ -77,17 +77,17 @@ namespace Clock.FolderClockDataGrids
                             {
                                 dsd.timeexit1 = (item.TIMEENTRYANDEXIT_EXTIME_2.Value.Hours.ToString().Length == 1 ? "0" + item.TIMEENTRYANDEXIT_EXTIME_2.Value.Hours.ToString() : item.TIMEENTRYANDEXIT_EXTIME_2.Value.Hours.ToString()) + ":" + (item.TIMEENTRYANDEXIT_EXTIME_2.Value.Minutes.ToString().Length == 1 ? "0" + item.TIMEENTRYANDEXIT_EXTIME_2.Value.Minutes.ToString() : item.TIMEENTRYANDEXIT_EXTIME_2.Value.Minutes.ToString());
                             }
-                            // The shift-2 row is added only when the record has a shift-1 entry
-                            // time, and it goes into the list before its shift-1 row.
-                            if (item.TIMEENTRYANDEXIT_ENTRYTIME_1.HasValue)
+                            // The shift-2 row is added when the record has a shift-1 or shift-2
+                            // entry time, and it goes into the list before its shift-1 row.
+                            if (item.TIMEENTRYANDEXIT_ENTRYTIME_1.HasValue || item.TIMEENTRYANDEXIT_ENTRYTIME_2.HasValue)
                             {
                                 dsd.shift = 2;
                                 ffg.Add(dsd);
                             }
 
                         }
-                        // Records with no shift-1 entry time produce no rows at all, even if they
-                        // hold shift-2 times.
+                        // Records with no shift-1 entry time produce no shift-1 row; their shift-2
+                        // times are shown through the shift-2 row above.
                         if (item.TIMEENTRYANDEXIT_ENTRYTIME_1.HasValue)
                         {
                             ds.shift = 1;
@@ -144,7 +144,9 @@ namespace Clock.FolderClockDataGrids
 
         /// <summary>
         /// Deletes the selected row. A stored row (id other than 0) is removed from the database at
-        /// once and committed, without waiting for Save.
+        /// once and committed, without waiting for Save. When its record still backs another row
+        /// with an entry time, only this row's shift columns are cleared; otherwise the record and
+        /// its blank rows go.
         /// </summary>
         private void del()
         {
@@ -161,7 +163,24 @@ namespace Clock.FolderClockDataGrids
                         if (ds.id != 0)
                         {
                             var getdel = db.PayRollTimeEntryAndExits.Where(w => w.ID == ds.id).FirstOrDefault();
-                            db.PayRollTimeEntryAndExits.DeleteOnSubmit(getdel);
+                            if (ffg.Any(a => a.id == ds.id && a.timeenter1 != null))
+                            {
+                                if (ds.shift == 2)
+                                {
+                                    getdel.TIMEENTRYANDEXIT_ENTRYTIME_2 = null;
+                                    getdel.TIMEENTRYANDEXIT_EXTIME_2 = null;
+                                }
+                                else
+                                {
+                                    getdel.TIMEENTRYANDEXIT_ENTRYTIME_1 = null;
+                                    getdel.TIMEENTRYANDEXIT_EXTIME_1 = null;
+                                }
+                            }
+                            else
+                            {
+                                ffg.RemoveAll(a => a.id == ds.id);
+                                db.PayRollTimeEntryAndExits.DeleteOnSubmit(getdel);
+                            }
 
                             db.SubmitChanges();
                         }
@@ -293,8 +312,24 @@ namespace Clock.FolderClockDataGrids
                                                 PayRolls.TIMEENTRYANDEXIT_EXTIME_1 = DateTime.Parse(ddf[i].timeexit1).TimeOfDay;
                                                 PayRolls.TIMEENTRYANDEXIT_DATESET = DateTime.Now;
                                             }
-                                            // The record is inserted even when no branch matched.
-                                            // In that case it has no person, date or times set.
+                                            else
+                                            {
+                                                // Any other span is placed by its entry, as for an
+                                                // entry-only record.
+                                                PayRolls.PERSONALID = personalIdall;
+                                                PayRolls.TIMEENTRYANDEXIT_DATE = datetimen;
+                                                if (DateTime.Parse(ddf[i].timeenter1).TimeOfDay > Ptn.SETSHIFT_OUT1.Value)
+                                                {
+                                                    PayRolls.TIMEENTRYANDEXIT_ENTRYTIME_2 = DateTime.Parse(ddf[i].timeenter1).TimeOfDay;
+                                                    PayRolls.TIMEENTRYANDEXIT_EXTIME_2 = DateTime.Parse(ddf[i].timeexit1).TimeOfDay;
+                                                }
+                                                else
+                                                {
+                                                    PayRolls.TIMEENTRYANDEXIT_ENTRYTIME_1 = DateTime.Parse(ddf[i].timeenter1).TimeOfDay;
+                                                    PayRolls.TIMEENTRYANDEXIT_EXTIME_1 = DateTime.Parse(ddf[i].timeexit1).TimeOfDay;
+                                                }
+                                                PayRolls.TIMEENTRYANDEXIT_DATESET = DateTime.Now;
+                                            }
                                             db.PayRollTimeEntryAndExits.InsertOnSubmit(PayRolls);
                                         }
                                         else
@@ -392,8 +427,8 @@ namespace Clock.FolderClockDataGrids
                     }
                     // Removes the records the rows were loaded from, now that their replacements
                     // are inserted. Rows with id 0 were never stored and are skipped. A shift-1
-                    // row and its shift-2 row carry the same id, so that id comes up twice here.
-                    foreach (var item in ddf)
+                    // row and its shift-2 row carry the same id, so each id is taken only once here.
+                    foreach (var item in ddf.GroupBy(g => g.id).Select(g => g.First()))
                     {
                         if (item.id != 0)
                         {
