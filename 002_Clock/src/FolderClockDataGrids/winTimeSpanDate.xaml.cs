@@ -56,12 +56,13 @@ namespace Clock.FolderClockDataGrids
 
         private void btninsert_Click(object sender, RoutedEventArgs e)
         {
+            try
             {
                 if (valid)
                 {
 
                     // DateTime.Parse runs only after the mask reported valid text, but it can
-                    // still throw on text the mask accepts; this handler has no catch, unlike the
+                    // still throw on text the mask accepts; the catch below reports it, as on the
                     // Enter-key path.
                     DateTime? cycshiftinout_datetime = DateTime.Parse(txtmask.Text);
                     if (!flagFrmCardex)
@@ -87,6 +88,10 @@ namespace Clock.FolderClockDataGrids
                     this.Close(); 
                 }
                   }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "");
+            }
         }
 
         private void TpkEntertime_Loaded(object sender, RoutedEventArgs e)
@@ -156,9 +161,9 @@ namespace Clock.FolderClockDataGrids
                 }
                 if (e.Key == Key.Escape)
                 {
-                    // Escape sets FlagDateOk without setting DateTimeSave, so a caller checking
-                    // the flag gets the default or last saved value.
-                    FlagDateOk = true;
+                    // Escape clears FlagDateOk, so a caller checking the flag treats the dialog
+                    // as cancelled.
+                    FlagDateOk = false;
                     this.Close();
                 }
                 
