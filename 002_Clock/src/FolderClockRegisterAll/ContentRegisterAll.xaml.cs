@@ -298,7 +298,7 @@ namespace Clock.FolderClockRegisterAll
             {
                 EXTIME_1flag = false;
                 EXTIME_2flag = false;
-                LoadDataGrid(ClassDataBaseGartevel7.dateTime);
+                Dispatcher.BeginInvoke(new Action(() => LoadDataGrid(ClassDataBaseGartevel7.dateTime)));
                 if (e.Column.Header.ToString() == Lang.ChangLanguage("Fixed.TimeOut1", "ساعت خروج1"))
                 {
                     if (((PersonalTableNew)dataGrid1.CurrentItem).TIMEENTRYANDEXIT_ENTRYTIME_1 != null)
@@ -710,10 +710,8 @@ namespace Clock.FolderClockRegisterAll
                                 source.Source[i].SETSHIFTPRIVATE_OUTFRI2 = source.Source[i].SETSHIFTPUBLIC_OUTFRI2.Value;
                     }
                 }
-                // This reads ClassDataBaseGartevel7.dateTime, which is set to datetimeAll only at
-                // the end of each load. The timing rows therefore match the date that static held
-                // when this load began.
-                List<PayRollTimingPrivate> tpp = gartevel.PayRollTimingPrivates.Where(w => w.TIMINGPRIVATE_DATE.Value.Date == ClassDataBaseGartevel7.dateTime.Date).ToList();
+                // The timing rows are matched on this screen's date, datetimeAll.
+                List<PayRollTimingPrivate> tpp = gartevel.PayRollTimingPrivates.Where(w => w.TIMINGPRIVATE_DATE.Value.Date == datetimeAll.Date).ToList();
                 for (int i = 0; i < source.Source.Count; i++)
                 {
                     foreach (var j in tpp)
@@ -729,7 +727,7 @@ namespace Clock.FolderClockRegisterAll
                         }
                     }
                 }
-                List<PayRollTimingPublic> tpb = gartevel.PayRollTimingPublics.Where(w => w.TIMINGPUBLIC_DATE.Value.Date == ClassDataBaseGartevel7.dateTime.Date).ToList();
+                List<PayRollTimingPublic> tpb = gartevel.PayRollTimingPublics.Where(w => w.TIMINGPUBLIC_DATE.Value.Date == datetimeAll.Date).ToList();
                 if (tpb.Count != 0)
                 {
                     for (int i = 0; i < source.Source.Count; i++)
@@ -1255,8 +1253,9 @@ namespace Clock.FolderClockRegisterAll
                             q.FirstOrDefault().TIMEENTRYANDEXIT_Recycle = true;
                             q.FirstOrDefault().TIMEENTRYANDEXIT_RecycleDateSet = DateTime.Now;
                             q.FirstOrDefault().TIMEENTRYANDEXIT_RecycleUSID = ClassDataBaseGartevel7.USID;
+                            var recycledId = q.FirstOrDefault().ID;
                             gartevel.SubmitChanges();
-                            new ClassSettings().SaveLog((int)FixedTables.FixedTableLog.حذف_ورود_و_خروج_فردي, q.FirstOrDefault().ID, null, 0, null, null);
+                            new ClassSettings().SaveLog((int)FixedTables.FixedTableLog.حذف_ورود_و_خروج_فردي, recycledId, null, 0, null, null);
                         }
                     }
                     else if (q.Count() == 0)
