@@ -236,6 +236,7 @@ namespace Clock
                         // When opened from another screen, the month is taken from the date passed
                         // to the constructor rather than today.
                         monthd = pc.GetMonth(datetime.Date);
+                        txtyear.Text = pc.GetYear(datetime.Date).ToString();
                         cmbMonth.SelectedIndex = monthd - 1;
                         // flagTypeShow false means idEdite is a personnel id; true means it is an
                         // in/out cycle id whose owner is looked up first.
