@@ -402,14 +402,15 @@ namespace Clock
                     {
                         if (itemsystem.SETTINGSYSTEM_FLAG == true)
                         {
-                            // SETTINGSYSTEM_SHARH must hold a number that double.Parse can read in
-                            // the current culture.
-                            if (itemsystem.SETTINGSYSTEM_SHARH != "")
+                            // SETTINGSYSTEM_SHARH is used only when it holds a number that
+                            // double.TryParse can read in the current culture.
+                            double sharh;
+                            if (double.TryParse(itemsystem.SETTINGSYSTEM_SHARH, out sharh))
                             {
                                 // The stored setting is raised by one minute before use. A setting
                                 // of "2" gives minrmov 3, so two punches up to 3 minutes apart
                                 // count as duplicates.
-                                minrmov = double.Parse(itemsystem.SETTINGSYSTEM_SHARH) + 1;
+                                minrmov = sharh + 1;
                             }
                         }
                     }
@@ -526,6 +527,7 @@ namespace Clock
                                                             vps.TIMEENTRYANDEXIT_EXTIME_1 = two[1].TIMINGPRIVATE_EXIT1;
                                                             vps.TIMEENTRYANDEXIT_ENTRYTIME_2 = two[2].TIMINGPRIVATE_EXIT1;
                                                             vps.TIMEENTRYANDEXIT_EXTIME_2 = two.Max(p => p.TIMINGPRIVATE_EXIT1);
+                                                            w = two.Count;
                                                         }
                                                         else
                                                         {
@@ -641,11 +643,10 @@ namespace Clock
                                                 AccountingDataContext.PayRollMission vps = new PayRollMission();
                                                 vps.MISSION_DATESET = DateTime.Now;
                                                 vps.MISSION_TYPE = 0;
-                                                // Mission dates come from
-                                                // ClassDataBaseAsan7.dateTime, not from the punch
-                                                // day. Only the times come from the punches.
-                                                vps.MISSION_SDATE = ClassDataBaseAsan7.dateTime.Date;
-                                                vps.MISSION_EDATE = ClassDataBaseAsan7.dateTime.Date;
+                                                // Mission dates come from the punch day, and the
+                                                // times come from the punches.
+                                                vps.MISSION_SDATE = savedate[j].date;
+                                                vps.MISSION_EDATE = savedate[j].date;
                                                 vps.MISSION_TENTRY = two[w].TIMINGPRIVATE_EXIT1.Value;
                                                 vps.MISSION_TEXIT = two[w + 1].TIMINGPRIVATE_EXIT1.Value;
                                                 vps.PERSONALID = reclist[i].key;
