@@ -11,13 +11,15 @@ namespace DataBase.Class
         /// </summary>
         public bool ReplaceCoding(long _codingolde, long _codingNew)
         {
-            // Returns false on any exception. Changes already made to tracked entities stay
-            // pending in the shared context and may be committed by a later SubmitChanges.
+            // Returns false on any exception. Codes already changed on tracked entities are set
+            // back to the old code, so a later SubmitChanges does not commit them.
+            List<AccountingDocDetail> DocDetails = null;
+            List<Customer> ListModel = null;
             try
             {
                 // This uses the shared context, so the voucher lines and customers change in one
                 // SubmitChanges, and either all of them are saved or none are.
-                List<AccountingDocDetail> DocDetails = (ClassDataBaseAsan7.asan_dbAsan7.AccountingDocDetails.Where(w => w.AccountingDocDetail_Coding == _codingolde).ToList());
+                DocDetails = (ClassDataBaseAsan7.asan_dbAsan7.AccountingDocDetails.Where(w => w.AccountingDocDetail_Coding == _codingolde).ToList());
 
                 foreach (var item in DocDetails)
                 {
@@ -26,7 +28,7 @@ namespace DataBase.Class
 
                 // Customers that point at the old code move with the voucher lines, so they stay
                 // attached to the same ledger account.
-                List<Customer> ListModel = (ClassDataBaseAsan7.asan_dbAsan7.Customers.Where(w => w.Customer_Coding == _codingolde).ToList());
+                ListModel = (ClassDataBaseAsan7.asan_dbAsan7.Customers.Where(w => w.Customer_Coding == _codingolde).ToList());
 
                 foreach (var item in ListModel)
                 {
@@ -38,6 +40,20 @@ namespace DataBase.Class
             }
             catch
             {
+                if (DocDetails != null)
+                {
+                    foreach (var item in DocDetails)
+                    {
+                        item.AccountingDocDetail_Coding = _codingolde;
+                    }
+                }
+                if (ListModel != null)
+                {
+                    foreach (var item in ListModel)
+                    {
+                        item.Customer_Coding = _codingolde;
+                    }
+                }
                 return false;
             }
         }
