@@ -31,6 +31,8 @@ namespace DataBase.Class
             this.row = _row;
             this.obj = _obj;
             this.CodeItem = _CodeItem;
+            this.ParantCodeItem = _ParantCodeItem;
+            this.ChildCodeItem = _ChildCodeItem;
             this.topp = _topp;
             this.Titlemul = _Titlemul;
             this.leftp = _leftp;
