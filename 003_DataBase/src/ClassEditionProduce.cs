@@ -329,7 +329,8 @@ namespace DataBase
                 else
                 {
                     // With no live documents and no manual number, numbering starts at 1.
-                    pdh.ProduceDocHeader_CodeDocManually = _DoCodeManually > 0 ? _DoCodeManually : 1;
+                    _DoCodeManually = _DoCodeManually > 0 ? _DoCodeManually : 1;
+                    pdh.ProduceDocHeader_CodeDocManually = _DoCodeManually;
                 }
                 pdh.ProduceDocHeader_Date = _datetime;
                 pdh.ProduceDocHeader_DateSet = DateTime.Now;
@@ -378,7 +379,7 @@ namespace DataBase
                         {
                             prr.ProduceDocHeader = pdh;
                             //برای بازگشت کالا به مخزن به صورت موقت برای اعمال در ساخت و ساز لازم است
-                            if (prr.ProduceQty_DocHeaderID != null && prr.ProduceQty_DocHeaderID > 0)
+                            if (prr.ProduceDocHeader != null)
                             {
                                 TempProduceQTY tmm = ClassDataBaseAsan7.asan_dbAsan7.TempProduceQTies.Where(w => w.TempProduceQTY_ID == Qtyt.Produce_IDTemp).FirstOrDefault();
                                 if (tmm != null)
@@ -700,9 +701,9 @@ namespace DataBase
                     dtLineProduce.LineProduceUse_Status = 1;
                     dtLineProduce.ProduceDocHeader = prd;
 
-                    // Old details are looked up by LineProduceUse_DocId, the same id used to find
-                    // the old header. They are soft-deleted and stay in the table.
-                    List<ProduceDocDetail> prdDetailOld = ClassDataBaseAsan7.asan_dbAsan7.ProduceDocDetails.Where(w => w.ProduceDocDetail_DocHeaderId == dtLineProduce.LineProduceUse_DocId && w.ProduceDocDetail_Recycle == false).ToList();
+                    // Old details are looked up by the parent id, the same id used to find the
+                    // line record. They are soft-deleted and stay in the table.
+                    List<ProduceDocDetail> prdDetailOld = ClassDataBaseAsan7.asan_dbAsan7.ProduceDocDetails.Where(w => w.ProduceDocDetail_DocHeaderId == _CodeDocPerent && w.ProduceDocDetail_Recycle == false).ToList();
 
                     foreach (ProduceDocDetail item in prdDetailOld)
                     {
@@ -749,9 +750,9 @@ namespace DataBase
                             }
                             else
                             {
-                                // Only rows with a creditor amount are tied to the parent id. Rows
+                                // Only rows with a creditor amount are tied to the new header. Rows
                                 // with zero creditor keep a null header id.
-                                prr.ProduceQty_DocHeaderID = _CodeDocPerent;
+                                prr.ProduceDocHeader = prd;
                             }
 
                             prr.ProduceQty_DateSet = _datetime;
@@ -822,6 +823,7 @@ namespace DataBase
                         ProduceDocDetail prdd = new ProduceDocDetail();
                         prdd.ProduceDocHeader = prd;
                         prdd.ProduceDocDetail_Code = int.Parse(psubptod[i].ProduceDetail_ProductAndCustomerCode.ToString());
+                        prdd.ProduceDocDetail_Date = _datetime;
                         prdd.ProduceDocDetail_DateSet = DateTime.Now;
                         prdd.ProduceDocDetail_QTY = psubptod[i].ProduceDetail_Count;
                         prdd.ProduceDocDetail_TypeContent = psubptod[i].ProduceDetail_ProductAndCustomerType.Value;
