@@ -251,10 +251,9 @@ namespace DataBase
 
 
                 decimal _Acd = -1;
-                // Every posting below depends on _LstPay. If it is null or empty, neither bank nor
-                // cheque/cash documents are created, even when cheque lists were filled. A null
-                // _LstPay already throws at the first foreach above.
-                if (_LstPay != null && _LstPay.Count > 0)
+                // Posting is skipped only when there are no payment rows and no cheque lines. A
+                // null _LstPay already throws at the first foreach above.
+                if (_LstPay != null && (_LstPay.Count > 0 || _lstAsnad.Count > 0 || _lstAsnadOwner.Count > 0))
                 {
                     //************************* Bank
                     var _BankList =
@@ -323,6 +322,7 @@ namespace DataBase
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex, "");
+                _ReturnReceivePaymentID = 0;
             }
             return _ReturnReceivePaymentID;
         }
