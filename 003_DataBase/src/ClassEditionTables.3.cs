@@ -18,7 +18,7 @@ namespace DataBase
 
         /// <summary>
         /// Saves one receipt for a customer and posts its ledger documents. It returns the new
-        /// receipt ID, or 0 if the first insert fails. Any exception is logged and swallowed, so a
+        /// receipt ID, or 0 if any step fails. Any exception is logged and swallowed, so a
         /// failure partway leaves the earlier submitted rows in place.
         /// </summary>
         public int SaveRecivePayment(out decimal _IdCodeReceive, out List<SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting> _LstHavaleIDcode,
@@ -71,7 +71,7 @@ namespace DataBase
                 List<cslstShowReceive> _LstCash_Havale = new List<cslstShowReceive>();
                 SharedDLL.fld_ControlClass.fld_Bank.ShowMessageAccounting _Message;
                 // First() throws when the customer is missing or recycled, and the catch then
-                // returns the ID of a receipt that is already saved.
+                // returns 0 although the receipt row is already saved.
                 long _CodingPerson = ClassDataBaseAsan7.asan_dbAsan7.Customers.Where(c => c.Customer_ID == CustomerID && (c.Customer_Recycle == null || c.Customer_Recycle == false)).Select(c => c.Customer_Coding.Value).First();
                 _LstHavaleIDcode.Clear();
                 List<Person> _LstPerson = new List<Person>();
@@ -270,6 +270,7 @@ namespace DataBase
             catch (Exception ex)
             {
                 SharedDLL.ClassExceptions.exeption(ex);
+                ResID = 0;
             }
             return (ResID);
         }
