@@ -112,7 +112,7 @@ namespace DataBase
                             // cheque ID.
                             if (item.ReferID == (int)CheckReferType.CheckType || item.ReferID == 0)
                             {
-                                _CheckID = new ClassEditionTables().SaveCheck(item.BankID, (int)CheckReferType.CheckType, item.RowID, item.SerialID, CustomerID, null, item.checking, item.BranchName, item.Description, item.Amount, Date.Value, item.CalendarDate, null, null, null, 1, DateSet, CurrencyID, CurrencyPrice);
+                                _CheckID = new ClassEditionTables().SaveCheck(item.BankID, (int)CheckReferType.CheckType, item.RowID, item.SerialID, CustomerID, null, item.checking, item.BranchName, item.Description, item.Amount, Date.Value, item.CalendarDate, null, null, null, ClassDataBaseGartevel7.USID, DateSet, CurrencyID, CurrencyPrice, EditID);
                                 // Each performance ID is collected so the receive document can
                                 // reference every cheque movement made by this receipt.
                                 var OrderID = new ClassEditionTables().SaveCheckPerformance(_CheckID, ClassDataBaseGartevel7.USID, (int)CheckReferType.CheckType, Date.Value, DateSet, CustomerID);
@@ -173,9 +173,9 @@ namespace DataBase
                         var _ReceiveCustomerCoding = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w => w.Customer_ID == CustomerID).Select(s => s.Customer_Coding).FirstOrDefault();
                         // The document code is DocumentID when given, otherwise the AccDocID of
                         // the first non-transfer receive item; if every receive item is a bank
-                        // transfer and only cheques are present, FirstOrDefault returns null and
-                        // the exception is caught below, leaving the header row already saved.
-                        AccCounter = InsertAccounting.InsertReceive(_ReceiveCustomerCoding.HasValue ? _ReceiveCustomerCoding.Value : 0, TblRecivePayment.RecivePayment_ID, _MultiOrderID, LstCashs, LstAsnad, LstDiscount, Date.Value, DateSet, TxtDesc, CurrencyID, CurrencyPrice, IDCode, DocumentID ?? (_LstReceive.Where(c => c.Refer != (int) ReceiveRef.BankHavale).FirstOrDefault().AccDocID), 1);
+                        // transfer and only cheques are present, the default AccDocID value is
+                        // passed.
+                        AccCounter = InsertAccounting.InsertReceive(_ReceiveCustomerCoding.HasValue ? _ReceiveCustomerCoding.Value : 0, TblRecivePayment.RecivePayment_ID, _MultiOrderID, LstCashs, LstAsnad, LstDiscount, Date.Value, DateSet, TxtDesc, CurrencyID, CurrencyPrice, IDCode, DocumentID ?? (_LstReceive.Where(c => c.Refer != (int) ReceiveRef.BankHavale).Select(c => c.AccDocID).FirstOrDefault()), 1);
                         _LstHavaleIDcode.Add(new ShowMessageAccounting { Title = "دریافت", AccountingNumber = AccCounter });
                     }
                     // A missing EditID is passed as 0.
