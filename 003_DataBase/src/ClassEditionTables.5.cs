@@ -102,6 +102,9 @@ namespace DataBase
                             return flag;
                         }
 
+                        if ((obj.CheckPerformance_ReferID != 23 && obj.CheckPerformance_ReferID != 26) || !asan_dbAsan7.Checks.Any(c => c.Check_ID == obj.CheckPerformance_CheckID))
+                            return flag;
+
                         // The old record is recycled rather than removed, so it stays in history.
                         // That also leaves it out of GetOrderIDPerformance's maximum.
                         obj.CheckPerformance_Recycle = true;
@@ -335,6 +338,7 @@ namespace DataBase
                  obj.FactorGroup_BankID= BankID;
                 asan_dbAsan7.FactorGroups.InsertOnSubmit(obj);
                 asan_dbAsan7.SubmitChanges();
+                FactorGroupID = obj.FactorGroup_ID;
 
                
             }
@@ -524,7 +528,7 @@ namespace DataBase
             }
             catch (Exception exx)
             {
-
+                ClassExceptions.exeption(exx, "");
             }
 
             return _acc;
