@@ -120,6 +120,7 @@ namespace DataBase
             decimal totalTax, decimal totalDues, decimal totalDiscount, decimal? IDcode, int? EditIDDocument, int idCurrency, decimal CurrencyPrice, out int FactorID, int? HavaleID = null, Nullable<DateTime> ClearingDate = null, int DocumentTypeID = 1, int FactorGroupid = 0)
         {
             FactorID = 0;
+            TransactionScope scope = new TransactionScope();
             try
             {
                 Factor header = new Factor();
@@ -269,12 +270,18 @@ namespace DataBase
                 // The "#,##" format turns a number of 0 into an empty string, the same value that
                 // is returned on failure.
                 decimal col = Convert.ToDecimal(header.Factor_FactorNum);
+                scope.Complete();
                 return col.ToString("#,##");
             }
             catch (Exception e)
             {
+                FactorID = 0;
                 ClassExceptions.exeption(e, "");
                 return "";
+            }
+            finally
+            {
+                scope.Dispose();
             }
         }
 
