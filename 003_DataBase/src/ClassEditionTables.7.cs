@@ -487,7 +487,7 @@ namespace DataBase
                         var cash = db.Cashes.Where(c => c.Cash_Coding == _cashCoding && (c.Cash_Recycle == false || c.Cash_Recycle == null)).FirstOrDefault();
                         cash.Cash_Recycle = true;
                         db.SubmitChanges();
-                        result = cash.Cash_ID;
+                        result = isDelete ? cash.Cash_ID : -1;
                     }
                     else
                     {
