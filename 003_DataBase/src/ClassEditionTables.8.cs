@@ -390,14 +390,14 @@ namespace DataBase
                 string _documentsharh = Lang.ChangLanguage("PayRoll.ForThePurchaseCurrencyIssue", "بابت خرید ارزی شماره") + " " + FactorNumber.ToString("#.##");
 
                 // Costs are grouped per currency and joined to CurrencyUnits to get each
-                // currency's cost account. CostPrice is summed as given, and each line is posted
-                // with CurrencyID 1 and rate 1. Currencies with no CurrencyUnits row drop out of
+                // currency's cost account. CostPrice is converted by its own rate and summed, and
+                // each line is posted with CurrencyID 1 and rate 1. Currencies with no CurrencyUnits row drop out of
                 // the join.
                 List<SharedDLL.DocumentEngine.csCostCurrencyBuy> lstCostComing = lstCostPrice.GroupBy(g => g.CurrencyID).Join(ClassDataBaseGartevel7.gartevel_dbGartevel7.CurrencyUnits, c => c.Key, cu => cu.CurrencyUnit_ID, (c, cu) =>
                     new SharedDLL.DocumentEngine.csCostCurrencyBuy()
                     {
                         CostCoding = cu.CurrencyUnit_CostCoding ?? 0,
-                        CostPrice = c.Sum(s => s.CostPrice),
+                        CostPrice = c.Sum(s => s.CostPrice * s.CurrencyPrice),
                         CurrencyID = 1,
                         CurrencyPrice = 1
                     }).ToList();
