@@ -32,9 +32,9 @@ namespace DataBase
         /// </summary>
         public int SaveFormul(string Title)
         {
+            Formul f = new Formul();
             try
             {
-                Formul f = new Formul();
                 f.Formul_DateSet = DateTime.Now;
                 // New formulas start out not recycled so they show up where recycled rows are
                 // filtered out.
@@ -51,6 +51,8 @@ namespace DataBase
             {
                 // Errors go to the shared handler instead of propagating, so callers must treat a
                 // return of 0 as failure.
+                if (ClassDataBaseGartevel7.gartevel_dbGartevel7.GetChangeSet().Inserts.Contains(f))
+                    ClassDataBaseGartevel7.gartevel_dbGartevel7.Formuls.DeleteOnSubmit(f);
                 ClassExceptions.exeption(w);
                 return 0;
             }
