@@ -314,17 +314,16 @@ namespace DataBase
                 foreach (var item in _lstSaveCheckOwner)
                 {
                     ClassEditionTables ClassCheck = new ClassEditionTables();
-                    // New cheques received from the customer are saved with the received-cheques
-                    // query type, and their performance uses the same value as its second
-                    // argument.
+                    // New cheques received from the customer and their performance are saved
+                    // with the current user.
                     CheckID = ClassCheck.SaveCheck(item.BankID, (int)AccountingRefer.SaveCheck_Customer, item.Row.ToString(), item.SerialID, CustomerID, null, item.Checking, item.Branch, null,
-                                                    item.Amount, null, item.DateClandar, null, null, Date, (int)CheckQuery.RecivedChecks, DateSet, CurrencyID, CurrencyPrice
+                                                    item.Amount, null, item.DateClandar, null, null, Date, ClassDataBaseAsan7.USID, DateSet, CurrencyID, CurrencyPrice
                         );
 
                     //با واحد عملکردی دریافت شده از مشتری
                     //ذخیره کردن عملکرد
                     ClassEditionTables ClassEditCheck = new ClassEditionTables();
-                    int _IdCheckSave = ClassEditCheck.SaveCheckPerformance(CheckID, (int)CheckQuery.RecivedChecks, (int)AccountingRefer.SaveCheck_Customer, Date.Value, DateSet,
+                    int _IdCheckSave = ClassEditCheck.SaveCheckPerformance(CheckID, ClassDataBaseAsan7.USID, (int)AccountingRefer.SaveCheck_Customer, Date.Value, DateSet,
                         CustomerID, item.BankID);
 
 
