@@ -366,12 +366,13 @@ namespace DataBase
                 else idAssign = 167;
             }
 
-            // In this branch idAssign is still 0, because the general block did not run. So the
-            // first payroll test compares the maximum against 0, not against 1000. With
+            // In this branch idAssign is set to 1000 first, so the first payroll test compares
+            // the maximum against 1000, the number before the first payroll entry. With
             // _maxReferID = 0, all three of 1001, 1002 and 1003 are added. With _maxReferID =
             // 1001, 1001 is skipped and 1002 and 1003 are added.
             if (isPayRoll)
             {
+                idAssign = 1000;
                 // Payroll numbers start at 1001, which keeps them apart from the general reports
                 // (1 to 167) when both sets share one table. Keep this block in ascending order,
                 // for the same reason as the general list.
