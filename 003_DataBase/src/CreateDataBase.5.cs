@@ -227,8 +227,7 @@ namespace DataBase
               #endregion
               #region Acces USer
 
-              // Access rows are built here, but lstAccessUser is never queued for insert in this
-              // method.
+              // Access rows are built here and queued for insert after the loop.
               foreach (var itemAccessUser in AllKeepOperation.lstKeepDataAccessUsers)
               {
                   var accessUser = new AccessUser();
@@ -250,6 +249,7 @@ namespace DataBase
                   lstAccessUser.Add(accessUser);
 
               }
+              DataBaseAsan.AccessUsers.InsertAllOnSubmit(lstAccessUser);
               #endregion
 
               #region SettingGenenal
@@ -524,8 +524,7 @@ namespace DataBase
               lstCustomerGroup2 = DataBaseAsan.CustomerGroups.ToList();
 
               #region userOptionDetail
-              // userOptionDetail rows are built but never queued. The call inside this block
-              // queues the account type list instead.
+              // userOptionDetail rows are built and queued when the kept list is not null.
               if (AllKeepOperation.lstKeepUserOptionDetail != null)
               {
                   foreach (ClassUserOptionSave item in AllKeepOperation.lstKeepUserOptionDetail)
@@ -544,7 +543,7 @@ namespace DataBase
 
                       lstUserOptionDetail.Add(userOptionDetail);
                   }
-                  DataBaseAsan.AccountTypes.InsertAllOnSubmit(lstAccountType);
+                  DataBaseAsan.UserOptionDetails.InsertAllOnSubmit(lstUserOptionDetail);
               }
 
               #endregion
