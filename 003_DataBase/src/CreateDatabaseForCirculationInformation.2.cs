@@ -375,11 +375,11 @@ namespace DataBase
                     DataBaseAsanAccounting.SubmitChanges();
                 }
                 // This block runs only when lstPrimeryFloatCodingDetail has items. The list it
-                // submits is lstCash.
+                // submits is lstPrimeryFloatCodingDetail.
                 if (AllKeepOperation?.lstPrimeryFloatCodingDetail?.Any() ?? false)
                 {
                     lstPrimeryFloatCodingDetail = AllKeepOperation.lstPrimeryFloatCodingDetail;
-                    DataBaseAsanAccounting.Cashes.InsertAllOnSubmit(lstCash);
+                    DataBaseAsanAccounting.PrimeryFloatCodingDetails.InsertAllOnSubmit(lstPrimeryFloatCodingDetail);
                     DataBaseAsanAccounting.SubmitChanges();
                 }
 
