@@ -105,51 +105,61 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepDataProduct = context2.Products.ToList();
                                     context.Products.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProduct);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductAttribute = context2.ProductAttributes.ToList();
                                     context.ProductAttributes.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductAttribute);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductCost = context2.ProductCosts.ToList();
                                     context.ProductCosts.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductCost);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductCostCurrency = context2.ProductCostCurrencies.ToList();
                                     context.ProductCostCurrencies.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductCostCurrency);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductDiscount = context2.ProductDiscounts.ToList();
                                     context.ProductDiscounts.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductDiscount);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductGroup = context2.ProductGroups.ToList();
                                     context.ProductGroups.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductGroup);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductSerial = context2.ProductSerials.ToList();
                                     context.ProductSerials.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductSerial);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductSerialAnbardari = context2.ProductSerialAnbardaris.ToList();
                                     context.ProductSerialAnbardaris.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductSerialAnbardari);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductSerialCurr = context2.ProductSerialCurrs.ToList();
                                     context.ProductSerialCurrs.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductSerialCurr);
+                                    context.SubmitChanges();
                                 }
                                 using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                                 {
                                     csPublicDeleteOperation.lstKeepDataProductSize = context2.ProductSizes.ToList();
                                     context.ProductSizes.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProductSize);
+                                    context.SubmitChanges();
                                 }
                             }
                             if (keepdataClass.bank)
@@ -158,6 +168,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepDataBank = context2.Banks.ToList();
                                     context.Banks.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataBank);
+                                    context.SubmitChanges();
                                 }
                             }
                             // Produce headers and produce details are guarded by the same flag in
@@ -169,6 +180,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepDataProduceHeader = context2.ProduceHeaders.ToList();
                                     context.ProduceHeaders.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProduceHeader);
+                                    context.SubmitChanges();
                                 }
                             }
 
@@ -179,6 +191,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepDataProduceDetail = context2.ProduceDetails.ToList();
                                     context.ProduceDetails.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataProduceDetail);
+                                    context.SubmitChanges();
                                 }
                             }
                             if (keepdataClass.cash)
@@ -187,6 +200,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepDataCash = context2.Cashes.ToList();
                                     context.Cashes.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataCash);
+                                    context.SubmitChanges();
                                 }
                             }
 
@@ -196,6 +210,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepDataVisitor = context2.Visitors.ToList();
                                     context.Visitors.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataVisitor);
+                                    context.SubmitChanges();
                                 }
                             }
 
@@ -207,6 +222,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepVisitorGroup = context2.VisitorGroups.ToList();
                                     context.VisitorGroups.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepVisitorGroup);
+                                    context.SubmitChanges();
                                 }
 
                             }
@@ -218,6 +234,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepAccountGroup = context2.AccountGroups.ToList();
                                     context.AccountGroups.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepAccountGroup);
+                                    context.SubmitChanges();
                                 }
 
                             }
@@ -229,6 +246,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepStorage = context2.Storages.ToList();
                                     context.Storages.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepStorage);
+                                    context.SubmitChanges();
                                 }
 
                             }
@@ -237,11 +255,13 @@ namespace DataBase
                             {
                                 csPublicDeleteOperation.lstKeepFloatCode = context2.floatCodes.ToList();
                                 context.floatCodes.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepFloatCode);
+                                context.SubmitChanges();
                             }
                             using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
                                 csPublicDeleteOperation.lstKeepFloatCodeRefer = context2.CodingfloatRefers.ToList();
                                 context.CodingfloatRefers.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepFloatCodeRefer);
+                                context.SubmitChanges();
                             }
                             // Account types follow the typeaccount flag, which is separate from
                             // the groupaccount flag used for account groups.
@@ -252,6 +272,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepAccountType = context2.AccountTypes.ToList();
                                     context.AccountTypes.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepAccountType);
+                                    context.SubmitChanges();
                                 }
 
                             }
@@ -261,6 +282,7 @@ namespace DataBase
                             {
                                 csPublicDeleteOperation.lstKeepUserOptionDetail = context2.UserOptionDetails.ToList();
                                 context.UserOptionDetails.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepUserOptionDetail);
+                                context.SubmitChanges();
                             }
 
                             // The titlesale flag drives the copy of the TitlePriceLists table.
@@ -270,6 +292,7 @@ namespace DataBase
                                 {
                                     csPublicDeleteOperation.lstKeepTitleSale = context2.TitlePriceLists.ToList();
                                     context.TitlePriceLists.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepTitleSale);
+                                    context.SubmitChanges();
                                 }
                             }
                             // Everything from user groups down to primary float coding details is
@@ -279,39 +302,46 @@ namespace DataBase
                             {
                                 csPublicDeleteOperation.lstKeepUserGroup = context2.UsersGroups.ToList();
                                 context.UsersGroups.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepUserGroup);
+                                context.SubmitChanges();
                             }
 
                             using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
                                 csPublicDeleteOperation.lstKeepDataCoding = context2.Codings.ToList();
                                 context.Codings.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataCoding);
+                                context.SubmitChanges();
                             }
 
                             using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
                                 csPublicDeleteOperation.lstKeepDataUnit = context2.Units.ToList();
                                 context.Units.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataUnit);
+                                context.SubmitChanges();
                             }
                             using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
                                 csPublicDeleteOperation.lstKeepDataUser = context2.Users.ToList();
                                 context.Users.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataUser);
+                                context.SubmitChanges();
                             }
                             using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
                                 csPublicDeleteOperation.lstKeepDataAccessUsers = context2.AccessUsers.ToList();
                                 context.AccessUsers.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataAccessUsers);
+                                context.SubmitChanges();
                             }
                             using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
                                 csPublicDeleteOperation.lstKeepDataSettingGeneral = context2.SettingsGenerals.ToList();
                                 context.SettingsGenerals.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataSettingGeneral);
+                                context.SubmitChanges();
                             }
 
                             using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                             {
                                 csPublicDeleteOperation.lstKeepDataCurrency = context2.CurrencyUnits.ToList();
                                 context.CurrencyUnits.InsertAllOnSubmit(csPublicDeleteOperation.lstKeepDataCurrency);
+                                context.SubmitChanges();
                             }
 
                             // This is the last table copied. Its context is submitted before the
