@@ -160,7 +160,7 @@ namespace DataBase
                 // entries hold the place of unselected groups, and the keep list ends with
                 // StaticTable, which has no trailing comma, so the IN list stays well formed.
                 var Command = new SqlCommand(string.Format(
-                        @"EXEC sp_MSforeachtable 'ALTER TABLE ? NOCHECK CONSTRAINT ALL' DECLARE @strSQL Varchar(MAX) = '';SELECT @strSQL = @strSQL + 'Delete From ' + QUOTENAME(name) + '; 'FROM sys.objects WHERE type = 'U'AND name NOT IN({0})ORDER BY name;SELECT @strSQL;execute(@strSQL) EXEC sp_MSforeachtable 'IF OBJECT_ID(''?'') NOT IN (" + listofInclude + "  )DBCC CHECKIDENT('' ? '' , RESEED, 0)'"
+                        @"EXEC sp_MSforeachtable 'ALTER TABLE ? NOCHECK CONSTRAINT ALL' DECLARE @strSQL Varchar(MAX) = '';SELECT @strSQL = @strSQL + 'Delete From ' + QUOTENAME(name) + '; 'FROM sys.objects WHERE type = 'U'AND name NOT IN({0})ORDER BY name;SELECT @strSQL;execute(@strSQL) EXEC sp_MSforeachtable 'ALTER TABLE ? CHECK CONSTRAINT ALL' EXEC sp_MSforeachtable 'IF OBJECT_ID(''?'') NOT IN (" + listofInclude.TrimEnd(' ', ',') + "  )DBCC CHECKIDENT('' ? '' , RESEED, 0)'"
             ,
                         attribute + bank + cash + customer + groupaccount + groupvisitor
                         + Payroll
@@ -176,28 +176,22 @@ namespace DataBase
                 {
                     // -2146232060 is the HResult that SqlException carries. Any SqlException from
                     // the wipe is therefore taken as partial success, and the error is not shown.
-                    // When the Storage group was not kept, storage row 1 is put back so the
-                    // program still has a store to use.
-                    if (ex.HResult == -2146232060)
-                    {
-                        if (!keepdataClass.storage)
-                        {
-                            // Storage_ID is an identity column, so IDENTITY_INSERT must be ON to
-                            // write the fixed id 1.
-                            var command = new SqlCommand(string.Format(@" SET IDENTITY_INSERT [dbo].[Storage] ON insert into Storage(Storage_ID, Storage_Name)values(1, N'فروشگاه')"
-
-                                ));
-                            command.Connection = conDel;
-                            command.ExecuteNonQuery();
-                            // The connection is closed here and again after the catch. Closing an
-                            // already closed SqlConnection does nothing.
-                            conDel.Close();
-                        }
-                    }
-                    else
+                    if (ex.HResult != -2146232060)
                     {
                         SharedDLL.ClassExceptions.exeption(ex, " ");
                     }
+                }
+                // When the Storage group was not kept, storage row 1 is put back so the program
+                // still has a store to use, after a clean wipe as after a partial one.
+                if (!keepdataClass.storage)
+                {
+                    // Storage_ID is an identity column, so IDENTITY_INSERT must be ON to write the
+                    // fixed id 1.
+                    var command = new SqlCommand(string.Format(@" SET IDENTITY_INSERT [dbo].[Storage] ON insert into Storage(Storage_ID, Storage_Name)values(1, N'فروشگاه')"
+
+                        ));
+                    command.Connection = conDel;
+                    command.ExecuteNonQuery();
                 }
                 conDel.Close();
                 // Balances are rebuilt only after the wipe, because the wipe removes ledger rows
@@ -224,7 +218,7 @@ namespace DataBase
 
                 conDelAttach = new SqlConnection(ClassDataBaseAsan7.ConnectionAttach);
                 var CMDAttachDelete = new SqlCommand(string.Format(
-                            @"EXEC sp_MSforeachtable 'ALTER TABLE ? NOCHECK CONSTRAINT ALL' DECLARE @strSQL Varchar(MAX) = '';SELECT @strSQL = @strSQL + 'Delete From ' + QUOTENAME(name) + '; 'FROM sys.objects WHERE type = 'U'AND name NOT IN({0})ORDER BY name;SELECT @strSQL;execute(@strSQL) EXEC sp_MSforeachtable 'IF OBJECT_ID(''?'') NOT IN (" + listofIncludeAttachment + "  )DBCC CHECKIDENT('' ? '' , RESEED, 0)'"
+                            @"EXEC sp_MSforeachtable 'ALTER TABLE ? NOCHECK CONSTRAINT ALL' DECLARE @strSQL Varchar(MAX) = '';SELECT @strSQL = @strSQL + 'Delete From ' + QUOTENAME(name) + '; 'FROM sys.objects WHERE type = 'U'AND name NOT IN({0})ORDER BY name;SELECT @strSQL;execute(@strSQL) EXEC sp_MSforeachtable 'ALTER TABLE ? CHECK CONSTRAINT ALL' EXEC sp_MSforeachtable 'IF OBJECT_ID(''?'') NOT IN (" + listofIncludeAttachment.TrimEnd(' ', ',') + "  )DBCC CHECKIDENT('' ? '' , RESEED, 0)'"
                             , staticTables
                 ));
 
@@ -492,10 +486,10 @@ namespace DataBase
                 // in use. The pause gives the kills time to finish.
                 KillConnectionsToTheDatabase("TempDB3", con);
                 Thread.Sleep(1000);
-                // If TempDB3 does not exist yet, DROP raises an error and the batch does not reach
-                // RESTORE. REPLACE allows the restore to overwrite files left behind.
+                // TempDB3 is dropped only when it already exists. REPLACE allows the restore to
+                // overwrite files left behind.
                 cmd = new SqlCommand(
-           "DROP DATABASE " + tempurarydatabasename + "; " +
+           "IF DB_ID('" + tempurarydatabasename + "') IS NOT NULL DROP DATABASE " + tempurarydatabasename + "; " +
            "RESTORE DATABASE " + tempurarydatabasename
            + " FROM DISK = @path "
            + "WITH " +
@@ -574,7 +568,7 @@ namespace DataBase
                 cmdDelete = new SqlCommand(@"EXEC sp_MSforeachtable 'ALTER TABLE ? NOCHECK CONSTRAINT ALL' EXEC sp_MSForEachTable 'DELETE FROM ?'" +
                     "EXEC sp_MSForEachTable 'DBCC CHECKIDENT (''?'' , RESEED, 0)'" +
                     "EXEC sp_MSForEachTable 'ALTER TABLE ? CHECK CONSTRAINT ALL'" +
-                    "EXEC sp_MSForEachTable 'Identity insert set on ?'", con);
+                    "EXEC sp_MSForEachTable 'IF OBJECTPROPERTY(OBJECT_ID(''?''), ''TableHasIdentity'') = 1 SET IDENTITY_INSERT ? OFF'", con);
                 cmdDelete.ExecuteNonQuery();
                 con.Close();
             }
@@ -596,7 +590,7 @@ namespace DataBase
                 cmdAttach = new SqlCommand(@"EXEC sp_MSforeachtable 'ALTER TABLE ? NOCHECK CONSTRAINT ALL' EXEC sp_MSForEachTable 'DELETE FROM ?'" +
                     "EXEC sp_MSForEachTable 'DBCC CHECKIDENT (''?'' , RESEED, 0)'" +
                     "EXEC sp_MSForEachTable 'ALTER TABLE ? CHECK CONSTRAINT ALL'" +
-                    "EXEC sp_MSForEachTable 'Identity insert set on ?'", conAttach);
+                    "EXEC sp_MSForEachTable 'IF OBJECTPROPERTY(OBJECT_ID(''?''), ''TableHasIdentity'') = 1 SET IDENTITY_INSERT ? OFF'", conAttach);
                 cmdAttach.ExecuteNonQuery();
                 conAttach.Close();
             }
