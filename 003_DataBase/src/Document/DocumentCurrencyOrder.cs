@@ -96,7 +96,7 @@ namespace DataBase.Document
 
                     // Reference type 51 is shared with currency purchases; idDocument stays 0 if
                     // Insert is skipped or throws.
-                    returne = doc.Insert(Documenta, Row1, Row2, 51, CurrencyOrderID, 0, OrderDate, DateTime.Now, Description, out idDocument, EditID, DbCon: DbCon);
+                    returne = doc.Insert(Documenta, Row1, Row2, 51, CurrencyOrderID, DocumentNumber, OrderDate, DateTime.Now, Description, out idDocument, EditID, DbCon: DbCon);
                 }
             }
             catch (Exception ex)
@@ -246,15 +246,14 @@ namespace DataBase.Document
                                   };
                     Row2.Add(rw2);
 
-                    // Each cost is credited at its raw CostPrice, so the voucher balances only
-                    // when each cost's CurrencyPrice is 1, e.g. 950 + 10 = 960 against 1000 when
-                    // the rate is 5.
+                    // Each cost is credited at its CostPrice converted by its own rate, so the
+                    // voucher balances, e.g. 950 + 10 × 5 = 1000 against 1000 when the rate is 5.
                     foreach (var item in lstCost)
                     {
                         var rw3 = new RowDoc
                         {
                             CodingID = item.CostCoding, 
-                            CreditorAmount = item.CostPrice, 
+                            CreditorAmount = item.CostPrice * item.CurrencyPrice, 
                             CurrencyID = (1), 
                             Currencyfee = (1),
                             Description = description

@@ -483,9 +483,9 @@ namespace SharedDLL.DocumentEngine
                     {
                         RowDoc DocDebCost = new RowDoc();
                         DocDebCost.CodingID = item.CostCoding;
-                        // The cost rows credit the raw CostPrice without the rate, so the two
-                        // sides match only when every cost rate is 1.
-                        DocDebCost.CreditorAmount = item.CostPrice;
+                        // The cost rows credit CostPrice × CurrencyPrice too, so the two sides
+                        // match.
+                        DocDebCost.CreditorAmount = item.CostPrice * item.CurrencyPrice;
                         DocDebCost.CurrencyID = (int)1;
                         DocDebCost.Currencyfee = 1;
                         DocDebCost.Description = Descriptionxx;
