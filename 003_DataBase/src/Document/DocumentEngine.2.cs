@@ -15,12 +15,13 @@ namespace DataBase.Document
 
         /// <summary>
         /// Returns the posted voucher number, or -1 when either line list is empty or an exception
-        /// is caught before a number is chosen; if the failure comes later, the chosen number is
+        /// is caught before the voucher is saved; if the failure comes later, the chosen number is
         /// still returned.
         /// </summary>
         public decimal InserJournal(List<SharedDLL.DocumentEngine.RowDoc> _BedList, List<SharedDLL.DocumentEngine.RowDoc> _BesList, decimal? _IDCode, DateTime _DateDoc, DateTime _DateSet, string _Description, List<int> _LstAccountingID, int? EditID = null)
         {
             decimal _ID = -1;
+            bool saved = false;
 
             try
             {
@@ -93,6 +94,7 @@ namespace DataBase.Document
                         // This first save assigns doc.Journal_ID, which the linked documents
                         // reference below.
                         db.SubmitChanges();
+                        saved = true;
 
                         var accountingDoc = db.AccountingDocuments.Where(c => c.AccountingDocument_Recycle == null || c.AccountingDocument_Recycle == false);
 
@@ -121,6 +123,8 @@ namespace DataBase.Document
             catch (Exception ex)
             {
                 SharedDLL.ClassExceptions.exeption(ex, "");
+                if (!saved)
+                    _ID = -1;
             }
             return _ID;
         }
