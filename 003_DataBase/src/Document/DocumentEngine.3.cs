@@ -379,6 +379,7 @@ namespace DataBase.Document
                 // The error is reported and swallowed, so callers learn about a failure only
                 // through the returned code.
                 ClassExceptions.exeption(ex, "");
+                Code = -1;
             }
             return Code;
         }
