@@ -60,7 +60,8 @@ namespace DataBase.Document
                     // treated as null or false. A person whose coding has no live customer makes
                     // this lookup null.
                     var gartevel_cus = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w => (w.Customer_Recycle == false || w.Customer_Recycle == null) && w.Customer_Coding == Person.Coding).FirstOrDefault();
-                    ex += gartevel_cus.Customer_Name + " " + gartevel_cus.Customer_family + "-";
+                    if (gartevel_cus != null)
+                        ex += gartevel_cus.Customer_Name + " " + gartevel_cus.Customer_family + "-";
                 }
             }
 
