@@ -67,7 +67,7 @@ namespace DataBase.Document
 
                 int idDocument;
                 result = Insert(lstToCus, lstToBank, 23, _Number, _IDCODE, _Date, _DateSet, "یک فقره چک در تاریخ "
-                    + _Date.ToString("yyyy/MM/dd") + "به حساب گذاشته شد  ", out idDocument,_EditId,1);
+                    + _Date.ToString("yyyy/MM/dd") + "به حساب گذاشته شد  ", out idDocument,_EditId,DocumentTypeID);
 
            // Insert returns -1 when it fails. In that case the cheque record keeps its old voucher
            // link and nothing is submitted.
@@ -675,7 +675,7 @@ namespace DataBase.Document
                         RowDoc TotalCost = new RowDoc()
                         {
                             CodingID = _Cost.CostCoding,
-                            CreditorAmount = _Cost.CostPrice,
+                            CreditorAmount = _Cost.CostPrice * _Cost.CurrencyPrice,
                             CurrencyID = 1,
                             Currencyfee = 1,
                             Description = Descr
