@@ -123,7 +123,7 @@ namespace DataBase.Document
                 using (Asan_dbAsan7 dc = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
                     AccountingDocument doc = dc.AccountingDocuments.Where(w => w.AccountingDocument_ID == DocumentID).FirstOrDefault();
-                    if (doc != null)
+                    if (doc != null && doc.AccountingDocument_Recycle != true)
                     {
                         List<AccountingDocDetail> DocDetails = dc.AccountingDocDetails.Where(w => w.AccountingDocDetail_AccDocumentID == DocumentID).ToList();
 
