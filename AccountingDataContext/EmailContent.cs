@@ -13,7 +13,7 @@ namespace AccountingDataContext
 	/// kept equal the same way as for EmailAttachment.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.EmailContent")]
-	public class EmailContent : INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class EmailContent : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
