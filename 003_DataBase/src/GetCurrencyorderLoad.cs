@@ -29,7 +29,7 @@ namespace DataBase
                     Factor_ID = item.CurrencyOrder_ID,
                     Factor_FactorNum = item.CurrencyOrder_FishID,
                     Factor_DateSet = item.CurrencyOrder_DateSet,
-                    Factor_TotalAmount = item.CurrencyOrder_TotalAmount * item.CurrencyOrderDetails.FirstOrDefault().CurrencyOrderDetail_CurrencyPrice ?? 1,
+                    Factor_TotalAmount = item.CurrencyOrder_TotalAmount * (item.CurrencyOrderDetails.FirstOrDefault().CurrencyOrderDetail_CurrencyPrice ?? 1),
                     Status = item.CurrencyOrder_Recycle == true ? Lang.ChangLanguage("Message.Deleted", "حذف شده") : "",
                     CurrencyName = item.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyID > 1
                         ? dbCon.CurrencyUnits.Where(w => (w.CurrencyUnit_Receyle == null || w.CurrencyUnit_Receyle == false) && w.CurrencyUnit_ID == item.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault()
