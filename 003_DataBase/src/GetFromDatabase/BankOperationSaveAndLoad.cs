@@ -187,13 +187,13 @@ namespace DataBase.GetFromDatabase
 
                     // Query is typed IEnumerable, so this projection runs in memory. Every
                     // FirstOrDefault lookup below is a separate database round trip per row, and
-                    // the Lang and GetStatus calls run locally. A missing customer or bank row
-                    // makes FirstOrDefault return null, and reading its fields then throws, which
-                    // ends in the catch.
+                    // the Lang and GetStatus calls run locally. A missing bank row leaves the bank
+                    // name empty. A missing customer row makes FirstOrDefault return null, and
+                    // reading its fields then throws, which ends in the catch.
                     var check = Query.Select(ch => new CheckShareintoAccount()
                     {
                         Amount = ch.Check_Amount ?? 0,
-                        BankName = dbCon.AllBanks.Where(w => w.AllBank_ID == ch.Check_AllBankID).FirstOrDefault().AllBank_Name + " " + ch.Check_BranchName,
+                        BankName = dbCon.AllBanks.Where(w => w.AllBank_ID == ch.Check_AllBankID).Select(s => s.AllBank_Name).FirstOrDefault() + " " + ch.Check_BranchName,
                         Branch = ch.Check_BranchName,
                         CalendarDate = ch.Check_CalendarDate,
                         CheckID = ch.Check_ID,
