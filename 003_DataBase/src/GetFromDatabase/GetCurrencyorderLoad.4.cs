@@ -251,9 +251,9 @@ namespace DataBase.GetFromDatabase
                     decimal total = ListDetail.Sum(s => s.FactorDetail_TotalAmount) ?? 0;
                     // Totals are converted with the rate of the first order line only, so all
                     // lines are assumed to share one rate. A missing rate counts as 1, so a sum of
-                    // 250 stays 250. An order with no lines throws here, and this method has no
-                    // catch.
-                    _totalAmount = total * (OrderCurrency.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyPrice != null ? OrderCurrency.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyPrice.GetValueOrDefault() : 1);
+                    // 250 stays 250. An order with no lines also uses a rate of 1.
+                    var firstDetail = OrderCurrency.CurrencyOrderDetails.FirstOrDefault();
+                    _totalAmount = total * (firstDetail != null && firstDetail.CurrencyOrderDetail_CurrencyPrice != null ? firstDetail.CurrencyOrderDetail_CurrencyPrice.GetValueOrDefault() : 1);
 
                     // These are the order's cost entries that are not recycled, the same filter as
                     // the cost list.
@@ -263,7 +263,7 @@ namespace DataBase.GetFromDatabase
 
                     // The same first-line rate is returned on its own, with the same fallback to
                     // 1, so callers get the factor that was used for the total.
-                    _OrderCurrency = OrderCurrency.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyPrice != null ? OrderCurrency.CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyPrice.GetValueOrDefault() : 1;
+                    _OrderCurrency = firstDetail != null && firstDetail.CurrencyOrderDetail_CurrencyPrice != null ? firstDetail.CurrencyOrderDetail_CurrencyPrice.GetValueOrDefault() : 1;
                     return ListDetail;
                 }
             }
