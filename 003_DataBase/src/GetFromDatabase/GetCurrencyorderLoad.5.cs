@@ -122,7 +122,7 @@ namespace DataBase.GetFromDatabase
                                                                           FactorDetail_Count = neworder.Sum(s => s.Sum(m => m.DeliverDetail_Fee ?? 0)),
                                                                           FactorDetail_Price = d.CurrencyOrderDetail_Count??0,
 
-                                                                          FactorDetail_TotalAmount = (decimal)neworder.Sum(s => s.Sum(m => m.DeliverDetail_Fee ?? 0 * m.DeliverDetail_price??0)),
+                                                                          FactorDetail_TotalAmount = (decimal)neworder.Sum(s => s.Sum(m => (m.DeliverDetail_Fee ?? 0) * (m.DeliverDetail_price ?? 0))),
                                                                           FactorDetail_GoesUnit = d.UnitGoesID,
                                                                           FactorDetail_UnitID = d.UnitGoesID,
 
@@ -206,7 +206,7 @@ namespace DataBase.GetFromDatabase
                                                           FactorDetail_Count = d.Count,
 
                                                           FactorDetail_Price = d.price??0,
-                                                          FactorDetail_TotalAmount = (decimal)d.price,
+                                                          FactorDetail_TotalAmount = (decimal)(d.price ?? 0),
                                                           FactorDetail_GoesUnit = d.unitGoesID,
                                                           FactorDetail_UnitID = d.unitGoesID,
 
