@@ -81,7 +81,7 @@ namespace DataBase.GetFromDatabase
                                               selectUnit = new ClassFactorDetail.csSelectUnit()
                                               {
                                                   idUnit = d.CurrencyOrderDetail_ProductUnit_ID ?? 0,
-                                                  unitTitle = lstUnit.Where(q => q.Unit_ID == d.CurrencyOrderDetail_ProductUnit_ID.Value).FirstOrDefault().Unit_Unit
+                                                  unitTitle = lstUnit.Where(q => q.Unit_ID == d.CurrencyOrderDetail_ProductUnit_ID).Select(q => q.Unit_Unit).FirstOrDefault()
                                               },
                                               ExpireDate = d.CurrencyOrderDetail_ExpireDate,
                                               visible = Visibility.Collapsed
