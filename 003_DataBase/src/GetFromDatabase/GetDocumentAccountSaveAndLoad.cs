@@ -140,7 +140,7 @@ namespace DataBase.GetFromDatabase
 						DocumentID = c.AccountingDocument_ID,
 						DateSabt = c.AccountingDocument_DateSet,
 						Status = c.AccountingDocument_DefinateStatus == 1 ? Lang.ChangLanguage("General.Daiem", "دائم") : (c.AccountingDocument_DefinateStatus == 2 ? Lang.ChangLanguage("General.Corroborate", "قطعی") : Lang.ChangLanguage("General.Mova", "موقت")),
-						CurrencyName = c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID > 0 ? list_Currency.Where(w => w.CurrencyUnit_ID == c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
+						CurrencyName = c.AccountingDocDetails.Any() && c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID > 0 ? list_Currency.Where(w => w.CurrencyUnit_ID == c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
 						Vaziyat = c.AccountingDocument_Recycle == true ? Lang.ChangLanguage("Message.Deleted", "حذف شده") : "",
 						DocumentType = c.AccountingDocument_ReferID != null ? (c.AccountingDocument_ReferID != 0 ? (Lang.ChangLanguage("General.Doc", "سند") + " " + list_All_Refer.Where(w => w.Refer_ID == c.AccountingDocument_ReferID).Select(a => a.Refer_Name).FirstOrDefault()) : Lang.ChangLanguage("Message.ManualDocument", "سند دستی")) : Lang.ChangLanguage("Message.ManualDocument", "سند دستی"),
 					}).ToList();
