@@ -23,10 +23,10 @@ namespace DataBase.GetFromDatabase
             // Lines are grouped by the transfer detail they point to, so several lines on one
             // detail are summed together.
             var fac = dbCon.FactorDetails.Where(w => w.FactorDetail_FactorID == fatorId).GroupBy(g => g.ReferceToHavaleDetailID).ToList();
-            // fac[0] throws ArgumentOutOfRangeException when the invoice has no lines.
-            // SingleOrDefault throws when the first group holds more than one line. The header ID
-            // comes from the invoice's Factor_ReferFactorID.
-            var q = dbCon.HavaleDetails.Where(w => w.HavaleDetail_HavaleHeaderID == fac[0].Select(s => s.Factor.Factor_ReferFactorID).SingleOrDefault()).ToList();
+            // The header ID comes from the invoice's Factor_ReferFactorID, read from its first line.
+            // An invoice with no lines yields the default header ID.
+            var referHeaderId = fac.SelectMany(g => g).Select(s => s.Factor.Factor_ReferFactorID).FirstOrDefault();
+            var q = dbCon.HavaleDetails.Where(w => w.HavaleDetail_HavaleHeaderID == referHeaderId).ToList();
             var lst = new List<ClassFactorDetail>();
             // The remaining quantity is the transfer count minus the grouped invoice counts, with
             // null treated as 0. For example, a transfer of 10 with lines of 3 and 2 gives 5. The
@@ -260,7 +260,7 @@ namespace DataBase.GetFromDatabase
                 {
                     lstHavaleDetail.RemoveAll(w =>
                                               (q = w.StoreProduct.StoreProductDynamicAttributeVaules.Where(s => s.ProductDynamicAttribute.ProductDynamicAttribute_ProdoctAttributeID
-                                                                                                                == attrib.AttributeCatID && lstHd.Contains(w.HavaleDetail_HavaleHeaderID)).ToList()) != null);
+                                                                                                                == attrib.AttributeCatID && lstHd.Contains(w.HavaleDetail_HavaleHeaderID)).ToList()) != null && !q.Any());
                     lstHavaleDetail.RemoveAll(w => (q = w.StoreProduct.StoreProductDynamicAttributeVaules.Where(s => s.ProductDynamicAttribute.ProductDynamicAttribute_ProdoctAttributeID == attrib.AttributeCatID).ToList()) != null && !q.Where(w1 => w1.AttributeVlue_ID == 0).Any());
                     lstHavaleDetail.RemoveAll(w => (q = w.StoreProduct.StoreProductDynamicAttributeVaules.Where(s => s.ProductDynamicAttribute.ProductDynamicAttribute_ProdoctAttributeID == attrib.AttributeCatID).ToList()) != null && q.FirstOrDefault(a => a.AttributeVlue_ID == 0 && (a.StoreProductDynamicAttributeVaule_Nums ?? 0) <= 0) != null);
                 }
@@ -427,7 +427,7 @@ namespace DataBase.GetFromDatabase
             })
                           .ToList();
             h.AddRange(from a in dValue
-                       where a.h < a.s
+                       where q.Count(w => w == a.s) < a.h
                        select a.s);
             // List.Remove drops only the first equal element. Each entry in h therefore cancels
             // one occurrence in q. With q=[5,5,7] and h=[5], q ends as [5,7].
