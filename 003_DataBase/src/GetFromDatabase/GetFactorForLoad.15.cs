@@ -170,7 +170,7 @@ namespace DataBase.GetFromDatabase
                 (s.PishFactor_FactorDate <= dateToH || s.PishFactor_FactorDate == null) &&
                 (pf.PishFactorDetail_FactorHDate >= fromH || pf.PishFactorDetail_FactorHDate == null) &&
                 (pf.PishFactorDetail_FactorHDate <= toH || pf.PishFactorDetail_FactorHDate == null) &&
-                (((s.PishFactor_Recycle == false || s.PishFactor_Recycle == null) && isrecyle == false) && (s.PishFactor_Recycle == true && isrecyle == true || isrecyle == false)) &&
+                (((s.PishFactor_Recycle == false || s.PishFactor_Recycle == null) && isrecyle == false) || (s.PishFactor_Recycle == true && isrecyle == true)) &&
                 (s.PishFactor_CustomerID == customerID || customerID == 0) &&
                 (s.PishFactor_Status == factorStatus || factorStatus == 0) && (s.PishFactor_FactorNum == FactorNumber || FactorNumber == 0) &&
                 (s.PishFactor_VisitorID == visitorID || visitorID == null || visitorID == 0) &&
@@ -519,7 +519,7 @@ namespace DataBase.GetFromDatabase
                     // The window is ordered by ID ascending and capped at twice
                     // SharedClass.FactorChargeRecord rows before filtering; for example, a value
                     // of 50 caps it at 100 rows, so later matches in the range are never seen.
-                    var all = dbCon.PishFactors.Where(w => w.PishFactor_FactorDate >= dateFactorPishFromShamsi && w.PishFactor_FactorDate <= dateFactorPishToShamsi && w.PishFactor_Status == factorStatus).OrderBy(O => O.PishFactor_ID).Take(SharedClass.FactorChargeRecord * 2);
+                    var all = dbCon.PishFactors.Where(w => w.PishFactor_FactorDate >= dateFactorPishFromShamsi && w.PishFactor_FactorDate <= dateFactorPishToShamsi && (w.PishFactor_Status == factorStatus || w.PishFactor_Status == null)).OrderBy(O => O.PishFactor_ID).Take(SharedClass.FactorChargeRecord * 2);
 
                     List<csFactor.PishFactorIdForLoadFactor> lst;
 
@@ -578,7 +578,7 @@ namespace DataBase.GetFromDatabase
                 var dateToH = persian.GetDateTimeDate(persian.GetH(factorToDate));
 
 
-                using (var dbCon = new GetContaxt().GetContaxta(2,"") as AccountingDataContextDataContext)
+                using (var dbCon = new GetContaxt().GetContaxta(backup ? 2 : 1,"") as AccountingDataContextDataContext)
                 {
                     if (dbCon == null)
                         return null;
@@ -768,11 +768,11 @@ namespace DataBase.GetFromDatabase
                     }
                     else
                     {
-                        // This finds the lowest Factor_ID among mode-1 invoices, or 0 when there
+                        // This finds the highest Factor_ID among mode-1 invoices, or 0 when there
                         // are none.
                         int referid = (from s in dbCon.Factors
                                        where s.Factor_Mode == 1
-                                       orderby s.Factor_ID
+                                       orderby s.Factor_ID descending
                                        select s.Factor_ID).Take(1).FirstOrDefault();
 
                         // The scan covers IDs from referid-1000 up to, but not including,
