@@ -301,12 +301,20 @@ namespace DataBase.GetFromDatabase
                                 var facGroup = db.FactorGroups.Where(w => w.FactorGroup_ID == FactorGroupID).FirstOrDefault();
                                 if (facGroup != null)
                                 {
-                                    // Only numbers inside the group's start-to-end range count.
-                                    // Numbers of the same type used by other groups do not move
-                                    // this group forward.
+                                    // Only numbers inside the group's start-to-end range count
+                                    // until the range is full. Numbers of the same type used by
+                                    // other groups do not move this group forward before then.
                                     decimal Num =
                                         db.Factors.Where(w => (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_ReferID == ReferFactor && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber && w.Factor_FactorNum <= facGroup.FactorGroup_EndNumber)
                                         .Max(s => s.Factor_FactorNum) ?? 0;
+
+                                    // Once the range is full, numbering continues after the highest
+                                    // number from the start onward.
+                                    if (Num >= facGroup.FactorGroup_EndNumber)
+                                    {
+                                        Num = db.Factors.Where(w => (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_ReferID == ReferFactor && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber)
+                                            .Max(s => s.Factor_FactorNum) ?? 0;
+                                    }
 
                                     // An empty range starts at the group's own start number rather
                                     // than at 1. For example, a range of 5000 to 5999 with no
