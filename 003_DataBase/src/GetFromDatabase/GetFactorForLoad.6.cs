@@ -60,12 +60,12 @@ namespace DataBase.GetFromDatabase
                         // the accounting settings.
                         return new ClassFactorDetail
                         {
-                            _product = new ClassProduct { ProductInfo = p, Units = SetUnitList(p, lstUnitq) },
+                            _product = new ClassProduct { ProductInfo = p, Units = p != null ? SetUnitList(p, lstUnitq) : null },
                             _VisitorCustomer = new ClassCityName { Customer = new Customer(), CustomerInfo = new Visitor() },
                             AllUnits = lstUnitq,
                             _ParvandDocument = _ac,
                             _ProductStore = new StorageDetail(),
-                            _Unit = GetDefaultUnit(p, lstUnitq),
+                            _Unit = p != null ? GetDefaultUnit(p, lstUnitq) : null,
                             _AccountingSetting = _AccountingSetting,
                             _ProductUnitBuyPrice = new ProductUnitBuyPrice(),
                             _TotalFactor = _TotalFactor,
