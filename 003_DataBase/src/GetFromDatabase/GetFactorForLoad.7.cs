@@ -323,8 +323,7 @@ namespace DataBase.GetFromDatabase
         }
         /// <summary>
         /// Collects serials that entered the given product and store. Records with ReferID 49 are
-        /// accepted here as entries even though GetlstExitSerial also counts 49 as an exit, so the
-        /// same serial can appear in both lists.
+        /// exits, as in GetlstExitSerial, and are not accepted here.
         /// </summary>
         public List<string> GetlstEnterSerial(int _ProductID, int _StoreID)
         {
@@ -339,7 +338,7 @@ namespace DataBase.GetFromDatabase
                     || w.ProduceDocDetail.ProduceDocDetail_ProductOrCustomerID == _ProductID && w.ProduceDocDetail.ProduceDocDetail_StoreId == _StoreID
                     || w.HavaleDetail.HavaleDetail_ProductID == _ProductID && w.HavaleDetail.HavaleDetail_StoreID == _StoreID) &&
                     (w.ProductSerial_ReferID == 1
-                    || w.ProductSerial_ReferID == 32 || w.ProductSerial_ReferID == 34 || w.ProductSerial_ReferID == 37 || w.ProductSerial_ReferID == 48 || w.ProductSerial_ReferID == 49) &&
+                    || w.ProductSerial_ReferID == 32 || w.ProductSerial_ReferID == 34 || w.ProductSerial_ReferID == 37 || w.ProductSerial_ReferID == 48) &&
                     (w.ProductSerial_Recycle == false || w.ProductSerial_Recycle == null)
                     ).Select(s => s.ProductSerial_Serial).ToList();
 
