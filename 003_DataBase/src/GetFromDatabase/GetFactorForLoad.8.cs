@@ -33,11 +33,11 @@ namespace DataBase.GetFromDatabase
                         csAsanMessageBox.Show("این فاکتور از قسمت تمدید گارانتی صادر شده و از همان قسمت باید حذف گردد", "توجه", MessageBoxButton.OK, MessageBoxImage.Exclamation); return true;
                     }
                     // Warranties reached through a serial are either renewals (linked to another
-                    // detail line) or the warranty given at sale; only the first detail line that
-                    // has any is examined.
+                    // detail line) or the warranty given at sale; a detail line holding a renewal
+                    // is examined first, otherwise the first detail line that has any.
                     if (factor.FactorDetails.Any(a => a.ProductSerials.Any(aa => aa.Guaranties.Any(d => d.Guaranty_Recycle == false || d.Guaranty_Recycle == null))))
                     {
-                        FactorDetail a2 = factor.FactorDetails.Where(a => a.ProductSerials != null && a.ProductSerials.Any(aa => aa.Guaranties.Any(d => d.Guaranty_Recycle == false || d.Guaranty_Recycle == null))).FirstOrDefault();
+                        FactorDetail a2 = factor.FactorDetails.Where(a => a.ProductSerials != null && a.ProductSerials.Any(aa => aa.Guaranties.Any(d => d.Guaranty_Recycle == false || d.Guaranty_Recycle == null))).OrderBy(a => a.ProductSerials.Any(s => s.Guaranties.Any(g => g.FactorDetail != null && (g.Guaranty_Recycle == false || g.Guaranty_Recycle == null))) ? 0 : 1).FirstOrDefault();
 
                         // A serial warranty that points to a detail line is a renewal, which must
                         // be deleted before the invoice.
