@@ -376,8 +376,7 @@ namespace DataBase.GetFromDatabase
                         lstInsRecy = lstInsAll.OrderByDescending<Installment, int>(o => o.Installment_ID).Take<Installment>(100).ToList<Installment>();
                     }
                     // The accounting document is left-joined, so a plan without one gives a null
-                    // document and this IDCode read throws, which the catch turns into a null
-                    // result.
+                    // document and its IDCode is left null.
                     List<csInstalment> lstfinal = (from i in lstInsRecy join fnewad in dbcon.AccountingDocuments on i.Installment_DocumentID equals fnewad.AccountingDocument_ID into dd from ad in dd.DefaultIfEmpty<AccountingDocument>() select new csInstalment { 
                         Amount = i.Installment_Amount ?? 0M,
                         CountAghsat = (i.Installment_ClearingType == 0) ? (i.Installment_Count.ToString() + " " + this.Lang.ChangLanguage("Message.Months", "ماهه") + " ") : (i.Installment_Count.ToString() + " " + this.Lang.ChangLanguage("General.Week", "هفته") + " "),
@@ -390,7 +389,7 @@ namespace DataBase.GetFromDatabase
                         TotalAmount = i.Installment_TotalAmount ?? 0M,
                         FishId = i.Installment_FishID ?? 0M,
                         DateSabt = i.Installment_DateSet ?? new DateTime(),
-                        IDCode = ad.AccountingDocument_IDCode,
+                        IDCode = (ad != null) ? ad.AccountingDocument_IDCode : null,
                         DateEdit = i.Installment_RecycleDateSet ?? DateTime.Now
                     }).ToList<csInstalment>();
                     return lstfinal;
