@@ -183,9 +183,8 @@ namespace DataBase.GetFromDatabase
 
                     if (lst.Count > 0)
                     {
-                        // A null IDCode would make Value throw, and the exception handler then
-                        // returns 0.
-                        Idcode = lst.OrderByDescending(o => o.Value).First().Value;
+                        // Null IDCode values are ignored when the highest value is taken.
+                        Idcode = lst.Max() ?? 0;
 
                         Idcode += 1;
 
