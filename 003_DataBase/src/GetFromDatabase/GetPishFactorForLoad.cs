@@ -174,7 +174,7 @@ namespace DataBase.GetFromDatabase
                                         Fee = dbCon.StaticVariable_Units.Where(w => w.ProductID == c.PishFactorDetail_ProductID && w.Unit_ID == c.PishFactorDetail_UnitID).Select(s => (int)s.StaticVariable_Num).FirstOrDefault(),
                                         IndexX = lstUnitq.IndexOf(un) + 1,
 
-                                    }).OrderBy(or => lstUnitq.IndexOf(dbCon.Units.Single(s => s.Unit_ID == Convert.ToInt32(or.UnitNameID)))).ToList(),
+                                    }).OrderBy(or => lstUnitq.IndexOf(dbCon.Units.Single(s => s.Unit_ID == or.UnitID))).ToList(),
 
                      };
             // Materialising here runs the whole query, including the per-line lookups of stock,
