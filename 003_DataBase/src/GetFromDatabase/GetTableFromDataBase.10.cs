@@ -143,15 +143,16 @@ namespace DataBase.GetFromDatabase
 
                     // Detail ReferID 7 marks own cheques. The recycle test reads only the loaded
                     // receipt, so it either keeps or drops all rows together.
-                    var query = (from c in dbCon.RecivePaymentDetails
+                    var query = (from r in dbCon.RecivePayments
+                                 from c in r.RecivePaymentDetails
                                  join ch in dbCon.Checks on c.RecivePaymentDetail_CheckID equals ch.Check_ID
-                                 where c.RecivePaymentDetail_ReferID == 7 && (Constants.ShowDeletedItems ? true : !recive.RecivePayment_Recycle == true)
+                                 where r.RecivePayment_ID == ID && (c.RecivePaymentDetail_ReferID == 7 || c.RecivePaymentDetail_ReferID == 6) && (Constants.ShowDeletedItems ? true : !recive.RecivePayment_Recycle == true)
                                  select new { c, ch }).ToList();
 
                     var CashMem = GetListCash();
                     var BankMem = GetListBank();
 
-                    var owners = query.Select(c => new csOwnerDocument()
+                    var owners = query.Where(w => w.c.RecivePaymentDetail_ReferID == 7).Select(c => new csOwnerDocument()
                     {
                         Amount = c.c.RecivePaymentDetail_Amount ?? 0,
                         CheckID = c.ch.Check_ID,
@@ -169,7 +170,7 @@ namespace DataBase.GetFromDatabase
 
                     // Customers are queried once per cheque row. FirstOrDefault leaves a null
                     // entry in the list when the cheque's customer does not exist.
-                    var customers = query.Select(a => dbCon.Customers.Where(w => w.Customer_ID == a.ch.Check_CustomerID).Select(cu => new csCustomerDocumnet()
+                    var customers = query.Where(w => w.c.RecivePaymentDetail_ReferID == 6).Select(a => dbCon.Customers.Where(w => w.Customer_ID == a.ch.Check_CustomerID).Select(cu => new csCustomerDocumnet()
                     {
                         AllBankID = Convert.ToInt32(a.ch.Check_AllBankID),
                         Amount = a.c.RecivePaymentDetail_Amount ?? 0,
@@ -362,7 +363,7 @@ namespace DataBase.GetFromDatabase
                                 DeliverDate = a.ch.Check_DeliveryDate,
                                 CurrencyID = a.ch.Check_CurrencyID ?? 1,
                                 IsNewCheque = false,
-                                Enable = (a.ch.Check_ReferID != 21 || Checkperformances.Any(q => q.CheckPerformance_CheckID == a.ch.Check_ID)) ? false : true,
+                                Enable = (a.ch.Check_ReferID == 21 || Checkperformances.Any(q => q.CheckPerformance_CheckID == a.ch.Check_ID)) ? false : true,
                                 CheckPerformanceID = a.c.RecivePaymentDetail_CheckPerformanceID
                             }).ToList();
 
