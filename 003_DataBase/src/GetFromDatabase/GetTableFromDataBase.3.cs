@@ -33,7 +33,7 @@ namespace DataBase.GetFromDatabase
 
                     _Product = db.Products.ToList();
                     _User = db.Users.ToList();
-
+                    res = true;
                 }
             }
             catch (Exception ex)
