@@ -235,9 +235,9 @@ namespace DataBase.GetFromDatabase
 
 
                                 // Plain lines (anything that is not a cheque or bank line) are
-                                // built only when the voucher has customer cheques; otherwise
-                                // lstSave keeps only the rows from a1 and the two summaries.
-                                if (lstSaveCheckCustomer.Count > 0)
+                                // built whenever the voucher has detail lines; lstSave then also
+                                // receives the rows from a1 and the two summaries.
+                                if (lstDetail.Count > 0)
                                 {
                                     // Because the where clause already drops refer 8, every
                                     // refer-8 branch inside this projection is never taken.
