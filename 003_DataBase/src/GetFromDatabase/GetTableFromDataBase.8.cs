@@ -92,7 +92,7 @@ namespace DataBase.GetFromDatabase
                             {
                                 decimal rass;
                                 decimal rdd;
-                                string tf = recive.RecivePayment_FishID.Value.ToString("0.##");
+                                string tf = recive.RecivePayment_FishID.HasValue ? recive.RecivePayment_FishID.Value.ToString("0.##") : "";
                                 int intRecivePaymentID = recive.RecivePayment_ID;
                                 int intAccDocID = recive.RecivePayment_AccountDoc_ID.HasValue ? recive.RecivePayment_AccountDoc_ID.Value : 0;
                                 // When the receipt has no number, -1 is passed to EditRecive as
