@@ -16,8 +16,8 @@ namespace DataBase.GetFromDatabase
     {
 
         /// <summary>
-        /// This list is never cleared, so each call to Load_List_Customer_Product_FactorDetail on
-        /// the same instance appends to the rows of earlier calls.
+        /// This list is replaced with a new one at the start of each call to
+        /// Load_List_Customer_Product_FactorDetail, so each call returns only its own rows.
         /// </summary>
         private List<csTaxOfficeKharid> listTaxRefer1 = new List<csTaxOfficeKharid>();
 
@@ -25,6 +25,7 @@ namespace DataBase.GetFromDatabase
         {
             try
             {
+                listTaxRefer1 = new List<csTaxOfficeKharid>();
                 using (var contextDB = new GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     var Lcustomer = contextDB.Customers.Where(w => w.Customer_Recycle == false || w.Customer_Recycle == null).Select(p => new
@@ -91,7 +92,7 @@ p.Product_Code,p.Product_DuesPercent,p.Product_Name,p.Product_ID
                 exeption(v,"");
             }
             // Null is returned only when the query or context fails. Success with no matching
-            // lines returns an empty or previously filled list.
+            // lines returns an empty list.
             return null;
         }
 
