@@ -41,9 +41,9 @@ namespace DataBase.GetFromDatabase
                     if (_txt_Search != "")
                     {
                         // Filtering runs in memory on the loaded list: the code matches as a
-                        // prefix, the names as substrings, case-sensitively. Any null name makes
-                        // Contains throw.
-                        lstCount = lstProduct.Where(w => w.Product_Code.ToString().StartsWith(_txt_Search) || w.Product_LatinName.Contains(_txt_Search) || w.Product_Name.Contains(_txt_Search) || w.Product_ShortName.Contains(_txt_Search)).Select(p => new ClassAmarProduct
+                        // prefix, the names as substrings, case-sensitively. A null Latin or short
+                        // name never matches; a null product name makes Contains throw.
+                        lstCount = lstProduct.Where(w => w.Product_Code.ToString().StartsWith(_txt_Search) || (w.Product_LatinName != null && w.Product_LatinName.Contains(_txt_Search)) || w.Product_Name.Contains(_txt_Search) || (w.Product_ShortName != null && w.Product_ShortName.Contains(_txt_Search))).Select(p => new ClassAmarProduct
                                                     {
                                                         Row = row++,
                                                         Count = p.StoreProductAnbardaris == null ? 0 : p.StoreProductAnbardaris.Sum(s => s.StoreProduct_Count) ?? 0,
@@ -63,9 +63,9 @@ namespace DataBase.GetFromDatabase
                                                                     {
                                                                         // By the time this list is built, row has already
                                                                         // been incremented for the current product, so
-                                                                        // MasterID is one greater than this product's Row
-                                                                        // (first product: Row 1, MasterID 2).
-                                                                        MasterID = row,
+                                                                        // MasterID uses row - 1 to equal this product's Row
+                                                                        // (first product: Row 1, MasterID 1).
+                                                                        MasterID = row - 1,
                                                                         StoreID = c.Storage_ID,
                                                                         Count = pj == null ? 0 : pj.StoreProduct_Count == null ? 0 : (decimal)pj.StoreProduct_Count,
                                                                         StoreName = c.Storage_Name,
@@ -97,8 +97,8 @@ namespace DataBase.GetFromDatabase
                                                             {
                                                                 // As in the search branch, row has already moved
                                                                 // past this product's Row when this runs, so
-                                                                // MasterID is Row + 1.
-                                                                MasterID = row,
+                                                                // MasterID uses row - 1 to equal Row.
+                                                                MasterID = row - 1,
                                                                 StoreID = c.Storage_ID,
                                                                 Count = pj == null ? 0 : pj.StoreProduct_Count == null ? 0 : (decimal)pj.StoreProduct_Count,
                                                                 StoreName = c.Storage_Name,
