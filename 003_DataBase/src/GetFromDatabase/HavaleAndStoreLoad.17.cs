@@ -24,7 +24,7 @@ namespace DataBase.GetFromDatabase
                     #region 1
 
                     // The row counter is shared by both sections, so transfer-only rows continue
-                    // numbering after the invoice page.
+                    // numbering after the invoice rows.
                     int row = 1;
                     // Sale and return invoices are grouped by product and customer. Recycled
                     // invoices are excluded, and a null flag counts as not recycled. ToList runs
@@ -62,17 +62,16 @@ namespace DataBase.GetFromDatabase
                                         CustomerCode = a.f.Key.Customer.Customer_CustomerCode ?? default(long),
                                         CustomerID = a.f.Key.Customer.Customer_ID,
 
-                                    }).Skip(_initialRow).Take(_RowCount).ToList();
+                                    }).ToList();
                     #endregion
                     #region 2
-                    // Transfer-only pairs are not paged. A group is kept when its customer ID is
-                    // missing from every row of the current invoice page, or its product ID is
-                    // missing from every row. The two IDs are checked separately, not as a pair.
+                    // Transfer-only pairs are paged together with the invoice rows. A group is kept
+                    // when no invoice row has both its customer ID and its product ID.
                     var h2 = AccountingDataContext.HavaleDetails.Where(w => (w.Havale.Havale_Recycle == false || w.Havale.Havale_Recycle == null) &&
                                                                      (w.Havale.Havale_ReferID == 34 || w.Havale.Havale_ReferID == 35)).
                                        GroupBy(g => new { g.Product, g.Havale.Customer }).
-                                       Where(w => !h1.Select(s => s.CustomerID).Contains(w.Key.Customer.Customer_ID) ||
-                                                  !h1.Select(s => s.ProductID).Contains(w.Key.Product.Product_ID)).ToList().Select(h => new csReportBedehiKala
+                                       ToList().Where(w => !h1.Any(s => s.CustomerID == w.Key.Customer.Customer_ID &&
+                                                  s.ProductID == w.Key.Product.Product_ID)).Select(h => new csReportBedehiKala
                                                   {
                                                       Row = row++,
                                                       CustomerName = h.Key.Customer.Customer_Name + " " + h.Key.Customer.Customer_family,
@@ -94,7 +93,7 @@ namespace DataBase.GetFromDatabase
                     #endregion
                     #region 3
                     // Invoice rows come first, then transfer rows, in the order they were built.
-                    var h3 = h1.Union(h2).ToList();
+                    var h3 = h1.Union(h2).Skip(_initialRow).Take(_RowCount).ToList();
 
 
                     #endregion
