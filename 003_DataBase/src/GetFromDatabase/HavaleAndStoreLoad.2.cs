@@ -44,11 +44,10 @@ namespace DataBase.GetFromDatabase
                                 lstFactor[i].FactorDetail_Unit = unit.Where(w => w.Unit_ID == csproductsearch.Product_UnitFirst_ID).FirstOrDefault().Unit_Unit;
 
                             StrUnit = lstFactor[i].FactorDetail_Unit;
-                            // A null ratio becomes 1. Otherwise it is cut to a whole number
-                            // through Convert.ToInt32, which rounds to even, so 2.5 becomes 2 and
-                            // 3.5 becomes 4.
-                            lstFactor[i].RatioSecondTofirst = Convert.ToDouble(csproductsearch.Product_RatioSecondTofirst == null ? 1 : Convert.ToInt32(csproductsearch.Product_RatioSecondTofirst));
-                            lstFactor[i].RatioThirdToSecond = Convert.ToDouble(csproductsearch.Product_RatioThirdToSecond == null ? 1 : Convert.ToInt32(csproductsearch.Product_RatioThirdToSecond));
+                            // A null ratio becomes 1. Otherwise it is kept as is, fractions
+                            // included, so 2.5 stays 2.5.
+                            lstFactor[i].RatioSecondTofirst = Convert.ToDouble(csproductsearch.Product_RatioSecondTofirst == null ? 1 : Convert.ToDouble(csproductsearch.Product_RatioSecondTofirst));
+                            lstFactor[i].RatioThirdToSecond = Convert.ToDouble(csproductsearch.Product_RatioThirdToSecond == null ? 1 : Convert.ToDouble(csproductsearch.Product_RatioThirdToSecond));
 
                             // A missing unit id is stored as 0, and the unit list below relies on
                             // 0 to mean unset.
@@ -104,11 +103,10 @@ namespace DataBase.GetFromDatabase
                                         unitTitle = unit.Where(w => w.Unit_ID == lstFactor[i].unit3).Select(s => s.Unit_Unit).FirstOrDefault()
                                     });
                             }
-                            // lstUnit[2] assumes all three units were added; if unit1 or unit2 is
-                            // 0 while unit3 is set, the list is shorter and this index throws,
-                            // landing in the catch and returning null.
+                            // When unit3 is set it is the last entry added, whether or not unit1
+                            // and unit2 were added before it.
                             if (lstFactor[i].unit3 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[2];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit2 != 0)
                                 lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
                             else if (lstFactor[i].unit1 != 0)
