@@ -21,9 +21,9 @@ namespace DataBase.GetFromDatabase
             List<SharedDLL.fld_ControlClass.fld_Havale.csReportBedehiKala> ReportResult = new List<SharedDLL.fld_ControlClass.fld_Havale.csReportBedehiKala>();
             int row = 1;
             var HavaleList = AccountingDataContext.classFunction.GetData.GetAllHavaleListByFiltered(Report.FromDate, Report.UntilDate, Report.YearTitle_ID, Report.YearTitle_ID, 1, null, 33);
-            // Callers get null, not an empty list, whenever there are no transfer rows. This
-            // happens before the factor branch runs, so factor rows alone never produce a report.
-            if (HavaleList.Count == 0)
+            // Callers get null, not an empty list, when there are no transfer rows for year 2.
+            // Other years go on to the factor branch, so factor rows alone still produce a report.
+            if (HavaleList.Count == 0 && Report.YearTitle_ID == 2)
                 return null;
 
             // Groups share one Product and one Customer by key equality. The join in the other
