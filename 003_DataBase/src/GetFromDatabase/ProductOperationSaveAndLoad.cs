@@ -257,7 +257,7 @@ namespace DataBase.GetFromDatabase
                                     FactorDetailID = p.ProduceDocDetail_ID,
                                     Desc = p.ProduceDocDetail_Description,
                                     FactorID = p.ProduceDocDetail_DocHeaderId ?? 0,
-                                    ProductID = z.Product_ID,
+                                    ProductID = (int?)z.Product_ID ?? 0,
                                     StoreID = p.ProduceDocDetail_StoreId ?? 0,
                                     Unit = z.Product_UnitThird != null ? dbCon.Units.Where(w => w.Unit_ID == z.Product_UnitThird).FirstOrDefault().Unit_Unit :
                                     z.Product_UnitSecond != null ? dbCon.Units.Where(w => w.Unit_ID == z.Product_UnitSecond).FirstOrDefault().Unit_Unit :
