@@ -45,11 +45,11 @@ namespace DataBase
                             (from c1 in LstCustomerGroup
                              select new ComboBoxItem()
                              {
-                                 // ToString() on a null title or description throws. The catch
+                                 // ToString() on a null title throws. The catch
                                  // then returns an empty list instead of partial results.
                                  Content = c1.CustomerGroup_Title.ToString(),
                                  Tag = c1.CustomerGroup_ID.ToString(),
-                                 ToolTip = c1.CustomerGroup_Description.ToString()
+                                 ToolTip = c1.CustomerGroup_Description
                              }
                                  ).ToList();
                     }
