@@ -662,9 +662,6 @@ namespace DataBase.SaveToDatabase
 
 
                         dbCon.SubmitChanges();
-                        // Reset on every check that is found, so a false set by an earlier unknown
-                        // id in the loop is overwritten. Only the last id decides the result.
-                        result = true;
 
                     }
                     else
@@ -1530,9 +1527,8 @@ namespace DataBase.SaveToDatabase
 
 
                     recivePayment.RecivePayment_AccountDoc_ID = accountingDoc.AccountingDocument_ID;
-                    // Only the first performance in the list gets the document id. It is set again
-                    // on every pass of the loop, so it ends up holding the last check's document.
-                    _lstcheckperformance.FirstOrDefault().CheckPerformance_AccountingDocID = accountingDoc.AccountingDocument_ID;
+                    // The performance at the same index as the check gets this check's document id.
+                    _lstcheckperformance[CheckPerformace_Index].CheckPerformance_AccountingDocID = accountingDoc.AccountingDocument_ID;
 
 
                     // This index moves forward together with the check. It selects the matching
@@ -1572,7 +1568,7 @@ namespace DataBase.SaveToDatabase
             , int? _EditAccountingID = null, decimal? _IDCODE = null, int? _PerfomanceID = null, int? _CheckID = null)
         {
 
-            bool result = true;
+            bool result = false;
 
             try
             {
@@ -1583,12 +1579,13 @@ namespace DataBase.SaveToDatabase
                     {
                         bool Save = false;
                         // An operation with this id that is already recycled means it was edited
-                        // elsewhere first. The message box is shown, but the code does not stop
-                        // here: the delete and re-save below still run.
+                        // elsewhere first. The message box is shown and the edit stops here
+                        // without saving anything.
                         var EditBank = db.BankOperations.Where(w => w.BankOperation_Recycle == true && w.BankOperation_ID == _EditBankOperationID).FirstOrDefault();
                         if (EditBank != null)
                         {
                             new winAsanMessageBox("سند مورد نظر شما قبلا توسط شخص دیگری ویرایش گردیده است");
+                            return false;
                         }
                         // lstChequeVosulPass[0] is read whenever the list is not null, so a
                         // non-null empty list throws here and the catch returns false. This
