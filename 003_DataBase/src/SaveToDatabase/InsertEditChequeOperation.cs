@@ -111,8 +111,8 @@ namespace DataBase.SaveToDatabase
                                    documentChecqu.ShareToCheck(dbCon, accounting, query, Per, _CurrencyID ?? 0, query.Check_CurrencyPrice ?? 1, DocumentTypeid ?? 1,
                                        item.ReferID, 0);
 
-                               // ShareToCheck returns -1 on failure. Such a cheque gets no message
-                               // or log, but the batch still commits.
+                               // ShareToCheck returns -1 on failure. Such a cheque stops the batch,
+                               // and the scope is disposed without Complete.
                                if (result != -1)
                                {
                                    ShowMessageAccounting Cheq = new ShowMessageAccounting();
@@ -124,6 +124,10 @@ namespace DataBase.SaveToDatabase
                                    lstMessage.Add(Cheq);
                                    item.DocumentNumber = result;
                                    new ClassSettings().SaveLog(207, query.Check_ID, null, null, DateTime.Now, null, dbCon);
+                               }
+                               else
+                               {
+                                   return retVal;
                                }
                            }
                        }
@@ -465,14 +469,15 @@ namespace DataBase.SaveToDatabase
                                  // The catch then reports false and the scope rolls back.
                                  PrimaryCode = query.Bank_Coding ?? 0;
 
-                                 // The return value of saveBankOperationCheckVosol is ignored, so
-                                 // the scope completes even when one bank's collection fails.
-                                 SaveBankOperation.saveBankOperationCheckVosol(dbCon,
+                                 // When one bank's collection fails, the method returns without
+                                 // completing the scope.
+                                 if (!SaveBankOperation.saveBankOperationCheckVosol(dbCon,
                                                              lstChecks.ToList(), PrimaryCode,
                                                              Date, DateSet, CurrencyID,
                                                              1, ListBankID[i].Value,
                                                              ProjectID ?? 1,
-                                                             out lstMessageVosoulItem);
+                                                             out lstMessageVosoulItem))
+                                     return retVal;
 
                                  lstMessageVosoul.AddRange(lstMessageVosoulItem);
 
@@ -535,23 +540,23 @@ namespace DataBase.SaveToDatabase
 
                            if (lstCheck != null)
                            {
-                               foreach (var item in lstCheck)
+                               foreach (var item in lstCheck.Where(w => w.BankID == ListBankID[i]).Take(1))
                                {
                                    var banks = dbCon.Banks.Where(b => b.Bank_ID == item.BankID).FirstOrDefault();
                                    PrimaryCode = banks.Bank_Coding ?? 0;
-                                   // The pass is run for every cheque in lstCheck, not just
-                                   // lstChecks, once per item and once per bank id, with the outer
+                                   // The pass is run once per bank id for the cheques of that bank,
+                                   // with the outer
                                    // connection passed in. Because dbCon is supplied,
                                    // insertChequPass opens no scope of its own and the outer scope
                                    // governs the commit.
-                                   retVal = new InsertEditChequeOperation().insertChequPass(lstCheck.Select(w => w.CheckID).ToList(), PrimaryCode,
+                                   retVal = new InsertEditChequeOperation().insertChequPass(lstCheck.Where(w => w.BankID == ListBankID[i]).Select(w => w.CheckID).ToList(), PrimaryCode,
                                                            Date, DateTime.Now, CurrencyID, ListBankID[i],
                                                            out lstMessageVosoulItem, out MassagePreCheck, ProjectID, dbCon);
 
                                    lstMessageVosoul.AddRange(lstMessageVosoulItem);
-                                   // A non-empty pre-check message aborts the loop. Returning here
+                                   // A failed pass or a non-empty pre-check message aborts the loop. Returning here
                                    // leaves the scope uncompleted, so the whole batch rolls back.
-                                   if (MassagePreCheck != "")
+                                   if (!retVal || MassagePreCheck != "")
                                    {
                                        retVal = false;
                                        return retVal;
@@ -582,8 +587,8 @@ namespace DataBase.SaveToDatabase
            MessagePerCheck = "";
            try
            {
-               // No TransactionScope here: each SubmitChanges, including those inside
-               // SaveCheckPerformance, commits on its own.
+               // The receipt branch has no TransactionScope: each SubmitChanges there commits on
+               // its own. The other branch runs inside one TransactionScope.
                using (var dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                {
                    var performance = dbCon.CheckPerformances.Where(w => w.CheckPerformance_ID == idPerformance).FirstOrDefault();
@@ -653,6 +658,7 @@ namespace DataBase.SaveToDatabase
 
                            }
                            else
+                           using (TransactionScope tranCope = new TransactionScope())
                            {
                                // The old performance is soft-deleted, never removed, and its
                                // accounting document is deleted before the replacement is built.
@@ -702,10 +708,13 @@ namespace DataBase.SaveToDatabase
                                        decimal result =
                                            documentChecqu.ShareToCheck(dbCon, accounting, check, per, check.Check_CurrencyID ?? 1, check.Check_CurrencyPrice ?? 1, DocumentTypeid ?? 1,
                                                20, prcouuredc);
+                                       if (result == -1)
+                                           return retVal;
 
                                        new ClassSettings().SaveLog(207, check.Check_ID, null, null, null, null, dbCon);
 
                                        dbCon.SubmitChanges();
+                                       tranCope.Complete();
                                        retVal = true;
                                        return retVal;                                       
                                    }
@@ -765,7 +774,10 @@ namespace DataBase.SaveToDatabase
                                           check.Check_CurrencyID ?? 1,
                                           check.Check_CurrencyPrice ?? 1,
                                           1, dbCon,false, _csCodingfloatRefer, _csCodingfloatReferCustomer);
+                                       if (result == -1)
+                                           return retVal;
                                        dbCon.SubmitChanges();
+                                       tranCope.Complete();
                                        retVal = true;
                                        return retVal;
                                    }
@@ -1015,6 +1027,8 @@ namespace DataBase.SaveToDatabase
                                int result = InsertRecivePay.SavePayment(out Point, out item1, _PrimeryFloatCoding, ReceiptI, null, new List<cslstShowReceive>(), null, null,
                                                                    lstCheckDocument, CurrencyID ?? 1, item.CurrencyPrice, 3, DocumentTypeID, dbconNew, null,
                                                                    null, false);
+                               if (result <= 0)
+                                   return retVal;
                                dbconNew.SubmitChanges();
 
                                // Point == -1 marks a failed document. The receipt still stays in
@@ -1335,9 +1349,10 @@ namespace DataBase.SaveToDatabase
 
                        foreach (var check in lstCheck)
                        {
-                           // lstCheckCustomer is always empty. CheckOwner keeps growing across the
-                           // loop, so each voucher receives every cheque handled so far.
+                           // lstCheckCustomer is always empty. CheckOwner is cleared too, so each
+                           // voucher receives only the current cheque.
                            lstCheckCustomer.Clear();
+                           CheckOwner.Clear();
 
                            CheckCustomer = new csOwnerDocument();
                            CheckCustomer.CheckID = check.CheckID;
@@ -1401,13 +1416,17 @@ namespace DataBase.SaveToDatabase
                                confirm = true;
                                #endregion بروز_رسانی_چک
                            }
+                           else
+                           {
+                               confirm = false;
+                               break;
+                           }
 
                            #endregion
 
                        }
-                       // confirm is set by the first cheque whose SavePayment result is positive.
-                       // The scope is then completed even if other cheques failed, and when none
-                       // succeed nothing is committed.
+                       // confirm stays true only when every cheque's SavePayment result is positive.
+                       // Otherwise the scope is not completed and nothing is committed.
                        if (confirm)
                        {
                            tranCope.Complete();
