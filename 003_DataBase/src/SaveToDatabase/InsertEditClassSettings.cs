@@ -36,7 +36,7 @@ namespace DataBase.SaveToDatabase
                     {
                         // sUSID is nullable, so a null user matches only rows whose USID is also
                         // null, which lets one row act for no particular user.
-                        var qsave = qaccount.SettingsGenerals.FirstOrDefault(w => w.SettingsGeneral_Code == General_Code && w.SettingsGeneral_USID == sUSID);
+                        var qsave = qaccount.SettingsGenerals.FirstOrDefault(w => w.SettingsGeneral_Code == General_Code && object.Equals(w.SettingsGeneral_USID, sUSID));
                         if (qsave != null)
                         {
                             qaccount.SettingsGenerals.DeleteOnSubmit(qsave);
@@ -46,7 +46,7 @@ namespace DataBase.SaveToDatabase
 
                         }
 
-                        var qgeneral = qaccount.SettingsGenerals.FirstOrDefault(w => w.SettingsGeneral_USID == sUSID && w.SettingsGeneral_Code == sCode);
+                        var qgeneral = qaccount.SettingsGenerals.FirstOrDefault(w => object.Equals(w.SettingsGeneral_USID, sUSID) && w.SettingsGeneral_Code == sCode);
                         if (qgeneral == null)
                         {
                             SettingsGeneral iinsert = new SettingsGeneral();
@@ -74,7 +74,6 @@ namespace DataBase.SaveToDatabase
                             qgeneral.SettingsGeneral_DateSet = DateTime.Now;
                             // The row is already tracked by the context, so the field changes
                             // alone are written by the submit below.
-                            qaccount.SettingsGenerals.InsertOnSubmit(qgeneral);
                         }
                         qaccount.SubmitChanges();
                         // Without Complete the scope rolls back on dispose, undoing the delete as
