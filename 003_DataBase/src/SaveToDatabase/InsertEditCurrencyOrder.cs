@@ -175,10 +175,9 @@ namespace DataBase.SaveToDatabase
                     _tozihemoshtari, _CostCurrency.CostCurrency_FishID.Value.ToString("#.##"), out _DocumentId);
                 _CostCurrency.CostCurrency_DocumentID = _DocumentId;
                 _CostCurrency.CostCurrency_DocumentIDCode = DocumentNumber;
-                // This overwrites the DocumentID assigned just above with the document number
-                // truncated to int. After this, CostCurrency_DocumentID and
-                // CostCurrency_DocumentIDCode both hold the document number.
-                _CostCurrency.CostCurrency_DocumentID=Convert.ToInt32(DocumentNumber);
+                // CostCurrency_DocumentID holds the accounting document ID and
+                // CostCurrency_DocumentIDCode holds the document number.
+                _CostCurrency.CostCurrency_DocumentID = _DocumentId;
                 _FlagSaveCost = true;
             }
             catch (Exception ex)
@@ -641,7 +640,7 @@ namespace DataBase.SaveToDatabase
             try
             {
                 dbCon.Factors.InsertOnSubmit(_factor);
-                bool flagShowFactor = true;
+                bool flagShowFactor = false;
 
                 List<VisitorKala> lstVisitor =
                     lstDeatail.Where(w => w.SelectVisitor != null).Select(v => new VisitorKala()
@@ -667,8 +666,8 @@ namespace DataBase.SaveToDatabase
                 //Add factorDetail to Database
                 foreach (ClassFactorDetail _FactorDetail in lstDeatail)
                 {
-                        // Stock is moved only for rows with a store. flagShowFactor is true, so
-                        // UpdateStoreProduct subtracts DeliverCount from that store.
+                        // Stock is moved only for rows with a store. flagShowFactor is false, so
+                        // UpdateStoreProduct adds DeliverCount to that store.
                         if (_FactorDetail.FactorDetail_StoreID != null &&
                             _FactorDetail.FactorDetail_StoreID != 0)
                         {
@@ -717,6 +716,7 @@ namespace DataBase.SaveToDatabase
             {
                 ClassExceptions.exeption(ex);
                 factornum = "";
+                throw;
             }
             return factornum;
         }
