@@ -526,17 +526,18 @@ namespace DataBase.SaveToDatabase
                                     {
                                         if (lstDetail[i].NetAmount <= totalRecive + Discount)
                                         {
+                                            decimal usedDiscount = Math.Min(Discount, lstDetail[i].NetAmount);
                                             AccountingDataContext.InstallmentDetail Update = dbCon.InstallmentDetails.Where(w => w.InstallmentDetail_ID == lstDetail[i].idInstalmentDetail).FirstOrDefault();
                                             if (Update != null)
                                             {
                                                 Update.InstallmentDetail_ReciveID = idRecrive;
                                                 Update.InstallmentDetail_ReciveDate = DateRecive;
-                                                Update.InstallmentDetail_ReciveAmount = totalRecive;
+                                                Update.InstallmentDetail_ReciveAmount = lstDetail[i].NetAmount - usedDiscount;
                                                 Update.InstallmentDetail_Description = lstDetail[i].Description;
                                                 Update.InstallmentDetail_LateAmount = lstDetail[i].LateAmount;
-                                                Update.InstallmentDetail_Discount = Discount;
-                                                totalRecive = 0;
-                                                Discount = 0;
+                                                Update.InstallmentDetail_Discount = usedDiscount;
+                                                totalRecive -= lstDetail[i].NetAmount - usedDiscount;
+                                                Discount -= usedDiscount;
                                             }
                                         }
                                         else//در صورت کمبود پرداختی برای تسویه جزئیات قسط
@@ -688,6 +689,7 @@ namespace DataBase.SaveToDatabase
                     InstalmentEdit.Installment_Recycle = true;
                     InstalmentEdit.Installment_RecycleDateSet = DateTime.Now;
                     InstalmentEdit.Installment_RecycleUSID = ClassDataBaseAsan7.USID;
+                    result = true;
 
                     AccountingDataContext.AccountingDocument document = dbCon.AccountingDocuments.Where(w => w.AccountingDocument_ID == InstalmentEdit.Installment_DocumentID && (w.AccountingDocument_Recycle == false || w.AccountingDocument_Recycle == null)).FirstOrDefault();
 
@@ -696,16 +698,15 @@ namespace DataBase.SaveToDatabase
                         document.AccountingDocument_Recycle = true;
                         document.AccountingDocument_RecycleDateSet = DateTime.Now;
                         document.AccountingDocument_RecycleUSID = ClassDataBaseAsan7.USID;
-                        result = true;
                     }
 
-                    List<AccountingDataContext.AccountingDocDetail> accountingDocDetail = dbCon.AccountingDocDetails.Where(w => w.AccountingDocDetail_AccDocumentID == document.AccountingDocument_ID).ToList();
+                    List<AccountingDataContext.AccountingDocDetail> accountingDocDetail = document == null ? new List<AccountingDataContext.AccountingDocDetail>() : dbCon.AccountingDocDetails.Where(w => w.AccountingDocDetail_AccDocumentID == document.AccountingDocument_ID).ToList();
                     foreach (AccountingDataContext.AccountingDocDetail item in accountingDocDetail)
                     {
                         AccountingDataContext.Coding coding = dbCon.Codings.Where(w => w.Coding_Coding == item.AccountingDocDetail_Coding && (w.Coding_Recycle == false || w.Coding_Recycle == null)).FirstOrDefault();
                         if (coding != null)
                         {
-                            if (item.AccountingDocDetail_DebtorAmount != null)
+                            if (item.AccountingDocDetail_DebtorAmount != null && item.AccountingDocDetail_DebtorAmount != 0)
                             {
                                 coding.Coding_Remained = coding.Coding_Remained - (item.AccountingDocDetail_DebtorAmount ?? decimal.Zero);
                             }
