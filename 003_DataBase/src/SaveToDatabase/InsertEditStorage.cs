@@ -111,7 +111,7 @@ namespace DataBase.SaveToDatabase
 
                     // Pro-formas are matched on detail lines that name this warehouse as their
                     // store.
-                    var pishFactor = context.PishFactors.Join(context.PishFactorDeatails, pf => pf.PishFactor_ID, pfd => pfd.PishFactorDetail_ReferFactoDetailID, (pf, pfd) => new { pf, pfd })
+                    var pishFactor = context.PishFactors.Join(context.PishFactorDeatails, pf => pf.PishFactor_ID, pfd => pfd.PishFactorDetail_PishFactorID, (pf, pfd) => new { pf, pfd })
                               .Where(h => (h.pf.PishFactor_Recycle == false || h.pf.PishFactor_Recycle == null) && h.pfd.PishFactorDetail_StoreID == _storeid)
                               .Select(h => h.pf.PishFactor_FactorNum)
                               .ToList();
