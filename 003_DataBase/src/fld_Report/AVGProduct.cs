@@ -486,7 +486,8 @@ namespace DataBase.fld_Report
                         }
                         if (ProductCode != 0)
                         {
-                            sWhere += string.Format("((Product.Product_Code.ToString().StartWith( {0}))",
+                            if (sWhere != "") sWhere += " and ";
+                            sWhere += string.Format("((Product.Product_Code.ToString().StartsWith( \"{0}\"))",
                                 ProductCode.ToString());
                             if (sWhere != "") sWhere += " or ";
                             sWhere += string.Format("(Product.Product_Code = {0}))", ProductCode);
@@ -871,14 +872,14 @@ namespace DataBase.fld_Report
                 if (sWhere != "")
                     lstQ = ClassDataBaseAsan7.asan_dbAsan7.FactorDetails
                         .Where(w => w.Factor.Factor_VisitorID != null && (w.Factor.Factor_Recycle == false || w.Factor.Factor_Recycle == null))
-                    .Where(w => productid > 0 ? w.Product.Product_Code.ToString().StartsWith(productid.ToString()) :
-                     (w.FactorDetail_ProductID) > 0 && (CustomerIdb > 0 ? w.Factor.Customer.Customer_CustomerCode.ToString().StartsWith(CustomerIdb.ToString()):true) )
+                    .Where(w => (productid > 0 ? w.Product.Product_Code.ToString().StartsWith(productid.ToString()) :
+                     (w.FactorDetail_ProductID) > 0) && (CustomerIdb > 0 ? w.Factor.Customer.Customer_CustomerCode.ToString().StartsWith(CustomerIdb.ToString()):true) )
                     .AsQueryable().Where(sWhere,
                      (dtpEnd.HasValue ? dtpEnd.Value.Date : DateTime.Now.AddYears(100).Date));
                 else lstQ = ClassDataBaseAsan7.asan_dbAsan7.FactorDetails
                 .Where(w => w.Factor.Factor_VisitorID != null && (w.Factor.Factor_Recycle == false || w.Factor.Factor_Recycle == null))
-                       .Where(w => productid > 0 ? w.Product.Product_Code.ToString().StartsWith(productid.ToString()) :
-                            (w.FactorDetail_ProductID) > 0 && (CustomerIdb > 0 ? w.Factor.Customer.Customer_CustomerCode.ToString().StartsWith(CustomerIdb.ToString()) : true));
+                       .Where(w => (productid > 0 ? w.Product.Product_Code.ToString().StartsWith(productid.ToString()) :
+                            (w.FactorDetail_ProductID) > 0) && (CustomerIdb > 0 ? w.Factor.Customer.Customer_CustomerCode.ToString().StartsWith(CustomerIdb.ToString()) : true));
 
 
 
