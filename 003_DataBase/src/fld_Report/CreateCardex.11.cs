@@ -71,9 +71,9 @@ namespace DataBase.fld_Report
                 // The carried-over row appears only on the first page (StartIndex 0) and only when
                 // the net of debits minus credits is nonzero. On later pages the running balance
                 // starts from zero.
-                if ((RemainValueBedebkar - RemainValueBedhkar ?? 0) != 0 && StartIndex == 0)
+                if (((RemainValueBedebkar ?? 0) - (RemainValueBedhkar ?? 0)) != 0 && StartIndex == 0)
                 {
-                    TotaReamin += (RemainValueBedebkar - RemainValueBedhkar) ?? 0;
+                    TotaReamin += (RemainValueBedebkar ?? 0) - (RemainValueBedhkar ?? 0);
                     lstCardex.Add(new SharedDLL.fld_ControlClass.fla_CardIndex.csCardex() { Description = Lang.ChangLanguage("Message.FromTheLast", "مانده از قبل"), Remain = TotaReamin, Children = lstCardexPreDoc });
                 }
                 // TotalRow counts accounting detail rows in the period. It does not count the
