@@ -243,7 +243,8 @@ namespace DataBase.fld_Report
                             FactorDetail_ID = s.Factor_ID,
                             FactorDetail_ReferFactoDetailID = s.Factor_ReferID,
                             FactorDetail_Description = (s.Factor_ReferID == 1 ? "خرید" : (s.Factor_ReferID == 2 ? "فروش" :
-                            (s.Factor_ReferID == 31 ? "برگشت از خرید" : "برگشت از فروش"))),
+                            (s.Factor_ReferID == 31 ? "برگشت از خرید" : (s.Factor_ReferID == 32 ? "برگشت از فروش" :
+                            (s.Factor_ReferID == 40 ? "فروش اقساطی" : ""))))),
                             FactorDetail_TotalAmount = s.Factor_TotalAmount ?? 0,
                         }).ToList();
                        
