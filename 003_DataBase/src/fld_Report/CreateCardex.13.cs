@@ -96,7 +96,7 @@ namespace DataBase.fld_Report
                             , decimal.Zero, ac.AccountingDocument.AccountingDocument_ID, ""
                             , CustomerCoding ?? 0)
                         : CreateDescription(ac.AccountingDocument.AccountingDocument_ReferID ?? 0
-                            , decimal.Zero, ac.AccountingDocument.AccountingDocument_Number ?? 0, ""
+                            , decimal.Zero, ac.AccountingDocument.AccountingDocument_ID, ""
                             , CustomerCoding ?? 0),
 
                     Children = !showDetail ? null :
@@ -136,9 +136,9 @@ namespace DataBase.fld_Report
             else
                 ((csCardex)lstCardex.FirstOrDefault()).Bestankar = Remained;
 
-            // Adds the credit total to the opening balance, so the opening amount can be counted
-            // twice when it sits in Bestankar.
-            TotalRemain = TotalTrans + beforeTotalRemain;
+            // Adds the credit total to the opening balance. A positive opening amount already
+            // sits in Bestankar, so it is not added again.
+            TotalRemain = TotalTrans + (beforeTotalRemain > 0 ? 0 : beforeTotalRemain);
 
             TotalRemainBalance = Remained;
             return lstCardex;
