@@ -251,7 +251,7 @@ namespace DataBase.fld_Report
                      {
                          // A null or zero ratio counts as 1, which keeps the division from failing
                          // on zero.
-                         Count = (Countfirst / (decimal)(product.Product_RatioSecondTofirst != null && product.Product_RatioSecondTofirst != 0 ? product.Product_RatioSecondTofirst.Value : 1));
+                         Count = (Countfirst / (decimal)(product.Product_RatioThirdToSecond != null && product.Product_RatioThirdToSecond != 0 ? product.Product_RatioThirdToSecond.Value : 1));
                      }
                      else if (unitid == product.Product_UnitFirst_ID)
                      {
