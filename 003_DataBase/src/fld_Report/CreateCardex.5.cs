@@ -66,13 +66,14 @@ namespace DataBase.fld_Report
                 }
 
                 decimal BeforeRemain = 0;
-                // Only the start date counts here; the store and transfer filters do not restrict
-                // this opening balance, which sums all earlier inbound types minus all earlier
+                // Only the start date and the store filter count here; the transfer filter does not
+                // restrict this opening balance, which sums all earlier inbound types minus all earlier
                 // outbound types for the matched rows.
                 if (StartDate != null)
                 {
                     //لیست حواله های ورودی تا قبل از این تاریخ
                     List<FactorDetail> lstFactorDetailBeforeStartDate = lstFactorDetail.Where(c => c.Factor.Factor_FactorDate < StartDate.Value.Date
+                    && (Storeid == null || Storeid == 0 || c.FactorDetail_StoreID == Storeid || c.Factor_FinalStoreID == Storeid)
                     && (c.Factor.Factor_ReferID == 1 || c.Factor.Factor_ReferID == 32 || c.Factor.Factor_ReferID == 34 || c.Factor.Factor_ReferID == 37)).ToList();
 
                     //مانده    
@@ -81,6 +82,7 @@ namespace DataBase.fld_Report
 
                     //لیست حواله های خروجی تا قبل از این تاریخ
                     List<FactorDetail> lstFactorDetailBeforeStartDateExit = lstFactorDetail.Where(c => c.Factor.Factor_FactorDate < StartDate.Value.Date
+                        && (Storeid == null || Storeid == 0 || c.FactorDetail_StoreID == Storeid || c.Factor_FinalStoreID == Storeid)
                         && (c.Factor.Factor_ReferID == 2 || c.Factor.Factor_ReferID == 31 || c.Factor.Factor_ReferID == 35 || c.Factor.Factor_ReferID == 36)).ToList();
 
                     //مانده    
@@ -90,26 +92,26 @@ namespace DataBase.fld_Report
 
                 }
 
-                if (StartIndex > 0)
-                {
-                    // Replaces, not adds to, any date-based opening balance: the carried-forward
-                    // figure for a later page is the net of the first StartIndex rows in date
-                    // order, computed before the date, transfer and store filters are applied
-                    // below.
-                    BeforeRemain = lstFactorDetail.Take(StartIndex).Where(c =>(c.Factor.Factor_ReferID == 1 || c.Factor.Factor_ReferID == 32 || c.Factor.Factor_ReferID == 34 || c.Factor.Factor_ReferID == 37)).ToList().Sum(s =>  
-                        this.CalcuteCountProduct(Unitid ?? 0, s.FactorDetail_Count ?? 0, ProductID)) 
-                        
-                        - lstFactorDetail.Take(StartIndex).Where(c => (c.Factor.Factor_ReferID == 2 || c.Factor.Factor_ReferID == 31 || c.Factor.Factor_ReferID == 35 || c.Factor.Factor_ReferID == 36)).ToList().Sum(s =>
-
-                              this.CalcuteCountProduct(Unitid ?? 0, s.FactorDetail_Count ?? 0, ProductID)); ;
-                }
-
                 if (StrWhere != "")
                 {
                     // Dynamic LINQ predicate built above; @0 and @1 always receive values, with
                     // missing dates replaced by 1800-01-01 and a date one hundred years ahead, so
                     // a one-sided range still works.
                     lstFactorDetail = lstFactorDetail.AsQueryable().Where(StrWhere, StartDate ?? new DateTime(1800, 1, 1), EndDate ?? DateTime.Now.AddYears(100)).ToList();
+                }
+
+                if (StartIndex > 0)
+                {
+                    // Adds to any date-based opening balance: the carried-forward
+                    // figure for a later page is the net of the first StartIndex rows in date
+                    // order, computed after the date, transfer and store filters are applied
+                    // above.
+                    BeforeRemain += lstFactorDetail.Take(StartIndex).Where(c =>(c.Factor.Factor_ReferID == 1 || c.Factor.Factor_ReferID == 32 || c.Factor.Factor_ReferID == 34 || c.Factor.Factor_ReferID == 37)).ToList().Sum(s =>  
+                        this.CalcuteCountProduct(Unitid ?? 0, s.FactorDetail_Count ?? 0, ProductID)) 
+                        
+                        - lstFactorDetail.Take(StartIndex).Where(c => (c.Factor.Factor_ReferID == 2 || c.Factor.Factor_ReferID == 31 || c.Factor.Factor_ReferID == 35 || c.Factor.Factor_ReferID == 36)).ToList().Sum(s =>
+
+                              this.CalcuteCountProduct(Unitid ?? 0, s.FactorDetail_Count ?? 0, ProductID)); ;
                 }
 
                 ///افزودن آدد مانده قبل از آغاز گزارش
@@ -170,7 +172,7 @@ namespace DataBase.fld_Report
                     //خالص کالا
                     NetFeeAmount =
                         this.CalcuteFeeAmount(Unitid ?? 0,
-                                              (c.FactorDetail_TotalAmount ?? 0) / (c.FactorDetail_Count ?? 0),
+                                              (c.FactorDetail_Count ?? 0) == 0 ? 0 : (c.FactorDetail_TotalAmount ?? 0) / (c.FactorDetail_Count ?? 0),
                                               c.FactorDetail_ProductID ?? 0),
 
 
