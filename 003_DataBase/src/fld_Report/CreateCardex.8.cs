@@ -36,15 +36,15 @@ namespace DataBase.fld_Report
                    w.AccountingDocument.AccountingDocument_DateDoc < StartDate)
                     .Sum(s => s.AccountingDocDetail_CreditorAmount);
 
-                // When either sum is null, as with no earlier lines, Remain is null and no opening
-                // row is added. For example, a debit of 500 and a credit of 200 give an opening
-                // row with Remain 300.
-                var Remain = Bed - Best;
+                // When both sums are null, as with no earlier lines, Remain is null and no opening
+                // row is added; a single null sum counts as zero. For example, a debit of 500 and a
+                // credit of 200 give an opening row with Remain 300.
+                var Remain = (Bed == null && Best == null) ? (decimal?)null : (Bed ?? 0) - (Best ?? 0);
                 if (Remain != null)
                     AllCardex.Add(new csCardex
                     {
                         Description = Lang.ChangLanguage("Message.FromTheLast","مانده از قبل"),
-                        Remain = Bed - Best,
+                        Remain = Remain,
                         Children = RemainFromLast
 
                     });
