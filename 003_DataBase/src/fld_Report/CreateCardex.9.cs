@@ -45,12 +45,15 @@ namespace DataBase.fld_Report
                                                                 .Sum(s => (isDefaultCurrency) ? (s.AccountingDocDetail_CreditorAmount ?? 0) * (s.AccountingDocDetail_CurrencyPrice ?? 1) : s.AccountingDocDetail_CreditorAmount);
 
                     // The carried-over row is added only on the first page (StartIndex 0), and
-                    // only when the earlier balance is non-zero. On later pages Remained stays 0,
-                    // so the running balance restarts from zero rather than continuing from the
-                    // previous page.
+                    // only when the earlier balance is non-zero. On later pages Remained starts
+                    // from the earlier balance plus the rows of the previous pages.
+                    Remained = remainedBefore ?? decimal.Zero;
+                    if (StartIndex > 0)
+                        Remained += ClassDataBaseAsan7.asan_dbAsan7.AccountingDocDetails.Where(w => (w.AccountingDocument.AccountingDocument_Recycle == false || w.AccountingDocument.AccountingDocument_Recycle == null) && (!ShowChildOp ? w.AccountingDocDetail_Coding == CustomerCoding : lstCustomerCoding.Contains(w.AccountingDocDetail_Coding ?? 0)) &&
+                          w.AccountingDocument.AccountingDocument_DateDoc >= StartDate && w.AccountingDocument.AccountingDocument_DateDoc <= EndDate).OrderBy(o => o.AccountingDocument.AccountingDocument_DateDoc).Take(StartIndex).ToList()
+                          .Sum(s => (isDefaultCurrency) ? ((s.AccountingDocDetail_DebtorAmount ?? 0) - (s.AccountingDocDetail_CreditorAmount ?? 0)) * (s.AccountingDocDetail_CurrencyPrice ?? 1) : ((s.AccountingDocDetail_DebtorAmount ?? 0) - (s.AccountingDocDetail_CreditorAmount ?? 0)));
                     if ((remainedBefore ?? 0) != 0 && StartIndex == 0)
                     {
-                        Remained = remainedBefore ?? decimal.Zero;
                         listResult.Add(new csCardex { Description =Lang.ChangLanguage("Message.FromTheLast", "مانده از قبل"), Remain = Remained, Children = rowFromLastDate });
                     }
                 }
