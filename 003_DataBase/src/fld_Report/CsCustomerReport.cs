@@ -73,23 +73,23 @@ namespace DataBase.fld_Report
                 if(CustomerDetail.Customer_ParentNum != 0 && CustomerDetail.Customer_ParentNum != null)
                 {
                     var p1 = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w=>w.Customer_CustomerCode == CustomerDetail.Customer_ParentNum && (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                    Parent1 = p1.Customer_Name + " " + p1.Customer_family;
-                    if(p1.Customer_ParentNum != 0 && p1.Customer_ParentNum != null)
+                    Parent1 = p1 == null ? null : p1.Customer_Name + " " + p1.Customer_family;
+                    if(p1 != null && p1.Customer_ParentNum != 0 && p1.Customer_ParentNum != null)
                     {
                         var p2 = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w=>w.Customer_CustomerCode == p1.Customer_ParentNum && (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                        Parent2 = p2.Customer_Name + " " + p2.Customer_family;
-                        if(p2.Customer_ParentNum != 0 && p2.Customer_ParentNum != null)
+                        Parent2 = p2 == null ? null : p2.Customer_Name + " " + p2.Customer_family;
+                        if(p2 != null && p2.Customer_ParentNum != 0 && p2.Customer_ParentNum != null)
                         {
                             var p3 = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w=>w.Customer_CustomerCode == p2.Customer_ParentNum && (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                            Parent3 = p3.Customer_Name + " " + p3.Customer_family;
-                            if(p3.Customer_ParentNum != 0 && p3.Customer_ParentNum != null)
+                            Parent3 = p3 == null ? null : p3.Customer_Name + " " + p3.Customer_family;
+                            if(p3 != null && p3.Customer_ParentNum != 0 && p3.Customer_ParentNum != null)
                             {
                                 var p4 = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w=>w.Customer_CustomerCode == p3.Customer_ParentNum && (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                                Parent4 = p4.Customer_Name + " " + p4.Customer_family;
-                                if(p4.Customer_ParentNum != 0 && p4.Customer_ParentNum != null)
+                                Parent4 = p4 == null ? null : p4.Customer_Name + " " + p4.Customer_family;
+                                if(p4 != null && p4.Customer_ParentNum != 0 && p4.Customer_ParentNum != null)
                                 {
                                     var p5 = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w=>w.Customer_CustomerCode == p4.Customer_ParentNum && (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                                    Parent5 = p5.Customer_Name + " " + p5.Customer_family;
+                                    Parent5 = p5 == null ? null : p5.Customer_Name + " " + p5.Customer_family;
                                 }
                             }
                         }
