@@ -33,9 +33,9 @@ namespace DataBase.fld_Report
                 // Purchase-type lines, sorted by factor date before grouping. GroupBy keeps that
                 // order inside each product, which the FIFO loop depends on.
                 List<IGrouping<int?, FactorDetail>> lstImport = lstDetails.Where(w => import.Contains(w.Factor.Factor_ReferID ?? 0)).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //import factor
-                // Sale-type lines, filtered by customer only when CustomerID is not 0, sorted by
-                // date the same way.
-                List<IGrouping<int?, FactorDetail>> lstExport = lstDetails.Where(w => ((CustomerID != 0 ? w.Factor.Factor_CustomerID == CustomerID : true)) && export.Contains((w.Factor.Factor_ReferID ?? 0))).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //export factor
+                // Sale-type lines of all customers, sorted by date the same way. The customer
+                // filter, when CustomerID is not 0, is applied to the results only.
+                List<IGrouping<int?, FactorDetail>> lstExport = lstDetails.Where(w => export.Contains((w.Factor.Factor_ReferID ?? 0))).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //export factor
 
 
                 bool IsTaxAndDues =CheckOptionCalcTaxDues();
@@ -154,10 +154,12 @@ namespace DataBase.fld_Report
                                         }
                                     }
                                 }
-                        _csAllProduct_FiFoBenefit.lstChild.Add(_csAllProduct_FiFoBenefit_child);
+                        if (CustomerID == 0 || _csAllProduct_FiFoBenefit_child.CustomerID == CustomerID)
+                            _csAllProduct_FiFoBenefit.lstChild.Add(_csAllProduct_FiFoBenefit_child);
                     }
                         }
-                        benefitAll.Add(_csAllProduct_FiFoBenefit);
+                        if (CustomerID == 0 || lst.Any(w => w.Factor.Factor_CustomerID == CustomerID))
+                            benefitAll.Add(_csAllProduct_FiFoBenefit);
 
                     
                 }
@@ -184,7 +186,7 @@ namespace DataBase.fld_Report
                 List<IGrouping<int?, FactorDetail>> lstImport = lstDetails.Where(w => import.Contains(w.Factor.Factor_ReferID ?? 0)).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //import factor
                 // Same split as in the product report. Here the results are flattened per sale,
                 // then grouped by customer.
-                List<IGrouping<int?, FactorDetail>> lstExport = lstDetails.Where(w => ((CustomerID != 0 ? w.Factor.Factor_CustomerID == CustomerID : true)) && export.Contains((w.Factor.Factor_ReferID ?? 0))).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //export factor
+                List<IGrouping<int?, FactorDetail>> lstExport = lstDetails.Where(w => export.Contains((w.Factor.Factor_ReferID ?? 0))).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //export factor
 
                 bool IsTaxAndDues = CheckOptionCalcTaxDues();
                 List<csProduct_FiFoBenefit> _csAllProduct_FiFoBenefits0 = new List<csProduct_FiFoBenefit>();
@@ -253,7 +255,8 @@ namespace DataBase.fld_Report
                                 }
                             }
                         }
-                        _csAllProduct_FiFoBenefits0.Add(_csAllProduct_FiFoBenefit);
+                        if (CustomerID == 0 || _csAllProduct_FiFoBenefit.CustomerID == CustomerID)
+                            _csAllProduct_FiFoBenefits0.Add(_csAllProduct_FiFoBenefit);
                     }
                         }
 
@@ -289,9 +292,9 @@ namespace DataBase.fld_Report
                 List<FactorDetail> lstDetails = ClassDataBaseAsan7.asan_dbAsan7.FactorDetails.Where(w => ((ProductID != 0 ? (w.FactorDetail_ProductID == ProductID) : true)) && (w.Factor.Factor_FactorDate.Value.Date <= (EndDate ?? DateTime.Now.AddYears(100)).Date) && ((w.Factor.Factor_Recycle == false || w.Factor.Factor_Recycle == null))).ToList();
                 
                 List<IGrouping<int?, FactorDetail>> lstImport = lstDetails.Where(w =>import.Contains( w.Factor.Factor_ReferID ?? 0)).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //import factor
-                // Lines with no visitor are left out completely, even when VisitorID is 0.
+                // All sales are replayed. Lines with no visitor are left out of the results, even when VisitorID is 0.
                 List<IGrouping<int?, FactorDetail>> lstExport = lstDetails.Where(w =>
-                    (w.Factor.Factor_VisitorID != null ? ((VisitorID != 0 ? w.Factor.Factor_VisitorID == VisitorID : true)) && export.Contains((w.Factor.Factor_ReferID ?? 0)) : false)
+                    export.Contains((w.Factor.Factor_ReferID ?? 0))
                 ).OrderBy(o => o.Factor.Factor_FactorDate).GroupBy(g => g.FactorDetail_ProductID).ToList(); //export factor
 
 
@@ -328,7 +331,7 @@ namespace DataBase.fld_Report
                             FactorRefer = ext.Factor.Factor_ReferID ?? 0,
                             FactorNumber = ext.Factor.Factor_FactorNum ?? 0,
                             VisitorID = ext.Factor.Factor_VisitorID ?? 0,
-                            VisitorName = ext.Factor.Visitor.Visitor_Name + " " + ext.Factor.Visitor.Visitor_Family,
+                            VisitorName = ext.Factor.Visitor != null ? ext.Factor.Visitor.Visitor_Name + " " + ext.Factor.Visitor.Visitor_Family : "",
                             TotalAmount = total,
                         };
 
@@ -368,7 +371,8 @@ namespace DataBase.fld_Report
                                         }
                                     }
                                 }
-                        _csAllProduct_FiFoBenefits.Add(_csAllProduct_FiFoBenefit);
+                        if (ext.Factor.Factor_VisitorID != null && (VisitorID == 0 || ext.Factor.Factor_VisitorID == VisitorID))
+                            _csAllProduct_FiFoBenefits.Add(_csAllProduct_FiFoBenefit);
                     }
                         }
 
