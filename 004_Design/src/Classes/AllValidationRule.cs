@@ -364,7 +364,7 @@ namespace Design.Classes
 
             Decimal Convert1;
 
-            if (Amount.ToString() == "0")
+            if (Amount == 0)
                 ErrorMessage.AppendLine(" مبلغ را وارد نمایید");
             else if (!decimal.TryParse((Amount.ToString()), out Convert1))
                 ErrorMessage.AppendLine("در مبلغ فقط عدد وارد نمایید");
