@@ -102,9 +102,9 @@ namespace Design.Classes
                                     });
                                     rowsplititem = row;
                                     // The popup is cast with "as". A split button whose
-                                    // PopupControl is not a PopupMenu makes Items throw, and the
-                                    // catch then ends the whole walk, returning only the rows
-                                    // gathered so far.
+                                    // PopupControl is not a PopupMenu has no popup items
+                                    // listed, and the walk goes on with the next item.
+                                    if ((item as BarSplitButtonItem).PopupControl is PopupMenu)
                                     foreach (IBarItem subitem in ((((item as BarSplitButtonItem)).PopupControl as PopupMenu)).Items)
                                     {
                                         // Only plain buttons in the popup are listed. Nested
