@@ -56,6 +56,7 @@ namespace Design.Classes
             (_frmpass as MainWindowsDev).TitleForm = "گزارشات - دفتر تلفن";
             // Two log entries are written, one before and one after the window is shown.
             ucReportPhoneBookPrivate OpenForm = new ucReportPhoneBookPrivate();
+            if (!(_frmpass as MainWindowsDev).IsPermitOpenForm((OpenForm.ToString()))) return;
             WinUserControlInSide winadd = new WinUserControlInSide(OpenForm, (_frmpass as MainWindowsDev));
             new ClassSettings().SaveLog((int)ListLogString.مشاهده_اسناد, 0, null, null, null, null, null);
             winadd.Show();
