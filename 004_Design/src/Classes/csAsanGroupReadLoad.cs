@@ -102,6 +102,7 @@ namespace Design.Classes
         public IEnumerable<SharedGroups.Person_Level_0> GetAllPersonMob(string DataDir)
         {
             var All = Asan.Persons.GetPersons(DataDir);
+            var phm = Asan.Phm.Get_phm(DataDir + "\\").ToList();
             // Left join with the mobile file, so a person without a mobile row gets an empty
             // string instead of being dropped.
             var qxj = from a in All.Where(a => a.Parent < 10)
@@ -122,9 +123,9 @@ namespace Design.Classes
                               FullName = p.Name,
                               Code = p.Code,
                               Parent = p.Parent,
-                              Address = a.Address,
-                              Amount = a.Mab,
-                              Mobile = (subgj == null ? "" : subgj.Mobile),
+                              Address = p.Address,
+                              Amount = p.Mab,
+                              Mobile = phm.Where(m => m.Code == p.Code).Select(m => m.Mobile).FirstOrDefault() ?? "",
                               subGroup = All.Where(p1 => p1.Parent == p.Code).Select(p1 => new SharedGroups.Person_Level_2() { Code = p1.Code, FullName = p1.Name, Parent = p1.Parent }).ToList()
                           }).ToList()
                       };
