@@ -72,6 +72,8 @@ namespace Design.Classes
             {
 
                 ClassExceptions.exeption(ex, "");
+                foreach (object _Pending in ClassDataBaseAsan7.Attachment_DataBase.GetChangeSet().Inserts)
+                    ClassDataBaseAsan7.Attachment_DataBase.GetTable(_Pending.GetType()).DeleteOnSubmit(_Pending);
                 return false;
 
             }
