@@ -171,9 +171,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 foreach (var chkr6 in chknumberlist)
                 {
                     // The cheque is looked up by serial text. When several cheques share a serial,
-                    // the first one wins. When none matches, query_Check is null, and most
-                    // branches below dereference it.
+                    // the first one wins. When none matches, the cheque's rows are skipped.
                     var query_Check = lstAllcheck7.Where(w => w.Check_SerialID == chkr6.chnum.ToString()).FirstOrDefault();
+                    if (query_Check == null) continue;
                     // Sorting by the converted date puts each cheque's operations in chronological
                     // order. The repair in TarmimCheque treats the highest CheckPerformance_ID as
                     // the latest state, so this order has to hold. Undated or bad-length dates
@@ -182,13 +182,14 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     foreach (var itemch in lstchequr6item)
                     {
 
-                        // All three counters move once per source row, whichever branch runs and
-                        // even when that branch adds no BankOperation. Branches that add a
+                        // The document and performance counters move once per source row,
+                        // whichever branch runs. The bank operation counter moves only for kinds
+                        // that add a BankOperation. Branches that add a
                         // follow-up document advance the document and performance counters a
                         // second time.
                         IdcheckPerformancStart += 1;
                         IdStartDocument += 1;
-                        IdBankOperationStart += 1;
+                        if (itemch.Atf == 50 || itemch.Atf == 51) IdBankOperationStart += 1;
                         // The customer is matched on the older program's person code, not on the
                         // new id. Only the description text in the Atf 50 branch uses it.
                         var queryCustomer7 = lstCustomerAsan7.Where(w => w.Customer_CustomerCode == itemch.PersonID).FirstOrDefault();
@@ -526,10 +527,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             Add_Asnad.CheckID = query_Check.Check_ID;
 
                             var queryBank_asn6 = banksasan7.Where(w => w.Bank_Address == itemch.AnbarID.ToString()).FirstOrDefault();
-                            // Throws when no bank matches the warehouse id. The conditional on the
-                            // performance below never gets a null here, because this line fails
-                            // first.
-                            query_Check.Check_Recipient = queryBank_asn6.Bank_ID;
+                            // When no bank matches the warehouse id, the recipient is left as it
+                            // was and the performance below gets bank 0.
+                            if (queryBank_asn6 != null) query_Check.Check_Recipient = queryBank_asn6.Bank_ID;
 
                             #region CheckPerformance
 
@@ -723,7 +723,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                 CheckPerformance_USID = DataBase.ClassDataBaseAsan7.USID,
                                 CheckPerformance_Recycle = false,
                                 CheckPerformance_CustomerID = IdPerson,
-                                CheckPerformance_BankID = queryBank_r6.Bank_ID
+                                CheckPerformance_BankID = queryBank_r6 != null ? queryBank_r6.Bank_ID : 0
                             };
                             lstCheckPerformance.Add(AddCheckPerformance);
                             #endregion checkperformance
@@ -787,8 +787,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
 
                     // When the serial matches no cheque, the performance falls back to id 0
-                    // values. The description lines below still dereference queryCheck, so such a
-                    // row throws and stops the whole conversion.
+                    // values and the description lines below use empty text.
                     var queryCheck = lstAllcheck7.Where(w => w.Check_SerialID == itemowCh.Tedad.ToString()).FirstOrDefault();
 
                     int CustomerIdReceipent = 0;
@@ -817,7 +816,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         CheckPerformance_DateSet = System.DateTime.Now,
                         CheckPerformance_USID = DataBase.ClassDataBaseAsan7.USID,
                         CheckPerformance_Recycle = false,
-                        CheckPerformance_CustomerID = queryCheck == null ? 0 : queryCheck.Check_CustomerID.Value,
+                        CheckPerformance_CustomerID = CustomerIdReceipent,
                         CheckPerformance_BankID = queryCheck == null ? 0 : queryCheck.Check_AllBankID
                     };
                     lstCheckPerformance.Add(AddCheckPerformance);
@@ -831,7 +830,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rowdoc.CreditorAmount = decimal.Parse(itemowCh.Price.ToString());
                     rowdoc.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") +
                         " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}",
-                        queryCheck.Check_SerialID, queryCheck.Check_CalendarDate.Value.Date.ToString());
+                        queryCheck == null ? "" : queryCheck.Check_SerialID, queryCheck == null ? "" : queryCheck.Check_CalendarDate.Value.Date.ToString());
                     rowdoc.Row = null;
                     lstDocument.Add(rowdoc);
 
@@ -843,7 +842,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rowdoc1.CreditorAmount = null;
                     rowdoc1.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") +
                           " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}",
-                           queryCheck.Check_SerialID, queryCheck.Check_CalendarDate.Value.Date.ToString());
+                           queryCheck == null ? "" : queryCheck.Check_SerialID, queryCheck == null ? "" : queryCheck.Check_CalendarDate.Value.Date.ToString());
                     rowdoc1.Row = null;
                     lstDocument.Add(rowdoc1);
                     var accountingdocument = new AccountingDocument();
@@ -884,6 +883,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     {
                         Coding_Customer = query_customer.Customer_Coding.Value;
                     }
+                    if (queryCheck == null || query_customer == null) continue;
 
                     CheckPerformance AddCheckPerformance = new CheckPerformance()
                     {
