@@ -159,9 +159,6 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                     List<cslstShowReceive> lst6 = new List<cslstShowReceive>();
                     List<csListCheckDocument> lstCheckId = new List<csListCheckDocument>();
-                    long numCoding = 0;
-                    // numCoding keeps the bank coding of the last card or transfer row in the
-                    // group. It is used for the bank document row written after this loop.
                     foreach (var recn in sndcode.d)
                     {
                         // Cash row: debits the first Cash in the target. That cash register must
@@ -195,7 +192,6 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         {
                             //برای کارت به  کارت
                             var bnnn = lstBank.Where(w => w.Bank_7Key == "B" + recn.chkall.FirstOrDefault().IdBank).FirstOrDefault();
-                            numCoding = (long)bnnn.Bank_Coding;
                             //پر کردن جدول تجمیعی عملیات بانکی
                             BankOperation bop = new BankOperation()
                             {
@@ -203,7 +199,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                 BankOperation_USID = DataBase.ClassDataBaseAsan7.USID,
                                 BankOperation_DateSet = DateTime.Now,
                                 BankOperation_RecivePaymentID = IdStartRecivePay,
-                                BankOperation_AccDocumentID = IdStartDocument + 1,
+                                BankOperation_AccDocumentID = sndcode.d.Where(w => w.Atf != 16 && w.Atf != 57).Count() > 0 ? IdStartDocument + 1 : IdStartDocument,
                                 BankOperation_Recycle = false,
                             };
                             allOper.Add(bop);
@@ -396,16 +392,20 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             IdStartDocument = IdStartDocument + 1;
                         }
 
-                        RowDoc andoc3 = new RowDoc()
+                        // One debit row per card or transfer row, each on its own bank's coding.
+                        foreach (var recb in sndcode.d.Where(w => w.Atf == 16 || w.Atf == 57))
                         {
-                            AccDocumentID = IdStartDocument,
-                            CodingID = numCoding,
-                            Count = null,
-                            DebtorAmount = Convert.ToDecimal(sndcode.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault().Price),
-                            CreditorAmount = null,
-                            Description = ""
-                        };
-                        lstDoc.Add(andoc3);
+                            RowDoc andoc3 = new RowDoc()
+                            {
+                                AccDocumentID = IdStartDocument,
+                                CodingID = (long)lstBank.Where(w => w.Bank_7Key == "B" + recb.chkall.FirstOrDefault().IdBank).FirstOrDefault().Bank_Coding,
+                                Count = null,
+                                DebtorAmount = Convert.ToDecimal(recb.Price),
+                                CreditorAmount = null,
+                                Description = ""
+                            };
+                            lstDoc.Add(andoc3);
+                        }
                         //سند بانک مرکزی
                         AccountingDocument ainb = new AccountingDocument()
                         {
@@ -427,7 +427,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             CodingID = sndcode.CustomercodingsL,
                             Count = null,
                             DebtorAmount = null,
-                            CreditorAmount = Convert.ToDecimal(sndcode.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault().Price),
+                            CreditorAmount = Convert.ToDecimal(sndcode.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(s => s.Price)),
                             Description = ""
                         };
                         lstDoc.Add(andoc4);
