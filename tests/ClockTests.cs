@@ -14,5 +14,18 @@ namespace AccountingTests
             Assert.Equal("1403/1/1", change.ShowTime(new DateTime(2024, 3, 20, 15, 30, 0)));
             Assert.Equal("", change.ShowTime("not a date"));
         }
+
+        [Fact]
+        public void ListEnterExitMonth_full_constructor_keeps_the_clock_and_shift_date_times()
+        {
+            var dayIn = new DateTime(2024, 3, 20, 8, 0, 0);
+            var row = new Clock.FolderClockDataGrids.ListEnterExitMonth(1, 1, dayIn.Date, 0, 0, 1, null, null, null, null, null, null, null, null,
+                "", "", 1, dayIn, dayIn.AddHours(9), dayIn.AddMinutes(-30), dayIn.AddHours(8));
+
+            Assert.Equal(dayIn, row.DateTimeIn);
+            Assert.Equal(dayIn.AddHours(9), row.DateTimout);
+            Assert.Equal(dayIn.AddMinutes(-30), row.DateTimeShiftIn);
+            Assert.Equal(dayIn.AddHours(8), row.DateTimShiftout);
+        }
     }
 }
