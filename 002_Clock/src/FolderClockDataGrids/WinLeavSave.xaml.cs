@@ -125,7 +125,7 @@ namespace Clock.FolderClockDataGrids {
                     var dd = Gartevel_dbGartevel7.PayRollSetShiftPrivates.Where(w => w.PERSONALID == personalID).FirstOrDefault();
                     // The public schedule is read even when a private row exists, and it is only
                     // used in the else branch. Only its first row is considered.
-                    var Publicd = Gartevel_dbGartevel7.PayRollSetShiftPublics.FirstOrDefault();
+                    var Publicd = Gartevel_dbGartevel7.PayRollSetShiftPublics.FirstOrDefault() ?? new PayRollSetShiftPublic();
                     if (dd != null)
                     {
                         // Exactly one of these seven weekday blocks matches, because DayOfWeek has
@@ -185,7 +185,7 @@ namespace Clock.FolderClockDataGrids {
                     {
                         // No private schedule exists for this employee, so the same weekday
                         // mapping is applied to the public schedule. If the public table is empty,
-                        // Publicd is null and reading it throws into the catch block below.
+                        // Publicd is an empty schedule and every time stays zero.
                         if (day.DayOfWeek == DayOfWeek.Saturday)
                         {
                             SETSHIFT_IN1a = Publicd.SETSHIFTPUBLIC_INSAT1.HasValue ? Publicd.SETSHIFTPUBLIC_INSAT1.Value : new TimeSpan(0, 0, 0);

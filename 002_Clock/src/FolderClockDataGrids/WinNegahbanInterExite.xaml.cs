@@ -89,12 +89,10 @@ namespace Clock.FolderClockDataGrids
                 using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
 
-                    // WW is used below without a null check. An empty public-shift table therefore
-                    // throws, and the catch at the end of this method absorbs it, leaving the grid
-                    // unchanged.
+                    // An empty public-shift table gives an empty shift, so the list still loads.
                     PayRollLegalStatusPublic PU = db.PayRollLegalStatusPublics.FirstOrDefault();
                     PayRollSetShiftPublic WW = new PayRollSetShiftPublic();
-                    WW = db.PayRollSetShiftPublics.FirstOrDefault();
+                    WW = db.PayRollSetShiftPublics.FirstOrDefault() ?? new PayRollSetShiftPublic();
                     Source = new List<PersonalTableNew>();
                     List<PayRollDeviceEOC> Mandanyan = new List<PayRollDeviceEOC>();
                     List<PayRollDeviceEOC> noathmandanyan = new List<PayRollDeviceEOC>();
