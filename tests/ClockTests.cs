@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using Clock.Class;
 using Xunit;
 
@@ -26,6 +28,16 @@ namespace AccountingTests
             Assert.Equal(dayIn.AddHours(9), row.DateTimout);
             Assert.Equal(dayIn.AddMinutes(-30), row.DateTimeShiftIn);
             Assert.Equal(dayIn.AddHours(8), row.DateTimShiftout);
+        }
+
+        // The unknown-card window links a card's punches to an employee: only the punches it lists
+        // (unsaved, not yet linked), as its load query reads them, never punches already linked.
+        [Fact]
+        public void Unknown_card_save_links_only_the_unlinked_unsaved_punches()
+        {
+            string text = File.ReadAllText(Path.Combine(CreateDBTextTests.Folder, "002_Clock", "src", "FolderClockDataGrids", "WinUnkoenEmployee.xaml.cs"));
+            string save = Regex.Replace(Regex.Match(text, @"void btnSave_Click.*?SubmitChanges", RegexOptions.Singleline).Value, @"\s+", " ");
+            Assert.Contains("where d.DEVICE_ISSAVE == false && d.DEVICE_PersonalId == 0 && d.DEVICE_CARDID == CardId", save);
         }
     }
 }
