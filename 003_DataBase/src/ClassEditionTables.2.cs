@@ -178,8 +178,8 @@ namespace DataBase
                     {
                         NewCheckID = new ClassEditionTables().SaveCheck(item.BankID, (int)ReferPay.CheckNew, item.Row.ToString(),
                             item.SerialID, CustomerID, CustomerID, item.Checking, item.Branch, null, item.Amount,
-                            null, item.DateClandar, null, null, Date, 1, DateSet,
-                            CurrencyID, CurrencyPrice, null);
+                            null, item.DateClandar, null, null, Date, ClassDataBaseAsan7.USID, DateSet,
+                            CurrencyID, CurrencyPrice, EditID);
 
                         var _LastCheckPerformaanceID = new ClassEditionTables().SaveCheckPerformance(NewCheckID,
                             ClassDataBaseAsan7.USID, (int)ReferPay.CheckNew, Date.Value, DateSet, (CustomerID),
