@@ -82,11 +82,15 @@ namespace DataBase.GetFromDatabase
                 if (lst.Count > 0)
                     lst[lst.Count - 1].visible = System.Windows.Visibility.Visible;
 
-                _Currency = dbCon.CurrencyUnits.Where(w => w.CurrencyUnit_ID == CurrOrder.FirstOrDefault().CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault();
-                // Currency and rate are taken from the first detail line, so an order with no
-                // lines throws here. A null rate becomes 0, and the "#.###" format turns 0 into an
+                // Currency and rate are taken from the first detail line; an order with no lines
+                // leaves both empty. A null rate becomes 0, and the "#.###" format turns 0 into an
                 // empty string, while 1234.5 becomes "1234.5".
-                _CurrencyPrice = (CurrOrder.FirstOrDefault().CurrencyOrderDetails[0].CurrencyOrderDetail_CurrencyPrice ?? 0).ToString("#.###");
+                var firstDetail = CurrOrder.FirstOrDefault().CurrencyOrderDetails.FirstOrDefault();
+                if (firstDetail != null)
+                {
+                    _Currency = dbCon.CurrencyUnits.Where(w => w.CurrencyUnit_ID == firstDetail.CurrencyOrderDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault();
+                    _CurrencyPrice = (firstDetail.CurrencyOrderDetail_CurrencyPrice ?? 0).ToString("#.###");
+                }
 
                 return lst;
 
