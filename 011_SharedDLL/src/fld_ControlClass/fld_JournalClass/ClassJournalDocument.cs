@@ -127,7 +127,7 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
                 lstCurrency = db.CurrencyUnits.ToList();
                 // Status maps DefinateStatus 1 and 2 to their own labels. Any other value,
                 // including null, gets the third label. The currency comes from the first detail
-                // row's CurrencyID; an ID of zero or less shows "...". A null ReferID marks a
+                // row's CurrencyID; an ID of zero or less, or no detail row, shows "...". A null ReferID marks a
                 // manual document. Otherwise the label is the prefix plus the matching refer name,
                 // and that name is null when no refer matches.
                 lstDoc = AccAllDocument.Select(c => new csDocument
@@ -138,7 +138,7 @@ namespace SharedDLL.fld_ControlClass.fld_JournalClass
                     DocumentID = c.AccountingDocument_ID,
                     DateSabt = c.AccountingDocument_DateSet,
                     Status = c.AccountingDocument_DefinateStatus == 1 ? "دائم" : (c.AccountingDocument_DefinateStatus == 2 ? "قطعی" : "موقت"),
-                    CurrencyName = c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID > 0 ? lstCurrency.Where(w => w.CurrencyUnit_ID == c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
+                    CurrencyName = c.AccountingDocDetails.Any() && c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID > 0 ? lstCurrency.Where(w => w.CurrencyUnit_ID == c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
                     Vaziyat = c.AccountingDocument_Recycle == true ? "حذف شده" : "",
                     DocumentType = c.AccountingDocument_ReferID == null ? "سند دستی" :
                     "سند " + lstAllRefer.Where(w => w.Refer_ID == c.AccountingDocument_ReferID).Select(a => a.Refer_Name).FirstOrDefault()

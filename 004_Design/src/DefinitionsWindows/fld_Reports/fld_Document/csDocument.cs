@@ -38,7 +38,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Document
                 Status = c.AccountingDocument_DefinateStatus == 1 ? Lang.ChangLanguage("General.Daiem", "دائم") : c.AccountingDocument_DefinateStatus == 2 ? Lang.ChangLanguage("General.Corroborate", "قطعی") : Lang.ChangLanguage("General.Mova", "موقت"),
                 DocumentDesc = c.AccountingDocument_Description,
                 DocumentID = c.AccountingDocument_ID,
-                CurrencyName = c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID > 0 ? lstCurrency.Where(w => w.CurrencyUnit_ID == c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
+                CurrencyName = c.AccountingDocDetails.Any() && c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID > 0 ? lstCurrency.Where(w => w.CurrencyUnit_ID == c.AccountingDocDetails[0].AccountingDocDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
                 Vaziyat = c.AccountingDocument_Recycle == true ? Lang.ChangLanguage("Message.Deleted", "حذف شده") : "",
                 DocumentType = c.AccountingDocument_ReferID == null ? Lang.ChangLanguage("Message.ManualDocument", "سند دستی") : Lang.ChangLanguage("General.Doc", "سند") + " " + lstAllRefer.Where(w => w.Refer_ID == c.AccountingDocument_ReferID).Select(a => a.Refer_Name).FirstOrDefault(),
                 DateSabt = c.AccountingDocument_DateSet
