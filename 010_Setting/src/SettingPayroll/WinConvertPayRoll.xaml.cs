@@ -61,7 +61,7 @@ namespace SettingPayroll
                 IDcodes = (from s in ClassDataBaseAsan7.asan_dbAsan7.AccountingDocuments select s.AccountingDocument_IDCode).ToList();
                 if (IDcodes.Count > 0)
                 {
-                    i32_IDCode = IDcodes.OrderByDescending(o => o.Value).First().Value;
+                    i32_IDCode = IDcodes.Max() ?? 0;
                     i32_IDCode++;
                 }
                 else

@@ -1356,9 +1356,9 @@ debar.Add(new SharedDLL.DocumentEngine.RowDoc()
                     List<decimal?> Code = db.AccountingDocuments.Select(s => s.AccountingDocument_IDCode).ToList();
                     if (Code.Count > 0)
                     {
-                        // Sorting by descending Value puts the largest code first. For example,
+                        // The largest code is taken, null codes ignored. For example,
                         // existing codes 7, 12 and 9 give 12, and the next code is 13.
-                        maxcode = Code.OrderByDescending(o => o.Value).First().Value;
+                        maxcode = Code.Max() ?? 0;
                         maxcode = maxcode + 1;
                     }
                     else maxcode = decimal.One;

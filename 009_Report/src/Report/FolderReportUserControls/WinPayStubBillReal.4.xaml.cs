@@ -227,8 +227,8 @@ namespace Report.FolderReportUserControls
                 if (x.Count > 0)
                 {
 
-                    // Value throws if any stored code is null. The catch would then return 1.
-                    IDCode = x.OrderByDescending(o => o.Value).First().Value;
+                    // Null stored codes are ignored when the highest value is taken.
+                    IDCode = x.Max() ?? 0;
                     IDCode++;
                 }
                 else IDCode = 1;

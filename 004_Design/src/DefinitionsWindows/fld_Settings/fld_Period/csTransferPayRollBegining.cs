@@ -1219,7 +1219,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                 var ln = dbCon.AccountingDocuments.Select(s => s.AccountingDocument_IDCode).ToList();
                 if (ln.Count > 0)
                 {
-                    returnvalue = ln.OrderByDescending(o => o.Value).First().Value;
+                    returnvalue = ln.Max() ?? 0;
                     returnvalue++;
                 }
                 else
