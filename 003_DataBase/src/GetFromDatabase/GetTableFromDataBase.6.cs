@@ -106,13 +106,11 @@ namespace DataBase.GetFromDatabase
                             // id.
                             if (recive != null)
                             {
-                                // RecivePayment_FishID is read with .Value, so a null fish id
-                                // throws here and the catch below stops the remaining vouchers.
-                                var FishID = recive.RecivePayment_FishID.Value.ToString("0.##");
+                                // A null fish id gives an empty text here.
+                                var FishID = recive.RecivePayment_FishID.HasValue ? recive.RecivePayment_FishID.Value.ToString("0.##") : "";
                                 var RecivePaymentID = recive.RecivePayment_ID;
                                 var AccDocID = recive.RecivePayment_AccountDoc_ID ?? 0;
-                                // Falls back to -1 when the fish id is null, though the line above
-                                // has already required it to be present.
+                                // Falls back to -1 when the fish id is null.
                                 var CustomerID = recive.RecivePayment_FishID ?? -1;
                                 var Date = recive.RecivePayment_Date;
                                 // A null request number turns into an empty string, which the

@@ -152,9 +152,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                 }
 
 
-                // This reads FishID with .Value, so a null FishID throws here, even though line
-                // 147 guards against null and would use -1.
-                txtDocumentNumber.Text = recive.RecivePayment_FishID.Value.ToString("0.##");
+                // A null FishID leaves the number box empty; FishID below then uses -1.
+                txtDocumentNumber.Text = recive.RecivePayment_FishID.HasValue ? recive.RecivePayment_FishID.Value.ToString("0.##") : "";
                 ReciveID = recive.RecivePayment_ID;
                 AccountID = recive.RecivePayment_AccountDoc_ID??0;
 
