@@ -147,8 +147,8 @@ namespace DataBase.GetFromDatabase
                                 // Missing ratios default to 1 so conversions between units keep
                                 // the count, e.g. a ratio of 12 makes one second unit equal 12
                                 // first units.
-                                _lstHavale[i].RatioSecondTofirst = _Product_Search.Product_RatioSecondTofirst != null ? (float)Convert.ToInt32(_Product_Search.Product_RatioSecondTofirst) : 1;
-                                _lstHavale[i].RatioThirdToSecond = _Product_Search.Product_RatioThirdToSecond != null ? (float)Convert.ToInt32(_Product_Search.Product_RatioThirdToSecond) : 1;
+                                _lstHavale[i].RatioSecondTofirst = _Product_Search.Product_RatioSecondTofirst != null ? (float)Convert.ToDouble(_Product_Search.Product_RatioSecondTofirst) : 1;
+                                _lstHavale[i].RatioThirdToSecond = _Product_Search.Product_RatioThirdToSecond != null ? (float)Convert.ToDouble(_Product_Search.Product_RatioThirdToSecond) : 1;
                                 // Unset unit IDs are stored as 0.
                                 _lstHavale[i].unit1 = _Product_Search.Product_UnitFirst_ID != null ? Convert.ToInt32(_Product_Search.Product_UnitFirst_ID) : 0;
                                 _lstHavale[i].unit2 = _Product_Search.Product_UnitSecond != null ? Convert.ToInt32(_Product_Search.Product_UnitSecond) : 0;

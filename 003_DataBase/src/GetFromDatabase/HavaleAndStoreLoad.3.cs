@@ -47,9 +47,9 @@ namespace DataBase.GetFromDatabase
                             // unit is assigned here but never read afterward.
                             unit = _lstHavale[i].Unit;
                             // A missing ratio becomes 1, so a product with one unit converts 1:1.
-                            // Convert.ToInt32 rounds, so a ratio of 2.5 is stored as 2.
-                            _lstHavale[i].Ratio2Be1 = _Product_Search.Product_RatioSecondTofirst == null ? 1 : Convert.ToInt32(_Product_Search.Product_RatioSecondTofirst);
-                            _lstHavale[i].Ratio3Be2 = _Product_Search.Product_RatioThirdToSecond == null ? 1 : Convert.ToInt32(_Product_Search.Product_RatioThirdToSecond);
+                            // Fractions are kept, so a ratio of 2.5 stays 2.5.
+                            _lstHavale[i].Ratio2Be1 = _Product_Search.Product_RatioSecondTofirst == null ? 1 : Convert.ToDouble(_Product_Search.Product_RatioSecondTofirst);
+                            _lstHavale[i].Ratio3Be2 = _Product_Search.Product_RatioThirdToSecond == null ? 1 : Convert.ToDouble(_Product_Search.Product_RatioThirdToSecond);
                             // Unit IDs default to 0 when absent, the same value the selection
                             // above treats as "no unit".
                             _lstHavale[i].unitFirst = Convert.ToInt32(_Product_Search.Product_UnitFirst_ID == null ? 0 : _Product_Search.Product_UnitFirst_ID);

@@ -228,10 +228,10 @@ namespace DataBase.GetFromDatabase
                                 _lstHavale[index].FactorDetail_Unit = db.Units.Where(w => w.Unit_ID == _Product_Search.Product_UnitFirst_ID).FirstOrDefault().Unit_Unit;
 
                             //نسبت های کالا
-                            _lstHavale[index].RatioSecondTofirst = _Product_Search.Product_RatioSecondTofirst != null ? Convert.ToInt32(_Product_Search.Product_RatioSecondTofirst) : 1;
+                            _lstHavale[index].RatioSecondTofirst = _Product_Search.Product_RatioSecondTofirst != null ? Convert.ToDouble(_Product_Search.Product_RatioSecondTofirst) : 1;
                             // Missing ratios default to 1, so conversions between units leave
                             // quantities unchanged.
-                            _lstHavale[index].RatioThirdToSecond = _Product_Search.Product_RatioThirdToSecond != null ? Convert.ToInt32(_Product_Search.Product_RatioThirdToSecond) : 1;
+                            _lstHavale[index].RatioThirdToSecond = _Product_Search.Product_RatioThirdToSecond != null ? Convert.ToDouble(_Product_Search.Product_RatioThirdToSecond) : 1;
                             // A missing unit id is stored as 0, the same value the unit checks
                             // treat as not set.
                             _lstHavale[index].unit1 = _Product_Search.Product_UnitFirst_ID != null ? Convert.ToInt32(_Product_Search.Product_UnitFirst_ID) : 0;

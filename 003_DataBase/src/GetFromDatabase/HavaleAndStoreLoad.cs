@@ -124,8 +124,8 @@ namespace DataBase.GetFromDatabase
                             Product_UnitName = _lstHavale[i].FactorDetail_Unit;
                             // A missing ratio defaults to 1, so unit conversion leaves quantities
                             // unchanged rather than multiplying by zero.
-                            _lstHavale[i].RatioSecondTofirst = _Product_Search.Product_RatioSecondTofirst != null ? Convert.ToInt32(_Product_Search.Product_RatioSecondTofirst) : 1;
-                            _lstHavale[i].RatioThirdToSecond = _Product_Search.Product_RatioThirdToSecond != null ? Convert.ToInt32(_Product_Search.Product_RatioThirdToSecond) : 1;
+                            _lstHavale[i].RatioSecondTofirst = _Product_Search.Product_RatioSecondTofirst != null ? Convert.ToDouble(_Product_Search.Product_RatioSecondTofirst) : 1;
+                            _lstHavale[i].RatioThirdToSecond = _Product_Search.Product_RatioThirdToSecond != null ? Convert.ToDouble(_Product_Search.Product_RatioThirdToSecond) : 1;
                             // Unit ids default to 0 here, the same value the unit choice above
                             // treats as unset.
                             _lstHavale[i].unit1 = _Product_Search.Product_UnitFirst_ID != null ? Convert.ToInt32(_Product_Search.Product_UnitFirst_ID) : 0;

@@ -47,8 +47,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                             // A missing ratio defaults to 1 so conversions between units leave the
                             // count unchanged.
-                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst.HasValue ? Convert.ToInt32(csproductsearch.Product_RatioSecondTofirst):1;
-                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond.HasValue ? Convert.ToInt32(csproductsearch.Product_RatioThirdToSecond):1;
+                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst.HasValue ? Convert.ToDouble(csproductsearch.Product_RatioSecondTofirst):1;
+                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond.HasValue ? Convert.ToDouble(csproductsearch.Product_RatioThirdToSecond):1;
                             // Unset unit IDs are stored as 0, which the unit list below treats as
                             // absent.
                             lstFactor[i].unit1 = csproductsearch.Product_UnitFirst_ID.HasValue ? Convert.ToInt32(csproductsearch.Product_UnitFirst_ID):0;

@@ -50,8 +50,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             // A missing ratio counts as 1, so converting between tiers leaves the
                             // quantity unchanged, e.g. 5 second-tier units stay 5 first-tier
                             // units.
-                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst == null ? 1 : Convert.ToInt32(csproductsearch.Product_RatioSecondTofirst);
-                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond == null ? 1 : Convert.ToInt32(csproductsearch.Product_RatioThirdToSecond);
+                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst == null ? 1 : Convert.ToDouble(csproductsearch.Product_RatioSecondTofirst);
+                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond == null ? 1 : Convert.ToDouble(csproductsearch.Product_RatioThirdToSecond);
                             // Unit ids use 0 for "not set". The checks below and selectUnit rely
                             // on that, never on null.
                             lstFactor[i].unit1 = csproductsearch.Product_UnitFirst_ID == null ? 0 : Convert.ToInt32(csproductsearch.Product_UnitFirst_ID);

@@ -58,8 +58,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                             // A missing ratio counts as 1, so a product with only one unit
                             // converts to itself.
-                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst != null ? Convert.ToInt32(csproductsearch.Product_RatioSecondTofirst) : 1;
-                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond != null ? Convert.ToInt32(csproductsearch.Product_RatioThirdToSecond) : 1;
+                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst != null ? Convert.ToDouble(csproductsearch.Product_RatioSecondTofirst) : 1;
+                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond != null ? Convert.ToDouble(csproductsearch.Product_RatioThirdToSecond) : 1;
 
                             /////////////////////////////////////////واحد های اول دوم و سوم محصول
                             lstFactor[i].unit1 = csproductsearch.Product_UnitFirst_ID != null ? Convert.ToInt32(csproductsearch.Product_UnitFirst_ID) : 0;

@@ -59,8 +59,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             unitTitle = lstFactor[i].FactorDetail_Unit;
                             // A missing ratio counts as 1, so conversions between units leave the
                             // amount unchanged rather than dividing by zero.
-                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst != null ? Convert.ToInt32(csproductsearch.Product_RatioSecondTofirst) : 1;
-                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond != null ? Convert.ToInt32(csproductsearch.Product_RatioThirdToSecond) : 1;
+                            lstFactor[i].RatioSecondTofirst = csproductsearch.Product_RatioSecondTofirst != null ? Convert.ToDouble(csproductsearch.Product_RatioSecondTofirst) : 1;
+                            lstFactor[i].RatioThirdToSecond = csproductsearch.Product_RatioThirdToSecond != null ? Convert.ToDouble(csproductsearch.Product_RatioThirdToSecond) : 1;
                             lstFactor[i].unit1 = csproductsearch.Product_UnitFirst_ID != null ? Convert.ToInt32(csproductsearch.Product_UnitFirst_ID) : 0;
                             lstFactor[i].unit2 = csproductsearch.Product_UnitSecond != null ? Convert.ToInt32(csproductsearch.Product_UnitSecond) : 0;
                             lstFactor[i].unit3 = csproductsearch.Product_UnitThird != null ? Convert.ToInt32(csproductsearch.Product_UnitThird) : 0;

@@ -242,11 +242,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                 // This value of unit is overwritten later with the selected unit's
                                 // title.
                                 unit = lstfactor[i].FactorDetail_Unit;
-                                // These stored ratios are truncated to int and keep a stored 0 as
+                                // These stored ratios keep fractions and keep a stored 0 as
                                 // 0. The local ratios above map 0 to 1, so the two can differ for
                                 // the same product.
-                                lstfactor[i].RatioSecondTofirst = ProductSearch.Product_RatioSecondTofirst.HasValue ? Convert.ToInt32(ProductSearch.Product_RatioSecondTofirst) : 1;
-                                lstfactor[i].RatioThirdToSecond = ProductSearch.Product_RatioThirdToSecond.HasValue ? Convert.ToInt32(ProductSearch.Product_RatioThirdToSecond) : 1;
+                                lstfactor[i].RatioSecondTofirst = ProductSearch.Product_RatioSecondTofirst.HasValue ? Convert.ToDouble(ProductSearch.Product_RatioSecondTofirst) : 1;
+                                lstfactor[i].RatioThirdToSecond = ProductSearch.Product_RatioThirdToSecond.HasValue ? Convert.ToDouble(ProductSearch.Product_RatioThirdToSecond) : 1;
                                 // Convert.ToInt32 on a null unit id gives 0. Units with id 0 are
                                 // left out of lstUnit below.
                                 lstfactor[i].unit1 = Convert.ToInt32(ProductSearch.Product_UnitFirst_ID);

@@ -204,8 +204,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             }
 
                             unit = lstfactor[i].FactorDetail_Unit;
-                            lstfactor[i].RatioSecondTofirst = ProductSearch.Product_RatioSecondTofirst != null ? Convert.ToInt32(ProductSearch.Product_RatioSecondTofirst) : 1;
-                            lstfactor[i].RatioThirdToSecond = ProductSearch.Product_RatioThirdToSecond != null ? Convert.ToInt32(ProductSearch.Product_RatioThirdToSecond) : 1;
+                            lstfactor[i].RatioSecondTofirst = ProductSearch.Product_RatioSecondTofirst != null ? Convert.ToDouble(ProductSearch.Product_RatioSecondTofirst) : 1;
+                            lstfactor[i].RatioThirdToSecond = ProductSearch.Product_RatioThirdToSecond != null ? Convert.ToDouble(ProductSearch.Product_RatioThirdToSecond) : 1;
                             lstfactor[i].unit1 = ProductSearch.Product_UnitFirst_ID != null ? Convert.ToInt32(ProductSearch.Product_UnitFirst_ID) : 0;
                             lstfactor[i].unit2 = ProductSearch.Product_UnitSecond != null ? Convert.ToInt32(ProductSearch.Product_UnitSecond) : 0;
                             lstfactor[i].unit3 = ProductSearch.Product_UnitThird != null ? Convert.ToInt32(ProductSearch.Product_UnitThird) : 0;

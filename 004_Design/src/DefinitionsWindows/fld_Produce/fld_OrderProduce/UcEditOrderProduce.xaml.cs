@@ -983,11 +983,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
 
                             unit = _lstproduce[i].FactorDetail_Unit;
 
-                            // Convert.ToInt32 on a double rounds to the nearest whole number, with
-                            // halves going to the even number. For example, a ratio of 2.5 becomes
-                            // 2 and 3.5 becomes 4. A null ratio is stored as 1.
-                            _lstproduce[i].RatioSecondTofirst = ProductSearch.Product_RatioSecondTofirst != null ? Convert.ToInt32(ProductSearch.Product_RatioSecondTofirst) : 1;
-                            _lstproduce[i].RatioThirdToSecond = ProductSearch.Product_RatioThirdToSecond != null ? Convert.ToInt32(ProductSearch.Product_RatioThirdToSecond) : 1;
+                            // Fractions are kept, so a ratio of 2.5 stays 2.5. A null ratio is
+                            // stored as 1.
+                            _lstproduce[i].RatioSecondTofirst = ProductSearch.Product_RatioSecondTofirst != null ? Convert.ToDouble(ProductSearch.Product_RatioSecondTofirst) : 1;
+                            _lstproduce[i].RatioThirdToSecond = ProductSearch.Product_RatioThirdToSecond != null ? Convert.ToDouble(ProductSearch.Product_RatioThirdToSecond) : 1;
                             _lstproduce[i].unit1 = ProductSearch.Product_UnitFirst_ID != null ? Convert.ToInt32(ProductSearch.Product_UnitFirst_ID) : 0;
                             _lstproduce[i].unit2 = ProductSearch.Product_UnitSecond != null ? Convert.ToInt32(ProductSearch.Product_UnitSecond) : 0;
                             _lstproduce[i].unit3 = ProductSearch.Product_UnitThird != null ? Convert.ToInt32(ProductSearch.Product_UnitThird) : 0;
