@@ -49,7 +49,7 @@ namespace SharedDLL
                     {
                         Content = (c.CustomerGroup_Title).ToString(),
                         Tag = (c.CustomerGroup_ID).ToString(),
-                        ToolTip = c.CustomerGroup_Description.ToString()
+                        ToolTip = c.CustomerGroup_Description
                     }).ToList();
                 }
                 return lstCombo;
