@@ -908,11 +908,9 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     , out idout);
                 if (DocumentNumber > 0)
                 {
-                    // DocumentID is first set to the entity ID, then overwritten with the voucher
-                    // number. The number must fit in an int or Convert.ToInt32 throws.
+                    // DocumentID holds the accounting document ID, DocumentIDCode the voucher number.
                     _CostCurrency.CostCurrency_DocumentID = _CostDocument.AccountingDocument_ID;
                     _CostCurrency.CostCurrency_DocumentIDCode = DocumentNumber;
-                    _CostCurrency.CostCurrency_DocumentID = Convert.ToInt32(DocumentNumber);
                     result = true;
                 }
             }
@@ -954,7 +952,6 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 {
                     _CostCurrency.CostCurrency_DocumentID = _CostDocument.AccountingDocument_ID;
                     _CostCurrency.CostCurrency_DocumentIDCode = DocumentNumber;
-                    _CostCurrency.CostCurrency_DocumentID = Convert.ToInt32(DocumentNumber);
                     result = true;
                 }
             }
