@@ -237,7 +237,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                                 // no bank.
                                 if (((csListCheckDocument)grdCheck.Items[0]).SerialID == ""
                                     || ((csListCheckDocument)grdCheck.Items[0]).SerialID == "0" || ((csListCheckDocument)grdCheck.Items[0]).Amount == null
-                                    || ((csListCheckDocument)grdCheck.Items[0]).Amount.ToString() == "0"
+                                    || ((csListCheckDocument)grdCheck.Items[0]).Amount == 0
                                     || ((csListCheckDocument)grdCheck.Items[0]).CalendarDate == null
                                     || ((csListCheckDocument)grdCheck.Items[0]).BankName == null)
                                 {
@@ -250,7 +250,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                             {
                                 if (((csListCheckDocument)grdCheck.Items[grdCheck.Items.Count - 1]).SerialID == ""
                                     || ((csListCheckDocument)grdCheck.Items[grdCheck.Items.Count - 1]).SerialID == "0" || ((csListCheckDocument)grdCheck.Items[grdCheck.Items.Count - 1]).Amount == null
-                                    || ((csListCheckDocument)grdCheck.Items[grdCheck.Items.Count - 1]).Amount.ToString() == "0"
+                                    || ((csListCheckDocument)grdCheck.Items[grdCheck.Items.Count - 1]).Amount == 0
                                     || ((csListCheckDocument)grdCheck.Items[grdCheck.Items.Count - 1]).CalendarDate == null
                                     || ((csListCheckDocument)grdCheck.Items[grdCheck.Items.Count - 1]).BankName == null)
                                 {
