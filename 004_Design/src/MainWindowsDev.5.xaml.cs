@@ -75,9 +75,9 @@ namespace Design
                                      SelectedAccess = 4,
                                      IsVisibility = (i as BarSplitButtonItem).IsVisible
                                  });
-                                 // Split buttons whose PopupControl is not a PopupMenu give null
-                                 // here and throw, ending the whole indexing pass in the catch
-                                 // below.
+                                 // Split buttons whose PopupControl is not a PopupMenu have no
+                                 // popup items indexed, and the pass goes on with the next item.
+                                 if ((i as BarSplitButtonItem).PopupControl is PopupMenu)
                                  foreach (IBarItem io in ((i as BarSplitButtonItem).PopupControl as PopupMenu).Items)
                                  {
                                      if (io is BarButtonItem)
