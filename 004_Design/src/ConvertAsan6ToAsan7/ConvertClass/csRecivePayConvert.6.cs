@@ -399,7 +399,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                     lstRecive.Add(rp);
 
-                    // For bank transfers, only the first bank row's Price is posted. The bank
+                    // For bank transfers, the Price of all bank rows is posted. The bank
                     // coding s comes from the last holder bank looked up in the row loop.
                     if (res.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault() != null)
                     {
@@ -415,7 +415,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                         doC.Count = null;
                         doC.DebtorAmount = Convert.ToDecimal(
-                           res.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault().Price);
+                           res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
                         doC.CreditorAmount = null;
                         doC.Description = "";
 
@@ -429,7 +429,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         dov.Count = null;
                         dov.DebtorAmount = null;
                         dov.CreditorAmount = Convert.ToDecimal(
-                          res.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault().Price);
+                          res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
 
                         dov.Description = "";
 
@@ -461,7 +461,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         doh.Count = null;
                         doh.DebtorAmount = null;
                         doh.CreditorAmount = Convert.ToDecimal(
-                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault().Price);
+                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
                         doh.Description = "";
 
                         lstRowDocument.Add(doh);
@@ -472,7 +472,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                         ghy.Count = null;
                         ghy.DebtorAmount = Convert.ToDecimal(
-                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault().Price);
+                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
                         ghy.CreditorAmount = null;
                         ghy.Description = "";
 
