@@ -98,6 +98,17 @@ namespace DataBase
                                     && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber
                                     && w.Factor_FactorNum <= facGroup.FactorGroup_EndNumber)
                                     .Max(s => s.Factor_FactorNum) ?? 0;
+                            // Once the range is full, numbering continues after the highest
+                            // number from the start onward.
+                            if (Number >= facGroup.FactorGroup_EndNumber)
+                            {
+                                Number =
+                                    ClassDataBaseGartevel7.gartevel_dbGartevel7.Factors.Where(
+                                        w => (w.Factor_Recycle == false || w.Factor_Recycle == null)
+                                        && w.Factor_ReferID == ReferFactor
+                                        && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber)
+                                        .Max(s => s.Factor_FactorNum) ?? 0;
+                            }
                             if (Number == 0)
                             {
                                 FactorNo = facGroup.FactorGroup_StartNumber.Value;
@@ -106,8 +117,7 @@ namespace DataBase
                             {
                                 // Continues from the highest live number inside the group's range.
                                 // For example, with a range of 1000 to 1999 and a highest number
-                                // of 1042, the result is 1043. Nothing here stops the number from
-                                // passing the end number.
+                                // of 1042, the result is 1043.
                                 FactorNo = Number + 1;
                             }
                         }
