@@ -167,30 +167,30 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 pb.SetProgress(1, "پردازش کلیات پرداخت ها");
                 foreach (var item in q1)
                 {
-                    // Every group advances the document and payment counters by one, even a group
-                    // that ends up producing no document.
+                    // Every group advances the document and payment counters by one.
                     IdStartDocument = IdStartDocument + 1;
                     IdStartRecivePay++;
                     // codding keeps the coding of the last Atf 58 bank in this group; the cash
-                    // document below uses it as the creditor account, and it stays 0 when the
-                    // group has no Atf 58 row.
+                    // document below uses it as the creditor account, and falls back to the cash
+                    // coding when it stays 0 because the group has no Atf 58 row.
                     long codding = 0;
                     foreach (var Payn in item.d)
                     {
                         if (Payn.Atf == 58)
                         {
-                            // A codeBank with no matching bank leaves bank null, and the next line
-                            // throws.
+                            // A codeBank with no matching bank leaves bank null, and the row is
+                            // skipped.
                             var bank = BanksAsan7.Where(b => b.Bank_Coding == (long)Payn.codeBank).FirstOrDefault();
+                            if (bank == null) continue;
                             codding = (long)bank.Bank_Coding;
                             BankOperation _BankOperation = new BankOperation();
                             _BankOperation.BankOperation_Date = Payn.ActionDate;
                             _BankOperation.BankOperation_USID = ClassDataBaseAsan7.USID;
                             _BankOperation.BankOperation_DateSet = DateTime.Now;
                             _BankOperation.BankOperation_RecivePaymentID = IdStartRecivePay;
-                            // The bank operation points at the document after the current one, not
-                            // the payment document id used by the other rows of this group.
-                            _BankOperation.BankOperation_AccDocumentID = IdStartDocument + 1;
+                            // The bank operation points at the payment document id used by the
+                            // other rows of this group.
+                            _BankOperation.BankOperation_AccDocumentID = IdStartDocument;
                             _BankOperation.BankOperation_Recycle = false;
                             lstBankOperation7.Add(_BankOperation);
 
@@ -269,9 +269,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         {
                             // Atf 35 rows only match cheques created earlier in this run by Atf 6
                             // rows, so their order inside the groups decides whether a match is
-                            // found. Those cheques have an empty row id, so a match needs an empty
-                            // jari string.
-                            var check = lstQr_Checks.Where(c => c.Check_SerialID == Payn.chkall.FirstOrDefault()?.numCheck.ToString() && c.Check_RowID == Payn.chkall.FirstOrDefault()?.jari.ToString()).FirstOrDefault();
+                            // found. Those cheques have an empty row id and keep jari in
+                            // Check_checking, so the match uses that field.
+                            var check = lstQr_Checks.Where(c => c.Check_SerialID == Payn.chkall.FirstOrDefault()?.numCheck.ToString() && c.Check_checking == Payn.chkall.FirstOrDefault()?.jari.ToString()).FirstOrDefault();
                             if (check == null) continue;
                             CheckPerformance _CheckingPerformance = new CheckPerformance();
                             _CheckingPerformance.CheckPerformance_CheckID = check.Check_ID;
@@ -297,9 +297,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         }
                         else if (Payn.Atf == 6)
                         {
-                            // A missing bank leaves bankAsan7 null and the next line throws; a row
-                            // without a matched cheque throws where chkall is read.
+                            // A row with a missing bank or without a matched cheque is skipped.
                             var bankAsan7 = BanksAsan7.Where(b => b.Bank_Coding == (long)Payn.codeBank).FirstOrDefault();
+                            if (bankAsan7 == null || Payn.chkall.FirstOrDefault() == null) continue;
                             AccountingDataContext.Check _Check = new AccountingDataContext.Check();
                             _Check.Check_AllBankID = bankAsan7.Bank_ID;
                             _Check.Check_ReferID = 22;
@@ -318,8 +318,10 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                             // The new cheque's id is predicted by incrementing the counter, and
                             // the performance and payment detail use that predicted id, so it must
-                            // equal the id the database will assign in insertion order.
+                            // equal the id the database will assign in insertion order. The cheque
+                            // keeps it too, for the Atf 35 rows that match it later.
                             IdStartcheck++;
+                            _Check.Check_ID = IdStartcheck;
                             CheckPerformance _CheckingPerformance = new CheckPerformance();
                             _CheckingPerformance.CheckPerformance_CheckID = IdStartcheck;
                             _CheckingPerformance.CheckPerformance_ReferID = 22;
@@ -356,7 +358,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             RowDoc _RowDoc = new RowDoc();
                             _RowDoc.AccDocumentID = IdStartDocument;
                             // Atf 9 amounts are credited to a fixed coding id; the summary rows
-                            // below only repeat them when the group also has an Atf 58 row.
+                            // below repeat them.
                             _RowDoc.CodingID = 8020200002;
                             _RowDoc.Count = null;
                             _RowDoc.DebtorAmount = null;
@@ -367,10 +369,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     }
 
 
-                    // The main document and its summary rows are written only when the group has
-                    // at least one Atf 58 bank row; groups without one still get a payment header
-                    // that refers to a document id that is never written.
-                    if (item.d.Where(d => d.Atf == 58).Count() > 0)
+                    // The main document and its summary rows are written for every group, so the
+                    // payment header always refers to a document id that is written.
+                    if (item.d.Any())
                     {
                         if (item.d.Where(d => d.Atf == 35).Count() > 0)
                         {
@@ -463,13 +464,12 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         if (item.d.Where(d => d.Atf == 4).Count() > 0) IdStartDocument++;
                         RowDoc _RowDoc2 = new RowDoc();
                         _RowDoc2.AccDocumentID = IdStartDocument;
-                        _RowDoc2.CodingID = codding;
+                        _RowDoc2.CodingID = codding != 0 ? codding : CashAsan7.Cash_Coding;
                         _RowDoc2.Count = null;
                         _RowDoc2.DebtorAmount = null;
-                        // Only the first cash row's amount is used; with two cash rows of 100 and
-                        // 200 in one group this document carries 100, while both rows got payment
-                        // details.
-                        _RowDoc2.CreditorAmount = Convert.ToDecimal(item.d.Where(d => d.Atf == 4).FirstOrDefault().Price);
+                        // All cash rows' amounts are summed, matching the payment details they
+                        // got.
+                        _RowDoc2.CreditorAmount = Convert.ToDecimal(item.d.Where(d => d.Atf == 4).Sum(a => a.Price));
                         _RowDoc2.Description = "";
                         lstRecDoc.Add(_RowDoc2);
 
@@ -477,7 +477,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         _RowDoc.AccDocumentID = IdStartDocument;
                         _RowDoc.CodingID = item.CustomercodingsL;
                         _RowDoc.Count = null;
-                        _RowDoc.DebtorAmount = Convert.ToDecimal(item.d.Where(d => d.Atf == 4).FirstOrDefault().Price);
+                        _RowDoc.DebtorAmount = Convert.ToDecimal(item.d.Where(d => d.Atf == 4).Sum(a => a.Price));
                         _RowDoc.CreditorAmount = null;
                         _RowDoc.Description = "";
                         lstRecDoc.Add(_RowDoc);
