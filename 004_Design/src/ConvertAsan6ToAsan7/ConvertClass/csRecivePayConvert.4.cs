@@ -83,13 +83,13 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                 pb.SetProgress(1, "ادغام چک های دریافتی  986 از فاکتور آسان 6 و 7 ", false, 1);
 
-                // The join is flattened with DefaultIfEmpty, so a row appears once for each cheque
-                // whose number equals its Serial, and once with no match. chkall carries the whole
+                // The join is flattened with DefaultIfEmpty and Take(1), so a row appears once
+                // whether or not any cheque number equals its Serial. chkall carries the whole
                 // matched cheque group for that row.
                 var lstRoznameCheck = (from r in lstRozname
                                        where (r.BillOPNum >= 10001 && r.BillOPNum < 20000) && !(r.OPDescribe == "فاکتور" && r.BillOPNum >= 11000 && r.BillOPNum <= 11070)
                                        join c in lstCheque986 on (double)r.Serial equals (double)c.numCheck into t
-                                       from leftC in t.DefaultIfEmpty()
+                                       from leftC in t.DefaultIfEmpty().Take(1)
                                        select new
                                        {
                                            r.ActionDate,
@@ -150,6 +150,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // so ids are strictly sequential across invoices.
                     IdStartDocument = IdStartDocument + 1;
                     IdStartRecivePay = IdStartRecivePay + 1;
+                    var idReciveDocument = IdStartDocument;
                     List<SharedDLL.DocumentEngine.cslstShowReceive> lstshow = new List<SharedDLL.DocumentEngine.cslstShowReceive>();
                     List<csListCheckDocument> lstCheckDocument = new List<csListCheckDocument>();
                     long valueCoding = 0;
@@ -202,7 +203,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                 BankOperation_DateSet = DateTime.Now,
 
                                 BankOperation_RecivePaymentID = IdStartRecivePay,
-                                BankOperation_AccDocumentID = IdStartDocument + 1,
+                                BankOperation_AccDocumentID = IdStartDocument,
                                 BankOperation_Recycle = false
                             };
                             lstBankOperation.Add(bankOperation);
@@ -321,9 +322,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
 
                     // The receipt voucher and its cash counterpart are built only when there is a
-                    // bank transfer (Atf 16) or a positive invoice total. A group with only cheque
-                    // or cash rows against a zero total gets neither.
-                    if (item.d.Where(l => l.Atf == 16).Count() > 0 || amountDoc.amountFactor > 0)
+                    // bank transfer (Atf 16), a cash row (Atf 10) or a positive invoice total. A
+                    // group with only cheque rows against a zero total gets neither.
+                    if (item.d.Where(l => l.Atf == 16).Count() > 0 || item.d.Where(l => l.Atf == 10).Count() > 0 || amountDoc.amountFactor > 0)
                     {
                         RowDoc RowDocCheck = new RowDoc();
 
@@ -405,15 +406,15 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     }
 
 
-                    // Both the fish id and the document id take the current IdStartDocument. When
-                    // the block above ran, that is the cash voucher, not the receipt voucher.
+                    // Both the fish id and the document id take the receipt voucher id taken at
+                    // the start of this invoice.
                     RecivePayment RecivePayment = new RecivePayment()
                     {
                         RecivePayment_CustomerID = item.customerid,
                         RecivePayment_VisitorID = null,
                         RecivePayment_USID = ClassDataBaseAsan7.USID,
-                        RecivePayment_FishID = IdStartDocument,
-                        RecivePayment_AccountDoc_ID = IdStartDocument,
+                        RecivePayment_FishID = idReciveDocument,
+                        RecivePayment_AccountDoc_ID = idReciveDocument,
                         RecivePayment_Date = item.d.FirstOrDefault().ActionDate,
                         RecivePayment_ReferID = 3,
                         RecivePayment_DateSet = DateTime.Now,
@@ -425,11 +426,11 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
 
                     //مبالغ مختلف در یک فاکتور
-                    if ((from r in item.d where r.Atf == 10 select r.Price).Count() > 0)
+                    if ((from r in item.d where r.Atf == 10 select r.Price).Count() > 0 && valueCoding != 0)
                     {
-                        // This voucher debits valueCoding and credits the customer. It is numbered
-                        // with the last bank operation id, which may belong to an earlier invoice
-                        // when this group had no bank rows.
+                        // This voucher debits valueCoding and credits the customer. It is built only
+                        // when this group had bank rows, and is numbered with the last bank
+                        // operation id.
                         IdStartDocument = IdStartDocument + 1;
                         //part CashOrCheck 989
                         RowDoc row98 = new RowDoc()
@@ -437,7 +438,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             AccDocumentID = IdStartDocument,
                             CodingID = valueCoding,
                             Count = null,
-                            DebtorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).FirstOrDefault().Price),
+                            DebtorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).Sum(r => r.Price)),
                             CreditorAmount = null,
                             Description = ""
                         };
@@ -450,7 +451,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             CodingID = item.CustomercodingsL,
                             Count = null,
                             DebtorAmount = null,
-                            CreditorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).FirstOrDefault().Price),
+                            CreditorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).Sum(r => r.Price)),
                             Description = ""
                         };
                         lstDoc.Add(row98cust);
@@ -471,7 +472,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
 
                         // A separate voucher then credits cash and debits the customer by the same
-                        // first Atf 10 price, keeping each voucher balanced.
+                        // Atf 10 total, keeping each voucher balanced.
                         IdStartDocument = IdStartDocument + 1;
                         //part cashDif For FReigner Cu
                         RowDoc row98gn = new RowDoc()
@@ -480,7 +481,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             CodingID = cash.Cash_Coding,
                             Count = null,
                             DebtorAmount = null,
-                            CreditorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).FirstOrDefault().Price),
+                            CreditorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).Sum(r => r.Price)),
                             Description = ""
                         };
                         lstDoc.Add(row98gn);
@@ -490,7 +491,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             AccDocumentID = IdStartDocument,
                             CodingID = item.CustomercodingsL,
                             Count = null,
-                            DebtorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).FirstOrDefault().Price),
+                            DebtorAmount = Convert.ToDecimal(item.d.Where(r => r.Atf == 10).Sum(r => r.Price)),
                             CreditorAmount = null,
                             Description = ""
                         };
