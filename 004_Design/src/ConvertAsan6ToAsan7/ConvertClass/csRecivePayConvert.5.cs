@@ -137,12 +137,12 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                 // This keeps only rows of type 1 or 2 that are not marked as from-temp, a null
                 // flag counting as not. Each one is joined to the cheques whose factorFrom equals
-                // the invoice number. Because `from chq in jx` is an inner form, invoice rows with
-                // no matching cheque are dropped entirely. An invoice row with several cheques is
-                // repeated once per cheque, and each copy carries the full cheque group as chkall.
+                // the invoice number. Because of `where jx.Any()`, invoice rows with no matching
+                // cheque are dropped entirely. An invoice row with several cheques appears once,
+                // and carries the full cheque group as chkall.
                 var result = from obj in lstRozname.Where(c => (c.Factor_V_S == 1 || c.Factor_V_S == 2) && (c.Factor_FromTemp == false || c.Factor_FromTemp == null))
                              join pay in nnn on (double)obj.Factor_Shomare equals (double)pay.factorFrom into jx
-                             from chq in jx
+                             where jx.Any()
                              select new
                              {
                                  ActionDate = obj.Factor_Tarikh,
@@ -196,6 +196,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // the next line.
                     var unionFactor = lstRoznamefactor.Where(c => c.factorid == item.factorFrom).FirstOrDefault();
                     long ba = 0;
+                    // A general document is built when the group has a row other than type 58 or
+                    // a cash remainder.
+                    bool generalDoc = item.d.Count(c => c.Atf != 58) > 0 || unionFactor.amountFactor > item.d.Sum(c => c.Price);
 
                     #region دریافت مانده حساب
                     // When the invoice total is above the sum paid through the grouped rows, the
@@ -243,9 +246,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             bko.BankOperation_USID = ClassDataBaseAsan7.USID;
                             bko.BankOperation_DateSet = DateTime.Now;
                             bko.BankOperation_RecivePaymentID = (int)IdStartRecivePay;
-                            // This refers to the next document id, which is the one the bank
-                            // document block below takes when the group also has non-58 rows.
-                            bko.BankOperation_AccDocumentID = (int)IdStartDocument + 1;
+                            // This refers to the document id the bank document block below takes:
+                            // two past the current one when the general document is built.
+                            bko.BankOperation_AccDocumentID = (int)IdStartDocument + (generalDoc ? 2 : 0);
                             bko.BankOperation_Recycle = false;
                             lstBankOperation.Add(bko);
                             #endregion
@@ -323,7 +326,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             }
                             #region Checkperformance
                             CheckPerformance chp = new CheckPerformance();
-                            chp.CheckPerformance_CheckID = chk.Check_ID;
+                            chp.CheckPerformance_CheckID = (int)IdStartcheck - (lstCheck.Count - 1 - lstCheck.IndexOf(chk));
                             chp.CheckPerformance_ReferID = 21;
                             chp.CheckPerformance_PerformanceDate = paym.ActionDate;
                             chp.CheckPerformance_DateSet = DateTime.Now;
@@ -340,7 +343,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             rd.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
                             rd.RecivePaymentDetail_Amount = Convert.ToDecimal(paym.Price);
                             rd.RecivePaymentDetail_ReferID = 21;
-                            rd.RecivePaymentDetail_CheckID = chk.Check_ID;
+                            rd.RecivePaymentDetail_CheckID = (int)IdStartcheck - (lstCheck.Count - 1 - lstCheck.IndexOf(chk));
                             rd.RecivePaymentDetail_BankID = chk.Check_AllBankID;
                             rd.RecivePaymentDetail_Description = paym.SHR11;
                             lstRecivePaymentDetail.Add(rd);
@@ -426,9 +429,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                     #region Document
                     #region 0
-                    // A general document is built only when the group has a row outside types 8,
-                    // 9, 35 and 58.
-                    if (item.d.Count(c => c.Atf != 8 && c.Atf != 9 && c.Atf != 35 && c.Atf != 58) > 0)
+                    // A general document is built when the group has a row other than type 58,
+                    // or a cash remainder.
+                    if (generalDoc)
                     {
                         if (item.d.Count(c => c.Atf == 9) > 0)
                         {
@@ -536,7 +539,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     {
                         // The bank document gets a fresh id only if earlier documents in this
                         // group have already used the current one.
-                        if (item.d.Count(c => c.Atf != 58) > 0)
+                        if (generalDoc)
                         {
                             IdStartDocument++;
                         }
@@ -545,9 +548,8 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         rao.CodingID = ba;
                         rao.Count = null;
                         rao.DebtorAmount = null;
-                        // Only the first type-58 row's price is booked, even when the group holds
-                        // several bank rows.
-                        rao.CreditorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).FirstOrDefault().Price);
+                        // The total of all type-58 rows in the group is booked.
+                        rao.CreditorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).Sum(c => c.Price));
                         rao.Description = "";
                         lstDocument.Add(rao);
 
@@ -555,7 +557,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         rao2.AccDocumentID = (int)IdStartDocument;
                         rao2.CodingID = item.CustomercodingsL;
                         rao2.Count = null;
-                        rao2.DebtorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).FirstOrDefault().Price);
+                        rao2.DebtorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).Sum(c => c.Price));
                         rao2.CreditorAmount = null;
                         rao2.Description = "";
                         lstDocument.Add(rao2);
@@ -576,7 +578,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         rao3.AccDocumentID = (int)IdStartDocument;
                         rao3.CodingID = cash.Cash_Coding;
                         rao3.Count = null;
-                        rao3.DebtorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).FirstOrDefault().Price);
+                        rao3.DebtorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).Sum(c => c.Price));
                         rao3.CreditorAmount = null;
                         rao3.Description = "";
                         lstDocument.Add(rao3);
@@ -586,7 +588,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         rao4.CodingID = item.CustomercodingsL;
                         rao4.Count = null;
                         rao4.DebtorAmount = null;
-                        rao4.CreditorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).FirstOrDefault().Price);
+                        rao4.CreditorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).Sum(c => c.Price));
                         rao4.Description = "";
                         lstDocument.Add(rao4);
 
