@@ -139,7 +139,8 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             // This is computed from the counter as it stands now. Any increment
                             // moved above this line shifts which voucher the bank operation points
                             // to.
-                            bo1.BankOperation_AccDocumentID = IdStartDocument + 1;
+                            bo1.BankOperation_AccDocumentID = IdStartDocument + (item.d.Any(p => p.Atf == 57 || p.Atf == 34
+                        || p.Atf == 36 || p.Atf == 37) ? 2 : 1);
                             bo1.BankOperation_Recycle = false;
                             lstAddBankOperation_new.Add(bo1);
                             BankOperationDetail bod = new BankOperationDetail();
@@ -249,10 +250,13 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         }
                         else if (payn.Atf == 6)
                         {
-                            // Type 6 rows need a cheque matched by the join on FSID. A row without
-                            // one throws on the next line.
+                            // Type 6 rows need a cheque matched by the join on FSID and one of
+                            // our banks (refer 22 cheques hold a Bank_ID); a row without either is
+                            // skipped.
                             var aCheque1 = payn.chkall.FirstOrDefault();
+                            if (aCheque1 == null) continue;
                             var bank = lstBank.Where(c => c.Bank_ID == aCheque1.bid).FirstOrDefault();
+                            if (bank == null) continue;
                             Check chk = new Check();
                             chk.Check_AllBankID = bank.Bank_ID;
                             chk.Check_ReferID = 22;
@@ -443,16 +447,16 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         accar.CodingID = coddastbank;
                         accar.Count = null;
                         accar.DebtorAmount = null;
-                        // A bank operation is created for every type 58 row in the group, but the
-                        // settlement amount comes from the first such row only.
-                        accar.CreditorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).FirstOrDefault().Price);
+                        // A bank operation is created for every type 58 row in the group, and the
+                        // settlement amount is the sum of those rows.
+                        accar.CreditorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).Sum(c => c.Price));
                         accar.Description = "";
                         RowDocAdd_new.Add(accar);
                         SharedDLL.DocumentEngine.RowDoc accar2 = new SharedDLL.DocumentEngine.RowDoc();
                         accar2.AccDocumentID = IdStartDocument;
                         accar2.CodingID = item.CustomercodingsL;
                         accar2.Count = null;
-                        accar2.DebtorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).FirstOrDefault().Price);
+                        accar2.DebtorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).Sum(c => c.Price));
                         accar2.CreditorAmount = null;
                         accar2.Description = "";
                         RowDocAdd_new.Add(accar2);
@@ -472,7 +476,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         dr1.AccDocumentID = IdStartDocument;
                         dr1.CodingID = cashAsan7.Cash_Coding;
                         dr1.Count = null;
-                        dr1.DebtorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).FirstOrDefault().Price);
+                        dr1.DebtorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).Sum(c => c.Price));
                         dr1.CreditorAmount = null;
                         dr1.Description = "";
                         RowDocAdd_new.Add(dr1);
@@ -481,7 +485,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         dr2.CodingID = item.CustomercodingsL;
                         dr2.Count = null;
                         dr2.DebtorAmount = null;
-                        dr2.CreditorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).FirstOrDefault().Price);
+                        dr2.CreditorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).Sum(c => c.Price));
                         dr2.Description = "";
                         RowDocAdd_new.Add(dr2);
                         AccountingDocument AccountingDocument5 = new AccountingDocument();
