@@ -142,18 +142,20 @@ namespace Design.ConvertAsan6ToAsan7
                         CustomerCode = "101";
                     else
                         CustomerCode = (int.Parse("101") + (Cpdcuvis)).ToString();
+                    Cpdcuvis++;
                     return;
                 }
 
                 else if (lstCustomer.Count <= 0 && parent.Length < 12)
                 {
-                    // int.Parse drops the leading zeros here, so for Cpdcuvis above 0 the result
-                    // is unpadded; with Cpdcuvis 1 it is "2", not "002".
+                    // The sum is padded back to three digits, so with Cpdcuvis 1 the result is
+                    // "002".
                     if (Cpdcuvis == 0)
                         CustomerCode = "001";
                     else
-                        CustomerCode = (int.Parse("001") + Cpdcuvis).ToString();
+                        CustomerCode = (int.Parse("001") + Cpdcuvis).ToString("000");
 
+                    Cpdcuvis++;
                     return;
 
                 }
@@ -163,7 +165,8 @@ namespace Design.ConvertAsan6ToAsan7
                     if (Cpdcuvis == 0)
                         CustomerCode = "000001";
                     else
-                        CustomerCode = (int.Parse("000001") + Cpdcuvis).ToString();
+                        CustomerCode = (int.Parse("000001") + Cpdcuvis).ToString("000000");
+                    Cpdcuvis++;
                     return;
                 }
 
@@ -300,9 +303,9 @@ namespace Design.ConvertAsan6ToAsan7
                     }
 
                 }
-                // Counts one more code handed out in this run, even when no code was found. It is
-                // skipped when any of the empty-list branches return early or when an exception is
-                // thrown.
+                // Counts one more code handed out in this run, even when no code was found. The
+                // empty-list branches count their code before returning early; it is skipped when
+                // an exception is thrown.
                 Cpdcuvis++;
             }
             catch (Exception ex)
