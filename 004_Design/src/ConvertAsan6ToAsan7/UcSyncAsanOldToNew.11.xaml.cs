@@ -253,6 +253,10 @@ namespace Design.ConvertAsan6ToAsan7
                         WinStatusConvert.Close();
 
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
                 else
                 {
