@@ -36,9 +36,9 @@ public partial class UcSyncAsanOldToNew : UserControl, IUcSyncAsanOldToNew
                 // among existing documents with the same SHR, or 0 when there are none. The lookup
                 // runs before this group's rows are added, so every row in the group gets the same
                 // value.
-                DataBase.AccountingDocument acd = DbContext.Set<DataBase.AccountingDocument>().OrderByDescending(p => p.FacNo)
-                    .FirstOrDefault(w =>
-                        w.SHR == o.Factor);
+                DataBase.AccountingDocument acd = DbContext.Set<DataBase.AccountingDocument>().Local.Where(w => w.SHR == o.Factor)
+                    .Concat(DbContext.Set<DataBase.AccountingDocument>().Where(w => w.SHR == o.Factor).OrderByDescending(p => p.FacNo).Take(1))
+                    .OrderByDescending(p => p.FacNo).FirstOrDefault();
                 foreach (var c in o.Rows)
                 {
                     // Both branches build identical documents, so type 16 ends up with the same
@@ -176,7 +176,9 @@ public partial class UcSyncAsanOldToNew : UserControl, IUcSyncAsanOldToNew
 
                 // Gives the group's rows one shared FacNo: the highest existing temporary FacNo
                 // for this group's Factor plus one, or 0 when none exists.
-                DataBase.AccountingTempDocument acd = DbContext.AccountingTempDocuments.OrderByDescending(p=>p.FacNo).FirstOrDefault(w => w.SHR == o.Factor);
+                DataBase.AccountingTempDocument acd = DbContext.Set<DataBase.AccountingTempDocument>().Local.Where(w => w.SHR == o.Factor)
+                    .Concat(DbContext.AccountingTempDocuments.Where(w => w.SHR == o.Factor).OrderByDescending(p => p.FacNo).Take(1))
+                    .OrderByDescending(p => p.FacNo).FirstOrDefault();
 
                 foreach (var c in o.Rows)
                 {
@@ -329,6 +331,9 @@ public partial class UcSyncAsanOldToNew : UserControl, IUcSyncAsanOldToNew
                     .FirstOrDefault(p=>p.SHR==ros.Description_ID && p.ArzCode==ros.ArzCode                                                    
                                                                   && p.accountingDocument_date2 == ros.ActionDate.ToPersianDate());
                 if(doc is null) continue;
+                var year = DbContext.Group0.OrderByDescending(p=>p.Group0_ID)
+                    .FirstOrDefault(p => ros.Date_tasvie.HasValue && ros.Date_tasvie.Value.Date >= p.Group0_Date1.Value && ros.Date_tasvie.Value.Date <= p.Group0_Date2.Value);
+                if(year is null) continue;
                 // The temporary document reuses the FacNo of the matched accounting document so
                 // the two can be paired.
                 var aTempDoc = new DataBase.AccountingTempDocument
@@ -348,8 +353,7 @@ public partial class UcSyncAsanOldToNew : UserControl, IUcSyncAsanOldToNew
                     quantity = ros.Tedad,
                     SHR = ros.SND,
                     VisitorID = ros.VisitorID,
-                    yearID = DbContext.Group0.OrderByDescending(p=>p.Group0_ID)
-                        .FirstOrDefault(p => ros.Date_tasvie.HasValue && ros.Date_tasvie.Value.Date >= p.Group0_Date1.Value && ros.Date_tasvie.Value.Date <= p.Group0_Date2.Value)!.Group0_ID
+                    yearID = year.Group0_ID
                 };
                 // Entities are only added to the context here; they are saved elsewhere.
                 DbContext.AccountingTempDocuments.Add(aTempDoc);
