@@ -234,9 +234,15 @@ namespace Design.ConvertAsan6ToAsan7
                 accoundocid++;
                 var pnn = itemall.d;
                 // Takes the first matching customer for the group's person. If no customer has
-                // that old coding, FirstOrDefault returns null and this line throws.
-                int customerid = lstCustomerAsan7.Where(w => w.Customer_OldCoding == pnn.FirstOrDefault().PersonID).FirstOrDefault().Customer_ID;
-                long? customercoding = lstCustomerAsan7.Where(w => w.Customer_OldCoding == pnn.FirstOrDefault().PersonID).FirstOrDefault().Customer_Coding;
+                // that old coding, the group is skipped and its ID is given back.
+                var customer = lstCustomerAsan7.Where(w => w.Customer_OldCoding == pnn.FirstOrDefault().PersonID).FirstOrDefault();
+                if (customer == null)
+                {
+                    accoundocid--;
+                    continue;
+                }
+                int customerid = customer.Customer_ID;
+                long? customercoding = customer.Customer_Coding;
 
                 #region factorDetail
                 int referdocfactorId = 0;
