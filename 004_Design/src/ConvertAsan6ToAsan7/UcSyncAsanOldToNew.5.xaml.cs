@@ -53,8 +53,8 @@ namespace Design.ConvertAsan6ToAsan7
                 var serialproductlstnotNull = serialproductlst.Where(w => w.Serial != "").ToList();
                 // Sale serials join only to lines of invoices with refer ID 2 or 31, and purchase
                 // serials only to lines with refer ID 1 or 32.
-                var serialproductlstsale = serialproductlst.Where(w => w.SaleFactorNumber != 0).ToList();
-                var serialproductlstbuy = serialproductlst.Where(w => w.BuyFactorNumber != 0).ToList();
+                var serialproductlstsale = serialproductlstnotNull.Where(w => w.SaleFactorNumber != 0).ToList();
+                var serialproductlstbuy = serialproductlstnotNull.Where(w => w.BuyFactorNumber != 0).ToList();
 
                 // The join key is the old invoice number held in FactorDetail_DiscountAmount12 and
                 // the old product code held in FactorDetail_DiscountPercent12, both cast to ulong.
