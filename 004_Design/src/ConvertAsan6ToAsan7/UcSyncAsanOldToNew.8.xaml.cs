@@ -55,7 +55,7 @@ namespace Design.ConvertAsan6ToAsan7
 				// Joining into e and then reading from e makes this an inner join, so a cheque
 				// whose bank is missing from lstAllBank7 is left out.
 				var first = (from p in lstcheque6 join q in lstAllBank7 on p.bankS equals q.AllBank_ID into e from r in e select dmo(p,r)).ToList();
-				var firstRoznaameb = (from p in lstRozname.Where(p => p.type == "1") join q in first on p.C equals q.dc.PersonID into e from r in e select new { rozname = p, r.dc, e }).ToList();
+				var firstRoznaameb = (from p in lstRozname.Where(p => p.type == "1").GroupBy(p => p.C).Select(g => g.First()) join q in first on p.C equals q.dc.PersonID into e from r in e select new { rozname = p, r.dc, e }).ToList();
 				// Each group of person, action date and coding becomes one voucher, so one person
 				// can get several vouchers on different dates.
 				var cashBebed = from p in firstRoznaameb group p by new { p.dc.PersonID, p.dc.ActionDate, p.dc.CustomercodingsL } into g select g;
@@ -110,7 +110,7 @@ namespace Design.ConvertAsan6ToAsan7
 					}
 				}
 				var firstCheck = from p in lstcheque6 join q in lstAllBank7 on p.bankS equals q.AllBank_ID into e from r in e select dmp(p, r);
-				var firstRoznaam = from p in lstRozname.Where(p => p.type == "3") join q in firstCheck on p.C equals q.dc.PersonID into e from r in e select new { rozname = p, r.dc, e };
+				var firstRoznaam = from p in lstRozname.Where(p => p.type == "3").GroupBy(p => p.C).Select(g => g.First()) join q in firstCheck on p.C equals q.dc.PersonID into e from r in e select new { rozname = p, r.dc, e };
 				var chequeBebed = from p in firstRoznaam group p by new { p.dc.PersonID, p.dc.ActionDate, p.dc.CustomercodingsL } into g select g;
 				var firstCasutomer3 = chequeBebed.Join(lstCustomerAsan7, q => q.Key.PersonID, p => p.Customer_Number, (g, c) => new { customers = c, Tree_Ref_ID = g }).ToList();
 				var chequeBebeds = (from q in firstCasutomer3 select new { q.Tree_Ref_ID.Key.CustomercodingsL, d = q.Tree_Ref_ID.Select(p => p.dc) }).ToList();
