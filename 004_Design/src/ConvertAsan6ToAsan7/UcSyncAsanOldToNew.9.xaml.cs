@@ -51,7 +51,6 @@ namespace Design.ConvertAsan6ToAsan7
                                 ActionDate = t1.ActionDate
                             } into g
                             join P in lstRoznameDescription6 on (long)g.Key.Emp_no equals (long)P.Emp_no into newtbl_dsc
-                            from dsc in newtbl_dsc.DefaultIfEmpty()
                             select new
                             {
                                 Reciveid = g.Key,
@@ -218,7 +217,7 @@ namespace Design.ConvertAsan6ToAsan7
             else if (_datetimest.Length == 8)
             {
                 // An eight-digit value is read as YYYYMMDD in the Persian era.
-                k = new DateTime(int.Parse(_datetimest.Substring(0, 4)), int.Parse(_datetimest.Substring(4, 2)), int.Parse(_datetimest.Substring(6, 2)), PersianCalendar.PersianEra, 0, 0, 0);
+                k = new DateTime(int.Parse(_datetimest.Substring(0, 4)), int.Parse(_datetimest.Substring(4, 2)), int.Parse(_datetimest.Substring(6, 2)), pcal);
             }
             return k;
         }
