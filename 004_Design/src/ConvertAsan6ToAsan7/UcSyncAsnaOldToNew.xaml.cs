@@ -90,18 +90,21 @@ namespace Design.ConvertAsan6ToAsan7
                 {
                     // The new-database cheque is matched by serial text, so the integer cheque
                     // number from the old data must format exactly as the stored Check_SerialID.
+                    // When none matches, the cheque's events are skipped before any counter moves.
                     var query_Check = lstAllcheck7.Where(w => w.Check_SerialID == item.Key.ToString()).FirstOrDefault();
+                    if (query_Check == null) continue;
                     // Events are sorted by converted date so that a cheque's records get rising
                     // ids in the order the events happened, for example deposit before return.
                     var chk = (from ch in item.grp
                                select ch).ToList().OrderBy(w => DateTimeConvert(w.Date.ToString()).Value.Date).ToList();
                     foreach (var itemch in chk)
                     {
-                        // Every event takes the next value of all three counters, whichever branch
-                        // runs. The counters stay in step even in branches that create no bank
-                        // operation.
+                        // Every event takes the next value of the document and performance
+                        // counters, whichever branch runs. The bank operation counter rises only
+                        // for codes 50 and 51, which are the branches that create a bank operation.
                         docid = docid + 1;
-                        opbank = opbank + 1;
+                        if (itemch.Atf == 50 || itemch.Atf == 51)
+                            opbank = opbank + 1;
                         perid = perid + 1;
                         #region cheque khordei Check_Type = 52 => true
                         // Code 50 books a cheque collected into a bank. It creates one bank
@@ -338,9 +341,8 @@ namespace Design.ConvertAsan6ToAsan7
                             long cadeHesabBank = 0;
                             int? sharhid = null;
                             int? checkPerformanceAddress = null;
-                            // This guard protects only the customer fields. Lines after it read
-                            // query_Check without a check, so a cheque that was not found ends the
-                            // whole conversion through the catch.
+                            // query_Check is never null here: a cheque that was not found is
+                            // skipped above, before its events.
                             if (query_Check != null)
                             {
                                 customerid = query_Check.Check_CustomerID.Value;
@@ -527,9 +529,9 @@ namespace Design.ConvertAsan6ToAsan7
                             var bank = (from w in lstbankasn7
                                         where w.Bank_Address == itemch.AnbarID.ToString()
                                         select w).FirstOrDefault();
-                            // bank is used here before the null test on the next lines. If no bank
-                            // address matches, this line throws.
-                            query_Check.Check_Recipient = bank.Bank_ID;
+                            // The recipient is set only when a bank address matches.
+                            if (bank != null)
+                                query_Check.Check_Recipient = bank.Bank_ID;
 
                             var lstPerf = new AccountingDataContext.CheckPerformance();
                             lstPerf.CheckPerformance_CheckID = query_Check.Check_ID;
@@ -540,8 +542,7 @@ namespace Design.ConvertAsan6ToAsan7
                             lstPerf.CheckPerformance_USID = DataBase.ClassDataBaseAsan7.USID;
                             lstPerf.CheckPerformance_Recycle = false;
                             lstPerf.CheckPerformance_CustomerID = query_Check.Check_CustomerID;
-                            // This fallback to 0 takes effect only when line 460 did not already
-                            // throw.
+                            // A bank that was not found gives bank id 0.
                             lstPerf.CheckPerformance_BankID = bank != null ? bank.Bank_ID : 0;
                             lstperf.Add(lstPerf);
 
@@ -721,8 +722,8 @@ namespace Design.ConvertAsan6ToAsan7
                             long? customerCoding = null;
                             long cadeHesabBank = 0;
                             int? customerId = null;
-                            // The bank is matched by address against the old store id. b must be
-                            // found, because its id is read below without a null test.
+                            // The bank is matched by address against the old store id. If none is
+                            // found, the performance row gets bank id 0.
                             var b = (from w in lstbankasn7
                                      where w.Bank_Address == itemch.AnbarID.ToString()
                                      select w).FirstOrDefault();
@@ -738,7 +739,7 @@ namespace Design.ConvertAsan6ToAsan7
                             // customerId is still null at this point, so this performance row is
                             // stored without a customer.
                             lstPerf.CheckPerformance_CustomerID = customerId;
-                            lstPerf.CheckPerformance_BankID = b.Bank_ID;
+                            lstPerf.CheckPerformance_BankID = b != null ? b.Bank_ID : 0;
                             lstperf.Add(lstPerf);
 
                             int? codingbank = null;
@@ -850,9 +851,8 @@ namespace Design.ConvertAsan6ToAsan7
                     rowShared6.Count = null;
                     rowShared6.DebtorAmount = null;
                     rowShared6.CreditorAmount = decimal.Parse(item.Price.ToString());
-                    // Check_CalendarDate.Value throws when the cheque has no maturity date, and
-                    // the outer catch then stops the run.
-                    rowShared6.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.Value.Date.ToString());
+                    // A missing cheque or maturity date leaves that part of the description blank.
+                    rowShared6.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid != null ? checkid.Check_SerialID : "", checkid != null && checkid.Check_CalendarDate.HasValue ? checkid.Check_CalendarDate.Value.Date.ToString() : "");
                     rowShared6.Row = null;
                     lstrowdoc.Add(rowShared6);
                     var row21shared = new RowDoc();
@@ -862,7 +862,7 @@ namespace Design.ConvertAsan6ToAsan7
                     row21shared.DebtorAmount =
                         decimal.Parse(item.Price.ToString());
                     row21shared.CreditorAmount = null;
-                    row21shared.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.Value.Date.ToString());
+                    row21shared.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid != null ? checkid.Check_SerialID : "", checkid != null && checkid.Check_CalendarDate.HasValue ? checkid.Check_CalendarDate.Value.Date.ToString() : "");
                     row21shared.Row = null;
                     lstrowdoc.Add(row21shared);
                     var lstAccDoc = new AccountingDataContext.AccountingDocument();
@@ -893,16 +893,17 @@ namespace Design.ConvertAsan6ToAsan7
 
                 foreach (var item in lstchq)
                 {
-                    perid = perid + 1;
-                    docid = docid + 1;
-
-
                     var checkid = (from w in lstAllcheck7
                                    where w.Check_SerialID == item.Tedad.ToString()
                                    select w).FirstOrDefault();
+                    // A row whose cheque is not found is skipped before the counters move.
+                    if (checkid == null)
+                        continue;
+                    perid = perid + 1;
+                    docid = docid + 1;
                     long? codingchk = 0;
-                    // The customer is found by customer code. The performance row reads
-                    // person.Customer_ID without a test, so an unknown code stops the run.
+                    // The customer is found by customer code. An unknown code gives the
+                    // performance row customer id 0.
                     var person = (from c in lstCustomerAsan7
                                   where c.Customer_CustomerCode == item.PersonID
                                   select c).FirstOrDefault();
@@ -921,7 +922,7 @@ namespace Design.ConvertAsan6ToAsan7
                     cheqPerf.CheckPerformance_DateSet = DateTime.Now;
                     cheqPerf.CheckPerformance_USID = DataBase.ClassDataBaseAsan7.USID;
                     cheqPerf.CheckPerformance_Recycle = false;
-                    cheqPerf.CheckPerformance_CustomerID = person.Customer_ID;
+                    cheqPerf.CheckPerformance_CustomerID = person != null ? person.Customer_ID : 0;
                     cheqPerf.CheckPerformance_BankID = null;
                     lstperf.Add(cheqPerf);
 
@@ -930,7 +931,8 @@ namespace Design.ConvertAsan6ToAsan7
 
                     #region Line Cheque_Bargashti_Chekhay_Kharjshode
 
-                    // This repeats the same customer lookup, and its result must not be null.
+                    // This repeats the same customer lookup. An unknown customer posts this row to
+                    // coding 0.
                     var person2 = (from c in lstCustomerAsan7
                                    where c.Customer_CustomerCode == item.PersonID
                                    select c).FirstOrDefault();
@@ -938,12 +940,12 @@ namespace Design.ConvertAsan6ToAsan7
                     rowShared6.AccDocumentID = docid;
                     // This passes the nullable coding as it is, so a customer without a coding
                     // leaves this row's coding null.
-                    rowShared6.CodingID = person2.Customer_Coding;
+                    rowShared6.CodingID = person2 != null ? person2.Customer_Coding : 0;
                     rowShared6.Count = null;
                     rowShared6.DebtorAmount = null;
                     rowShared6.CreditorAmount =
                         decimal.Parse(item.Price.ToString());
-                    rowShared6.Description = string.Format(Lang.ChangLanguage("FixedText.BackChequeSpendNumbers", "برگشت چک خرج شده به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.Value.Date.ToString());
+                    rowShared6.Description = string.Format(Lang.ChangLanguage("FixedText.BackChequeSpendNumbers", "برگشت چک خرج شده به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.HasValue ? checkid.Check_CalendarDate.Value.Date.ToString() : "");
                     rowShared6.Row = null;
                     lstrowdoc.Add(rowShared6);
                     var row21shared = new RowDoc();
@@ -953,7 +955,7 @@ namespace Design.ConvertAsan6ToAsan7
                     row21shared.DebtorAmount =
                         decimal.Parse(item.Price.ToString());
                     row21shared.CreditorAmount = null;
-                    row21shared.Description = string.Format(Lang.ChangLanguage("FixedText.BackChequeSpendNumbers", "برگشت چک خرج شده به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.Value.Date.ToString());
+                    row21shared.Description = string.Format(Lang.ChangLanguage("FixedText.BackChequeSpendNumbers", "برگشت چک خرج شده به شماره") + " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", checkid.Check_SerialID, checkid.Check_CalendarDate.HasValue ? checkid.Check_CalendarDate.Value.Date.ToString() : "");
                     row21shared.Row = null;
                     lstrowdoc.Add(row21shared);
                     var lstAccDoc = new AccountingDataContext.AccountingDocument();
