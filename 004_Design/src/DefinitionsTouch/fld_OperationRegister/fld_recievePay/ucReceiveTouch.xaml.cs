@@ -167,7 +167,12 @@ namespace Design.DefinitionsTouch.fld_OperationRegister.fld_recievePay
 
                 long DotId = -1;
 
-                    // Cash_Coding is read with .Value, so a desk with no coding throws here.
+                    // A desk with no coding has no account to post to, so no line is added.
+                    if (!cas.Cash_Coding.HasValue)
+                    {
+                        csAsanMessageBox.Show("برای این صندوق حساب تعریف نشده است", "", MessageBoxButton.OK, MessageBoxImage.Information);
+                        return;
+                    }
                     DotId = cas.Cash_Coding.Value;
                 
                 // Refer code 6 marks a cash receipt. The row number is the list count plus one, so
@@ -238,6 +243,11 @@ namespace Design.DefinitionsTouch.fld_OperationRegister.fld_recievePay
 
                 long DotId = -1;
 
+                    if (!ba.Bank_Coding.HasValue)
+                    {
+                        csAsanMessageBox.Show("برای این بانک حساب تعریف نشده است", "", MessageBoxButton.OK, MessageBoxImage.Information);
+                        return;
+                    }
                     DotId = ba.Bank_Coding.Value;
 
                 // Refer code 11 marks a card-reader receipt, and the bank ID is passed twice, both
