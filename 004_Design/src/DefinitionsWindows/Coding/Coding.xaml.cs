@@ -60,7 +60,10 @@ namespace Design.DefinitionsWindows.Coding
                 // Tag always holds "code:title" text and is the source the Header is rebuilt from.
                 // Every split below cuts at the first colon.
                 rTree.Tag = child.Coding_Coding+" : "+child.Coding_Title;
-               rTree.Header= rTree.Tag;
+               if (radioButton_Shoping.IsChecked.HasValue && radioButton_Shoping.IsChecked.Value)
+                   rTree.Header = rTree.Tag.ToString().Substring(rTree.Tag.ToString().IndexOf(":") + 1);
+               else
+                   rTree.Header= rTree.Tag;
                 radTreeView_Coding.Items.Add(rTree);
             }
         }
