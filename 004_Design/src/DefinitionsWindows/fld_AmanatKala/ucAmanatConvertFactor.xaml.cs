@@ -175,10 +175,9 @@ namespace Design.DefinitionsWindows.fld_AmanatKala
                     // the hour, so 2h35m shows as minutes 35 and hours 2.
                     var myHour = (int)myResult.TotalHours;
                     var myMinet = (int)myResult.Minutes;
-                    // int.Parse of TotalMinutes' text only succeeds for a whole number of minutes;
-                    // both times carry zero seconds in the usual case, so a 90-minute stay gives
-                    // "90" and a range covering 90 is looked up.
-                    var totalamuont = CalcTotalAmount(int.Parse(myResult.TotalMinutes.ToString()));
+                    // TotalMinutes is rounded to whole minutes before the range lookup, so a
+                    // 90-minute stay gives 90 and a range covering 90 is looked up.
+                    var totalamuont = CalcTotalAmount((int)Math.Round(myResult.TotalMinutes));
 
                     // Minutes come first in the text because the screen runs right to left,
                     // matching the "minute : hour" label beside the box.
