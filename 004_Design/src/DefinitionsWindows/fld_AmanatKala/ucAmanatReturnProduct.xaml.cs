@@ -183,8 +183,8 @@ namespace Design.DefinitionsWindows.fld_AmanatKala
                 // selected and a customer is picked; otherwise it sends null. The product argument
                 // falls back to the same null variable, so "all" in either combo means no filter.
                 allAmanatKala = new ClassFillMyForm().FillAmanatReturnProduct(SharedClassStatic.USID, (ucCustomer.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) ? ucCustomer.CustomerCode.ID : _cuID,
-                   dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, _StartNum, _EndNum, tpkStart.Value == null ? _tpStartFormat : new TimeSpan(tpkStart.Value.Value.Day, tpkStart.Value.Value.Hour, tpkStart.Value.Value.Minute, tpkStart.Value.Value.Second),
-                   tpkEnd.Value == null ? _tpEndFormat : new TimeSpan(tpkEnd.Value.Value.Day, tpkEnd.Value.Value.Hour, tpkEnd.Value.Value.Minute, tpkEnd.Value.Value.Second), (ucProduct.SelectedProduct.Product_ID != 0 && cmbProduct.SelectedIndex > 0) ? ucProduct.SelectedProduct.Product_ID : _cuID, txtGuarantyCertificate.Text.Trim(), _StatusID
+                   dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, _StartNum, _EndNum, tpkStart.Value == null ? _tpStartFormat : new TimeSpan(tpkStart.Value.Value.Hour, tpkStart.Value.Value.Minute, tpkStart.Value.Value.Second),
+                   tpkEnd.Value == null ? _tpEndFormat : new TimeSpan(tpkEnd.Value.Value.Hour, tpkEnd.Value.Value.Minute, tpkEnd.Value.Value.Second), (ucProduct.SelectedProduct.Product_ID != 0 && cmbProduct.SelectedIndex > 0) ? ucProduct.SelectedProduct.Product_ID : _cuID, txtGuarantyCertificate.Text.Trim(), _StatusID
                    , null, ucPaging.PageIndex, ucPaging.PageSize, out Count);
 
                 //Clear Item
