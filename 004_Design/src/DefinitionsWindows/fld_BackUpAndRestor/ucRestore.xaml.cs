@@ -84,8 +84,8 @@ namespace Design.DefinitionsWindows.fld_BackUpAndRestor
         }
         /// <summary>
         /// Restores from a file picked by hand. The user must answer Yes twice before the restore
-        /// runs, and after DoWork returns the application always shuts down, even if DoWork caught
-        /// and logged an error.
+        /// runs. The application shuts down after DoWork returns; if DoWork throws, the error is
+        /// logged and the application stays open.
         /// </summary>
         private void BtnSaveb_OnClick(object sender, RoutedEventArgs e)
         {
@@ -136,9 +136,9 @@ namespace Design.DefinitionsWindows.fld_BackUpAndRestor
         }
         /// <summary>
         /// The order matters: the data path and the logical file name are read before other
-        /// sessions are killed. The database is then dropped and restored on the same connection,
+        /// sessions are killed. The database is then restored over itself on the same connection,
         /// and the log entry is written only after the restore command returns. Any failure is
-        /// logged by the catch, and the caller is not told.
+        /// passed on to the caller.
         /// </summary>
         private void DoWork(string _path, UcProgressbar pb)
         {
@@ -169,29 +169,37 @@ namespace Design.DefinitionsWindows.fld_BackUpAndRestor
                 cmd = new SqlCommand(@"RESTORE FILELISTONLY " +
                     " FROM DISK = '" + _path.Replace("'", "''") + "'", con);
                 cmd.CommandTimeout = 0;
-                // ExecuteScalar returns the first column of the first row of FILELISTONLY, which
-                // is the logical name of the first file in the backup. The log file's logical name
-                // is assumed to be that name plus "_log".
-                var nnnnn = cmd.ExecuteScalar();
-                var logicalName = Convert.ToString(nnnnn).Replace("'", "''");
+                // FILELISTONLY lists every file in the backup; the first data file and the first
+                // log file give the logical names to move.
+                string logicalName = null, logLogicalName = null;
+                using (dr = cmd.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        var fileType = Convert.ToString(dr["Type"]);
+                        if (fileType == "D" && logicalName == null)
+                            logicalName = Convert.ToString(dr["LogicalName"]).Replace("'", "''");
+                        else if (fileType == "L" && logLogicalName == null)
+                            logLogicalName = Convert.ToString(dr["LogicalName"]).Replace("'", "''");
+                    }
+                }
 
-                // Other sessions on the database would block DROP DATABASE, so they are killed
+                // Other sessions on the database would block RESTORE DATABASE, so they are killed
                 // first. The one-second pause gives the kills time to finish.
                 KillConnectionsToTheDatabase(DatabaseName, con);
                 System.Threading.Thread.Sleep(1000);
                 pb.SetProgress(0, "شروع عملیات بازیابی", false, 1);
 
-                // DROP runs before RESTORE in one batch, so if the restore fails, the database is
-                // already gone. Names are escaped for brackets and quotes because they are
+                // RESTORE with REPLACE overwrites the existing database, so it stays in place if
+                // the restore fails. Names are escaped for brackets and quotes because they are
                 // concatenated into the command.
-                cmd = new SqlCommand("DROP DATABASE [" + DatabaseName.Replace("]", "]]") + "]; " +
-                                     @"RESTORE DATABASE [" + DatabaseName.Replace("]", "]]") + "]" +
+                cmd = new SqlCommand(@"RESTORE DATABASE [" + DatabaseName.Replace("]", "]]") + "]" +
                                      " FROM DISK = '" + _path.Replace("'", "''") + "'" +
                                      " WITH  FILE = 1," +
                                      "  " +
                                      " MOVE N'" + logicalName + "' TO" +
                                      " '" + uu.Replace("'", "''") + "'," +
-                                     " MOVE N'" + logicalName + "_log' TO " +
+                                     " MOVE N'" + logLogicalName + "' TO " +
                                      "'" + ivv.Replace("'", "''") + "'," +
                                      " NOUNLOAD,  REPLACE,  STATS = 5", con);
                 cmd.CommandTimeout = 0;
@@ -221,9 +229,9 @@ namespace Design.DefinitionsWindows.fld_BackUpAndRestor
                 pb.SetProgress(0, "اتمام عملیات ", true, 1);
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ClassExceptions.exeption(ex, "");
+                throw;
             }
         }
         void KillConnectionsToTheDatabase(string databaseName, SqlConnection connection)
@@ -297,10 +305,23 @@ namespace Design.DefinitionsWindows.fld_BackUpAndRestor
                     MessageBoxButton.YesNo);
                 if (msg == MessageBoxResult.Yes)
                 {
-                    // This throws if no row is selected, because the cast gives null. The method
-                    // has no try block.
-                    var path = (grdxmllist.SelectedItem as DataBaseBackUp).BackUpName;
-                    DoWork(path, progressBar);
+                    // Nothing is restored if no row is selected.
+                    var selected = grdxmllist.SelectedItem as DataBaseBackUp;
+                    if (selected == null)
+                    {
+                        csAsanMessageBox.Show(new csLanguageManage().ChangLanguage("Message.Please Select The Backup File", "لطفا ابتدا فایل پشتیبان را انتخاب کنید"), "", MessageBoxButton.OK);
+                        return;
+                    }
+                    var path = selected.BackUpName;
+                    try
+                    {
+                        DoWork(path, progressBar);
+                    }
+                    catch (Exception ex)
+                    {
+                        ClassExceptions.exeption(ex, "");
+                        return;
+                    }
                     csAsanMessageBox.Show(new csLanguageManage().ChangLanguage("Message.Database Backup File Has Been Restore Successfully", " پایگاه داده با موفقیت بازیابی شد"), "", MessageBoxButton.OK);
                     // The list is reloaded just before the application shuts down.
                     LoadBackup();
