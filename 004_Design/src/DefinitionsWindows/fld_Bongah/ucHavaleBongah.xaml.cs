@@ -223,7 +223,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     if (!nextpre) LoadBongah();
                     else
                     {
-                        splbtnPrintHavale.Visibility = System.Windows.Visibility.Collapsed;
+                        splbtnPrint.Visibility = System.Windows.Visibility.Collapsed;
                     }
                     grdDelivery.IsEnabled = false;
                     grdClearance.IsEnabled = false;
@@ -1016,9 +1016,9 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     else
                     {
                         if (lstHavale[grdHavale_Index].unit3 != 0)
-                            lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah[2];
+                            lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah.Last();
                         else if (lstHavale[grdHavale_Index].unit2 != 0)
-                            lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah[1];
+                            lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah.Last();
                         else if (lstHavale[grdHavale_Index].unit1 != 0)
                             lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah[0];
                     }
@@ -1218,7 +1218,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     {
                         // Prices by size for the row's product are offered. A fee is taken over
                         // only when the user picks a value above zero.
-                        List<csSizePrice> PriceSize = LoadFromSharDLL.LoadSelectPrice(lstHavale[select].ProductID);
+                        List<csSizePrice> PriceSize = LoadFromSharDLL.LoadSelectPrice((e.Row.Item as csBongahDetail).ProductID);
                         if (PriceSize.Count > 0)
                         {
                             winSelectSizePrice Win = new winSelectSizePrice(PriceSize);
@@ -1428,9 +1428,9 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     }
                     else if (e.Column == colDesc || e.Column == colGregorianDates)
                     {
-                        // The fee is recomputed as total divided by Count. A Count of zero throws,
+                        // The fee is recomputed as total divided by DisplayCount. A DisplayCount of zero throws,
                         // the outer catch handles it, and the row is left unchanged.
-                        lstHavale[select].FeeAmount = lstHavale[select].TotalAmount / lstHavale[select].Count;
+                        lstHavale[select].FeeAmount = lstHavale[select].TotalAmount / lstHavale[select].DisplayCount;
                     }
                     if (e.Column == colDesc)
                     {
@@ -1447,7 +1447,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     // These sums are taken over the grid's current ItemsSource, which is the same
                     // list object as lstHavale.
                     decimal tmpTotal = (grdHavaleBongah.ItemsSource as List<csBongahDetail>).Sum(s => s.FeeAmount * s.DisplayCount) + payDriverAmount ?? 0;
-                    decimal tmpCount = (grdHavaleBongah.ItemsSource as List<csBongahDetail>).Sum(s => s.Count) + payDriverAmount ?? 0;
+                    decimal tmpCount = (grdHavaleBongah.ItemsSource as List<csBongahDetail>).Sum(s => s.Count);
                     // The "#.##" format prints nothing for zero, so an empty slip leaves these
                     // boxes blank.
                     txtTotalAmountPure.Text = tmpTotal.ToString("#.##");
@@ -1569,7 +1569,8 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     }
                 }
 
-                dtpDate.SelectedDateTime = DateTime.Now;
+                if (!IsReport)
+                    dtpDate.SelectedDateTime = DateTime.Now;
                 if (!IsEdit)
                 {
                     dtpDate.Focus();
@@ -2351,9 +2352,9 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 using (AccountingDataContextDataContext conn = new GetContaxt().GetContaxta(1,"") as AccountingDataContextDataContext)
                 {
                     // The user is refused when a row matches this menu key, tab and user with
-                    // no-access type 1 or 2, or when any row carries event 751, for any user.
+                    // no-access type 1 or 2, or when the user has a row with event 751.
                     if (conn.AccessUsers.Where(a => a.AccessUsers_KeyName == "RadMenuItemReportMonitorProduct" && a.AccessUsers_TabName == "RadRibbonTabReports2" && a.AccessUsers_USID == SharedClassStatic.USID &&
-                         (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2) || a.AccessUsers_EventID == 751).FirstOrDefault() != null)
+                         (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2) || (a.AccessUsers_EventID == 751 && a.AccessUsers_USID == SharedClassStatic.USID)).FirstOrDefault() != null)
                     {
                         AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"),
                             MessageBoxButton.OK, MessageBoxImage.Information);
@@ -2385,7 +2386,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 {
                     // Same check as the product menu, with event 750.
                     if (conn.AccessUsers.Where(a => a.AccessUsers_KeyName == "RadMenuItemReportMonitorCustomer" && a.AccessUsers_TabName == "RadRibbonTabReports2" && a.AccessUsers_USID == SharedClassStatic.USID &&
-                        (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2) || a.AccessUsers_EventID == 750).FirstOrDefault() != null)
+                        (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2) || (a.AccessUsers_EventID == 750 && a.AccessUsers_USID == SharedClassStatic.USID)).FirstOrDefault() != null)
                     {
                         AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"),
                             MessageBoxButton.OK, MessageBoxImage.Information);
