@@ -152,9 +152,9 @@ namespace Design.DefinitionsWindows.fld_Bongah
         {
             try
             {
-                // The date is set to now on every load. In edit or report mode this runs after the
+                // The date is set to now on every load, except in report mode, where the
                 // constructor has already shown the loaded slip's date.
-                dtpDate.SelectedDateTime = DateTime.Now;
+                if (!IsReport) dtpDate.SelectedDateTime = DateTime.Now;
                 if (!IsEdit) dtpDate.Focus();
                 else if (IsEdit) txtFishID.Focus();
 
@@ -243,11 +243,11 @@ namespace Design.DefinitionsWindows.fld_Bongah
 
                         break;
                     case KeyOperationM.F9:
-                        if (btnSaveNext.Visibility != Visibility.Visible && !IsPreNext)
+                        if (btnSaveNext.Visibility != Visibility.Visible && !IsPreNext && !IsReport)
                             DeleteHavale();
                         break;
                     case KeyOperationM.F11:
-                        if (btnSaveNext.Visibility != Visibility.Visible && !IsPreNext) EditHavaleTransfer(sender, (int)EProcedure.SaveAndNext);
+                        if (btnSaveNext.Visibility != Visibility.Visible && !IsPreNext && !IsReport) EditHavaleTransfer(sender, (int)EProcedure.SaveAndNext);
                         break;
 
                     case KeyOperationM.F2:
@@ -290,10 +290,10 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 win.ShowDialog();
                 // Both header IDs come back from the search screen. The slip is loaded only when
                 // the first one is positive, and opening it is logged with code 615.
-                bongahID = searchProduct.idHavaleSelect;//--آی دی هدر بارنامه ارایه دهنده
-                bongahSecondID = searchProduct.idHavaleSelectReceiver;//--آی دی هدر رسید فروش
                 if (searchProduct.idHavaleSelect > 0)
                 {
+                    bongahID = searchProduct.idHavaleSelect;//--آی دی هدر بارنامه ارایه دهنده
+                    bongahSecondID = searchProduct.idHavaleSelectReceiver;//--آی دی هدر رسید فروش
                     new csForSetting().SaveLog(615, bongahID, null, null, dtpDate.SelectedDateTime, null); //-----لاگ ویرایش
 
                     Report.SQLReport.Classess.ClassFillMyForm S = new Report.SQLReport.Classess.ClassFillMyForm();
@@ -804,7 +804,8 @@ namespace Design.DefinitionsWindows.fld_Bongah
                     // with display index 2, the product code by default, and starts editing.
                     cmbReciver.SelectedIndex = 1;
                     grdHavaleBongah.SelectedIndex = 0;
-                    grdHavaleBongah.CurrentCell = new DataGridCellInfo(grdHavaleBongah.Items[0], grdHavaleBongah.Columns.Where(s => s.DisplayIndex == 2).FirstOrDefault());
+                    if (grdHavaleBongah.Items.Count > 0)
+                        grdHavaleBongah.CurrentCell = new DataGridCellInfo(grdHavaleBongah.Items[0], grdHavaleBongah.Columns.Where(s => s.DisplayIndex == 2).FirstOrDefault());
                     grdHavaleBongah.Focus();
                     grdHavaleBongah.BeginEdit();
                     e.Handled = true;
