@@ -93,7 +93,8 @@ namespace Design.DefinitionsWindows.fld_CRM
                 // a value over 60 can remain until the next key.
                 if ((sender as TextBox).Text!="")
                 {
-                    if (int.Parse((sender as TextBox).Text)> 60)
+                    int seconds;
+                    if (int.TryParse((sender as TextBox).Text, out seconds) && seconds > 60)
                     {
                         (sender as TextBox).Text = "60";
                     }
@@ -116,7 +117,8 @@ namespace Design.DefinitionsWindows.fld_CRM
                 {
                     // Minutes are capped at 480, checked before the key is applied as with
                     // seconds.
-                    if (int.Parse((sender as TextBox).Text) > 480)
+                    int minutes;
+                    if (int.TryParse((sender as TextBox).Text, out minutes) && minutes > 480)
                     {
                         (sender as TextBox).Text = "480";
                     }
@@ -232,10 +234,9 @@ namespace Design.DefinitionsWindows.fld_CRM
                 txtTell.Text = _csContactCrm.CallTellNumber;
                 txtTitle.Text = _csContactCrm.Title;
                 settext(_csContactCrm.Description);
-                // Only the Seconds and Minutes parts are shown, so any whole hours in the duration
-                // do not appear here.
+                // The Seconds part is shown as seconds, and whole hours are folded into the minutes.
                 txtCallDurationsecond.Text = _csContactCrm.CallDuration.HasValue ? _csContactCrm.CallDuration.Value.Seconds.ToString() : "0";
-                txtCallDurationmin.Text =  _csContactCrm.CallDuration.HasValue? _csContactCrm.CallDuration.Value.Minutes.ToString() : "0";
+                txtCallDurationmin.Text =  _csContactCrm.CallDuration.HasValue? ((int)_csContactCrm.CallDuration.Value.TotalMinutes).ToString() : "0";
                 dtpDate.SelectedDateTime = _csContactCrm.DateCall;
                 // A null ID leaves EditID at 0, so saving inserts a new record instead.
                 EditID = _csContactCrm.ID ?? 0;
