@@ -215,6 +215,9 @@ namespace Design.DefinitionsWindows.fld_Cheques
                         var c = (from p in BaseContext.Checks where p.Check_ID == item.CheckID select p).FirstOrDefault();
                         c.Check_UserOwner = TahvilGirandeID;
                     }
+                    // dtpSet.SelectedDateTime is nullable and .Value throws when no date is set.
+                    // It is read before SubmitChanges, so no holder changes are saved without it.
+                    var deliveryDate = dtpSet.SelectedDateTime.Value.Date;
                     // All holder changes go in one SubmitChanges call. The delivery log below is
                     // written only after this succeeds.
                     BaseContext.SubmitChanges();
@@ -222,10 +225,8 @@ namespace Design.DefinitionsWindows.fld_Cheques
                     int TahvilDahandeID = int.Parse((cmbTahvilDahande.SelectedItem as ComboBoxItem).Tag.ToString());
                     int TahvilGirandeID1 = int.Parse((cmbTahvilGirande.SelectedItem as ComboBoxItem).Tag.ToString());
                     LogDeliveryManager log = new LogDeliveryManager();
-                    // dtpSet.SelectedDateTime is nullable and .Value throws when no date is set.
-                    // That happens after the holder changes were already submitted above, so
-                    // holders can change with no log entry.
-                    _result = log.LogDeliveryCheque((from p in lstCheckGrid where p.Select select p).ToList(), TahvilDahandeID, TahvilGirandeID1, txtDescription.Text, dtpSet.SelectedDateTime.Value.Date);
+                    // The delivery date was read before the holder changes were submitted.
+                    _result = log.LogDeliveryCheque((from p in lstCheckGrid where p.Select select p).ToList(), TahvilDahandeID, TahvilGirandeID1, txtDescription.Text, deliveryDate);
                     // The success message and the audit log entry appear only when
                     // LogDeliveryCheque returns a positive value.
                     if (_result > 0)
@@ -319,7 +320,7 @@ namespace Design.DefinitionsWindows.fld_Cheques
                         }
                         else
                         {
-                            (grdCheck.SelectedItem as CheckShareintoAccount).Select = true;
+                            (grdCheck.SelectedItem as CheckShareintoAccount).Select = false;
                             (grdCheck.SelectedItem as CheckShareintoAccount).Row = 0;
                         }
                         (sender as TextBox).Text = "";
