@@ -72,12 +72,17 @@ namespace Design.DefinitionsWindows.fld_Coding.fld_ChangeOperationCoding
                     Tag = 0
                 });
                 this.cmbStorageLast.ItemsSource = null;
-                // Both boxes share one list instance. Only the selection differs between them, so
-                // changes to the list affect both.
+                // Each box gets its own list of items, since one item element can only sit in one box.
                 this.cmbStorageLast.ItemsSource = Units;
 
+                List<ComboBoxItem> NextUnits = new LoadComboBoxes().LoadStorageCombo();
+                NextUnits.Insert(0, new ComboBoxItem()
+                {
+                    Content = Lang.ChangLanguage("General.Select", "انتخاب کنید"),
+                    Tag = 0
+                });
                 this.cmbStorageNext.ItemsSource = null;
-                this.cmbStorageNext.ItemsSource = Units;
+                this.cmbStorageNext.ItemsSource = NextUnits;
             }
             catch (Exception ex)
             {
