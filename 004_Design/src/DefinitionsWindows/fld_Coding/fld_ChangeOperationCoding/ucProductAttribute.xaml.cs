@@ -73,11 +73,17 @@ namespace Design.DefinitionsWindows.fld_Coding.fld_ChangeOperationCoding
                     Tag = 0
                 });
                 this.cmbAllAttributeLast.ItemsSource = null;
-                // The same list backs both boxes, so they always offer the same attribute values.
+                // Each box gets its own list of the same values, so they always offer the same attribute values.
                 this.cmbAllAttributeLast.ItemsSource = Units;
 
+                List<ComboBoxItem> NextUnits = new LoadComboBoxes().LoadAllAttributeValue();
+                NextUnits.Insert(0, new ComboBoxItem()
+                {
+                    Content = Lang.ChangLanguage("General.Select", "انتخاب کنید"),
+                    Tag = 0
+                });
                 this.cmbAllAttributeNext.ItemsSource = null;
-                this.cmbAllAttributeNext.ItemsSource = Units;
+                this.cmbAllAttributeNext.ItemsSource = NextUnits;
             }
             catch (Exception ex)
             {
