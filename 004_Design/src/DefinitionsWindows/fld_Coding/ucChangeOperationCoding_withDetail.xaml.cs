@@ -53,8 +53,12 @@ namespace Design.DefinitionsWindows.fld_Coding
                
                 return;
             }
-            // This parse runs on the untrimmed text, while the length check used the trimmed text.
-            TargetCoding = long.Parse(txtNewCoding.Text);
+            // This parse runs on the trimmed text, as the length check did.
+            if (!long.TryParse(txtNewCoding.Text.Trim(), out TargetCoding))
+            {
+                csAsanMessageBox.Show("کدینگ جدید وارد شده معتبر نیست", "", MessageBoxButton.OK, MessageBoxImage.Information);
+                return;
+            }
             // Codes beginning with "9" can only be swapped with other "9" codes. The check is made
             // in both directions, so neither side can cross the boundary.
             if ((ucSearchCoding.SelectCoding.Coding.ToString().StartsWith("9") &&
