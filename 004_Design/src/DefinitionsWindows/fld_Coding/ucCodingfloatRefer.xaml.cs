@@ -217,9 +217,7 @@ namespace Design.DefinitionsWindows.fld_Coding
 
                     if (BOOL)
                     {
-                        // The key text is reused; the visible message comes from the fallback text
-                        // when no translation exists.
-                        csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectPersonName", "حذف با موفقیت انجام شده است"), Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        csGartevelMessageBox.Show("حذف با موفقیت انجام شده است", Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         this.cmbfloat.SelectedIndex = 0;
                         this.txtDescription.Text = "";
                         this.txtCoding.Text = "";
@@ -228,7 +226,7 @@ namespace Design.DefinitionsWindows.fld_Coding
                     else
                     {
                         // False means the float is already used in a document, so the link stays.
-                        csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectPersonName", "قبلا از این شناور در سندی استفاده شده است و قابل حذف نمی باشد"), Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
+                        csGartevelMessageBox.Show("قبلا از این شناور در سندی استفاده شده است و قابل حذف نمی باشد", Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                     }
                 }
             }
