@@ -90,11 +90,11 @@ namespace Design.DefinitionsWindows.fld_ConvertExcel
             {
                 decimal StartCustomerCodeNum = new decimal(101);
                 // On a failed parse TryParse sets the out value to zero, so the 101 default is
-                // lost when the first cell is empty or not numeric and numbering then starts at 0.
-                decimal.TryParse(worksheet[0, 0]?.ToString(), out StartCustomerCodeNum);
+                // restored when the first cell is empty or not numeric.
+                if (!decimal.TryParse(worksheet[0, 0]?.ToString(), out StartCustomerCodeNum))
+                    StartCustomerCodeNum = 101;
                 decimal LastCustomerCode = StartCustomerCodeNum;
-                // Uses <= so the last row with content is numbered too; the save loop uses < and
-                // stops one row earlier.
+                // Uses <= so the last row with content is numbered too; the save loop also uses <=.
                 for (int i = 0; i <= worksheet.MaxContentRow; i++)
                 {
                     if (i != 0)
@@ -170,9 +170,9 @@ namespace Design.DefinitionsWindows.fld_ConvertExcel
                 }
                 using (AccountingDataContext.AccountingDataContextDataContext DB = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
                 {
-                    // val can be null for an empty code cell, and val.ToString() would then throw.
-                    // The catch below ends the whole import at that row.
-                    for (int i = 0; i < worksheet.MaxContentRow; i++)
+                    // val can be null for an empty code cell; such a row fails validation and is
+                    // not saved.
+                    for (int i = 0; i <= worksheet.MaxContentRow; i++)
                     {
                         string Error = "";
                         var val = worksheet[i, 0];
@@ -193,7 +193,7 @@ namespace Design.DefinitionsWindows.fld_ConvertExcel
                             if (!ValidationMobail.IsValid)
                                 Error += "شماره تلفن همراه معتبر نمی باشد";
                         }
-                        var vali = isRegularCustomerCode(val.ToString(), val1);
+                        var vali = isRegularCustomerCode(val?.ToString(), val1);
                         if (!vali.IsValid || !ValidationNationalCode.IsValid || !ValidationMobail.IsValid)
                         {
                             // Invalid rows get their message but are not recoloured here. The
