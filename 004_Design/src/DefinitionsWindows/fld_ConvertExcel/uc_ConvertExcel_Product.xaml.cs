@@ -235,6 +235,8 @@ namespace Design.DefinitionsWindows.fld_ConvertExcel
                 item.Product_PrimerySerial = ( c4 == null ? c0.ToString() : c4.ToString()); //SerialORCode
                 item.Product_ShortName = c5 != null ? c5.ToString() : null; // ShortName
                 item.Product_LatinName = c6 != null ? c6.ToString() : null; //LatinName
+                if (unit)
+                    item.Product_UnitFirst_ID = unitList.First(g => g.Unit_ID == temp).Unit_ID; //Unit
 
                 ReferenceRange rg = worksheet.Ranges["A" + (row + 1) + ":H" + (row + 1)];
                 rg.Style.BackColor = unvell.ReoGrid.Graphics.SolidColor.White;
