@@ -100,8 +100,11 @@ namespace Design.DefinitionsWindows.fld_CustomerClub
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            // FactorID of the selected card is the invoice to open; no selection throws.
-            int factorType = (grdCards.SelectedItem as csDiscountCard).FactorID;
+            // FactorID of the selected card is the invoice to open; no selection does nothing.
+            var selectedCard = grdCards.SelectedItem as csDiscountCard;
+            if (selectedCard == null)
+                return;
+            int factorType = selectedCard.FactorID;
             // The host form is reached by reflection, so loadFactorConfirm's name and six-argument
             // signature must match exactly.
             var fctSell = frmPass.GetType().GetMethod("loadFactorConfirm");
