@@ -344,10 +344,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
                         txbCancel.Text = SharedDLL.fld_ControlClass.classes.KeyboardShortcut.PKClose;
                         txbDelete.Text = SharedDLL.fld_ControlClass.classes.KeyboardShortcut.PKDelete;
                         cmbPortNumber.SelectedIndex = LstBank.Where(w => w.Bank_ID == _bankID).FirstOrDefault().Bank_PortNumber ?? -1;
-                        // SelectedItem is given the print id, or -1 when null, while the items are
-                        // ComboBoxItems. The selection only changes if the combo matches that
-                        // value to an item.
-                        cmbSetPrint.SelectedItem = LstBank.Where(a => a.Bank_ID == _bankID).FirstOrDefault().Bank_PrintID ?? -1;
+                        // The print item is found by its Tag matching the saved print id, or -1
+                        // when null, which selects the placeholder entry.
+                        var printId = LstBank.Where(a => a.Bank_ID == _bankID).FirstOrDefault().Bank_PrintID ?? -1;
+                        cmbSetPrint.SelectedItem = lstDefaultPrint.Where(w => Convert.ToString(w.Tag) == printId.ToString()).FirstOrDefault();
                         btnDelete.Visibility = Visibility.Visible;
                         cmbCoing.Visibility = Visibility.Collapsed;
                         txbCoding.Visibility = Visibility.Visible;
