@@ -563,6 +563,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
                                 (lsvCash.Items[index] as cash).NameCash = cashEdit.Cash_Name;
                                 (lsvCash.Items[index] as cash).CurrencyName = (cmbCurrencyUnit.SelectedItem as System.Windows.Controls.ComboBoxItem).Content.ToString();
                                 (lsvCash.Items[index] as cash).CurrencyID = Convert.ToInt32((cmbCurrencyUnit.SelectedItem as System.Windows.Controls.ComboBoxItem).Tag.ToString());
+                                (lsvCash.Items[index] as cash).IsDefault = cashEdit.Cash_IsDefault;
+                                (lsvCash.Items[index] as cash).IsDefaultShow = cashEdit.Cash_IsDefault == true ? "پیش فرض" : "";
 
                                 lsvCash.Items.Refresh();
                                 txtCashName.Clear();
@@ -616,6 +618,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
         private void NewCash()
         {
             btnDelete.IsEnabled = false;
+            cashIdSelect = -1;
             btnEdit.Visibility = Visibility.Collapsed;
             btnNew.Visibility = Visibility.Collapsed;
             btnAdd.Visibility = Visibility.Visible;
