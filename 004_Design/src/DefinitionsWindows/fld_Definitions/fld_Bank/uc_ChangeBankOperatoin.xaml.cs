@@ -11,6 +11,11 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Bank
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
             // Each selected item must be a ComboBoxItem whose Tag holds the bank ID as an integer.
+            if (!(cmbPreviousBank.SelectedItem is ComboBoxItem) || !(cmbNewBank.SelectedItem is ComboBoxItem))
+            {
+                SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show("بانک قدیم و جدید را انتخاب کنید", "", MessageBoxButton.OK, MessageBoxImage.Information);
+                return;
+            }
             var PreviousBankID = int.Parse((cmbPreviousBank.SelectedItem as ComboBoxItem).Tag.ToString());
             var NewBankID = int.Parse((cmbNewBank.SelectedItem as ComboBoxItem).Tag.ToString());
             if (PreviousBankID == NewBankID)
