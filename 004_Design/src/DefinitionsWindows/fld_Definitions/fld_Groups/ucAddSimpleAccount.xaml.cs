@@ -50,11 +50,11 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Groups
                 // as typed.
                 if (txtTitle.Text == "")
                 {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "لطفا عنوان کدینگ حسابداری را انتخاب کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    csAsanMessageBox.Show("لطفا عنوان کدینگ حسابداری را انتخاب کنید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
                 else if (ucParentAccount.SelectCoding.ID == 0)
                 {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "لطفا کدینگ حسابداری را انتخاب کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    csAsanMessageBox.Show("لطفا کدینگ حسابداری را انتخاب کنید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
                 else
                 {
