@@ -40,8 +40,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
             InitializeComponent();
             try
             {
-                // Reads the group through the navigation property, so a visitor with no group
-                // throws and the catch leaves the list partly filled.
+                // Reads the group through the navigation property; a visitor with no group
+                // gets an empty group name.
                 allVisitor = new RepositoryService().GetVisitor();
 
                 csVisitor vis;
@@ -49,8 +49,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                 {
 
                     vis = new csVisitor();
-                    vis.VisitorGroupID = item.VisitorGroup.VisitorGroup_ID;
-                    vis.VisitorGroupName = item.VisitorGroup.VisitorGroup_Group;
+                    vis.VisitorGroupID = item.Visitor_Group_ID;
+                    vis.VisitorGroupName = item.VisitorGroup != null ? item.VisitorGroup.VisitorGroup_Group : "";
                     vis.Name = item.Visitor_Name;
                     vis.Family = item.Visitor_Family;
                     vis.Tell = item.Visitor_Tell;
@@ -161,9 +161,9 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                 // master list is never changed.
                 spsv = lstVisitor;
                 // An empty box shows every visitor. Matching is case-sensitive, and a null Name or
-                // Family throws.
+                // Family does not match.
                 if (txtSearch.Text != "")
-                    spsv = spsv.Where(c => c.Name.Contains(txtSearch.Text) || c.Family.Contains(txtSearch.Text)).ToList();
+                    spsv = spsv.Where(c => (c.Name != null && c.Name.Contains(txtSearch.Text)) || (c.Family != null && c.Family.Contains(txtSearch.Text))).ToList();
 
 
                 // Clearing ItemsSource first makes the ListView rebind even when the same list
