@@ -165,7 +165,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                 cmbParentNum.SelectedIndex = 1;
 
                 var cusitem2 = ucParentCustomer.lstAllCustomer.Where(w => w.Customer_ID == ClassDataBaseGartevel7.CustomerHeaderTemp).FirstOrDefault();
-                var cusitem = ucParentCustomer.TreeDevSelectCustomer(cusitem2.Customer_ID);
+                if (cusitem2 != null)
+                {
+                    var cusitem = ucParentCustomer.TreeDevSelectCustomer(cusitem2.Customer_ID);
+                }
                 cmbParentNum.SelectedIndex = 1;
             }
 
