@@ -120,7 +120,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                 cmbParentNum.SelectedIndex = 1;
                 SharedDLL.fld_ControlClass.csCustomer csh = ucParentCustomer.lstAllCustomer.Where(w => w.Customer_ID == DataBase.ClassDataBaseGartevel7.CustomerHeaderTemp).FirstOrDefault();
                 var SelectValue = csh;
-                var result = ucParentCustomer.TreeDevSelectCustomer(csh.Customer_ID);
+                if (csh != null)
+                {
+                    var result = ucParentCustomer.TreeDevSelectCustomer(csh.Customer_ID);
+                }
                 cmbParentNum.SelectedIndex = 1;
             }
             // Runs after the temporary header preselect above. A valid setting 90 is therefore
