@@ -171,15 +171,18 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                         btnDelete.Visibility = Visibility.Visible;
                         txbErrorFillPersonName.Visibility = Visibility.Collapsed;
                         // Null fields are shown as empty text so the boxes never receive null.
-                        txtTell.Text = (@select.Tell != null ? @select.Tell : "");
-                        txtAddress.Text = (@select.Address != null ? @select.Address : "");
-                        txtMobile.Text = (@select.Mobile != null ? @select.Mobile : "");
-                        txtSalesPercent.Text = @select.SalesPercent != null ? @select.SalesPercent.ToString() : "";
-                        txtReagentName.Text = (@select.ReagentName != null ? @select.ReagentName : "");
-                        txtReagentTell.Text = (@select.ReagentTell != null ? @select.ReagentTell : "");
-                        txtSponsorName.Text = (@select.SponsorName != null ? @select.SponsorName : "");
-                        txtSponsorTell.Text = (@select.SponsorTell != null ? @select.SponsorTell : "");
-                        txtpassword.Password = @select.VisitorPassword ?? "";
+                        if (@select != null)
+                        {
+                            txtTell.Text = (@select.Tell != null ? @select.Tell : "");
+                            txtAddress.Text = (@select.Address != null ? @select.Address : "");
+                            txtMobile.Text = (@select.Mobile != null ? @select.Mobile : "");
+                            txtSalesPercent.Text = @select.SalesPercent != null ? @select.SalesPercent.ToString() : "";
+                            txtReagentName.Text = (@select.ReagentName != null ? @select.ReagentName : "");
+                            txtReagentTell.Text = (@select.ReagentTell != null ? @select.ReagentTell : "");
+                            txtSponsorName.Text = (@select.SponsorName != null ? @select.SponsorName : "");
+                            txtSponsorTell.Text = (@select.SponsorTell != null ? @select.SponsorTell : "");
+                            txtpassword.Password = @select.VisitorPassword ?? "";
+                        }
                         // In edit mode the linked customer cannot be changed, so the picker is
                         // hidden.
                         cmbPersonName.Visibility = Visibility.Collapsed;
@@ -200,9 +203,12 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                     // Looks up the linked customer in the search control's list to show its name,
                     // family and code, and preloads it as the current selection.
                     var custom =
-                        ucCustomer.lstAllCustomer.Where(w => w.Customer_ID == @select.CustomerID).FirstOrDefault();
-                    txbCustomerName.Text = custom.Name + " " + custom.Family + " " + custom.Code;
-                    ucCustomer.CustomerCode = custom;
+                        ucCustomer.lstAllCustomer.Where(w => w.Customer_ID == @select?.CustomerID).FirstOrDefault();
+                    if (custom != null)
+                    {
+                        txbCustomerName.Text = custom.Name + " " + custom.Family + " " + custom.Code;
+                        ucCustomer.CustomerCode = custom;
+                    }
                     Flag = true;
                 }
 
@@ -247,14 +253,14 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                         int index = -1;
                         // lstVisitorr is a plain List, so the list view only shows the removal if
                         // ItemsSource is detached and then reattached.
-                        lsvVisitors.ItemsSource = null;
-                        lstVisitorr.RemoveAt(indexlsv);
+                        if (lsvVisitors != null) lsvVisitors.ItemsSource = null;
+                        if (lstVisitorr != null) lstVisitorr.RemoveAt(indexlsv);
 
-                        lsvVisitors.ItemsSource = lstVisitorr;
+                        if (lsvVisitors != null) lsvVisitors.ItemsSource = lstVisitorr;
 
                         // The last tab whose Name equals TabName wins. If no tab matches, index
                         // stays -1 and no tab is removed.
-                        for (int i = 0; i < tbcMain.Items.Count; i++)
+                        for (int i = 0; tbcMain != null && i < tbcMain.Items.Count; i++)
                         {
                             if ((tbcMain.Items[i] as TabItem).Name == TabName)
                             {
@@ -265,6 +271,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                         {
                             tbcMain.Items.RemoveAt(index);
                             tbcMain.Items.Refresh();
+                        }
+                        else if (tbcMain == null)
+                        {
+                            StaticVariable.mainWindows.closeWin(this, true);
                         }
 
                     }
