@@ -17,14 +17,15 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
         {
             AccountingDataContext.Combination item = ((Combinations)(((ComboBox)sender).DataContext)).Combination;
 
-            int idAttv1 = 0;
-            int idAttv2 = 0;
-            int idAttv3 = 0;
-            // -1 marks a column with no attribute, while the value ids start at 0, so an unused
-            // column compares 0 against -1 only when it has an attribute.
+            int idAttv1 = -1;
+            int idAttv2 = -1;
+            int idAttv3 = -1;
+            // -1 marks a column with no attribute on both sides, so an unused column always
+            // compares -1 against -1 and matches.
             int idAtt1 = -1;
             int idAtt2 = -1;
             int idAtt3 = -1;
+            bool allSet = true;
 
             // Only the first three csProductAttribute entries in lstAtt count, in list order;
             // other item types are skipped and a fourth attribute is ignored.
@@ -51,24 +52,32 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 
             if (idAtt1 != -1)
             {
-                // FirstOrDefault yields null when the value id is not in _Val, and reading the
-                // attribute id from it then throws.
-                idAttv1 = _Val.FirstOrDefault(w => w.AttributeVlue_ID == item.Combination_AttValue1).AttributeVlue_Attribute_ID;
+                // FirstOrDefault yields null when the value id is not in _Val or is unset; such a
+                // column counts as matching, and the picture row waits until every used column
+                // has a value.
+                var val1 = _Val.FirstOrDefault(w => w.AttributeVlue_ID == item.Combination_AttValue1);
+                allSet &= val1 != null;
+                idAttv1 = val1 != null ? val1.AttributeVlue_Attribute_ID : idAtt1;
             }
             if (idAtt2 != -1)
             {
-                idAttv2 = _Val.FirstOrDefault(w => w.AttributeVlue_ID == item.Combination_AttValue2).AttributeVlue_Attribute_ID;
+                var val2 = _Val.FirstOrDefault(w => w.AttributeVlue_ID == item.Combination_AttValue2);
+                allSet &= val2 != null;
+                idAttv2 = val2 != null ? val2.AttributeVlue_Attribute_ID : idAtt2;
             }
             if (idAtt3 != -1)
             {
-                idAttv3 = _Val.FirstOrDefault(w => w.AttributeVlue_ID == item.Combination_AttValue3).AttributeVlue_Attribute_ID;
+                var val3 = _Val.FirstOrDefault(w => w.AttributeVlue_ID == item.Combination_AttValue3);
+                allSet &= val3 != null;
+                idAttv3 = val3 != null ? val3.AttributeVlue_Attribute_ID : idAtt3;
             }
 
-            // With fewer than three attribute columns, an unused slot is -1 against 0 and never
-            // matches, so the picture row is added only when exactly three columns exist.
+            // With fewer than three attribute columns, an unused slot is -1 against -1 and always
+            // matches, so only the used columns decide whether the picture row is added.
             if (idAtt1 == idAttv1 && idAtt2 == idAttv2 && idAtt3 == idAttv3)
             {
-                AddItemPic(item);
+                if (allSet)
+                    AddItemPic(item);
             }
             else
             {
