@@ -372,10 +372,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                 if (e.Key == Key.Return)
                 {
                     int caretPosition = (sender as TextBox).CaretIndex;
-                    // Return inserts "\r" at the caret of the sender's text, but the result is
-                    // written into txtDescription, not into the box that received the key.
-                    txtDescription.Text = (sender as TextBox).Text.Insert(caretPosition, "\r");
-                    txtDescription.CaretIndex = caretPosition + 1;
+                    // Return inserts "\r" at the caret of the sender's text, and the result is
+                    // written back into the box that received the key.
+                    (sender as TextBox).Text = (sender as TextBox).Text.Insert(caretPosition, "\r");
+                    (sender as TextBox).CaretIndex = caretPosition + 1;
                 }
             }
             catch (Exception ex)
