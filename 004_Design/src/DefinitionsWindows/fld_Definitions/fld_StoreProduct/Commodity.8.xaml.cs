@@ -693,15 +693,15 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
         }
 
         /// <summary>
-        /// Derives the percentage from the discount amount as 100 / (base / discount). Example:
-        /// base 200 and discount 50 give 25. An empty or "0" base or discount is replaced by 1 to
-        /// avoid dividing by zero, so a zero discount shows 100 here.
+        /// Derives the percentage from the discount amount as discount * 100 / base. Example:
+        /// base 200 and discount 50 give 25. An empty or "0" base is replaced by 1 to avoid
+        /// dividing by zero, and an empty discount counts as 0, so a zero discount shows 0 here.
         /// </summary>
         private void txtPriceDiscount_LostFocus(object sender, RoutedEventArgs e)
         {
             try
             {
-                txtPercentDiscount.Text = ((100 / ((decimal.Parse((this.txtBasePrice.Text != "" && this.txtBasePrice.Text != "0" ? this.txtBasePrice.Text : "1")) / decimal.Parse((this.txtPriceDiscount.Text != "" && this.txtPriceDiscount.Text != "0" ? this.txtPriceDiscount.Text : "1")))))).ToString();
+                txtPercentDiscount.Text = ((decimal.Parse((this.txtPriceDiscount.Text != "" ? this.txtPriceDiscount.Text : "0")) * 100 / decimal.Parse((this.txtBasePrice.Text != "" && this.txtBasePrice.Text != "0" ? this.txtBasePrice.Text : "1")))).ToString();
                 txtLastPrice.Text = ((decimal.Parse((this.txtBasePrice.Text != "" ? this.txtBasePrice.Text : "0")) - decimal.Parse((this.txtPriceDiscount.Text != "" ? this.txtPriceDiscount.Text : "0")))).ToString();
             }
             catch (Exception ex)
