@@ -109,11 +109,11 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                 {
                     this.stpPrint.Children.Add(item.pButton);
                 }
-                // Each report button is wired to the split-button handler, which always prints the
-                // first report.
+                // Each report button is wired to the report print handler, which prints the report
+                // named by that button.
                 foreach (var item in this.stpPrint.Children)
                 {
-                    (item as Button).Click += splbtnPrint_Click_1;
+                    (item as Button).Click += ucReportSaleBuyAggregate_Click;
 
                 }
             }
