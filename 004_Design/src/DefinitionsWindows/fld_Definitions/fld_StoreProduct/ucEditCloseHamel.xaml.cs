@@ -109,10 +109,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                     String Text = (sender as TextBox).Text as string;
                    
                         InsertEditDeleteCustomer insert = new InsertEditDeleteCustomer();
-                        Hamel obj = new Hamel();
-                        // The typed text is never passed here; the values come from a newly
-                        // created Hamel, and only the label shows the new text.
-                        int result = insert.EditHamel(HamelId, obj.Hamel_Title, obj.Hamel_Size, obj.Hamel_Wieght);
+                        Hamel obj = new SharedDLL.fld_ControlClass.fld_Repository.RepositoryService().GetTitleHamel().FirstOrDefault(w => w.Hamel_Id == HamelId) ?? new Hamel();
+                        // The typed text is passed as the title; size and weight are kept from the
+                        // stored Hamel.
+                        int result = insert.EditHamel(HamelId, Text, obj.Hamel_Size, obj.Hamel_Wieght);
                         if (result != -1)
                         {
                             string str = (sender as TextBox).Text as string;
