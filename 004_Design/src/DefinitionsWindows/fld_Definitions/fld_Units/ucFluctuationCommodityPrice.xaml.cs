@@ -92,8 +92,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Units
                 }
 
                 List<FluctuationsCommodityPrice> FluctuationsCommodityPrice = LoadOperation.Fill_Fluctuations_Commodity_Price();
-                // These names are declared outside the loop, so a rate whose unit was filtered out
-                // shows the name from the previous row. Before any match, the name is empty.
+                // These names are declared outside the loop and cleared for each rate, so a rate
+                // whose unit was filtered out shows an empty name.
                 string cuCurrency1 = "";
                 string cuCurrency2 = "";
                 int row = 0;
@@ -101,6 +101,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_Units
                 foreach (var item in FluctuationsCommodityPrice)
                 {
                     flc = new Flucuation();
+                    cuCurrency1 = "";
+                    cuCurrency2 = "";
 
                     flc.Currency1 = item.FluctuationsCommodityPrices_CuurencyUnitID1;
                     flc.Currency2 = item.FluctuationsCommodityPrices_CurrencyUnitIID2;
