@@ -197,7 +197,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Installment {
 					CustomerFrm.txtSearchCuName.Text = "";
 					CustomerFrm.CustomerCode = CustomerFrm.lstAllCustomer.Where(w => w.Customer_ID == EditCustomerID).FirstOrDefault();
 					CustomerFrm.lblSEarchPersonDef.Text = CustomerFrm.CustomerCode.Name + " " + CustomerFrm.CustomerCode.Family + " " + CustomerFrm.CustomerCode.Code;
-					CustomerFrmSp1.lblSEarchPersonDef.Text = CustomerFrmSp1.CustomerCode.Name + " " + CustomerFrmSp1.CustomerCode.Family + " " + CustomerFrmSp1.CustomerCode.Code;
+					if (CustomerFrmSp1.CustomerCode != null)
+						CustomerFrmSp1.lblSEarchPersonDef.Text = CustomerFrmSp1.CustomerCode.Name + " " + CustomerFrmSp1.CustomerCode.Family + " " + CustomerFrmSp1.CustomerCode.Code;
 					cmbCustomer.SelectedIndex = 1;
 					txbUserName.Text = reposit.GetUser().Where(w => w.Users_ID == instalment.Installment_USID).Select(s => s.Users_UserName).FirstOrDefault();
 
@@ -665,9 +666,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Installment {
 				}
 				else {
 					ucReceive cs = new ucReceive(win, 1);//new پیش پرداخت
-					// Receipt lines held over from an earlier dialog are reloaded only when there
-					// is more than one of them.
-					if (lstReceivePrePayment != null && lstReceivePrePayment.Count() > 1) {
+					// Receipt lines held over from an earlier dialog are reloaded when there
+					// is at least one of them.
+					if (lstReceivePrePayment != null && lstReceivePrePayment.Count() > 0) {
 						cs.lstReceive = lstReceivePrePayment;
 						cs.lstSaveCheck = lstSaveCheckPrePayment;
 						cs.AddDocumnetToListView();
@@ -999,7 +1000,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Installment {
 
 		private void UserControl_Unloaded_1(object sender, RoutedEventArgs e) {
 			// The receipt working state is cleared so a reused control starts empty.
-			lstReceive.Clear(); lstSaveCheck.Clear(); PrePayAmount = 0; VisitorID = null; Daterecive = DateTime.Now; DescRecive = "";
+			lstReceive?.Clear(); lstSaveCheck?.Clear(); PrePayAmount = 0; VisitorID = null; Daterecive = DateTime.Now; DescRecive = "";
 		}
 
 		private void txtTotalAmount_LostFocus_1(object sender, RoutedEventArgs e) {
@@ -1237,7 +1238,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Installment {
 				}
 
 				foreach (var item in stpPrint.Children) {
-						(item as Button).Click += splbtnPrint_Click;
+						(item as Button).Click += EditPrint_Click;
 				}
 			}
 			catch (Exception ex) {
