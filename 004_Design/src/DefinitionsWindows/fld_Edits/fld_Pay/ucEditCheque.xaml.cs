@@ -184,6 +184,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     // so Save stores status 0.
                     if (OldCheck.Check_ReferID == 20)
                         cmbState.SelectedItem = ((List<ComboBoxItem>)cmbState.ItemsSource).FirstOrDefault(p => p.Tag.ToString() == OldCheck.Check_Status.ToString());
+                    else
+                        cmbState.SelectedIndex = -1;
 
                     dtpDateSarResid.SelectedDateTime = OldCheck.Check_CalendarDate;
 
