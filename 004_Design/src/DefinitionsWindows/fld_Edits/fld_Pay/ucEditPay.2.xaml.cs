@@ -366,6 +366,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         
                         UpdateLayoutDataGrid();
                         grdShow.ItemsSource = lstReceive;
+                        CalcuteSumAmount();
                     }
                 }
                 #region Check
