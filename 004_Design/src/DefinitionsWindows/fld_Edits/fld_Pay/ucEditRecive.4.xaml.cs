@@ -102,7 +102,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
                     GetAverageChequ avrg = new GetAverageChequ();
                     // The picker date is the reference date for the average; with no date picked,
-                    // the current time is used here, unlike the later calls, which read .Value.
+                    // the current time is used.
                     DateTime Ras = avrg.CalculateRas(Receive.lstSaveCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime ?? DateTime.Now, out Amount, out TopUpAmount);
                     desc = Receive.lstSaveCheck.Count.ToString() + " " + Lang.ChangLanguage("Message.ChequeEntryTop", "فقره چک به رأس") + "  " + Ras.ToString("yyyy/MM/dd");
                     Row = Row + 1;
@@ -148,9 +148,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         lstRasCheck.Add(CheckDoc);
 
                     }
-                    // .Value throws when no date is picked; the catch below logs it, and the sum
-                    // and top-up display are then not refreshed.
-                    DateTime dtRasAver = new GetAverageChequ().CalculateRas1(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime.Value, out TopUpAmount);
+                    DateTime dtRasAver = new GetAverageChequ().CalculateRas1(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime ?? DateTime.Now, out TopUpAmount);
                     CalculateRasAll(dtRasAver);
                     CalcuteSumAmount();
                 }
@@ -165,6 +163,13 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         lstReceive.Remove(lstReceive[Index]);
                         UpdateLayoutDataGrid();
                         grdShow.ItemsSource = lstReceive;
+                        foreach (var item in lstRasCheck.Where(w => w.ReferID == 20).ToList())
+                        {
+                            lstRasCheck.Remove(item);
+                        }
+                        decimal TopUpAmount = 0;
+                        CalculateRasAll(new GetAverageChequ().CalculateRas1(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime ?? DateTime.Now, out TopUpAmount));
+                        CalcuteSumAmount();
                     }
 
                 }
@@ -334,7 +339,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
             GetAverageChequ avrg = new GetAverageChequ();
             // Note the out argument order differs from AddDocumnetToListView; here the first out
             // goes to TopUpAmount. Neither value is used afterwards.
-            DateTime Ras = avrg.CalculateRas(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime.Value, out TopUpAmount, out Amount);
+            DateTime Ras = avrg.CalculateRas(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime ?? DateTime.Now, out TopUpAmount, out Amount);
             CalculateRasAll(Ras);
             #endregion
         }
@@ -378,7 +383,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
             }
 
             GetAverageChequ avrg = new GetAverageChequ();
-            DateTime Ras = avrg.CalculateRas(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime.Value, out TopUpAmount, out Amount);
+            DateTime Ras = avrg.CalculateRas(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime ?? DateTime.Now, out TopUpAmount, out Amount);
             CalculateRasAll(Ras);
             #endregion
         }
@@ -435,7 +440,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
             }
 
             GetAverageChequ avrg = new GetAverageChequ();
-            DateTime Ras = avrg.CalculateRas(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime.Value, out TopUpAmount, out Amount);
+            DateTime Ras = avrg.CalculateRas(lstRasCheck, ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpDate).SelectedDateTime ?? DateTime.Now, out TopUpAmount, out Amount);
             CalculateRasAll(Ras);
             #endregion
 
