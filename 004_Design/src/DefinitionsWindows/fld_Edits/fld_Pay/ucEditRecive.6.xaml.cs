@@ -496,9 +496,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     _PrePayAmount = (grdShow.ItemsSource as List<cslstShowReceive>).Where(w => w.Refer != 7).Sum(s => s.Price);
                     _lstSaveCheck = Receive.lstSaveCheck;
                     _VisitorID = visitorid;
-                    // There is no date check on this path, so a cleared date picker throws at
-                    // .Value.
-                    _Daterecive = dtpDate.SelectedDateTime.Value.Date;
+                    // A cleared date picker falls back to today, as the instalment editor does.
+                    _Daterecive = (dtpDate.SelectedDateTime ?? DateTime.Now).Date;
                     _DescRecive = txtDesc.Text;
                 }
 
@@ -506,7 +505,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                 {
                     classrecieve = new ReciveClass()
                     {
-                        Daterecive = dtpDate.SelectedDateTime.Value.Date,
+                        Daterecive = (dtpDate.SelectedDateTime ?? DateTime.Now).Date,
                         DescRecive = txtDesc.Text,
                         lstReceive = grdShow.ItemsSource as List<cslstShowReceive>,
                         lstSaveCheck = Receive.lstSaveCheck,
