@@ -45,7 +45,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     {
                         var bo = lstBankOpStatus.Where(w => w.BankOpID == ((SharedDLL.DocumentEngine.cslstShowReceive)grdShow.SelectedItem).BankOpID).FirstOrDefault();
                         // A Daemi document must first be returned to Movaghat before a row can go.
-                        // A Movaghat one is reported as finalised and also blocks the delete.
+                        // A Definite (Ghati) one is reported as finalised and also blocks the delete.
                         // Deletion only proceeds when no matching bank operation is found or its
                         // status is neither of these two.
                         if (bo != null && bo.DocStatus == DocumentStatus.Daemi)
@@ -53,7 +53,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.BankingDocumentNo", "سند بانکی شماره") + " " + bo.idCodeDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.ErrorDaeimTabToMovaghat", "به حالت دائم تبدیل شده و برای حذف ابتدا باید به حالت موقت باز گردانده شود"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             return;
                         }
-                        else if (bo != null && bo.DocStatus == DocumentStatus.Movaghat)
+                        else if (bo != null && bo.DocStatus == DocumentStatus.Definite)
                         {
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.BankingDocumentNo", "سند بانکی شماره") + " " + bo.idCodeDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.CanNotBeRemovedGhati", "قطعی شده و قابل حذف نمی باشد") + " ", Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             return;
@@ -64,7 +64,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         // Rows that are not bank rows are checked against the status of the whole
                         // receipt document. A document in either state stops the delete, and the
                         // message shows idCodeDefiniteDoc.
-                        if (DocumentPay == DocumentStatus.Movaghat)
+                        if (DocumentPay == DocumentStatus.Definite)
                         {
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.PaymentDocumentNumber", "سند شماره") + " " + idCodeDefiniteDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.CanNotBeRemovedGhati", "قطعی شده و قابل حذف نمی باشد") + " ", Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             return;
