@@ -97,9 +97,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                                     cmbCashBank.SelectedItem = cmbitemBank;
                             }
                             txtDesc.Text = (grdShow.SelectedItem as cslstShowReceive).Description;
-                            // The "#,##" format writes a zero price as an empty string, and that
+                            // This format writes a zero price as an empty string, and that
                             // empty text then trips the empty-amount check on save.
-                            txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##");
+                            txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##.############################");
                             txtTransactionNumber.Text = (grdShow.SelectedItem as cslstShowReceive).TransactionNumber;
                             cmbCashBank.Focus();
                         }
@@ -123,7 +123,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                                     cmbCashBank.SelectedItem = cmbitemcash;
                             }
                             txtDesc.Text = (grdShow.SelectedItem as cslstShowReceive).Description;
-                            txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##");
+                            txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##.############################");
                             cmbCashBank.Focus();
                         }
                         break;
@@ -131,7 +131,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         cmbCashBank.Visibility = System.Windows.Visibility.Collapsed;
                         txbTitle.Text = Lang.ChangLanguage("General.DisFac", "تخفیف");
                         txtDesc.Text = (grdShow.SelectedItem as cslstShowReceive).Description;
-                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##");
+                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##.############################");
                         txtPrice.Focus();
                         break;
                     // Payment cases only add rows and never read the selected grid row. For these
@@ -230,9 +230,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
         {
             try
             {
-                // This is the only amount check every case shares. The Add methods silently do
-                // nothing if the price is blank or, for bank and cash, if the placeholder is
-                // selected.
+                // This is the only amount check every case shares. The bank and cash cases
+                // below refuse the placeholder themselves.
                 if (txtPrice.Text == "")
                 {
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.PleaseEnterAmount", "لطفاً مبلغ را وارد نمایید"), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -294,13 +293,23 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         break;
                     case (int)enumViewTypePayment.BankPayment:
                         // The window closes and the grid refreshes even when AddBankPayment
-                        // refused the row or failed, because its refusals and exceptions are
-                        // handled inside it.
+                        // refused the row with a message. A missing bank is reported here, and
+                        // exceptions from AddBankPayment reach the catch below, so the window stays open.
+                        if (cmbCashBank.SelectedIndex <= 0)
+                        {
+                            csAsanMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectBank", "لطفاً بانک را انتخاب نمایید"), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                            return;
+                        }
                         AddBankPayment();
                         grdShow.Items.Refresh();
                         this.Close();
                         break;
                     case (int)enumViewTypePayment.Cash:
+                        if (cmbCashBank.SelectedIndex <= 0)
+                        {
+                            csAsanMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectCash", "لطفاً صندوق را انتخاب نمایید"), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                            return;
+                        }
                         AddCash();
                         grdShow.Items.Refresh();
                         this.Close();
@@ -339,8 +348,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     description = Lang.ChangLanguage("Message.GetCashTo", "دریافت نقدی به") + " " + (cmbCashBank.SelectedItem as System.Windows.Controls.ComboBoxItem).Content.ToString();
                     long cashCode = -1;
                     var cashName = CashMem.Where(p => p.Cash_ID.ToString() == (cmbCashBank.SelectedItem as System.Windows.Controls.ComboBoxItem).Tag.ToString()).FirstOrDefault();
-                    // .Value throws if the cash has no accounting code. The exception is caught
-                    // below and the row is not added. cashCode stays -1 only when no cash matches.
+                    // .Value throws if the cash has no accounting code. The exception passes to
+                    // the caller, so the row is not added and the window stays open. cashCode
+                    // stays -1 only when no cash matches.
                     if (cashName != null) cashCode = cashName.Cash_Coding.Value;
                     // For cash, the transfer number is empty and the bank ID is null. The
                     // constructor's argument order follows the inline labels.
@@ -379,9 +389,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SharedDLL.ClassExceptions.exeption(ex);
+                throw;
             }
         }
         private void AddBankPayment()
@@ -418,8 +428,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     {
                         // Looked up by BankOpID in the status list passed to the constructor. If
                         // that list has no entry for this operation, bankOPstatus is null, the
-                        // next line throws, and the catch below swallows it, so nothing is added
-                        // and the window still closes.
+                        // next line throws, and the exception passes to the caller, so nothing is
+                        // added and the window stays open.
                         var bankOPstatus = BankOpStatus.Where(w => w.BankOpID == bankop.BankOpID).FirstOrDefault();
                         // Note the label: this Draft branch shows the same "bank document is
                         // final" refusal as the Approved branch below, so a bank whose operation
@@ -458,9 +468,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SharedDLL.ClassExceptions.exeption(ex);
+                throw;
             }
         }
         private void AddDiscount()
