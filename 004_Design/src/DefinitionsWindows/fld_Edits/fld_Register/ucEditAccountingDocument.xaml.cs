@@ -344,7 +344,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
                         txtDescription.Text = "";
                         splbtnPrint.IsEnabled = false;
                     }
-                    grdAccountingDoc.ItemsSource = d.ToList();
+                    grdAccountingDoc.ItemsSource = d;
                     // This runs after the status and ReferID checks above and overrides the
                     // enabled state they set. A nonzero ReferID, or any DefinateStatus above zero,
                     // disables edit, delete, attach and edit-print whatever was enabled before.
@@ -382,7 +382,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
                     new ClassSettings().SaveLog(99, h.AccountingDocument_ID,
                         h.AccountingDocument_IDCode, null, null, null);
                 }
-                else LoadPage();
+                else
+                {
+                    this.DocNumber = 0;
+                    LoadPage();
+                }
             }
             catch (Exception ex)
             {
@@ -1293,8 +1297,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
                     }
                     else
                     {
-                        // myindex keeps the index from before the increment.
-                        int myindex = grdAccountingDoc.SelectedIndex++;
+                        // myindex holds the index after the increment.
+                        int myindex = ++grdAccountingDoc.SelectedIndex;
                         Dispatcher.BeginInvoke((Action)(() =>
                             {
 
