@@ -68,8 +68,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
         #endregion
 
         /// <summary>
-        /// This constructor starts an empty screen for typing or searching a number. Only the edit
-        /// event is supplied, and the delete event is later chosen by SetEvent.
+        /// This constructor starts an empty screen for typing or searching a number. The edit and
+        /// delete events are supplied here, and SetEvent may later replace them.
         /// </summary>
         public ucEditBankOperation(int _EventID = 0, int _EventIDDelete = 0)
         {
@@ -77,6 +77,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
             try
             {
                 EventIDEdit = _EventID;
+                EventIDDelete = _EventIDDelete;
                 Load();
             }
             catch (Exception ex)
