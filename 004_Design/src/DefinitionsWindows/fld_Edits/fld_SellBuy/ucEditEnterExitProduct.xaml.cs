@@ -330,9 +330,6 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                                                          out _CustomerID, out _Name);
                 if (_Factor != null)
                 {
-                    // StorageID holds the ID of the loaded document and is the only ID the print
-                    // paths use. While it is 0, printing does nothing.
-                    StorageID = _Factor.Factor_ID;
                     grdFactor.IsEnabled = true;
                     btnEditNext.IsEnabled = true;
                     splbtnPrint.IsEnabled = true;
@@ -364,6 +361,10 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                                              MessageBoxImage.Error);
                         return;
                     }
+                    // StorageID holds the ID of the loaded document and is the only ID the print
+                    // paths use. It is set only once the checks above pass; while it is 0,
+                    // printing does nothing.
+                    StorageID = _Factor.Factor_ID;
                     dtpDate.SelectedDateTime = _Factor.Factor_FactorDate;
                     StorageDate = _Factor.Factor_FactorDate;
                     txtDesc.Text = _Factor.Factor_Description;
@@ -374,10 +375,10 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     else
                     {
                         CustomerFrm.txtSearchCuName.Text = "";
-                        // Selects the document's party in the search control by ID. The name label
-                        // that follows reads CustomerCode, so the party has to be present in
-                        // lstAllCustomer.
-                        CustomerFrm.CustomerCode = CustomerFrm.lstAllCustomer.Where(w => w.Customer_ID == _CustomerID).FirstOrDefault();
+                        // Selects the document's party in the search control by ID. A document
+                        // without a party, or whose party is not in lstAllCustomer, gets an empty
+                        // customer, and saving then keeps the stored party.
+                        CustomerFrm.CustomerCode = CustomerFrm.lstAllCustomer.Where(w => w.Customer_ID == _CustomerID).FirstOrDefault() ?? new csCustomer();
                         CustomerFrm.lblSEarchPersonDef.Text = CustomerFrm.CustomerCode.Name + " " + CustomerFrm.CustomerCode.Family + " "
                                                                 + CustomerFrm.CustomerCode.Code;
                         // Index 1 is the combo item that hosts the party search control. Selecting
@@ -1378,7 +1379,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 }
                 else if (e.Key == Key.Next)
                 {
-                    if ((grdFactor.CurrentCell.Column.GetCellContent(grdFactor.CurrentCell.Item) as TextBox).Text == "") IsPageUpOrDown = true;
+                    if ((sender as TextBox).Text == "") IsPageUpOrDown = true;
                     new Design.Classes.csShowDictionary().dictionary((sender as TextBox));
                     e.Handled = true;
                 }
