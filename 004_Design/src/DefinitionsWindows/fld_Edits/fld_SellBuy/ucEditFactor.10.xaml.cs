@@ -485,9 +485,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         #region Discount
         private void cmbSearchPeopel_DropDownClosed(object sender, EventArgs e)
         {
-            // Runs before the null check below, so it depends on CustomerFrm.CustomerCode being
-            // set.
-            txtCurrency.Text = CustomerFrm.CustomerCode.Currency;
+            // Runs before the main check below and is skipped when no customer is set.
+            if (CustomerFrm.CustomerCode != null)
+                txtCurrency.Text = CustomerFrm.CustomerCode.Currency;
             // The first close after loading is skipped, so the saved invoice's values are not
             // replaced, and the flag is then cleared.
             if (isFirstLoad == false)
