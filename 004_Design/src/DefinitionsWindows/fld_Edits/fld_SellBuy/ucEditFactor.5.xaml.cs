@@ -182,9 +182,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     txbUserName.Text = User_Name;
                     txtCurrencyNumber.Text = _CurrOrderl.FirstOrDefault().CurrencyOrder_Number;
                     txbDateSet.Text = _CurrOrderl.FirstOrDefault().CurrencyOrder_DateSet == null ? "" : _CurrOrderl.FirstOrDefault().CurrencyOrder_DateSet.Value.ToString("yyyy/MM/dd - HH:mm");
-                    // The order must have an account document ID, because .Value is read directly.
+                    // An order without an account document ID is treated as having no document.
                     // A missing document returns null and shows as "0".
-                    AccountingDocument account = LoadFactorItem.GetAccountingDocument(_CurrOrderl.FirstOrDefault().CurrencyOrder_AccountDocID.Value);
+                    AccountingDocument account = _CurrOrderl.FirstOrDefault().CurrencyOrder_AccountDocID.HasValue ? LoadFactorItem.GetAccountingDocument(_CurrOrderl.FirstOrDefault().CurrencyOrder_AccountDocID.Value) : null;
                     DocumentPrev = account;
                     lblAccount.Text = Lang.ChangLanguage("Message.NumberRecordingsThisOrder", "شماره سند ثبت شده به ازای این سفارش") + " = " + (account != null ? Convert.ToDecimal(account.AccountingDocument_IDCode).ToString("#.##") : "0");
                     if (flagShowFactor)
