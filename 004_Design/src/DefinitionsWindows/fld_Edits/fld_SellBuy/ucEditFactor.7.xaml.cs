@@ -102,13 +102,13 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                     foreach (var items in grdFactorSale.Columns)
                                     {
                                         if (items != colDesc
-                                            || items != colAdd
-                                            || items != colRow
-                                            || items != colPrName
-                                            || items != colPrCode
-                                            || items != colPrCount
-                                            || items != colFee
-                                            || items != colTotalAmount
+                                            && items != colAdd
+                                            && items != colRow
+                                            && items != colPrName
+                                            && items != colPrCode
+                                            && items != colPrCount
+                                            && items != colFee
+                                            && items != colTotalAmount
                                             )
                                         {
                                             items.IsReadOnly = true;
@@ -131,7 +131,6 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                                 grdFactorSale.BeginEdit();
                                             }));
                                         }
-                                        break;
                                     }
                                 }
 
@@ -328,13 +327,12 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                     lstfactor[i].selectUnit = lstfactor[i].lstUnit[ProductSearch.Product_DefaultUnitShow ?? -1];
                                 else
                                 {
-                                    // The fallback picks the largest defined unit. Example: with
-                                    // only unit1 and unit3 set, lstUnit has two entries, yet
-                                    // lstUnit[2] is read.
+                                    // The fallback picks the largest defined unit, which is the
+                                    // last entry of lstUnit.
                                     if (lstfactor[i].unit3 != 0)
-                                        lstfactor[i].selectUnit = lstfactor[i].lstUnit[2];
+                                        lstfactor[i].selectUnit = lstfactor[i].lstUnit[lstfactor[i].lstUnit.Count - 1];
                                     else if (lstfactor[i].unit2 != 0)
-                                        lstfactor[i].selectUnit = lstfactor[i].lstUnit[1];
+                                        lstfactor[i].selectUnit = lstfactor[i].lstUnit[lstfactor[i].lstUnit.Count - 1];
                                     else if (lstfactor[i].unit1 != 0)
                                         lstfactor[i].selectUnit = lstfactor[i].lstUnit[0];
                                 }
