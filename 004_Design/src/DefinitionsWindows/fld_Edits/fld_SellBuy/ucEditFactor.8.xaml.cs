@@ -97,11 +97,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
             else if (isReport && _intVisitorID == 0)
             {
                 // With no visitor in report mode, the stored row commissions for this order are
-                // summed from the database. Value throws if the sum is null, for example when the
-                // order has no rows.
+                // summed from the database. A null sum, for example when the order has no rows,
+                // counts as 0.
                 using (AccountingDataContextDataContext _db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta() as AccountingDataContextDataContext)
                 {
-                    string sum = _db.FactorDetails.Where(a => a.FactorDetail_FactorID == FactorID).Sum(a => a.Factor_VisitorAmount).Value.ToString("#,##");
+                    string sum = (_db.FactorDetails.Where(a => a.FactorDetail_FactorID == FactorID).Sum(a => a.Factor_VisitorAmount) ?? 0).ToString("#,##");
                     ((TextBox)txtVisitorAmount2).Text = sum;
                 }
             }
@@ -171,7 +171,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     // This reads the earlier walk-in row of the edited order, so a new row always
                     // inserted here keeps its receive-payment link. FirstOrDefault gives null when
                     // no earlier row exists.
-                    if (_otherCustomerOld.OtherCustomer_RecievePaymentId != null)
+                    if (_otherCustomerOld != null && _otherCustomerOld.OtherCustomer_RecievePaymentId != null)
                     { _otherCustomer.OtherCustomer_RecievePaymentId = _otherCustomerOld.OtherCustomer_RecievePaymentId; }       
                     _otherCustomer.OtherCustomer_CustomerName = winOtherCustomer.CustomerName;
                     _otherCustomer.OtherCustomer_CustomerMobile = winOtherCustomer.CustomerMobile;
