@@ -272,9 +272,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 // Restores the saved column settings for grid key 66. This runs after ItemsSource
                 // is set, so the settings apply to the columns that are already bound.
                 new ClassSettings().LoadSettingsDataGrid(grdFactorSale.Columns.ToList(), 66, false);
-                // factorEdit is still the new, empty Factor here, so this looks up the customer by
-                // that empty record's customer id and not by _factor.CustomerID.
-                SharedDLL.fld_ControlClass.csCustomer _customer = _CustomerNoAccess.Where(w => w.Customer_ID == factorEdit.Factor_CustomerID).FirstOrDefault();
+                // Looks up the customer by the instalment invoice's customer id.
+                SharedDLL.fld_ControlClass.csCustomer _customer = _CustomerNoAccess.Where(w => w.Customer_ID == _factor.CustomerID).FirstOrDefault();
                 // Opening and closing the drop-down right away makes the combo build its items
                 // before SelectedIndex is set below.
                 cmbSearchPeopel.IsDropDownOpen = true;
