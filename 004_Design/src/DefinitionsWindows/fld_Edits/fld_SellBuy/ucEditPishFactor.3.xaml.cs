@@ -138,7 +138,10 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         private bool isTabForFactorOpen(int? _FactorID)
         {
             bool isOpen = false;
-            var tabControl = new Report.SQLReport.Controls.ShowOperation.UcReportSearchPishFactor().tbcMain;
+            var reportControl = Commodity.FindVisualChildren<Report.SQLReport.Controls.ShowOperation.UcReportSearchPishFactor>(StaticVariable.mainWindows).FirstOrDefault();
+            if (reportControl == null)
+                return false;
+            var tabControl = reportControl.tbcMain;
 
             foreach (var item in tabControl.Items)
             {
