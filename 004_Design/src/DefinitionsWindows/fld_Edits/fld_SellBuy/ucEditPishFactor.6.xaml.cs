@@ -97,21 +97,22 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         factorDetail.FactorDetail_DealerAmount = ((decTotalFee - (factorDetail.FactorDetail_DiscountAmount + factorDetail.FactorDetail_DiscountAmount2)) * Convert.ToDecimal(factorDetail.FactorDetail_DealerPercent)) / 100;
                         factorDetail.FactorDetail_TaxAmount = ((decTotalFee - (factorDetail.FactorDetail_DiscountAmount + factorDetail.FactorDetail_DiscountAmount2)) * Convert.ToDecimal(factorDetail.FactorDetail_TaxPercent)) / 100;
                         factorDetail.FactorDetail_VisitorAmount = ((decTotalFee - (factorDetail.FactorDetail_DiscountAmount + factorDetail.FactorDetail_DiscountAmount2)) * Convert.ToDecimal(factorDetail.FactorDetail_VisitorPercent)) / 100;
-                        // The total reads FactorDetail_DuesAmount before the next line
-                        // recalculates it, so the total uses the dues from the previous count. For
-                        // example, going from 2 to 3 units at a fee of 100 with 10% dues, the net
-                        // is 300 but the dues added are still 20, not 30.
-                        factorDetail.FactorDetail_TotalAmount = (decTotalFee - (factorDetail.FactorDetail_DiscountAmount + factorDetail.FactorDetail_DiscountAmount2) + factorDetail.FactorDetail_TaxAmount + factorDetail.FactorDetail_DuesAmount);
+                        // FactorDetail_DuesAmount is recalculated before the total reads it, so
+                        // the total uses the dues for the new count. For example, going from 2 to
+                        // 3 units at a fee of 100 with 10% dues, the net is 300 and the dues added
+                        // are 30.
                         factorDetail.FactorDetail_DuesAmount = ((decTotalFee - (factorDetail.FactorDetail_DiscountAmount + factorDetail.FactorDetail_DiscountAmount2)) * Convert.ToDecimal(factorDetail.FactorDetail_DuesPercent)) / 100;
+                        factorDetail.FactorDetail_TotalAmount = (decTotalFee - (factorDetail.FactorDetail_DiscountAmount + factorDetail.FactorDetail_DiscountAmount2) + factorDetail.FactorDetail_TaxAmount + factorDetail.FactorDetail_DuesAmount);
 
                         factorDetail.GrossAmount = factorDetail.DisplayCount * factorDetail.FactorDetail_Fee;
                         grdFactorSale.CancelEdit();
                         // Setting ItemsSource to null and then back forces the grid to show values
                         // changed on existing items. CancelEdit comes first so an open cell edit
                         // does not write over the new count.
+                        ClassFactorDetail currentDetail = grdFactorSale.CurrentCell.Item as ClassFactorDetail;
                         grdFactorSale.ItemsSource = null;
                         grdFactorSale.ItemsSource = lstfactor;
-                        (grdFactorSale.CurrentCell.Item as ClassFactorDetail).Barcode = "";
+                        currentDetail.Barcode = "";
                         grdFactorSale.SelectedIndex = grdFactorSale.Items.Count - 1;
                         CalcuteAmount();
                         return false;
@@ -262,9 +263,10 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             }
 
 
-                            // This assumes at least one unit was set. If unit1, unit2 and unit3
-                            // are all zero, selectUnit is never assigned.
-                            unit = lstfactor[i].selectUnit.unitTitle;
+                            // If unit1, unit2 and unit3 are all zero, selectUnit is never
+                            // assigned and unit keeps the line's own unit.
+                            if (lstfactor[i].selectUnit != null)
+                                unit = lstfactor[i].selectUnit.unitTitle;
 
                             lstfactor[i].StroePr = LoadFactorItem.GetStroeProductContent(lstfactor[i].FactorDetail_ProductID ?? 0);
 
