@@ -285,11 +285,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 // untouched.
                 if (winSearch.searchcustomer.Customer_ID > 0)
                 {
-                    // The discount percent is read before CustomerFrm.CustomerCode is replaced. So
-                    // IsDiscountCustomer holds the discount of the customer shown before this
+                    // The discount percent is read from the customer just picked. So
+                    // IsDiscountCustomer holds the discount of the customer chosen in this
                     // pick, or 0 when that customer has none.
-                    IsDiscountCustomer = CustomerFrm.CustomerCode.DiscountPercent ?? 0;
                     CustomerFrm.CustomerCode = winSearch.searchcustomer;
+                    IsDiscountCustomer = winSearch.searchcustomer.DiscountPercent ?? 0;
                     // Code.Value throws when the chosen customer has no code. The catch below then
                     // swallows it, and the customer is already assigned while the button text and
                     // the flag are not updated.
