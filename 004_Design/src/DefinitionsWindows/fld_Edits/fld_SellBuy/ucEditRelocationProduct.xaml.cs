@@ -726,8 +726,18 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
                     if (e.Column == colPrCount)
                     {
-                        // Typed quantities replace the total directly, with no unit conversion.
-                        lstFactor[select].FactorDetail_Count = lstFactor[select].DisplayCount;
+                        // Typed quantities are in the displayed unit and are converted back to
+                        // the stored third-unit total.
+                        var row = lstFactor[select];
+                        decimal ratio = 1;
+                        if (row.FactorDetail_ProductID != 0 && row.selectUnit != null)
+                        {
+                            if (row.selectUnit.idUnit == row.unit1)
+                                ratio = (decimal)((row.RatioSecondTofirst == 0 ? 1 : row.RatioSecondTofirst) * (row.RatioThirdToSecond == 0 ? 1 : row.RatioThirdToSecond));
+                            else if (row.selectUnit.idUnit == row.unit2)
+                                ratio = (decimal)(row.RatioThirdToSecond == 0 ? 1 : row.RatioThirdToSecond);
+                        }
+                        row.FactorDetail_Count = row.DisplayCount * ratio;
                     }
                     else if (e.Column == colFirstStore && select > 0 && lstFactor[grdFactor.SelectedIndex].FactorDetail_StoreID == null && lstFactor[grdFactor.SelectedIndex - 1].FactorDetail_StoreID != null)
                     {
@@ -1174,7 +1184,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
         /// <summary>
         /// Deletes the transfer that was created from warehouse document havaleIdPrev. It returns
-        /// true whenever no exception occurs, whatever DeleteRelocation reports.
+        /// what DeleteRelocation reports, or false when an exception occurs.
         /// </summary>
         public bool Delete_Realocation_toDB(List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> lstDetailDb, int havaleIdPrev, out decimal FishIDDb)
         {
@@ -1191,7 +1201,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 
                 lstStore = lstDetailDb.Select(s => new SharedDLL.classes.csStoreProduct() { Count = s.FactorDetail_Count, ProductID = s.FactorDetail_ProductID ?? 0, storeID1 = s.FactorDetail_StoreID ?? 0, StoreID2 = s.FinalStoreID ?? 0 }).ToList();
                 bool result = LoadOperation.DeleteRelocation(factorPrevHaveleh.Factor_ID, lstStore, lstDetailDb);
-                return true;
+                return result;
             }
             catch (Exception ex)
             {
