@@ -93,7 +93,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 LoadFactorItem.GetTax_Dues(facgroupID,out taxPercent, out duesPercent);
                 // A number past the group's EndNum means the range is used up. The control then
                 // stays open and shows a warning instead of closing.
-                if (FishID > (lsvFactorGroup.SelectedItem as csFactorGroup).EndNum)
+                if ((lsvFactorGroup.SelectedItem as csFactorGroup).EndNum != 0 && FishID > (lsvFactorGroup.SelectedItem as csFactorGroup).EndNum)
                 {
                         csAsanMessageBox.Show(Lang.ChangLanguage("General.FactorGroup", "دسته فاکتور") + " " +
                                               (lsvFactorGroup.SelectedItem as csFactorGroup).Title + " " +
