@@ -71,17 +71,17 @@ namespace Design.DefinitionsWindows.fld_Gadget
                     var CountYesterdayFactor = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date == dtp).Count();
                     SalesInfo.Add(new SaleInfo { Title = " فروش روز گذشته", Value = YesterdayFactors, Count = CountYesterdayFactor });
 
-                    // Strict bounds on both sides give six full days before today, excluding
-                    // today; on the 10th this covers the 4th through the 9th.
+                    // An inclusive lower bound and a strict upper bound give seven full days before
+                    // today, excluding today; on the 10th this covers the 3rd through the 9th.
                     var dtpLastWeek = DateTime.Now.Date.AddDays(-7);
-                    var LastWeekFactors = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date > dtpLastWeek).Sum(c => c.Factor_TotalAmount) ?? 0;
-                    var CountLastWeekFactor = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date > dtpLastWeek).Count();
+                    var LastWeekFactors = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date >= dtpLastWeek).Sum(c => c.Factor_TotalAmount) ?? 0;
+                    var CountLastWeekFactor = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date >= dtpLastWeek).Count();
                     SalesInfo.Add(new SaleInfo { Title = " فروش هفت روز گذشته", Value = LastWeekFactors, Count = CountLastWeekFactor });
 
-                    // Same strict bounds give 29 days before today, excluding today.
+                    // Same bounds give 30 days before today, excluding today.
                     var dtpLastMounth = DateTime.Now.Date.AddDays(-30);
-                    var LastMounthFactors = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date > dtpLastMounth).Sum(c => c.Factor_TotalAmount) ?? 0;
-                    var CountLastMounthFactor = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date > dtpLastMounth).Count();
+                    var LastMounthFactors = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date >= dtpLastMounth).Sum(c => c.Factor_TotalAmount) ?? 0;
+                    var CountLastMounthFactor = Accountingdb.Factors.Where(w => w.Factor_ReferID == 2 && (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_FactorDate.Value.Date < DateTime.Now.Date && w.Factor_FactorDate.Value.Date >= dtpLastMounth).Count();
                     SalesInfo.Add(new SaleInfo { Title = " فروش سی روز گذشته", Value = LastMounthFactors, Count = CountLastMounthFactor });
 
                 lbSales.Dispatcher.Invoke(new Action(() =>
