@@ -36,6 +36,9 @@ namespace Design.DefinitionsWindows.fld_Gadget
             Dt.Interval = new TimeSpan(0, 0, 5, 30);
             Dt.Tick += new EventHandler(Dt_Tick);
             Dt.Start();
+            // The timer runs only while the control is loaded.
+            Unloaded += (s, e) => Dt.Stop();
+            Loaded += (s, e) => Dt.Start();
         }
 
         public int type = 0;
@@ -44,7 +47,8 @@ namespace Design.DefinitionsWindows.fld_Gadget
         public void Dt_Tick(object sender, EventArgs e)
         {
             // Runs the query on a new thread so the database call does not block the UI thread.
-            Thread th = new Thread(Calc);
+            // A failed refresh is skipped; the next tick tries again.
+            Thread th = new Thread(() => { try { Calc(); } catch (Exception) { } });
             th.Start();
         }
 
