@@ -134,6 +134,7 @@ namespace Design.DefinitionsWindows.fld_Login
              {
                 // On an exception the progress bar is reset to 0 and the window stays open.
                 ucprogressBar.SetProgress(0, "اتمام", true, 1);
+                btnSave.IsEnabled = true;
                 SharedDLL.ClassExceptions.exeption(ex, "");
 
             }
@@ -454,9 +455,13 @@ namespace Design.DefinitionsWindows.fld_Login
         {
             try
             {
-                // Every key pressed while the button has focus, including Tab and the arrow keys,
-                // starts the save. The event args are passed as null.
-                btnSave_Click(sender, null);
+                // Enter pressed while the button has focus starts the save once. The key is marked
+                // handled so the button does not raise Click as well. The event args are passed as null.
+                if (e.Key == Key.Return)
+                {
+                    e.Handled = true;
+                    btnSave_Click(sender, null);
+                }
 
 
             }
