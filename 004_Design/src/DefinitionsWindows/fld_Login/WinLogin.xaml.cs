@@ -339,8 +339,7 @@ namespace Design.DefinitionsWindows.fld_Login
                 int caid = -1;
                 int.TryParse(((ComboBoxItem)cmbActiveAccount.SelectedItem).Tag.ToString(), out caid);
                 SetRemember(caid, chkremember.IsChecked.Value);
-                new Design.fld_DashBoardSetting.DashBoardSettingManagement().UpdateServerSetting(GenerateUrl(txtServerUrl.Text.Trim(), SharedClassStatic.LockPort), SharedClassStatic.USID);
-                if (Design.Classes.StaticVariable.mainWindows != null) Design.Classes.StaticVariable.mainWindows.estimateAccesAndOther(true);
+                new Design.fld_DashBoardSetting.DashBoardSettingManagement().UpdateServerSetting(GenerateUrl(txtServerUrl.Text.Trim(), SharedClassStatic.LockPort), user.Users_ID);
 
                 ((System.Data.Linq.DataContext)SharedClassStatic.gartevel_dbGartevel7_Shared).CommandTimeout = 300;
                 ClassDataBaseGartevel7.USID = user.Users_ID;
@@ -348,6 +347,7 @@ namespace Design.DefinitionsWindows.fld_Login
                 ClassDataBaseGartevel7.UserName = user.Users_UserName;
                 SharedClassStatic.UserName = user.Users_UserName;
                 SharedClassStatic.UserFullName = user.Users_Name + " " + user.Users_Family;
+                if (Design.Classes.StaticVariable.mainWindows != null) Design.Classes.StaticVariable.mainWindows.estimateAccesAndOther(true);
                 Close();
             }
         }
