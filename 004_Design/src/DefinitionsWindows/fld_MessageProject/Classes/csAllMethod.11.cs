@@ -38,9 +38,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     {
                         Row = Cnt++,
                         Id = a.PhoneBook_id,
-                        GroupName = GrPhBk.Where(p => p.PhoneBookGroup_Id == a.PhoneBook_GroupID).FirstOrDefault().PhoneBookGroup_GroupName.ToString(),
+                        GroupName = GrPhBk.Where(p => p.PhoneBookGroup_Id == a.PhoneBook_GroupID).FirstOrDefault()?.PhoneBookGroup_GroupName.ToString(),
                         CustomerName = a.PhoneBook_Name,
-                        CustomerJender = cusJen.Where(p => p.CustomerType_ID == a.PhoneBook_JenderId).FirstOrDefault().CustomerType_Title.ToString(),
+                        CustomerJender = cusJen.Where(p => p.CustomerType_ID == a.PhoneBook_JenderId).FirstOrDefault()?.CustomerType_Title.ToString(),
                         WebSiteCustomer = a.PhoneBook_WebSite,
                         CustomerEmail = a.PhoneBook_Email,
                         Mobile = a.PhoneBook_Mob1,
