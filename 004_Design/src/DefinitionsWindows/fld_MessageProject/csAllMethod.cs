@@ -25,7 +25,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
     {
         public partial class csAllMethod
         {
-            DispatcherTimer dispatcherTimerReciveMessage = new DispatcherTimer();
+            static DispatcherTimer dispatcherTimerReciveMessage = new DispatcherTimer();
             static public List<csManageMessage> lstWizard = new List<csManageMessage>();
             static int row = 0;
             static public List<Nullable<int>> lstProductid = null;

@@ -39,17 +39,19 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     DataBase.ClassDataBaseAsan7.smsSingle = SingleMessage == null ? false : SingleMessage.SettingsGeneral_boolValue ?? false;
                     DataBase.ClassDataBaseAsan7.smsAutoReadTime = AutoReadDataMessage == null ? false : AutoReadDataMessage.SettingsGeneral_boolValue ?? false;
                     DataBase.ClassDataBaseAsan7.smsAlarmAuto = AlarmMessage == null ? false : AlarmMessage.SettingsGeneral_boolValue ?? false;
-                    // The Tick handler is attached on every call, so calling this method again
-                    // adds the same handler once more and each tick then starts one LoadMessage
-                    // thread per attachment.
+                    // The timer is shared by every instance. The one an earlier call started is
+                    // stopped and replaced, so calling this method again leaves a single timer
+                    // with one handler and each tick starts one LoadMessage thread.
+                    dispatcherTimerReciveMessage.Stop();
+                    dispatcherTimerReciveMessage = new DispatcherTimer();
                     dispatcherTimerReciveMessage.Tick += new EventHandler(dispatcherTimerReciveMessage_Tick);
-                    if (DataBase.ClassDataBaseAsan7.smsAutoReadTime ?? false)
+                    if ((DataBase.ClassDataBaseAsan7.smsAutoReadTime ?? false) && (DataBase.ClassDataBaseAsan7.smsReadTime ?? 0) > 0)
                     {
                         // The timer is stopped before the interval changes so that the new value
                         // takes effect from a fresh start.
                         dispatcherTimerReciveMessage.Stop();
                         // The stored value is read as whole minutes. For example, 5 gives a
-                        // five-minute interval, and a missing or null value gives zero.
+                        // five-minute interval, and a missing, null or zero value leaves the timer stopped.
                         dispatcherTimerReciveMessage.Interval = new TimeSpan(0, Convert.ToInt32(DataBase.ClassDataBaseAsan7.smsReadTime ?? 0), 0);
                         dispatcherTimerReciveMessage.Start();
                     }
