@@ -315,13 +315,13 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
 
                             // Cashes and Codings are both loaded whole with ToList, so this join
                             // and filter run in memory, not in SQL. Only codings with
-                            // Coding_Recycle exactly false are kept here. A null flag drops the
-                            // cash from the list.
+                            // Coding_Recycle false or null are kept here, counting a null flag
+                            // as not recycled.
                             var AllCash = (from a in aacc.Cashes.ToList()
                                            from b in itemsss
                                            where a.Cash_ID == b
                                            join co in aacc.Codings.ToList() on a.Cash_Coding equals co.Coding_Coding
-                                           where co.Coding_Recycle == false
+                                           where co.Coding_Recycle == false || co.Coding_Recycle == null
                                            select new csManageMessage
                                            {
                                                Id = a.Cash_ID,
@@ -331,13 +331,12 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                                            }).ToList();
 
                             // The five-character form is tested first, so if both forms happen to
-                            // equal the received code, the total wins. This total covers every
-                            // cash joined to a coding, not only the IDs listed in BankId.
+                            // equal the received code, the total wins. This total covers only
+                            // the cashes listed in BankId, the same ones as the per-cash list.
                             if (Message.MessagePswRecive.ToLower() == item.PSW.Substring(5).ToLower())
                             {
-                                var TotalRemain = (from a in aacc.Cashes.ToList()
-                                                   join aa in aacc.Codings.ToList() on a.Cash_Coding equals aa.Coding_Coding
-                                                   select (aa.Coding_Remained ?? 0)).Sum();
+                                var TotalRemain = (from a in AllCash
+                                                   select (a.Remain ?? 0)).Sum();
 
                                 Message.AnswerMessage = Lang.ChangLanguage("Message.CollectionOfYourFunds", "جمع موجودی صندوق های شما") + " " + Lang.ChangLanguage("FixedText.InDate", "در تاریخ") + " " + DateTime.Now.ToShortDateString() + " " + Lang.ChangLanguage("General.Hour", "ساعت") + " " + DateTime.Now.ToShortTimeString() + " " + Lang.ChangLanguage("General.Amount", "مبلغ") + "\n" + TotalRemain.ToString("N0") + Lang.ChangLanguage("Message.IRRIs", "ریال می باشد");
                             }
