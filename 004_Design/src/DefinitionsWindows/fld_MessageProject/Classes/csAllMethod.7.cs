@@ -214,7 +214,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                         Id = a.PhoneBook_id,
                         GroupName = groupSelect.PhoneBookGroup_GroupName,
                         CustomerName = a.PhoneBook_Name,
-                        CustomerJender = jender.Where(p => p.CustomerType_ID == a.PhoneBook_JenderId).FirstOrDefault().CustomerType_Title.ToString(),
+                        CustomerJender = Convert.ToString(jender.Where(p => p.CustomerType_ID == a.PhoneBook_JenderId).Select(p => p.CustomerType_Title).FirstOrDefault()),
                         WebSiteCustomer = a.PhoneBook_WebSite,
                         CustomerEmail = a.PhoneBook_Email,
                         Mobile = a.PhoneBook_Mob1,
@@ -225,7 +225,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                         CustomerPostallCode = a.PhoneBook_PostallCode,
                         CustomerAddress = a.PhoneBook_Address,
 
-                        UserName = user.Where(p => p.Users_ID == a.PhoneBook_UserId).FirstOrDefault().Users_UserName.ToString(),
+                        UserName = Convert.ToString(user.Where(p => p.Users_ID == a.PhoneBook_UserId).Select(p => p.Users_UserName).FirstOrDefault()),
                         DateSet = a.PhoneBook_DateSet
                     }).ToList();
                     return _listResult;
@@ -435,7 +435,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                             CreateStartAndEndDate _SetTime = new CreateStartAndEndDate()
                             {
                                 start = StartDate != null && EndDate != null && EndDate <= StartDate ? EndDate ?? new DateTime(1800, 1, 1) : StartDate ?? new DateTime(1800, 1, 1),
-                                end = StartDate != null && EndDate != null && EndDate <= StartDate ? StartDate ?? new DateTime(1393, 12, 29) : EndDate ?? new DateTime(1393, 12, 29),
+                                end = StartDate != null && EndDate != null && EndDate <= StartDate ? StartDate ?? DateTime.MaxValue : EndDate ?? DateTime.MaxValue,
                             };
                             _Customer = AllCustomer(_Customer).Where(_SetTime.mjs).ToList();
                             break;
