@@ -235,11 +235,11 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     if (split[0] != "" && split[1] != "" && split[2] != "" && split[3] != "")
                     {
                         time = split[2];
-                        // The two-digit year gets "13" in front and is read as a Persian (Solar
-                        // Hijri) date, which DateTime turns into Gregorian. Example: "0212251430"
+                        // The two-digit year is widened to four digits by the Persian calendar and
+                        // read as a Persian (Solar Hijri) date, which DateTime turns into Gregorian. Example: "0212251430"
                         // becomes 1402/12/25 14:30. Seconds are always 0 and any characters after
                         // the tenth are ignored.
-                        DateReciveSite = new DateTime(Convert.ToInt32("13" + time.Substring(0, 2)), Convert.ToInt32(time.Substring(2, 2)), Convert.ToInt32(time.Substring(4, 2)), Convert.ToInt32(time.Substring(6, 2)), Convert.ToInt32(time.Substring(8, 2)), 0, new PersianCalendar());
+                        DateReciveSite = new DateTime(new PersianCalendar().ToFourDigitYear(Convert.ToInt32(time.Substring(0, 2))), Convert.ToInt32(time.Substring(2, 2)), Convert.ToInt32(time.Substring(4, 2)), Convert.ToInt32(time.Substring(6, 2)), Convert.ToInt32(time.Substring(8, 2)), 0, new PersianCalendar());
 
                         CodePeygiriReciver = split[0];
                         // Drops the first three characters of the sender and adds a leading 0,
