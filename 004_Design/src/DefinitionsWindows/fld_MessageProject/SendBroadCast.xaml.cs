@@ -55,8 +55,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 if (flag)
                 {
                     // Both numbers must be a full mobile number: a 091, 092, 093 or 0902 prefix
-                    // plus exactly 8 digits, so 11 or 12 digits in all.
-                    if (Regex.IsMatch(txtStartNumber.Text, "^((091)|(093)|(092)|(0902))\\d{8}$")&&Regex.IsMatch(txtEndNumber.Text, "^((091)|(093)|(092)|(0902))\\d{8}$"))
+                    // plus the remaining digits, so 11 digits in all.
+                    if (Regex.IsMatch(txtStartNumber.Text, "^(((091)|(093)|(092))\\d{8}|(0902)\\d{7})$")&&Regex.IsMatch(txtEndNumber.Text, "^(((091)|(093)|(092))\\d{8}|(0902)\\d{7})$"))
                     {
                         if (txtNewMessage.Text.Trim()!="")
                         {
