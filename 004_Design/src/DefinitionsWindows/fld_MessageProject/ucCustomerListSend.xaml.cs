@@ -71,9 +71,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
         }
         /// <summary>
-        /// Each keystroke filters the grid's current ItemsSource, so a longer query narrows the
-        /// rows already shown. Clearing the box or restoring the placeholder goes back to the full
-        /// csAllMethod.lstWizard. Matching ignores case and surrounding spaces.
+        /// Each keystroke filters the full csAllMethod.lstWizard, so a longer query narrows the
+        /// rows shown and a shorter one widens them again. Clearing the box or restoring the
+        /// placeholder goes back to the full csAllMethod.lstWizard. Matching ignores case and
+        /// surrounding spaces.
         /// </summary>
         private void txtSearchShowMessage_TextChanged(object sender, TextChangedEventArgs e)
         {
@@ -84,7 +85,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     // The placeholder text is not a query, so it is excluded like an empty box.
                     if (txtSearchShowMessage.Text.Trim() != "" && txtSearchShowMessage.Text.Trim() != "نام_موبایل_تلفن")
                     {
-                        List<csManageMessage> lst = lstWizardMessage.ItemsSource as List<csManageMessage>;
+                        List<csManageMessage> lst = csAllMethod.lstWizard.ToList();
                         lstWizardMessage.ItemsSource = lst.Where(p => p.CustomerName.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) || p.Mobile?.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) == true || p.CustomerMob2?.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) == true || p.CustomerTell?.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) == true).ToList();
                     }
                     else
@@ -311,26 +312,26 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         }
         /// <summary>
         /// Rows with an empty SendNumber are turned off. A row is also turned off when the next row
-        /// in list order has the same SendNumber, so in a run of equal adjacent numbers only the
-        /// last row stays active. Rows are never turned back on here, so clearing this filter
+        /// in SendNumber order has the same SendNumber, so among rows with equal numbers only
+        /// one row stays active. Rows are never turned back on here, so clearing this filter
         /// relies on Uncheckedchk rebuilding the selection.
         /// </summary>
         void CheckUniqNum()
         {
             try
             {
-                csAllMethod.lstWizard.OrderBy(o => o.SendNumber).ToList();
-                for (int i = 0; i < csAllMethod.lstWizard.Count; i++)
+                List<csManageMessage> lstSorted = csAllMethod.lstWizard.OrderBy(o => o.SendNumber).ToList();
+                for (int i = 0; i < lstSorted.Count; i++)
                 {
-                    if (csAllMethod.lstWizard[i].SendNumber == "")
+                    if (lstSorted[i].SendNumber == "")
                     {
-                        csAllMethod.lstWizard[i].Active = false;
+                        lstSorted[i].Active = false;
                     }
-                    if (csAllMethod.lstWizard[i].SendNumber != "" && i < csAllMethod.lstWizard.Count - 1)
+                    if (lstSorted[i].SendNumber != "" && i < lstSorted.Count - 1)
                     {
-                        if (csAllMethod.lstWizard[i].SendNumber == csAllMethod.lstWizard[i + 1].SendNumber)
+                        if (lstSorted[i].SendNumber == lstSorted[i + 1].SendNumber)
                         {
-                            csAllMethod.lstWizard[i].Active = false;
+                            lstSorted[i].Active = false;
 
                         }
                     }
