@@ -68,6 +68,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             Detail = _Detail;
             Atf = _Atf;
             lsv = _lsv;
+            Edit = _lsv;
             InitializeComponent();
             // Atf 2 is edit mode, where CSV import is hidden. Atf 1 is add mode. Other values make
             // Save do nothing except close the window.
@@ -171,6 +172,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                                                         Convert.ToInt32((cmbGroupName.SelectedItem as ComboBoxItem).Tag), Convert.ToInt32((cmbJender.SelectedItem as ComboBoxItem).Tag),
                                                         txtMob.Text, txtMob2.Text, txtName.Text, txtPostalCode.Text, txtTell.Text, txtWeb.Text);
 
+                        if (flag)
+                        {
                         AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.PrivatePhoneBookSuccessful", "ذخیره دفتر تلفن اختصاصی با موفقیت انجام شد"), Lang.ChangLanguage("Message.PrivatePhoneBookSMS", "دفتر تلفن اختصاصی پیامک"),
                             MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         txtAdreess.Text = "";
@@ -187,12 +190,16 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                         txtPostalCode.Text = "";
                         txtWeb.Text = "";
                         txtTell.Text = "";
+                        }
+                        else
+                            return;
 
                     }
                     else
                     {
                         AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.LoginNameGroupCompulsory", "ورود نام و نام گروه اجباری می باشد"), Lang.ChangLanguage("Message.Notification", "اخطار"),
                                                     MessageBoxButton.OK, MessageBoxImage.Hand);
+                        return;
                     }
 
 
@@ -208,7 +215,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     }
                     csAllMethod cls = new csAllMethod();
                     // Edit mode does not check that a group is selected. A null SelectedItem makes
-                    // the "as" cast null and throws here, and then the catch and window close run.
+                    // the "as" cast null and throws here, and then the catch runs.
                     var flagedit = cls.UpdatePrivatePhoneBook(txtAdreess.Text, dtpStart.SelectedDateTime ?? new DateTime(1301, 1, 1, 12, 0, 0, new PersianCalendar()), txtEmail.Text, txtFax.Text,
                                                     Convert.ToInt32((cmbGroupName.SelectedItem as ComboBoxItem).Tag), Convert.ToInt32((cmbJender.SelectedItem as ComboBoxItem).Tag),
                                                     txtMob.Text, txtMob2.Text, txtName.Text, txtPostalCode.Text, txtTell.Text, txtWeb.Text, (Edit.SelectedItem as Classes.csManageMessage).Id);
@@ -222,15 +229,18 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                         AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.EditSuccess", "ویرایش با موفقیت انجام شد"), Lang.ChangLanguage("General.Edit", "ویرایش"),
                             MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }
+                    else
+                        return;
                 }
             }
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex, "");
+                return;
             }
-            // This runs even when access is denied, validation fails or the save throws, because
-            // the early returns and the catch all fall through to here. Only the access-denied
-            // returns skip it. So a failed save still closes the host window.
+            // This runs only when the save code finishes without an early return. Access denial,
+            // failed validation, a failed save and an exception all return first, so the host
+            // window stays open.
             if (Parent is Window)
                 (Parent as Window).Close();
         }
