@@ -102,8 +102,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                         // not the delete succeeds.
                         bool ress = new csAllMethod().DeleteRecieveMessage(lstDeleteMessages);
 
+                        lst = lst.Except(lstDeleteMessages).ToList();
                         //لود مجدد پیام های دیتاگرید
-                        lstReciveMessage.ItemsSource = (lstReciveMessage.ItemsSource as IEnumerable<csManageMessage>).Where(p => p.Recycle == false).ToList();
+                        lstReciveMessage.ItemsSource = (lstReciveMessage.ItemsSource as IEnumerable<csManageMessage>).Where(p => p.Recycle != true).ToList();
 
                     }
                 }
