@@ -49,9 +49,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         {
             try
             {
-                // This checks only that the grid is bound to a List. After a search, ItemsSource
-                // is a LINQ query rather than a List, so the warning is shown instead of deleting.
-                var chkList = grdPhoneBook.ItemsSource as List<csManageMessage>;
+                // This checks only that the grid is bound to a sequence of contacts. After a search,
+                // ItemsSource is a LINQ query, so it is copied into a List before deleting.
+                var chkList = (grdPhoneBook.ItemsSource as IEnumerable<csManageMessage>)?.ToList();
                 if (chkList != null)
                 {
 
