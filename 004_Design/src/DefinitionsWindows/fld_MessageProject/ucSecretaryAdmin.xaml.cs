@@ -106,8 +106,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                             }
                         }
 
-                        // The list is filled before rdbBank is checked. rdbBank_Checked reloads
-                        // only when atf is 1, so in edit mode the ticks set above are kept.
+                        // The list is filled before rdbBank is checked. In edit mode rdbBank_Checked
+                        // reloads only when another list is shown, so the ticks set above are kept.
                         rdbBank.IsChecked = true;
                         txtFixedPass.Text = lst.PSW.Substring(5);
                         lstBankName.Visibility = System.Windows.Visibility.Visible;
@@ -179,8 +179,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             try
             {
                 // The mobile box shows a placeholder text whenever it is empty and unfocused, so
-                // this check passes even when no number was typed.
-                if (txtAdminMob.Text.Trim() != "")
+                // the placeholder is treated as empty here.
+                if (txtAdminMob.Text.Trim() != "" && txtAdminMob.Text.Trim() != Lang.ChangLanguage("General.AdminMob", "شماره مدیر سیستم"))
                 {
 
 
@@ -372,9 +372,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         {
             try
             {
-                // For atf 1 a fresh unticked list is loaded each time. For atf 2 the list and its
-                // ticks come from LoadAllDate and are left as they are.
-                if (atf == 1)
+                // For atf 1 a fresh unticked list is loaded each time. For atf 2 it is loaded only
+                // when another list is shown, so the ticks set by LoadAllDate are kept.
+                if (atf == 1 || lstBankName.ItemsSource != bank)
                 {
                     bank = (from aa in ClassDataBaseGartevel7.gartevel_dbGartevel7.Banks select new Classes.csManageMessage { Id = aa.Bank_ID, Title = aa.Bank_Name, UserName = aa.Bank_Branch, Active = false }).ToList<Classes.csManageMessage>();
                     lstBankName.ItemsSource = null;
@@ -459,7 +459,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             try
             {
 
-                if (atf == 1)
+                if (atf == 1 || (lstBankName != null && lstBankName.ItemsSource != Cash))
                 {
                     // rdbCashes_Checked can fire before every named control exists. This guards
                     // the list before it is bound.
