@@ -73,7 +73,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                  if (csAsanMessageBox.Show(Lang.ChangLanguage("Message.SureYouCanPostMessages", "از ارسال پیام ها مطمئن هستید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                  {
                         //ارسال منطقه با گرفتن محدوده شماره ها
-                             sms.SMS_Send_with_State((lstRegionPostallCode.SelectedItem as csManageMessage).CustomerPostallCode, txtStartLenght.Text, txtEndLenght.Text, txtNewMessage.Text);
+                             sms.SMS_Send_with_State((lstRegionPostallCode.SelectedItem as Region).PostallCode, txtStartLenght.Text, txtEndLenght.Text, txtNewMessage.Text);
                              new ClassSettings().SaveLog(541, 0, null, null, null, null, null);
                              // Save_Send_Message catches its own exceptions, so a failed history
                              // insert does not undo or interrupt a send that has already gone out.
@@ -105,7 +105,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 sendMessage.SendMessage_DateDelay = null;
                 sendMessage.SendMessage_DateSend = DateTime.Now;
                 sendMessage.SendMessage_MessageText = txtNewMessage.Text;
-                sendMessage.SendMessage_ReciveName = Lang.ChangLanguage("General.RegionName", "نام منطقه") + " : " + (lstRegionPostallCode.SelectedItem as csManageMessage).Region;
+                sendMessage.SendMessage_ReciveName = Lang.ChangLanguage("General.RegionName", "نام منطقه") + " : " + (lstRegionPostallCode.SelectedItem as Region).ReionName;
                 // A regional send has no single recipient, so the number is left empty and the
                 // region goes into the name instead.
                 sendMessage.SendMessage_ReciveNumber = "";
@@ -116,7 +116,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 sendMessage.SendMessage_SecretaryId = null;
                 // Records the range actually used, for example "منطقه : North از شماره :0 - تا :
                 // 120".
-                sendMessage.SendMessage_Status = Lang.ChangLanguage("Message.Region", "منطقه") + " : " + (lstRegionPostallCode.SelectedItem as csManageMessage).Region + " " + Lang.ChangLanguage("General.AsNumber", "از شماره") + " :" + txtStartLenght.Text + " - " +  Lang.ChangLanguage("General.To", "تا")+ " : " + txtEndLenght.Text;
+                sendMessage.SendMessage_Status = Lang.ChangLanguage("Message.Region", "منطقه") + " : " + (lstRegionPostallCode.SelectedItem as Region).ReionName + " " + Lang.ChangLanguage("General.AsNumber", "از شماره") + " :" + txtStartLenght.Text + " - " +  Lang.ChangLanguage("General.To", "تا")+ " : " + txtEndLenght.Text;
                 sendMessage.SendMessage_UserId = ClassDataBaseAsan7.USID;
                 sendMessage.SendMessage_Recycle = false;
                 ClassDataBaseAsan7.asan_dbAsan7.SendMessages.InsertOnSubmit(sendMessage);
@@ -209,7 +209,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 // An end digit is accepted only while the result does not exceed the region's
                 // active number count. With a count of 50, "5" is kept and "51" is refused. If
                 // nothing is selected, the cast fails and the input is rejected.
-                if (Convert.ToInt32(txtEndLenght.Text + e.Text) > Convert.ToInt32((lstRegionPostallCode.SelectedItem as csManageMessage).ActiveNumber))
+                if (Convert.ToInt32(txtEndLenght.Text + e.Text) > Convert.ToInt32((lstRegionPostallCode.SelectedItem as Region).ActiveNumb))
                 {
                     e.Handled = true;
                 }
@@ -237,7 +237,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 // which means the whole region.
                 if (txtEndLenght.Text == "" && lstRegionPostallCode.SelectedIndex != -1)
                 {
-                    txtEndLenght.Text = (lstRegionPostallCode.SelectedItem as csManageMessage).ActiveNumber;
+                    txtEndLenght.Text = (lstRegionPostallCode.SelectedItem as Region).ActiveNumb;
                 }
             }
             catch (Exception ex)
@@ -377,6 +377,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     txtRegionName.Text = (lstRegionPostallCode.SelectedItem as Region).ReionName;
                     txtStartLenght.IsReadOnly = false;
                     txtEndLenght.IsReadOnly = false;
+                    btnSend.IsEnabled = true;
                     txtStartLenght.Text = "0";
                     // Focus goes back to the list after the range boxes are filled.
                     lstRegionPostallCode.Focus();
