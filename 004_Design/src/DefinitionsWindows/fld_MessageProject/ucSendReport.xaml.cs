@@ -82,7 +82,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
                 // The placeholder text counts as an empty search here. Without this check, the
                 // hint text itself would be used as a filter and would hide every row.
-                if (txtSearchShowMessage.Text.Trim()!="" && txtSearchShowMessage.Text.Trim() != "نام دریافت کننده-شماره دریافت کننده")
+                if (txtSearchShowMessage.Text.Trim()!="" && txtSearchShowMessage.Text.Trim() != Lang.ChangLanguage("General.ReciverNameReciverNumber","نام دریافت کننده-شماره دریافت کننده"))
                 {
                     lstEditMessage.ItemsSource = null;
                     // Dates compare by day only, so the end day counts in full. The name match
@@ -184,7 +184,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             try
             {
                 // Clears the hint so the user can type. Compares against the translated hint,
-                // while Search compares against the fixed Persian text.
+                // as Search does.
                 if (txtSearchShowMessage.Text.Trim() == Lang.ChangLanguage("General.ReciverNameReciverNumber","نام دریافت کننده-شماره دریافت کننده"))
                     txtSearchShowMessage.Text = "";
             }
