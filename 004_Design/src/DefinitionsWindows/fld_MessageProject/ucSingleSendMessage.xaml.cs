@@ -28,10 +28,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             try
             {
                 // The pattern takes 091, 092 or 093 followed by exactly 8 digits (11 characters in
-                // total), or 0902 followed by 8 digits (12 characters). For example, "09121234567"
+                // total), or 0902 followed by 7 digits (11 characters). For example, "09121234567"
                 // passes and "9121234567" fails.
                 if (txtTitle.Text.Trim() != Lang.ChangLanguage("General.SendToNumber", "ارسال به شماره") &&
-                    Regex.IsMatch(txtTitle.Text, "^((091)|(093)|(092)|(0902))\\d{8}$"))
+                    Regex.IsMatch(txtTitle.Text, "^(((091)|(093)|(092))\\d{8}|(0902)\\d{7})$"))
                 {
                     // A message made up only of whitespace counts as empty, but when it is sent,
                     // the untrimmed text is passed on.
