@@ -170,11 +170,11 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
                                         new csAllMethod().SavePoll(
                                             chkActive.IsChecked.Value,
-                                            txtConfirmTexture.Text,
+                                            chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "",
                                             dt,
                                             chkMultiAnswerFromOne.IsChecked.Value,
                                             txtPollName.Text,
-                                            CreateAnswersForPoll,txtFalseSmsTexture.Text);
+                                            CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
                                         // The form is cleared only after a successful save. A
                                         // blocked save keeps the input so the user can change it.
                                         ClearComponent();
@@ -186,10 +186,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
                                     new csAllMethod().SavePoll(
                                         chkActive.IsChecked.Value,
-                                        txtConfirmTexture.Text, dt,
+                                        chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "", dt,
                                         chkMultiAnswerFromOne.IsChecked.Value,
                                         txtPollName.Text,
-                                        CreateAnswersForPoll,txtFalseSmsTexture.Text);
+                                        CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
                                     ClearComponent();
                                 }
                             }
@@ -222,11 +222,11 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                                     {
                                         new csAllMethod().EditPoll(
                                             lst.Id, chkActive.IsChecked.Value,
-                                            txtConfirmTexture.Text,
+                                            chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "",
                                             dt,
                                             chkMultiAnswerFromOne.IsChecked.Value,
                                             txtPollName.Text,
-                                            CreateAnswersForPoll,txtFalseSmsTexture.Text);
+                                            CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
                                         ClearComponent();
                                         // The list passed in by the caller is reloaded so that it
                                         // shows the edited poll. Nulling ItemsSource first forces
@@ -241,11 +241,11 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                                 {
                                     new csAllMethod().EditPoll(
                                         lst.Id, chkActive.IsChecked.Value,
-                                        txtConfirmTexture.Text,
+                                        chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "",
                                         dt,
                                         chkMultiAnswerFromOne.IsChecked.Value,
                                         txtPollName.Text,
-                                        CreateAnswersForPoll,txtFalseSmsTexture.Text);
+                                        CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
                                     ClearComponent();
                                     lstView.ItemsSource = null;
                                     lstView.ItemsSource = new csAllMethod().LoadAllPoll();
