@@ -117,9 +117,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                             DateTime birthDate;
                             // The birth date must be in dd?MM?yyyy form in the Persian calendar,
                             // read from fixed offsets 0, 3 and 6. For example, "15/04/1370" gives
-                            // day 15, month 4, year 1370. A shorter or non-numeric value throws,
-                            // and the catch below then aborts the whole import.
-                            if (value.Count() >= 8)
+                            // day 15, month 4, year 1370. A shorter value gets the default date. A
+                            // non-numeric value throws, and the catch below then aborts the whole import.
+                            if (value.Count() >= 8 && value[7].Length >= 10)
                             {
                                 string day = value[7].Substring(0, 2);
                                 string month = value[7].Substring(3, 2);
@@ -131,8 +131,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                             else
                             {
                                 var persianCalendar = new System.Globalization.PersianCalendar();
-                                // Rows with no date column get Persian 1301/01/01 12:00 as the
-                                // birth date.
+                                // Rows with no date column or a short date get Persian 1301/01/01
+                                // 12:00 as the birth date.
                                 DateTime _d = new DateTime(1301, 1, 1, 12, 0, 0, persianCalendar);
                                 birthDate = _d;
                             }
