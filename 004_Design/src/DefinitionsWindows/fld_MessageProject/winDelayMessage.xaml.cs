@@ -266,8 +266,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         /// <summary>
         /// Builds numbered file names from the name picked once, so one save dialog covers every
         /// batch. "out.txt" gives out0.txt, out1.txt and so on. If the dialog is cancelled,
-        /// Basefilename keeps its earlier value, and if that is empty or has no '.', Substring
-        /// throws.
+        /// null is returned and no file is opened.
         /// </summary>
         private static TextWriter OpenDialog()
         {
@@ -287,10 +286,14 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     Basefilename = filename;//for next time...
 
                 }
+                else
+                {
+                    return null;
+                }
             }
 
-            // Cuts at the first '.', so a dot inside a folder name also cuts the path there.
-            string basename = Basefilename.Substring(0, Basefilename.IndexOf('.'));
+            // Drops only the extension of the file name; dots in folder names are kept.
+            string basename = Path.Combine(Path.GetDirectoryName(Basefilename), Path.GetFileNameWithoutExtension(Basefilename));
             filename = basename + (cnt++) + ".txt";
             // Encoding.Default writes in the machine's ANSI code page, not UTF-8, so Persian text
             // depends on the system locale.
@@ -320,6 +323,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 for (int i = 0; i < d; i++)
                 {
                     ff = OpenDialog();
+                    if (ff == null)
+                        return;
                     for (int j = 0; j < 500; j++)
                     {
                         WriteMobAndMessageFromText(ff, ListSend[500 * i + j]);
@@ -329,6 +334,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 if (R < ListSend.Count)
                 {
                     ff = OpenDialog();
+                    if (ff == null)
+                        return;
                     var etc = ListSend.Skip(R).ToList();
                     foreach (var item in etc)
                     {
@@ -360,7 +367,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 // the Message on the shared list item itself.
                 item.Message = item.Message.Replace('\n', ' ');
                 string number = "";
-                if (System.Text.RegularExpressions.Regex.IsMatch(item.SendNumber, "^((091)|(093)|(092)|(0902))\\d{8}$"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(item.SendNumber, "^(((091)|(093)|(092))\\d{8}|(0902)\\d{7})$"))
                     number = item.SendNumber;
                 if (number != "")
                 {
