@@ -86,7 +86,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             Message = txtMessage.Text;
             // A number not matching the pattern is not saved; the loaded number is kept instead.
             // Example: "09121234567" matches (091 plus 8 digits), "0912123456" does not.
-            MobSend = (System.Text.RegularExpressions.Regex.IsMatch( txtMobSend.Text, @"^((091)|(093)|(092)|(0902))\d{8}$")) ? txtMobSend.Text : OldMobSend;
+            MobSend = (System.Text.RegularExpressions.Regex.IsMatch( txtMobSend.Text, @"^((091\d)|(093\d)|(092\d)|(0902))\d{7}$")) ? txtMobSend.Text : OldMobSend;
             this.Close();
         }
 
@@ -102,7 +102,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         private void txtMobSend_LostFocus(object sender, RoutedEventArgs e)
         {
             // Same pattern as btnSave_Click; keep the two in step.
-            if (!System.Text.RegularExpressions.Regex.IsMatch(txtMobSend.Text, @"^((091)|(093)|(092)|(0902))\d{8}$"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(txtMobSend.Text, @"^((091\d)|(093\d)|(092\d)|(0902))\d{7}$"))
             {
 
                 txtMobSend.Text =OldMobSend;
