@@ -102,10 +102,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject
         {
             try
             {
-                // Reads ItemsSource, which after a search is only the filtered subset, so products
-                // hidden by the filter are not selected even if ticked. The cast fails if
-                // ItemsSource is null.
-                csAllMethod.lstProductid = ((lstProductList.ItemsSource as List<csManageMessage>).Where(p => p.Active == true).Select(q => q.Id)).ToList();
+                // Reads the full product list, so ticked products hidden by the search filter are
+                // still selected.
+                csAllMethod.lstProductid = (Allproduct.Where(p => p.Active == true).Select(q => q.Id)).ToList();
                 // Dates are copied whether or not the date box is ticked; the box only changes
                 // visibility.
                 csAllMethod.StartDate = dtpStartDate.SelectedDateTime;
