@@ -400,13 +400,17 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 {
                     // A null SendResult marks a message that never got a result, whether it was
                     // stopped or never reached. Those are saved for later.
-                    List<csManageMessage> listNotSend = (lstReportSendWizard.ItemsSource as List<csManageMessage>).Where(p => p.SendResult == null).ToList();
-                   if(listNotSend.Count>0)
+                    List<csManageMessage> listAll = lstReportSendWizard.ItemsSource as List<csManageMessage>;
+                    List<Thread> workers = th.ToList();
+                    // Saving runs on a new thread, so closing the window is not held up by
+                    // storage or by workers that are still sending.
+                    Thread t = new Thread(() =>
                     {
-                        // Saving runs on a new thread, so closing the window is not held up by
-                        // storage.
-                        Thread t = new Thread(() => SaveStopSend(listNotSend)); t.Start();
-                    }
+                        foreach (var v in workers) v.Join();
+                        List<csManageMessage> listNotSend = listAll.Where(p => p.SendResult == null).ToList();
+                        if (listNotSend.Count > 0) SaveStopSend(listNotSend);
+                    });
+                    t.Start();
                 }
                 // The q queue is shared and static, so its pending results outlive this window and
                 // are flushed here.
