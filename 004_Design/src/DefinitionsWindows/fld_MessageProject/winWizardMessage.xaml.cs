@@ -381,6 +381,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                 }
                 else
                 {
+                    ReadyGroupId = -1;
                     imgSelectGroup.Visibility = System.Windows.Visibility.Hidden;
                     imgSelectGroupFalse.Visibility = Visibility.Visible;
                     lblSelectGroup.Foreground = Brushes.Black;
@@ -601,6 +602,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     }
                     else
                     {
+                        ReadyPhoneId = null;
                         imgSelectGroup.Visibility = System.Windows.Visibility.Hidden;
                         imgSelectGroupFalse.Visibility = Visibility.Visible;
                         lblSelectGroup.Foreground = Brushes.Black;
