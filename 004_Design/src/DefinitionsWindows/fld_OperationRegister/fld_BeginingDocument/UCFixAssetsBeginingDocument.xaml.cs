@@ -488,6 +488,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     // indexing throws and the handler only logs it, leaving the sub-group list
                     // empty.
                     line2.selectType2 = line2.lstType2[0];
+                    line2.TypeSecond = 0;
                     (grdAccountingDoc.SelectedItem as AccontCoding).TypeAssetTitle = (sender as ComboBox).SelectionBoxItem.ToString();
                     (grdAccountingDoc.SelectedItem as AccontCoding).TypeFirst = (sender as ComboBox).SelectedIndex;
                 }
