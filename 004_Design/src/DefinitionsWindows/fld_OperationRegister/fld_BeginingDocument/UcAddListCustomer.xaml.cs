@@ -102,6 +102,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 int ID = 0;
                 foreach (var d in lstCustomer)
                 {
+                    if (d.CustomerID > 0)
+                        continue;
                     if (d.CustomerFamily != null && d.CustomerFamily != "")
                     {
                         //خواندن نوع پدر قسمت سرگروه مشتری
@@ -146,11 +148,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                        //-----------------
                        //سقف اعتبار بلند مدت
                        //-----------------
-                            Customer_Credit_ByDocument = d.CreditorAmount,
+                            Customer_Credit_ByDocument = 0,
                        //-----------------
                        //سقف اعتبار کوتاه مدت
                        //-----------------
-                            Customer_Credit_NoDocument = d.DeptorAmount,
+                            Customer_Credit_NoDocument = 0,
                        //------------------
                        //مدت زمان تسویه
                        //------------------
