@@ -263,9 +263,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     // amount was returned and the old count is kept. It is reset to 0 after use
                     // and to 1 by AddNewRow.
                     lstFactor[index].FactorDetail_Count = MegdarKala > 0 ? MegdarKala : lstFactor[index].FactorDetail_Count;
-                    // unit is a field of this control that nothing shown here assigns, so this
-                    // writes its current value.
-                    lstFactor[index].FactorDetail_Unit = unit;
+                    // unit is a field of this control that nothing shown here assigns; while it is
+                    // empty the row keeps the unit it already holds.
+                    lstFactor[index].FactorDetail_Unit = string.IsNullOrEmpty(unit) ? lstFactor[index].FactorDetail_Unit : unit;
                     lstFactor[index].FactorDetail_TotalAmount = lstFactor[index].FactorDetail_Count * lstFactor[index].FactorDetail_Fee;
                     lstFactor[index].GrossAmount = lstFactor[index].DisplayCount * lstFactor[index].FactorDetail_Fee;
                     MegdarKala = 0;
@@ -574,9 +574,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     add.VisitorList = null;
                 }
 
-                // The unit list is copied from the current last row; it is always present because
-                // UserControl_Loaded seeds the first row and every added row copies it.
-                add.lstUnit = lstFactor[lstFactor.Count - 1].lstUnit;
+                // The unit list is copied from the current last row; when that row has none, as
+                // after deleting the only row, it is built again from the loaded units.
+                add.lstUnit = lstFactor[lstFactor.Count - 1].lstUnit ?? unitMem.Select(u => new ClassFactorDetail.csSelectUnit() { idUnit = u.Unit_ID, unitTitle = u.Unit_Unit }).ToList();
                 add.selectUnit = add.lstUnit[0];
                 List<ClassFactorDetail.StoreProduct> storeproduct = new List<ClassFactorDetail.StoreProduct>();
                 // The store list is read for ProductID 0 on a new row, because no product exists
@@ -786,10 +786,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
                 foreach (ClassFactorDetail item in lstProduct)
                 {
-                    // Rows with no name create no product, but they stay in lstProduct and are
-                    // still passed to SaveBeginingDocumentProduct below with whatever product ID
-                    // they already had.
-                    if (item.FactorDetail_ProductName != null && item.FactorDetail_ProductName != "")
+                    // Rows with no name, or that already hold a product ID from an earlier save
+                    // attempt, create no product, but they stay in lstProduct and are still passed
+                    // to SaveBeginingDocumentProduct below with whatever product ID they already had.
+                    if (item.FactorDetail_ProductName != null && item.FactorDetail_ProductName != "" && !(item.FactorDetail_ProductID > 0))
                     {
                         string vaelude = "0";
                         // Index 0 is the "no group" item; any higher index reads the parent from
