@@ -222,11 +222,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                // Index 0 is the hidden empty item. Saving is blocked only when that item is shown
-                // and no coding has been picked in the search control.
-                if (cmbSimpleAccountingParent.SelectedIndex == 0 && (ucSimpleParentAccount == null || ucSimpleParentAccount.SelectCoding == null || ucSimpleParentAccount.SelectCoding.Coding == null))
+                // Index 0 is the hidden empty item. Saving is blocked when that item is shown and no
+                // coding has been picked in the search control, or when the picked coding is a
+                // top-level group or on the fifth level.
+                if ((cmbSimpleAccountingParent.SelectedIndex == 0 && (ucSimpleParentAccount == null || ucSimpleParentAccount.SelectCoding == null || ucSimpleParentAccount.SelectCoding.Coding == null))
+                    || (ucSimpleParentAccount != null && ucSimpleParentAccount.SelectCoding != null && (ucSimpleParentAccount.SelectCoding.Parent == null || ucSimpleParentAccount.SelectCoding.Parent == 0 || (ucSimpleParentAccount.SelectCoding.Coding != null && ucSimpleParentAccount.SelectCoding.Coding.Value.ToString().Length == 18))))
                 {
-                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "حتما از قسمت کدینگ حسابداری سرگروه حسابداری را انتخاب کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.SelectParentAccount", "حتما از قسمت کدینگ حسابداری سرگروه حسابداری را انتخاب کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
                 }
                 lstCustomer6 = (grdAllCustomer.ItemsSource as List<Person_Level_0>).Where(w => w.selectrow1 == true).ToList();
@@ -235,7 +237,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 long code = LoadOperation.GetIsNewCustomer(lstCustomer6);
                 if (code > 0)
                 {
-                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "شخصی با کد " + code + " قبلا ذخیره شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PersonAlreadySaved", "شخصی با کد " + code + " قبلا ذخیره شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     return;
                 }
                 foreach (Person_Level_0 item in lstCustomer6)
@@ -297,9 +299,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         Customer_RegisterNumber = "",
                         Customer_Recycle = false,
                     };
-                    // A result above 0 is the new customer's ID. Any other value ends the loop and
-                    // the method. Customers saved earlier in the loop stay saved, and no opening
-                    // document is written.
+                    // A result above 0 is the new customer's ID. Any other value shows an error and
+                    // ends the loop. Customers saved earlier in the loop get their opening document.
                     int CustomerID = new InsertEditDeleteCustomer().SaveCustomerProfile(oCustomer, null, null, null, null, null, null, null, null, null, CodingDefault, Parent, DateTime.Now, 1, 0, true, SharedDLL.SharedClassStatic.USID, 3, null, null);
                     if (CustomerID > 0)
                     {
@@ -317,7 +318,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         // Every saved customer adds one entry here, even when its balance is zero.
                         lstCustomer.Add(obegining);
                     }
-                    else return;
+                    else
+                    {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.SaveCustomerFailed", "ذخیره شخص با کد " + item.Code + " انجام نشد"), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        if (lstCustomer.Count == 0)
+                            return;
+                        break;
+                    }
 
                 }
                 // Having rows selected but no entries closes the screen without writing an opening
