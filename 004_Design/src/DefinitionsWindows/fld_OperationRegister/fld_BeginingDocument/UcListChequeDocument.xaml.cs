@@ -187,7 +187,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                var thisList = (grdCheck.ItemsSource as List<csListCheckDocument>).Where(w => w.SerialID != null && w.BankID > 0 && w.Amount > 0).ToList();
+                var thisList = (grdCheck.ItemsSource as List<csListCheckDocument>).Where(w => w.SerialID != null && w.SerialID != "" && w.SerialID != "0" && w.BankID > 0 && w.Amount > 0).ToList();
                 if (thisList.Count > 0)
                 {
                     var result = new InsertEditDeleteBeginingDocument().SaveBeginingDocumentChequeCustomer(thisList);
@@ -428,7 +428,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     grdCheck.Focus();
                     grdCheck.CurrentCell = new DataGridCellInfo(grdCheck.Items[grdCheck.Items.Count - 1], grdCheck.Columns[1]);
                     if (grdCheck.Items.Count == 1) grdCheck.SelectedIndex = 0;
-                    else grdCheck.SelectedIndex = SelectedIndex + 1;
+                    else grdCheck.SelectedIndex = SelectedIndex = grdCheck.Items.Count - 1;
                     grdCheck.BeginEdit();
                     AddRasAndSumAmount();
                 }
@@ -604,7 +604,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         }
 
         /// <summary>
-        /// When a cell starts editing, its value is filled from the second-to-last row, which
+        /// When a cell of the last row starts editing, its value is filled from the second-to-last row, which
         /// speeds up entering a run of similar cheques. This only happens when there are at least
         /// two rows. The numbers in the switch are column display indexes, so reordering the
         /// columns in the XAML changes which field gets copied.
@@ -613,7 +613,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                if (grdCheck.Items.Count > 1)
+                if (grdCheck.Items.Count > 1 && grdCheck.CurrentItem == grdCheck.Items[grdCheck.Items.Count - 1])
                 {
                     switch (grdCheck.CurrentCell.Column.DisplayIndex)
                     {
@@ -828,12 +828,16 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
+                if (isReport || grdCheck.IsReadOnly) return;
                 var list = grdCheck.ItemsSource as List<csListCheckDocument>;
                 if (grdCheck.SelectedIndex > -1 && grdCheck.Items.Count == 1)
                 {
                     grdCheck.CancelEdit();
                     list.Remove(list[grdCheck.SelectedIndex]);
                     csListCheckDocument item1 = new csListCheckDocument();
+                    item1.SerialID = "";
+                    item1.CalendarDate = DateTime.Now;
+                    item1.ListComboBankName = lstBank;
                     grdCheck.CancelEdit();
                     grdCheck.ItemsSource = null;
                     list.Add(item1);
