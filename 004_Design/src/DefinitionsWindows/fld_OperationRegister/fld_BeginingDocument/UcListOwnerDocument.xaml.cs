@@ -130,13 +130,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 grdOwnerCheck.Focus();
                 grdOwnerCheck.CurrentCell = new DataGridCellInfo(grdOwnerCheck.Items[grdOwnerCheck.Items.Count - 1], grdOwnerCheck.Columns[1]);
 
-                // The selection moves to the row after the one remembered in SelectedIndex.
-                // Keyboard entry on the last row keeps that value equal to the previous last row,
-                // so the new row is selected.
+                // The selection moves to the new last row.
                 if (grdOwnerCheck.Items.Count == 1)
                     grdOwnerCheck.SelectedIndex = 0;
                 else
-                    grdOwnerCheck.SelectedIndex = SelectedIndex + 1;
+                    grdOwnerCheck.SelectedIndex = grdOwnerCheck.Items.Count - 1;
                 grdOwnerCheck.BeginEdit();
             }
             catch (Exception ex)
@@ -149,10 +147,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                // Values are carried over only when there is a previous row. Each case copies the
-                // matching field from the second-to-last item, keyed by the column's display
-                // index.
-                if (grdOwnerCheck.Items.Count > 1)
+                // Values are carried over only into the last row, when there is a previous row.
+                // Each case copies the matching field from the second-to-last item, keyed by the
+                // column's display index.
+                if (grdOwnerCheck.Items.Count > 1 && grdOwnerCheck.CurrentItem == grdOwnerCheck.Items[grdOwnerCheck.Items.Count - 1])
                 {
 
                     switch (grdOwnerCheck.CurrentCell.Column.DisplayIndex)
@@ -543,7 +541,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // Only rows with a number, a bank id above zero and a positive amount are saved.
                 // Incomplete rows, including a trailing blank one, are dropped silently, and
                 // nothing is saved when none qualify.
-                List<csOwnerDocument> lstsave = (grdOwnerCheck.ItemsSource as List<csOwnerDocument>).Where(w => w.SerialID != null && w.BankID > 0 && w.Amount > 0).ToList();
+                List<csOwnerDocument> lstsave = (grdOwnerCheck.ItemsSource as List<csOwnerDocument>).Where(w => !string.IsNullOrEmpty(w.SerialID) && w.BankID > 0 && w.Amount > 0).ToList();
                 if (lstsave.Count > 0)
                 {
                    var aa = new SharedDLL.DocumentEngine.InsertOperation.InsertEditDeleteBeginingDocument().SaveBeginingDocumentChequeOwner(lstsave);
