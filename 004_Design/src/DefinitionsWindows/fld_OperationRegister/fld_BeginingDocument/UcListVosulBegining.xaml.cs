@@ -81,19 +81,19 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                // Only ticked rows in the grid's current ItemsSource are saved, so rows hidden by
-                // an active search filter are left out even when ticked.
-                var lstSave = (grdCustomerCheck.ItemsSource as List<csCustomerDocumnet>).Where(w => w.Select).ToList();
+                // Ticked rows are taken from the full loaded list, so rows hidden by an active
+                // search filter are saved too.
+                var lstSave = lstCheckDocumnet.Where(w => w.Select).ToList();
                 if (lstSave != null && lstSave.Count > 0)
                 {
-                    // With no bank chosen, nothing is saved and a prompt asks for a bank, but the
-                    // control still closes below.
+                    // With no bank chosen, nothing is saved, a prompt asks for a bank, and the
+                    // control stays open.
                     if (cmbBank.SelectedIndex > 0)
                     {
                         // The bank id is parsed from the Tag of the selected ComboBoxItem, which
                         // LoadBankPayment is expected to fill with an integer.
                         if (new InsertEditDeleteBeginingDocument()
-                            .SaveBeginingDocumentChequeVosoul((grdCustomerCheck.ItemsSource as List<csCustomerDocumnet>).Where(w => w.Select).ToList(),
+                            .SaveBeginingDocumentChequeVosoul(lstSave,
                         int.Parse((cmbBank.SelectedItem as ComboBoxItem).Tag.ToString())))
                         {
                             csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ذخیره با موفقیت انجام شد"), Lang.ChangLanguage("Header.Message", "پیام"),
@@ -102,12 +102,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     }
                     else
                     {
-                        csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", " برای به حساب گذاشتن چک ها بانک را انتخاب کنید "), Lang.ChangLanguage("Header.Message", "پیام"),
+                        csGartevelMessageBox.Show(" برای به حساب گذاشتن چک ها بانک را انتخاب کنید ", Lang.ChangLanguage("Header.Message", "پیام"),
                                           MessageBoxButton.OK, MessageBoxImage.Information);
+                        return;
                     }
                 }
                 // The control closes on every path that reaches here: after a successful save, a
-                // failed save, a missing bank, or when nothing was ticked.
+                // failed save, or when nothing was ticked.
                 Design.Classes.StaticVariable.mainWindows.closeWin(this, true);
             }
             catch (Exception exception)
@@ -376,12 +377,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                             (grdCustomerCheck.SelectedItem as csCustomerDocumnet).SelectOrder = 0;
                         }
                     }
+
+                    // After a toggle the filtered list is rebuilt from the current search text,
+                    // and the row that was selected is selected again.
+                    var selectedItem = grdCustomerCheck.SelectedItem;
+                    SearchCheckNumber();
+                    grdCustomerCheck.SelectedItem = selectedItem;
                 }
-
-
-                // This runs on every key that reaches the grid, so the filtered list is rebuilt
-                // from the current search text each time.
-                SearchCheckNumber();
             }
             catch (Exception exception)
             {
@@ -390,20 +392,21 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         }
 
         /// <summary>
-        /// Toggles Select on the grid's selected item, not on the row bound to the clicked box, and
-        /// does not assign a SelectOrder.
+        /// Assigns SelectOrder to the row bound to the clicked box; the two-way binding itself
+        /// toggles Select.
         /// </summary>
         private void chkSelect_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             try
             {
-                if ((grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select == false)
+                var clickedItem = (sender as FrameworkElement).DataContext as csCustomerDocumnet;
+                if (clickedItem.Select == false)
                 {
-                    (grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select = true;
+                    clickedItem.SelectOrder = lstCheckDocumnet.Max(p => p.SelectOrder) + 1;
                 }
                 else
                 {
-                    (grdCustomerCheck.SelectedItem as csCustomerDocumnet).Select = false;
+                    clickedItem.SelectOrder = 0;
                 }
             }
             catch (Exception exception)
