@@ -139,7 +139,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         int result = new InsertEditDeleteBeginingDocument().DeleteBeginingDocumentChequeVosoul(idDoc);
                         if (result == -1)
                         {
-                            csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                            csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است", Lang.ChangLanguage("Header.Message", "هشدار"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                         }
                         else if (result == 1)
                         {
@@ -150,7 +150,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         }
                         else
                         {
-                            csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در حذف"), Lang.ChangLanguage("Header.Message", "خطا"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                            csAsanMessageBox.Show("خطا در حذف", Lang.ChangLanguage("Header.Message", "خطا"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                         }
                     }
                 }
@@ -275,7 +275,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
             {
                 if (AsanAddress == "")
                 {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ابتدا مسیر برنامه آسان 6 را مشخص کنید"), Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+                    csAsanMessageBox.Show("ابتدا مسیر برنامه آسان 6 را مشخص کنید", Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                     return;
                 }
                 List<Asan.Cheque> lstChequeAsan = Asan.Cheque.GetCheque(AsanAddress).ToList();
