@@ -524,7 +524,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // success, and it is stored in CheckID.
                 if (result == -1)
                 {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"),
+                    csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است",
                         Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else if (result > 1)
@@ -535,7 +535,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 }
                 else
                 {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در ویرایش"),
+                    csAsanMessageBox.Show("خطا در ویرایش",
                         Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
 
                 }
@@ -568,7 +568,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
                     if (result == -1)
                     {
-                        csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"),
+                        csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است",
                            Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                     }
                     else if (result == 1)
@@ -579,7 +579,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     }
                     else
                     {
-                        csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در حذف"),
+                        csAsanMessageBox.Show("خطا در حذف",
                            Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                 }
@@ -620,7 +620,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // import can run.
                 if (AsanAddress == "")
                 {
-                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ابتدا مسیر برنامه آسان 6 را مشخص کنید"),
+                    csAsanMessageBox.Show("ابتدا مسیر برنامه آسان 6 را مشخص کنید",
                       Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
 
                     return;
