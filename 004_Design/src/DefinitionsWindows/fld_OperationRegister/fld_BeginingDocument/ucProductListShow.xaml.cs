@@ -32,6 +32,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
         csLanguageManage Lang = new csLanguageManage();
         int counttt = 0;
+        bool dataImported = false;
 
         List<AccountingDataContext.Product> lstProductGartevel7 = new List<AccountingDataContext.Product>();
         string GartevelAddress = "";
@@ -88,8 +89,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
                 // Stores and units must be saved and mapped before the projection below, because
                 // Vhd1 is looked up in lstvahed7, which VahdKala fills.
-                StorageSave();
-                VahdKala();
+                if (!dataImported)
+                {
+                    StorageSave();
+                    VahdKala();
+                }
 
                 int companyid = 0;
                 companyid = companySave();
@@ -133,7 +137,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 SqlConnection connectionGartevel7 = new SqlConnection();
                 connectionGartevel7.ConnectionString =DataBase.ClassDataBaseGartevel7.ConnectionString;
 
-                InsertDataUsingSqlBulkCopyProduct(ss.ToList(), connectionGartevel7);
+                if (!dataImported)
+                {
+                    InsertDataUsingSqlBulkCopyProduct(ss.ToList(), connectionGartevel7);
+                    dataImported = true;
+                }
 
                 // The products are re-read through the data context after the bulk insert, which
                 // went straight to the server.
@@ -144,7 +152,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 foreach (Gartevel.Product item in lstGartevel6Product)
                 {
                     // Each nonzero entry of Ted is one store's opening count, and the index i maps
-                    // to store ID i+1. Positive counts are priced at Mab and negative counts at
+                    // to old store code i+1, translated to the new store ID when a mapping exists.
+                    // Positive counts are priced at Mab and negative counts at
                     // Mab2. Example: Ted [5, 0, -2] with Mab 100 and Mab2 80 gives store 1 count 5
                     // total 500, and store 3 count -2 total -160.
                     var a = item.Ted.Select((s, i) => new { s, i }).Where(t => t.s > 0 || t.s < 0).Select(p => new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail()
@@ -153,7 +162,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         FactorDetail_Fee = Convert.ToInt32(p.s) > 0 ? (decimal)item.Mab : (decimal)item.Mab2,
                         FactorDetail_TotalAmount = Convert.ToInt32(p.s) > 0 ? Convert.ToInt32(p.s) * (decimal)item.Mab : Convert.ToInt32(p.s) * (decimal)item.Mab2,
                         FactorDetail_Count = Convert.ToInt32(p.s),
-                        FactorDetail_StoreID = p.i + 1,
+                        FactorDetail_StoreID = lstAnbar7.Where(w => w.AnbarAs6 == p.i + 1).FirstOrDefault() != null ? lstAnbar7.Where(w => w.AnbarAs6 == p.i + 1).FirstOrDefault().AnbarAs7 : p.i + 1,
                         unit1 = item.Vhd,
                         FactorDetail_ProductName = item.Name
                     }).ToList();
