@@ -105,7 +105,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                                  StoreProduct_Count = fd.FactorDetail_Count,
                              }).ToList();
 
-                        var tempStoreproducts = Storeproducts.Select(q => q.StoreProduct_ProductID).ToList();
+                        var tempStoreproducts = Storeproducts.Select(q => q.StoreProduct_ProductID).Distinct().ToList();
 
                         // Deleted products are left out, so their delivered lines produce no
                         // purchase line. The product table is read in full and joined in memory.
@@ -120,8 +120,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                             list_eftetahieArzi.Where(p => p.currencyid == 1).First().customer.Customer_ID,
                             out factorNumber);
 
-                        // With idFactor 0 this query matches no lines, so an order without a
-                        // purchase invoice adds nothing to the sale invoice.
+                        // An order without a purchase invoice is skipped and adds nothing to the
+                        // sale invoice.
+                        if (idFactor == 0) continue;
+
                         allDelivers.AddRange(dbConNew.FactorDetails.Where(p => p.FactorDetail_FactorID == idFactor).ToList());
 
                         var allDeliverDetail = dlivery.Select(p => new DeliverDetail
