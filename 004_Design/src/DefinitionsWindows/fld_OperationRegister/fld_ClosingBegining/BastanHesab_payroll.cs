@@ -177,9 +177,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 
                         _dbConNew.PayRollPersonals.InsertOnSubmit(Personal);
                         // Personal is submitted on its own first so the new database assigns its
-                        // PERSONALID. The legal status row sets PERSONALID directly and needs that
-                        // value, while the other child rows are linked through the PayRollPersonal
-                        // reference.
+                        // PERSONALID. The legal status and insurance rows set PERSONALID directly and
+                        // need that value, while the other child rows are linked through the
+                        // PayRollPersonal reference.
                         _dbConNew.SubmitChanges();
                     }
                     catch (Exception ex)
@@ -441,6 +441,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                             if (insurance != null)
                             {
                                 AccountingDataContext.PayRollBIMEHPRIVATE bimeh = new AccountingDataContext.PayRollBIMEHPRIVATE();                                
+                                bimeh.PERSONALID = Personal.PERSONALID;
                                 bimeh.BIMEHPRIVATE_BRWORKRS = insurance.BIMEHPRIVATE_BRWORKRS;
                                 bimeh.BIMEHPRIVATE_NAOVERTIME = insurance.BIMEHPRIVATE_NAOVERTIME;
                                 bimeh.BIMEHPRIVATE_FAOVERTIME = insurance.BIMEHPRIVATE_FAOVERTIME;
@@ -663,7 +664,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                     // Installment count is the remaining balance divided by the old installment
                     // amount, rounded to the nearest whole number. For example, 5,000,000
                     // remaining at 1,200,000 per installment gives 4.17, so 4 installments.
-                    loan1.LOAN_INSANUMBER = int.Parse(Math.Round((resualmoney ?? 0) / (loan.LOAN_INSAMOUNT ?? 0), 0).ToString());
+                    loan1.LOAN_INSANUMBER = (loan.LOAN_INSAMOUNT ?? 0) > 0 ? int.Parse(Math.Round((resualmoney ?? 0) / (loan.LOAN_INSAMOUNT ?? 0), 0).ToString()) : 0;
                     loan1.LOAN_INSBDATE = loan.LOAN_INSBDATE;
                     loan1.LOAN_LAMOUNT = resualmoney;
                     loan1.LOAN_LRDATE = loan.LOAN_LRDATE;
@@ -860,14 +861,19 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
         {
             try
             {
-                // The personal IDs come from the leave summary and are stored unchanged.
+                // The personal IDs come from the leave summary and are mapped to the new
+                // database's personal IDs through the customer ID.
                 List<ReportPayroll.Class.ClassParoll.LeaveSummary> l = new ReportPayroll.Class.ClassFillMyFormSp.ClassSp().Getleavesummary(null, DateSet, false, true);
                 using (PayRollDataContext.PayRollDataContextDataContext c = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(4, _ConnectionStringNew) as PayRollDataContext.PayRollDataContextDataContext)
                 {
                     foreach (ReportPayroll.Class.ClassParoll.LeaveSummary i in l)
                     {
                         AccountingDataContext.PayRoll_TalabMorkhasi_In_Min m = new AccountingDataContext.PayRoll_TalabMorkhasi_In_Min();
-                        m.TalabMorkhasi_PersonalID = i.PersonalID;
+                        var oldPersonal = dbCon.PayRollPersonals.FirstOrDefault(p => p.PERSONALID == i.PersonalID);
+                        var newPersonal = oldPersonal == null ? null : dbConNew.PayRollPersonals.FirstOrDefault(p => p.Customer_ID == oldPersonal.Customer_ID);
+                        if (newPersonal == null)
+                            continue;
+                        m.TalabMorkhasi_PersonalID = newPersonal.PERSONALID;
                         m.TalabMorkhasi_Minute = Convert.ToDecimal(i.Real_Talab_Morkhasi_in_min ?? 0);
                         c.PayRoll_TalabMorkhasi_In_Mins.InsertOnSubmit(m);
                         c.SubmitChanges();
