@@ -54,7 +54,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                       join currency in dbCon.CurrencyUnits on a.Cash_CurrencyUnit_ID equals currency.CurrencyUnit_ID
                        where currency.CurrencyUnit_Receyle == false || currency.CurrencyUnit_Receyle==null
                        join cod in dbCon.Codings on a.Cash_Coding equals cod.Coding_Coding
-                   where cod.Coding_Recycle==false
+                   where cod.Coding_Recycle==false || cod.Coding_Recycle==null
                    select new AccontCoding
                    {
                        // rowCash is captured by the query and increments once per materialized
@@ -76,7 +76,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                       join currency in dbCon.CurrencyUnits on a.Bank_CurrencyID equals currency.CurrencyUnit_ID
                       where currency.CurrencyUnit_Receyle == false || currency.CurrencyUnit_Receyle == null
                       join cod in dbCon.Codings on a.Bank_Coding equals cod.Coding_Coding
-                      where cod.Coding_Recycle == false
+                      where cod.Coding_Recycle == false || cod.Coding_Recycle == null
                       select new AccontCoding
                       {
                           Row =rowCash++,
