@@ -44,7 +44,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                     dateSar = DateTimeConvert(chk.Date_sar.ToString()),
                                     jari = chk.Jari,
                                     numCheck = chk.Number,
-                                    IdBank = ac.AllBank_ID,
+                                    IdBank = ac != null ? ac.AllBank_ID : chk.BankID,
 
                                     Owner = chk.Owner,
                                     Date_Receive_Pay = chk.Date_Receive_Pay,
@@ -52,12 +52,12 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                 }).ToList();
 
                 // Only journal rows with Atf 3 (cash), 10 (petty cash), 12 (receivable cheques),
-                // 16 or 57 (bank) and KalaID 0 are taken. Each row is paired with every old cheque
-                // whose number, parsed as a double, equals Tedad and whose amount equals Price. A
-                // row with no such cheque still comes through once, with an empty chkall.
+                // 16 or 57 (bank) and KalaID 0 are taken. Each row comes through once, carrying
+                // every old cheque whose number, parsed as a double, equals Tedad and whose amount
+                // equals Price. A row with no such cheque has an empty chkall.
                 var lstgroup = lstRozname.Where(w => (w.Atf == 3 || w.Atf == 12 || w.Atf == 10 || w.Atf == 16 || w.Atf == 57) && w.KalaID == 0)
                  .GroupJoin(lstchecS, r => new { r.Tedad, r.Price },
-                   b => new { Tedad = double.Parse(b.numCheck.ToString()), b.Price }, (r, chkall) => new { r, chkall }).SelectMany(a => a.chkall.DefaultIfEmpty(), (a, ch) =>
+                   b => new { Tedad = double.Parse(b.numCheck.ToString()), b.Price }, (r, chkall) => new { r, chkall }).Select(a =>
                     new
                     {
                         a.r.ActionDate,
@@ -185,10 +185,10 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             rbo.BankOperation_USID = ClassDataBaseAsan7.USID;
                             rbo.BankOperation_DateSet = DateTime.Now;
                             rbo.BankOperation_RecivePaymentID = IdStartRecivePay;
-                            // The bank operation is stamped with the document id one past the
-                            // current one, not with the id that IdStartDocument holds when the
-                            // bank document itself is created.
-                            rbo.BankOperation_AccDocumentID = IdStartDocument + 1;
+                            // The bank operation is stamped with the id the bank document gets
+                            // below: the current id for a bank-only group, two past it when the
+                            // group also holds non-bank rows.
+                            rbo.BankOperation_AccDocumentID = res.d.Any(w => w.Atf != 16 && w.Atf != 57) ? IdStartDocument + 2 : IdStartDocument;
                             rbo.BankOperation_Recycle = false;
 
                             lstbo.Add(rbo);
@@ -386,11 +386,11 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rp.RecivePayment_CustomerID = res.customerid;
                     rp.RecivePayment_VisitorID = null;
                     rp.RecivePayment_USID = ClassDataBaseAsan7.USID;
-                    // The receipt record points at the last document id reached so far for this
-                    // group. With non-bank rows this is the second document of the pair, not the
-                    // one that carries the receipt's ReferID 3.
-                    rp.RecivePayment_FishID = IdStartDocument;
-                    rp.RecivePayment_AccountDoc_ID = IdStartDocument;
+                    // The receipt record points at its own document for this group. With
+                    // non-bank rows this is the first document of the pair, the one that carries
+                    // the receipt's ReferID 3.
+                    rp.RecivePayment_FishID = res.d.Any(w => w.Atf != 16 && w.Atf != 57) ? IdStartDocument - 1 : IdStartDocument;
+                    rp.RecivePayment_AccountDoc_ID = res.d.Any(w => w.Atf != 16 && w.Atf != 57) ? IdStartDocument - 1 : IdStartDocument;
                     rp.RecivePayment_Date = res.d.FirstOrDefault().ActionDate;
                     rp.RecivePayment_ReferID = 3;
                     rp.RecivePayment_DateSet = DateTime.Now;
@@ -399,8 +399,8 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                     lstRecive.Add(rp);
 
-                    // For bank transfers, the Price of all bank rows is posted. The bank
-                    // coding s comes from the last holder bank looked up in the row loop.
+                    // For bank transfers, each bank row is debited to its own holder bank
+                    // coding, and the customer is credited with the total of the bank rows.
                     if (res.d.Where(w => w.Atf == 16 || w.Atf == 57).FirstOrDefault() != null)
                     {
                         // The id moves forward only when the non-bank documents above have already
@@ -409,17 +409,19 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         if (res.d.Where(w => w.Atf != 16 && w.Atf != 57).Count() > 0)
                             IdStartDocument++;
 
+                        foreach (var bankRow in res.d.Where(w => w.Atf == 16 || w.Atf == 57))
+                        {
                         RowDoc doC = new RowDoc();
                         doC.AccDocumentID = IdStartDocument;
-                        doC.CodingID = s;
+                        doC.CodingID = lstholderBank7.Where(h => h.Bank_ID == bankRow.KalaID).FirstOrDefault().Bank_Coding.Value;
 
                         doC.Count = null;
-                        doC.DebtorAmount = Convert.ToDecimal(
-                           res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
+                        doC.DebtorAmount = Convert.ToDecimal(bankRow.Price);
                         doC.CreditorAmount = null;
                         doC.Description = "";
 
                         lstRowDocument.Add(doC);
+                        }
 
 
                         RowDoc dov = new RowDoc();
@@ -429,7 +431,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         dov.Count = null;
                         dov.DebtorAmount = null;
                         dov.CreditorAmount = Convert.ToDecimal(
-                          res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
+                          res.d.Where(w => w.Atf == 16 || w.Atf == 57).Select(p => p.Price).Sum());
 
                         dov.Description = "";
 
@@ -461,7 +463,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         doh.Count = null;
                         doh.DebtorAmount = null;
                         doh.CreditorAmount = Convert.ToDecimal(
-                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
+                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).Select(p => p.Price).Sum());
                         doh.Description = "";
 
                         lstRowDocument.Add(doh);
@@ -472,7 +474,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                         ghy.Count = null;
                         ghy.DebtorAmount = Convert.ToDecimal(
-                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).Sum(x => x.Price));
+                             res.d.Where(w => w.Atf == 16 || w.Atf == 57).Select(p => p.Price).Sum());
                         ghy.CreditorAmount = null;
                         ghy.Description = "";
 
