@@ -467,7 +467,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 {
                     // Only Yes applies the changes; No, Cancel or closing the dialog leaves
                     // everything unchanged and returns false.
-                    if (GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این کدینگ در " + _useCoding + " استفاده شده است. آیا از اعمال تغییرات مطمئن هستید؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question) == MessageBoxResult.Yes)
+                    if (GartevelMessageBox.csGartevelMessageBox.Show("این کدینگ در " + _useCoding + " استفاده شده است. آیا از اعمال تغییرات مطمئن هستید؟", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
                         // Bank rows are never repointed, even when isChangeBank allowed a bank
                         // code through; Change_BankOperation moves bank references by ID instead.
@@ -497,7 +497,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 {
                     // The same updates run when no usage was found; the only difference is the
                     // confirmation wording.
-                    if (GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این کدینگ در هیچ جدولی استفاده نشده است. آیا از اعمال تغییرات مطمئن هستید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question) == MessageBoxResult.Yes)
+                    if (GartevelMessageBox.csGartevelMessageBox.Show("این کدینگ در هیچ جدولی استفاده نشده است. آیا از اعمال تغییرات مطمئن هستید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
                         var docDetail = dbCon.AccountingDocDetails.Where(w => w.AccountingDocDetail_Coding == _CodingLast).ToList();
                         foreach (var v in docDetail)
@@ -553,7 +553,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         var PayRollPersonal = dbCon.PayRollPersonals.Where(w => w.Customer_ID == _IDLast).FirstOrDefault();
                         if (PayRollPersonal != null)
                         {
-                            if (GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این شخص در حقوق و دستمزد نیز تعریف شده است. آیا تغییرات در حقوق و دستمزد اعمال شود"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question) == MessageBoxResult.Yes)
+                            if (GartevelMessageBox.csGartevelMessageBox.Show("این شخص در حقوق و دستمزد نیز تعریف شده است. آیا تغییرات در حقوق و دستمزد اعمال شود", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question) == MessageBoxResult.Yes)
                             {
                                 // The name copied to payroll is the one stored on the target
                                 // person; if _IDNext does not exist, Customer is null and the move
