@@ -58,8 +58,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                 // 0 stops the transfer, before anything is written.
                 if (codeconfigID ==0)
                 {
-                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", 
-                        "برای ذخیره ابتدا باید افتتاحیه را در قسمت کدهای اصلی مشخص کنید" +Environment.NewLine +"افتتاحیه باید حتما شخص باشد"),
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(
+                        "برای ذخیره ابتدا باید افتتاحیه را در قسمت کدهای اصلی مشخص کنید" +Environment.NewLine +"افتتاحیه باید حتما شخص باشد",
                         Lang.ChangLanguage("Header.Message", "پیام"),
                         System.Windows.MessageBoxButton.OK,
                         System.Windows.MessageBoxImage.Asterisk);
