@@ -1859,7 +1859,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
         {
             if ((splbtnPrintFactor.DropDownContent as StackPanel).Children.Count > 0)
             {
-                var _sp = (splbtnPrintFactor.DropDownContent as StackPanel).Children[0] as Button;
+                // A template button prints with itself; the split button with the first template.
+                var _sp = (stpPrintFactor.Children.Contains(sender as UIElement) ? sender : (splbtnPrintFactor.DropDownContent as StackPanel).Children[0]) as Button;
                 // abilityForEditHavale is never set to true in this class, so this branch always
                 // prints straight from the first row's invoice ID.
                 if (IsReport || !abilityForEditHavale)
