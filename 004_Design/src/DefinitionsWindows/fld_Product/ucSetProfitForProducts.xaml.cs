@@ -229,8 +229,8 @@ namespace Design.DefinitionsWindows.fld_Product
                 {
                     this.stpPrint.Children.Add(t.pButton);
                 }
-                // Every generated print button shares the split button handler, which always
-                // prints with the first button, not with the one clicked.
+                // Every generated print button shares the split button handler, which prints
+                // with the button clicked.
                 foreach (var item in stpPrint.Children)
                 {
 
@@ -251,11 +251,11 @@ namespace Design.DefinitionsWindows.fld_Product
 
             try
             {
-                // Printing uses the first report button's Tag as the report title, so a missing
-                // Tag throws inside Printing.
+                // Printing uses the clicked report button's Tag (the first one's for the split
+                // button itself) as the report title, so a missing Tag throws inside Printing.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button btn = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    Button btn = (stpPrint.Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button;
                     Printing(btn);
                 }
 
