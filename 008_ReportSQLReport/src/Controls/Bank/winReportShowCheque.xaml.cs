@@ -138,7 +138,7 @@ namespace Report.SQLReport.Controls.Bank
                 // With no templates loaded the click does nothing.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button sndr = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    Button sndr = ((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button;
                     Print(sndr, null);
                 }
 
