@@ -131,7 +131,7 @@ namespace Report.SQLReport.Controls.Jurnals
                 // With no saved layouts the click does nothing.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button btn = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    Button btn = ((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button;
                     ucGroupedDocumentRozname_Click(btn, null);
                 }
             }
