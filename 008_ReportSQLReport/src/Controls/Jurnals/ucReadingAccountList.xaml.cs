@@ -136,7 +136,7 @@ namespace Report.SQLReport.Controls.Jurnals
             {
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button btn = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    Button btn = ((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button;
                     PrintTaraz(btn, null);
                 }
 
