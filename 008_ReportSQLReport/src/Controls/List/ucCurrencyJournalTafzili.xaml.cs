@@ -116,7 +116,7 @@ namespace Report.SQLReport.Controls.List
                 // With no stored layouts the drop-down is empty and clicking does nothing.
                 if (((((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children.Count > 0))
                 {
-                    var btn = (((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children[0] as System.Windows.Controls.Button;
+                    var btn = ((((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children.Contains(sender as System.Windows.UIElement) ? sender : (((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children[0]) as System.Windows.Controls.Button;
                     // Tag of the first layout button picks print or mail.
                     Printing(btn, null);
 
