@@ -142,7 +142,7 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                 // With no print templates for this report the click does nothing.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    var b = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    var b = ((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button;
                     Print(b, null);
                 }
             }
