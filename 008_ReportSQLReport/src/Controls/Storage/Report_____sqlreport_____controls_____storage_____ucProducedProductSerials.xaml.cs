@@ -206,7 +206,7 @@ namespace Report.SQLReport.Controls.Storage
                 // added by splBtnPrint_Loaded; with no layouts loaded nothing happens.
                 if ((splBtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button btn = ((splBtnPrint.DropDownContent as StackPanel).Children[0] as Button);
+                    Button btn = (((splBtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splBtnPrint.DropDownContent as StackPanel).Children[0]) as Button);
                     Print(btn, null);
                 }
 
