@@ -17,13 +17,13 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
         /// <param name="CusDetail">پیام مورد نظر ، شماره موبایل مورد نظر و دیگایلس مربوط به درخواست پیامک</param>
         public csManageMessage SendMessageDelay(csManageMessage CusDetail, int Delaytime, System.Nullable<System.DateTime> DateDelay)
         {
-            // A number passes only if it has 11 digits starting with 091, 092 or 093, or 12 digits
-            // starting with 0902. For example, 09121234567 passes, while a number with +98 or
-            // spaces fails and is recorded with Atf 94 without being sent.
+            // A number passes only if it has 11 digits starting with 091, 092, 093 or 0902. For
+            // example, 09121234567 passes, while a number with +98 or spaces fails and is
+            // recorded with Atf 94 without being sent.
             try
             {
                 //متن و پارامر های وارد شده کنترل می شود اگر پارامتر ها صحیع بود ارسال صورت میگیرد
-                if (System.Text.RegularExpressions.Regex.IsMatch(CusDetail.SendNumber, "^((091)|(093)|(092)|(0902))\\d{8}$"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(CusDetail.SendNumber, "^(((091)|(093)|(092))\\d{8}|(0902)\\d{7})$"))
                 {
                     //ارسال پیامک در زمان زمانبندی شده
                     System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
@@ -80,7 +80,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
             try
             {
                 //متن و پارامر های وارد شده کنترل می شود اگر پارامتر ها صحیع بود ارسال صورت میگیرد
-                if (System.Text.RegularExpressions.Regex.IsMatch(CusDetail.SendNumber, "^((091)|(093)|(092)|(0902))\\d{8}$"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(CusDetail.SendNumber, "^(((091)|(093)|(092))\\d{8}|(0902)\\d{7})$"))
                 {
                     CusDetail.CodePayGiri = sms.Sms_Send(CusDetail.Message, CusDetail.SendNumber);
                     ////نتیجه بازگشت داده می شود
