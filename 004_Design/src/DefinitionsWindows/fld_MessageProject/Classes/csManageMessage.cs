@@ -124,9 +124,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
             get {
                 // Any explicit value other than "" wins, null included. Otherwise the first of
                 // Mobile, CustomerMob2 and CustomerTell that matches is taken. A match is 091, 092
-                // or 093 plus eight digits (e.g. 09121234567), or 0902 plus eight digits. Null
+                // or 093 plus eight digits (e.g. 09121234567), or 0902 plus seven digits. Null
                 // fields count as empty. If none match, a fixed text is returned, not a number.
-                return this._sendnumber == "" ? (Regex.IsMatch(this.Mobile ?? "", @"^((091)|(093)|(092)|(0902))\d{8}$") ? this.Mobile : (Regex.IsMatch(this.CustomerMob2 ?? "", @"^((091)|(093)|(092)|(0902))\d{8}$") ? this.CustomerMob2 : (Regex.IsMatch(this.CustomerTell ?? "", @"^((091)|(093)|(092)|(0902))\d{8}$") ? this.CustomerTell : "فاقد موبایل"))) : this._sendnumber;
+                return this._sendnumber == "" ? (Regex.IsMatch(this.Mobile ?? "", @"^(((091)|(093)|(092))\d{8}|(0902)\d{7})$") ? this.Mobile : (Regex.IsMatch(this.CustomerMob2 ?? "", @"^(((091)|(093)|(092))\d{8}|(0902)\d{7})$") ? this.CustomerMob2 : (Regex.IsMatch(this.CustomerTell ?? "", @"^(((091)|(093)|(092))\d{8}|(0902)\d{7})$") ? this.CustomerTell : "فاقد موبایل"))) : this._sendnumber;
             }
             // Setting "" restores the automatic choice. No change notice is raised here, nor when
             // the source fields change.
