@@ -149,8 +149,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
          /// <summary>
          /// Only narrows rows that are already Active and never turns a row on. A row stays active
          /// if any of Mobile, CustomerMob2 or CustomerTell matches. The pattern accepts 11
-         /// characters for the three-digit prefixes and 12 for the four-digit one, each followed by
-         /// exactly 8 digits.
+         /// characters: a three-digit prefix and 8 digits, or the four-digit one and 7 digits.
          /// </summary>
          void CustomerMobChecked()
         {
@@ -162,7 +161,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     {
                         if (item.Active == true)
                         {
-                            if (Regex.IsMatch(item.Mobile ?? "", @"^((091)|(093)|(092)|(0902))\d{8}$") || Regex.IsMatch(item.CustomerMob2 ?? "", @"^((091)|(093)|(092)|(0902))\d{8}$") || Regex.IsMatch(item.CustomerTell ?? "", @"^((091)|(093)|(092)|(0902))\d{8}$")) item.Active = true;
+                            if (Regex.IsMatch(item.Mobile ?? "", @"^(((091)|(093)|(092))\d{8}|(0902)\d{7})$") || Regex.IsMatch(item.CustomerMob2 ?? "", @"^(((091)|(093)|(092))\d{8}|(0902)\d{7})$") || Regex.IsMatch(item.CustomerTell ?? "", @"^(((091)|(093)|(092))\d{8}|(0902)\d{7})$")) item.Active = true;
                             else item.Active = false;
                         }
 
@@ -252,7 +251,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     {
                         if (item.Active == true)
                         {
-                            if (Regex.IsMatch(item.CustomerMob2 ?? "", @"^((091)|(093)|(092)|(0902))\d{8}$")) item.Active = true;
+                            if (Regex.IsMatch(item.CustomerMob2 ?? "", @"^(((091)|(093)|(092))\d{8}|(0902)\d{7})$")) item.Active = true;
                             else item.Active = false;
                         }
                     } lstWizardMessage.Items.Refresh();
