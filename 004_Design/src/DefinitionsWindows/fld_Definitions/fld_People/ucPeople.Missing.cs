@@ -410,7 +410,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                     Customer opening = openingCustomerId > 0 ? reposit.GetCustomer(openingCustomerId) : null;
                     if (opening == null || opening.Customer_Coding == null)
                     {
-                        csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "برای ذخیره ابتدا باید افتتاحیه را در قسمت کدهای اصلی مشخص کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        csGartevelMessageBox.Show("برای ذخیره ابتدا باید افتتاحیه را در قسمت کدهای اصلی مشخص کنید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         return;
                     }
                     firstRemain = SaveBedFirst(bed, bes, opening.Customer_Coding.Value);
