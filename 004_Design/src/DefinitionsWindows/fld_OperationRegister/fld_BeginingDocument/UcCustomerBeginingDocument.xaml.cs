@@ -312,7 +312,7 @@ public partial class UcCustomerBeginingDocument : UserControl {
                     // A result of -1 means the row was already changed or deleted elsewhere; the
                     // grid is not reloaded, so it keeps the stale values.
                     if (result == -1) {
-                        SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); ; return;
+                        SharedDLL.AsanMessageBox.csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است", Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); ; return;
                     }
                     if (result > 0) {
                      
@@ -320,7 +320,7 @@ public partial class UcCustomerBeginingDocument : UserControl {
                         (grdAccountingDoc.SelectedItem as AccontCoding).DocumentID = result;
                         // Setting the row back to white clears the yellow unsaved mark.
                         DataGridRow dataGrid = (DataGridRow)grdAccountingDoc.ItemContainerGenerator.ContainerFromIndex(grdAccountingDoc.SelectedIndex); dataGrid.Background = Brushes.White;
-                    } else SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در ویرایش"), Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+                    } else SharedDLL.AsanMessageBox.csAsanMessageBox.Show("خطا در ویرایش", Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             } catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
         }
@@ -330,14 +330,14 @@ public partial class UcCustomerBeginingDocument : UserControl {
                 var DocumentID = (grdAccountingDoc.SelectedItem as AccontCoding).DocumentID;
                 var result = new InsertEditDeleteBeginingDocument().DeleteBeginingDocumentCustomer(DocumentID);
                 if (result == -1) {
-                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); ; return;
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است", Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); ; return;
                 }
                 if (result == 1) {
                     SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "حذف با موفقیت انجام شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
                     // After a delete the whole page is reloaded, which also checks the saved state
                     // of the document again.
                     LoadPage();
-                } else SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در حذف"), Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+                } else SharedDLL.AsanMessageBox.csAsanMessageBox.Show("خطا در حذف", Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
             } catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
         }
 
@@ -369,7 +369,7 @@ public partial class UcCustomerBeginingDocument : UserControl {
               // here with a notice.
               if(AsanAddress=="")
                 {
-                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ابتدا مسیر برنامه آسان 6 را مشخص کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show("ابتدا مسیر برنامه آسان 6 را مشخص کنید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
                     }
                 var uc = new UcCustomerListShow(AsanAddress);
