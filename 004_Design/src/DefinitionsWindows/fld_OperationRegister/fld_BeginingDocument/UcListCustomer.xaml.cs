@@ -222,7 +222,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 }
                 else if (lst.Count == 1)
                 {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "برای ذخیره باید حداقل یک ردیف پر شده باشد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    csGartevelMessageBox.Show("برای ذخیره باید حداقل یک ردیف پر شده باشد", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
                 }
             }
