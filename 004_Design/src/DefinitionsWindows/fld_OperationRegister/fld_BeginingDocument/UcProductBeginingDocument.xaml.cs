@@ -64,7 +64,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     var result = new InsertEditDeleteBeginingDocument().EditBeginingDocumentProduct(product.FactorDetail_ID, product);
                     if (result == -1)
                     {
-                        SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); return;
+                        SharedDLL.AsanMessageBox.csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است", Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); return;
                     }
                     if (result > 0)
                     {
@@ -73,7 +73,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         product.FactorDetail_ID = result;
                         LoadPage();
                     }
-                    else SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در ویرایش"), Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+                    else SharedDLL.AsanMessageBox.csAsanMessageBox.Show("خطا در ویرایش", Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
@@ -88,14 +88,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 var result = new InsertEditDeleteBeginingDocument().DeleteBeginingDocumentProduct(product.FactorDetail_ID);
                 if (result == -1)
                 {
-                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); return;
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است", Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning); return;
                 }
                 if (result == 1)
                 {
                     SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "حذف با موفقیت انجام شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
                     LoadPage();
                 }
-                else SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در حذف"), Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+                else SharedDLL.AsanMessageBox.csAsanMessageBox.Show("خطا در حذف", Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
         }
@@ -117,7 +117,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
             {
                 if (AsanAddress == "")
                 {
-                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ابتدا مسیر برنامه آسان 6 را مشخص کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show("ابتدا مسیر برنامه آسان 6 را مشخص کنید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
                 }
                 var win = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, Content = new UcProductListShow(AsanAddress), FontFamily = this.FontFamily, FontSize = this.FontSize };
