@@ -384,7 +384,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // the next save edits instead of inserting.
                 if (query == -1)
                 {
-                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"), Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
+                    AsanMessageBox.csAsanMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است", Lang.ChangLanguage("Header.Message", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
                 else if (query > 0 && flag == true)
@@ -402,7 +402,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     row.Background = Brushes.White;
                 }
                 else
-                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در ویرایش"), Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+                    AsanMessageBox.csAsanMessageBox.Show("خطا در ویرایش", Lang.ChangLanguage("Header.Message", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
             catch (Exception ex)
@@ -441,7 +441,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // before touching any data.
                 if (AsanAddress == "")
                 {
-                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ابتدا مسیر برنامه آسان 6 را مشخص کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    AsanMessageBox.csAsanMessageBox.Show("ابتدا مسیر برنامه آسان 6 را مشخص کنید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
                 }
 
@@ -496,7 +496,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
             {
                 if (AsanAddress == "")
                 {
-                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "ابتدا مسیر برنامه آسان 6 را مشخص کنید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    AsanMessageBox.csAsanMessageBox.Show("ابتدا مسیر برنامه آسان 6 را مشخص کنید", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
                 }
 
