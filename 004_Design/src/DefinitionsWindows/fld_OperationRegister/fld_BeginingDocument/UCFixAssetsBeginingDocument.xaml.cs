@@ -352,7 +352,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // edited, and anything else is treated as a failure.
                 if (save == -1)
                 {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"),
+                    csGartevelMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است",
                                 Lang.ChangLanguage("Header.Message", "هشدار"),
                                     MessageBoxButton.OK,
                                         MessageBoxImage.Warning);
@@ -377,7 +377,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 }
                 else
                 {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در ویرایش"),
+                    csGartevelMessageBox.Show("خطا در ویرایش",
                                    Lang.ChangLanguage("Header.Message", "خطا"),
                                        MessageBoxButton.OK,
                                            MessageBoxImage.Error);
@@ -401,7 +401,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 // delete.
                 if (flagBeginingDocumentCustomer == 0)
                 {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف هنوز اضافه نشده است"),
+                    csGartevelMessageBox.Show("این ردیف هنوز اضافه نشده است",
                                    Lang.ChangLanguage("Header.Message", "پیام"),
                                        MessageBoxButton.OK,
                                            MessageBoxImage.Information);
@@ -413,7 +413,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         flagBeginingDocumentCustomer);
                     if (delete == -1)
                     {
-                        csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "این ردیف قبلا ویرایش یا حذف شده است"),
+                        csGartevelMessageBox.Show("این ردیف قبلا ویرایش یا حذف شده است",
                                     Lang.ChangLanguage("Header.Message", "هشدار"),
                                         MessageBoxButton.OK,
                                             MessageBoxImage.Warning);
@@ -430,7 +430,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     }
                     else
                     {
-                        csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "خطا در ویرایش"),
+                        csGartevelMessageBox.Show("خطا در ویرایش",
                                        Lang.ChangLanguage("Header.Message", "خطا"),
                                            MessageBoxButton.OK,
                                                MessageBoxImage.Error);
