@@ -90,7 +90,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     // the SelectionChanged handler.
                     if (ucSimpleParentAccount == null || ucSimpleParentAccount.SelectCodingSimple.Coding == null)
                     {
-                        csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "حتما از قسمت کدینگ حسابداری سرگروه حسابداری را انتخاب کنید"), Lang.ChangLanguage("Header.Message", "پیام"),
+                        csAsanMessageBox.Show("حتما از قسمت کدینگ حسابداری سرگروه حسابداری را انتخاب کنید", Lang.ChangLanguage("Header.Message", "پیام"),
                             MessageBoxButton.OK, MessageBoxImage.Information);
                         return;
                     }
@@ -251,7 +251,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         // empty list is still posted.
                         if (lstCustomer.Count == 1)
                         {
-                            csAsanMessageBox.Show(Lang.ChangLanguage("Message.DataSuccessfully", "برای ذخیره باید حداقل یک ردیف پر شده باشد"), Lang.ChangLanguage("Header.Message", "پیام"),
+                            csAsanMessageBox.Show("برای ذخیره باید حداقل یک ردیف پر شده باشد", Lang.ChangLanguage("Header.Message", "پیام"),
                             MessageBoxButton.OK, MessageBoxImage.Information);
                             return;
                         }
