@@ -248,9 +248,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                     long? Parent = ucSimpleParentAccount.SelectCoding.Coding;
                     long CodingDefault = CustomerCoding();
                     // The sign of Amount decides the side. A negative value is a debit, and a
-                    // positive value is a credit. For example, -2500 gives Credit_ByDocument 2500
-                    // and DeptorAmount 2500, while +800 gives Credit_NoDocument 800 and
-                    // CreditorAmount 800. Zero gives 0 on both sides. Convert.ToInt64 rounds a
+                    // positive value is a credit. For example, -2500 gives DeptorAmount 2500, while
+                    // +800 gives CreditorAmount 800. Zero gives 0 on both sides. The credit limits
+                    // start at 0. Convert.ToInt64 rounds a
                     // fractional amount to a whole number.
                     Customer oCustomer = new Customer()
                     {
@@ -262,8 +262,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         Customer_Acccount_Type = null,
                         Customer_CurrencyUnit_ID = 1,
                         Customer_Address = item.Address,
-                        Customer_Credit_ByDocument = item.Amount < 0 ? Math.Abs(Convert.ToInt64(item.Amount)) : 0,
-                        Customer_Credit_NoDocument = item.Amount > 0 ? Math.Abs(Convert.ToInt64(item.Amount)) : 0,
+                        Customer_Credit_ByDocument = 0,
+                        Customer_Credit_NoDocument = 0,
                         Customer_Clearing_Duration = null,
                         Customer_ShowRemAcc_FacPrint = false,
                         Customer_AccountStatus_ID = null,
