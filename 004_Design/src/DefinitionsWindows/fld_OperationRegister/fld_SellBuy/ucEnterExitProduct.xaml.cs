@@ -315,9 +315,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         // Factor.MegdarKala; a value of 1 or less keeps the row's existing count,
                         // and the static is zeroed so a later close cannot reapply it.
                         lstFactor[i].FactorDetail_Count = Factor.MegdarKala > 1 ? Factor.MegdarKala : lstFactor[i].FactorDetail_Count;
-                        // unit is a field this control never assigns after initialisation, so the
-                        // row takes whatever value it holds at this point.
-                        lstFactor[i].FactorDetail_Unit = unit;
+                        // unit is a field this control never assigns after initialisation; while it
+                        // is empty the row keeps the unit it already holds.
+                        lstFactor[i].FactorDetail_Unit = string.IsNullOrEmpty(unit) ? lstFactor[i].FactorDetail_Unit : unit;
                         Factor.MegdarKala = 0;
 
                     }
