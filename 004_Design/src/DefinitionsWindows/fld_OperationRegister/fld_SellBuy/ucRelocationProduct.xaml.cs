@@ -528,9 +528,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         lstFactor[a].FactorDetail_Unit = lstFactor[a].selectUnit.unitTitle;
                         lstFactor[a].FactorDetail_ProductUnit = lstFactor[a].selectUnit.idUnit;
 
-                        // FactorDetail_Unit ends up as the field unit, which overrides the title
-                        // written just above.
-                        lstFactor[i].FactorDetail_Unit = unit;
+                        // The field unit overrides the title written just above only when it is
+                        // set.
+                        lstFactor[i].FactorDetail_Unit = string.IsNullOrEmpty(unit) ? lstFactor[i].FactorDetail_Unit : unit;
 
                         Factor.MegdarKala = 0;
                     }
