@@ -493,9 +493,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         lstHavale[particularIndex].DisplayCount = lstHavale[particularIndex].FactorDetail_Count;
                         lstHavale[particularIndex].FactorDetail_Unit = lstHavale[particularIndex].selectUnit.unitTitle;
                         lstHavale[particularIndex].FactorDetail_ProductUnit = lstHavale[particularIndex].selectUnit.idUnit;
-                        // This later assignment wins, so the row ends with the value of the unit
-                        // field and not the selected unit's title.
-                        lstHavale[i].FactorDetail_Unit = unit;
+                        // The unit field overrides the selected unit's title only when it is set.
+                        lstHavale[i].FactorDetail_Unit = string.IsNullOrEmpty(unit) ? lstHavale[i].FactorDetail_Unit : unit;
                         Factor.MegdarKala = 0;
                     }
 
