@@ -355,12 +355,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     grdOwnerCheck.CommitEdit();
                     grdOwnerCheck.Focus();
                     grdOwnerCheck.CurrentCell = new DataGridCellInfo(grdOwnerCheck.Items[grdOwnerCheck.Items.Count - 1], grdOwnerCheck.Columns[1]);
-                    // SelectedIndex holds the index of the last row before the add, so the new row
-                    // is at SelectedIndex + 1.
+                    // The new last row is selected and remembered in SelectedIndex.
                     if (grdOwnerCheck.Items.Count == 1)
                         grdOwnerCheck.SelectedIndex = 0;
                     else
-                        grdOwnerCheck.SelectedIndex = SelectedIndex + 1;
+                        grdOwnerCheck.SelectedIndex = SelectedIndex = grdOwnerCheck.Items.Count - 1;
                     grdOwnerCheck.BeginEdit();
 
 
