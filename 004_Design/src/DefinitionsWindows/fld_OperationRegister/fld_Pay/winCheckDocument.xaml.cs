@@ -511,12 +511,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     grdCheck.CommitEdit();
                     grdCheck.Focus();
                     grdCheck.CurrentCell = new DataGridCellInfo(grdCheck.Items[grdCheck.Items.Count - 1], grdCheck.Columns.Where(w => w.DisplayIndex == 1).FirstOrDefault());
-                    // SelectedIndex + 1 relies on the field having been set to the old last index
-                    // by Load or GoToNextCell. If it is stale, a different row is selected.
+                    // The new last row is selected and remembered in SelectedIndex.
                     if (grdCheck.Items.Count == 1)
                         grdCheck.SelectedIndex = 0;
                     else
-                        grdCheck.SelectedIndex = SelectedIndex + 1;
+                        grdCheck.SelectedIndex = SelectedIndex = grdCheck.Items.Count - 1;
                     grdCheck.BeginEdit();
                     AddRasAndSumAmount();
                 }
