@@ -292,7 +292,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                 if (grdCheck.Items.Count == 1)
                     grdCheck.SelectedIndex = 0;
                 else
-                    grdCheck.SelectedIndex = SelectedIndex + 1;
+                    grdCheck.SelectedIndex = SelectedIndex = grdCheck.Items.Count - 1;
 
                 grdCheck.BeginEdit();
                 AddRasAndSumAmount();
