@@ -343,16 +343,16 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         }
 
         /// <summary>
-        /// Fills the cell about to be edited with the value from the row above, taken as
-        /// Items[Count - 2]. This gives the user a default to keep or overwrite. It runs only when
-        /// there are at least two rows, so the first row always starts empty. The case numbers are
+        /// Fills the cell about to be edited in a new row with the value from the row above, taken
+        /// as Items[Count - 2]. This gives the user a default to keep or overwrite. Stored rows keep
+        /// their values. It runs only when there are at least two rows. The case numbers are
         /// DisplayIndex values, so reordering columns in the XAML changes which field gets copied.
         /// </summary>
         private void grdCheck_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
         {
             try
             {
-                if (grdCheck.Items.Count > 1)
+                if (grdCheck.Items.Count > 1 && e.Row.IsNewItem)
                 {
                     switch (grdCheck.CurrentCell.Column.DisplayIndex)
                     {
