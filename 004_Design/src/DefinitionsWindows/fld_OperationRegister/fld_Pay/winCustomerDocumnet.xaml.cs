@@ -695,9 +695,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     (grdCustomerCheck.SelectedItem as csCustomerDocumnet).SelectOrder = 0;
 
                 }
+                // After a toggle the filtered list is rebuilt and the row that was selected is
+                // selected again; other keys leave the list as it is.
+                var selectedItem = grdCustomerCheck.SelectedItem;
+                AddRasAndSumAmount();
+                SearchCheckNumber();
+                grdCustomerCheck.SelectedItem = selectedItem;
             }
-            AddRasAndSumAmount();
-            SearchCheckNumber();
 
         }
 
