@@ -237,8 +237,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         else
                         {
                              // When a save returns an ID of zero or less, the whole method stops
-                             // here. Rows already saved stay saved and remain in lstCustomerID, no
-                             // opening document is posted, and no message is shown.
+                             // here with an error. Rows already saved stay saved and remain in
+                             // lstCustomerID, and no opening document is posted.
+                             csAsanMessageBox.Show(Lang.ChangLanguage("Message.SaveCustomerFailed", "ذخیره شخص با کد " + Code + " انجام نشد"), Lang.ChangLanguage("Message.Error", "خطا"),
+                                 MessageBoxButton.OK, MessageBoxImage.Error);
                              return;
                         }
 
