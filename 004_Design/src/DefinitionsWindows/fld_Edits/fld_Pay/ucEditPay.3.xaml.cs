@@ -69,9 +69,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
             GetAverageChequ getAverage = new GetAverageChequ();
             // The average due date is computed over all payment kinds in lstRasCheck, with the
-            // selected document date as the base. .Value throws if no date is selected. Both sums
-            // are discarded.
-            DateTime dateRas = getAverage.CalculateRas(lstRasCheck, dtpDate.SelectedDateTime.Value, out SumAmountPayAll, out SumAmountAll);
+            // selected document date, or now when none is selected, as the base. Both sums are
+            // discarded.
+            DateTime dateRas = getAverage.CalculateRas(lstRasCheck, dtpDate.SelectedDateTime ?? DateTime.Now, out SumAmountPayAll, out SumAmountAll);
 
             CalculateRasAll(dateRas);
         }
@@ -112,7 +112,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
             }
 
             GetAverageChequ getAverage = new GetAverageChequ();
-            DateTime dateRas = getAverage.CalculateRas(lstRasCheck, dtpDate.SelectedDateTime.Value, out SumAmountPayAll, out SumAmountAll);
+            DateTime dateRas = getAverage.CalculateRas(lstRasCheck, dtpDate.SelectedDateTime ?? DateTime.Now, out SumAmountPayAll, out SumAmountAll);
 
             CalculateRasAll(dateRas);
         }
