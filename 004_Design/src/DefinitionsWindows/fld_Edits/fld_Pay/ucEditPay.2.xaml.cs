@@ -279,7 +279,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     GetAverageChequ cal = new GetAverageChequ();
                     // The overall average is taken over all remaining entries of lstRasCheck,
                     // customer and own cheques alike, not just the list refreshed above.
-                    DateTime dt = cal.CalculateRas(lstRasCheck, this.dtpDate.SelectedDateTime.Value, out SumAmount, out MiangenRas_All);
+                    DateTime dt = cal.CalculateRas(lstRasCheck, this.dtpDate.SelectedDateTime ?? DateTime.Now, out SumAmount, out MiangenRas_All);
 
                     CalculateRasAll(dt);
 
@@ -391,7 +391,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
                 #region Calculate Ras
                 GetAverageChequ cal = new GetAverageChequ();
-                DateTime dt = cal.CalculateRas(lstRasCheck, this.dtpDate.SelectedDateTime.Value, out SumAmount, out MiangenRas_All);
+                DateTime dt = cal.CalculateRas(lstRasCheck, this.dtpDate.SelectedDateTime ?? DateTime.Now, out SumAmount, out MiangenRas_All);
 
                 CalculateRasAll(dt);
 
