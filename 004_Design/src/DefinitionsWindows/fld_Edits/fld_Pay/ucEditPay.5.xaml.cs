@@ -121,22 +121,22 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                 {
                     // A bank-operation row (Refer 8) is judged by its own bank document's status
                     // in lstBankOpStatus; every other row is judged by the status of the payment
-                    // document as a whole. Either way, a Temporary or Definite status blocks
+                    // document as a whole. Either way, a Permanent or Definite status blocks
                     // removal of the row.
                     if ((grdShow.SelectedItem as cslstShowReceive).Refer == 8)
                     {
                         // A null result means no status is recorded for this bank operation, and
                         // the row falls through to the cheque checks below.
                         BankOperationStatus bos = lstBankOpStatus.Where(w => w.BankOpID == (grdShow.SelectedItem as cslstShowReceive).BankOpID).FirstOrDefault();
-                        // Definite is reported with a message asking the user to first return the
-                        // document to the temporary state; Temporary is reported as finalized and
+                        // Permanent is reported with a message asking the user to first return the
+                        // document to the temporary state; Definite is reported as finalized and
                         // not removable. The two checks return before any row is touched.
-                        if (bos != null && bos.DocStatus == ClassSettings.DocumentStatus.Definite)
+                        if (bos != null && bos.DocStatus == ClassSettings.DocumentStatus.Permanent)
                         {
                             csAsanMessageBox.Show(Lang.ChangLanguage("Message.BankingDocumentNo", "سند بانکی شماره") + " " + bos.idCodeDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.ErrorDaeimTabToMovaghat", "به حالت دائم تبدیل شده و برای حذف ابتدا باید به حالت موقت باز گردانده شود") + " ", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             return;
                         }
-                        if (bos != null && bos.DocStatus == ClassSettings.DocumentStatus.Temporary)
+                        if (bos != null && bos.DocStatus == ClassSettings.DocumentStatus.Definite)
                         {
                             csAsanMessageBox.Show(Lang.ChangLanguage("Message.BankingDocumentNo", "سند بانکی شماره") + " " + bos.idCodeDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.CanNotBeRemovedGhati", "قطعی شده و قابل حذف نمی باشد") + " ", Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
@@ -144,12 +144,12 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     }
                     else
                     {
-                        if (DocumentPay == ClassSettings.DocumentStatus.Temporary)
+                        if (DocumentPay == ClassSettings.DocumentStatus.Definite)
                         {
                             csAsanMessageBox.Show(Lang.ChangLanguage("Message.PaymentDocumentNumber", "سند پرداخت شماره") + " " + idCodeDefiniteDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.CanNotBeRemovedGhati", "قطعی شده و قابل حذف نمی باشد") + " ", Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
-                        if (DocumentPay == ClassSettings.DocumentStatus.Definite)
+                        if (DocumentPay == ClassSettings.DocumentStatus.Permanent)
                         {
                             csAsanMessageBox.Show(Lang.ChangLanguage("Message.PaymentDocumentNumber", "سند پرداخت شماره") + " " + idCodeDefiniteDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.ErrorDaeimTabToMovaghat", "به حالت دائم تبدیل شده و برای حذف ابتدا باید به حالت موقت باز گردانده شود") + " ", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             return;
