@@ -404,7 +404,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         btnBankPay.IsEnabled = btnCash.IsEnabled = btnDelete.IsEnabled = btnDiscount.IsEnabled = btnDocument.IsEnabled = btnDocumentCustomer.IsEnabled = cmbPersonName.IsEnabled = cmbVisitorName.IsEnabled = dtpDate.IsEnabled = btnSearchCustomer.IsEnabled = false;
                         csAsanMessageBox.Show(Lang.ChangLanguage("Message.PaymentDocumentNumber", "سند پرداخت شماره") + " " + idCodeDefiniteDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.CanNotDeletedOrEdited", "قطعی شده و قابل حذف یا ویرایش نمی باشد") + " ", Lang.ChangLanguage("General.Alarm", "توجه"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }
-                    else if (DocumentPay == ClassSettings.DocumentStatus.Movaghat && !isReport)
+                    else if (DocumentPay == ClassSettings.DocumentStatus.Daemi && !isReport)
                     {
                         btnBankPay.IsEnabled = btnCash.IsEnabled = btnDelete.IsEnabled = btnDiscount.IsEnabled = btnDocument.IsEnabled = btnDocumentCustomer.IsEnabled = cmbPersonName.IsEnabled = cmbVisitorName.IsEnabled = dtpDate.IsEnabled = btnSearchCustomer.IsEnabled = false;
                         csAsanMessageBox.Show(Lang.ChangLanguage("Message.PaymentDocumentNumber", "سند پرداخت شماره") + " " + idCodeDefiniteDoc.ToString("0.##") + " " + Lang.ChangLanguage("Message.ChangeDaemToMovaghat", "به حالت دائم تبدیل شده و برای ویرایش یا حذف باید به حالت موقت برگردد") + " ", Lang.ChangLanguage("General.Alarm", "توجه"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
