@@ -101,9 +101,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                                 cmbCashBank.SelectedItem = itemp;
                         }
                         txtDesc.Text = (grdShow.SelectedItem as cslstShowReceive).Description;
-                        // The format "#,##" shows 1234567 as "1,234,567" and shows zero as empty
-                        // text.
-                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##");
+                        // The format shows 1234567 as "1,234,567", keeps any decimals and shows
+                        // zero as empty text.
+                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##.############################");
                         // Only bank lines carry a transaction number. Cash and discount modes
                         // leave the box as it is.
                         txtTransactionNumber.Text = (grdShow.SelectedItem as cslstShowReceive).TransactionNumber;
@@ -130,7 +130,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         }
 
                         txtDesc.Text = (grdShow.SelectedItem as cslstShowReceive).Description;
-                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##");
+                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##.############################");
                         cmbCashBank.Focus();
                         break;
 
@@ -140,7 +140,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         cmbCashBank.Visibility = Visibility.Collapsed;
                         txbTitle.Text = Lang.ChangLanguage("General.DisFac", "تخفیف");
                         txtDesc.Text = (grdShow.SelectedItem as cslstShowReceive).Description;
-                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##");
+                        txtPrice.Text = (grdShow.SelectedItem as cslstShowReceive).Price.ToString("#,##.############################");
                         txtPrice.Focus();
                         break;
 
@@ -231,7 +231,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
         /// <summary>
         /// Edit modes write straight into the selected grid row. Add modes insert into, or merge
-        /// with, the shared list. Every branch closes the window after it runs.
+        /// with, the shared list. A branch closes the window after it runs, unless no account is
+        /// chosen or it fails.
         /// </summary>
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
@@ -309,12 +310,28 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         break;
 
                     case 4:
+                        if (cmbCashBank.SelectedIndex <= 0)
+                        {
+                            csAsanMessageBox.Show(
+                                        Lang.ChangLanguage("Message.PleaseSelectBank", "لطفاً بانک را انتخاب نمایید"),
+                                        Lang.ChangLanguage("Message.Error", "خطا"),
+                                        MessageBoxButton.OK, MessageBoxImage.Error);
+                            return;
+                        }
                         AddBankPayment();
                         grdShow.Items.Refresh();
                         Close();
                         break;
 
                     case 5:
+                        if (cmbCashBank.SelectedIndex <= 0)
+                        {
+                            csAsanMessageBox.Show(
+                                Lang.ChangLanguage("Message.PleaseSelectCash", "لطفاً صندوق را انتخاب نمایید"),
+                                Lang.ChangLanguage("Message.Error", "خطا"),
+                                MessageBoxButton.OK, MessageBoxImage.Error);
+                            return;
+                        }
                         AddCash();
                         grdShow.Items.Refresh();
                         Close();
@@ -390,9 +407,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SharedDLL.ClassExceptions.exeption(ex, "");
+                throw;
             }
 
         }
@@ -466,9 +483,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SharedDLL.ClassExceptions.exeption(ex, "");
+                throw;
             }
 
         }
