@@ -255,9 +255,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                             else
                             {
                                 if (lstfactor[i].unit3 != 0)
-                                    lstfactor[i].selectUnit = lstfactor[i].lstUnit[2];
+                                    lstfactor[i].selectUnit = lstfactor[i].lstUnit[lstfactor[i].lstUnit.Count - 1];
                                 else if (lstfactor[i].unit2 != 0)
-                                    lstfactor[i].selectUnit = lstfactor[i].lstUnit[1];
+                                    lstfactor[i].selectUnit = lstfactor[i].lstUnit[lstfactor[i].lstUnit.Count - 1];
                                 else if (lstfactor[i].unit1 != 0)
                                     lstfactor[i].selectUnit = lstfactor[i].lstUnit[0];
                             }
