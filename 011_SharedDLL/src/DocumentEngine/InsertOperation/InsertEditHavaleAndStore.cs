@@ -1036,8 +1036,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             return false;
         }
         /// <summary>
-        /// Returns true whenever no exception occurs, whatever the relocation loader reports. A
-        /// missing live document throws on the dereference and gives false.
+        /// Returns what the relocation loader reports. A missing live document throws on the
+        /// dereference and gives false.
         /// </summary>
         public bool Delete_Realocation_toDB(List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> lstDetailDb, int havaleIdPrev, AccountingDataContextDataContext dbCon, out decimal FishIDDb)
         {
@@ -1057,7 +1057,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 }).ToList();
 
                 bool resualt = new GetEnterExitProductLoad().DeleteRelocation(_Factor.Factor_ID, lstStore, lstDetailDb, dbCon);
-                return true;
+                return resualt;
             }
             catch (Exception ex)
             {
