@@ -37,5 +37,12 @@ namespace AccountingTests
             Assert.Equal("09120000000", (string)sms["ToNumber"]);
             Assert.Equal("salam", (string)sms["Body"]);
         }
+
+        [Fact]
+        public void An_eleven_digit_0902_mobile_is_the_number_a_message_is_sent_to()
+        {
+            // The senders send to a contact's SendNumber: its first field that is a mobile number.
+            Assert.Equal("09021234567", new csManageMessage { Mobile = "09021234567" }.SendNumber);
+        }
     }
 }
