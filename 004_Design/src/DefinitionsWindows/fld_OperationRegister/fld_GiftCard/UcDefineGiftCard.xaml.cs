@@ -593,11 +593,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_GiftCard
         {
             try
             {
-                // Whichever button was pressed, the first print file in the list is the one that
-                // gets used.
+                // A print file's button prints with itself; the split button with the first one.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    var btn = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    var btn = ((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button;
                     Printing(btn, null);
                 }
             }
