@@ -614,7 +614,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_GiftCard
                 // files it does nothing.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button btn = (((splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button);
+                    Button btn = ((((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0])) as Button);
                     Printing(btn, null);
                 }
             }
