@@ -51,7 +51,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
             Button stpCh;
             if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrint).DropDownContent as StackPanel).Children.Count > 0)
             {
-                stpCh = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrint).DropDownContent as StackPanel).Children[0] as Button;
+                stpCh = ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrint).DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (((Microsoft.Windows.Controls.DropDownButton)splbtnPrint).DropDownContent as StackPanel).Children[0]) as Button;
                 PrintBorrowedCheques_Click(stpCh, null);
 
             }
