@@ -569,7 +569,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
             {
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    string temp = (((splbtnPrint.DropDownContent as StackPanel).Children[0] as Button).Tag.ToString());
+                    string temp = ((((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button).Tag.ToString());
                     SaveReceivePayment();
                     if (idSaveRecivePay > 0)
                     {
