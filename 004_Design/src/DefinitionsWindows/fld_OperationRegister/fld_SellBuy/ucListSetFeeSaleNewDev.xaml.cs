@@ -161,7 +161,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // the drop-down, if there is one.
                 if ((this.splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    var h = ((this.splbtnPrint.DropDownContent as StackPanel).Children[0] as Button);
+                    var h = (((this.splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (this.splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button);
                     Printing(h, null);
                 }
             }
