@@ -254,11 +254,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         {
             try
             {
-                // The handler always prints with the first button in the list, whichever button
-                // raised the click.
+                // A print file's button prints with itself; the split button with the first one.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button buttons = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    Button buttons = ((splbtnPrint.DropDownContent as StackPanel).Children.Contains(sender as UIElement) ? sender : (splbtnPrint.DropDownContent as StackPanel).Children[0]) as Button;
                     Printing(buttons, null);
                 }
             }
