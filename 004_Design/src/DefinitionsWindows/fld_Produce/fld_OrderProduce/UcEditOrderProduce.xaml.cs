@@ -537,7 +537,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
         {
 
             bool IsTabItemAlreadyOpen = false;
-            Report.SQLReport.Controls.ShowOperation.UcReportSearchPishFactor SearchPish = new Report.SQLReport.Controls.ShowOperation.UcReportSearchPishFactor();
+            // The open produce-order report holds the order tabs; with none open, none is open.
+            var SearchPish = Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct.Commodity.FindVisualChildren<Report.SQLReport.Controls.ShowOperation.UcReportPishProduce>(StaticVariable.mainWindows).FirstOrDefault();
+            if (SearchPish == null)
+                return false;
 
             // Check if that tab item is already open
             foreach (var tabItem in SearchPish.tbcMain.Items)
