@@ -364,13 +364,16 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 }
                 else
                 {
-                    // When no cheques are left, the cheque row is dropped from the list. IndexOf
-                    // returns -1 when none exists, and in that case nothing is removed.
+                    // When no cheques are left, the cheque row and its average entries are
+                    // dropped. IndexOf returns -1 when none exists, and then nothing is removed.
                     cslstShowReceive dt = lstReceive.Where(r => r.Refer == 20).FirstOrDefault();
                     int index = lstReceive.IndexOf(dt);
                     if (index != -1)
                     {
                         lstReceive.RemoveAt(index);
+                        lstRasCheck.RemoveAll(w => w.ReferID == 20);
+                        decimal decRasCheck = 0;
+                        CalculateRasAll(new GetAverageChequ().CalculateRas1(lstRasCheck, dtpDate.SelectedDateTime ?? DateTime.Now, out decRasCheck));
                         UpdateLayoutDataGrid();
                         grdShow.ItemsSource = lstReceive;
                         txtDocument.Text = "";
