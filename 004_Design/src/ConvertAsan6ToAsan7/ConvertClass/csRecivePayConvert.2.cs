@@ -76,7 +76,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 var lstLinqRozCode = lstRozname.Where(w => (w.Atf == 3 || w.Atf == 12 || w.Atf == 10 || w.Atf == 16 || w.Atf == 57) && w.KalaID == 0).
                  GroupJoin(lstlots, r => new { Tedad = r.Tedad, price = r.Price }, b => new { Tedad = double.Parse(b.numCheck.ToString()), price = b.Price },
                 (r, chk) => new { r, chk }).SelectMany(
-                      a => a.chk.DefaultIfEmpty(),
+                      a => a.chk.DefaultIfEmpty().Take(1),
                       (a, ch) => new
                       {
                           a.r.ActionDate,
