@@ -96,12 +96,11 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                 #region lstRozname
                 // Journal rows with dokNumber 0 are excluded. Each remaining row is matched to
-                // cheques whose number, converted to double, equals its anbarid; rows with no
-                // cheque still appear once with a null cheque, and rows with several matching
-                // cheques appear once per match.
+                // cheques whose number, converted to double, equals its anbarid; every row appears
+                // once, with a null cheque when none matches and with the first match otherwise.
                 var lstRozname7 = lstRozname.Where(w => w.dokNumber != 0)
            .GroupJoin(lstcheque, Rozname => Rozname.anbarid, cheque => Convert.ToDouble(cheque.numCheck), (d, dCheque) => new { d, dCheque })
-           .SelectMany(dd => dd.dCheque.DefaultIfEmpty(), (dc, dCheque) => new
+           .SelectMany(dd => dd.dCheque.DefaultIfEmpty().Take(1), (dc, dCheque) => new
            {
                ActionDate = dc.d.timerecord.Value,
                Atf = dc.d.sAtF,
