@@ -76,9 +76,10 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 }).ToList();
 
                 // Only receipt and payment journal rows take part. The left join keeps rows that
-                // match no cheque, and chkall is then empty.
+                // match no cheque, and chkall is then empty; a row matching several cheques still
+                // comes through once.
                 var payjoin = lstRozname.Where(x => x.adding == Asan.ADDING.RESIVEPAYMENT).GroupJoin(chkjoin, x => x.FSID, y => (double)y.numCheck, (x, y) => new { u1 = x, chkall = y })
-                     .SelectMany(x => x.chkall.DefaultIfEmpty(), (x, y) => new
+                     .SelectMany(x => x.chkall.DefaultIfEmpty().Take(1), (x, y) => new
                      {
                          HDATE = x.u1.HDATE,
                          Cod88 = x.u1.Cod88,
