@@ -524,10 +524,10 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rc.RecivePayment_CustomerID = item.customerid;
                     rc.RecivePayment_VisitorID = null;
                     rc.RecivePayment_USID = ClassDataBaseAsan7.USID;
-                    // The receipt points at the current document id, which is the last one taken
-                    // by this group so far.
-                    rc.RecivePayment_FishID = IdStartDocument;
-                    rc.RecivePayment_AccountDoc_ID = (int)IdStartDocument;
+                    // The receipt points at its own document: the general document (refer 4), one
+                    // before the current id when it was built, else the bank document to come.
+                    rc.RecivePayment_FishID = IdStartDocument - (generalDoc ? 1 : 0);
+                    rc.RecivePayment_AccountDoc_ID = (int)IdStartDocument - (generalDoc ? 1 : 0);
                     rc.RecivePayment_Date = item.d.FirstOrDefault().ActionDate;
                     rc.RecivePayment_ReferID = 4;
                     rc.RecivePayment_DateSet = DateTime.Now;
