@@ -236,8 +236,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         if (paym.Atf == 58 )
                         {
                             // This assumes a bank with this coding exists. Otherwise bankAsan7 is
-                            // null and the next line throws. ba keeps the last bank coding seen
-                            // and is used for the bank document row below.
+                            // null and the next line throws. ba keeps the last bank coding seen.
                             var bankAsan7 = lstBanks.Where(c => c.Bank_Coding == paym.Code).FirstOrDefault();
                             ba = (long)bankAsan7.Bank_Coding;
                             #region BankOperation
@@ -543,15 +542,18 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         {
                             IdStartDocument++;
                         }
-                        RowDoc rao = new RowDoc();
-                        rao.AccDocumentID = (int)IdStartDocument;
-                        rao.CodingID = ba;
-                        rao.Count = null;
-                        rao.DebtorAmount = null;
-                        // The total of all type-58 rows in the group is booked.
-                        rao.CreditorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).Sum(c => c.Price));
-                        rao.Description = "";
-                        lstDocument.Add(rao);
+                        // Each type-58 row is booked on its own bank's coding.
+                        foreach (var row58 in item.d.Where(c => c.Atf == 58))
+                        {
+                            RowDoc rao = new RowDoc();
+                            rao.AccDocumentID = (int)IdStartDocument;
+                            rao.CodingID = (long)lstBanks.Where(c => c.Bank_Coding == row58.Code).FirstOrDefault().Bank_Coding;
+                            rao.Count = null;
+                            rao.DebtorAmount = null;
+                            rao.CreditorAmount = Convert.ToDecimal(row58.Price);
+                            rao.Description = "";
+                            lstDocument.Add(rao);
+                        }
 
                         RowDoc rao2 = new RowDoc();
                         rao2.AccDocumentID = (int)IdStartDocument;
