@@ -443,16 +443,19 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         // already given to this group.
                         if (item.d.Where(  c => c.Atf == 58).Count() > 0)
                             IdStartDocument += 1;
-                        SharedDLL.DocumentEngine.RowDoc accar = new SharedDLL.DocumentEngine.RowDoc();
-                        accar.AccDocumentID = IdStartDocument;
-                        accar.CodingID = coddastbank;
-                        accar.Count = null;
-                        accar.DebtorAmount = null;
-                        // A bank operation is created for every type 58 row in the group, and the
-                        // settlement amount is the sum of those rows.
-                        accar.CreditorAmount = Convert.ToDecimal(item.d.Where(c =>  c.Atf == 58).Sum(c => c.Price));
-                        accar.Description = "";
-                        RowDocAdd_new.Add(accar);
+                        // A bank operation is created for every type 58 row in the group, and each
+                        // row is credited to its own bank's coding.
+                        foreach (var row58 in item.d.Where(c => c.Atf == 58))
+                        {
+                            SharedDLL.DocumentEngine.RowDoc accar = new SharedDLL.DocumentEngine.RowDoc();
+                            accar.AccDocumentID = IdStartDocument;
+                            accar.CodingID = Enumerable.Where(lstBank, x => x.Bank_54ID == row58.Bhs89).FirstOrDefault().Bank_Coding.Value;
+                            accar.Count = null;
+                            accar.DebtorAmount = null;
+                            accar.CreditorAmount = Convert.ToDecimal(row58.Price);
+                            accar.Description = "";
+                            RowDocAdd_new.Add(accar);
+                        }
                         SharedDLL.DocumentEngine.RowDoc accar2 = new SharedDLL.DocumentEngine.RowDoc();
                         accar2.AccDocumentID = IdStartDocument;
                         accar2.CodingID = item.CustomercodingsL;
