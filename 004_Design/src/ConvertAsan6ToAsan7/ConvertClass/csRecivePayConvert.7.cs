@@ -140,8 +140,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             // This is computed from the counter as it stands now. Any increment
                             // moved above this line shifts which voucher the bank operation points
                             // to.
-                            bo1.BankOperation_AccDocumentID = IdStartDocument + (item.d.Any(p => p.Atf == 57 || p.Atf == 34
-                        || p.Atf == 36 || p.Atf == 37) ? 2 : 1);
+                            bo1.BankOperation_AccDocumentID = IdStartDocument + 2;
                             bo1.BankOperation_Recycle = false;
                             lstAddBankOperation_new.Add(bo1);
                             BankOperationDetail bod = new BankOperationDetail();
@@ -316,15 +315,15 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             RowDocAdd_new.Add(dr1);
                         }
                     }
-                    // For groups with rows of type 57, 34, 36 or 37, two balanced vouchers are
-                    // built. The first credits a ledger line per type and debits the customer with
-                    // the total. The second debits cash and credits the customer with the same
-                    // total. For example, a 34 row of 100 and a 36 row of 50 give credits of 100
-                    // to 10302 and 50 to 30301 against a customer debit of 150. The second voucher
-                    // then debits cash 150 and credits the customer 150. Rows of type 57 count
-                    // toward the totals but have no credit line of their own.
-                    if (item.d.Where(p => p.Atf == 57 || p.Atf == 34
-                        || p.Atf == 36 || p.Atf == 37).Count() > 0)
+                    // For every group two vouchers are built, so the rows above and the receipt
+                    // header always refer to a voucher that is written. The first credits a ledger
+                    // line per type and debits the customer with the total. The second debits cash
+                    // and credits the customer with the same total. For example, a 34 row of 100
+                    // and a 36 row of 50 give credits of 100 to 10302 and 50 to 30301 against a
+                    // customer debit of 150. The second voucher then debits cash 150 and credits
+                    // the customer 150. Rows of type 57 count toward the totals but have no credit
+                    // line of their own.
+                    if (item.d.Any())
                     {
                         var querypayment = item.d.Where(c =>c.Atf == 34);
 
