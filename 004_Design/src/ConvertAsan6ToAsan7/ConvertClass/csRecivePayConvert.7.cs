@@ -425,10 +425,10 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     payment.RecivePayment_CustomerID = item.customerid;
                     payment.RecivePayment_VisitorID = null;
                     payment.RecivePayment_USID = ClassDataBaseAsan7.USID;
-                    // Both fields take the counter value after the vouchers above were created.
-                    // With vouchers present, this is the last one built, not the first.
-                    payment.RecivePayment_FishID = IdStartDocument;
-                    payment.RecivePayment_AccountDoc_ID = IdStartDocument;
+                    // Both fields point at the first voucher of the pair above (refer 4), one
+                    // before the current id.
+                    payment.RecivePayment_FishID = IdStartDocument - 1;
+                    payment.RecivePayment_AccountDoc_ID = IdStartDocument - 1;
                     payment.RecivePayment_Date = item.d.FirstOrDefault().ActionDate;
                     payment.RecivePayment_ReferID = 4;
                     payment.RecivePayment_DateSet = System.DateTime.Now;
