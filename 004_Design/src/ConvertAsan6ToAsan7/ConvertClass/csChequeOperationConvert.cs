@@ -869,10 +869,6 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 foreach (var itemowCh in Victim)
                 {
                     #region checkperformance
-                    IdcheckPerformancStart += 1;
-                    IdStartDocument += 1;
-
-
                     var queryCheck = lstAllcheck7.Where(w => w.Check_SerialID == itemowCh.Tedad.ToString()).FirstOrDefault();
 
 
@@ -883,7 +879,10 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     {
                         Coding_Customer = query_customer.Customer_Coding.Value;
                     }
+                    // A skipped row must not move the counters, or every later id is off by one.
                     if (queryCheck == null || query_customer == null) continue;
+                    IdcheckPerformancStart += 1;
+                    IdStartDocument += 1;
 
                     CheckPerformance AddCheckPerformance = new CheckPerformance()
                     {
