@@ -830,7 +830,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rowdoc.CreditorAmount = decimal.Parse(itemowCh.Price.ToString());
                     rowdoc.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") +
                         " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}",
-                        queryCheck == null ? "" : queryCheck.Check_SerialID, queryCheck == null ? "" : queryCheck.Check_CalendarDate.Value.Date.ToString());
+                        queryCheck == null ? "" : queryCheck.Check_SerialID, queryCheck == null || !queryCheck.Check_CalendarDate.HasValue ? "" : queryCheck.Check_CalendarDate.Value.Date.ToString());
                     rowdoc.Row = null;
                     lstDocument.Add(rowdoc);
 
@@ -842,7 +842,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rowdoc1.CreditorAmount = null;
                     rowdoc1.Description = string.Format(Lang.ChangLanguage("FixedText.ChequeOurselvesBackNo", "برگشت چک خودمان به شماره") +
                           " {0} " + Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}",
-                           queryCheck == null ? "" : queryCheck.Check_SerialID, queryCheck == null ? "" : queryCheck.Check_CalendarDate.Value.Date.ToString());
+                           queryCheck == null ? "" : queryCheck.Check_SerialID, queryCheck == null || !queryCheck.Check_CalendarDate.HasValue ? "" : queryCheck.Check_CalendarDate.Value.Date.ToString());
                     rowdoc1.Row = null;
                     lstDocument.Add(rowdoc1);
                     var accountingdocument = new AccountingDocument();
@@ -909,7 +909,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rowdoc.DebtorAmount = null;
                     rowdoc.CreditorAmount = decimal.Parse(itemowCh.Price.ToString());
                     rowdoc.Description = string.Format(Lang.ChangLanguage("FixedText.BackChequeSpendNumbers", "برگشت چک خرج شده به شماره") + " {0} " +
-                        Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", queryCheck.Check_SerialID, queryCheck.Check_CalendarDate.Value.Date.ToString());
+                        Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", queryCheck.Check_SerialID, queryCheck.Check_CalendarDate.HasValue ? queryCheck.Check_CalendarDate.Value.Date.ToString() : "");
                     rowdoc.Row = null;
                     lstDocument.Add(rowdoc);
 
@@ -920,7 +920,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     rowdoc1.DebtorAmount = decimal.Parse(itemowCh.Price.ToString());
                     rowdoc1.CreditorAmount = null;
                     rowdoc1.Description = string.Format(Lang.ChangLanguage("FixedText.BackChequeSpendNumbers", "برگشت چک خرج شده به شماره") + " {0} " +
-                          Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", queryCheck.Check_SerialID, queryCheck.Check_CalendarDate.Value.Date.ToString());
+                          Lang.ChangLanguage("General.DateMaturity", "تاریخ سررسید") + " {1}", queryCheck.Check_SerialID, queryCheck.Check_CalendarDate.HasValue ? queryCheck.Check_CalendarDate.Value.Date.ToString() : "");
                     rowdoc1.Row = null;
                     lstDocument.Add(rowdoc1);
                     var accountingdocument = new AccountingDocument();
