@@ -1244,12 +1244,12 @@ namespace Design.DefinitionsWindows.fld_Bongah
                         }
                         else
                         {
-                            // Without a usable default, the highest defined unit is selected. The
-                            // fixed indexes assume the lower units are defined as well.
+                            // Without a usable default, the highest defined unit is selected, which
+                            // is the last one in the list.
                             if (lstHavale[grdHavale_Index].unit3 != 0)
-                                lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah[2];
+                                lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah.Last();
                             else if (lstHavale[grdHavale_Index].unit2 != 0)
-                                lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah[1];
+                                lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah.Last();
                             else if (lstHavale[grdHavale_Index].unit1 != 0)
                                 lstHavale[grdHavale_Index].selectUnitBongah = lstHavale[grdHavale_Index].lstUnitBongah[0];
                         }
