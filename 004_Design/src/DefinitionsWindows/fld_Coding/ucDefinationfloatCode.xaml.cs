@@ -154,7 +154,7 @@ namespace Design.DefinitionsWindows.fld_Coding
                 // A false result shows no message and leaves the grid unchanged.
                 if (BOOL)
                 {
-                    csGartevelMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectPersonName", "حذف با موفقیت انجام شد"), Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    csGartevelMessageBox.Show("حذف با موفقیت انجام شد", Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     this.SearchfloatCode();
                 }
             }
