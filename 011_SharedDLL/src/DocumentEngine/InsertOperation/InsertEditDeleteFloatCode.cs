@@ -193,7 +193,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     {
                         // Warns the user directly from this data layer before returning false, so
                         // callers should not show a second message for this case.
-                        csAsanMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectPersonName", "قبلا از این شناور در سندی استفاده شده است و قابل حذف نمی باشد"),
+                        csAsanMessageBox.Show("قبلا از این شناور در سندی استفاده شده است و قابل حذف نمی باشد",
                             Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                         return false;
                     }
