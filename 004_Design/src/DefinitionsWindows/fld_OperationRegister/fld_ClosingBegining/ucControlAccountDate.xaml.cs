@@ -371,21 +371,30 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                 cmd = new SqlCommand("RESTORE FILELISTONLY " +
                                                     "FROM DISK = @path", con);
                 cmd.Parameters.AddWithValue("@path", _path);
-                // ExecuteScalar returns the first column of the first FILELISTONLY row, which is
-                // the logical name of the backup's first file. It is used as the data file name,
-                // and the log is expected to be that name plus "_log".
-                var sconlName = cmd.ExecuteScalar();
+                // FILELISTONLY lists every file in the backup; the first data file and the first
+                // log file give the logical names to move.
+                string sconlName = null, logLogicalName = null;
+                using (dr = cmd.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        var fileType = Convert.ToString(dr["Type"]);
+                        if (fileType == "D" && sconlName == null)
+                            sconlName = Convert.ToString(dr["LogicalName"]);
+                        else if (fileType == "L" && logLogicalName == null)
+                            logLogicalName = Convert.ToString(dr["LogicalName"]);
+                    }
+                }
 
-                // Every session on the target must end before the DROP below. The kill batch also
+                // Every session on the target must end before the RESTORE below. The kill batch also
                 // switches this connection to master, so this connection no longer holds the
                 // database either.
                 KillConnectionsToTheDatabase(DatabaseName, con);
-                // This pause gives the killed sessions time to end before the drop.
+                // This pause gives the killed sessions time to end before the restore.
                 System.Threading.Thread.Sleep(1000);
-                // The name is concatenated into the DROP, so each "]" is doubled to keep the
-                // bracketed identifier closed. DROP and RESTORE run in one batch, and REPLACE lets
-                // the restore overwrite any files left under the same names.
-                cmd = new SqlCommand("DROP DATABASE [" + DatabaseName.Replace("]", "]]") + "]; RESTORE DATABASE @dbName" +
+                // RESTORE with REPLACE overwrites the existing database and its files, so the
+                // database stays in place if the restore fails.
+                cmd = new SqlCommand("RESTORE DATABASE @dbName" +
                       " FROM DISK = @path " +
                     " WITH  FILE = 1, " +
                     " MOVE @dataName TO @dataFile," +
@@ -395,7 +404,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                 cmd.Parameters.AddWithValue("@path", _path);
                 cmd.Parameters.AddWithValue("@dataName", Convert.ToString(sconlName));
                 cmd.Parameters.AddWithValue("@dataFile", File1);
-                cmd.Parameters.AddWithValue("@logName", Convert.ToString(sconlName) + "_log");
+                cmd.Parameters.AddWithValue("@logName", logLogicalName);
                 cmd.Parameters.AddWithValue("@logFile", File2);
                 cmd.ExecuteNonQuery();
 
