@@ -479,9 +479,20 @@ namespace DataBase
 
                 cmd = new SqlCommand(@"RESTORE FILELISTONLY FROM DISK = @path", con);
                 cmd.Parameters.AddWithValue("@path", _path);
-                // ExecuteScalar returns the first column of the first FILELISTONLY row, which is
-                // the logical data file name. The log is assumed to be named the same plus "_log".
-                object xxx = cmd.ExecuteScalar();
+                // FILELISTONLY lists every file in the backup; the first data file and the first
+                // log file give the logical names to move.
+                string xxx = null, logLogicalName = null;
+                using (dr = cmd.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        var fileType = Convert.ToString(dr["Type"]);
+                        if (fileType == "D" && xxx == null)
+                            xxx = Convert.ToString(dr["LogicalName"]);
+                        else if (fileType == "L" && logLogicalName == null)
+                            logLogicalName = Convert.ToString(dr["LogicalName"]);
+                    }
+                }
                 // Sessions on TempDB3 are killed first, because DROP fails while the database is
                 // in use. The pause gives the kills time to finish.
                 KillConnectionsToTheDatabase("TempDB3", con);
@@ -502,7 +513,7 @@ namespace DataBase
                 cmd.Parameters.AddWithValue("@path", _path);
                 cmd.Parameters.AddWithValue("@dataName", Convert.ToString(xxx));
                 cmd.Parameters.AddWithValue("@dataFile", filepath);
-                cmd.Parameters.AddWithValue("@logName", Convert.ToString(xxx) + "_log");
+                cmd.Parameters.AddWithValue("@logName", logLogicalName);
                 cmd.Parameters.AddWithValue("@logFile", logFillPath);
                 cmd.ExecuteNonQuery();
                 con.Close();
