@@ -287,15 +287,14 @@ namespace Report.SQLReport.Controls.Product
             using (AccountingDataContextDataContext dbContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta((int)SharedDLL.SharedClassStatic.DataContax.Accounting, "") as AccountingDataContextDataContext)
             {
                 // A matching row denies access. The row must have this menu key, this ribbon tab,
-                // the current user and a no-access type of 1 or 2. Separately, any row with event
-                // id 751 matches for every user, because that condition sits outside the user
-                // check.
+                // the current user and a no-access type of 1 or 2. Separately, the user's row with
+                // event id 751 matches.
                 var access = dbContext.AccessUsers
                     .Where(n => (
                     (n.AccessUsers_KeyName == "RadMenuItemReportMonitorProduct"
                     && n.AccessUsers_TabName == "RadRibbonTabReports2"
                     && n.AccessUsers_USID == SharedDLL.SharedClassStatic.USID) && ((n.AccessUsers_NoAccesstype == 1 || n.AccessUsers_NoAccesstype == 2)))
-                    || n.AccessUsers_EventID == 751)
+                    || (n.AccessUsers_EventID == 751 && n.AccessUsers_USID == SharedDLL.SharedClassStatic.USID))
                     .FirstOrDefault();
 
                 if (access != null)
