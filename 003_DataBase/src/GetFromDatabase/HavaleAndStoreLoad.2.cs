@@ -108,7 +108,7 @@ namespace DataBase.GetFromDatabase
                             if (lstFactor[i].unit3 != 0)
                                 lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit2 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit1 != 0)
                                 lstFactor[i].selectUnit = lstFactor[i].lstUnit[0];
 
