@@ -351,9 +351,9 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     else
                     {
                         if (lstTransfer[grdHavale_Index].unit3 != 0)
-                            lstTransfer[grdHavale_Index].selectUnit = lstTransfer[grdHavale_Index].lstUnit[2];
+                            lstTransfer[grdHavale_Index].selectUnit = lstTransfer[grdHavale_Index].lstUnit[lstTransfer[grdHavale_Index].lstUnit.Count - 1];
                         else if (lstTransfer[grdHavale_Index].unit2 != 0)
-                            lstTransfer[grdHavale_Index].selectUnit = lstTransfer[grdHavale_Index].lstUnit[1];
+                            lstTransfer[grdHavale_Index].selectUnit = lstTransfer[grdHavale_Index].lstUnit[lstTransfer[grdHavale_Index].lstUnit.Count - 1];
                         else if (lstTransfer[grdHavale_Index].unit1 != 0)
                             lstTransfer[grdHavale_Index].selectUnit = lstTransfer[grdHavale_Index].lstUnit[0];
                     }
