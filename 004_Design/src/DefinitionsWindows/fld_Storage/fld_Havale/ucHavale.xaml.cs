@@ -789,12 +789,12 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[ProductSearch.Product_DefaultUnitShow ?? -1];
                     else
                     {
-                        // lstUnit[2] assumes all three units exist. If unit3 is set but unit2 is
-                        // not, the list has only two entries, this throws and the catch logs it.
+                        // The fallback picks the largest defined unit, which is the last entry
+                        // of lstUnit.
                         if (lstHavale[grdHavale_Index].unit3 != 0)
-                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[2];
+                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[lstHavale[grdHavale_Index].lstUnit.Count - 1];
                         else if (lstHavale[grdHavale_Index].unit2 != 0)
-                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[1];
+                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[lstHavale[grdHavale_Index].lstUnit.Count - 1];
                         else if (lstHavale[grdHavale_Index].unit1 != 0)
                             lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[0];
                     }
