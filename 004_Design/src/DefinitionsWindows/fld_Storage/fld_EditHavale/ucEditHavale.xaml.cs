@@ -988,13 +988,11 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                     }
                     else
                     {
-                        // With no usable default, the last unit added is chosen. The fixed indexes
-                        // 2 and 1 assume every lower unit is also non-zero; if unit3 is set while
-                        // unit2 is not, lstUnit has only two entries.
+                        // With no usable default, the last unit added is chosen.
                         if (lstHavale[grdHavale_Index].unit3 != 0)
-                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[2];
+                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[lstHavale[grdHavale_Index].lstUnit.Count - 1];
                         else if (lstHavale[grdHavale_Index].unit2 != 0)
-                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[1];
+                            lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[lstHavale[grdHavale_Index].lstUnit.Count - 1];
                         else if (lstHavale[grdHavale_Index].unit1 != 0)
                             lstHavale[grdHavale_Index].selectUnit = lstHavale[grdHavale_Index].lstUnit[0];
                     }
