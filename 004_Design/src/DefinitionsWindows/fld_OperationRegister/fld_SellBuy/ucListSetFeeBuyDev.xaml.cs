@@ -758,9 +758,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         else
                         {
                             if (lstProduce[selectedIndex].unit3 != 0)
-                                lstProduce[selectedIndex].selectUnit = lstProduce[selectedIndex].lstUnit[2];
+                                lstProduce[selectedIndex].selectUnit = lstProduce[selectedIndex].lstUnit[lstProduce[selectedIndex].lstUnit.Count - 1];
                             else if (lstProduce[selectedIndex].unit2 != 0)
-                                lstProduce[selectedIndex].selectUnit = lstProduce[selectedIndex].lstUnit[1];
+                                lstProduce[selectedIndex].selectUnit = lstProduce[selectedIndex].lstUnit[lstProduce[selectedIndex].lstUnit.Count - 1];
                             else if (lstProduce[selectedIndex].unit1 != 0)
                                 lstProduce[selectedIndex].selectUnit = lstProduce[selectedIndex].lstUnit[0];
                         }
