@@ -1033,9 +1033,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
 
                             else
                                 if (_lstproduce[i].unit3 != 0)
-                                _lstproduce[i].selectUnit = _lstproduce[i].lstUnit[2];
+                                _lstproduce[i].selectUnit = _lstproduce[i].lstUnit[_lstproduce[i].lstUnit.Count - 1];
                             else if (_lstproduce[i].unit2 != 0)
-                                _lstproduce[i].selectUnit = _lstproduce[i].lstUnit[1];
+                                _lstproduce[i].selectUnit = _lstproduce[i].lstUnit[_lstproduce[i].lstUnit.Count - 1];
                             else if (_lstproduce[i].unit1 != 0)
                                 _lstproduce[i].selectUnit = _lstproduce[i].lstUnit[0];
 
