@@ -1139,8 +1139,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
 
                         // Product_DefaultUnitShow is a 0-based index into lstUnit. It is used only
                         // when the list has that many entries; otherwise the last unit the product
-                        // has is picked. lstUnit holds only non-zero units, so index 2 assumes all
-                        // three are set.
+                        // has is picked, which is the last entry of lstUnit.
                         if (ProductSearch.Product_DefaultUnitShow != null && ProductSearch.Product_DefaultUnitShow != -1 && lstProduce[row].lstUnit.Count() > ProductSearch.Product_DefaultUnitShow.Value)
                         {
                             lstProduce[row].selectUnit = lstProduce[row].lstUnit[ProductSearch.Product_DefaultUnitShow.Value];
@@ -1148,9 +1147,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                         else
                         {
                             if (lstProduce[row].unit3 != 0)
-                                lstProduce[row].selectUnit = lstProduce[row].lstUnit[2];
+                                lstProduce[row].selectUnit = lstProduce[row].lstUnit[lstProduce[row].lstUnit.Count - 1];
                             else if (lstProduce[row].unit2 != 0)
-                                lstProduce[row].selectUnit = lstProduce[row].lstUnit[1];
+                                lstProduce[row].selectUnit = lstProduce[row].lstUnit[lstProduce[row].lstUnit.Count - 1];
                             else if (lstProduce[row].unit1 != 0)
                                 lstProduce[row].selectUnit = lstProduce[row].lstUnit[0];
 
