@@ -112,9 +112,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             // The same priority as the display unit above applies here: third,
                             // then second, then first.
                             if (lstFactor[i].unit3 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[2];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit2 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit1 != 0)
                                 lstFactor[i].selectUnit = lstFactor[i].lstUnit[0];
 
