@@ -125,12 +125,12 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 if (lstFactor[i].unit3 != 0)
                                 {
                                     //بسته بندی
-                                    lstFactor[i].selectUnit = lstFactor[i].lstUnit[2];
+                                    lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                                 }
                                 else if (lstFactor[i].unit2 != 0)
                                 {
                                     //کارتن بندی
-                                    lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
+                                    lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                                 }
                                 else if (lstFactor[i].unit1 != 0)
                                 {
