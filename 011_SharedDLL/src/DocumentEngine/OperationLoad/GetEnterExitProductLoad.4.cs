@@ -109,14 +109,12 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 });
                             }
 
-                            // Index by unit count: each nonzero unit appended one entry in order,
-                            // so lstUnit[2] exists only when unit1 and unit2 were also nonzero; a
-                            // product with only a third unit set would index past the end and fall
-                            // into the catch.
+                            // Each nonzero unit appended one entry in order, so the largest defined
+                            // unit is the last entry of lstUnit.
                             if (lstFactor[i].unit3 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[2];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit2 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit1 != 0)
                                 lstFactor[i].selectUnit = lstFactor[i].lstUnit[0];
                         }
