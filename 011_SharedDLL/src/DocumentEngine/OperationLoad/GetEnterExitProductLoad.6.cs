@@ -91,12 +91,11 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             }
                             // The default unit prefers the largest tier set: third, then second,
                             // then first. lstUnit holds the units in first, second, third order,
-                            // leaving out zeros, so the index picked here is where that unit sits
-                            // only when every lower tier was also added.
+                            // leaving out zeros, so that unit is always the last entry.
                             if (lstFactor[i].unit3 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[2];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit2 != 0)
-                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
+                                lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                             else if (lstFactor[i].unit1 != 0)
                                 lstFactor[i].selectUnit = lstFactor[i].lstUnit[0];
 
