@@ -125,14 +125,11 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 unitTitle = unit.Where(w => w.Unit_ID == lstFactor[i].unit3).Select(s => s.Unit_Unit).FirstOrDefault(),
                             });
                         }
-                        // Picks the largest defined unit by assuming lstUnit holds unit1, unit2,
-                        // unit3 in that order with no gaps. lstUnit[2] exists only when all three
-                        // units are nonzero, so a product with unit3 set but unit1 or unit2 zero
-                        // throws here, and the catch then returns null for the whole document.
+                        // Picks the largest defined unit, which is the last entry of lstUnit.
                         if (lstFactor[i].unit3 != 0)
-                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[2];
+                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                         else if (lstFactor[i].unit2 != 0)
-                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
+                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                         else if (lstFactor[i].unit1 != 0)
                             lstFactor[i].selectUnit = lstFactor[i].lstUnit[0];
                     }
