@@ -127,14 +127,12 @@ namespace SharedDLL.GetFromSharedDLL
                             });
                         }
 
-                        // These indexes assume the units were filled in order. lstUnit[2] is the
-                        // third unit only when unit1 and unit2 were also added, and lstUnit[1]
-                        // only when unit1 was. The default unit is the highest one set, matching
-                        // FactorDetail_Unit.
+                        // The default unit is the highest one set, matching FactorDetail_Unit;
+                        // it is the last entry of lstUnit.
                         if (lstFactor[i].unit3 != 0)
-                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[2];
+                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                         else if (lstFactor[i].unit2 != 0)
-                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[1];
+                            lstFactor[i].selectUnit = lstFactor[i].lstUnit[lstFactor[i].lstUnit.Count - 1];
                         else if (lstFactor[i].unit1 != 0)
                             lstFactor[i].selectUnit = lstFactor[i].lstUnit[0];
                     }
