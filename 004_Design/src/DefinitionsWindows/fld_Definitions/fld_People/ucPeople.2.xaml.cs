@@ -369,8 +369,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
         }
 
         /// <summary>
-        /// One province list instance feeds both province combo boxes, so the two share the same
-        /// ComboBoxItem objects.
+        /// Each province combo box gets its own list of the provinces.
         /// </summary>
         public void LoadcmbProvinceInformation()
         {
@@ -382,7 +381,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                 cmbProvinceInformation.SelectedIndex = 0;
 
                 cmbProvinceCus.ItemsSource = null;
-                cmbProvinceCus.ItemsSource = lstCity;
+                cmbProvinceCus.ItemsSource = new LoadComboBoxes().LoadProvinceInformation();
                 cmbProvinceCus.SelectedIndex = 0;
             }
             catch (Exception ex)
