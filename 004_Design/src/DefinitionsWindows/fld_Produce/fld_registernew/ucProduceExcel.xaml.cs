@@ -41,8 +41,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             worksheet.ColumnHeaders[3].Text = "بستانکار";
             worksheet.ColumnHeaders[1].Text = "شماره انبار";
             worksheet.ColumnHeaders[0].Text = "نام انبار";
-            // Validation, fill and insert only walk rows below MaxContentRow, so the 1000 rows
-            // just set the editable area.
+            // Validation, fill and insert walk rows up to MaxContentRow, so the 1000 rows just
+            // set the editable area.
             worksheet.RowCount = 1000;
             worksheet.SetColumnsWidth(8, 1, 200);
             worksheet.SetColumnsWidth(2, 1, 300);
@@ -110,7 +110,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     // must therefore always come after a validation run in the same session.
                     stores = dbcon.Storages.Where(p => p.Storage_Receyle == null || p.Storage_Receyle == false).ToList();
                     units = dbcon.Units.ToList();
-                    for (int i = 0; i < worksheet.MaxContentRow; i++)
+                    for (int i = 0; i <= worksheet.MaxContentRow; i++)
                     {
                         object product = worksheet[i, 10];
                         object customer = worksheet[i, 9];
@@ -289,7 +289,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
         {
             try
             {
-                for (int i = 0; i < worksheet.MaxContentRow; i++)
+                for (int i = 0; i <= worksheet.MaxContentRow; i++)
                 {
                     // An empty unit price defaults to 1, so the computed amount then equals the
                     // quantity.
@@ -333,7 +333,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 using (AccountingDataContextDataContext dbcon = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
 
-                    for (int i = 0; i < worksheet.MaxContentRow; i++)
+                    for (int i = 0; i <= worksheet.MaxContentRow; i++)
                     {
                         ReferenceRange referenceRangeC = worksheet.Ranges["C" + (i + 1) + ":C" + (i + 1)];
                         if (referenceRangeC.Style.BackColor == unvell.ReoGrid.Graphics.SolidColor.LightGreen)
