@@ -558,7 +558,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         // A shared quantity of 1 or less leaves the line's count unchanged. Only a
                         // value above 1 from the unit window replaces it.
                         lstFactor[i].FactorDetail_Count = Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor.MegdarKala > 1 ? Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor.MegdarKala : lstFactor[i].FactorDetail_Count;
-                        lstFactor[i].FactorDetail_Unit = unit;
+                        // unit is never assigned after initialisation; while it is empty the row
+                        // keeps the unit it already holds.
+                        lstFactor[i].FactorDetail_Unit = string.IsNullOrEmpty(unit) ? lstFactor[i].FactorDetail_Unit : unit;
                         // The shared quantity is reset to 0 after use so that the next line does
                         // not pick up this line's value.
                         Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.Factor.MegdarKala = 0;
