@@ -427,9 +427,9 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         lstFactor[i].FactorDetail_Count = Factor.MegdarKala > 0 ? Factor.MegdarKala : lstFactor[i].FactorDetail_Count;
                         CalcuteCount(lstFactor[selectedRow]);
 
-                        // The unit field is never assigned in this screen, so this writes an empty
-                        // string.
-                        lstFactor[i].FactorDetail_Unit = unit;
+                        // The unit field is never assigned in this screen; while it is empty the row
+                        // keeps the unit it already holds.
+                        lstFactor[i].FactorDetail_Unit = string.IsNullOrEmpty(unit) ? lstFactor[i].FactorDetail_Unit : unit;
                         Factor.MegdarKala = 0;
                     }
                 }
