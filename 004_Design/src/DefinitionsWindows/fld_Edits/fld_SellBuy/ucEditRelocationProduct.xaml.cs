@@ -728,16 +728,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     {
                         // Typed quantities are in the displayed unit and are converted back to
                         // the stored third-unit total.
-                        var row = lstFactor[select];
-                        decimal ratio = 1;
-                        if (row.FactorDetail_ProductID != 0 && row.selectUnit != null)
-                        {
-                            if (row.selectUnit.idUnit == row.unit1)
-                                ratio = (decimal)((row.RatioSecondTofirst == 0 ? 1 : row.RatioSecondTofirst) * (row.RatioThirdToSecond == 0 ? 1 : row.RatioThirdToSecond));
-                            else if (row.selectUnit.idUnit == row.unit2)
-                                ratio = (decimal)(row.RatioThirdToSecond == 0 ? 1 : row.RatioThirdToSecond);
-                        }
-                        row.FactorDetail_Count = row.DisplayCount * ratio;
+                        FactorScreenShared.SetCountFromDisplayCount(lstFactor[select]);
                     }
                     else if (e.Column == colFirstStore && select > 0 && lstFactor[grdFactor.SelectedIndex].FactorDetail_StoreID == null && lstFactor[grdFactor.SelectedIndex - 1].FactorDetail_StoreID != null)
                     {
