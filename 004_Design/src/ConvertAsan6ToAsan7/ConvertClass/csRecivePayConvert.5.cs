@@ -195,7 +195,6 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // This assumes the invoice exists in lstRoznamefactor. A null here throws on
                     // the next line.
                     var unionFactor = lstRoznamefactor.Where(c => c.factorid == item.factorFrom).FirstOrDefault();
-                    long ba = 0;
                     // A general document is built when the group has a row other than type 58 or
                     // a cash remainder.
                     bool generalDoc = item.d.Count(c => c.Atf != 58) > 0 || unionFactor.amountFactor > item.d.Sum(c => c.Price);
@@ -236,9 +235,8 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         if (paym.Atf == 58 )
                         {
                             // This assumes a bank with this coding exists. Otherwise bankAsan7 is
-                            // null and the next line throws. ba keeps the last bank coding seen.
+                            // null and reading it below throws.
                             var bankAsan7 = lstBanks.Where(c => c.Bank_Coding == paym.Code).FirstOrDefault();
-                            ba = (long)bankAsan7.Bank_Coding;
                             #region BankOperation
                             BankOperation bko = new BankOperation();
                             bko.BankOperation_Date = paym.ActionDate;
@@ -325,7 +323,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             }
                             #region Checkperformance
                             CheckPerformance chp = new CheckPerformance();
-                            chp.CheckPerformance_CheckID = (int)IdStartcheck - (lstCheck.Count - 1 - lstCheck.IndexOf(chk));
+                            chp.CheckPerformance_CheckID = chk.Check_ID;
                             chp.CheckPerformance_ReferID = 21;
                             chp.CheckPerformance_PerformanceDate = paym.ActionDate;
                             chp.CheckPerformance_DateSet = DateTime.Now;
@@ -342,7 +340,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             rd.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
                             rd.RecivePaymentDetail_Amount = Convert.ToDecimal(paym.Price);
                             rd.RecivePaymentDetail_ReferID = 21;
-                            rd.RecivePaymentDetail_CheckID = (int)IdStartcheck - (lstCheck.Count - 1 - lstCheck.IndexOf(chk));
+                            rd.RecivePaymentDetail_CheckID = chk.Check_ID;
                             rd.RecivePaymentDetail_BankID = chk.Check_AllBankID;
                             rd.RecivePaymentDetail_Description = paym.SHR11;
                             lstRecivePaymentDetail.Add(rd);
@@ -373,7 +371,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             // The new cheque's id is assumed to be IdStartcheck after the
                             // increment. The cheque-performance and detail rows link to it by that
                             // value, so cheques must be saved in list order with consecutive ids.
+                            // The cheque keeps it too, for the Atf 35 rows that match it later.
                             IdStartcheck++;
+                            chk7.Check_ID = IdStartcheck;
                             #region Checkperformance
                             CheckPerformance chp = new CheckPerformance();
                             chp.CheckPerformance_CheckID = IdStartcheck;

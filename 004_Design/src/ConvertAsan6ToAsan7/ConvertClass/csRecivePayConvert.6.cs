@@ -137,12 +137,13 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // values.
                     IdStartDocument++;
                     IdStartRecivePay++;
+                    // With non-bank rows the group gets a document pair before its bank document.
+                    bool hasNonBank = res.d.Any(w => w.Atf != 16 && w.Atf != 57);
 
 
                     List<cslstShowReceive> lstrece = new List<cslstShowReceive>();
 
                     List<csListCheckDocument> lstChecr = new List<csListCheckDocument>();
-                    long s = 0;
 
                     foreach (var recn in res.d)
                     {
@@ -176,10 +177,9 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         {
 
                             // The holder bank is found by matching KalaID to Bank_ID. If no bank
-                            // matches, holder is null, the next line throws, and the exception is
+                            // matches, holder is null, reading it below throws, and the exception is
                             // handled at the catch.
                             var holder = lstholderBank7.Where(h => h.Bank_ID == recn.KalaID).FirstOrDefault();
-                            s = holder.Bank_Coding.Value;
                             BankOperation rbo = new BankOperation();
                             rbo.BankOperation_Date = recn.ActionDate;
                             rbo.BankOperation_USID = ClassDataBaseAsan7.USID;
@@ -188,7 +188,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             // The bank operation is stamped with the id the bank document gets
                             // below: the current id for a bank-only group, two past it when the
                             // group also holds non-bank rows.
-                            rbo.BankOperation_AccDocumentID = res.d.Any(w => w.Atf != 16 && w.Atf != 57) ? IdStartDocument + 2 : IdStartDocument;
+                            rbo.BankOperation_AccDocumentID = hasNonBank ? IdStartDocument + 2 : IdStartDocument;
                             rbo.BankOperation_Recycle = false;
 
                             lstbo.Add(rbo);
@@ -389,8 +389,8 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // The receipt record points at its own document for this group. With
                     // non-bank rows this is the first document of the pair, the one that carries
                     // the receipt's ReferID 3.
-                    rp.RecivePayment_FishID = res.d.Any(w => w.Atf != 16 && w.Atf != 57) ? IdStartDocument - 1 : IdStartDocument;
-                    rp.RecivePayment_AccountDoc_ID = res.d.Any(w => w.Atf != 16 && w.Atf != 57) ? IdStartDocument - 1 : IdStartDocument;
+                    rp.RecivePayment_FishID = hasNonBank ? IdStartDocument - 1 : IdStartDocument;
+                    rp.RecivePayment_AccountDoc_ID = hasNonBank ? IdStartDocument - 1 : IdStartDocument;
                     rp.RecivePayment_Date = res.d.FirstOrDefault().ActionDate;
                     rp.RecivePayment_ReferID = 3;
                     rp.RecivePayment_DateSet = DateTime.Now;

@@ -122,16 +122,14 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // up.
                     IdStartDocument += 1;
                     IdStartRecivePay += 1;
-                    long coddastbank = 0;
                     foreach (var payn in item.d)
                     {
                         if (payn.Atf == 58)
                         {
                             var bank = Enumerable.Where(lstBank, x => x.Bank_54ID == payn.Bhs89).FirstOrDefault();
                             // Every type 58 row must map to a bank by Bank_54ID. Otherwise
-                            // FirstOrDefault returns null, this line throws, and the whole
+                            // FirstOrDefault returns null, reading it below throws, and the whole
                             // conversion stops at the catch below.
-                            coddastbank = bank.Bank_Coding.Value;
                             BankOperation bo1 = new BankOperation();
                             bo1.BankOperation_Date = payn.ActionDate;
                             bo1.BankOperation_USID = ClassDataBaseAsan7.USID;

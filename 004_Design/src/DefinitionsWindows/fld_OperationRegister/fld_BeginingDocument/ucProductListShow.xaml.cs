@@ -162,7 +162,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         FactorDetail_Fee = Convert.ToInt32(p.s) > 0 ? (decimal)item.Mab : (decimal)item.Mab2,
                         FactorDetail_TotalAmount = Convert.ToInt32(p.s) > 0 ? Convert.ToInt32(p.s) * (decimal)item.Mab : Convert.ToInt32(p.s) * (decimal)item.Mab2,
                         FactorDetail_Count = Convert.ToInt32(p.s),
-                        FactorDetail_StoreID = lstAnbar7.Where(w => w.AnbarAs6 == p.i + 1).FirstOrDefault() != null ? lstAnbar7.Where(w => w.AnbarAs6 == p.i + 1).FirstOrDefault().AnbarAs7 : p.i + 1,
+                        FactorDetail_StoreID = lstAnbar7.FirstOrDefault(w => w.AnbarAs6 == p.i + 1)?.AnbarAs7 ?? p.i + 1,
                         unit1 = item.Vhd,
                         FactorDetail_ProductName = item.Name
                     }).ToList();
