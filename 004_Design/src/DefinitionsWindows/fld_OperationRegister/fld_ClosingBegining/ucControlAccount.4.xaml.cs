@@ -88,7 +88,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                 CurrencyName = currency.CurrencyUnit_Title,
                 IsCashOrBank = false,
                 DeptorAmount = cod.Coding_Remained > 0 ? cod.Coding_Remained ?? 0 : 0,
-                CreditorAmount = cod.Coding_Remained < 0 ? cod.Coding_Remained ?? 0 : 0,
+                CreditorAmount = cod.Coding_Remained < 0 ? Math.Abs(cod.Coding_Remained ?? 0) : 0,
                 Description = ""
             };
         }
@@ -110,7 +110,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                 CurrencyName = currency.CurrencyUnit_Title,
                 IsCashOrBank = false,
                 DeptorAmount = cod.Coding_Remained > 0 ? cod.Coding_Remained ?? 0 : 0,
-                CreditorAmount = cod.Coding_Remained < 0 ? cod.Coding_Remained ?? 0 : 0,
+                CreditorAmount = cod.Coding_Remained < 0 ? Math.Abs(cod.Coding_Remained ?? 0) : 0,
                 Description = ""
             };
         }
