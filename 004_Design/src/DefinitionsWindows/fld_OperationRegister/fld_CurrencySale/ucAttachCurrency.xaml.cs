@@ -129,6 +129,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                         FileExtention = ext,
                         TitleID = int.Parse((cmbTitleFile.SelectedItem as ComboBoxItem).Tag.ToString())
                     };
+                    if (fileChange.FileBinary == null)
+                        return;
                     // idAttach is read for the log right after saving, so the save is expected to
                     // fill it in on fileChange before SaveLog runs.
                     new ClassAttachmentFile().SaveFileAttachment(fileChange, OrderID, 51);
@@ -165,7 +167,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
             FileName = "";
             try
             {
-                using (FileStream fs = new FileStream(filePath, FileMode.Open))
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     // The whole file is read into memory in one buffer, so the file size is
                     // limited by the int-sized array length.
@@ -243,11 +245,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
         {
             try
             {
-                // The show button sits inside a row, but the file opened is the grid's selected
-                // item, which is not necessarily the row whose button was clicked.
-                if (grdFileAttach.SelectedItem != null)
+                // The show button sits inside a row; the file opened is the one bound to that
+                // row, falling back to the grid's selected item.
+                csFileAttach clicked = (sender is FrameworkElement) ? (sender as FrameworkElement).DataContext as csFileAttach : null;
+                if (clicked == null)
+                    clicked = grdFileAttach.SelectedItem as csFileAttach;
+                if (clicked != null)
                 {
-                    new ClassAttachmentFile().OpenFile(grdFileAttach.SelectedItem as csFileAttach);
+                    new ClassAttachmentFile().OpenFile(clicked);
                 }
             }
             catch (Exception ex)
