@@ -175,6 +175,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
 
         private void lsvOrderCost_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            if (!MenuEditCost.IsEnabled)
+                return;
             EditCostOrder();
 
         }
@@ -266,7 +268,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 // The row's button selects the row before Click fires only if the grid moves focus
                 // to it; a null selection throws and is caught below.
                 csListCostCurrencyOrder costCurrencyOrder = lsvOrderCost.SelectedItem as csListCostCurrencyOrder;
-                winCostOrderDetail winst = new winCostOrderDetail(OrderCurrency.CurrencyOrder_ID, OrderCurrency.CurrencyOrder_FishID != null ? OrderCurrency.CurrencyOrder_FishID.GetValueOrDefault() : 0, costCurrencyOrder.ID, false);
+                winCostOrderDetail winst = new winCostOrderDetail(OrderCurrency.CurrencyOrder_ID, OrderCurrency.CurrencyOrder_FishID != null ? OrderCurrency.CurrencyOrder_FishID.GetValueOrDefault() : 0, costCurrencyOrder.ID, !MenuEditCost.IsEnabled);
                 winst.ShowDialog();
                 // The order is reloaded unconditionally so edits made from the document view show
                 // in the grid.
