@@ -220,7 +220,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
 
         private void LoadMark()
         {
-            var items = (grdCost.ItemsSource as List<csGroupCostCurrency>).ToList();
+            var items = (grdCost.ItemsSource as List<csGroupCostCurrency>)?.ToList();
+            if (items == null)
+                return;
             var res = LoadOperationSelect.LoadMarks(0, IDMark, SharedClassStatic.USID);
             foreach (var item in items)
             {
