@@ -421,9 +421,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                         FluctuationsCommodityPrice.FluctuationsCommodityPrices_CuurencyUnitID1 = k;
                         FluctuationsCommodityPrice.FluctuationsCommodityPrices_CurrencyUnitIID2 = j;
                         FluctuationsCommodityPrice.FluctuationsCommodityPrices_Date = priceDate;
-                        // The cost amount text, not the rate box, is stored as the unit price of
-                        // this rate row.
-                        decimal _CuurencyUnitPrice = Convert.ToDecimal(txtPrice.Text.Trim());
+                        // The entered currency rate is stored as the unit price of this rate row.
+                        decimal _CuurencyUnitPrice = _currencyPrice;
                         FluctuationsCommodityPrice.FluctuationsCommodityPrices_CuurencyUnitPrice = _CuurencyUnitPrice;
                         
                     }
