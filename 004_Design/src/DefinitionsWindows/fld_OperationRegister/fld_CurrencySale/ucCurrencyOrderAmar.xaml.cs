@@ -36,6 +36,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 // SetIncreaseVirtualSales runs, and the rates must be loaded before that call, or
                 // the rate lookup has nothing to search.
                 SearchProduct();
+                SetPercent();
                 LoadcmbGroup();
                 lstUnitCurrency = new ClassFillMyForm().GetListCurrencyLastFee();
                 SetIncreaseVirtualSales();
@@ -125,6 +126,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 // The markup is applied again after each search because the rows are fresh objects
                 // without FeeSale.
                 SetPercent();
+                SetIncreaseVirtualSales();
             }
             catch (Exception ex)
             {
