@@ -127,11 +127,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
         {
             try
             {
-                // The button lives inside a cell template, so this relies on the clicked row
-                // already being the selected one; the button's own row is not read.
-                if (grdAmareProduct.SelectedItem != null)
+                // The button lives inside a cell template, so the button's own row is read from
+                // its data context; the selected row is used only when that row is unavailable.
+                var element = sender as FrameworkElement;
+                var cellData = element != null ? element.DataContext as GridCellData : null;
+                var slectObj = ((cellData != null && cellData.RowData != null) ? cellData.RowData.Row : (element != null ? element.DataContext : null)) as csCurrencyOrderAmar
+                               ?? grdAmareProduct.SelectedItem as csCurrencyOrderAmar;
+                if (slectObj != null)
                 {
-                    var slectObj = (grdAmareProduct.SelectedItem as csCurrencyOrderAmar);
                     AccountingDataContext.CurrencyNotifySell obj = new AccountingDataContext.CurrencyNotifySell();
                     obj.CurrencyNotifySell_OrderDetail_ID = slectObj.OrderDetail_ID;
                     obj.CurrencyNotifySell_Order_ID = slectObj.OrderID;
