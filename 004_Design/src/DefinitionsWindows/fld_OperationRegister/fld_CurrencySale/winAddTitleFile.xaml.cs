@@ -136,7 +136,15 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                     ClassDataBaseGartevel7.Attachment_DataBase.FileTitles.InsertOnSubmit(obj);
                     // FileTitle_ID is filled in by SubmitChanges, so the copy added to the list
                     // and idTitleSelect must be read after this call.
-                    ClassDataBaseGartevel7.Attachment_DataBase.SubmitChanges();
+                    try
+                    {
+                        ClassDataBaseGartevel7.Attachment_DataBase.SubmitChanges();
+                    }
+                    catch
+                    {
+                        ClassDataBaseGartevel7.Attachment_DataBase.FileTitles.DeleteOnSubmit(obj);
+                        throw;
+                    }
                     txtTitleFile.Text = "";
                     isChangeData = true;
                     (lsvFileTitle.ItemsSource as List<FileTitle>).Add(new FileTitle() { FileTitle_ID = obj.FileTitle_ID, FileTitle_Title = obj.FileTitle_Title });
