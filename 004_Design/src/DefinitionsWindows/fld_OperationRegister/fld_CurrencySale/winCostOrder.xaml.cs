@@ -220,7 +220,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
 
                     // Convert.ToDecimal throws on text it cannot parse. That exception goes to the
                     // catch below, and nothing is saved.
-                    var _currency_Price = Convert.ToDecimal(txtPrice.Text.Trim());
+                    var _currency_Price = Convert.ToDecimal(txtCurrencyPrice.Text.Trim());
                     fluctuation.FluctuationsCommodityPrices_CuurencyUnitPrice = _currency_Price;
 
                 }
