@@ -59,7 +59,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
             LoadOrderDetail();
             this.FontSize = StaticVariable.mainWindows.FontSize;
             this.FontFamily = StaticVariable.mainWindows.FontFamily;
-            grdOrderDetail.SelectedIndex = 0;
+            if (CostCurrencyEdit == null)
+                grdOrderDetail.SelectedIndex = 0;
+            else
+                grdOrderDetail.SelectedItem = grdOrderDetail.Items.OfType<ClassFactorDetail>().FirstOrDefault(w => w.FactorDetail_ID == CostCurrencyEdit.CostCurrency_OrderDetailID);
         }
 
         #region Method
@@ -399,7 +402,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 //------Check تحویل کالا
                 /// اگر کالا تمام تحویل گرفته شده باشد دیگر امکان ثبت هزینه وجود ندارد
                 var resualts = SharedClassStatic.asan_dbAsan7_Shared.sp_CurrencyOrderBuycalc(dtpDate.SelectedDateTime, OrderID).ToList();
-                var RemainCount = resualts.Where(a => a.Product_ID == (grdOrderDetail.SelectedItem as ClassFactorDetail).FactorDetail_ProductID
+                var RemainCount = resualts.Where(a => a.Product_ID == (grdOrderDetail.SelectedItem as ClassFactorDetail)?.FactorDetail_ProductID
                 && a.remainCount == 0).FirstOrDefault();
 
                 if (RemainCount != null)
@@ -429,7 +432,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                         CostCurrency_Dateset = DateTime.Now,
                         CostCurrency_CurrencyID = ucCustomer.CustomerCode.Currency_ID ?? 1,
                         CostCurrency_OrderID = OrderID,
-                        CostCurrency_OrderDetailID = (costCurrency_EditID == 0) ? (grdOrderDetail.SelectedItem as ClassFactorDetail).OrderDetail_ID : (grdOrderDetail.SelectedItem != null ? (grdOrderDetail.SelectedItem as ClassFactorDetail).OrderDetail_ID : CostCurrencyEdit.CostCurrency_OrderDetailID),
+                        CostCurrency_OrderDetailID = (costCurrency_EditID == 0) ? (grdOrderDetail.SelectedItem as ClassFactorDetail).OrderDetail_ID : (grdOrderDetail.SelectedItem != null ? (grdOrderDetail.SelectedItem as ClassFactorDetail).FactorDetail_ID : CostCurrencyEdit.CostCurrency_OrderDetailID),
                         CostCurrency_Price = price,
                         CostCurrency_Recycle = false,
                         CostCurrency_FishID = FishID,
@@ -460,13 +463,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                         Currency = 1;
                         Origin = OrderCurrencyUnitID;
 
-                        // The record prices unit 1 against the order unit, and the entered cost
-                        // amount is used as the rate value.
+                        // The record prices unit 1 against the order unit, and the entered currency
+                        // price is used as the rate value.
                         p.FluctuationsCommodityPrices_CuurencyUnitID1 = Currency;
                         p.FluctuationsCommodityPrices_CurrencyUnitIID2 = Origin;
                         p.FluctuationsCommodityPrices_Date = Date;
 
-                        Fee = Convert.ToDecimal(txtPrice.Text.Trim());
+                        Fee = CurrencyPrice;
                         p.FluctuationsCommodityPrices_CuurencyUnitPrice = Fee;
 
 
