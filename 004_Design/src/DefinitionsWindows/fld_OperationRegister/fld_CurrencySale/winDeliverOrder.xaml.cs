@@ -125,10 +125,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 {
                     // Fills CurrencyUnitPrice by reference. A null price is treated as 1 below.
                     CurrencyOrder OrderCurr = LoadOperation.Load_OrderCurrency_Deliver(idCurrencyOrder, out CurrencyUnitPrice);
-                    // The cost multiplies FeeLastUnit by FactorDetail_Count, not by DeliverCount,
-                    // then by the unit price. For example, lines of 10×3 and 5×2 at a unit price
-                    // of 2 give (30+10)×2 = 80.
-                    decimal CurnCost = details.Sum(s => s.FeeLastUnit * (s.FactorDetail_Count)) *(CurrencyUnitPrice??1);
+                    // The cost multiplies FeeLastUnit by DeliverCount, then by the unit price.
+                    // For example, lines of 10×3 and 5×2 at a unit price of 2 give (30+10)×2 = 80.
+                    decimal CurnCost = details.Sum(s => s.FeeLastUnit * (s.DeliverCount)) *(CurrencyUnitPrice??1);
 
                     // 1 means some row still has quantity left after this delivery; 2 means the
                     // order is fully delivered. For example, RemainCount 5 with DeliverCount 3
