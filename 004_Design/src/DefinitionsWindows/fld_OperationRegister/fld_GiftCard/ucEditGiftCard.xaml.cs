@@ -435,6 +435,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_GiftCard
                     decimal _amount;
                     // The trimmed amount text is parsed as decimal.
                     bool ParsedSuccsessfully = decimal.TryParse(txtAmount.Text.Trim(), out _amount);
+                    if (!ParsedSuccsessfully)
+                    {
+                        SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.please fil required fields",
+              "لطفا مشخصات را وارد نمایید"), Lang.ChangLanguage("Message.Warning", "خطا"));
+                        return;
+                    }
 
                     var AddGiftCard = new SharedDLL.DocumentEngine.fld_GiftCard.GiftCardManagement()
                         .UpdateGiftCard(GiftCardID, _amount, dtpExpireDate.SelectedDateTime, txtSecurityCode.Text.Trim(), txtSerialCard.Text.Trim(),
