@@ -80,7 +80,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
                 txbTotalAmount.Text = TotalAmount;
                 grdInstalmentDetail.ItemsSource = lstInstallment;
                 // Paid total is the received amounts plus the prepayment; a null sum shows as "0".
-                var PaymentSum = lstInstallment.Sum(s => s.ReciveAmount) + InstalmentAll.Installment_PrePayment;
+                var PaymentSum = lstInstallment.Sum(s => s.ReciveAmount) + (InstalmentAll.Installment_PrePayment ?? (decimal?)0);
                 txbTotalPayment.Text = PaymentSum != null ? PaymentSum.Value.ToString("#,##") : "0";
                 // Stored as a base value so the penalty previews can add to it without counting
                 // twice.
@@ -260,6 +260,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
                 {
                     if (e.Column == colJarime)
                     {
+                        if (e.EditAction == DataGridEditAction.Commit)
+                            (e.EditingElement as TextBox)?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
                         var lstInstallmentEdit = grdInstalmentDetail.ItemsSource as List<csInstalmentDetail>;
                         // Net = amount + carried remain − discount + entered penalty. A null
                         // discount or penalty counts as 0.
@@ -293,6 +295,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
             if (PercentLate > 0 && dtpLate > new DateTime())
             {
                 csInstalmentDetail lstInstallmentEdit = grdInstalmentDetail.SelectedItem as csInstalmentDetail;
+                if (lstInstallmentEdit == null)
+                    return;
                 List<csInstalmentDetail> lstt = grdInstalmentDetail.ItemsSource as List<csInstalmentDetail>;
                 decimal total = lstInstallmentEdit.Amount + lstInstallmentEdit.Remain;
 
