@@ -122,6 +122,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
             win.Width = 800;
             win.Content = spansors;
             win.ShowDialog();
+            win.Content = null;
             return;
         }
         private void Save()
@@ -199,7 +200,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
                     decimal fishId = GetFishID();
                     Installment installment = new Installment();
 
-                    installment.Installment_Amount = Convert.ToDecimal(txtAmount.Text);
+                    installment.Installment_Amount = amount;
                     installment.Installment_FishID = fishId;
                     decimal Count = 0;
                     decimal.TryParse(txtCount.Text, out Count);
@@ -322,7 +323,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
         {
             try
             {
-                if (((CustomerFrm.CustomerCode.Customer_ID != 0) || factorId != 0)
+                if (((CustomerFrm.CustomerCode != null && CustomerFrm.CustomerCode.Customer_ID != 0) || factorId != 0)
                     && cmbCustomer.SelectedIndex >= 1 && txtCount.Text != "" && txtCount.Text != "0" &&
                     txtTotalAmount.Text != "" && dtpFirstDate.SelectedDateTime != null)
                 {
@@ -489,7 +490,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
         {
             try
             {
-                if (CustomerFrm.CustomerCode.Customer_ID == 0 && factorId == 0)
+                if ((CustomerFrm.CustomerCode == null || CustomerFrm.CustomerCode.Customer_ID == 0) && factorId == 0)
                 {
                     AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectPersonName", "لطفاً ابتدا نام شخص را انتخاب نمایید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;
@@ -950,7 +951,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
                 KeyboardShortcut.getKey((int)e.Key);
                 KeyOperationM keyO = KeyboardShortcut.KeyOperation;
                 // Only the shortcut mapped to F2 triggers saving. Every other key passes through.
-                if (keyO != KeyOperationM.F2) return;
+                if (keyO != KeyOperationM.F2 || !btnSave.IsEnabled) return;
                 Save();
             }
             catch (Exception exception)
