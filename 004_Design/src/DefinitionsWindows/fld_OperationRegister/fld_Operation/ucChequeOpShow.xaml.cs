@@ -14,7 +14,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
             InitializeComponent();
         }
 
-        public ucChequeOpShow(int chequeNum)
+        public ucChequeOpShow(int chequeNum) : this()
         {
         }
     }
