@@ -254,9 +254,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                             grdOperation.Focus();
                             grdOperation.CurrentCell = new DataGridCellInfo(grdOperation.Items[grdOperation.Items.Count - 1], grdOperation.Columns[1]);
                             grdOperation.BeginEdit();
-                            // The post-decrement gives the grid the current counter value and
-                            // lowers the counter afterwards.
-                            grdOperation.SelectedIndex = SelectedIndex--;
+                            // The grid is given the current counter value, which already points
+                            // at the last row.
+                            grdOperation.SelectedIndex = SelectedIndex;
                         }), null);
                     }
                 }
@@ -450,13 +450,15 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
 
         private void cmbOperation_Loaded(object sender, RoutedEventArgs e)
         {
-            // The drop-down opens as soon as the editor appears, and the first entry (cash slip,
-            // ID 15) is preselected. Through SelectionChanged, that gives a fresh row an operation
-            // type at once.
+            // The drop-down opens as soon as the editor appears. A row that already has an
+            // operation type keeps it selected; otherwise the first entry (cash slip, ID 15) is
+            // preselected. Through SelectionChanged, that gives a fresh row an operation type at once.
             if (sender != null)
             {
                 (sender as ComboBox).IsDropDownOpen = true;
-                (sender as ComboBox).SelectedIndex = 0;
+                csOperation row = (sender as ComboBox).DataContext as csOperation;
+                int index = row == null ? -1 : lstCombo.FindIndex(t => Convert.ToInt32(t.OperationID) == Convert.ToInt32(row.ReferID));
+                (sender as ComboBox).SelectedIndex = index >= 0 ? index : 0;
             }
         }
     }
