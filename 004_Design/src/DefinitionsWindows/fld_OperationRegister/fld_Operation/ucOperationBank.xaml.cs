@@ -211,9 +211,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
             {
                 // The flag is set only when the description was empty before the dictionary fills
                 // it. CellEditEnding then skips saving that text to the temporary dictionary.
-                if ((grdOperation.CurrentCell.Column.GetCellContent(grdOperation.CurrentCell.Item) as TextBox).Text == "")
+                TextBox txtDescription = grdOperation.CurrentCell.Column.GetCellContent(grdOperation.CurrentCell.Item) as TextBox;
+                if (txtDescription == null)
+                    return;
+                if (txtDescription.Text == "")
                     IsPageUpOrDown = true;
-                new Classes.csShowDictionary().dictionary(grdOperation.CurrentCell.Column.GetCellContent(grdOperation.CurrentCell.Item) as TextBox);
+                new Classes.csShowDictionary().dictionary(txtDescription);
                 e.Handled = true;
 
             }
