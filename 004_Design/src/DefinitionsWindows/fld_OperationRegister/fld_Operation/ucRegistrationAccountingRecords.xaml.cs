@@ -291,7 +291,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                     CodingID = (item as AccontCoding).Coding,
                                     Description = (item as AccontCoding).Description,
                                     Row = (item as AccontCoding).Row,
-                                    DebtorAmount = (item as AccontCoding).deptorAmountsShow / (item as AccontCoding).Currencyfee ?? 1,
+                                    DebtorAmount = (item as AccontCoding).deptorAmountsShow / ((item as AccontCoding).Currencyfee ?? 1),
                                     DebtorAmountShow = (item as AccontCoding).deptorAmountsShow,
                                     CreditorAmount = 0,
                                     CreditorAmountShow = 0,
@@ -314,7 +314,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                     CreditorAmountShow = (item as AccontCoding).creditorAmountsShow,
                                     DebtorAmountShow = 0,
                                     DebtorAmount = 0,
-                                    CreditorAmount = (item as AccontCoding).creditorAmountsShow / (item as AccontCoding).Currencyfee ?? 1,
+                                    CreditorAmount = (item as AccontCoding).creditorAmountsShow / ((item as AccontCoding).Currencyfee ?? 1),
                                     Count = 0,
                                     CurrencyID = (item as AccontCoding).CurrencyID ?? 0,
                                     Currencyfee = (item as AccontCoding).Currencyfee ?? 1,
@@ -871,17 +871,15 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
 
                     if (acoTemp.deptorAmountsShow > 0)
                     {
-                        // Operator precedence makes this `(deptorAmountsShow / Currencyfee) ?? 1`,
-                        // not a division by `(Currencyfee ?? 1)`. So when Currencyfee is null the
-                        // quotient is null and the stored amount becomes 1. For example, 500000 /
-                        // 50000 gives 10, but 500000 / null gives 1.
-                        acoTemp.DeptorAmount = acoTemp.deptorAmountsShow / acoTemp.Currencyfee ?? 1;
+                        // An unset Currencyfee counts as 1, so the amount is kept as shown. For
+                        // example, 500000 / 50000 gives 10, and 500000 with no fee stays 500000.
+                        acoTemp.DeptorAmount = acoTemp.deptorAmountsShow / (acoTemp.Currencyfee ?? 1);
                         acoTemp.CreditorAmount = 0;
                     }
                     if (acoTemp.creditorAmountsShow > 0)
                     {
                         //******  در بستانکار مقادیر واقعی بصورت ارزی است  ******
-                        acoTemp.CreditorAmount = acoTemp.creditorAmountsShow / acoTemp.Currencyfee ?? 1;
+                        acoTemp.CreditorAmount = acoTemp.creditorAmountsShow / (acoTemp.Currencyfee ?? 1);
                         // A row holds either a debit or a credit, never both. Zeroing the other
                         // side keeps the stored amount in step with the single non-zero shown
                         // amount.
