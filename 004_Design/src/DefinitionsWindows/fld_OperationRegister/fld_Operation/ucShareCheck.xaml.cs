@@ -421,10 +421,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                             if (!loadItem.ControlChequeConflict(lstCheckGrid.Where(w => w.Select).ToList()))
                                 if (new DataBase.SaveToDatabase.InsertEditChequeOperation().insertChequeToAccount(lstCheckGrid.Where(w => w.Select).OrderBy(w => w.Row).ToList(), dateTransferCheck, BankID, this.CurrencyID, out showMessageAccounting, out messageError, project))
                                 {
-                            // The log loop reads the grid's current ItemsSource, while posting
-                            // used lstCheckGrid. When a search has narrowed the grid, only the
-                            // selected rows visible in it are logged.
-                            foreach (var item in (grdCheck.ItemsSource as List<SharedDLL.fld_ControlClass.OperationRegister.CheckShareintoAccount>).Where(w => w.Select).ToList())
+                            // The log loop reads lstCheckGrid, the same list posting used, so
+                            // every posted cheque is logged even when a search has narrowed the
+                            // grid.
+                            foreach (var item in lstCheckGrid.Where(w => w.Select).ToList())
                             {
                                 new ClassSettings().SaveLog((int)csPublic.enuPublic.frmChequeInfoTakinToInAccount, item.CheckID);
                             }
