@@ -137,6 +137,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
             try
             {
                 int resulet = 0;
+                bool allSaved = true;
+                List<csListCheckDocument> savedRows = new List<csListCheckDocument>();
                 List<csListCheckDocument> _lstSaveCheck = (grdCheck.ItemsSource as List<csListCheckDocument>).ToList();
 
 
@@ -169,19 +171,33 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                 	csAsanMessageBox.Show("امکان ذخیره با پشت نمره و سریال تکراری وجود ندارد.", "", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
                                     // A duplicate row is skipped, but the loop goes on saving the
                                     // other rows.
+                                    allSaved = false;
                                     continue;
                                 }
 
-                                // resulet holds only the last saved row's result. If the last row
-                                // is a duplicate, the success message and Close depend on an
-                                // earlier row's value.
-                                resulet = new csBorrowChequesManager().SaveBorrowedCheques(dc, SharedClassStatic.USID, CustomerFrm.CustomerCode.Customer_ID,  item);
+                                // resulet counts the saved rows. The success message and Close
+                                // only follow when every row was saved; otherwise the saved rows
+                                // leave the grid, so only unsaved rows stay.
+                                if (new csBorrowChequesManager().SaveBorrowedCheques(dc, SharedClassStatic.USID, CustomerFrm.CustomerCode.Customer_ID,  item) > 0)
+                                {
+                                    resulet++;
+                                    savedRows.Add(item);
+                                }
+                                else
+                                    allSaved = false;
                             }
                         }
-                        if (resulet > 0)
+                        if (resulet > 0 && allSaved)
                         {
                             csAsanMessageBox.Show("ذخیره با موفقیت انجام شد.", "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             Close();
+                        }
+                        else if (resulet > 0)
+                        {
+                            UpdateLayoutDataGrid();
+                            lstItemGrid.RemoveAll(savedRows.Contains);
+                            grdCheck.ItemsSource = lstItemGrid;
+                            AddRasAndSumAmount();
                         }
                     }
 
@@ -266,9 +282,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                 
                 
                 itemDocument.SerialID = "";
-                // The new row copies the due date of the current row. This throws if no row is
-                // current, and the catch below then hides the error.
-                if ((grdCheck.CurrentItem as csListCheckDocument).CalendarDate != null)
+                // The new row copies the due date of the current row. When no row is current,
+                // today's date is used.
+                if ((grdCheck.CurrentItem as csListCheckDocument)?.CalendarDate != null)
                 {
                     itemDocument.CalendarDate = (grdCheck.CurrentItem as csListCheckDocument).CalendarDate;
                 }
@@ -365,9 +381,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                     }
                     else if (indexcolumn <= grdCheck.Columns.Count - 2)
                     {
-                        // Enter in any other column moves one row down and one column on. It does
-                        // not stay on the same row.
-                        grdCheck.SelectedIndex += 1;
+                        // Enter in any other column moves one column on in the same row.
                         grdCheck.CurrentCell = new DataGridCellInfo(grdCheck.SelectedItem, grdCheck.Columns.Where(w => w.DisplayIndex == indexcolumn + 1).FirstOrDefault());
                         grdCheck.Focus();
                         grdCheck.BeginEdit();
@@ -401,7 +415,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                 else if (e.Key == Key.Right && grdCheck.CurrentCell.Column.DisplayIndex > 0)
                 {
                     int index = (grdCheck.CurrentCell.Column.DisplayIndex) - 1;
-                    grdCheck.SelectedIndex += 1;
                     grdCheck.CurrentCell = new DataGridCellInfo(grdCheck.SelectedItem, grdCheck.Columns.Where(w => w.DisplayIndex == index).FirstOrDefault());
                     grdCheck.Focus();
                     grdCheck.BeginEdit();
@@ -409,7 +422,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                 else if (e.Key == Key.Left && grdCheck.CurrentCell.Column.DisplayIndex < 8)
                 {
                     int index = grdCheck.CurrentCell.Column.DisplayIndex + 1;
-                    grdCheck.SelectedIndex += 1;
                     grdCheck.CurrentCell = new DataGridCellInfo(grdCheck.SelectedItem, grdCheck.Columns.Where(w => w.DisplayIndex == index).FirstOrDefault());
                     grdCheck.Focus();
                     grdCheck.BeginEdit();
