@@ -120,6 +120,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                         cmbPersonName.SelectedIndex = 1;
                         cmbPersonName.IsDropDownOpen = true;
                         cmbPersonName.IsDropDownOpen = false;
+                        SetPrimeryFloatcodinglist(CustomerFrm.CustomerCode.Customer_ID, (grd.SelectedItem as csOperation).Coding);
                         btnSave.Content = Lang.ChangLanguage("Fixed.SignChanges", "ثبت تغییرات");
                     }
                     else
@@ -248,7 +249,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                     {
                         if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show("شماره تراکنش تکراری است آیا مایل به ادامه کار هستید ؟", Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                         {
-                            if (cmbPersonName.SelectedIndex != -1 && txtAmount.Text.Trim() != "")
+                            if (CustomerFrm.CustomerCode.Customer_ID > 0 && txtAmount.Text.Trim() != "")
                             {
                                 var TransactionNumber = txtTransactionNumber.Text;
                                 // Replaces the placeholder row at Index with a draft of type 11.
@@ -284,7 +285,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                     {
 
 
-                        if (cmbPersonName.SelectedIndex != -1 && txtAmount.Text.Trim() != "")
+                        if (CustomerFrm.CustomerCode.Customer_ID > 0 && txtAmount.Text.Trim() != "")
                         {
                             var TransactionNumber = txtTransactionNumber.Text;
                             lstOperation[Index] = new csOperation(11, Lang.ChangLanguage("General.Draft", "حواله") + " " + CustomerFrm.CustomerCode.Name + " " + CustomerFrm.CustomerCode.Family, null, Convert.ToDecimal(txtAmount.Text.Trim()), 0, null, txtDescription.Text.Trim(), TransactionNumber, Visibility.Visible, null, null, null, null, CustomerFrm.CustomerCode.Customer_ID, cmbPrimeryfloatCoding.SelectedIndex > 0 ? (cmbPrimeryfloatCoding.SelectedItem as csPrimeryFloatCodingDetail).ParentCoding_Coding ?? 0 : CustomerFrm.CustomerCode.Customer_Coding ?? 0, "");
