@@ -114,14 +114,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                         this.ucCreditorCustomer.CustomerCode = ucCreditorCustomer.lstAllCustomer.Where(w => w.Customer_ID == (grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).CustomerID).FirstOrDefault();
                         ucCreditorCustomer.lblSEarchPersonDef.Text = ucCreditorCustomer.CustomerCode.Name + " " + ucCreditorCustomer.CustomerCode.Family + " " + ucCreditorCustomer.CustomerCode.Code;
 
-                        // The row's stored floating code is passed so the list can show it as
-                        // selected.
-                        SetPrimeryFloatcodinglistbbes((grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).CustomerID, (grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).PrimeryFloatCoding);
                         cmbPersonNameCreditor.SelectedIndex = 0;
-                        // Opening and closing the drop-down raises DropDownClosed, so the currency
-                        // check and coding refresh run for the loaded person.
-                        cmbPersonNameCreditor.IsDropDownOpen = true;
-                        cmbPersonNameCreditor.IsDropDownOpen = false;
+                        // Running the DropDownClosed handler makes the currency check and coding
+                        // refresh run for the loaded person.
+                        cmbPersonNameCreditor_DropDownClosed(cmbPersonNameCreditor, EventArgs.Empty);
+                        // The row's stored coding is passed after that refresh so the list can
+                        // show its floating code as selected.
+                        SetPrimeryFloatcodinglistbbes((grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).CustomerID, (grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).Coding);
                     }
                     #endregion
 
@@ -136,12 +135,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                         txtDescription.Text = (grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).Description;
                         ((System.Windows.Controls.TextBox)txtTransactionNumber).Text = (grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).TransactionNumber.ToString();
 
-                        //نمایش لیست کدینگ شناوز
-                        SetPrimeryFloatcodinglistbed((grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).CustomerID, (grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).PrimeryFloatCoding);
-
                         cmbPersonNameDebtor.SelectedIndex = 0;
-                        cmbPersonNameDebtor.IsDropDownOpen = true;
-                        cmbPersonNameDebtor.IsDropDownOpen = false;
+                        cmbPersonNameDebtor_DropDownClosed(cmbPersonNameDebtor, EventArgs.Empty);
+
+                        //نمایش لیست کدینگ شناوز
+                        SetPrimeryFloatcodinglistbed((grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).CustomerID, (grd.SelectedItem as SharedDLL.fld_ControlClass.fld_Bank.csOperation).Coding);
                     }
                     #endregion
                 }
@@ -787,6 +785,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                 if (cmbPersonNameDebtor.Visibility == Visibility.Visible && ucDebtorCustomer.CustomerCode.Customer_ID > 0 && (ucDebtorCustomer.CustomerCode.Currency_ID == null ? !(CurrencyID == 1) : !(ucDebtorCustomer.CustomerCode.Currency_ID == CurrencyID)))
                 {
                     SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.SelectedCurrencyDoesNotCorrespondWithYourBank", "واحد پولی شخص انتخاب شده با بانک شما مطابقت ندارد"), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+                }
+                else if (ucDebtorCustomer.CustomerCode.Customer_ID > 0)
+                {
+                    cmbPersonNameDebtor.SelectedIndex = 1;
                 }
                 // The coding list is refreshed even when the currency does not match.
                 SetPrimeryFloatcodinglistbed(ucDebtorCustomer.CustomerCode.Customer_ID);
