@@ -401,7 +401,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                             // cheque number is passed both as an int and as text,
                                             // so a cheque number too large for Int32 makes this
                                             // throw, and nothing is saved.
-                                            lstOperation[Index] = new csOperation(21, Lang.ChangLanguage("Message.BankTransfer", "انتقالی به بانک") + " " + (cmbBankName.SelectedItem as ComboBoxItem).Content, Convert.ToInt32(txtCheckNumber.Text.Trim()), 0, Convert.ToDecimal(txtAmount.Text), null, txtDescription.Text.Trim(), str, Visibility.Visible, null, null, Convert.ToInt32((cmbBankName.SelectedItem as ComboBoxItem).Tag), null, null, coding, txtCheckNumber.Text);
+                                            lstOperation[Index] = new csOperation(21, Lang.ChangLanguage("Message.BankTransfer", "انتقالی به بانک") + " " + (cmbBankName.SelectedItem as ComboBoxItem).Content, int.Parse(txtCheckNumber.Text.Trim(), NumberStyles.AllowThousands), 0, Convert.ToDecimal(txtAmount.Text), null, txtDescription.Text.Trim(), str, Visibility.Visible, null, null, Convert.ToInt32((cmbBankName.SelectedItem as ComboBoxItem).Tag), null, null, coding, txtCheckNumber.Text);
                                         }
                                         else
                                         {
@@ -411,7 +411,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                     else
                                     {
                                         string str = txtTransactionNumber.Text;
-                                        lstOperation[Index] = new csOperation(21, Lang.ChangLanguage("Message.BankTransfer", "انتقالی به بانک") + " " + (cmbBankName.SelectedItem as ComboBoxItem).Content, Convert.ToInt32(txtCheckNumber.Text.Trim()), 0, Convert.ToDecimal(txtAmount.Text), null, txtDescription.Text.Trim(), str, Visibility.Visible, null, null, Convert.ToInt32((cmbBankName.SelectedItem as ComboBoxItem).Tag), null, null, coding, txtCheckNumber.Text);
+                                        lstOperation[Index] = new csOperation(21, Lang.ChangLanguage("Message.BankTransfer", "انتقالی به بانک") + " " + (cmbBankName.SelectedItem as ComboBoxItem).Content, int.Parse(txtCheckNumber.Text.Trim(), NumberStyles.AllowThousands), 0, Convert.ToDecimal(txtAmount.Text), null, txtDescription.Text.Trim(), str, Visibility.Visible, null, null, Convert.ToInt32((cmbBankName.SelectedItem as ComboBoxItem).Tag), null, null, coding, txtCheckNumber.Text);
                                     }
                                 }
                                 // The dialog closes only after a row has been written. Every
