@@ -19,6 +19,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Packing
         public List<SharedDLL.fld_ControlClass.fld_Packing.csPacking> PackingList;
         List<SharedDLL.fld_ControlClass.fld_Packing.csPacking> StockList = new List<SharedDLL.fld_ControlClass.fld_Packing.csPacking>();
         private bool isEditMode = false;
+        private List<SharedDLL.fld_ControlClass.fld_Packing.csPacking> OriginalPackingList = new List<SharedDLL.fld_ControlClass.fld_Packing.csPacking>();
         private string HeaderUnit1;
         private string HeaderUnit2;
         public winExitPacking(int _ProductID, SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail detail, bool _isEditMode, string _headerUnit1, string _headerUnit2)
@@ -76,6 +77,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Packing
                 PackingList.Add(new SharedDLL.fld_ControlClass.fld_Packing.csPacking() { Row = 1 });
             }
             grdSale.ItemsSource = PackingList;
+            OriginalPackingList = PackingList.Select(p => new SharedDLL.fld_ControlClass.fld_Packing.csPacking() { Count = p.Count, Metrazh = p.Metrazh, ProductID = p.ProductID }).ToList();
 
 
             grdSale.Focus();
@@ -324,7 +326,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Packing
             StockList = new SharedDLL.fld_ControlClass.fld_Packing.csPacking().GetPackingList_Mojodi( this.ProductID,sid);
             if (isEditMode)
             {
-                StockList.AddRange(this.PackingList);
+                StockList.AddRange(OriginalPackingList.Select(p => new SharedDLL.fld_ControlClass.fld_Packing.csPacking() { Count = p.Count, Metrazh = p.Metrazh, ProductID = p.ProductID }));
             }
         }
 
