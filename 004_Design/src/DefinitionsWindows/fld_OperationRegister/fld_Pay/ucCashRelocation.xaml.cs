@@ -211,7 +211,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                                 {
                                     AccountingNumber = AccountID,
                                     Title = "شماره سند حسابداری انتقال وجه",
-                                    AccountingID = 0,
+                                    AccountingID = DocID,
                                 };
                                 lstdocs.Add(s);
                                 string messageTitile = Design.Classes.StaticVariable.mainWindows.txbTitleOpenForm.Text + " " + Lang.ChangLanguage("Message.For", "به مبلغ") + " " + txtAmount.Text + " " + currencyunit + " " + Lang.ChangLanguage("Message.WasRecorded", "ثبت شد");
@@ -340,7 +340,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 }
                 else
                 {
-                    cmbFinalCash.ItemsSource = cmbFirstCash.ItemsSource;
+                    cmbFinalCash.ItemsSource = (from c in lstAccessCash select new ComboBoxItem() { Content = c.Cash_Name, Tag = c.Cash_Coding }).ToList();
                 }
             }
             catch (Exception ex)
