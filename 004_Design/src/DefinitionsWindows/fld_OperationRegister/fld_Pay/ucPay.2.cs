@@ -111,7 +111,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                             int IndexTax = -1;
                             cslstShowReceive Tax =
                             (from c in lstPay
-                             where c.CashID == Receive.CashID && c.Description == Receive.Description && c.Refer == 9
+                             where c.CashID == Receive.CashID && c.Description.Trim() == Receive.Description.Trim() && c.Refer == 9
                              select c).FirstOrDefault();
 
                             if (Tax != null)
@@ -350,7 +350,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
                             cslstShowReceive Tax =
                             (from c in lstPay
-                             where c.Refer == 10 && c.Description == Receive.Description
+                             where c.Refer == 10 && c.Description.Trim() == Receive.Description.Trim()
                              select c).FirstOrDefault();
 
                             if (Tax != null)
@@ -498,8 +498,16 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                                             where r.Refer == 21
                                             select r).FirstOrDefault();
 
+                    foreach (var _item in lstRasCheck.Where(w => w.ReferID == 20).ToList())
+                    {
+                        lstRasCheck.Remove(_item);
+                    }
+                    decimal Ras;
+                    DateTime _dtRasCheck = new GetAverageChequ().CalculateRas1(lstRasCheck, dtpDate.SelectedDateTime ?? DateTime.Now, out Ras);
+                    CalculateRasAll(_dtRasCheck);
+
                     int index = lstPay.IndexOf(res);
-                    // Nothing changes when there is no customer cheque row.
+                    // The list row is left alone when there is no customer cheque row.
                     if (index != -1)
                     {
                         lstPay.RemoveAt(index);
