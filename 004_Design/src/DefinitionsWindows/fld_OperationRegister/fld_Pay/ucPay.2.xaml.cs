@@ -113,6 +113,18 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         grdShow.ItemsSource = lstPay;
                         CalcuteRemain();
                     }
+
+                    foreach (
+                        var itm in
+                            lstRasCheck.Where(w => w.ReferID == 22)
+                                .ToList())
+                    {
+                        lstRasCheck.Remove(itm);
+                    }
+
+                    decimal ras = 0;
+                    DateTime rasDate = new GetAverageChequ().CalculateRas1(lstRasCheck, dtpDate.SelectedDateTime ?? DateTime.Now, out ras);
+                    CalculateRasAll(rasDate);
                 }
             }
             catch (Exception ex)
