@@ -89,6 +89,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
             }
             else
             {
+                grdTafsili.IsEnabled = true;
+                txtNumber.IsEnabled = true;
                 // FirstOrDefault gives 0 on an empty list, so no settlement rows behaves like
                 // Refer 0.
                 if (ucFactor.FactorList.Select(w => w.Refer).Distinct().FirstOrDefault() == 0)
@@ -108,8 +110,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 }
             }
             // Runs after the Refer checks, so it decides the final state of both save buttons:
-            // only a negative balance enables them, zero does not.
-            if (vCodeStatusnow >= 0)
+            // only a negative balance without a mix of Refer values enables them, zero does not.
+            if (vCodeStatusnow >= 0 || ucFactor.FactorList.Select(w => w.Refer).Distinct().Count() > 1)
             {
                 btnSaveWithOpen.IsEnabled = false;
                 btnSave.IsEnabled = false;
