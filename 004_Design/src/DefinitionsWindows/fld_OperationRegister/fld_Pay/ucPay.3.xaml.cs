@@ -110,7 +110,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
 
                         // Check ComboBox FirstName
                         if ((win == null && cmbPersonName.SelectedIndex != 1 && !flagSearchCustomer) || CustomerFrm.CustomerCode == null || CustomerFrm.CustomerCode?.Customer_ID <= 0) {
-                            if (IsDriver == true) {
+                            if (IsDriver == true && CustomerFrm.CustomerCode != null) {
                                 CustomerFrm.CustomerCode.Customer_ID = int.Parse(txbCustomer.Tag.ToString());
                             }
                             else {
@@ -123,6 +123,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                                 splbtnPrint.IsEnabled = true;
                                 return 0;
                             }
+                        }
 
                             // A person whose coding falls under the disciplinary coding group is
                             // rejected.
@@ -139,9 +140,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                                     return 0;
                                 }
                             }
-
-
-                        }
 
                         // Index 0 is the placeholder item, so a visitor id is set only for a real
                         // selection. Otherwise FUID stays null.
@@ -389,6 +387,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                                 btnSaveToClose.IsEnabled = true;
                                 splbtnPrint.IsEnabled = true;
                             }
+                            lstSaveCheckOwner.Clear();
 
                         }
                         else if (SaveResult == -5) {
@@ -447,10 +446,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                             splbtnPrint.IsEnabled = true;
                         }
                     }
-                    // The owner cheque list is cleared on every path that reaches the save,
-                    // success or failure code alike. The early returns above keep it, so the
-                    // duplicate-cheque check can run again on the next try.
-                    lstSaveCheckOwner.Clear();
+                    // The owner cheque list is cleared only after a successful save. Failure
+                    // codes and the early returns above keep it, so the duplicate-cheque check
+                    // can run again on the next try.
                     return 1;
                 }
 
