@@ -383,10 +383,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         else
                         {
                             int index = -1;
-                            // This second lookup matches on bank, untrimmed description and Refer
-                            // 8. It does not match on transaction number, so it can pick a
-                            // different row from the one found in the loop.
-                            var uR = lstPay.Where(c => c.BankID == Receive.BankID && c.Description == Receive.Description && c.Refer == 8).FirstOrDefault();
+                            // This second lookup uses the same trimmed description and transaction
+                            // number match as the loop, so it picks the same row.
+                            var uR = sl.Where(c => Receive.Description.Trim() == c.Description.Trim() && Receive.TransactionNumber.Trim() == c.TransactionNumber.Trim()).FirstOrDefault();
                             if (uR != null)
                             {
                                 index = lstPay.IndexOf(uR);
@@ -416,10 +415,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     var count = lstOperations.Count;
                     var wn = new winCost(lstOperations.Count - 1, lstOperations, 12, true);
                     wn.ShowDialog();
-                    // The first operation with Creditor 0 is removed, which is the placeholder
-                    // when no fee amount was entered. If one was removed, the count drops and no
-                    // fee row is added below.
-                    lstOperations.Remove(lstOperations.Where(w => w.Creditor == 0).FirstOrDefault());
+                    // The placeholder at the last index is removed when no fee amount was entered.
+                    // If it was removed, the count drops and no fee row is added below.
+                    if (lstOperations.Count > 0 && lstOperations[lstOperations.Count - 1].Creditor == 0)
+                        lstOperations.RemoveAt(lstOperations.Count - 1);
                     if (count == lstOperations.Count)
                     {
                         // The fee row takes its amount, description and transaction number from
