@@ -344,10 +344,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         else
                         {
                             int index = -1;
-                            // This lookup matches on the description without trimming and ignores
-                            // the transaction number, so a match found by the trimmed check above
-                            // may find no line here, and then the amount is lost.
-                            var drReference = lstReceive.Where(c => c.BankID == Receive.BankID && c.Description == Receive.Description && c.Refer == 11).FirstOrDefault();
+                            // This lookup matches on the trimmed description and transaction
+                            // number, the same way as the check above.
+                            var drReference = lstReceive.Where(c => c.BankID == Receive.BankID && c.Description.Trim() == Receive.Description.Trim() && c.TransactionNumber.Trim() == Receive.TransactionNumber.Trim() && c.Refer == 11).FirstOrDefault();
                             if (drReference != null)
                             {
                                 index = lstReceive.IndexOf(drReference);
@@ -549,9 +548,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         else
                         { 
                             int index = -1;
-                            // As with banks, this lookup compares descriptions without trimming,
-                            // so it can miss a line that the trimmed check above matched.
-                            var drReference = lstReceive.Where(c => c.CashID == Receive.CashID && c.Description == Receive.Description && c.Refer == 6).FirstOrDefault();
+                            // As with banks, this lookup compares trimmed descriptions, the same
+                            // way as the check above.
+                            var drReference = lstReceive.Where(c => c.CashID == Receive.CashID && c.Description.Trim() == Receive.Description.Trim() && c.Refer == 6).FirstOrDefault();
                             if (drReference != null)
                             {
                                 index = lstReceive.IndexOf(drReference);
