@@ -355,27 +355,27 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                                 }
                                 else if (ReceivePaymentID == -5)
                                 {
-                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "شخص حذف یا ویرایش شده و امکان دریافت از این شخص وجود ندارد")), "", MessageBoxButton.OK);
+                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("شخص حذف یا ویرایش شده و امکان دریافت از این شخص وجود ندارد"), "", MessageBoxButton.OK);
                                     VisibilityForbtnSave();
                                 }
                                 else if (ReceivePaymentID == -6)
                                 {
-                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "ویزیتور حذف یا ویرایش شده و امکان دریافت از این ویزیتور وجود ندارد")), "", MessageBoxButton.OK);
+                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("ویزیتور حذف یا ویرایش شده و امکان دریافت از این ویزیتور وجود ندارد"), "", MessageBoxButton.OK);
                                     VisibilityForbtnSave();
                                 }
                                 else if (ReceivePaymentID == -7)
                                 {
-                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "بانک حذف یا ویرایش شده و امکان دریافت از این بانک وجود ندارد")), "", MessageBoxButton.OK);
+                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("بانک حذف یا ویرایش شده و امکان دریافت از این بانک وجود ندارد"), "", MessageBoxButton.OK);
                                     VisibilityForbtnSave();
                                 }
                                 else if (ReceivePaymentID == -8)
                                 {
-                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "صندوق حذف یا ویرایش شده و امکان دریافت از این صندوق وجود ندارد")), "", MessageBoxButton.OK);
+                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("صندوق حذف یا ویرایش شده و امکان دریافت از این صندوق وجود ندارد"), "", MessageBoxButton.OK);
                                     VisibilityForbtnSave();
                                 }
                                 else if (ReceivePaymentID == -9)
                                 {
-                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "چک حذف یا ویرایش شده در این پرداخت هست و امکان دریافت برای چک وجود ندارد")), "", MessageBoxButton.OK);
+                                    SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("چک حذف یا ویرایش شده در این پرداخت هست و امکان دریافت برای چک وجود ندارد"), "", MessageBoxButton.OK);
                                     VisibilityForbtnSave();
                                 }
                                 else if (Description != "")
