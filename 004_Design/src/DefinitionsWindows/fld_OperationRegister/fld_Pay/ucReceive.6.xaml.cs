@@ -242,12 +242,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         break;
                     //Save To Close
                     case KeyOperationM.SaveToClose:
-                        // Both saves can run from one key press. The instalment save follows a
-                        // save-and-close whenever this is a plain receipt and the instalment
+                        // Only one save runs per key press. The instalment save runs when
+                        // save-and-close is hidden, this is a plain receipt and the instalment
                         // button is visible.
                         if (btnSaveToClose.Visibility == System.Windows.Visibility.Visible)
                             SaveToClose();
-                        if (PrePaymentType == -1 && win == null)
+                        else if (PrePaymentType == -1 && win == null)
                         {
                             if (btnSaveReciveInstalment.Visibility == System.Windows.Visibility.Visible)
                             {
