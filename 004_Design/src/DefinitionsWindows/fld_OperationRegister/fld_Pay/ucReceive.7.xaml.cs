@@ -146,7 +146,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 {
                     BankSaderat bank = new BankSaderat();
                     bank.OnUpdateStatus += bankSaderat_OnUpdateStatus;
-                    bank.sendDataPos("1000", "COM4", "<POS_ACCOUNT_ID>", "<POS_MERCHANT_ID>", "<POS_TERMINAL_ID>");
+                    bank.sendDataPos(txtBankPayment.Text.Replace(",", "").Trim(), "COM4", "<POS_ACCOUNT_ID>", "<POS_MERCHANT_ID>", "<POS_TERMINAL_ID>");
 
                 }
 
