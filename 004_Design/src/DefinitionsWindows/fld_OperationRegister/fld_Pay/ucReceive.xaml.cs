@@ -394,7 +394,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     // A zero customer remaining falls back to the remaining on the customer's
                     // non-recycled coding entry. A null value there counts as 0.
                     if (remain == 0)
-                        remain = LstCoding.Where(w => w.Coding_Coding == CustomerFrm.CustomerCode.Customer_Coding && w.Coding_Recycle == false).Select(s => s.Coding_Remained).FirstOrDefault() ?? 0;
+                        remain = LstCoding.Where(w => w.Coding_Coding == customer.Customer_Coding && w.Coding_Recycle == false).Select(s => s.Coding_Remained).FirstOrDefault() ?? 0;
 
                     if (grdShow.Items.Count > 0)
                     {
