@@ -320,8 +320,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
         /// <summary>
         /// Has no effect in report mode. The new row takes the current row's due date, or today if
-        /// there is none. CurrentItem must be set, because a null current item throws here and the
-        /// catch reports it.
+        /// there is none. When CurrentItem is null, today is used as well.
         /// </summary>
         void AddChekRow()
         {
@@ -334,7 +333,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     addCheck.SerialID = "";
                     addCheck.IsNewCheque = true;
 
-                    if ((grdOwnerCheck.CurrentItem as csOwnerDocument).DateClandar != null)
+                    if (grdOwnerCheck.CurrentItem != null && (grdOwnerCheck.CurrentItem as csOwnerDocument).DateClandar != null)
                     {
                         addCheck.DateClandar = (grdOwnerCheck.CurrentItem as csOwnerDocument).DateClandar;
                     }
@@ -786,7 +785,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 {
                     // The numpad plus key multiplies the amount by 1000 as a shortcut, so typing
                     // 25 then + gives 25,000.
-                    if (grdOwnerCheck.CurrentCell.Column == colAmount)
+                    if (grdOwnerCheck.CurrentCell.Column == colAmount && !grdOwnerCheck.IsReadOnly && permissionEdite == 0)
                     {
                         (grdOwnerCheck.CurrentCell.Item as csOwnerDocument).Amount = (grdOwnerCheck.CurrentCell.Item as csOwnerDocument).Amount * 1000;
 
@@ -1102,7 +1101,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     {
 
                         if (grdOwnerCheck.CurrentCell.Column == colCalendarDate || grdOwnerCheck.CurrentCell.Column == colAmount)
-                            grdOwnerCheck.CurrentCell.Column.IsReadOnly = true;
+                            e.Handled = true;
 
 
                     }
@@ -1120,7 +1119,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     }
                     else
                     {
-                        grdOwnerCheck.IsReadOnly = false;
+                        grdOwnerCheck.IsReadOnly = isReport || IsShowfirst;
                     }
                 }
 
