@@ -1056,6 +1056,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
             {
                 winOwnerReturnDocument win = new winOwnerReturnDocument(lstComboBank, ucpay);
                 win.ShowDialog();
+                // Returned cheques the dialog took off the payment leave the grid too.
+                lstItemGrid.RemoveAll(w => w.ReferID == 27 && !ucpay.lstSaveCheckOwner.Contains(w));
                 // Rows returned from the return-cheque dialog are appended, then the whole list is
                 // reversed, so newest rows come first.
                 lstItemGrid.AddRange(win.lstOwnerReturnDocumnet);

@@ -213,7 +213,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                             {
                                 foreach (csOwnerDocument _var in ucpay.lstSaveCheckOwner)
                                 {
-                                    if ((item as csOwnerDocument).Row == _var.Row) (item as csOwnerDocument).Select = _var.Select;
+                                    if ((item as csOwnerDocument).CheckID == _var.CheckID) (item as csOwnerDocument).Select = _var.Select;
                                 }
                             }
                         }
@@ -321,14 +321,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
         {
             try
             {
-                if (grdCustomerCheck.ItemsSource != null)
+                if (lstCheckDocumnet != null)
                 {
-                    foreach (object item in grdCustomerCheck.ItemsSource)
+                    foreach (object item in lstCheckDocumnet)
                     {
 
-                        // Only cheques in the current grid source are added. If a filter is active
-                        // when the window closes, selected cheques hidden by the filter are not
-                        // added.
+                        // Every loaded cheque is processed, including cheques hidden by an active
+                        // filter when the window closes.
                         if ((item as csOwnerDocument).Select == true)
                         {
                             // Cheques whose serial is empty or "0", or whose amount is zero, are
@@ -364,6 +363,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         else
                         {
                             csOwnerDocument fdc = ucpay.lstSaveCheckOwner.Where(c => c.CheckID == (item as csOwnerDocument).CheckID).FirstOrDefault();
+                            if (fdc != null && fdc.Select) ucpay.lstSaveCheckOwner.Remove(fdc);
                         }
                     }
                 }
