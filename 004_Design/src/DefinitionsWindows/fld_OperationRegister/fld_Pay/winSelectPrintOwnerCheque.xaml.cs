@@ -51,8 +51,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                      // The grid and the printed cheque take this short date string as is, so it
                      // follows the current culture.
                      _GetDataCheque.DateDigit = item.DateClandar.ToShortDateString();
-                     // Stored as text, while printing parses it back with int.Parse, so an amount
-                     // with decimals or above int.MaxValue fails at print time.
+                     // Stored as text, and printing parses it back as a decimal.
                      _GetDataCheque.AmountDigit = item.Amount.ToString();
                      _GetDataCheque.CustomerChequ = nameFamily;
                      _GetDataCheque.PrintId = GetPrintchequID != null ? GetPrintchequID.Value : 0;
@@ -78,7 +77,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 // the catch block.
                 csPrintChequ Getdatafiscal = (csPrintChequ)grdCheque.SelectedItem;
                 // "#,##" groups thousands, e.g. 1250000 becomes "1,250,000".
-                _Data.AmountDigit = int.Parse(Getdatafiscal.AmountDigit).ToString("#,##");
+                _Data.AmountDigit = decimal.Parse(Getdatafiscal.AmountDigit).ToString("#,##");
                 // The end mark goes after the amount in words and before the date in words; an
                 // empty mark adds nothing.
                 _Data.AmountString = (new csPrintChequMethod()).num2str(Getdatafiscal.AmountDigit, true) + SignChequ;
