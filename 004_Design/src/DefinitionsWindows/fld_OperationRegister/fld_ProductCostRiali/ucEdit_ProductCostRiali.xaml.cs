@@ -175,6 +175,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
                 {
                     try
                     {
+                        grdProduce.SelectedIndex = grdProduce.Items.Count - 1;
                         DeleteRow();
                         btnEditClose.Focus();
                     }
@@ -772,10 +773,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
         {
             if (e.Key == Key.Return)
             {
-                // decimal.Parse throws on text that is not a number; that exception is outside any
-                // try block in this handler.
-                if (txtProductCostNumber.Text.Trim() != "")
-                    LoadProductCost(decimal.Parse(txtProductCostNumber.Text.Trim()));
+                // Text that is not a number is ignored.
+                decimal _parsedNumber;
+                if (txtProductCostNumber.Text.Trim() != "" && decimal.TryParse(txtProductCostNumber.Text.Trim(), out _parsedNumber))
+                    LoadProductCost(_parsedNumber);
             }
         }
         void LoadProductCost(decimal _number)
