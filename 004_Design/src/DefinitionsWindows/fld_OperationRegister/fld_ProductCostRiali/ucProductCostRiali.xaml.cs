@@ -80,10 +80,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
                         // stored again in the temporary dictionary; the flag is used once and then
                         // reset.
                         if (!IsPageUpOrDown)
-                            new SharedDLL.DocumentEngine.InsertOperation.csTempDictionary().InsertTempDictionary((grdProduce.ItemsSource as List<ClassFactorDetail>)[SelectedRow].FactorDetail_Description);
+                            new SharedDLL.DocumentEngine.InsertOperation.csTempDictionary().InsertTempDictionary((e.EditingElement as TextBox)?.Text);
                         else IsPageUpOrDown = false;
                     }
-                    CalcuteAmount();
+                    Dispatcher.BeginInvoke(new Action(CalcuteAmount));
                     grdProduce.UpdateLayout();
                 }
                 else
@@ -244,9 +244,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
                         lstProduce[ProductIndex].DisplayCount = 1;
                         lstProduce[ProductIndex].RequestCount = 1;
 
-                        // Type 55 makes every column except description, add, row, product name
-                        // and product code read-only, which also locks the cost column. Types 42
-                        // to 44 below leave the cost column editable. These flags are set on the
+                        // Type 55 makes every column except description, add, row, product name,
+                        // product code and cost read-only, and types 42 to 44 below do the same,
+                        // so the cost column stays editable. These flags are set on the
                         // shared column objects, so they stay in force for all rows afterwards.
                         if (lstProduce[ProductIndex].FactorDetail_ReferFactoDetailID == 55)
                         {
@@ -254,7 +254,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
                             lstProduce[ProductIndex].FactorDetail_Count = 1;
                             foreach (DataGridColumn column in grdProduce.Columns)
                             {
-                                if (column != colDesc && column != colAdd && column != colRow && column != colPrName && column != colPrCode)
+                                if (column != colDesc && column != colAdd && column != colRow && column != colPrName && column != colPrCode && column != colCostPrice)
                                 {
                                     column.IsReadOnly = true;
                                 }
@@ -485,6 +485,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
                     {
                         try
                         {
+                            grdProduce.SelectedIndex = grdProduce.Items.Count - 1;
                             DeleteRow();
                             btnSaveNext.Focus();
                         }
