@@ -56,8 +56,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Register
             // would not show the added item.
             grdAccounting.ItemsSource = null;
             grdAccounting.ItemsSource = Details;
-            (grdAccounting.View as TableView).DataControl.CurrentColumn = colCoding;
             grdAccounting.SelectedItem = item;
+            (grdAccounting.View as TableView).DataControl.CurrentColumn = colCoding;
         }
         #endregion
 
@@ -164,7 +164,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Register
             window.ucParentAccount.IsReport = true;
             window.ShowDialog();
 
-            var ShowCodingIntoocodeConfig = new SharedDLL.DocumentEngine.OperationLoad.GetCoding().GetCodingInCodeConfig(window.AccountCoding.Coding);
+            var ShowCodingIntoocodeConfig = window.AccountCoding != null && new SharedDLL.DocumentEngine.OperationLoad.GetCoding().GetCodingInCodeConfig(window.AccountCoding.Coding);
 
             // Codes already used as main codes are refused here; the row's code is cleared so a
             // rejected code never stays on the row.
