@@ -101,6 +101,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Register
 
         private void lblTransactionNumber_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
+            try
+            {
             // An empty box counts as 0 here; thousands separators are stripped from the quantity
             // before parsing.
             double untitArz = txtcurrencyfee.Text.Trim() == "" ? 0 : double.Parse(txtcurrencyfee.Text);
@@ -112,6 +114,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Register
             window.ShowDialog();
             // The price computed in the calculator replaces whatever unit price was typed.
             txtcurrencyfee.Text = window.untiArzPrice + "";
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex, "");
+            }
         }
     }
 }
