@@ -271,7 +271,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 {
                     AddNewRow();
                 }
-                else if (e.Key == System.Windows.Input.Key.Delete && !grdFactorSale.BeginEdit())
+                else if (e.Key == System.Windows.Input.Key.Delete && !((grdFactorSale.CurrentCell.Column?.GetCellContent(grdFactorSale.CurrentCell.Item)?.Parent as System.Windows.Controls.DataGridCell)?.IsEditing ?? false))
                 {
                     DeleteRow();
                     e.Handled = true;
