@@ -312,9 +312,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                                 , MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
                             {
                                 // After the user says yes, the check runs again to catch a number
-                                // taken in the meantime; its result is discarded, so this call
-                                // returns 0.
-                                IsNewFactorNum();
+                                // taken in the meantime, and its result is returned.
+                                return IsNewFactorNum();
                             }
                             else
                             {
