@@ -42,6 +42,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         {
             try
             {
+                var prevFactorGroupID = factorGroupID;
+                var prevTaxPercent = taxPercent;
+                var prevDuesPercent = duesPercent;
                 factorGroupID = (((MenuItem)sender).Tag as AccountingDataContext.FactorGroup).FactorGroup_ID;
                 // Tax and dues percentages are reloaded for the chosen series before any numbering
                 // check, so they change even when ReferFactor 33 returns early.
@@ -55,6 +58,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // refused and the displayed number and caption keep their old values.
                 if (number > (((MenuItem)sender).Tag as AccountingDataContext.FactorGroup).FactorGroup_EndNumber)
                 {
+                    factorGroupID = prevFactorGroupID;
+                    taxPercent = prevTaxPercent;
+                    duesPercent = prevDuesPercent;
                     SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("General.FactorGroup", "دسته فاکتور") + " " + (((MenuItem)sender).Tag as AccountingDataContext.FactorGroup).FactorGroup_Title + " " + Lang.ChangLanguage("Message.isFullFactorGroup", "پر شده است"), ""); return;
                 }
                 // If the next number in this series is already used, the series is dropped (id
