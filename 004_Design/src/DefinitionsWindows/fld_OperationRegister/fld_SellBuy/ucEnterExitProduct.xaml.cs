@@ -191,7 +191,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         // Entering the unit column with at least two nonzero units copies
                         // DisplayCount back into FactorDetail_Count, so the count shown follows
                         // the unit about to be chosen.
-                        if (!(((e.Row.Item as ClassFactorDetail).unit1 != 0 && (e.Row.Item as ClassFactorDetail).unit2 != 0)
+                        if (!(((e.Row.Item as ClassFactorDetail).unit1 == 0 || (e.Row.Item as ClassFactorDetail).unit2 == 0)
                        && ((e.Row.Item as ClassFactorDetail).unit1 == 0 || (e.Row.Item as ClassFactorDetail).unit3 == 0)
                        && ((e.Row.Item as ClassFactorDetail).unit2 == 0 || (e.Row.Item as ClassFactorDetail).unit3 == 0))
                         || ((e.Row.Item as ClassFactorDetail).unit1 != 0 && (e.Row.Item as ClassFactorDetail).unit2 != 0
