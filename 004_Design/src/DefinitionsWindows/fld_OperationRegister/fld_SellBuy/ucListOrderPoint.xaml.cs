@@ -120,11 +120,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     : "";
                 ClassFillMyForm ClassSQL = new ClassFillMyForm();
 
-                // The product code is sent when a product is chosen in the search control or the
+                // The product code is sent when a product is chosen in the search control and the
                 // combo is on "selected product". Otherwise "0" is sent, which is used as the "no
-                // filter" value for product and for group alike. When SelectedProduct is null, the
-                // first test is true (null != 0), and the null-conditional chain passes null.
-                var ListData = ClassSQL.GetListOrderPoint((ucProduct.SelectedProduct?.Product_ID != 0 || cmbParentProduct?.SelectedIndex > 0) ? ucProduct.SelectedProduct?.Product_Code.ToString() : "0", (cmbGroupProduct.SelectedIndex > 0 ? (cmbGroupProduct.SelectedItem as System.Windows.Controls.ComboBoxItem).Tag.ToString() : "0"), NameStorage, ForGroup);
+                // filter" value for product and for group alike.
+                var ListData = ClassSQL.GetListOrderPoint((ucProduct.SelectedProduct != null && ucProduct.SelectedProduct.Product_ID != 0 && cmbParentProduct?.SelectedIndex > 0) ? ucProduct.SelectedProduct.Product_Code.ToString() : "0", (cmbGroupProduct.SelectedIndex > 0 ? (cmbGroupProduct.SelectedItem as System.Windows.Controls.ComboBoxItem).Tag.ToString() : "0"), NameStorage, ForGroup);
 
                 if (cmbListStoreName.SelectedIndex > 0)
                 {
@@ -685,7 +684,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 if (ToolTip != null)
                     Tittle = ToolTip.ToString();
                 new Report.fld_Report.csPrintPrepare().SetOrderPointPrint(PrintPage,
-                    SharedDLL.SharedClassStatic.USID, Tittle, myDataGrid.ItemsSource as List<csProduct>, csProductForPrint, ucProduct.SelectedProduct.Product_Name, cmbGroupProduct.SelectedItem.ToString(), cmbListStoreName.SelectedItem.ToString());
+                    SharedDLL.SharedClassStatic.USID, Tittle, myDataGrid.ItemsSource as List<csProduct>, csProductForPrint, ucProduct.SelectedProduct?.Product_Name ?? "", cmbGroupProduct.SelectedItem?.ToString() ?? "", cmbListStoreName.SelectedItem?.ToString() ?? "");
 
                 new SharedDLL.fld_ControlClass.onDemandClass.csForSetting().SaveLog((int)SharedDLL.Enums.LogEvents.PrintProductFeeSale, 0, null);
             }
@@ -826,8 +825,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             DataGridRow row = myDataGrid.ItemContainerGenerator.ContainerFromItem(myDataGrid.CurrentCell.Item) as DataGridRow;
             DataGridCellsPresenter cellp = GetVisualChild<DataGridCellsPresenter>(row);
 
-            // The cells presenter is asked for the container of the row item, not of the column.
-            DataGridCell cell = (DataGridCell)cellp.ItemContainerGenerator.ContainerFromItem(myDataGrid.CurrentCell.Item);
+            // The cells presenter is asked for the container at the current column's position.
+            DataGridCell cell = (DataGridCell)cellp.ItemContainerGenerator.ContainerFromIndex(myDataGrid.Columns.IndexOf(myDataGrid.CurrentCell.Column));
             if (cell != null)
             {
                 ContentPresenter cp = cell.Content as ContentPresenter;
