@@ -633,9 +633,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
                 btnAttachFile.ToolTip = Lang.ChangLanguage("Message.With", "دارای") + " " + lstFile.Count + " " + Lang.ChangLanguage("General.ZamaFile", "فایل ضمیمه") + " ";
 
-                // After the dialog closes, the list is reloaded from storage under HeaderID,
-                // replacing what the dialog returned.
-                lstFile = new ClassAttachmentFile().LoadFileAttach(HeaderID, csEnumTableOpration.FeeBuy);
+                // For a saved list, after the dialog closes, the list is reloaded from storage
+                // under HeaderID, replacing what the dialog returned.
+                if (HeaderID != 0)
+                    lstFile = new ClassAttachmentFile().LoadFileAttach(HeaderID, csEnumTableOpration.FeeBuy);
 
                 btnAttachFile.ToolTip = Lang.ChangLanguage("Message.With", "دارای") + " " + lstFile.Count + " " + Lang.ChangLanguage("General.ZamaFile", "فایل ضمیمه") + " ";
 
