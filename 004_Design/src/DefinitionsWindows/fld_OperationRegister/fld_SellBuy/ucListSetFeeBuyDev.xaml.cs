@@ -100,14 +100,13 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         {
             try
             { 
-                // The dialog gets the in-memory list and returns the edited one. That list is then
-                // replaced by what storage holds for HeaderID. For a new contract HeaderID is 0,
-                // so the tooltip shows the stored count for 0.
+                // The dialog gets the in-memory list and returns the edited one. What storage holds
+                // for HeaderID is read only when the dialog returns no list.
                 winFileAttachment wfa = new winFileAttachment(lstFile, HeaderID, 61, false);
                 wfa.ShowDialog();
                 lstFile = wfa.lstFileAttach;
                 btnAttachFile.ToolTip = Lang.ChangLanguage("Message.With", "دارای") + " " + lstFile.Count + " " + Lang.ChangLanguage("General.ZamaFile", "فایل ضمیمه") + " ";
-                lstFile = new ClassAttachmentFile().LoadFileAttach(HeaderID, 61);
+                if (lstFile == null) lstFile = new ClassAttachmentFile().LoadFileAttach(HeaderID, 61);
                 btnAttachFile.ToolTip = Lang.ChangLanguage("Message.With", "دارای") + " " + lstFile.Count + " " + Lang.ChangLanguage("General.ZamaFile", "فایل ضمیمه") + " ";
 
             }
@@ -118,9 +117,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         {
             try
             {
-                // A save needs either a selected customer from the search item or a positive
-                // CustomerID. It also needs an enabled customer combo and a bound grid.
-                if (((ucCustomer.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) || CustomerID > 0) && cmbCustomer.IsEnabled && grdProduct.ItemsSource != null)
+                // A save needs either a selected customer from the search item with an enabled
+                // customer combo, or a positive CustomerID. It also needs a bound grid.
+                if (((ucCustomer.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0 && cmbCustomer.IsEnabled) || CustomerID > 0) && grdProduct.ItemsSource != null)
                 {
                     if(TitleContract.Text=="")
                     {
@@ -266,7 +265,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // searches stay in the grid. Assigning a new list instance makes the grid rebind.
                 var current = ((grdProduct.ItemsSource as List<csProduct>) ?? new List<csProduct>()).ToList();
                 
-                current.AddRange(Source);
+                current.AddRange(Source.Where(s => !current.Any(c => c.Product_ID == s.Product_ID)).ToList());
                 
                 grdProduct.SelectedItem = null;
                 grdProduct.ItemsSource = current;
@@ -937,9 +936,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     {
                         var class2 = new ClassFactorDetail();
                         lstProduce.Add(class2);
-                        // Only the newest row shows the plus button. The list has at least two
-                        // entries here because a row was just added.
-                        lstProduce[lstProduce.Count - 2].visible = Visibility.Collapsed;
+                        // Only the newest row shows the plus button.
+                        if (lstProduce.Count > 1)
+                            lstProduce[lstProduce.Count - 2].visible = Visibility.Collapsed;
                         grdProduct.CancelEdit();
                         grdProduct.ItemsSource = null;
                         grdProduct.ItemsSource = lstProduce;
