@@ -267,7 +267,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
                 // The product filter passes Product_Code, not Product_ID, and only when a product
                 // is selected and the parent combo box is past its empty first item.
-                ProID = ucProduct.SelectedProduct?.Product_ID != 0 && cmbParentProduct?.SelectedIndex > 0 ? long.Parse(ucProduct.SelectedProduct?.Product_Code.ToString()) : (long?)null;
+                ProID = ucProduct.SelectedProduct != null && ucProduct.SelectedProduct.Product_ID != 0 && cmbParentProduct?.SelectedIndex > 0 ? long.Parse(ucProduct.SelectedProduct?.Product_Code.ToString()) : (long?)null;
 
                 ucListSetFeeBuy ucSetFeeBuy = new ucListSetFeeBuy(SelectedFee, PID, ProID);
 
