@@ -335,8 +335,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 {
                     List<System.Windows.Controls.ComboBoxItem> cmb = new LoadComboBoxes().LoadFeeSale();
                     cmb.Insert(0, new System.Windows.Controls.ComboBoxItem() { Content = Lang.ChangLanguage("General.Select", "انتخاب کنید"), Tag = -1 });
-                    // Index 1 is "default price" with Tag 0. In searchProduct, Tag 0 plus 5 gives
-                    // column index 5.
+                    // Index 1 is "default price" with Tag 0. In searchProduct, Tag 0 plus 6 gives
+                    // column index 6.
                     cmb.Insert(1, new System.Windows.Controls.ComboBoxItem() { Content = Lang.ChangLanguage("General.DefaultPrice", "قیمت پیش فرض"), Tag = 0 });
                     cmbListPriceProduct.SelectedIndex = 0;
                     cmbListPriceProduct.ItemsSource = null;
@@ -497,7 +497,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
 
 
-                DataGridCell cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromItem(myDataGrid.CurrentCell.Item);
+                DataGridCell cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(myDataGrid.Columns.IndexOf(myDataGrid.CurrentCell.Column));
                 if (cell != null)
                 {
                     ContentPresenter filedtemplate = cell.Content as ContentPresenter;
@@ -664,17 +664,17 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     var lt = new ClassFillMyForm().GetListPrice(ucProduct.SelectedProduct?.Product_ID != 0 && cmbParentProduct?.SelectedIndex > 0 ? ucProduct.SelectedProduct?.Product_Code.ToString() : "0", cmbGroupProduct.SelectedIndex > 0 ? (cmbGroupProduct.SelectedItem as ComboBoxItem).Tag.ToString() : "0", tag, false);
                     if (cmbListPriceProduct.SelectedIndex > 0)
                     {
-                        // With a list chosen, every column from index 5 up to columncount is
-                        // hidden, then only the column at Tag + 5 is shown. For example, Tag 2
-                        // shows column 7.
-                        for (int i = 5; i < columncount; i++)
+                        // With a list chosen, every column from index 6 up to columncount is
+                        // hidden, then only the column at Tag + 6 is shown. For example, Tag 2
+                        // shows column 8.
+                        for (int i = 6; i < columncount; i++)
                         {
                             myDataGrid.Columns[i].Visibility = Visibility.Collapsed;
                         }
-                        // Tag must parse as an integer and Tag + 5 must be below the column count,
+                        // Tag must parse as an integer and Tag + 6 must be below the column count,
                         // otherwise an exception lands in the catch.
                         int id = int.Parse((cmbListPriceProduct.SelectedItem as ComboBoxItem).Tag.ToString());
-                        myDataGrid.Columns[id + 5].Visibility = Visibility.Visible;
+                        myDataGrid.Columns[id + 6].Visibility = Visibility.Visible;
                     }
                     else
                     {
