@@ -1240,9 +1240,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             {
                 if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.Are you Sure Window Close ?", "آیا از بسته شدن پنجره مطمئن هستید ؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Warning) == MessageBoxResult.Yes)
                 {
-                    // The control removes itself only from the DockPanel given to the constructor.
-                    // The parameterless constructor leaves dkp as an empty panel of its own.
-                    dkp.Children.Remove(this);
+                    // The control removes itself from the DockPanel given to the constructor.
+                    // The parameterless constructor leaves dkp as an empty panel of its own, so
+                    // the screen is then closed through the main window.
+                    if (dkp.Children.Contains(this)) dkp.Children.Remove(this);
+                    else Design.Classes.StaticVariable.mainWindows.closeWin(this);
                 }
             }
             catch (Exception ex)
