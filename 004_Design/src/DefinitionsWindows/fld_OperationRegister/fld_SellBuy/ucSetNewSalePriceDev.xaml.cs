@@ -533,14 +533,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         roundedValue = calculatedValue;
                         break;
                     case 1:
-                        roundedValue = (int)(calculatedValue / 1000) * (int)1000;
+                        roundedValue = decimal.Truncate(calculatedValue / 1000) * 1000;
                         break;
                     case 2:
-                        roundedValue = (int)(calculatedValue / 10000) * (int)10000;
+                        roundedValue = decimal.Truncate(calculatedValue / 10000) * 10000;
 
                         break;
                     case 3:
-                        roundedValue = (int)(calculatedValue / 100000) * (int)100000;
+                        roundedValue = decimal.Truncate(calculatedValue / 100000) * 100000;
 
                         break;
                     default:
