@@ -12,8 +12,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
     public partial class winAllCountOfProducts : Window
     {
         /// <summary>
-        /// Lists only a leading run of rows whose FactorDetail_ReferFactoDetailID is 41; the first
-        /// row that passes the filter with another value ends the loop and drops every row after
+        /// Lists only rows whose FactorDetail_ReferFactoDetailID is 41; a row that passes the
+        /// filter with another value is skipped and the loop goes on to the rows after
         /// it.
         /// </summary>
         public winAllCountOfProducts(List<ClassFactorDetail> factors)
@@ -53,11 +53,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         g.TitleVahed3 = units.Where(p => p.Unit_ID == item.unit3).FirstOrDefault()?.Unit_Unit;
                         list.Add(g);
                         // Assigned inside the loop, so the grid shows the rows built so far even
-                        // when a later row returns early or throws.
+                        // when a later row throws.
                         grdStore.ItemsSource = list;
                     }
                     else
-                        return;
+                        continue;
                 }
             }
             catch (Exception ex)
