@@ -58,9 +58,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             finally
             {
                 working = false;
-                // Runs even after a parse failure, so untiArzPrice always follows what the
-                // unit-price box shows.
-                untiArzPrice = double.Parse(txtUnitPriceArzi.Text == "" ? "0" : txtUnitPriceArzi.Text);
+                // Runs even after a parse failure, so untiArzPrice follows what the
+                // unit-price box shows whenever that text is a number.
+                double unitPrice;
+                if (double.TryParse(txtUnitPriceArzi.Text == "" ? "0" : txtUnitPriceArzi.Text, out unitPrice))
+                    untiArzPrice = unitPrice;
             }
         }
 
