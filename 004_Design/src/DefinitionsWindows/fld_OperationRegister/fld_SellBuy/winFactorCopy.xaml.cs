@@ -185,9 +185,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                             CalcuteCount(item);
                         }
                         // Payment term in days, from the whole dates of the factor date and the
-                        // clearing date. Both dates must be set, or .Value throws and the error is
-                        // caught below.
-                        ClearingDays = (int)(lstPishFactor.FirstOrDefault().PishFactor_ClearingDate.Value.Date - lstPishFactor.FirstOrDefault().PishFactor_FactorDate.Value.Date).TotalDays;
+                        // clearing date. With no clearing date the term is 0; otherwise the factor
+                        // date must be set, or .Value throws and the error is caught below.
+                        ClearingDays = lstPishFactor.FirstOrDefault().PishFactor_ClearingDate != null ? (int)(lstPishFactor.FirstOrDefault().PishFactor_ClearingDate.Value.Date - lstPishFactor.FirstOrDefault().PishFactor_FactorDate.Value.Date).TotalDays : 0;
 
                     }
                     else if (OpType == 1 || OpType == 2 || OpType == 31 || OpType == 32)
@@ -217,8 +217,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         if (lstFactorDetail.Count > 0)
                             lstFactorDetail[lstFactorDetail.Count - 1].visible = Visibility.Visible;
                         // When the factor date is missing, the clearing date is used in its place,
-                        // so ClearingDays becomes 0. The clearing date itself must be set.
-                        ClearingDays = (int)(lstfactor.FirstOrDefault().Factor_ClearingDate.Value.Date - (lstfactor.FirstOrDefault().Factor_FactorDate != null ? lstfactor.FirstOrDefault().Factor_FactorDate.Value.Date : lstfactor.FirstOrDefault().Factor_ClearingDate.Value.Date)).TotalDays;
+                        // so ClearingDays becomes 0. With no clearing date, ClearingDays is 0 too.
+                        ClearingDays = lstfactor.FirstOrDefault().Factor_ClearingDate != null ? (int)(lstfactor.FirstOrDefault().Factor_ClearingDate.Value.Date - (lstfactor.FirstOrDefault().Factor_FactorDate != null ? lstfactor.FirstOrDefault().Factor_FactorDate.Value.Date : lstfactor.FirstOrDefault().Factor_ClearingDate.Value.Date)).TotalDays : 0;
                         foreach (var item in lstFactorDetail)
                         {
                             CalcuteFeeAmount(item, percent, rounddecimal);
