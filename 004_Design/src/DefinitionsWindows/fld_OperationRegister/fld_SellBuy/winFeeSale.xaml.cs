@@ -221,9 +221,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
 
 
-                    // The selected row is cast to SubSaleFiProduct while the grid is bound to
-                    // csFeeSale items. The delete is keyed by product and title text.
-                    bool res = new InsertEditProduct().DeleteFeeSalePrice(ProductID, (grdFeeSaleProduct.SelectedItem as SubSaleFiProduct).SubSaleFiProduct_Title);
+                    // The selected row is cast to csFeeSale, the type the grid is bound to.
+                    // The delete is keyed by product and title text.
+                    bool res = new InsertEditProduct().DeleteFeeSalePrice(ProductID, (grdFeeSaleProduct.SelectedItem as SharedDLL.fld_ControlClass.Product.csFeeSale).Fee_Description);
                     if (res)
                     {
                         csAsanMessageBox.Show(Lang.ChangLanguage("Message.ExceededTheAmountEnteredForSale", "حذف با موفقیت انجام شد"), Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
@@ -261,7 +261,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
         private void grdFeeSaleProduct_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            object o = (sender as System.Windows.Controls.ListViewItem).Content;
+            object o = grdFeeSaleProduct.SelectedItem;
             object o2 = o;
             e.Handled = true;
         }
