@@ -726,9 +726,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         return;
                     }
                     var SerialName = lstAllSerial.SelectedItem.ToString();
-                    // The picked serial is taken as is, without the format, numerator or duplicate
-                    // checks that typed serials go through.
-                    lstSeial.Add(new csProductSerial { Serial = SerialName, ProductID = ProductID ?? 0 });
+                    // The picked serial is taken as is, without the format or numerator checks
+                    // that typed serials go through, and is skipped if already entered.
+                    if (!lstSeial.Any(w => w.Serial == SerialName))
+                        lstSeial.Add(new csProductSerial { Serial = SerialName, ProductID = ProductID ?? 0 });
                     lsvInsertSerials.ItemsSource = null;
                     lsvInsertSerials.ItemsSource = lstSeial;
 
