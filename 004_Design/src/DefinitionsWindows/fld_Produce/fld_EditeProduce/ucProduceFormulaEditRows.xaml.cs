@@ -176,11 +176,13 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                 if (columnHeader.Content.ToString() == "+")
                 {
                     WinChooseProduct choos = new WinChooseProduct(3, "Produce",ListPruduceall);
+                    StaticVariable.mainWindows.ObjextAllSetting = null;
                     choos.ShowDialog();
                     if (StaticVariable.mainWindows.ObjextAllSetting != null)
                     {
                         
                         List<csProduceDetail> AllGrid = (StaticVariable.mainWindows.ObjextAllSetting as List<csProduceDetail>).ToList();
+                        ListPruduceall = AllGrid;
                         if (AllGrid.Count>0)
                         {                           
                             grdListProduceProduct.ItemsSource = AllGrid;
@@ -286,7 +288,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             {
                 // Rows are matched to the grid by position in the same type-filtered list, so this
                 // relies on the grid showing the rows in that order.
-                List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).ToList();
+                List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
 
                 for (int i = 0; i < material.Count; i++)
                 {
@@ -367,7 +369,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                     }
                 }
             }
-            else
+            if (grdListConsumeProduct.SelectedItem != null && (grdListConsumeProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerType != 2)
             {
                 if (e.Column.Header.ToString() == "واحد کالا")
                 {
@@ -453,7 +455,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             // long.Parse throws on a non-integer value; the catch below reports it.
             long num = long.Parse(StaticVariable.mainWindows.ObjextAllSetting != null ? StaticVariable.mainWindows.ObjextAllSetting.ToString() : "0");
             StaticVariable.mainWindows.ObjextAllSetting = null;
-            List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).ToList();
+            List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
             for (int i = 0; i < material.Count; i++)
             {
                 if (grdListConsumeProduct.SelectedIndex == i)
@@ -521,7 +523,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             {
                  
             int m_selecIndex =grdListConsumeProduct.SelectedIndex;
-            List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).ToList();
+            List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
             if (e.Column.Header.ToString() == Lang.ChangLanguage("General.FeeAmount", "مبلغ فی"))
             {
 
@@ -634,9 +636,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             grdListConsumeProduct.SelectedIndex = m_selecIndex;
             setSum();
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-                throw;
+                ClassExceptions.exeption(ex, "");
             }
         }
 
@@ -657,7 +659,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             {
                 // The numeric-pad plus key multiplies the value by 1,000 as a shortcut for typing
                 // three zeros; for example, 25 becomes 25,000.
-                if (grdListConsumeProduct.CurrentCell.Column == colFee)
+                if (grdListConsumeProduct.CurrentCell.Column == colFee && grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) is TextBox)
                 {
                     (grdListConsumeProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee = (grdListConsumeProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee * 1000;
                     (grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) as TextBox).SelectionStart = (grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) as TextBox).ToString().Length;
@@ -676,7 +678,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             }
         }
         /// <summary>
-        /// Rebinds the consume grid to a copy of the list and opens an edit on the first visible
+        /// Rebinds the consume grid to a type-filtered, type-ordered copy of the list and opens an edit on the first visible
         /// column from index 3, which is the count column in the layout here.
         /// </summary>
         private void gtgloadf()
@@ -688,7 +690,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                 {
                     count = 0;
                 }
-                List<csProduceDetail> selecitem = ListProductAndCustomer.ToList();
+                List<csProduceDetail> selecitem = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
                 grdListConsumeProduct.ItemsSource = null;
                 grdListConsumeProduct.ItemsSource = selecitem;
                 // Selecting row 0 first makes sure there is a SelectedItem for the deferred cell
@@ -804,7 +806,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                         grdListConsumeProduct.BeginEdit();
                     }));
                 }
-                else if (e.Key == Key.Delete)
+                else if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
                 {
                     // The row is removed from the list field itself, so it also leaves the search
                     // and the sum.
@@ -1129,7 +1131,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             }
             else if (e.Key == Key.Add)
             {
-                if (grdListProduceProduct.CurrentCell.Column == colFeep)
+                if (grdListProduceProduct.CurrentCell.Column == colFeep && grdListProduceProduct.CurrentCell.Column.GetCellContent(grdListProduceProduct.CurrentCell.Item) is TextBox)
                 {
                     (grdListProduceProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee = (grdListProduceProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee * 1000;
                     (grdListProduceProduct.CurrentCell.Column.GetCellContent(grdListProduceProduct.CurrentCell.Item) as TextBox).SelectionStart = (grdListProduceProduct.CurrentCell.Column.GetCellContent(grdListProduceProduct.CurrentCell.Item) as TextBox).ToString().Length;
@@ -1261,7 +1263,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                         grdListProduceProduct.BeginEdit();
                     }));
                 }
-                else if (e.Key == Key.Delete)
+                else if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
                 {
                     csProduceDetail deletitem = grdListProduceProduct.SelectedItem as csProduceDetail;
                     ListPruduceall.Remove(deletitem);
@@ -1314,8 +1316,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
         {
             try
             {
-                // Save and close stay disabled for the whole run; only a failed validation turns
-                // them back on.
+                // Save and close stay disabled for the whole run and are turned back on when it
+                // ends.
                 txtProgress.Dispatcher.Invoke(() => { btnSave.IsEnabled = false; btnClose.IsEnabled = false; });
                 UpdateProgress("در حال بررسی کالاهای جایگزین ....");
                 if (!Validate_SecondGrid())
@@ -1353,10 +1355,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                     headersIds = ProducesSelected.Where(p => p.IsSelected).Select(p => new AccountingDataContext.ProduceHeader { ID = p.ID, ProduceHeader_Title = p.ProduceHeader_Title }).ToList();
                     foreach (var ii in headersIds)
                     {
-                        // The grids' ItemsSource is read from the worker thread. Each formula is
+                        // The grids' ItemsSource is read through the Dispatcher. Each formula is
                         // changed in its own context, so a failure in one formula leaves the
                         // formulas already submitted in place.
-                        changeFormul(ii, (grdListConsumeProduct.ItemsSource as List<csProduceDetail>), (grdListProduceProduct.ItemsSource as List<csProduceDetail>));
+                        changeFormul(ii, grdListConsumeProduct.Dispatcher.Invoke<List<csProduceDetail>>(() => (grdListConsumeProduct.ItemsSource as IEnumerable<csProduceDetail>).ToList()), grdListProduceProduct.Dispatcher.Invoke<List<csProduceDetail>>(() => grdListProduceProduct.ItemsSource as List<csProduceDetail>));
                         UpdateProgress("", true);
                     }
                 }
@@ -1382,6 +1384,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             catch(Exception ex)
             {
                 txtProgress.Dispatcher.Invoke(() => { ClassExceptions.exeption(ex, ""); });
+            }
+            finally
+            {
+                txtProgress.Dispatcher.Invoke(() => { btnSave.IsEnabled = true; btnClose.IsEnabled = true; });
             }
         }
 
@@ -1482,9 +1488,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
         {
             bool r = true;
 
-            if (grdListProduceProduct.ItemsSource == null)
+            var secondItems = grdListProduceProduct.Dispatcher.Invoke<List<csProduceDetail>>(() => grdListProduceProduct.ItemsSource as List<csProduceDetail>);
+            if (secondItems == null)
                 return false;
-            foreach (var item in grdListProduceProduct.ItemsSource as List<csProduceDetail>)
+            foreach (var item in secondItems)
             {
 
                 if (!item.ProduceDetail_StoreID.HasValue)
@@ -1565,7 +1572,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                 List<int> headers_id = null;
                 var pid=0;
                 var result = new List<csProduceFormula>();
-                var first_list =( grdListConsumeProduct.ItemsSource as  List<csProduceDetail>).ToList();
+                var first_list = grdListConsumeProduct.Dispatcher.Invoke<List<csProduceDetail>>(() => (grdListConsumeProduct.ItemsSource as IEnumerable<csProduceDetail>).ToList());
                 // Only rows of type 1 in non-recycled headers are searched; these are the consumed
                 // rows, the same type that changeFormul inserts.
                 var AllLists = db.ProduceHeaders.Join(db.ProduceDetails, ph => ph.ID, pd => pd.ProduceDetail_HeaderID, (ph, pd) => new
@@ -1629,6 +1636,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             {
 
                 WinChooseProduct choos = new WinChooseProduct(3, "Produce",ListPruduceall);
+                StaticVariable.mainWindows.ObjextAllSetting = null;
                 choos.ShowDialog();
                 if (StaticVariable.mainWindows.ObjextAllSetting != null)
                 {
