@@ -119,9 +119,11 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 if (lsvSearchPersons.SelectedIndex != -1)
                 {
                     AccountingDataContext.Customer prodSelected = lsvSearchPersons.SelectedItem as AccountingDataContext.Customer;
-                    // prodSelecet is looked up but never checked, so double-clicking the same
-                    // customer twice adds a second row for them.
+                    // prodSelecet is looked up so that a customer already in the list is not
+                    // added a second time.
                     csProduceDetail prodSelecet = ChoosenList.Where(w => w.ProduceDetail_ProductAndCustomerCode == prodSelected.Customer_CustomerCode && w.ProduceDetail_ProductAndCustomerType == (int)csProduceDetail.enmTypeProductInProdWindow.Personal).FirstOrDefault();
+                    if (prodSelecet != null)
+                        return;
                     csProduceDetail perProd = new csProduceDetail();
                     // Customer_CustomerCode is nullable; a customer without a code throws here and
                     // is not added.
