@@ -476,9 +476,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                                 // fee as a share of the sum of every other row's total. Its own
                                 // total is zeroed first so it is not counted in the base. For
                                 // example, if the other rows sum to 2000 and the fee is 100, the
-                                // count becomes 5.0000. If that sum is zero, the decimal division
-                                // throws, and the catch below rethrows it.
-                                lstBuyFactor[i].ProduceDetail_Count = Math.Round(lstBuyFactor[i].ProduceDetail_Fee * 100 / ProduceDetail_TotalAmount, 4);
+                                // count becomes 5.0000. If that sum is zero, the count is left as
+                                // it is.
+                                lstBuyFactor[i].ProduceDetail_Count = ProduceDetail_TotalAmount != 0 ? Math.Round(lstBuyFactor[i].ProduceDetail_Fee * 100 / ProduceDetail_TotalAmount, 4) : lstBuyFactor[i].ProduceDetail_Count;
                                 // This row's total is the negative of its fee, so it lowers the
                                 // list total rather than adding to it.
                                 lstBuyFactor[i].ProduceDetail_TotalAmountBed = -lstBuyFactor[i].ProduceDetail_Fee;
@@ -500,7 +500,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                                 // Rows coded 999140 or 999141 use the same percentage rule as
                                 // 999123. The only difference is that their total keeps the fee's
                                 // positive sign.
-                                lstBuyFactor[i].ProduceDetail_Count = Math.Round(lstBuyFactor[i].ProduceDetail_Fee * 100 / ProduceDetail_TotalAmount, 4);
+                                lstBuyFactor[i].ProduceDetail_Count = ProduceDetail_TotalAmount != 0 ? Math.Round(lstBuyFactor[i].ProduceDetail_Fee * 100 / ProduceDetail_TotalAmount, 4) : lstBuyFactor[i].ProduceDetail_Count;
                                 lstBuyFactor[i].ProduceDetail_TotalAmountBed = lstBuyFactor[i].ProduceDetail_Fee;
                                 break;
 
@@ -594,6 +594,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                             else
                             {
                                 decimal s = lstBuyFactor[i].ProduceDetail_Count * lstBuyFactor[i].ProduceDetail_Fee;
+                                lstBuyFactor[i].ProduceDetail_TotalAmountBed = s;
                             }
 
                         }
@@ -634,7 +635,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             {
                 // On the fee column, the numpad plus key multiplies the fee by 1000 and puts the
                 // new value into the editing box.
-                if (grdListConsumeProduct.CurrentCell.Column == colFee)
+                if (grdListConsumeProduct.CurrentCell.Column == colFee && grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) is TextBox)
                 {
                     (grdListConsumeProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee = (grdListConsumeProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee * 1000;
                     (grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) as TextBox).SelectionStart = (grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) as TextBox).ToString().Length;
@@ -805,7 +806,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                       }));
                 }
             }
-            else if (e.Key == Key.Delete)
+            else if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
             {
                 csProduceDetail itdel = grdListConsumeProduct.SelectedItem as csProduceDetail;
                 // Delete removes the selected line from the full list and then rebuilds the grid
