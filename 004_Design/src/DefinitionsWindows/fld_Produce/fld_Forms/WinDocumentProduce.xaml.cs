@@ -591,7 +591,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
         #endregion
 
         /// <summary>
-        /// An earlier list left in the shared main-window object is reloaded on open. The "as" cast
+        /// On a new-formula screen, an earlier list left in the shared main-window object is
+        /// reloaded on open. The "as" cast
         /// yields null for any other stored type, in which case the grid stays empty.
         /// </summary>
         private void Window_Loaded_1(object sender, RoutedEventArgs e)
@@ -602,11 +603,12 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 // anything else can fail.
                 shortcutKey();
                 #region Load from static variable to load projects
-                if (Design.Classes.StaticVariable.mainWindows.ObjextAllSetting != null)
+                if (!IsEdit && Design.Classes.StaticVariable.mainWindows.ObjextAllSetting != null)
                 {
-                    ListPruduceallP = Design.Classes.StaticVariable.mainWindows.ObjextAllSetting as List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail>;
-                    if (ListPruduceallP != null)
+                    List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail> _loadedList = Design.Classes.StaticVariable.mainWindows.ObjextAllSetting as List<SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail>;
+                    if (_loadedList != null)
                     {
+                        ListPruduceallP = _loadedList;
                         grdListProduceProduct.ItemsSource = ListPruduceallP;
                         grdListProduceProduct.Items.Refresh();
                         headerbind();
@@ -961,10 +963,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                     // yields null and Remove finds no match, so the list is unchanged.
                     ListPruduceallP.Remove(_obj as SharedDLL.fld_ControlClass.fld_Produce.csProduceDetail);
 
-                    // The totals are not recalculated here. The footer and balance update on the
-                    // next headerbind.
+                    // The footer and balance are recalculated after the grid is rebound.
                     grdListProduceProduct.ItemsSource = ListPruduceallP;
                     grdListProduceProduct.Items.Refresh();
+                    headerbind();
                 }
             }
             catch (Exception EP) { SharedDLL.ClassExceptions.exeption(EP, ""); }
