@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Threading;
 
 
 namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
@@ -170,18 +171,29 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                     // The cap keeps consumption within the batch: with OldQTY 10, entering 4
                     // leaves DocQTY 6, and entering 15 is cut back to 10 with DocQTY 0.
                     var rowObj = e.Row.Item as csConsumeProduceCount;
-                    if (rowObj.Produce_QTY <= rowObj.Produce_OldQTY)
-                        rowObj.Produce_DocQTY = rowObj.Produce_OldQTY - rowObj.Produce_QTY;
-                    else
+                    Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        rowObj.Produce_DocQTY = 0;
-                        rowObj.Produce_QTY = rowObj.Produce_OldQTY;
-                    }
+                        try
+                        {
+                            lsvInsertsub.CommitEdit(DataGridEditingUnit.Row, true);
+                            if (rowObj.Produce_QTY <= rowObj.Produce_OldQTY)
+                                rowObj.Produce_DocQTY = rowObj.Produce_OldQTY - rowObj.Produce_QTY;
+                            else
+                            {
+                                rowObj.Produce_DocQTY = 0;
+                                rowObj.Produce_QTY = rowObj.Produce_OldQTY;
+                            }
 
-                    // Setting ItemsSource to null and then back to the same list makes the grid
-                    // rebuild its rows, so the changed DocQTY and the capped QTY show up.
-                    lsvInsertsub.ItemsSource = null;
-                    lsvInsertsub.ItemsSource = listQty;
+                            // Setting ItemsSource to null and then back to the same list makes the grid
+                            // rebuild its rows, so the changed DocQTY and the capped QTY show up.
+                            lsvInsertsub.ItemsSource = null;
+                            lsvInsertsub.ItemsSource = listQty;
+                        }
+                        catch (Exception ex)
+                        {
+                            ClassExceptions.exeption(ex, "");
+                        }
+                    }), DispatcherPriority.Background);
                 }
 
                 lsvInsertsub.Focus();
