@@ -367,7 +367,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                         }
                     }
                 }
-                else if (e.Key == Key.Delete)
+                else if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
                 {
                     // Delete removes the selected row object from the full list. Rebinding then
                     // rebuilds the view without it. Customer rows are never shown, so they are
