@@ -589,6 +589,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
             // The position is centred using the canvas's DesiredSize, not the new button's size.
             btnnew.SetValue(Canvas.LeftProperty, e.GetPosition(convProduce).X - element.DesiredSize.Width / 2);
             btnnew.SetValue(Canvas.TopProperty, e.GetPosition(convProduce).Y - element.DesiredSize.Height / 2);
+            ppp.leftp = (double)btnnew.GetValue(Canvas.LeftProperty);
+            ppp.topp = (double)btnnew.GetValue(Canvas.TopProperty);
             Vector offset = VisualTreeHelper.GetOffset(btnnew);
             countbutton++;
             }
@@ -727,9 +729,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
                     csListMultiProduc listMultiProduc = ListObj.Where(w => w.CodeItem == int.Parse((sender as Button).Tag.ToString())).FirstOrDefault();
                     if (listMultiProduc != null)
                     {
-                            // The duplicate check looks for forset's tag among the sender's
-                            // children, which is the reverse of the link about to be made.
-                            csListMultiProduc.Childlist con = listMultiProduc.ChildCodeItem.Where(w => w.ChildCodeItem == int.Parse((forset as Button).Tag.ToString())).FirstOrDefault();
+                            // The duplicate check looks for the sender's tag among forset's
+                            // children, which is the link about to be made.
+                            csListMultiProduc.Childlist con = ListObj.Where(w => w.CodeItem == int.Parse((forset as Button).Tag.ToString())).FirstOrDefault().ChildCodeItem.Where(w => w.ChildCodeItem == int.Parse((sender as Button).Tag.ToString())).FirstOrDefault();
                             if (con == null)
                             {
                                 // The arrow key is the parent tag followed by the child tag.
@@ -1032,6 +1034,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
             ppp.obj = new List<csProduceDetail>();
             // The supplied list replaces the empty one created just above.
             ppp.obj = _lsContent;
+            ppp.Titlemul = _Title;
+            ppp.leftp = _left;
+            ppp.topp = _top;
             ppp.CodeItem = countbutton;
             ppp.ChildCodeItem = new List<csListMultiProduc.Childlist>();
             ppp.ParantCodeItem = new List<csListMultiProduc.Parentlist>();
