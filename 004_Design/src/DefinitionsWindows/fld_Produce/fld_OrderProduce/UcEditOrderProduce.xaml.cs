@@ -1142,8 +1142,16 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     }
                     else if (e.Column == colPrCount)
                     {
-                        // The count typed in the grid is copied straight into FactorDetail_Count.
-                        _lstproduce[RowIndex].FactorDetail_Count = _lstproduce[RowIndex].DisplayCount;
+                        // The count typed in the grid is in the shown unit and is turned into the
+                        // third unit before it is stored in FactorDetail_Count.
+                        ClassFactorDetail countRow = _lstproduce[RowIndex];
+                        decimal unitFactor = 1;
+                        if (countRow.selectUnit != null && countRow.selectUnit.idUnit == countRow.unit1)
+                            unitFactor = Convert.ToDecimal((countRow.RatioSecondTofirst != 0 ? countRow.RatioSecondTofirst : 1) *
+                                                           (countRow.RatioThirdToSecond != 0 ? countRow.RatioThirdToSecond : 1));
+                        else if (countRow.selectUnit != null && countRow.selectUnit.idUnit == countRow.unit2)
+                            unitFactor = Convert.ToDecimal(countRow.RatioThirdToSecond != 0 ? countRow.RatioThirdToSecond : 1);
+                        countRow.FactorDetail_Count = countRow.DisplayCount * unitFactor;
                     }
                     else if (e.Column == colDesc)
                     {
@@ -1244,10 +1252,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
 
                 if (new ClassUserOptions().CheckOption_BooleanValue((int)EnumUserOptionActives.AllowDatesLargeFromToday))
                 {
-                    // The option value is truncated and made negative before it is added to today.
-                    // For example, an option of 3 gives day = -3, so any order date later than
-                    // three days before now is rejected.
-                    decimal day = Decimal.Truncate(new DataBase.Class.ClassUserOptions().CheckOption_DecimalValue((int)EnumUserOptionActives.TimeToForward)) * -1;
+                    // The option value is truncated before it is added to today.
+                    // For example, an option of 3 gives day = 3, so any order date later than
+                    // three days from now is rejected.
+                    decimal day = Decimal.Truncate(new DataBase.Class.ClassUserOptions().CheckOption_DecimalValue((int)EnumUserOptionActives.TimeToForward));
                     if (dtpDate.SelectedDateTime != null && dtpDate.SelectedDateTime.Value.Date > DateTime.Now.AddDays((int)day))
                     {
                         csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessDenaiToFactorFree", "تاریخ انتخابی از تاریخ امروز بزرگتر هست"), Lang.ChangLanguage("Message.Warning", "هشدار"),
@@ -1282,7 +1290,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     PishProduce_CompanyID = SharedClassStatic.CompanyID,
                     PishProduce_ClearingDate = ClearingDate,
                     PishProduceDetail_AddressTahvil = txtAddress.Text,
-                    PishProduce_Priority = Int32.Parse((cmbPriority.SelectedItem as ComboBoxItem).Tag.ToString()),
+                    PishProduce_Priority = cmbPriority.SelectedItem is ComboBoxItem ? Int32.Parse((cmbPriority.SelectedItem as ComboBoxItem).Tag.ToString()) : pishproduceEdit.PishProduce_Priority,
                     PishProduce_isPrintNumerator = pishproduceEdit.PishProduce_isPrintNumerator,
                     PishProduce_isPrintAttribute = pishproduceEdit.PishProduce_isPrintAttribute
                    ,
