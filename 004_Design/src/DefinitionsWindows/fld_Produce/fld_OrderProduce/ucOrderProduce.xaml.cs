@@ -209,7 +209,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
 
         /// <summary>
         /// The first close happens during loading, when the control opens and closes the drop-down
-        /// itself. It resets the customer instead of applying it.
+        /// itself. Without a default customer it resets the customer instead of applying it.
         /// </summary>
         private void cmbSearchPeopel_DropDownClosed(object sender, EventArgs e)
         {
@@ -653,8 +653,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     var s = reposit.GetSettingsGeneral(445, SharedDLL.SharedClassStatic.USID);
                     int DefaultCustomerID = new DataBase.Class.ClassUserOptions().CheckOption_DefaultCustomer(436);
                     // The drop-down is opened and closed here so the customer search control is
-                    // created and a default customer from option 436 can be selected. That close
-                    // is the first-load close handled in cmbSearchPeopel_DropDownClosed.
+                    // created and a default customer from option 436 can be selected. Without a
+                    // default customer, that close is the first-load close handled in
+                    // cmbSearchPeopel_DropDownClosed.
                     cmbSearchPeopel.IsDropDownOpen = true;
                     if (DefaultCustomerID > 0)
                     {
@@ -662,6 +663,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                         SharedDLL.fld_ControlClass.csCustomer customer = CustomerFrm.TreeDevSelectCustomer(DefaultCustomerID);
 
                         cmbSearchPeopel.SelectedIndex = 1;
+                        isFirstLoadCmbCustomerFrm = false;
                     }
 
                     cmbSearchPeopel.IsDropDownOpen = false;
@@ -1260,15 +1262,17 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> FactorMem = new List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>();
                     // Rows with no product are dropped from the grid before saving, so the checks
                     // below and the saved detail list see only rows whose FactorDetail_ProductID
-                    // is above zero. The grid is rebound to a new list, so lstProduce no longer
-                    // backs it after this point.
+                    // is above zero. lstProduce is trimmed to those rows and still backs the grid.
                     if (grdProduce.Items.Count > 0 && ((grdProduce.ItemsSource) as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Where(w => w.FactorDetail_ProductID > 0).Count() > 0)
                     {
                         List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> x;
                         x = new List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>();
                         x = ((grdProduce.ItemsSource) as List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail>).Where(w => w.FactorDetail_ProductID > 0).ToList();
+                        lstProduce.Clear();
+                        lstProduce.AddRange(x);
+                        lstProduce[lstProduce.Count - 1].visible = System.Windows.Visibility.Visible;
                         grdProduce.ItemsSource = null;
-                        grdProduce.ItemsSource = x;
+                        grdProduce.ItemsSource = lstProduce;
                     }
 
                     // Runs on whatever the grid holds. If no row had a product, the filter above
