@@ -119,14 +119,14 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ProduceLine
         {
             try
             {
-                // Only rows with the recycle flag false are listed. DateSet must have a value,
-                // because .Value throws on null and FillList then leaves the list empty.
+                // Only rows with the recycle flag false are listed. Rows whose DateSet has no
+                // value are skipped.
                 List<MultiProduceHeader> leLstProduce = ClassDataBaseAsan7.asan_dbAsan7.MultiProduceHeaders.Where(w => w.MultiProduceHeader_Recycle == false).ToList();
                 // With no rows, produceList stays as the empty list it was created with, so the
                 // grid binds to an empty list, not null.
                 if (leLstProduce.Count > 0)
                 {
-                    produceList = leLstProduce.Select(l => new csProduceList()
+                    produceList = leLstProduce.Where(l => l.MultiProduceHeader_DateSet.HasValue).Select(l => new csProduceList()
                     {
                         id = l.MultiProduceHeader_ID,
                         Level = 0,
