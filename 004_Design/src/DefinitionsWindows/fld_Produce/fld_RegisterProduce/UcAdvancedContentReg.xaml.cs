@@ -906,10 +906,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                                 var lst = win.ListConsum;
 
                                 // A null result leaves the type 1 entries as they are. Otherwise
-                                // every type 1 entry is replaced and the type is forced to 1.
+                                // this product's type 1 entries are replaced and the type is forced to 1.
                                 if (lst != null)
                                 {
-                                    producqty.RemoveAll(w => w.Produce_Type == 1);
+                                    producqty.RemoveAll(w => w.Produce_Type == 1 && w.Produce_ProduceID == wini.ProduceDetail_ProductAndCustomerCode);
                                     foreach (var item1 in lst)
                                     {
                                         csConsumeProduceCount poo = new csConsumeProduceCount();
@@ -948,9 +948,12 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
 
                 if (e.Column == colFeeAmount)
                 {
-                    // Changing the fee always writes fee times count to credit, whichever side the
-                    // row was on.
-                    _pro[row].ProduceDetail_TotalAmountBes = _pro[grdListProduceProduct.SelectedIndex].ProduceDetail_Fee * _pro[row].ProduceDetail_Count;
+                    // Changing the fee writes fee times count to debit on a debit row, and to
+                    // credit otherwise.
+                    if (_pro[row].ProduceDetail_TotalAmountBed > 0)
+                        _pro[row].ProduceDetail_TotalAmountBed = _pro[row].ProduceDetail_Fee * _pro[row].ProduceDetail_Count;
+                    else
+                        _pro[row].ProduceDetail_TotalAmountBes = _pro[grdListProduceProduct.SelectedIndex].ProduceDetail_Fee * _pro[row].ProduceDetail_Count;
 
                     grdListProduceProduct.ItemsSource = null;
                     grdListProduceProduct.ItemsSource = _pro;
