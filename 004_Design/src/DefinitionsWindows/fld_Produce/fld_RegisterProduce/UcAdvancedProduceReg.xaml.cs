@@ -406,6 +406,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                         csGartevelMessageBox.Show(Lang.ChangLanguage("Message.DoYouWantRemoveFactor", "حذف با موفقیت انجام شد"), Lang.ChangLanguage("Header.Message", "پیام"),
                              MessageBoxButton.OK, MessageBoxImage.Information);
 
+                        txtTitleSearch.Text = "";
                         fillList();
                     }
                 }
