@@ -227,10 +227,14 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                 if (flagLoaded)
                 {
                     // The fee, total amount, user and entry date columns hidden by the summed view
-                    // stay hidden here.
+                    // are shown again here.
                     colDateProduce.Visible = true;
                     colDocId.Visible = true;
                     colStore.Visible = true;
+                    colDateSetProduce.Visible = true;
+                    colPrFee.Visible = true;
+                    colPrTotalAmount.Visible = true;
+                    colUserName.Visible = true;
 
                     gridPaging1.ResetPageIndex();
                     gridPaging1.TotalCount = fillList(1, 20);
@@ -378,9 +382,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
         {
             if (e.Key == Key.F2)
             {
-                // The total returned here is dropped, so the paging count is not updated and the
-                // view's columns stay as they were.
-                SEarchSumProduct(gridPaging1.PageIndex, gridPaging1.PageSize);
+                // Reruns the query that matches the selected view and updates the paging count.
+                SubProductsearch();
             }
 
         }
