@@ -119,6 +119,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
             var ListDt = ListDt1.Where(w => w.ProduceDocDetail_DocHeaderId == idDoc).ToList();
             for (int i = 0; i < ListDt.Count; i++)
             {
+                decimal qty = decimal.Parse(ListDt[i].ProduceDocDetail_QTY.GetValueOrDefault().ToString());
                 // A TypeContent of 2 marks a customer or investor line, and any other value a
                 // product line. ProductOrCustomerID is matched by ID against the list for that
                 // kind, while the other list is compared against 0.
@@ -149,12 +150,12 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                         //بابت
                         vr.ProduceDetail_TotalAmountBed = ListDt[i].ProduceDocDetail_Amount.Value;
                     }
-                    vr.ProduceDetail_Count = decimal.Parse(ListDt[i].ProduceDocDetail_QTY.Value.ToString());
-                    vr.ProduceDetail_CountOld = decimal.Parse(ListDt[i].ProduceDocDetail_QTY.Value.ToString());
+                    vr.ProduceDetail_Count = qty;
+                    vr.ProduceDetail_CountOld = qty;
                     // The fee is the unit price, amount divided by quantity. For example, 1200
-                    // over a quantity of 4 gives 300. A zero quantity throws here, and the catch
-                    // in fillList then returns 0 and leaves the grid's previous source in place.
-                    vr.ProduceDetail_Fee = ListDt[i].ProduceDocDetail_Amount.Value / decimal.Parse(ListDt[i].ProduceDocDetail_QTY.ToString());
+                    // over a quantity of 4 gives 300. A zero or missing quantity gives a fee
+                    // of 0.
+                    vr.ProduceDetail_Fee = qty == 0 ? 0 : ListDt[i].ProduceDocDetail_Amount.Value / qty;
                     lst.Add(vr);
                 }
 
@@ -166,8 +167,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                     dt.ProduceDetail_ProductAndCustomerCode = prod.Product_Code != null ? prod.Product_Code.Value : 0;
                     dt.ProduceDetail_ProductAndCustomerName = prod.Product_Name;
                     // CountOld starts equal to Count, so both hold the stored quantity.
-                    dt.ProduceDetail_CountOld = decimal.Parse(ListDt[i].ProduceDocDetail_QTY.Value.ToString());
-                    dt.ProduceDetail_Count = decimal.Parse(ListDt[i].ProduceDocDetail_QTY.Value.ToString());
+                    dt.ProduceDetail_CountOld = qty;
+                    dt.ProduceDetail_Count = qty;
                     // The unit shown prefers the third unit, then the second, then the first. If
                     // the chosen ID has no row in the cached units, FirstOrDefault returns null
                     // and reading Unit_Unit throws.
@@ -208,7 +209,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                     {
                         dt.ProduceDetail_TotalAmountBes = ListDt[i].ProduceDocDetail_Amount.Value;
                     }
-                    dt.ProduceDetail_Fee = ListDt[i].ProduceDocDetail_Amount.Value / decimal.Parse(ListDt[i].ProduceDocDetail_QTY.ToString());
+                    dt.ProduceDetail_Fee = qty == 0 ? 0 : ListDt[i].ProduceDocDetail_Amount.Value / qty;
                     //anbar id
                     dt.ProduceDetail_StoreID = ListDt[i].ProduceDocDetail_StoreId != null ? ListDt[i].ProduceDocDetail_StoreId : 0;
                     //نام انبار
