@@ -111,8 +111,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                     end = int.Parse(txtEndNum.Text);
                 }
                 // An empty start date falls back to 1 Jan 1800 and an empty start time to 00:00,
-                // so the lower bound covers every earlier record. These combined values are built
-                // but the query below receives the raw picker dates instead.
+                // so the lower bound covers every earlier record. The query below receives the raw
+                // picker dates, and the times of these combined values when a time is picked.
                 DateTime start1 = ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpStart).SelectedDateTime ?? new DateTime(1800, 1, 1);
                 DateTime dats = new DateTime(start1.Year, start1.Month, start1.Day, tpkStart.Value?.Hour ?? 0
                     , tpkStart.Value?.Minute ?? 0, 0);
@@ -152,7 +152,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                         ucProduct.SelectedProduct.Product_ID : (int?)null,
                         ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpStart).SelectedDateTime
                     , ((FarsiLibrary.WPF.Controls.FXDatePicker)dtpEnd).SelectedDateTime, start, end
-                    ,null,  null, ucPaging.PageIndex, ucPaging.PageSize, out rowcount
+                    ,tpkStart.Value == null ? (TimeSpan?)null : dats.TimeOfDay, tpkEnd.Value == null ? (TimeSpan?)null : date.TimeOfDay, ucPaging.PageIndex, ucPaging.PageSize, out rowcount
                     );
                 grdSaleBuy1.ItemsSource = null;
                 grdSaleBuy1.ItemsSource = result;
