@@ -55,8 +55,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
         #region  Constructor
 
         /// <summary>
-        /// This parameterless form is used to open a fresh screen after a save. It adds the first
-        /// empty row but sets no tooltip and does not translate the labels.
+        /// This parameterless form adds the first empty row but sets no tooltip and does not
+        /// translate the labels.
         /// </summary>
         public ucProduceFormul()
         {
@@ -292,7 +292,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     cnmbtn.Items.Clear();
                     {
                         MenuItem m1 = new MenuItem();
-                        m1.Header = "حذف";
+                        m1.Header = Lang.ChangLanguage("General.Delete", "حذف");
                         m1.Click += new RoutedEventHandler(m1_Click);
                         cnmbtn.Items.Add(m1);
 
@@ -351,9 +351,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
 
                             // A first row whose ProductAndCustomerID is 0 is the empty row from
                             // AddNewRow, so the whole list is cleared and the pick replaces it.
-                            // Otherwise the edited row is removed and the new item is appended. A
-                            // replaced row therefore moves to the end of the list rather than
-                            // keeping its place.
+                            // Otherwise the edited row is removed and the new item is inserted at
+                            // the same index, so a replaced row keeps its place.
                             if (ListPruduceallP.FirstOrDefault().ProduceDetail_ProductAndCustomerID == 0)
                             {
                                 ListPruduceallP.Clear();
@@ -373,7 +372,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                                 }
 
                              }
-                            ListPruduceallP.Add(newItem);
+                            ListPruduceallP.Insert(Math.Min(Math.Max(selectRow, 0), ListPruduceallP.Count), newItem);
                             grdListProduceProduct.ItemsSource = null;
 
                             grdListProduceProduct.ItemsSource = ListPruduceallP;
@@ -431,9 +430,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                                 }
                             }
 
-                            ListPruduceallP.Add(newItem);
+                            ListPruduceallP.Insert(Math.Min(Math.Max(selectRow, 0), ListPruduceallP.Count), newItem);
                             grdListProduceProduct.ItemsSource = null;
                             grdListProduceProduct.ItemsSource = ListPruduceallP;
+                            grdListProduceProduct.SelectedIndex = selectRow;
                             this.Dispatcher.BeginInvoke(new Action(() =>
                             {
                                 try
@@ -944,7 +944,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                                 // After a successful save this screen closes and a fresh, empty
                                 // formula screen opens for the next entry.
                                 StaticVariable.mainWindows.closeWin(this, true);
-                                ucProduceFormul newratong = new ucProduceFormul();
+                                ucProduceFormul newratong = new ucProduceFormul(FrmCode);
                                 StaticVariable.mainWindows.openWindowModel(newratong);
                             }
                             else
@@ -1078,9 +1078,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
         {
             try
             {
-                // The menu item header is set to the literal "حذف" in
+                // The menu item header is set to the translated delete text in
                 // grdListProduceProduct_PreviewMouseRightButtonDown. Delete runs only when the
-                // translated text is that same string.
+                // header matches that translated text.
                 if (((MenuItem)sender).Header.ToString() == Lang.ChangLanguage("General.Delete", "حذف"))
                 {
                     var selecteditem = grdListProduceProduct.SelectedItem;
