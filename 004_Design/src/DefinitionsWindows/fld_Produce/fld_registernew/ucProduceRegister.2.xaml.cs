@@ -188,6 +188,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     // unitholder is always empty here, so the title is the count, two spaces and
                     // the name of the type-3 row, or the count and a blank when no such row
                     // exists.
+                    string oldtitle = myOriginaltitle;
                     myOriginaltitle = txtAdvancedConNum.Text + " " + unitholder + " " + phholder;
                     txtAdvancedtitle.Text = myOriginaltitle;
 
@@ -206,9 +207,12 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                             Prdetail[i].ProduceDetail_TotalAmountBes = Prdetail[i].ProduceDetail_Count * Prdetail[i].ProduceDetail_Fee;
                             if (Prdetail[i].ProduceDetail_ProductAndCustomerType == 2)
                             {
-                                // The title is appended on every call, so each change of batch
-                                // size adds it again to type-2 credit descriptions.
-                                Prdetail[i].ProduceDetail_Desc = Prdetail[i].ProduceDetail_Desc + " " + myOriginaltitle;
+                                // The title is appended on every call, replacing the title added
+                                // by the previous call so it appears only once.
+                                string baseDesc = Prdetail[i].ProduceDetail_Desc;
+                                if (!string.IsNullOrEmpty(oldtitle) && baseDesc != null && baseDesc.EndsWith(" " + oldtitle))
+                                    baseDesc = baseDesc.Substring(0, baseDesc.Length - oldtitle.Length - 1);
+                                Prdetail[i].ProduceDetail_Desc = baseDesc + " " + myOriginaltitle;
                             }
                         }
                         // This runs once per row with the same count and rebuilds the serial list
