@@ -198,7 +198,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                         // This row's own Bes is cleared before the sums so it does not count
                         // toward the gap it is meant to close.
                         prd[selindex].ProduceDetail_TotalAmountBes = 0;
-                        decimal balns = prd.Sum(w => w.ProduceDetail_TotalAmountBes) - prd.Sum(w => w.ProduceDetail_TotalAmountBed);
+                        decimal balns = prd.Sum(w => w.ProduceDetail_TotalAmountBes) - prd.Sum(w => w.ProduceDetail_TotalAmountBed) + prd[selindex].ProduceDetail_TotalAmountBed;
                         // Nothing changes unless credits exceed debits, so a zero or negative gap
                         // leaves the row as it was.
                         if (balns > 0)
@@ -227,7 +227,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     {
 
                         prd[selindex].ProduceDetail_TotalAmountBed = 0;
-                        decimal balns = prd.Sum(w => w.ProduceDetail_TotalAmountBed) - prd.Sum(w => w.ProduceDetail_TotalAmountBes);
+                        decimal balns = prd.Sum(w => w.ProduceDetail_TotalAmountBed) - prd.Sum(w => w.ProduceDetail_TotalAmountBes) + prd[selindex].ProduceDetail_TotalAmountBes;
                         if (balns > 0)
                         {
                             prd[selindex].ProduceDetail_TotalAmountBes = balns;
