@@ -282,9 +282,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                     grdListProduceProduct.Focus();
                     grdListProduceProduct.BeginEdit();
                 }
-                else if (Prdetail[Prdetail.Count - 1].ProduceDetail_ProduceID != null && (Prdetail[Prdetail.Count - 1].ProduceDetail_StoreID != 0 || Prdetail[Prdetail.Count - 1].ProduceDetail_StoreID != null) &&
+                else if (Prdetail[Prdetail.Count - 1].ProduceDetail_ProduceID != null && (Prdetail[Prdetail.Count - 1].ProduceDetail_StoreID != 0 && Prdetail[Prdetail.Count - 1].ProduceDetail_StoreID != null) &&
                     (Prdetail[Prdetail.Count - 1].ProduceDetail_TotalAmountBed > 0 || Prdetail[Prdetail.Count - 1].ProduceDetail_TotalAmountBes > 0) ||
-                    Prdetail[Prdetail.Count - 1].ProduceDetail_ProductAndCustomerID > 0 && (Prdetail[Prdetail.Count - 1].ProduceDetail_TotalAmountBed > 0 || Prdetail[Prdetail.Count - 1].ProduceDetail_TotalAmountBes > 0))
+                    Prdetail[Prdetail.Count - 1].ProduceDetail_ProductAndCustomerID > 0 && Prdetail[Prdetail.Count - 1].ProduceDetail_ProductAndCustomerType == 2 && (Prdetail[Prdetail.Count - 1].ProduceDetail_TotalAmountBed > 0 || Prdetail[Prdetail.Count - 1].ProduceDetail_TotalAmountBes > 0))
                 {
                     // The stock check is skipped when Refer is 2. If the check fails, no row is
                     // added and the totals are not recalculated.
@@ -485,7 +485,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 // Click handlers from piling up.
                 cnmbtn.Items.Clear();
                 MenuItem m1 = new MenuItem();
-                m1.Header = "حذف";
+                m1.Header = Lang.ChangLanguage("General.Delete", "حذف");
                 m1.Click += m1_Click;
                 cnmbtn.Items.Add(m1);
                 grdListProduceProduct.ContextMenu = cnmbtn;
