@@ -403,7 +403,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
     private void menuConvertLastPrice_Click(object sender, System.Windows.RoutedEventArgs e)
     {
       var temp = grdListProduceProduct.ItemsSource as List<csProduceDetail>;
-      // The material total is taken from the Bes amounts of all rows before any repricing below.
+      // The material total is taken from the Bes amounts of all rows, and taken again after the
+      // repricing below.
       var ToMaterialSumPricr = temp.Sum(p => p.ProduceDetail_TotalAmountBes);
       //convert all product buy to last price of product
       using (var contex = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
@@ -430,33 +431,37 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             ProduceDetail.CantchangePrice = true;
           }
         }
+        ToMaterialSumPricr = temp.Sum(p => p.ProduceDetail_TotalAmountBes);
         //for  moves convert  sum
         var ProduceDetailMoveList = temp.Where(p => p.ProduceDetail_ProductAndCustomerType == 3).ToList();
         // With a single produced row, the whole material cost goes onto that row.
         if (ProduceDetailMoveList.Count() == 1){//only one row
 
           ProduceDetailMoveList.First().ProduceDetail_TotalAmountBed = ToMaterialSumPricr; //set all material sum to move line can be Sumof(*) buy it is better
-          // This fee uses the sum taken after repricing, while the Bed set just above uses the
-          // earlier total. A count of 0 throws on the decimal division.
+          // This fee uses the same repriced sum as the Bed set just above. A count of 0 throws on
+          // the decimal division.
           ProduceDetailMoveList.First().ProduceDetail_Fee = temp.Sum(p => p.ProduceDetail_TotalAmountBes) / ProduceDetailMoveList.First().ProduceDetail_Count;
         }
         else{
           //convert line to sum
+          var MoveSumBed = ProduceDetailMoveList.Sum(m => m.ProduceDetail_TotalAmountBed);
+          var AssignedAmount = 0m;
           foreach (var ProduceMoveDetail in temp.Where(p => p.ProduceDetail_ProductAndCustomerType == 3)){
             var Amount = 0m;
 
 
             // The last produced row is handled apart from the proportional rows.
             if (ProduceMoveDetail == temp.Where(p => p.ProduceDetail_ProductAndCustomerType == 3).Last()){
-              Amount = ToMaterialSumPricr - ProduceMoveDetail.ProduceDetail_TotalAmountBed;
+              Amount = ToMaterialSumPricr - AssignedAmount;
             }
             else{
               // Each other produced row takes a share of the material total in proportion to its
               // current Bed. For example, a total of 1000 and a Bed of 200 out of 500 gives 400.
-              Amount = ToMaterialSumPricr * (ProduceMoveDetail.ProduceDetail_TotalAmountBed / ProduceDetailMoveList.Sum(m => m.ProduceDetail_TotalAmountBed));
+              Amount = ToMaterialSumPricr * (ProduceMoveDetail.ProduceDetail_TotalAmountBed / MoveSumBed);
             }
 
             ProduceMoveDetail.ProduceDetail_TotalAmountBed = Amount;
+            AssignedAmount += Amount;
             // The fee is derived back from the new amount, so Amount / Count must not divide by 0.
             ProduceMoveDetail.ProduceDetail_Fee = Amount / ProduceMoveDetail.ProduceDetail_Count;
           }
