@@ -112,9 +112,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
         {
             try
             {
-                // Any key released closes the window, so the key-up from the Enter that opened it,
-                // or from moving with the arrows, can close it with storeID still 0.
-                this.Close();
+                // Releasing Escape closes the window without a choice, leaving storeID 0.
+                if (e.Key == Key.Escape)
+                    this.Close();
             }
 
             catch (Exception ex)
