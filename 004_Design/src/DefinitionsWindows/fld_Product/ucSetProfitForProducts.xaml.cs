@@ -494,9 +494,10 @@ namespace Design.DefinitionsWindows.fld_Product
                             if (cmbPercent.SelectedIndex == 0)
                             {
                                 // UpDown is 0 for a margin, 1 for an increase and -1 for a
-                                // decrease, so the result is cost*p/100 plus cost times UpDown.
+                                // decrease, so the result is cost*p/100 plus cost times UpDown,
+                                // or cost minus cost*p/100 for a decrease.
                                 // With cost 200000 and 10: margin 20000, increase 220000, decrease
-                                // -180000.
+                                // 180000.
                                 UpDown = cmbUpDown.SelectedIndex == 0 ? 0 : cmbUpDown.SelectedIndex == 1 ? 1 : -1;
 
                                 decimal? Plus, Rate, Total;
@@ -506,7 +507,7 @@ namespace Design.DefinitionsWindows.fld_Product
                                     Rate = Plus / ddd;
 
                                     Total = csProduct.Product_LastFeeBuy * UpDown;
-                                    Total = Rate + Total;
+                                    Total = UpDown < 0 ? -Total - Rate : Rate + Total;
 
                                     NewPrice = CreateRoundedNumber(Total ?? 0);
 
@@ -579,7 +580,7 @@ namespace Design.DefinitionsWindows.fld_Product
                                     Plus = csProduct.Product_FeeBuyRial * myTxt;
                                     Rate = Plus / ddd;
                                     Total = csProduct.Product_FeeBuyRial * UpDown;
-                                    Total = Rate + Total;
+                                    Total = UpDown < 0 ? -Total - Rate : Rate + Total;
                                     NewPrice = CreateRoundedNumber(Total ?? 0);
                                     grdProduct.SetCellValue(i, colProfit, NewPrice);
 
@@ -640,7 +641,7 @@ namespace Design.DefinitionsWindows.fld_Product
                                     Plus = csProduct.Product_FeeNowCurrency * myTxt;
                                     Rate = Plus / ddd;
                                     Total = csProduct.Product_FeeNowCurrency * UpDown;
-                                    Total = Rate + Total;
+                                    Total = UpDown < 0 ? -Total - Rate : Rate + Total;
                                     NewPrice = CreateRoundedNumber(Total ?? 0);
 
                                     grdProduct.SetCellValue(i, colProfit, NewPrice);
@@ -798,14 +799,13 @@ namespace Design.DefinitionsWindows.fld_Product
                             if (chCellNotZeroForSale.IsChecked == true)
                             {
 
-                                // The zero test uses Product_FeeNowCurrency in every base branch,
-                                // not the base price that was chosen.
-                                if (myProduct.Product_FeeNowCurrency != 0)
+                                // The zero test uses the base price that was chosen.
+                                if (myProduct.Product_LastFeeBuy != 0)
                                 {
                                     grdProduct.SetCellValue(rowCounter, colProductNewFeeSale, myValue);
 
                                 }
-                                else if (myProduct.Product_FeeNowCurrency == 0)
+                                else if (myProduct.Product_LastFeeBuy == 0)
                                 {
                                     grdProduct.SetCellValue(rowCounter, colProductNewFeeSale, 0);
 
@@ -835,12 +835,12 @@ namespace Design.DefinitionsWindows.fld_Product
                             if (chCellNotZeroForSale.IsChecked == true)
                             {
 
-                                if (myProduct.Product_FeeNowCurrency != 0)
+                                if (myProduct.Product_FeeBuyRial != 0)
                                 {
                                     grdProduct.SetCellValue(rowCounter, colProductNewFeeSale, myValue);
 
                                 }
-                                else if (myProduct.Product_FeeNowCurrency == 0)
+                                else if (myProduct.Product_FeeBuyRial == 0)
                                 {
                                     grdProduct.SetCellValue(rowCounter, colProductNewFeeSale, 0);
 
@@ -901,12 +901,12 @@ namespace Design.DefinitionsWindows.fld_Product
                             if (chCellNotZeroForSale.IsChecked == true)
                             {
 
-                                if (myProduct.Product_FeeNowCurrency != 0)
+                                if (myProduct.Product_PrimeryFiSale != 0)
                                 {
                                     grdProduct.SetCellValue(rowCounter, colProductNewFeeSale, myValue);
 
                                 }
-                                else if (myProduct.Product_FeeNowCurrency == 0)
+                                else if (myProduct.Product_PrimeryFiSale == 0)
                                 {
                                     grdProduct.SetCellValue(rowCounter, colProductNewFeeSale, 0);
 
@@ -950,7 +950,7 @@ namespace Design.DefinitionsWindows.fld_Product
             {
                 // The query is deferred and reads the current grid source, which SearchProducts
                 // may have replaced since the calculation.
-                var Temp = (grdProduct.ItemsSource as List<csProduct>).Where(a => a.modify == true && this.IsNewSaleChanged == true);
+                var Temp = (grdProduct.ItemsSource as List<csProduct> ?? new List<csProduct>()).Where(a => a.modify == true && this.IsNewSaleChanged == true);
 
                 foreach (csProduct item in Temp)
                 {
@@ -985,7 +985,8 @@ namespace Design.DefinitionsWindows.fld_Product
             List<csProduct> products = GridManager<csProduct>.GetFilteredData(grdProduct);
 
             // The selected row's margin is copied to every filtered row. A null margin copies 0,
-            // and with no row selected the cast yields null and this line throws.
+            // and with no row selected nothing is copied.
+            if (grdProduct.SelectedItem as csProduct == null) return;
             decimal profitValue = (grdProduct.SelectedItem as csProduct).ProductProfit ?? 0.00m;
             int rowCounter = 0;
             foreach (csProduct product in products)
