@@ -104,9 +104,11 @@ namespace Design.DefinitionsWindows.fld_Reminder
                 btnEdit.Visibility = Visibility.Visible;
                 btnDelete.Visibility = Visibility.Visible;
                 AccountingDataContext.ReminderHeader reminder = new SharedDLL.DocumentEngine.OperationLoad.GetReminder().GetReminderLoadDetail(reminderID, out Number);
-                // The stored group value is used as a list position, not matched against item Tags
-                // as the user box is. A null value selects the "select" item.
-                cmbType.SelectedIndex = reminder.ReminderHeader_GroupUser ?? 0;
+                // Groups are matched by Tag text, as the user box is. A null value selects the
+                // "select" item.
+                cmbType.SelectedItem = cmbType.Items.Cast<ComboBoxItem>().ToList()
+                    .Where(w => w.Tag != null && w.Tag.ToString() == (reminder.ReminderHeader_GroupUser ?? 0).ToString())
+                    .FirstOrDefault();
                 txtDescription.Text = reminder.ReminderHeader_Description;
                 if (reminder.ReminderHeader_CustomerID != null && reminder.ReminderHeader_CustomerID > 0)
                 {
@@ -397,9 +399,9 @@ namespace Design.DefinitionsWindows.fld_Reminder
                 {
                     using (var context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(SharedDLL.Classes.MyService.AccountingDatabse) as AccountingDataContext.AccountingDataContextDataContext)
                     {
-                        // Unlike the drop-down check, this one does not exclude customer id 0.
-                        if (context.ReminderHeaders.Any(m => ((m.Recycled ?? false) == false || m.Recycled == null)
-                                           && m.ReminderHeader_CustomerID == ucCustomer.CustomerCode.Customer_ID))
+                        // Like the drop-down check, this one does not count customer id 0.
+                        if (CustomerID != 0 && context.ReminderHeaders.Any(m => ((m.Recycled ?? false) == false || m.Recycled == null)
+                                           && m.ReminderHeader_CustomerID == CustomerID))
                         {
 
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.PleaseSelectPersonName", "به ازای هر شخص فقط یک یادآور می توانید داشته باشید"),
@@ -429,25 +431,7 @@ namespace Design.DefinitionsWindows.fld_Reminder
                     ReminderHeader_ToDate = dateTo,
                     ReminderHeader_TypeSend = rabOnce.IsChecked == true ? 1 : (rabDialy.IsChecked == true ? 2 : 3),
                 };
-                // LoopNumOfDay is set only for weekly reminders. If no day is checked, it stays
-                // unset.
-                if (rabweekly.IsChecked == true )
-                {
-                    if (chkDay7.IsChecked == true)
-                        ReminderHeader.ReminderHeader_LoopNumOfDay = 7;
-                    else if (chkDay1.IsChecked == true)
-                        ReminderHeader.ReminderHeader_LoopNumOfDay = 1;
-                    else if (chkDay2.IsChecked == true)
-                        ReminderHeader.ReminderHeader_LoopNumOfDay = 2;
-                    else if (chkDay3.IsChecked == true)
-                        ReminderHeader.ReminderHeader_LoopNumOfDay = 3;
-                    else if (chkDay4.IsChecked == true)
-                        ReminderHeader.ReminderHeader_LoopNumOfDay = 4;
-                    else if (chkDay5.IsChecked == true)
-                        ReminderHeader.ReminderHeader_LoopNumOfDay = 5;
-                    else if (chkDay6.IsChecked == true)
-                        ReminderHeader.ReminderHeader_LoopNumOfDay = 6;
-                }
+                SetLoopNumOfDay(ReminderHeader);
                 ReminderHeader.USID = SharedDLL.SharedClassStatic.USID;
                 // The Tag holds the database id. int.Parse throws when a Tag is not numeric, and
                 // the catch below reports it.
@@ -469,8 +453,32 @@ namespace Design.DefinitionsWindows.fld_Reminder
         }
 
         /// <summary>
+        /// LoopNumOfDay is set only for weekly reminders. If no day is checked, it stays unset.
+        /// </summary>
+        private void SetLoopNumOfDay(AccountingDataContext.ReminderHeader ReminderHeader)
+        {
+            if (rabweekly.IsChecked == true )
+            {
+                if (chkDay7.IsChecked == true)
+                    ReminderHeader.ReminderHeader_LoopNumOfDay = 7;
+                else if (chkDay1.IsChecked == true)
+                    ReminderHeader.ReminderHeader_LoopNumOfDay = 1;
+                else if (chkDay2.IsChecked == true)
+                    ReminderHeader.ReminderHeader_LoopNumOfDay = 2;
+                else if (chkDay3.IsChecked == true)
+                    ReminderHeader.ReminderHeader_LoopNumOfDay = 3;
+                else if (chkDay4.IsChecked == true)
+                    ReminderHeader.ReminderHeader_LoopNumOfDay = 4;
+                else if (chkDay5.IsChecked == true)
+                    ReminderHeader.ReminderHeader_LoopNumOfDay = 5;
+                else if (chkDay6.IsChecked == true)
+                    ReminderHeader.ReminderHeader_LoopNumOfDay = 6;
+            }
+        }
+
+        /// <summary>
         /// This rebuilds the header from the form and sends it with reminderID to EditReminder.
-        /// LoopNumOfDay is not set here.
+        /// For weekly reminders LoopNumOfDay is set from the checked day.
         /// </summary>
         private void btnEdit_Click(object sender, RoutedEventArgs e)
         {
@@ -490,6 +498,7 @@ namespace Design.DefinitionsWindows.fld_Reminder
                     ReminderHeader_TypeSend = rabOnce.IsChecked == true ? 1 : (rabDialy.IsChecked == true ? 2 : 3),
 
                 };
+                SetLoopNumOfDay(ReminderHeader);
                 ReminderHeader.USID = SharedDLL.SharedClassStatic.USID;
                 ReminderHeader.ReminderHeader_GroupUser = cmbType.SelectedIndex > 0 ? int.Parse((cmbType.SelectedItem as ComboBoxItem).Tag.ToString()) : key;
                 ReminderHeader.ReminderHeader_User = cmbUser.SelectedIndex > 0 ? int.Parse((cmbUser.SelectedItem as ComboBoxItem).Tag.ToString()) : key;
