@@ -96,8 +96,8 @@ namespace Design.DefinitionsWindows.fld_Reports.DesignAllReport
                 {
                     Stimulsoft.Report.StiReport report = new Stimulsoft.Report.StiReport();
                     report.Load(fileaddress);
-                    // Throws when no type is selected; that case is not caught here.
-                    if ((cmbReferName.SelectedItem as ComboBoxItem).Tag.ToString() != report.ReportAuthor)
+                    // With no type selected, this check is skipped and the later selection check applies.
+                    if (cmbReferName.SelectedItem != null && (cmbReferName.SelectedItem as ComboBoxItem).Tag.ToString() != report.ReportAuthor)
                     {
                         csGartevelMessageBox.Show(lang.ChangLanguage("Message.AccessUser", "این فایل با نوع گزارش انتخاب شده هم خوانی ندارد"), lang.ChangLanguage("Header.Message", "پيام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }
