@@ -212,9 +212,8 @@ namespace Design.DefinitionsWindows.fld_Reports.DesignAllReport
                                  RepDet.ReportId);
 
                 //---
-                 SetOrderPrint(int.Parse(txtperi.Text ?? "1"), RepDet.ReportId);
-                // An empty priority makes int.Parse throw after the edit is already stored; the
-                // catch reports it and the window stays open.
+                 SetOrderPrint(int.Parse(string.IsNullOrEmpty(txtperi.Text) ? "1" : txtperi.Text), RepDet.ReportId);
+                // An empty priority is ordered as 1.
                 csGartevelMessageBox.Show(Lang.ChangLanguage("Message.EditedSuccessfully", "ویرایش با موفقییت انجام شد"), "",
                          MessageBoxButton.OK);
                 Close();
@@ -256,7 +255,7 @@ namespace Design.DefinitionsWindows.fld_Reports.DesignAllReport
                                       txtperi.Text, RepDet.ReferId.ToString(), txtTitle.Text);
 
                     //---
-                    SetOrderPrint(int.Parse(txtperi.Text ?? "1"), _ReportID);
+                    SetOrderPrint(int.Parse(string.IsNullOrEmpty(txtperi.Text) ? "1" : txtperi.Text), _ReportID);
 
                     ClassSettings cst = new ClassSettings();
 
