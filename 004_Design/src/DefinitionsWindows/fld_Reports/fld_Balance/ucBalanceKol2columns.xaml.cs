@@ -215,6 +215,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
             List<ProductBenefit> lst2 = new List<ProductBenefit>();
             var q = from p in ClassDataBaseAsan7.asan_dbAsan7.FactorDetails
                     join f in ClassDataBaseAsan7.asan_dbAsan7.Factors on p.FactorDetail_FactorID equals f.Factor_ID
+                    where f.Factor_Recycle == false || f.Factor_Recycle == null
                     group new { p, f } by p.FactorDetail_ProductID into nt
                     select nt;
 
@@ -307,13 +308,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
                 lst2.Add(new ProductBenefit()
                 {
                     QTY = lst.Sum(p => p.QTY),
+                    FinishedPrice = lst.Sum(p => p.QTY * p.Price),
 
                 });
 
             }
 
 
-            decimal Sum = lst2.Sum(p => p.QTY * p.FinishedPrice);
+            decimal Sum = lst2.Sum(p => p.FinishedPrice);
 
             return Sum;
         }
