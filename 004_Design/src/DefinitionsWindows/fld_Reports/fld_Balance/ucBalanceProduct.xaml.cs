@@ -51,13 +51,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
                 if (DataBase.ClassSettings.CheckAccessUser(490))
                 {
                     // With idProduct 0 the access check still runs, but nothing is loaded or
-                    // logged, and the boxes keep their previous values.
-                    if (idProduct != 0)
+                    // logged, and the boxes show an empty balance.
                     {
                         // Null dates from the pickers are passed straight to the query. The fee
                         // strings are written back into Result so that printing reuses the same
                         // figures.
-                        Result = new DataBase.fld_Report.AVGProduct().Get_Balance_Product(idProduct, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime);
+                        Result = idProduct != 0 ? new DataBase.fld_Report.AVGProduct().Get_Balance_Product(idProduct, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime) : new csProduct_Balance();
 
                         txtFirstAmount.Text = Result.FirstPrice.ToString("n0"); ;
                         // The "#.####" format prints nothing for zero, so zero is written out as
@@ -124,7 +123,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
 
                         // A view is logged only after every figure has been filled in, so a query
                         // that throws is never logged.
-                        new DataBase.ClassSettings().SaveLog(490, 0, null, idProduct, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null);
+                        if (idProduct != 0)
+                            new DataBase.ClassSettings().SaveLog(490, 0, null, idProduct, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null);
 
                     }
                 }
