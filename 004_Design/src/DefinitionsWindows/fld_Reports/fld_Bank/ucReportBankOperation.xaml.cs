@@ -48,11 +48,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
 				// boxes and time pickers filled here.
 				Load();
 
+				LstCustomer = ClassDataBaseAsan7.asan_dbAsan7.Customers.ToList();
+
 				//دسترسی به مشتری ها
 				if (SharedClassStatic.lstLimitUser.Any(a => a.CustomerAccessUser_CustomerCode.HasValue) && SharedClassStatic.lstLimitUser.First().CustomerAccessUser_Access == true)
 				{
-					// At this point LstCustomer is still the empty list set by its field
-					// initializer, so both restricted lists come out empty, not null.
+					// LstCustomer is already loaded at this point, so both restricted lists are
+					// built from every customer.
 					lstNoAccessCustomerID = LstCustomer
 								.Where(w => SharedClassStatic.lstLimitUser
 									.Any(a => a.CustomerAccessUser_CustomerCode.HasValue && w.Customer_CustomerCode.ToString().StartsWith(a.CustomerAccessUser_CustomerCode.ToString())) == false)
@@ -312,7 +314,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
 				// Only the document lines posted to this bank's coding, in documents that survive
 				// the recycle and restricted-customer filters, take part in the balance and in the
 				// unfiltered listing.
-				IQueryable<AccountingDocDetail> DetailDocuments = ClassDataBaseAsan7.asan_dbAsan7.AccountingDocDetails.Where(w => w.AccountingDocDetail_Coding == BankCoding && lstDocum.Contains(w.AccountingDocument));
+				IQueryable<AccountingDocDetail> DetailDocuments = ClassDataBaseAsan7.asan_dbAsan7.AccountingDocDetails.Where(w => w.AccountingDocDetail_Coding == BankCoding).ToList().Join(lstDocum, w => w.AccountingDocument, d => d, (w, d) => w).AsQueryable();
 				List<BankReport> lstReport = new List<BankReport>();
 
 				decimal REMAIN = default(decimal);
@@ -357,9 +359,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
 				{
 					// Rows skipped by earlier pages are folded into the carried-over balance, so
 					// page 3 with page size 20 starts from the opening balance plus the net of the
-					// first 40 filtered document rows. These rows are taken in the query's natural
-					// order, which is not the date order the page itself is sorted by.
-					decimal reamin = REMAIN + DetailDocuments.Take(Skip).Sum(s => s.AccountingDocDetail_DebtorAmount ?? (decimal)0) - DetailDocuments.Take(Skip).Sum(s => s.AccountingDocDetail_CreditorAmount ?? (decimal)0);
+					// document rows of the first 40 rows that the listing below pages over. These
+					// rows are taken in the same date order the listing is sorted by.
+					decimal reamin = REMAIN + (strWhere != "" ? Bankings.OrderBy(o => o.BankOperation.BankOperation_Date).Take(Skip).Join(DetailDocuments, b => b.BankOperation.BankOperation_AccDocumentID, doc => doc.AccountingDocDetail_AccDocumentID, (b, doc) => doc) : DetailDocuments.OrderBy(o => o.AccountingDocument.AccountingDocument_DateDoc).Take(Skip)).Sum(s => (s.AccountingDocDetail_DebtorAmount ?? (decimal)0) - (s.AccountingDocDetail_CreditorAmount ?? (decimal)0));
 					REMAIN = reamin;
 				}
 
@@ -418,11 +420,11 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
 				else
 				{
 					resultCount = DetailDocuments.Count();
-					// Skip runs before OrderBy here, so the skipped rows follow the query's
-					// natural order, not the date order shown on the page. The left outer join
+					// OrderBy runs before Skip here, so the skipped rows follow the same date
+					// order shown on the page. The left outer join
 					// keeps document lines with no bank operation; those lines become the manual
 					// accounting document rows (b == null).
-					lstReport.AddRange(DetailDocuments.Skip(Skip).OrderBy(o => o.AccountingDocument.AccountingDocument_DateDoc).Take(RowCount).ToList().AsEnumerable().GroupJoin(Bankings, doc => doc.AccountingDocDetail_AccDocumentID, ba => ba.BankOperation.BankOperation_AccDocumentID, (doc, NewDoc) => new { doc = doc, NewDoc = NewDoc }).SelectMany(a => a.NewDoc.DefaultIfEmpty(), (a, b) => new BankReport
+					lstReport.AddRange(DetailDocuments.OrderBy(o => o.AccountingDocument.AccountingDocument_DateDoc).Skip(Skip).Take(RowCount).ToList().AsEnumerable().GroupJoin(Bankings, doc => doc.AccountingDocDetail_AccDocumentID, ba => ba.BankOperation.BankOperation_AccDocumentID, (doc, NewDoc) => new { doc = doc, NewDoc = NewDoc }).SelectMany(a => a.NewDoc.DefaultIfEmpty(), (a, b) => new BankReport
 					{
 						Amount = a.doc.AccountingDocDetail_DebtorAmount == 0 || a.doc.AccountingDocDetail_DebtorAmount == null ? a.doc.AccountingDocDetail_CreditorAmount.Value.ToString("#,##") + "-" : a.doc.AccountingDocDetail_DebtorAmount.Value.ToString("#,##") + "+",
 						color = (a.doc.AccountingDocDetail_DebtorAmount == 0 || a.doc.AccountingDocDetail_DebtorAmount == null) ? System.Windows.Media.Brushes.Red : System.Windows.Media.Brushes.Green,
