@@ -244,6 +244,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bongah
         private void menuCardexProduct_Click(object sender, RoutedEventArgs e)
         {
             csPersonDetailbongah selectedRow = grdCardex.SelectedItem as csPersonDetailbongah;
+            if (selectedRow == null)
+                return;
             UcReportProductCardexBongah ucCardex = new UcReportProductCardexBongah(selectedRow.ProductID, selectedRow.ProductName,
                 selectedRow.ProductCode, selectedRow.UnitName, StartDate, EndDate, selectedRow.CustomerID);
             Window window = new Window
