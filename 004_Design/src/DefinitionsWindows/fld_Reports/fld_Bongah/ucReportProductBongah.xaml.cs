@@ -164,7 +164,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bongah
             else
             {
                 // Index 1 is kept only when a customer with a positive ID was chosen.
-                if (ucCustomer.CustomerCode.ID > 0)
+                if (ucCustomer.CustomerCode != null && ucCustomer.CustomerCode.ID > 0)
                 {
                     cmbCustomer.SelectedIndex = 1;
                 }
