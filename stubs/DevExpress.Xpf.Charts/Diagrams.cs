@@ -101,6 +101,11 @@ namespace DevExpress.Xpf.Charts
         }
     }
 
+    /// <summary>A diagram without axes, for pie series.</summary>
+    public class SimpleDiagram2D : Diagram
+    {
+    }
+
     public class AxisBase
     {
         private readonly AxisLabel label = new AxisLabel();

@@ -117,15 +117,16 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_DocomentsChart
                 {
                     // Pie shares the same daily points but does not set ColorEach.
                     PieSeries2D serize = new PieSeries2D();
+                    SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
                     lstpointSeries = new List<SeriesPoint>();
 
                     ReturnListClass(Startdate.Value, Enddate.Value);
                     serize.Points.AddRange(lstpointSeries);
-                    diagram.Series.Add(serize);
+                    pieDiagram.Series.Add(serize);
                     serize.ShowInLegend = false;
                     serize.DisplayName = SetDisplayName;
                     serize.LabelsVisibility = false;
-                    this.DevChartMain.Diagram = diagram;
+                    this.DevChartMain.Diagram = pieDiagram;
                 }
             }
                 
@@ -239,7 +240,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_DocomentsChart
                 else if (i == 11)
                 {
                         start = end;
-                        end = firstdateofmonth;
+                        end = firstdateofmonth.AddDays(1);
                 }
                 else
                 {
@@ -279,7 +280,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_DocomentsChart
                            
                         }
                         return false;
-                    }).Where(w => w.Check_CalendarDate.Value.Date >= start.Date && w.Check_CalendarDate.Value.Date <= end.Date);
+                    }).Where(w => w.Check_CalendarDate.Value.Date >= start.Date && w.Check_CalendarDate.Value.Date < end.Date);
                     // One point is added per month even when no cheque matches, so every series
                     // has exactly twelve points. With amounts, an empty month sums to zero.
                     barseresiecheqsandid.Points
@@ -309,7 +310,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_DocomentsChart
 
                         }
                         return false;
-                        }).Where(w => w.Check_DeliveryDate.Value.Date >= start.Date && w.Check_DeliveryDate.Value.Date <= end.Date);
+                        }).Where(w => w.Check_DeliveryDate.Value.Date >= start.Date && w.Check_DeliveryDate.Value.Date < end.Date);
                     barseresiecheqsandpardakht2.Points
                      .Add(new SeriesPoint(GetmonthName(i + 1)
                       , double.Parse((Setval == 0 ? ferst.Sum(w => w.Check_Amount).Value.ToString() : (ferst.Count()).ToString()))));
@@ -341,7 +342,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_DocomentsChart
                                 }
                             }
                             return false;
-                        }).Where(w => w.Check_TransferDate.Value.Date >= start.Date && w.Check_TransferDate.Value.Date <= end.Date);
+                        }).Where(w => w.Check_TransferDate.Value.Date >= start.Date && w.Check_TransferDate.Value.Date < end.Date);
                         barseresiecheqsandvosol3.Points
                   .Add(new SeriesPoint(GetmonthName(i + 1)
                   , double.Parse((Setval == 0 ? ferst.Sum(w => w.Check_Amount).Value.ToString() : (ferst.Count()).ToString()))));
@@ -373,7 +374,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_DocomentsChart
                                 }
                             }
                             return false;
-                        }).Where(w => w.Check_RecoveryDate.Value.Date >= start.Date && w.Check_RecoveryDate.Value.Date <= end.Date);
+                        }).Where(w => w.Check_RecoveryDate.Value.Date >= start.Date && w.Check_RecoveryDate.Value.Date < end.Date);
                         barseresiecheqsandbargashti4.Points
                   .Add(new SeriesPoint(GetmonthName(i + 1)
                   , double.Parse((Setval == 0 ? ferst.Sum(w => w.Check_Amount).Value.ToString() : (ferst.Count()).ToString()))));
@@ -405,7 +406,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_DocomentsChart
                                 }
                             }
                             return false;
-                        }).Where(w => w.Check_ReturnsDate.Value.Date >= start.Date && w.Check_ReturnsDate.Value.Date <= end.Date);
+                        }).Where(w => w.Check_ReturnsDate.Value.Date >= start.Date && w.Check_ReturnsDate.Value.Date < end.Date);
                         barseresiecheqsandVagogzari5.Points
                   .Add(new SeriesPoint(GetmonthName(i + 1)
                   , double.Parse((Setval == 0 ? ferst.Sum(w => w.Check_Amount).Value.ToString() : (ferst.Count()).ToString()))));
