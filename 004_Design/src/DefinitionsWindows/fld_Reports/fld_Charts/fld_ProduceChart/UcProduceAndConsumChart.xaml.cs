@@ -159,7 +159,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
                 {
                     for (int i = 0; i < ListDt.Count; i++)
                     {
-                        lstpointSeries.Add(new SeriesPoint(lstProduct.Where(w => w.Product_Code == (ListDt[i].Key == 2 ? 0 : ListDt[i].Key.Value)).FirstOrDefault().Product_Name, Convert.ToDouble((ListDt[i].Where(s => s.ProduceDocDetail_Code == ListDt[i].Key.Value).Sum(w => w.ProduceDocDetail_Amount.Value) * ListDt[i].Where(s => s.ProduceDocDetail_Code == ListDt[i].Key.Value).Sum(w => w.ProduceDocDetail_Amount.Value)).ToString() ?? "0")));
+                        lstpointSeries.Add(new SeriesPoint(lstProduct.Where(w => w.Product_Code == ListDt[i].Key.Value).FirstOrDefault().Product_Name, Convert.ToDouble(ListDt[i].Where(s => s.ProduceDocDetail_Code == ListDt[i].Key.Value).Sum(w => w.ProduceDocDetail_Amount.Value).ToString() ?? "0")));
 
 
                     }
@@ -168,7 +168,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
                 {
                     for (int i = 0; i < ListDt.Count; i++)
                     {
-                        lstpointSeries.Add(new SeriesPoint(lstProduct.Where(w => w.Product_Code == (ListDt[i].Key == 2 ? 0 : ListDt[i].Key.Value)).FirstOrDefault().Product_Name, Convert.ToDouble(ListDt[i].Where(s => s.ProduceDocDetail_Code == ListDt[i].Key.Value).Sum(w => w.ProduceDocDetail_QTY.Value).ToString() ?? "0")));
+                        lstpointSeries.Add(new SeriesPoint(lstProduct.Where(w => w.Product_Code == ListDt[i].Key.Value).FirstOrDefault().Product_Name, Convert.ToDouble(ListDt[i].Where(s => s.ProduceDocDetail_Code == ListDt[i].Key.Value).Sum(w => w.ProduceDocDetail_QTY.Value).ToString() ?? "0")));
 
                     }
                 }
