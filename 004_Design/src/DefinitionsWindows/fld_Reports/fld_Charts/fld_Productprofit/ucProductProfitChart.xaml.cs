@@ -134,13 +134,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_Productprofit
             }
             else if (cmbChartModel.SelectedIndex == 3)
             {
+                SimpleDiagram2D piedia = new SimpleDiagram2D();
                 PieSeries2D devSeries = new PieSeries2D();
                 devSeries.Points.AddRange(lstpointSeries);
-                tmpdia.Series.Add(devSeries);
+                piedia.Series.Add(devSeries);
                 devSeries.ShowInLegend = false;
                 devSeries.DisplayName = SetDisplayName;
                 devSeries.LabelsVisibility = false;
-                DevChartMain.Diagram = tmpdia;
+                DevChartMain.Diagram = piedia;
             }
         }
 
@@ -203,6 +204,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_Productprofit
                 if (endtimerun.Date > maxdate.Date)
                 {
                     endtimerun = new DateTime(maxdate.Year, maxdate.Month, maxdate.Day, 0, 0, 0);
+                }
+                if (endtimerun > endtime)
+                {
+                    endtimerun = endtime;
                 }
                 if (cmbValueType.SelectedIndex == 0)
                 {
