@@ -72,7 +72,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
         #endregion
         /// <summary>
         /// Builds a new diagram with a single series of the chosen type from lstpointSeries and
-        /// replaces the old one. Index 3 (pie) is still placed on an XY diagram.
+        /// replaces the old one. Index 3 (pie) is placed on a simple diagram.
         /// </summary>
         private void FillAndLoadChart()
         {
@@ -127,11 +127,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
             {
                 var pieser = new PieSeries2D();
                 ((Series)pieser).Points.AddRange(lstpointSeries);
-                diagram3d.Series.Add(pieser);
+                SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
+                pieDiagram.Series.Add(pieser);
                 ((Series)pieser).ShowInLegend = false;
                 ((Series)pieser).DisplayName =SetDisplayName;
                 ((Series)pieser).LabelsVisibility = false;
-                DevChartMain.Diagram = diagram3d;
+                DevChartMain.Diagram = pieDiagram;
             }
 
 
@@ -224,9 +225,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
                     {
 
 
-                        // With a number filter the profit is looked up by invoice number, and a
-                        // missing number is sent as 0.
-                        decimal? price = avgpor.Get_FactorBenefit(goods.Factor_FactorNum ?? 0);
+                        // With a number filter the profit is also looked up by Factor_ID.
+                        decimal? price = avgpor.Get_FactorBenefit((decimal)goods.Factor_ID);
                         lstpointSeries.Add(new SeriesPoint(goods.Factor_FactorNum.Value.ToString("N0") + " فاکتور ", Math.Round(Convert.ToDouble(price.ToString()), 0)));
                     }
                 }
