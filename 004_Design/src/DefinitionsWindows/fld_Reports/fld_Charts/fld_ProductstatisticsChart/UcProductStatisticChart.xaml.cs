@@ -270,7 +270,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_Productstatistics
             // that empty diagram is what stays shown.
             DevChartMain.Diagram = new DevExpress.Xpf.Charts.XYDiagram2D();
             DevExpress.Xpf.Charts.XYDiagram2D diag = new DevExpress.Xpf.Charts.XYDiagram2D();
-            // Every chart type is built on the same XY diagram with the same bar spacing.
+            // Every chart type except the pie is built on the same XY diagram with the same bar spacing.
             diag.BarDistance = 30;
             if (cmbChartModel.SelectedIndex == 0)
             {
@@ -317,12 +317,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_Productstatistics
             {
                 PieSeries2D SeriesDevChartpie = new PieSeries2D();
                 SeriesDevChartpie.Points.AddRange(lstpointSeries);
-                diag.Series.Add(SeriesDevChartpie);
+                DevExpress.Xpf.Charts.SimpleDiagram2D pieDiag = new DevExpress.Xpf.Charts.SimpleDiagram2D();
+                pieDiag.Series.Add(SeriesDevChartpie);
                 SeriesDevChartpie.ShowInLegend = false;
                 SeriesDevChartpie.DisplayName = this.SetDisplayName;
                 SeriesDevChartpie.LabelsVisibility = false;
 
-                DevChartMain.Diagram = diag;
+                DevChartMain.Diagram = pieDiag;
             }
         }
 
