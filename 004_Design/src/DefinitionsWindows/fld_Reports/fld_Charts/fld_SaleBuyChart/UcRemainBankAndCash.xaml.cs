@@ -205,8 +205,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                             if (i > 0)
                             {
                                 // For every day after the first on the page, the down bar is this
-                                // day's net minus the previous day's net.
-                                var daraaghol = final[i].Rem - final[i - 1].Rem;
+                                // day's net.
+                                var daraaghol = final[i].Rem;
                                 PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
                                 PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
                                 PointsSeriesUp.LabelsVisibility = false;
@@ -269,9 +269,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                             var final = queryfinal.Skip(startindex1).Take(pageitemcount).ToList();
                             for (int i = 0; i < final.Count; i++)
                             {
-                                // The point value is the opening balance plus this day's net only;
-                                // Remin is not advanced in this loop.
-                                var daraaghol = Remin + final[i].Rem;
+                                // The point value is the running balance after this day; Remin is
+                                // advanced in this loop.
+                                var daraaghol = Remin += final[i].Rem;
                                 lstpointSeries.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
 
                             }
@@ -287,7 +287,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                             var final = queryfinal.Skip(startindex1).Take(pageitemcount).ToList();
                             for (int i = 0; i < final.Count; i++)
                             {
-                                var daraaghol = Remin + final[i].Rem;
+                                var daraaghol = Remin += final[i].Rem;
                                 lstpointSeries.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
 
                             }
@@ -338,7 +338,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                         {
                             if (i > 0)
                             {
-                                var daraaghol = final[i].Rem - final[i - 1].Rem;
+                                var daraaghol = final[i].Rem;
                                 PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
                                 PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
                                 PointsSeriesUp.LabelsVisibility = false;
@@ -390,7 +390,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                             var final = queryfinal.Skip(startindex1).Take(pageitemcount).ToList();
                             for (int i = 0; i < final.Count; i++)
                             {
-                                var daraaghol = Remin + final[i].Rem;
+                                var daraaghol = Remin += final[i].Rem;
                                 lstpointSeries.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
 
                             }
@@ -406,7 +406,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                             var final = queryfinal.Skip(startindex1).Take(pageitemcount).ToList();
                             for (int i = 0; i < final.Count; i++)
                             {
-                                var daraaghol = Remin + final[i].Rem;
+                                var daraaghol = Remin += final[i].Rem;
                                 lstpointSeries.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
 
                             }
@@ -611,7 +611,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                 {
                     if (i == 12)
                     {
-                        fd = new { st = fd.en, en = lastdayofyear };
+                        fd = new { st = fd.en, en = lastdayofyear.AddDays(1) };
                     }
                     else
                     {
@@ -628,7 +628,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                     #region get unjoind Data remind Data for Cash
                     var query = from ac in asan_dbAsan7.AccountingDocDetails
                                 where (ac.AccountingDocument.AccountingDocument_Recycle == false || ac.AccountingDocument.AccountingDocument_Recycle == null) &&
-                                    (ac.AccountingDocument.AccountingDocument_DateDoc >= fd.st && ac.AccountingDocument.AccountingDocument_DateDoc <= fd.en)
+                                    (ac.AccountingDocument.AccountingDocument_DateDoc >= fd.st && ac.AccountingDocument.AccountingDocument_DateDoc < fd.en)
                                 join c in asan_dbAsan7.Cashes.Where(s => cmSelectrdIndex.cmSelectrdIndex == 0 ? s.Cash_Coding.Value > 0 : s.Cash_Coding == cmSelectrdIndex.cmSelectrdIndex) on ac.AccountingDocDetail_Coding equals c.Cash_Coding
                                 select new { ac = ac };
 
@@ -659,7 +659,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                     #region get unjoind Data remind Data for bank
                     var query = from ac in asan_dbAsan7.AccountingDocDetails
                                 where (ac.AccountingDocument.AccountingDocument_Recycle == false || ac.AccountingDocument.AccountingDocument_Recycle == null) &&
-                                    (ac.AccountingDocument.AccountingDocument_DateDoc >= fd.st && ac.AccountingDocument.AccountingDocument_DateDoc <= fd.en)
+                                    (ac.AccountingDocument.AccountingDocument_DateDoc >= fd.st && ac.AccountingDocument.AccountingDocument_DateDoc < fd.en)
                                 join c in asan_dbAsan7.Banks.Where(s => cmSelectrdIndex.cmSelectrdIndex == 0 ? s.Bank_Coding.Value > 0 : s.Bank_Coding == cmSelectrdIndex.cmSelectrdIndex) on ac.AccountingDocDetail_Coding equals c.Bank_Coding
                                 select new { ac = ac };
 
@@ -681,7 +681,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
             }
             // The yearly view has no pages.
             ucPaging.TotalCount = 0;
-            FillAndLoadChart();
+            if (cmbChartModel.SelectedIndex == 3)
+            {
+                DevChartMain.Diagram = new XYDiagram2D();
+                flagSetUpMode = true;
+            }
+            else
+                FillAndLoadChart();
            
         }
         /// <summary>
