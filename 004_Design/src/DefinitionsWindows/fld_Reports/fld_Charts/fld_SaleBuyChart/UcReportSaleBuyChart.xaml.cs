@@ -299,12 +299,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                 else if (cmbChartModel.SelectedIndex == 3)
                 {
                     PieSeries2D series4 = new PieSeries2D();
+                    SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
                     series4.Points.AddRange(lstpointSeries);
-                    diagram1.Series.Add(series4);
+                    pieDiagram.Series.Add(series4);
                     series4.ShowInLegend = false;
                     series4.DisplayName = SetDisplayName;
                     series4.LabelsVisibility = false;
-                    DevChartMain.Diagram = diagram1;
+                    DevChartMain.Diagram = pieDiagram;
                 }
                 #endregion
                 #endregion
@@ -437,6 +438,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
             double Setval = 0;
             Setval = (double)cmbValueType.SelectedIndex;
 
+            DateTime yearEnd = ed.AddDays(1);
+            lstSaleBuy = ClassDataBaseAsan7.asan_dbAsan7.FactorDetails.Where(w => (w.Factor.Factor_Recycle == false || w.Factor.Factor_Recycle == null) && w.Factor.Factor_FactorDate >= stDate && w.Factor.Factor_FactorDate < yearEnd).ToList();
             DateTime stdd = stDate;
             DateTime endd = stDate;
 
@@ -462,7 +465,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                     if (i == 11)
                     {
                         stdd = endd;
-                        endd = ed;
+                        endd = ed.AddDays(1);
                     }
                     else
                     {
@@ -470,20 +473,20 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                         endd = endd.AddDays(30);
                     }
                 }
-                // Both bounds are inclusive on the date part.
-                var jkj = lstSaleBuy.Where(d => (FrmcmbOwnerCheck.CustomerCode.Customer_ID > 0 ? d.Factor.Factor_CustomerID == FrmcmbOwnerCheck.CustomerCode.Customer_ID : d.Factor.Factor_CustomerID > 0 || d.Factor.Factor_CustomerID == 0) && d.FactorDetail_ReferFactoDetailID == checktyperdo)
-                    .Where(w => w.Factor.Factor_FactorDate.Value.Date >= stdd.Date && w.Factor.Factor_FactorDate.Value.Date <= endd.Date);
+                // The start bound is inclusive and the end bound exclusive on the date part.
+                var jkj = lstSaleBuy.Where(d => (FrmcmbOwnerCheck.CustomerCode.Customer_ID > 0 ? d.Factor.Factor_CustomerID == FrmcmbOwnerCheck.CustomerCode.Customer_ID : d.Factor.Factor_CustomerID > 0 || d.Factor.Factor_CustomerID == 0) && d.Factor.Factor_ReferID == checktyperdo)
+                    .Where(w => w.Factor.Factor_FactorDate.Value.Date >= stdd.Date && w.Factor.Factor_FactorDate.Value.Date < endd.Date);
                 // In amount mode, Sum(...).Value assumes the summed amount is not null. In count
                 // mode the bar counts detail rows.
                 series4.Points.Add(new DevExpress.Xpf.Charts.SeriesPoint(GetmonthName(i + 1),
                     double.Parse(((Setval == 0 ? jkj.Sum(w => w.FactorDetail_TotalAmount).Value : jkj.Count()).ToString()))));
 
-                diagram2.Series.Add(series4);
                 series4.ShowInLegend = true;
                 series4.LabelsVisibility = true;
                 series4.ColorEach = false;
 
             }
+            diagram2.Series.Add(series4);
             DevChartMain.Diagram = diagram2;
             #endregion
         }
