@@ -95,8 +95,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
             DevChartMain.Diagram = new XYDiagram2D();
             var xYDiagram = new XYDiagram2D();
 
-            // Applies to every chart type, because all four series are placed on this same XY
-            // diagram.
+            // Applies to the bar, line and point charts, which are placed on this XY diagram.
             xYDiagram.BarDistance = 30;
 
             if (cmbChartModel.SelectedIndex == 0) // نمودار میله ای 
@@ -144,15 +143,18 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
             {
                 PieSeries2D pieSeries = new PieSeries2D();
                 pieSeries.Points.AddRange(lstpointSeries);
-                xYDiagram.Series.Add(pieSeries);
-                xYDiagram.Series[0].ShowInLegend = false;
-                xYDiagram.Series[0].LabelsVisibility = false;
+                var simpleDiagram = new SimpleDiagram2D();
+                simpleDiagram.Series.Add(pieSeries);
+                simpleDiagram.Series[0].ShowInLegend = false;
+                simpleDiagram.Series[0].LabelsVisibility = false;
 
-                DevChartMain.Diagram = xYDiagram;
+                DevChartMain.Diagram = simpleDiagram;
             }
 
 
-            (DevChartMain.Diagram as XYDiagram2D).ActualAxisY.ActualLabel.TextPattern = "{V:#,0,K}";
+            var currentXYDiagram = DevChartMain.Diagram as XYDiagram2D;
+            if (currentXYDiagram != null)
+                currentXYDiagram.ActualAxisY.ActualLabel.TextPattern = "{V:#,0,K}";
         }
 
         private void btnShow_Click(object sender, System.Windows.RoutedEventArgs e)
