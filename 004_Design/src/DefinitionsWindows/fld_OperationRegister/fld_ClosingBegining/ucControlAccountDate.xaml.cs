@@ -84,6 +84,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 
                 // Every child must have all listed elements, and id and selecteddb must parse as
                 // integers. Otherwise Convert or the indexer throws and nothing is written.
+                lstActiveAccount.Clear();
                 for (int i = 0; i < doc.DocumentElement.ChildNodes.Count; i++)
                 {
 
@@ -97,6 +98,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                         RemU = doc.DocumentElement.ChildNodes[i]["RemU"].InnerText,
                         RemP = doc.DocumentElement.ChildNodes[i]["RemP"].InnerText,
                         selecteddb = Convert.ToInt32(doc.DocumentElement.ChildNodes[i]["selecteddb"].InnerText),
+                        ServerUrl = doc.DocumentElement.ChildNodes[i]["ServerUrl"]?.InnerText
                     });
                 }
 
@@ -414,7 +416,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                 #region Write To XML
                 if (!File.Exists(Environment.CurrentDirectory + "\\RestoreLog.xml"))
                 {
-                    CreateXmlFile(DateTime.Now.ToString(), DatabaseName);
+                    new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("Restores",
+                        new System.Xml.Linq.XElement("Restore",
+                            new System.Xml.Linq.XElement("DateTime", DateTime.Now.ToString()),
+                            new System.Xml.Linq.XElement("DataBaseName", DatabaseName)))).Save(Environment.CurrentDirectory + "\\RestoreLog.xml");
                 }
                 else
                 {
