@@ -70,8 +70,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                     stpPrint.Children.Add(ritem.pButton);
                 }
 
-                // Every template button is wired to the same handler, which always acts on the
-                // first button in the panel, whichever one was clicked.
+                // Every template button is wired to the same handler, which acts on the clicked
+                // button, or on the first button in the panel when the main button is clicked.
                 foreach (object getButton in stpPrint.Children)
                 {
                     (getButton as Button).Click += splbtnPrint_Click_1;
