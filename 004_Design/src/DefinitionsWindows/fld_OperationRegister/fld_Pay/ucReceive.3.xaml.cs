@@ -227,10 +227,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                         else
                         {
                             int d = -1;
-                            // The match here compares Description untrimmed, while the loop above
-                            // compared trimmed text. When the two differ only by spaces, item is
-                            // null and the amount is not added to any row.
-                            var item = lstReceive.Where(c => c.Refer == 7 && c.Description == Receive.Description).FirstOrDefault();
+                            // The match here compares trimmed Description, as the loop above does,
+                            // so the amount is added to the row the loop matched.
+                            var item = lstReceive.Where(c => c.Refer == 7 && c.Description.Trim() == Receive.Description.Trim()).FirstOrDefault();
                             if (item != null)
                             {
 
