@@ -561,14 +561,15 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 using (var db = new GetContaxt().GetContaxta(1) as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     // A matching AccessUsers row denies access, so finding any row blocks the
-                    // overview. The OR also blocks the user's row carrying the CustomerReport
-                    // event id.
+                    // overview. The OR also blocks a non-recycled row of the current user carrying
+                    // the CustomerReport event id.
                     var access = db.AccessUsers.Where(a =>
                         (a.AccessUsers_KeyName == MainWindow.enumKeyNamePath.RadMenuItemReportMonitorCustomer.ToString() &&
                         a.AccessUsers_TabName == MainWindow.enumTabPath.RadRibbonTabReports2.ToString() &&
                         a.AccessUsers_USID == SharedClassStatic.USID &&
                         (a.AccessUsers_NoAccesstype == 1 || a.AccessUsers_NoAccesstype == 2)) ||
-                        (a.AccessUsers_EventID == (int)MainWindow.enumKeyIndex.CustomerReport && a.AccessUsers_USID == SharedClassStatic.USID)
+                        (a.AccessUsers_EventID == (int)MainWindow.enumKeyIndex.CustomerReport && a.AccessUsers_USID == SharedClassStatic.USID
+                        && (a.AccessUsers_Recycle == false || a.AccessUsers_Recycle == null))
                         ).FirstOrDefault();
                     if (access != null)
                     {
