@@ -36,6 +36,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         /// its own key, 181, in the constructor and Expander_Collapsed_1.
         /// </summary>
         int atf = 157;
+        int searchedVisitorId = 0;
 
         public ucVisitorPercentPerProduct()
         {
@@ -97,6 +98,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // row survives the search.
                 grdProduct.ItemsSource = null;
                 grdProduct.SelectedItem = null;
+                searchedVisitorId = VisitorId;
                 grdProduct.ItemsSource = list;
             }
             catch (Exception exp)
@@ -189,10 +191,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // succeeds.
                 using (var db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
-                    int VisitorId = 0;
-                    // Unlike Search, there is no null check on Tag here and a missing visitor is
-                    // not refused, so VisitorId may stay 0.
-                    int.TryParse((cmbVisitor.SelectedItem as ComboBoxItem)?.Tag.ToString(), out VisitorId);
+                    // Uses the visitor the grid rows were last searched for, not the current
+                    // combo selection.
+                    int VisitorId = searchedVisitorId;
                     // Only rows flagged by viewdev_CellValueChanged are saved; the cast assumes
                     // Search has already bound a List<csProduct>.
                     List<csProduct> list = (grdProduct.ItemsSource as List<csProduct>).Where(a => a.modify == true).ToList();
