@@ -187,7 +187,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 }
                 int anbarid = 0;
                 bool anbar_Provide = int.TryParse(c2_anbar?.ToString(), out anbarid);
-                if (c2_anbar == null || c2_anbar?.ToString().Trim() == "" || anbar_Provide == false)
+                if (c2_anbar == null || c2_anbar?.ToString().Trim() == "" || anbar_Provide == false || !stores.Any(p => p.Storage_ID == anbarid))
                 {
                     valid = false;
                     message += "شماره انبار باید یک عدد  صحیح باشد. ";
