@@ -265,9 +265,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
         {
             try
             {
-                // The row's button selects the row before Click fires only if the grid moves focus
-                // to it; a null selection throws and is caught below.
-                csListCostCurrencyOrder costCurrencyOrder = lsvOrderCost.SelectedItem as csListCostCurrencyOrder;
+                // The row's button need not be in the selected row, so the button's own row is read
+                // from its data context; the selected row is used only when that row is unavailable.
+                var element = sender as FrameworkElement;
+                var cellData = element != null ? element.DataContext as DevExpress.Xpf.Grid.GridCellData : null;
+                csListCostCurrencyOrder costCurrencyOrder = ((cellData != null && cellData.RowData != null) ? cellData.RowData.Row : (element != null ? element.DataContext : null)) as csListCostCurrencyOrder
+                                                            ?? lsvOrderCost.SelectedItem as csListCostCurrencyOrder;
                 winCostOrderDetail winst = new winCostOrderDetail(OrderCurrency.CurrencyOrder_ID, OrderCurrency.CurrencyOrder_FishID != null ? OrderCurrency.CurrencyOrder_FishID.GetValueOrDefault() : 0, costCurrencyOrder.ID, !MenuEditCost.IsEnabled);
                 winst.ShowDialog();
                 // The order is reloaded unconditionally so edits made from the document view show
