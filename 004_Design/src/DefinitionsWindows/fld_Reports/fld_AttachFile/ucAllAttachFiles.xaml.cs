@@ -227,9 +227,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_AttachFile
         }
         private void btnShowFile_Click_1(object sender, RoutedEventArgs e)
         {
-            // Works on the grid's SelectedItem, not on the row that holds the clicked button.
-            if (grdAttachFile.SelectedItem != null)
-                new ClassAttachmentFile().OpenFile(grdAttachFile.SelectedItem as csFileAttach);
+            // Works on the row that holds the clicked button, falling back to the grid's
+            // SelectedItem.
+            csFileAttach clicked = (sender is FrameworkElement) ? (sender as FrameworkElement).DataContext as csFileAttach : null;
+            if (clicked == null)
+                clicked = grdAttachFile.SelectedItem as csFileAttach;
+            if (clicked != null)
+                new ClassAttachmentFile().OpenFile(clicked);
         }
         /// <summary>
         /// Opens the linked record in a modal window for viewing only. Each view is created with
