@@ -95,12 +95,15 @@ namespace Design.DefinitionsWindows
                 {
                     string FileName;
                     string extention;
-                    // If GetDataFile fails, it logs the error and still returns a null binary with
-                    // empty name and extension, and that entry is added anyway.
+                    // If GetDataFile fails, it logs the error and returns a null binary with
+                    // empty name and extension, and then no entry is added.
+                    Binary fileBinary = GetDataFile(Folder.FileName, out FileName, out extention);
+                    if (fileBinary == null)
+                        return;
                     lstFileAttach.Add(new csFileAttach()
                     {
                         Description = txtDescription.Text,
-                        FileBinary = GetDataFile(Folder.FileName, out FileName, out extention),
+                        FileBinary = fileBinary,
                         FileName = FileName,
                         FileExtention = extention
                     });
