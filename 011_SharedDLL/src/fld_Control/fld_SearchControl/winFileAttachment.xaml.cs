@@ -91,10 +91,13 @@ namespace SharedDLL.fld_Control.fld_SearchControl
 					string FileName = "";
 					string extenti = "";
 
+					Binary fileBinary = GetDataFile(opndlg.FileName, out FileName, out extenti);
+					if (fileBinary == null)
+						return;
 					lstFileAttach.Add(new csFileAttach()
 					{
 						Description = txtDescription.Text,
-						FileBinary = GetDataFile(opndlg.FileName, out FileName, out extenti),
+						FileBinary = fileBinary,
 						FileName = FileName,
 						FileExtention = extenti
 					});
