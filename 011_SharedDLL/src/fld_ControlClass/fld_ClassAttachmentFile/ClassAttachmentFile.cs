@@ -307,7 +307,7 @@ namespace SharedDLL.fld_ControlClass.fld_ClassAttachmentFile
             FileName = "";
             try
             {
-                using (System.IO.FileStream myfileStream = new System.IO.FileStream(filePath, System.IO.FileMode.Open))
+                using (System.IO.FileStream myfileStream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                 {
                     byte[] imgByteArr = new byte[myfileStream.Length];
                     System.IO.FileInfo finfo = new System.IO.FileInfo(filePath);
