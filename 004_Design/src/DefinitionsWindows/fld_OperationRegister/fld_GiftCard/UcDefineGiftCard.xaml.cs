@@ -73,10 +73,16 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_GiftCard
                         return;
                     }
 
-                    // If the text does not parse, TryParse leaves amount at zero and the card is
-                    // still saved with that amount.
+                    // If the text does not parse, nothing is saved and the user is asked for the
+                    // details again.
                     var amount = new decimal();
-                    decimal.TryParse(txtAmount.Text, out amount);
+                    if (!decimal.TryParse(txtAmount.Text, out amount))
+                    {
+                        csAsanMessageBox.Show(
+                            Lang.ChangLanguage("Message.please fil required fields", "لطفا مشخصات را وارد نمایید"),
+                            Lang.ChangLanguage("Message.Warning", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
                     var giftCard = new AccountingDataContext.GiftCard
                     {
                         CreateDate = DateTime.Now,
