@@ -391,7 +391,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
 
                         }
                         else if (SaveResult == -5) {
-                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "شخص حذف یا ویرایش شده و امکان پرداخت از این شخص وجود ندارد")),
+                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("شخص حذف یا ویرایش شده و امکان پرداخت از این شخص وجود ندارد"),
                                "", MessageBoxButton.OK);
                             // Enable Buttons
                             stpButtons.IsEnabled = true;
@@ -400,7 +400,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                         }
 
                         else if (SaveResult == -6) {
-                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "ویزیتور حذف یا ویرایش شده و امکان پرداخت از این ویزیتور وجود ندارد")),
+                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("ویزیتور حذف یا ویرایش شده و امکان پرداخت از این ویزیتور وجود ندارد"),
                              "", MessageBoxButton.OK);
                             // Enable Buttons
                             stpButtons.IsEnabled = true;
@@ -409,7 +409,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                         }
 
                         else if (SaveResult == -7) {
-                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "بانک حذف یا ویرایش شده و امکان پرداخت از این بانک وجود ندارد")),
+                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("بانک حذف یا ویرایش شده و امکان پرداخت از این بانک وجود ندارد"),
                             "", MessageBoxButton.OK);
                             // Enable Buttons
                             stpButtons.IsEnabled = true;
@@ -418,7 +418,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                         }
 
                         else if (SaveResult == -8) {
-                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "صندوق حذف یا ویرایش شده و امکان پرداخت از این صندوق وجود ندارد")),
+                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("صندوق حذف یا ویرایش شده و امکان پرداخت از این صندوق وجود ندارد"),
                             "", MessageBoxButton.OK);
                             // Enable Buttons
                             stpButtons.IsEnabled = true;
@@ -428,7 +428,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
 
 
                         else if (SaveResult == -9) {
-                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "چک حذف یا ویرایش شده در این پرداخت هست و امکان پرداخت برای چک وجود ندارد")),
+                            SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(string.Format("چک حذف یا ویرایش شده در این پرداخت هست و امکان پرداخت برای چک وجود ندارد"),
                                                     "", MessageBoxButton.OK);
 
                             // Enable Buttons
