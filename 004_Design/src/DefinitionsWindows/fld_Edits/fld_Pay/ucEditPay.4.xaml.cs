@@ -253,28 +253,28 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                         else if (PayNewID == -6)
                         {
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(
-                                                     string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "ویزیتور حذف یا ویرایش شده و امکان ویرایش پرداخت از این ویزیتور وجود ندارد")),
+                                                     string.Format("ویزیتور حذف یا ویرایش شده و امکان ویرایش پرداخت از این ویزیتور وجود ندارد"),
                                          "", MessageBoxButton.OK);
                             return;
                         }
                         else if (PayNewID == -7)
                         {
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(
-                                                     string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "بانک حذف یا ویرایش شده و امکان ویرایش پرداخت از این بانک وجود ندارد")),
+                                                     string.Format("بانک حذف یا ویرایش شده و امکان ویرایش پرداخت از این بانک وجود ندارد"),
                                          "", MessageBoxButton.OK);
                             return;
                         }
                         else if (PayNewID == -8)
                         {
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(
-                                                     string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "صندوق حذف یا ویرایش شده و امکان ویرایش پرداخت از این صندوق وجود ندارد")),
+                                                     string.Format("صندوق حذف یا ویرایش شده و امکان ویرایش پرداخت از این صندوق وجود ندارد"),
                                          "", MessageBoxButton.OK);
                             return;
                         }
                         else if (PayNewID == -9)
                         {
                             SharedDLL.AsanMessageBox.csAsanMessageBox.Show(
-                                                     string.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "چک حذف یا ویرایش شده در این پرداخت هست و امکان ویرایش پرداخت برای چک وجود ندارد")),
+                                                     string.Format("چک حذف یا ویرایش شده در این پرداخت هست و امکان ویرایش پرداخت برای چک وجود ندارد"),
                                          "", MessageBoxButton.OK);
                             return;
                         }
