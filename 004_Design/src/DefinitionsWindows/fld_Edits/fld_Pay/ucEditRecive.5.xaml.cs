@@ -328,23 +328,23 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                     }
                     else if (ReciveNewID == -5)
                     {
-                        csAsanMessageBox.Show(String.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "شخص حذف یا ویرایش شده و امکان ویرایش دریافت از این شخص وجود ندارد")), "", MessageBoxButton.OK);
+                        csAsanMessageBox.Show(String.Format("شخص حذف یا ویرایش شده و امکان ویرایش دریافت از این شخص وجود ندارد"), "", MessageBoxButton.OK);
                     }
                     else if (ReciveNewID == -6)
                     {
-                        csAsanMessageBox.Show(String.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "ویزیتور حذف یا ویرایش شده و امکان ویرایش دریافت از این ویزیتور وجود ندارد")), "", MessageBoxButton.OK);
+                        csAsanMessageBox.Show(String.Format("ویزیتور حذف یا ویرایش شده و امکان ویرایش دریافت از این ویزیتور وجود ندارد"), "", MessageBoxButton.OK);
                     }
                     else if (ReciveNewID == -7)
                     {
-                        csAsanMessageBox.Show(String.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "بانک حذف یا ویرایش شده و امکان ویرایش دریافت از این بانک وجود ندارد")), "", MessageBoxButton.OK);
+                        csAsanMessageBox.Show(String.Format("بانک حذف یا ویرایش شده و امکان ویرایش دریافت از این بانک وجود ندارد"), "", MessageBoxButton.OK);
                     }
                     else if (ReciveNewID == -8)
                     {
-                        csAsanMessageBox.Show(String.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "صندوق حذف یا ویرایش شده و امکان ویرایش دریافت از این صندوق وجود ندارد")), "", MessageBoxButton.OK);
+                        csAsanMessageBox.Show(String.Format("صندوق حذف یا ویرایش شده و امکان ویرایش دریافت از این صندوق وجود ندارد"), "", MessageBoxButton.OK);
                     }
                     else if (ReciveNewID == -9)
                     {
-                        csAsanMessageBox.Show(String.Format(Lang.ChangLanguage("Message.WereReceivedAndAccountingDocumentNumber", "چک حذف یا ویرایش شده در این دریافت هست و امکان ویرایش دریافت برای چک وجود ندارد")), "", MessageBoxButton.OK);
+                        csAsanMessageBox.Show(String.Format("چک حذف یا ویرایش شده در این دریافت هست و امکان ویرایش دریافت برای چک وجود ندارد"), "", MessageBoxButton.OK);
                     }
                     else if (strMessage != "")
                     {
