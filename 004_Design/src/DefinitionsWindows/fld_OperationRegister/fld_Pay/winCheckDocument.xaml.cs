@@ -787,7 +787,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     grdCheck.Focus();
                     grdCheck.BeginEdit();
                 }
-                else if (e.Key == Key.Add && grdCheck.CurrentCell.Column == colAmount)
+                else if (e.Key == Key.Add && grdCheck.CurrentCell.Column == colAmount && !grdCheck.IsReadOnly && !e.Handled)
                 {
                     (grdCheck.CurrentCell.Item as SharedDLL.DocumentEngine.csListCheckDocument).Amount = (grdCheck.CurrentCell.Item as SharedDLL.DocumentEngine.csListCheckDocument).Amount * 1000;
                     (grdCheck.CurrentCell.Column.GetCellContent(grdCheck.CurrentCell.Item) as TextBox).SelectionStart = (grdCheck.CurrentCell.Column.GetCellContent(grdCheck.CurrentCell.Item) as TextBox).ToString().Length;
