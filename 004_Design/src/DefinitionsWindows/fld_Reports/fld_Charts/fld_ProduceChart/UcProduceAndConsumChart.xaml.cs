@@ -239,11 +239,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
             {
                 var series = new PieSeries2D();
                 series.Points.AddRange(lstpointSeries);
-                xyDiagram.Series.Add(series);
+                SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
+                pieDiagram.Series.Add(series);
                 series.ShowInLegend = false;
                 series.DisplayName = SetDisplayName;
                 series.LabelsVisibility = false;
-                DevChartMain.Diagram = xyDiagram;
+                DevChartMain.Diagram = pieDiagram;
             }
         }
 
