@@ -248,11 +248,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_FormulsChart
             {
                 PieSeries2D currentSeries2 = new PieSeries2D();
                 currentSeries2.Points.AddRange(lstpointSeries);
-                diagram.Series.Add(currentSeries2);
+                SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
+                pieDiagram.Series.Add(currentSeries2);
                 currentSeries2.ShowInLegend = false;
                 currentSeries2.DisplayName = SetDisplayName;
                 currentSeries2.LabelsVisibility = false;
-                DevChartMain.Diagram = diagram;
+                DevChartMain.Diagram = pieDiagram;
             }
         }
 
