@@ -249,11 +249,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_VisitorsChart
                 // BarDistance does not affect it.
                 PieSeries2D series = new PieSeries2D();
                 series.Points.AddRange(lstpointSeries);
-                diagram.Series.Add(series);
+                SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
+                pieDiagram.Series.Add(series);
                 series.ShowInLegend = false;
                 series.DisplayName = SetDisplayName;
                 series.LabelsVisibility = false;
-                DevChartMain.Diagram = diagram;
+                DevChartMain.Diagram = pieDiagram;
             }
         }
 
