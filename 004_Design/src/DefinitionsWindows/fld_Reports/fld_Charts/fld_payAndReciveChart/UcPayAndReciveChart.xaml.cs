@@ -138,13 +138,15 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_payAndReciveChart
                 // branches.
                 PieSeries2D series = new PieSeries2D();
                 series.Points.AddRange(lstpointSeries);
-                diagractive.Series.Add(series);
+                SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
+                pieDiagram.Series.Add(series);
                 series.ShowInLegend = false;
                 series.DisplayName = SetDisplayName;
                 series.LabelsVisibility = false;
-                DevChartMain.Diagram = diagractive;
+                DevChartMain.Diagram = pieDiagram;
             }
 
+            if (!(DevChartMain.Diagram is XYDiagram2D)) return;
             ((DevChartMain.Diagram as XYDiagram2D).ActualAxisY).ActualLabel.TextPattern = "{V:#,0,K}";
             (DevChartMain.Diagram as XYDiagram2D).ActualAxisX.ActualLabel.Angle = 45;
         }
