@@ -44,7 +44,7 @@ namespace Design.DefinitionsWindows.fld_CustomerClub
             {
                 cmbCustomer.SelectedIndex = 0;
             }
-            else if (ucCustomer.CustomerCode.ID > 0)
+            else if (ucCustomer.CustomerCode != null && ucCustomer.CustomerCode.ID > 0)
             {
                 cmbCustomer.SelectedIndex = 1;
             }
