@@ -77,7 +77,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CurrencyOrders
             if (cmbCustomer.SelectedIndex == 0)
             { cmbCustomer.SelectedIndex = 0; }
             else
-                if (ucCustomer.CustomerCode.ID > 0)
+                if (ucCustomer.CustomerCode != null && ucCustomer.CustomerCode.ID > 0)
             { cmbCustomer.SelectedIndex = 1; }
 
 
