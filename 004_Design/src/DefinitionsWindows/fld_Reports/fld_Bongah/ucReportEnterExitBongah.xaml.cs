@@ -453,7 +453,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bongah
             {
                 cmbCustomer.SelectedIndex = 0;
             }
-            else if (ucCustomer.CustomerCode.ID > 0)
+            else if (ucCustomer.CustomerCode != null && ucCustomer.CustomerCode.ID > 0)
             {
                 cmbCustomer.SelectedIndex = 1;
             }
