@@ -561,7 +561,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 {
                     AddNewRow();
                 }
-                else if (e.Key == Key.Delete && grdProduct.BeginEdit() == false)
+                else if (e.Key == Key.Delete && !((grdProduct.CurrentCell.Column?.GetCellContent(grdProduct.CurrentCell.Item)?.Parent as System.Windows.Controls.DataGridCell)?.IsEditing ?? false))
                 {
                     DeleteRow(); e.Handled = true;
                 }
