@@ -390,7 +390,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 {
                     AddNewRow();
                 }
-                else if (e.Key == Key.Delete && !grdFactor.BeginEdit())
+                else if (e.Key == Key.Delete && !((grdFactor.CurrentCell.Column?.GetCellContent(grdFactor.CurrentCell.Item)?.Parent as System.Windows.Controls.DataGridCell)?.IsEditing ?? false))
                 {
                     DeleteRow();
                     e.Handled = true;
