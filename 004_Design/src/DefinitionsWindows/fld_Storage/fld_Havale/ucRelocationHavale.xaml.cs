@@ -385,7 +385,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 {
                     AddNewRow();
                 }
-                else if (e.Key == Key.Delete && grdFactor.BeginEdit() == false)
+                else if (e.Key == Key.Delete && !((grdFactor.CurrentCell.Column?.GetCellContent(grdFactor.CurrentCell.Item)?.Parent as System.Windows.Controls.DataGridCell)?.IsEditing ?? false))
                 {
                     DeleteRow();
                     e.Handled = true;
