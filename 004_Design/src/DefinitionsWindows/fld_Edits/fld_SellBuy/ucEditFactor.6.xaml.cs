@@ -255,7 +255,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 {
                     AddNewRow();
                 }
-                else if (e.Key == Key.Delete && grdFactorSale.BeginEdit() == false)
+                else if (e.Key == Key.Delete && !((grdFactorSale.CurrentCell.Column?.GetCellContent(grdFactorSale.CurrentCell.Item)?.Parent as System.Windows.Controls.DataGridCell)?.IsEditing ?? false))
                 {
                     if (MenuDelete.IsEnabled) DeleteRow();
                     e.Handled = true;
