@@ -312,7 +312,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 }
                 else if (e.Key == Key.Insert)
                     AddNewRow();
-                else if (e.Key == Key.Delete && grdFactorSale.BeginEdit() == false)
+                else if (e.Key == Key.Delete && !((grdFactorSale.CurrentCell.Column?.GetCellContent(grdFactorSale.CurrentCell.Item)?.Parent as System.Windows.Controls.DataGridCell)?.IsEditing ?? false))
                 {
                     DeleteRow();
                     e.Handled = true;
