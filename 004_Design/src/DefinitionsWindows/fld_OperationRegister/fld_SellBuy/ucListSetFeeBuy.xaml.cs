@@ -578,7 +578,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             // depends on the current row being in view.
             var c1 = grdListBuyPrice.ItemContainerGenerator.ContainerFromItem(grdListBuyPrice.CurrentCell.Item) as DataGridRow;
             var c2 = GetVisualChild<DataGridCellsPresenter>(c1);
-            var c3 = (DataGridCell)c2.ItemContainerGenerator.ContainerFromItem(grdListBuyPrice.CurrentCell.Item);
+            var c3 = (DataGridCell)c2.ItemContainerGenerator.ContainerFromIndex(grdListBuyPrice.Columns.IndexOf(grdListBuyPrice.CurrentCell.Column));
             if (c3 != null)
             {
                 var c4 = c3.Content as ContentPresenter;
