@@ -938,7 +938,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             {
                 cnmbtn.Items.Clear();
                 System.Windows.Controls.MenuItem m1 = new System.Windows.Controls.MenuItem();
-                m1.Header = "حذف";
+                m1.Header = Lang.ChangLanguage("General.Delete", "حذف");
                 m1.Click += new System.Windows.RoutedEventHandler(this.m1_Click);
                 cnmbtn.Items.Add(m1);
                 grdListProduceProduct.ContextMenu = cnmbtn;
