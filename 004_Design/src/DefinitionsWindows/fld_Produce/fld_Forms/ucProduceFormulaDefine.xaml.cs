@@ -175,6 +175,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                     if (button.Content.ToString() == "+")
                     {
                         WinChooseProduct win = new WinChooseProduct(3, "Produce", ListPruduceall);
+                        StaticVariable.mainWindows.ObjextAllSetting = null;
                         win.ShowDialog();
                         if (StaticVariable.mainWindows.ObjextAllSetting != null)
                         {
@@ -285,7 +286,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 {
                     // The row index maps onto the filtered list, matching what the consumed grid
                     // shows.
-                    List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).ToList();
+                    List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
                     for (int i = 0; i < ls.Count; i++)
                     {
                         if (grdListConsumeProduct.SelectedIndex == i)
@@ -357,7 +358,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                         }
                     }
                 }
-                else
+                if (grdListConsumeProduct.SelectedItem != null && (grdListConsumeProduct.SelectedItem as csProduceDetail).ProduceDetail_ProductAndCustomerType * 1 != 2)
                 {
                     if (e.Column.Header.ToString() == "واحد کالا")
                     {
@@ -437,7 +438,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 // Rows of type 3 are left out here, the same filter the grid was filled with, so
                 // index i lines up with the grid's SelectedIndex only while the grid shows exactly
                 // this filtered list in this order.
-                List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).ToList();
+                List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
                 for (int i = 0; i < ls.Count; i++)
                 {
                     if (grdListConsumeProduct.SelectedIndex == i)
@@ -497,7 +498,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             try
             {
                 int rowindex = grdListConsumeProduct.SelectedIndex;
-                List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).ToList();
+                List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
                 // The edited column is identified by its localized header text, so these branches
                 // only match while the header strings from ChangLanguage match the XAML headers.
                 if (e.Column.Header.ToString() == Lang.ChangLanguage("General.FeeAmount", "مبلغ فی"))
@@ -631,9 +632,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 grdListConsumeProduct.SelectedIndex = rowindex;
                 setSum();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                throw;
+                ClassExceptions.exeption(ex, "");
             }
         }
 
@@ -654,7 +655,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             {
                 // Pressing the keypad plus multiplies the fee by 1000 for quick entry of large
                 // amounts: 25 becomes 25000.
-                if (grdListConsumeProduct.CurrentCell.Column == colFee)
+                if (grdListConsumeProduct.CurrentCell.Column == colFee && grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) is TextBox)
                 {
                     (grdListConsumeProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee = (grdListConsumeProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee * 1000;
                     (grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) as TextBox).SelectionStart = (grdListConsumeProduct.CurrentCell.Column.GetCellContent(grdListConsumeProduct.CurrentCell.Item) as TextBox).ToString().Length; ;
@@ -687,7 +688,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
 
                 // A copy of the list is bound, so rows are shared but the grid list itself is
                 // separate.
-                List<csProduceDetail> UIs = ListProductAndCustomer.ToList();
+                List<csProduceDetail> UIs = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
                 grdListConsumeProduct.ItemsSource = null;
                 grdListConsumeProduct.ItemsSource = UIs;
                 grdListConsumeProduct.SelectedIndex = 0;
@@ -803,7 +804,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                         }));
                     }
                 }
-                else if (e.Key == Key.Delete)
+                else if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
                 {
                     csProduceDetail UI = (grdListConsumeProduct.SelectedItem as csProduceDetail);
                     // The row is removed from the backing list, so it drops out of the totals at
@@ -1102,7 +1103,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             }
             else if (e.Key == Key.Add)
             {
-                if (grdListProduceProduct.CurrentCell.Column == colFeep)
+                if (grdListProduceProduct.CurrentCell.Column == colFeep && grdListProduceProduct.CurrentCell.Column.GetCellContent(grdListProduceProduct.CurrentCell.Item) is TextBox)
                 {
                     (grdListProduceProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee = (grdListProduceProduct.CurrentCell.Item as csProduceDetail).ProduceDetail_Fee * 1000;
                     (grdListProduceProduct.CurrentCell.Column.GetCellContent(grdListProduceProduct.CurrentCell.Item) as TextBox).SelectionStart = (grdListProduceProduct.CurrentCell.Column.GetCellContent(grdListProduceProduct.CurrentCell.Item) as TextBox).ToString().Length; ;
@@ -1241,7 +1242,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                         }));
                     }
                 }
-                else if (e.Key == Key.Delete)
+                else if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
                 {
                     csProduceDetail UI = (grdListProduceProduct.SelectedItem as csProduceDetail);
                     // Removal edits the backing list, which is the grid's source, then rebinds to
@@ -1334,6 +1335,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             try
             {
                 WinChooseProduct win = new WinChooseProduct(3, "Produce", ListPruduceall);
+                StaticVariable.mainWindows.ObjextAllSetting = null;
                 win.ShowDialog();
                 if (StaticVariable.mainWindows.ObjextAllSetting != null)
                 {
