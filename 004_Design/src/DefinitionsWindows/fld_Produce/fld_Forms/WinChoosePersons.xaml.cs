@@ -437,7 +437,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                     this.Dispatcher.BeginInvoke(new Action(() => grdListConsumeProduct.CurrentCell = new DataGridCellInfo(grdListConsumeProduct.CurrentItem, grdListConsumeProduct.Columns.Where(w => w.DisplayIndex == newCol).FirstOrDefault())), null);
                     this.Dispatcher.BeginInvoke(new Action(() => grdListConsumeProduct.BeginEdit()), null);
                 }
-                else if (e.Key == Key.Delete)
+                else if (e.Key == Key.Delete && !(e.OriginalSource is TextBox))
                 {
                     // Delete removes the selected row without any confirmation. With nothing
                     // selected, Remove(null) finds no item and the grid is only rebound.
