@@ -287,6 +287,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // runs.
                     try
                     {
+                        grdFactorSale.SelectedIndex = grdFactorSale.Items.Count - 1;
                         DeleteRow();
                         btnSaveNext.Focus();
                     }
