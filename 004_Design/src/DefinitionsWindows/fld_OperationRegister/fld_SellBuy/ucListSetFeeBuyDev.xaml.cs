@@ -572,6 +572,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
                     try
                     {
+                        grdProduct.SelectedIndex = grdProduct.Items.Count - 1;
                         DeleteRow();
                     }
                     catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
