@@ -914,6 +914,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
 
                     try
                     {
+                        grdProduce.SelectedIndex = grdProduce.Items.Count - 1;
                         DeleteRow();
 
                         btnSaveNext.Focus();
