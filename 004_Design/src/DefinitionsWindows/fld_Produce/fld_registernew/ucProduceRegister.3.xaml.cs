@@ -172,6 +172,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                 {
                     try
                     {
+                        grdListProduceProduct.SelectedIndex = grdListProduceProduct.Items.Count - 1;
                         DeleteRow();
                         btnSave.Focus();
                     }
