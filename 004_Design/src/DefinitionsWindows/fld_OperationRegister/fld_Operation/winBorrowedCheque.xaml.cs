@@ -137,7 +137,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
             try
             {
                 int resulet = 0;
-                bool allSaved = true;
                 List<csListCheckDocument> savedRows = new List<csListCheckDocument>();
                 List<csListCheckDocument> _lstSaveCheck = (grdCheck.ItemsSource as List<csListCheckDocument>).ToList();
 
@@ -171,7 +170,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                 	csAsanMessageBox.Show("امکان ذخیره با پشت نمره و سریال تکراری وجود ندارد.", "", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
                                     // A duplicate row is skipped, but the loop goes on saving the
                                     // other rows.
-                                    allSaved = false;
                                     continue;
                                 }
 
@@ -183,11 +181,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                     resulet++;
                                     savedRows.Add(item);
                                 }
-                                else
-                                    allSaved = false;
                             }
                         }
-                        if (resulet > 0 && allSaved)
+                        if (resulet > 0 && resulet == _lstSaveCheck.Count)
                         {
                             csAsanMessageBox.Show("ذخیره با موفقیت انجام شد.", "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             Close();

@@ -440,7 +440,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
           ProduceDetailMoveList.First().ProduceDetail_TotalAmountBed = ToMaterialSumPricr; //set all material sum to move line can be Sumof(*) buy it is better
           // This fee uses the same repriced sum as the Bed set just above. A count of 0 throws on
           // the decimal division.
-          ProduceDetailMoveList.First().ProduceDetail_Fee = temp.Sum(p => p.ProduceDetail_TotalAmountBes) / ProduceDetailMoveList.First().ProduceDetail_Count;
+          ProduceDetailMoveList.First().ProduceDetail_Fee = ToMaterialSumPricr / ProduceDetailMoveList.First().ProduceDetail_Count;
         }
         else{
           //convert line to sum
