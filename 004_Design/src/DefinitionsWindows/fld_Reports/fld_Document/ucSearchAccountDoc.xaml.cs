@@ -267,7 +267,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Document
                     if (whereCause != "") whereCause += " and ";
                     // @0 and @1 are positional placeholders. This method passes Load_List_Document
                     // only the two bounds built below.
-                    whereCause += "(AccountingDocument_DateDoc.value.date >= @0 and AccountingDocument_DateDoc.value.date <= @1)";
+                    whereCause += "(AccountingDocument_DateDoc.value >= @0 and AccountingDocument_DateDoc.value <= @1)";
                 }
 
                 // The customer filter applies only while the customer radio is checked and the
