@@ -167,13 +167,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                             cs.DateSabt = (b.BankOperation_DateSet ?? DateTime.MinValue);
                             cs.FishID = b.BankOperation_FishID ?? 0;
                             cs.ID = b.BankOperation_ID;
-                            // The description is built from the first detail row only, and First()
-                            // throws when a bank operation has no details, which lands in the
-                            // constructor's catch and stops the later lists from loading.
-                            cs.Operation = CreateDescription((b.BankOperation_FishID ?? 0), (b.BankOperationDetails.First().BankOperationDetail_ReferID ?? 0), (b.BankOperationDetails.First().BankOperationDetail_BankID ?? 0),
-                                (b.BankOperationDetails.First().BankOperationDetail_TransactionNumber),
-                                (b.BankOperationDetails.First().BankOperationDetail_checkID ?? 0),
-                                (b.BankOperationDetails.First().BankOperationDetail_CustomerID ?? 0));
+                            // The description is built from the first detail row only; a bank
+                            // operation with no details falls back to zero values.
+                            cs.Operation = CreateDescription((b.BankOperation_FishID ?? 0), (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_ReferID ?? 0), (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_BankID ?? 0),
+                                (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_TransactionNumber),
+                                (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_checkID ?? 0),
+                                (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_CustomerID ?? 0));
                             cs.OpType = Operation.Bank;
                             return cs;
                         }));
@@ -532,17 +531,15 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                     // 1800-01-01 or to now plus 100 years, so a single-sided range still works.
                     // When no date clause was added the extra arguments are simply unused.
                     count = lstAllEditreport2.AsQueryable().Where(where, dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1), dtpEnd.SelectedDateTime ?? DateTime.Now.AddYears(100)).Count();
-                    // With a filter, Skip/Take run on the unsorted filtered list and only the page
-                    // itself is then sorted ascending by DateRecycle, so page contents follow list
-                    // order (factors, documents, bank operations, receipts, stock), not edit date.
+                    // With a filter, the filtered list is sorted newest-edit first before paging.
                     lstAllEditreport1 = lstAllEditreport2.AsQueryable().Where(where, dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1), dtpEnd.SelectedDateTime ?? DateTime.Now.AddYears(100))
-                        .Skip(startrow).Take(RowCount).OrderBy(o => o.DateRecycle).ToList();
+                        .OrderByDescending(o => o.DateRecycle).Skip(startrow).Take(RowCount).ToList();
                 }
                 else
                 {
                     count = lstAllEditreport2.Count;
                     // Without a filter the whole list is sorted newest-edit first before paging,
-                    // so filtered and unfiltered results come back in opposite order. Example:
+                    // the same order as filtered results. Example:
                     // page 3 of size 20 skips 40 rows and takes rows 41 to 60.
                     lstAllEditreport1 = lstAllEditreport2.OrderByDescending(o => o.DateRecycle).Skip(startrow).Take(RowCount).ToList();
                 }
