@@ -28,8 +28,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 // With a null fee the price text is just a space and the currency name; the "#,#"
                 // format shows zero as an empty string.
                 txbPrice.Text = Product.ProductFee?.ToString("#,#") + " " + Product.currncyName;
-                // Description must not be null here or Trim throws, and the catch only reports it.
-                if (Product.Description.Trim() != "")
+                // A null or blank description sets no tooltip.
+                if (!string.IsNullOrWhiteSpace(Product.Description))
                     txbProduct.ToolTip = Product.Description;
                 // The calendar id is kept in Tag so the delete handler can find which row to
                 // remove.
