@@ -91,7 +91,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         ProductId = productId,
                         CurrncyId = cmbCurrncy.SelectedIndex < 0 ? null : (int?)int.Parse((cmbCurrncy.SelectedItem as ComboBoxItem).Tag.ToString()),
                         customername = txtSelerName2.Text.Trim(),
-                        customerId = cmbSearchPeopel.SelectedIndex < 0 ? null : (int?)CustomerFrm.CustomerCode.Customer_ID,
+                        customerId = cmbSearchPeopel.SelectedIndex < 1 || !(CustomerFrm.CustomerCode?.Customer_ID > 0) ? null : (int?)CustomerFrm.CustomerCode.Customer_ID,
                     };
                     if (new csCurrencyOrdersManagement().AddProductCalendar(_csProductCalendar))
                     {
