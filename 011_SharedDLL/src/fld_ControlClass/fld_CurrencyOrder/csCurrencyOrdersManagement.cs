@@ -582,6 +582,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                             IdDrainage = item.IdDrainage,
                             result = item.result,
                             Statusfinal = item.Statusfinalint == 1 ? "رفع شده" : item.Statusfinalint == 2 ? "ارز به بانک پرداخت شده" : " ",
+                            Statusfinalint = item.Statusfinalint,
                             Row = ++i,
                             Description = item.Description,
                             TypeCurrncy = item.TypeCurrncy,

@@ -250,6 +250,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         // separators. The TryParse on save must accept those separators again.
                         this.txtEquivalentAmount.Text = item.AmountResult.HasValue ? item.AmountResult.Value.ToString("#,#") : "";
                         this.txtFollowupResult.Text = item.result;
+                        this.cmbStatusFinal.SelectedIndex = item.Statusfinalint == 1 ? 0 : item.Statusfinalint == 2 ? 1 : -1;
                         this.dtpBankReceiveDate.SelectedDateTime = ConvertToDateTime(item.DateReceive);
                         this.dtpConfirmDate.SelectedDateTime = ConvertToDateTime(item.DateConfirm);
                         this.dtpDrainageFractionSentDate.SelectedDateTime = ConvertToDateTime(item.DateSend);
