@@ -258,7 +258,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         private void EmptyAllElmans()
         {
             dtpStatusDetails.SelectedDateTime = null;
-            cmbTypeAccess.SelectedIndex = 0;
+            cmbTypeAccess.SelectedIndex = -1;
             txtAmount.Text = string.Empty;
             txtdarsd.Text = string.Empty;
             txtdescription.Text = string.Empty;
@@ -271,9 +271,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         {
             try
             {
-                // Reads the grid's current row, not the row whose radio button raised the event.
-                // They differ if the button is clicked without that row being focused first.
-                SelectedAccess = grdStatusDetails.SelectedItem as csImportProductStatusDetails;
+                // Reads the row whose radio button raised the event, falling back to the grid's current row.
+                object rowContext = (sender as FrameworkElement) != null ? (sender as FrameworkElement).DataContext : null;
+                csImportProductStatusDetails chosen = rowContext as csImportProductStatusDetails;
+                if (chosen == null && rowContext is GridCellData && ((GridCellData)rowContext).RowData != null)
+                    chosen = ((GridCellData)rowContext).RowData.Row as csImportProductStatusDetails;
+                SelectedAccess = chosen ?? grdStatusDetails.SelectedItem as csImportProductStatusDetails;
 
             }
             catch (Exception ex)
