@@ -41,7 +41,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     // Index 0 is the empty placeholder item and index 1 holds the customer search
                     // control, so anything below 1 means no customer was chosen.
-                    if (this.cmbSearchPeopel.SelectedIndex < 1)
+                    if (this.cmbSearchPeopel.SelectedIndex < 1 || this.CustomerFrm.CustomerCode == null || this.CustomerFrm.CustomerCode.Customer_ID <= 0)
                     {
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.EnterPersonNamePlease", "لطفا نام شخص را وارد نمایید "), Lang.ChangLanguage("Message.Error","هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
                         return;
@@ -93,8 +93,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                                 tax.DuesDescription = txtDuesDescription.Text;
 
                                 tax.Description = txtDescription.Text;
-                                // CustomerCode must be set by the search control; a null here
-                                // throws into the catch and nothing is saved.
+                                // CustomerCode was checked above to hold a chosen customer.
                                 tax.CustomerID = this.CustomerFrm.CustomerCode.Customer_ID;
 
                                 dbContext.TaxCurrencies.InsertOnSubmit(tax);
@@ -115,7 +114,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                                 }
                                 else
                                 {
-                                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.SaveInformation", "ثبت اطلاعات باخطا مواجه شد "), Lang.ChangLanguage("Message.Error", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Stop);
+                                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.ErrorInSave", "ثبت اطلاعات باخطا مواجه شد "), Lang.ChangLanguage("Message.Error", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Stop);
                                 }
                             }
                         }
