@@ -44,9 +44,15 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     #region tlbAccept
 
                     string cardNumber = txtCardNumber.Text;
-                    // long.Parse runs inside the LINQ to SQL predicate, so an empty or non-numeric
-                    // number field throws here before any branch is reached.
-                    CommercialCard DuplicateCard = db.CommercialCards.FirstOrDefault(m => m.CardNumber == long.Parse(cardNumber));
+                    long parsedCardNumber;
+                    if (!long.TryParse(cardNumber, out parsedCardNumber))
+                    {
+                        csAsanMessageBox.Show(Lang.ChangLanguage("Message.CommercialCard", "لطفا شماره کارت را وارد نمایید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                        return;
+                    }
+                    // The number is parsed before the query, so an empty, non-numeric or
+                    // out-of-range number field is refused above before any branch is reached.
+                    CommercialCard DuplicateCard = db.CommercialCards.FirstOrDefault(m => m.CardNumber == parsedCardNumber);
                     #region ""
                     // Read-only marks edit mode, which the list control sets before showing this
                     // form.
@@ -104,8 +110,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     {
                         long lngCardNumber = 0;
                         CommercialCard counter = new CommercialCard();
-                        // The PreviewTextInput filter keeps the text to digits, but a number
-                        // longer than the range of long still parses to 0 here.
+                        // The PreviewTextInput filter keeps the text to digits, and a number
+                        // outside the range of long is refused before this point.
                         Int64.TryParse(txtCardNumber.Text, out lngCardNumber);
                         counter.CardNumber = lngCardNumber;
                         counter.CardName = txtCardName.Text;
