@@ -65,12 +65,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     var lstEdit = lstALlFactor.OrderBy(o => o.Factor_ID).ToList();
                     lstAll.AddRange(lstEdit);
                 }
-                // No later revision exists. This branch labels it deleted without checking the
-                // recycle flag.
+                // No later revision exists. This branch labels it deleted only when the recycle
+                // flag is set.
                 if (lstAll.Count == 1)
                 {
                     dkpShowEdit.Children.Clear();
-                    txbHeader.Text = "این فاکتور حذف شده است";
+                    txbHeader.Text = lstALlFactorDel.Count == 1 ? "این فاکتور حذف شده است" : "تاریخچه اصلاحات فاکتور شماره " + Convert.ToDecimal(factor1.Factor_FactorNum).ToString("#.##");
                     Design.DefinitionsWindows.fld_Edits.fld_SellBuy.ucEditFactor ucEditFactor = new Design.DefinitionsWindows.fld_Edits.fld_SellBuy.ucEditFactor(lstAll[0].Factor_ID, lstAll[0].Factor_ReferID == null ? 0 : (int)lstAll[0].Factor_ReferID, lstAll[0].Factor_FactorNum == null ? 0 : (decimal)lstAll[0].Factor_FactorNum, false, false, false, true);
                     dkpShowEdit.Children.Add(ucEditFactor);
                 }
