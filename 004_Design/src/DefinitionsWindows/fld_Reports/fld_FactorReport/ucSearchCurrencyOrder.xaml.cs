@@ -179,6 +179,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             var pageIndex = ucPaging.PageIndex;
             var pageSize = ucPaging.PageSize;
             ucPaging.TotalCount = SearchOrders(pageIndex, pageSize);
+            LoadMark();
         }
         #endregion
         #endregion
@@ -337,6 +338,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             // Otherwise the old index could point past the new result.
             ucPaging.ResetPageIndex();
             ucPaging.TotalCount = SearchOrders(1, ucPaging.PageSize);
+            LoadMark();
         }
         #endregion
 
@@ -669,6 +671,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             {
                 ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = SearchOrders(1, ucPaging.PageSize);
+                LoadMark();
             }
         }
 
