@@ -222,7 +222,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     List<Factor> facts = lst.AsQueryable().Where(search, dtpStart.SelectedDateTime.GetValueOrDefault(new DateTime(1800, 1, 1)), dtpEnd.SelectedDateTime.GetValueOrDefault(DateTime.Now.AddYears(100))).Skip(from).Take(RowCount).ToList();
                     f = facts.Select(factor => new csFactor
                     {
-                        CustomerName = (ShowNoAccessOption && lstNoAccessCustomerID != null && lstNoAccessCustomerID.Contains(factor.Factor_CustomerID.HasValue ? factor.Factor_CustomerID.GetValueOrDefault() : 0)) ? "محدودیت دسترسی" : factor.Customer.Customer_Name + " " + factor.Customer.Customer_family,
+                        CustomerName = (ShowNoAccessOption && lstNoAccessCustomerID != null && lstNoAccessCustomerID.Contains(factor.Factor_CustomerID.HasValue ? factor.Factor_CustomerID.GetValueOrDefault() : 0)) ? "محدودیت دسترسی" : factor.Customer != null ? factor.Customer.Customer_Name + " " + factor.Customer.Customer_family : "",
                         Desc = factor.Factor_ReferID == (int)enumFactorType.FactorBuy ? Lang.ChangLanguage("General.BuyFactor", "فاکتور خرید") : factor.Factor_ReferID == (int)enumFactorType.FactorSell ? Lang.ChangLanguage("General.SellFactor", "فاکتور فروش") : factor.Factor_ReferID == (int)enumFactorType.RetBuy ? Lang.ChangLanguage("General.BuysReturns", "برگشت از خرید") : factor.Factor_ReferID == (int)enumFactorType.RetSell ? Lang.ChangLanguage("General.SellsReturn", "برگشت از فروش") : "",
                         factorDate = factor.Factor_FactorDate.Value.Date,
                         factorID = factor.Factor_ID,
@@ -231,7 +231,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         DateEdit = factor.Factor_RecycleDateSet,
                         VisitorName = factor.Visitor != null ? factor.Visitor.Visitor_Name + " " + factor.Visitor.Visitor_Family : "",
                         TotalAmount = factor.Factor_TotalAmount,
-                        Remain = ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding).Select(s => s.Coding_Remained).FirstOrDefault()
+                        Remain = (factor.Customer != null ? ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding) : ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Take(0)).Select(s => s.Coding_Remained).FirstOrDefault()
 
                     }).OrderBy(o => o.factorID).ToList();
                 }
@@ -241,7 +241,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     List<Factor> facts = lst.Skip(from).Take(RowCount).ToList();
                     f = facts.Select(factor => new csFactor
                     {
-                        CustomerName = (ShowNoAccessOption && lstNoAccessCustomerID != null && lstNoAccessCustomerID.Contains(factor.Factor_CustomerID.HasValue ? factor.Factor_CustomerID.GetValueOrDefault() : 0)) ? "محدودیت دسترسی" : factor.Customer.Customer_Name + " " + factor.Customer.Customer_family,
+                        CustomerName = (ShowNoAccessOption && lstNoAccessCustomerID != null && lstNoAccessCustomerID.Contains(factor.Factor_CustomerID.HasValue ? factor.Factor_CustomerID.GetValueOrDefault() : 0)) ? "محدودیت دسترسی" : factor.Customer != null ? factor.Customer.Customer_Name + " " + factor.Customer.Customer_family : "",
                         Desc = factor.Factor_ReferID == (int)enumFactorType.FactorBuy ? Lang.ChangLanguage("General.BuyFactor", "فاکتور خرید") : factor.Factor_ReferID == (int)enumFactorType.FactorSell ? Lang.ChangLanguage("General.SellFactor", "فاکتور فروش") : factor.Factor_ReferID == (int)enumFactorType.RetBuy ? Lang.ChangLanguage("General.BuysReturns", "برگشت از خرید") : factor.Factor_ReferID == (int)enumFactorType.RetSell ? Lang.ChangLanguage("General.SellsReturn", "برگشت از فروش") : "",
                         factorDate = factor.Factor_FactorDate.Value.Date,
                         factorID = factor.Factor_ID,
@@ -250,7 +250,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         DateEdit = factor.Factor_RecycleDateSet,
                         VisitorName = factor.Visitor != null ? factor.Visitor.Visitor_Name + " " + factor.Visitor.Visitor_Family : "",
                         TotalAmount = factor.Factor_TotalAmount,
-                        Remain = ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding).Select(s => s.Coding_Remained).FirstOrDefault()
+                        Remain = (factor.Customer != null ? ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding) : ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Take(0)).Select(s => s.Coding_Remained).FirstOrDefault()
 
                     }).OrderBy(o => o.factorID).ToList();
                 }
