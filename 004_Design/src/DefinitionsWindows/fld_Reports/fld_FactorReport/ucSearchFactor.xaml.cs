@@ -174,14 +174,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             catch (Exception ex) { ClassExceptions.exeption(ex,""); }
         }
         /// <summary>
-        /// Called by the pager for page or size changes. It always runs SearchFactor, whatever the
-        /// ReferID.
+        /// Called by the pager for page or size changes. It runs SearchCurrencyOrder for ReferID 51
+        /// and SearchFactor otherwise.
         /// </summary>
         private void OnChangeIndexCommandHandler(object sender, ExecutedRoutedEventArgs e)
         {
             int pageIndex = this.ucPaging.PageIndex;
             int pageSize = this.ucPaging.PageSize;
-            this.ucPaging.TotalCount = SearchFactor(pageIndex, pageSize);
+            this.ucPaging.TotalCount = ReferID == 51 ? SearchCurrencyOrder(pageIndex, pageSize) : SearchFactor(pageIndex, pageSize);
         }
         /// <summary>
         /// متد جستجوی فاکتور
@@ -377,13 +377,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
 
                 decimal reSult;
                 if (txtFactorNum.Text.Trim() != "" && decimal.TryParse(txtFactorNum.Text.Trim(), out reSult))
-                    sqlQuery = "(Factor_FactorNum = " + reSult + ")";
+                    sqlQuery = "(CurrencyOrder_FishID = " + reSult + ")";
 
                 if (CustomerFrm.CustomerCode.Customer_ID > 0 && cmbCustomer.SelectedIndex > 0)
                 {
                     if (sqlQuery != "")
                         sqlQuery += " and ";
-                    sqlQuery += " (Factor_CustomerID = " + CustomerFrm.CustomerCode.Customer_ID + ")";
+                    sqlQuery += " (CurrencyOrder_CustomerID = " + CustomerFrm.CustomerCode.Customer_ID + ")";
                 }
 
                 decimal n1, n2;
@@ -397,7 +397,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     }
                     if (sqlQuery != "")
                         sqlQuery += " and ";
-                    sqlQuery += " (Factor_FactorNum >= " + n1 + " and Factor_FactorNum <= " + n2 + ")";
+                    sqlQuery += " (CurrencyOrder_FishID >= " + n1 + " and CurrencyOrder_FishID <= " + n2 + ")";
 
                 }
              
@@ -405,7 +405,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (sqlQuery != "")
                         sqlQuery += " and ";
-                    sqlQuery += string.Format("(Factor_USID = {0})", Int32.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()));
+                    sqlQuery += string.Format("(CurrencyOrder_USID = {0})", Int32.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()));
                 }
               
                 if (dtpStart.SelectedDateTime != null || dtpEnd.SelectedDateTime != null)
@@ -417,7 +417,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     }
                     if (sqlQuery != "")
                         sqlQuery += " and ";
-                    sqlQuery += "(Factor_FactorDate >= @0 and Factor_FactorDate <= @1)";
+                    sqlQuery += "(CurrencyOrder_Date >= @0 and CurrencyOrder_Date <= @1)";
                 }
 
                 if (this.chkShowDeleted.IsChecked == true)
@@ -505,7 +505,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 if (e.Key == Key.Return)
                 {
                     ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = SearchFactor(1, int.Parse((ucPaging.cbPageSize.SelectedItem as ComboBoxItem).Content.ToString()));
+                    int pageSize = int.Parse((ucPaging.cbPageSize.SelectedItem as ComboBoxItem).Content.ToString());
+                    ucPaging.TotalCount = ReferID == 51 ? SearchCurrencyOrder(1, pageSize) : SearchFactor(1, pageSize);
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex,""); }
@@ -530,7 +531,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         private void btnSearch_Click(object sender, RoutedEventArgs e)
         {
             ucPaging.ResetPageIndex();
-            this.ucPaging.TotalCount = SearchFactor(1, this.ucPaging.PageSize);
+            this.ucPaging.TotalCount = ReferID == 51 ? SearchCurrencyOrder(1, this.ucPaging.PageSize) : SearchFactor(1, this.ucPaging.PageSize);
         }
         /// <summary>
         /// متد نمایش فاکتور
