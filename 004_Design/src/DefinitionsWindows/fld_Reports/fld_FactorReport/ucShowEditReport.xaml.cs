@@ -321,7 +321,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        if (prevCell.Count > i && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
+                        if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
@@ -375,7 +375,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        if (prevCell.Count > i && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
+                        if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
@@ -440,13 +440,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        if (prevCell.Count > i && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
+                        if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
                         }
                     }
-                    else if (nextCell[i] != null && nextCell[i].Content is ContentPresenter && prevCell.Count > i)
+                    else if (nextCell[i] != null && nextCell[i].Content is ContentPresenter && prevCell.Count > i && prevCell[i] != null)
                     {
                         // Template columns hold a ContentPresenter whose Content is the row's
                         // ClassFactorDetail. The bound property is chosen by the column's header
@@ -548,7 +548,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        if (prevCell.Count > i && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
+                        if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
@@ -602,7 +602,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        if (prevCell.Count > i && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
+                        if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
@@ -648,7 +648,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        if (prevCell.Count > i && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
+                        if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
@@ -693,15 +693,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        // In this grid a null saved cell is skipped here instead of throwing on
-                        // the cast.
+                        // A null saved cell is skipped here instead of throwing on the cast.
                         if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
                         }
                     }
-                    else if (nextCell[i] != null && nextCell[i].Content is ContentPresenter && prevCell.Count > i)
+                    else if (nextCell[i] != null && nextCell[i].Content is ContentPresenter && prevCell.Count > i && prevCell[i] != null)
                     {
                         switch (nextCell[i].Column.Header.ToString())
                         {
