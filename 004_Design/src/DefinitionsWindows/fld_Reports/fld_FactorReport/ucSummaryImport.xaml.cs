@@ -31,8 +31,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         private int? CurrencyOrderID;
         /// <summary>
         /// 0 means no SummaryImport row existed for the order when the control was built, and 1
-        /// means one did. It is set only in the constructor, so every save in this control takes
-        /// the path chosen at load.
+        /// means one did. It is set in the constructor and after a successful insert, so later
+        /// saves update that row.
         /// </summary>
         private int flag = 0;
         private string CustomerName;
@@ -367,13 +367,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         {
             try
             {
-                // Both checks read flag, and nothing in either branch changes it. So when flag is
-                // 0 or 1, exactly one of insert or update runs per click.
+                // Exactly one of insert or update runs per click. A successful insert sets flag to
+                // 1, so later clicks update the new row.
                 if (flag==0)
                 {
                     InsertoDB(CurrencyOrderID);
+                    flag = 1;
                 }
-                 if (flag == 1)
+                 else if (flag == 1)
                 {
                     Update();
                 }
