@@ -93,8 +93,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                          where t.CurrencyOrderID == CurrencyOID && (t.Recycle == false || t.Recycle == null)
                          select new { t, c };
                lsvFactor.ItemsSource = null;
-               // The query runs inside the using block; the projection is enumerated later by the
-               // grid, after the context is disposed. Row numbers start at 1, so the third row
+               // The query runs inside the using block and the projection is materialised there,
+               // before the context is disposed. Row numbers start at 1, so the third row
                // gets index 3.
                lsvFactor.ItemsSource = ret.AsEnumerable().Select((x,index)=>new csTaxCurrency() { 
                    index=index+1,
@@ -109,7 +109,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                    DuesDesc = x.t.DuesDescription,
                    Tax = x.t.Tax,
                    TaxDesc = x.t.TaxDescription,
-               });
+               }).ToList();
            }
 
        }
