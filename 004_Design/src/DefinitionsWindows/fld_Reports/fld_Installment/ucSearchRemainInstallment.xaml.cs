@@ -83,8 +83,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
                 decimal? Price = null, PriceAdget = null;
                 var reportManager = new csRemainInstallmentManager();
                 // starttime and endtime fold the time pickers into the picked day, with 00:00 and
-                // 23:59:59 as defaults when a picker is empty, but the query below is passed the
-                // raw picker values, so the time pickers do not narrow the search.
+                // 23:59:59 as defaults when a picker is empty; the query below is passed these
+                // values, or null when the matching date picker is empty.
                 DateTime startdate = dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1, 0, 0, 0);
                 DateTime starttime = new DateTime(startdate.Year, startdate.Month, startdate.Day, tpkStart.Value == null ? 0 : tpkStart.Value.Value.Hour, tpkStart.Value == null ? 0 : tpkStart.Value.Value.Minute, 0);
 
@@ -109,7 +109,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Installment
                 // A customer is sent only when the second combo item is selected and the search
                 // control holds a non-zero id; otherwise CustomerCode stays null and all customers
                 // are listed.
-                grdInstallment.ItemsSource = reportManager.GetInstallMentsReport(dtpStart?.SelectedDateTime, dtpEnd?.SelectedDateTime,
+                grdInstallment.ItemsSource = reportManager.GetInstallMentsReport(dtpStart?.SelectedDateTime == null ? (DateTime?)null : starttime, dtpEnd?.SelectedDateTime == null ? (DateTime?)null : endtime,
                     (ucCustomer.CustomerCode.Customer_ID != 0 && cmbCustomer.SelectedIndex > 0) ? (int?)ucCustomer.CustomerCode.Customer_ID : CustomerCode);
             }
             catch (Exception ex)
