@@ -250,6 +250,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Numerator
                         }
                         else
                         {
+                            factorDetail.FactorDetail_Count = int.Parse(txtToNum.Text) - int.Parse(txtFromNum.Text) + 1;
                             _genNumerator =
                                 new csNumerator().LoadRepeatGenerate(_factorDetails,
                                     long.Parse(txtFromNum.Text));
