@@ -89,7 +89,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                                where w.FactorDetail.Factor.Factor_CustomerID == ucCustomer.CustomerCode.Customer_ID
                                select w).ToList();
                     }
-                    else
+                    else if (!(cmbProduct.SelectedIndex == 1 && ucProduct.SelectedProduct != null
+                        && ucProduct.SelectedProduct.Product_ID > 0))
                     {
                         //در غیر این صورت همه سریال ها در لیست نگهداری شوند
                         lst = fltr.ToList();
