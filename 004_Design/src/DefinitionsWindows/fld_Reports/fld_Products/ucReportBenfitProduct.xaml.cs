@@ -102,6 +102,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                         grdProduct.ItemsSource = lstProductBenefit;
                     }, ct, TaskCreationOptions.None, task);
                 });
+                t.Wait();
             }
             catch (Exception ex)
             {
