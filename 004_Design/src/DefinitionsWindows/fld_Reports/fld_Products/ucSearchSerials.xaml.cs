@@ -20,9 +20,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
         List<csSerialInfo> info = new List<csSerialInfo>();
 
         /// <summary>
-        /// These IDs are set only when a serial is selected and are never reset. If a later
-        /// selection has no matching invoice, the buttons still open the previous customer or
-        /// invoice, or ID 0 if nothing has been loaded yet.
+        /// These IDs are reset to 0 on each selection and then set from the selected serial's
+        /// invoices. If a selection has no matching invoice, the buttons open ID 0.
         /// </summary>
         int BuyerID = 0;
         int SellerID = 0;
@@ -52,6 +51,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                     txtProductName.Text = serial.ProductName;
                     TxtProductSerialCode.Text = serial.SerialNo;
 
+                    BuyerID = 0; SellerID = 0; BuyfactorId = 0; SellFactorId = 0;
+                    TxtSellFactorCode.Text = ""; txtSellDate.Text = ""; TxtSellerCode.Text = ""; txtSellerName.Text = ""; txtSellerRemain.Text = "";
+                    TxtBuyFactCode.Text = ""; txtBuyDate.Text = ""; TxtBuyerCode.Text = ""; txtBuyerName.Text = ""; txtBuyerRemain.Text = "";
+
                     // Matches on serial text and product ID together, because the same serial
                     // string can exist for different products. The query runs once and the buy and
                     // sell rows are both picked from this in-memory list.
@@ -59,20 +62,19 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
 
                     // The presence check counts opening balance, balance corrections and entry
                     // invoices, but only an ENTRY_FACTOR row is taken. If only a correction row
-                    // exists, First() throws, and the catch below shows the error without filling
-                    // the fields.
+                    // exists, buy is null and the entry fields stay empty.
                     var buy = res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.OPEN_BALANCE_ENTRY || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_BALANCE_CORRECTION ||
                         x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_BALANCE_CORRECTION_EDIT || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_FACTOR)
                         .Count() > 0 ? res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_FACTOR)
-                        .First() : null;
+                        .FirstOrDefault() : null;
 
                     // Same pattern for outgoing rows: a return or correction makes the check pass,
-                    // but only COMING_OUT_FACTOR is taken, so First() throws when no such row
+                    // but only COMING_OUT_FACTOR is taken, so sell is null when no such row
                     // exists.
                     var sell = res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_FACTOR || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_BALANCE_CORRECTION ||
                         x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_BALANCE_CORRECTION_EDIT || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.CENDING_FACTOR_RETURN)
                         .Count() > 0 ? res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_FACTOR)
-                        .First() : null;
+                        .FirstOrDefault() : null;
 
                     // The entry invoice is written into the controls named Sell and Seller, and
                     // the outgoing one below into the Buy and Buyer controls. Change the field
@@ -161,7 +163,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                            ProductID = f.FactorDetail.FactorDetail_ProductID == null ? 0 : f.FactorDetail.FactorDetail_ProductID.Value,
                            FactorID = f.FactorDetail.Factor.Factor_FactorNum == null ? 0 : f.FactorDetail.Factor.Factor_FactorNum.Value,
                            FactorRefer = f.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_FACTOR ? "ورود" : f.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_FACTOR ? "خروج" : "نامعلوم",
-                           ProductName = f.FactorDetail.Product.Product_Name
+                           ProductName = f.FactorDetail.Product == null || f.FactorDetail.Product.Product_Name == null ? "" : f.FactorDetail.Product.Product_Name
                        }).ToList()).Where(serial => serial.SerialNo.Contains(SerialNo) && (serial.ProductName.Contains(PrdNameOrCode) || serial.ProductCode.ToString().Contains(PrdNameOrCode)) && serial.FactorID.ToString().Contains(FactCode));
 
                 Lsv1.ItemsSource = res.ToList();
