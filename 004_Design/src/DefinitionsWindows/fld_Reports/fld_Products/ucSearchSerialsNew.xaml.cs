@@ -101,7 +101,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
         {
             try
             {
-                Search();
+                ucPaging.ResetPageIndex();
+                ucPaging.TotalCount = Search();
             }
             catch (Exception ex)
             {
@@ -197,8 +198,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
         {
             if (e.Key == Key.Enter || e.Key == Key.Return)
             {
-                // Enter anywhere in the control runs a search, but through btn1_Click, which
-                // discards the returned count, so the pager total is not updated by this path.
+                // Enter anywhere in the control runs a search through btn1_Click, which also
+                // resets the page index and updates the pager total.
                 btn1_Click(btn1, null);
             }
         }
