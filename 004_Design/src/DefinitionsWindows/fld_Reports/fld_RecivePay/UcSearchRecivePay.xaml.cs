@@ -323,13 +323,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_RecivePay
 
                 // Refer IDs 3 and 4 are the only voucher kinds listed, and recycled vouchers
                 // (Recycle true) are always excluded. Null customer IDs count as 0 in the
-                // no-access check.
-                if (lstNoAccessCustomerID != null && ShowNoAccessOption == false)
+                // no-access check. For a limited user the rows are read into memory first, so the
+                // no-access list never becomes one SQL parameter per ID.
+                if (lstNoAccessCustomerID != null)
                 {
                     lstRecivePayment = ClassDataBaseAsan7.asan_dbAsan7.RecivePayments.Where(w =>
                         (w.RecivePayment_Recycle == null || w.RecivePayment_Recycle == false) && (
-                        w.RecivePayment_ReferID == 3 || w.RecivePayment_ReferID == 4) && !lstNoAccessCustomerID.Contains(w.RecivePayment_CustomerID ?? 0)
-                        );
+                        w.RecivePayment_ReferID == 3 || w.RecivePayment_ReferID == 4)
+                        ).AsEnumerable().Where(w => ShowNoAccessOption || !lstNoAccessCustomerID.Contains(w.RecivePayment_CustomerID ?? 0));
                 }
                 else
                 {
