@@ -259,9 +259,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_RecivePay
                     {
                         this.dkpShowEdit.Children.Clear();
                         this.txbHeader.Text = "سند " + (rec.RecivePayment_ReferID == 3 ? "دريافت شماره " : "پرداخت شماره ") + Convert.ToDecimal(rec.RecivePayment_FishID).ToString("#.##") + " حذف شده است";
-                        // This path builds views only when ReferID is 4. Other ReferID values
-                        // leave the main area empty apart from the deleted header.
-                        if (rec.RecivePayment_ReferID == 4)
+                        // This path builds receive views only when ReferID is 3. Other ReferID
+                        // values use the pay editor in the else branch.
+                        if (rec.RecivePayment_ReferID == 3)
                         {
                             Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditor = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(rec.RecivePayment_ID, rec.RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
                             ucEditor.grdUserControls.Visibility = Visibility.Hidden;
