@@ -63,7 +63,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store.fld_StorageAccounting
                 // and date formatting used in SearchHavale follows the Persian culture.
                 Thread.CurrentThread.CurrentCulture = new PersianCulture();
                 Thread.CurrentThread.CurrentUICulture = new PersianCulture();
-                _changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(ucSearchEditstorage));
+                _changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(ucSearchEditStorage));
                 PagingInitial();
             }
             catch (Exception exp)
