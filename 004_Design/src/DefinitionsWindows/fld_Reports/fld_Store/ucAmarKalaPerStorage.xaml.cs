@@ -184,7 +184,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
         {
             csSearchHeader searchingCriteria = new csSearchHeader();
             // The storage choice is passed as report header text.
-            searchingCriteria.AnbarName = (cmbStorage.SelectedItem)?.ToString();
+            searchingCriteria.AnbarName = (cmbStorage.SelectedItem as ComboBoxItem)?.Content?.ToString();
 
             string reportName = (sender as Button).Tag.ToString();
             // Takes the grid's filtered and sorted rows, so the printout matches what is shown.
