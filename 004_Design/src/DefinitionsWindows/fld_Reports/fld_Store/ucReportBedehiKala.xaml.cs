@@ -165,10 +165,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 else
                 {
                     
-                    // Without filters, the data layer receives the skip and take values and
-                    // returns only one page. Count stays 0 here, so the pager gets a total of 0 in
-                    // this branch.
-                    var lstbedehikala = LoadOperation.Search_Report_Bedehi_Kala_Four(Skip, RowCount, lstUnit);
+                    // Without filters, the whole list is loaded so it can be counted for the
+                    // pager, then only the requested page is bound to the grid.
+                    var lstbedehikala = LoadOperation.Search_Report_Bedehi_Kala_Four(0, int.MaxValue, lstUnit);
 
                     foreach (csReportBedehiKala item in lstbedehikala)
                     {
@@ -181,7 +180,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                     }
 
                     grdSearchResult.ItemsSource = null;
-                    grdSearchResult.ItemsSource = lstbedehikala;
+                    Count = lstbedehikala.Count();
+                    grdSearchResult.ItemsSource = lstbedehikala.Skip(Skip).Take(RowCount);
 
                 }
 
