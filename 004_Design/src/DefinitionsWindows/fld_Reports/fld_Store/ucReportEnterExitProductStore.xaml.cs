@@ -601,9 +601,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
             {
                 if (e.Key == Key.Return)
                 {
-                    // Unlike the search button, this leaves ucPaging's index and total count as
-                    // they are.
-                    SearchHavale(1, ucPaging.PageSize);
+                    // Like the search button, this resets ucPaging's index and refreshes its
+                    // total count.
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = SearchHavale(1, ucPaging.PageSize);
                 }
             }
             catch (Exception ex)
