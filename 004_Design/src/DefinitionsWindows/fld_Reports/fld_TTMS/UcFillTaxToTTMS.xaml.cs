@@ -57,9 +57,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
             cmbSeason.SelectedIndex = 0;
         }
         /// <summary>
-        /// This fills datestarto and dateendo for FillPerson. It returns false only when date mode
-        /// is missing a date. If an exception occurs, it is logged and the method still returns
-        /// true, so the load then runs with whatever dates the fields already hold.
+        /// This fills datestarto and dateendo for FillPerson. It returns false when date mode
+        /// is missing a date. If an exception occurs, it is logged and the method returns
+        /// false, so the load does not run.
         /// </summary>
         public bool searchEncourage()
         {
@@ -88,7 +88,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
                         cmbSeason.SelectedItem = lang.ChangLanguage("General.Spring", "بهار");
                         // Season numbers passed on are 1 to 4, from SelectedIndex + 1. A
                         // non-numeric year throws and is caught below, and the method then returns
-                        // true.
+                        // false.
                         convertDT.getSesonDate(int.Parse(txtYear.Text), cmbSeason.SelectedIndex + 1, out datestart, out dateend);
                         // Only the end date is pushed to 23:59:59. The start is taken as returned
                         // by getSesonDate.
@@ -121,7 +121,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
 
                 SharedDLL.ClassExceptions.exeption(ex, "");
             }
-            return true;
+            return false;
         }
     
 
@@ -180,7 +180,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
                     
                     // Each filter compares against the empty string only, so a null address or
                     // null levy value still passes it. When both boxes are checked, a row is kept
-                    // if it has either an address or a levy, not both.
+                    // only if it has both an address and a levy.
                     if (chAsaixtaLinyeAddress.IsChecked == true && chFactorDarayeAvarez.IsChecked == false)
                     {
                         List<csTaxOfficeKharid> qry1 = (from f in listTaxRefer1 where f.ForoushandeAddress != "" select f).ToList();
@@ -193,9 +193,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
                     }
                     else if (chAsaixtaLinyeAddress.IsChecked == true && chFactorDarayeAvarez.IsChecked == true)
                     {
-                        // This keeps rows that have a levy or an address, so it is wider than
-                        // either single filter above.
-                        List<csTaxOfficeKharid> qry1 = (from f in listTaxRefer1 where (f.AvarezArzeshAfzoodeh != "" || f.ForoushandeAddress != "") select f).ToList();
+                        // This keeps rows that have both a levy and an address, so it is narrower
+                        // than either single filter above.
+                        List<csTaxOfficeKharid> qry1 = (from f in listTaxRefer1 where (f.AvarezArzeshAfzoodeh != "" && f.ForoushandeAddress != "") select f).ToList();
                         listTaxRefer1 = qry1;
                     }
 
@@ -371,12 +371,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
 
                         // An address longer than 40 characters is cut to its first 39. For
                         // example, a 50-character address is stored as 39 characters, while one of
-                        // exactly 40 is written whole. A null address throws here, which lands in
-                        // the outer catch and stops the export partway through.
-                        if (qry1[j].ForoushandeAddress.Length > 40)
+                        // exactly 40 is written whole. A null address is written as an empty
+                        // string.
+                        if (qry1[j].ForoushandeAddress != null && qry1[j].ForoushandeAddress.Length > 40)
                             cmd.Parameters.AddWithValue("@KharidarAddress", qry1[j].ForoushandeAddress.Substring(0, 39));
                         else
-                            cmd.Parameters.AddWithValue("@KharidarAddress", qry1[j].ForoushandeAddress);
+                            cmd.Parameters.AddWithValue("@KharidarAddress", qry1[j].ForoushandeAddress ?? "");
 
              
                         cmd.Parameters.AddWithValue("@ForoushandeName", qry1[j].ForoushandeName);
@@ -392,11 +392,11 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
 
                         else
                         {
-                            cmd.Parameters.AddWithValue("@ForoushandeEconomicNO", qry1[j].ForoushandeEconomicNO);
+                            cmd.Parameters.AddWithValue("@ForoushandeEconomicNO", qry1[j].ForoushandeEconomicNO ?? "");
                         }
 
-                        // A null national code is written as an empty string. A null economic
-                        // number, by contrast, goes through unchanged.
+                        // A null national code is written as an empty string, as is a null
+                        // economic number above.
                         cmd.Parameters.AddWithValue("@ForoushandeNationalCode", qry1[j].ForoushandeNationalCode == null ? "" : qry1[j].ForoushandeNationalCode);
                         cmd.Parameters.AddWithValue("@HCForoushandeType1Code", qry1[j].HCForoushandeType1Code);
                         cmd.Parameters.AddWithValue("@ForoushandeHozeh", qry1[j].ForoushandeHozeh);
@@ -444,10 +444,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
 
                                 // Addresses longer than 40 characters are cut to 39 here, the same
                                 // rule as in the purchase loop.
-                                if (qry2[j].ForoushandeAddress.Length > 40)
+                                if (qry2[j].ForoushandeAddress != null && qry2[j].ForoushandeAddress.Length > 40)
                                     cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress.Substring(0, 39));
                                 else
-                                    cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress);
+                                    cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress ?? "");
 
                                 cmd.Parameters.AddWithValue("@KalaKhadamatName", qry2[j].KalaKhadamatName);
                                 cmd.Parameters.AddWithValue("@KharidDate", qry2[j].KharidDate);
@@ -497,10 +497,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
                                 cmd.Parameters.AddWithValue("@KharidarPerCityCode", qry2[j].ForoushandePerCityCode);
                                 cmd.Parameters.AddWithValue("@KharidarTell", qry2[j].ForoushandeTell);
 
-                                if (qry2[j].ForoushandeAddress.Length > 40)
+                                if (qry2[j].ForoushandeAddress != null && qry2[j].ForoushandeAddress.Length > 40)
                                     cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress.Substring(0, 39));
                                 else
-                                    cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress);
+                                    cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress ?? "");
 
                                 cmd.Parameters.AddWithValue("@KharidarName", qry2[j].ForoushandeName);
                                 cmd.Parameters.AddWithValue("@KharidarLastNameSherkatName", qry2[j].ForoushandeLastNameSherkatName);
@@ -512,7 +512,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
 
                                 else
                                 {
-                                    cmd.Parameters.AddWithValue("@KharidarEconomicNO", qry2[j].ForoushandeEconomicNO);
+                                    cmd.Parameters.AddWithValue("@KharidarEconomicNO", qry2[j].ForoushandeEconomicNO ?? "");
                                 }
 
                                 cmd.Parameters.AddWithValue("@KharidarNationalCode", qry2[j].ForoushandeNationalCode == null ? "" : qry2[j].ForoushandeNationalCode);
@@ -564,10 +564,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
                                 // This path uses a shorter limit than the others: an address over
                                 // 30 characters keeps its first 29. For example, a 35-character
                                 // address becomes 29 characters, while one of exactly 30 is kept.
-                                if (qry2[j].ForoushandeAddress.Length > 30)
+                                if (qry2[j].ForoushandeAddress != null && qry2[j].ForoushandeAddress.Length > 30)
                                     cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress.Substring(0, 29));
                                 else
-                                    cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress);
+                                    cmd.Parameters.AddWithValue("@KharidarAddress", qry2[j].ForoushandeAddress ?? "");
 
                                 cmd.Parameters.AddWithValue("@KharidarName", qry2[j].ForoushandeName);
                                 cmd.Parameters.AddWithValue("@KharidarLastNameSherkatName", qry2[j].ForoushandeLastNameSherkatName);
@@ -579,7 +579,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
 
                                 else
                                 {
-                                    cmd.Parameters.AddWithValue("@KharidarEconomicNO", qry2[j].ForoushandeEconomicNO);
+                                    cmd.Parameters.AddWithValue("@KharidarEconomicNO", qry2[j].ForoushandeEconomicNO ?? "");
                                 }
 
                                 cmd.Parameters.AddWithValue("@KharidarNationalCode", qry2[j].ForoushandeNationalCode == null ? "" : qry2[j].ForoushandeNationalCode);
@@ -612,12 +612,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
 
                     txtFactorEmtena.Text = e1.ToString();
 
-                    txtFactorKharid.Text = k1.ToString();
-                    txtFaoctorForosh.Text = f1.ToString();
+                    txtFactorKharid.Text = f1.ToString();
+                    txtFaoctorForosh.Text = k1.ToString();
                     txtKolEmtena.Text = e2.ToString("#,##");
 
-                    txtKolKharid.Text = k2.ToString("#,##");
-                    txtKolForosh.Text = f2.ToString("#,##");
+                    txtKolKharid.Text = f2.ToString("#,##");
+                    txtKolForosh.Text = k2.ToString("#,##");
 
 
 
@@ -648,9 +648,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
                         cmd.CommandText = "INSERT INTO Foroush (Code , HCFaslTypeCode,  HCYearCode) VALUES (@Code , @HCFaslTypeCode,  @HCYearCode)";
 
                         cmd.Parameters.AddWithValue("@Code", "{864A4F73-6161-3FD0-8222-CF4B981C1440}");
-                        // The season code is always written as 1, whichever season or date range
-                        // was chosen.
-                        cmd.Parameters.AddWithValue("@HCFaslTypeCode", 1);
+                        // The season code is the chosen season, 1 to 4, and 1 for a date range.
+                        cmd.Parameters.AddWithValue("@HCFaslTypeCode", rbdate.IsChecked == true ? 1 : cmbSeason.SelectedIndex + 1);
                         cmd.Parameters.AddWithValue("@HCYearCode", int.Parse(txtYear.Text));
                         cmd.ExecuteNonQuery(); 
 
@@ -664,7 +663,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_TTMS
                         cmd.CommandText = "INSERT INTO Kharid (Code , HCFaslTypeCode,  HCYearCode) VALUES (@Code , @HCFaslTypeCode,  @HCYearCode)";
 
                         cmd.Parameters.AddWithValue("@Code", "{2C6DA9F6-4A3A-3013-9159-4805C9F1C3C7}");
-                        cmd.Parameters.AddWithValue("@HCFaslTypeCode", 1);
+                        cmd.Parameters.AddWithValue("@HCFaslTypeCode", rbdate.IsChecked == true ? 1 : cmbSeason.SelectedIndex + 1);
                         cmd.Parameters.AddWithValue("@HCYearCode", int.Parse(txtYear.Text));
                         cmd.ExecuteNonQuery(); 
 
