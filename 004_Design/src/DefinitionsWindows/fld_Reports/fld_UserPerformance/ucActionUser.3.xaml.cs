@@ -138,6 +138,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_UserPerformance
                 // window; ShowDialog blocks here until it closes.
                 show = pShow;
                 show.ShowDialog();
+                Timer.Stop();
             }
             catch (Exception ex)
             {
@@ -238,9 +239,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_UserPerformance
             try
 
             {
-                // The page size is fixed at twenty whatever is chosen in cmbShow, and the page
-                // index is not reset here.
+                // The page size is fixed at twenty whatever is chosen in cmbShow, and the pager
+                // restarts at page one.
                 int num = 20;
+                ucPaging.ResetPageIndex();
 
                 ucPaging.TotalCount = LoadEventLog(1, num);
 
