@@ -100,7 +100,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                 {
                     if (ucParentCustomer.CustomerCode.Customer_ID > 0)
                     {
-                        Query += "(Factor_CustomerID = " + ((cmbItemCustomer.Content as Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.UCSearchPeopel).lsvCustomerSearchList.SelectedItem as Customer).Customer_ID + ")";
+                        Query += "(Factor_CustomerID = " + ucParentCustomer.CustomerCode.Customer_ID + ")";
                     }
                 }
                 #endregion
@@ -200,7 +200,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                                 factorDate = fd.Factor_FactorDate ?? new DateTime(),
                                 factorNumber = fd.Factor_FactorNum ?? 0,
                                 TotalAmount = (fd.Factor_TotalAmount ?? 0) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
-                                TotalCount = ((fd.Factor_VisitorAmount + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount)) ?? 0) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 0),
+                                TotalCount = ((fd.Factor_VisitorAmount ?? 0) + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount ?? 0)) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
                                 Remain = (decimal)((fd.Factor_VisitorPercent + fd.FactorDetails.Sum(s => s.Factor_VisitorPercent)) ?? 0),
                                 ReferID = 2,
                                 lstChildren = fd.FactorDetails.Select(detail => new ClassFactorDetail
@@ -246,7 +246,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                                 factorDate = fd.Factor_FactorDate ?? new DateTime(),
                                 factorNumber = fd.Factor_FactorNum ?? 0,
                                 TotalAmount = (fd.Factor_TotalAmount ?? 0) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
-                                TotalCount = ((fd.Factor_VisitorAmount + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount)) ?? 0) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 0),
+                                TotalCount = ((fd.Factor_VisitorAmount ?? 0) + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount ?? 0)) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
                                 Remain = (decimal)((fd.Factor_VisitorPercent + fd.FactorDetails.Sum(s => s.Factor_VisitorPercent)) ?? 0),
                                 ReferID = 2,
                                 lstChildren = fd.FactorDetails.Select(detail => new ClassFactorDetail
