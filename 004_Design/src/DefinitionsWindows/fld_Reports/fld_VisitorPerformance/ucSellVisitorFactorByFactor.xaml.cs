@@ -178,15 +178,15 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                     // associations.
                     _lst = ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_Recycle == false || w.Factor_Recycle == null).Where(w => w.Factor_ReferID == 2 && (w.Factor_VisitorAmount > 0 || w.FactorDetails.Any(a => a.Factor_VisitorAmount > 0))).AsQueryable()
                         .Where(temp, dt, df)
-                           .ToList().Select(f => new csFactor()
+                           .ToList().Skip(skip).Take(RowCount).Select(f => new csFactor()
                            {
                                AccountDocID = f.Factor_AccountDocID ?? 0,
                                CustomerName = f.Customer.Customer_Name + " " + f.Customer.Customer_family,
                                factorDate = f.Factor_FactorDate ?? new DateTime(1800, 1, 1),
                                factorID = f.Factor_ID,
                                factorNumber = f.Factor_FactorNum ?? 0,
-                               TotalAmount = (f.Factor_TotalAmount ?? 0) * (f.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
-                               TotalCount = ((f.Factor_VisitorAmount + f.FactorDetails.Sum(s => s.Factor_VisitorAmount)) ?? 0) * (f.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
+                               TotalAmount = (f.Factor_TotalAmount ?? 0) * (f.FactorDetails.Count > 0 ? f.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1),
+                               TotalCount = ((f.Factor_VisitorAmount ?? 0) + f.FactorDetails.Sum(s => s.Factor_VisitorAmount ?? 0)) * (f.FactorDetails.Count > 0 ? f.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1),
                                VisitorName = f.Visitor == null || !f.FactorDetails.Any(a => a.FactorDetail_VisitorID != 0 && a.FactorDetail_VisitorID != null) ? (f.Visitor != null ? f.Visitor.Visitor_Name + " " + f.Visitor.Visitor_Family : ".....") : f.Visitor.Visitor_Name + " " + f.Visitor.Visitor_Family + " و .... ",
                                Remain = Convert.ToDecimal(f.Factor_VisitorPercent + f.FactorDetails.Sum(s => s.Factor_VisitorPercent)),
                                ReferID = 2,
@@ -214,7 +214,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                     Count = ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_Recycle == false || w.Factor_Recycle == null).Where(w => w.Factor_ReferID == 2 && (w.Factor_VisitorAmount > 0 || w.FactorDetails.Any(a => a.Factor_VisitorAmount > 0))).Count();
 
                     _lst = ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_Recycle == false || w.Factor_Recycle == null).Where(w => w.Factor_ReferID == 2 && (w.Factor_VisitorAmount > 0 || w.FactorDetails.Any(a => a.Factor_VisitorAmount > 0)))
-                        .ToList().Select(f => new csFactor()
+                        .ToList().Skip(skip).Take(RowCount).Select(f => new csFactor()
                         {
                             AccountDocID = f.Factor_AccountDocID ?? 0,
                             CustomerName = f.Customer.Customer_Name + " " + f.Customer.Customer_family,
