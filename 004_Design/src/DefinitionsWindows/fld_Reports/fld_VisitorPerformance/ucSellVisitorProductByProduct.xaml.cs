@@ -70,7 +70,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                 List<FactorDetail> lst = new List<FactorDetail>();
                 if (cmbCustomer.SelectedIndex == 1 && ucParentCustomer.CustomerCode.Customer_ID > 0)
                 {
-                    Sarch += "(Factor.Factor_CustomerID = " + ((this.cmbItemCustomer.Content as Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy.UCSearchPeopel).lsvCustomerSearchList.SelectedItem as Customer).Customer_ID + ")";
+                    Sarch += "(Factor.Factor_CustomerID = " + this.ucParentCustomer.CustomerCode.Customer_ID + ")";
                 }
                 if (this.txtProductName.Text.Trim() != "")
                 {
