@@ -237,9 +237,9 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Company
                     var date = dtpDateSet.SelectedDateTime.HasValue ? dtpDateSet.SelectedDateTime.Value : DateTime.Now;
 
                     Object img = null;
-                    // The shown logo is re-encoded as JPEG and decoded at 125 by 100 on every
-                    // save, whether or not a new file was chosen.
-                    if (imgCompany.Source != null)
+                    // The shown logo, when one is loaded, is re-encoded as JPEG and decoded at 125
+                    // by 100 on every save, whether or not a new file was chosen.
+                    if (imgCompany.Source is BitmapImage && (imgCompany.Source as BitmapImage).StreamSource != null)
                         img = CreateImage(imgCompany.Source as BitmapImage, 125, 100);
 
                     // The company id is read just before saving and passed with the profile.
