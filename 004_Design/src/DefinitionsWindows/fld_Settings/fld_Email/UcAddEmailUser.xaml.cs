@@ -61,6 +61,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email {
                 txtEmail.Text = editemailuser.EmailUsers_EmailAddress.Substring(0, editemailuser.EmailUsers_EmailAddress.IndexOf("@"));
                 txtEmailExtention.Text = editemailuser.EmailUsers_EmailAddress.Substring(editemailuser.EmailUsers_EmailAddress.IndexOf("@") + 1);
                 txtNickname.Text = editemailuser.EmailUsers_NickName;
+                txtPassword.Password = editemailuser.EmailUsers_Password;
+                txtPasswordConfirm.Password = editemailuser.EmailUsers_Password;
                 btnSaveToClose.Visibility = Visibility.Collapsed;
             }
             catch (Exception ex) {
@@ -95,8 +97,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email {
                 }
 
             }
-            catch (Exception ex) {
-                ClassExceptions.exeption(ex);
+            catch (Exception) {
+                throw;
             }
         }
 
