@@ -350,8 +350,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
                 btn.Content = "x";
                 btn.FontSize = 20;
                 // The tag is the current counter value, so this must run right after the counter
-                // is increased in btnAttachFile_Click. Chips added from SendFromOtherForm all get
-                // the same current value, not the ids of the passed items.
+                // is increased in btnAttachFile_Click or SendFromOtherForm, which gives each
+                // passed item the new counter value as its id.
                 btn.Tag = fileAttachidc;
                 btn.VerticalAlignment = VerticalAlignment.Center;
                 btn.Foreground = new SolidColorBrush(Colors.Red);
@@ -494,7 +494,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
         /// <summary>
         /// Fills the screen from another form. With true it only fills the fields and waits for the
         /// user; with false it also sends at once. The passed list replaces the current
-        /// attachments, and an empty Content gives a null stream for Load.
+        /// attachments, and an empty Content leaves the body empty.
         /// </summary>
         public void SendFromOtherForm(bool DoUwantOpenThisForm, List<SharedDLL.fld_ControlClass.fld_Email.csEmailAttach> Attachfile, String senderMail, string ReciveMail, string TitleEmail, String Content)
         {
@@ -506,12 +506,14 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
                     txtTitleEmail.Text = TitleEmail;
                     foreach (var item in Attachfile)
                     {
+                        item.idAttach = ++fileAttachidc;
                         FillEmailAttachment(item.FileName);
                     }
                     this.lstAttachment = Attachfile;
                     TextRange range = new TextRange(richAsan.mainRTB.Document.ContentStart, richAsan.mainRTB.Document.ContentEnd);
                     MemoryStream fileStream = GetMemoryStreamFromString(Content);
-                    range.Load(fileStream, DataFormats.Rtf);
+                    if (fileStream != null)
+                        range.Load(fileStream, DataFormats.Rtf);
                     AddMail(ReciveMail);
                 }
                 else
@@ -519,12 +521,14 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
                     emailAddress = senderMail;
                     foreach (var item in Attachfile)
                     {
+                        item.idAttach = ++fileAttachidc;
                         FillEmailAttachment(item.FileName);
                     }
                     this.lstAttachment = Attachfile;
                     TextRange range = new TextRange(richAsan.mainRTB.Document.ContentStart, richAsan.mainRTB.Document.ContentEnd);
                     MemoryStream fileStream = GetMemoryStreamFromString(Content);
-                    range.Load(fileStream, DataFormats.Rtf);
+                    if (fileStream != null)
+                        range.Load(fileStream, DataFormats.Rtf);
                     AddMail(ReciveMail);
                     btnSandMails();
                 }
