@@ -75,7 +75,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
                     lsvCustomerSearchList.ItemsSource = null;
                     lsvCustomerSearchList.ItemsSource = item.Select(c => new csCustomer
                     {
-                        AccountGroup = c.AccountType != null ? c.AccountGroup.AccountGroup_Group : "",
+                        AccountGroup = c.AccountGroup != null ? c.AccountGroup.AccountGroup_Group : "",
                         AccountStatus = c.AccountStatus != null ? c.AccountStatus.AccountStatus_Status : "",
                         AccountType = c.AccountType != null ? c.AccountType.AccountType_Type : "",
                         Address = c.Customer_Address,
@@ -109,7 +109,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
                     // With no search text, only the first 200 customers in load order are shown.
                     lsvCustomerSearchList.ItemsSource = lstCus.Take(200).Select(c => new csCustomer
                     {
-                        AccountGroup = c.AccountType != null ? c.AccountGroup.AccountGroup_Group : "",
+                        AccountGroup = c.AccountGroup != null ? c.AccountGroup.AccountGroup_Group : "",
                         AccountStatus = c.AccountStatus != null ? c.AccountStatus.AccountStatus_Status : "",
                         AccountType = c.AccountType != null ? c.AccountType.AccountType_Type : "",
                         Address = c.Customer_Address,
@@ -179,6 +179,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Email
 
                     lstCoding = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Recycle == false || w.Coding_Recycle == null).ToList();
                     txtSearchCuName.Focus();
+                    SearchCustomer();
 
                     flagLoad = true;
                 }
