@@ -246,15 +246,15 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                                                CodingAccont = c.Customer_Name + ' ' + c.Customer_family,
                                                CustomerCode = c.Customer_CustomerCode,
                                                CustomerID = c.Customer_ID,
-                                               DeptorAmount = c.Customer_Remained > 0 ? (decimal)0 : c.Customer_Remained ?? 0,
-                                               CreditorAmount = c.Customer_Remained < 0 ? (decimal)0 : c.Customer_Remained ?? 0,
+                                               DeptorAmount = c.Customer_Remained > 0 ? c.Customer_Remained ?? 0 : (decimal)0,
+                                               CreditorAmount = c.Customer_Remained < 0 ? -(c.Customer_Remained ?? 0) : (decimal)0,
                                           
 
                                            }).ToList();
-                    // This is the net of all balances, because debits are stored as negative
-                    // values. For example -500 + 300 = -200. It is passed together with the next
-                    // row number to build the balancing row.
-                    decimal IDCode = lstAccontcoding.Sum(w=>w.DeptorAmount) + lstAccontcoding.Sum(w=>w.CreditorAmount);
+                    // A positive balance is a debit and a negative one a credit, so this is the net
+                    // of all balances, debits minus credits. For example 300 - 500 = -200. It is
+                    // passed together with the next row number to build the balancing row.
+                    decimal IDCode = lstAccontcoding.Sum(w=>w.DeptorAmount) - lstAccontcoding.Sum(w=>w.CreditorAmount);
                     // Max over an empty sequence of nullable values returns null, so an empty
                     // customer list yields 0.
                     var MaxRow = lstAccontcoding.Max(w => w.Row) ?? 0;
@@ -274,9 +274,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                     {
                         foreach (var item in lstAccontcoding)
                         {
-                            // A row with both amounts zero is posted to neither side. A debit row
-                            // keeps its stored sign, while a credit row is made positive with
-                            // Math.Abs.
+                            // A row with both amounts zero is posted to neither side. Both debit
+                            // and credit rows are made positive with Math.Abs.
                             if (item.DeptorAmount != 0)
                             {
                                 dtl.Add(new SharedDLL.DocumentEngine.RowDoc
@@ -286,8 +285,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                                     Description = item.Description,
                                     Row = item.Row,
                                
-                                    DebtorAmount = item.DeptorAmount,
-                                    DebtorAmountShow = item.DeptorAmount,
+                                    DebtorAmount = Math.Abs(item.DeptorAmount),
+                                    DebtorAmountShow = Math.Abs(item.DeptorAmount),
                                     CreditorAmount = 0,
                                     CreditorAmountShow = 0,
                                     Count = 0,
@@ -468,6 +467,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                             bimehPrivate = dbOld.PayRollBIMEHPRIVATEs.Where(w => w.PERSONALID == Personalold.PERSONALID).FirstOrDefault();
 
                             ClearCyclelold = dbOld.PayRollClearCycles.Where(w => w.PERSONALID == Personalold.PERSONALID && (w.CLEARCYCLE_Recycle == false || w.CLEARCYCLE_Recycle == null)).ToList();
+                            PayRollTaxPrivateold = dbOld.PayRollTaxPrivates.Where(w => w.PERSONALID == Personalold.PERSONALID).ToList();
 
                         }
                         else
@@ -847,10 +847,10 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                                 {
                                     AccountingDataContext.PayRollTaxPrivate PayRollTaxPrivatenew = new AccountingDataContext.PayRollTaxPrivate();
 
-                                    PayRollTaxPrivatenew.TAXPRIVATE_FROMAMOUNT = PayRollTaxPrivatenew.TAXPRIVATE_FROMAMOUNT;
-                                    PayRollTaxPrivatenew.TAXPRIVATE_PERSENT = PayRollTaxPrivatenew.TAXPRIVATE_PERSENT;
-                                    PayRollTaxPrivatenew.USERID = PayRollTaxPrivatenew.USERID;
-                                    PayRollTaxPrivatenew.DETESET = PayRollTaxPrivatenew.DETESET;
+                                    PayRollTaxPrivatenew.TAXPRIVATE_FROMAMOUNT = item.TAXPRIVATE_FROMAMOUNT;
+                                    PayRollTaxPrivatenew.TAXPRIVATE_PERSENT = item.TAXPRIVATE_PERSENT;
+                                    PayRollTaxPrivatenew.USERID = item.USERID;
+                                    PayRollTaxPrivatenew.DETESET = item.DETESET;
                                     PayRollTaxPrivatenew.PERSONALID = prp.PERSONALID;
 
                                     db.PayRollTaxPrivates.InsertOnSubmit(PayRollTaxPrivatenew);
@@ -908,7 +908,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
             }
             catch (Exception ex)
             {
-
+                ClassExceptions.exeption(ex, "");
             }
         }
         // ****************************انتقال مانده مانده ********************************
@@ -953,19 +953,19 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                 var users = ClassDataBaseAsan7.asan_dbAsan7.Users.Where(w => w.Users_ID > 2).ToList();
                 var access = ClassDataBaseAsan7.asan_dbAsan7.AccessUsers.Where(w => w.AccessUsers_USID > 2).ToList();
                 List<csAccessUsers> accesslist = new List<csAccessUsers>();
-                // Every copied user receives this same list, made from all remaining access rows
-                // combined, not only the rows of that user. The cast throws on a null no-access
-                // type.
-                accesslist = (from a in access
-                              select new csAccessUsers
-                              {
-                                  EventID = a.AccessUsers_EventID,
-                                  KeyName = a.AccessUsers_KeyName,
-                                  noAccesstype = (int)a.AccessUsers_NoAccesstype,
-                                  TabName = a.AccessUsers_TabName
-                              }).ToList();
                 foreach (var item in users)
                 {
+                    // Each copied user receives only the access rows of that user. The cast
+                    // throws on a null no-access type.
+                    accesslist = (from a in access
+                                  where a.AccessUsers_USID == item.Users_ID
+                                  select new csAccessUsers
+                                  {
+                                      EventID = a.AccessUsers_EventID,
+                                      KeyName = a.AccessUsers_KeyName,
+                                      noAccesstype = (int)a.AccessUsers_NoAccesstype,
+                                      TabName = a.AccessUsers_TabName
+                                  }).ToList();
                     // The returned id is not used further.
                     int id = new DataBase.SaveToDatabase.InsertEditUsers().SaveUsers(item.Users_GroupID, item.Users_UserName, item.Users_Name, item.Users_Family,
                           item.Users_Email, item.Users_Tell, item.Users_Password, accesslist, _connectionstring);
