@@ -136,10 +136,11 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                     if (columnl.PrimeryKey)
                                     {
                                         // The key column's DbType has its NOT NULL IDENTITY text
-                                        // removed (matched in lower case) before a fixed
-                                        // IDENTITY(1,1) NOT NULL is appended. For example, "Int
-                                        // NOT NULL IDENTITY" becomes "int IDENTITY(1,1) NOT NULL".
-                                        columnDefs += "[" + columnl.FieldName + "]" + columnl.FieldType.ToLower().Replace(" NOT NULL IDENTITY".ToLower(), "").Replace("not null".ToLower(), "") + " IDENTITY(1,1) NOT NULL ,";
+                                        // removed (matched in lower case) before NOT NULL is
+                                        // appended, preceded by IDENTITY(1,1) when the DbType has
+                                        // IDENTITY. For example, "Int NOT NULL IDENTITY" becomes
+                                        // "int IDENTITY(1,1) NOT NULL".
+                                        columnDefs += "[" + columnl.FieldName + "]" + columnl.FieldType.ToLower().Replace(" NOT NULL IDENTITY".ToLower(), "").Replace("not null".ToLower(), "") + (columnl.FieldType.ToLower().Contains("identity") ? " IDENTITY(1,1)" : "") + " NOT NULL ,";
                                         pimarU = " CONSTRAINT [PK_" + columnl.TableName + "]PRIMARY KEY CLUSTERED"
                             + " ([" + columnl.FieldName + "] ASC)"
                             + "WITH (PAD_INDEX = OFF, STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON [PRIMARY]) ";
