@@ -687,11 +687,14 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                         {
                             if (File.Exists(Environment.CurrentDirectory + "\\CreateDBText\\EventText.txt"))
                             {
-                                tmp.ExecuteCommand("ALTER TABLE dbo.[EventLog]");
+                                tmp.ExecuteCommand("ALTER TABLE dbo.[EventLog] NOCHECK CONSTRAINT ALL");
+                                tmp.ExecuteCommand("ALTER TABLE dbo.[AccessUser] NOCHECK CONSTRAINT ALL");
                                 tmp.ExecuteCommand("DELETE FROM [dbo].[Event]");
                                 // Single quotes in the path are doubled so the file name stays
                                 // inside the SQL string literal.
                                 tmp.ExecuteCommand("BULK INSERT [dbo].[Event] FROM '" + (Environment.CurrentDirectory + "\\CreateDBText\\EventText.txt").Replace("'", "''") + "'  WITH  (CODEPAGE = 'ACP',FIELDTERMINATOR =',')");
+                                tmp.ExecuteCommand("ALTER TABLE dbo.[EventLog] CHECK CONSTRAINT ALL");
+                                tmp.ExecuteCommand("ALTER TABLE dbo.[AccessUser] CHECK CONSTRAINT ALL");
                             }
                         }
 
@@ -789,12 +792,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                 var factor = DataBase.ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_Recycle == false || w.Factor_Recycle == null).ToList();
                 var produceDetail = DataBase.ClassDataBaseAsan7.asan_dbAsan7.ProduceDocDetails.Where(w => w.ProduceDocHeader.ProduceDocHeader_Recycle == false || w.ProduceDocHeader.ProduceDocHeader_Recycle == null).ToList();
 
-                // Every stock row is zeroed and saved one row at a time before recounting.
-                foreach (var item in StoreProduct)
-                {
-                    item.StoreProduct_Count = 0;
-                    DataBase.ClassDataBaseAsan7.asan_dbAsan7.SubmitChanges();
-                }
+                // Stock rows keep their current counts until the recount below updates those that differ.
 
                 // Every product/warehouse pair that appears in any invoice line is collected so a
                 // stock row can be created for it if missing.
@@ -836,6 +834,9 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                 }
 
                 StoreProduct = DataBase.ClassDataBaseAsan7.asan_dbAsan7.StoreProducts.ToList();
+                // The shared context keeps the counts it first loaded, so they are re-read before
+                // being compared with the recount.
+                DataBase.ClassDataBaseAsan7.asan_dbAsan7.Refresh(System.Data.Linq.RefreshMode.OverwriteCurrentValues, StoreProduct);
 
                 // Invoice types 1, 32, 34 and 37 add to stock and 2, 31, 35 and 36 remove from it;
                 // type 38 removes from its source warehouse and adds to Factor_FinalStoreID.
