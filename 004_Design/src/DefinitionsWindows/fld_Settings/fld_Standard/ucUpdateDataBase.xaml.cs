@@ -75,12 +75,11 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                 SqlCommand constr2 =new SqlCommand("IF OBJECT_ID('AllControl_ShortCutKey1') IS NOT NULL ALTER TABLE [dbo].[shortcutkey] DROP CONSTRAINT AllControl_ShortCutKey1",con); 
                                 constr2.ExecuteNonQuery();
  
-                                SqlCommand comanddelAllControl =new SqlCommand("TRUNCATE TABLE " + SqlName(con.Database) + ".[dbo].[AllControl] ",con);
-                                comanddelAllControl.ExecuteNonQuery();
-                                // AllControl is emptied whether or not this file exists, so a
-                                // missing file leaves the table empty.
+                                // AllControl is emptied and reloaded only when this file exists.
                                 if (File.Exists(Environment.CurrentDirectory + "\\CreateDBText\\setlstAllControltxt.txt"))
                                 {
+                                    SqlCommand comanddelAllControl =new SqlCommand("TRUNCATE TABLE " + SqlName(con.Database) + ".[dbo].[AllControl] ",con);
+                                    comanddelAllControl.ExecuteNonQuery();
                                     // BULK INSERT opens the data and format files on the database
                                     // server, so the server must be able to reach this client's
                                     // current directory path. SqlText doubles quotes so that a
@@ -129,11 +128,12 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                         }
                         
 
+                        SqlTransaction eventTran = con.BeginTransaction();
                         try
                         {
                             // Each step has its own try/catch, so one failed statement is logged
                             // and the rest of the sequence still runs in order.
-                            SqlCommand comanddropevent = new SqlCommand("Delete FROM " + SqlName(con.Database) + ".[dbo].[Event]", con);
+                            SqlCommand comanddropevent = new SqlCommand("Delete FROM " + SqlName(con.Database) + ".[dbo].[Event]", con, eventTran);
                             comanddropevent.ExecuteNonQuery();
                         }
                         catch (Exception ex)
@@ -144,11 +144,13 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
 
                         try
                         {
-                            SqlCommand comandbulkevent = new SqlCommand("BULK INSERT " + SqlName(con.Database) + ".[dbo].[Event] FROM '" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\EventText.txt'  WITH  (FORMATFILE='" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\event.fmt')", con);
+                            SqlCommand comandbulkevent = new SqlCommand("BULK INSERT " + SqlName(con.Database) + ".[dbo].[Event] FROM '" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\EventText.txt'  WITH  (FORMATFILE='" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\event.fmt')", con, eventTran);
                             comandbulkevent.ExecuteNonQuery();
+                            eventTran.Commit();
                         }
                         catch (Exception ex)
                         {
+                             if (eventTran.Connection != null) eventTran.Rollback();
                              ClassExceptions.exeption(ex, "");
                         }
                       
