@@ -89,14 +89,14 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                         Int32.TryParse(cmbOrderType.SelectedIndex.ToString(), out ordertype);
                         Int32.TryParse(txtNewFactorNumber.Text, out newFactorNumber);
 
-                        // Only empty boxes are rejected here; text that does not parse still gives
-                        // 0, and a range of 0 to 0 selects every invoice of the type.
-                        if (txtFromNumber.Text.Trim() == "")
+                        // Empty boxes and text that does not parse are rejected here; a typed range
+                        // of 0 to 0 selects every invoice of the type.
+                        if (txtFromNumber.Text.Trim() == "" || !Int32.TryParse(txtFromNumber.Text, out getData.startFactorNumber))
                         {
                             csAsanMessageBox.Show("شماره فاکتور اولیه را وارد نمایید.", "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             return;
                         }
-                        if (txtEndNumber.Text.Trim() == "")
+                        if (txtEndNumber.Text.Trim() == "" || !Int32.TryParse(txtEndNumber.Text, out getData.endFactorNumber))
                         {
                             csAsanMessageBox.Show(" شماره فاکتور نهایی را وارد نمایید.", "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             return;
