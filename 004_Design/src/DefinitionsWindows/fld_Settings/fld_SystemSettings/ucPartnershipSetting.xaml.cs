@@ -66,6 +66,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                     // label stays empty.
                     AccountingDataContext.Customer cusParent = new RepositoryService().GetCustomer(cm.ConfigMosharekati_DefaultCustomerParentID ?? 0);
                     txbParentName.Text = cusParent != null ? cusParent.Customer_Name + " " + cusParent.Customer_family : "";
+                    csproduct.Product_ID = cm.ConfigMosharekati_IdProduct ?? 0;
+                    csCustomer.Customer_ID = cm.ConfigMosharekati_DefaultCustomerParentID ?? 0;
                     chkServer.IsChecked = cm.ConfigMosharekati_IsServer;
                     txbVisitorName.Text = "";
 
@@ -226,6 +228,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                         // percent are displayed.
                         if (!vali.IssavePermit)
                         {
+                            VisitorID = 0;
+                            VisitorPercent = "";
                             csAsanMessageBox.Show(Lang.ChangLanguage("Fixed.You Failed Validation", "اعتبار سنجی شما با شکست مواجه شد"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             return;
                         }
