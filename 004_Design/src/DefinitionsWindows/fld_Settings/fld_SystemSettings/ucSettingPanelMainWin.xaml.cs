@@ -70,6 +70,11 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
 
                 chkShowLimitPannel.IsChecked = lst.Where(w => w.SettingsGeneral_Code == 304).FirstOrDefault().SettingsGeneral_boolValue;
             }
+            // lst holds every user's rows, so the backup path is taken from the current user's.
+            if (lst.Where(w => w.SettingsGeneral_Code == 305 && w.SettingsGeneral_USID == SharedClassStatic.USID).FirstOrDefault() != null)
+            {
+                difaultPathForBackUp = lst.Where(w => w.SettingsGeneral_Code == 305 && w.SettingsGeneral_USID == SharedClassStatic.USID).FirstOrDefault().SettingsGeneral_StringValue ?? "";
+            }
 
 
             // Restores the working date from the process-wide value.
@@ -251,8 +256,8 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                     new DataBase.ClassSettings().SaveGenralSetting(decimal.Zero, 0, "", "LimitShowUpCount", Lang.ChangLanguage("PayRoll.SelectOptionDoNotShowUpCount", "با انتخاب این گزینه تعداد پنجره های باز بیشتر از تعداد مشخص شده نمی باشد"), chkShowLimitPannel.IsChecked.Value, 304, item.Users_ID);
 
                     // The backup path is saved only in this all-users loop. Its value is whatever
-                    // was last picked in btn_BackupPath_Click during this session, and it is empty
-                    // when no folder was picked.
+                    // was last picked in btn_BackupPath_Click during this session, or the stored
+                    // path loaded when the panel was opened.
                     new DataBase.ClassSettings().SaveGenralSetting(decimal.Zero, 0, difaultPathForBackUp, "Select BackupPath", Lang.ChangLanguage("General.SelectBackupPath","مسیر پیش فرض برای گرفتن فایل پشتیبان"), chkBackupPath.IsChecked.Value, 305, item.Users_ID);
 
 
@@ -294,7 +299,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
         {
             try
             {
-                if (csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "با انتخاب این گزینه شماره سندها بر اساس تاریخ مرتب می شوند. آیا مطمئن هستید میخواهید شماره ها تغییر کنند؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
+                if (csGartevelMessageBox.Show(Lang.ChangLanguage("Message.ReorderDocIDConfirm", "با انتخاب این گزینه شماره سندها بر اساس تاریخ مرتب می شوند. آیا مطمئن هستید میخواهید شماره ها تغییر کنند؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
                 {
                     // Renumbers accounting documents by date only after the user confirms. A false
                     // result shows no message.
@@ -352,11 +357,12 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
 
         private void txtPishFactorMinute_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            // The check runs on the current text plus the new input, so a value is judged as it
-            // would look after the keystroke. Because IsValid demands 2 to 30, a first keystroke
-            // of "1" or "0" is rejected even though "12" would be valid. Text pasted or set in
-            // code bypasses this handler.
-            e.Handled = !IsValid(((TextBox)sender).Text + e.Text);
+            // The check runs on the text as it would look after the keystroke, taking the caret
+            // and any selection into account. A lone "1" is allowed so that 10 to 19 can be
+            // typed. Text pasted or set in code bypasses this handler.
+            TextBox box = (TextBox)sender;
+            string proposed = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.Text);
+            e.Handled = !(IsValid(proposed) || proposed == "1");
         }
 
         public static bool IsValid(string str)
