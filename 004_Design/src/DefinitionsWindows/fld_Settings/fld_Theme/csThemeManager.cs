@@ -78,6 +78,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Theme
             // The copy's name comes from the current culture's short date and time, so two themes
             // added within the same minute get the same name and the second File.Copy throws.
             string FileName = DateTime.Now.ToShortDateString() + " - " + DateTime.Now.ToShortTimeString() + ".xml";
+            foreach (char c in Path.GetInvalidFileNameChars()) FileName = FileName.Replace(c, '-');
             if (!Directory.Exists(Directory.GetCurrentDirectory() + "\\Themes"))
                 Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\Themes");
             // Copying happens before the list is loaded, so a failure after this point leaves the
@@ -117,7 +118,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Theme
         /// </summary>
         public static void CreateManagerFile()
         {
-            var ManDoc = System.Xml.XmlWriter.Create(StreamToManager);
+            var ManDoc = System.Xml.XmlWriter.Create(StreamToManager, new XmlWriterSettings { CloseOutput = true });
             ManDoc.WriteStartDocument();
 
             ManDoc.WriteStartElement("ThemeList");
