@@ -181,9 +181,9 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 {
                     havaleIdPrev = _havale.Havale_ID;
                     // Vouchers dated before the last allowed edit time can be viewed but not
-                    // saved; EditRelocation checks this flag. The flag is only ever set to false
-                    // here, never back to true, so after loading one old voucher the block stays
-                    // on for any voucher loaded later on this screen.
+                    // saved; EditRelocation checks this flag. The flag is set again for each
+                    // voucher loaded on this screen.
+                    UserCanEdit_op464 = true;
                     var lastEditTime = new GetFactorForLoad().GetLastEditOperation();
                     if (lastEditTime != null)
                     {
@@ -1580,11 +1580,10 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 KeyboardShortcut.getKey((int) e.Key);
                 switch (KeyboardShortcut.KeyOperation)
                 {
-                    // The BtnClose hotkey saves and closes through EditRelocation(2), while the
-                    // BtnEditClose hotkey closes without saving.
+                    // The BtnEditClose hotkey saves and closes through EditRelocation(2), while the
+                    // BtnClose hotkey closes without saving.
                     case KeyOperationM.BtnClose:
-                        changeFocuse();
-                        EditRelocation(2);
+                        StaticVariable.mainWindows.closeWin(this, true);
                         break;
                     case KeyOperationM.BtnEditNext:
                         changeFocuse();
@@ -1605,7 +1604,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                         btnDelete_Click(sender, null);
                         break;
                     case KeyOperationM.BtnEditClose:
-                        StaticVariable.mainWindows.closeWin(this, true);
+                        changeFocuse();
+                        EditRelocation(2);
                         break;
                 }
             }
