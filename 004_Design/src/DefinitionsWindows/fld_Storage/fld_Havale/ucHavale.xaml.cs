@@ -200,9 +200,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     }
                 }
 
-                // This checks the invoice of the rows already loaded, before the new selection
-                // replaces them, not the invoice just chosen.
-                bool CheckExitHavale = lstHavale.Count > 0 ? LoadOperation.Check_FactorDetail_Havale_Exit(lstHavale.Count > 0 ? lstHavale[0].FactorDetail_FactorID : 0) : false;
+                // This checks the invoice lines just chosen, before they replace the loaded rows.
+                bool CheckExitHavale = !IsCancel && win.lstFactorHavale != null && win.lstFactorHavale.Any(f => LoadOperation.Check_FactorDetail_Havale_Exit(f.FactorDetail_ID));
                 if (CheckExitHavale)
                     if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.HavaleIsRepeate", "قبلا از روی این فاکتور حواله صادر شده است آیا می خواهید دوباره حواله صادر کنید"), Lang.ChangLanguage("Header.Message", "پيام"), MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.No)
                     {
@@ -435,7 +434,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 winShowFactor win = new winShowFactor(ReferID, false, true, FactorID);
                 win.ShowDialog();
 
-                bool CheckExitHavale = lstHavale.Count > 0 ? LoadOperation.Check_FactorDetail_Havale_Exit(lstHavale.Count > 0 ? lstHavale[0].FactorDetail_FactorID : 0) : false;
+                // This checks the invoice lines just chosen, before they replace the loaded rows.
+                bool CheckExitHavale = !IsCancel && win.lstFactorHavale != null && win.lstFactorHavale.Any(f => LoadOperation.Check_FactorDetail_Havale_Exit(f.FactorDetail_ID));
                 if (CheckExitHavale)
                     if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.HavaleIsRepeate", "قبلا از روی این فاکتور حواله صادر شده است آیا می خواهید دوباره حواله صادر کنید"), Lang.ChangLanguage("Header.Message", "پيام"), MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.No)
                     {
@@ -1051,8 +1051,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         if (lstHavale[0].FactorDetail_FactorID != 0)
                             FactorId=lstHavale[0].FactorDetail_FactorID;
 
-                        // Reloads from the grid source because the import path binds a new list
-                        // that lstHavale does not hold.
+                        // Reloads from the grid source so the saved rows match what the grid
+                        // shows.
                         lstHavale=grdHavale.ItemsSource as List<ClassFactorDetail>;
 
                         Havale HAVALE = new Havale
@@ -1203,8 +1203,10 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
             {
                 if (IsDashBoard)
                     Design.Classes.StaticVariable.mainWindows.closeWin(this, true);
-                else
+                else if (dkp != null)
                     dkp.Children.Remove(this);
+                else
+                    Design.Classes.StaticVariable.mainWindows.closeWin(this, false);
 
             }
         }
@@ -1799,9 +1801,12 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     case SharedDLL.fld_ControlClass.classes.KeyOperationM.Close:
                         if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.HavaleIsRepeate", "آیا مطمئن هستید می خواهید از صفحه خارج شوید؟"), Lang.ChangLanguage("Header.Message", "پيام"), System.Windows.MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
                         {
-                            // dkp is null for forms built without a dock panel, and then this
-                            // throws into the catch.
-                            dkp.Children.Remove(this);
+                            // dkp is null for forms built without a dock panel; those close
+                            // through the main window, as the close button does.
+                            if (dkp != null)
+                                dkp.Children.Remove(this);
+                            else
+                                Design.Classes.StaticVariable.mainWindows.closeWin(this, IsDashBoard);
                         }
                         break;
                 }
@@ -2195,13 +2200,13 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 _Factors.FontSize = this.FontSize;
                 _Factors.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 _Factors.ShowDialog();
-                // Imported lines are bound as a new list. lstHavale keeps only its cleaned rows,
-                // and the save reads the grid source.
+                // Imported lines are bound as a new list, which lstHavale then holds.
                 if (_Factors.lstProduct.Any())
                 {
                     removeUnusedRow();
                     List<ClassFactorDetail> NewlstFactor = new List<ClassFactorDetail>();
                     NewlstFactor.AddRange(_Factors.Convert_Product_to_ClassFactorDetail(_Factors.lstProduct));
+                    lstHavale = NewlstFactor;
                     grdHavale.ItemsSource = null;
                     grdHavale.ItemsSource = NewlstFactor;
                     CalculateTotalCount();
