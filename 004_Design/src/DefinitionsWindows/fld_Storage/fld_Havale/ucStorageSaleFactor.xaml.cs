@@ -83,10 +83,17 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
             {
                 int i = 0; decimal sumTotal = 0;
                 var StorageID = int.Parse((cmbStore.SelectedItem as ComboBoxItem).Tag.ToString());
-                // Only page 1 with 100 rows is requested, and the store filter is applied
-                // afterwards. The grid can show fewer than 100 rows even when more lines match.
-                var lst = ((new ClassFillMyForm().GetFactorsDetail(null, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, referId, null, null, null, null, null, null, null, null, 1, 100, out i, out sumTotal))
-                     .Where(y => y.FactorDetail_StoreID == StorageID)).ToList();
+                // Pages of 100 rows are requested until a short page comes back, and the store
+                // filter is applied to each page.
+                var lst = new List<ClassFactorDetail>();
+                int page = 1;
+                List<ClassFactorDetail> batch;
+                do
+                {
+                    batch = (new ClassFillMyForm().GetFactorsDetail(null, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, referId, null, null, null, null, null, null, null, null, page, 100, out i, out sumTotal)).ToList();
+                    lst.AddRange(batch.Where(y => y.FactorDetail_StoreID == StorageID));
+                    page++;
+                } while (batch.Count == 100);
                 grdSaleBuy2.ItemsSource = null;
                 grdSaleBuy2.ItemsSource = lst;
             }
