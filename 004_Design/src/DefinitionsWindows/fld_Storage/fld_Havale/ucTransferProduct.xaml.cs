@@ -890,6 +890,16 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
         {
             try
             {
+                if (!UserCanEdit_op464)
+                {
+                    SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.LimitedUser", "تاریخ ثبت  کوچکتر از تاریخ مجاز برای ویرایش است"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    return;
+                }
+                if (!ClassSettings.CheckAccessUser(521))
+                {
+                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسي به اين قسمت را نداريد"), Lang.ChangLanguage("Header.Message", "پيام"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    return;
+                }
                 if (csAsanMessageBox.Show(Lang.ChangLanguage("Message.DoYouWantToTransferTransmission", "آیا میخواهید حواله انتقال شماره") + " " + havaleEnter.Havale_FishID.Value.ToString("0.##") + " " + Lang.ChangLanguage("Message.BeEliminated", "حذف گردد؟") + " ", "", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     // Deletes the outgoing document first. The incoming one is deleted only when
@@ -980,7 +990,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
             {
                 // Escape removes the last row only while it has no product, which discards an
                 // unfinished blank row.
-                if ((grdHavaleDetail.Items[grdHavaleDetail.Items.Count - 1] as ClassFactorDetail).FactorDetail_ProductID == 0)
+                if (grdHavaleDetail.Items.Count > 0 && (grdHavaleDetail.Items[grdHavaleDetail.Items.Count - 1] as ClassFactorDetail).FactorDetail_ProductID == 0)
                 {
                     grdHavaleDetail.SelectedIndex = grdHavaleDetail.Items.Count - 1;
                     DeleteRow();
@@ -1261,14 +1271,15 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     case KeyOperationM.Print:
                         if (isEdit)
                         {
-                            EditTransfer(2, sender);
+                            EditTransfer(2, stpEditPrint.Children.Count > 0 ? stpEditPrint.Children[0] : sender);
                         }
-                        else
+                        else if (HavaleID == 0)
                         {
-                            SaveTransfer(3, sender);
+                            SaveTransfer(3, stpPrint.Children.Count > 0 ? stpPrint.Children[0] : sender);
                         }
                         break;
                     case KeyOperationM.Save:
+                        if (!isEdit && HavaleID == 0)
                         SaveTransfer(1, sender);
                         break;
                     case KeyOperationM.SaveEdit:
@@ -1276,6 +1287,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         EditTransfer(1, sender);
                         break;
                     case KeyOperationM.SaveClose:
+                        if (!isEdit && HavaleID == 0)
                         SaveTransfer(2, sender);
                         break;
                     case KeyOperationM.Delete:
