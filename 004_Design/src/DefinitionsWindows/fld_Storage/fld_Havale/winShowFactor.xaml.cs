@@ -303,8 +303,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                     //کالاهای مورد نظر حواله شده
                     List<Unit> lstUnit = reposit.GetUnit();//تمام واحد ها
                     // Only rows with a positive entered quantity are returned. RemainCount holds
-                    // the row's TotalCount, and the loop below compares it with the entered count
-                    // to mark a factor as not fully handled.
+                    // the row's TotalCount. The loop below compares every grid row's entered count
+                    // with its remaining quantity to mark a factor as not fully handled.
                     lstFactorHavale = ((grdFactor.ItemsSource as List<csHavaleFactor>).Where(w => w.CountEnetrExit > 0).Select(f => new ClassFactorDetail()
                     {
                         RemainCount = f.TotalCount,
@@ -341,11 +341,11 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         }).ToList(),
                         lstSerial = f.lstSerial != null ? f.lstSerial.Select(s => new csProductSerial() { SerialID = s.SerialID, FactorDetailID = f.FactorDetailID, ProductID = f.ProductID, Serial = s.Serial }).ToList() : null
                     })).ToList();
-                    foreach (ClassFactorDetail item in lstFactorHavale)
+                    foreach (csHavaleFactor item in (grdFactor.ItemsSource as List<csHavaleFactor>))
                     {
                         // IsFinishFactor only ever changes from true to false, so once a partial
                         // delivery is seen the flag stays false for the life of this window.
-                        if (item.RemainCount != item.FactorDetail_Count)
+                        if (item.CountEnetrExit != item.Remained)
                         {
                             IsFinishFactor = false;
                         }
@@ -613,6 +613,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 
 
             List<csHavaleFactor> lstOrder = (grdFactor.ItemsSource as List<csHavaleFactor>);
+            if (lstOrder == null)
+                return;
             csProduct myProduct = GetBarcodeSearchProduct(barcode);
 
             // With the sum-unit option on and no explicit count, one scan counts as a whole
@@ -623,8 +625,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 
 
             // This query is deferred, so it is evaluated again by Any() and again by the foreach
-            // below. A product that appears on several rows is credited on every row that still
-            // has room, and Alert(1) is raised for each row that has none.
+            // below. A product that appears on several rows is credited once, on the first row
+            // that still has room, and Alert(1) is raised only when no row has room.
             var findProduct = lstOrder.Where(w => w.ProductID == myProduct.Product_ID);
 
             if (!(findProduct.Any()))//اگر لیست بارکد بارکدی موجود در لیست فروش وجود نداشت خطا
@@ -668,6 +670,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
 
                 //بررسی این که این کالای وارد شده قبلا در این حواله وجود دارد یا خیر
                
+                bool isAdded = false;
                 foreach (csHavaleFactor _SwapOrDeleteOrder in findProduct)
                 {
 
@@ -685,12 +688,14 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         // Only the serial text is stored here. SerialID, FactorDetailID and
                         // ProductID are filled in later by saveFactorHavale from the row.
                         _SwapOrDeleteOrder.lstSerial.Add(new csProductSerial() { Serial = numerator });
-                    }
-                    else
-                    {
-                        Alert(1);
+                        isAdded = true;
+                        break;
                     }
 
+                }
+                if (!isAdded)
+                {
+                    Alert(1);
                 }
                 // The rows are plain objects, so the grid only shows the new quantities when
                 // ItemsSource is cleared and set again.
