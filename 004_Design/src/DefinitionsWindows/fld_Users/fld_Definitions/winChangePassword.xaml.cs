@@ -50,9 +50,8 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Definitions
         {
             try
             {
-                // The mismatch check runs only when a new password was typed; an empty new
-                // password with any repeat value passes this test.
-                if (txtPasswordNew.Password != "" && txtPasswordNew.Password != txtPasswordNewRepeat.Password)
+                // The new password must not be empty and must match its repeat.
+                if (txtPasswordNew.Password == "" || txtPasswordNew.Password != txtPasswordNewRepeat.Password)
                 {
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.ClickEnterPasswordAndConfirmCarefully", "در وارد کردن رمز عبور و تکرار آن دقت نمایید"), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
