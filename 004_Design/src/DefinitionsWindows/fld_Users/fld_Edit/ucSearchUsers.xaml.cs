@@ -154,20 +154,25 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Edit
         }
 
         /// <summary>
-        /// This reload uses only the recycle filter, so after an edit in a tab user ID 1 appears
-        /// even where the constructor left it out.
+        /// This reload keeps the recycle filter and leaves out user ID 1 wherever the current
+        /// list already left it out.
         /// </summary>
         void btnDelete_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                lstUsers = reposit.GetUser().Where(w => (w.Users_Recycle == null || w.Users_Recycle == false)).ToList();
+                lstUsers = ReloadUsers();
                 SearchUser();
             }
             catch (Exception exs)
             {
                 ClassExceptions.exeption(exs, "");
             }
+        }
+        private List<User> ReloadUsers()
+        {
+            bool showAdmin = lstUsers.Any(w => w.Users_ID == 1);
+            return reposit.GetUser().Where(w => (w.Users_Recycle == null || w.Users_Recycle == false) && (showAdmin || w.Users_ID > 1)).ToList();
         }
         private void ShowLimiteUser()
         {
@@ -193,7 +198,10 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Edit
         }
         private void MenuEdit_Click_1(object sender, RoutedEventArgs e)
         {
-            ShowUser();
+            if (!Limited)
+                ShowUser();
+            else
+                ShowLimiteUser();
           
         }
 
@@ -234,9 +242,10 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Edit
                         // The log is written only after a successful delete. It reads the ID from
                         // the selection before the list reload below replaces the grid's items.
                         new ClassSettings().SaveLog(331, (lsvUsers.SelectedItem as User).Users_ID);
-                        // Assigning the reload to both lstUsers and the grid drops the current
-                        // search text and shows every non-recycled user, including ID 1.
-                        lsvUsers.ItemsSource = lstUsers = reposit.GetUser().Where(w => (w.Users_Recycle == null || w.Users_Recycle == false)).ToList();
+                        // The reload keeps the current search text and leaves out ID 1 wherever
+                        // the list already left it out.
+                        lstUsers = ReloadUsers();
+                        SearchUser();
                     }
                 }
             }
@@ -287,7 +296,8 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Edit
                         // As with delete, logging uses the selection before the reload below
                         // clears it.
                         new ClassSettings().SaveLog(331, (lsvUsers.SelectedItem as User).Users_ID);
-                        lsvUsers.ItemsSource = lstUsers = reposit.GetUser().Where(w => (w.Users_Recycle == null || w.Users_Recycle == false)).ToList();
+                        lstUsers = ReloadUsers();
+                        SearchUser();
                     }
                 }
             }
