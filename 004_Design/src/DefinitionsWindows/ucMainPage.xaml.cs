@@ -318,7 +318,7 @@ namespace Design.DefinitionsWindows
                             if (((Bottom as Button).Content as ScrollViewer).Content is UserControl)
                                 strname = (((Bottom as Button).Content as ScrollViewer).Content as UserControl).Name;
                         }
-                        order = Grid.GetRow(Bottom as Button);
+                        order = Grid.GetColumn(Bottom as Button);
                         new ClassSettings().SaveMainPageSetting("bottom", Math.Round((Bottom as Button).ActualHeight), Math.Round((Bottom as Button).ActualHeight), strname, order, true);
                     }
                 }
