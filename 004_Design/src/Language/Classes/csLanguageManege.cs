@@ -17,16 +17,19 @@ namespace Design.Language.Classes
     {
         /// <summary>
         /// Shared static query over the translation table; it is not filtered by language, so
-        /// lookups built on it can return a row from any language.
+        /// lookups built on it add the language filter themselves.
         /// </summary>
         public static System.Linq.IQueryable<TranslateTable> trans = ClassDataBaseAsan7.asan_dbAsan7.TranslateTables;
+
+        private int languageId;
 
         public void ConvertLanguage(object uc, int idTrans)
         {
             try
             {
-                // This per-language list is built but never read; the lookups below go through the
-                // unfiltered trans query.
+                // This per-language list is built but never read; the lookups below filter the
+                // trans query by the language id stored here.
+                languageId = idTrans;
                 List<TranslateTable> result = trans.Where(p => p.TranslateTable_LanguageId == idTrans).ToList();
                 
                 if (uc is UserControl)
@@ -109,7 +112,7 @@ namespace Design.Language.Classes
                 {
                     // A header containing a dot is taken as already holding a key-style or
                     // formatted value and is left alone; only dot-free headers are translated.
-                    var t = col.Header.ToString().Split(new char[] { '.' });
+                    var t = Convert.ToString(col.Header).Split(new char[] { '.' });
                     if (t.Count() == 1)
                     {
                         if (col.HeaderStringFormat != null)
@@ -156,9 +159,9 @@ namespace Design.Language.Classes
             {
                 foreach (var col in (item as DataGrid).Columns)
                 {
-                    // Same rule as list views: headers with a dot are skipped. A null Header would
-                    // throw here.
-                    var t = col.Header.ToString().Split(new char[] { '.' });
+                    // Same rule as list views: headers with a dot are skipped. A null Header is
+                    // treated as empty.
+                    var t = Convert.ToString(col.Header).Split(new char[] { '.' });
                     if (t.Count() == 1)
                     {
                         if (col.HeaderStringFormat != null)
@@ -179,7 +182,7 @@ namespace Design.Language.Classes
             // Key match ignores case and surrounding spaces. When no key matches, FirstOrDefault
             // yields 0, so the next query looks for text id 0.
             int IdCont = (from p in ClassDataBaseAsan7.asan_dbAsan7.TextValueTables where p.TextValue_TagKey.ToString().Trim().ToLower() == ColumnName.ToString().Trim().ToLower() select p.TextValue_id).FirstOrDefault();
-            var res = (from t in trans where t.TranslateTable_TextValueId == IdCont select t.TranslateTable_Translate).FirstOrDefault();
+            var res = (from t in trans where t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == languageId select t.TranslateTable_Translate).FirstOrDefault();
             // Falling back to the key lets callers detect "no translation" by comparing the result
             // with the key.
             return (res == null) ? ColumnName : res.ToString();
@@ -368,7 +371,7 @@ namespace Design.Language.Classes
         string ChangLanguage(string TagKey)
         {
             int IdCont = (from p in ClassDataBaseAsan7.asan_dbAsan7.TextValueTables where p.TextValue_TagKey.Trim().ToLower() == TagKey.Trim().ToLower() select p.TextValue_id).FirstOrDefault();
-            var res = (from t in trans where t.TranslateTable_TextValueId == IdCont select t.TranslateTable_Translate).FirstOrDefault();
+            var res = (from t in trans where t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == languageId select t.TranslateTable_Translate).FirstOrDefault();
             return (res == null) ? TagKey : res.ToString();
         }
 
