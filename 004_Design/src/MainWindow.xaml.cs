@@ -27,7 +27,7 @@ namespace Design
     {
         private void button_MouseRightButtonUp(object sender, MouseButtonEventArgs e)
         {
-            (sender as Button).ContextMenu = PanelItemMenu;
+            (sender as Button).ContextMenu = lstOpenEvents.Items.Contains(sender) ? PanelItemMenuEvent : PanelItemMenu;
         }
         private void WindowShow(UserControl susercon)
         {
@@ -94,6 +94,17 @@ namespace Design
 
             lstOpenWindows.Items.Remove(sender as Button);
             stpMaxMin.Visibility = Visibility.Visible;
+        }
+        private void muEvent_Click(object sender, RoutedEventArgs e)
+        {
+            ContextMenu menu = (sender as MenuItem).Parent as ContextMenu;
+            Button target = menu != null ? menu.PlacementTarget as Button : null;
+            if (target != null)
+                lstOpenEvents.Items.Remove(target);
+        }
+        private void muEventDellAll_Click(object sender, RoutedEventArgs e)
+        {
+            lstOpenEvents.Items.Clear();
         }
         private void muDellAll_Click(object sender, RoutedEventArgs e)
         {
@@ -187,11 +198,10 @@ namespace Design
             MenuItem md = new MenuItem();
             MenuItem mdAll = new MenuItem();
             md.Header = Lang.ChangLanguage("General.Delete", "حذف");
-            // These items use the open-forms handlers, which act on lstOpenWindows, not on
-            // lstOpenEvents.
-            md.Click += mu_Click;
+            // These items use the event handlers, which act on lstOpenEvents.
+            md.Click += muEvent_Click;
             mdAll.Header = Lang.ChangLanguage("Main.RemoveAll", "حذف همه");
-            mdAll.Click += muDellAll_Click;
+            mdAll.Click += muEventDellAll_Click;
             // PanelItemMenuEvent is shared and never recreated, so each call adds two more items
             // to the same menu that every event button uses.
             PanelItemMenuEvent.Items.Add(md);
