@@ -297,7 +297,7 @@ namespace Design
                 // height would give a negative value.
                 if (RadSplitContainerRight.ActualHeight > 0)
                 {
-                    scrItem.Height = RadSplitContainerRight.ActualHeight - 100;
+                    scrItem.Height = Math.Max(0, RadSplitContainerRight.ActualHeight - 100);
                 }
                 UpdateLayout();
                 flagItem = false;
