@@ -342,7 +342,7 @@ namespace Design
             TitleForm = "UPDATE";
             Header = "RadRibbonButtonUpdateDatas";
             DefinitionsWindows.fld_Settings.fld_Standard.ucUpdateDataBase frmupd = new DefinitionsWindows.fld_Settings.fld_Standard.ucUpdateDataBase();
-
+            openWindowModel(frmupd);
         }
 
         private void RRBReportBankAndCashRemind_Click(object sender, RoutedEventArgs e)
