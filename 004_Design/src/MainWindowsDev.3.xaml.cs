@@ -138,9 +138,9 @@ namespace Design
                                 }));
                             }
                                             );
-                        // This event is sent to the user a quote was registered for; there is no
-                        // null check on dashboard, so an event before the dashboard exists throws
-                        // NullReferenceException inside the dispatched action.
+                        // This event is sent to the user a quote was registered for; the user's
+                        // list is reloaded only when the dashboard exists, and the popup is always
+                        // shown.
                         HubProxy.On("UpdateUserPishFactor",
                             delegate(decimal pishFactorID, DateTime? CreateDate)
                             {
@@ -151,7 +151,8 @@ namespace Design
                                 {
                                     // The user's own quote list is reloaded before the popup, so
                                     // the list is current when the user reacts to it.
-                                    dashboard.GetUserPishFactor();
+                                    if (dashboard != null)
+                                        dashboard.GetUserPishFactor();
                                     ExampleTaskbarNotifier taskbarNotifier = new ExampleTaskbarNotifier();
 
                                     // The " برای شما" wording sets this popup apart from the
@@ -180,10 +181,10 @@ namespace Design
                                 Dispatcher.Invoke(new Action(() =>
                                 {
 
-                                    // Unlike the other handlers, none of the three lists is
-                                    // null-checked here; each must exist whenever dashboard does,
-                                    // or the call throws.
-                                    if (dashboard != null)
+                                    // The verify and confirm lists are checked; the sales report
+                                    // is assumed present with them.
+                                    if (dashboard != null && SharedClassStatic.DashboardVerifyPishfactor != null &&
+                                        SharedClassStatic.DashboardConfirmPishfactor != null)
                                     {
                                         (SharedClassStatic.DashboardVerifyPishfactor as UcReportSearchPishFactor).SearchPishFactor();
                                         (SharedClassStatic.DashboardConfirmPishfactor as UcReportSearchPishFactor).SearchPishFactor();
@@ -230,9 +231,9 @@ namespace Design
                                     // Without an open dashboard the event is ignored.
                                     if (dashboard != null)
                                     {
-                                        // Only the confirm list is checked; the verify list and
-                                        // sales report are assumed present with it.
-                                        if (SharedClassStatic.DashboardConfirmPishfactor != null)
+                                        // The confirm and verify lists are checked; the sales
+                                        // report is assumed present with them.
+                                        if (SharedClassStatic.DashboardConfirmPishfactor != null && SharedClassStatic.DashboardVerifyPishfactor != null)
                                         {
                                             (SharedClassStatic.DashboardVerifyPishfactor as UcReportSearchPishFactor).SearchPishFactor();
                                             (SharedClassStatic.DashboardConfirmPishfactor as UcReportSearchPishFactor).SearchPishFactor();
@@ -275,9 +276,9 @@ namespace Design
                                     // The event is ignored with no dashboard.
                                     if (dashboard != null)
                                     {
-                                        // The guard checks the invoice list; the confirm list and
+                                        // The guard checks the invoice and confirm lists; the
                                         // sales report must also be set.
-                                        if (SharedClassStatic.DashboardFactors != null)
+                                        if (SharedClassStatic.DashboardFactors != null && SharedClassStatic.DashboardConfirmPishfactor != null)
                                         {
                                             (SharedClassStatic.DashboardConfirmPishfactor as UcReportSearchPishFactor).SearchPishFactor();
                                             (SharedClassStatic.DashboardFactors as UcReportSearchFactor).SearchBuyFactor(true);
@@ -320,9 +321,9 @@ namespace Design
                                 Dispatcher.Invoke(new Action(() =>
                                 {
 
-                                    // Only dashboard is checked; DashboardFactors and
-                                    // DashboardSalesReport are used without a null check.
-                                    if (dashboard != null)
+                                    // Dashboard and DashboardFactors are checked;
+                                    // DashboardSalesReport is assumed present with them.
+                                    if (dashboard != null && SharedClassStatic.DashboardFactors != null)
                                     {
                                         (SharedClassStatic.DashboardFactors as UcReportSearchFactor).SearchBuyFactor(true);
                                         // One notifier per event.
@@ -401,8 +402,8 @@ namespace Design
                                 }));
                             }
                                             );
-                        // This event is sent to the user an order was registered for; dashboard is
-                        // not null-checked, so it must already be open.
+                        // This event is sent to the user an order was registered for; the user's
+                        // list is reloaded only when the dashboard is open.
                         HubProxy.On("UpdateOrderUserPishFactor",
                             delegate(decimal pishFactorID, DateTime? CreateDate)
                             {
@@ -410,7 +411,8 @@ namespace Design
                                 Dispatcher.Invoke(new Action(() =>
                                 {
                                     // The user's order list is reloaded before the popup appears.
-                                    dashboard.GetOrderUserPishFactor();
+                                    if (dashboard != null)
+                                        dashboard.GetOrderUserPishFactor();
                                     // One notifier per event.
                                     ExampleTaskbarNotifier taskbarNotifier = new ExampleTaskbarNotifier();
 
@@ -442,8 +444,8 @@ namespace Design
                                     // The event is ignored without a dashboard.
                                     if (dashboard != null)
                                     {
-                                        // The guard checks only the confirm list.
-                                        if (SharedClassStatic.DashboardConfirmOrder != null)
+                                        // The guard checks the confirm and verify lists.
+                                        if (SharedClassStatic.DashboardConfirmOrder != null && SharedClassStatic.DashboardVerifyOrder != null)
                                         {
                                             (SharedClassStatic.DashboardVerifyOrder as UcReportSearchPishFactor).SearchPishFactor();
                                             (SharedClassStatic.DashboardConfirmOrder as UcReportSearchPishFactor).SearchPishFactor();
@@ -489,8 +491,8 @@ namespace Design
                                     // The event is ignored without a dashboard.
                                     if (dashboard != null)
                                     {
-                                        // Only the confirm list is checked.
-                                        if (SharedClassStatic.DashboardConfirmOrder != null)
+                                        // The confirm and verify lists are checked.
+                                        if (SharedClassStatic.DashboardConfirmOrder != null && SharedClassStatic.DashboardVerifyOrder != null)
                                         {
                                             (SharedClassStatic.DashboardVerifyOrder as UcReportSearchPishFactor).SearchPishFactor();
                                             (SharedClassStatic.DashboardConfirmOrder as UcReportSearchPishFactor).SearchPishFactor();
@@ -533,9 +535,9 @@ namespace Design
                                     // The event is ignored without a dashboard.
                                     if (dashboard != null)
                                     {
-                                        // The guard checks the shared invoice list; the order
-                                        // confirm list and order report must also exist.
-                                        if (SharedClassStatic.DashboardFactors != null)
+                                        // The guard checks the shared invoice list and the order
+                                        // confirm list; the order report must also exist.
+                                        if (SharedClassStatic.DashboardFactors != null && SharedClassStatic.DashboardConfirmOrder != null)
                                         {
                                             (SharedClassStatic.DashboardConfirmOrder as UcReportSearchPishFactor).SearchPishFactor();
                                             (SharedClassStatic.DashboardFactors as UcReportSearchFactor).SearchBuyFactor(true);
