@@ -412,12 +412,14 @@ namespace Design
                         if (uc.IsSuccssedUpdate)
                         {
                             // IsSystemDeleteData stays true while DeleteData runs and is reset
-                            // only on the success path. An exception inside DeleteData leaves it
-                            // true, leaves GRD_Main disabled and leaves the progress bar visible.
+                            // in the finally block, together with GRD_Main and the progress bar.
                             IsSystemDeleteData = true;
-                            // The progress bar is added to dkpCenter on every run and is only
+                            try
+                            {
+                            // The progress bar is added to dkpCenter on the first run only and is
                             // collapsed afterwards, never removed.
-                            dkpCenter.Children.Add(ucprogressBarMainWindow);
+                            if (ucprogressBarMainWindow.Parent == null)
+                                dkpCenter.Children.Add(ucprogressBarMainWindow);
                             Dispatcher.Invoke(new Func<Visibility>(() => ucprogressBarMainWindow.Visibility = Visibility.Visible));
                             ucprogressBarMainWindow.SetProgress(1, "پاک کردن تمامی اطلاعات", false, 1);
                             // The main grid is disabled so no menu can open a page while the
@@ -429,9 +431,13 @@ namespace Design
                             // returns.
                             create.DeleteData(1, ucprogressBarMainWindow);
                             csAsanMessageBox.Show(Lang.ChangLanguage("Message.NoAccessToBuyMoreLast", "پاک کردن اطلاعات با موفقیت انجام شد"), Lang.ChangLanguage("Message.Information", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
-                            GRD_Main.IsEnabled = true;
-                            IsSystemDeleteData = false;
-                            ucprogressBarMainWindow.Visibility = Visibility.Collapsed;
+                            }
+                            finally
+                            {
+                                GRD_Main.IsEnabled = true;
+                                IsSystemDeleteData = false;
+                                ucprogressBarMainWindow.Visibility = Visibility.Collapsed;
+                            }
                         }
                     }
                 }
