@@ -630,6 +630,8 @@ namespace Design
 
         private void RMIPayRollReportLoan_Click(object sender, RoutedEventArgs e)
         {         
+            try
+            {
                 btnfileHelp.Visibility = Visibility.Visible;
                 TitleForm = "گزارش وام پرسنل";// علاقه مندیها
                 Header = "RMIPayRollReportLoan";
@@ -640,6 +642,11 @@ namespace Design
                 // The log entry is written only after the loan report has been handed to
                 // openWindowModel.
                 new DataBase.ClassSettings().SaveLog((int)SharedClass.LogTable.گزارش_وام_پرسنل,0, null, null);
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
         }
 
         private void RMIPayRollReportAdvanced_Click(object sender, RoutedEventArgs e)
