@@ -568,11 +568,11 @@ namespace Design
                     var element = this.FindName(item.AccessUsers_KeyName);
                     if (element != null)
                     {
-                        // A hidden RibbonPage ends the whole method at that point, and later keys
-                        // are not processed. The UpdateLayout below still runs.
+                        // A hidden RibbonPage is skipped, and later keys are still processed.
+                        // The UpdateLayout below still runs.
                         if (element is RibbonPage)
                             if (!(element as RibbonPage).IsVisible)
-                                return;
+                                continue;
 
                         prst.controls_Visibility_Defult(element, item.AccessUsers_NoAccesstype.Value, 2);
                     }
