@@ -193,7 +193,7 @@ namespace Design.fld_Dashboard
 
                     int Row = 0;
                     var Result = (from factor in db.Factors.Where(k => k.Factor_FactorNum == factorNumber)
-                                  join factordetail in db.FactorDetails on factor.Factor_ID equals factordetail.FactorDetail_ID
+                                  join factordetail in db.FactorDetails on factor.Factor_ID equals factordetail.FactorDetail_FactorID
                                   join Product in db.Products on factordetail.FactorDetail_ProductID equals Product.Product_ID
                                   select new CourierDetailsModel
                                   {
