@@ -56,6 +56,7 @@ namespace Design.fld_Dashboard
         /// </summary>
         private void chbCompanySource_Checked(object sender, RoutedEventArgs e)
         {
+            CustomerFrm.CustomerCode = new csCustomer();
             cmbSearchPeopel.SelectedIndex = 0;
             var _companydetail = new DashboardCourierManagement();
             var result = _companydetail.CompanyDetail();
@@ -72,6 +73,7 @@ namespace Design.fld_Dashboard
         /// </summary>
         private void chbCompanyDestination_Checked(object sender, RoutedEventArgs e)
         {
+            DestinationCustomer.CustomerCode = new csCustomer();
             cmbDestinationCustomer.SelectedIndex = 0;
             var _companydetail = new DashboardCourierManagement();
             var result = _companydetail.CompanyDetail();
@@ -137,6 +139,8 @@ namespace Design.fld_Dashboard
                     // are unchecked, and the Unchecked handlers clear the address and phone boxes
                     // again. The radio buttons are cleared so the next request has no send day
                     // until one is chosen.
+                    CustomerFrm.CustomerCode = new csCustomer();
+                    DestinationCustomer.CustomerCode = new csCustomer();
                     cmbSearchPeopel.SelectedIndex = 0;
                     cmbDestinationCustomer.SelectedIndex = 0;
                     EmptyAllTextbox();
@@ -144,6 +148,8 @@ namespace Design.fld_Dashboard
                     grdSend.ItemsSource = null;
                     chbCompanySource.IsChecked = false;
                     chbCompanyDestination.IsChecked = false;
+                    chbCompanySource_Unchecked(sender, e);
+                    chbCompanyDestination_Unchecked(sender, e);
                     rdbToday.IsChecked = false;
                     rdbTomorrow.IsChecked = false;
                     SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "درخواست پیک با موفقعیت ثبت گردید  ."),
