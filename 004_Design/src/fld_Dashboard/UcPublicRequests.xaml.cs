@@ -91,14 +91,15 @@ namespace Design.fld_Dashboard
         /// </summary>
         private void grdFactor_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-
+            try
+            {
             if (grdFactor.SelectedItem != null)
             {
                 PublicRequestModel publicRequestModel = grdFactor.SelectedItem as PublicRequestModel;
                 // The access check runs for every request type, but only advance requests (TypeID
                 // 1) use the result. The values -1 and -2 mean access is denied. If the selected
                 // row is not a PublicRequestModel, publicRequestModel is null and this line
-                // throws, with no catch around it.
+                // throws, and the outer catch reports it.
                 int time = new RequestMoneyManagement().AccessUserRequsetMoney(publicRequestModel.RequestUserId);
 
                 // TypeID 1 is a salary-advance request and TypeID 2 is a leave request. Other
@@ -194,6 +195,11 @@ namespace Design.fld_Dashboard
                         closetab.btnClose_Click_1(null, null);
                     };
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                SharedDLL.ClassExceptions.exeption(ex);
             }
         }
         /// <summary>
