@@ -102,9 +102,13 @@ namespace Design.fld_Dashboard
                 if (!string.IsNullOrEmpty(txtAmount.Text.Trim()))
                 {
                     decimal amount;
-                    // If the text does not parse, amount keeps the value 0 that TryParse assigns,
-                    // and that 0 is what gets stored.
+                    // If the text does not parse, the user is warned and nothing is stored.
                     bool CorrectAmount = decimal.TryParse(txtAmount.Text.Trim(), out amount);
+                    if (!CorrectAmount)
+                    {
+                        csGartevelMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "لطفا ابتدا مبلغ درخواستی را وارد کنید  ."), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Warning);
+                        return;
+                    }
                     RequestMoneyModel moneyReq = new RequestMoneyModel()
                     {
                         Amount = amount,
