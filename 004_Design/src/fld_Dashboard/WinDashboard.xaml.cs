@@ -158,6 +158,8 @@ namespace Design.fld_Dashboard
         /// </summary>
         private void GetConfirmPishfactor()
         {
+            try
+            {
             // With access, the control is built synchronously through Invoke. Without it, the tab
             // is hidden through BeginInvoke and the worker thread does not wait. When access is
             // denied, ucConfirmPishfactor stays null.
@@ -191,6 +193,8 @@ namespace Design.fld_Dashboard
                             }
                             )
                         );
+            }
+            catch (Exception ex) { SharedDLL.ClassExceptions.exeption(ex); }
         }
 
         /// <summary>
@@ -199,6 +203,8 @@ namespace Design.fld_Dashboard
         /// </summary>
         private void GetVerifyPishfactor()
         {
+            try
+            {
             if (ClassSettings.CheckAccessUser((int)SharedDLL.fld_AccessList.LockTabPishFactorVerifyPishFactor))
             {
                 MainWindow.Dispatcher.Invoke(
@@ -226,6 +232,8 @@ namespace Design.fld_Dashboard
                         }
                         )
                     );
+            }
+            catch (Exception ex) { SharedDLL.ClassExceptions.exeption(ex); }
         }
 
         /// <summary>
@@ -530,6 +538,8 @@ namespace Design.fld_Dashboard
         /// </summary>
         private void GetFactors()
         {
+            try
+            {
             if (ClassSettings.CheckAccessUser((int)SharedDLL.fld_AccessList.LockTabDashboardFactorsInDashboard))
 
                 MainWindow.Dispatcher.Invoke(
@@ -558,6 +568,8 @@ namespace Design.fld_Dashboard
                         }
                         )
                     );
+            }
+            catch (Exception ex) { SharedDLL.ClassExceptions.exeption(ex); }
         }
         #endregion
         #region Orders
