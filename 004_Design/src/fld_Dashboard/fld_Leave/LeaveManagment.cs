@@ -197,7 +197,13 @@ namespace Design.fld_Dashboard.fld_Leave
                         UserID = ed.UserID,
                         StatusID = StatusID,
                         TypeID = ed.TypeID,
-                        RequestCode = ed.RequestCode
+                        RequestCode = ed.RequestCode,
+                        LeaveDayCount = ed.LeaveDayCount,
+                        LeaveStartDate = ed.LeaveStartDate,
+                        LeaveEndDate = ed.LeaveEndDate,
+                        LeaveStartHour = ed.LeaveStartHour,
+                        LeaveEndHour = ed.LeaveEndHour,
+                        LeaveType = ed.LeaveType
 
                     };
                     // ed refers to the same tracked object as _EditRequestHelp. These confirm,
