@@ -200,6 +200,7 @@ namespace Design.fld_Dashboard {
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "لطفا تاریخ و ساعت شروع و پایان را وارد کنید. "), Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                     } else {
                         var RequestVacationCode = SaveVacation();
+                        if (RequestVacationCode == 0) return;
                         VactionManagementHubClient newHub = new VactionManagementHubClient();
                         newHub.SendRequestVacationToServer(RequestVacationCode, System.DateTime.Now, DashBoardHub, DashBoardConnection, AsanMainWindow, WinDashboard);
                         btnCloseLeave_Click(sender, e);
@@ -210,6 +211,7 @@ namespace Design.fld_Dashboard {
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "لطفا تاریخ را وارد کنید. "), Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                     } else {
                         long RequestVacationCode = SaveVacation();
+                        if (RequestVacationCode == 0) return;
                         VactionManagementHubClient newHub = new VactionManagementHubClient();
                         newHub.SendRequestVacationToServer(RequestVacationCode, System.DateTime.Now, DashBoardHub, DashBoardConnection, AsanMainWindow, WinDashboard);
                         btnCloseLeave_Click(sender, e);
@@ -225,6 +227,7 @@ namespace Design.fld_Dashboard {
                         // day.
                         if (dtpFrom.SelectedDateTime < dtpto.SelectedDateTime) {
                             long RequestVacationCode = SaveVacation();
+                            if (RequestVacationCode == 0) return;
                             VactionManagementHubClient newHub = new VactionManagementHubClient();
                             newHub.SendRequestVacationToServer(RequestVacationCode, System.DateTime.Now, DashBoardHub, DashBoardConnection, AsanMainWindow, WinDashboard);
                             btnCloseLeave_Click(sender, e);
@@ -239,11 +242,11 @@ namespace Design.fld_Dashboard {
         }
 
         /// <summary>
-        /// Returns the new request code. If anything throws, the error is logged and 1 is returned
-        /// anyway, so the caller still sends a notification for that code.
+        /// Returns the new request code. If the insert fails or anything throws, the error is logged
+        /// and 0 is returned, so the caller sends no notification and keeps the tab open.
         /// </summary>
         public long SaveVacation() {
-            long ReturnValue = 1;
+            long ReturnValue = 0;
             try {
                 AccountingDataContext.DashboardRequesHelp newVacation = new AccountingDataContext.DashboardRequesHelp() {
                     CreateDate = System.DateTime.Now
@@ -278,8 +281,9 @@ namespace Design.fld_Dashboard {
 
                 var result = newVacation;
                 newLeave.InsertDashboardRequestHelp(result);
-                // The form is cleared only after the insert succeeds. If the insert throws, the
-                // user's entries stay in place.
+                // The form is cleared only after the insert succeeds. If the insert fails, no
+                // identity comes back and the user's entries stay in place.
+                if (result.DashboardRequesHelpID == 0) return ReturnValue;
                 ClearLeaveInformation();
                 ReturnValue = result.RequestCode;
             } catch (Exception ex) {
