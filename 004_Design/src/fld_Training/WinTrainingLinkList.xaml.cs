@@ -77,9 +77,13 @@ namespace Design.fld_Training
                     XmlNodeList nodeListFrmtrn = node.ChildNodes;
                     foreach (XmlNode dir in nodeListFrmtrn)
                     {
-                        // A code not present in the catalogue makes FirstOrDefault return null and
-                        // this line throws; no catch surrounds it here.
-                        lstXmllist.Where(w => w.idxml == int.Parse(dir.InnerText.ToString())).FirstOrDefault().linkorNat = true;
+                        // A code that is non-numeric or not present in the catalogue is skipped.
+                        int code;
+                        if (!int.TryParse(dir.InnerText.ToString(), out code))
+                            continue;
+                        CsTrainingList item = lstXmllist.Where(w => w.idxml == code).FirstOrDefault();
+                        if (item != null)
+                            item.linkorNat = true;
                     }
                 }
             }
