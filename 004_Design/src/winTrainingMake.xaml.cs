@@ -53,6 +53,7 @@ namespace Design
             }
         }
         bool flagEdite = false;
+        XpsDocument xpsDocView = null;
         string directoryFullXps = "";
         string directorySaveXps = "";
         string NameFile = "";
@@ -84,6 +85,7 @@ namespace Design
                     // Word is left open and visible so the user can write the content; it is not
                     // quit here.
                     wordApp.Visible = true;
+                    flagEdite = true;
                     NameFile = _NameFile;
                     directoryFullXps = System.Environment.CurrentDirectory + @"\Training\TrainingFile\DocList\" + _NameFile + ".docx";
                 }
@@ -256,11 +258,9 @@ namespace Design
                     btnSave.Content = "ثبت تغییرات";
                     if (File.Exists(System.Environment.CurrentDirectory + @"\Training\TrainingFile\" + NameFile + ".xps"))
                     {
-                        using (XpsDocument xpsDoc = new XpsDocument(System.Environment.CurrentDirectory + @"\Training\TrainingFile\" + NameFile + ".xps", FileAccess.Read))
-                        {
-                            docview.Document = xpsDoc.GetFixedDocumentSequence();
-                            xpsDoc.Close();
-                        }
+                        if (xpsDocView != null) xpsDocView.Close();
+                        xpsDocView = new XpsDocument(System.Environment.CurrentDirectory + @"\Training\TrainingFile\" + NameFile + ".xps", FileAccess.Read);
+                        docview.Document = xpsDocView.GetFixedDocumentSequence();
                     }
                 }
                 else
@@ -328,6 +328,12 @@ namespace Design
                     // The source path is reset here, so saving converts this topic's .docx even if
                     // the content button was never clicked.
                     directoryFullXps = System.Environment.CurrentDirectory + @"\Training\TrainingFile\DocList\" + NameFile + ".docx";
+                    if (xpsDocView != null)
+                    {
+                        docview.Document = null;
+                        xpsDocView.Close();
+                        xpsDocView = null;
+                    }
                     ConvertToXPSfile(NameFile);
 
                     // Reloading sets flagEdite and shows the freshly written XPS.
@@ -346,6 +352,16 @@ namespace Design
         private void btnContent_Click(object sender, RoutedEventArgs e)
         {
             CreatWord(NameFile);
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            if (xpsDocView != null)
+            {
+                xpsDocView.Close();
+                xpsDocView = null;
+            }
+            base.OnClosed(e);
         }
 
         private void btnLink_Click(object sender, RoutedEventArgs e)
