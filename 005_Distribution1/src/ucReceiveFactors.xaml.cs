@@ -61,14 +61,14 @@ namespace Distribution1
                         _RestRequest.AddObject(_Token);
                         var _RestResponse = _RestClient.Execute(_RestRequest);
                         // The content is expected to arrive as a JSON string wrapping the list, so
-                        // the outer quote characters are cut off and the escaping backslashes
-                        // removed before it is parsed as a list. Content shorter than two
+                        // the outer quote characters are cut off and the string escaping undone
+                        // before it is parsed as a list. Content shorter than two
                         // characters makes Substring throw, which the catch below reports as a
                         // failure to reach the service.
                         string result=_RestResponse.Content.Substring(1,_RestResponse.Content.Length-2);
-                        // Every backslash is removed, including any that are part of the data
-                        // itself.
-                        result=result.Replace("\\","");
+                        // The string escaping is undone, keeping any escapes that belong to the
+                        // data itself.
+                        result=JsonConvert.DeserializeObject<string>("\"" + result + "\"");
                         lstResult.Dispatcher.Invoke(() => lstResult.Items.Add("پایان ارتباط با سرویس"));
                         List<FactorViewModel> Items =
                                JsonConvert.DeserializeObject<List<FactorViewModel>>(result);
@@ -109,6 +109,7 @@ namespace Distribution1
                         // is set in place of the old one.
                         grdReceiveFactors.Dispatcher.Invoke(()=>grdReceiveFactors.ItemsSource=null);
                         grdReceiveFactors.Dispatcher.Invoke(() => grdReceiveFactors.ItemsSource = Factors);
+                        btnSavePishFactors.Dispatcher.Invoke(() => btnSavePishFactors.IsEnabled = true);
                         
                     }
                 else
@@ -159,7 +160,7 @@ namespace Distribution1
                 if (grdReceiveFactors.ItemsSource != null)
                 {
                     // The save button stays disabled after this handler finishes, including when
-                    // an exception is caught.
+                    // an exception is caught, until the next fetch enables it again.
                     btnSavePishFactors.IsEnabled = false;
                     DataBase.GetFromDatabase.GetFactorForLoad _GetFactorForLoad = new DataBase.GetFromDatabase.GetFactorForLoad();
                     // The cast only matches the List<FactorGridView> set by ReceiveFactor; any
@@ -217,7 +218,7 @@ namespace Distribution1
                         if (_RestResponse.StatusCode == HttpStatusCode.OK)
                         {
                             string result = _RestResponse.Content.Substring(1, _RestResponse.Content.Length - 2);
-                            result = result.Replace("\\", "");
+                            result = JsonConvert.DeserializeObject<string>("\"" + result + "\"");
 
                             List<FactorDetailViewModel> Items =
                                 JsonConvert.DeserializeObject<List<FactorDetailViewModel>>(result);
