@@ -92,7 +92,7 @@ namespace Distribution1
                 var serialized = new ObjectSerialized { Result = JsonConvert.SerializeObject(viewModel) };
                 request.AddObject(serialized);
                 var response = client.Execute(request) as RestResponse;
-                if (response.StatusCode == 0 || response.Content == "\"خطا\"")
+                if (response.StatusCode == 0 || (int)response.StatusCode < 200 || (int)response.StatusCode >= 300 || response.Content == "\"خطا\"")
                 {
                     SharedDLL.GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.Can Not Connect To Service!", "عدم برقراری ارتباط با سرویس"),
                         Lang.ChangLanguage("Message.Warning", "هشدار"), MessageBoxButton.OK, MessageBoxImage.Warning);
