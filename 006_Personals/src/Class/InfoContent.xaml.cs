@@ -367,10 +367,12 @@ namespace Personals.Class
                             items.PERSONAL_PPAYMENT = TxtPPAYMENT.Text;
                             items.PERSONAL_TCOOPERATION = TxtTCOOPERATION.Text;
                             // The date is built from the combo box indexes, not from their items.
-                            // Year index 0 gives 1360 and index 5 gives 1365; month and day are
-                            // index+1, so index 0 gives 1. DateTime rejects a day beyond the
+                            // Index 0 is the placeholder, so year index 1 gives 1360 and index 6
+                            // gives 1365; month and day equal the index. Nothing is written while a
+                            // placeholder is selected. DateTime rejects a day beyond the
                             // month's length, for example day 31 in month 2.
-                            items.PERSONAL_WBDATE = new DateTime(CmbYearSTARTWORK.SelectedIndex + 1360, CmbMounthSTARTWORK.SelectedIndex + 1, CmbDaySTARTWORK.SelectedIndex + 1);   
+                            if (CmbYearSTARTWORK.SelectedIndex > 0 && CmbMounthSTARTWORK.SelectedIndex > 0 && CmbDaySTARTWORK.SelectedIndex > 0)
+                                items.PERSONAL_WBDATE = new DateTime(CmbYearSTARTWORK.SelectedIndex + 1359, CmbMounthSTARTWORK.SelectedIndex, CmbDaySTARTWORK.SelectedIndex);   
                       }
                     }
 
@@ -390,8 +392,9 @@ namespace Personals.Class
                             items.PERSON_IDNUM = TxtIDNum.Text;
                             items.PERSON_FNAME = TxtFNAME.Text;
                             // Birth year uses base 1340 to match the 1340 to 1399 range loaded
-                            // into CmbYearBDATE; index 0 gives 1340.
-                            items.PERSON_BDATE = new DateTime(CmbYearBDATE.SelectedIndex + 1340, CmbMounthBDate.SelectedIndex + 1, CmbDayBDate.SelectedIndex + 1);
+                            // into CmbYearBDATE; index 1 gives 1340, after the placeholder.
+                            if (CmbYearBDATE.SelectedIndex > 0 && CmbMounthBDate.SelectedIndex > 0 && CmbDayBDate.SelectedIndex > 0)
+                                items.PERSON_BDATE = new DateTime(CmbYearBDATE.SelectedIndex + 1339, CmbMounthBDate.SelectedIndex, CmbDayBDate.SelectedIndex);
                             items.PERSON_RELIGION = TxtRELIGION.Text;
                             items.PERSON_GILDER = TxtGILDER.Text;
                             items.PERSON_NATIONALITY = TxtNationality.Text;
@@ -437,13 +440,13 @@ namespace Personals.Class
                     {
                         foreach (var items in empPersonal)
                         {
-                            // Moves the employment row to whatever personnel number is typed. An
-                            // empty or non-numeric box throws and cancels the whole save.
-                            items.PERSONALID = Convert.ToInt32(TxtNPERSSONAL.Text);
-                            // Joined as year/month/day text and parsed with the current culture. A
-                            // placeholder item still selected in any of the three combos makes the
-                            // parse throw.
-                            items.EMPLOYMENT_DOINTERVIEW = Convert.ToDateTime(CmbYearDOINTERVIEW.SelectedItem.ToString()+"/"+CmbMounthDOINTERVIEW.SelectedItem.ToString()+"/"+CmbDayDOINTERVIEW.SelectedItem.ToString());
+                            // Keeps the employment row tied to this employee.
+                            items.PERSONALID = this.personalID;
+                            // Joined as year/month/day text and parsed with the current culture. It
+                            // is only written when none of the three combos is on its placeholder
+                            // item.
+                            if (CmbYearDOINTERVIEW.SelectedIndex > 0 && CmbMounthDOINTERVIEW.SelectedIndex > 0 && CmbDayDOINTERVIEW.SelectedIndex > 0)
+                                items.EMPLOYMENT_DOINTERVIEW = Convert.ToDateTime(CmbYearDOINTERVIEW.SelectedItem.ToString()+"/"+CmbMounthDOINTERVIEW.SelectedItem.ToString()+"/"+CmbDayDOINTERVIEW.SelectedItem.ToString());
                             items.EMPLOYMENT_WOWTIME = CmbWOWTIME.SelectionBoxItem.ToString();
                             items.EMPLOYMENT_TRECORDS = TxtTRECORDS.Text;
                             items.EMPLOYMENT_ERECORDS = TxtERECORDS.Text;
@@ -463,8 +466,8 @@ namespace Personals.Class
                     {
                         PayRollDependence payPersonalDepend = new PayRollDependence();
                         PayRollReagentAndTheSponsor ReagentAndPersonal = new PayRollReagentAndTheSponsor();
-                        int i = 0;
-                        foreach (Label lbldepend in depgrid.Children)
+                        int i = 1;
+                        foreach (Label lbldepend in depgrid.Children.Cast<UIElement>().Select(c => c as Label))
                         {
 
                             // Children 0 to 8 are headers and are skipped by the i > 9 tests. Each
@@ -505,19 +508,21 @@ namespace Personals.Class
                                 payPersonalDepend.DEPENDENCE_BPLACE = lbldepend.Content.ToString();
                             else if (i % 10 == 8 && i > 9)
                                 payPersonalDepend.DEPENDENCE_DEPEND = lbldepend.Content.ToString();
-                            else if (i % 10 == 0 && i > 9)
-                                payPersonalDepend.PERSONALID = Convert.ToInt32(lbldepend.Content);
+                            else if (i % 10 == 9 && i > 9)
+                                payPersonalDepend.PERSONALID = this.personalID;
 
                             i++;
 
 
 
                         }
-                        // Referee labels are read back in groups of three. The first three
-                        // children are headers, so only k > 2 starts a record, and a record is
-                        // only queued once k > 5.
-                        int k = 0;
-                        foreach (Label lblreagent in ReagentGrid.Children)
+                        if (i > 19)
+                            db.PayRollDependences.InsertOnSubmit(payPersonalDepend);
+                        // Referee labels are read back in groups of three, skipping the edit
+                        // buttons. k starts at 1, so the headers take k 1 to 3 and each record
+                        // is queued when its third label is reached, once k > 5.
+                        int k = 1;
+                        foreach (Label lblreagent in ReagentGrid.Children.OfType<Label>())
                         {
                             if (k % 3 == 0 && k > 2)
                             {
@@ -525,18 +530,16 @@ namespace Personals.Class
                                 if (k > 5)
                                     db.PayRollReagentAndTheSponsors.InsertOnSubmit(ReagentAndPersonal);
                                 ReagentAndPersonal = new PayRollReagentAndTheSponsor();
-                                // Every referee record is tied to the personnel number typed in
-                                // the form, not to personalID.
-                                ReagentAndPersonal.PERSONALID = Convert.ToInt32(TxtNPERSSONAL.Text);
+                                ReagentAndPersonal.PERSONALID = this.personalID;
 
                             }
 
                             else
                             {
-                                if (k % 9 == 1 && k > 8)
+                                if (k % 3 == 1 && k > 2)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_NAME = lblreagent.Content.ToString();
 
-                                else if (k % 9 == 2 && k > 8)
+                                else if (k % 3 == 2 && k > 2)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_FAMILY = lblreagent.Content.ToString();
 
                                 else if (k % 9 == 3 && k > 8)
@@ -549,30 +552,29 @@ namespace Personals.Class
                             k++;
                         }
                         // The sponsor loop reuses the same record variable as the referee loop.
-                        // The branch tests below check k, left over from the referee loop, rather
-                        // than m.
-                        int m = 0;
-                        foreach (Label lblsponsor in SponsorGrid.Children)
+                        // The branch tests below check m, in the same groups of three.
+                        int m = 1;
+                        foreach (Label lblsponsor in SponsorGrid.Children.OfType<Label>())
                         {
                             if (m % 3 == 0 && m > 2)
                             {
                                 if (m > 5)
                                     db.PayRollReagentAndTheSponsors.InsertOnSubmit(ReagentAndPersonal);
                                 ReagentAndPersonal = new PayRollReagentAndTheSponsor();
-                                ReagentAndPersonal.PERSONALID = Convert.ToInt32(lblsponsor.Content);
+                                ReagentAndPersonal.PERSONALID = this.personalID;
                             }
                             else
                             {
-                                if (m % 9 == 1 && k > 8)
+                                if (m % 3 == 1 && m > 2)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_NAME = lblsponsor.Content.ToString();
 
-                                else if (m % 9 == 2 && k > 8)
+                                else if (m % 3 == 2 && m > 2)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_FAMILY = lblsponsor.Content.ToString();
 
-                                else if (m % 9 == 3 && k > 8)
+                                else if (m % 9 == 3 && m > 8)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_TITLE = 0;
 
-                                else if (m % 9 == 4 && k > 8)
+                                else if (m % 9 == 4 && m > 8)
                                     ReagentAndPersonal.PERSONALID = Convert.ToInt32(TxtNPERSSONAL.Text);
                             }
                             m++;
@@ -691,9 +693,8 @@ namespace Personals.Class
                         BtnEdit.MouseDoubleClick += BtnEditSponsor_MouseDoubleClick;
                         BtnEdit.Height = 23;
                       
-                        // rowindex2 is static and starts at 1 because row 0 holds the headers.
-                        // Being static, it is shared by every InfoContent and keeps growing across
-                        // loads in the shown code.
+                        // rowindex2 starts at 1 because row 0 holds the headers. It belongs to
+                        // this InfoContent and keeps growing across its loads, as its rows do.
                         Grid.SetRow(lblname, rowindex2);
                         Grid.SetColumn(lblname, 0);
                         SponsorGrid.Children.Add(lblname);
@@ -726,7 +727,7 @@ namespace Personals.Class
                         BtnEdit.Content = "ویرایش";
                         BtnEdit.Height = 23;
                      
-                        // k is the static field declared below, not a local. It also starts at 1
+                        // k is the field declared below, not a local. It also starts at 1
                         // to leave row 0 for headers.
                         Grid.SetRow(lblname, k);
                         Grid.SetColumn(lblname, 0);
@@ -867,14 +868,14 @@ namespace Personals.Class
             }
         }
         /// <summary>
-        /// These row counters are static, so every instance of this control shares them. Nothing
-        /// shown resets them between loads.
+        /// These row counters belong to each instance of this control, so a new tab starts them
+        /// again and a reload of the same tab goes on after its own rows.
         /// </summary>
-        public static int Rowindex = 1;
-        public static int rowindex2 = 1;
-        public static int rowindex3 = 0;
-        public static int rowindex4 = 0;
-        public static int k = 1;
+        public int Rowindex = 1;
+        public int rowindex2 = 1;
+        public int rowindex3 = 0;
+        public int rowindex4 = 0;
+        public int k = 1;
         /// <summary>
         /// Rebuilds a sponsor from the labels in the clicked button's row and opens the edit
         /// dialog. The dialog is expected to call ApplyEditSponsor with the same row. Index math is
