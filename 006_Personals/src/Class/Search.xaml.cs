@@ -146,11 +146,21 @@ namespace Personals.Class
 
                     // Null values are passed as empty strings so each positional placeholder still
                     // receives a string.
-                    var search = from p in
-                                     db.PayRollPersonals.Where(w => w.PERSONAL_STATE == false).AsQueryable().Where(queryWhere, _personal ?? String.Empty, _family ?? String.Empty, _name ?? String.Empty)
-                                 select p;
+                    if (queryWhere != "")
+                    {
+                        var search = from p in
+                                         db.PayRollPersonals.Where(w => w.PERSONAL_STATE == false).AsQueryable().Where(queryWhere, _personal ?? String.Empty, _family ?? String.Empty, _name ?? String.Empty)
+                                     select p;
 
-                    dataGrid1.ItemsSource = search;
+                        dataGrid1.ItemsSource = search;
+                    }
+                    else
+                    {
+                        // With no filter, the active records are read into a list before binding.
+                        dataGrid1.ItemsSource = (from w in db.PayRollPersonals
+                                                 where w.PERSONAL_STATE == false
+                                                 select w).ToList();
+                    }
                 }
             }
             catch (Exception ex)
