@@ -57,7 +57,8 @@ namespace Personals.FolderPersonalsEdit
         }
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
-            SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AreYouSure", "آیا مطمئن هستید؟"), Lang.ChangLanguage("General.OK", "تایید"), MessageBoxButton.OKCancel);
+            if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AreYouSure", "آیا مطمئن هستید؟"), Lang.ChangLanguage("General.OK", "تایید"), MessageBoxButton.OKCancel) != MessageBoxResult.OK)
+                return;
             this.Close();
         }
 
