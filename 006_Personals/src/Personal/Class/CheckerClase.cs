@@ -53,9 +53,10 @@ namespace Personal.Class
             if (len < 10 || len == 0) return new ValidationResult(false, "لطفا کد ملی را صحیح وارد کنید");
             // Padding and then cutting keeps the last 10 characters. For length 10 the cut starts
             // at 4, which gives back the original text.
-            result = ("0000" + result).Substring(len + 4 - 10);
-            // Characters 3 to 8 being all zero fails. A non-digit anywhere makes Convert.ToInt32
-            // throw instead of returning a result.
+            result = ("0000" + result.Trim()).Substring(len + 4 - 10);
+            if (!Regex.IsMatch(result, @"^[0-9]{10}$")) return new ValidationResult(false, "لطفا کد ملی را صحیح وارد کنید");
+            // Characters 3 to 8 being all zero fails. Text with a non-digit has already failed
+            // above.
             if (Convert.ToInt32(result.Substring(3, 6), 10) == 0) return new ValidationResult(false, "لطفا کد ملی را صحیح وارد کنید");
             int c = Convert.ToInt32(result.Substring(9, 1), 10);
             int s = 0;
