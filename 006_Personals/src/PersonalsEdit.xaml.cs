@@ -112,10 +112,13 @@ namespace Personals
                 persPointFM.TxtPPAYMENT.Text = personal.PERSONAL_PPAYMENT;
                 persPointFM.TxtTCOOPERATION.Text = personal.PERSONAL_TCOOPERATION;
                 // The day and month numbers are used directly as combo-box indexes.
-                persPointFM.CmbDaySTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Day;
-                persPointFM.CmbMounthSTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Month;
-                // The year index is the year minus 1340. For example, 1365 gives index 25.
-                persPointFM.CmbYearSTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Year - 1340;
+                if (personal.PERSONAL_WBDATE.HasValue)
+                {
+                    persPointFM.CmbDaySTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Day;
+                    persPointFM.CmbMounthSTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Month;
+                    // The year index is the year minus 1340. For example, 1365 gives index 25.
+                    persPointFM.CmbYearSTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Year - 1340;
+                }
 
                 PayRollPerson fpersonal = db.PayRollPersons.Where(w => w.PERSONALID == Personalid).FirstOrDefault();
                 if (fpersonal != null)
@@ -123,9 +126,12 @@ namespace Personals
                     persPointFM.TxtNCODE.Text = fpersonal.PERSON_NCODE;
                     persPointFM.TxtIDNum.Text = fpersonal.PERSON_IDNUM;
                     persPointFM.TxtFNAME.Text = fpersonal.PERSON_FNAME;
-                    persPointFM.CmbDayBDate.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Day;
-                    persPointFM.CmbMounthBDate.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Month;
-                    persPointFM.CmbYearBDATE.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Year - 1340;
+                    if (fpersonal.PERSON_BDATE.HasValue)
+                    {
+                        persPointFM.CmbDayBDate.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Day;
+                        persPointFM.CmbMounthBDate.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Month;
+                        persPointFM.CmbYearBDATE.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Year - 1340;
+                    }
                     persPointFM.TxtRELIGION.Text = fpersonal.PERSON_RELIGION;
                     persPointFM.TxtGILDER.Text = fpersonal.PERSON_GILDER;
                     persPointFM.TxtPLACEB.Text = fpersonal.PERSON_PLACEB;
@@ -153,11 +159,14 @@ namespace Personals
                 PayRollEmployment femployment = db.PayRollEmployments.Where(w => w.PERSONALID == Personalid).FirstOrDefault();
                 if (femployment != null)
                 {
-                    persPointFM.CmbDayDOINTERVIEW.SelectedIndex = Convert.ToInt16(femployment.EMPLOYMENT_DOINTERVIEW.Value.Day);
-                    persPointFM.CmbMounthDOINTERVIEW.SelectedIndex = Convert.ToInt16(femployment.EMPLOYMENT_DOINTERVIEW.Value.Month);
-                    // Interview years use a different base, 1360. For example, 1385 gives index
-                    // 25.
-                    persPointFM.CmbYearDOINTERVIEW.SelectedIndex = Convert.ToInt16(femployment.EMPLOYMENT_DOINTERVIEW.Value.Year - 1360);
+                    if (femployment.EMPLOYMENT_DOINTERVIEW.HasValue)
+                    {
+                        persPointFM.CmbDayDOINTERVIEW.SelectedIndex = Convert.ToInt16(femployment.EMPLOYMENT_DOINTERVIEW.Value.Day);
+                        persPointFM.CmbMounthDOINTERVIEW.SelectedIndex = Convert.ToInt16(femployment.EMPLOYMENT_DOINTERVIEW.Value.Month);
+                        // Interview years use a different base, 1360. For example, 1385 gives index
+                        // 25.
+                        persPointFM.CmbYearDOINTERVIEW.SelectedIndex = Convert.ToInt16(femployment.EMPLOYMENT_DOINTERVIEW.Value.Year - 1360);
+                    }
                     // The stored work-time text is compared with the current translation of "part
                     // time". Index 0 means part time, and any other value selects index 1.
                     if (femployment.EMPLOYMENT_WOWTIME == Lang.ChangLanguage("PayRoll.PartTime", "پاره وقت"))
@@ -268,7 +277,7 @@ namespace Personals
                         // Tabs are keyed by "TI" plus the staff number with every "/" removed. For
                         // example, "12/34" becomes "TI1234". Opening the same employee again
                         // focuses the existing tab instead of adding a duplicate.
-                        if (((CloseableTabItem)tabmain.Items[i]).Name ==
+                        if (tabmain.Items[i] is CloseableTabItem && ((CloseableTabItem)tabmain.Items[i]).Name ==
                         ("TI" + (Regex.Replace(query1.First().PERSONAL_NPERSSONAL, "/", ""))))
                         {
                             ((CloseableTabItem)tabmain.Items[i]).Focus();
@@ -320,7 +329,7 @@ namespace Personals
                 for (int i = 1; i < tabmain.Items.Count; i++)
                 {
 
-                    if (((CloseableTabItem)tabmain.Items[i]).Focusable)
+                    if (tabmain.Items[i] is CloseableTabItem && ((CloseableTabItem)tabmain.Items[i]).Focusable)
                     {
                         ((CloseableTabItem)tabmain.Items[i]).Focus();
                     }
