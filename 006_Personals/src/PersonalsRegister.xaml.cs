@@ -664,8 +664,7 @@ namespace Personals
         public static int ChNummob = 0;
         /// <summary>
         /// Recounts dependants whose relation is the localized "child" text and shows the total in
-        /// CmbNCHILDREN1. With no children the label is not reset here and keeps its previous
-        /// content.
+        /// CmbNCHILDREN1. With no children the label shows 0.
         /// </summary>
         public void check()
         {
@@ -684,6 +683,7 @@ namespace Personals
 
                     }
                 }
+                CmbNCHILDREN1.Content = i.ToString();
             }
             catch (Exception exp)
             {
@@ -961,6 +961,7 @@ namespace Personals
         public void ItemRemoveDep(UCdependences RUcDep)
         {
             this.stackpanelDependence.Children.Remove(RUcDep);
+            this.check();
         }
         public static int rowindex3 = 0;
         public static int ChNumTellGrid = 0;
@@ -1894,8 +1895,7 @@ namespace Personals
 
         /// <summary>
         /// Unlocks and empties both personnel code boxes. If the other check box is still checked,
-        /// both are cycled off and on, which runs AUTONumbers_Checked again after autonumt is
-        /// reset, and generates a fresh code.
+        /// it is unchecked too, so auto-numbering is switched off in both.
         /// </summary>
         private void AUTONumbers_Unchecked(object sender, RoutedEventArgs e)
         {
@@ -1909,8 +1909,8 @@ namespace Personals
             {
                 this.AUTONumbersem.IsChecked = false;
                 this.AUTONumbers.IsChecked = false;
-                this.AUTONumbersem.IsChecked = true;
-                this.AUTONumbers.IsChecked = true;
+                this.AUTONumbersem.IsChecked = false;
+                this.AUTONumbers.IsChecked = false;
             }
             else
             {
