@@ -23,6 +23,7 @@ namespace Personals
                 flagLoad = false;
                 InitializeComponent();
                 LoadAgain();
+                flagLoad = false;
                 SearchCustomer();
             }
             catch (Exception ex)
@@ -131,8 +132,8 @@ namespace Personals
                 using (Asan_dbAsan7 db = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
                     // flagLoad keeps the load from repeating each time the control is shown again.
-                    // The constructor's LoadAgain sets it, so this path runs only if LoadAgain
-                    // failed before setting it, or if the flag is cleared elsewhere.
+                    // The constructor clears it after LoadAgain, so the first load here applies
+                    // the per-user access filter.
                     if (IsLoaded == true && flagLoad == false)
                     {
                         // The branch is chosen by the first row of lstLimitUser, even if that row
