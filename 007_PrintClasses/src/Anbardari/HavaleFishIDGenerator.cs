@@ -224,7 +224,7 @@ namespace PrintClasses.Anbardari
                         {
                             // Transfers whose store raised the flag draw from the 34 or 35 shared
                             // series, chosen by whether the source store was the one matched.
-                            if (storageOut != null || storageIn != null)
+                            if (refer != 341 && refer != 351 && (storageOut != null || storageIn != null))
                             {
                                 decimal x;
                                 // InOK also holds when both groupings had one store but only the
