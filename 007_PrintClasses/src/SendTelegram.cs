@@ -10,8 +10,8 @@ using System.Data.SqlClient;
 namespace PrintClasses
 {
     /// <summary>
-    /// Each SendPDF call stores its arguments in instance fields and then starts a thread that
-    /// reads them, so one instance reused before its thread runs can send the later call's values.
+    /// Each call hands its own values to the thread it starts, so one instance reused before that
+    /// thread runs still sends each call's values.
     /// </summary>
     public class SendTelegram
     {
@@ -29,7 +29,7 @@ namespace PrintClasses
 
             // A blank number is dropped quietly; a null number throws here.
             if (_number.Trim() == string.Empty) return;
-            Thread b = new Thread(SendPDF1);
+            Thread b = new Thread(() => SendMedia(_firstName, _lastName, _number, _FileAddress, _FileName));
             b.Start();
         }
 
@@ -44,25 +44,30 @@ namespace PrintClasses
                     == CustomerCode && (p.Customer_Recycle == false ||
                     p.Customer_Recycle == null)).FirstOrDefault();
 
-                // A customer that is missing, recycled or has no visitor leaves the name and
-                // number fields as they were, so an earlier value on this instance can still be
-                // sent.
+                // A customer that is missing, recycled or has no visitor clears the name and
+                // number fields, so nothing is sent.
                 if (_customer != null && _customer.Visitor != null)
                 {
                     firstName = _customer.Visitor.Visitor_Name;
                     lastName = _customer.Visitor.Visitor_Family;
                     number = _customer.Visitor.Visitor_Mobile;
                 }
+                else
+                {
+                    firstName = null; lastName = null; number = null;
+                }
             }
 
             FileAddress = _FileAddress; FileName = _FileName;
 
             if (number == null || number.Trim() == string.Empty) return;
-            Thread b = new Thread(SendPDF1);
+            string _firstName = firstName, _lastName = lastName, _number = number;
+            Thread b = new Thread(() => SendMedia(_firstName, _lastName, _number, _FileAddress, _FileName));
             b.Start();
         }
 
-        void SendPDF1()
+        private void SendMedia(string firstName, string lastName, string number,
+            string FileAddress, string FileName)
         {
             lock (mylock)
             {
