@@ -24,7 +24,7 @@ namespace Report.SQLReport.Classess
         /// <summary>
         /// Returns one page of customer accounts matching the search values, sorted by family name
         /// and then customer code, with excluded customers removed. RowCountAll is set from the
-        /// row-count procedure, or to the number of rows left on this page when exclusions exist.
+        /// row-count procedure, excluded customers included, so paging spans all pages.
         /// </summary>
         public List<ClassCustomerAccount> GetCusromerAccountListWithSearchItem(
             int? _USID,
@@ -101,9 +101,8 @@ namespace Report.SQLReport.Classess
                 {
                     get_CustomerAccountListWithSearchItemResult.RemoveAll(p => p.Customer_CustomerCode.ToString().StartsWith(item.Customer_CustomerCode.ToString()));
                 }
-                // After any removal, the server total is replaced by the count of rows kept on
-                // this page. Paging totals then describe this page only.
-                RowCountAll = get_CustomerAccountListWithSearchItemResult.Count();
+                // RowCountAll keeps the server total, so paging (and the caller's reload of all
+                // rows) still reaches every page; removal only drops rows from this page.
             }
 
 
