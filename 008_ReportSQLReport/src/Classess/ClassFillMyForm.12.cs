@@ -30,10 +30,9 @@ namespace Report.SQLReport.Classess
                 {
 
                     List<sp_StorageProductCardexResult> list =
-                      sc.asan_dbAsan7_Shared.sp_StorageProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, null, _StartPage, _PageCount).ToList();
-                    // The search attribute goes to the count procedure only, with an empty string
-                    // sent as null; the page procedure always gets null, so both must agree on
-                    // what null means for the count to match the pages.
+                      sc.asan_dbAsan7_Shared.sp_StorageProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute, _StartPage, _PageCount).ToList();
+                    // The search attribute goes to both the page and the count procedures, with an
+                    // empty string sent as null, so the count matches the pages.
                     List<sp_StorageProductCardexRowCountResult> listRowCount =
                       sc.asan_dbAsan7_Shared.sp_StorageProductCardexRowCount(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate, _fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute).ToList();
                     Listcsdoc = list.Select(p => new csProductCardex()
@@ -61,11 +60,11 @@ namespace Report.SQLReport.Classess
                 else if (_typeForm == 1)
                 {
                     List<sp_StorageProduceProductCardexResult> list =
-                     sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, null, _StartPage, _PageCount).ToList();
-                    // Unlike the trade invoice branch, an empty search attribute is passed through
-                    // as an empty string here, not as null.
+                     sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute, _StartPage, _PageCount).ToList();
+                    // As in the trade invoice branch, an empty search attribute is sent as null to
+                    // both procedures.
                     List<sp_StorageProduceProductCardexRowCountResult> listRowCount =
-                      sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardexRowCount(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute).ToList();
+                      sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardexRowCount(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute).ToList();
                     Listcsdoc = list.Select(p => new csProductCardex()
                     {
                         CurrencyName = p.CurrencyUnit_Title == "" ? "ریال" : p.CurrencyUnit_Title,
