@@ -59,10 +59,9 @@ namespace Report.SQLReport.Classess
                 // instead, while 0 and above are passed through unchanged.
                 if (_floatID >= 0) GetOnlyFloatByID = _floatID;
                 var dAllDoc = SharedClassStatic.asan_dbAsan7_Shared.sp_AllDocument(_USID, 1, _Coding.ToString(), _FromDate, _ToDate, _fromtime, _toTime, _referId, GetOnlyFloatByID, _StartPage, _PageCount).ToList();
-                // The count and totals query is passed null for the float filter, so RowCountAll
-                // and the two sums cover every float code even when the page rows were narrowed to
-                // one float; totals can exceed what the filtered pages add up to.
-                var dAllDocRowCount = SharedClassStatic.asan_dbAsan7_Shared.sp_AllDocumentRowCount(_USID, 1, _Coding.ToString(), _FromDate, _ToDate, _fromtime, _toTime, _referId, null, _StartPage, _PageCount).FirstOrDefault();
+                // The count and totals query is passed the same float filter as the page rows, so
+                // RowCountAll and the two sums cover the same float codes as the filtered pages.
+                var dAllDocRowCount = SharedClassStatic.asan_dbAsan7_Shared.sp_AllDocumentRowCount(_USID, 1, _Coding.ToString(), _FromDate, _ToDate, _fromtime, _toTime, _referId, GetOnlyFloatByID, _StartPage, _PageCount).FirstOrDefault();
                 // FirstOrDefault returns null if the count procedure yields no row, and the
                 // property access would then throw; the same holds at line 90.
                 RowCountAll = dAllDocRowCount.CountAllRow ?? 0;
