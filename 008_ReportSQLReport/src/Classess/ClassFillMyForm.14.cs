@@ -51,7 +51,7 @@ namespace Report.SQLReport.Classess
             {
                 // Finds the monthly group row for the same year and month. Only the first match is
                 // adjusted, and months with no group row are skipped.
-                var _SelectedRemainGroupCardex = _lsitCardexGroupRemain.Where(w => w.year == item.year && w.Month == item.Month).FirstOrDefault();
+                var _SelectedRemainGroupCardex = ListcsCardexRemainCustomer.Where(w => w.Year == (item.year ?? 0) && w.MonthNum == (item.Month ?? 0)).FirstOrDefault();
                 if (_SelectedRemainGroupCardex != null)
                     _SelectedRemainGroupCardex.CreditorAmount = _SelectedRemainGroupCardex.CreditorAmount - item.CreditorAmount;
 
@@ -73,7 +73,7 @@ namespace Report.SQLReport.Classess
             var _lsitCardexCheckReturn = SharedClassStatic.asan_dbAsan7_Shared.sp_CustomerCardexSellReturnPerMonth(_USID, _users, _CustomerID, _idInSide, _FromDate, _ToDate, _fromtime, _toTime, _referId).ToList();
             foreach (var item in _lsitCardexCheckReturn)
             {
-                var _SelectedGroupdCardex = _lsitCardexGroupRemain.Where(w => w.year == item.year && w.Month == item.Month).FirstOrDefault();
+                var _SelectedGroupdCardex = ListcsCardexRemainCustomer.Where(w => w.Year == (item.year ?? 0) && w.MonthNum == (item.Month ?? 0)).FirstOrDefault();
                 if (_SelectedGroupdCardex != null)
                     _SelectedGroupdCardex.CreditorAmount = _SelectedGroupdCardex.CreditorAmount - item.CreditorAmount;
 
