@@ -47,7 +47,7 @@ namespace Report.SQLReport.Classess
                 PriorityTitle = c.title,
                 TotalCount = c.sumCount,
                 Factor_SumRequestCount = c.sumRequestCount,
-                Factor_Description = c.PishProduce_Recycle.Value.ToString() == "true" ? "حذف شده" : "",
+                Factor_Description = c.PishProduce_Recycle == 1 ? "حذف شده" : "",
                 Factor_ReferID = c.PishProduce_ReferID != null ? c.PishProduce_ReferID.GetValueOrDefault() : 0,
                 Status =
                     c.PishProduce_Status == 0 ? "تایید نشده" : c.PishProduce_Status == 1 ? "تایید اول شده" : c.PishProduce_Status == 2 ? "تایید دوم شده" : "قطعی شده",
@@ -88,7 +88,7 @@ namespace Report.SQLReport.Classess
                 Factor_FactorNum = c.PishProduce_FactorNum,
                 Factor_DateSet = c.PishProduce_DateSet,
                 PriorityTitle = c.title,
-                Factor_Description = c.PishProduce_Recycle.Value.ToString() == "true" ? "حذف شده" : "",
+                Factor_Description = c.PishProduce_Recycle == true ? "حذف شده" : "",
                 Factor_ReferID = c.PishProduce_ReferID != null ? c.PishProduce_ReferID.GetValueOrDefault() : 0,
                 Status =
                     c.PishProduce_Status == 0 ? "تایید نشده" : c.PishProduce_Status == 1 ? "تایید اول شده" : c.PishProduce_Status == 2 ? "تایید دوم شده" : "قطعی شده"
