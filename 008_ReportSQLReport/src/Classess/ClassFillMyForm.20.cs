@@ -63,7 +63,7 @@ namespace Report.SQLReport.Classess
                 HavaleNum = h.Havale_FishID,
                 DateSabt = h.Havale_DateSet,
                 Desc = h.Havale_ReferID == 34 ? Lang.ChangLanguage("General.HavaleVorud", "حواله ورود")
-               : (h.Havale_ReferID == 35 ? Lang.ChangLanguage("General.HavaleKhoroj", "حواله خروج") : Lang.ChangLanguage("Message.Error", "جابه جایی")),
+               : (h.Havale_ReferID == 35 ? Lang.ChangLanguage("General.HavaleKhoroj", "حواله خروج") : Lang.ChangLanguage("General.Relocation", "جابه جایی")),
                 ReferID = h.Havale_ReferID ?? 0,
                 Sodur = h.Havale_isTransfer == true ? Lang.ChangLanguage("General.TransferProduct", "انتقال کالا") : (h.Havale_FactorID != null ? Lang.ChangLanguage("General.ByFactor", "براساس فاکتور") + " " + Convert.ToDecimal(h.Factor_FactorNum).ToString("#.##") : Lang.ChangLanguage("General.Manual", "دستی")),
                 isTransfer = h.Havale_isTransfer,
@@ -183,8 +183,8 @@ namespace Report.SQLReport.Classess
             // empty result would yield null and throw here.
             RowCountAll = _CheckRowCount.FirstOrDefault().AllRowCount ?? 0;
             SharedDLL.fld_Control.fld_OnDemandControl.ClassReferChangeDocumentCheck opRefer = new SharedDLL.fld_Control.fld_OnDemandControl.ClassReferChangeDocumentCheck();
-            // StatusCheck reads Check_ReferID.Value, so a cheque row with a null refer id throws,
-            // although ReferID on its own falls back to 0. CurrencyPrice is floored at 1 so
+            // StatusCheck and ReferID both fall back to refer id 0 when a cheque row has a null
+            // refer id. CurrencyPrice is floored at 1 so
             // amounts in the base currency, stored as 0 or 1, multiply unchanged.
             lstChecks = _CheckList.Select(ch => new SharedDLL.fld_ControlClass.OperationRegister.CheckShareintoAccount
             {
@@ -209,7 +209,7 @@ namespace Report.SQLReport.Classess
                 OwnerName = ch.OwnerName,
                 TransferDay = ch.Check_DeliveryDate != null ? TimeNowDate.Value.Subtract(ch.Check_DeliveryDate.Value).Days : 0,
                 ReceiverName = ch.RecipientName,
-                StatusCheck = opRefer.ReferChangeDocumentCheck(ch.Check_ReferID.Value),
+                StatusCheck = opRefer.ReferChangeDocumentCheck(ch.Check_ReferID ?? 0),
                 CurrencyPrice = ch.Check_CurrencyPrice > 1 ? ch.Check_CurrencyPrice.Value : 1,
                 CurrencyID = ch.Check_CurrencyID ?? 0,
                 CurrencyName = ch.CurrencyUnit_Title
