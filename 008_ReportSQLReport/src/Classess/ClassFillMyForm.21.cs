@@ -22,7 +22,7 @@ namespace Report.SQLReport.Classess
         #region USER
         /// <summary>
         /// Both parameters are ignored. Every user from the repository is returned, password field
-        /// included.
+        /// left empty.
         /// </summary>
         public List<csUser> GetUser(int? _USID, int? _VistiotId)
         {
@@ -38,7 +38,7 @@ namespace Report.SQLReport.Classess
                 Users_GroupID = b.Users_GroupID,
                 Users_ID = b.Users_ID,
                 Users_Name = b.Users_Name,
-                Users_Password = b.Users_Password,
+                Users_Password = null,
                 Users_Tell = b.Users_Tell,
                 Users_UserName = b.Users_UserName,
                 Users_USID = b.Users_USID,               
