@@ -391,11 +391,11 @@ namespace Report.SQLReport.Classess
                                             // ToString on the name parts throws if either is null.
                                             op.ReferName = String.Format(Lang.ChangLanguage("General.Miscellaneous", "متفرقه") + " {0} {1}", cus.Customer_Name.ToString(), cus.Customer_family.ToString());
                                             op.CustomerID = cus.Customer_ID;
-                                            // The accounting detail is looked up by the detail's
-                                            // customer id, unlike drafts, which use the
-                                            // AccountDocDetail_ID. It falls back to the customer
-                                            // coding when that row's coding is null.
-                                            op.Coding = db.AccountingDocDetails.Where(w => w.AccountingDocDetail_ID == Detail.First().BankOperationDetail_CustomerID).FirstOrDefault().AccountingDocDetail_Coding ?? cus.Customer_Coding.Value;
+                                            // The detail's AccountDocDetail_ID is the bank's row, so the
+                                            // coding is read from the other row of the operation's
+                                            // document. It falls back to the customer coding when that
+                                            // row or its coding is missing.
+                                            op.Coding = db.AccountingDocDetails.Where(w => w.AccountingDocDetail_AccDocumentID == BankOp.BankOperation_AccDocumentID && w.AccountingDocDetail_ID != Detail.First().BankOperationDetail_AccountDocDetail_ID).Select(w => w.AccountingDocDetail_Coding).FirstOrDefault() ?? cus.Customer_Coding.Value;
                                             var lst = new List<csOperation>();
                                             lst.Add(op);
                                             lstIt.lstBankOperationDetail = lst;
@@ -426,7 +426,7 @@ namespace Report.SQLReport.Classess
                                             op.Creditor = Detail.First().BankOperationDetail_Amount.Value;
                                             op.ReferName = String.Format(Lang.ChangLanguage("General.Miscellaneous", "متفرقه") + " {0} {1}", cus.Customer_Name.ToString(), cus.Customer_family.ToString());
                                             op.CustomerID = cus.Customer_ID;
-                                            op.Coding = db.AccountingDocDetails.Where(w => w.AccountingDocDetail_ID == Detail.First().BankOperationDetail_CustomerID).FirstOrDefault().AccountingDocDetail_Coding ?? cus.Customer_Coding.Value;
+                                            op.Coding = db.AccountingDocDetails.Where(w => w.AccountingDocDetail_AccDocumentID == BankOp.BankOperation_AccDocumentID && w.AccountingDocDetail_ID != Detail.First().BankOperationDetail_AccountDocDetail_ID).Select(w => w.AccountingDocDetail_Coding).FirstOrDefault() ?? cus.Customer_Coding.Value;
                                             var lst = new List<csOperation>();
                                             lst.Add(op);
                                             lstIt.lstBankOperationDetail = lst;
@@ -449,10 +449,9 @@ namespace Report.SQLReport.Classess
                                         // memory. This avoids one query per row, but it reads the
                                         // whole table.
                                         var banks = db.Banks.ToList();
-                                        // One csOperation is shared by all rows and added to the
-                                        // list once per destination row. If there are several
-                                        // destinations, every list entry is the same object and
-                                        // shows the values of the last destination written.
+                                        // A new csOperation is started after each destination row
+                                        // is added, carrying over the source's credited amount, so
+                                        // every list entry shows its own destination.
                                         var op = new csOperation();
                                         string reffname = "";
                                         foreach (var item in Detail)
@@ -485,6 +484,7 @@ namespace Report.SQLReport.Classess
                                                 op.BankID = item.BankOperationDetail_BankID;
                                                 op.Coding = banks.Where(c => c.Bank_ID == item.BankOperationDetail_BankID).First().Bank_Coding.Value;
                                                 lst.Add(op);
+                                                op = new csOperation { Creditor = op.Creditor };
                                             }
                                         }
                                     }
