@@ -58,10 +58,10 @@ namespace Report.SQLReport.Classess
                         tmp = Lang.ChangLanguage("General.Relocation", "جابجایی");
                         break;
                     case 3:
-                        tmp = Lang.ChangLanguage("General.Relocation", "دریافت");
+                        tmp = Lang.ChangLanguage("General.Reception", "دریافت");
                         break;
                     case 4:
-                        tmp = Lang.ChangLanguage("General.Relocation", "پرداخت");
+                        tmp = Lang.ChangLanguage("General.Pay", "پرداخت");
                         break;
                     default:
                         // Any code not listed above, including 0, lands here.
