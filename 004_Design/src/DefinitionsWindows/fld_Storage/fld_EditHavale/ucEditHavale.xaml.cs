@@ -181,16 +181,22 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
             {
                 shortcutKey();
                 txtNunber.Focus();
-                btnDelete.IsEnabled = false;
+                if (havalePrev == null)
+                    btnDelete.IsEnabled = false;
                 // Opening and closing the dropdown once forces the search control inside the combo
                 // to be created. Its members are used later.
                 cmbCustomer.SelectedItem = 0;
                 cmbCustomer.IsDropDownOpen = true;
                 cmbCustomer.IsDropDownOpen = false;
 
-                btnEditClose.IsEnabled = false;
-                btnEditNext.IsEnabled = false;
-                splbtnPrint.IsEnabled = false;
+                if (havalePrev == null)
+                {
+                    btnEditClose.IsEnabled = false;
+                    btnEditNext.IsEnabled = false;
+                    splbtnPrint.IsEnabled = false;
+                }
+                else
+                    cmbCustomer.SelectedIndex = 1;
                 LoadReferFactor();
                 txtNunber.TabIndex = 0;
                 // The focus is set again after two seconds, because other controls can take focus
@@ -274,6 +280,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 {
                     chkIsReturn.IsChecked = Havale.Havale_isReturn ?? false;
                     havalePrev = Havale;
+                    abilityForEditHavale = true;
 
                     btnDelete.IsEnabled = true;
                     btnEditClose.IsEnabled = true;
@@ -315,11 +322,9 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                     txbUserName.Text = user != null ? user.Users_Name + " " + user.Users_Family + " (" + user.Users_UserName + ") " : "";
                     txbDateSet.Text = Havale.Havale_DateSet == null ? "" : Havale.Havale_DateSet.Value.ToString("yyyy/MM/dd - HH:mm");
 
-                    // This assigns the same list reference, not a copy. Any row edit that changes
-                    // a FactorDetail_Count in lstHavale also shows up in lstHavaleOld, until
-                    // lstHavale is replaced by a new list (for example in Product_Closing or after
-                    // a save).
-                    lstHavaleOld = lstHavale;
+                    // This keeps a separate copy of each row's product and loaded count, so row
+                    // edits in lstHavale do not change lstHavaleOld.
+                    lstHavaleOld = lstHavale.Select(s => new ClassFactorDetail { FactorDetail_ProductID = s.FactorDetail_ProductID, FactorDetail_Count = s.FactorDetail_Count }).ToList();
 
                     //loadFileAttach
                     lstFile = new ClassAttachmentFile().LoadFileAttach(havaleID, ReferID);
@@ -1357,10 +1362,9 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                                     PrintHavale(Result, _Sender);
                                     break;
                                 case 4://save and print factor of havale
-                                    // FactorID is null when there is no invoice, and null != 0 is
-                                    // true. So this branch also runs for a slip without an
-                                    // invoice, and it prints with ID 0.
-                                    if (FactorID != 0)
+                                    // FactorID is null when there is no invoice. Such a slip
+                                    // is only closed, since it has no invoice to print.
+                                    if (FactorID != null)
                                     {
                                         Classes.StaticVariable.mainWindows.closeWin(this, false);
                                         if (!new ClassUserOptions().CheckOption_BooleanValue(1532))
@@ -1370,6 +1374,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                                         }
                                         PrintFactorInHavale((FactorID ?? 0), _Sender);
                                     }
+                                    else
+                                        Classes.StaticVariable.mainWindows.closeWin(this, false);
                                     break;
                             }
 
@@ -1859,8 +1865,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
             {
                 // A template button prints with itself; the split button with the first template.
                 var _sp = (stpPrintFactor.Children.Contains(sender as UIElement) ? sender : (splbtnPrintFactor.DropDownContent as StackPanel).Children[0]) as Button;
-                // abilityForEditHavale is never set to true in this class, so this branch always
-                // prints straight from the first row's invoice ID.
+                // In report mode, or when the slip cannot be edited, this branch prints straight
+                // from the first row's invoice ID.
                 if (IsReport || !abilityForEditHavale)
                 {
                     PrintFactorInHavale(lstHavale[0].FactorDetail_FactorID ?? 0, _sp);
