@@ -39,9 +39,8 @@ namespace Design.fld_Dashboard
         /// </summary>
         public long InsertRequestMoney(RequestMoneyModel Model)
         {
-            // Returns 1 whether or not the insert ran or failed, so callers cannot read the
-            // outcome from it.
-            long ret = 1;
+            // Returns the new request's code, or 0 when the insert did not run or failed.
+            long ret = 0;
             try
             {
 
@@ -65,6 +64,7 @@ namespace Design.fld_Dashboard
 
                         dataBase.DashboardRequesHelps.InsertOnSubmit(RequestMoney);
                         dataBase.SubmitChanges();
+                        ret = RequestMoney.RequestCode;
                     }
                 }
             }

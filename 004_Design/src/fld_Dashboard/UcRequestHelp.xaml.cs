@@ -116,6 +116,7 @@ namespace Design.fld_Dashboard
 
                     };
                     long ResultCode = new RequestMoneyManagement().InsertRequestMoney(moneyReq);
+                    if (ResultCode == 0) return;
                     // The new request is announced with the code returned by the insert, so the
                     // insert must finish first.
                     new RequestMoneyManagementHubClient().SendRequestMoneyToServer(ResultCode, DateTime.Now, DashBoardHub, DashBoardConnection, GartevelMainWindow, this.WinDashboard);
