@@ -46,7 +46,7 @@ namespace Distribution1
                     if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         var content = response.Content.Substring(1, response.Content.Length - 2);
-                        content = content.Replace("\\", "");
+                        content = JsonConvert.DeserializeObject<string>("\"" + content + "\"");
                         List<CompanyVisitors> lst = JsonConvert.DeserializeObject<List<CompanyVisitors>>(content);
                         if (lst.Count > 0)
                         {

@@ -91,7 +91,8 @@ namespace LocalApiServer
 
         /// <summary>
         /// A list the callers read as a JSON string wrapping JSON: they cut the outer quotes off
-        /// and drop every backslash before parsing it.
+        /// and undo the string escaping (the work hours reader drops every backslash) before
+        /// parsing it.
         /// </summary>
         private static ApiResponse WrappedJson(object value)
         {
