@@ -207,11 +207,11 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                     {
                         // The server reply is taken as a JSON object wrapped in extra outer
                         // characters and escaped quotes. The first two and last two characters are
-                        // cut off, then every backslash is removed, before it is deserialized. For
+                        // cut off, then the string escaping is undone, before it is deserialized. For
                         // example, a 10-character reply keeps only its 6 middle characters
                         // (indexes 2 to 7).
                         ret = ret.Substring(2, ret.Length - 4);
-                        ret = ret.Replace(@"\", "");
+                        ret = Newtonsoft.Json.JsonConvert.DeserializeObject<string>("\"" + ret + "\"");
                         var visitor = Newtonsoft.Json.JsonConvert.DeserializeObject<AccountingDataContext.Visitor>(ret);
                         visitorname = visitor.Visitor_Name + " " + visitor.Visitor_Family;
                         VisitorID = visitor.Visitor_Id;
