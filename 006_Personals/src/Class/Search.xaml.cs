@@ -191,7 +191,7 @@ namespace Personals.Class
                     // Open editing tabs are named "TI" plus the staff number with slashes removed,
                     // so "12/34" matches "TI1234". A matching tab is focused, and the method
                     // returns so a second tab is not added.
-                    if ((((CloseableTabItem)(personaledit.tabmain.Items[i]))).Name == "TI" + Regex.Replace(((PayRollPersonal)dataGrid1.SelectedItem).PERSONAL_NPERSSONAL, "/", ""))
+                    if (personaledit.tabmain.Items[i] is CloseableTabItem && (((CloseableTabItem)(personaledit.tabmain.Items[i]))).Name == "TI" + Regex.Replace(((PayRollPersonal)dataGrid1.SelectedItem).PERSONAL_NPERSSONAL, "/", ""))
                     {
                         ((CloseableTabItem)(personaledit.tabmain.Items[i])).Focus();
                         return;
