@@ -94,6 +94,7 @@ namespace Personals.Class
         public void ItemRemoveDep(UCdependences RUcDep)
         {
             stackpanelDependence.Children.Remove(RUcDep);
+            check();
         }
         /// <summary>
         /// Phone and mobile rows share one control type, so both panels are tried.
@@ -1050,8 +1051,7 @@ namespace Personals.Class
          /// <summary>
          /// Counts the dependant rows whose type equals the translated word for "son" and shows the
          /// total. The comparison uses the current language's text, so it depends on the same
-         /// translation as the row combo. The label is written only when a match is found, so with
-         /// none it keeps whatever it showed before.
+         /// translation as the row combo. With no match the label shows 0.
          /// </summary>
          public void check()
         {
@@ -1070,6 +1070,7 @@ namespace Personals.Class
                 }
                
             }
+            this.CmbNCHILDREN1.Content = count.ToString();
         }
 
         private void RadioMARITAL2_Checked(object sender, RoutedEventArgs e)
