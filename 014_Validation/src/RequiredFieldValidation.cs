@@ -53,7 +53,9 @@ namespace Validation
                 return new ValidationResult(false, "لطفا کد ملی را صحیح وارد کنید");
             // Left-pads to exactly 10 digits. For example, "12345678" (L = 8) becomes "0000" +
             // input, and Substring(2) gives "0012345678".
-            CodeMelli = ("0000" + CodeMelli).Substring(L + 4 - 10);
+            CodeMelli = ("0000" + CodeMelli.Trim()).Substring(L + 4 - 10);
+            if (!System.Text.RegularExpressions.Regex.IsMatch(CodeMelli, @"^[0-9]{10}$"))
+                return new ValidationResult(false, "لطفا کد ملی را صحیح وارد کنید");
             // Digits 3 to 8 must not all be zero.
             if (System.Convert.ToInt32(CodeMelli.Substring(3, 6), 10) == 0)
                 return new ValidationResult(false, "لطفا کد ملی را صحیح وارد کنید");
