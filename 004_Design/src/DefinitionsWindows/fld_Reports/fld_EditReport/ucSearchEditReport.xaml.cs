@@ -133,7 +133,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                             csAllEditDocument cs = new csAllEditDocument();
                             cs.CustomerName = lstNoAccessCustomerID != null && ShowNoAccessOption &&
                                 lstNoAccessCustomerID.Contains(f.Factor_CustomerID ?? 0) ?
-                                Lang.ChangLanguage("Message.AccessRestrictions", "محدودیت دسترسی") : f.Customer.Customer_Name + " " + f.Customer.Customer_family;
+                                Lang.ChangLanguage("Message.AccessRestrictions", "محدودیت دسترسی") : f.Customer != null ? f.Customer.Customer_Name + " " + f.Customer.Customer_family : "";
                             cs.CustomerID = f.Factor_CustomerID ?? 0;
                             cs.Date = (f.Factor_FactorDate ?? DateTime.MinValue);
                             cs.DateRecycle = (f.Factor_RecycleDateSet ?? DateTime.MinValue);
