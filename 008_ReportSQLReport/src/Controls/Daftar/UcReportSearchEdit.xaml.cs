@@ -164,7 +164,7 @@ namespace Report.SQLReport.Controls.Daftar
                 }));
 
                 // Each bank operation is described from its first detail row only; an operation
-                // with no detail rows throws at First().
+                // with no detail rows falls back to zero values.
                 lstAllEditReport.AddRange(lstBankOp.Select(b => new csAllEditDocument()
                 {
                     Date = b.BankOperation_Date ?? new DateTime(),
@@ -177,7 +177,7 @@ namespace Report.SQLReport.Controls.Daftar
 
                     ID = b.BankOperation_ID,
 
-                    Operation = CreateDescription(b.BankOperation_FishID ?? 0, b.BankOperationDetails.First().BankOperationDetail_ReferID ?? 0, b.BankOperationDetails.First().BankOperationDetail_BankID ?? 0, b.BankOperationDetails.First().BankOperationDetail_TransactionNumber, b.BankOperationDetails.First().BankOperationDetail_checkID ?? 0, b.BankOperationDetails.First().BankOperationDetail_CustomerID ?? 0),
+                    Operation = CreateDescription(b.BankOperation_FishID ?? 0, b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_ReferID ?? 0, b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_BankID ?? 0, b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_TransactionNumber, b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_checkID ?? 0, b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_CustomerID ?? 0),
 
                     OpType = Operation.Bank
                 }));
@@ -536,12 +536,9 @@ namespace Report.SQLReport.Controls.Daftar
                     // does not reference them.
                     retCount = lstForGridDB.AsQueryable().Where(pass, dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1), dtpEnd.SelectedDateTime ?? DateTime.Now.AddYears(100)).Count();
 
-                    // Here Skip/Take run before the orderby, so only the current page is sorted by
-                    // DateRecycle ascending; the page itself is cut from the list in its insertion
-                    // order (factors, documents, bank, receive/pay, storage), unlike the
-                    // unfiltered branch.
-                    lstForGrid = (from e in lstForGridDB.AsQueryable().Where(pass, dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1), dtpEnd.SelectedDateTime ?? DateTime.Now.AddYears(100)).Skip(b).Take(RowCount)
-                                  orderby e.DateRecycle
+                    // As in the unfiltered branch, the filtered list is sorted newest recycle
+                    // first and then paged.
+                    lstForGrid = (from e in lstForGridDB.AsQueryable().Where(pass, dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1), dtpEnd.SelectedDateTime ?? DateTime.Now.AddYears(100)).OrderByDescending(o => o.DateRecycle).Skip(b).Take(RowCount)
                                   select e).ToList();
                 }
                 else
