@@ -130,10 +130,9 @@ namespace Report.SQLReport.Controls.Daftar
 
                 #region Added
 
-                // f.Customer is dereferenced without a null check, unlike the storage block below;
-                // an invoice row with no customer throws, and the catch then leaves later blocks
-                // and the paging setup unrun.
-                lstAllEditReport.AddRange(lstFactor.Select(f => new csAllEditDocument() { CustomerName = ShowNoAccessOption && lstNoAccessCustomerID != null && lstNoAccessCustomerID.Contains(f.Factor_CustomerID.HasValue?f.Factor_CustomerID.Value: 0) ? Lang.ChangLanguage("Message.AccessRestrictions", "محدودیت دسترسی") :  f.Customer.Customer_Name + " " +  f.Customer.Customer_family,
+                // As in the storage block below, an invoice row with no customer gets an empty
+                // name.
+                lstAllEditReport.AddRange(lstFactor.Select(f => new csAllEditDocument() { CustomerName = ShowNoAccessOption && lstNoAccessCustomerID != null && lstNoAccessCustomerID.Contains(f.Factor_CustomerID.HasValue?f.Factor_CustomerID.Value: 0) ? Lang.ChangLanguage("Message.AccessRestrictions", "محدودیت دسترسی") : f.Customer != null ? f.Customer.Customer_Name + " " +  f.Customer.Customer_family : "",
                     CustomerID = f.Factor_CustomerID.HasValue ? f.Factor_CustomerID.Value: 0,
                     Date = f.Factor_FactorDate ?? new DateTime(),
                     DateRecycle = f.Factor_RecycleDateSet ?? new DateTime(),
