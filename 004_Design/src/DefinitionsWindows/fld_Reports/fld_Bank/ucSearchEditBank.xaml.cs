@@ -140,7 +140,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank {
                     document => (int?)document.AccountingDocument_ID,
                     (operation, document) =>
                     {
-                        AccountingDataContext.BankOperationDetail firstDetail = operation.BankOperationDetails.First();
+                        AccountingDataContext.BankOperationDetail firstDetail = operation.BankOperationDetails.FirstOrDefault() ?? new AccountingDataContext.BankOperationDetail();
                         return new csBankOperationReport
                         {
                             Date = operation.BankOperation_Date ?? default(DateTime),
