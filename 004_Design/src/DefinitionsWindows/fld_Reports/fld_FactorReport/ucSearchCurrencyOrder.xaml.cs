@@ -908,7 +908,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         #endregion
 
         #region Sum
-        private void LoadMark()
+        public void LoadMark()
         {
             try
             {
