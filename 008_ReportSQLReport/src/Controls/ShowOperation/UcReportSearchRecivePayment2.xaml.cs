@@ -276,6 +276,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                     lstSearch = new ClassFillMyForm().GetShowRecivePaymentOperation(null, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : Refer, (CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) ? CustomerFrm.CustomerCode.ID : Refer, cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : Refer, Refer, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, StartNum, EndNum, Referid, IsDelete, null, null, ucPaging.PageIndex, ucPaging.PageSize, out totalCount);
                     grdRecivePay.ItemsSource = null;
                     grdRecivePay.ItemsSource = lstSearch;
+                    LoadMark();
                     grdRecivePay.Focus();
                 }
             }
