@@ -317,7 +317,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                  lstFactor = lstPageFactor.OrderByDescending(y => y.Factor_FactorDate).Select(f => new csFactor
                 {
                     CustomerName = this.lstNoAccessCustomerID != null && this.ShowNoAccessOption && this.lstNoAccessCustomerID.Contains(f.Factor_CustomerID ?? 0) ?
-                    Lang.ChangLanguage("Message.AccessRestrictions", "محدودیت دسترسی") : f.Customer.Customer_Name + " " + f.Customer.Customer_family,
+                    Lang.ChangLanguage("Message.AccessRestrictions", "محدودیت دسترسی") : f.Customer != null ? f.Customer.Customer_Name + " " + f.Customer.Customer_family : "",
                     factorDate = f.Factor_FactorDate.Value.Date,
                     factorID = f.Factor_ID,
                     factorNumber = f.Factor_FactorNum,
@@ -330,7 +330,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     CurrencyName = f.FactorDetails[0].FactorDetail_CurrencyID > 1 ? lstCurrencyUnit.Where(w => w.CurrencyUnit_ID ==
                     f.FactorDetails[0].FactorDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
 
-                    Remain = ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == f.Customer.Customer_Coding).
+                    Remain = (f.Customer != null ? ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == f.Customer.Customer_Coding) : ClassDataBaseAsan7.asan_dbAsan7.Codings.Take(0)).
                                 Select(s => s.Coding_Remained).FirstOrDefault(),
 
                 }).ToList();
