@@ -799,7 +799,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     if (nextCell[i] != null && nextCell[i].Content is TextBlock)
                     {
-                        if (prevCell.Count > i && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
+                        if (prevCell.Count > i && prevCell[i] != null && ((nextCell[i].Content as TextBlock).Text != (prevCell[i].Content as TextBlock).Text))
                         {
 
                             nextCell[i].Background = Brushes.Pink;
