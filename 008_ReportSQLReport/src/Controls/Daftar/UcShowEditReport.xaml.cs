@@ -179,7 +179,7 @@ namespace Report.SQLReport.Controls.Daftar
                     if (newDatagrd_id[i] != null && newDatagrd_id[i].Content is TextBlock)
                     {
                         // Assumes the old cell at the same index also holds a TextBlock.
-                        if (Olddatagrd_id.Count > i && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
+                        if (Olddatagrd_id.Count > i && Olddatagrd_id[i] != null && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
                             newDatagrd_id[i].Background = Brushes.Pink;
                     }
                     // A cell with no old counterpart is treated as an addition and always marked.
@@ -234,7 +234,7 @@ namespace Report.SQLReport.Controls.Daftar
                 {
                     if (newDatagrd_id[i] != null && newDatagrd_id[i].Content is TextBlock)
                     {
-                        if (Olddatagrd_id.Count > i && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
+                        if (Olddatagrd_id.Count > i && Olddatagrd_id[i] != null && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
                             newDatagrd_id[i].Background = Brushes.Pink;
                     }
                     if (newDatagrd_id[i] != null && !(Olddatagrd_id.Count > i))
