@@ -99,10 +99,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                 string temp = "";
                 List<csFactor> _lst = new List<csFactor>();
                 // The customer filter applies only when the second combo item is selected and a
-                // customer has been chosen. The ID is read from the search list's selected item.
+                // customer has been chosen. The ID is read from the customer search control.
                 if (cmbCustomer.SelectedIndex == 1 && ucParentCustomer.CustomerCode.Customer_ID > 0)
                 {
-                    temp += "(Factor_CustomerID = " + ((cmbItemCustomer.Content as DefinitionsWindows.fld_OperationRegister.fld_SellBuy.UCSearchPeopel).lsvCustomerSearchList.SelectedItem as Customer).Customer_ID + ")";
+                    temp += "(Factor_CustomerID = " + ucParentCustomer.CustomerCode.Customer_ID + ")";
                 }
                 if (cmbVisitor.SelectedIndex > 0)
                 {
