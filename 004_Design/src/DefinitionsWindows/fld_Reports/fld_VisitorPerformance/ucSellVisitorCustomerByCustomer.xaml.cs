@@ -190,8 +190,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                             row = ++rows,
                             CustomerName = f.First().Customer.Customer_Name + " " + f.First().Customer.Customer_family,
                             factorCount = f.Count(),
-                            TotalAmount = f.Sum(s => (s.Factor_TotalAmount ?? 0) * (s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1)),
-                            TotalAmountVisit = f.Sum(s => (s.Factor_VisitorAmount ?? 0) * (s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1)) + f.Sum(s => s.FactorDetails.Sum(sd => (sd.Factor_VisitorAmount ?? 0) * (sd.FactorDetail_CurrencyPrice ?? 1))),
+                            TotalAmount = f.Sum(s => (s.Factor_TotalAmount ?? 0) * (s.FactorDetails.Count > 0 ? s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1)),
+                            TotalAmountVisit = f.Sum(s => (s.Factor_VisitorAmount ?? 0) * (s.FactorDetails.Count > 0 ? s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1)) + f.Sum(s => s.FactorDetails.Sum(sd => (sd.Factor_VisitorAmount ?? 0) * (sd.FactorDetail_CurrencyPrice ?? 1))),
                             CustomerId = f.Key ?? 0,
                             lstChildren = f.Select(fd => new csFactor
                             {
@@ -199,8 +199,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                                 VisitorName = fd.Visitor == null || !fd.FactorDetails.Any(a => a.FactorDetail_VisitorID != 0 && a.FactorDetail_VisitorID != null) ? (fd.Visitor != null ? fd.Visitor.Visitor_Name + " " + fd.Visitor.Visitor_Family : ".....") : fd.Visitor.Visitor_Name + " " + fd.Visitor.Visitor_Family + " و .... ",
                                 factorDate = fd.Factor_FactorDate ?? new DateTime(),
                                 factorNumber = fd.Factor_FactorNum ?? 0,
-                                TotalAmount = (fd.Factor_TotalAmount ?? 0) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
-                                TotalCount = ((fd.Factor_VisitorAmount ?? 0) + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount ?? 0)) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
+                                TotalAmount = (fd.Factor_TotalAmount ?? 0) * (fd.FactorDetails.Count > 0 ? fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1),
+                                TotalCount = ((fd.Factor_VisitorAmount ?? 0) + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount ?? 0)) * (fd.FactorDetails.Count > 0 ? fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1),
                                 Remain = (decimal)((fd.Factor_VisitorPercent + fd.FactorDetails.Sum(s => s.Factor_VisitorPercent)) ?? 0),
                                 ReferID = 2,
                                 lstChildren = fd.FactorDetails.Select(detail => new ClassFactorDetail
@@ -235,8 +235,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                             row = ++rows,
                             CustomerName = f.First().Customer.Customer_Name + " " + f.First().Customer.Customer_family,
                             factorCount = f.Count(),
-                            TotalAmount = f.Sum(s => (s.Factor_TotalAmount ?? 0) * (s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1)),
-                            TotalAmountVisit = f.Sum(s => (s.Factor_VisitorAmount ?? 0) * (s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1)) + f.Sum(s => s.FactorDetails.Sum(sd => (sd.Factor_VisitorAmount ?? 0) * (sd.FactorDetail_CurrencyPrice ?? 1))),
+                            TotalAmount = f.Sum(s => (s.Factor_TotalAmount ?? 0) * (s.FactorDetails.Count > 0 ? s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1)),
+                            TotalAmountVisit = f.Sum(s => (s.Factor_VisitorAmount ?? 0) * (s.FactorDetails.Count > 0 ? s.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1)) + f.Sum(s => s.FactorDetails.Sum(sd => (sd.Factor_VisitorAmount ?? 0) * (sd.FactorDetail_CurrencyPrice ?? 1))),
 
                             CustomerId = f.Key ?? 0,
                             lstChildren = f.Select(fd => new csFactor
@@ -245,8 +245,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_VisitorPerformance
                                 VisitorName = fd.Visitor == null || !fd.FactorDetails.Any(a => a.FactorDetail_VisitorID != 0 && a.FactorDetail_VisitorID != null) ? (fd.Visitor != null ? fd.Visitor.Visitor_Name + " " + fd.Visitor.Visitor_Family : ".....") : fd.Visitor.Visitor_Name + " " + fd.Visitor.Visitor_Family + " و .... ",
                                 factorDate = fd.Factor_FactorDate ?? new DateTime(),
                                 factorNumber = fd.Factor_FactorNum ?? 0,
-                                TotalAmount = (fd.Factor_TotalAmount ?? 0) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
-                                TotalCount = ((fd.Factor_VisitorAmount ?? 0) + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount ?? 0)) * (fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1),
+                                TotalAmount = (fd.Factor_TotalAmount ?? 0) * (fd.FactorDetails.Count > 0 ? fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1),
+                                TotalCount = ((fd.Factor_VisitorAmount ?? 0) + fd.FactorDetails.Sum(s => s.Factor_VisitorAmount ?? 0)) * (fd.FactorDetails.Count > 0 ? fd.FactorDetails[0].FactorDetail_CurrencyPrice ?? 1 : 1),
                                 Remain = (decimal)((fd.Factor_VisitorPercent + fd.FactorDetails.Sum(s => s.Factor_VisitorPercent)) ?? 0),
                                 ReferID = 2,
                                 lstChildren = fd.FactorDetails.Select(detail => new ClassFactorDetail
