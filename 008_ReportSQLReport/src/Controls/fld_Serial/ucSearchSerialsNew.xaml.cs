@@ -80,7 +80,8 @@ namespace Report.SQLReport.Controls.fld_Serial {
             try
             {
 
-                this.Search();
+                ucPaging.ResetPageIndex();
+                ucPaging.TotalCount = this.Search();
             }
             catch (System.Exception ex)
             {
