@@ -152,10 +152,9 @@ namespace Report.SQLReport.Controls.fld_Serial
         {
             try
             {
-                // The return value is dropped, so the pager's TotalCount and PageIndex are not
-                // refreshed by this button. Only a page change through the paging command resets
-                // the count.
-                Search();
+                // A new search starts again from page 1 and refreshes the pager's TotalCount.
+                ucPaging.ResetPageIndex();
+                ucPaging.TotalCount = Search();
             }
             catch (Exception ex)
             {
