@@ -98,14 +98,14 @@ namespace Report.SQLReport.Controls.fld_Serial
             }
         }
         /// <summary>
-        /// A manual search does not update ucPaging.TotalCount, so the pager keeps the count from
-        /// the previous search.
+        /// A manual search starts again from page 1 and updates ucPaging.TotalCount.
         /// </summary>
         private void btn1_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                Search();
+                ucPaging.ResetPageIndex();
+                ucPaging.TotalCount = Search();
             }
             catch (Exception exc )
             {
