@@ -704,9 +704,10 @@ namespace Report.SQLReport.Controls
             {
                 if (e.Key == Key.Return)
                 {
-                    // Enter here reruns the search on the current page. The pager's total count is
-                    // not updated from this path.
-                    SearchFactorDetail();
+                    // Like the search button, Enter here starts again from page 1 and updates the
+                    // pager's total count.
+                    ucPaging.PageIndex = 1;
+                    ucPaging.TotalCount = SearchFactorDetail();
                 }
             }
             catch (Exception ex)
@@ -737,7 +738,8 @@ namespace Report.SQLReport.Controls
             {
                 if (e.Key == Key.Return)
                 {
-                    SearchFactorDetail();
+                    ucPaging.PageIndex = 1;
+                    ucPaging.TotalCount = SearchFactorDetail();
                 }
             }
             catch (Exception ex)
