@@ -108,7 +108,8 @@ namespace Report.SQLReport.Controls.Jurnals
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            Search();
+            ucPaging.ResetPageIndex();
+            ucPaging.TotalCount = Search();
         }
 
         private void splbtnPrint_Click(object sender, RoutedEventArgs e)
