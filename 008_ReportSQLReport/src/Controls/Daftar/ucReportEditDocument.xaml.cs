@@ -466,7 +466,8 @@ namespace Report.SQLReport.Controls.Daftar
             {
                 if (e.Key == Key.Return)
                 {
-                    SearchDocument(1, ucPaging.PageSize);
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = SearchDocument(1, ucPaging.PageSize);
                 }
             }
             catch (Exception ex)
