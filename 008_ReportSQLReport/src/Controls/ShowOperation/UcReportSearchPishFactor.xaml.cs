@@ -1386,8 +1386,9 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Return)
                 {
-                    // Searches without resetting the page index, unlike the search button.
-                    SearchPishFactor();
+                    // Like the search button, starts again from the first page.
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = this.SearchPishFactor();
                 }
             }
             catch (Exception ex)
@@ -1419,7 +1420,8 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Return)
                 {
-                    SearchPishFactor();
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = this.SearchPishFactor();
                 }
             }
             catch (Exception ex)
