@@ -1637,8 +1637,9 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Enter)
                 {
-                    // Runs the search without resetting the page or updating the pager total.
-                    SearchDocument();
+                    // Like the search button, resets the page and updates the pager total.
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = SearchDocument();
                 }
             }
             catch (Exception ex)
@@ -1674,7 +1675,8 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Enter)
                 {
-                    SearchDocument();
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = SearchDocument();
                 }
             }
             catch (Exception ex)
