@@ -1051,8 +1051,9 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Return)
                 {
-                    // Searches without resetting the page index or updating the pager count.
-                    SearchBuyFactor(false);
+                    // Like the search button, resets the page index and updates the pager count.
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = SearchBuyFactor(false);
                 }
             }
             catch (Exception ex)
@@ -1129,7 +1130,8 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Return)
                 {
-                    SearchBuyFactor(false);
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = SearchBuyFactor(false);
                 }
             }
             catch (Exception ex)
