@@ -169,9 +169,9 @@ namespace Report.SQLReport.Controls.CRM.BaseCRM
         {
             try
             {
-                // Callers that ignore the return value refresh only the rows. The pager's
-                // TotalCount keeps its previous value.
-                SearchDocument();
+                // A new search starts again from page 1 and refreshes the pager's TotalCount.
+                ucPaging.ResetPageIndex();
+                ucPaging.TotalCount = SearchDocument();
             }
             catch (Exception ex)
             {
