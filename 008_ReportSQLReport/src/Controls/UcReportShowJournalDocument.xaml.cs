@@ -148,7 +148,8 @@ namespace Report.SQLReport.Controls
         {
             try
             {
-                ShowJournalDocument();
+                ucPaging.ResetPageIndex();
+                ucPaging.TotalCount = ShowJournalDocument();
             }
             catch (Exception ex) { ClassExceptions.exeption(ex); }
         }
