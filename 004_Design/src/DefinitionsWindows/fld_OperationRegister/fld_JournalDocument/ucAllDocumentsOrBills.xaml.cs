@@ -81,6 +81,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
             {
                 // A new search always restarts at page 1, and the returned count resets the
                 // pager's total so its page count matches the new result.
+                gridPaging1.ResetPageIndex();
                 gridPaging1.TotalCount = SearchJurnal(1, gridPaging1.PageSize);
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
