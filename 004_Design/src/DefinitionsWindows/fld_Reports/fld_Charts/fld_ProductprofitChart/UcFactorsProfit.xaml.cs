@@ -267,8 +267,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
             try
             {
 
-                // Show reloads the current page index rather than page 1, so with a narrower
-                // filter the page can fall past the end and come back empty.
+                // Show starts again from page 1, so a narrower filter never lands on a page past
+                // the end.
+                ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = this.FillPageContent(ucPaging.PageIndex, ucPaging.PageSize);
 
             }
