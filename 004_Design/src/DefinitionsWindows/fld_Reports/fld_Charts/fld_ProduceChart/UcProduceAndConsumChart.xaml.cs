@@ -254,6 +254,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
             try
             {
                 // A new date range can change the number of products, so this restarts at page 1.
+                ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = SEarchSumProduct(1, ucPaging.PageSize);
             }
             catch (Exception ex)
@@ -279,6 +280,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
         {
             if (flagisloaded)
             {
+                ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = SEarchSumProduct(1, ucPaging.PageSize);
             }
         }
@@ -287,6 +289,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
         {
             if (flagisloaded)
             {
+                ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = SEarchSumProduct(1, ucPaging.PageSize);
             }
         }
@@ -300,6 +303,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
         {
             if (flagisloaded)
             {
+                ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = SEarchSumProduct(1, ucPaging.PageSize);
             }
         }
