@@ -290,9 +290,9 @@ namespace Report.SQLReport.Controls.ShowOperation
                 }
 
 
-                // The selected dates are passed as they stand; _DtStart and _DtEnd are not passed
-                // to this call. Customer, user and priority are sent as null when the "select"
-                // entry at index 0 is chosen.
+                // The selected dates are passed as they stand; while the time row is shown, the
+                // times of _DtStart and _DtEnd go in as the time-of-day filter. Customer, user and
+                // priority are sent as null when the "select" entry at index 0 is chosen.
                 lstSearch = new ClassFillMyForm().GetShowPishProduce(null,
                 cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null,
                 CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0 ? CustomerFrm.CustomerCode.ID : (int?)null,
@@ -300,7 +300,8 @@ namespace Report.SQLReport.Controls.ShowOperation
                 null,
                 dtpStart.SelectedDateTime,
                 dtpEnd.SelectedDateTime,
-                null, null,
+                stpTime.Visibility != System.Windows.Visibility.Visible || tpkStart.Value == null ? (TimeSpan?)null : _DtStart.TimeOfDay,
+                stpTime.Visibility != System.Windows.Visibility.Visible || tpkEnd.Value == null ? (TimeSpan?)null : _DtEnd.TimeOfDay,
                 _Number_Range_Start,
                 _Number_Range_end,
                 ReferID,
