@@ -335,13 +335,14 @@ namespace Report.SQLReport.Controls.ShowOperation
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.TheDateIsLargerThanTheDate", "تاریخ شروع بزرگتر از تاریخ پایان می باشد"), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
                     return 0;
                 }
-                 // The query receives the raw picker dates, not StartDate/EndDate built above, so
-                 // the time-of-day choice and the open-ended defaults are not part of what is
-                 // passed.
+                 // The query receives the raw picker dates; while the time row is shown, the times
+                 // of StartDate/EndDate built above go in as the time-of-day filter.
                  lstSearch = new ClassFillMyForm().GetShowPishProduceAll(null, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as System.Windows.Controls.ComboBoxItem).Tag.ToString()) : (int?)null,
                     (CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) ? CustomerFrm.CustomerCode.ID : (int?)null,
                     cmbPriority.SelectedIndex > 0 ? int.Parse((cmbPriority.SelectedItem as System.Windows.Controls.ComboBoxItem).Tag.ToString()) : (int?)null,
-                    dtpStart.SelectedDateTime,dtpEnd.SelectedDateTime,null,null,
+                    dtpStart.SelectedDateTime,dtpEnd.SelectedDateTime,
+                    stpTime.Visibility != System.Windows.Visibility.Visible || tpkStart.Value == null ? (TimeSpan?)null : StartDate.TimeOfDay,
+                    stpTime.Visibility != System.Windows.Visibility.Visible || tpkEnd.Value == null ? (TimeSpan?)null : EndDate.TimeOfDay,
                     txtStartInt, txtEndInt,
                     factordeleted,referStatus,ucPaging.PageIndex,ucPaging.PageSize, out totalcount);
 
