@@ -139,8 +139,8 @@ namespace Report.SQLReport.Controls.Kardex
 
                 // Only hours and minutes come from the time picker, and seconds are zeroed, so the
                 // start is inclusive from the first second of that minute. With no start date the
-                // range opens at 1 January 1800. These bounds are never passed on: the query below
-                // gets the raw picker values, so the time pickers do not narrow the search.
+                // range opens at 1 January 1800. The query below gets the raw picker dates, and the
+                // times of these bounds go in as its time-of-day filter.
                 DateTime timeStart = dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1); DateTime startDate = new DateTime(timeStart.Year, timeStart.Month, timeStart.Day, tpkStart.Value?.Hour ?? 0, tpkStart.Value?.Minute ?? 0, 0);
                 // With no end date the range runs to a hundred years from now. A missing end time
                 // falls back to 23:59 and seconds are fixed at 59, so a chosen day is covered to
@@ -169,7 +169,7 @@ namespace Report.SQLReport.Controls.Kardex
                 // the selected item. The product filter follows the same rule as the customer. An
                 // unselected radio group leaves Status null, so all statuses are returned.
                 AllList = new ClassFillMyForm().FillCardexPishFactor(SharedDLL.SharedClassStatic.USID, CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0 ? CustomerFrm.CustomerCode.ID : (int?)null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime,
-                    startNum,endNum, null,null, cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, ReferID,
+                    startNum,endNum, tpkStart.Value == null ? (TimeSpan?)null : startDate.TimeOfDay, tpkEnd.Value == null ? (TimeSpan?)null : endDate.TimeOfDay, cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, ReferID,
                 ProductFrm.SelectedProduct?.Product_ID != 0 && cmbProduct.SelectedIndex > 0 ? ProductFrm.SelectedProduct?.Product_ID : (int?)null, null, Status, ucPaging.PageIndex, ucPaging.PageSize, out TotaItemsCount);
                 // Clearing the source first makes the grid rebind even when the new list is handed
                 // over in its place.
