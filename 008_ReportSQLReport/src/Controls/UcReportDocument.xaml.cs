@@ -116,8 +116,8 @@ namespace Report.SQLReport.Controls
                 int? MainAcid = null;
 
                 // Empty date pickers fall back to 1800-01-01 and to a hundred years from now, so
-                // the range stays open on that side. These sTime and eTime values are built but
-                // not passed to the query, which gets the raw picker values.
+                // the range stays open on that side. The query gets the raw picker dates; while the
+                // time row is shown, the times of sTime and eTime go in as its time-of-day filter.
                 DateTime StartDate = dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1);
                 DateTime sTime = new DateTime(StartDate.Year, StartDate.Month, StartDate.Day, tpkStart.Value?.Hour ?? 00, tpkStart.Value?.Minute ?? 00, 00);
                 DateTime EndDate = dtpEnd.SelectedDateTime ?? DateTime.Now.AddYears(100);
@@ -139,7 +139,8 @@ namespace Report.SQLReport.Controls
                     (ReciveCustomer.CustomerCode.ID != 0 && cmbReciveCustomer.SelectedIndex > 0) ? ReciveCustomer.CustomerCode.ID : MainAcid, (cmbReciveBank.SelectedIndex > 0 ? int.Parse((cmbReciveBank.SelectedItem as ComboBoxItem).Tag.ToString()) : MainAcid), MainAcid,
                     dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, txtCheqNumber.Text == "" ? null : txtCheqNumber.Text,
                     null,
-                    null, null, ucPaging.PageIndex, ucPaging.PageSize, out AllCount, out SumBes, out SumBed);
+                    stpTime.Visibility != Visibility.Visible || tpkStart.Value == null ? (TimeSpan?)null : sTime.TimeOfDay,
+                    stpTime.Visibility != Visibility.Visible || tpkEnd.Value == null ? (TimeSpan?)null : eTime.TimeOfDay, ucPaging.PageIndex, ucPaging.PageSize, out AllCount, out SumBes, out SumBed);
 
 
                 // ItemsSource is cleared before reassigning so the grid rebinds even when the same
