@@ -162,15 +162,14 @@ namespace Report.SQLReport.Controls.fld_ClearingDate
                 // The user filter applies only when an entry past index 0 is chosen, and its Tag
                 // must parse as an int. The customer filter needs both a nonzero customer ID and
                 // the customer item selected, so a stale ID is ignored while "all" is selected.
-                // The query receives the raw picker dates, not dtStart and dtEnd, so the time
-                // range does not reach it.
+                // The query receives the raw picker dates, and the times of dtStart and dtEnd.
                 lstAllFactor = new ClassFillMyForm().GetFactorClearinhDate(SharedClassStatic.USID,
                     cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : NullInt
                     , CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0 ? CustomerFrm.CustomerCode.ID : NullInt
                     , dtpStart.SelectedDateTime
                     , dtpEnd.SelectedDateTime
-                    , null
-                    , null
+                    , tpkStart.Value == null ? (TimeSpan?)null : dtStart.TimeOfDay
+                    , tpkEnd.Value == null ? (TimeSpan?)null : dtEnd.TimeOfDay
                     , NumStart, NumEnd, ReferID
                     , ucPaging.PageIndex, ucPaging.PageSize, out Rowcount);
 
