@@ -230,13 +230,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store.fld_StorageAccounting
                     MainQuery += "(Factor_FactorDate >= @0 and Factor_FactorDate <= @1)";
                 }
                 IEnumerable<Factor> transQuery = null;
-                // Hidden customers are excluded on the server only when masking is off. Slips with
+                // Hidden customers are excluded, in memory, only when masking is off. Slips with
                 // no customer compare as ID 0.
                 if (lstNoAccessCustomerID != null && !ShowNoAccessOption)
                 {
                     transQuery =
                         ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(
-                            w => w.Factor_Recycle == true && (w.Factor_ReferID == 34 || w.Factor_ReferID == 35 || w.Factor_ReferID == 36 || w.Factor_ReferID == 37 || w.Factor_ReferID == 38) && (w.Factor_EditID == 0 || w.Factor_EditID == null) && !lstNoAccessCustomerID.Contains(w.Factor_CustomerID ?? 0));
+                            w => w.Factor_Recycle == true && (w.Factor_ReferID == 34 || w.Factor_ReferID == 35 || w.Factor_ReferID == 36 || w.Factor_ReferID == 37 || w.Factor_ReferID == 38) && (w.Factor_EditID == 0 || w.Factor_EditID == null)).AsEnumerable().Where(w => !lstNoAccessCustomerID.Contains(w.Factor_CustomerID ?? 0));
                 }
                 else
                 {
