@@ -45,7 +45,7 @@ namespace DataBase.GetFromDatabase
                         return null;
                     int docId = doc.AccountingDocument_ID;
                     if (lstNoAccessCustomerCoding != null && lstNoAccessCustomerCoding.Count > 0
-                        && db.AccountingDocDetails.Any(d => d.AccountingDocDetail_AccDocumentID == docId && d.AccountingDocDetail_Coding != null && lstNoAccessCustomerCoding.Contains(d.AccountingDocDetail_Coding.Value)))
+                        && db.AccountingDocDetails.Where(d => d.AccountingDocDetail_AccDocumentID == docId && d.AccountingDocDetail_Coding != null).AsEnumerable().Any(d => lstNoAccessCustomerCoding.Contains(d.AccountingDocDetail_Coding.Value)))
                         return null;
                     DocumentNumber = doc.AccountingDocument_IDCode.HasValue ? doc.AccountingDocument_IDCode.Value.ToString("#.##") : typedNumber;
                     return doc;
