@@ -109,7 +109,7 @@ namespace DataBase.GetFromDatabase
                     new GetContaxt().GetContaxta(1) as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     List<AccountingDataContext.Havale> lstHavale;
-                    // Restricted customers are filtered out in the database only when the caller
+                    // Restricted customers are filtered out, in memory, only when the caller
                     // does not ask to show them. Otherwise every slip is kept, and the name is
                     // masked further down.
                     if (_lstNoAccessCustomer_ID != null && _ShowNoAccess_Option == false)
@@ -117,7 +117,7 @@ namespace DataBase.GetFromDatabase
                         lstHavale =
                             db.Havales.Where(
                                 w =>
-                                    (w.Havale_Recycle == false || w.Havale_Recycle == null) &&
+                                    (w.Havale_Recycle == false || w.Havale_Recycle == null)).AsEnumerable().Where(w =>
                                     (!_lstNoAccessCustomer_ID.Contains(w.Havale_CustomerID ?? 0)))
                                 .ToList();
                     }
