@@ -70,8 +70,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
             var Count = 0;
             try
             {
-                // The skip value is calculated but not used here. The whole result is bound, and
-                // the DevExpress grid shows all of it.
+                // The whole result is counted for the pager, and only the requested page is bound.
                 int Skip = (StartIndex - 1) * RowCount;
                 colProductName.Visible = true;
                 colCustomerName.Visible = true;
@@ -96,7 +95,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
 
                 Count = lstbedehikala.Count();
                 grdSearchResult.ItemsSource = null;
-                grdSearchResult.ItemsSource = lstbedehikala;
+                grdSearchResult.ItemsSource = lstbedehikala.Skip(Skip).Take(RowCount);
 
 
 
