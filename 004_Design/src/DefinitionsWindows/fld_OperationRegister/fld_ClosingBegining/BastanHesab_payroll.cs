@@ -132,6 +132,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                         insurance = _dbOld.PayRollBIMEHPRIVATEs.Where(w => w.PERSONALID == personalold.PERSONALID).FirstOrDefault();
                         //clearcycle
                         clearcycle = _dbOld.PayRollClearCycles.Where(w => w.PERSONALID == personalold.PERSONALID && ((bool)w.CLEARCYCLE_Recycle == false || w.CLEARCYCLE_Recycle == null)).ToList();
+                        //tax
+                        tax = _dbOld.PayRollTaxPrivates.Where(w => w.PERSONALID == personalold.PERSONALID).ToList();
                     }
                     else
                     {
@@ -492,10 +494,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                             foreach (var t in tax)
                             {
                                 AccountingDataContext.PayRollTaxPrivate taxnew = new PayRollTaxPrivate();
-                                taxnew.TAXPRIVATE_FROMAMOUNT = taxnew.TAXPRIVATE_FROMAMOUNT;
-                                taxnew.TAXPRIVATE_PERSENT = taxnew.TAXPRIVATE_PERSENT;
-                                taxnew.USERID = taxnew.USERID;
-                                taxnew.DETESET = taxnew.DETESET;
+                                taxnew.TAXPRIVATE_FROMAMOUNT = t.TAXPRIVATE_FROMAMOUNT;
+                                taxnew.TAXPRIVATE_PERSENT = t.TAXPRIVATE_PERSENT;
+                                taxnew.USERID = t.USERID;
+                                taxnew.DETESET = t.DETESET;
                                 taxnew.PERSONALID = Personal.PERSONALID;
                                 _dbConNew.PayRollTaxPrivates.InsertOnSubmit(taxnew);
                             }
@@ -728,7 +730,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 
         /// <summary>
         /// Copies only non-recycled system settings, one submit per row. Any exception here is
-        /// swallowed without logging, and the later steps still run.
+        /// logged, and the later steps still run.
         /// </summary>
         public void TransferSetting(string _ConnectionStringNew)
         {
@@ -751,9 +753,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                ClassExceptions.exeption(ex, "");
             }
         }
         /// <summary>
