@@ -509,13 +509,14 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                     {
                                         if (columnl.PrimeryKey)
                                         {
-                                            // The primary key always gets IDENTITY(1,1) NOT NULL.
+                                            // The primary key gets NOT NULL, preceded by
+                                            // IDENTITY(1,1) when its DbType has IDENTITY.
                                             // Any NOT NULL IDENTITY or not null already in DbType
                                             // is stripped so it is not repeated. For example, "Int
                                             // NOT NULL IDENTITY" becomes "int IDENTITY(1,1) NOT
                                             // NULL ,".
                                             fields += "[" + columnl.FieldName + "]" +
-                                            columnl.FieldType.ToLower().Replace(" NOT NULL IDENTITY".ToLower(), "").Replace("not null".ToLower(), "") + " IDENTITY(1,1) NOT NULL ,";
+                                            columnl.FieldType.ToLower().Replace(" NOT NULL IDENTITY".ToLower(), "").Replace("not null".ToLower(), "") + (columnl.FieldType.ToLower().Contains("identity") ? " IDENTITY(1,1)" : "") + " NOT NULL ,";
                                             // This clause also carries the closing parenthesis of
                                             // CREATE TABLE.
                                             primeryKeys = " CONSTRAINT [PK_" + columnl.TableName + "]" +
