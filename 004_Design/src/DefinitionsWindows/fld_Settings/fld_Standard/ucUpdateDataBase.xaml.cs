@@ -55,6 +55,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                         }
                         
 
+                        SqlTransaction allControlTran = null;
                         try
                         {
                             try
@@ -76,16 +77,19 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                 constr2.ExecuteNonQuery();
  
                                 // AllControl is emptied and reloaded only when this file exists.
+                                // A failed reload is rolled back, so the current rows stay.
                                 if (File.Exists(Environment.CurrentDirectory + "\\CreateDBText\\setlstAllControltxt.txt"))
                                 {
-                                    SqlCommand comanddelAllControl =new SqlCommand("TRUNCATE TABLE " + SqlName(con.Database) + ".[dbo].[AllControl] ",con);
+                                    allControlTran = con.BeginTransaction();
+                                    SqlCommand comanddelAllControl =new SqlCommand("TRUNCATE TABLE " + SqlName(con.Database) + ".[dbo].[AllControl] ",con, allControlTran);
                                     comanddelAllControl.ExecuteNonQuery();
                                     // BULK INSERT opens the data and format files on the database
                                     // server, so the server must be able to reach this client's
                                     // current directory path. SqlText doubles quotes so that a
                                     // path containing ' stays inside the literal.
-                                    SqlCommand command = new SqlCommand("BULK INSERT " + SqlName(con.Database) + ".[dbo].[AllControl] FROM '" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\setlstAllControltxt.txt'  WITH  (FORMATFILE='" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\AllControl.fmt', KEEPIDENTITY)",con);
+                                    SqlCommand command = new SqlCommand("BULK INSERT " + SqlName(con.Database) + ".[dbo].[AllControl] FROM '" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\setlstAllControltxt.txt'  WITH  (FORMATFILE='" + SqlText(Environment.CurrentDirectory) + "\\CreateDBText\\AllControl.fmt', KEEPIDENTITY)",con, allControlTran);
                                     command.ExecuteNonQuery();
+                                    allControlTran.Commit();
                                 }
 
                                 //constraint
@@ -102,6 +106,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                             }
                             catch (Exception ex)
                             {
+                                if (allControlTran != null && allControlTran.Connection != null) allControlTran.Rollback();
                                 ClassExceptions.exeption(ex, "");
                             }
                         }
@@ -203,26 +208,31 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                         }
 
 
+                        SqlTransaction referTran = null;
                         try
                         {
                             // refer is truncated only when its replacement file is present, so a
-                            // missing file leaves the current rows alone.
+                            // missing file leaves the current rows alone. A failed reload is
+                            // rolled back, so the current rows stay.
                             if (File.Exists(Environment.CurrentDirectory+"\\createdbtext\\setlstrefertxt.txt"))
                             {
+                                referTran = con.BeginTransaction();
                                 SqlCommand comandcle =
                                     new SqlCommand("truncate table "+SqlName(con.Database)+".[dbo].[refer]",
-                                        con);
+                                        con, referTran);
                                 comandcle.ExecuteNonQuery();
 
                                 SqlCommand comand = new SqlCommand(
                                     "bulk insert " + SqlName(con.Database) + ".[dbo].[Refer] from '" + SqlText(Environment.CurrentDirectory) +
                                     "\\createdbtext\\setlstrefertxt.txt'  with  (formatfile='" + SqlText(Environment.CurrentDirectory) +
-                                    "\\createdbtext\\refer.fmt')", con);
+                                    "\\createdbtext\\refer.fmt')", con, referTran);
                                 comand.ExecuteNonQuery(); 
+                                referTran.Commit();
                             }
                         }
                         catch (Exception ex)
                         {
+                             if (referTran != null && referTran.Connection != null) referTran.Rollback();
                              ClassExceptions.exeption(ex, "");
                         } 
                         con.Close();
