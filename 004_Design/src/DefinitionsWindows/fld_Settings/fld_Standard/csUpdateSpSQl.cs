@@ -50,8 +50,12 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                 using (SqlConnection con = new SqlConnection(ClassDataBaseAsan7.ConnectionString))
                 {
                     con.Open();
-                    new SqlCommand("TRUNCATE TABLE [" + con.Database.Replace("]", "]]") + "].[dbo].[CityZone]", con).ExecuteNonQuery();
-                    new SqlCommand(@"BULK INSERT [" + con.Database.Replace("]", "]]") + "].[dbo].[CityZone] FROM '" + Environment.CurrentDirectory.Replace("'", "''") + @"\CreateDBText\Zone.txt'  WITH  (CODEPAGE = 'ACP',FIELDTERMINATOR =',')", con).ExecuteNonQuery();
+                    // An uncommitted reload is rolled back when the connection closes, so a failed
+                    // load keeps the current rows.
+                    SqlTransaction tran = con.BeginTransaction();
+                    new SqlCommand("TRUNCATE TABLE [" + con.Database.Replace("]", "]]") + "].[dbo].[CityZone]", con, tran).ExecuteNonQuery();
+                    new SqlCommand(@"BULK INSERT [" + con.Database.Replace("]", "]]") + "].[dbo].[CityZone] FROM '" + Environment.CurrentDirectory.Replace("'", "''") + @"\CreateDBText\Zone.txt'  WITH  (CODEPAGE = 'ACP',FIELDTERMINATOR =',')", con, tran).ExecuteNonQuery();
+                    tran.Commit();
                 }
             }
             catch (Exception ex)
