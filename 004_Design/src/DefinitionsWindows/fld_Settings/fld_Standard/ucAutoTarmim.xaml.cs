@@ -687,6 +687,10 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                         {
                             if (File.Exists(Environment.CurrentDirectory + "\\CreateDBText\\EventText.txt"))
                             {
+                                // An uncommitted reload is rolled back when the context is
+                                // disposed, so a failed load keeps the current rows.
+                                tmp.Connection.Open();
+                                tmp.Transaction = tmp.Connection.BeginTransaction();
                                 tmp.ExecuteCommand("ALTER TABLE dbo.[EventLog] NOCHECK CONSTRAINT ALL");
                                 tmp.ExecuteCommand("ALTER TABLE dbo.[AccessUser] NOCHECK CONSTRAINT ALL");
                                 tmp.ExecuteCommand("DELETE FROM [dbo].[Event]");
@@ -695,6 +699,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                 tmp.ExecuteCommand("BULK INSERT [dbo].[Event] FROM '" + (Environment.CurrentDirectory + "\\CreateDBText\\EventText.txt").Replace("'", "''") + "'  WITH  (CODEPAGE = 'ACP',FIELDTERMINATOR =',')");
                                 tmp.ExecuteCommand("ALTER TABLE dbo.[EventLog] CHECK CONSTRAINT ALL");
                                 tmp.ExecuteCommand("ALTER TABLE dbo.[AccessUser] CHECK CONSTRAINT ALL");
+                                tmp.Transaction.Commit();
                             }
                         }
 
@@ -716,9 +721,13 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     {
 
                         // The zone table is emptied before loading, so it ends up holding exactly
-                        // the file's rows.
+                        // the file's rows. An uncommitted reload is rolled back when the context
+                        // is disposed, so a failed load keeps the current rows.
+                        tmp.Connection.Open();
+                        tmp.Transaction = tmp.Connection.BeginTransaction();
                         tmp.ExecuteCommand("TRUNCATE TABLE [dbo].[CityZone]");
                         tmp.ExecuteCommand("BULK INSERT [dbo].[CityZone] FROM '" + (Environment.CurrentDirectory + "\\CreateDBText\\Zone.txt").Replace("'", "''") + "'  WITH  (CODEPAGE = 'ACP',FIELDTERMINATOR =',')");
+                        tmp.Transaction.Commit();
                     }
                 }
             }
