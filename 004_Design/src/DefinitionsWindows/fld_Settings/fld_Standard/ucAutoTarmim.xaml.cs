@@ -931,7 +931,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
         {
             try
             {
-                if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "با انتخاب این گزینه سند فاکتور از روی فاکتور آن ویرایش میشود. آیا مطمئن هستید ؟"),
+                if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.TarmimDocumentFromFactorConfirm", "با انتخاب این گزینه سند فاکتور از روی فاکتور آن ویرایش میشود. آیا مطمئن هستید ؟"),
                     Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
                 {
 
@@ -957,7 +957,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
         }
         private void btnTarminProduce_Click(object sender, RoutedEventArgs e)
         {
-            if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "با انتخاب این گزینه سند تولید از روی برگه آن ویرایش میشود. آیا مطمئن هستید ؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
+            if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.TarmimProduceConfirm", "با انتخاب این گزینه سند تولید از روی برگه آن ویرایش میشود. آیا مطمئن هستید ؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
             {
 
                 SharedDLL.AsanMessageBox.winInputPassword pass = new SharedDLL.AsanMessageBox.winInputPassword();
