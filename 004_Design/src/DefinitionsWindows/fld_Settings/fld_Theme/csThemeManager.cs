@@ -319,7 +319,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Theme
         //Create New Doc
         public void CreateDocument(csAsanTheme th)
         {
-            var wrt = XmlWriter.Create(fs);
+            var wrt = XmlWriter.Create(fs, new XmlWriterSettings { CloseOutput = true });
             wrt.WriteStartDocument();
             wrt.WriteStartElement("ControlsProperties");
 
