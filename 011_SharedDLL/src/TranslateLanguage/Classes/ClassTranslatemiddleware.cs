@@ -42,12 +42,12 @@ namespace SharedDLL.TranslateLanguage.Classes
             }
             NwTxt = "";
             // Ids above 2 look the key up by its trimmed lower-case form and take the first cached
-            // translation for it; an unknown key uses id 0.
+            // translation for it in the current language; an unknown key uses id 0.
             if (SharedClassStatic.LanguageId > 2)
             {
                 AccountingDataContext.TextValueTable vv = reposit.GetTextValueTables(TagKey.Trim().ToLower());
                 int IdCont = vv != null ? vv.TextValue_id : 0;
-                NwTxt = trans.Where(t => t.TranslateTable_TextValueId == IdCont).Select(z => z.TranslateTable_Translate).FirstOrDefault() != null ? trans.Where(t => t.TranslateTable_TextValueId == IdCont).Select(z => z.TranslateTable_Translate).FirstOrDefault() : "";
+                NwTxt = trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == SharedClassStatic.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault() != null ? trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == SharedClassStatic.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault() : "";
 
             }
             else
