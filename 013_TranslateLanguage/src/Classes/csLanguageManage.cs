@@ -697,9 +697,8 @@ namespace TranslateLanguage.Classes
               // FirstOrDefault gives 0 when no TextValue row matches the key. The translation
               // lookup then searches for TextValueId 0.
               int IdCont = ClassDataBaseGartevel7.gartevel_dbGartevel7.TextValueTables.Where(p => p.TextValue_TagKey.Trim().ToLower() == TagKey.Trim().ToLower()).Select(i => i.TextValue_id).FirstOrDefault();
-              // The result is not filtered by language here. It takes the first matching row from
-              // the trans query.
-              text = trans.Where(t => t.TranslateTable_TextValueId == IdCont).Select(z => z.TranslateTable_Translate).FirstOrDefault();
+              // It takes the first matching row in the current language from the trans query.
+              text = trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == ClassDataBaseGartevel7.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault();
 
           }
           else
@@ -727,7 +726,7 @@ namespace TranslateLanguage.Classes
           if ( ClassDataBaseGartevel7.LanguageId  > 2)
           {
               int IdCont = ClassDataBaseGartevel7.gartevel_dbGartevel7.TextValueTables.Where(p => p.TextValue_TagKey.Trim().ToLower() == TagKey.Trim().ToLower()).Select(i => i.TextValue_id).FirstOrDefault();
-              text = trans.Where(t => t.TranslateTable_TextValueId == IdCont ).Select(z => z.TranslateTable_Translate).FirstOrDefault();
+              text = trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == ClassDataBaseGartevel7.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault();
 
           }
           else
