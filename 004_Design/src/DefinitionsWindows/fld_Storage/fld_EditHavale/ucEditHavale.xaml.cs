@@ -268,6 +268,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                 if (!IsReport)
                 {
                     // The date check is skipped in report mode, where editing is hidden anyway.
+                    UserCanEdit_op464 = true;
                     DateTime? OperationDatetime = new DataBase.GetFromDatabase.GetFactorForLoad().GetLastEditOperation();
                     if (OperationDatetime != null)
                         if (Havale != null && Havale.Havale_Date < OperationDatetime)
