@@ -142,6 +142,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                 havaleExit = exit;
                 // If either document is dated before the last edited operation date, editing is
                 // blocked later by EditTransfer.
+                UserCanEdit_op464 = true;
                 DateTime? lastEditedFactorDate = new GetFactorForLoad().GetLastEditOperation();
                 if (lastEditedFactorDate != null)
                 {
