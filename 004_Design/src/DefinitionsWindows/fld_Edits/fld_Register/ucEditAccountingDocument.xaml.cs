@@ -286,6 +286,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
 
                 if (h != default(AccountingDocument))
                 {
+                    canUserEdit_op464 = true;
                     var dateLastEditOperation = new GetFactorForLoad().GetLastEditOperation();
                     // Documents dated before the last allowed edit date can still be opened.
                     // canUserEdit_op464 is cleared so that EditFactor refuses to save them. Report
