@@ -142,6 +142,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     return false;
                 }
 
+                canUserEdit_op464 = true;
                 DateTime? lastEditOperation = LoadFactorItem.GetLastEditOperation();
                 if (lastEditOperation != null && !isReport && fa.Factor_FactorDate < lastEditOperation)
                 {
