@@ -149,6 +149,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     #endregion
 
                     #region EditOperation
+                    canUserEdit_op464 = true;
                     DateTime? lastEditOperation = new DataBase.GetFromDatabase.GetFactorForLoad().GetLastEditOperation();
                     // A factor dated before the last edit-operation date is still loaded, but
                     // editing is switched off. This check is skipped when the screen is opened as
