@@ -370,6 +370,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     }
                     // Orders dated before the last allowed edit date still load. UserCanEdit_op464
                     // is cleared so btnEdit_Click refuses to save them.
+                    UserCanEdit_op464 = true;
                     DateTime? LastChangeOp = new GetFactorForLoad().GetLastEditOperation();
                     if (LastChangeOp != null)
                     {
