@@ -667,7 +667,7 @@ namespace Design
                     RadRibbonButtonTopMaximize2.Content = Lang.ChangLanguage("Message.ZoomOut", "کوچک نمایی");
                     // scrItem is kept 100 units shorter than the container. This is skipped before
                     // the container has been measured, when its height is 0.
-                    if (RadSplitContainerRight.ActualHeight > 0) scrItem.Height = RadSplitContainerRight.ActualHeight - 100;
+                    if (RadSplitContainerRight.ActualHeight > 0) scrItem.Height = Math.Max(0, RadSplitContainerRight.ActualHeight - 100);
                     UpdateLayout();
                     this.WindowState = System.Windows.WindowState.Maximized;
                 }
@@ -675,7 +675,7 @@ namespace Design
                 {
                     win = true;
                     RadRibbonButtonTopMaximize2.Content = Lang.ChangLanguage("Main.Maximize", "بزرگ نمایی");
-                    if (RadSplitContainerRight.ActualHeight > 0) scrItem.Height = RadSplitContainerRight.ActualHeight - 100;
+                    if (RadSplitContainerRight.ActualHeight > 0) scrItem.Height = Math.Max(0, RadSplitContainerRight.ActualHeight - 100);
                     UpdateLayout();
                     this.WindowState = System.Windows.WindowState.Normal;
                 }
