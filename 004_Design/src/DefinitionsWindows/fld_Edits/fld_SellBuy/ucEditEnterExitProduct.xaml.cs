@@ -1019,9 +1019,12 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         {
             try
             {
-                // Close removes the control from the dock panel it was given. The constructor that
-                // takes only a document number passes no panel.
-                this.dkp.Children.Remove(this);
+                // Close removes the control from the dock panel it was given. The constructors
+                // that pass no panel close it through the main window.
+                if (this.dkp != null)
+                    this.dkp.Children.Remove(this);
+                else
+                    StaticVariable.mainWindows.closeWin(this);
             }
             catch (Exception ex)
             {
