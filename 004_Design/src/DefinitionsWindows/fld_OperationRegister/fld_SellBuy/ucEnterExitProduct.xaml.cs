@@ -686,8 +686,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
             try
             {
                 // dkp is null when the control was built with the parameterless or single-argument
-                // constructor; that exception goes to the catch and the control stays open.
-                dkp.Children.Remove(this);
+                // constructor; CloseEnterExit then closes it through the main window.
+                CloseEnterExit();
            }
             catch (Exception ex)
             {
