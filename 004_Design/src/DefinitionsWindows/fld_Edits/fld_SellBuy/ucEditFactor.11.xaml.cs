@@ -372,7 +372,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                 {
                     case KeyOperationM.Print:
                         if (splbtnEditPrint.IsEnabled && splbtnEditPrint.Visibility == Visibility.Visible)
-                            ucEditFactor_Click(sender, null);
+                            ucEditFactor_Click(splbtnEditPrint, null);
                         break;
                     case KeyOperationM.Edit:
                         if (btnEdit.IsEnabled && btnEdit.Visibility == Visibility.Visible)
