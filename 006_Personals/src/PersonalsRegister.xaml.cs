@@ -1905,18 +1905,8 @@ namespace Personals
             this.TxtNPERSSONALem.IsEnabled = true;
             this.TxtNPERSSONALem.Text = "";
 
-            if (this.AUTONumbersem.IsChecked == true)
-            {
-                this.AUTONumbersem.IsChecked = false;
-                this.AUTONumbers.IsChecked = false;
-                this.AUTONumbersem.IsChecked = false;
-                this.AUTONumbers.IsChecked = false;
-            }
-            else
-            {
-                this.AUTONumbersem.IsChecked = false;
-                this.AUTONumbers.IsChecked = false;
-            }
+            this.AUTONumbersem.IsChecked = false;
+            this.AUTONumbers.IsChecked = false;
 
 
 
