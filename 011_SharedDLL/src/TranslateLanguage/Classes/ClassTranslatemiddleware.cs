@@ -47,7 +47,7 @@ namespace SharedDLL.TranslateLanguage.Classes
             {
                 AccountingDataContext.TextValueTable vv = reposit.GetTextValueTables(TagKey.Trim().ToLower());
                 int IdCont = vv != null ? vv.TextValue_id : 0;
-                NwTxt = trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == SharedClassStatic.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault() != null ? trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == SharedClassStatic.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault() : "";
+                NwTxt = trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == SharedClassStatic.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault() ?? "";
 
             }
             else
