@@ -333,8 +333,8 @@ namespace DataBase.GetFromDatabase
                     {
                         // This lists deleted plans that are not themselves edit copies, meaning an
                         // edit id of 0 or null.
-                        lstInsAll = from w in dbcon.Installments.ToList<Installment>()
-                            where !lstNoAccessCustomerID.Contains(w.Installment_CustomerID ?? 0) && ((w.Installment_Recycle == true) && ((w.Installment_EditID == 0) || (w.Installment_EditID == null)))
+                        lstInsAll = from w in dbcon.Installments.Where<Installment>(i => (i.Installment_Recycle == true) && ((i.Installment_EditID == 0) || (i.Installment_EditID == null))).ToList<Installment>()
+                            where !lstNoAccessCustomerID.Contains(w.Installment_CustomerID ?? 0)
                             select w;
                     }
                     else
@@ -518,7 +518,7 @@ namespace DataBase.GetFromDatabase
                     // from the edit search.
                     if (lstNoAccessCustomerID != null)
                     {
-                        lstInsAll = dbcon.Installments.ToList<Installment>().Where<Installment>(w => ((w.Installment_Recycle == false) || (w.Installment_Recycle == null)) && !lstNoAccessCustomerID.Contains(w.Installment_CustomerID ?? 0)).ToList<Installment>();
+                        lstInsAll = dbcon.Installments.Where<Installment>(w => (w.Installment_Recycle == false) || (w.Installment_Recycle == null)).AsEnumerable().Where<Installment>(w => !lstNoAccessCustomerID.Contains(w.Installment_CustomerID ?? 0)).ToList<Installment>();
                         // Invoices are filtered by the same restriction so a hidden customer's
                         // invoice number never appears in a description.
                         lstfac = dbcon.Factors.Where<Factor>(w => (w.Factor_ReferID == 40) && ((w.Factor_Recycle == false) || (w.Factor_Recycle == null))).AsEnumerable().Where<Factor>(w => !lstNoAccessCustomerID.Contains(w.Factor_CustomerID ?? 0)).ToList<Factor>();
