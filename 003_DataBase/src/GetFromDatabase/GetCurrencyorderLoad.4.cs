@@ -253,7 +253,8 @@ namespace DataBase.GetFromDatabase
                     // lines are assumed to share one rate. A missing rate counts as 1, so a sum of
                     // 250 stays 250. An order with no lines also uses a rate of 1.
                     var firstDetail = OrderCurrency.CurrencyOrderDetails.FirstOrDefault();
-                    _totalAmount = total * (firstDetail != null && firstDetail.CurrencyOrderDetail_CurrencyPrice != null ? firstDetail.CurrencyOrderDetail_CurrencyPrice.GetValueOrDefault() : 1);
+                    decimal rate = firstDetail?.CurrencyOrderDetail_CurrencyPrice ?? 1;
+                    _totalAmount = total * rate;
 
                     // These are the order's cost entries that are not recycled, the same filter as
                     // the cost list.
@@ -263,7 +264,7 @@ namespace DataBase.GetFromDatabase
 
                     // The same first-line rate is returned on its own, with the same fallback to
                     // 1, so callers get the factor that was used for the total.
-                    _OrderCurrency = firstDetail != null && firstDetail.CurrencyOrderDetail_CurrencyPrice != null ? firstDetail.CurrencyOrderDetail_CurrencyPrice.GetValueOrDefault() : 1;
+                    _OrderCurrency = rate;
                     return ListDetail;
                 }
             }
