@@ -19,14 +19,10 @@ namespace PrintClasses
         /// Static, so sends from every instance are serialised, each followed by a 20 second pause.
         /// </summary>
         static object mylock = new object();
-        string firstName, lastName, number, FileAddress, FileName;
 
         public void SendPDF(string _firstName, string _lastName, string _number,
             string _FileAddress, string _FileName)
         {
-            firstName = _firstName; lastName = _lastName;
-            number = _number; FileAddress = _FileAddress; FileName = _FileName;
-
             // A blank number is dropped quietly; a null number throws here.
             if (_number.Trim() == string.Empty) return;
             Thread b = new Thread(() => SendMedia(_firstName, _lastName, _number, _FileAddress, _FileName));
@@ -36,6 +32,7 @@ namespace PrintClasses
         public void SendPDF_to_CustomVisitor(long CustomerCode,
            string _FileAddress, string _FileName)
         {
+            string firstName = null, lastName = null, number = null;
             using (AccountingDataContextDataContext _db = new
                 SharedDLL.DatabaseContext.
                 GetContaxt().GetContaxta() as AccountingDataContextDataContext)
@@ -44,25 +41,18 @@ namespace PrintClasses
                     == CustomerCode && (p.Customer_Recycle == false ||
                     p.Customer_Recycle == null)).FirstOrDefault();
 
-                // A customer that is missing, recycled or has no visitor clears the name and
-                // number fields, so nothing is sent.
+                // A customer that is missing, recycled or has no visitor leaves the name and
+                // number empty, so nothing is sent.
                 if (_customer != null && _customer.Visitor != null)
                 {
                     firstName = _customer.Visitor.Visitor_Name;
                     lastName = _customer.Visitor.Visitor_Family;
                     number = _customer.Visitor.Visitor_Mobile;
                 }
-                else
-                {
-                    firstName = null; lastName = null; number = null;
-                }
             }
 
-            FileAddress = _FileAddress; FileName = _FileName;
-
             if (number == null || number.Trim() == string.Empty) return;
-            string _firstName = firstName, _lastName = lastName, _number = number;
-            Thread b = new Thread(() => SendMedia(_firstName, _lastName, _number, _FileAddress, _FileName));
+            Thread b = new Thread(() => SendMedia(firstName, lastName, number, _FileAddress, _FileName));
             b.Start();
         }
 
