@@ -399,31 +399,11 @@ namespace Clock.FolderClockDataGrids
         {
             try
             {
-                // Enter does nothing while the text is invalid, so an incomplete time is never
-                // parsed.
+                // Enter does what the insert button does, inside this handler's catch. Like the
+                // button, it does nothing while the text is invalid, so an incomplete time is
+                // never parsed.
                 if (e.Key == Key.Return)
-                    if (valid)
-                    {
-                        // The WinNegahbanInterExite opener is served from the Enter key and from
-                        // the insert button handler.
-                        if (wintreedevicefl)
-                        {
-                            WinNegahbanInterExites.savetimer = DateTime.Parse(txtmask.Text);
-                            Close();
-                        }
-                        else if (treedevicefl)
-                        {
-                            treedevice.savetimer = DateTime.Parse(txtmask.Text);
-                            Close();
-                        }
-                        else
-                        {
-                            if (!srmc)
-                                SaveTime();
-                            else
-                                SaveTimeCardex();
-                        }
-                    }
+                    btninsert_Click(null, null);
 
                 // Escape closes the dialog without writing anything.
                 if (e.Key == Key.Escape)
