@@ -136,7 +136,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
             ClassSettings clsSetting = new ClassSettings();
             try
             {
-                int resulet = 0;
                 List<csListCheckDocument> savedRows = new List<csListCheckDocument>();
                 List<csListCheckDocument> _lstSaveCheck = (grdCheck.ItemsSource as List<csListCheckDocument>).ToList();
 
@@ -173,22 +172,21 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Operation
                                     continue;
                                 }
 
-                                // resulet counts the saved rows. The success message and Close
+                                // savedRows collects the saved rows. The success message and Close
                                 // only follow when every row was saved; otherwise the saved rows
                                 // leave the grid, so only unsaved rows stay.
                                 if (new csBorrowChequesManager().SaveBorrowedCheques(dc, SharedClassStatic.USID, CustomerFrm.CustomerCode.Customer_ID,  item) > 0)
                                 {
-                                    resulet++;
                                     savedRows.Add(item);
                                 }
                             }
                         }
-                        if (resulet > 0 && resulet == _lstSaveCheck.Count)
+                        if (savedRows.Count > 0 && savedRows.Count == _lstSaveCheck.Count)
                         {
                             csAsanMessageBox.Show("ذخیره با موفقیت انجام شد.", "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             Close();
                         }
-                        else if (resulet > 0)
+                        else if (savedRows.Count > 0)
                         {
                             UpdateLayoutDataGrid();
                             lstItemGrid.RemoveAll(savedRows.Contains);
