@@ -100,13 +100,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         {
             try
             { 
-                // The dialog gets the in-memory list and returns the edited one. What storage holds
-                // for HeaderID is read only when the dialog returns no list.
+                // The dialog gets the in-memory list and returns the edited one, which is kept. A
+                // null list makes the tooltip line throw, and the catch below logs it.
                 winFileAttachment wfa = new winFileAttachment(lstFile, HeaderID, 61, false);
                 wfa.ShowDialog();
                 lstFile = wfa.lstFileAttach;
-                btnAttachFile.ToolTip = Lang.ChangLanguage("Message.With", "دارای") + " " + lstFile.Count + " " + Lang.ChangLanguage("General.ZamaFile", "فایل ضمیمه") + " ";
-                if (lstFile == null) lstFile = new ClassAttachmentFile().LoadFileAttach(HeaderID, 61);
                 btnAttachFile.ToolTip = Lang.ChangLanguage("Message.With", "دارای") + " " + lstFile.Count + " " + Lang.ChangLanguage("General.ZamaFile", "فایل ضمیمه") + " ";
 
             }
