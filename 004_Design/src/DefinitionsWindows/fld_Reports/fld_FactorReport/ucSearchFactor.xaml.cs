@@ -159,29 +159,28 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 cb.Command = this.changedIndex;
                 cb.Executed += new ExecutedRoutedEventHandler(this.OnChangeIndexCommandHandler);
                 this.CommandBindings.Add(cb);
-                if (ReferID == 51)
-                {
-                    // The first page is loaded during construction. The page size is parsed from
-                    // the pager's selected combo item text, so that item must hold a plain
-                    // integer.
-                    this.ucPaging.TotalCount = SearchCurrencyOrder(1, int.Parse((ucPaging.cbPageSize.SelectedItem as ComboBoxItem).Content.ToString()));
-                }
-                else
-                {
-                    this.ucPaging.TotalCount = SearchFactor(1, int.Parse((ucPaging.cbPageSize.SelectedItem as ComboBoxItem).Content.ToString()));
-                }
+                // The first page is loaded during construction. The page size is parsed from
+                // the pager's selected combo item text, so that item must hold a plain
+                // integer.
+                this.ucPaging.TotalCount = SearchByRefer(1, int.Parse((ucPaging.cbPageSize.SelectedItem as ComboBoxItem).Content.ToString()));
             }
             catch (Exception ex) { ClassExceptions.exeption(ex,""); }
         }
         /// <summary>
-        /// Called by the pager for page or size changes. It runs SearchCurrencyOrder for ReferID 51
-        /// and SearchFactor otherwise.
+        /// Called by the pager for page or size changes.
         /// </summary>
         private void OnChangeIndexCommandHandler(object sender, ExecutedRoutedEventArgs e)
         {
             int pageIndex = this.ucPaging.PageIndex;
             int pageSize = this.ucPaging.PageSize;
-            this.ucPaging.TotalCount = ReferID == 51 ? SearchCurrencyOrder(pageIndex, pageSize) : SearchFactor(pageIndex, pageSize);
+            this.ucPaging.TotalCount = SearchByRefer(pageIndex, pageSize);
+        }
+        /// <summary>
+        /// Runs SearchCurrencyOrder for ReferID 51 and SearchFactor otherwise.
+        /// </summary>
+        private int SearchByRefer(int StartIndex, int RowCount)
+        {
+            return ReferID == 51 ? SearchCurrencyOrder(StartIndex, RowCount) : SearchFactor(StartIndex, RowCount);
         }
         /// <summary>
         /// متد جستجوی فاکتور
@@ -506,7 +505,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     ucPaging.ResetPageIndex();
                     int pageSize = int.Parse((ucPaging.cbPageSize.SelectedItem as ComboBoxItem).Content.ToString());
-                    ucPaging.TotalCount = ReferID == 51 ? SearchCurrencyOrder(1, pageSize) : SearchFactor(1, pageSize);
+                    ucPaging.TotalCount = SearchByRefer(1, pageSize);
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex,""); }
@@ -531,7 +530,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         private void btnSearch_Click(object sender, RoutedEventArgs e)
         {
             ucPaging.ResetPageIndex();
-            this.ucPaging.TotalCount = ReferID == 51 ? SearchCurrencyOrder(1, this.ucPaging.PageSize) : SearchFactor(1, this.ucPaging.PageSize);
+            this.ucPaging.TotalCount = SearchByRefer(1, this.ucPaging.PageSize);
         }
         /// <summary>
         /// متد نمایش فاکتور
