@@ -329,8 +329,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     CurrencyName = f.FactorDetails[0].FactorDetail_CurrencyID > 1 ? lstCurrencyUnit.Where(w => w.CurrencyUnit_ID ==
                     f.FactorDetails[0].FactorDetail_CurrencyID).Select(s => s.CurrencyUnit_Title).FirstOrDefault() : "...",
 
-                    Remain = (f.Customer != null ? ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == f.Customer.Customer_Coding) : ClassDataBaseAsan7.asan_dbAsan7.Codings.Take(0)).
-                                Select(s => s.Coding_Remained).FirstOrDefault(),
+                    Remain = f.Customer != null ? ClassDataBaseAsan7.asan_dbAsan7.Codings.Where(w => w.Coding_Coding == f.Customer.Customer_Coding).
+                                Select(s => s.Coding_Remained).FirstOrDefault() : null,
 
                 }).ToList();
 
