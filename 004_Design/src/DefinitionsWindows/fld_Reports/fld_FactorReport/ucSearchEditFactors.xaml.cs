@@ -231,7 +231,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         DateEdit = factor.Factor_RecycleDateSet,
                         VisitorName = factor.Visitor != null ? factor.Visitor.Visitor_Name + " " + factor.Visitor.Visitor_Family : "",
                         TotalAmount = factor.Factor_TotalAmount,
-                        Remain = (factor.Customer != null ? ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding) : ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Take(0)).Select(s => s.Coding_Remained).FirstOrDefault()
+                        Remain = factor.Customer != null ? ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding).Select(s => s.Coding_Remained).FirstOrDefault() : null
 
                     }).OrderBy(o => o.factorID).ToList();
                 }
@@ -250,7 +250,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         DateEdit = factor.Factor_RecycleDateSet,
                         VisitorName = factor.Visitor != null ? factor.Visitor.Visitor_Name + " " + factor.Visitor.Visitor_Family : "",
                         TotalAmount = factor.Factor_TotalAmount,
-                        Remain = (factor.Customer != null ? ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding) : ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Take(0)).Select(s => s.Coding_Remained).FirstOrDefault()
+                        Remain = factor.Customer != null ? ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Coding == factor.Customer.Customer_Coding).Select(s => s.Coding_Remained).FirstOrDefault() : null
 
                     }).OrderBy(o => o.factorID).ToList();
                 }
