@@ -169,10 +169,11 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_EditReport
                             cs.ID = b.BankOperation_ID;
                             // The description is built from the first detail row only; a bank
                             // operation with no details falls back to zero values.
-                            cs.Operation = CreateDescription((b.BankOperation_FishID ?? 0), (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_ReferID ?? 0), (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_BankID ?? 0),
-                                (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_TransactionNumber),
-                                (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_checkID ?? 0),
-                                (b.BankOperationDetails.FirstOrDefault()?.BankOperationDetail_CustomerID ?? 0));
+                            AccountingDataContext.BankOperationDetail firstDetail = b.BankOperationDetails.FirstOrDefault();
+                            cs.Operation = CreateDescription((b.BankOperation_FishID ?? 0), (firstDetail?.BankOperationDetail_ReferID ?? 0), (firstDetail?.BankOperationDetail_BankID ?? 0),
+                                (firstDetail?.BankOperationDetail_TransactionNumber),
+                                (firstDetail?.BankOperationDetail_checkID ?? 0),
+                                (firstDetail?.BankOperationDetail_CustomerID ?? 0));
                             cs.OpType = Operation.Bank;
                             return cs;
                         }));
