@@ -1145,14 +1145,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     {
                         // The count typed in the grid is in the shown unit and is turned into the
                         // third unit before it is stored in FactorDetail_Count.
-                        ClassFactorDetail countRow = _lstproduce[RowIndex];
-                        decimal unitFactor = 1;
-                        if (countRow.selectUnit != null && countRow.selectUnit.idUnit == countRow.unit1)
-                            unitFactor = Convert.ToDecimal((countRow.RatioSecondTofirst != 0 ? countRow.RatioSecondTofirst : 1) *
-                                                           (countRow.RatioThirdToSecond != 0 ? countRow.RatioThirdToSecond : 1));
-                        else if (countRow.selectUnit != null && countRow.selectUnit.idUnit == countRow.unit2)
-                            unitFactor = Convert.ToDecimal(countRow.RatioThirdToSecond != 0 ? countRow.RatioThirdToSecond : 1);
-                        countRow.FactorDetail_Count = countRow.DisplayCount * unitFactor;
+                        FactorScreenShared.SetCountFromDisplayCount(_lstproduce[RowIndex]);
                     }
                     else if (e.Column == colDesc)
                     {
