@@ -403,9 +403,6 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
     private void menuConvertLastPrice_Click(object sender, System.Windows.RoutedEventArgs e)
     {
       var temp = grdListProduceProduct.ItemsSource as List<csProduceDetail>;
-      // The material total is taken from the Bes amounts of all rows, and taken again after the
-      // repricing below.
-      var ToMaterialSumPricr = temp.Sum(p => p.ProduceDetail_TotalAmountBes);
       //convert all product buy to last price of product
       using (var contex = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
       {
@@ -431,7 +428,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
             ProduceDetail.CantchangePrice = true;
           }
         }
-        ToMaterialSumPricr = temp.Sum(p => p.ProduceDetail_TotalAmountBes);
+        // The material total is taken from the Bes amounts of all rows after the repricing above.
+        var ToMaterialSumPricr = temp.Sum(p => p.ProduceDetail_TotalAmountBes);
         //for  moves convert  sum
         var ProduceDetailMoveList = temp.Where(p => p.ProduceDetail_ProductAndCustomerType == 3).ToList();
         // With a single produced row, the whole material cost goes onto that row.
