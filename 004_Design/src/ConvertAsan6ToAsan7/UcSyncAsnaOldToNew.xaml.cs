@@ -343,11 +343,8 @@ namespace Design.ConvertAsan6ToAsan7
                             int? checkPerformanceAddress = null;
                             // query_Check is never null here: a cheque that was not found is
                             // skipped above, before its events.
-                            if (query_Check != null)
-                            {
-                                customerid = query_Check.Check_CustomerID.Value;
-                                customerIdReceipent = query_Check.Check_Recipient;
-                            }
+                            customerid = query_Check.Check_CustomerID.Value;
+                            customerIdReceipent = query_Check.Check_Recipient;
 
 
 

@@ -371,19 +371,16 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         #region Modat
                         else if (itemch.Atf == 56) //modatDap
                         {
-                            // When query_Check is null these keep their defaults, but the lines
-                            // after the lookup dereference query_Check anyway.
                             int CustomerID = 0;
                             int? BankID = null;
 
                             long? Coding_Person7 = null;
                             long Coding_Bank = 0;
 
-                            if (query_Check != null)
-                            {
-                                CustomerID = query_Check.Check_CustomerID.Value;
-                                BankID = query_Check.Check_Recipient;
-                            }
+                            // query_Check is never null here: a cheque that was not found is
+                            // skipped above, before its rows.
+                            CustomerID = query_Check.Check_CustomerID.Value;
+                            BankID = query_Check.Check_Recipient;
                             var queryBank_r6 = banksasan7.Where(b => b.Bank_Address == itemch.AnbarID.ToString()).FirstOrDefault();
                             if (queryBank_r6 != null)
                             {
