@@ -297,7 +297,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // For example, 100 in cash and 50 in cheques give the first document cash Dr
                     // 100, 10302 Dr 50 and customer Cr 150. The second then gets cash Cr 150 and
                     // customer Dr 150.
-                    if (res.d.Where(w => w.Atf != 16 && w.Atf != 57).Count() > 0)
+                    if (hasNonBank)
                     {
                         // The receivable-cheques account 10302 is debited with the sum of every
                         // Atf 12 row in the group. This includes rows that had no matching cheque.
@@ -406,7 +406,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         // The id moves forward only when the non-bank documents above have already
                         // used the current id. If a group holds only bank rows, its bank document
                         // uses the id taken at the start of the group.
-                        if (res.d.Where(w => w.Atf != 16 && w.Atf != 57).Count() > 0)
+                        if (hasNonBank)
                             IdStartDocument++;
 
                         foreach (var bankRow in res.d.Where(w => w.Atf == 16 || w.Atf == 57))
