@@ -229,18 +229,15 @@ namespace Design.ConvertAsan6ToAsan7
             foreach (var itemall in groups)
             {
 
+                var pnn = itemall.d;
+                // Takes the first matching customer for the group's person. If no customer has
+                // that old coding, the group is skipped before it takes an ID.
+                var customer = lstCustomerAsan7.Where(w => w.Customer_OldCoding == pnn.FirstOrDefault().PersonID).FirstOrDefault();
+                if (customer == null)
+                    continue;
                 // Each group gets the next ID before its details are built, so the details and
                 // their header share it.
                 accoundocid++;
-                var pnn = itemall.d;
-                // Takes the first matching customer for the group's person. If no customer has
-                // that old coding, the group is skipped and its ID is given back.
-                var customer = lstCustomerAsan7.Where(w => w.Customer_OldCoding == pnn.FirstOrDefault().PersonID).FirstOrDefault();
-                if (customer == null)
-                {
-                    accoundocid--;
-                    continue;
-                }
                 int customerid = customer.Customer_ID;
                 long? customercoding = customer.Customer_Coding;
 
