@@ -106,7 +106,7 @@ namespace Design.Classes
             // Left join with the mobile file, so a person without a mobile row gets an empty
             // string instead of being dropped.
             var qxj = from a in All.Where(a => a.Parent < 10)
-                      join q in Asan.Phm.Get_phm(DataDir + "\\") on @a.Code equals q.Code into j1
+                      join q in phm on @a.Code equals q.Code into j1
                       from subgj in j1.DefaultIfEmpty()
                       select new SharedGroups.Person_Level_0()
                       {
