@@ -47,17 +47,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     dispatcherTimerReciveMessage.Tick += new EventHandler(dispatcherTimerReciveMessage_Tick);
                     if ((DataBase.ClassDataBaseAsan7.smsAutoReadTime ?? false) && (DataBase.ClassDataBaseAsan7.smsReadTime ?? 0) > 0)
                     {
-                        // The timer is stopped before the interval changes so that the new value
-                        // takes effect from a fresh start.
-                        dispatcherTimerReciveMessage.Stop();
                         // The stored value is read as whole minutes. For example, 5 gives a
                         // five-minute interval, and a missing, null or zero value leaves the timer stopped.
                         dispatcherTimerReciveMessage.Interval = new TimeSpan(0, Convert.ToInt32(DataBase.ClassDataBaseAsan7.smsReadTime ?? 0), 0);
                         dispatcherTimerReciveMessage.Start();
-                    }
-                    else
-                    {
-                        dispatcherTimerReciveMessage.Stop();
                     }
                 }
             }
