@@ -216,7 +216,7 @@ namespace Report.SQLReport.Classess
                     Kutazh = a.ImportProduct_Kutazh,
                     Customsvalue = a.arzeshGomrokiProduct,
                     TypeTarkhis = a.ImportProduct_TypeTarkhis,
-                    TypeTarkhisString = (a.ImportProduct_TypeTarkhis ?? 0) == 1 ? "استریپت" : "با کانتینر",
+                    TypeTarkhisString = (a.ImportProduct_TypeTarkhis ?? 0) == 1 ? "با کانتینر" : "استریپت",
                     PishPardakht = a.ImportProduct_PishPardakht,
                     TypeAccess = a.TypeMojavez,
                     ShomareBarge = a.ShomareBarge ?? 0,
