@@ -313,11 +313,11 @@ namespace Report.SQLReport.Classess
                     CustomerName = this.Context.NameHolder.MyCustomerName,
                     ProductID = ((a.Product_id == null) ? 0 : a.Product_id.Value),
                     ProductName = (from p in this.Context.dbCon.Products
-                                   where p.Product_ID == (int)a.Product_id
-                                   select p).FirstOrDefault<Product>().Product_Name,
+                                   where p.Product_ID == a.Product_id
+                                   select p).FirstOrDefault<Product>()?.Product_Name,
                     ProductLatinName = (from p in this.Context.dbCon.Products
-                                        where p.Product_ID == (int)a.Product_id
-                                        select p).FirstOrDefault<Product>().Product_LatinName,
+                                        where p.Product_ID == a.Product_id
+                                        select p).FirstOrDefault<Product>()?.Product_LatinName,
                     Count = ((from p in this.pishproduceDetail
                               where p.pid == a.Product_id
                               select p).FirstOrDefault()?.count).GetValueOrDefault(),
