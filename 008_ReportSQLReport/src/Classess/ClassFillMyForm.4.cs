@@ -50,7 +50,7 @@ namespace Report.SQLReport.Classess
                 ProduceDetail_Count = d.ProduceDocDetail_QTY ?? 0,
                 ProduceDetail_DateSet = d.ProduceDocHeader_DateSet,
                 ProduceDetail_Desc = d.ProduceDocDetail_Description,
-                ProduceDetail_Fee = (d.ProduceDocDetail_Amount ?? 0) / (d.ProduceDocDetail_QTY ?? 1),
+                ProduceDetail_Fee = d.ProduceDocDetail_QTY == 0 ? 0 : (d.ProduceDocDetail_Amount ?? 0) / (d.ProduceDocDetail_QTY ?? 1),
                 ProduceDetail_ProductAndCustomerID = d.ProduceDocDetail_ProductOrCustomerID ?? 0,
                 ProduceDetail_ProductAndCustomerName = d.CustomerProductNameFamily,
                 ProduceDetail_StoreName = d.Storage_Name,
