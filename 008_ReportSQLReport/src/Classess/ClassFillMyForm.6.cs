@@ -262,10 +262,10 @@ namespace Report.SQLReport.Classess
                                                                                               _StartPagt,
                                                                                               _PageCount)
                                                                 .ToList();
-            // Both sum out parameters are read from SumDebtorAmountAll of the first count row.
+            // Each sum out parameter is read from its own column of the first count row.
             // Null values become 0.
             RowCountAll = RowCount.FirstOrDefault().CountAllRow ?? 0;
-            SumCreditorAmountAll = RowCount.FirstOrDefault().SumDebtorAmountAll ?? 0;
+            SumCreditorAmountAll = RowCount.FirstOrDefault().SumCreditorAmountAll ?? 0;
             SumDabtorAmountAll = RowCount.FirstOrDefault().SumDebtorAmountAll ?? 0;
 
             // DocumentNumber uses .Value on the IDCode, so every row must carry one. A missing
@@ -326,10 +326,10 @@ namespace Report.SQLReport.Classess
                                                                                                      _referId,
                                                                                                      _floatID)
                                                                 .ToList();
-            // As in GetAllDocument, both sum out parameters come from SumDebtorAmountAll, and null
+            // As in GetAllDocument, each sum out parameter comes from its own column, and null
             // values become 0.
             RowCountAll = RowCount.FirstOrDefault().CountAllRow ?? 0;
-            SumCreditorAmountAll = RowCount.FirstOrDefault().SumDebtorAmountAll ?? 0;
+            SumCreditorAmountAll = RowCount.FirstOrDefault().SumCreditorAmountAll ?? 0;
             SumDabtorAmountAll = RowCount.FirstOrDefault().SumDebtorAmountAll ?? 0;
 
             // Only the amount, date, running remainder and account title are projected for
