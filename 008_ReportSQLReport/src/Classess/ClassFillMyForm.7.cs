@@ -112,7 +112,7 @@ namespace Report.SQLReport.Classess
                                    DateReturn = d.Check_ReturnsDate,
                                    DatePay = d.Check_TransferDate,
                                    ReferID = d.Check_ReferID ?? 0,
-                                   SerialID = d.radif.ToString(),
+                                   SerialID = d.radif != null ? d.radif.ToString() : d.Check_SerialID,
                                    Amount = d.Check_Amount ?? 0,
                                    Status = d.Check_ReferID != null ? d.Check_ReferID == 22 ? "پرداخت شده" : d.Check_ReferID == 24 ? "پاس شده" : "برگشت زده شده" : "ثبت نشده",
                                    BankName = bank.Bank_Name,
