@@ -138,7 +138,7 @@ namespace Report.SQLReport.Classess
             strCommand = string.Format(@" select * from (
                         select StoreProduct_ProductID, Product_Name, Product_Code,{0}
                     FROM(SELECT coalesce(s.StoreProduct_Count,0) StoreProduct_Count, s.StoreProduct_ProductID, s.StoreProduct_StorageID
-                      , p.Product_Name, p.Product_Code
+                      , p.Product_Name, coalesce(p.Product_Code,0) Product_Code
                        FROM dbo.StoreProduct s
                        LEFT JOIN  dbo.Product p ON  s.StoreProduct_ProductID = p.Product_ID
                              LEFT JOIN  dbo.Storage st
