@@ -57,9 +57,8 @@ namespace Report.SQLReport.Classess
                     newOrderSer.HavaleUserName = item.HavaleUserName == null ? "" : item.HavaleUserName + Environment.NewLine + (item.RegisterhavaleDate.HasValue ? item.RegisterhavaleDate.Value.ToString("yyyy/MM/dd") : "");
                     newOrderSer.definatedate = item.DefiniteDate;
                     newOrderSer.pishFactorNumber = item.pishFactorNumber;
-                    // FactorDate is filled from FailedVerifiedDate here, not from the invoice
-                    // date.
-                    newOrderSer.FactorDate = item?.FailedVerifiedDate;
+                    // FactorDate is filled from the invoice date.
+                    newOrderSer.FactorDate = item?.FactorDate;
                     newOrderSer.Remain = item?.Remain;
                     newOrderSer.PishfactorReferID = item?.PishfactorReferID;
                     newOrderSer.HavaleUserId = item.Havale_USID;
