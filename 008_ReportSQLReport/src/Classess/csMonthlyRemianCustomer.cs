@@ -28,8 +28,8 @@ namespace Report.SQLReport.Classess
         public DateTime LastActionDate = new DateTime();
      
         /// <summary>
-        /// The first call stores its result in dailyList. From then on, both per-day builders
-        /// return that stored list, whatever cost center or side is asked for.
+        /// The first call stores its result in dailyList. From then on, the debtor builder
+        /// returns that stored list when no cost center is asked for.
         /// </summary>
         public List<SharedDLL.fld_ControlClass.fld_Customer.csDaillyRemianCustomerModel> GetDailyRemianCustomer()
         {
@@ -43,7 +43,7 @@ namespace Report.SQLReport.Classess
             return dailyList;
         }
         /// <summary>
-        /// Cache shared by both per-day builders. It is only filled here, so the monthly view reads
+        /// Cache read by the debtor builder when no cost center is asked for. It is only filled here, so the monthly view reads
         /// the ledger fresh unless GetDailyRemianCustomer has already run.
         /// </summary>
         List<SharedDLL.fld_ControlClass.fld_Customer.csDaillyRemianCustomerModel> dailyList;
@@ -219,7 +219,7 @@ namespace Report.SQLReport.Classess
         /// </summary>
         List<SharedDLL.fld_ControlClass.fld_Customer.csDaillyRemianCustomerModel> CreateCustomerRemainAVG_per_Day(int customerID, Int64 customerCoding, int? CostCenter = 0)
         {
-            if (dailyList != null)
+            if (dailyList != null && CostCenter == 0)
                 return dailyList;
 
             // Null tells GetCustomerCardexDetail to apply no cost-center filter.
@@ -395,6 +395,11 @@ namespace Report.SQLReport.Classess
                             //این مفروضات منفی . مانده نسبت به اولی باید بیشتر شود
                             if (list_subCheck[icnt].price + elist.PriceInDate < 0 && elist.PriceInDate * list_subCheck[icnt].price < 0)
                             {
+                                if (elist.PriceInDate > 0)
+                                {
+                                    list_subCheck[icnt].price = list_subCheck[icnt].price + elist.PriceInDate;
+                                    break;
+                                }
 
                                 // The mirror case. A larger negative amount absorbs this positive
                                 // item and carries the remainder, which is still negative, onward.
@@ -460,9 +465,6 @@ namespace Report.SQLReport.Classess
         List<SharedDLL.fld_ControlClass.fld_Customer.csDaillyRemianCustomerModel> CreateCustomerRemainAVG_per_Day__ForBestankaran(int customerID, Int64 customerCoding, int? CostCenter = 0)
         {
             int opId = -1;
-            // This returns the cached debtor list too, if one was already built.
-            if (dailyList != null)
-                return dailyList;
 
             if (CostCenter == 0)
                 CostCenter = null;
@@ -611,6 +613,11 @@ namespace Report.SQLReport.Classess
                             //این مفروضات منفی . مانده نسبت به اولی باید بیشتر شود
                             if (list_subCheck[icnt].price + elist.PriceInDate < 0 && elist.PriceInDate * list_subCheck[icnt].price < 0)
                             {
+                                if (elist.PriceInDate > 0)
+                                {
+                                    list_subCheck[icnt].price = list_subCheck[icnt].price + elist.PriceInDate;
+                                    break;
+                                }
 
                                 elist.PriceInDate = (list_subCheck[icnt].price ?? 0) + elist.PriceInDate;
                                 list_subCheck.Remove(list_subCheck[icnt]);
