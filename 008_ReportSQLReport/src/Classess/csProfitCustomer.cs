@@ -56,7 +56,7 @@ namespace Report.SQLReport.Classess
                                     productID = fd.FactorDetail_ProductID ?? 0,
                                     productFee = fd.FactorDetail_FeeAmount ?? 0,
                                     count = fd.FactorDetail_Count ?? 0,
-                                    totalAmount = (fd.FactorDetail_FeeAmount * fd.FactorDetail_Count) - fd.FactorDetail_DiscountAmount1 - fd.FactorDetail_DiscountAmount12 ?? 0
+                                    totalAmount = ((fd.FactorDetail_FeeAmount ?? 0) * (fd.FactorDetail_Count ?? 0)) - (fd.FactorDetail_DiscountAmount1 ?? 0) - (fd.FactorDetail_DiscountAmount12 ?? 0)
                                 }).OrderBy(p=>p.customerID).ToList();
 
                 #endregion
@@ -124,7 +124,7 @@ namespace Report.SQLReport.Classess
                                  productID = fd.FactorDetail_ProductID ?? 0,
                                  productFee = fd.FactorDetail_FeeAmount ?? 0,
                                  count = fd.FactorDetail_Count ?? 0,
-                                 totalAmount = (fd.FactorDetail_FeeAmount * fd.FactorDetail_Count) - fd.FactorDetail_DiscountAmount1 - fd.FactorDetail_DiscountAmount12 ?? 0
+                                 totalAmount = ((fd.FactorDetail_FeeAmount ?? 0) * (fd.FactorDetail_Count ?? 0)) - (fd.FactorDetail_DiscountAmount1 ?? 0) - (fd.FactorDetail_DiscountAmount12 ?? 0)
                              }).OrderBy(p => p.customerID).ToList();
 
                 int cnt = 1;
@@ -176,7 +176,7 @@ namespace Report.SQLReport.Classess
                                     productID = fd.FactorDetail_ProductID ?? 0,
                                     productFee = fd.FactorDetail_FeeAmount ?? 0,
                                     count = fd.FactorDetail_Count ?? 0,
-                                    totalAmount = (fd.FactorDetail_FeeAmount * fd.FactorDetail_Count) - fd.FactorDetail_DiscountAmount1 - fd.FactorDetail_DiscountAmount12 ?? 0
+                                    totalAmount = ((fd.FactorDetail_FeeAmount ?? 0) * (fd.FactorDetail_Count ?? 0)) - (fd.FactorDetail_DiscountAmount1 ?? 0) - (fd.FactorDetail_DiscountAmount12 ?? 0)
                                 }).OrderBy(p => p.customerID).ToList();
 
                 var Sales = Enteries.ToList();
@@ -261,7 +261,7 @@ namespace Report.SQLReport.Classess
                                     productID = fd.FactorDetail_ProductID ?? 0,
                                     productFee = fd.FactorDetail_FeeAmount ?? 0,
                                     count = fd.FactorDetail_Count ?? 0,
-                                    totalAmount = (fd.FactorDetail_FeeAmount * fd.FactorDetail_Count) - fd.FactorDetail_DiscountAmount1 - fd.FactorDetail_DiscountAmount12 ?? 0
+                                    totalAmount = ((fd.FactorDetail_FeeAmount ?? 0) * (fd.FactorDetail_Count ?? 0)) - (fd.FactorDetail_DiscountAmount1 ?? 0) - (fd.FactorDetail_DiscountAmount12 ?? 0)
                                 }).OrderBy(p => p.customerID).ToList();
 
                 #endregion
@@ -311,7 +311,7 @@ namespace Report.SQLReport.Classess
 
                     // Products of type 42 flip the sign of both benefit and totalSell, on top of
                     // the refer sign.
-                    if (ProductRecord.Product_Type == 42)
+                    if (ProductRecord?.Product_Type == 42)
                     {
                         q = -1;
                     }
@@ -404,7 +404,7 @@ namespace Report.SQLReport.Classess
 
                     // Products of type 42 flip the sign of both benefit and totalSell, on top of
                     // the refer sign.
-                    if (ProductRecord.Product_Type == 42)
+                    if (ProductRecord?.Product_Type == 42)
                     {
                         q = -1;
                     }
