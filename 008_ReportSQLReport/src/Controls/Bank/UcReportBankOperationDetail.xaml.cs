@@ -252,13 +252,13 @@ namespace Report.SQLReport.Controls.Bank
 
 
                 // Missing start date falls back to 1800-01-01 and missing time to 00:00. Seconds
-                // are always 0, so a start of 08:30 becomes 08:30:00. This value is built but the
-                // query below receives dtpStart.SelectedDateTime directly.
+                // are always 0, so a start of 08:30 becomes 08:30:00. The query below receives
+                // dtpStart.SelectedDateTime as the date and this value's time of day as the time filter.
                 DateTime dateStart = new DateTime(dtpStart.SelectedDateTime.HasValue ? dtpStart.SelectedDateTime.Value.Year : 1800, dtpStart.SelectedDateTime.HasValue ? dtpStart.SelectedDateTime.Value.Month : 1, dtpStart.SelectedDateTime.HasValue ? dtpStart.SelectedDateTime.Value.Day : 1, tpkStart.Value.HasValue ? tpkStart.Value.Value.Hour : 0, tpkStart.Value.HasValue ? tpkStart.Value.Value.Minute : 0, 0);
                 // Missing end date falls back to today's date a hundred years on, and missing time
                 // to 23:59, with seconds always 59. For example, no end picked on 2024-03-10 gives
                 // 2124-03-10 23:59:59. As with dateStart, the query is given
-                // dtpEnd.SelectedDateTime and not this value.
+                // dtpEnd.SelectedDateTime as the date and this value's time of day as the time filter.
                 DateTime dateEnd = new DateTime(dtpEnd.SelectedDateTime.HasValue ? dtpEnd.SelectedDateTime.Value.Year : DateTime.Now.AddYears(100).Year, dtpEnd.SelectedDateTime.HasValue ? dtpEnd.SelectedDateTime.Value.Month : DateTime.Now.AddYears(100).Month, dtpEnd.SelectedDateTime.HasValue ? dtpEnd.SelectedDateTime.Value.Day : DateTime.Now.AddYears(100).Day, tpkEnd.Value.HasValue ? tpkEnd.Value.Value.Hour : 23, tpkEnd.Value.HasValue ? tpkEnd.Value.Value.Minute : 59, 59);
 
                 // A comparison between nullable ints is false when either side is null, so the
@@ -283,11 +283,11 @@ namespace Report.SQLReport.Controls.Bank
                 if (!CurrencyMode)
 
                 lstBankOperation = new ClassFillMyForm().GetBankOperation
-                    (SharedClassStatic.USID, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, BankCoding, BankID, PeopléID, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, Start, End, cmbOperation.SelectedIndex > -1 ? int.Parse((cmbOperation.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, null, null, ucPaging.PageIndex, ucPaging.PageSize, out count);
+                    (SharedClassStatic.USID, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, BankCoding, BankID, PeopléID, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, tpkStart.Value.HasValue ? dateStart.TimeOfDay : (TimeSpan?)null, tpkEnd.Value.HasValue ? dateEnd.TimeOfDay : (TimeSpan?)null, Start, End, cmbOperation.SelectedIndex > -1 ? int.Parse((cmbOperation.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, null, null, ucPaging.PageIndex, ucPaging.PageSize, out count);
 
                 else
                     lstBankOperation = new ClassFillMyForm().GetBankOperation_Currency
-                    (SharedClassStatic.USID, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, BankCoding, BankID, PeopléID, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, Start, End, cmbOperation.SelectedIndex > -1 ? int.Parse((cmbOperation.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, null, null, ucPaging.PageIndex, ucPaging.PageSize, out count);
+                    (SharedClassStatic.USID, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, BankCoding, BankID, PeopléID, null, null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, tpkStart.Value.HasValue ? dateStart.TimeOfDay : (TimeSpan?)null, tpkEnd.Value.HasValue ? dateEnd.TimeOfDay : (TimeSpan?)null, Start, End, cmbOperation.SelectedIndex > -1 ? int.Parse((cmbOperation.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null, null, null, ucPaging.PageIndex, ucPaging.PageSize, out count);
 
                     grdReportBank.ItemsSource = null;
                 grdReportBank.ItemsSource = lstBankOperation;
