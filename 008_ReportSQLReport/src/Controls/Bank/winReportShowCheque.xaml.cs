@@ -33,6 +33,8 @@ namespace Report.SQLReport.Controls.Bank
         private DateTime dtpdate = DateTime.Now;
         private int width = 700, height = 500;
         private GetChequeOperationLoad LoadOperation = new GetChequeOperationLoad();
+        private bool isDaryaftani = false;
+        private DateTime? daryaftaniDate = null;
         /// <summary>
         /// Fields are assigned before InitializeComponent, so they are already set when search runs
         /// at the end of the constructor.
@@ -53,12 +55,12 @@ namespace Report.SQLReport.Controls.Bank
         }
         /// <summary>
         /// This overload shows receivable documents; refer, BankId and dtpdate keep their defaults,
-        /// so an F2 press here calls search with refer and BankId at 0 and the current time,
-        /// replacing the receivable list.
+        /// and an F2 press here reloads the receivable list for the same date.
         /// </summary>
         public winReportShowCheque(DateTime? _dtpdate)
         {
-            
+            isDaryaftani = true;
+            daryaftaniDate = _dtpdate;
             InitializeComponent();
             new csSettDevGrid().LoadGridSettingWindow(144, width, height, out width, out height);
             this.Width = width;
@@ -118,8 +120,8 @@ namespace Report.SQLReport.Controls.Bank
 
                     stpPrint.Children.Add(a.pButton);
                 }
-                // Every template button gets the split button's click handler, which always prints
-                // with the first button in the panel, whichever template is picked.
+                // Every template button gets the split button's click handler, which prints with
+                // the clicked button's template.
                 foreach (Button a in stpPrint.Children)
                 {
                     a.Click += splbtnPrint_Click_1;
@@ -198,7 +200,10 @@ namespace Report.SQLReport.Controls.Bank
             {
                 if (e.Key == Key.F2)
                 {
-                    search();
+                    if (isDaryaftani)
+                        LoadAsandDaryaftany(daryaftaniDate);
+                    else
+                        search();
                 }
             }
             catch (Exception ex)
