@@ -239,7 +239,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     lstCustomerCardex = new ClassFillMyForm().GetCustomerCardex(null, null, this.customerID, cmbPrimeryfloatCoding.Items.Count <= 1 ?
                                                                                 customercoding : (cmbPrimeryfloatCoding.SelectedIndex <= 0 ? null :
                                                                                                                     (cmbPrimeryfloatCoding.SelectedItem as csPrimeryFloatCodingDetail).ParentCoding_Coding),
-                                                                                ShowChildOp == false ? null : cust.Customer_CustomerCode,
+                                                                                ShowChildOp == false ? null : (cust != null ? cust.Customer_CustomerCode : null),
                                                                                 Convert.ToString("1,2,31,32,40,51,53"), startdate, enddate, null, null, null, ucPaging.PageIndex, ucPaging.PageSize,
                                                                                 out TotalCount, out sedehkr, out sbestankar);
                     txbHeader.Text = "گزارش خرید و فروش";
@@ -250,7 +250,7 @@ namespace Report.SQLReport.Controls.CardIndex
                                                                                 cmbPrimeryfloatCoding.Items.Count <= 1 ?
                                                                                 customercoding : (cmbPrimeryfloatCoding.SelectedIndex <= 0 ? null :
                                                                                                                     (cmbPrimeryfloatCoding.SelectedItem as csPrimeryFloatCodingDetail).ParentCoding_Coding),
-                                                                                ShowChildOp == false ? null : cust.Customer_CustomerCode,
+                                                                                ShowChildOp == false ? null : (cust != null ? cust.Customer_CustomerCode : null),
                                                                                 Convert.ToString("3,4"), startdate, enddate, null, null, null, ucPaging.PageIndex, ucPaging.PageSize,
                                                                                 out TotalCount, out sedehkr, out sbestankar);
                     txbHeader.Text = "گزارش دریافت و پرداخت";
@@ -261,7 +261,7 @@ namespace Report.SQLReport.Controls.CardIndex
                                                                                 cmbPrimeryfloatCoding.Items.Count <= 1 ?
                                                                                 customercoding : (cmbPrimeryfloatCoding.SelectedIndex <= 0 ? null :
                                                                                                                     (cmbPrimeryfloatCoding.SelectedItem as csPrimeryFloatCodingDetail).ParentCoding_Coding),
-                                                                                ShowChildOp == false ? null : cust.Customer_CustomerCode,
+                                                                                ShowChildOp == false ? null : (cust != null ? cust.Customer_CustomerCode : null),
                                                                                 Convert.ToString("8,11,12,13,14,15,19,24,25,30,18"), startdate, enddate, null, null, null, ucPaging.PageIndex, ucPaging.PageSize,
                                                                                 out TotalCount, out sedehkr, out sbestankar);
                     txbHeader.Text = "گزارش امور بانک";
@@ -516,7 +516,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     var Method = frmPass.GetType().GetMethod("loadBongahConfirm");
                     if (Method != null)
                     {
-                        var resultWindow = Method.Invoke(frmPass, new object[] { refer, Convert.ToInt32(recordId) });
+                        var resultWindow = Method.Invoke(frmPass, new object[] { refer, Convert.ToInt32(recordId), 0 });
                         Window window = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, FontSize = this.FontSize, FontFamily = this.FontFamily, Content = resultWindow, Title = (refer == 38 ? "جا به جایی کالا در انبار" : "جابه جایی کالا") }; window.ShowDialog();
                     }
                 }
