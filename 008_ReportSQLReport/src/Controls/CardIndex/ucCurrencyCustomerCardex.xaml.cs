@@ -42,7 +42,7 @@ namespace Report.SQLReport.Controls.CardIndex
         /// </summary>
         private object frmPass;
         /// <summary>
-        /// EventEdit and EventDelete are set by SetEvent and keep their last values between clicks.
+        /// EventEdit and EventDelete are set by SetEvent on every click; a Refer it does not map sets both to 0.
         /// </summary>
         int EventEdit = 0;
         int EventDelete = 0;
@@ -380,11 +380,13 @@ namespace Report.SQLReport.Controls.CardIndex
 
         /// <summary>
         /// Maps a bank-operation Refer code to the pair of event codes passed as EventEdit and
-        /// EventDelete. Codes 13 and 14 share one pair. A Refer with no branch here leaves both
-        /// fields unchanged.
+        /// EventDelete. Codes 13 and 14 share one pair. A Refer with no branch here sets both
+        /// fields to 0.
         /// </summary>
         private void SetEvent(int Refer)
         {
+            EventEdit = 0;
+            EventDelete = 0;
             if (Refer == 8)
             {
                 EventEdit = 220;
