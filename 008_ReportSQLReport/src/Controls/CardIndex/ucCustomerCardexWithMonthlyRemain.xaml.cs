@@ -391,7 +391,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     Refer == 24 ||
                     Refer == 25 ||
                     Refer == 30 ||
-                    Refer == 15))
+                    Refer == 18))
                 {
                     var method = frmPass.GetType().GetMethod("loadBankOperationConfirm");
 
@@ -613,10 +613,10 @@ namespace Report.SQLReport.Controls.CardIndex
                 // check boxes.
                 grdCardex.ItemsSource = null;
                 grdCardex.ItemsSource = cardex;
-                // The counter starts one above the number of saved marks, for example 3 marks give
-                // 4. Each Checked event in updateTotal1 lowers it by one. The event that brings it
-                // to zero also ticks the grid's selected row.
-                IsSelect = markdetail != null ? markdetail.Count + 1 : 1;
+                // The counter starts one above the number of ticked rows on this page, for example
+                // 3 ticked rows give 4. Each Checked event in updateTotal1 lowers it by one. The
+                // event that brings it to zero also ticks the grid's selected row.
+                IsSelect = cardex.Count(w => w.selectrow1 == true) + 1;
             }
             catch (Exception exc)
             {
