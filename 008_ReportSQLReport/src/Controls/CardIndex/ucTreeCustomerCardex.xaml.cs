@@ -265,8 +265,8 @@ namespace Report.SQLReport.Controls.CardIndex
                 {
                     stpPrint.Children.Add(item.pButton);
                 }
-                // Every report button in the drop-down gets this handler, and any click prints
-                // with the first button's report.
+                // Every report button in the drop-down gets this handler, and a click prints
+                // with that button's report.
                 foreach (object child in stpPrint.Children)
                 {
                     (child as Button).Click += new RoutedEventHandler(btnPrint_Click);
@@ -285,7 +285,9 @@ namespace Report.SQLReport.Controls.CardIndex
                 // With no report files loaded the drop-down is empty and nothing is printed.
                 if ((btnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button btn = (btnPrint.DropDownContent as StackPanel).Children[0] as Button;
+                    Button btn = sender as Button;
+                    if (btn == null || !(btnPrint.DropDownContent as StackPanel).Children.Contains(btn))
+                        btn = (btnPrint.DropDownContent as StackPanel).Children[0] as Button;
                     PrintCardex(btn, null);
                 }
             }
