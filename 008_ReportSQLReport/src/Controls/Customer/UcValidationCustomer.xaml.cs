@@ -72,9 +72,9 @@ namespace Report.SQLReport.Controls.Customer
                 txbMinDate3.Text = objMonitorCstomer.chequeVosoulMinDate == null ? "" : objMonitorCstomer.chequeVosoulMinDate.Value.ToShortDateString();
                 txbMaxDate3.Text = objMonitorCstomer.chequeVosoulMaxDate == null ? "" : objMonitorCstomer.chequeVosoulMaxDate.Value.ToShortDateString();
                 txbCount3.Text = objMonitorCstomer.chequeVosoulCount == null ? "0" : objMonitorCstomer.chequeVosoulCount.Value.ToString("#.##");
-                // This date goes through the numeric format "#.##" instead of ToShortDateString,
-                // and a null shows as "0" rather than empty, unlike the other date cells.
-                txbRasDate3.Text = objMonitorCstomer.chequeVosoulRasDate == null ? "0" : objMonitorCstomer.chequeVosoulRasDate.Value.ToString("#.##");
+                // This date uses ToShortDateString, but a null shows as "0" rather than empty,
+                // unlike the other date cells.
+                txbRasDate3.Text = objMonitorCstomer.chequeVosoulRasDate == null ? "0" : objMonitorCstomer.chequeVosoulRasDate.Value.ToShortDateString();
                 txbSum3.Text = objMonitorCstomer.chequeVosoulSum == null ? "0" : objMonitorCstomer.chequeVosoulSum.Value.ToString("#,##");
 
                 txbMinDate4.Text = objMonitorCstomer.chequeReturnMinDate == null ? "" : objMonitorCstomer.chequeReturnMinDate.Value.ToShortDateString();
