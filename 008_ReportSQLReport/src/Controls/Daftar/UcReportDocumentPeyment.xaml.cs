@@ -94,9 +94,9 @@ namespace Report.SQLReport.Controls.Daftar
                         this.txbName.Text = lst.FirstOrDefault().UserName;
                         this.txbdateset.Text = lst.FirstOrDefault().DeteSet != null ? lst.FirstOrDefault().DeteSet.Value.ToString("yyyy/MM/dd - HH:mm") : "";
                         this.txbDocumentNumber.Text = lst.FirstOrDefault().DocumentCode != null ? lst.FirstOrDefault().DocumentCode.Value.ToString("#.#") : "";
-                        // In this branch the footer name comes from UserName, the creator field,
-                        // and not from UserEdited as in the other branches.
-                        this.txbEditedUser.Text = lst.FirstOrDefault().UserName;
+                        // In this branch the footer name comes from UserEdited, as in the other
+                        // branches.
+                        this.txbEditedUser.Text = lst.FirstOrDefault().UserEdited;
                         grdShow.ItemsSource = null;
                      
                         grdShow.ItemsSource = lst; 
@@ -128,9 +128,9 @@ namespace Report.SQLReport.Controls.Daftar
                         this.txbName.Text = lst.FirstOrDefault().UserName;
                         this.txbdateset.Text = lst.FirstOrDefault().DeteSet != null ? lst.FirstOrDefault().DeteSet.Value.ToString("yyyy/MM/dd - HH:mm") : "";
                         this.txbDocumentNumber.Text = lst.FirstOrDefault().DocumentCode != null ? lst.FirstOrDefault().DocumentCode.Value.ToString("#.#") : "";
-                        // Like the delete branch, the account-document path shows UserName here,
-                        // while the bank path below shows UserEdited.
-                        this.txbEditedUser.Text = lst.FirstOrDefault().UserName;
+                        // Like the delete branch, the account-document path shows UserEdited here,
+                        // as does the bank path below.
+                        this.txbEditedUser.Text = lst.FirstOrDefault().UserEdited;
                         grdShow.ItemsSource = null;
                         this.grdShow.ItemsSource = lst;
                     }
