@@ -714,8 +714,8 @@ namespace Report.SQLReport.Controls.Document
 
 
         /// <summary>
-        /// Picking a person in the search control leaves the combo without a selection. On close, a
-        /// nonzero customer ID sets the selection back to the person entry (index 2).
+        /// Picking a person in the search control leaves the combo without a selection. On close with
+        /// no selection, a nonzero customer ID sets the selection back to the person entry (index 2).
         /// </summary>
         private void cmbOwnerCheck_DropDownClosed(object sender, EventArgs e)
         {
@@ -725,7 +725,7 @@ namespace Report.SQLReport.Controls.Document
             }
             else
             {
-                if (ucCustomerOwner.CustomerCode.ID > 0)
+                if (cmbOwnerCheck.SelectedIndex < 0 && ucCustomerOwner.CustomerCode.ID > 0)
                 {
                     cmbOwnerCheck.SelectedIndex = 2;
                 }
