@@ -54,9 +54,9 @@ namespace Report.SQLReport.Controls.FinancialRatio
                 txtUpInventoryTurnoverRatio.Text = activity.UpInventoryTurnoverRatio = profitLoss.taraz.BahayeTamamShode_kalaye_forosh_rafte.ToString("#,##");
                 txtDownInventoryTurnoverRatio.Text = activity.DownInventoryTurnoverRatio = profitLoss.taraz.KHadamatBahavalue.ToString("#,##");
                 // A zero denominator is replaced by 1, so the result equals the numerator instead
-                // of throwing; "#,##" also shows zero as an empty string.
+                // of throwing; the ratio keeps its fractional part, as in the rows below.
                 txtResultInventoryTurnoverRatio.Text = activity.ResultInventoryTurnoverRatio =
-                    (profitLoss.taraz.BahayeTamamShode_kalaye_forosh_rafte / (profitLoss.taraz.KHadamatBahavalue == 0 ? 1 : profitLoss.taraz.KHadamatBahavalue)).ToString("#,##");
+                    (profitLoss.taraz.BahayeTamamShode_kalaye_forosh_rafte / (profitLoss.taraz.KHadamatBahavalue == 0 ? 1 : profitLoss.taraz.KHadamatBahavalue)).ToString("0.#,##");
                 #endregion
 
                 #region (سرعت گردش دارایی کل) نسبت گردش دارایی کل
