@@ -20,15 +20,15 @@ namespace Report.SQLReport.Controls.Jurnals
         private csLanguageManage Lang = new csLanguageManage();
 
         /// <summary>
-        /// The type-combo index is set before LoadReportType adds its items. The first search after
-        /// opening is therefore not filtered by type, and FillList loads every row.
+        /// The type-combo index is set after LoadReportType adds its items, and FillList loads
+        /// every row.
         /// </summary>
         public ucAllReceivePayment(object _frmPass = null)
         {
             this.InitializeComponent();
             this.frmPass = _frmPass;
-            this.cmbNoeGozaresh.SelectedIndex = 0;
             this.LoadReportType();
+            this.cmbNoeGozaresh.SelectedIndex = 0;
             this.FillList();
         }
 
@@ -38,7 +38,7 @@ namespace Report.SQLReport.Controls.Jurnals
         /// </summary>
         private void btnDocument_Click(object sender, RoutedEventArgs e)
         {
-            int num = ((this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult).RecivePayment_AccountDoc_ID == null) ? 0 : (this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult).RecivePayment_AccountDoc_ID.Value;
+            int num = (((this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult) == null) || ((this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult).RecivePayment_AccountDoc_ID == null)) ? 0 : (this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult).RecivePayment_AccountDoc_ID.Value;
             if (num > 0)
             {
                 try
