@@ -112,7 +112,7 @@ namespace Report.SQLReport.Controls.Jurnals
                 }
 
                 // Every layout button goes through the split button's click handler, which prints
-                // with the first layout.
+                // with the clicked layout.
                 foreach (dynamic item in stpPrint.Children)
                 {
                     (item as Button).Click += splbtnPrint_Click_1;
