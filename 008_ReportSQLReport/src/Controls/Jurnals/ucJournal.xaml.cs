@@ -225,7 +225,8 @@ namespace Report.SQLReport.Controls.Jurnals
                 DateTime StartDate;
                 // With no start date the range opens at 1800-01-01 00:00. With no end date it runs
                 // to the same day one hundred years ahead at 23:59:59. With no times the range
-                // covers whole days, for example 00:00:00 to 23:59:59.
+                // covers whole days, for example 00:00:00 to 23:59:59. The query takes the picked
+                // dates, and the time of day of these values only for a picked time.
                 DateTime SDate = dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1);
                 StartDate = new DateTime(SDate.Year, SDate.Month, SDate.Day, tpkStart.Value?.Hour ?? 0, tpkStart.Value?.Minute ?? 0, 0);
                 DateTime EndDate;
@@ -258,7 +259,7 @@ namespace Report.SQLReport.Controls.Jurnals
                        dtpStart.SelectedDateTime,
                        dtpEnd.SelectedDateTime,
                        null, null,
-                       intNull, null, null, (cmbFloatCode.SelectedIndex > 0) ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : intNull, cmbFloatCode.SelectedIndex > 0 ? (cmbFloatCode.SelectedItem as csFloatCode).floatCodeTitle : "",
+                       intNull, tpkStart.Value.HasValue ? StartDate.TimeOfDay : (TimeSpan?)null, tpkEnd.Value.HasValue ? EndDate.TimeOfDay : (TimeSpan?)null, (cmbFloatCode.SelectedIndex > 0) ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : intNull, cmbFloatCode.SelectedIndex > 0 ? (cmbFloatCode.SelectedItem as csFloatCode).floatCodeTitle : "",
                        chkSummeryDocumentIdCodingRepeat.IsChecked == true,
                        //SearchValue
                        txtDescription.Text,
@@ -429,9 +430,9 @@ namespace Report.SQLReport.Controls.Jurnals
         {
             try
             {
-                // After LoadMark, IsSelect1 is the mark count plus one. With 3 marks it starts at
-                // 4; the three Checked events from rebinding bring it to 1, and the user's next
-                // tick brings it to 0 and marks the selected row.
+                // After LoadMark, IsSelect1 is the number of rows it ticked on the page plus one.
+                // With 3 ticked rows it starts at 4; the three Checked events from rebinding bring
+                // it to 1, and the user's next tick brings it to 0 and marks the selected row.
                 if (IsSelect1 > 0) IsSelect1 = --IsSelect1;
 
                 //کنترل وقوع ایندکسمریک مقدار خالی
@@ -562,7 +563,7 @@ namespace Report.SQLReport.Controls.Jurnals
             }
             grdJournal.ItemsSource = null;
             grdJournal.ItemsSource = lst;
-            IsSelect1 = (marklist != null ? marklist.Count : 0) + 1;
+            IsSelect1 = lst.Count(w => w.selectrow1) + 1;
         }
 
         private void MenuSaveMark2_Click_1(object sender, RoutedEventArgs e)
@@ -570,7 +571,7 @@ namespace Report.SQLReport.Controls.Jurnals
             try
             {
                 List<long> CurrentSelected = (grdJournal.ItemsSource as List<csJornalCardex>)
-               .Where(w => w.selectrow1 == true)
+               .Where(w => w.selectrow2 == true)
                .Select(w => Convert.ToInt64(w.AccountingID)).ToList();
 
                 // Set 2 is stored under key 14 for the current user. No page id list is passed
@@ -598,11 +599,11 @@ namespace Report.SQLReport.Controls.Jurnals
                 foreach (csJornalCardex item in lst)
                 {
                     if (marklist.Any(w => w.MarkDetail_DocumentCodeID == item.AccountingID))
-                        item.selectrow1 = true;
+                        item.selectrow2 = true;
                 }
                 grdJournal.ItemsSource = null;
                 grdJournal.ItemsSource = lst;
-                IsSelect2 = (marklist != null ? marklist.Count : 0) + 1;
+                IsSelect2 = lst.Count(w => w.selectrow2) + 1;
             }
             catch (Exception ex)
             {
