@@ -115,8 +115,8 @@ namespace Report.SQLReport.Controls.Jurnals
 
         /// <summary>
         /// A plain click on the split button prints with the first print-file button. Clicks on the
-        /// dropdown buttons also come here, so they use the first entry too. If the list is empty,
-        /// nothing happens.
+        /// dropdown buttons also come here and print with their own file type. If the list is
+        /// empty, nothing happens.
         /// </summary>
         private void splbtnPrint_Click_1(object sender, RoutedEventArgs e)
         {
