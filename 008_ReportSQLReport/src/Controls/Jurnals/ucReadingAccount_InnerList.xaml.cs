@@ -105,6 +105,8 @@ namespace Report.SQLReport.Controls.Jurnals
         /// </summary>
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
+            if (!(grdBalance.SelectedItem is SharedDLL.fld_ControlClass.fld_TarazClass.ClassTaraz))
+                return;
             // Every existing mark is cleared first so at most one row stays selected.
             var listSelected = (grdBalance.ItemsSource as List<SharedDLL.fld_ControlClass.fld_TarazClass.ClassTaraz>).Where(p => p.isSelect);
             foreach (var item in listSelected)
