@@ -293,8 +293,8 @@ namespace Report.SQLReport.Controls.Kardex
                 }
                 else if (grdRemain.SelectedItem != null)
                 {
-                    // Without any host, a chosen leaf is only stored in CustomerCode; nothing is
-                    // stored when option 459 is off or IsReport is true.
+                    // Without any host, the chosen row is only stored in CustomerCode; while
+                    // option 459 is on and this is not a report, only leaf rows are stored.
                     var customercode = (grdRemain.SelectedItem as csCustomer).Code;
                     var checkcode = new GetMonitorCustomer().GetCustomerParent(customercode);
                     if (new ClassUserOptions().CheckOption_BooleanValue(459) && !IsReport)
@@ -310,6 +310,10 @@ namespace Report.SQLReport.Controls.Kardex
                             if ((new ClassUserOptions().CheckOption_BooleanValue(459) && !IsReport) && checkcode == true)
                             { Expnad_Collapse_Row(); }
                         }
+                    }
+                    else
+                    {
+                        CustomerCode = grdRemain.SelectedItem as csCustomer;
                     }
                   
                 }
