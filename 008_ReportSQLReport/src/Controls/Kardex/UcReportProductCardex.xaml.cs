@@ -42,6 +42,8 @@ namespace Report.SQLReport.Controls.Kardex
         int ProductID = 0;
         DateTime? startdate;
         DateTime? enddate;
+        TimeSpan? fromtime;
+        TimeSpan? totime;
         int? Storeid = null;
         private bool ShowChildOp = false;
         string lstSearchAttribute = "";
@@ -65,11 +67,13 @@ namespace Report.SQLReport.Controls.Kardex
             InitializeComponent();
         }
           
-        public UcReportProductCardex(int _ProductID , DateTime? _startdate = null, DateTime? _enddate = null, int Unit = 1, int? _StoreID = null, bool NotShowRelocation = false, bool _ShowChildOp = false, string _lstSearchAttribute = null, int? _CustomerID = null, bool _Isremove = false)
+        public UcReportProductCardex(int _ProductID , DateTime? _startdate = null, DateTime? _enddate = null, int Unit = 1, int? _StoreID = null, bool NotShowRelocation = false, bool _ShowChildOp = false, string _lstSearchAttribute = null, int? _CustomerID = null, bool _Isremove = false, TimeSpan? _fromtime = null, TimeSpan? _totime = null)
         {
             try
             {
                 startdate = _startdate;
+                fromtime = _fromtime;
+                totime = _totime;
                 // A missing end date becomes DateTime.MaxValue so the cardex query and the average
                 // fee always get an upper bound. The end-date label below still reads the original
                 // _enddate, so it shows the open-ended text instead of MaxValue.
@@ -186,7 +190,7 @@ namespace Report.SQLReport.Controls.Kardex
                     // always null here. The total row count comes back through count, which stays
                     // 0 when access is denied or the call throws.
                     lsvCardex = (new ClassFillMyForm().GetProductCardex(SharedClassStatic.USID, null, ProductID, Storeid, Unitid > 0 ? Unitid : Cat_ID, ShowChildOp, NotRelocation,
-                                                                       startdate, enddate, null, null, null, lstSearchAttribute, CustomerID, Isremove, ucPaging.PageIndex, ucPaging.PageSize, out count,
+                                                                       startdate, enddate, fromtime, totime, null, lstSearchAttribute, CustomerID, Isremove, ucPaging.PageIndex, ucPaging.PageSize, out count,
                                                                        out AveragePrice, out TotalLeastFee));
 
                     // The source is cleared first so the grid rebinds even when the same list

@@ -410,9 +410,11 @@ namespace Report.SQLReport.Controls.Kardex
                 // A customer filter applies only when the combo is on the search item and the
                 // search control holds a nonzero ID; otherwise null means all customers.
                 int? CustomerID = ucCustomer.CustomerCode.ID == 0 | cmbCustomer.SelectedIndex <= 0 ? (int?)null : ucCustomer.CustomerCode.ID;
-                // The report receives the raw picker dates, not the combined date-time values
-                // built above; with no date picked either bound is passed as null.
-                UcReportProductCardex ucPeopleCardex = new UcReportProductCardex(SelectProduct.Product_ID, dtpStart.SelectedDateTime == null ? _dtpStart : dtpStart.SelectedDateTime.Value, dtpEnd.SelectedDateTime == null ? _dtpStart : dtpEnd.SelectedDateTime.Value, UnitID, StoreId, ShowRelocate, chkShoeChildOp.IsChecked ?? false, lstSearchAttribute, CustomerID ,IsRemove);
+                // The report receives the combined date-time values built above; with no date
+                // picked either bound is passed as null. The query takes dates only, so the
+                // picked times of day are passed on as their own filter.
+                UcReportProductCardex ucPeopleCardex = new UcReportProductCardex(SelectProduct.Product_ID, dtpStart.SelectedDateTime == null ? _dtpStart : _tmpStart, dtpEnd.SelectedDateTime == null ? _dtpStart : _end_Times, UnitID, StoreId, ShowRelocate, chkShoeChildOp.IsChecked ?? false, lstSearchAttribute, CustomerID ,IsRemove,
+                    tmpStart.Value == null ? (TimeSpan?)null : _tmpStart.TimeOfDay, tmpEnd.Value == null ? (TimeSpan?)null : _end_Times.TimeOfDay);
                 TabItem Ti = new TabItem();
                 Ti.Content = ucPeopleCardex;
                 UcClosableTab close = new UcClosableTab(tbcMain, Ti);
