@@ -124,7 +124,7 @@ namespace Report.SQLReport.Controls.Kardex
                 // Prints the grid's currently filtered and sorted rows, so the printout matches
                 // what is on screen.
                 List<SharedDLL.fld_ControlClass.fld_ListClass.ClassAmarProduct> data = SharedDLL.fld_ControlClass.classes.GridManager<ClassAmarProduct>.GetFilteredSortData(grdAmareProduct);
-                new csPrintPrepare().MinMaxOrderproductPrint(printType, SharedClassStatic.USID, " گزارش پایین ترین نقطه سفارش کالا " + (dtpdatetime.SelectedDateTime.HasValue ? dtpdatetime.SelectedDateTime.Value.ToString("yyyy/MM/dd") : " "), data, csc);
+                new csPrintPrepare().MinMaxOrderproductPrint(printType, SharedClassStatic.USID, (MinOrMax ? " گزارش بالا ترین نقطه سفارش کالا " : " گزارش پایین ترین نقطه سفارش کالا ") + (dtpdatetime.SelectedDateTime.HasValue ? dtpdatetime.SelectedDateTime.Value.ToString("yyyy/MM/dd") : " "), data, csc);
             }
             catch (Exception ex)
             {
