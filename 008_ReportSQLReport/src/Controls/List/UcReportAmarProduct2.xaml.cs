@@ -275,9 +275,10 @@ namespace Report.SQLReport.Controls.List
         private int SearchProduct()
         {
             // Whatever time of day is picked, the end date becomes 23:59:59 on that day, so the
-            // whole chosen day is included. With no date picked, DateEnd keeps its earlier value:
-            // the constructor's argument, or null.
+            // whole chosen day is included. With no date picked, DateEnd keeps the constructor's
+            // argument in report type 5 and is null otherwise.
             if (dtpCash.SelectedDateTime != null) DateEnd = new DateTime(dtpCash.SelectedDateTime.Value.Year, dtpCash.SelectedDateTime.Value.Month, dtpCash.SelectedDateTime.Value.Day, 23, 59, 59);
+            else if (TypeReport != 5) DateEnd = null;
 
             int? CountType = 0;
             int? storeID2 = null;
