@@ -29,6 +29,7 @@ namespace Report.SQLReport.Controls.List
             InitializeComponent();
             try
             {
+                LoadStorage();
                 dtpCash.SelectedDateTime = DateTime.Now;
                 SearchStore();
                 // Option 22 off hides total amounts by removing the column entirely, so print and
