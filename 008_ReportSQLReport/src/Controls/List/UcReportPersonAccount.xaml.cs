@@ -247,9 +247,9 @@ namespace Report.SQLReport.Controls.List
                     AccountNumVal2 = Convert.ToInt32((cmbVisitor.SelectedItem as System.Windows.Controls.ComboBoxItem).Tag);
                     flgSearch = true;
                 }
-                // Only "has" (index 1) filters by parent person. A missing code becomes 0 rather
+                // Any non-zero choice filters by parent person. A missing code becomes 0 rather
                 // than null.
-                if (cmbCaptain.SelectedIndex == 1)
+                if (cmbCaptain.SelectedIndex > 0)
                 {
                     // When no code is picked, the filter value sent is 0.
                     TafkikPerson_ID = ucParentCustomer.CustomerCode.Code ?? 0;
@@ -558,8 +558,8 @@ namespace Report.SQLReport.Controls.List
 
         /// <summary>
         /// With three items, a non-zero pick is forced to index 2 ("has not"), and setting it fires
-        /// this handler again. Because of this, SearchForAllItem's index 1 check on this combo
-        /// never passes through the UI.
+        /// this handler again. SearchForAllItem's &gt; 0 check on this combo still passes for
+        /// it.
         /// </summary>
         private void cmbCaptain_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
         {
