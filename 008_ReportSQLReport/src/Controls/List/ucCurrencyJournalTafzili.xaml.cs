@@ -93,8 +93,8 @@ namespace Report.SQLReport.Controls.List
                 {
                     this.stpPrint.Children.Add(model.pButton);
                 }
-                // Every layout button runs the split button's handler, so choosing any entry
-                // prints with the layout in Children[0].
+                // Every layout button runs the split button's handler, which prints with that
+                // button's layout.
                 foreach (Button btn in stpPrint.Children)
                 {
                     btn.Click += splbtnPrint_Click_1;
@@ -117,7 +117,7 @@ namespace Report.SQLReport.Controls.List
                 if (((((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children.Count > 0))
                 {
                     var btn = ((((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children.Contains(sender as System.Windows.UIElement) ? sender : (((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children[0]) as System.Windows.Controls.Button;
-                    // Tag of the first layout button picks print or mail.
+                    // Tag of the chosen layout button picks print or mail.
                     Printing(btn, null);
 
                 }
