@@ -109,7 +109,7 @@ namespace Report.SQLReport.Controls.List
                         win1.ShowDialog();
                     }
                 }
-                else if (frmPass != null && (selectedRefer == 8 || selectedRefer == 11 || selectedRefer == 12 || selectedRefer == 13 || selectedRefer == 14 || selectedRefer == 15 || selectedRefer == 19 || selectedRefer == 24 || selectedRefer == 25 || selectedRefer == 30 || selectedRefer == 15)
+                else if (frmPass != null && (selectedRefer == 8 || selectedRefer == 11 || selectedRefer == 12 || selectedRefer == 13 || selectedRefer == 14 || selectedRefer == 15 || selectedRefer == 19 || selectedRefer == 24 || selectedRefer == 25 || selectedRefer == 30 || selectedRefer == 18)
 )
                 {
                     // Must run before the invoke, because EventEdit and EventDelete are passed in
@@ -131,10 +131,9 @@ namespace Report.SQLReport.Controls.List
                 }
                 else if (frmPass != null && (selectedRefer == 34 || selectedRefer == 35))
                 {
-                    // Refer 34 and 35 call loadBongahConfirm with three arguments, 38 and 39 with
-                    // two, so the host must offer one public overload matching each; GetMethod by
-                    // name alone throws AmbiguousMatchException when several overloads exist.
-                    MethodInfo dynMethod = frmPass.GetType().GetMethod("loadBongahConfirm");
+                    // Refer 34 to 39 call the host's three-argument loadBongahConfirm (the third,
+                    // the print id, is 0); the overload is chosen by name and parameter count.
+                    MethodInfo dynMethod = frmPass.GetType().GetMethods().FirstOrDefault(m => m.Name == "loadBongahConfirm" && m.GetParameters().Length == 3);
                     if (dynMethod != null)
                     {
                         object ob = dynMethod.Invoke(frmPass, new object[] { selectedRefer ,Convert.ToInt32(selectedobjectID),0 });
@@ -150,10 +149,10 @@ namespace Report.SQLReport.Controls.List
                 }
                 else if (frmPass != null && (selectedRefer == 38 || selectedRefer == 39))
                 {
-                    MethodInfo dynMethod = frmPass.GetType().GetMethod("loadBongahConfirm");
+                    MethodInfo dynMethod = frmPass.GetType().GetMethods().FirstOrDefault(m => m.Name == "loadBongahConfirm" && m.GetParameters().Length == 3);
                     if (dynMethod != null)
                     {
-                        object ob = dynMethod.Invoke(frmPass, new object[] { selectedRefer ,Convert.ToInt32(selectedobjectID) });
+                        object ob = dynMethod.Invoke(frmPass, new object[] { selectedRefer ,Convert.ToInt32(selectedobjectID),0 });
                         Window win1 = new Window()
                         {
                             WindowStartupLocation = WindowStartupLocation.CenterScreen,
