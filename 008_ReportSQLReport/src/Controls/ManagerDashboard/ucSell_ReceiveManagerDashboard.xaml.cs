@@ -81,7 +81,7 @@ namespace Report.SQLReport.Controls.ManagerDashboard
         decimal CalcRemain_subCoding(long saleCoding, AccountingDataContextDataContext dbCon, DateTime? StartDate, DateTime? EndDate)
         {
 
-            // Rows are grouped per full coding, and only the first group's sum is returned.
+            // Rows are grouped per full coding, and the sums of all groups are added together.
             return
 
                     (from a in dbCon.AccountingDocuments
@@ -94,7 +94,7 @@ namespace Report.SQLReport.Controls.ManagerDashboard
                      select new
                      {
                          Amount = gj.Sum(p => ((p.AccountingDocDetail_DebtorAmount ?? 0) - (p.AccountingDocDetail_CreditorAmount ?? 0)))
-                     }).FirstOrDefault()?.Amount ?? 0;
+                     }).Sum(x => (decimal?)x.Amount) ?? 0;
 
         }
         #endregion
