@@ -68,7 +68,7 @@ namespace Report.SQLReport.Controls.Product
                         var AllOder = SharedClassStatic.gartevel_dbGartevel7_Shared.sp_CurrencyOrderBuycalc(DateTime.Now, null).ToList();
 
                         // Takes the latest order by odate. If no order exists, the four currency
-                        // fields keep their earlier values.
+                        // fields are cleared.
                         sp_CurrencyOrderBuycalcResult OderlastProduct = AllOder.Where(a => a.pid == _ProductID).OrderByDescending(a => a.odate).FirstOrDefault();
                         string txbCurrencyTitlevalue = string.Empty;
                         decimal CurrencyPrice = 0;
@@ -94,6 +94,13 @@ namespace Report.SQLReport.Controls.Product
                             // null fee or a zero rate leaves the amount blank before the suffix.
                             txbAmountRiali.Text = (OderlastProduct.feeorder.GetValueOrDefault() * CurrencyPrice).ToString("#,#.####") + "  ريال";
 
+                        }
+                        else
+                        {
+                            txbCurrencyTitle.Text = string.Empty;
+                            txbLastFeebuycurrency.Text = string.Empty;
+                            txbLastRateCurrency.Text = string.Empty;
+                            txbAmountRiali.Text = string.Empty;
                         }
                     }
                     
