@@ -41,6 +41,12 @@ namespace Report.SQLReport.Controls.Product
                         dtpDate.SelectedDateTime = _TargetSale.Target_Date;
 
                     }
+                    else
+                    {
+                        txtSumCount.Text = string.Empty;
+                        txtSumPrice.Text = string.Empty;
+                        dtpDate.SelectedDateTime = null;
+                    }
                 }
             }
             catch (Exception ex)
