@@ -237,11 +237,13 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                 if (grdCustomerBenefit.SelectedItem != null)
                 {
                     int i = 1;
-                    // A product row's lines are merged into one line per customer. The product
+                    // A row's lines are merged into one line per customer. The product
                     // fields are taken from the group's first line. For example, two lines for one
                     // customer with benefit 10 and 5 and count 2 and 1 become one line with
                     // benefit 15 and count 3.
-                    List<ProfitProductCustomerClass> dd = (grdCustomerBenefit.SelectedItem as BaseProfitProductGrouped).ProfitProducts;
+                    List<ProfitProductCustomerClass> dd = grdCustomerBenefit.SelectedItem is BaseProfitProductCustomerGrouped
+                        ? (grdCustomerBenefit.SelectedItem as BaseProfitProductCustomerGrouped).ProfitProducts
+                        : (grdCustomerBenefit.SelectedItem as BaseProfitProductGrouped).ProfitProducts;
 
                     // Row numbers come from i++ inside Select. ToList runs the projection in group
                     // order, so rows are numbered 1, 2, 3 in the order each customer first
@@ -538,7 +540,7 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
         }
         /// <summary>
         /// The group button in mode 1 groups a customer's lines by product. In every other mode it
-        /// groups a product's lines by customer.
+        /// groups the selected row's lines by customer.
         /// </summary>
         private void btnGroup1_Click(object sender, RoutedEventArgs e)
         {
