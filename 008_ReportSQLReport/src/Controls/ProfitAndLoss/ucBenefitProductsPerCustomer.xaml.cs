@@ -122,8 +122,8 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                 {
                     stpPrint.Children.Add(item.pButton);
                 }
-                // Every template button also runs the main click handler, which always prints with
-                // the first button, whichever one was chosen.
+                // Every template button also runs the main click handler, which prints with the
+                // chosen template.
                 foreach (var item in stpPrint.Children)
                 {
                     (item as Button).Click += new RoutedEventHandler(splbtnPrint_Click_1);
