@@ -68,6 +68,8 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
         }
         private void InnerSearch()
         {
+            try
+            {
             // Runs off the UI thread, so nothing here may touch controls directly. The date
             // pickers and product box are not passed in.
             var lstBenefit = new ClassFillMyForm().FillBenefitProduct();
@@ -82,6 +84,11 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                 grdProduct.ItemsSource = null;
                 grdProduct.ItemsSource = lstBenefit;
             });
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
         }
         #endregion
 
