@@ -204,10 +204,13 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
 
         private void Product_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Closing without a selection resets the caption but keeps any earlier myProduct, so
-            // that product filter stays in effect.
+            // Closing without a selection resets the caption and clears any earlier myProduct, so
+            // no product filter stays in effect.
             if (wproduct.selectedProduct == null)
+            {
                 btnProduct.Content = "انتخاب کنید";
+                myProduct = null;
+            }
             else
             {
                 btnProduct.Content = wproduct.selectedProduct.Product_Name;
@@ -221,9 +224,10 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
             try
             {
                 // If the thread is stopped, FillGrid never reaches the line that turns the search
-                // button back on. That only happens when Abort throws, including when no search
-                // has been started yet.
+                // button back on, so it is turned on here. When Abort throws, including when no
+                // search has been started yet, the catch turns it on.
                 myThread.Abort();
+                btnSearch.IsEnabled = true;
             }
             catch (Exception ex)
             {
