@@ -285,8 +285,11 @@ namespace Report.SQLReport.Controls.ShowOperation
                           cmbUsers.SelectedIndex > 0 ? int.Parse(((ComboBoxItem)cmbUsers.SelectedItem).Tag.ToString()) : (int?)null,
                           this.CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0 ? this.CustomerFrm.CustomerCode.ID : (int?)null,
                           cmbVisitor.SelectedIndex > 0 ? int.Parse(((ComboBoxItem)cmbVisitor.SelectedItem).Tag.ToString()) : (int?)null,
-                          null, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, dtpStartClearing.SelectedDateTime,
-                          dtpEndClearing.SelectedDateTime, null, null, startNum, endNum, ReferID,
+                          null, sDate, eDate, dtpStartClearing.SelectedDateTime,
+                          dtpEndClearing.SelectedDateTime,
+                          stpTime.Visibility != Visibility.Visible || tpkStart.Value == null ? (TimeSpan?)null : sDate.TimeOfDay,
+                          stpTime.Visibility != Visibility.Visible || tpkEnd.Value == null ? (TimeSpan?)null : eDate.TimeOfDay,
+                          startNum, endNum, ReferID,
                           chkShowDeleted.IsChecked == false ? chkShowDeleted.IsChecked : (bool?)null
                         , startRequestNum, endRequestNum, TypeTasviehFactor, ucPaging.PageIndex, ucPaging.PageSize, out count);
 
@@ -609,7 +612,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                         // Both branches give false, so isConfirm is always false.
                         bool isConfirm = (ReferID == 51) ? false : false;
 
-                        var Cnt = methodInfoType.Invoke(frmPass, new object[] { ReferID, (grdFactor.SelectedItem as ClassFactor).Factor_ID, isConfirm,true,true, false });
+                        var Cnt = methodInfoType.Invoke(frmPass, new object[] { (grdFactor.SelectedItem as ClassFactor).Factor_ReferID, (grdFactor.SelectedItem as ClassFactor).Factor_ID, isConfirm,true,true, false });
 
                         CloseableTabItem TI = new CloseableTabItem();
                         TI.Content = Cnt;
