@@ -84,7 +84,7 @@ namespace Report.SQLReport.Controls.ShowOperation
             new csSettDevGrid().LoadGridSetting(grdFactor.Columns.ToList(), 116);
 
             // Option 452 reveals the time pickers. Without it they stay collapsed, and the search
-            // still reads their values, which LoadPage sets to cover the whole day.
+            // sends no time range.
             if (new ClassUserOptions().CheckOption_BooleanValue(452))
             {
                 stpTime.Visibility = Visibility.Visible;
@@ -498,6 +498,10 @@ namespace Report.SQLReport.Controls.ShowOperation
                     tpkEnd.Value?.Minute ?? 59,
                     59);
 
+                // The time range applies only while the time pickers are shown (option 452).
+                TimeSpan? fromTime = stpTime.Visibility == Visibility.Visible ? StartDate.TimeOfDay : (TimeSpan?)null;
+                TimeSpan? toTime = stpTime.Visibility == Visibility.Visible ? EndDate.TimeOfDay : (TimeSpan?)null;
+
                 // Only checked when both numbers are given. For example, 10 to 5 is rejected,
                 // while 10 with an empty end is accepted.
                 if ((StartCodeVisitorMarkaz ?? 0) > (EndCodeVisitorMarkaz ?? 0) && StartCodeVisitorMarkaz != null &&
@@ -539,7 +543,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                         cmbVisitor.SelectedIndex > 0
                             ? (int?) Int32.Parse(((ComboBoxItem) cmbVisitor.SelectedItem).Tag.ToString())
                             : FactorNum, FactorNum,
-                        dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, StartCodeVisitorMarkaz,
+                        dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, fromTime, toTime, StartCodeVisitorMarkaz,
                         EndCodeVisitorMarkaz, ReferID, confirm, "0", requestStart, requestEnd,
                         ucPaging.PageIndex, ucPaging.PageSize, out rowcount);
 
@@ -557,7 +561,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                         cmbVisitor.SelectedIndex > 0
                             ? (int?) Int32.Parse(((ComboBoxItem) cmbVisitor.SelectedItem).Tag.ToString())
                             : FactorNum, FactorNum,
-                        dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, StartCodeVisitorMarkaz,
+                        dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, fromTime, toTime, StartCodeVisitorMarkaz,
                         EndCodeVisitorMarkaz, ReferID, confirm, referStatus, requestStart, requestEnd,
                         ucPaging.PageIndex, ucPaging.PageSize, out rowcount);
 
