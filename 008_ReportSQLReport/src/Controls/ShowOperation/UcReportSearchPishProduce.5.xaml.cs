@@ -97,11 +97,10 @@ namespace Report.SQLReport.Controls.ShowOperation
                                 st.FactorNumber = Pish.Factor_FactorNum ?? 0;
                                 dt.Add(st);
 
-                                // The first print of a detail, or one with no stored start,
-                                // generates fresh numbers and saves the start; later prints reuse
-                                // that start so reprinted labels carry the same numbers instead of
-                                // consuming new ones.
-                                if (item.PishProduce_isPrintNumerator != true || itemproduced.PishProduceDetail_NumeratorStartFrom == null)
+                                // A detail with no stored start generates fresh numbers and saves
+                                // the start; later prints reuse that start so reprinted labels
+                                // carry the same numbers instead of consuming new ones.
+                                if (itemproduced.PishProduceDetail_NumeratorStartFrom == null)
                                 {
                                     ts = new csNumerator().Generate(dt);//تولید شماره ها و ثبت آن در دیتابیس
                                     // Only the first generated serial is stored; a reprint
@@ -124,8 +123,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                         }
 
                     }
-                    // The order is marked as printed only after every detail has been handled,
-                    // which moves all later prints of this order onto the reprint branch.
+                    // The order is marked as printed only after every detail has been handled.
                     if (item.PishProduce_isPrintNumerator != true)
                     {
                         item.PishProduce_isPrintNumerator = true;
