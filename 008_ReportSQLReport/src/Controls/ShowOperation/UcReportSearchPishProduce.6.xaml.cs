@@ -57,7 +57,9 @@ namespace Report.SQLReport.Controls.ShowOperation
             // printed for the highlighted row.
             if (attributeAfterNumerator == true)
             {
-                if ((grdFactor.SelectedItem as ClassFactor).isPrintNumertaor)
+                if (grdFactor.SelectedItem as ClassFactor == null)
+                    csAsanMessageBox.Show("حداقل باید یکی از ردیف ها انتخاب شود", "هشدار", MessageBoxButton.OK, MessageBoxImage.Information);
+                else if ((grdFactor.SelectedItem as ClassFactor).isPrintNumertaor)
                     PrintAttributes((grdFactor.SelectedItem as ClassFactor));
                 else
                     csAsanMessageBox.Show(Lang.ChangLanguage("Message.TheDateIsLargerThanTheDate", "باتوجه به فعال بودن تنظیمات مربوطه، ابتدا نمراتور  را چاپ کنید.  "), Lang.ChangLanguage("Message.Error", "خطا"), MessageBoxButton.OK, MessageBoxImage.Error);
