@@ -268,12 +268,12 @@ namespace Report.SQLReport.Controls.ShowOperation
                 }
                 else
                 {
-                    // The date and time values built above are not passed on; the query gets the
-                    // raw picker dates instead. Each filter slot takes the chosen id only when a
+                    // The query gets the dates built above, and the times only while the time
+                    // pickers are shown (option 452). Each filter slot takes the chosen id only when a
                     // real entry (index above 0) is selected, and otherwise gets Refer, which is
                     // always null here, so that filter is left off. The customer also needs a
                     // non-zero id from the search control.
-                    lstSearch = new ClassFillMyForm().GetShowRecivePaymentOperation(null, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : Refer, (CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) ? CustomerFrm.CustomerCode.ID : Refer, cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : Refer, Refer, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, StartNum, EndNum, Referid, IsDelete, null, null, ucPaging.PageIndex, ucPaging.PageSize, out totalCount);
+                    lstSearch = new ClassFillMyForm().GetShowRecivePaymentOperation(null, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : Refer, (CustomerFrm.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) ? CustomerFrm.CustomerCode.ID : Refer, cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : Refer, Refer, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, stpTime.Visibility == Visibility.Visible ? ts1 : (TimeSpan?)null, stpTime.Visibility == Visibility.Visible ? ts2 : (TimeSpan?)null, StartNum, EndNum, Referid, IsDelete, null, null, ucPaging.PageIndex, ucPaging.PageSize, out totalCount);
                     grdRecivePay.ItemsSource = null;
                     grdRecivePay.ItemsSource = lstSearch;
                     LoadMark();
