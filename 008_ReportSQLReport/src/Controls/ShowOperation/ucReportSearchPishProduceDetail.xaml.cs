@@ -46,8 +46,8 @@ namespace Report.SQLReport.Controls.ShowOperation
             // Expander_Collapsed_1.
             new csSettDevGrid().LoadGridSetting(grdFactor.Columns.ToList(), 116);
 
-            // Time pickers are shown only when user option 452 is on. The default times still
-            // apply while they are hidden.
+            // Time pickers are shown only when user option 452 is on. While they are hidden the
+            // search sends no time range.
             if (new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue(452))
             {
                 stpTime.Visibility = Visibility.Visible;
@@ -184,7 +184,10 @@ namespace Report.SQLReport.Controls.ShowOperation
                        , CustomerFrm.CustomerCode.ID == 0 || cmbCustomer.SelectedIndex <= 0 ? (int?)null : CustomerFrm.CustomerCode.ID
                        ,
                        cmbPriority.SelectedIndex > 0 ? int.Parse((cmbPriority.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null
-                       , dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, null, null, NumStart, NumEnd, ucPaging.PageIndex, ucPaging.PageSize, FactorType, out Count);
+                       , dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime,
+                       stpTime.Visibility == Visibility.Visible ? StartDate.TimeOfDay : (TimeSpan?)null,
+                       stpTime.Visibility == Visibility.Visible ? EndDate.TimeOfDay : (TimeSpan?)null,
+                       NumStart, NumEnd, ucPaging.PageIndex, ucPaging.PageSize, FactorType, out Count);
 
                 // Setting the source to null before assigning the new list makes the grid rebuild
                 // its rows.
