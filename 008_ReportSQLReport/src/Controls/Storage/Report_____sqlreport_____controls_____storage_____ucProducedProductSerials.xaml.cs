@@ -186,8 +186,8 @@ namespace Report.SQLReport.Controls.Storage
                 {
                     stpPrint.Children.Add(item.pButton);
                 }
-                // Every layout button routes to splBtnPrint_Click, which always prints with the
-                // first child. Each child must be a Button, or the cast yields null and the
+                // Every layout button routes to splBtnPrint_Click, which prints with that button's own
+                // layout. Each child must be a Button, or the cast yields null and the
                 // subscription throws.
                 foreach (var item in stpPrint.Children)
                 {
