@@ -201,8 +201,8 @@ namespace Report.SQLReport.Controls.Storage
                     intEnd = int.Parse(txtEndNum.Text);
                 }
                 //----------
-                TimeSpan starttime = TimeSpan.FromTicks(tpkStart.StartTime.Hours);
-                TimeSpan endtime = TimeSpan.FromTicks(tpkEnd.StartTime.Hours);
+                TimeSpan starttime = new TimeSpan(tpkStart.Value?.Hour ?? 0, tpkStart.Value?.Minute ?? 0, 0);
+                TimeSpan endtime = new TimeSpan(tpkEnd.Value?.Hour ?? 23, tpkEnd.Value?.Minute ?? 59, 59);
 
                 //-----------
                 string HavaleType = null;
@@ -344,9 +344,9 @@ namespace Report.SQLReport.Controls.Storage
                                 CloseableTabItem TI = new CloseableTabItem();
                                 TI.Content = tabItemForm;
                                 TI.Tag = (grdHavale.SelectedItem as csAllHavale).HavaleID;
-                                // Description is dereferenced here, so a slip with a null
-                                // Description throws before the tab is added.
-                                TI.Title = Lang.ChangLanguage("General.Show", "مشاهده") + (grdHavale.SelectedItem as csAllHavale).Description.ToString();
+                                // A slip with a null Description gets a title with only the
+                                // prefix.
+                                TI.Title = Lang.ChangLanguage("General.Show", "مشاهده") + (grdHavale.SelectedItem as csAllHavale).Description?.ToString();
                                 tbcMain.Items.Add(TI);
                                 this.Dispatcher.BeginInvoke(
                                                 new Action(() =>
