@@ -404,7 +404,7 @@ namespace Report.SQLReport.Controls.Storage
 
             // Clicking the same header again while ascending switches to descending; any other
             // header, or a third click, sorts ascending.
-            if (headerClicked.Tag.ToString() == lastHeader && AscendingSort == true)
+            if (headerClicked?.Tag?.ToString() == lastHeader && AscendingSort == true)
                 AscendingSort = false;
             else
                 AscendingSort = true;
@@ -415,7 +415,7 @@ namespace Report.SQLReport.Controls.Storage
                 if (headerClicked.Role != GridViewColumnHeaderRole.Padding)
                 {
                     var NewList = this.grdHavale.ItemsSource as List<SharedDLL.fld_ControlClass.fld_Havale.csHavaleDetail>;
-                    switch (headerClicked.Tag.ToString())
+                    switch (headerClicked.Tag?.ToString())
                     {
                         case "Date":
                             if (AscendingSort)
@@ -495,7 +495,7 @@ namespace Report.SQLReport.Controls.Storage
                     // Sorting reorders only the rows already loaded, which is the current page,
                     // not the whole result.
                     this.grdHavale.ItemsSource = NewList;
-                    lastHeader = headerClicked.Tag.ToString();
+                    lastHeader = headerClicked.Tag?.ToString();
                 }
 
             }
