@@ -154,8 +154,8 @@ namespace Report.SQLReport.Controls.Taraz
                     if (counter > 10)
                     {
                         AddCost_to_Grid(grdOtherCost, counter - 11, item);
-                        // A null Remained counts as zero in the total, but AddCost_to_Grid casts
-                        // it with (decimal), which throws on null.
+                        // A null Remained counts as zero in the total, as it does in
+                        // AddCost_to_Grid.
                         otherCost += (item.Remained == null) ? 0 : (decimal)item.Remained;
 
                     }
@@ -231,7 +231,7 @@ namespace Report.SQLReport.Controls.Taraz
             cost_value.Tag = "calculated";
             // Costs are signed the other way from income: a positive Remained is shown in
             // parentheses, and a zero or negative one is shown as its absolute value.
-            cost_value.Text = (item.Remained > 0) ? ("( " + item.Remained.Value.ToString("#,##") + " )") : Math.Abs((decimal)item.Remained).ToString("#,##");
+            cost_value.Text = (item.Remained > 0) ? ("( " + item.Remained.Value.ToString("#,##") + " )") : Math.Abs(item.Remained ?? 0).ToString("#,##");
             cost_value.Margin = new Thickness(10);
             cost_value.TextAlignment = TextAlignment.Center;
             Grid.SetRow(cost_title, row);
@@ -394,6 +394,7 @@ namespace Report.SQLReport.Controls.Taraz
                 win.WindowStyle = System.Windows.WindowStyle.ToolWindow;
                 win.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 win.ShowDialog();
+                win.Content = null;
             }
             catch (Exception exc)
             {
@@ -416,6 +417,7 @@ namespace Report.SQLReport.Controls.Taraz
                 win.WindowStyle = System.Windows.WindowStyle.ToolWindow;
                 win.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 win.ShowDialog();
+                win.Content = null;
             }
             catch (Exception exc)
             {
