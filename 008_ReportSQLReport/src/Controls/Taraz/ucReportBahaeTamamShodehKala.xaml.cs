@@ -224,12 +224,12 @@ namespace Report.SQLReport.Controls.Taraz
                 string filepath = (sender as Button).Tag.ToString();
 
                 csPrintPrepare printObj = new csPrintPrepare();
-                // Printing uses the picker dates even when the figures were built from constructor
-                // dates, and profitLoss holds the figures from the last Fill_UI call.
+                // Printing uses the dates the figures were last calculated for, and profitLoss
+                // holds the figures from the last Fill_UI call.
                 printObj.TarazProfitLossProductSale(filepath,
                     "گزارش بهای تمام شده کالای فروش رفته",
-                    this.dtpStartDate.SelectedDateTime,
-                    this.dtpEndDate.SelectedDateTime, profitLoss);
+                    FromDate,
+                    ToDate, profitLoss);
                 new csSaveLog().SaveLog(831);
             }
             catch (Exception ex)
