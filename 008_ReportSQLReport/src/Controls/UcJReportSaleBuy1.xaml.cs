@@ -54,8 +54,8 @@ namespace Report.SQLReport.Controls
             IsFirst = true;
             InitializeComponent();
             cmbSortGrid.SelectedIndex = 0;
-            // User option 452 controls whether the time pickers are shown. Their values are still
-            // read when they are hidden.
+            // User option 452 controls whether the time pickers are shown. While they are hidden
+            // the search sends no time range.
             if (new ClassUserOptions().CheckOption_BooleanValue(452))
             {
                 stpTime.Visibility = Visibility.Visible;
@@ -227,13 +227,13 @@ namespace Report.SQLReport.Controls
                     (
                     cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null,
                     (ucCustomer.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) ? ucCustomer.CustomerCode.ID : (int?)null,
-                    dtpStart.SelectedDateTime,
-                    dtpEnd.SelectedDateTime,
+                    dtpStart.SelectedDateTime != null ? StartDate : (DateTime?)null,
+                    dtpEnd.SelectedDateTime != null ? EndDate : (DateTime?)null,
                     startNum,
                     endNUm,
                     referId,
-                    null,
-                    null,
+                    stpTime.Visibility == Visibility.Visible ? StartDate.TimeOfDay : (TimeSpan?)null,
+                    stpTime.Visibility == Visibility.Visible ? EndDate.TimeOfDay : (TimeSpan?)null,
                     cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null,
                     null,
                     null,
