@@ -97,6 +97,7 @@ namespace Report.SQLReport.Controls
             if (ucAccount.SelectCoding == null)
                 ucAccount.SelectCoding = new csCoding();
             ucAccount.SelectCoding.Coding = coding;
+            cmbAccountingCode.SelectedIndex = 1;
 
 
 
