@@ -69,7 +69,7 @@ namespace Report.SQLReport.Controls
             referId = _referId;
             InitializeComponent();
             // User option 452 decides whether the time pickers are shown; when they stay hidden
-            // their values still feed the range built in SearchPayAll.
+            // SearchPayAll sends no time range.
             if (new ClassUserOptions().CheckOption_BooleanValue(452))
             {
                 stpTime.Visibility = Visibility.Visible;
@@ -200,7 +200,7 @@ namespace Report.SQLReport.Controls
                 {
                     lstFactorResult = new ClassFillMyForm().GetAllPayJournal(null, cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : marketId,
                         marketId, dtpStart.SelectedDateTime,
-                        dtpEnd.SelectedDateTime, null, null, referId, null, null,cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : marketId,
+                        dtpEnd.SelectedDateTime, null, null, referId, stpTime.Visibility == Visibility.Visible ? from.TimeOfDay : (TimeSpan?)null, stpTime.Visibility == Visibility.Visible ? to.TimeOfDay : (TimeSpan?)null,cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : marketId,
                         (cmbFloatCode.SelectedItem as csFloatCode).floatCodeTitle, ucPaging.PageIndex, ucPaging.PageSize, out TotalCount, out SumDebtor);
 
                 }
@@ -209,7 +209,7 @@ namespace Report.SQLReport.Controls
                         cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : marketId,
                         marketId,
                         dtpStart.SelectedDateTime,
-                        dtpEnd.SelectedDateTime, null, null, referId, null, null,cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : marketId,
+                        dtpEnd.SelectedDateTime, null, null, referId, stpTime.Visibility == Visibility.Visible ? from.TimeOfDay : (TimeSpan?)null, stpTime.Visibility == Visibility.Visible ? to.TimeOfDay : (TimeSpan?)null,cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : marketId,
                         (cmbFloatCode.SelectedItem as csFloatCode).floatCodeTitle, ucPaging.PageIndex, ucPaging.PageSize, out TotalCount, out SumDebtor);
 
 
