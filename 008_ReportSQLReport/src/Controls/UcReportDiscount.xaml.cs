@@ -201,8 +201,8 @@ namespace Report.SQLReport.Controls
 
                 // If no start date is picked, the range falls back to 1800-01-01. If no end date
                 // is picked, it falls back to now plus 100 years. The time pickers default to
-                // 00:00 and 23:59:59. fromTime and toTime are built from these, but the query
-                // receives the raw picker dates, which may be null.
+                // 00:00 and 23:59:59. fromTime and toTime are built from these; the query receives
+                // the picked dates, and these times while the time pickers are shown.
                 var fromDate = dtpStart.SelectedDateTime ?? new DateTime(1800, 1, 1);
                 var fromTime = new DateTime(
                         fromDate.Year,
@@ -240,7 +240,9 @@ namespace Report.SQLReport.Controls
                 lstFactorResult = new ClassFillMyForm().GetDocumentDiscountJournal(null, null, paykindID,
                     dtpStart.SelectedDateTime,
                     dtpEnd.SelectedDateTime,
-                    null, null, referId, null, null, (cmbFloatCode.SelectedIndex > 0) ? ((csFloatCode)cmbFloatCode.SelectedItem).floatCodeID : paykindID
+                    null, null, referId,
+                    stpTime.Visibility == Visibility.Visible ? fromTime.TimeOfDay : (TimeSpan?)null,
+                    stpTime.Visibility == Visibility.Visible ? toTime.TimeOfDay : (TimeSpan?)null, (cmbFloatCode.SelectedIndex > 0) ? ((csFloatCode)cmbFloatCode.SelectedItem).floatCodeID : paykindID
                     , ((csFloatCode)cmbFloatCode.SelectedItem).floatCodeTitle,
                     ucPaging.PageIndex, ucPaging.PageSize,
                     out rowscount, out Sum_Debit, out Sum_Credit); //تعیین تقویم بر اساس فیلتر تاریخ
