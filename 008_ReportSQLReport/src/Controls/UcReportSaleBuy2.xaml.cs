@@ -98,7 +98,7 @@ namespace Report.SQLReport.Controls
                                 int id = int.Parse(((item1 as ComboBox).SelectedItem as ComboBoxItem).Tag.ToString());
                                 if (id > 0)
                                 {
-                                    lstSearchAttribute += lstSearchAttribute == "" ? id.ToString() : "," + id.ToString();
+                                    lstSearchAttribute += string.IsNullOrEmpty(lstSearchAttribute) ? id.ToString() : "," + id.ToString();
                                 }
                             }
                         }
@@ -387,7 +387,9 @@ namespace Report.SQLReport.Controls
                 // Exactly one of the two is sent, and neither is sent when no product is picked.
                 lstFactorDetailResult = OB.GetFactorsDetail(cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null,
                         null, ucCustomer.CustomerCode.ID == 0 || cmbCustomer.SelectedIndex <= 0 ? (int?)null : ucCustomer.CustomerCode.ID,
-                        dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, StartNum_FID, EndNum_FID, referId, null, null,
+                        dtpStart.SelectedDateTime != null ? startDateTime : (DateTime?)null, dtpEnd.SelectedDateTime != null ? endDateTime : (DateTime?)null, StartNum_FID, EndNum_FID, referId,
+                        stpTime.Visibility == Visibility.Visible ? startDateTime.TimeOfDay : (TimeSpan?)null,
+                        stpTime.Visibility == Visibility.Visible ? endDateTime.TimeOfDay : (TimeSpan?)null,
                         cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : (int?)null,
                         chkShowChildOperation.IsChecked != false || ucProduct.SelectedProduct == null || ucProduct.SelectedProduct.Product_ID == 0 || cmbProduct.SelectedIndex <= 0
                         ? (int?)null : ucProduct.SelectedProduct.Product_ID, productGroupId,
@@ -423,11 +425,11 @@ namespace Report.SQLReport.Controls
         }
 
         /// <summary>
-        /// Handles a row checkbox being checked. After LoadMark, IsSelect is the number of saved
-        /// marks plus one, and each Checked event counts it down. Checks raised while marked rows
-        /// are being rebound therefore do not mark the current grid row. For example, with 3 saved
-        /// marks IsSelect starts at 4: three rebinding checks bring it to 1, and the next user
-        /// check brings it to 0 and marks the selected row.
+        /// Handles a row checkbox being checked. After LoadMark, IsSelect is the number of marked
+        /// rows on this page plus one, and each Checked event counts it down. Checks raised while
+        /// marked rows are being rebound therefore do not mark the current grid row. For example,
+        /// with 3 marked rows IsSelect starts at 4: three rebinding checks bring it to 1, and the
+        /// next user check brings it to 0 and marks the selected row.
         /// </summary>
         private void updateTotal1() {
             try {
@@ -774,8 +776,8 @@ namespace Report.SQLReport.Controls
             }
             grdSaleBuy2.ItemsSource = null;
             grdSaleBuy2.ItemsSource = lstOfOpration;
-            // If the mark list is null, only the one extra count is kept.
-            IsSelect = lstMarkResult != null ? lstMarkResult.Count + 1 : 1;
+            // Only rows marked on this page raise Checked when rebound, so only they are counted, plus one extra.
+            IsSelect = lstOfOpration.Count(w => w.selectrow1) + 1;
         }
 
         private void MenuPrintTable_Click_1(object sender, RoutedEventArgs e) {
@@ -806,7 +808,7 @@ namespace Report.SQLReport.Controls
         /// </summary>
         private void UserControl_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e) {
             try {
-                if (e.Key == Key.Delete) Mi_Click(null, null);
+                if (e.Key == Key.Delete && !(e.OriginalSource is System.Windows.Controls.Primitives.TextBoxBase)) Mi_Click(null, null);
                 KeyboardShortcut.getKey((int)e.Key);
                 switch (KeyboardShortcut.KeyOperation) {
                     case KeyOperationM.Search:
