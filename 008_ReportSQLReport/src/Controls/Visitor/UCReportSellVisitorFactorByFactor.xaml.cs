@@ -170,7 +170,7 @@ namespace Report.SQLReport.Controls.Visitor
                     new ClassFillMyForm().GetVisitorFactorByFactor(cmbUsers.SelectedIndex > 0 ? (int?)int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : null,
                                                                               this.ucCustomer.CustomerCode.ID == 0 || this.cmbCustomer.SelectedIndex <= 0 ? (int?)null : (this.ucCustomer.CustomerCode.ID),
                                                                               this.cmbVisitor.SelectedIndex > 0 ? (int?)int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : null,
-                                                                              NumStart, NumEnd, this.dtpStart.SelectedDateTime, this.dtpEnd.SelectedDateTime,
+                                                                              NumStart, NumEnd, DateTimeS, DateTimeE,
                                                                               tpkStart.Value == null ? (TimeSpan?)null : DateTimeS.TimeOfDay, tpkEnd.Value == null ? (TimeSpan?)null : DateTimeE.TimeOfDay, 2, ucPaging.PageIndex, this.ucPaging.PageSize, out ret);
 
                 // Clearing ItemsSource first forces the grid to rebind, even when the same list
