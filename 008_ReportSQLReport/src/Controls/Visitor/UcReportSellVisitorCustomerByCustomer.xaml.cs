@@ -124,8 +124,8 @@ namespace Report.SQLReport.Controls.Visitor
                 // selected and it holds a non-zero ID; otherwise null is sent for that filter.
                 List<csFactor> lstornew = new ClassFillMyForm().GetVisitorCustomerByCustomer((cmbUsers.SelectedIndex > 0 ? int.Parse((cmbUsers.SelectedItem as ComboBoxItem).Tag.ToString()) : ID), ((ucParentCustomer.CustomerCode.ID != 0 && cmbCustomer.SelectedIndex > 0) ? ucParentCustomer.CustomerCode.ID : ID),
                     (cmbVisitor.SelectedIndex > 0 ? int.Parse((cmbVisitor.SelectedItem as ComboBoxItem).Tag.ToString()) : ID), null, null,
-                    this.dtpStart.SelectedDateTime,
-                    this.dtpEnd.SelectedDateTime, null, null, 2
+                    dt,
+                    dt2, tpkStart.Value == null ? (TimeSpan?)null : dt.TimeOfDay, tpkEnd.Value == null ? (TimeSpan?)null : dt2.TimeOfDay, 2
                     );
                 grdSellVisitor.ItemsSource = null;
                 grdSellVisitor.ItemsSource = lstornew;
