@@ -174,9 +174,9 @@ namespace Report.SQLReport.Controls.fld_AverageChequ
         {
             try
             {
-                // A button search reloads only the current page and leaves the pager's TotalCount
-                // as it was.
-                Search();
+                // A button search returns the pager to its first page and refreshes its TotalCount.
+                ucPaging.ResetPageIndex();
+                ucPaging.TotalCount = Search();
             }
             catch (Exception ex)
             {
