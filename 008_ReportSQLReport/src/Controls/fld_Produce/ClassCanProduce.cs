@@ -69,16 +69,15 @@ namespace Report.SQLReport.Controls.fld_Produce {
                             var w_Anbardari = count_Anbardari / ((decimal)i2.ProduceDetail_QTY.Value);
            
                           
-                            // These lookups dereference the stock entry without a null check, so
-                            // every ingredient must be present in the stock list or this throws.
+                            // An ingredient missing from the stock list is shown with zero stock.
                             _Detail.Add(new csCanProduceDetail() {                               
-                                ProductName = amarkala.FirstOrDefault(p => p.ProductID == i2.ProduceDetail_ProductOrCustomerID).ProductName,
-                                ProductCode = amarkala.FirstOrDefault(p => p.ProductID == i2.ProduceDetail_ProductOrCustomerID).ProductCode.ToString(),
-                                Count_Hesabdari = amarkala.FirstOrDefault(p => p.ProductID == i2.ProduceDetail_ProductOrCustomerID).Count,
-                                ProductID = amarkala.FirstOrDefault(p => p.ProductID == i2.ProduceDetail_ProductOrCustomerID).ProductID,
+                                ProductName = prod?.ProductName,
+                                ProductCode = prod?.ProductCode.ToString(),
+                                Count_Hesabdari = prod?.Count ?? 0,
+                                ProductID = i2.ProduceDetail_ProductOrCustomerID ?? 0,
                                 FormulaID = _formulID==0? i2.ProduceDetail_HeaderID.Value:_formulID,
                                 FormulaTitle = _formulID==0? i2.ProduceHeader?.ProduceHeader_Title:_FomulName,
-                                Count_anbardari = amarkala.FirstOrDefault(p => p.ProductID == i2.ProduceDetail_ProductOrCustomerID).Count_anbardari,
+                                Count_anbardari = prod?.Count_anbardari ?? 0,
                               
                             });
                         }
@@ -119,8 +118,9 @@ namespace Report.SQLReport.Controls.fld_Produce {
                         // کم کردن مقادیر استفاده شده از موجودی
                         foreach (var i3 in _Detail_nagozir) {
                             var prod = amarkala.FirstOrDefault(p => p.ProductID == i3.ProductID);
-                            prod.Count = prod.Count - i3.Count_Hesabdari;
-                            prod.Count_anbardari = prod.Count_anbardari - i3.Count_anbardari;
+                            if (prod == null) continue;
+                            prod.Count -= i3.Count_Use_forProduce;
+                            prod.Count_anbardari -= i3.Count_Use_forProduce_Anbardari;
 
                         }
 
@@ -239,7 +239,8 @@ try {
         /// </summary>
         internal void cacl_Masraf_Again(decimal minZaribNew_Hesabdari, decimal minZaribNew_Anbardi, csCanProduce canProduce, int typeOFCalc, List<ClassAmarProduct> amarkala) {
             foreach (var item in canProduce.Detail) {
-                var stock = amarkala.FirstOrDefault(p => p.ProductID == item.ProductID);
+                // An ingredient missing from the stock list counts as zero stock, as in calc.
+                var stock = amarkala.FirstOrDefault(p => p.ProductID == item.ProductID) ?? new ClassAmarProduct();
                 if (typeOFCalc == 4 || typeOFCalc == 2) {
                     item.Count_Hesabdari = stock.Count;
                     // The increase is the shortfall against what the new multiplier needs, e.g. 3
