@@ -83,10 +83,11 @@ namespace Report.fld_Report
                 System.Drawing.Image ImageSource;
                 // The stream is left open because System.Drawing requires the stream behind an
                 // image to stay open for the image's whole lifetime. FromStream reads from the
-                // stream's start, so writing first does not need a rewind. Bytes that are not a
+                // stream's current position, so it is rewound after writing. Bytes that are not a
                 // valid image make FromStream throw.
                 MemoryStream ms = new MemoryStream();
                 ms.Write(ImageArray, 0, ImageArray.Length);
+                ms.Position = 0;
                 ImageSource = System.Drawing.Image.FromStream(ms);
                 return ImageSource;
             }
