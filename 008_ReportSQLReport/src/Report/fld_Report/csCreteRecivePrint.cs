@@ -26,8 +26,7 @@ namespace Report.fld_Report
 
         public string RasCheck { get; set; }
         /// <summary>
-        /// The sums throw if the constructor failed before the lists were created, since the lists
-        /// are then null.
+        /// The sums throw if no record was found, since the lists are then null.
         /// </summary>
         public decimal SumCash
         {
@@ -54,8 +53,7 @@ namespace Report.fld_Report
 
 
         /// <summary>
-        /// All errors are swallowed, so a missing record or a failed query leaves an object with
-        /// unset lists.
+        /// Errors are passed to the caller; a missing record leaves an object with unset lists.
         /// </summary>
         public csCreteRecivePrint(int RecivePayID, string _RasCheque)
         {
@@ -125,7 +123,7 @@ namespace Report.fld_Report
                                 // Each bank transfer line takes the next bank operation in order,
                                 // so the count of transfer lines must not exceed the operations
                                 // found; with none found, indexing the empty list throws and the
-                                // catch ends the build.
+                                // build fails.
                                 var lst = dbContext.BankOperationDetails.Where(w => w.BankOperationDetail_BankOperationID == bankdoc[idx]).ToList();
                                 idx++;
                                 if (!issetbank)
@@ -153,7 +151,7 @@ namespace Report.fld_Report
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }
