@@ -143,9 +143,8 @@ namespace Report.fld_Report
                                 .FirstOrDefault();
                         // Walks up to five levels of parents by customer code, skipping recycled
                         // customers. Zero or null ends the walk, and deeper levels are never read.
-                        // If a parent code matches no live customer, FirstOrDefault gives null and
-                        // the name line throws, so the remaining fields, including the cheque
-                        // totals, stay unset.
+                        // If a parent code matches no live customer, the walk ends there and that
+                        // level and deeper ones stay null.
                         if (CustomerDetail.Customer_ParentNum != 0 && CustomerDetail.Customer_ParentNum != null)
                         {
                             Customer pa1 =
@@ -153,39 +152,39 @@ namespace Report.fld_Report
                                     w =>
                                         w.Customer_CustomerCode == CustomerDetail.Customer_ParentNum &&
                                         (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                            Parent1 = pa1.Customer_Name + " " + pa1.Customer_family;
-                            if (pa1.Customer_ParentNum != 0 && pa1.Customer_ParentNum != null)
+                            Parent1 = pa1 != null ? pa1.Customer_Name + " " + pa1.Customer_family : null;
+                            if (pa1 != null && pa1.Customer_ParentNum != 0 && pa1.Customer_ParentNum != null)
                             {
                                 Customer pa2 =
                                     s.Customers.Where(
                                         w =>
                                             w.Customer_CustomerCode == pa1.Customer_ParentNum &&
                                             (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                                Parent2 = pa2.Customer_Name + " " + pa2.Customer_family;
-                                if (pa2.Customer_ParentNum != 0 && pa2.Customer_ParentNum != null)
+                                Parent2 = pa2 != null ? pa2.Customer_Name + " " + pa2.Customer_family : null;
+                                if (pa2 != null && pa2.Customer_ParentNum != 0 && pa2.Customer_ParentNum != null)
                                 {
                                     Customer pa3 =
                                         s.Customers.Where(
                                             w =>
                                                 w.Customer_CustomerCode == pa2.Customer_ParentNum &&
                                                 (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                                    Parent3 = pa3.Customer_Name + " " + pa3.Customer_family;
-                                    if (pa3.Customer_ParentNum != 0 && pa3.Customer_ParentNum != null)
+                                    Parent3 = pa3 != null ? pa3.Customer_Name + " " + pa3.Customer_family : null;
+                                    if (pa3 != null && pa3.Customer_ParentNum != 0 && pa3.Customer_ParentNum != null)
                                     {
                                         Customer pa4 =
                                             s.Customers.Where(
                                                 w =>
                                                     w.Customer_CustomerCode == pa3.Customer_ParentNum &&
                                                     (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                                        Parent4 = pa4.Customer_Name + " " + pa4.Customer_family;
-                                        if (pa4.Customer_ParentNum != 0 && pa4.Customer_ParentNum != null)
+                                        Parent4 = pa4 != null ? pa4.Customer_Name + " " + pa4.Customer_family : null;
+                                        if (pa4 != null && pa4.Customer_ParentNum != 0 && pa4.Customer_ParentNum != null)
                                         {
                                             Customer pa5 =
                                                 s.Customers.Where(
                                                     w =>
                                                         w.Customer_CustomerCode == pa4.Customer_ParentNum &&
                                                         (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
-                                            Parent5 = pa5.Customer_Name + " " + pa5.Customer_family;
+                                            Parent5 = pa5 != null ? pa5.Customer_Name + " " + pa5.Customer_family : null;
                                         }
                                     }
                                 }
