@@ -171,9 +171,10 @@ namespace Report.fld_Report
                 NameGozaresh = _HeaderReport;
                 TarikheSanad = _DateDoc;
                 Object_ID = _idHavale;
-                // This assignment runs after the database read, so the _Object_refer argument
+                // This assignment runs after the database read, so a non-zero _Object_refer argument
                 // replaces the refer id taken from the record.
-                Object_Refer = _Object_refer;
+                if (_Object_refer != 0)
+                    Object_Refer = _Object_refer;
 
 
             }
