@@ -171,10 +171,8 @@ namespace Report.fld_Report
                             TarikhFactor = _CurrencyOrder.CurrencyOrder_Date;
                             ShomareFactor = _CurrencyOrder.CurrencyOrder_FishID;
                             SharhFactor = _CurrencyOrder.CurrencyOrder_Description;
-                            // FirstOrDefault returns null when no accounting document matches, and
-                            // reading AccountingDocument_IDCode then throws; the catch below
-                            // handles that exception.
-                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _CurrencyOrder.CurrencyOrder_AccountDocID).FirstOrDefault().AccountingDocument_IDCode;
+                            // When no accounting document matches, ShomareSanad stays null.
+                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _CurrencyOrder.CurrencyOrder_AccountDocID).Select(s => (decimal?)s.AccountingDocument_IDCode).FirstOrDefault();
                             
                             // Currency orders always add their total to the balance, whatever
                             // their ReferID.
@@ -211,10 +209,9 @@ namespace Report.fld_Report
                             ShomareFactor = _factor.Factor_FactorNum;
                             ShomareDarkhast = _factor.Factor_RequestNumber;
                             SharhFactor = _factor.Factor_Description;
-                            // A missing accounting document throws here in the same way as in the
-                            // currency-order branch. Because this runs after most fields are set,
-                            // only ShomareSanad, RoozeTasviye and MandeKol stay unset.
-                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _factor.Factor_AccountDocID).FirstOrDefault().AccountingDocument_IDCode;
+                            // A missing accounting document leaves ShomareSanad null, as in the
+                            // currency-order branch.
+                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _factor.Factor_AccountDocID).Select(s => (decimal?)s.AccountingDocument_IDCode).FirstOrDefault();
                             if (_factor.Factor_ClearingDate != null)
                             {
                                 RoozeTasviye = ((DateTime)(_factor.Factor_ClearingDate)).Subtract((DateTime)_factor.Factor_FactorDate).Days;
