@@ -60,7 +60,7 @@ namespace Report.fld_Report
 
                 //هدر گزارش
                 csHeaderReport _headerReport = new csHeaderReport(String.Empty, String.Empty, null
-                                                        , "صورت وضعیت بانک - اسناد دریافتنی", null, null, null, String.Empty, SharedClassStatic.UserName == null ? "" : SharedClassStatic.UserName
+                                                        , _HeaderName, null, null, null, String.Empty, SharedClassStatic.UserName == null ? "" : SharedClassStatic.UserName
                                                         , String.Empty, String.Empty, 0, 0);
                 //آدرس فایل گزارش
                 StiReport _SandRep = new StiReport();
@@ -74,8 +74,8 @@ namespace Report.fld_Report
                 // template exactly, or the bound fields come out empty.
                 _SandRep.RegBusinessObject("Header", _headerReport);
                 _SandRep.RegBusinessObject("Company", _CompanyReport);
-                // The report title for this method is fixed in the header, so _HeaderName and USID
-                // are never used.
+                // The report title for this method comes from _HeaderName, and USID is never
+                // used.
                 _SandRep.RegBusinessObject("Asnad", lst);
                 // Render has to run before Show so the preview opens already filled with the
                 // registered data.
@@ -164,8 +164,8 @@ namespace Report.fld_Report
         /// <param name="result"></param>
         public void PrintRelocationTajmie(string FileName, string v, int uSID, List<ClassFactorDetail> result)
         {
-            // The header title is the same fixed text as in the serials report, and the v and uSID
-            // parameters are never read.
+            // The header title is taken from v, and the uSID parameter is never
+            // read.
             try
             {
                 //نام شرکت
@@ -173,7 +173,7 @@ namespace Report.fld_Report
 
                 //هدر گزارش
                 csHeaderReport _headerReport = new csHeaderReport(String.Empty, String.Empty, null
-                                                        , "لیست سریال های تولید شده", null, null, null, String.Empty, SharedClassStatic.UserName == null ? "" : SharedClassStatic.UserName
+                                                        , v, null, null, null, String.Empty, SharedClassStatic.UserName == null ? "" : SharedClassStatic.UserName
                                                         , String.Empty, String.Empty, 0, 0);
                 //آدرس فایل گزارش
                 StiReport _fileReport = new StiReport();
