@@ -203,9 +203,9 @@ namespace Report.fld_Report
 
                         List<Button> li2 = new List<Button>();
 
-                        // When no active template has this ID, rf is null, the next line throws,
-                        // and the loop stops; IDs after it are skipped and the earlier entries are
-                        // returned.
+                        // When no active template has this ID, rf is null and that ID is skipped;
+                        // the IDs after it are still processed.
+                        if (rf == null) continue;
                         li.Add(new csReportFilePrint
                         {
                             FileTitle = rf.Report_Title,
