@@ -28,7 +28,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         var lstSalefi = DB1.SubSaleFiProducts.Where(w => w.SubSaleFiProduct_Product_ID == item.FactorDetail_ProductID).ToList();
                         List<ProductSerial> _lstSerail = DB1.ProductSerials.Where(a => a.ProductSerial_ProductID == item.FactorDetail_ProductID
                                                            && a.ProductSerial_ReferID == item.FactorDetail_ReferFactoDetailID &&
-                                                           a.ProductSerial_FactorDetailID == item.FactorDetail_FactorID).ToList();
+                                                           a.ProductSerial_FactorDetailID == item.FactorDetail_ID).ToList();
 
                         // A status outside 1 to 5 leaves the count at zero, so that item gets no
                         // labels.
