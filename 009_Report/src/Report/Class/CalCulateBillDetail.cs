@@ -28,7 +28,7 @@ namespace Report.Class
                 // person's PERSONAL_WBDATE are counted. If no personal row is found, this
                 // condition cannot be evaluated.
                 lstSetShiftCycle = db.PayRollSetShiftCyclics.Where(w => w.PERSONALID == customerID && w.SETSHIFTCICLIC_NubmerOfShift == 1 && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date >= _Startdate.Value.Date &&
-                    w.SETSHIFTCICLIC_DATETIMEIN.Value.Date <= _EndDate.Value.Date && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date >= personal.PERSONAL_WBDATE).ToList();
+                    w.SETSHIFTCICLIC_DATETIMEIN.Value.Date <= _EndDate.Value.Date && w.SETSHIFTCICLIC_DATETIMEIN.Value.Date >= personal.PERSONAL_WBDATE && (w.RECYCLED == false || w.RECYCLED == null)).ToList();
 
 
                 AccountingDataContext.PayRollLegalStatusPrivate personalLegalPrivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == _personalId && (w.LEGALSTATUSPRIVATE_Recycle == false || w.LEGALSTATUSPRIVATE_Recycle == null)).FirstOrDefault();
