@@ -48,7 +48,7 @@ namespace Report.Class
             this.stiReport6.TextValueDateTo.GetValue += this.TableTitile6;
             // Company name comes from the first PayRollCompanies row. A null Persian name falls
             // back to an empty caption.
-            this.stiReport6.TextValueCompany.Name = DataBase.ClassDataBaseAsan7.asan_dbAsan7.PayRollCompanies.FirstOrDefault().COMPANY_CNAMEPERSIAN ?? "";
+            this.stiReport6.TextValueCompany.Name = DataBase.ClassDataBaseAsan7.asan_dbAsan7.PayRollCompanies.FirstOrDefault()?.COMPANY_CNAMEPERSIAN ?? "";
             this.stiReport6.TextValueCompany.GetValue += this.TableTitile6;
             // The header date is today's date converted to a Persian date string at build time,
             // not at print time.
@@ -298,9 +298,12 @@ namespace Report.Class
                 var numberMorfAndZamen = 4;
                 var valueMorfAndZamen = "";
                 CoordinatesX = 0;
+                CoordinatesY = 0;
                 foreach (var me in DataValue)
                 {
                     CoordinatesX = 0;
+                    // CoordinatesY grows by 0.5 for every row and starts at 0 for each employee.
+                    CoordinatesY += 0.5;
                     // Starts at 3 and counts down for the same reason as the reversed header loop:
                     // the telephone goes in the first cell and the name in the last.
                     numberMorfAndZamen = 3;
@@ -336,9 +339,6 @@ namespace Report.Class
                         tableMorfAndZamen.Components.Add(tableCell5);
 
                         CoordinatesX += 3.27;
-                        // CoordinatesY grows by 0.5 for every cell, not every row, and is not
-                        // reset inside this method.
-                        CoordinatesY += 0.5;
                         numberMorfAndZamen--;
                     }
                 }
