@@ -128,6 +128,13 @@ namespace Report.Class
                     StiTableCell1.Name = row.Header.ToString();
 
                     CoordinatesX -= 1.37;
+                    countMax++;
+                    if (countMax == 7)
+                    {
+                        countMax = 0;
+                        CoordinatesY += 0.5;
+                        CoordinatesX = 8.5;
+                    }
 
 
                     // This is the second half of the address header. It has no GetValue handler
@@ -162,8 +169,8 @@ namespace Report.Class
                     StiTableCell2.Name = "TableTitileAndValue36_CellTitileTwo";
 
                     CoordinatesX -= 1.37;
-                    // countMax goes up once for the address, even though the address has used two
-                    // X steps of 1.37.
+                    // countMax goes up once more for the second half of the address, so the
+                    // address counts as two cells toward the seven per row.
                     countMax++;
                     if (countMax == 7)
                     {
@@ -343,8 +350,15 @@ namespace Report.Class
                         // where the thin cell begins.
                         CoordinatesX -= 0.01;
 
-                        // As in the header, the address counts as a single field toward the seven
+                        // As in the header, the address counts as two fields toward the seven
                         // per row.
+                        countMax++;
+                        if (countMax == 7)
+                        {
+                            countMax = 0;
+                            CoordinatesY += 0.5;
+                            CoordinatesX = 8.5;
+                        }
                         countMax++;
                         if (countMax == 7)
                         {
