@@ -348,9 +348,7 @@ namespace Report.Class
 
         public void ImagePrimitive3_GetImageData(object sender, Stimulsoft.Report.Events.StiGetImageDataEventArgs e)
         {
-            // The cursor only moves forward when a photo exists. An employee without a picture
-            // leaves the cursor where it is, so the next image and the values that follow read the
-            // same record.
+            // The cursor moves forward once per employee, whether or not a photo exists.
             if (stiReport3.PersonalTableNew.PICTURE_PICTURE != null)
             {
                 System.Windows.Media.Imaging.BitmapImage img = new System.Windows.Media.Imaging.BitmapImage();
@@ -362,9 +360,10 @@ namespace Report.Class
                 img.StreamSource = new MemoryStream(stiReport3.PersonalTableNew.PICTURE_PICTURE.ToArray());
                 img.EndInit();
 
+                img.StreamSource.Position = 0;
                 e.Value = System.Drawing.Image.FromStream(img.StreamSource);
-                stiReport3.PersonalTableNew.Next();
             }
+            stiReport3.PersonalTableNew.Next();
 
         }
 
