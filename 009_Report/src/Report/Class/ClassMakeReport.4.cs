@@ -257,9 +257,11 @@ namespace Report.Class
                 int ind2;
                 string NameField;
                 CoordinatesX = 0;
+                CoordinatesY = 0;
                 foreach (var InPayRollDependence in PayRollPersonalDependence)
                 {
                     CoordinatesX = 0;
+                    CoordinatesY += 0.5;
                     // ind2 counts down from 6 as x moves right, so the value cells are laid out in
                     // the same reversed order as the titles.
                     ind2 = 6;
@@ -272,10 +274,10 @@ namespace Report.Class
                         else if (ind2 == 2)
                             NameField = InPayRollDependence.DEPENDENCE_FNAME.ToString();
                         else if (ind2 == 3)
-                            NameField = ConvertDateTime.ConvertDateTimeEnglishToStringPersian(InPayRollDependence.DEPENDENCE_BDATE.Value);
-                        else if (ind2 == 5)
-                            NameField = InPayRollDependence.DEPENDENCE_GENDER.ToString() == "True" ? "مرد" : "زن";
+                            NameField = InPayRollDependence.DEPENDENCE_BDATE.HasValue ? ConvertDateTime.ConvertDateTimeEnglishToStringPersian(InPayRollDependence.DEPENDENCE_BDATE.Value) : "";
                         else if (ind2 == 4)
+                            NameField = InPayRollDependence.DEPENDENCE_GENDER.ToString() == "True" ? "مرد" : "زن";
+                        else if (ind2 == 5)
                             NameField = InPayRollDependence.DEPENDENCE_BPLACE.ToString();
                         else
                             NameField = InPayRollDependence.DEPENDENCE_DEPEND.ToString();
@@ -306,7 +308,6 @@ namespace Report.Class
                         TablePrimitive4Dependence.Components.Add(TableValueDependence);
 
                         CoordinatesX += 1.87;
-                        CoordinatesY += 0.5;
                         ind2--;
                     }
                 }
