@@ -19,6 +19,7 @@ namespace Report.Class
             // same stream is then reused to build the System.Drawing image.
             bi3.StreamSource = new System.IO.MemoryStream(stiReport4.PersonalTableNew.PICTURE_PICTURE.ToArray());
             bi3.EndInit();
+            bi3.StreamSource.Position = 0;
             e.Value = System.Drawing.Image.FromStream(bi3.StreamSource);
             // Advances the table one row per image request, so each photo is read from the next
             // record; the report must ask for images in row order.
