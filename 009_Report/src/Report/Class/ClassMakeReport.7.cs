@@ -34,17 +34,20 @@ namespace Report.Class
         {
           
 
+            if (stiReport6.PersonalTableNew.PICTURE_PICTURE != null)
+            {
             BitmapImage bi = new BitmapImage();
             bi.BeginInit();
             bi.CreateOptions = BitmapCreateOptions.None;
             bi.CacheOption = BitmapCacheOption.Default;
             // Each call wraps the current row's picture bytes in a new stream; a row whose picture
-            // is null fails at ToArray.
+            // is null gets no image.
             bi.StreamSource = new MemoryStream(stiReport6.PersonalTableNew.PICTURE_PICTURE.ToArray());
             bi.EndInit();
             // The drawing image is built from the same stream the BitmapImage read, so the stream
             // must stay open until this line.
             e.Value = Image.FromStream(bi.StreamSource);
+            }
 
             // Advances the data source one row per image, so the image callback and the row the
             // rest of the sheet reads stay in step only if it fires once per row.
@@ -132,8 +135,8 @@ namespace Report.Class
             }
             else
             {
-                // Every other column prints its raw text; a null value here throws at ToString.
-                e.Value = stiReport6.PersonalTableNew[sender.ToString()].ToString();
+                // Every other column prints its raw text; a null value here leaves the cell empty.
+                e.Value = stiReport6.PersonalTableNew[sender.ToString()]?.ToString();
             }
 
 
