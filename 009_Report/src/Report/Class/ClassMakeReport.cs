@@ -245,9 +245,8 @@ namespace Report.Class
                 {
                     ConvertorDateAndTime Convertor = new ConvertorDateAndTime();
                     DateTime abc = DateTime.Parse(stiReport1.PersonalTableNew[sender.ToString()].ToString());
-                    // The time is shown on a 12-hour clock with no AM/PM marker, so 14:30 shows as
-                    // 02:30.
-                    e.Value = DateTime.Parse(stiReport1.PersonalTableNew[sender.ToString()].ToString()).ToString("hh\\:mm");
+                    // The time is shown on a 24-hour clock, so 14:30 shows as 14:30.
+                    e.Value = DateTime.Parse(stiReport1.PersonalTableNew[sender.ToString()].ToString()).ToString("HH\\:mm");
                 }
             }
             else
@@ -277,15 +276,22 @@ namespace Report.Class
             CurrentPicture.BeginInit();
             CurrentPicture.CreateOptions = System.Windows.Media.Imaging.BitmapCreateOptions.None;
             CurrentPicture.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.Default;
+            if (stiReport1.PersonalTableNew.PICTURE_PICTURE != null)
+            {
             // The stream wraps the record's picture bytes, and the same stream is then handed to
             // System.Drawing, which decodes the image itself.
             CurrentPicture.StreamSource = new System.IO.MemoryStream(stiReport1.PersonalTableNew.PICTURE_PICTURE.ToArray());
             CurrentPicture.EndInit();
             e.Value =  System.Drawing.Image.FromStream(CurrentPicture.StreamSource);
-            // The photo handler also advances the business object, and so does TableValue1. When a
-            // photo column is chosen, the record cursor moves once more per row than the text
-            // cells alone would move it.
-            stiReport1.PersonalTableNew.Next();
+            }
+            // The photo cell counts toward the same per-row counter as TableValue1, so the
+            // record cursor moves once per row.
+            FlagForChangeData++;
+            if (FlagForChangeData == HeaderAndPath.Count)
+            {
+                stiReport1.PersonalTableNew.Next();
+                FlagForChangeData = 0;
+            }
         }
         #endregion
     }
