@@ -145,6 +145,7 @@ namespace Report.Class
                             TablePrimitive5.Components.Clear();
                             TablePrimitive5.Name = "TablePrimitive5" + Pl.PERSONAL_NPERSSONAL;
 
+                            CoordinatesY = 0;
                             foreach (HeaderAndPathClass Hp in HeaderAndPath)
                             {
                                 // These two headers are shown as separate tables further down, not
@@ -157,7 +158,7 @@ namespace Report.Class
                                 CoordinatesX = 0;
                                 StiTableCell TablePrimitiveCell5 = new StiTableCell();
                                 {
-                                    TablePrimitiveCell5.ClientRectangle = new RectangleD(CoordinatesX, 0, 10D, 0.5);
+                                    TablePrimitiveCell5.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 10D, 0.5);
                                     TablePrimitiveCell5.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                     TablePrimitiveCell5.JoinCells = new int[0];
                                     TablePrimitiveCell5.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
@@ -185,7 +186,7 @@ namespace Report.Class
                                 CoordinatesX += 10;
                                 StiTableCell TablePrimitiveCell5_1 = new StiTableCell();
                                 {
-                                    TablePrimitiveCell5_1.ClientRectangle = new RectangleD(CoordinatesX, 0, 3, 0.5);
+                                    TablePrimitiveCell5_1.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 3, 0.5);
                                     TablePrimitiveCell5_1.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                     TablePrimitiveCell5_1.JoinCells = new int[0];
                                     TablePrimitiveCell5_1.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
@@ -210,6 +211,7 @@ namespace Report.Class
                                 // The counter keeps running across all employees and is reset to 0
                                 // only at the end of the method.
                                 name++;
+                                CoordinatesY += 0.5;
                             }
                         }
 
@@ -303,6 +305,7 @@ namespace Report.Class
                             var Count = 6;
                             string Text;
                             CoordinatesX = 0;
+                            CoordinatesY = 0.5;
                             foreach (var PayRollDependence in DependencessReportPersonals)
                             {
                                 CoordinatesX = 0;
@@ -315,15 +318,15 @@ namespace Report.Class
                                     if (Count == 0) Text = PayRollDependence.DEPENDENCE_NAME.ToString();
                                     else if (Count == 1) Text = PayRollDependence.DEPENDENCE_FAMILY.ToString();
                                     else if (Count == 2) Text = PayRollDependence.DEPENDENCE_FNAME.ToString();
-                                    else if (Count == 3) Text = ConvertDate.ConvertDateTimeEnglishToStringPersian(PayRollDependence.DEPENDENCE_BDATE.Value);
-                                    else if (Count == 4) Text = PayRollDependence.DEPENDENCE_BPLACE.ToString();
-                                    else if (Count == 5) Text = PayRollDependence.DEPENDENCE_GENDER.ToString() == "True" ? "مرد" : "زن";
+                                    else if (Count == 3) Text = PayRollDependence.DEPENDENCE_BDATE.HasValue ? ConvertDate.ConvertDateTimeEnglishToStringPersian(PayRollDependence.DEPENDENCE_BDATE.Value) : "";
+                                    else if (Count == 4) Text = PayRollDependence.DEPENDENCE_GENDER.ToString() == "True" ? "مرد" : "زن";
+                                    else if (Count == 5) Text = PayRollDependence.DEPENDENCE_BPLACE.ToString();
                                     else Text = PayRollDependence.DEPENDENCE_DEPEND.ToString();
 
                                     StiTableCell TablePrimitive5DependenceCell = new StiTableCell();
                                     {
-                                        // The first data row already uses Y 0 from CoordinatesY,
-                                        // and Y then grows by 0.5 per cell, not per row.
+                                        // Data rows start at Y 0.5, below the header row, and Y
+                                        // grows by 0.5 per row.
                                         TablePrimitive5DependenceCell.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 1.87, 0.5);
                                         TablePrimitive5DependenceCell.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                         TablePrimitive5DependenceCell.JoinCells = new int[0];
@@ -348,10 +351,10 @@ namespace Report.Class
                                         if (Text == "") TablePrimitive5DependenceCell.Name = ".";
                                         TablePrimitive5Dependence.Components.Add(TablePrimitive5DependenceCell);
                                         CoordinatesX += 1.87;
-                                        CoordinatesY += 0.5;
                                         Count--;
                                     }
                                 }
+                                CoordinatesY += 0.5;
                             }
                         }
                         {
@@ -446,6 +449,7 @@ namespace Report.Class
                             var Count = 3;
                             string Text = "";
                             CoordinatesX = 0;
+                            CoordinatesY = 0.5;
                             foreach (var PayRollDependence in TablePrimitive5MAndZReport)
                             {
                                 CoordinatesX = 0;
@@ -459,8 +463,8 @@ namespace Report.Class
 
                                     StiTableCell TablePrimitive5MAndZCell = new StiTableCell();
                                     {
-                                        // Y comes from CoordinatesY, which is shared with the
-                                        // dependants loop and keeps growing by 0.5 per cell.
+                                        // Y comes from CoordinatesY, which starts at 0.5 below the
+                                        // header row and grows by 0.5 per row.
                                         TablePrimitive5MAndZCell.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 3.27, 0.5);
                                         TablePrimitive5MAndZCell.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                         TablePrimitive5MAndZCell.JoinCells = new int[0];
@@ -484,10 +488,10 @@ namespace Report.Class
                                         if (Text == "") TablePrimitive5MAndZCell.Name = ".";
                                         TablePrimitive5MAndZ.Components.Add(TablePrimitive5MAndZCell);
                                         CoordinatesX += 3.27;
-                                        CoordinatesY += 0.5;
                                         Count--;
                                     }
                                 }
+                                CoordinatesY += 0.5;
                             }
                         }
                         {
