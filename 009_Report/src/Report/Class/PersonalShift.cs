@@ -314,7 +314,7 @@ namespace Report.Class
                 {
                     if (SNT >= exit)//اگر زمان شروع شیفت شب قبل از خروج باشد
                     {
-                        if (v2 >= exit) //فقط برای آخر هفته حائز اهمیت می باشد
+                        if (v2 >= exit || v2 == TimeSpan.Zero) //فقط برای آخر هفته حائز اهمیت می باشد
                             OT += exit - o1;
                         else if (v2 < exit)
                         {
@@ -323,7 +323,7 @@ namespace Report.Class
                     }
                     else if (SNT < exit)
                     {
-                        if (v2 >= exit)
+                        if (v2 >= exit || v2 == TimeSpan.Zero)
                         {
                             OT += exit - o1;
                         }
@@ -336,13 +336,13 @@ namespace Report.Class
             }
             //******************
 
-            if (entry > o1 && o2 > entry)
+            if ((entry > o1 || exit > v2) && o2 > entry)
             {
-                if (v2 >= entry)
+                if (entry > o1 && v2 >= entry)
                 {
                     OT += v2 - entry;
                 }
-                else if (v2 < entry)
+                else if (entry > o1 && v2 < entry)
                 {
                     AT += entry - v2;
                 }
