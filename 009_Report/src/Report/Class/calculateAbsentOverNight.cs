@@ -127,8 +127,8 @@ namespace Report.Class
                                     }
 
                                 }
-
-                                else if (_dateTime.DayOfWeek == DayOfWeek.Sunday)
+                            }
+                            else if (_dateTime.DayOfWeek == DayOfWeek.Sunday)
                                 {
                                     // Sunday period 1 uses the same early/late rules as Saturday,
                                     // read from the Sunday columns.
@@ -288,7 +288,7 @@ namespace Report.Class
 
                                     }
                                     // The comparisons below read the WEN period-2 columns.
-                                    if (setShift.SETSHIFTPRIVATE_INTUE2 != null)
+                                    if (setShift.SETSHIFTPRIVATE_INWEN2 != null)
                                     {
                                         if (_EndTime2 < setShift.SETSHIFTPRIVATE_OUTWEN2)
                                             Absent2 += (setShift.SETSHIFTPRIVATE_OUTWEN2.Value - _EndTime2);
@@ -398,7 +398,6 @@ namespace Report.Class
 
                                     }
                                 }
-                            }
                         }
         }
 
