@@ -103,8 +103,9 @@ namespace Report.Class
             }
 
             // The grace minutes are always subtracted, even when no absence was found above, so
-            // the result can go negative here; only the leave-offset branch below clamps it.
+            // the result is clamped at zero here.
             _AbsenteffIn = _AbsenteffIn - new TimeSpan(0, _DirkardMojaz, 0);
+            if (_AbsenteffIn < new TimeSpan(0, 0, 0)) _AbsenteffIn = new TimeSpan(0, 0, 0);
 
             // The leave offset applies only when it covers the whole remaining absence. For
             // example, 30 minutes of absence with a 40-minute offset gives zero, but 50 minutes of
