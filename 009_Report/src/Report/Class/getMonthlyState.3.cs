@@ -37,8 +37,8 @@ namespace Report.Class
             _LeavBedoneHoghog = TimeSpan.Zero;
             _leavNorAbsent = TimeSpan.Zero;
             string description = "";
-            // Only the first full-day leave is looked at, but the amount below reads the type from
-            // the first leave of any kind in the list.
+            // Only the first full-day leave is looked at, and the amount below reads the type from
+            // that full-day leave.
             var _LeavDayly = _lstLeav.Where(w => w.LEAVE_FULLTIME == true).FirstOrDefault();
             if (_LeavDayly != null)//مرخصی روزانه
             {
@@ -57,25 +57,23 @@ namespace Report.Class
                     }
                     else
                     {
-                        // Full-day leave is only counted here when it is the only leave of the
-                        // day; with an hourly leave as well, nothing is added for the full day
-                        // when attendance records exist.
-                        if (_lstLeav.Count == 1)
+                        // Full-day leave is counted here even when hourly leaves also exist.
+                        if (_LeavDayly != null)
                         {
                             // A null or zero _NahariTime leaves the whole shift length as leave.
                             if (_NahariTime != null && _NahariTime > TimeSpan.Zero)
                             {
-                                if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 1)
+                                if (_LeavDayly.LEAVE_TYPELEAVE == 1)
                                 {
                                     _Leav = (_ShiftOut - _ShiftIn) - _NahariTime;
 
                                 }
-                                else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 2)
+                                else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
                                 {
                                     _LeavEstelaji = (_ShiftOut - _ShiftIn) - _NahariTime;
 
                                 }
-                                else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 3)
+                                else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
                                 {
                                     _LeavBedoneHoghog = (_ShiftOut - _ShiftIn) - _NahariTime;
                                 }
@@ -83,11 +81,11 @@ namespace Report.Class
                             }
                             else
                             {
-                                if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 1)
+                                if (_LeavDayly.LEAVE_TYPELEAVE == 1)
                                     _Leav = _ShiftOut - _ShiftIn;
-                                else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 2)
+                                else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
                                     _LeavEstelaji = _ShiftOut - _ShiftIn;
-                                else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 3)
+                                else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
                                     _LeavBedoneHoghog = _ShiftOut - _ShiftIn;
                                 _leavNorAbsent = _ShiftOut - _ShiftIn;
                             }
@@ -103,17 +101,17 @@ namespace Report.Class
                         if (_NahariTime != null && _NahariTime > TimeSpan.Zero)
                         {
 
-                            if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 1)
+                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
                             {
                                 _Leav = (_ShiftOut - _ShiftIn) - _NahariTime;
 
                             }
-                            else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 2)
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
                             {
                                 _LeavEstelaji = (_ShiftOut - _ShiftIn) - _NahariTime;
 
                             }
-                            else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 3)
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
                             {
                                 _LeavBedoneHoghog = (_ShiftOut - _ShiftIn) - _NahariTime;
                             }
@@ -121,11 +119,11 @@ namespace Report.Class
                         }
                         else
                         {
-                            if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 1)
+                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
                                 _Leav = _ShiftOut - _ShiftIn;
-                            else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 2)
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
                                 _LeavEstelaji = _ShiftOut - _ShiftIn;
-                            else if (_lstLeav.FirstOrDefault().LEAVE_TYPELEAVE == 3)
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
                                 _LeavBedoneHoghog = _ShiftOut - _ShiftIn;
                             _leavNorAbsent = _ShiftOut - _ShiftIn;
                         }
@@ -138,9 +136,9 @@ namespace Report.Class
             {
                 description += "  مرخصی ساعتی ";
 
-                // With attendance records but none overlapping the shift, neither branch below
-                // runs, so no hourly leave is counted at all.
-                if (_InOutList.Count > 0)
+                // With no attendance record overlapping the shift, every hourly leave is counted
+                // in full in the last branch below.
+                if (_InOutList.Any(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT > _ShiftIn))
                 {
                     var InOutConnectShift = _InOutList.Where(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT > _ShiftIn).FirstOrDefault();
                     if (InOutConnectShift != null)
@@ -190,9 +188,10 @@ namespace Report.Class
                                 description += "تداخل در مرخصی و ورود خروج , ";
                                 _leavNorAbsent = _leavNorAbsent - (item.LEAVE_DATEOUT - LeaveIN.INOUTCTCLE_IN);
                             }
-                            // The leave is only added to its kind total here when there is no
-                            // overlap at all; a partial overlap still adds the full length below.
-                            if (InOutConnect == null && LeaveOut == null && LeaveIN == null)
+                            // The leave is added to its kind total here unless it sits wholly inside
+                            // one record, which was counted above; a partial overlap still adds the
+                            // full length below.
+                            if (InOutConnect == null)
                             {
                                 if (item.LEAVE_TYPELEAVE == 1)
                                 {
