@@ -293,7 +293,7 @@ namespace Report.Class
                         if (_GetholidayOvertime == true)
                         {
                             if (currentInoutStart.Count > 0 && (VaCationpublic != null ||
-                                    currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN == currentshiftcyclic.SETSHIFTCICLIC_DATETIMEOUT))
+                                    (currentshiftcyclic != null && currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN == currentshiftcyclic.SETSHIFTCICLIC_DATETIMEOUT)))
                             {
                                 karkardkhales = GetholidayOvertime(currentInoutStart);
                                 PayRollSettingSystem settingsystem = LstSettingSystem.Where(p => p.SETTINGSYSTEM_ENGLISHNAME == "Ezafekari_Vacation_MoreThan").FirstOrDefault();
@@ -390,14 +390,14 @@ namespace Report.Class
                             }
                             else if (lstpayrollmission.Count > 0 && VaCationpublic != null)
                             {
-                                DateTime starttimeshift = currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN.Value;
-                                DateTime endtimeshift = currentshiftcyclic.SETSHIFTCICLIC_DATETIMEOUT.Value;
+                                DateTime starttimeshift = currentshiftcyclic?.SETSHIFTCICLIC_DATETIMEIN ?? dttake;
+                                DateTime endtimeshift = currentshiftcyclic?.SETSHIFTCICLIC_DATETIMEOUT ?? dttake;
                                 ItimePermmisionleave = GetMission(starttimeshift, endtimeshift, currentInoutStart, lstpayrollmission, out misiontimecorrection, 1);
                             }
                             else if (lstpayrollmission.Count > 0 && currentshiftcyclic == null)
                             {
-                                DateTime starttimeshift = currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN.Value;
-                                DateTime endtimeshift = currentshiftcyclic.SETSHIFTCICLIC_DATETIMEOUT.Value;
+                                DateTime starttimeshift = currentshiftcyclic?.SETSHIFTCICLIC_DATETIMEIN ?? dttake;
+                                DateTime endtimeshift = currentshiftcyclic?.SETSHIFTCICLIC_DATETIMEOUT ?? dttake;
                                 ItimePermmisionleave = GetMission(starttimeshift, endtimeshift, currentInoutStart, lstpayrollmission, out misiontimecorrection, 2);
                             }
                             // The mission correction is added to worked time even when no mission
@@ -507,7 +507,7 @@ namespace Report.Class
                                     // currentInoutStart must be non-empty here, because Min throws
                                     // on an empty list.
                                     if (currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN < currentInoutStart.Min(p => p.INOUTCTCLE_IN) &&
-                                        currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN - currentInoutStart.Min(p => p.INOUTCTCLE_IN) <= timevaluekarkardkasrezeman)
+                                        currentInoutStart.Min(p => p.INOUTCTCLE_IN) - currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN <= timevaluekarkardkasrezeman)
                                     {
                                         totaldaizmK = ItimePermmisionkarkard - (currentInoutStart.Min(p => p.INOUTCTCLE_IN) - currentshiftcyclic.SETSHIFTCICLIC_DATETIMEIN);
                                     }
