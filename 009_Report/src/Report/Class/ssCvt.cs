@@ -164,7 +164,7 @@ namespace Report.Class
                 case 0x8D: index = 47; break;
                 case 0x8E: index = 48; break;
                 case 0x90: index = 49; break;
-                case 0x98: index = 50; break;
+                case 0x98: index = 0xDF - 0xc0; break; // shares the shapes of 0xDF
                 // Any other char outside 0xC0 to 0xEE gives null, meaning no shapes and no
                 // joining.
                 default: c -= 0xc0; if (c < 0 || c > FMAX) return (null); index = c; break;
