@@ -65,8 +65,8 @@ namespace Report.FolderReportUserControls
         #region Event In Here
 
         /// <summary>
-        /// Starts with the red alert whatever the count. Only the Checked and Unchecked handlers
-        /// can turn it green, and OK depends on that colour.
+        /// Sets the alert from the initial count, and the Checked and Unchecked handlers keep it
+        /// current. OK depends on that colour.
         /// </summary>
         private void ChoosenTitle1_Loaded(object sender, RoutedEventArgs e)
         {
@@ -86,6 +86,11 @@ namespace Report.FolderReportUserControls
 
             }
             LabelChooseFirst.Content = " انتخاب (" + DataGridChoosen.Columns.Count.ToString() + ")"; // نمایش تعداد ستون انتخاب شده 
+            if (DataGridChoosen.Columns.Count <= 10)
+            {
+                TextBlockAlert.Text = "تعداد عنوان ها مورد تایید است";
+                TextBlockAlert.Background = System.Windows.Media.Brushes.Green;
+            }
         }
 
         private void checkbox_Unchecked(object sender, RoutedEventArgs e)
