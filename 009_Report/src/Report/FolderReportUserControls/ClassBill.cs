@@ -261,6 +261,7 @@ namespace Report.FolderReportUserControls
             AmountMondepAfterBillDo = _AmountMondepAfterBillDo;
             YearSt = _YearSt;
             BILL_NUMBERDAYWORK = _BILL_NUMBERDAYWORK;
+            BILL_AShift = _BILL_AShift;
             BILL_DaylyYearsAmount = _BILL_DaylyYearsAmount;
             BILL_BIMEHTAKMILI = _BILL_BIMEHTAKMILI;
             BILL_FinancialAssistance = _BILL_FinancialAssistance;
