@@ -41,7 +41,7 @@ namespace Report.FolderReportUserControls
 
         public UCSearchcombo()
         {
-
+            InitializeComponent();
         }
 
         private void dtgpersonlist_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
