@@ -471,7 +471,7 @@ namespace Report.FolderReportUserControls
                         if (listp.Count > 0)
                         {
                             // The paid total is compared for exact equality with the loan amount.
-                            // A loan that is paid off still stays in dtgsource.
+                            // A loan that is paid off is removed from dtgsource after this loop.
                             sump = listp.Sum(p => p.PAYLOAN_AMOUNT).Value;
                             if (sump == loanitem.LOAN_LAMOUNT)
                             {
@@ -530,6 +530,7 @@ namespace Report.FolderReportUserControls
                             }
                         }
                     }
+                    dtgsource.RemoveAll(w => tempdtgsource.Contains(w));
 
 
                     double dtgloansum = 0;
@@ -597,9 +598,8 @@ namespace Report.FolderReportUserControls
             double tax_sum = 0;
 
             // Which items count toward insurance and tax follows the person's own insurance
-            // settings when they exist, otherwise the general ones. qbimehPublic is loaded only
-            // when there is no private legal status, so the general settings must not be read in
-            // any other case.
+            // settings when they exist, otherwise the general ones. qbimehPublic is loaded
+            // whenever there are no private insurance settings.
             if (qbimehPrivate != null)
             {
                 //کارسعات
@@ -857,7 +857,7 @@ namespace Report.FolderReportUserControls
                                         if (tax1.TAXPRIVATE_PERSENT.Value > 0)
                                         {
                                             tax_sum += +taxpr - tax1.TAXPRIVATE_FROMAMOUNT.Value + 1;
-                                            Tooltipslabtax += "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + (((tax1.TAXPRIVATE_TOAMOUNT.Value + 1) - tax1.TAXPRIVATE_FROMAMOUNT.Value) * tax1.TAXPRIVATE_PERSENT.Value / 100) + " \n";
+                                            Tooltipslabtax += "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + (((taxpr + 1) - tax1.TAXPRIVATE_FROMAMOUNT.Value) * tax1.TAXPRIVATE_PERSENT.Value / 100) + " \n";
                                         }
 
                                     }
@@ -900,7 +900,7 @@ namespace Report.FolderReportUserControls
                                         // This is an open-ended general bracket, taxed from FROM
                                         // up to the base.
                                         taxpercnt += ((taxpr + 1) - tax1.TAX_FROMAMOUNT.Value) * tax1.TAX_PERCENT.Value / 100;
-                                        if (tax1.TAX_PERCENT.Value > 0) { tax_sum += (taxpr + 1) - tax1.TAX_FROMAMOUNT.Value; Tooltipslabtax += "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "    " + (((tax1.TAX_TOAMOUNT.Value + 1) - tax1.TAX_FROMAMOUNT.Value) * tax1.TAX_PERCENT.Value / 100) + " \n"; }
+                                        if (tax1.TAX_PERCENT.Value > 0) { tax_sum += (taxpr + 1) - tax1.TAX_FROMAMOUNT.Value; Tooltipslabtax += "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "    " + (((taxpr + 1) - tax1.TAX_FROMAMOUNT.Value) * tax1.TAX_PERCENT.Value / 100) + " \n"; }
 
                                     }
                                 }
@@ -1153,11 +1153,15 @@ namespace Report.FolderReportUserControls
                     }
                     //بدست اوردن قوانین استخدامی پرسنل
                     leagalprivate = db.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == personalID).FirstOrDefault();//قوانین استخدامی شخصی اضافه کاری و استهلاکی
-                    // The general legal status and the general insurance settings are loaded
-                    // together. Both are needed only when the person has no private legal status.
+                    // The general legal status is needed only when the person has no private legal
+                    // status. The general insurance settings are needed only when the person has
+                    // no private insurance settings.
                     if (leagalprivate == null)//بررسی رعایت قانون عمومی در غیر این صورت قانون استخدامی
                     {
                         leagalpublic = db.PayRollLegalStatusPublics.FirstOrDefault();//قانون استخدامی عمومی اضافه کاری و استهلاکی
+                    }
+                    if (qbimehPrivate == null)
+                    {
                         qbimehPublic = db.PayRollBIMEHPUBLICs.FirstOrDefault();
                     }
                     // billState 0 means a new slip is being computed. Any other value shows a slip
@@ -1214,7 +1218,7 @@ namespace Report.FolderReportUserControls
                             }
                             // Mode 1 needs a general timing row for the day. Otherwise mode 0
                             // takes the day from the weekly shift.
-                            if (flagpublic)
+                            else if (flagpublic)
                             {
                                 monthlytimehoyrs += CalculateworkingtimeMonth(plusdate, 1);
                             }
@@ -1546,6 +1550,7 @@ namespace Report.FolderReportUserControls
                             // btnSavePrint_DropDownClosed then does nothing, so the slip cannot be
                             // saved twice.
                             billState = 1;
+                            billSadershodeh = billsave;
                         }
                     }
                     else
