@@ -529,6 +529,7 @@ namespace Report.FolderReportUserControls
                     Mabtop = txtSUMmaza;
                     List<PayRollTax> GetTax = db.PayRollTaxes.ToList();
                     List<PayRollTaxPrivate> PriTax = db.PayRollTaxPrivates.Where(w => w.PERSONALID == personalID).ToList();
+                    double prevCeiling = 0;
 
 
                     // Personal tax brackets, when the person has any, replace the general table
@@ -541,24 +542,27 @@ namespace Report.FolderReportUserControls
                             if (item.TAXPRIVATE_TOAMOUNT != null)
                             {
                                 // A bracket with a ceiling that the total earnings exceed is taxed
-                                // on its full ceiling, and the ceiling is then subtracted from the
-                                // remaining amount. Otherwise, or when there is no ceiling, the
-                                // remaining amount is taxed at the bracket's percentage. For
+                                // on its width above the previous ceiling, and that width is then
+                                // subtracted from the remaining amount. Otherwise, or when there is
+                                // no ceiling, the remaining amount is taxed at the bracket's
+                                // percentage and no later bracket applies. For
                                 // example, earnings of 10,000,000 with a first bracket of
                                 // 4,000,000 at 0% and a second with no ceiling at 10% give 0 +
                                 // 600,000.
                                 if (txtSUMmaza > item.TAXPRIVATE_TOAMOUNT)
                                 {
-                                    Mabtop = Mabtop - item.TAXPRIVATE_TOAMOUNT.Value;
-                                    Taxwork += (item.TAXPRIVATE_TOAMOUNT.Value / 100) * item.TAXPRIVATE_PERSENT.Value;
+                                    Mabtop = Mabtop - (item.TAXPRIVATE_TOAMOUNT.Value - prevCeiling);
+                                    Taxwork += ((item.TAXPRIVATE_TOAMOUNT.Value - prevCeiling) / 100) * item.TAXPRIVATE_PERSENT.Value;
 
-                                    desctax += stringDes + "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + (item.TAXPRIVATE_TOAMOUNT.Value / 100) * item.TAXPRIVATE_PERSENT.Value + " \n";
+                                    desctax += stringDes + "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + ((item.TAXPRIVATE_TOAMOUNT.Value - prevCeiling) / 100) * item.TAXPRIVATE_PERSENT.Value + " \n";
+                                    prevCeiling = item.TAXPRIVATE_TOAMOUNT.Value;
                                 }
                                 else
                                 {
                                     Taxwork += (Mabtop / 100) * item.TAXPRIVATE_PERSENT.Value;
 
                                     desctax += stringDes + "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + (Mabtop / 100) * item.TAXPRIVATE_PERSENT.Value + " \n";
+                                    break;
                                 }
                             }
                             else
@@ -577,16 +581,18 @@ namespace Report.FolderReportUserControls
                             {
                                 if (txtSUMmaza > item.TAX_TOAMOUNT)
                                 {
-                                    Mabtop = Mabtop - item.TAX_TOAMOUNT.Value;
-                                    Taxwork += (item.TAX_TOAMOUNT.Value / 100) * item.TAX_PERCENT.Value;
+                                    Mabtop = Mabtop - (item.TAX_TOAMOUNT.Value - prevCeiling);
+                                    Taxwork += ((item.TAX_TOAMOUNT.Value - prevCeiling) / 100) * item.TAX_PERCENT.Value;
 
-                                    desctax +=  stringDes+ "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + (item.TAX_TOAMOUNT.Value / 100) * item.TAX_PERCENT.Value + " \n";
+                                    desctax +=  stringDes+ "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + ((item.TAX_TOAMOUNT.Value - prevCeiling) / 100) * item.TAX_PERCENT.Value + " \n";
+                                    prevCeiling = item.TAX_TOAMOUNT.Value;
                                 }
                                 else
                                 {
                                     Taxwork += (Mabtop / 100) * item.TAX_PERCENT.Value;
 
                                     desctax += stringDes + "  " + Lang.ChangLanguage("PayRoll.Taxes", "کسر مالیات") + "   " + (Mabtop / 100) * item.TAX_PERCENT.Value + " \n";
+                                    break;
                                 }
                             }
                             else
@@ -834,15 +840,15 @@ namespace Report.FolderReportUserControls
         {
             try
             {
-                if (e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
+                if (e.EditAction == DataGridEditAction.Commit && e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
                 {
                     double summableg = 0.0;
                     ClassLoan row = dtgsource.Where(w => w.ID == (e.Row.Item as ClassLoan).ID).FirstOrDefault();
-                    row.LOAN_INSAMOUNT = (e.Row.Item as ClassLoan).LOAN_INSAMOUNT;
+                    row.LOAN_INSAMOUNT = Valu_e((e.EditingElement as TextBox).Text);
                     // Remaining balance is shifted by the change against the value captured when
                     // editing began. For example, a balance of 5,000,000 with an instalment
                     // changed from 1,000,000 to 1,500,000 becomes 4,500,000.
-                    row.LOAN_Remind = (e.Row.Item as ClassLoan).LOAN_Remind- ((e.Row.Item as ClassLoan).LOAN_INSAMOUNT- dtgloanInsAmont);
+                    row.LOAN_Remind = row.LOAN_Remind- (row.LOAN_INSAMOUNT- dtgloanInsAmont);
 
                     for (int j = 0; j < dtgloan.Items.Count; j++)
                     {
@@ -857,9 +863,12 @@ namespace Report.FolderReportUserControls
 
                 // Clearing and resetting the source makes the grid redisplay the changed remaining
                 // values.
-                dtgloan.ItemsSource = null;
+                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() =>
+                {
+                    dtgloan.ItemsSource = null;
 
-                dtgloan.ItemsSource = dtgsource;
+                    dtgloan.ItemsSource = dtgsource;
+                }));
             }
             catch (Exception ex)
             {
