@@ -127,11 +127,11 @@ namespace Report.FolderReportUserControls
                         // A missing summary row for this employee counts as zero minutes of leave.
                         leavo = LeavSumHours?.Real_Talab_Morkhasi_in_min ?? 0;
 
-                        // The record matches if its type is the translated "leave" name or if it
-                        // has any hours value. The first such record is used.
+                        // The record matches if its type is the translated "leave" name and it
+                        // has an hours value. The first such record is used.
                         PayRollFirstDocument FirstDocumentLeave = (from w in db.PayRollFirstDocuments
                                                                    where w.PERSONALID == personalId
-                                                                   && (w.FIRSTDOCUMENT_TYPE == Lang.ChangLanguage("General.Leave", "مرخصی") || w.FIRSTDOCUMENT_HOURS != null)
+                                                                   && (w.FIRSTDOCUMENT_TYPE == Lang.ChangLanguage("General.Leave", "مرخصی") && w.FIRSTDOCUMENT_HOURS != null)
 
                                                                    select w).FirstOrDefault();
 
@@ -167,10 +167,9 @@ namespace Report.FolderReportUserControls
                             int leavehour = leavedaye / 60;
                             txtMashmolDay.Text = leavehour.ToString();
                             txtMashmolmin.Text = leavemin.ToString();
-                            // Prices the balance as whole hours plus the leftover minutes divided
-                            // by 100. For 130 minutes that is 130/60 = 2.1667 plus 10/100 = 0.10,
-                            // so 2.2667 hours are multiplied by the hourly fee.
-                            double leavHourMinute = ((leavo / 60) + ((leavo % 60) / 100));
+                            // Prices the balance as minutes / 60. For 130 minutes that is
+                            // 130/60 = 2.1667 hours, multiplied by the hourly fee.
+                            double leavHourMinute = leavo / 60;
 
                             txtAllAmount.Text = (leavHourMinute * hourlyfee).ToString("n0");
                             allampuntset = leavHourMinute * hourlyfee;
@@ -576,17 +575,19 @@ namespace Report.FolderReportUserControls
                 {
                     if (txtMashmolmin.Text != "")
                     {
-                        txtMashmolDay.Text = "-" + txtMashmolDay.Text;
-                        txtAllAmount.Text ="-" +((((double.Parse(txtMashmolDay.Text) * 60) + double.Parse(txtMashmolmin.Text)) / 60) * hourlyfee).ToString("n0");
+                        double _mashmolHour;
+                        double.TryParse(txtMashmolDay.Text.Replace("-", ""), out _mashmolHour);
+                        txtAllAmount.Text ="-" +((((_mashmolHour * 60) + double.Parse(txtMashmolmin.Text)) / 60) * hourlyfee).ToString("n0");
                         // "=-" assigns the negated amount, so allampuntset holds a negative value
                         // in this branch.
-                        allampuntset =- (((double.Parse(txtMashmolDay.Text) * 60) + double.Parse(txtMashmolmin.Text)) / 60) * hourlyfee;
+                        allampuntset =- (((_mashmolHour * 60) + double.Parse(txtMashmolmin.Text)) / 60) * hourlyfee;
                     }
                     else
                     {
-                        txtMashmolDay.Text = "-" + txtMashmolDay.Text;
-                        txtAllAmount.Text = "-" + (double.Parse(txtMashmolDay.Text) * hourlyfee).ToString("n0");
-                        allampuntset = -(double.Parse(txtMashmolDay.Text) * hourlyfee);
+                        double _mashmolHour;
+                        double.TryParse(txtMashmolDay.Text.Replace("-", ""), out _mashmolHour);
+                        txtAllAmount.Text = "-" + (_mashmolHour * hourlyfee).ToString("n0");
+                        allampuntset = -(_mashmolHour * hourlyfee);
                         // An empty minute box is filled with "0", so the next recalculation can
                         // parse it.
                         txtMashmolmin.Text = "0";
