@@ -168,26 +168,30 @@ namespace Report.FolderReportUserControls
             {
                 // The column is matched by its localized header text, so this must use the same
                 // language key as the header.
-                if (e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
+                if (e.EditAction == DataGridEditAction.Commit && e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
                 {
                     double allLoan = 0;
                     var p = dtgsource.Where(w => w.ID == (e.Row.Item as ClassLoan).ID).FirstOrDefault();
+                    double newInsAmount = double.Parse((e.EditingElement as TextBox).Text, NumberStyles.Any);
                     // Raising the instalment by d lowers the remainder by d. The edit is refused
                     // when that would push the remainder below zero. For example, with a remainder
                     // of 100 and an instalment going from 200 to 350, the result is -50, which is
                     // rejected.
-                    if ((e.Row.Item as ClassLoan).LOAN_Remind - ((e.Row.Item as ClassLoan).LOAN_INSAMOUNT - dtgloanInsAmont) < 0)
+                    if ((e.Row.Item as ClassLoan).LOAN_Remind - (newInsAmount - dtgloanInsAmont) < 0)
                     {
 
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.MostTheRemainingAmountWillBeEnteredCheck", "مبلغ وارد شده بیشتر از مانده می گردد بررسی کنید"), "", MessageBoxButton.OK);
                         // When the edit is rejected, this returns early, so the totals and the
                         // grid refresh below are skipped.
+                        e.Cancel = true;
                         return;
                     }
 
-                    p.LOAN_INSAMOUNT = (e.Row.Item as ClassLoan).LOAN_INSAMOUNT;
+                    double oldRemind = (e.Row.Item as ClassLoan).LOAN_Remind;
 
-                    p.LOAN_Remind = (e.Row.Item as ClassLoan).LOAN_Remind - ((e.Row.Item as ClassLoan).LOAN_INSAMOUNT - dtgloanInsAmont);
+                    p.LOAN_INSAMOUNT = newInsAmount;
+
+                    p.LOAN_Remind = oldRemind - (newInsAmount - dtgloanInsAmont);
 
                     for (int i = 0; i < dtgloan.Items.Count; i++)
                     {
