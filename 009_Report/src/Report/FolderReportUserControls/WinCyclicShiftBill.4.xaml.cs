@@ -594,11 +594,11 @@ namespace Report.FolderReportUserControls
 
 
                                         }
-                                        else
+                                        else if (det.MISSION_TYPE != 0)
                                         {
-                                            // Any mission type other than 1 that has no punches
+                                            // Any mission type other than 0 and 1 that has no punches
                                             // counts as a full 24 h of mission, whatever the shift
-                                            // length.
+                                            // length. Type 0 is left to dayofmissioncal above.
                                             mission += new TimeSpan(24, 0, 0);
                                             if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
                                             {
@@ -614,11 +614,10 @@ namespace Report.FolderReportUserControls
                                     // counted as absent.
                                     foreach (var det in levTodayDakheleNoBat)
                                     {
-                                        // The day of the week is taken from the leave's start
-                                        // date, not from the date being processed. A multi-day
-                                        // leave that starts on a Thursday uses the Thursday hours
-                                        // on every day it covers.
-                                        if (det.LEAVE_DATEIN.Value.Date.DayOfWeek == System.DayOfWeek.Thursday)
+                                        // The day of the week is taken from the date being
+                                        // processed, so a multi-day leave uses the Thursday hours
+                                        // only on the Thursdays it covers.
+                                        if (startc.Date.DayOfWeek == System.DayOfWeek.Thursday)
                                         {
                                             var Thursmissionhours = settingsystemR.FirstOrDefault(w => w.SETTINGSYSTEM_ENGLISHNAME == "ThursdayWorkingMode");
                                             if (Thursmissionhours != null)
@@ -660,10 +659,6 @@ namespace Report.FolderReportUserControls
                                                             {
                                                                 karkard += (shtoday.SETSHIFTCICLIC_DATETIMEOUT.Value - shtoday.SETSHIFTCICLIC_DATETIMEIN.Value);
                                                             }
-                                                            if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
-                                                            {
-                                                                karkard += (shtoday.SETSHIFTCICLIC_DATETIMEOUT.Value - shtoday.SETSHIFTCICLIC_DATETIMEIN.Value);
-                                                            }
                                                         }
 
 
@@ -696,10 +691,6 @@ namespace Report.FolderReportUserControls
                                                         }
                                                         else if (det.LEAVE_TYPELEAVE == 0)
                                                         {
-                                                            if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
-                                                            {
-                                                                karkard += (shtoday.SETSHIFTCICLIC_DATETIMEOUT.Value - shtoday.SETSHIFTCICLIC_DATETIMEIN.Value);
-                                                            }
                                                             if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
                                                             {
                                                                 karkard += (shtoday.SETSHIFTCICLIC_DATETIMEOUT.Value - shtoday.SETSHIFTCICLIC_DATETIMEIN.Value);
@@ -825,7 +816,7 @@ namespace Report.FolderReportUserControls
                                     var levNobatkari0 = levToday.Where(w => w.LEAVE_FULLTIME == false).ToList();
                                     // Hourly leave in this list was already added to the leave
                                     // totals by the levTodayGheryeNoBat block above, when it lies
-                                    // within the shift. Here it is added again.
+                                    // within the shift. Here only the rest is added.
                                     if (missNobatkari0.Count > 0 || levNobatkari0.Count > 0)
                                     {
                                         if (missNobatkari0.Count > 0)
@@ -837,7 +828,7 @@ namespace Report.FolderReportUserControls
                                                        (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0) ? true : false, false);
                                         }
 
-                                        foreach (var leave in levNobatkari0)
+                                        foreach (var leave in levNobatkari0.Except(levTodayGheryeNoBat))
                                         {
 
                                             if (leave.LEAVE_TYPELEAVE == 3)
@@ -1245,9 +1236,9 @@ namespace Report.FolderReportUserControls
                             ClassBillSubM.MissionFee = (double)hok1.LEGALSTATUSPRIVATE_AMISSION.Value * j;
                             ClassBillSubM.EzafeKariFee = (txbEzafekarFee.Text == "" ? 0 : double.Parse(txbEzafekarFee.Text));
                             ClassBillSubM.AbsentTime = (Gayeb / 60).ToString();
-                            // txtrozkarkard is filled only near the end of the method, so this
-                            // reads the value left over from any earlier run.
-                            ClassBillSubM.NumberOfDayWork = (txtrozkarkard.Text == "" ? 0 : double.Parse(txtrozkarkard.Text));
+                            // Days worked are worked out here the same way txtrozkarkard is
+                            // filled near the end of the method.
+                            ClassBillSubM.NumberOfDayWork = (enddate.Date - startDate.Date).TotalDays + 1 - AbsendDayscount;
                             // Only the calculated overtime is stored here. Manual overtime is left
                             // out.
                             ClassBillSubM.EzafeKatiTime = (Ezafe.TotalMinutes / 60).ToString();
@@ -1317,7 +1308,7 @@ namespace Report.FolderReportUserControls
                             ClassBillSubM.MissionFee = (double)hok1.LEGALSTATUSPRIVATE_AMISSION.Value * j;
                             ClassBillSubM.EzafeKariFee = (txbEzafekarFee.Text == "" ? 0 : double.Parse(txbEzafekarFee.Text));
                             ClassBillSubM.AbsentTime = (Gayeb / 60).ToString();
-                            ClassBillSubM.NumberOfDayWork = (txtrozkarkard.Text == "" ? 0 : double.Parse(txtrozkarkard.Text));
+                            ClassBillSubM.NumberOfDayWork = (enddate.Date - startDate.Date).TotalDays + 1 - AbsendDayscount;
                             ClassBillSubM.EzafeKatiTime = (Ezafe.TotalMinutes / 60).ToString();
                             ClassBillSubM.MissionTime = (mission.TotalMinutes / 60).ToString();
                             ClassBillSubM.Payam = Namemonth + "  " + Lang.ChangLanguage("General.Month", "ماه") + "     " + Lang.ChangLanguage("Fixed.Year", "سال") + "  " + pCal.GetYear(startDate);
