@@ -678,12 +678,11 @@ namespace Report.FolderReportUserControls
                         // negated when FIRSTDOCUMENT_NEGATIVE is true.
                         totalAdd = int.Parse(Math.Round((first.FIRSTDOCUMENT_HOURS !=null? first.FIRSTDOCUMENT_HOURS.Value * 100 * 60 : 0) / 100).ToString());
                         totalAdd = (first.FIRSTDOCUMENT_NEGATIVE != null && first.FIRSTDOCUMENT_NEGATIVE == true ? totalAdd * -1 : totalAdd);
-                        // The combined total is set only when the flag is null or false. When it
-                        // is true, totalall stays 0. With no first document, totalAdd and totalall
-                        // both stay 0.
+                        // The combined total adds the signed opening minutes to the accrued ones.
+                        // With no first document, totalAdd and totalall both stay 0.
                         if (first.FIRSTDOCUMENT_NEGATIVE == null)
-                            totalall = totalH + totalM;
-                        else if (first.FIRSTDOCUMENT_NEGATIVE == false)
+                            totalall = ((int)totalT + totalAdd) / 60 + double.Parse((totalT + totalAdd).ToString()) % 60 / 100;
+                        else
                         {
 
                             // Accrued plus opening minutes in h.mm form. For example, 450 + 120 =
