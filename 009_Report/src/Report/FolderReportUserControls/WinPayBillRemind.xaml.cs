@@ -74,7 +74,7 @@ namespace Report.FolderReportUserControls
                         : DataBase.ClassDataBaseAsan7.dateTime.Date;
                     dataa.ADVANCED_DATESET = DateTime.Now;
                     dataa.ADVANCED_STATE = false;
-                    dataa.ADVANCED_AMONT = double.Parse(txtPayNow.Text);
+                    dataa.ADVANCED_AMONT = double.Parse(txtPayNow.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo("fa-IR"));
                     dataa.PERSONALID = personalid;
                     dataa.USERID = DataBase.ClassDataBaseAsan7.USID.ToString();
                     dataa.ADVANCED_DESCRIPTION = txtdescription.Text;
@@ -107,7 +107,7 @@ namespace Report.FolderReportUserControls
                 // The text is parsed back after each key, so it may already hold group separators
                 // from the previous pass. Only thousands separators are allowed, so the value is a
                 // whole number.
-                double d = double.Parse((sender as TextBox).Text, System.Globalization.NumberStyles.AllowThousands);
+                double d = double.Parse((sender as TextBox).Text, System.Globalization.NumberStyles.AllowThousands, cul);
                 (sender as TextBox).Text = string.Format(cul, "{0:N0}", d);
                
                 (sender as TextBox).Select((sender as TextBox).Text.Length, 0);
