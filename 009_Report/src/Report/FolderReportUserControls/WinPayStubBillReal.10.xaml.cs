@@ -150,10 +150,10 @@ namespace Report.FolderReportUserControls
                 int totalkarkard = 0;
 
                 DateTime StartYear = convertDT.Getyearstarts(StartDate.Date);
-                // When the end of the earliest balance-sheet cycle falls on today, counting
-                // restarts from that date. Only leave starting on or after it is kept, and
+                // When a balance-sheet cycle exists, counting restarts from the end of the
+                // earliest one. Only leave starting on or after it is kept, and
                 // StartYear moves to it.
-                if (DtEndCycle == DateTime.Now.Date)
+                if (qDataBase.Count > 0)
                 {
                     payRollLeaves =
                         payRollLeaves.Where(w => w.LEAVE_DATESTART.Value.Date >= DtEndCycle.Date).ToList();
