@@ -65,9 +65,10 @@ namespace Report.FolderReportUserControls
                 }
                 if (qbimehPrivate.BIMEHPRIVATE_NAOVERTIME ==true )
                     {
-                        // Unlike Valu_e, double.Parse throws on empty or formatted text. Every
-                        // flagged field used from here on must hold plain numeric text.
-                        bimehValue = bimehValue + double.Parse(txtRegularOverTimePrice.Text);
+                        // Unlike Valu_e, double.Parse throws on empty or formatted text, so empty
+                        // text is read as "0" here. Every other flagged field used from here on
+                        // must hold plain numeric text.
+                        bimehValue = bimehValue + double.Parse(txtRegularOverTimePrice.Text!="" ? txtRegularOverTimePrice.Text : "0");
                     }
                     if (qbimehPrivate.BIMEHPRIVATE_FAOVERTIME ==true )
                     {
@@ -131,7 +132,7 @@ namespace Report.FolderReportUserControls
                     }
                     if (qbimehPrivate.BIMEHPRIVATE_RefahAndAngize ==true)
                     {
-                        // Only this field treats empty text as 0 before parsing. The same guard
+                        // This field treats empty text as 0 before parsing. The same guard
                         // appears in every branch that reads it.
                         bimehValue = bimehValue + double.Parse(txtRefahAndAngize.Text!="" ? txtRefahAndAngize.Text : "0");
                     }
