@@ -206,22 +206,26 @@ namespace Report.FolderReportUserControls
                 // Runs only when the edited column is the instalment column; the header is
                 // compared with its translated text, so it must match the current language
                 // exactly.
-                if (e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
+                if (e.EditAction == System.Windows.Controls.DataGridEditAction.Commit && e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
                 {
                     double count = 0;
 
                     ClassLoan dd = dtgsource.Where(w => w.ID == (e.Row.Item as ClassLoan).ID).FirstOrDefault();
+                    // The row item still holds the old instalment here, so the new one is read
+                    // from the cell editor.
+                    double newInsAmount = Valu_e((e.EditingElement as System.Windows.Controls.TextBox).Text);
 
 
 
                     // dtgloanInsAmont holds the instalment before this edit, so new minus old is
                     // the change. Example: remaining 300, old instalment 100, new 450 gives 300 -
                     // 350 = -50, which is rejected.
-                    if ((e.Row.Item as ClassLoan).LOAN_Remind - ((e.Row.Item as ClassLoan).LOAN_INSAMOUNT - dtgloanInsAmont) < 0)
+                    if ((e.Row.Item as ClassLoan).LOAN_Remind - (newInsAmount - dtgloanInsAmont) < 0)
                     {
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.MostTheRemainingAmountWillBeEnteredCheck", "مبلغ وارد شده بیشتر از مانده می گردد بررسی کنید"), "", System.Windows.MessageBoxButton.OK);
-                        // On rejection the method returns before the re-bind and the total update,
-                        // and the edited row still shows the new value.
+                        // On rejection the edit is cancelled, so the previous instalment stays,
+                        // and the method returns before the re-bind and the total update.
+                        e.Cancel = true;
                         return;
                     }
 
