@@ -72,6 +72,7 @@ namespace DataBase.fld_Report
                 // needs its source stream open for as long as the image is used.
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 ms.Write(imageBytes, 0, imageBytes.Length);
+                ms.Position = 0;
                 img = Image.FromStream(ms);
                 return img;
             }
