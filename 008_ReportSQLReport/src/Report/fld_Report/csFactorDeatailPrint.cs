@@ -1131,6 +1131,7 @@ namespace Report.fld_Report
                 System.Drawing.Image img;
                 MemoryStream memoryStream = new MemoryStream();
                 memoryStream.Write(blob, 0, blob.Length);
+                memoryStream.Position = 0;
                 img = System.Drawing.Image.FromStream(memoryStream);
                 return img;
             }
