@@ -475,8 +475,7 @@ namespace Report.SQLReport.Controls.CardIndex
                 else if (frmPass != null && (refer == 8 || refer == 11 || refer == 12 || refer == 13 || refer == 14 || refer == 15 || refer == 19 || refer == 24 || refer == 25 || refer == 30 || refer == 18))
                 {
                     // This has to run before the call, because the edit and delete event codes are
-                    // passed as arguments. For refers not listed in SetEvent, the codes from the
-                    // previous call are reused.
+                    // passed as arguments. For refers not listed in SetEvent, both codes are 0.
                     SetEvent((int)refer);
                     var Method = frmPass.GetType().GetMethod("loadBankOperationConfirm");
                     if (Method != null)
@@ -559,6 +558,8 @@ namespace Report.SQLReport.Controls.CardIndex
         /// </summary>
         private void SetEvent(int Refer)
         {
+            EventEdit = 0;
+            EventDelete = 0;
             if (Refer == 8)
             {
                 EventEdit = 220;
