@@ -796,8 +796,7 @@ namespace Report.SQLReport.Controls.Bank
                     if (mi1 != null)
                     {
                         // EventEdit and EventDelete come from SetEvent for this Refer. For a Refer
-                        // that SetEvent does not list, the values left over from an earlier row
-                        // are passed on.
+                        // that SetEvent does not list, both are 0.
                         object o1 = mi1.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(Selectitem), false, true, EventEdit, EventDelete });
                         Window wind1 = new Window { WindowStartupLocation = WindowStartupLocation.CenterScreen, FontSize = FontSize, FontFamily = FontFamily, Content = o1 };
                         wind1.ShowDialog();
@@ -818,6 +817,7 @@ namespace Report.SQLReport.Controls.Bank
         /// </summary>
         void SetEvent(int Refer)
         {
+            EventEdit = 0; EventDelete = 0;
             if (Refer == 8) { EventEdit = 220; EventDelete = 228; }
             else if (Refer == 11) { EventEdit = 221; EventDelete = 229; }
             else if (Refer == 25) { EventEdit = 222; EventDelete = 230; }
