@@ -472,8 +472,8 @@ namespace Report.SQLReport.Controls.CardIndex
 
         }
         /// <summary>
-        /// These fields keep their last values between clicks. A Refer that SetEvent does not list
-        /// reuses whatever the previous bank operation set.
+        /// These fields are set by SetEvent on every click. A Refer that SetEvent does not list
+        /// sets both to 0.
         /// </summary>
         int EventEdit = 0;
         int EventDelete = 0;
@@ -483,6 +483,8 @@ namespace Report.SQLReport.Controls.CardIndex
         /// </summary>
         private void SetEvent(int Refer)
         {
+            EventEdit = 0;
+            EventDelete = 0;
             if (Refer == 8)
             {
                 EventEdit = 220;
