@@ -435,7 +435,7 @@ namespace Report.SQLReport.Controls.CardIndex
 
                     if (method != null)
                     {
-                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID) });
+                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID), 0 });
                         Window wind = new Window
                         {
                             WindowStartupLocation = WindowStartupLocation.CenterScreen,
