@@ -750,7 +750,7 @@ namespace Report.SQLReport.Controls.Document
             }
             else
             {
-                if (ucCustomerRecipent.CustomerCode.ID > 0)
+                if (cmbCustomerreceipent.SelectedIndex < 0 && ucCustomerRecipent.CustomerCode.ID > 0)
                 {
                     cmbCustomerreceipent.SelectedIndex = 2;
                 }
