@@ -538,7 +538,7 @@ namespace Report.SQLReport.Controls.Jurnals
                 grdJournal.ItemsSource = lst;
                 // The countdown is set after rebinding. The rebinding's Checked events then fall
                 // within it, as described in updateTotal1.
-                IsSelect1 = (marklist != null ? marklist.Count : 0) + 1;
+                IsSelect1 = lst.Count(w => w.selectrow1) + 1;
             }
             catch (Exception ex)
             {
