@@ -497,7 +497,7 @@ namespace Report.SQLReport.Controls.Storage
 
             // Clicking the same header again flips to descending. A third click goes back to
             // ascending. A different header always starts ascending.
-            if (column != null && column.Tag.ToString() == lastHeader && AscendingSort)
+            if (column != null && column.Tag?.ToString() == lastHeader && AscendingSort)
                 AscendingSort = false;
             else
                 AscendingSort = true;
@@ -508,7 +508,7 @@ namespace Report.SQLReport.Controls.Storage
                     List<ClassAllHavale> newLst = grdHavale.ItemsSource as List<ClassAllHavale>;
 
                     // An unknown Tag leaves the list unchanged, but lastHeader is still updated.
-                    switch (column.Tag.ToString())
+                    switch (column.Tag?.ToString())
                     {
                         case "Row":
                             if (AscendingSort)
@@ -569,7 +569,7 @@ namespace Report.SQLReport.Controls.Storage
                             break;
                     }
                     grdHavale.ItemsSource = newLst;
-                    lastHeader = column.Tag.ToString();
+                    lastHeader = column.Tag?.ToString();
                 }
             }
         }
