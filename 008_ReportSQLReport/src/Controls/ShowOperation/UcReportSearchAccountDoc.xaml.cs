@@ -307,8 +307,8 @@ namespace Report.SQLReport.Controls.ShowOperation
                     null,
                     dtpStart.SelectedDateTime,
                     dtpEnd.SelectedDateTime,
-                    null,
-                    null,
+                    stpTime.Visibility == Visibility.Visible && tpkStart.Value != null ? new TimeSpan(tpkStart.Value.Value.Hour, tpkStart.Value.Value.Minute, 0) : (TimeSpan?)null,
+                    stpTime.Visibility == Visibility.Visible && tpkEnd.Value != null ? new TimeSpan(tpkEnd.Value.Value.Hour, tpkEnd.Value.Value.Minute, 59) : (TimeSpan?)null,
                     StartNum != null ? (decimal?)StartNum.Value : null,
                     EndNum != null ? (decimal?)EndNum.Value : null,
 
