@@ -226,9 +226,9 @@ namespace Report.SQLReport.Controls
                 if (rdoInLevel.IsChecked == true) // so load all details
                 {
                     
-                    // The detail view passes the raw picker dates, not the time-adjusted range, so
-                    // the time pickers have no effect here. Level 3 selects the detail query.
-                    lstResult = new ClassFillMyForm().GetAllDocumentTajmiee(null, 3, ucAccount.SelectCoding.Coding == 0 || (cmbAccountingCode.SelectedIndex <= 0 && !IsTaraz) ? (string)null : ucAccount.SelectCoding.Coding.ToString(), dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime, null, null,null, cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : floatid, ucPaging.PageIndex, ucPaging.PageSize, out count, out sumBes, out sumBed);
+                    // The detail view passes the raw picker dates, and the picked times while the
+                    // time pickers are shown. Level 3 selects the detail query.
+                    lstResult = new ClassFillMyForm().GetAllDocumentTajmiee(null, 3, ucAccount.SelectCoding.Coding == 0 || (cmbAccountingCode.SelectedIndex <= 0 && !IsTaraz) ? (string)null : ucAccount.SelectCoding.Coding.ToString(), dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime, null, stpTime.Visibility == Visibility.Visible ? startDate.TimeOfDay : (TimeSpan?)null, stpTime.Visibility == Visibility.Visible ? endDate.TimeOfDay : (TimeSpan?)null, cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : floatid, ucPaging.PageIndex, ucPaging.PageSize, out count, out sumBes, out sumBed);
                     // Clearing ItemsSource first forces the grid to rebind even when the same list
                     // instance comes back.
                     grdAllDocumentReport.ItemsSource = null;
@@ -239,7 +239,7 @@ namespace Report.SQLReport.Controls
                 {
                     // The all-level view asks for level 1 and the one-level view for level 2,
                     // matching the values kept in ChosenRadioForLevel.
-                    lstResult = new ClassFillMyForm().GetAllDocument(null, rdoAllLevel.IsChecked == true ? 1 : 2, ucAccount.SelectCoding.Coding == 0 || (cmbAccountingCode.SelectedIndex <= 0 && !IsTaraz) ? (string)null : ucAccount.SelectCoding.Coding.ToString(), startDate, endDate, null, cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : floatid, null, null, ucPaging.PageIndex, ucPaging.PageSize, out count, out sumBes, out sumBed);
+                    lstResult = new ClassFillMyForm().GetAllDocument(null, rdoAllLevel.IsChecked == true ? 1 : 2, ucAccount.SelectCoding.Coding == 0 || (cmbAccountingCode.SelectedIndex <= 0 && !IsTaraz) ? (string)null : ucAccount.SelectCoding.Coding.ToString(), startDate, endDate, null, cmbFloatCode.SelectedIndex > 0 ? ((cmbFloatCode.SelectedItem as csFloatCode).floatCodeID) : floatid, stpTime.Visibility == Visibility.Visible ? startDate.TimeOfDay : (TimeSpan?)null, stpTime.Visibility == Visibility.Visible ? endDate.TimeOfDay : (TimeSpan?)null, ucPaging.PageIndex, ucPaging.PageSize, out count, out sumBes, out sumBed);
                     grdAllDocumentReport.ItemsSource = null;
                     grdAllDocumentReport.ItemsSource = lstResult;
                     ColshowOperation.Visible = true;
