@@ -25,9 +25,8 @@ namespace Report.Class
     public partial class ClassMakeReport
     {
         /// <summary>
-        /// Handles the image request for one row and, when a photo is present, moves
-        /// PersonalTableNew to the next row. So each row with a photo raises this event exactly
-        /// once, and rows without a photo leave the position unchanged.
+        /// Handles the image request for one row and moves PersonalTableNew to the next row,
+        /// whether or not a photo exists.
         /// </summary>
         public void ImagePrimitive5_GetImageData(object sender, StiGetImageDataEventArgs e)
         {
@@ -41,9 +40,10 @@ namespace Report.Class
                 // below is read from this same stream.
                 myBitmapImage.StreamSource = new MemoryStream(stiReport5.PersonalTableNew.PICTURE_PICTURE.ToArray());
                 myBitmapImage.EndInit();
+                myBitmapImage.StreamSource.Position = 0;
                 e.Value = System.Drawing.Image.FromStream(myBitmapImage.StreamSource);
-                stiReport5.PersonalTableNew.Next();
             }
+            stiReport5.PersonalTableNew.Next();
         }
         public void TableTitile5(object sender, StiGetValueEventArgs e)
         {
