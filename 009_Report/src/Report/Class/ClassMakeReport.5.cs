@@ -11,6 +11,8 @@ namespace Report.Class
     {
         public void ImagePrimitive4_GetImageData(object sender, Stimulsoft.Report.Events.StiGetImageDataEventArgs e)
         {
+            if (stiReport4.PersonalTableNew.PICTURE_PICTURE != null)
+            {
             System.Windows.Media.Imaging.BitmapImage bi3 = new System.Windows.Media.Imaging.BitmapImage();
             bi3.BeginInit();
             bi3.CreateOptions = System.Windows.Media.Imaging.BitmapCreateOptions.None;
@@ -21,6 +23,7 @@ namespace Report.Class
             bi3.EndInit();
             bi3.StreamSource.Position = 0;
             e.Value = System.Drawing.Image.FromStream(bi3.StreamSource);
+            }
             // Advances the table one row per image request, so each photo is read from the next
             // record; the report must ask for images in row order.
             stiReport4.PersonalTableNew.Next();
@@ -84,8 +87,8 @@ namespace Report.Class
             }
             else
             {
-                // Any other field is shown as its plain text; a null value throws here.
-                e.Value = stiReport4.PersonalTableNew[sender.ToString()].ToString();
+                // Any other field is shown as its plain text; a null value leaves the cell empty.
+                e.Value = stiReport4.PersonalTableNew[sender.ToString()]?.ToString();
             }
         }
     }
