@@ -282,6 +282,7 @@ namespace Report.Class
             // System.Drawing, which decodes the image itself.
             CurrentPicture.StreamSource = new System.IO.MemoryStream(stiReport1.PersonalTableNew.PICTURE_PICTURE.ToArray());
             CurrentPicture.EndInit();
+            CurrentPicture.StreamSource.Position = 0;
             e.Value =  System.Drawing.Image.FromStream(CurrentPicture.StreamSource);
             }
             // The photo cell counts toward the same per-row counter as TableValue1, so the
