@@ -46,6 +46,7 @@ namespace Report.Class
             bi.EndInit();
             // The drawing image is built from the same stream the BitmapImage read, so the stream
             // must stay open until this line.
+            bi.StreamSource.Position = 0;
             e.Value = Image.FromStream(bi.StreamSource);
             }
 
