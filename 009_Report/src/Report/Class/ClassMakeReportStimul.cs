@@ -38,10 +38,9 @@ namespace Report.Class
                 stiReport5.TextValueDateFrom.GetValue += TableTitile5;
                 stiReport5.TextValueDateTo.Name = "";
                 stiReport5.TextValueDateTo.GetValue += TableTitile5;
-                // FirstOrDefault returns null when the companies table has no rows, and reading
-                // COMPANY_CNAMEPERSIAN then throws. The ?? only covers a company row whose Persian
-                // name is null.
-                stiReport5.TextValueCompany.Name = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.PayRollCompanies.FirstOrDefault().COMPANY_CNAMEPERSIAN ?? "";
+                // When the companies table has no rows, or the Persian name is null, the caption
+                // is empty.
+                stiReport5.TextValueCompany.Name = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.PayRollCompanies.FirstOrDefault()?.COMPANY_CNAMEPERSIAN ?? "";
                 stiReport5.TextValueCompany.GetValue += TableTitile5;
                 // Today's date is taken once, when the report is built, and converted to a
                 // Persian-calendar string. Every page shows that same date.
