@@ -171,10 +171,9 @@ namespace Report.Class
             stiReport3.TextValueDateFrom.GetValue += TableTitile3;
             stiReport3.TextValueDateTo.Name = "";
             stiReport3.TextValueDateTo.GetValue += TableTitile3;
-            // The first company's Persian name becomes the header. FirstOrDefault returns null
-            // when there are no companies, and the property access would then throw before ?? is
-            // reached.
-            stiReport3.TextValueCompany.Name = ClassDataBaseGartevel7.gartevel_dbGartevel7.PayRollCompanies.FirstOrDefault().COMPANY_CNAMEPERSIAN ?? "";
+            // The first company's Persian name becomes the header. With no companies, or a null
+            // name, the header is empty.
+            stiReport3.TextValueCompany.Name = ClassDataBaseGartevel7.gartevel_dbGartevel7.PayRollCompanies.FirstOrDefault()?.COMPANY_CNAMEPERSIAN ?? "";
             stiReport3.TextValueCompany.GetValue += TableTitile3;
             stiReport3.TextValueDate.Name = convertorDateAndTime.ConvertDateTimeEnglishToStringPersian(DateTime.Now);
             stiReport3.TextValueDate.GetValue += TableTitile3;
