@@ -43,7 +43,7 @@ namespace Report.Class
 
             // The Name carries the text for this caption: the Persian name of the first company
             // row, with a null name becoming an empty string.
-            stiReport4.TextValueCompany.Name = (ClassDataBaseAsan7.asan_dbAsan7.PayRollCompanies.FirstOrDefault().COMPANY_CNAMEPERSIAN) ?? "";
+            stiReport4.TextValueCompany.Name = (ClassDataBaseAsan7.asan_dbAsan7.PayRollCompanies.FirstOrDefault()?.COMPANY_CNAMEPERSIAN) ?? "";
             stiReport4.TextValueCompany.GetValue += TableTitile4;
 
             // Today's date in the Persian calendar goes into the caption's Name, the same way as
