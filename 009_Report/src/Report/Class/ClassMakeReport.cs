@@ -68,7 +68,7 @@ namespace Report.Class
 
             // This shows the Persian name of the first company row, or an empty string when that
             // name is null.
-            stiReport1.TextValueCompany.Name = ClassDataBaseGartevel7.gartevel_dbGartevel7.PayRollCompanies.FirstOrDefault().COMPANY_CNAMEPERSIAN ?? "";
+            stiReport1.TextValueCompany.Name = ClassDataBaseGartevel7.gartevel_dbGartevel7.PayRollCompanies.FirstOrDefault()?.COMPANY_CNAMEPERSIAN ?? "";
             stiReport1.TextValueCompany.GetValue += TableTitile1;
 
             stiReport1.TextValueDate.Name = Convertor.ConvertDateTimeEnglishToStringPersian(DateTime.Now);
