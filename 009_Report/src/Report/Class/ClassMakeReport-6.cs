@@ -150,6 +150,7 @@ namespace Report.Class
                 tablePrimitive1.Components.Clear();
                 tablePrimitive1.Name = "TablePrimitive6" + element.PERSONAL_NPERSSONAL;
 
+                CoordinatesY = 0;
                 foreach (var item in HeaderAndPath)
                 {
                     // The dependants and referrer/guarantor headers have their own layout, so they
@@ -161,7 +162,7 @@ namespace Report.Class
                         // Each row is a 10-wide cell followed by a 3-wide cell starting at X 10,
                         // giving 13 in total. The RightToLeft table mirrors this order on the
                         // page.
-                        tableCell5.ClientRectangle = new RectangleD(CoordinatesX, 0, 10, 0.5);
+                        tableCell5.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 10, 0.5);
                         tableCell5.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                         tableCell5.JoinCells = new int[0];
                         tableCell5.Restrictions = Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowSelect | Stimulsoft.Report.Components.StiRestrictions.AllowChange;
@@ -185,7 +186,7 @@ namespace Report.Class
 
                         CoordinatesX += 10;
                         var tableCellValue5 = new StiTableCell();
-                        tableCellValue5.ClientRectangle = new RectangleD(CoordinatesX, 0, 3, 0.5);
+                        tableCellValue5.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 3, 0.5);
                         tableCellValue5.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                         tableCellValue5.JoinCells = new int[0];
                         tableCellValue5.Restrictions = Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowSelect | Stimulsoft.Report.Components.StiRestrictions.AllowChange;
@@ -208,6 +209,7 @@ namespace Report.Class
                         // name is a running counter kept across employees and reset only after the
                         // report is shown.
                         name++;
+                        CoordinatesY += 0.5;
                     }
                 }
 
