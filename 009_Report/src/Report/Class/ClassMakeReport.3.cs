@@ -251,13 +251,14 @@ namespace Report.Class
                 dataBandPrimitive.Components.Add(tablePrimitive);
                 tablePrimitive.Components.Clear();
                 tablePrimitive.Name = "TablePrimitive3" + item1.PERSONAL_NPERSSONAL;
+                CoordinatesY = 0;
                 foreach (HeaderAndPathClass data in HeaderAndPath)
                 {
                     // X is reset on every row so that the value cell always starts at 0 and the
                     // title cell at 10.
                     CoordinatesX = 0;
                     var tableCell = new StiTableCell();
-                    tableCell.ClientRectangle = new RectangleD(CoordinatesX, 0, 10, 0.47);
+                    tableCell.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 10, 0.47);
                     tableCell.HorAlignment = StiTextHorAlignment.Center;
                     tableCell.JoinCells = new int[0];
                     tableCell.Restrictions = (StiRestrictions.AllowMove | StiRestrictions.AllowSelect |
@@ -287,7 +288,7 @@ namespace Report.Class
                     CoordinatesX = CoordinatesX + 10;
 
                     var tableCell1 = new StiTableCell();
-                    tableCell1.ClientRectangle = new RectangleD(CoordinatesX, 0, 3, 0.47);
+                    tableCell1.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 3, 0.47);
                     tableCell1.HorAlignment = StiTextHorAlignment.Center;
                     tableCell1.JoinCells = new int[0];
                     tableCell1.Restrictions = (StiRestrictions.AllowMove | StiRestrictions.AllowSelect |
@@ -311,6 +312,7 @@ namespace Report.Class
 
                     tableCell1.Name = data.Header;
                     name++;
+                    CoordinatesY += 0.47;
 
 
                 }
