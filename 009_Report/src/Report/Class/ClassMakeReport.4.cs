@@ -118,6 +118,7 @@ namespace Report.Class
                 TablePrimitive4.Components.Clear();
                 TablePrimitive4.Name = "TablePrimitive4" + item.PERSONAL_NPERSSONAL;
 
+                CoordinatesY = 0;
                 foreach(var InHeaderAndPath in HeaderAndPath)
                 {
                     // The "تحت تکفل" and "معرف/ضامن" entries are left out of the personal table.
@@ -127,7 +128,7 @@ namespace Report.Class
                         //Values
                         CoordinatesX = 0.0;
                         StiTableCell TableValue = new StiTableCell();
-                        TableValue.ClientRectangle = new RectangleD(CoordinatesX, 0, 10, 0.5);
+                        TableValue.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 10, 0.5);
                         TableValue.HorAlignment = StiTextHorAlignment.Center;
                         TableValue.JoinCells = new int[0];
                         TableValue.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
@@ -152,7 +153,7 @@ namespace Report.Class
                         CoordinatesX += 10;
 
                         StiTableCell TableTitile = new StiTableCell();
-                        TableTitile.ClientRectangle = new RectangleD(CoordinatesX, 0, 3, 0.5);
+                        TableTitile.ClientRectangle = new RectangleD(CoordinatesX, CoordinatesY, 3, 0.5);
                         TableTitile.HorAlignment = StiTextHorAlignment.Center;
                         TableTitile.JoinCells = new int[0];
                         TableTitile.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
@@ -172,6 +173,7 @@ namespace Report.Class
                         TablePrimitive4.Components.Add(TableTitile);
                         TableTitile.Name = InHeaderAndPath.Header;
                         name++;
+                        CoordinatesY += 0.5;
                     }
                 }
 
