@@ -15,6 +15,12 @@ namespace AccountingTests
         }
 
         [Fact]
+        public void The_Persian_kaf_0x98_converts_like_the_Arabic_kaf_0xDF()
+        {
+            Assert.Equal(ssCvt.win_To_iran("\u00DF"), ssCvt.win_To_iran("\u0098"));
+        }
+
+        [Fact]
         public void Amounts_are_printed_as_rounded_en_US_thousands_whatever_the_format()
         {
             Assert.Equal("1,234,568", string.Format(new FormatProviderAsan(), "{0:C2}", 1234567.8m));
