@@ -63,6 +63,15 @@ namespace AccountingTests
         }
 
         [Fact]
+        public void Grace_minutes_on_an_on_time_day_leave_no_negative_absence()
+        {
+            TimeSpan? late, absent;
+
+            state.GetDirkard(At(8), At(16), Punches(8, 16), TimeSpan.Zero, new List<PayRollLeave>(), out late, out absent, 5);
+            Assert.Equal(TimeSpan.Zero, absent);
+        }
+
+        [Fact]
         public void With_the_shift_start_punched_the_absence_is_the_shift_less_all_punched_time()
         {
             TimeSpan? late, absent;
