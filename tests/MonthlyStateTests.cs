@@ -109,6 +109,19 @@ namespace AccountingTests
         }
 
         [Fact]
+        public void Punches_outside_the_shift_keep_a_full_day_leave_and_an_hourly_leave_under_their_own_kinds()
+        {
+            TimeSpan? leave, sick, unpaid, notAbsent, bonus;
+            string description;
+
+            // Punched 17:00-18:00 after an 08:00-16:00 shift; hourly leave (kind 1) listed before the full-day sick leave.
+            state.GetLeav(At(8), At(16), Punches(17, 18), new List<PayRollLeave> { Leave(1, false, 10, 12), Leave(2, true, 0, 24) }, null,
+                out leave, out sick, out unpaid, out notAbsent, out bonus, out description);
+            Assert.Equal(TimeSpan.FromHours(8), sick);
+            Assert.Equal(TimeSpan.FromHours(2), leave);
+        }
+
+        [Fact]
         public void An_hourly_leave_between_punches_counts_whole_and_one_overlapping_a_punch_loses_the_overlap()
         {
             TimeSpan? leave, sick, unpaid, notAbsent, bonus;
