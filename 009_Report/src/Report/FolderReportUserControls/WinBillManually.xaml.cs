@@ -1363,13 +1363,13 @@ namespace Report.FolderReportUserControls
             {
                 // The column is found by its translated header text, so the header must match this
                 // translation key.
-                if (e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
+                if (e.EditAction == DataGridEditAction.Commit && e.Column.Header.ToString() == Lang.ChangLanguage("General.InstalmentAmount", "مبلغ قسط"))
                 {
                     double dtgloansum = 0;
 
                     ClassLoan tempitem = dtgsource.Where(w => w.ID == (e.Row.Item as ClassLoan).ID).FirstOrDefault();
 
-                    tempitem.LOAN_INSAMOUNT = (e.Row.Item as ClassLoan).LOAN_INSAMOUNT;
+                    tempitem.LOAN_INSAMOUNT = Valu_e((e.EditingElement as TextBox).Text);
                     // The remainder moves by the change in instalment. For example, an old
                     // instalment of 1,000,000, a new one of 1,500,000 and a remainder of 4,000,000
                     // give 4,000,000 − 500,000 = 3,500,000.
@@ -1386,8 +1386,11 @@ namespace Report.FolderReportUserControls
 
                 // The items source is cleared and set again so the rows redraw with the changed
                 // values.
-                dtgloan.ItemsSource = null;
-                dtgloan.ItemsSource = dtgsource;
+                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() =>
+                {
+                    dtgloan.ItemsSource = null;
+                    dtgloan.ItemsSource = dtgsource;
+                }));
             }
             catch (Exception ex)
             {
