@@ -205,8 +205,11 @@ namespace Report.FolderReportUserControls
                 GetSumtxt_in_Form();
                 // Setting ItemsSource to null and then back forces the grid to re-read the changed
                 // remainder values.
-                dtgloan.ItemsSource = null;
-                dtgloan.ItemsSource = dtgsource;
+                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() =>
+                {
+                    dtgloan.ItemsSource = null;
+                    dtgloan.ItemsSource = dtgsource;
+                }));
             }
             catch (Exception ex) { SharedDLL.ClassExceptions.exeption(ex, ""); }
 
