@@ -230,7 +230,7 @@ namespace Report.FolderReportUserControls
                     }
 
                   
-                    dd.LOAN_INSAMOUNT = (e.Row.Item as ClassLoan).LOAN_INSAMOUNT;
+                    dd.LOAN_INSAMOUNT = newInsAmount;
                     // Moves the remaining balance by the same change, so instalment plus remaining
                     // stays constant. Example: remaining 300, old 100, new 150 gives 250.
                     dd.LOAN_Remind = (e.Row.Item as ClassLoan).LOAN_Remind - ((e.Row.Item as ClassLoan).LOAN_INSAMOUNT - dtgloanInsAmont);
