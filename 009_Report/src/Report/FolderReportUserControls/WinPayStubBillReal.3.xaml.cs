@@ -250,8 +250,11 @@ namespace Report.FolderReportUserControls
 
                 // Setting the source to null first forces the grid to re-read the list; assigning
                 // the same list again would not refresh it.
-                dtgloan.ItemsSource = null;
-                dtgloan.ItemsSource = dtgsource;
+                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() =>
+                {
+                    dtgloan.ItemsSource = null;
+                    dtgloan.ItemsSource = dtgsource;
+                }));
 
             }
             catch (Exception ex)
