@@ -60,8 +60,8 @@ namespace Report.FolderReportUserControls
                 if (qbimehPrivate.BIMEHPRIVATE_NAOVERTIME == true)
                 {
                     // double.Parse uses the current culture and throws on empty or non-numeric
-                    // text. Only the RefahAndAngize item maps empty text to "0" before parsing.
-                    BimehPlus += double.Parse(txtRegularOverTimePrice.Text);
+                    // text, so empty text is read as "0" here, as the RefahAndAngize item does.
+                    BimehPlus += double.Parse((txtRegularOverTimePrice.Text != "") ? txtRegularOverTimePrice.Text : "0");
                 }
                 if (qbimehPrivate.BIMEHPRIVATE_FAOVERTIME == true)
                 {
