@@ -415,15 +415,16 @@ namespace Report.FolderReportUserControls
 
                 leagalprivate = ClassDataBaseAsan7.asan_dbAsan7.PayRollLegalStatusPrivates.Where(w => w.PERSONALID == personalID).FirstOrDefault();
                 leagalpublic = ClassDataBaseAsan7.asan_dbAsan7.PayRollLegalStatusPublics.FirstOrDefault();
+                // The general insurance settings are needed whenever the person has no private
+                // ones, whatever the legal status.
+                if (qbimehPrivate == null)
+                    qbimehPublic = ClassDataBaseAsan7.asan_dbAsan7.PayRollBIMEHPUBLICs.FirstOrDefault();// bimeh day
 
 
                 // With no per-person legal status, the public row is used. It must exist, or the
                 // Value reads below throw.
                 if (leagalprivate == null)//melat
                 {
-
-                    qbimehPublic = ClassDataBaseAsan7.asan_dbAsan7.PayRollBIMEHPUBLICs.FirstOrDefault();// bimeh day
-
 
                     nightstart = new TimeSpan(leagalpublic.LEGALSTATUSPUBLIC_STNSHIFT.Value.Hours, leagalpublic.LEGALSTATUSPUBLIC_STNSHIFT.Value.Minutes, 0);
                     nightend = new TimeSpan(leagalpublic.LEGALSTATUSPUBLIC_ETNSHIFT.Value.Hours, leagalpublic.LEGALSTATUSPUBLIC_ETNSHIFT.Value.Minutes, 0);
