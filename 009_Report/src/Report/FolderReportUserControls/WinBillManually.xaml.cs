@@ -1907,7 +1907,7 @@ namespace Report.FolderReportUserControls
                         // The typed number is parsed allowing thousands separators, then rewritten
                         // with grouping for the fa-IR culture. The caret is then moved to the end
                         // so typing continues.
-                        double datascharge = Double.Parse((sender as TextBox).Text, System.Globalization.NumberStyles.AllowThousands);
+                        double datascharge = Double.Parse((sender as TextBox).Text, System.Globalization.NumberStyles.AllowThousands, cul);
                         (sender as TextBox).Text = String.Format(cul, "{0:N0}", datascharge);
                         (sender as TextBox).Select((sender as TextBox).Text.Length, 0);
                     }
@@ -2107,7 +2107,7 @@ namespace Report.FolderReportUserControls
                     // Thousands separators already in the text are accepted, so re-entering a
                     // grouped value keeps working. Text that cannot be parsed shows a message
                     // instead.
-                    double datascharge = Double.Parse((sender as TextBox).Text, System.Globalization.NumberStyles.AllowThousands);
+                    double datascharge = Double.Parse((sender as TextBox).Text, System.Globalization.NumberStyles.AllowThousands, cul);
                     (sender as TextBox).Text = String.Format(cul, "{0:N0}", datascharge);
                     (sender as TextBox).Select((sender as TextBox).Text.Length, 0);
                 }
