@@ -373,7 +373,7 @@ namespace Report.FolderReportUserControls
                 {
                     System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("fa-IR");
 
-                    double thisNumber = double.Parse((sender as System.Windows.Controls.TextBox).Text, System.Globalization.NumberStyles.AllowThousands);
+                    double thisNumber = double.Parse((sender as System.Windows.Controls.TextBox).Text, System.Globalization.NumberStyles.AllowThousands, ci);
                     (sender as System.Windows.Controls.TextBox).Text = string.Format(ci, "{0:N0}", thisNumber);
 
                     (sender as System.Windows.Controls.TextBox).Select((sender as System.Windows.Controls.TextBox).Text.Length, 0);
