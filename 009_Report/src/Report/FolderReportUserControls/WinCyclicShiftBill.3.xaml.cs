@@ -299,7 +299,7 @@ namespace Report.FolderReportUserControls
                     CultureInfo provider = new CultureInfo("fa-IR");
                     // Thousands separators are allowed, so text this method formatted earlier
                     // parses again on the next key press.
-                    double num = Double.Parse((sender as TextBox).Text, NumberStyles.AllowThousands);
+                    double num = Double.Parse((sender as TextBox).Text, NumberStyles.AllowThousands, provider);
 
                     (sender as TextBox).Text = string.Format(provider, "{0:N0}", num);
                     (sender as TextBox).Select((sender as TextBox).Text.Length, 0);
