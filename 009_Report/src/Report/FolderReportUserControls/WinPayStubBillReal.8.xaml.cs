@@ -292,7 +292,7 @@ namespace Report.FolderReportUserControls
                     // formatted parses again on the next key. The number is redisplayed with fa-IR
                     // grouping and no decimals. The caret is moved to the end because replacing
                     // the Text resets it.
-                    double amount = double.Parse((sender as TextBox).Text, NumberStyles.AllowThousands);
+                    double amount = double.Parse((sender as TextBox).Text, NumberStyles.AllowThousands, culture);
                     (sender as TextBox).Text = string.Format(culture, "{0:N0}", amount);
                     (sender as TextBox).Select((sender as TextBox).Text.Length, 0);
                 }
