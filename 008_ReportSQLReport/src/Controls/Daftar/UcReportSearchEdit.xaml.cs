@@ -724,9 +724,10 @@ namespace Report.SQLReport.Controls.Daftar
 
         private void lsvEditOperations_Click(object sender, RoutedEventArgs e)
         {
-            // myHeader.Tag is read before the null check below, so a click whose source is not a
-            // column header throws.
+            // A click whose source is not a column header is ignored.
             System.Windows.Controls.GridViewColumnHeader myHeader = e.OriginalSource as System.Windows.Controls.GridViewColumnHeader;
+            if (myHeader == null)
+                return;
             List<csAllEditDocument> allEdit ;
             // A second click on the same header flips to descending; any other header, or a third
             // click, starts ascending.
