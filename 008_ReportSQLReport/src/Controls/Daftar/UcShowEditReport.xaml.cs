@@ -50,7 +50,8 @@ namespace Report.SQLReport.Controls.Daftar
         /// <summary>
         /// Mirrors scrolling in both directions so matching fields stay side by side. Setting the
         /// other viewer's offset raises its own ScrollChanged, which writes the same offsets back
-        /// and stops once they agree.
+        /// and stops once they agree. An offset clamped at the end of the shorter viewer is not
+        /// written back to a viewer scrolled further down or across.
         /// </summary>
         private void ScrollChanged_1(object sender, ScrollChangedEventArgs e)
         {
@@ -58,13 +59,17 @@ namespace Report.SQLReport.Controls.Daftar
             {
                 if (sender == this.scvPrev)
                 {
-                    this.scvNext.ScrollToVerticalOffset(e.VerticalOffset);
-                    this.scvNext.ScrollToHorizontalOffset(e.HorizontalOffset);
+                    if (!(e.VerticalOffset >= this.scvPrev.ScrollableHeight && this.scvNext.VerticalOffset > e.VerticalOffset))
+                        this.scvNext.ScrollToVerticalOffset(e.VerticalOffset);
+                    if (!(e.HorizontalOffset >= this.scvPrev.ScrollableWidth && this.scvNext.HorizontalOffset > e.HorizontalOffset))
+                        this.scvNext.ScrollToHorizontalOffset(e.HorizontalOffset);
                 }
                 else
                 {
-                    this.scvPrev.ScrollToVerticalOffset(e.VerticalOffset);
-                    this.scvPrev.ScrollToHorizontalOffset(e.HorizontalOffset);
+                    if (!(e.VerticalOffset >= this.scvNext.ScrollableHeight && this.scvPrev.VerticalOffset > e.VerticalOffset))
+                        this.scvPrev.ScrollToVerticalOffset(e.VerticalOffset);
+                    if (!(e.HorizontalOffset >= this.scvNext.ScrollableWidth && this.scvPrev.HorizontalOffset > e.HorizontalOffset))
+                        this.scvPrev.ScrollToHorizontalOffset(e.HorizontalOffset);
                 }
             }
             catch (Exception ex) { SharedDLL.ClassExceptions.exeption(ex); }
@@ -117,7 +122,7 @@ namespace Report.SQLReport.Controls.Daftar
                             LstComboboxNext[i].Background = Brushes.Red;
                             LstComboboxNext[i].Foreground = Brushes.Red;
                         }
-                        else if (LstComboboxPrieve[i].DisplayMemberPath != "CodingfloatRefer_floatCodeTitle" && LstComboboxPrieve[i].SelectedItem != null && LstComboboxNext[i].SelectedItem != null && (LstComboboxPrieve[i].SelectedItem as ComboBoxItem)?.Content?.ToString() != (LstComboboxNext[i].SelectedItem as ComboBoxItem)?.Content?.ToString())
+                        else if (LstComboboxPrieve[i].DisplayMemberPath != "CodingfloatRefer_floatCodeTitle" && LstComboboxPrieve[i].SelectedItem != null && LstComboboxNext[i].SelectedItem != null && ((LstComboboxPrieve[i].SelectedItem as ComboBoxItem)?.Content?.ToString() ?? LstComboboxPrieve[i].Text) != ((LstComboboxNext[i].SelectedItem as ComboBoxItem)?.Content?.ToString() ?? LstComboboxNext[i].Text))
                         {
                             LstComboboxNext[i].BorderThickness = new Thickness(100);
                             LstComboboxNext[i].BorderBrush = Brushes.Red;
@@ -178,8 +183,8 @@ namespace Report.SQLReport.Controls.Daftar
                 {
                     if (newDatagrd_id[i] != null && newDatagrd_id[i].Content is TextBlock)
                     {
-                        // Assumes the old cell at the same index also holds a TextBlock.
-                        if (Olddatagrd_id.Count > i && Olddatagrd_id[i] != null && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
+                        // Compared only when the old cell at the same index also holds a TextBlock.
+                        if (Olddatagrd_id.Count > i && Olddatagrd_id[i]?.Content is TextBlock && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
                             newDatagrd_id[i].Background = Brushes.Pink;
                     }
                     // A cell with no old counterpart is treated as an addition and always marked.
@@ -234,7 +239,7 @@ namespace Report.SQLReport.Controls.Daftar
                 {
                     if (newDatagrd_id[i] != null && newDatagrd_id[i].Content is TextBlock)
                     {
-                        if (Olddatagrd_id.Count > i && Olddatagrd_id[i] != null && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
+                        if (Olddatagrd_id.Count > i && Olddatagrd_id[i]?.Content is TextBlock && (newDatagrd_id[i].Content as TextBlock).Text != (Olddatagrd_id[i].Content as TextBlock).Text)
                             newDatagrd_id[i].Background = Brushes.Pink;
                     }
                     if (newDatagrd_id[i] != null && !(Olddatagrd_id.Count > i))
