@@ -68,13 +68,12 @@ namespace Report.SQLReport.Controls.Jurnals
             int pageCount = 0;
 
             decimal? docnumber = null;
-            // The number parse runs before the try block, so non-numeric text in the document
-            // number box throws out of Search itself instead of being reported by ClassExceptions;
-            // an empty box means no number filter.
-            if (txtDocNo.Text != "")
-                docnumber = decimal.Parse(txtDocNo.Text);
             try
             {
+                // The number parse runs inside the try block, so non-numeric text in the document
+                // number box is reported by ClassExceptions; an empty box means no number filter.
+                if (txtDocNo.Text != "")
+                    docnumber = decimal.Parse(txtDocNo.Text);
                 lstFactorResult = new ClassFillMyForm().FillPermanentDocumentShow(SharedClassStatic.USID
                     , cmbOrderType.SelectedIndex + 1, txtDesc.Text,
                 dtpStart.SelectedDateTime,
