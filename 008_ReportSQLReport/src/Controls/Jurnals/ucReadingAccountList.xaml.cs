@@ -149,14 +149,14 @@ namespace Report.SQLReport.Controls.Jurnals
         }
 
         /// <summary>
-        /// The data comes from FillinglstForPrint on a newly created inner list, not from the one
-        /// shown in the tab. The print title adds the current tab header.
+        /// The data comes from FillinglstForPrint on the inner list shown in the current tab.
+        /// The print title adds the current tab header.
         /// </summary>
         private void PrintTaraz(object sender, RoutedEventArgs e)
         {
             string TypeFile = (sender as Button).Tag.ToString();
 
-            ucReadingAccount_InnerList uc = new ucReadingAccount_InnerList();
+            ucReadingAccount_InnerList uc = (tbControl1.Items[tbControl1.SelectedIndex] as TabItem).Content as ucReadingAccount_InnerList ?? new ucReadingAccount_InnerList();
             var lst = uc.FillinglstForPrint;
             new Report.fld_Report.csPrintPrepare().PrintMororHesab(TypeFile, "مرور حساب ها در سطح "+Header, SharedClassStatic.USID, lst);
 
