@@ -50,6 +50,7 @@ namespace Report.SQLReport.Controls.ShowOperation
         private csLanguageManage Lang = new csLanguageManage();
         public object objMainPass;
         private int IsSelect = 0;
+        private bool isPageChanging = false;
         public object frmPass;
         public int idEditFactor { get; set; }
         /*-------------------------- [Start] Variable Hub Proxy For DashBoard ---------------------------------*/
@@ -345,7 +346,15 @@ namespace Report.SQLReport.Controls.ShowOperation
             int currentPageSize = ucPaging.PageSize;
             // Unlike the search button, this keeps the current page index, so the query fetches
             // the page the user moved to.
-            ucPaging.TotalCount = SearchBuyFactor(false);
+            isPageChanging = true;
+            try
+            {
+                ucPaging.TotalCount = SearchBuyFactor(false);
+            }
+            finally
+            {
+                isPageChanging = false;
+            }
         }
 
         #endregion
@@ -441,11 +450,12 @@ namespace Report.SQLReport.Controls.ShowOperation
 
             // Runs even after a failed search, so in that case the stored count and the dashboard
             // pager become 0. On the dashboard, the pager goes back to the first page after every
-            // search, including page changes.
+            // search, except page changes.
             this.DashBoardFactorRowCount = rowcount;
             if (IsDashBoard == true)
             {
-                ucPaging.ResetPageIndex();
+                if (!isPageChanging)
+                    ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = rowcount;
             }
 
