@@ -278,9 +278,9 @@ namespace Report.SQLReport.Controls.fld_ClearingDate
         {
             try
             {
-                // Any key release on the grid opens the selected invoice, including navigation
-                // keys.
-                ShowFactor();
+                // Releasing Enter on the grid opens the selected invoice.
+                if (e.Key == Key.Enter)
+                    ShowFactor();
             }
             catch (Exception ex)
             {
