@@ -587,7 +587,8 @@ namespace Report.SQLReport.Controls.fld_Serial {
                 if (e.Key == System.Windows.Input.Key.F2)
                 {
 
-                    this.Search();
+                    ucPaging.ResetPageIndex();
+                    ucPaging.TotalCount = this.Search();
                 }
 
             }
