@@ -179,9 +179,9 @@ namespace Report.SQLReport.Controls.fld_Serial
             try
             {
                 csSearchHeader header = new csSearchHeader();
-                // Reads SelectedProduct without a null check whenever the picker item is selected.
-                // It throws into the catch if no product was chosen.
-                header.ProductName = cmbProduct.SelectedIndex > 0 ? ucProduct.SelectedProduct.Product_Name.ToString() : null;
+                // Reads SelectedProduct whenever the picker item is selected. The name stays null
+                // if no product was chosen.
+                header.ProductName = cmbProduct.SelectedIndex > 0 ? ucProduct.SelectedProduct?.Product_Name?.ToString() : null;
                 #region CheckAccess
                 // Access right 508 is checked before anything is printed. A denied user gets a
                 // message and no print or log entry.
