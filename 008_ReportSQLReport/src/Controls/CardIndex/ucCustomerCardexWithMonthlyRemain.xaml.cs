@@ -352,7 +352,7 @@ namespace Report.SQLReport.Controls.CardIndex
 
                     if (method != null)
                     {
-                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID) });
+                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID), true });
                         Window wind = new Window
                         {
                             WindowStartupLocation = WindowStartupLocation.CenterScreen,
@@ -369,7 +369,7 @@ namespace Report.SQLReport.Controls.CardIndex
 
                     if (method != null)
                     {
-                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID) });
+                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID), true });
                         Window wind = new Window
                         {
                             WindowStartupLocation = WindowStartupLocation.CenterScreen,
@@ -418,7 +418,7 @@ namespace Report.SQLReport.Controls.CardIndex
 
                     if (method != null)
                     {
-                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID) });
+                        var invoke = method.Invoke(frmPass, new object[] { Refer, Convert.ToInt32(RelationID), 0 });
                         Window wind = new Window
                         {
                             WindowStartupLocation = WindowStartupLocation.CenterScreen,
