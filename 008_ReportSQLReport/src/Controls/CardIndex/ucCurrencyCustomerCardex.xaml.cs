@@ -268,7 +268,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     var mi_method = frmPass.GetType().GetMethod("loadReceiveConfirm");
                     if (mi_method != null)
                     {
-                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID) });
+                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID), true });
                         Window frm = new Window()
                         {
                             WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,
@@ -284,7 +284,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     var mi_method = frmPass.GetType().GetMethod("loadPayConfirm");
                     if (mi_method != null)
                     {
-                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID) });
+                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID), true });
                         Window frm = new Window()
                         {
                             WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,
@@ -321,7 +321,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     var mi_method = frmPass.GetType().GetMethod("loadBongahConfirm");
                     if (mi_method != null)
                     {
-                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID) });
+                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID), 0 });
                         Window frm = new Window()
                         {
                             WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,
@@ -340,7 +340,7 @@ namespace Report.SQLReport.Controls.CardIndex
                     var mi_method = frmPass.GetType().GetMethod("loadBongahConfirm");
                     if (mi_method != null)
                     {
-                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID) });
+                        var uc = mi_method.Invoke(frmPass, new object[] { reference, Convert.ToInt32(NumberID), 0 });
                         Window frm = new Window()
                         {
                             WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,
