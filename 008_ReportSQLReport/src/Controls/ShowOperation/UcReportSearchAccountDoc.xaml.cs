@@ -974,8 +974,8 @@ namespace Report.SQLReport.Controls.ShowOperation
                         MethodInfo method = frmPass.GetType().GetMethod("loadBongahConfirm");
                         if (method != null)
                         {
-                            // Bongah and other-party documents pass a third argument of 0. PayNPay
-                            // calls the same loader with two arguments.
+                            // Bongah and other-party documents pass a third argument of 0, as PayNPay
+                            // documents do below.
                             object Temp = method.Invoke(frmPass, new object[] { DocRefer, Convert.ToInt32((grdDocument.SelectedItem as csDocument).Number), 0 });
                             CloseableTabItem Ti = new CloseableTabItem();
                             Ti.Content = Temp;
@@ -1026,7 +1026,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                         MethodInfo method = frmPass.GetType().GetMethod("loadBongahConfirm");
                         if (method != null)
                         {
-                            object Temp = method.Invoke(frmPass, new object[] { DocRefer, Convert.ToInt32((grdDocument.SelectedItem as csDocument).Number) });
+                            object Temp = method.Invoke(frmPass, new object[] { DocRefer, Convert.ToInt32((grdDocument.SelectedItem as csDocument).Number), 0 });
                             CloseableTabItem Ti = new CloseableTabItem();
                             Ti.Content = Temp;
                             Ti.Tag = (grdDocument.SelectedItem as csDocument).DocumentID;
