@@ -318,7 +318,7 @@ namespace Report.SQLReport.Controls.fld_ClearingDate
                     if (method != null)
                     {
                         // The third argument is true only when ReferID equals 51.
-                        var result = method.Invoke(frmPass, new object[] { this.ReferID, (grdClearing.SelectedItem as ClassFactor).Factor_ID, ReferID == 51 ? true : false, true, true, false });
+                        var result = method.Invoke(frmPass, new object[] { (grdClearing.SelectedItem as ClassFactor).Factor_ReferID, (grdClearing.SelectedItem as ClassFactor).Factor_ID, ReferID == 51 ? true : false, true, true, false });
                         CloseableTabItem TI = new CloseableTabItem();
                         TI.Content = result;
                         TI.Tag = (grdClearing.SelectedItem as ClassFactor).Factor_ID;
