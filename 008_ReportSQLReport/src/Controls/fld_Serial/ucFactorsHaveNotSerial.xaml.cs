@@ -170,6 +170,8 @@ namespace Report.SQLReport.Controls.fld_Serial
                     rdoType = 31;
                 else if (rdoReturnSale.IsChecked == true)
                     rdoType = 32;
+                // The listed invoices are opened with the type they were searched for.
+                Refer = rdoType;
 
                 // The context is disposed at the end of the block, but the query runs through
                 // ClassFillMyForm and does not use it.
