@@ -166,13 +166,19 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 {
                     // Offsets are copied as absolute values, so when the views differ in size the
                     // same offset can show different parts.
-                    scvNext.ScrollToVerticalOffset(e.VerticalOffset);
-                    scvNext.ScrollToHorizontalOffset(e.HorizontalOffset);
+                    // An offset clamped at the end of the shorter view is not written back to a view
+                    // scrolled further down or across.
+                    if (!(e.VerticalOffset >= scvPrev.ScrollableHeight && scvNext.VerticalOffset > e.VerticalOffset))
+                        scvNext.ScrollToVerticalOffset(e.VerticalOffset);
+                    if (!(e.HorizontalOffset >= scvPrev.ScrollableWidth && scvNext.HorizontalOffset > e.HorizontalOffset))
+                        scvNext.ScrollToHorizontalOffset(e.HorizontalOffset);
                 }
                 else
                 {
-                    scvPrev.ScrollToVerticalOffset(e.VerticalOffset);
-                    scvPrev.ScrollToHorizontalOffset(e.HorizontalOffset);
+                    if (!(e.VerticalOffset >= scvNext.ScrollableHeight && scvPrev.VerticalOffset > e.VerticalOffset))
+                        scvPrev.ScrollToVerticalOffset(e.VerticalOffset);
+                    if (!(e.HorizontalOffset >= scvNext.ScrollableWidth && scvPrev.HorizontalOffset > e.HorizontalOffset))
+                        scvPrev.ScrollToHorizontalOffset(e.HorizontalOffset);
                 }
             }
             catch (Exception ex)
@@ -246,7 +252,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         else if (
                             //مقایسه ترکیبی های دیبات 
                             (prevCmb[i].DisplayMemberPath != "CodingfloatRefer_floatCodeTitle") &&
-                            (prevCmb[i].SelectedItem != null && nextCmb[i].SelectedItem != null && (prevCmb[i].SelectedItem as ComboBoxItem)?.Content?.ToString() != (nextCmb[i].SelectedItem as ComboBoxItem)?.Content?.ToString())
+                            (prevCmb[i].SelectedItem != null && nextCmb[i].SelectedItem != null && ((prevCmb[i].SelectedItem as ComboBoxItem)?.Content?.ToString() ?? prevCmb[i].Text) != ((nextCmb[i].SelectedItem as ComboBoxItem)?.Content?.ToString() ?? nextCmb[i].Text))
                             )
                         {
                             nextCmb[i].BorderThickness = new Thickness(100);
