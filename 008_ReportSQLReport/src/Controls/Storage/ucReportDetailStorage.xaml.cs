@@ -354,7 +354,7 @@ namespace Report.SQLReport.Controls.Storage
                 csSearchHeader searchHeader = new csSearchHeader();
                 // The search header only describes the printout; ProductName is taken only when a
                 // product entry past index 0 is selected.
-                searchHeader.ProductName = cmbProductName.SelectedIndex > 0 ? ProductFrm.SelectedProduct.Product_Name.ToString() : null;
+                searchHeader.ProductName = cmbProductName.SelectedIndex > 0 ? ProductFrm.SelectedProduct?.Product_Name?.ToString() : null;
                 searchHeader.UserName = cmbUsers.SelectedIndex > 0 ? (cmbUsers.SelectedItem as ComboBoxItem).Content.ToString() : null;
                 searchHeader.ShomareHavaleAZ = txtStartNum.Text ?? "";
                 searchHeader.ShomareHavaleTA = txtEndNum.Text ?? "";
