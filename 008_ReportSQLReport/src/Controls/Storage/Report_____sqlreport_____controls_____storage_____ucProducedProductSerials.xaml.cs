@@ -225,7 +225,7 @@ namespace Report.SQLReport.Controls.Storage
                 csSearch.EndDate = dtpEnd?.SelectedDateTime;
                 // The product name goes into the report header only when a specific product is
                 // selected; for "All" it stays null.
-                csSearch.ProductName = cmbProducts.SelectedIndex > 0 ? ProductFrm.SelectedProduct.Product_Name.ToString() : null;
+                csSearch.ProductName = cmbProducts.SelectedIndex > 0 ? ProductFrm.SelectedProduct?.Product_Name?.ToString() : null;
 
                 // Printing uses the grid's current filtered and sorted rows, not the full list
                 // from the last search, so grid-level filters and sort order carry into the
