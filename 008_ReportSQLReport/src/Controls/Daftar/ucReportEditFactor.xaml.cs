@@ -296,7 +296,7 @@ namespace Report.SQLReport.Controls.Daftar
 
                 searchHeader.CustomerName = (cmbCustomer.SelectedIndex > 0) ? CustomerFrm.CustomerCode.NameFamily.ToString() : null;
                 searchHeader.VisitorName = (cmbVisitor.SelectedIndex > 0) ? (cmbVisitor.SelectedItem as ComboBoxItem).Content.ToString() : null;
-                searchHeader.ProductName = (cmbProduct.SelectedIndex > 0) ? (ucProduct.SelectedProduct.Product_Name.ToString()) : null;
+                searchHeader.ProductName = (cmbProduct.SelectedIndex > 0) ? (ucProduct.SelectedProduct?.Product_Name?.ToString()) : null;
 
                 // Permission 510 gates printing. The same code is used for the log entry below.
                 if (!SharedDLL.fld_ControlClass.onDemandClass.csForSetting.CheckAccessUser(510))
