@@ -186,7 +186,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                     {
                         CustomerName = cmbCustomer.SelectedIndex > 0 ? CustomerFrm.CustomerCode.Name + CustomerFrm.CustomerCode.Family : null,
                         VisitorName = cmbVisitor.SelectedIndex > 0 ? (cmbVisitor.SelectedItem as ComboBoxItem).Content.ToString() : null,
-                        ProductName = cmbProduct.SelectedIndex > 0 ? ProductFrm.SelectedProduct.Product_Name.ToString() : null,
+                        ProductName = cmbProduct.SelectedIndex > 0 ? ProductFrm.SelectedProduct?.Product_Name?.ToString() : null,
                         StartDate = dtpStart.SelectedDateTime?.Date,
                         EndDate = dtpEnd.SelectedDateTime?.Date,
 
