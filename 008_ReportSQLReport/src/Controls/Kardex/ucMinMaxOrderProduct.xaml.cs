@@ -118,7 +118,7 @@ namespace Report.SQLReport.Controls.Kardex
                 // Group and parent names go into the printed header only when a real selection is
                 // made; null leaves that line out.
                 csc.GroupKala = cmbGroupProduct.SelectedIndex > 0 ? (cmbGroupProduct.SelectedItem as ComboBoxItem).Content.ToString() : null;
-                csc.HeadOfGroupKala = cmbParentProduct.SelectedIndex > 0 ? ucParentProduct.SelectedProduct.Product_Name.ToString() : null;
+                csc.HeadOfGroupKala = cmbParentProduct.SelectedIndex > 0 ? ucParentProduct.SelectedProduct?.Product_Name?.ToString() : null;
 
                 string printType = (sender as Button).Tag.ToString();
                 // Prints the grid's currently filtered and sorted rows, so the printout matches
