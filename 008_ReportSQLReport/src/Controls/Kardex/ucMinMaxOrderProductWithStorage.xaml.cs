@@ -205,7 +205,7 @@ namespace Report.SQLReport.Controls.Kardex
                 csSearchHeader csPrintHeader = new csSearchHeader();
                 // The header shows names only for chosen filters; null leaves the filter out of
                 // the printed header.
-                csPrintHeader.ProductName = cmbProduct.SelectedIndex > 0 ? ucParentProduct.SelectedProduct.Product_Name.ToString() : null;
+                csPrintHeader.ProductName = cmbProduct.SelectedIndex > 0 ? ucParentProduct.SelectedProduct?.Product_Name?.ToString() : null;
                 csPrintHeader.AnbarName = cmbStore.SelectedIndex > 0 ? (cmbStore.SelectedItem as ComboBoxItem).Content.ToString() : null;
 
 
