@@ -40,10 +40,10 @@ namespace Report.SQLReport.Controls.Customer
                 // Margin left under the credit limit. With credit 1,000 and remained −300 this
                 // gives 1,300; with remained 300 it gives 700. A null credit or remained
                 // makes the total 0.
-                decimal DifferenceCash = (decimal.Compare(Customer.Customer_Remained ?? 0, 0) < 0) ? (Customer.Customer_Credit_ByDocument - Customer.Customer_Remained) ?? 0 : (Customer.Customer_Credit_ByDocument - Customer.Customer_Remained) ?? 0;
+                decimal DifferenceCash = (Customer.Customer_Credit_ByDocument - Customer.Customer_Remained) ?? 0;
                 txtDifferenceMax_Remain_With.Text = DifferenceCash.ToString("0,#");
 
-                decimal Differencesale = (decimal.Compare(Customer.Customer_Remained ?? 0, 0) < 0) ? (Customer.Customer_Credit_NoDocument - Customer.Customer_Remained) ?? 0 : (Customer.Customer_Credit_NoDocument - Customer.Customer_Remained) ?? 0;
+                decimal Differencesale = (Customer.Customer_Credit_NoDocument - Customer.Customer_Remained) ?? 0;
                 txtDiffrenceMax_Remain_Without.Text = Differencesale.ToString("0,#");
 
                 //Преодоление максимального предела
