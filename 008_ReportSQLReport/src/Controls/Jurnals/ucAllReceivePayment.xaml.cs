@@ -38,7 +38,7 @@ namespace Report.SQLReport.Controls.Jurnals
         /// </summary>
         private void btnDocument_Click(object sender, RoutedEventArgs e)
         {
-            int num = (((this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult) == null) || ((this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult).RecivePayment_AccountDoc_ID == null)) ? 0 : (this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult).RecivePayment_AccountDoc_ID.Value;
+            int num = (this.grdJournal.SelectedItem as SharedDLL.usp_AllJournalReceivePaymentHeaderResult)?.RecivePayment_AccountDoc_ID ?? 0;
             if (num > 0)
             {
                 try
