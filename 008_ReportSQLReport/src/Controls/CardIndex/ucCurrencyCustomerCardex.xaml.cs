@@ -42,7 +42,7 @@ namespace Report.SQLReport.Controls.CardIndex
         /// </summary>
         private object frmPass;
         /// <summary>
-        /// EventEdit and EventDelete are set by SetEvent on every click; a Refer it does not map sets both to 0.
+        /// EventEdit and EventDelete are set by SetEvent before each loadBankOperationConfirm call; a Refer it does not map sets both to 0.
         /// </summary>
         int EventEdit = 0;
         int EventDelete = 0;
