@@ -472,8 +472,8 @@ namespace Report.SQLReport.Controls.CardIndex
 
         }
         /// <summary>
-        /// These fields are set by SetEvent on every click. A Refer that SetEvent does not list
-        /// sets both to 0.
+        /// These fields are set by SetEvent before each loadBankOperationConfirm call. A Refer
+        /// that SetEvent does not list sets both to 0.
         /// </summary>
         int EventEdit = 0;
         int EventDelete = 0;
