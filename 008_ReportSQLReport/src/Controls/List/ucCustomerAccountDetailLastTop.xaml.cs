@@ -131,8 +131,8 @@ namespace Report.SQLReport.Controls.List
                 }
                 else if (frmPass != null && (selectedRefer == 34 || selectedRefer == 35))
                 {
-                    // Refer 34 to 39 call the host's three-argument loadBongahConfirm (the third,
-                    // the print id, is 0); the overload is chosen by name and parameter count.
+                    // Refer 34, 35, 38 and 39 call the host's three-argument loadBongahConfirm (the
+                    // third, the print id, is 0); the overload is chosen by name and parameter count.
                     MethodInfo dynMethod = frmPass.GetType().GetMethods().FirstOrDefault(m => m.Name == "loadBongahConfirm" && m.GetParameters().Length == 3);
                     if (dynMethod != null)
                     {
