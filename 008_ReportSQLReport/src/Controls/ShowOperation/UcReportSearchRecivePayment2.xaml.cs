@@ -268,8 +268,8 @@ namespace Report.SQLReport.Controls.ShowOperation
                 }
                 else
                 {
-                    // The query gets the dates built above, and the times only while the time
-                    // pickers are shown (option 452). Each filter slot takes the chosen id only when a
+                    // The query gets the raw picker dates, and the times built above only while the
+                    // time pickers are shown (option 452). Each filter slot takes the chosen id only when a
                     // real entry (index above 0) is selected, and otherwise gets Refer, which is
                     // always null here, so that filter is left off. The customer also needs a
                     // non-zero id from the search control.
