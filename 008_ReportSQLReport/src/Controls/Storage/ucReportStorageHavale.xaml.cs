@@ -197,10 +197,9 @@ namespace Report.SQLReport.Controls.Storage
                 dateStart = new DateTime(dateStart.Year, dateStart.Month, dateStart.Day, tpkStart.Value?.Hour ?? 0, tpkStart.Value?.Minute ?? 0, 0);
                 DateTime dateEnd = dtpEnd.SelectedDateTime ?? DateTime.Now.AddYears(100);
                 dateEnd = new DateTime(dateEnd.Year, dateEnd.Month, dateEnd.Day, tpkEnd.Value?.Hour ?? 23, tpkEnd.Value?.Minute ?? 59, 59);
-                // The time-of-day bounds take the hour and minute of the pickers, with the same
-                // seconds as above.
-                TimeSpan TimeStart = new TimeSpan(tpkStart.Value?.Hour ?? 0, tpkStart.Value?.Minute ?? 0, 0);
-                TimeSpan TimeEnd = new TimeSpan(tpkEnd.Value?.Hour ?? 23, tpkEnd.Value?.Minute ?? 59, 59);
+                // The time-of-day bounds are the times of the two moments built above.
+                TimeSpan TimeStart = dateStart.TimeOfDay;
+                TimeSpan TimeEnd = dateEnd.TimeOfDay;
                 
               // Only the raw picker dates and the two TimeSpans reach the query; the combined
               // dateStart/dateEnd values built above are not passed. The slip type filter is the
