@@ -199,8 +199,7 @@ namespace Report.SQLReport.Controls.ShowOperation
 
                 // referStatus is a field, so it is cleared here; otherwise the appends below would
                 // add to the previous search's list.
-                if (IsReport || !isEditProduce)
-                    referStatus = "";
+                referStatus = "";
 
                 if (isEditProduce)
                 {
