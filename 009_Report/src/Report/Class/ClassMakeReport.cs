@@ -246,7 +246,7 @@ namespace Report.Class
                     ConvertorDateAndTime Convertor = new ConvertorDateAndTime();
                     DateTime abc = DateTime.Parse(stiReport1.PersonalTableNew[sender.ToString()].ToString());
                     // The time is shown on a 24-hour clock, so 14:30 shows as 14:30.
-                    e.Value = DateTime.Parse(stiReport1.PersonalTableNew[sender.ToString()].ToString()).ToString("HH\\:mm");
+                    e.Value = abc.ToString("HH\\:mm");
                 }
             }
             else
