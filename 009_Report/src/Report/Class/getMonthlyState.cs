@@ -396,8 +396,8 @@ namespace Report.Class
                             }
                             else if (lstpayrollmission.Count > 0 && currentshiftcyclic == null)
                             {
-                                DateTime starttimeshift = currentshiftcyclic?.SETSHIFTCICLIC_DATETIMEIN ?? dttake;
-                                DateTime endtimeshift = currentshiftcyclic?.SETSHIFTCICLIC_DATETIMEOUT ?? dttake;
+                                DateTime starttimeshift = dttake;
+                                DateTime endtimeshift = dttake;
                                 ItimePermmisionleave = GetMission(starttimeshift, endtimeshift, currentInoutStart, lstpayrollmission, out misiontimecorrection, 2);
                             }
                             // The mission correction is added to worked time even when no mission
