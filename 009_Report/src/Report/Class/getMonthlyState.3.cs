@@ -58,37 +58,34 @@ namespace Report.Class
                     else
                     {
                         // Full-day leave is counted here even when hourly leaves also exist.
-                        if (_LeavDayly != null)
+                        // A null or zero _NahariTime leaves the whole shift length as leave.
+                        if (_NahariTime != null && _NahariTime > TimeSpan.Zero)
                         {
-                            // A null or zero _NahariTime leaves the whole shift length as leave.
-                            if (_NahariTime != null && _NahariTime > TimeSpan.Zero)
+                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
                             {
-                                if (_LeavDayly.LEAVE_TYPELEAVE == 1)
-                                {
-                                    _Leav = (_ShiftOut - _ShiftIn) - _NahariTime;
+                                _Leav = (_ShiftOut - _ShiftIn) - _NahariTime;
 
-                                }
-                                else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
-                                {
-                                    _LeavEstelaji = (_ShiftOut - _ShiftIn) - _NahariTime;
-
-                                }
-                                else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
-                                {
-                                    _LeavBedoneHoghog = (_ShiftOut - _ShiftIn) - _NahariTime;
-                                }
-                                _leavNorAbsent = (_ShiftOut - _ShiftIn) - _NahariTime;
                             }
-                            else
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
                             {
-                                if (_LeavDayly.LEAVE_TYPELEAVE == 1)
-                                    _Leav = _ShiftOut - _ShiftIn;
-                                else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
-                                    _LeavEstelaji = _ShiftOut - _ShiftIn;
-                                else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
-                                    _LeavBedoneHoghog = _ShiftOut - _ShiftIn;
-                                _leavNorAbsent = _ShiftOut - _ShiftIn;
+                                _LeavEstelaji = (_ShiftOut - _ShiftIn) - _NahariTime;
+
                             }
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
+                            {
+                                _LeavBedoneHoghog = (_ShiftOut - _ShiftIn) - _NahariTime;
+                            }
+                            _leavNorAbsent = (_ShiftOut - _ShiftIn) - _NahariTime;
+                        }
+                        else
+                        {
+                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
+                                _Leav = _ShiftOut - _ShiftIn;
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
+                                _LeavEstelaji = _ShiftOut - _ShiftIn;
+                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
+                                _LeavBedoneHoghog = _ShiftOut - _ShiftIn;
+                            _leavNorAbsent = _ShiftOut - _ShiftIn;
                         }
                     }
                 }
