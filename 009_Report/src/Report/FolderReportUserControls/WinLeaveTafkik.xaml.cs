@@ -678,18 +678,10 @@ namespace Report.FolderReportUserControls
                         // negated when FIRSTDOCUMENT_NEGATIVE is true.
                         totalAdd = int.Parse(Math.Round((first.FIRSTDOCUMENT_HOURS !=null? first.FIRSTDOCUMENT_HOURS.Value * 100 * 60 : 0) / 100).ToString());
                         totalAdd = (first.FIRSTDOCUMENT_NEGATIVE != null && first.FIRSTDOCUMENT_NEGATIVE == true ? totalAdd * -1 : totalAdd);
-                        // The combined total adds the signed opening minutes to the accrued ones.
-                        // With no first document, totalAdd and totalall both stay 0.
-                        if (first.FIRSTDOCUMENT_NEGATIVE == null)
-                            totalall = ((int)totalT + totalAdd) / 60 + double.Parse((totalT + totalAdd).ToString()) % 60 / 100;
-                        else
-                        {
-
-                            // Accrued plus opening minutes in h.mm form. For example, 450 + 120 =
-                            // 570, which gives 9 + 0.30.
-                            totalall = ((int)totalT + totalAdd) / 60 + double.Parse((totalT + totalAdd).ToString()) % 60 / 100;
-
-                        }
+                        // The combined total adds the signed opening minutes to the accrued ones,
+                        // in h.mm form. For example, 450 + 120 = 570, which gives 9 + 0.30. With
+                        // no first document, totalAdd and totalall both stay 0.
+                        totalall = ((int)totalT + totalAdd) / 60 + double.Parse((totalT + totalAdd).ToString()) % 60 / 100;
                     }
                     foreach (var item in leavpr)
                     {
