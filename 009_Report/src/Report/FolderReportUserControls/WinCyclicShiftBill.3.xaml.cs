@@ -177,7 +177,8 @@ namespace Report.FolderReportUserControls
                     // when that would push the remainder below zero. For example, with a remainder
                     // of 100 and an instalment going from 200 to 350, the result is -50, which is
                     // rejected.
-                    if ((e.Row.Item as ClassLoan).LOAN_Remind - (newInsAmount - dtgloanInsAmont) < 0)
+                    double newRemind = (e.Row.Item as ClassLoan).LOAN_Remind - (newInsAmount - dtgloanInsAmont);
+                    if (newRemind < 0)
                     {
 
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.MostTheRemainingAmountWillBeEnteredCheck", "مبلغ وارد شده بیشتر از مانده می گردد بررسی کنید"), "", MessageBoxButton.OK);
@@ -187,11 +188,9 @@ namespace Report.FolderReportUserControls
                         return;
                     }
 
-                    double oldRemind = (e.Row.Item as ClassLoan).LOAN_Remind;
-
                     p.LOAN_INSAMOUNT = newInsAmount;
 
-                    p.LOAN_Remind = oldRemind - (newInsAmount - dtgloanInsAmont);
+                    p.LOAN_Remind = newRemind;
 
                     for (int i = 0; i < dtgloan.Items.Count; i++)
                     {
