@@ -573,10 +573,10 @@ namespace Report.FolderReportUserControls
             {
                 if (txtMashmolDay.Text.Contains("-"))
                 {
+                    double _mashmolHour;
+                    double.TryParse(txtMashmolDay.Text.Replace("-", ""), out _mashmolHour);
                     if (txtMashmolmin.Text != "")
                     {
-                        double _mashmolHour;
-                        double.TryParse(txtMashmolDay.Text.Replace("-", ""), out _mashmolHour);
                         txtAllAmount.Text ="-" +((((_mashmolHour * 60) + double.Parse(txtMashmolmin.Text)) / 60) * hourlyfee).ToString("n0");
                         // "=-" assigns the negated amount, so allampuntset holds a negative value
                         // in this branch.
@@ -584,8 +584,6 @@ namespace Report.FolderReportUserControls
                     }
                     else
                     {
-                        double _mashmolHour;
-                        double.TryParse(txtMashmolDay.Text.Replace("-", ""), out _mashmolHour);
                         txtAllAmount.Text = "-" + (_mashmolHour * hourlyfee).ToString("n0");
                         allampuntset = -(_mashmolHour * hourlyfee);
                         // An empty minute box is filled with "0", so the next recalculation can
