@@ -1238,7 +1238,7 @@ namespace Report.FolderReportUserControls
                             ClassBillSubM.AbsentTime = (Gayeb / 60).ToString();
                             // Days worked are worked out here the same way txtrozkarkard is
                             // filled near the end of the method.
-                            ClassBillSubM.NumberOfDayWork = (enddate.Date - startDate.Date).TotalDays + 1 - AbsendDayscount;
+                            ClassBillSubM.NumberOfDayWork = dateRang - AbsendDayscount;
                             // Only the calculated overtime is stored here. Manual overtime is left
                             // out.
                             ClassBillSubM.EzafeKatiTime = (Ezafe.TotalMinutes / 60).ToString();
@@ -1308,7 +1308,7 @@ namespace Report.FolderReportUserControls
                             ClassBillSubM.MissionFee = (double)hok1.LEGALSTATUSPRIVATE_AMISSION.Value * j;
                             ClassBillSubM.EzafeKariFee = (txbEzafekarFee.Text == "" ? 0 : double.Parse(txbEzafekarFee.Text));
                             ClassBillSubM.AbsentTime = (Gayeb / 60).ToString();
-                            ClassBillSubM.NumberOfDayWork = (enddate.Date - startDate.Date).TotalDays + 1 - AbsendDayscount;
+                            ClassBillSubM.NumberOfDayWork = dateRang - AbsendDayscount;
                             ClassBillSubM.EzafeKatiTime = (Ezafe.TotalMinutes / 60).ToString();
                             ClassBillSubM.MissionTime = (mission.TotalMinutes / 60).ToString();
                             ClassBillSubM.Payam = Namemonth + "  " + Lang.ChangLanguage("General.Month", "ماه") + "     " + Lang.ChangLanguage("Fixed.Year", "سال") + "  " + pCal.GetYear(startDate);
