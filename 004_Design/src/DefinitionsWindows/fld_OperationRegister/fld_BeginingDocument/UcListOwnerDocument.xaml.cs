@@ -131,10 +131,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 grdOwnerCheck.CurrentCell = new DataGridCellInfo(grdOwnerCheck.Items[grdOwnerCheck.Items.Count - 1], grdOwnerCheck.Columns[1]);
 
                 // The selection moves to the new last row.
-                if (grdOwnerCheck.Items.Count == 1)
-                    grdOwnerCheck.SelectedIndex = 0;
-                else
-                    grdOwnerCheck.SelectedIndex = grdOwnerCheck.Items.Count - 1;
+                grdOwnerCheck.SelectedIndex = grdOwnerCheck.Items.Count - 1;
                 grdOwnerCheck.BeginEdit();
             }
             catch (Exception ex)
