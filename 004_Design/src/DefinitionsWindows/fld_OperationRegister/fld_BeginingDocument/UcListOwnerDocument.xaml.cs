@@ -27,7 +27,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
         List<AccountingDataContext.Bank> LstBank = new List<AccountingDataContext.Bank>();
         RepositoryService LoadListDb = new RepositoryService();
-        int SelectedIndex = -1;
         bool Edit = false;
 
         Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucPay ucpay = new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucPay();
@@ -95,10 +94,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
 
                     if (grdOwnerCheck.SelectedIndex == -1)
                         grdOwnerCheck.SelectedIndex = 0;
-                }
-                else
-                {
-                    SelectedIndex = grdOwnerCheck.Items.Count - 1;
                 }
 
             }
@@ -301,7 +296,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         // amount, a date and a bank. Otherwise nothing happens.
                         if (grdOwnerCheck.SelectedIndex + 1 == grdOwnerCheck.Items.Count)
                         {
-                            SelectedIndex = grdOwnerCheck.SelectedIndex;
                             if (grdOwnerCheck.Items.Count == 1)
                             {
                                 if ((grdOwnerCheck.Items[0] as csOwnerDocument).SerialID != "" && (grdOwnerCheck.Items[0] as csOwnerDocument).SerialID != "0" && (grdOwnerCheck.Items[0] as csOwnerDocument).Amount.ToString() != "" && (grdOwnerCheck.Items[0] as csOwnerDocument).Amount.ToString() != "0" && (grdOwnerCheck.Items[0] as csOwnerDocument).DateClandar != null && (grdOwnerCheck.Items[0] as csOwnerDocument).BankName != null)
