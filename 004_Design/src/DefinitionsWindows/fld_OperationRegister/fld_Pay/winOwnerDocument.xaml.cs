@@ -35,7 +35,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
         public List<csOwnerDocument> lstItemGrid = new List<csOwnerDocument>();
         List<csComboBank> lstBank = new List<csComboBank>();
-        int SelectedIndex = -1;
         int permissionEdite = 0;
         bool Edit = false;
         /// <summary>
@@ -309,8 +308,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
 
                 }
-                else
-                    SelectedIndex = grdOwnerCheck.Items.Count - 1;
             }
             catch (Exception ex)
             {
@@ -354,11 +351,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     grdOwnerCheck.CommitEdit();
                     grdOwnerCheck.Focus();
                     grdOwnerCheck.CurrentCell = new DataGridCellInfo(grdOwnerCheck.Items[grdOwnerCheck.Items.Count - 1], grdOwnerCheck.Columns[1]);
-                    // The new last row is selected and remembered in SelectedIndex.
-                    if (grdOwnerCheck.Items.Count == 1)
-                        grdOwnerCheck.SelectedIndex = 0;
-                    else
-                        grdOwnerCheck.SelectedIndex = SelectedIndex = grdOwnerCheck.Items.Count - 1;
+                    // The new last row is selected.
+                    grdOwnerCheck.SelectedIndex = grdOwnerCheck.Items.Count - 1;
                     grdOwnerCheck.BeginEdit();
 
 
@@ -719,7 +713,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                             // above zero, and a bank chosen.
                             if (grdOwnerCheck.SelectedIndex + 1 == grdOwnerCheck.Items.Count)
                             {
-                                SelectedIndex = grdOwnerCheck.SelectedIndex;
                                 if (grdOwnerCheck.Items.Count == 1)
                                 {
                                     if ((grdOwnerCheck.Items[0] as csOwnerDocument).SerialID != "" && (grdOwnerCheck.Items[0] as csOwnerDocument).Amount > 0 && (grdOwnerCheck.Items[0] as csOwnerDocument).SerialID != "0")
