@@ -79,9 +79,10 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Installment
                 txbPrePayment.Text = PrePayment;
                 txbTotalAmount.Text = TotalAmount;
                 grdInstalmentDetail.ItemsSource = lstInstallment;
-                // Paid total is the received amounts plus the prepayment; a null sum shows as "0".
-                var PaymentSum = lstInstallment.Sum(s => s.ReciveAmount) + (InstalmentAll.Installment_PrePayment ?? (decimal?)0);
-                txbTotalPayment.Text = PaymentSum != null ? PaymentSum.Value.ToString("#,##") : "0";
+                // Paid total is the received amounts plus the prepayment; a missing prepayment
+                // counts as 0.
+                var PaymentSum = lstInstallment.Sum(s => s.ReciveAmount) + (InstalmentAll.Installment_PrePayment ?? 0);
+                txbTotalPayment.Text = PaymentSum.Value.ToString("#,##");
                 // Stored as a base value so the penalty previews can add to it without counting
                 // twice.
                 Remain = lstInstallment.Where(w => w.idRecive == 0).Sum(s => s.NetAmount);
