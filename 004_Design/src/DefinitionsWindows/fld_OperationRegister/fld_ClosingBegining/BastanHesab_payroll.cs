@@ -179,8 +179,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 
                         _dbConNew.PayRollPersonals.InsertOnSubmit(Personal);
                         // Personal is submitted on its own first so the new database assigns its
-                        // PERSONALID. The legal status and insurance rows set PERSONALID directly and
-                        // need that value, while the other child rows are linked through the
+                        // PERSONALID. The legal status, insurance and tax rows set PERSONALID directly
+                        // and need that value, while the other child rows are linked through the
                         // PayRollPersonal reference.
                         _dbConNew.SubmitChanges();
                     }
