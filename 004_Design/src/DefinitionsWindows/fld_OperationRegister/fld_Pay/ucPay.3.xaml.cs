@@ -387,6 +387,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                                 btnSaveToClose.IsEnabled = true;
                                 splbtnPrint.IsEnabled = true;
                             }
+                            // The owner cheque list is cleared only after a successful save. Failure
+                            // codes and the early returns keep it, so the duplicate-cheque check
+                            // can run again on the next try.
                             lstSaveCheckOwner.Clear();
 
                         }
@@ -446,9 +449,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay {
                             splbtnPrint.IsEnabled = true;
                         }
                     }
-                    // The owner cheque list is cleared only after a successful save. Failure
-                    // codes and the early returns above keep it, so the duplicate-cheque check
-                    // can run again on the next try.
                     return 1;
                 }
 
