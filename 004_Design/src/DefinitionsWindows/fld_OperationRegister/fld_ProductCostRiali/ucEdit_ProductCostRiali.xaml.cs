@@ -773,9 +773,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ProductCostRiali
         {
             if (e.Key == Key.Return)
             {
-                // Text that is not a number is ignored.
+                // Text that is not a number, including empty text, is ignored.
                 decimal _parsedNumber;
-                if (txtProductCostNumber.Text.Trim() != "" && decimal.TryParse(txtProductCostNumber.Text.Trim(), out _parsedNumber))
+                if (decimal.TryParse(txtProductCostNumber.Text.Trim(), out _parsedNumber))
                     LoadProductCost(_parsedNumber);
             }
         }
