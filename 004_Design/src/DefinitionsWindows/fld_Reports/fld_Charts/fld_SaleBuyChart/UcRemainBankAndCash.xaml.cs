@@ -202,41 +202,20 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
                         
                         for (int i = 0; i < final.Count; i++)
                         {
-                            if (i > 0)
-                            {
-                                // For every day after the first on the page, the down bar is this
-                                // day's net.
-                                var daraaghol = final[i].Rem;
-                                PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
-                                PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
-                                PointsSeriesUp.LabelsVisibility = false;
-                                PointsSeriesdown.LabelsVisibility = false;
-                                PointsSeriesdown.ShowInLegend = true;
-                                PointsSeriesdown.DisplayName = "موجودی";
-                                PointsSeriesUp.ShowInLegend = true;
-                                PointsSeriesUp.DisplayName = "مانده";
-                                // The running balance is advanced after the point is added, so
-                                // each Up point shows the balance before that day. Example:
-                                // opening 300, day nets 50 then 20 give Up points 300 and 350.
-                                Remin += final[i].Rem;
-                            }
-                            else
-                            {
-                                // The first day on the page has no previous day, so its own net is
-                                // used.
-                                var daraaghol1 = final[i].Rem;
-                                PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
-                                PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol1.ToString() ?? "0")));
-                              
-                                
-                                PointsSeriesUp.LabelsVisibility = false;
-                                PointsSeriesdown.LabelsVisibility = false;
-                                PointsSeriesdown.ShowInLegend = true;
-                                PointsSeriesdown.DisplayName = "موجودی";
-                                PointsSeriesUp.ShowInLegend = true;
-                                PointsSeriesUp.DisplayName = "مانده";
-                                Remin += final[i].Rem;
-                            }
+                            // The down bar is this day's net.
+                            var daraaghol = final[i].Rem;
+                            PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
+                            PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
+                            PointsSeriesUp.LabelsVisibility = false;
+                            PointsSeriesdown.LabelsVisibility = false;
+                            PointsSeriesdown.ShowInLegend = true;
+                            PointsSeriesdown.DisplayName = "موجودی";
+                            PointsSeriesUp.ShowInLegend = true;
+                            PointsSeriesUp.DisplayName = "مانده";
+                            // The running balance is advanced after the point is added, so
+                            // each Up point shows the balance before that day. Example:
+                            // opening 300, day nets 50 then 20 give Up points 300 and 350.
+                            Remin += final[i].Rem;
                         }
                         // Down is added first, so it sits at the bottom of the stack.
                         diagram.Series.Add(PointsSeriesdown);
@@ -336,32 +315,16 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_SaleBuyChart
 
                         for (int i = 0; i < final.Count; i++)
                         {
-                            if (i > 0)
-                            {
-                                var daraaghol = final[i].Rem;
-                                PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
-                                PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
-                                PointsSeriesUp.LabelsVisibility = false;
-                                PointsSeriesdown.LabelsVisibility = false;
-                                PointsSeriesdown.ShowInLegend = true;
-                                PointsSeriesdown.DisplayName = "موجودی";
-                                PointsSeriesUp.ShowInLegend = true;
-                                PointsSeriesUp.DisplayName = "مانده";
-                                Remin += final[i].Rem;
-                            }
-                            else
-                            {
-                                var daraaghol1 = final[i].Rem;
-                                PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
-                                PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol1.ToString() ?? "0")));
-                                PointsSeriesUp.LabelsVisibility = false;
-                                PointsSeriesdown.LabelsVisibility = false;
-                                PointsSeriesdown.ShowInLegend = true;
-                                PointsSeriesdown.DisplayName = "موجودی";
-                                PointsSeriesUp.ShowInLegend = true;
-                                PointsSeriesUp.DisplayName = "مانده";
-                                Remin += final[i].Rem;
-                            }
+                            var daraaghol = final[i].Rem;
+                            PointsSeriesUp.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(Remin.ToString() ?? "0")));
+                            PointsSeriesdown.Points.Add(new SeriesPoint(final[i].Key, Convert.ToDouble(daraaghol.ToString() ?? "0")));
+                            PointsSeriesUp.LabelsVisibility = false;
+                            PointsSeriesdown.LabelsVisibility = false;
+                            PointsSeriesdown.ShowInLegend = true;
+                            PointsSeriesdown.DisplayName = "موجودی";
+                            PointsSeriesUp.ShowInLegend = true;
+                            PointsSeriesUp.DisplayName = "مانده";
+                            Remin += final[i].Rem;
                         }
                         diagram.Series.Add(PointsSeriesdown);
                         diagram.Series.Add(PointsSeriesUp);
