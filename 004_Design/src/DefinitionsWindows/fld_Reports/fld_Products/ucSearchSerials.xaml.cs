@@ -60,21 +60,16 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                     // sell rows are both picked from this in-memory list.
                     var res = ClassDataBaseGartevel7.gartevel_dbGartevel7.ProductSerials.Where(s => s.ProductSerial_Serial == serial.SerialNo && s.FactorDetail.FactorDetail_ProductID == serial.ProductID).ToList();
 
-                    // The presence check counts opening balance, balance corrections and entry
-                    // invoices, but only an ENTRY_FACTOR row is taken. If only a correction row
-                    // exists, buy is null and the entry fields stay empty.
-                    var buy = res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.OPEN_BALANCE_ENTRY || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_BALANCE_CORRECTION ||
-                        x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_BALANCE_CORRECTION_EDIT || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_FACTOR)
-                        .Count() > 0 ? res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_FACTOR)
-                        .FirstOrDefault() : null;
+                    // Only an ENTRY_FACTOR row is taken. If there is none (for example only an
+                    // opening balance or a correction row exists), buy is null and the entry
+                    // fields stay empty.
+                    var buy = res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.ENTRY_FACTOR)
+                        .FirstOrDefault();
 
-                    // Same pattern for outgoing rows: a return or correction makes the check pass,
-                    // but only COMING_OUT_FACTOR is taken, so sell is null when no such row
-                    // exists.
-                    var sell = res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_FACTOR || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_BALANCE_CORRECTION ||
-                        x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_BALANCE_CORRECTION_EDIT || x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.CENDING_FACTOR_RETURN)
-                        .Count() > 0 ? res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_FACTOR)
-                        .FirstOrDefault() : null;
+                    // Same for outgoing rows: only COMING_OUT_FACTOR is taken, so sell is null
+                    // when no such row exists, even if a return or correction row does.
+                    var sell = res.Where(x => x.ProductSerial_ReferID == (int)Class_LogicalOperation.ProductSerialFilter.COMING_OUT_FACTOR)
+                        .FirstOrDefault();
 
                     // The entry invoice is written into the controls named Sell and Seller, and
                     // the outgoing one below into the Buy and Buyer controls. Change the field
