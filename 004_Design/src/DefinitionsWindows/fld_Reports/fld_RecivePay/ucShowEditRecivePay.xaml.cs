@@ -266,60 +266,33 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_RecivePay
                             Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditor = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(rec.RecivePayment_ID, rec.RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
                             ucEditor.grdUserControls.Visibility = Visibility.Hidden;
                             this.dkpShowEdit.Children.Add(ucEditor);
-                            if (rec.RecivePayment_ReferID == 3)
+                            Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditor1 = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[0].RecivePayment_ID, lst[0].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
+                            ucEditor1.Visibility = Visibility.Hidden;
+
+                            Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditor2 = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[lst.Count - 1].RecivePayment_ID, lst[lst.Count - 1].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
+                            ucEditor1.IsEnabled = false;
+                            ucEditor2.IsEnabled = false;
+                            ucEditor2.Visibility = Visibility.Hidden;
+                            Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport ucVieww = new Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport(ucEditor1, ucEditor2);
+                            this.lsbAllEditRecivePay.Children.Clear();
+                            for (int i = 1; i < lst.Count; i++)
                             {
-                                Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditor1 = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[0].RecivePayment_ID, lst[0].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
-                                ucEditor1.Visibility = Visibility.Hidden;
+                                Expander exp = new Expander();
+                                exp.Header = "مرحله " + i;
+                                DockPanel dock = new DockPanel();
 
-                                Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditor2 = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[lst.Count - 1].RecivePayment_ID, lst[lst.Count - 1].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
-                                ucEditor1.IsEnabled = false;
-                                ucEditor2.IsEnabled = false;
-                                ucEditor2.Visibility = Visibility.Hidden;
-                                Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport ucVieww = new Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport(ucEditor1, ucEditor2);
-                                this.lsbAllEditRecivePay.Children.Clear();
-                                for (int i = 1; i < lst.Count; i++)
-                                {
-                                    Expander exp = new Expander();
-                                    exp.Header = "مرحله " + i;
-                                    DockPanel dock = new DockPanel();
+                                Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditorO = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[i - 1].RecivePayment_ID, lst[i - 1].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
+                                ucEditorO.grdUserControls.Visibility = Visibility.Hidden;
 
-                                    Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditorO = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[i - 1].RecivePayment_ID, lst[i - 1].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
-                                    ucEditorO.grdUserControls.Visibility = Visibility.Hidden;
+                                Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditorT = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[i].RecivePayment_ID, lst[i].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
+                                ucEditorO.IsEnabled = false;
+                                ucEditorT.IsEnabled = false;
+                                ucEditorT.Visibility = Visibility.Hidden;
 
-                                    Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive ucEditorT = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditRecive(lst[i].RecivePayment_ID, lst[i].RecivePayment_FishID ?? 0, new Design.DefinitionsWindows.fld_OperationRegister.fld_Pay.ucReceive(), true, true);
-                                    ucEditorO.IsEnabled = false;
-                                    ucEditorT.IsEnabled = false;
-                                    ucEditorT.Visibility = Visibility.Hidden;
-
-                                    Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport ucView = new Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport(ucEditorO, ucEditorT);
-                                    dock.Children.Add(ucView);
-                                    exp.Content = dock;
-                                    this.lsbAllEditRecivePay.Children.Add(exp);
-                                }
-                            }
-                            else
-                            {
-                                Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay ucEditor1 = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay(lst[0].RecivePayment_ID, lst[0].RecivePayment_FishID ?? 0, true, false, false);
-                                Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay ucEditor2 = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay(lst[lst.Count - 1].RecivePayment_ID, lst[lst.Count - 1].RecivePayment_FishID ?? 0, true, false, false);
-                                ucEditor1.IsEnabled = false;
-                                ucEditor2.IsEnabled = false;
-                                Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport ucVieww = new Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport(ucEditor1, ucEditor2);
-                                this.lsbAllEditRecivePay.Children.Clear();
-                                for (int i = 1; i < lst.Count; i++)
-                                {
-                                    Expander exp = new Expander();
-                                    exp.Header = "مرحله " + i;
-                                    DockPanel dock = new DockPanel();
-
-                                    Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay ucEditorO = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay(lst[i - 1].RecivePayment_ID, lst[i - 1].RecivePayment_FishID ?? 0, true, false, false);
-                                    Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay ucEditorT = new Design.DefinitionsWindows.fld_Edits.fld_Pay.ucEditPay(lst[i].RecivePayment_ID, lst[i].RecivePayment_FishID ?? 0, true, false, false);
-                                    ucEditorO.IsEnabled = false;
-                                    ucEditorT.IsEnabled = false;
-                                    Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport ucView = new Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport(ucEditorO, ucEditorT);
-                                    dock.Children.Add(ucView);
-                                    exp.Content = dock;
-                                    this.lsbAllEditRecivePay.Children.Add(exp);
-                                }
+                                Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport ucView = new Design.DefinitionsWindows.fld_Reports.fld_FactorReport.ucShowEditReport(ucEditorO, ucEditorT);
+                                dock.Children.Add(ucView);
+                                exp.Content = dock;
+                                this.lsbAllEditRecivePay.Children.Add(exp);
                             }
                         }
                         else
