@@ -67,10 +67,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                                 // Editing keeps the card number unchanged because the field is
                                 // read-only, so only the name, company and national ID really
                                 // change.
-                                long lngCardNumber = 0;
                                 CommercialCard counter = new CommercialCard();
-                                Int64.TryParse(txtCardNumber.Text, out lngCardNumber);
-                                DuplicateCard.CardNumber = lngCardNumber;
+                                DuplicateCard.CardNumber = parsedCardNumber;
                                 DuplicateCard.CardName = txtCardName.Text;
                                 DuplicateCard.CoOperate = txtCompany.Text;
                                 long lngnationalCode = 0;
@@ -86,10 +84,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                             {
                                 // In edit mode, if the card was removed meanwhile, the same number
                                 // is inserted again as a new card.
-                                long lngCardNumber = 0;
                                 CommercialCard counter = new CommercialCard();
-                                Int64.TryParse(txtCardNumber.Text, out lngCardNumber);
-                                counter.CardNumber = lngCardNumber;
+                                counter.CardNumber = parsedCardNumber;
                                 counter.CardName = txtCardName.Text;
                                 counter.CoOperate = txtCompany.Text;
                                 long lngnationalCode = 0;
@@ -108,12 +104,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     }
                     else if (DuplicateCard == null)
                     {
-                        long lngCardNumber = 0;
                         CommercialCard counter = new CommercialCard();
-                        // The PreviewTextInput filter keeps the text to digits, and a number
-                        // outside the range of long is refused before this point.
-                        Int64.TryParse(txtCardNumber.Text, out lngCardNumber);
-                        counter.CardNumber = lngCardNumber;
+                        // The number parsed above is stored; a number outside the range of long
+                        // was refused there.
+                        counter.CardNumber = parsedCardNumber;
                         counter.CardName = txtCardName.Text;
                         counter.CoOperate = txtCompany.Text;
                         long lngnationalCode = 0;
