@@ -943,8 +943,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
         {
             try
             {
-                if (e.EditAction == DataGridEditAction.Commit && e.EditingElement is TextBox && (e.EditingElement as TextBox).GetBindingExpression(TextBox.TextProperty) != null)
-                    (e.EditingElement as TextBox).GetBindingExpression(TextBox.TextProperty).UpdateSource();
+                if (e.EditAction == DataGridEditAction.Commit)
+                    (e.EditingElement as TextBox)?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
                 int row = grdListProduceProduct.SelectedIndex;
                 List<csProduceDetail> _pro = Prdetail.ToList();
 
