@@ -1481,8 +1481,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
 
         /// <summary>
         /// Every replacement item must have a store, a non-zero fee and a non-zero count. Only the
-        /// first failure is reported, and the buttons are turned back on because StartChange stops
-        /// at that point. Returns false when the grid has never been filled.
+        /// first failure is reported; StartChange then stops and turns the buttons back on.
+        /// Returns false when the grid has never been filled.
         /// </summary>
         private bool Validate_SecondGrid()
         {
@@ -1498,21 +1498,18 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                 {
                     UpdateProgress( "انتخاب انبار برای کالاهای جایگزین الزامی است.");
                     r = false;
-                    txtProgress.Dispatcher.Invoke(() => { btnSave.IsEnabled = true; btnClose.IsEnabled = true; });
                     break;
                 }
                 if (item.ProduceDetail_Fee == 0)
                 {
                     UpdateProgress("وارد کردن مبلغ فی  برای کالاهای جایگزین الزامی است .");
                     r = false;
-                    txtProgress.Dispatcher.Invoke(() => { btnSave.IsEnabled = true; btnClose.IsEnabled = true; });
                     break;
                 }
                 if (item.ProduceDetail_Count == 0)
                 {
                     UpdateProgress("وارد کردن تعداد برای کالاهای جایگزین الزامی است .");
                     r = false;
-                    txtProgress.Dispatcher.Invoke(() => { btnSave.IsEnabled = true; btnClose.IsEnabled = true; });
                     break;
                 }
 
