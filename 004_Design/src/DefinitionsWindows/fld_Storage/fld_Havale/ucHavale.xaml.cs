@@ -1799,15 +1799,7 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
                         splbtnPrint_Click_1(sender, null);
                         break;
                     case SharedDLL.fld_ControlClass.classes.KeyOperationM.Close:
-                        if (SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.HavaleIsRepeate", "آیا مطمئن هستید می خواهید از صفحه خارج شوید؟"), Lang.ChangLanguage("Header.Message", "پيام"), System.Windows.MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
-                        {
-                            // dkp is null for forms built without a dock panel; those close
-                            // through the main window, as the close button does.
-                            if (dkp != null)
-                                dkp.Children.Remove(this);
-                            else
-                                Design.Classes.StaticVariable.mainWindows.closeWin(this, IsDashBoard);
-                        }
+                        btnClose_Click(sender, null);
                         break;
                 }
 
