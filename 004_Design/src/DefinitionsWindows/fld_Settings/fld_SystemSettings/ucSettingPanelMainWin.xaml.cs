@@ -71,9 +71,10 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                 chkShowLimitPannel.IsChecked = lst.Where(w => w.SettingsGeneral_Code == 304).FirstOrDefault().SettingsGeneral_boolValue;
             }
             // lst holds every user's rows, so the backup path is taken from the current user's.
-            if (lst.Where(w => w.SettingsGeneral_Code == 305 && w.SettingsGeneral_USID == SharedClassStatic.USID).FirstOrDefault() != null)
+            var backupPathSetting = lst.Where(w => w.SettingsGeneral_Code == 305 && w.SettingsGeneral_USID == SharedClassStatic.USID).FirstOrDefault();
+            if (backupPathSetting != null)
             {
-                difaultPathForBackUp = lst.Where(w => w.SettingsGeneral_Code == 305 && w.SettingsGeneral_USID == SharedClassStatic.USID).FirstOrDefault().SettingsGeneral_StringValue ?? "";
+                difaultPathForBackUp = backupPathSetting.SettingsGeneral_StringValue ?? "";
             }
 
 
