@@ -81,8 +81,6 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
 
                         // TryParse leaves 0 on bad or empty input, so the checks below treat 0 as
                         // "not given" for the operation and the new number.
-                        Int32.TryParse(txtFromNumber.Text, out getData.startFactorNumber);
-                        Int32.TryParse(txtEndNumber.Text, out getData.endFactorNumber);
                         Int32.TryParse((cmbOperation.SelectedItem as ComboBoxItem)?.Tag.ToString(), out getData.referOperation);
                         // SelectedIndex is -1 when nothing is chosen; that is what the ordertype <
                         // 0 check rejects.
