@@ -135,6 +135,9 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
 
                             string CreateAnswersForPoll = CreateAnswer();
+                            // The reply texts are sent only when their boxes are ticked.
+                            string confirmText = chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "";
+                            string falseText = chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "";
 
 
 
@@ -170,11 +173,11 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
                                         new csAllMethod().SavePoll(
                                             chkActive.IsChecked.Value,
-                                            chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "",
+                                            confirmText,
                                             dt,
                                             chkMultiAnswerFromOne.IsChecked.Value,
                                             txtPollName.Text,
-                                            CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
+                                            CreateAnswersForPoll,falseText);
                                         // The form is cleared only after a successful save. A
                                         // blocked save keeps the input so the user can change it.
                                         ClearComponent();
@@ -186,10 +189,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
                                     new csAllMethod().SavePoll(
                                         chkActive.IsChecked.Value,
-                                        chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "", dt,
+                                        confirmText, dt,
                                         chkMultiAnswerFromOne.IsChecked.Value,
                                         txtPollName.Text,
-                                        CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
+                                        CreateAnswersForPoll,falseText);
                                     ClearComponent();
                                 }
                             }
@@ -222,11 +225,11 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                                     {
                                         new csAllMethod().EditPoll(
                                             lst.Id, chkActive.IsChecked.Value,
-                                            chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "",
+                                            confirmText,
                                             dt,
                                             chkMultiAnswerFromOne.IsChecked.Value,
                                             txtPollName.Text,
-                                            CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
+                                            CreateAnswersForPoll,falseText);
                                         ClearComponent();
                                         // The list passed in by the caller is reloaded so that it
                                         // shows the edited poll. Nulling ItemsSource first forces
@@ -241,11 +244,11 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                                 {
                                     new csAllMethod().EditPoll(
                                         lst.Id, chkActive.IsChecked.Value,
-                                        chkConfirmSendTrue.IsChecked == true ? txtConfirmTexture.Text : "",
+                                        confirmText,
                                         dt,
                                         chkMultiAnswerFromOne.IsChecked.Value,
                                         txtPollName.Text,
-                                        CreateAnswersForPoll,chkSenderForFalse.IsChecked == true ? txtFalseSmsTexture.Text : "");
+                                        CreateAnswersForPoll,falseText);
                                     ClearComponent();
                                     lstView.ItemsSource = null;
                                     lstView.ItemsSource = new csAllMethod().LoadAllPoll();
