@@ -85,7 +85,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     // The placeholder text is not a query, so it is excluded like an empty box.
                     if (txtSearchShowMessage.Text.Trim() != "" && txtSearchShowMessage.Text.Trim() != "نام_موبایل_تلفن")
                     {
-                        List<csManageMessage> lst = csAllMethod.lstWizard.ToList();
+                        List<csManageMessage> lst = csAllMethod.lstWizard;
                         lstWizardMessage.ItemsSource = lst.Where(p => p.CustomerName.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) || p.Mobile?.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) == true || p.CustomerMob2?.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) == true || p.CustomerTell?.Trim().ToLower().Contains(txtSearchShowMessage.Text.Trim().ToLower()) == true).ToList();
                     }
                     else
