@@ -952,20 +952,19 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                 // 1 or 2.
                 var users = ClassDataBaseAsan7.asan_dbAsan7.Users.Where(w => w.Users_ID > 2).ToList();
                 var access = ClassDataBaseAsan7.asan_dbAsan7.AccessUsers.Where(w => w.AccessUsers_USID > 2).ToList();
-                List<csAccessUsers> accesslist = new List<csAccessUsers>();
                 foreach (var item in users)
                 {
                     // Each copied user receives only the access rows of that user. The cast
                     // throws on a null no-access type.
-                    accesslist = (from a in access
-                                  where a.AccessUsers_USID == item.Users_ID
-                                  select new csAccessUsers
-                                  {
-                                      EventID = a.AccessUsers_EventID,
-                                      KeyName = a.AccessUsers_KeyName,
-                                      noAccesstype = (int)a.AccessUsers_NoAccesstype,
-                                      TabName = a.AccessUsers_TabName
-                                  }).ToList();
+                    var accesslist = (from a in access
+                                      where a.AccessUsers_USID == item.Users_ID
+                                      select new csAccessUsers
+                                      {
+                                          EventID = a.AccessUsers_EventID,
+                                          KeyName = a.AccessUsers_KeyName,
+                                          noAccesstype = (int)a.AccessUsers_NoAccesstype,
+                                          TabName = a.AccessUsers_TabName
+                                      }).ToList();
                     // The returned id is not used further.
                     int id = new DataBase.SaveToDatabase.InsertEditUsers().SaveUsers(item.Users_GroupID, item.Users_UserName, item.Users_Name, item.Users_Family,
                           item.Users_Email, item.Users_Tell, item.Users_Password, accesslist, _connectionstring);
