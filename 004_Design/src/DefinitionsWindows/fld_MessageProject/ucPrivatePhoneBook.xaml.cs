@@ -172,8 +172,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                                                         Convert.ToInt32((cmbGroupName.SelectedItem as ComboBoxItem).Tag), Convert.ToInt32((cmbJender.SelectedItem as ComboBoxItem).Tag),
                                                         txtMob.Text, txtMob2.Text, txtName.Text, txtPostalCode.Text, txtTell.Text, txtWeb.Text);
 
-                        if (flag)
-                        {
+                        if (!flag)
+                            return;
                         AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.PrivatePhoneBookSuccessful", "ذخیره دفتر تلفن اختصاصی با موفقیت انجام شد"), Lang.ChangLanguage("Message.PrivatePhoneBookSMS", "دفتر تلفن اختصاصی پیامک"),
                             MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         txtAdreess.Text = "";
@@ -190,9 +190,6 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                         txtPostalCode.Text = "";
                         txtWeb.Text = "";
                         txtTell.Text = "";
-                        }
-                        else
-                            return;
 
                     }
                     else
