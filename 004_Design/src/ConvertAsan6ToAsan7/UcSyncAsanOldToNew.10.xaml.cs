@@ -150,10 +150,7 @@ namespace Design.ConvertAsan6ToAsan7
                 {
                     // The sum is padded back to three digits, so with Cpdcuvis 1 the result is
                     // "002".
-                    if (Cpdcuvis == 0)
-                        CustomerCode = "001";
-                    else
-                        CustomerCode = (int.Parse("001") + Cpdcuvis).ToString("000");
+                    CustomerCode = (int.Parse("001") + Cpdcuvis).ToString("000");
 
                     Cpdcuvis++;
                     return;
@@ -162,10 +159,7 @@ namespace Design.ConvertAsan6ToAsan7
 
                 else if (lstCustomer.Count <= 0 && parent.Length == 12)
                 {
-                    if (Cpdcuvis == 0)
-                        CustomerCode = "000001";
-                    else
-                        CustomerCode = (int.Parse("000001") + Cpdcuvis).ToString("000000");
+                    CustomerCode = (int.Parse("000001") + Cpdcuvis).ToString("000000");
                     Cpdcuvis++;
                     return;
                 }
