@@ -440,8 +440,6 @@ namespace Personals.Class
                     {
                         foreach (var items in empPersonal)
                         {
-                            // Keeps the employment row tied to this employee.
-                            items.PERSONALID = this.personalID;
                             // Joined as year/month/day text and parsed with the current culture. It
                             // is only written when none of the three combos is on its placeholder
                             // item.
