@@ -542,9 +542,6 @@ namespace Personals.Class
 
                                 else if (k % 9 == 3 && k > 8)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_TITLE = 0;
-
-                                else if (k % 9 == 4 && k > 8)
-                                    ReagentAndPersonal.PERSONALID = Convert.ToInt32(TxtNPERSSONAL.Text);
                             }
 
                             k++;
@@ -571,9 +568,6 @@ namespace Personals.Class
 
                                 else if (m % 9 == 3 && m > 8)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_TITLE = 0;
-
-                                else if (m % 9 == 4 && m > 8)
-                                    ReagentAndPersonal.PERSONALID = Convert.ToInt32(TxtNPERSSONAL.Text);
                             }
                             m++;
                         }
