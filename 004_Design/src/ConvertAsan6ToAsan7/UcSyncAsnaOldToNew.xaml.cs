@@ -796,8 +796,8 @@ namespace Design.ConvertAsan6ToAsan7
                 {
                     perid = perid + 1;
                     docid = docid + 1;
-                    // The cheque may be missing here. The performance row falls back to id 0, but
-                    // the description lines below read checkid without a test.
+                    // The cheque may be missing here. The performance row falls back to id 0, and
+                    // the description lines below leave the cheque's parts blank.
                     var checkid = (from w in lstAllcheck7
                                    where w.Check_SerialID == item.Tedad.ToString()
                                    select w).FirstOrDefault();
