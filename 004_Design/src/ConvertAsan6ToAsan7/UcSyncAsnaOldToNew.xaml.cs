@@ -928,16 +928,11 @@ namespace Design.ConvertAsan6ToAsan7
 
                     #region Line Cheque_Bargashti_Chekhay_Kharjshode
 
-                    // This repeats the same customer lookup. An unknown customer posts this row to
-                    // coding 0.
-                    var person2 = (from c in lstCustomerAsan7
-                                   where c.Customer_CustomerCode == item.PersonID
-                                   select c).FirstOrDefault();
                     var rowShared6 = new RowDoc();
                     rowShared6.AccDocumentID = docid;
                     // This passes the nullable coding as it is, so a customer without a coding
-                    // leaves this row's coding null.
-                    rowShared6.CodingID = person2 != null ? person2.Customer_Coding : 0;
+                    // leaves this row's coding null. An unknown customer posts this row to coding 0.
+                    rowShared6.CodingID = person != null ? person.Customer_Coding : 0;
                     rowShared6.Count = null;
                     rowShared6.DebtorAmount = null;
                     rowShared6.CreditorAmount =
