@@ -22,6 +22,8 @@ namespace Report.SQLReport.Classess
         {
             List<csProductCardex> Listcsdoc = new List<csProductCardex>();
             RowCountAll = 0;
+            // An empty search attribute is sent to the procedures as null.
+            if (lstSearchAttribute == "") lstSearchAttribute = null;
             try
             {
                 // 0 reads trade invoice movements, 1 reads production document movements; any
@@ -30,11 +32,11 @@ namespace Report.SQLReport.Classess
                 {
 
                     List<sp_StorageProductCardexResult> list =
-                      sc.asan_dbAsan7_Shared.sp_StorageProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute, _StartPage, _PageCount).ToList();
+                      sc.asan_dbAsan7_Shared.sp_StorageProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute, _StartPage, _PageCount).ToList();
                     // The search attribute goes to both the page and the count procedures, with an
                     // empty string sent as null, so the count matches the pages.
                     List<sp_StorageProductCardexRowCountResult> listRowCount =
-                      sc.asan_dbAsan7_Shared.sp_StorageProductCardexRowCount(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate, _fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute).ToList();
+                      sc.asan_dbAsan7_Shared.sp_StorageProductCardexRowCount(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate, _fromtime,_toTime, _referId, lstSearchAttribute).ToList();
                     Listcsdoc = list.Select(p => new csProductCardex()
                     {
                         CurrencyName = p.CurrencyUnit_Title == "" ? "ریال" : p.CurrencyUnit_Title,
@@ -60,11 +62,11 @@ namespace Report.SQLReport.Classess
                 else if (_typeForm == 1)
                 {
                     List<sp_StorageProduceProductCardexResult> list =
-                     sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute, _StartPage, _PageCount).ToList();
+                     sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardex(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute, _StartPage, _PageCount).ToList();
                     // As in the trade invoice branch, an empty search attribute is sent as null to
                     // both procedures.
                     List<sp_StorageProduceProductCardexRowCountResult> listRowCount =
-                      sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardexRowCount(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute == "" ? null : lstSearchAttribute).ToList();
+                      sc.asan_dbAsan7_Shared.sp_StorageProduceProductCardexRowCount(_USID, _users, _ProductId, _StorageID, _FromDate, _ToDate,_fromtime,_toTime, _referId, lstSearchAttribute).ToList();
                     Listcsdoc = list.Select(p => new csProductCardex()
                     {
                         CurrencyName = p.CurrencyUnit_Title == "" ? "ریال" : p.CurrencyUnit_Title,
