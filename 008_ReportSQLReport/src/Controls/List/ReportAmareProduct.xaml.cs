@@ -177,7 +177,6 @@ namespace Report.SQLReport.Controls.List
                 };
                 // The store id is stored as the column's attached Name so the column can be found
                 // by store later.
-                DataGridUtil.SetName(d, _StoreId.ToString());
                 GridColumn g = new GridColumn { Header = d.Header, Binding = d.Binding };
                 DataGridUtil.SetName(g, _StoreId.ToString());
                 grdAmareProduct.Columns.Add(g);
