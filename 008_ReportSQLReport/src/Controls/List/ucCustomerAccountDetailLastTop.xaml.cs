@@ -132,8 +132,8 @@ namespace Report.SQLReport.Controls.List
                 else if (frmPass != null && (selectedRefer == 34 || selectedRefer == 35))
                 {
                     // Refer 34, 35, 38 and 39 call the host's three-argument loadBongahConfirm (the
-                    // third, the print id, is 0); the overload is chosen by name and parameter count.
-                    MethodInfo dynMethod = frmPass.GetType().GetMethods().FirstOrDefault(m => m.Name == "loadBongahConfirm" && m.GetParameters().Length == 3);
+                    // third, the print id, is 0).
+                    MethodInfo dynMethod = frmPass.GetType().GetMethod("loadBongahConfirm");
                     if (dynMethod != null)
                     {
                         object ob = dynMethod.Invoke(frmPass, new object[] { selectedRefer ,Convert.ToInt32(selectedobjectID),0 });
@@ -149,7 +149,7 @@ namespace Report.SQLReport.Controls.List
                 }
                 else if (frmPass != null && (selectedRefer == 38 || selectedRefer == 39))
                 {
-                    MethodInfo dynMethod = frmPass.GetType().GetMethods().FirstOrDefault(m => m.Name == "loadBongahConfirm" && m.GetParameters().Length == 3);
+                    MethodInfo dynMethod = frmPass.GetType().GetMethod("loadBongahConfirm");
                     if (dynMethod != null)
                     {
                         object ob = dynMethod.Invoke(frmPass, new object[] { selectedRefer ,Convert.ToInt32(selectedobjectID),0 });
