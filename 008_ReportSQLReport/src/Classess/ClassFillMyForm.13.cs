@@ -63,7 +63,7 @@ namespace Report.SQLReport.Classess
                 // RowCountAll and the two sums cover the same float codes as the filtered pages.
                 var dAllDocRowCount = SharedClassStatic.asan_dbAsan7_Shared.sp_AllDocumentRowCount(_USID, 1, _Coding.ToString(), _FromDate, _ToDate, _fromtime, _toTime, _referId, GetOnlyFloatByID, _StartPage, _PageCount).FirstOrDefault();
                 // FirstOrDefault returns null if the count procedure yields no row, and the
-                // property access would then throw; the same holds at line 90.
+                // property access would then throw; the same holds for the header count below.
                 RowCountAll = dAllDocRowCount.CountAllRow ?? 0;
                 CreditorAmount = dAllDocRowCount.SumCreditorAmountAll ?? 0;
                 DebtorAmount = dAllDocRowCount.SumDebtorAmountAll ?? 0;
