@@ -43,87 +43,47 @@ namespace Report.Class
             if (_LeavDayly != null)//مرخصی روزانه
             {
                 description = "مرخصی روزانه ";
-                if (_InOutList.Count > 0)
+                // A record counts as overlapping when it starts before the shift ends and ends
+                // after the shift starts, so one that only touches a shift edge does not
+                // count. With no attendance at all nothing overlaps, and the full day is counted.
+                var InOutConnectShift = _InOutList.Where(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT > _ShiftIn).FirstOrDefault();
+                if (InOutConnectShift != null)
                 {
-                    // A record counts as overlapping when it starts before the shift ends and ends
-                    // after the shift starts, so one that only touches a shift edge does not
-                    // count.
-                    var InOutConnectShift = _InOutList.Where(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT > _ShiftIn).FirstOrDefault();
-                    if (InOutConnectShift != null)
-                    {
-                        // When attendance overlaps a full-day leave, no full-day amount is added;
-                        // only the description notes the overlap.
-                        description += "تداخل در مرخصی و ورود خروج ,";
-                    }
-                    else
-                    {
-                        // Full-day leave is counted here even when hourly leaves also exist.
-                        // A null or zero _NahariTime leaves the whole shift length as leave.
-                        if (_NahariTime != null && _NahariTime > TimeSpan.Zero)
-                        {
-                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
-                            {
-                                _Leav = (_ShiftOut - _ShiftIn) - _NahariTime;
-
-                            }
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
-                            {
-                                _LeavEstelaji = (_ShiftOut - _ShiftIn) - _NahariTime;
-
-                            }
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
-                            {
-                                _LeavBedoneHoghog = (_ShiftOut - _ShiftIn) - _NahariTime;
-                            }
-                            _leavNorAbsent = (_ShiftOut - _ShiftIn) - _NahariTime;
-                        }
-                        else
-                        {
-                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
-                                _Leav = _ShiftOut - _ShiftIn;
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
-                                _LeavEstelaji = _ShiftOut - _ShiftIn;
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
-                                _LeavBedoneHoghog = _ShiftOut - _ShiftIn;
-                            _leavNorAbsent = _ShiftOut - _ShiftIn;
-                        }
-                    }
+                    // When attendance overlaps a full-day leave, no full-day amount is added;
+                    // only the description notes the overlap.
+                    description += "تداخل در مرخصی و ورود خروج ,";
                 }
                 else
                 {
-                    // Always true here, since _LeavDayly was found, so with no attendance the full
-                    // day is counted even when hourly leaves also exist.
-                    if ((from w in _lstLeav where w.LEAVE_FULLTIME == true select w).Count() >= 1)
+                    // Full-day leave is counted here even when hourly leaves also exist.
+                    // A null or zero _NahariTime leaves the whole shift length as leave.
+                    if (_NahariTime != null && _NahariTime > TimeSpan.Zero)
                     {
-                        if (_NahariTime != null && _NahariTime > TimeSpan.Zero)
+                        if (_LeavDayly.LEAVE_TYPELEAVE == 1)
                         {
+                            _Leav = (_ShiftOut - _ShiftIn) - _NahariTime;
 
-                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
-                            {
-                                _Leav = (_ShiftOut - _ShiftIn) - _NahariTime;
-
-                            }
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
-                            {
-                                _LeavEstelaji = (_ShiftOut - _ShiftIn) - _NahariTime;
-
-                            }
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
-                            {
-                                _LeavBedoneHoghog = (_ShiftOut - _ShiftIn) - _NahariTime;
-                            }
-                            _leavNorAbsent = (_ShiftOut - _ShiftIn) - _NahariTime;
                         }
-                        else
+                        else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
                         {
-                            if (_LeavDayly.LEAVE_TYPELEAVE == 1)
-                                _Leav = _ShiftOut - _ShiftIn;
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
-                                _LeavEstelaji = _ShiftOut - _ShiftIn;
-                            else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
-                                _LeavBedoneHoghog = _ShiftOut - _ShiftIn;
-                            _leavNorAbsent = _ShiftOut - _ShiftIn;
+                            _LeavEstelaji = (_ShiftOut - _ShiftIn) - _NahariTime;
+
                         }
+                        else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
+                        {
+                            _LeavBedoneHoghog = (_ShiftOut - _ShiftIn) - _NahariTime;
+                        }
+                        _leavNorAbsent = (_ShiftOut - _ShiftIn) - _NahariTime;
+                    }
+                    else
+                    {
+                        if (_LeavDayly.LEAVE_TYPELEAVE == 1)
+                            _Leav = _ShiftOut - _ShiftIn;
+                        else if (_LeavDayly.LEAVE_TYPELEAVE == 2)
+                            _LeavEstelaji = _ShiftOut - _ShiftIn;
+                        else if (_LeavDayly.LEAVE_TYPELEAVE == 3)
+                            _LeavBedoneHoghog = _ShiftOut - _ShiftIn;
+                        _leavNorAbsent = _ShiftOut - _ShiftIn;
                     }
                 }
             }
