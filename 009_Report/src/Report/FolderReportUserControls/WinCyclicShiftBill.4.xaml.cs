@@ -809,14 +809,13 @@ namespace Report.FolderReportUserControls
                                 }
                                 else
                                 {
-                                    // With no punches and no full-day cover, hourly leave and type
-                                    // 0 missions are handled here. Hourly leave is credited as
-                                    // work on shift days.
+                                    // With no punches and no full-day cover, type 0 missions are
+                                    // handled here.
                                     var missNobatkari0 = missToday.Where(w => w.MISSION_TYPE == 0).ToList();
                                     var levNobatkari0 = levToday.Where(w => w.LEAVE_FULLTIME == false).ToList();
-                                    // Hourly leave in this list was already added to the leave
-                                    // totals by the levTodayGheryeNoBat block above, when it lies
-                                    // within the shift. Here only the rest is added.
+                                    // levTodayGheryeNoBat above holds these same hourly leaves and
+                                    // has already booked them and credited them as work, so here
+                                    // they only keep the day out of the absence branch below.
                                     if (missNobatkari0.Count > 0 || levNobatkari0.Count > 0)
                                     {
                                         if (missNobatkari0.Count > 0)
@@ -826,43 +825,6 @@ namespace Report.FolderReportUserControls
                                                        shtoday.SETSHIFTCICLIC_DATETIMEOUT.Value,
                                                        0,
                                                        (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0) ? true : false, false);
-                                        }
-
-                                        foreach (var leave in levNobatkari0.Except(levTodayGheryeNoBat))
-                                        {
-
-                                            if (leave.LEAVE_TYPELEAVE == 3)
-                                            {
-                                                leaveBedoneHoghog += leave.LEAVE_DATEOUT.Value - leave.LEAVE_DATEIN.Value;
-                                                if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
-                                                {
-                                                    karkard += (leave.LEAVE_DATEOUT.Value - leave.LEAVE_DATEIN.Value);
-                                                }
-                                            }
-                                            else if (leave.LEAVE_TYPELEAVE == 2)
-                                            {
-                                                leaveEstelaji += leave.LEAVE_DATEOUT.Value - leave.LEAVE_DATEIN.Value;
-                                                if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
-                                                {
-                                                    karkard += (leave.LEAVE_DATEOUT.Value - leave.LEAVE_DATEIN.Value);
-                                                }
-                                            }
-                                            else if (leave.LEAVE_TYPELEAVE == 1)
-                                            {
-                                                leaveEstehghagi += leave.LEAVE_DATEOUT.Value - leave.LEAVE_DATEIN.Value;
-                                                if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
-                                                {
-                                                    karkard += (leave.LEAVE_DATEOUT.Value - leave.LEAVE_DATEIN.Value);
-                                                }
-                                            }
-                                            else if (leave.LEAVE_TYPELEAVE == 0)
-                                            {
-                                                if (shtoday.SETSHIFTCICLIC_NubmerOfShift > 0)
-                                                {
-                                                    karkard += (leave.LEAVE_DATEOUT.Value - leave.LEAVE_DATEIN.Value);
-                                                }
-                                            }
-
                                         }
                                     }
 
