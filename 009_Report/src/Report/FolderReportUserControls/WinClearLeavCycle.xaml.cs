@@ -186,7 +186,7 @@ namespace Report.FolderReportUserControls
                             txtMashmolDay.Text = leavehoura.ToString();
                             txtMashmolmin.Text = leavemina.ToString();
 
-                            // Unlike the positive branch, a negative balance is priced as plain
+                            // As in the positive branch, a negative balance is priced as plain
                             // minutes / 60. The amount stays negative, for example -90 minutes at
                             // 1000 gives -1,500.
                             double leavtotall = leavo / 60;
