@@ -22,8 +22,8 @@ namespace Report.SQLReport.Controls.List
         object frmPass;
         SharedDLL.GetFromSharedDLL.GetReportLoad LoadOperation = new SharedDLL.GetFromSharedDLL.GetReportLoad();
         /// <summary>
-        /// Set by SetEvent for bank operations and passed to loadBankOperationConfirm; fields keep
-        /// their values between clicks.
+        /// Set by SetEvent for bank operations and passed to loadBankOperationConfirm; a Refer it
+        /// does not map sets both to 0.
         /// </summary>
         int EventEdit = 0;
         int EventDelete = 0;
@@ -217,11 +217,13 @@ namespace Report.SQLReport.Controls.List
 
         /// <summary>
         /// Maps a bank operation type to its edit and delete event codes. Types with no branch
-        /// leave the previous values unchanged, e.g. after opening a Refer 8 entry, a Refer 15
-        /// entry is still passed 220 and 228.
+        /// set both to 0, e.g. a Refer 15 entry opened after a Refer 8 entry is passed 0, not 220
+        /// and 228.
         /// </summary>
         private void SetEvent(int Refer)
         {
+            EventEdit = 0;
+            EventDelete = 0;
                 if (Refer == 8)//دریافت چک
                 {
                     EventEdit = 220;
