@@ -429,7 +429,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                                                                       dtpStart.SelectedDateTime,
                                                                       dtpEnd.SelectedDateTime,
                                                                       stpTime.Visibility != Visibility.Visible || tpkStart.Value == null ? (TimeSpan?)null : tpkStart.Value.Value.TimeOfDay,
-                                                                      stpTime.Visibility != Visibility.Visible || tpkEnd.Value == null ? (TimeSpan?)null : tpkEnd.Value.Value.TimeOfDay,
+                                                                      stpTime.Visibility != Visibility.Visible || tpkEnd.Value == null ? (TimeSpan?)null : new TimeSpan(tpkEnd.Value.Value.Hour, tpkEnd.Value.Value.Minute, 59),
                                                                       FactorStartNumber,
                                                                       FactorEndNumber,
                                                                       ReferID,
