@@ -110,10 +110,9 @@ namespace Report.FolderReportUserControls
                                         {
                                             if (TES != timeSpan)
                                             {
-                                                // _StartShift2 is before _EndTime1 here, so this gap
-                                                // is negative and TES is always greater than it. The
-                                                // negative gap is what gets added.
-                                                zero = _StartShift2 - _EndTime1;
+                                                // The gap between the end of shift 1 and the start
+                                                // of shift 2 is credited, capped by TES.
+                                                zero = _StartShift2 - _EndShift1;
                                                 if (TES > zero)
                                                 { this.Overtime1 += zero; }
                                                 else
@@ -167,7 +166,7 @@ namespace Report.FolderReportUserControls
                                                 // 15:00, so the result is 20 minutes.
                                                 if (_StartShift2 - TES < _EndTime1)
                                                 {
-                                                    this.Overtime1 = ((_EndTime1 - (_StartShift2 - TES)));
+                                                    this.Overtime1 += ((_EndTime1 - (_StartShift2 - TES)));
                                                 }
                                             }
                                         }
@@ -207,7 +206,7 @@ namespace Report.FolderReportUserControls
                                             else { this.WorkingTimeInmonth += _EndShift2.TotalMinutes - _StartShift2.TotalMinutes; }
                                             if (TES != timeSpan)
                                             {
-                                                zero = _StartShift2 - _EndTime1;
+                                                zero = _StartShift2 - _EndShift1;
                                                 if (TES > zero)
                                                 { this.Overtime1 += zero; }
                                                 else { this.Overtime1 += TES; }
@@ -222,7 +221,7 @@ namespace Report.FolderReportUserControls
                                             {
                                                 if (_StartShift2 - TES < _EndTime1)
                                                 {
-                                                    this.Overtime1 = ((_EndTime1 - (_StartShift2 - TES)));
+                                                    this.Overtime1 += ((_EndTime1 - (_StartShift2 - TES)));
                                                 }
                                             }
                                         }
@@ -327,12 +326,11 @@ namespace Report.FolderReportUserControls
                             else
                             {
 
-                                // This tolerance test reads shift 1's arrival and start times, not
-                                // shift 2's.
+                                // This tolerance test reads shift 2's arrival and start times.
                                 if (TABS > 0)
                                 {
-                                    if (_StartTime1.TotalMinutes - _StartShift1.TotalMinutes <= TABS)
-                                        AbsentEffecencyTime += _StartTime1.TotalMinutes - _StartShift1.TotalMinutes;
+                                    if (_StartTime2.TotalMinutes - _StartShift2.TotalMinutes <= TABS)
+                                        AbsentEffecencyTime += _StartTime2.TotalMinutes - _StartShift2.TotalMinutes;
                                 }
 
                                 if (_EndTime2 > _EndShift2)
@@ -420,7 +418,7 @@ namespace Report.FolderReportUserControls
                                             if (_StartTime2 < timeSpan6)
                                             {
                                                 if (_StartTime2 > timeSpan5)
-                                                { this.Overtime2 += (_StartTime2 - timeSpan5); }
+                                                { this.Overtime2 += (timeSpan6 - _StartTime2); }
                                                 else { this.Overtime2 += (timeSpan6 - timeSpan5); }
                                             }
                                         }
@@ -439,7 +437,7 @@ namespace Report.FolderReportUserControls
                                         if (_StartTime2 < timeSpan6)
                                         {
                                             if (_StartTime2 > timeSpan5)
-                                            { this.Overtime2 += (_StartTime2 - timeSpan5); }
+                                            { this.Overtime2 += (timeSpan6 - _StartTime2); }
                                             else { this.Overtime2 += (timeSpan6 - timeSpan5); }
                                         }
                                     }
@@ -483,14 +481,14 @@ namespace Report.FolderReportUserControls
                                                 if (TEE != timeSpan)
                                                 {
                                                     TimeSpan timeSpan7 = _EndShift2 + TEE;
-                                                    // This credit goes to Overtime1 even though it is
-                                                    // shift 2's attendance.
+                                                    // This credit goes to Overtime2 for shift 2's
+                                                    // attendance.
                                                     if (_StartTime2 > timeSpan7)
-                                                    { this.Overtime1 += (_EndTime2 - _StartTime2); }
+                                                    { this.Overtime2 += (_EndTime2 - _StartTime2); }
                                                     else
                                                     {
-                                                        // This test reads shift 1's exit.
-                                                        if (_EndTime1 > timeSpan7)
+                                                        // This test reads shift 2's exit.
+                                                        if (_EndTime2 > timeSpan7)
                                                         {
                                                             this.Overtime2 += (_EndTime2 - timeSpan7);
                                                         }
@@ -538,12 +536,11 @@ namespace Report.FolderReportUserControls
                                             {
                                                 if (TEE != timeSpan)
                                                 {
-                                                    // This branch measures against the end of shift 1
-                                                    // plus TEE, and part of its credit goes to
-                                                    // Overtime1.
-                                                    TimeSpan timeSpan12 = _EndShift1 + TEE;
+                                                    // This branch measures against the end of shift 2
+                                                    // plus TEE, and its credit goes to Overtime2.
+                                                    TimeSpan timeSpan12 = _EndShift2 + TEE;
                                                     if (nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value > timeSpan12)
-                                                    { this.Overtime1 += (nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value - nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value); }
+                                                    { this.Overtime2 += (nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value - nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value); }
                                                     else
                                                     {
                                                         if (nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value > timeSpan12)
@@ -697,7 +694,7 @@ namespace Report.FolderReportUserControls
                                             if (_StartTime1 < timeSpan6)
                                             {
                                                 if (_StartTime1 > timeSpan5)
-                                                { this.Overtime1 += (_StartTime1 - timeSpan5); }
+                                                { this.Overtime1 += (timeSpan6 - _StartTime1); }
                                                 else { this.Overtime1 += (timeSpan6 - timeSpan5); }
                                             }
                                         }
@@ -716,7 +713,7 @@ namespace Report.FolderReportUserControls
                                         if (_StartTime1 < timeSpan6)
                                         {
                                             if (_StartTime1 > timeSpan5)
-                                            { this.Overtime1 += (_StartTime1 - timeSpan5); }
+                                            { this.Overtime1 += (timeSpan6 - _StartTime1); }
                                             else { this.Overtime1 += (timeSpan6 - timeSpan5); }
                                         }
                                     }
@@ -886,12 +883,12 @@ namespace Report.FolderReportUserControls
                             }
                             else
                             {
-                                // This tolerance test reads shift 1's times even though this
-                                // branch handles only shift 2.
+                                // This tolerance test reads shift 2's times, as this branch
+                                // handles only shift 2.
                                 if (TABS > 0)
                                 {
-                                    if (_StartTime1.TotalMinutes - _StartShift1.TotalMinutes <= TABS)
-                                        AbsentEffecencyTime += _StartTime1.TotalMinutes - _StartShift1.TotalMinutes;
+                                    if (_StartTime2.TotalMinutes - _StartShift2.TotalMinutes <= TABS)
+                                        AbsentEffecencyTime += _StartTime2.TotalMinutes - _StartShift2.TotalMinutes;
                                 }
 
                                 if (_EndTime2 > _EndShift2)
@@ -923,8 +920,8 @@ namespace Report.FolderReportUserControls
                                 TimeSpan timeSpan6 = new TimeSpan(nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value.Hours, nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value.Minutes, 0);
                                 TimeSpan timeSpan7 = new TimeSpan(nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value.Hours, nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value.Minutes, 0);
                                 // The start of the late-stay permission is compared with the end
-                                // of shift 1.
-                                if (_EndShift1 < timeSpan6)
+                                // of shift 2.
+                                if (_EndShift2 < timeSpan6)
                                 {
                                     if (TEE != timeSpan)
                                     {
@@ -970,7 +967,7 @@ namespace Report.FolderReportUserControls
                                             if (_StartTime2 < timeSpan7)
                                             {
                                                 if (_StartTime2 > timeSpan6)
-                                                { this.Overtime2 += (_StartTime2 - timeSpan6); }
+                                                { this.Overtime2 += (timeSpan7 - _StartTime2); }
                                                 else { this.Overtime2 += (timeSpan7 - timeSpan6); }
                                             }
                                         }
@@ -989,7 +986,7 @@ namespace Report.FolderReportUserControls
                                         if (_StartTime2 < timeSpan7)
                                         {
                                             if (_StartTime2 > timeSpan6)
-                                            { this.Overtime2 += (_StartTime2 - timeSpan6); }
+                                            { this.Overtime2 += (timeSpan7 - _StartTime2); }
                                             else { this.Overtime2 += (timeSpan7 - timeSpan6); }
                                         }
                                     }
@@ -1025,13 +1022,13 @@ namespace Report.FolderReportUserControls
                                                 if (TEE != timeSpan)
                                                 {
                                                     TimeSpan timeSpan11 = _EndShift2 + TEE;
-                                                    // This credit goes to Overtime1.
+                                                    // This credit goes to Overtime2.
                                                     if (_StartTime2 > timeSpan11)
-                                                    { this.Overtime1 += (_EndTime2 - _StartTime2); }
+                                                    { this.Overtime2 += (_EndTime2 - _StartTime2); }
                                                     else
                                                     {
-                                                        // This test reads shift 1's exit.
-                                                        if (_EndTime1 > timeSpan11)
+                                                        // This test reads shift 2's exit.
+                                                        if (_EndTime2 > timeSpan11)
                                                         {
                                                             this.Overtime2 += (_EndTime2 - timeSpan11);
                                                         }
@@ -1077,12 +1074,11 @@ namespace Report.FolderReportUserControls
                                             {
                                                 if (TEE != timeSpan)
                                                 {
-                                                    // This branch measures against the end of shift 1
-                                                    // plus TEE, and part of its credit goes to
-                                                    // Overtime1.
-                                                    TimeSpan timeSpan14 = _EndShift1 + TEE;
+                                                    // This branch measures against the end of shift 2
+                                                    // plus TEE, and its credit goes to Overtime2.
+                                                    TimeSpan timeSpan14 = _EndShift2 + TEE;
                                                     if (nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value > timeSpan14)
-                                                    { this.Overtime1 += (nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value - nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value); }
+                                                    { this.Overtime2 += (nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value - nPerssiondouble.OVERTIMEPERMISS_FROMTIME.Value); }
                                                     else
                                                     {
                                                         if (nPerssiondouble.OVERTIMEPERMISS_TOTIME.Value > timeSpan14)
