@@ -72,7 +72,7 @@ namespace Report.FolderReportUserControls
                                                 NightTime += _EndTime1 - nightstart;
                                                 NightTime += nightend - _StartTime1;
                                             }
-                                            if (_StartTime1 > nightstart)
+                                            else if (_StartTime1 > nightstart)
                                             {
                                                 NightTime += _EndTime1 - _StartTime1;
                                             }
@@ -90,7 +90,7 @@ namespace Report.FolderReportUserControls
                                             }
                                             else
                                             {
-                                                NightTime += _EndTime1 + _StartTime1;
+                                                NightTime += _EndTime1 - _StartTime1;
 
                                             }
                                         }
@@ -165,7 +165,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime1 - nightstart;
                                                         NightTime += nightend - _StartTime1;
                                                     }
-                                                    if (_StartTime1 > nightstart)
+                                                    else if (_StartTime1 > nightstart)
                                                     {
                                                         NightTime += _EndTime1 - _StartTime1;
                                                     }
@@ -183,7 +183,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime1 + _StartTime1;
+                                                        NightTime += _EndTime1 - _StartTime1;
 
                                                     }
                                                 }
@@ -235,7 +235,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime1 - nightstart;
                                                         NightTime += nightend - _StartTime1;
                                                     }
-                                                    if (_StartTime1 > nightstart)
+                                                    else if (_StartTime1 > nightstart)
                                                     {
                                                         NightTime += _EndTime1 - _StartTime1;
                                                     }
@@ -253,7 +253,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime1 + _StartTime1;
+                                                        NightTime += _EndTime1 - _StartTime1;
 
                                                     }
                                                 }
@@ -311,7 +311,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime1 - nightstart;
                                                         NightTime += nightend - _StartTime1;
                                                     }
-                                                    if (_StartTime1 > nightstart)
+                                                    else if (_StartTime1 > nightstart)
                                                     {
                                                         NightTime += _EndTime1 - _StartTime1;
                                                     }
@@ -329,7 +329,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime1 + _StartTime1;
+                                                        NightTime += _EndTime1 - _StartTime1;
 
                                                     }
                                                 }
@@ -395,7 +395,7 @@ namespace Report.FolderReportUserControls
                                                 NightTime += _EndTime2 - nightstart;
                                                 NightTime += nightend - _StartTime2;
                                             }
-                                            if (_StartTime2 > nightstart)
+                                            else if (_StartTime2 > nightstart)
                                             {
                                                 NightTime += _EndTime2 - _StartTime2;
                                             }
@@ -413,7 +413,7 @@ namespace Report.FolderReportUserControls
                                             }
                                             else
                                             {
-                                                NightTime += _EndTime2 + _StartTime2;
+                                                NightTime += _EndTime2 - _StartTime2;
 
                                             }
                                         }
@@ -456,7 +456,7 @@ namespace Report.FolderReportUserControls
                                 // Both sub-branches below run the same overlap code. The only
                                 // outcome that adds nothing for pair 2 is the empty else further
                                 // down.
-                                if (_EndTime2 > _StartShift1) // خروج مرخصی
+                                if (_EndTime2 > _EndShift2) // خروج مرخصی
                                 {
                                     if (_StartTime2 < _StartShift2) //حضور غایب خورده
                                     {
@@ -472,7 +472,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime2 - nightstart;
                                                         NightTime += nightend - _StartTime2;
                                                     }
-                                                    if (_StartTime2 > nightstart)
+                                                    else if (_StartTime2 > nightstart)
                                                     {
                                                         NightTime += _EndTime2 - _StartTime2;
                                                     }
@@ -490,7 +490,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime2 + _StartTime2;
+                                                        NightTime += _EndTime2 - _StartTime2;
 
                                                     }
                                                 }
@@ -539,7 +539,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime2 - nightstart;
                                                         NightTime += nightend - _StartTime2;
                                                     }
-                                                    if (_StartTime2 > nightstart)
+                                                    else if (_StartTime2 > nightstart)
                                                     {
                                                         NightTime += _EndTime2 - _StartTime2;
                                                     }
@@ -557,7 +557,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime2 + _StartTime2;
+                                                        NightTime += _EndTime2 - _StartTime2;
 
                                                     }
                                                 }
@@ -612,7 +612,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime2 - nightstart;
                                                         NightTime += nightend - _StartTime2;
                                                     }
-                                                    if (_StartTime2 > nightstart)
+                                                    else if (_StartTime2 > nightstart)
                                                     {
                                                         NightTime += _EndTime2 - _StartTime2;
                                                     }
@@ -630,7 +630,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime2 + _StartTime2;
+                                                        NightTime += _EndTime2 - _StartTime2;
 
                                                     }
                                                 }
@@ -690,7 +690,7 @@ namespace Report.FolderReportUserControls
                                                 NightTime += _EndTime2 - nightstart;
                                                 NightTime += nightend - _StartTime2;
                                             }
-                                            if (_StartTime2 > nightstart)
+                                            else if (_StartTime2 > nightstart)
                                             {
                                                 NightTime += _EndTime2 - _StartTime2;
                                             }
@@ -708,7 +708,7 @@ namespace Report.FolderReportUserControls
                                             }
                                             else
                                             {
-                                                NightTime += _EndTime2 + _StartTime2;
+                                                NightTime += _EndTime2 - _StartTime2;
 
                                             }
                                         }
@@ -766,7 +766,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime2 - nightstart;
                                                         NightTime += nightend - _StartTime2;
                                                     }
-                                                    if (_StartTime2 > nightstart)
+                                                    else if (_StartTime2 > nightstart)
                                                     {
                                                         NightTime += _EndTime2 - _StartTime2;
                                                     }
@@ -784,7 +784,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime2 + _StartTime2;
+                                                        NightTime += _EndTime2 - _StartTime2;
 
                                                     }
                                                 }
@@ -833,7 +833,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime2 - nightstart;
                                                         NightTime += nightend - _StartTime2;
                                                     }
-                                                    if (_StartTime2 > nightstart)
+                                                    else if (_StartTime2 > nightstart)
                                                     {
                                                         NightTime += _EndTime2 - _StartTime2;
                                                     }
@@ -851,7 +851,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime2 + _StartTime2;
+                                                        NightTime += _EndTime2 - _StartTime2;
 
                                                     }
                                                 }
@@ -906,7 +906,7 @@ namespace Report.FolderReportUserControls
                                                         NightTime += _EndTime2 - nightstart;
                                                         NightTime += nightend - _StartTime2;
                                                     }
-                                                    if (_StartTime2 > nightstart)
+                                                    else if (_StartTime2 > nightstart)
                                                     {
                                                         NightTime += _EndTime2 - _StartTime2;
                                                     }
@@ -924,7 +924,7 @@ namespace Report.FolderReportUserControls
                                                     }
                                                     else
                                                     {
-                                                        NightTime += _EndTime2 + _StartTime2;
+                                                        NightTime += _EndTime2 - _StartTime2;
 
                                                     }
                                                 }
@@ -985,7 +985,7 @@ namespace Report.FolderReportUserControls
                                             NightTime += _EndTime1 - nightstart;
                                             NightTime += nightend - _StartTime1;
                                         }
-                                        if (_StartTime1 > nightstart)
+                                        else if (_StartTime1 > nightstart)
                                         {
                                             NightTime += _EndTime1 - _StartTime1;
                                         }
@@ -1003,7 +1003,7 @@ namespace Report.FolderReportUserControls
                                         }
                                         else
                                         {
-                                            NightTime += _EndTime1 + _StartTime1;
+                                            NightTime += _EndTime1 - _StartTime1;
 
                                         }
                                     }
@@ -1058,7 +1058,7 @@ namespace Report.FolderReportUserControls
                                                     NightTime += _EndTime1 - nightstart;
                                                     NightTime += nightend - _StartTime1;
                                                 }
-                                                if (_StartTime1 > nightstart)
+                                                else if (_StartTime1 > nightstart)
                                                 {
                                                     NightTime += _EndTime1 - _StartTime1;
                                                 }
@@ -1076,7 +1076,7 @@ namespace Report.FolderReportUserControls
                                                 }
                                                 else
                                                 {
-                                                    NightTime += _EndTime1 + _StartTime1;
+                                                    NightTime += _EndTime1 - _StartTime1;
 
                                                 }
                                             }
@@ -1125,7 +1125,7 @@ namespace Report.FolderReportUserControls
                                                     NightTime += _EndTime1 - nightstart;
                                                     NightTime += nightend - _StartTime1;
                                                 }
-                                                if (_StartTime1 > nightstart)
+                                                else if (_StartTime1 > nightstart)
                                                 {
                                                     NightTime += _EndTime1 - _StartTime1;
                                                 }
@@ -1143,7 +1143,7 @@ namespace Report.FolderReportUserControls
                                                 }
                                                 else
                                                 {
-                                                    NightTime += _EndTime1 + _StartTime1;
+                                                    NightTime += _EndTime1 - _StartTime1;
 
                                                 }
                                             }
@@ -1197,7 +1197,7 @@ namespace Report.FolderReportUserControls
                                                     NightTime += _EndTime1 - nightstart;
                                                     NightTime += nightend - _StartTime1;
                                                 }
-                                                if (_StartTime1 > nightstart)
+                                                else if (_StartTime1 > nightstart)
                                                 {
                                                     NightTime += _EndTime1 - _StartTime1;
                                                 }
@@ -1215,7 +1215,7 @@ namespace Report.FolderReportUserControls
                                                 }
                                                 else
                                                 {
-                                                    NightTime += _EndTime1 + _StartTime1;
+                                                    NightTime += _EndTime1 - _StartTime1;
 
                                                 }
                                             }
@@ -1286,7 +1286,7 @@ namespace Report.FolderReportUserControls
                                             NightTime += _EndTime1 - nightstart;
                                             NightTime += nightend - _StartTime1;
                                         }
-                                        if (_StartTime1 > nightstart)
+                                        else if (_StartTime1 > nightstart)
                                         {
                                             NightTime += _EndTime1 - _StartTime1;
                                         }
@@ -1304,7 +1304,7 @@ namespace Report.FolderReportUserControls
                                         }
                                         else
                                         {
-                                            NightTime += _EndTime1 + _StartTime1;
+                                            NightTime += _EndTime1 - _StartTime1;
 
                                         }
                                     }
@@ -1366,7 +1366,7 @@ namespace Report.FolderReportUserControls
                                                     NightTime += _EndTime1 - nightstart;
                                                     NightTime += nightend - _StartTime1;
                                                 }
-                                                if (_StartTime1 >= nightstart)
+                                                else if (_StartTime1 >= nightstart)
                                                 {
                                                     NightTime += _EndTime1 - _StartTime1;
                                                 }
@@ -1384,7 +1384,7 @@ namespace Report.FolderReportUserControls
                                                 }
                                                 else
                                                 {
-                                                    NightTime += _EndTime1 + _StartTime1;
+                                                    NightTime += _EndTime1 - _StartTime1;
 
                                                 }
                                             }
@@ -1436,7 +1436,7 @@ namespace Report.FolderReportUserControls
                                                     NightTime += _EndTime1 - nightstart;
                                                     NightTime += nightend - _StartTime1;
                                                 }
-                                                if (_StartTime1 > nightstart)
+                                                else if (_StartTime1 > nightstart)
                                                 {
                                                     NightTime += _EndTime1 - _StartTime1;
                                                 }
@@ -1454,7 +1454,7 @@ namespace Report.FolderReportUserControls
                                                 }
                                                 else
                                                 {
-                                                    NightTime += _EndTime1 + _StartTime1;
+                                                    NightTime += _EndTime1 - _StartTime1;
 
                                                 }
                                             }
@@ -1509,7 +1509,7 @@ namespace Report.FolderReportUserControls
                                                     NightTime += _EndTime1 - nightstart;
                                                     NightTime += nightend - _StartTime1;
                                                 }
-                                                if (_StartTime1 > nightstart)
+                                                else if (_StartTime1 > nightstart)
                                                 {
                                                     NightTime += _EndTime1 - _StartTime1;
                                                 }
@@ -1527,7 +1527,7 @@ namespace Report.FolderReportUserControls
                                                 }
                                                 else
                                                 {
-                                                    NightTime += _EndTime1 + _StartTime1;
+                                                    NightTime += _EndTime1 - _StartTime1;
 
                                                 }
                                             }
@@ -1574,9 +1574,9 @@ namespace Report.FolderReportUserControls
 
 
                         // This test reads pair 1 again and runs independently of the if/else
-                        // above. A first punch that starts after shift 1 ends is measured here in
-                        // full.
-                        if (_StartTime1 > _EndShift1)// شیفت ثانی
+                        // above. A first punch that starts after shift 1 ends is measured here only
+                        // when the if/else above has not measured it.
+                        if (_StartTime1 > _EndShift1 && _EndTime1 > _StartShift1 && _EndTime1 < _EndShift1)// شیفت ثانی
                         {
                             //اشتراک بازه ورود و خروج
                             if (NightShiftHave)
@@ -1590,7 +1590,7 @@ namespace Report.FolderReportUserControls
                                             NightTime += _EndTime1 - nightstart;
                                             NightTime += nightend - _StartTime1;
                                         }
-                                        if (_StartTime1 > nightstart)
+                                        else if (_StartTime1 > nightstart)
                                         {
                                             NightTime += _EndTime1 - _StartTime1;
                                         }
@@ -1608,7 +1608,7 @@ namespace Report.FolderReportUserControls
                                         }
                                         else
                                         {
-                                            NightTime += _EndTime1 + _StartTime1;
+                                            NightTime += _EndTime1 - _StartTime1;
 
                                         }
                                     }
@@ -1666,7 +1666,7 @@ namespace Report.FolderReportUserControls
                                         NightTime += _EndTime2 - nightstart;
                                         NightTime += nightend - _StartTime2;
                                     }
-                                    if (_StartTime2 > nightstart)
+                                    else if (_StartTime2 > nightstart)
                                     {
                                         NightTime += _EndTime2 - _StartTime2;
                                     }
@@ -1684,7 +1684,7 @@ namespace Report.FolderReportUserControls
                                     }
                                     else
                                     {
-                                        NightTime += _EndTime2 + _StartTime2;
+                                        NightTime += _EndTime2 - _StartTime2;
 
                                     }
                                 }
@@ -1741,7 +1741,7 @@ namespace Report.FolderReportUserControls
                                                 NightTime += _EndTime2 - nightstart;
                                                 NightTime += nightend - _StartTime2;
                                             }
-                                            if (_StartTime2 > nightstart)
+                                            else if (_StartTime2 > nightstart)
                                             {
                                                 NightTime += _EndTime2 - _StartTime2;
                                             }
@@ -1759,7 +1759,7 @@ namespace Report.FolderReportUserControls
                                             }
                                             else
                                             {
-                                                NightTime += _EndTime2 + _StartTime2;
+                                                NightTime += _EndTime2 - _StartTime2;
 
                                             }
                                         }
@@ -1808,7 +1808,7 @@ namespace Report.FolderReportUserControls
                                                 NightTime += _EndTime2 - nightstart;
                                                 NightTime += nightend - _StartTime2;
                                             }
-                                            if (_StartTime2 > nightstart)
+                                            else if (_StartTime2 > nightstart)
                                             {
                                                 NightTime += _EndTime2 - _StartTime2;
                                             }
@@ -1826,7 +1826,7 @@ namespace Report.FolderReportUserControls
                                             }
                                             else
                                             {
-                                                NightTime += _EndTime2 + _StartTime2;
+                                                NightTime += _EndTime2 - _StartTime2;
 
                                             }
                                         }
@@ -1880,7 +1880,7 @@ namespace Report.FolderReportUserControls
                                                 NightTime += _EndTime2 - nightstart;
                                                 NightTime += nightend - _StartTime2;
                                             }
-                                            if (_StartTime2 > nightstart)
+                                            else if (_StartTime2 > nightstart)
                                             {
                                                 NightTime += _EndTime2 - _StartTime2;
                                             }
@@ -1898,7 +1898,7 @@ namespace Report.FolderReportUserControls
                                             }
                                             else
                                             {
-                                                NightTime += _EndTime2 + _StartTime2;
+                                                NightTime += _EndTime2 - _StartTime2;
 
                                             }
                                         }
@@ -1940,8 +1940,9 @@ namespace Report.FolderReportUserControls
                         }
                     }
                     // This test also reads pair 2 and runs independently of the if/else above. A
-                    // second punch that ends before shift 2 starts is measured here.
-                    if (_EndTime2 < _StartShift2) // ورود و خروج گیری و شیفتی تکی
+                    // second punch that ends before shift 2 starts is measured here only when the
+                    // if/else above has not measured it.
+                    if (_EndTime2 < _StartShift2 && _StartTime2 >= _StartShift2 && _StartTime2 <= _EndShift2) // ورود و خروج گیری و شیفتی تکی
                     {
                         if (NightShiftHave)
                         {
@@ -1955,7 +1956,7 @@ namespace Report.FolderReportUserControls
                                         NightTime += _EndTime2 - nightstart;
                                         NightTime += nightend - _StartTime2;
                                     }
-                                    if (_StartTime2 > nightstart)
+                                    else if (_StartTime2 > nightstart)
                                     {
                                         NightTime += _EndTime2 - _StartTime2;
                                     }
@@ -1973,7 +1974,7 @@ namespace Report.FolderReportUserControls
                                     }
                                     else
                                     {
-                                        NightTime += _EndTime2 + _StartTime2;
+                                        NightTime += _EndTime2 - _StartTime2;
 
                                     }
                                 }
