@@ -34,15 +34,14 @@ namespace Report.FolderReportUserControls
                     return;
                 }
                 var rr = ClassDataBaseAsan7.asan_dbAsan7.PayRollClearCycles.Where(w =>
-                         w.PERSONALID == personalID && w.CLEARCYCLE_DATESTART.Value.Date >= EndDate.Date
+                         w.PERSONALID == personalID && w.CLEARCYCLE_DATESTART.Value.Date < EndDate.Date
                        && (w.CLEARCYCLE_Recycle == false || w.CLEARCYCLE_Recycle == null) && w.CLEARCYCLE_TYPE == 2).ToList();
                 // default(DateTime) marks that no earlier settlement was found. The check below
                 // relies on this marker.
                 DateTime date = new DateTime();
                 if (rr.Count > 0)
                 {
-                    // The latest end among the matched cycles. This point is reached only when rr0
-                    // was null, so rr is empty here and date keeps its marker value.
+                    // The latest end among the earlier settled cycles for this person.
                     var dd = rr.Max(w => w.CLEARCYCLE_DATEEND.Value.Date);
                     date = dd.Date;
                 }
