@@ -328,9 +328,10 @@ namespace Report.FolderReportUserControls
                         List<PayRollMission> lsmissiontake = lsMission.Where(w => w.MISSION_INDATETIME.Value.Date == dttake.Date).ToList();
                         foreach (var item in lsmissiontake)
                         {
-                            // MISSION_OUTDATETIME.Value throws when a mission has no out time,
-                            // which aborts the whole view.
-                            missiontime = missiontime + (item.MISSION_OUTDATETIME.Value - item.MISSION_INDATETIME.Value);
+                            // A mission with no out time yet adds nothing to the day's mission
+                            // time.
+                            if (item.MISSION_OUTDATETIME.HasValue)
+                                missiontime = missiontime + (item.MISSION_OUTDATETIME.Value - item.MISSION_INDATETIME.Value);
                         }
                         TimeSpan wringhuors = new TimeSpan(0, 0, 0);
                         if (lscycletake.Count > 0)
@@ -342,7 +343,8 @@ namespace Report.FolderReportUserControls
                             for (int o = 0; o < lscycletake.Count; o++)
                             {
 
-                                karkard = karkard + (lscycletake[o].INOUTCTCLE_OUT.Value - lscycletake[o].INOUTCTCLE_IN.Value);
+                                if (lscycletake[o].INOUTCTCLE_OUT.HasValue)
+                                    karkard = karkard + (lscycletake[o].INOUTCTCLE_OUT.Value - lscycletake[o].INOUTCTCLE_IN.Value);
                                 if (o == lscycletake.Count - 1)
                                 {
 
