@@ -261,7 +261,7 @@ namespace Report
         /// <summary>
         /// This rebuilds Source for the selected month. It keeps people who have a payroll bill in
         /// that month of the configured year and whose advance coding has a negative balance. It
-        /// then writes the zero-padded total and count used in the first bank file's header.
+        /// then writes the zero-padded total and count to the boxes.
         /// </summary>
         private void firstLoadPersonal()
         {
@@ -297,7 +297,7 @@ namespace Report
                     var clearcycle = asan.PayRollClearCycles.ToList();
                     // The join uses Persons, which holds only people with a non-empty account
                     // number, so anyone without one never appears. A person with several bills in
-                    // the month appears once per bill.
+                    // the month appears once, with the first bill's figures.
                     var allpersonal = billpayroll.Join(Persons, b => b.PERSONALID, p => p.PERSONALID, (b, p) => new
                     {
                         PERSONALID = p.PERSONALID,
@@ -313,7 +313,7 @@ namespace Report
                         BILL_NOMOUNTH = b.BILL_NOMOUNTH,
                         BILL_INSLOANS = b.BILL_INSLOANS,
                         Customer_ID = p.Customer_ID,
-                    });
+                    }).DistinctBy(x => x.PERSONALID);
 
                     foreach (var item in allpersonal)
                     {
@@ -322,7 +322,7 @@ namespace Report
                         // its Customer_Coding to the accounting coding. A person with no
                         // Customer_ID is looked up with ID 0.
                         Customer advancesdCu = CustomerAll.Where(w => w.Customer_ID == (item.Customer_ID ?? 0)).FirstOrDefault();// از مشتری کدینگ حسابداری را میابیم
-                        Coding advancedPayv = AdvancedPay.Where(w => w.Coding_Coding == advancesdCu.Customer_Coding).FirstOrDefault(); // از کدینگ مورد نظر کدینگ  حسابداری را میابیم
+                        Coding advancedPayv = advancesdCu == null ? null : AdvancedPay.Where(w => w.Coding_Coding == advancesdCu.Customer_Coding).FirstOrDefault(); // از کدینگ مورد نظر کدینگ  حسابداری را میابیم
                         if (item.PERSONAL_EmployeGroup != null)
                         {
                             // The group name stays empty when the person has no group or the group
@@ -392,7 +392,7 @@ namespace Report
                     else if (amount < 100000000000000) txtCheckAmount.Text = "0" + amount;
 
                     // The head count is padded to 10 digits, so 37 becomes "0000000037". The first
-                    // bank format joins this count and the padded total into its header line.
+                    // bank format pads its header count and total the same way.
                     if (Source.Count < 10) txtCount.Text = "000000000" + Source.Count;
                     else if (Source.Count < 100) txtCount.Text = "00000000" + Source.Count;
                     else if (Source.Count < 1000) txtCount.Text = "0000000" + Source.Count;
@@ -537,9 +537,9 @@ namespace Report
             {
                 if ((((Microsoft.Windows.Controls.DropDownButton)ButtonPrint).DropDownContent as System.Windows.Controls.StackPanel).Children.Count > 0)
                 {
-                    // The first drop-down button's Tag is always used, whichever button raised the
-                    // click.
-                    Button btn = (((Microsoft.Windows.Controls.DropDownButton)ButtonPrint).DropDownContent as System.Windows.Controls.StackPanel).Children[0] as Button;
+                    // The clicked drop-down button's Tag is used; the main button uses the first's
+                    // Tag.
+                    Button btn = ((((Microsoft.Windows.Controls.DropDownButton)ButtonPrint).DropDownContent as System.Windows.Controls.StackPanel).Children.Contains(sender as UIElement) ? sender : (((Microsoft.Windows.Controls.DropDownButton)ButtonPrint).DropDownContent as System.Windows.Controls.StackPanel).Children[0]) as Button;
                     PrintSet(btn, null);
                 }
             }
@@ -594,9 +594,9 @@ namespace Report
                         // Encoding.Default writes in the machine's ANSI code page, and false
                         // overwrites any existing file of the same name.
                         StreamWriter sw = new StreamWriter(fa.SelectedPath + "\\" + filename, false, Encoding.Default);
-                        // The header is the count text followed directly by the total text,
-                        // exactly as the boxes show them.
-                        string valuse1 = txtCount.Text + txtCheckAmount.Text;
+                        // The header is the count padded to 10 digits followed directly by the
+                        // total padded to 15 digits, both taken from the records written below.
+                        string valuse1 = SourceTemp.Count.ToString("D10") + Math.Round(SourceTemp.Sum(w => w.ADVANCED_AMONT.Value), 0).ToString("000000000000000");
                         sw.WriteLine(valuse1);
                         for (int i = 0; i < SourceTemp.Count; i++)
                         {
@@ -642,9 +642,9 @@ namespace Report
                             {
                                 // The account number is widened to 10 characters by inserting
                                 // zeros after its first character. "1234-5" has 6 characters, gets
-                                // 3 zeros and becomes "1000234-5". A number of 10 or more
+                                // 4 zeros and becomes "10000234-5". A number of 10 or more
                                 // characters gets no zeros.
-                                int countinsert = 10 - SourceTemp[i].PERSONAL_A1NUMBER.Length - 1;
+                                int countinsert = 10 - SourceTemp[i].PERSONAL_A1NUMBER.Length;
                                 string insertchar = "";
                                 for (int a = 0; a < countinsert; a++)
                                 {
@@ -765,7 +765,7 @@ namespace Report
             {
                 stpPrint.Children.Clear();
                 // The drop-down buttons come from the print-file list registered under code 1001.
-                // Each is wired to ButtonPrint_Click, and that handler prints with the first
+                // Each is wired to ButtonPrint_Click, and that handler prints with the clicked
                 // button's Tag.
                 List<csReportFilePrint> table = new GetPrintPayroll().GetPrintFile(atf, "", 0);
                 foreach (csReportFilePrint item in table)
