@@ -261,8 +261,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
         private void grdFeeSaleProduct_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            object o = grdFeeSaleProduct.SelectedItem;
-            object o2 = o;
             e.Handled = true;
         }
 
