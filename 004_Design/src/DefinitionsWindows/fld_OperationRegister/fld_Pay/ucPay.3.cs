@@ -71,7 +71,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
             // A mix of Refer values locks number, detail account and saving, and opens both credit
             // columns at 280.
-            if (ucFactor.FactorList.Select(w => w.Refer).Distinct().Count()>1)
+            bool mixedRefer = ucFactor.FactorList.Select(w => w.Refer).Distinct().Count() > 1;
+            if (mixedRefer)
             {
                 grdTafsili.IsEnabled = false;
                 btnSaveWithOpen.IsEnabled = false;
@@ -111,7 +112,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
             }
             // Runs after the Refer checks, so it decides the final state of both save buttons:
             // only a negative balance without a mix of Refer values enables them, zero does not.
-            if (vCodeStatusnow >= 0 || ucFactor.FactorList.Select(w => w.Refer).Distinct().Count() > 1)
+            if (vCodeStatusnow >= 0 || mixedRefer)
             {
                 btnSaveWithOpen.IsEnabled = false;
                 btnSave.IsEnabled = false;
