@@ -15,7 +15,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
         SharedDLL.DocumentEngine.OperationLoad.GetProductProfit LoadOperation = new SharedDLL.DocumentEngine.OperationLoad.GetProductProfit();
 
         int count = 0;
-        int columncount = 0;
         SharedDLL.fld_ControlClass.fld_Product.csTitlePriceList TitleFeeSale = new SharedDLL.fld_ControlClass.fld_Product.csTitlePriceList();
         int atf = 125;
 
@@ -91,7 +90,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // the group, with "0" meaning all groups.
                 var listPrice = filler.GetListPrice(((this.ucProduct.SelectedProduct?.Product_ID != 0) && cmbParentProduct?.SelectedIndex > 0) ? this.ucProduct.SelectedProduct?.Product_Code.ToString() : "0", (this.cmbGroupProduct.SelectedIndex > 0) ? (this.cmbGroupProduct.SelectedItem as ComboBoxItem).Tag.ToString() : "0", parentFeeSale,false);
 
-                columncount = myDataGrid.Columns.Count;
+                int columncount = myDataGrid.Columns.Count;
                 if (cmbListPriceProduct.SelectedIndex > 0 )
                  {
                     for (int i = 5; i < columncount; i++)
