@@ -64,11 +64,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                     List<ProductSerial> lst = new List<ProductSerial>();
                     // Index 1 is the embedded product search control. Index 0 is the "all
                     // products" item, which applies no product filter.
-                    if (cmbProduct.SelectedIndex == 1 &&
+                    bool productChosen = cmbProduct.SelectedIndex == 1 &&
                         //نام کالا  وارد شده باشد
                         ucProduct.SelectedProduct != null
                         //و شماره کالا بزرگتر از 0 
-                        && ucProduct.SelectedProduct.Product_ID > 0)
+                        && ucProduct.SelectedProduct.Product_ID > 0;
+                    if (productChosen)
                     {
 
                         //نگهداشتن سریایی که جست بای خرید فروش باشد در لیست
@@ -89,8 +90,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Products
                                where w.FactorDetail.Factor.Factor_CustomerID == ucCustomer.CustomerCode.Customer_ID
                                select w).ToList();
                     }
-                    else if (!(cmbProduct.SelectedIndex == 1 && ucProduct.SelectedProduct != null
-                        && ucProduct.SelectedProduct.Product_ID > 0))
+                    else if (!productChosen)
                     {
                         //در غیر این صورت همه سریال ها در لیست نگهداری شوند
                         lst = fltr.ToList();
