@@ -304,10 +304,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Balance
 
                 }
 
-                // One entry per product carrying the quantity left over across its layers.
+                // One entry per product carrying the value of the quantity left over across its
+                // layers.
                 lst2.Add(new ProductBenefit()
                 {
-                    QTY = lst.Sum(p => p.QTY),
                     FinishedPrice = lst.Sum(p => p.QTY * p.Price),
 
                 });
