@@ -45,6 +45,14 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             shortcutKey();
         }
         /// <summary>
+        /// A new list of the consumed rows as the consume grid shows them: type-3 rows left out,
+        /// ordered by type. Grid positions are matched against this list.
+        /// </summary>
+        private List<csProduceDetail> ConsumeRowsInGridOrder()
+        {
+            return ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+        }
+        /// <summary>
         /// flsgsumzero is true only when the total of the looked-for rows equals the total of the
         /// replacement rows.
         /// </summary>
@@ -288,7 +296,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             {
                 // Rows are matched to the grid by position in the same type-filtered list, so this
                 // relies on the grid showing the rows in that order.
-                List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+                List<csProduceDetail> material = ConsumeRowsInGridOrder();
 
                 for (int i = 0; i < material.Count; i++)
                 {
@@ -455,7 +463,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             // long.Parse throws on a non-integer value; the catch below reports it.
             long num = long.Parse(StaticVariable.mainWindows.ObjextAllSetting != null ? StaticVariable.mainWindows.ObjextAllSetting.ToString() : "0");
             StaticVariable.mainWindows.ObjextAllSetting = null;
-            List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+            List<csProduceDetail> material = ConsumeRowsInGridOrder();
             for (int i = 0; i < material.Count; i++)
             {
                 if (grdListConsumeProduct.SelectedIndex == i)
@@ -523,7 +531,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
             {
                  
             int m_selecIndex =grdListConsumeProduct.SelectedIndex;
-            List<csProduceDetail> material = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+            List<csProduceDetail> material = ConsumeRowsInGridOrder();
             if (e.Column.Header.ToString() == Lang.ChangLanguage("General.FeeAmount", "مبلغ فی"))
             {
 
@@ -690,7 +698,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
                 {
                     count = 0;
                 }
-                List<csProduceDetail> selecitem = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType != 3 || w.ProduceDetail_ProductAndCustomerType == null).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+                List<csProduceDetail> selecitem = ConsumeRowsInGridOrder();
                 grdListConsumeProduct.ItemsSource = null;
                 grdListConsumeProduct.ItemsSource = selecitem;
                 // Selecting row 0 first makes sure there is a SelectedItem for the deferred cell
