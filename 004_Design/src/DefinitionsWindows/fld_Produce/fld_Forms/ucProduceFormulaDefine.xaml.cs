@@ -42,6 +42,14 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             shortcutKey();
         }
         /// <summary>
+        /// A new list of the consumed rows as the consume grid shows them: type-3 rows left out,
+        /// ordered by type. Grid positions are matched against this list.
+        /// </summary>
+        private List<csProduceDetail> ConsumeRowsInGridOrder()
+        {
+            return ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+        }
+        /// <summary>
         /// Recomputes the two displayed totals and the balance flag from the backing lists, not
         /// from the grids, so it must run after any change to a row's total.
         /// </summary>
@@ -286,7 +294,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 {
                     // The row index maps onto the filtered list, matching what the consumed grid
                     // shows.
-                    List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+                    List<csProduceDetail> ls = ConsumeRowsInGridOrder();
                     for (int i = 0; i < ls.Count; i++)
                     {
                         if (grdListConsumeProduct.SelectedIndex == i)
@@ -438,7 +446,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                 // Rows of type 3 are left out here, the same filter the grid was filled with, so
                 // index i lines up with the grid's SelectedIndex only while the grid shows exactly
                 // this filtered list in this order.
-                List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+                List<csProduceDetail> ls = ConsumeRowsInGridOrder();
                 for (int i = 0; i < ls.Count; i++)
                 {
                     if (grdListConsumeProduct.SelectedIndex == i)
@@ -498,7 +506,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
             try
             {
                 int rowindex = grdListConsumeProduct.SelectedIndex;
-                List<csProduceDetail> ls = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+                List<csProduceDetail> ls = ConsumeRowsInGridOrder();
                 // The edited column is identified by its localized header text, so these branches
                 // only match while the header strings from ChangLanguage match the XAML headers.
                 if (e.Column.Header.ToString() == Lang.ChangLanguage("General.FeeAmount", "مبلغ فی"))
@@ -688,7 +696,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
 
                 // A copy of the list is bound, so rows are shared but the grid list itself is
                 // separate.
-                List<csProduceDetail> UIs = ListProductAndCustomer.Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).OrderBy(w => w.ProduceDetail_ProductAndCustomerType).ToList();
+                List<csProduceDetail> UIs = ConsumeRowsInGridOrder();
                 grdListConsumeProduct.ItemsSource = null;
                 grdListConsumeProduct.ItemsSource = UIs;
                 grdListConsumeProduct.SelectedIndex = 0;
