@@ -539,9 +539,6 @@ namespace Personals.Class
 
                                 else if (k % 3 == 2 && k > 2)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_FAMILY = lblreagent.Content.ToString();
-
-                                else if (k % 9 == 3 && k > 8)
-                                    ReagentAndPersonal.REAGENTANDTHESPONSOR_TITLE = 0;
                             }
 
                             k++;
@@ -565,9 +562,6 @@ namespace Personals.Class
 
                                 else if (m % 3 == 2 && m > 2)
                                     ReagentAndPersonal.REAGENTANDTHESPONSOR_FAMILY = lblsponsor.Content.ToString();
-
-                                else if (m % 9 == 3 && m > 8)
-                                    ReagentAndPersonal.REAGENTANDTHESPONSOR_TITLE = 0;
                             }
                             m++;
                         }
