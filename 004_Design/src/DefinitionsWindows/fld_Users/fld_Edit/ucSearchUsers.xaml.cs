@@ -198,10 +198,8 @@ namespace Design.DefinitionsWindows.fld_Users.fld_Edit
         }
         private void MenuEdit_Click_1(object sender, RoutedEventArgs e)
         {
-            if (!Limited)
-                ShowUser();
-            else
-                ShowLimiteUser();
+            // The menu item opens the same editor as a double-click, limited or full.
+            lsvCustomer_MouseDoubleClick_1(sender, null);
           
         }
 
