@@ -161,12 +161,7 @@ namespace Report.SQLReport.Controls.List
                 // An untagged checkbox maps to store id 0, and the Tag must be a boxed int or the
                 // cast throws.
                 int _StoreId = (sender as CheckBox).Tag != null ? (int)(sender as CheckBox).Tag : 0;
-                DataGridTextColumn d;
-
-
-
-
-                d = new DataGridTextColumn
+                GridColumn g = new GridColumn
                 {
                     Header = (((sender as CheckBox).Parent as StackPanel).Children[1] as TextBlock).Text,
                     Binding = new Binding("lstCount")
@@ -177,7 +172,6 @@ namespace Report.SQLReport.Controls.List
                 };
                 // The store id is stored as the column's attached Name so the column can be found
                 // by store later.
-                GridColumn g = new GridColumn { Header = d.Header, Binding = d.Binding };
                 DataGridUtil.SetName(g, _StoreId.ToString());
                 grdAmareProduct.Columns.Add(g);
             }
