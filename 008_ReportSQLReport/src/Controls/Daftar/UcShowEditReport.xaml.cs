@@ -59,20 +59,26 @@ namespace Report.SQLReport.Controls.Daftar
             {
                 if (sender == this.scvPrev)
                 {
-                    if (!(e.VerticalOffset >= this.scvPrev.ScrollableHeight && this.scvNext.VerticalOffset > e.VerticalOffset))
-                        this.scvNext.ScrollToVerticalOffset(e.VerticalOffset);
-                    if (!(e.HorizontalOffset >= this.scvPrev.ScrollableWidth && this.scvNext.HorizontalOffset > e.HorizontalOffset))
-                        this.scvNext.ScrollToHorizontalOffset(e.HorizontalOffset);
+                    MirrorScroll(this.scvPrev, this.scvNext, e);
                 }
                 else
                 {
-                    if (!(e.VerticalOffset >= this.scvNext.ScrollableHeight && this.scvPrev.VerticalOffset > e.VerticalOffset))
-                        this.scvPrev.ScrollToVerticalOffset(e.VerticalOffset);
-                    if (!(e.HorizontalOffset >= this.scvNext.ScrollableWidth && this.scvPrev.HorizontalOffset > e.HorizontalOffset))
-                        this.scvPrev.ScrollToHorizontalOffset(e.HorizontalOffset);
+                    MirrorScroll(this.scvNext, this.scvPrev, e);
                 }
             }
             catch (Exception ex) { SharedDLL.ClassExceptions.exeption(ex); }
+        }
+
+        /// <summary>
+        /// Copies the offsets of <paramref name="source"/> to <paramref name="target"/>, except an
+        /// offset clamped at the end of source while target is already further along.
+        /// </summary>
+        private void MirrorScroll(ScrollViewer source, ScrollViewer target, ScrollChangedEventArgs e)
+        {
+            if (!(e.VerticalOffset >= source.ScrollableHeight && target.VerticalOffset > e.VerticalOffset))
+                target.ScrollToVerticalOffset(e.VerticalOffset);
+            if (!(e.HorizontalOffset >= source.ScrollableWidth && target.HorizontalOffset > e.HorizontalOffset))
+                target.ScrollToHorizontalOffset(e.HorizontalOffset);
         }
         #endregion
 
