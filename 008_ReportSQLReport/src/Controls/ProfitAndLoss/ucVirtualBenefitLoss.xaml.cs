@@ -224,16 +224,15 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
             try
             {
                 // If the thread is stopped, FillGrid never reaches the line that turns the search
-                // button back on, so it is turned on here. When Abort throws, including when no
-                // search has been started yet, the catch turns it on.
+                // button back on, so it is turned on below, also when Abort throws, including when
+                // no search has been started yet.
                 myThread.Abort();
-                btnSearch.IsEnabled = true;
             }
             catch (Exception ex)
             {
-                btnSearch.IsEnabled = true;
                 
             }
+            btnSearch.IsEnabled = true;
         }
 
         private void MenuPrintTable_Click_1(object sender, RoutedEventArgs e)
