@@ -104,25 +104,12 @@ namespace Report.Class
                         {
 
                             // Case where the leave sits wholly inside one attendance record; it is
-                            // still counted under its kind and also marked as an overlap.
+                            // marked as an overlap.
                             var InOutConnect = _InOutList.Where(w => w.INOUTCTCLE_IN.Value <= item.LEAVE_DATEIN.Value &&
 
                             w.INOUTCTCLE_OUT >= item.LEAVE_DATEOUT.Value).FirstOrDefault();//مرخصی درون ساعات ورود و خروج
                             if (InOutConnect != null)
                             {
-                                if (item.LEAVE_TYPELEAVE == 1)
-                                {
-                                    _Leav += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-                                }
-                                else if (item.LEAVE_TYPELEAVE == 2)
-                                {
-                                    _LeavEstelaji += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-                                }
-                                else if (item.LEAVE_TYPELEAVE == 3)
-                                {
-                                    _LeavBedoneHoghog += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-
-                                }
                                 description += "تداخل در مرخصی و ورود خروج ,";
                             }
                             // Case where a record ends inside the leave; the part from the leave
@@ -145,24 +132,20 @@ namespace Report.Class
                                 description += "تداخل در مرخصی و ورود خروج , ";
                                 _leavNorAbsent = _leavNorAbsent - (item.LEAVE_DATEOUT - LeaveIN.INOUTCTCLE_IN);
                             }
-                            // The leave is added to its kind total here unless it sits wholly inside
-                            // one record, which was counted above; a partial overlap still adds the
-                            // full length below.
-                            if (InOutConnect == null)
+                            // The leave is added to its kind total in full, whether it sits wholly
+                            // inside one record, overlaps one in part, or overlaps none.
+                            if (item.LEAVE_TYPELEAVE == 1)
                             {
-                                if (item.LEAVE_TYPELEAVE == 1)
-                                {
-                                    _Leav += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-                                }
-                                else if (item.LEAVE_TYPELEAVE == 2)
-                                {
-                                    _LeavEstelaji += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-                                }
-                                else if (item.LEAVE_TYPELEAVE == 3)
-                                {
-                                    _LeavBedoneHoghog += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
+                                _Leav += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
+                            }
+                            else if (item.LEAVE_TYPELEAVE == 2)
+                            {
+                                _LeavEstelaji += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
+                            }
+                            else if (item.LEAVE_TYPELEAVE == 3)
+                            {
+                                _LeavBedoneHoghog += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
 
-                                }
                             }
 
                             // The full leave length is always added to the not-absent time, after
