@@ -220,7 +220,8 @@ namespace Report.FolderReportUserControls
                     // dtgloanInsAmont holds the instalment before this edit, so new minus old is
                     // the change. Example: remaining 300, old instalment 100, new 450 gives 300 -
                     // 350 = -50, which is rejected.
-                    if ((e.Row.Item as ClassLoan).LOAN_Remind - (newInsAmount - dtgloanInsAmont) < 0)
+                    double newRemind = (e.Row.Item as ClassLoan).LOAN_Remind - (newInsAmount - dtgloanInsAmont);
+                    if (newRemind < 0)
                     {
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.MostTheRemainingAmountWillBeEnteredCheck", "مبلغ وارد شده بیشتر از مانده می گردد بررسی کنید"), "", System.Windows.MessageBoxButton.OK);
                         // On rejection the edit is cancelled, so the previous instalment stays,
@@ -233,7 +234,7 @@ namespace Report.FolderReportUserControls
                     dd.LOAN_INSAMOUNT = newInsAmount;
                     // Moves the remaining balance by the same change, so instalment plus remaining
                     // stays constant. Example: remaining 300, old 100, new 150 gives 250.
-                    dd.LOAN_Remind = (e.Row.Item as ClassLoan).LOAN_Remind - ((e.Row.Item as ClassLoan).LOAN_INSAMOUNT - dtgloanInsAmont);
+                    dd.LOAN_Remind = newRemind;
 
 
                     // The total is read from the grid items, which at this point are still the
