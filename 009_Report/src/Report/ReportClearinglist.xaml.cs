@@ -133,7 +133,7 @@ namespace Report
                     {
                         print.SanavatAmount += billTemp.Sum(p => p.BILL_YEARS);
                     }
-                    List<PayRollClearing> clearTemp = clearfinal.Where(w=>w.PERSONALID ==  personlistfilter[i].PERSONALID).ToList();
+                    List<PayRollClearing> clearTemp = clearNew.Where(w=>w.PERSONALID ==  personlistfilter[i].PERSONALID).ToList();
                     if(clearTemp.Count>0)
                     {
                         print.SanavatAmount += clearTemp.Sum(p => p.CLEARING_YEARS.Value);
@@ -148,7 +148,7 @@ namespace Report
                         print.SanavatAmount += clearCytcleTemp.Sum(p => p.CLEARCYCLE_ALLAMOUNT);
                     }
 
-                    List<PayRollClearing> clearLastTemp = clearfinal.Where(w =>w.PERSONALID == personlistfilter[i].PERSONALID ).ToList();
+                    List<PayRollClearing> clearLastTemp = clearNew.Where(w =>w.PERSONALID == personlistfilter[i].PERSONALID ).ToList();
                    
 
                     print.LeaveAmount = 0;
@@ -168,7 +168,7 @@ namespace Report
                     {
                         print.EydiAmount += billTemp.Sum(p => p.BILL_FESTIVE);
                     }
-                    List<PayRollClearing> clearEydiTemp = clearfinal.Where
+                    List<PayRollClearing> clearEydiTemp = clearNew.Where
                         (w => w.PERSONALID == personlistfilter[i].PERSONALID ).ToList();
                     if (clearEydiTemp.Count > 0)
                     {
@@ -408,7 +408,7 @@ namespace Report
               
                 foreach (var print in stpPrint.Children)
                 {
-                    (print as Button).Click += ButtonPrint_Click;
+                    (print as Button).Click += Printing;
                     
                 }
             }
