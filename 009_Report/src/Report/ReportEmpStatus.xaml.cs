@@ -125,9 +125,9 @@ namespace Report
                                     // duplicates on the same date produce a single row.
                                     PayRollInOutCycle pscycle = pscyg.Where(w => w.INOUTCTCLE_IN.Value.Date == shiftp[i2].SETSHIFTCICLIC_DATETIMEIN.Value.Date).FirstOrDefault();
                                     PayRollLeave pleaves = pl.Where(w => w.LEAVE_DATEIN.Value.Date == shiftp[i2].SETSHIFTCICLIC_DATETIMEIN.Value.Date).FirstOrDefault();
-                                    // Missions match a shift day by MISSION_INDATETIME, not by the
-                                    // SDATE/EDATE used in the query.
-                                    PayRollMission pmission = pm.Where(w => w.MISSION_INDATETIME.Value.Date == shiftp[i2].SETSHIFTCICLIC_DATETIMEIN.Value.Date).FirstOrDefault();
+                                    // Missions match a shift day that falls within the
+                                    // SDATE/EDATE span used in the query.
+                                    PayRollMission pmission = pm.Where(w => w.MISSION_SDATE.Value.Date <= shiftp[i2].SETSHIFTCICLIC_DATETIMEIN.Value.Date && w.MISSION_EDATE.Value.Date >= shiftp[i2].SETSHIFTCICLIC_DATETIMEIN.Value.Date).FirstOrDefault();
                                     PayRollVacationsPublic pv2 = pv.Where(w => w.VACTIONSPUBLIC_HOLIDAY.Value.Date == shiftp[i2].SETSHIFTCICLIC_DATETIMEIN.Value.Date).FirstOrDefault();
 
                                     // A public holiday on the shift day means the day is never
@@ -152,11 +152,11 @@ namespace Report
                                             }
                                             else
                                             {
-                                                // Absence rows are added only when the first shift
-                                                // row in this person's list starts before the
+                                                // Absence rows are added only when this shift
+                                                // row starts before the
                                                 // current time. Leave and mission rows skip this
                                                 // check.
-                                                if (shiftp.FirstOrDefault().SETSHIFTCICLIC_DATETIMEIN < DateTime.Now)
+                                                if (shiftp[i2].SETSHIFTCICLIC_DATETIMEIN < DateTime.Now)
                                                 {
                                                     Source.Add(new PersonalTableNew { PERSONALID = personall[j].PERSONALID, PERSONAL_NPERSSONAL = personall[j].PERSONAL_NPERSSONAL, PERSONAL_NAME = personall[j].PERSONAL_NAME, PERSONAL_FAMILY = personall[j].PERSONAL_FAMILY, ABSENT_DATE = shiftp[i2].SETSHIFTCICLIC_DATETIMEIN, ABSENT_TYPE = true, ADVANCED_DESCRIPTION = Lang.ChangLanguage("PayRoll.Absence", "غیبت") });
                                                 }
