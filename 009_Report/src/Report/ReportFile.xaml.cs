@@ -108,7 +108,7 @@ namespace Report
                                 FirstOrDefault();
 
                         // tmonthv records the month last shown. The lost-focus handlers reload
-                        // only when the month text differs from it.
+                        // when the month text differs from it, and the year box also when the year differs.
                         tmonthv = txtmonth.Text;
                         showpersonal();
                     }
@@ -880,6 +880,7 @@ namespace Report
                                 {
                                     Source[i].MonthlyMashmol = 0;
                                     Source[i].MonthlyMashAndOtherazaya = 0;
+                                    Source[i].MonthlyMazaya = 0;
                                     // The public branch starts from the full month length and
                                     // ignores the bill's days.
                                     Source[i].NumOfDayWork = x;
@@ -983,7 +984,7 @@ namespace Report
 
                                     }
                                     // In the public branch insurable items only add to
-                                    // MonthlyMashmol. MonthlyMazaya is never filled, so the
+                                    // MonthlyMashmol. MonthlyMazaya stays zero, so the
                                     // summary's benefits column sums to zero for these rows. The
                                     // benefit amounts always come from the bill.
                                     if (paybimepublic.BIMEHPUBLIC_NAOVERTIME == true)
@@ -1383,9 +1384,10 @@ namespace Report
                         catch (Exception ex)
                         {
 
-                            // An error in one row is shown and the row is still written with
-                            // whatever fields were filled. Later rows continue.
+                            // An error in one row is shown and the row is not written. Later
+                            // rows continue.
                             System.Windows.MessageBox.Show(ex.Message);
+                            continue;
                         }
                         // The field order is fixed. An empty field sits between birthplace and
                         // gender, and field 25 is always 0.
@@ -1447,14 +1449,13 @@ namespace Report
         #endregion
 
         /// <summary>
-        /// Leaving the year box refreshes the list only if the month text changed. Changing the
-        /// year alone does not recompute the grid.
+        /// Leaving the year box refreshes the list if the month or year text changed.
         /// </summary>
         private void txtyears_LostFocus(object sender, RoutedEventArgs e)
         {
             try
             {
-                if (txtmonth.Text != tmonthv)
+                if (txtmonth.Text != tmonthv || txtyears.Text != year.ToString())
                 {
                     tmonthv = txtmonth.Text;
                     showpersonal();
