@@ -928,16 +928,18 @@ namespace Report
 
                     var legalstatusprivate = dbGartevel1.PayRollLegalStatusPrivates.Where(w =>
                   w.LEGALSTATUSPRIVATE_Recycle == false || w.LEGALSTATUSPRIVATE_Recycle == null).ToList();
+                    var legalstatuspublic = dbGartevel1.PayRollLegalStatusPublics.Where(w => w.LEGALSTATUSPUBLIC_Recycle == false || w.LEGALSTATUSPUBLIC_Recycle == null).FirstOrDefault();
 
                     foreach (var item in Source)
                     {
 
-                        // The cycle view takes the entitlement only from a personal legal status,
-                        // with no public fallback. A person without one keeps a null APLEAVE, and
-                        // .Value in the accrual throws for them.
+                        // A personal legal status gives the entitlement. Without one, the single
+                        // public status is used, as in ShowLeave.
                         var tempLegalstatus = legalstatusprivate.Where(w => w.PERSONALID == item.PERSONALID).FirstOrDefault();
                         if (tempLegalstatus != null)
                             item.LEGALSTATUSPRIVATE_APLEAVE = tempLegalstatus.LEGALSTATUSPRIVATE_APLEAVE;
+                        else
+                            item.LEGALSTATUSPRIVATE_APLEAVE = legalstatuspublic.LEGALSTATUSPUBLIC_APLEAVE;
 
 
                     }
@@ -1540,9 +1542,9 @@ namespace Report
                         List<ClassLeavePrint> QP = new List<ClassLeavePrint>();
                         foreach (var item in sourcesP)
                         {
-                            // Type 0 is summed here from the hours.minutes values times 60, not
-                            // from the TimeSpan minutes as the other types are.
-                            var aaa = int.Parse(Math.Round(leavpr.Where(w => w.PERSONALID == item.PERSONALID && w.TypeLe == 0).Sum(p => p.SumLeaveHours).Value * 60).ToString());
+                            // Type 0 is summed here from the TimeSpan minutes, as the other
+                            // types are.
+                            var aaa = int.Parse(Math.Round(leavpr.Where(w => w.PERSONALID == item.PERSONALID && w.TypeLe == 0).Sum(p => p.SumLeaveHoursTimespan.Value.TotalMinutes)).ToString());
                             var qwe2 = aaa / 60;
                             var qwe4 = (double.Parse(aaa.ToString()) % 60) / 100.00;
                             var qwe3 = qwe2 + qwe4;
@@ -1706,6 +1708,10 @@ namespace Report
                             Header = col.Header.ToString(),
                             Binding = "TELL_TELL"
                         });
+                    }
+                    else if (col.Header.ToString() == "ردیف")
+                    {
+                        continue;
                     }
                     else
                     {
