@@ -724,11 +724,12 @@ namespace Report
 
         private void RadioButtonCurrent_Checked(object sender, RoutedEventArgs e)
         {
-            // The current-period mode locks the pickers. The period combo's change handler
-            // performs the reload.
+            // The current-period mode locks the pickers and reloads the missions for the period
+            // selected in the combo.
             DatePickerEnd.IsEnabled = false;
             DatePickerStart.IsEnabled = false;
             ComboBoxTypePrintDay.IsEnabled = true;
+            searchMission();
             Labeldefinationfill();
         }
 
