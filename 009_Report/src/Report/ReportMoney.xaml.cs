@@ -124,7 +124,8 @@ namespace Report
                                     // The month number is the combo index plus one, and only bills
                                     // with BILL_Recycle null or false are counted. For example,
                                     // index 0 gives month 1, the first item in the month list.
-                                    Lbills = dbPayRoll.PayRollBills.Where(w => w.BILL_MONTHNUM.Value == ComboBoxListMonth.SelectedIndex + 1   && (w.BILL_Recycle == null || w.BILL_Recycle == false)).ToList();
+                                    Lbills = dbPayRoll.PayRollBills.Where(w => w.BILL_MONTHNUM.Value == ComboBoxListMonth.SelectedIndex + 1   && (w.BILL_Recycle == null || w.BILL_Recycle == false)
+                                        && w.BILL_MONTH.Value.Date <= yeare.Date && w.BILL_MONTH.Value.Date >= years.Date).ToList();
 
                                     // The order of this array is fixed, and the indexes below
                                     // depend on it: 0 NPAYMENT, 1 PERSUADE, 2 TTOVERTIME, 3
@@ -146,23 +147,23 @@ namespace Report
                                     // no points.
                                     BarSeries3D Barcharts = new BarSeries3D();
                                     if (CheckBoxAllSalery.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.RightsOf", "حقوق کل"), (int)p[0]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.RightsOf", "حقوق کل"), p[0]));
                                     if (CheckBoxEncourage.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage("PayRoll.Hortatory", "تشویقی"), (int)p[1]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage("PayRoll.Hortatory", "تشویقی"), p[1]));
                                     if (CheckBoxOverTime.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Overtime", "اضافه کاری"), (int)p[2]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Overtime", "اضافه کاری"), p[2]));
                                     if (CheckBoxReward.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Reward", "پاداش"), (int)p[3]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Reward", "پاداش"), p[3]));
                                     if (CheckBoxJazb.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Truth", "حق جذب"), (int)p[4]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Truth", "حق جذب"), p[4]));
                                     if (CheckBoxholydayOver.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Overtime Holidays", "اضافه کاری تعطیلات "), (int)p[5]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.Overtime Holidays", "اضافه کاری تعطیلات "), p[5]));
                                     if (CheckBoxMission.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" General.Mission", "ماموریت"), (int)p[6]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" General.Mission", "ماموریت"), p[6]));
                                     if (CheckBoxSayer.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.OtherBenefits", "سایر مزایا"), (int)p[7]));
+                                        Barcharts.Points.Add(new SeriesPoint(     language.ChangLanguage(" PayRoll.OtherBenefits", "سایر مزایا"), p[7]));
                                     if (CheckBoxPay.IsChecked.Value)
-                                        Barcharts.Points.Add(new SeriesPoint(    language.ChangLanguage("General.Impure WagesBenefits", "حقوق و مزایای ناخالص"), (int)p[8]));
+                                        Barcharts.Points.Add(new SeriesPoint(    language.ChangLanguage("General.Impure WagesBenefits", "حقوق و مزایای ناخالص"), p[8]));
 
                                     Barcharts.LabelsVisibility = true;
                                     // The legend text is the Persian name of the selected month,
@@ -343,8 +344,9 @@ namespace Report
                                 if (ComboBoxTypePrintDay.SelectedIndex == 0)
                                 {
                                     // This monthly deduction query selects on the month number
-                                    // alone and applies no BILL_Recycle condition.
-                                    Lbills = dbPayRoll.PayRollBills.Where(w => w.BILL_MONTHNUM.Value == ComboBoxListMonth.SelectedIndex + 1).ToList();
+                                    // within the current year, counting only bills with BILL_Recycle null or false.
+                                    Lbills = dbPayRoll.PayRollBills.Where(w => w.BILL_MONTHNUM.Value == ComboBoxListMonth.SelectedIndex + 1 && (w.BILL_Recycle == null || w.BILL_Recycle == false)
+                                        && w.BILL_MONTH.Value.Date <= yeare.Date && w.BILL_MONTH.Value.Date >= years.Date).ToList();
 
                                     // The order is fixed and the indexes below depend on it: 0
                                     // ABSENCE, 1 SPINSURNCE, 2 TAX, 3 REBUK, 4 DEDUCTIONS. Here
@@ -375,10 +377,11 @@ namespace Report
                                 else
                                 {
                                     // The yearly deduction range is between years and yeare, both
-                                    // days included, and there is no BILL_Recycle condition.
+                                    // days included, and only bills with BILL_Recycle null or false are counted.
                                     // Within that range the bills are grouped by BILL_MONTHNUM, 1
                                     // to 12.
-                                    Lbills = dbPayRoll.PayRollBills.Where(w => w.BILL_MONTH.Value.Date <= yeare.Date && w.BILL_MONTH.Value.Date >= years.Date).ToList();
+                                    Lbills = dbPayRoll.PayRollBills.Where(w => w.BILL_MONTH.Value.Date <= yeare.Date && w.BILL_MONTH.Value.Date >= years.Date
+                                        && (w.BILL_Recycle == null || w.BILL_Recycle == false)).ToList();
 
                                     // Row r holds deduction r, in the order used for the monthly
                                     // array, and column i holds month i+1.
