@@ -157,6 +157,7 @@ namespace Report
                         }
                         else
                         {
+                            cls.ADVANCED_DESCRIPTION = "";
                         }
                     }
                     lstPersonalList.ItemsSource = Source;
@@ -829,8 +830,12 @@ namespace Report
 
         private void ButtonPrint_Click(object sender, RoutedEventArgs e)
         {
+            int previousPrinttype = modelPrinttype;
+            modelPrinttype = 1;
             PrintOverAndAbsentdetail();
+            modelPrinttype = 2;
             PrintOverAndAbsent();
+            modelPrinttype = previousPrinttype;
         }
 
         private void ComboBoxTypePrintDay_SelectionChanged(object sender, SelectionChangedEventArgs e)
