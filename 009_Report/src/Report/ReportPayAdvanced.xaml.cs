@@ -341,9 +341,8 @@ namespace Report
                 objectlistbox[12] = new ObjectListBox("محل کار", "PERSONAL_WORKHOUSE", grdPersonalList.Columns.Where(n => n.Header.ToString() == "محل کار").Count() == 1);
                 objectlistbox[13] = new ObjectListBox("محل پرداخت حقوق", "PERSONAL_PPAYMENT", grdPersonalList.Columns.Where(n => n.Header.ToString() == "محل پرداخت حقوق").Count() == 1);
                 objectlistbox[14] = new ObjectListBox("نوع همکاری", "PERSONAL_TCOOPERATION", grdPersonalList.Columns.Where(n => n.Header.ToString() == "نوع همکاری").Count() == 1);
-                // The header for the balance is paired here with ADVANCED_DESCRIPTION, not
-                // STATE_PAYMENT.
-                objectlistbox[15] = new ObjectListBox("مانده", "ADVANCED_DESCRIPTION", grdPersonalList.Columns.Where(n => n.Header.ToString() == "مانده").Count() == 1);
+                // The header for the balance is paired here with STATE_PAYMENT.
+                objectlistbox[15] = new ObjectListBox("مانده", "STATE_PAYMENT", grdPersonalList.Columns.Where(n => n.Header.ToString() == "مانده").Count() == 1);
                 // The chooser receives this control, so the chooser can call BindGridView with the
                 // updated flags.
                 var personlist = new FolderReportUserControls.ObjectList(this, "PayAdvanced", objectlistbox);
