@@ -741,7 +741,7 @@ namespace Report
                     // The picture is included only in the linked layout. Dependants and referees
                     // are included only in the table layout, because the row and linked layouts
                     // never receive their nested grids.
-                    if (item.Header.ToString() == "عکس")
+                    if (item.Header.ToString().Trim() == "عکس")
                     {
                         if (RadioButtonLink.IsChecked == true)
                             ListHB.Add(new Class.HeaderAndPathClass { Header = item.Header.ToString(), Binding = "PICTURE_PICTURE" });
