@@ -434,8 +434,8 @@ namespace Report
                             DatePickerStartLeav.IsReadOnly = true;
                             DatePickerEndLeav.SelectedDateTime = clear.CLEARING_ELEAVEDATE;
                             DatePickerEndLeav.IsReadOnly = true;
-                            // Either branch makes the balance go up by the stored amount's
-                            // magnitude. For example, both +500 and -500 add 500.
+                            // Either branch adds the stored amount with its sign. For example,
+                            // +500 adds 500 and -500 takes 500 away.
                             if (clear.CLEARING_LEAVE.Value > 0)
                             {
                                 amountAdvanced += clear.CLEARING_LEAVE.Value;
@@ -443,7 +443,7 @@ namespace Report
                             }
                             else
                             {
-                                amountAdvanced -= clear.CLEARING_LEAVE.Value;
+                                amountAdvanced += clear.CLEARING_LEAVE.Value;
                             }
                             txtAdvancedAmount.Text = amountAdvanced.ToString("n0");
                             if (amountAdvanced > 0)
@@ -863,8 +863,8 @@ namespace Report
             {
                 using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
-                    // Unlike the other buttons, this query does not filter on CLEARING_ISRECYCLED.
-                    var clear = (from w in db.PayRollClearings where w.PERSONALID == personalID select w).FirstOrDefault();
+                    // Like the other buttons, this query skips rows marked CLEARING_ISRECYCLED.
+                    var clear = (from w in db.PayRollClearings where w.PERSONALID == personalID && (w.CLEARING_ISRECYCLED == false || w.CLEARING_ISRECYCLED == null) select w).FirstOrDefault();
                     if (clear != null)
                     {
                         clear.CLEARING_ISLEAVCLEAR = true;
@@ -1023,7 +1023,7 @@ namespace Report
 
                     // Every section is read from the clearing row with .Value. A section that was
                     // never settled leaves a null there and stops the print.
-                    PayRollClearing clear = (from w in db.PayRollClearings where w.PERSONALID == personalID select w).FirstOrDefault();
+                    PayRollClearing clear = (from w in db.PayRollClearings where w.PERSONALID == personalID && (w.CLEARING_ISRECYCLED == false || w.CLEARING_ISRECYCLED == null) select w).FirstOrDefault();
                     List<Class.ClassPrintClearing> PrintClears = new List<Class.ClassPrintClearing>();
                     Class.ClassPrintClearing Leav = new Class.ClassPrintClearing();
                     Class.ClassPrintClearing Loan = new Class.ClassPrintClearing();
