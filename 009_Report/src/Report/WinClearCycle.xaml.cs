@@ -382,9 +382,8 @@ namespace Report
                     {
                         if (DatePickerEnd.SelectedDateTime != null)
                         {
-                            // No +1 here, unlike the private branch, so this range excludes the
-                            // end day.
-                            double _iyam = (Convert.ToDateTime(DatePickerEnd.SelectedDateTime).Date - DatePickerStart.SelectedDateTime.Value.Date).TotalDays;
+                            // As in the private branch, this range includes the end day.
+                            double _iyam = (Convert.ToDateTime(DatePickerEnd.SelectedDateTime).Date - DatePickerStart.SelectedDateTime.Value.Date).TotalDays + 1;
                             double dayleworkday = (_iyam - Dyleworkbill);
                             // legalpublic is the first active public status row and is not tied to
                             // the employee. This line throws and is caught below when that table
