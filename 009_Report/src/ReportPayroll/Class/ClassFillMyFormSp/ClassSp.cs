@@ -95,19 +95,19 @@ namespace ReportPayroll.Class.ClassFillMyFormSp
                 P_sumTobikhi = bill.sumTobikhi ?? 0,
 
                 
-                P_SumBaseIncomes = ((bill.sumIncomes) - (bill.sumBon + bill.sumBossRight + bill.sumChildren + bill.sumDorKari + bill.sumEfficiency + bill.sumEidi +
-                               bill.sumFamilyRight + bill.sumGrocery + bill.sumLunch + bill.sumMaskan + bill.sumMazaya + bill.sumMission + bill.sumOverHoliday + bill.sumOverShiftNight +
-                               bill.sumOverTime + bill.sumPadash + bill.sumPersuade + bill.sumSanavat + bill.sumRefahAndAngize + bill.sumPorsant + bill.sumSanavatRozane + bill.sumShift + bill.sumTransportation)) ?? 0,
+                P_SumBaseIncomes = ((bill.sumIncomes ?? 0) - ((bill.sumBon ?? 0) + (bill.sumBossRight ?? 0) + (bill.sumChildren ?? 0) + (bill.sumDorKari ?? 0) + (bill.sumEfficiency ?? 0) + (bill.sumEidi ?? 0) +
+                               (bill.sumFamilyRight ?? 0) + (bill.sumGrocery ?? 0) + (bill.sumLunch ?? 0) + (bill.sumMaskan ?? 0) + (bill.sumMazaya ?? 0) + (bill.sumMission ?? 0) + (bill.sumOverHoliday ?? 0) + (bill.sumOverShiftNight ?? 0) +
+                               (bill.sumOverTime ?? 0) + (bill.sumPadash ?? 0) + (bill.sumPersuade ?? 0) + (bill.sumSanavat ?? 0) + (bill.sumRefahAndAngize ?? 0) + (bill.sumPorsant ?? 0) + (bill.sumSanavatRozane ?? 0) + (bill.sumShift ?? 0) + (bill.sumTransportation ?? 0))),
 
 
 
 
-                P_SumEzafeShodeha = bill.sumBon + bill.sumBossRight + bill.sumChildren + bill.sumDorKari + bill.sumEfficiency +
-                               bill.sumFamilyRight + bill.sumGrocery + bill.sumLunch + bill.sumMaskan + bill.sumMazaya + bill.sumMission + bill.sumOverHoliday + bill.sumOverShiftNight +
-                               bill.sumOverTime + bill.sumPadash + bill.sumPersuade + bill.sumRefahAndAngize + bill.sumPorsant + bill.sumSanavatRozane + bill.sumShift + bill.sumTransportation ?? 0,
+                P_SumEzafeShodeha = (bill.sumBon ?? 0) + (bill.sumBossRight ?? 0) + (bill.sumChildren ?? 0) + (bill.sumDorKari ?? 0) + (bill.sumEfficiency ?? 0) +
+                               (bill.sumFamilyRight ?? 0) + (bill.sumGrocery ?? 0) + (bill.sumLunch ?? 0) + (bill.sumMaskan ?? 0) + (bill.sumMazaya ?? 0) + (bill.sumMission ?? 0) + (bill.sumOverHoliday ?? 0) + (bill.sumOverShiftNight ?? 0) +
+                               (bill.sumOverTime ?? 0) + (bill.sumPadash ?? 0) + (bill.sumPersuade ?? 0) + (bill.sumRefahAndAngize ?? 0) + (bill.sumPorsant ?? 0) + (bill.sumSanavatRozane ?? 0) + (bill.sumShift ?? 0) + (bill.sumTransportation ?? 0),
 
 
-               P_SumKasrShodeha = bill.sumNOPAYMENT + bill.sumTobikhi + bill.sumAbsence + bill.sumKasrLoan + bill.sumSick + bill.sumBime + bill.sumBimeTakmily + bill.sumDirkard + bill.sumTax ?? 0,
+               P_SumKasrShodeha = (bill.sumNOPAYMENT ?? 0) + (bill.sumTobikhi ?? 0) + (bill.sumAbsence ?? 0) + (bill.sumKasrLoan ?? 0) + (bill.sumSick ?? 0) + (bill.sumBime ?? 0) + (bill.sumBimeTakmily ?? 0) + (bill.sumDirkard ?? 0) + (bill.sumTax ?? 0),
 
                 P_SumEidi = bill.sumEidi,
 
