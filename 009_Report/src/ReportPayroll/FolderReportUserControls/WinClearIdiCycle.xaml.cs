@@ -63,14 +63,14 @@ namespace ReportPayroll.FolderReportUserControls
                     // Otherwise it is held no earlier than the current year's start.
                     if (Setting != null && Setting.SETTINGSYSTEM_FLAG == false)
                     {
-                        ItemVacation = Idibgin.Value;
+                        ItemVacation = Idibgin ?? ItemVacation;
                     }
                     else
                     {
                         if (Idibgin < convertDT.Getyearstarts(DateTime.Now))
                             ItemVacation = convertDT.Getyearstarts(DateTime.Now);
                         else
-                            ItemVacation = Idibgin.Value;
+                            ItemVacation = Idibgin ?? convertDT.Getyearstarts(DateTime.Now);
                     }
                     DatePickerStart.SelectedDateTime = ItemVacation;
                     //-----------قانون میزان عیدی به ازای هر جزء ماه کاری  در سال
@@ -106,11 +106,10 @@ namespace ReportPayroll.FolderReportUserControls
                             }
                             FestiveStartDate = StartCycle;
                             double Eydical = ((DatePickerEnd.SelectedDateTime.Value.Date - StartCycle.Date).TotalDays + 1) / 365;
-                            // Multiplication binds tighter than ??, so when FESTIVE_DAY is null
-                            // the whole product is null and mm becomes 2, whatever the length of
-                            // the period. With a full 365-day span, Eydical is 1.0, and
+                            // When FESTIVE_DAY is null, 2 is used in its place and is still
+                            // scaled by the length of the period. With a full 365-day span, Eydical is 1.0, and
                             // FESTIVE_DAY 60 gives mm = 60, which is then multiplied by AllAmount.
-                            double mm = (Eydical * hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2);
+                            double mm = (Eydical * (hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2));
                             txtEIDI.Text = (mm * AllAmount).ToString("n0");
                         }
                         else
@@ -159,7 +158,7 @@ namespace ReportPayroll.FolderReportUserControls
                                 // absence days, gives 181/365.
                                 double Eydical = ((DatePickerEnd.SelectedDateTime.Value.Date - dbgin.Date).TotalDays + 1 - Result) / 365;
 
-                                double mm = (Eydical * hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2);
+                                double mm = (Eydical * (hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2));
                                 txtEIDI.Text = (mm * AllAmount).ToString("n0");
                             }
                             else
@@ -167,7 +166,7 @@ namespace ReportPayroll.FolderReportUserControls
                                 FestiveStartDate = personalInsert;
                                 double Eydical = ((DatePickerEnd.SelectedDateTime.Value.Date - personalInsert.Date).TotalDays + 1 - Result) / 365;
 
-                                double mm = (Eydical * hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2);
+                                double mm = (Eydical * (hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2));
                                 txtEIDI.Text = (mm * AllAmount).ToString("n0");
                             }
                         }
