@@ -409,7 +409,7 @@ namespace ReportPayroll.FolderReportUserControls
                             if (ezafekariAbsent.TotalMinutes > timeregularovertimeSum)
                             {
                                 var a = ezafekariAbsent.TotalMinutes - timeregularovertimeSum;
-                                var GhybatWaghtDakikeh = a.ToString();
+                                var GhybatWaghtDakikeh = Math.Round(a, 0).ToString();
                                 ezafekariAbsent = new TimeSpan(0, int.Parse(GhybatWaghtDakikeh), 0);
                                 timeregularovertimeSum = 0;
                             }
