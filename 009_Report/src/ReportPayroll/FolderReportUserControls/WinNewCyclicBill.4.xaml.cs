@@ -107,9 +107,9 @@ namespace ReportPayroll.FolderReportUserControls
 
 
 
-                    // Daily base pay assumes a 30-day month, e.g. 9,000,000 / 30 = 300,000; .Value
-                    // throws when the base pay is null, even though the code below tolerates null.
-                    double payrooz = (double)setlhok.LEGALSTATUSPRIVATE_BRWORKRS.Value / 30;
+                    // Daily base pay assumes a 30-day month, e.g. 9,000,000 / 30 = 300,000; a null
+                    // base pay counts as 0, as the code below also tolerates null.
+                    double payrooz = (double)setlhok.LEGALSTATUSPRIVATE_BRWORKRS.GetValueOrDefault() / 30;
 
                     txtPersonalName.Text = person.PERSONAL_NAME + " " + person.PERSONAL_FAMILY;
                     txtPersonalCode.Text = person.PERSONAL_NPERSSONAL;
@@ -124,7 +124,7 @@ namespace ReportPayroll.FolderReportUserControls
                     {
                         jobnam = person.PERSONAL_JOB;
                     }
-                    txtPersuetive1.Text = (setlhok.LEGALSTATUSPRIVATE_PERSUASIVE.Value + tashvigh).ToString("n0");
+                    txtPersuetive1.Text = (setlhok.LEGALSTATUSPRIVATE_PERSUASIVE.GetValueOrDefault() + tashvigh).ToString("n0");
                     txtReperimand.Text = tobikh.ToString("n0");
                     txtReward.Text = setlhok.LEGALSTATUSPRIVATE_MREWARD.HasValue ? setlhok.LEGALSTATUSPRIVATE_MREWARD.Value.ToString("N0") : "";
                     txtSanavat.Text = setlhok.LEGALSTATUSPRIVATE_YEARS.HasValue ? setlhok.LEGALSTATUSPRIVATE_YEARS.Value.ToString("N0") : "";
