@@ -508,11 +508,11 @@ public partial class WinNewCyclicBill : Window
 
                     if (PLegalStatus.LEGALSTATUSPRIVATE_BimehBroWork > 0)
                     {
-                        TaxBaseTotal += BimehBasePaeyment;
+                        TaxBaseTotal += (qbimehPrivate == null && qbimehPublic.BIMEHPUBLIC_BRWORKRStax == true) ? 0 : BimehBasePaeyment;
                     }
                     else
                     {
-                        TaxBaseTotal += BasePaeyment;
+                        TaxBaseTotal += (qbimehPrivate == null && qbimehPublic.BIMEHPUBLIC_BRWORKRStax == true) ? 0 : BasePaeyment;
                     }
 
                     TaxValue = TaxBaseTotal;
