@@ -86,7 +86,7 @@ namespace ReportPayroll.FolderReportUserControls
                     // start of the current year.
                     if (Settings_system !=null && Settings_system.SETTINGSYSTEM_FLAG == false)
                     {
-                        temp = AgentClearCycle.Value;
+                        temp = AgentClearCycle ?? temp;
                     }
                     else
                     {
@@ -97,7 +97,7 @@ namespace ReportPayroll.FolderReportUserControls
                         }
                         else
                         {
-                            temp = AgentClearCycle.Value;
+                            temp = AgentClearCycle ?? norooz_year;
                         }
                     }
 
