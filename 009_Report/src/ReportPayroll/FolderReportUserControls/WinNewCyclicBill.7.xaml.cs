@@ -190,10 +190,10 @@ namespace ReportPayroll.FolderReportUserControls
                     }
                     billState = 1;
                 }
-                // This runs on reprints, and also straight after the block above because billState
-                // has just become 1. It shows only the after-bill line, using advancedSum itself,
+                // This runs on reprints only, not straight after the block above. It shows only
+                // the after-bill line, using advancedSum itself,
                 // and only when ShowRemainInSaderShodeh is set.
-                if (advancedSum != 0 && billState == 1 && ShowRemainInSaderShodeh)
+                else if (advancedSum != 0 && billState == 1 && ShowRemainInSaderShodeh)
                 {
                     if (advancedSum > 0)
                     {
