@@ -183,9 +183,11 @@ namespace ReportPayroll.FolderReportUserControls
 
             chkSanavat = new CheckBox();
             chkSanavat.Checked += chkSanavat_Checked;
+            chkSanavat.Unchecked += chkSanavat_Unchecked;
 
             chkLeavCal = new CheckBox();
             chkLeavCal.Checked += chkLeavCal_Checked;
+            chkLeavCal.Unchecked += chkLeavCal_Unchecked;
 
             chkStelagi = new CheckBox();
             chkStelagi.Checked += chkStelagi_Checked;
@@ -353,18 +355,8 @@ namespace ReportPayroll.FolderReportUserControls
 
         private void chkTax_Checked(object sender, RoutedEventArgs e)
         {
-            // Turning the tax checkbox on doesn't simply set true. It copies the Recycle flag of
-            // the "PayDeductInsurancePerDayWorking" system setting, and a null flag becomes false.
-            // Single() throws unless exactly one setting row has that name.
-            PersonalInfo.PAYROLLPERSONAL_MoafiatMaliat =
-                (
-                    from q in Helper.DataBase.PayRollSettingSystem
-                    where
-                        q.SETTINGSYSTEM_ENGLISHNAME == "PayDeductInsurancePerDayWorking"
-                    select new
-                    {
-                        q.SETTINGSYSTEM_Recycle
-                    }).Single().SETTINGSYSTEM_Recycle ?? false;
+            // Turning the tax checkbox on sets the tax exemption.
+            PersonalInfo.PAYROLLPERSONAL_MoafiatMaliat = true;
         }
 
         private void chkTax_Unchecked(object sender, RoutedEventArgs e)
@@ -400,19 +392,29 @@ namespace ReportPayroll.FolderReportUserControls
         }
 
         /// <summary>
-        /// Only Checked is wired for this box, so unchecking leaves NoSanavat unchanged.
+        /// Inverse mapping: checked clears NoSanavat and unchecked sets it.
         /// </summary>
         private void chkSanavat_Checked(object sender, RoutedEventArgs e)
         {
             PersonalInfo.PAYROLLPERSONAL_NoSanavat = false;
         }
 
+        private void chkSanavat_Unchecked(object sender, RoutedEventArgs e)
+        {
+            PersonalInfo.PAYROLLPERSONAL_NoSanavat = true;
+        }
+
         /// <summary>
-        /// Only Checked is wired, so unchecking leaves LeavingCalc unchanged.
+        /// Inverse mapping: checked clears LeavingCalc and unchecked sets it.
         /// </summary>
         private void chkLeavCal_Checked(object sender, RoutedEventArgs e)
         {
             PersonalInfo.PAYROLLPERSONAL_LeavingCalc = false;
+        }
+
+        private void chkLeavCal_Unchecked(object sender, RoutedEventArgs e)
+        {
+            PersonalInfo.PAYROLLPERSONAL_LeavingCalc = true;
         }
 
         /// <summary>
@@ -464,7 +466,11 @@ namespace ReportPayroll.FolderReportUserControls
                 if (!txtrozkarkard.Text.Equals("٪٪"))
                 {
                     // Zero working days sets NoJazb. Any non-zero value clears it.
-                    PersonalInfo.PAYROLLPERSONAL_NoJazb = Convert.ToDouble(txtrozkarkard.Text) == 0;
+                    double rozkarkard;
+                    if (double.TryParse(txtrozkarkard.Text, out rozkarkard))
+                    {
+                        PersonalInfo.PAYROLLPERSONAL_NoJazb = rozkarkard == 0;
+                    }
                 }
             }
         }
