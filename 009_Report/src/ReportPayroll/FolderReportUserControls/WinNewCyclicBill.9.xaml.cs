@@ -43,9 +43,8 @@ namespace ReportPayroll.FolderReportUserControls
         }
         /// <summary>
         /// Throws if _personalid is null. An empty _leaveRowCount keeps the row count at 0, and any
-        /// other non-numeric text makes int.Parse throw. buildSetting runs before
-        /// InitializeComponent, so the voucher dialog opens before this window's own controls
-        /// exist.
+        /// other non-numeric text makes int.Parse throw. buildSetting runs last, after this
+        /// window's own controls exist and the list is filled.
         /// </summary>
         public WinNewCyclicBill(int? _personalid, DateTime? firstDate, DateTime? lastDate, string _leaveRowCount)
         {
@@ -64,10 +63,10 @@ namespace ReportPayroll.FolderReportUserControls
                 // FirstOrDefault leaves pers null when no person has this id. Nothing in this
                 // constructor checks for that.
                 pers = db.PayRollPersonals.Where(w => w.PERSONALID == personalid).FirstOrDefault();
-                buildSetting();
                 InitializeComponent();
                 new SharedDLL.TranslateLanguage.Classes.csLanguageManage().ConvertLanguage(this, 2);
                 fillList();
+                buildSetting();
             }
         }
 
@@ -134,9 +133,9 @@ namespace ReportPayroll.FolderReportUserControls
                 if (sets.Any(w => w.SETTINGSYSTEM_ENGLISHNAME == "overInBon"))
                 {
                     List<SharedDLL.DocumentEngine.RowDoc> rows = new List<SharedDLL.DocumentEngine.RowDoc>();
-                    // Always takes the first seven configurations. If fewer than seven of the nine
-                    // IDs exist, lastCodeConfigs[i] throws ArgumentOutOfRangeException.
-                    for (int i = 0; i < 7; i++)
+                    // Takes the first seven configurations, or all of them when fewer of the nine
+                    // IDs exist.
+                    for (int i = 0; i < Math.Min(7, lastCodeConfigs.Count); i++)
                         rows.Add(new SharedDLL.DocumentEngine.RowDoc()
                         {
                             DocRow = i + 1,
@@ -279,7 +278,7 @@ namespace ReportPayroll.FolderReportUserControls
                     p.Month_saber = M3;
                     lstp.Add(p);
                 }
-                getlList(lstp, leaveRowCount);
+                getlList(lstp.Where(w => w.datetimeDay.HasValue).ToList(), leaveRowCount);
             }
             catch (Exception ex)
             {
