@@ -171,17 +171,17 @@ namespace ReportPayroll.FolderReportUserControls
                                                                                   lstallinout[bil1 - 1].datetimeDay, 0);
             var bil2 = lstallinout.Where(w => w.Month_saber == M2).Count();
             ClsDetail2 = new ClassBillDetailcycle();
-            // The date range for month 2 runs from the last entry of month 1 to the second-to-last
-            // entry of month 2. Example: bil1 = 31, bil2 = 31 → indices 30 to 60.
+            // The date range for month 2 runs from the first entry of month 2 to the last
+            // entry of month 2. Example: bil1 = 31, bil2 = 31 → indices 31 to 61.
             ClsDetail2 = T.classRetBill(lstallinout.Where(w => w.Month_saber == M2).ToList(),
-                                                                   personalid, lstallinout[bil1 - 1].datetimeDay,
-                                                                   lstallinout[bil1 + bil2 - 2].datetimeDay, 0);
+                                                                   personalid, lstallinout[bil1].datetimeDay,
+                                                                   lstallinout[bil1 + bil2 - 1].datetimeDay, 0);
             var bil3 = lstallinout.Where(w => w.Month_saber == M3).Count();
             ClsDetail3 = new ClassBillDetailcycle();
-            // The date range for month 3 runs from the last entry of month 2 to the last entry of
-            // month 3. Example: 31, 31, 30 → indices 61 to 91.
+            // The date range for month 3 runs from the first entry of month 3 to the last entry of
+            // month 3. Example: 31, 31, 30 → indices 62 to 91.
             ClsDetail3 = T.classRetBill(lstallinout.Where(w => w.Month_saber == M3).ToList(),
-                                                                  personalid, lstallinout[bil1 + bil2 - 1].datetimeDay,
+                                                                  personalid, lstallinout[bil1 + bil2].datetimeDay,
                                                                   lstallinout[bil1 + bil2 + bil3 - 1].datetimeDay, 0);
             // Blank rows are appended after billing, so they never enter the totals. Each month
             // grid gets exactly freeRow extra rows.
@@ -247,36 +247,36 @@ namespace ReportPayroll.FolderReportUserControls
                 print.string3 = txt2.Text;
                 print.string4 = txt1.Text;
                 ReportPayroll.Class.profilecycle pro = new profilecycle();
-                // int.Parse accepts only whole-minute totals. A total with a fractional minute, or
-                // a null sum, throws and goes to the handler.
-                int b1 = int.Parse(ClsDetail1.SumRegularOvertime.Value.TotalMinutes.ToString());
-                int b2 = int.Parse(ClsDetail2.SumRegularOvertime.Value.TotalMinutes.ToString());
-                int b3 = int.Parse(ClsDetail3.SumRegularOvertime.Value.TotalMinutes.ToString());
+                // Totals are truncated to whole minutes. A null sum throws and goes to the
+                // handler.
+                int b1 = (int)ClsDetail1.SumRegularOvertime.Value.TotalMinutes;
+                int b2 = (int)ClsDetail2.SumRegularOvertime.Value.TotalMinutes;
+                int b3 = (int)ClsDetail3.SumRegularOvertime.Value.TotalMinutes;
                 // Formatted as hours:minutes without zero padding. Example: 125 → "2:5".
                 pro.string10 = ((b1) / 60) + ":" + ((b1) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string11 = ((b2) / 60) + ":" + ((b2) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string12 = ((b3) / 60) + ":" + ((b3) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
 
 
-                int t1 = int.Parse(ClsDetail1.SumAbsentAll.Value.TotalMinutes.ToString());
-                int t2 = int.Parse(ClsDetail2.SumAbsentAll.Value.TotalMinutes.ToString());
-                int t3 = int.Parse(ClsDetail3.SumAbsentAll.Value.TotalMinutes.ToString());
+                int t1 = (int)ClsDetail1.SumAbsentAll.Value.TotalMinutes;
+                int t2 = (int)ClsDetail2.SumAbsentAll.Value.TotalMinutes;
+                int t3 = (int)ClsDetail3.SumAbsentAll.Value.TotalMinutes;
                 pro.string7 = ((t1) / 60) + ":" + ((t1) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string8 = ((t2) / 60) + ":" + ((t2) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string9 = ((t3) / 60) + ":" + ((t3) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
 
 
-                int d1 = int.Parse(ClsDetail1.SumDirkard.Value.TotalMinutes.ToString());
-                int d2 = int.Parse(ClsDetail2.SumDirkard.Value.TotalMinutes.ToString());
-                int d3 = int.Parse(ClsDetail3.SumDirkard.Value.TotalMinutes.ToString());
+                int d1 = (int)ClsDetail1.SumDirkard.Value.TotalMinutes;
+                int d2 = (int)ClsDetail2.SumDirkard.Value.TotalMinutes;
+                int d3 = (int)ClsDetail3.SumDirkard.Value.TotalMinutes;
                 pro.string1 = ((d1) / 60) + ":" + ((d1) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string2 = ((d2) / 60) + ":" + ((d2) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string3 = ((d3) / 60) + ":" + ((d3) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
 
 
-                int l1 = int.Parse(ClsDetail1.Sumleave.Value.TotalMinutes.ToString());
-                int l2 = int.Parse(ClsDetail2.Sumleave.Value.TotalMinutes.ToString());
-                int l3 = int.Parse(ClsDetail3.Sumleave.Value.TotalMinutes.ToString());
+                int l1 = (int)ClsDetail1.Sumleave.Value.TotalMinutes;
+                int l2 = (int)ClsDetail2.Sumleave.Value.TotalMinutes;
+                int l3 = (int)ClsDetail3.Sumleave.Value.TotalMinutes;
                 pro.string4 = ((l1) / 60) + ":" + ((l1) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string5 = ((l2) / 60) + ":" + ((l2) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
                 pro.string6 = ((l3) / 60) + ":" + ((l3) % 60) + " " + Lang.ChangLanguage("ساعت") + " ";
