@@ -107,13 +107,13 @@ namespace ReportPayroll
                     // DateTime.
                     DateTime date = new DateTime(year, ComboBoxTypePrintDay.SelectedIndex + 1, 1, 0, 0, 0, ptc);
 
-                    // The box is overwritten with the current Persian year after the date has been
-                    // built. A typed year therefore applies to this search only, and the next call
-                    // reads the current year again.
-                    txtyears.Text = ptc.GetYear(DateTime.Now).ToString();
+                    // The box is set to the year used after the date has been built. A typed year
+                    // therefore stays for later searches and the printed header, and an empty box
+                    // shows the current year.
+                    txtyears.Text = year.ToString();
 
                     // The period branches run only when the year text has exactly four characters.
-                    // Because line 185 has just set the box, this holds whenever the current year
+                    // Because line 185 has just set the box, this holds whenever the year used
                     // has four digits.
                     if (txtyears.Text.Trim() != "" && txtyears.Text.Length == 4)
                     {
