@@ -36,6 +36,7 @@ namespace ReportPayroll
             flagTypeEdite = _flagTypeEdite;
             InitializeComponent();
             loadtow();
+            LoadFirst();
             // The audit log entry is written only when the screen is opened normally. It is
             // skipped when _flagisForlag is true.
             if (!flagisForlag)
@@ -50,6 +51,7 @@ namespace ReportPayroll
             ClassDataBaseAsan7.AutoPersonal = "";
             InitializeComponent();
             loadtow();
+            LoadFirst();
         }
         private void FillCmbname()
         {
@@ -100,9 +102,10 @@ namespace ReportPayroll
                                 l.Loan_ALLAMONT = LoanSet.LOAN_LAMOUNT ?? 0;
                                 l.Loan_InsAmount = LoanSet.LOAN_INSAMOUNT ?? 0;
                                 l.Loan_InsNum = LoanSet.LOAN_INSANUMBER ?? 0;
-                                // .Date drops the time part. A null date throws here.
-                                l.Loan_DATELoan = LoanSet.LOAN_LRDATE.Value.Date;
-                                l.Loan_DATEStart = LoanSet.LOAN_INSBDATE.Value.Date;
+                                // .Date drops the time part. A null date counts as the default date,
+                                // as in loadtow.
+                                l.Loan_DATELoan = LoanSet.LOAN_LRDATE.GetValueOrDefault().Date;
+                                l.Loan_DATEStart = LoanSet.LOAN_INSBDATE.GetValueOrDefault().Date;
                                 classLoan.Add(l);
                             }
                         }
@@ -134,12 +137,12 @@ namespace ReportPayroll
                                 select new { l = ln, n , ll = LLL}).Join(lPers, a => a.l.PERSONALID, pers => pers.PERSONALID, (a, pers) => new LoanDtClass { PERSONALID = a.l.PERSONALID.Value,
                                     PERSONAL_NPERSSONAL = pers.PERSONAL_NPERSSONAL, 
                                     PersonName = pers.PERSONAL_NAME + "  " + pers.PERSONAL_FAMILY, 
-                                    Loan_ALLAMONT = a.l.LOAN_LAMOUNT.Value, Loan_DATELoan = a.l.LOAN_LRDATE.Value,
-                                    Loan_DATEStart = a.l.LOAN_INSBDATE.Value, Loan_InsAmount = a.l.LOAN_INSAMOUNT.Value,
-                                    Loan_InsNum = a.l.LOAN_INSANUMBER.Value, Loan_Name = a.n.LOAN_NAME,
+                                    Loan_ALLAMONT = a.l.LOAN_LAMOUNT ?? 0, Loan_DATELoan = a.l.LOAN_LRDATE.GetValueOrDefault(),
+                                    Loan_DATEStart = a.l.LOAN_INSBDATE.GetValueOrDefault(), Loan_InsAmount = a.l.LOAN_INSAMOUNT ?? 0,
+                                    Loan_InsNum = a.l.LOAN_INSANUMBER ?? 0, Loan_Name = a.n.LOAN_NAME,
                                     Loan_PayAmount = a.ll.Sum(p=>p.PAYLOAN_AMOUNT).Value,
                                     Loan_PayInsNum = a.ll.Count(),
-                                    Loan_Remain = a.l.LOAN_LAMOUNT.Value - a.ll.Sum(p => p.PAYLOAN_AMOUNT).Value,
+                                    Loan_Remain = (a.l.LOAN_LAMOUNT ?? 0) - a.ll.Sum(p => p.PAYLOAN_AMOUNT).Value,
                                     Loan_LoanID = a.l.ID}
                                     ).ToList();
                     // This shows every qualifying loan, with no loan-type filter applied.
