@@ -124,6 +124,7 @@ namespace Setting
                 if (result == MessageBoxResult.No) { return; }
                 using (Asan_dbAsan7 Delete = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
+                    Delete.PayRollPraesidiums.Attach(row);
                     Delete.PayRollPraesidiums.DeleteOnSubmit(row);
 
                     Delete.SubmitChanges();//حذف از پایگاه
