@@ -41,9 +41,9 @@ namespace Setting
             {
                 using (Asan_dbAsan7 db = new Asan_dbAsan7(DataBase.ClassDataBaseAsan7.ConnectionString))
                 {
-                    // Display takes the first company row. Saving looks the row up by
-                    // ClassDataBaseAsan7.CompanyID, so the two can differ when several rows exist.
-                    PayRollCompany company = db.PayRollCompanies.FirstOrDefault();
+                    // Display looks the row up by ClassDataBaseAsan7.CompanyID, the same row that
+                    // saving updates.
+                    PayRollCompany company = db.PayRollCompanies.Where(c => c.COMPANY_ID == DataBase.ClassDataBaseAsan7.CompanyID).FirstOrDefault();
                     // With no company stored, every field stays empty. A later save inserts a new
                     // row.
                     if (company == null) return;
