@@ -114,11 +114,11 @@ namespace Setting
         {
             try
             {
-                // k stays 0 because ticking the first child moves it out of stpold, so the next
-                // option shifts to index 0.
-                for (int i = this.stpold.Children.Count,k=0; k <i; i--)
+                // A copy of the list is walked because ticking an option moves it, and possibly
+                // others, out of stpold.
+                foreach (CheckBox cb in this.stpold.Children.OfType<CheckBox>().ToList())
                 {
-                    string name = ((this.stpold.Children[k] as CheckBox)).Name.ToString();
+                    string name = cb.Name.ToString();
                
                     (this.FindName(name) as CheckBox).IsChecked = true;
                    
@@ -138,9 +138,9 @@ namespace Setting
         {
             try
             {
-                for (int i = this.stpNew.Children.Count, k = 0; k < i; i--)
+                foreach (CheckBox cb in this.stpNew.Children.OfType<CheckBox>().ToList())
                 {
-                    string name = ((this.stpNew.Children[k] as CheckBox)).Name.ToString();
+                    string name = cb.Name.ToString();
 
                     (this.FindName(name) as CheckBox).IsChecked = false;
 
