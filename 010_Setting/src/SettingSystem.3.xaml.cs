@@ -47,6 +47,7 @@ namespace Setting
                 if (resual == true)
                 {
                     //تشخیص فرمت تصویر
+                    ext = null;
                     for (int i = op.FileName.Length - 1; i > 0; i--)
                         if (op.FileName[i].ToString() != ".")
                             ext = op.FileName[i].ToString() + ext;
