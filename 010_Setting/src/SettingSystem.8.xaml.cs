@@ -336,9 +336,8 @@ namespace Setting
 
         #region btnIpsave_Click
         /// <summary>
-        /// Blocks the insert in btnIpsave_Click after a delete or convert. Only a double-click on
-        /// the grid sets it back to false, so saving after a delete just reloads the grid until a
-        /// row is double-clicked.
+        /// Set after a delete or convert. A double-click on the grid or a save with both fields
+        /// filled sets it back to false, so the entered IP is inserted.
         /// </summary>
         bool btnSaveIpClick = false;
         private void btnIpsave_Click(object sender, RoutedEventArgs e)
@@ -356,6 +355,7 @@ namespace Setting
                 return;
             }
 
+            btnSaveIpClick = false;
             if (btnSaveIpClick == false)
             {
 
@@ -416,7 +416,7 @@ namespace Setting
         #region btnDelete_Click
         private void btndelete_Click(object sender, RoutedEventArgs e)
         {
-            // This is set before any check, so even a cancelled delete blocks the next insert.
+            // This is set before any check. btnIpsave_Click clears it again before inserting.
             btnSaveIpClick = true;
             if (dtgIpList.SelectedItems.Count > 0)
             {
@@ -463,6 +463,8 @@ namespace Setting
             btnSaveIpClick = true;
             if (dtgIpList.SelectedItems.Count > 0)
             {
+                try
+                {
                 for (int i = 0; i < dtgIpList.SelectedItems.Count; i++)
                 {
                     // Takes the first address DNS reports for this machine. That address decides
@@ -475,7 +477,7 @@ namespace Setting
                     for ( i = 0; i < count; i++)
                     {
                        // Column 0 must hold an integer. Text that doesn't parse throws
-                       // FormatException, and no handler here catches it.
+                       // FormatException, which stops the conversion with an error message.
                        long code = Convert.ToInt64((dtgIpList.Columns[0].GetCellContent(dtgIpList.Items[i]) as TextBlock).Text);
                        string ip = (dtgIpList.Columns[1].GetCellContent(dtgIpList.Items[i]) as TextBlock).Text;
 
@@ -500,6 +502,12 @@ namespace Setting
                             }
                         }
                     }
+                }
+                }
+                catch (FormatException)
+                {
+                    SharedDLL.MyMessageBox.ShowError(MyResource.GetResourceValue("str_MsgErorConvertData"));
+                    return;
                 }
                 SharedDLL.MyMessageBox.ShowInformation(MyResource.GetResourceValue("str_MsgSuccessConvertData"));
             }
@@ -538,14 +546,15 @@ namespace Setting
         #region btnSaveTimeTh_Click
         /// <summary>
         /// A minute count of zero or below is refused on both the insert and update paths. Empty or
-        /// non-numeric text throws FormatException before the check, so nothing is saved.
+        /// non-numeric text is refused the same way, so nothing is saved.
         /// </summary>
         private void btnSaveTimeTh_Click(object sender, RoutedEventArgs e)
         {
             DataSet dsSaveTimeTh = ds.PayRoll_SettingSystem_select(18);
+            int beforeMin;
             if (dsSaveTimeTh.Tables[0].Rows.Count == 0)
             {
-                if ((Convert.ToInt32(txtbeformin.Text) <= 0))
+                if (!int.TryParse(txtbeformin.Text, out beforeMin) || beforeMin <= 0)
                 {
                     SharedDLL.MyMessageBox.ShowError(MyResource.GetResourceValue("str_MsgNotZeroTimeTh"));
                 }
@@ -559,7 +568,7 @@ namespace Setting
             }
             else
             {
-                if ((Convert.ToInt32(txtbeformin.Text) <= 0))
+                if (!int.TryParse(txtbeformin.Text, out beforeMin) || beforeMin <= 0)
                 {
                     SharedDLL.MyMessageBox.ShowError(MyResource.GetResourceValue("str_MsgNotZeroTimeTh"));
                 }
@@ -574,12 +583,12 @@ namespace Setting
 
         #region chkRemoveFromDevic_Checked
         /// <summary>
-        /// Existence is checked with code 19, but the load step reads this setting from code 14 and
-        /// by the name deviceenterexitsameremove.
+        /// Existence is checked with code 14, the code the load step reads along with the name
+        /// deviceenterexitsameremove.
         /// </summary>
         private void btnSaveDeviceremov_Click(object sender, RoutedEventArgs e)
         {
-            DataSet dsRemoveDevice = ds.PayRoll_SettingSystem_select(19);
+            DataSet dsRemoveDevice = ds.PayRoll_SettingSystem_select(14);
 
             if (dsRemoveDevice.Tables[0].Rows.Count == 0)
             {
@@ -590,7 +599,7 @@ namespace Setting
             }
             else
             {
-                ds.PayRoll_SettingSystem_update(chkRemoveFromDevic.IsChecked == true, 19, Convert.ToInt32(cmbRemoveDeviceT.SelectedValue), 0);
+                ds.PayRoll_SettingSystem_update(chkRemoveFromDevic.IsChecked == true, 14, Convert.ToInt32(cmbRemoveDeviceT.SelectedValue), 0);
                 SharedDLL.MyMessageBox.ShowInformation(MyResource.GetResourceValue("str_MsgSuccessSave"));
             }
         }
@@ -599,12 +608,12 @@ namespace Setting
 
         #region btnThursdayOverTimeEff_Click
         /// <summary>
-        /// This checks and updates code 80. The load step reads the overtime flag from code 15 and
+        /// This checks and updates code 15. The load step reads the overtime flag from code 15 and
         /// the name ThursdayEffecencyOvertimeFlag.
         /// </summary>
         private void btnThursdayOverTimeEff_Click(object sender, RoutedEventArgs e)
         {
-            DataSet dsThursdayOverTime = ds.PayRoll_SettingSystem_select(80);
+            DataSet dsThursdayOverTime = ds.PayRoll_SettingSystem_select(15);
 
             if (dsThursdayOverTime.Tables[0].Rows.Count == 0)
             {
@@ -613,19 +622,19 @@ namespace Setting
             }
             else
             {
-                ds.PayRoll_SettingSystem_update(chkThursdayOverTimeEff.IsChecked == true, 80, 0, 0);
+                ds.PayRoll_SettingSystem_update(chkThursdayOverTimeEff.IsChecked == true, 15, 0, 0);
                 SharedDLL.MyMessageBox.ShowInformation(MyResource.GetResourceValue("str_MsgSuccessSave"));
             }
         }
         #endregion btnThursdayOverTimeEff_Click
         #region btnBillManualChange_Click
         /// <summary>
-        /// This checks and updates code 85. The load step reads code 16 and the name
+        /// This checks and updates code 16. The load step reads code 16 and the name
         /// billChangeManually.
         /// </summary>
         private void btnBillManualChange_Click(object sender, RoutedEventArgs e)
         {
-            DataSet dsBillManuallyChange = ds.PayRoll_SettingSystem_select(85);
+            DataSet dsBillManuallyChange = ds.PayRoll_SettingSystem_select(16);
 
             if (dsBillManuallyChange.Tables[0].Rows.Count == 0)
             {
@@ -634,7 +643,7 @@ namespace Setting
             }
             else
             {
-                ds.PayRoll_SettingSystem_update(chkBillManualChange.IsChecked == true, 85, 0, 0);
+                ds.PayRoll_SettingSystem_update(chkBillManualChange.IsChecked == true, 16, 0, 0);
                 SharedDLL.MyMessageBox.ShowInformation(MyResource.GetResourceValue("str_MsgSuccessSave"));
             }
         }
@@ -659,21 +668,21 @@ namespace Setting
                 // Minutes of zero or below display as "00:00". Other values are converted to hour
                 // text.
                 txtAbsentEfficencyMinute.Text = Convert.ToInt32(AbsentEfficencyMaskTime) <= 0 ? "00:00" : ConvertMinuteToHour(AbsentEfficencyMaskTime);
-                rdoAbsentEfficency.IsChecked = Absent.Tables[0].Rows[0].Field<bool>("SettingSystem_Flag");
+                rdoAbsentEfficency.IsChecked = rdoAbsentEfficency.IsChecked == true || Absent.Tables[0].Rows[0].Field<bool>("SettingSystem_Flag");
             }
             else
             {
                 txtAbsentEfficencyMinute.Text = "00:00";
-                rdoAbsentEfficency.IsChecked = false;
+                rdoAbsentEfficency.IsChecked = rdoAbsentEfficency.IsChecked == true;
             }
         }
         /// <summary>
-        /// Saved under code 95. The load step reads code 25 and the name
+        /// Saved under code 25. The load step reads code 25 and the name
         /// RebukAndPersuadeDetailInbill.
         /// </summary>
         private void btnrebukAndReword_Click(object sender, RoutedEventArgs e)
         {
-            DataSet dsrebukAndReword = ds.PayRoll_SettingSystem_select(95);
+            DataSet dsrebukAndReword = ds.PayRoll_SettingSystem_select(25);
 
             if (dsrebukAndReword.Tables[0].Rows.Count == 0)
             {
@@ -682,7 +691,7 @@ namespace Setting
             }
             else
             {
-                ds.PayRoll_SettingSystem_update(chkrebukAndReword.IsChecked == true, 95, 0, 0);
+                ds.PayRoll_SettingSystem_update(chkrebukAndReword.IsChecked == true, 25, 0, 0);
                 SharedDLL.MyMessageBox.ShowInformation(MyResource.GetResourceValue("str_MsgSuccessSave"));
             }
         }
