@@ -202,9 +202,8 @@ namespace Setting
 
                     cmbClock.Items.Add(lbl);
                 }
-                // This reads the same position 13 as the previous check. A14 and A15 are therefore
-                // always offered together or not at all.
-                if (all.Substring(13, 1) == "1")
+                // Position 14 is the manual overtime flag. A shorter string leaves A15 out.
+                if (all.Length > 14 && all.Substring(14, 1) == "1")
                 {
                     Label lbl = new System.Windows.Controls.Label();
                     lbl.Content = Lang.ChangLanguage("General.ManualOverTime", "اضافه کاری دستی");
