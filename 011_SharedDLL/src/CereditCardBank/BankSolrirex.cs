@@ -120,6 +120,7 @@ namespace SharedDLL.CereditCardBank
                 lock (kk)
                 {
                     // Wakes the listener so it reads the reply to this write.
+                    ReplyPending[comport] = true;
                     Monitor.PulseAll(kk);
                 }
             }
@@ -133,11 +134,14 @@ namespace SharedDLL.CereditCardBank
 
         static object kk = new object();
 
+        // Set under kk when a request is written to a port; cleared by that port's listener.
+        Dictionary<int, bool> ReplyPending = new Dictionary<int, bool>();
+
         List<BTLV> children = new List<BTLV>();
 
         /// <summary>
-        /// Handles one reply per pulse, forever. Timeout and parse errors are swallowed, and the
-        /// port is closed after every attempt.
+        /// Handles one reply, then ends; the next open of the port starts a new listener. Timeout
+        /// and parse errors are swallowed, and the port is closed after every attempt.
         /// </summary>
         void checkRcv(object C)
         {
@@ -147,7 +151,9 @@ namespace SharedDLL.CereditCardBank
             {
                 lock (kk)
                 {
-                    Monitor.Wait(kk);
+                    while (!(ReplyPending.ContainsKey(port) && ReplyPending[port]))
+                        Monitor.Wait(kk);
+                    ReplyPending[port] = false;
                 }
 
                 byte[] length = new byte[4];
@@ -195,7 +201,9 @@ namespace SharedDLL.CereditCardBank
                 finally
                 {
                     Coms[port].Close();
+                    ComStatus[port] = false;
                 }
+                return;
             }
         }
 
