@@ -91,11 +91,14 @@ namespace SharedDLL.DatabaseContext
                     }
                     else
                     {
-                        // A lock older than 30 seconds counts as stale, and this returns true
-                        // without writing the row, so LastTime and LastUser keep the earlier
-                        // holder's values.
+                        // A lock older than 30 seconds counts as stale, and this takes it over by
+                        // writing the row with the new holder's values.
                         if (chk.LockTable_LastTime.AddSeconds(30) < DateTime.Now)
                         {
+                            chk.LockTable_Code = code;
+                            chk.LockTable_LastTime = DateTime.Now;
+                            chk.LockTable_LastUser = SharedClassStatic.USID;
+                            DbMF.SubmitChanges();
                             return true;
                         }
                         else
