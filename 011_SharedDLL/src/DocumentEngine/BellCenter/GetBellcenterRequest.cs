@@ -104,7 +104,9 @@ namespace SharedDLL.DocumentEngine.BellCenter
                 {
 
                     var Customer = db.Customers.FirstOrDefault(y => y.Customer_Coding == id);
+                    if (Customer == null) return returnResult;
                     var visitor = db.Visitors.FirstOrDefault(y => y.Visitor_CustomerID == Customer.Customer_ID);
+                    if (visitor == null) return returnResult;
                     returnResult = visitor.Visitor_Name + " " + visitor.Visitor_Family;
                    
                     return returnResult;
@@ -121,7 +123,9 @@ namespace SharedDLL.DocumentEngine.BellCenter
                 {
 
                     var Customer = db.Customers.FirstOrDefault(y => y.Customer_Coding == id && (y.Customer_Recycle == null || y.Customer_Recycle == false));
+                    if (Customer == null) return returnResult;
                     var visitor = db.Visitors.FirstOrDefault(y => y.Visitor_CustomerID == Customer.Customer_ID);
+                    if (visitor == null) return returnResult;
                     returnResult = visitor.Visitor_Id;
                     return returnResult;
 
@@ -152,6 +156,7 @@ namespace SharedDLL.DocumentEngine.BellCenter
                 using (AccountingDataContextDataContext db = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
                     var Customer = db.Customers.FirstOrDefault(y => y.Customer_Coding == id && (y.Customer_Recycle == null || y.Customer_Recycle == false));
+                    if (Customer == null) return "[]";
                     var visitor = db.Visitors.Where(y => y.Visitor_CustomerID == Customer.Customer_ID);
 
                     string returnResult = JsonConvert.SerializeObject(visitor.Select(y => new
