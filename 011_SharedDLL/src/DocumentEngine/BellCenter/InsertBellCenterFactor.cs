@@ -69,8 +69,8 @@ namespace SharedDLL.DocumentEngine.BellCenter
             //پس از ویزیتور
             #region فروش کالا حساب 62
             var Sellcoding = doc.GetPrimaryCode(DocumentEngin1.PrimaryCode.Sell,DbCon);
-            // Goods credit is the net goods value: total plus discount minus tax and dues.
-            // Example: total 1000, discount 50, tax 90, dues 10 gives 1000 + 50 − 100 = 950. This
+            // Goods credit is the unadjusted factor total; tax and dues have their own credits and
+            // discount its own debit. Example: total 1000 gives a goods credit of 1000. This
             // row must be built before Factor_TotalAmount is rewritten further down, since it
             // reads the unadjusted total.
             RowsCridet.Add(new RowDoc
@@ -79,8 +79,7 @@ namespace SharedDLL.DocumentEngine.BellCenter
                 CodingID = Sellcoding,
                 Count = null,
                 DebtorAmount = null,
-                CreditorAmount = _Factor.Factor_TotalAmount + (_Factor.Factor_TotalDiscount ?? 0) -
-                                 ((_Factor.Factor_TotalTax ?? 0) + (_Factor.Factor_TotalDues ?? 0)),
+                CreditorAmount = _Factor.Factor_TotalAmount,
                 CurrencyID = CurrencyID,
                 Currencyfee = CurrencyPrice,
                 Description = "فروش فاکتور شماره " + _Factor.Factor_FactorNum,
@@ -582,9 +581,11 @@ namespace SharedDLL.DocumentEngine.BellCenter
             List<RowDoc> Rows = new List<RowDoc>();
 
             List<RowDoc> RowsCridet = new List<RowDoc>();
-            // No null check on the visitor, unlike the server sell method, so an unknown visitorID
-            // fails on the next line.
+            // Returns -1 with nothing posted when the visitor id does not match a visitor, like
+            // the server sell method.
             var visitor = DbCon.Visitors.Where(w => w.Visitor_Id == visitorID).FirstOrDefault();
+            if (visitor == null)
+                return result;
             var VisitorCoding = DbCon.Customers.Where(w => w.Customer_ID == visitor.Visitor_CustomerID).FirstOrDefault();
             var VisitorSubCoding = DbCon.Codings.Where(w => w.Coding_Parent == VisitorCoding.Customer_Coding).FirstOrDefault();
 
