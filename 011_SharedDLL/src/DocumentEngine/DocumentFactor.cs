@@ -435,9 +435,9 @@ namespace SharedDLL.DocumentEngine
             item8.Row = new int?(rowIndex++);
             if ((_csCodingfloatRefer != null) && (_csCodingfloatRefer.Count > 0))
             {
-                // The float reference is looked up by _CodingIDCustomer.
+                // The float reference is looked up by the account chosen for this row.
                 csCodingfloatRefer refer10 = (from w in _csCodingfloatRefer
-                    where w.CodingfloatRefer_Coding == _CodingIDCustomer
+                    where w.CodingfloatRefer_Coding == item8.CodingID.GetValueOrDefault()
                     select w).FirstOrDefault<csCodingfloatRefer>();
                 if (refer10 != null)
                 {
