@@ -27,7 +27,10 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     using (TransactionScope _TransactionScope = new TransactionScope())
                     {
                         _ReturnID = InsertBaseAverageChequ(dbCon, _AverageChequ, _ChequAvrage);
-                        _TransactionScope.Complete();
+                        if (_ReturnID > 0)
+                        {
+                            _TransactionScope.Complete();
+                        }
                     }
                 }
             }
@@ -61,8 +64,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             }
             catch (Exception ex)
             {
-                // Errors are reported and swallowed, so the caller's transaction can still be
-                // completed and the ID is 0.
+                // Errors are reported and swallowed and the ID is 0, so callers complete their
+                // transaction only for a non-zero ID.
                 ClassExceptions.exeption(ex, "");
             }
             return _ReturnID;
@@ -168,12 +171,14 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             if (DeleteRasChequBase(RasChequPrev, dbCon) == true)
                             {
                                 // EditID is not passed, so the new header carries no link to the
-                                // recycled one; the return value is ignored.
-                                InsertBaseAverageChequ(dbCon, _AverageChequ, _ChequAvrage);
-                                // Complete is reached only after the old header is recycled and
-                                // the new one inserted; otherwise both roll back.
-                                _TransactionScope.Complete();
-                                _ReturnValue = true;
+                                // recycled one; a return value of 0 means the insert failed.
+                                if (InsertBaseAverageChequ(dbCon, _AverageChequ, _ChequAvrage) > 0)
+                                {
+                                    // Complete is reached only after the old header is recycled and
+                                    // the new one inserted; otherwise both roll back.
+                                    _TransactionScope.Complete();
+                                    _ReturnValue = true;
+                                }
                             }
                             else
                             {
