@@ -102,7 +102,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     // product, the cost line's detail ID becomes null while the line still follows
                     // the new order.
                     var DBCostDetail = MainCdDetail.FirstOrDefault(w => w.CurrencyOrderDetail_ID == item.CostCurrency_OrderDetailID);
-                    var DBCostDetail2 = Order.FirstOrDefault(w => w.CurrencyOrderDetail_ProductID == DBCostDetail.CurrencyOrderDetail_ProductID);
+                    var DBCostDetail2 = DBCostDetail == null ? null : Order.FirstOrDefault(w => w.CurrencyOrderDetail_ProductID == DBCostDetail.CurrencyOrderDetail_ProductID);
                     // Linking through the entity rather than the ID lets LINQ to SQL write the new
                     // order's key on the next SubmitChanges.
                     item.CurrencyOrder = _CurrencyOrder;
@@ -403,8 +403,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
         /// <summary>
         /// Repoints the import record of the replaced order (the order's EditID) and its detail
         /// rows to the new order. Each import detail is matched to a new order detail by product.
-        /// If a product is absent from the new order, FirstOrDefault returns null and the
-        /// dereference throws.
+        /// If a product is absent from the new order, that import detail keeps its current link.
         /// </summary>
         private static void Edit_ImportProduct(CurrencyOrder _CurrencyOrder, int NewCurrOrderid, AccountingDataContext.AccountingDataContextDataContext dbCon)
         {
@@ -419,7 +418,9 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 var ItemsOrderCurrency = dbCon.CurrencyOrderDetails.Where(p => p.CurrencyOrderDetail_OrderID == NewCurrOrderid);
                 foreach (var item in FindDetOrderComedi)
                 {
-                    item.ImportProductDetails_CurnncyOrderDetailID = ItemsOrderCurrency.FirstOrDefault(p => p.CurrencyOrderDetail_ProductID == item.ImportProductDetails_ProductID).CurrencyOrderDetail_ID;
+                    var MatchDetail = ItemsOrderCurrency.FirstOrDefault(p => p.CurrencyOrderDetail_ProductID == item.ImportProductDetails_ProductID);
+                    if (MatchDetail != null)
+                        item.ImportProductDetails_CurnncyOrderDetailID = MatchDetail.CurrencyOrderDetail_ID;
                 }
                 // This submit runs inside the caller's TransactionScope, so it is undone unless
                 // the caller calls Complete.
@@ -719,9 +720,13 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                 result = _costCurr.CostCurrency_ID;
                                 res = true;
                             }
+                            else
+                            {
+                                break;
+                            }
                         }
-                        // res reflects only the last line. An earlier failed line does not stop
-                        // Complete, and a failed last line rolls back the whole batch.
+                        // res stays false when any line fails, because a failed line stops the
+                        // loop, and the whole batch then rolls back.
                         if (res)
                         {
                             if (_FluctuationsCommodityPrice != null && _FluctuationsCommodityPrice.FluctuationsCommodityPrices_CurrencyUnitIID2 > 0)
@@ -989,6 +994,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         dbCon.SubmitChanges();
                         if (res1 > 0)
                         {
+                            idfactor = outId;
                             scop.Complete();
                             return res1;
                         }
