@@ -333,8 +333,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             dbCon.SubmitChanges();
                             // The ledger account is looked up by the customer's coding before the
                             // customer's fields are overwritten.
-                            var coding = dbCon.Codings.Where(w => w.Coding_Coding == customer.Customer_Coding && (w.Coding_Recycle == null || w.Coding_Recycle == false)).FirstOrDefault();
                             var _Customer = dbCon.Customers.Where(w => w.Customer_ID == IDCustomer &&(w.Customer_Recycle==null||w.Customer_Recycle==false)).FirstOrDefault();
+                            var coding = dbCon.Codings.Where(w => w.Coding_Coding == _Customer.Customer_Coding && (w.Coding_Recycle == null || w.Coding_Recycle == false)).FirstOrDefault();
                             // Keeps the payroll personnel name in step with the customer name.
                             var PayRoll = dbCon.PayRollPersonals.Where(w => w.Customer_ID == IDCustomer).FirstOrDefault();
                             if (PayRoll != null)
@@ -859,6 +859,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     var _Telfon = dbCon.CustomerTells.Where(w => w.CustomerTell_ID == ID).FirstOrDefault();
                     if (_Telfon != null)
                         dbCon.CustomerTells.DeleteOnSubmit(_Telfon);
+                    dbCon.SubmitChanges();
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
@@ -887,6 +888,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     var _Address = dbCon.CustomerAddresses.Where(w => w.CustomerAddress_ID == ID).FirstOrDefault();
                     if (_Address != null)
                         dbCon.CustomerAddresses.DeleteOnSubmit(_Address);
+                    dbCon.SubmitChanges();
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
@@ -916,6 +918,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     var _CustomerStaff = dbCon.Staffs.Where(w => w.Staff_ID == ID).FirstOrDefault();
                     if (_CustomerStaff != null)
                         dbCon.Staffs.DeleteOnSubmit(_CustomerStaff);
+                    dbCon.SubmitChanges();
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
@@ -945,6 +948,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     var _CustomerSponsor = dbCon.Sponsors.Where(w => w.Sponsor_ID == ID).FirstOrDefault();
                     if (_CustomerSponsor != null)
                         dbCon.Sponsors.DeleteOnSubmit(_CustomerSponsor);
+                    dbCon.SubmitChanges();
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
@@ -973,6 +977,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     var _CustomerReagent = dbCon.Reagents.Where(w => w.Reagent_ID == ID).FirstOrDefault();
                     if (_CustomerReagent != null)
                         dbCon.Reagents.DeleteOnSubmit(_CustomerReagent);
+                    dbCon.SubmitChanges();
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
@@ -999,6 +1004,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     if (CusBank != null)
                     {
                         dbCon.CustomerBanks.DeleteOnSubmit(CusBank);
+                        dbCon.SubmitChanges();
                     }
                 }
             }
@@ -1044,8 +1050,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
         }
         /// <summary>
-        /// Only rows with ID 0, which are new, are inserted. Rows that already have an ID are
-        /// skipped.
+        /// Every row is inserted and linked to the customer. Old rows are expected to have been
+        /// cleared by DeleteCustomerComponent.
         /// </summary>
         public void EditCustomerAccessUser(Customer EditCustomer, List<CustomerAccessUser> _accessUser, AccountingDataContextDataContext dbCon)// ویرایش کاربران با دسترسی به فریش 
         {
@@ -1053,7 +1059,6 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             {
                 foreach (var item in _accessUser)
                 {
-                    if (item.CustomerAccessUser_ID == 0)
                     {
                         item.Customer = EditCustomer;
                         dbCon.CustomerAccessUsers.InsertOnSubmit(item);
@@ -1677,10 +1682,10 @@ namespace SharedDLL.DocumentEngine.InsertOperation
 
                             _customerExit = dbCon.Customers.Where(w => w.Customer_CustomerCode == item.Customer_CustomerCode && (w.Customer_Recycle == false || w.Customer_Recycle == null)).FirstOrDefault();
                             // A customer code already used by a live customer is replaced with the
-                            // next auto code under the item's ParentNum.
+                            // item's ParentNum followed by the next auto code under it.
                             if (_customerExit != null)
                             {
-                                ccode = GetAutoCode(item.Customer_ParentNum.ToString());
+                                ccode = item.Customer_ParentNum.ToString() + GetAutoCode(item.Customer_ParentNum.ToString());
                             }
 
                             int Group = 1;
