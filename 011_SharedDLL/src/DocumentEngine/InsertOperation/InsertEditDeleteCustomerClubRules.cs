@@ -37,8 +37,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             ToPrice = q.CustomerClubRules_ToPrice ?? 0,
                             PointPrice = q.CustomerClubRules_PointPrice ?? 0,
                             ProductID = q.CustomerClubRules_ProductID ?? 0,
-                            ProductName = dbCon.Products.FirstOrDefault(w => w.Product_ID == q.CustomerClubRules_ProductID).Product_Name,
-                            ProductCode = dbCon.Products.FirstOrDefault(w => w.Product_ID == q.CustomerClubRules_ProductID).Product_Code ?? 0
+                            ProductName = dbCon.Products.FirstOrDefault(w => w.Product_ID == q.CustomerClubRules_ProductID)?.Product_Name,
+                            ProductCode = dbCon.Products.FirstOrDefault(w => w.Product_ID == q.CustomerClubRules_ProductID)?.Product_Code ?? 0
                         }).ToList();
                     }
                     else
@@ -226,19 +226,18 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             var sumFactorItems = facDetails.Where(p => p.productCode.ToString().StartsWith(item.ProductCode.ToString())).Sum(q => q.total);
                             int countAwards = 0;
                             // Spend must be strictly above fromPrice to earn anything. Below
-                            // ToPrice it earns one award; otherwise it earns whole multiples of
-                            // ToPrice. With fromPrice 100, ToPrice 500 and PointPrice 10, spend
-                            // 300 gives 10 points and 1200 gives 20.
+                            // ToPrice, or when ToPrice is 0 (no upper price), it earns one award;
+                            // otherwise it earns whole multiples of ToPrice. With fromPrice 100,
+                            // ToPrice 500 and PointPrice 10, spend 300 gives 10 points and 1200
+                            // gives 20.
                             if (sumFactorItems > item.fromPrice)
                             {
-                                if (sumFactorItems < item.ToPrice)
+                                if (item.ToPrice == 0 || sumFactorItems < item.ToPrice)
                                 {
                                     countAwards = 1;
                                 }
                                 else
                                 {
-                                    // A ToPrice of 0 makes this divide by zero, which is caught
-                                    // and yields an empty card.
                                     countAwards = (int)(sumFactorItems / item.ToPrice);
                                 }
                             }
