@@ -270,7 +270,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
 
                                 // Once no row of the havale is left without a run, a type 3 link
                                 // is written. DeleteDocumentProduce removes the same type 3 link.
-                                var havaleDetailUnlinked = dbCon.HavaleDetails.Where(w => w.HavaleDetail_HavaleID == _Prho.ProduceDocHeader_HavaleID && w.HavaleDetail_ProduceID == null).ToList();
+                                var havaleDetailUnlinked = dbCon.HavaleDetails.Where(w => w.HavaleDetail_HavaleID == _Prho.ProduceDocHeader_HavaleID && (w.HavaleDetail_ProduceID == null || w.HavaleDetail_ProduceID == 0)).ToList();
                                 if (havaleDetailUnlinked.Count == 0)
                                 {
                                     AccountingDataContext.HavaleFactorProduce havpro2 = new AccountingDataContext.HavaleFactorProduce()
@@ -505,6 +505,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             catch (Exception ex)
             {
                 SharedDLL.ClassExceptions.exeption(ex, "");
+                throw;
             }
         }
 
@@ -1344,7 +1345,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             // Removes the type 3 link that saving writes once every row of the
                             // havale is produced.
                             var hafpro = dbCon.HavaleFactorProduces.Where(w => w.HavaleFactorProduce_HavaleID == _havaleID && w.HavaleFactorProduce_Type == 3).FirstOrDefault();
-                            dbCon.HavaleFactorProduces.DeleteOnSubmit(hafpro);
+                            if (hafpro != null)
+                                dbCon.HavaleFactorProduces.DeleteOnSubmit(hafpro);
                         }
 
                         if (new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue((int)SharedDLL.fld_ControlClass.classes.csUserOptionsEnum.UsedSalesConnectingToafterproduct, dbCon))
