@@ -1774,9 +1774,9 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         if (save != "")
                         {
                             dbCon.SubmitChanges();
-                            // The new guarantee is attached to the highest factor detail id in the
-                            // table, which is assumed to be the row this save has just inserted.
-                            int? FactorDetailMaxID = dbCon.FactorDetails.OrderByDescending(o => o.FactorDetail_ID).Select(s => s.FactorDetail_ID).FirstOrDefault();
+                            // The new guarantee is attached to the highest detail id of the factor
+                            // this save has just inserted.
+                            int? FactorDetailMaxID = dbCon.FactorDetails.Where(w => w.FactorDetail_FactorID == _factor.Factor_ID).OrderByDescending(o => o.FactorDetail_ID).Select(s => s.FactorDetail_ID).FirstOrDefault();
                             garanti.Guaranty_FactorDetailID = FactorDetailMaxID;
 
                             var Pr = dbCon.ProductSerials.Where(w => w.ProductSerial_ID == SerialID).FirstOrDefault();
@@ -1950,9 +1950,9 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         var Garant = dbCon.Guaranties.Where(w => w.Guaranty_ID == guaranty_Id).FirstOrDefault();
                         if (DeleteGuarantyBase(Garant, dbCon))
                         {
-                            // The replacement guarantee is linked to the highest detail id, which
-                            // is assumed to be the line of the factor that was just saved again.
-                            var MaxFactorDetail = dbCon.FactorDetails.Max(w => w.FactorDetail_ID);
+                            // The replacement guarantee is linked to the highest detail id of the
+                            // factor that was just saved again.
+                            var MaxFactorDetail = dbCon.FactorDetails.Where(w => w.FactorDetail_FactorID == _factor.Factor_ID).Max(w => w.FactorDetail_ID);
                             gauranty.Guaranty_FactorDetailID = MaxFactorDetail;
                             dbCon.Guaranties.InsertOnSubmit(gauranty);
                             dbCon.SubmitChanges();
