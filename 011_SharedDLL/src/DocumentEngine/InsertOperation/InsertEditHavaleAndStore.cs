@@ -272,6 +272,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex, "");
+                throw;
             }
         }
 
@@ -339,7 +340,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     if (_IsHavaleFinishCancel)
                     {
                         HavaleFactorProduce HavaleFactorProduce = dbConNew.HavaleFactorProduces.Where(w => w.HavaleFactorProduce_FactorID == _Havale_Pre.Havale_FactorID && w.HavaleFactorProduce_Type == 2).FirstOrDefault();
-                        dbConNew.HavaleFactorProduces.DeleteOnSubmit(HavaleFactorProduce);
+                        if (HavaleFactorProduce != null)
+                            dbConNew.HavaleFactorProduces.DeleteOnSubmit(HavaleFactorProduce);
                     }
                     if (checkICanEdit > 0)
                     {
@@ -403,15 +405,15 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 {
                     using (var dbCon = (AccountingDataContextDataContext)new GetContaxt().GetContaxta(1, ""))
                     {
-                        // This call opens its own context. The delete is therefore committed
-                        // independently of dbCon before the production check below runs.
-                        int checkICanEdit = DeleteHavale(_Havale_Pre);
                         bool anyProduct = dbCon.ProduceDocHeaders.Any(w => w.ProduceDocHeader_HavaleID == _Havale_Pre.Havale_ID && (w.ProduceDocHeader_Recycle == false || w.ProduceDocHeader_Recycle == null));
                         if (anyProduct)
                         {
                             GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.TheRowCanNotDeletedToDeleteMustFactor", "از روی این کالا ، تولید کالا ثبت شده و قابل حذف نیست"), Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                             return 0;
                         }
+                        // This call opens its own context. The delete is therefore committed
+                        // independently of dbCon, after the production check above.
+                        int checkICanEdit = DeleteHavale(_Havale_Pre);
                         if (_IsHavaleFinishCancel)
                         {
                             HavaleFactorProduce HavaleFactorProduce = dbCon.HavaleFactorProduces.Where(w => w.HavaleFactorProduce_FactorID == _Havale_Pre.Havale_FactorID && w.HavaleFactorProduce_Type == 2).FirstOrDefault();
@@ -497,7 +499,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
 
                 // A null warehouse id is compared as 0 on both sides, so lines with no warehouse
                 // share one stock row with rows whose warehouse is null.
-                StoreProductAnbardari objStore = dbCon.StoreProductAnbardaris.Where(w => w.StoreProduct_ProductID == item.FactorDetail_ProductID && (w.StoreProduct_StorageID ?? 0) == (item.FactorDetail_StoreID ?? 0)).FirstOrDefault();
+                StoreProductAnbardari objStore = dbCon.StoreProductAnbardaris.Where(w => w.StoreProduct_ProductID == item.FactorDetail_ProductID && (w.StoreProduct_StorageID ?? 0) == (item.FactorDetail_StoreID ?? 0)).FirstOrDefault()
+                    ?? dbCon.GetChangeSet().Inserts.OfType<StoreProductAnbardari>().FirstOrDefault(w => w.StoreProduct_ProductID == item.FactorDetail_ProductID && (w.StoreProduct_StorageID ?? 0) == (item.FactorDetail_StoreID ?? 0));
                 if (objStore == null)
                 {
                     objStore = new StoreProductAnbardari();
@@ -661,6 +664,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex, "");
+                throw;
 
             }
             return IdHavale;
@@ -786,6 +790,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex, "");
+                throw;
             }
 
         }
@@ -824,9 +829,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         bool IfCanEdit = DeleteRelocationbase(dbCon, havalePrev, lstStore, lstDetail);
                         SaveRelocationBase(dbCon, havalenew, lstDetail);
 
-                        // The new transfer was queued before this check. The scope is completed on
-                        // both paths, so the saved changes depend on later submits, not on this
-                        // flag.
+                        // The new transfer was queued before this check. The scope is completed
+                        // only when the reversal succeeded, so otherwise nothing is saved.
                         if (IfCanEdit)
                         {
 
@@ -850,9 +854,12 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         {
                             GartevelMessageBox.csGartevelMessageBox.Show("خطا در حذف فاکتور", "توجه", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                         }
-                        scope.Complete();
+                        if (IfCanEdit)
+                        {
+                            scope.Complete();
 
-                        Havale_ID = havalenew.Havale_ID;
+                            Havale_ID = havalenew.Havale_ID;
+                        }
                     }
                 }
             }
@@ -932,7 +939,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                 {
                     // This undoes a transfer by reversing the movements SaveRelocationBase made.
                     // The source warehouse gets the count back and the destination loses it.
-                    UpdateStoreProduct(dbCon, false, item.HavaleDetail_ProductID, item.HavaleDetail_StoreID, item.HavaleDetail_Count, SharedClassStatic.USID, DateTime.Now);
+                    UpdateStoreProduct(dbCon, false, item.HavaleDetail_ProductID, item.HavaleDetail_StoreID ?? 0, item.HavaleDetail_Count, SharedClassStatic.USID, DateTime.Now);
                     UpdateStoreProduct(dbCon, true, item.HavaleDetail_ProductID, item.HavaleDetail_FinalStoreID, item.HavaleDetail_Count, SharedClassStatic.USID, DateTime.Now);
 
                 }
@@ -952,9 +959,9 @@ namespace SharedDLL.DocumentEngine.InsertOperation
         {
             try
             {
-                // Serials are matched on their invoice line's invoice id compared with the note
-                // id, so the id passed here is used as an invoice id.
-                List<ProductSerial> lstSerial = dbCon.ProductSerials.Where(w => w.FactorDetail.FactorDetail_FactorID == HavaleID).ToList();
+                // Serials are matched on their note line's note id, so the id passed here is the
+                // transfer note id.
+                List<ProductSerial> lstSerial = dbCon.ProductSerials.Where(w => w.HavaleDetail.HavaleDetail_HavaleID == HavaleID).ToList();
                 foreach (ProductSerial item in lstSerial)
                 {
                     item.ProductSerial_Recycle = true;
