@@ -71,8 +71,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         _CRMcontactPrev.Recycle_DateTime = DateTime.Now;
                         _CRMcontactPrev.Recycle_USID = SharedClassStatic.USID;
 
-                        // EditID is not passed, so RecycledID is not set on the replacement row.
-                        _ReturnID = InsertBaseContactCRM(dbCon, _ContactCRM);
+                        // EditID is passed, so RecycledID is set on the replacement row.
+                        _ReturnID = InsertBaseContactCRM(dbCon, _ContactCRM, EditID);
                     }
                 }
                 return _ReturnID;
