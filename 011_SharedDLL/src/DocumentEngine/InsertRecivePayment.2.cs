@@ -295,12 +295,13 @@ namespace SharedDLL.DocumentEngine
                                 else
                                 {
                                     IsSave = false;
+                                    return 0;
                                 }
 
                             }
 
-                            // IsSave holds only the result of the last fee row. An earlier failed
-                            // insert followed by a successful one still completes the scope.
+                            // A failed fee document returns 0 above without completing the scope,
+                            // so the scope completes only when every fee document is saved.
                             if (IsSave)
                             {
                                 myscop.Complete();
@@ -362,17 +363,21 @@ namespace SharedDLL.DocumentEngine
                         tmpFactor = _ClearResult == 0 ? 2 : 1;
                     }
 
-                    // Once the total reaches zero, or if it was null, later invoices still get a
-                    // FactorRecive row of amount 0 and have their status set to 0.
+                    // Once the total reaches zero, or if it was null, later invoices are skipped
+                    // and keep their current status.
+                    if (tmpFactor == 0)
+                    {
+                        continue;
+                    }
+
                     FactorRecive tbl = new FactorRecive();
                     tbl.FactorRecive_FactorID = item.FactorID;
                     tbl.FactorRecive_ReciveID = ReciceID;
                     tbl.FactorRecive_Amount = ClearMonty;
 
                     var Updatefactor = dbCon.Factors.Where(w => w.Factor_ID == item.FactorID).FirstOrDefault();
-                    // A missing invoice makes Updatefactor null. The resulting exception is caught
-                    // below and only logged, so the settlements already submitted stay in place
-                    // and the caller goes on.
+                    // A missing invoice makes Updatefactor null. The resulting exception is logged
+                    // below and passed on, so the caller's scope is not completed.
                     Updatefactor.Factor_ClearStatus = tmpFactor;
 
                     dbCon.FactorRecives.InsertOnSubmit(tbl);
@@ -387,6 +392,7 @@ namespace SharedDLL.DocumentEngine
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex);
+                throw;
             }
 
         }
