@@ -24,11 +24,10 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                {
-                   // The && binds tighter than ||, so any row with Recycle false is taken whatever
-                   // its Refer. The Refer 1 test applies only to rows whose Recycle is null.
-                   lstBegining = dbCon.DefinitionBeginingDocuments.Where(w => w.DefinitionBeginingDocument_Recycle == false || (w.DefinitionBeginingDocument_Recycle ==
+                   // Only active rows with Refer 1 are taken.
+                   lstBegining = dbCon.DefinitionBeginingDocuments.Where(w => (w.DefinitionBeginingDocument_Recycle == false || w.DefinitionBeginingDocument_Recycle ==
 
-                       null && w.DefinitionBeginingDocument_Refer == 1)).ToList();
+                       null) && w.DefinitionBeginingDocument_Refer == 1).ToList();
                    lstCustomer = dbCon.Customers.Where(w => w.Customer_Recycle == false || w.Customer_Recycle == null).ToList();
                    int row = 1;
                    // This is a left join, so an opening entry whose customer is missing or
@@ -71,10 +70,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                {
-                   // The && binds tighter than ||, so the Refer 2 test limits only the rows whose
-                   // Recycle is null.
-                   lstBegining = dbCon.DefinitionBeginingDocuments.Where(w => w.DefinitionBeginingDocument_Recycle == false || (w.DefinitionBeginingDocument_Recycle ==
-                       null && w.DefinitionBeginingDocument_Refer == 2)).ToList();
+                   // Only active rows with Refer 2 are taken.
+                   lstBegining = dbCon.DefinitionBeginingDocuments.Where(w => (w.DefinitionBeginingDocument_Recycle == false || w.DefinitionBeginingDocument_Recycle ==
+                       null) && w.DefinitionBeginingDocument_Refer == 2).ToList();
                    lstProduct = dbCon.Products.Where(w => w.Product_Recycle == false || w.Product_Recycle == null).ToList();
                    int Row = 1;
                    // The projection runs in memory, but StroePr, the store name and the unit lists
@@ -83,6 +81,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                    lstAccont = (from c in lstBegining
                                 join co in lstProduct on c.DefinitionBeginingDocument_ProductID equals co.Product_ID into dd
                                    from z in dd.DefaultIfEmpty()
+                                   where z != null
                                    select new ClassFactorDetail()
                                    {
                                        // Every product row is tagged with ReferFactoDetailID 41
@@ -278,14 +277,14 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                {
                   // Refer 20 also pulls cheques with Refer 26. Any other ReferID matches only
-                  // itself. In both cases a cheque with Recycle false is taken whatever its Refer.
+                  // itself. In both cases only active cheques are taken.
                   if(ReferID == 20){
                    lstCheque = dbCon.ChequeBeginingDocuments.Where(w => (w.ChequeBeginingDocument_Recycle ==
-                       false || (w.ChequeBeginingDocument_Recycle == null && (w.ChequeBeginingDocument_Refer == 20 || 
-                       w.ChequeBeginingDocument_Refer == 26)))).ToList();
+                       false || w.ChequeBeginingDocument_Recycle == null) && (w.ChequeBeginingDocument_Refer == 20 || 
+                       w.ChequeBeginingDocument_Refer == 26)).ToList();
 
                   }else{ lstCheque = dbCon.ChequeBeginingDocuments.Where(w => (w.ChequeBeginingDocument_Recycle == false || 
-                       (w.ChequeBeginingDocument_Recycle == null && w.ChequeBeginingDocument_Refer == ReferID))).ToList();}
+                       w.ChequeBeginingDocument_Recycle == null) && w.ChequeBeginingDocument_Refer == ReferID).ToList();}
 
                    AllBankMem = dbCon.AllBanks.ToList();
                    BankOwner = dbCon.Banks.ToList();
@@ -335,10 +334,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                List<csOwnerDocument> lstOwner = new List<csOwnerDocument>();
                using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                {
-                   // Owner cheques use Refer 22. Recycle false rows are taken regardless of Refer,
-                   // as the && binds first.
+                   // Owner cheques use Refer 22, and only active rows are taken.
                    lstCheque = dbCon.ChequeBeginingDocuments.Where(w => (w.ChequeBeginingDocument_Recycle ==
-                       false || (w.ChequeBeginingDocument_Recycle == null && w.ChequeBeginingDocument_Refer == 22))).ToList();
+                       false || w.ChequeBeginingDocument_Recycle == null) && w.ChequeBeginingDocument_Refer == 22).ToList();
                    BankMem = dbCon.Banks.ToList();
                    int row = 1;
                    lstOwner = lstCheque.Select(delegate(ChequeBeginingDocument c)
@@ -385,7 +383,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                {
                    
                    lstCheque = dbCon.ChequeBeginingDocuments.Where(w => (w.ChequeBeginingDocument_Recycle ==
-                       false || (w.ChequeBeginingDocument_Recycle == null && w.ChequeBeginingDocument_Refer == 22))).ToList();
+                       false || w.ChequeBeginingDocument_Recycle == null) && w.ChequeBeginingDocument_Refer == 22).ToList();
                    
 
                    BankMem = dbCon.Banks.ToList();
@@ -430,7 +428,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                   
                   // Received cheques use Refer 20. A missing Refer defaults to 20.
                   lstCheque = dbCon.ChequeBeginingDocuments.Where(w => (w.ChequeBeginingDocument_Recycle ==
-                       false || (w.ChequeBeginingDocument_Recycle == null && w.ChequeBeginingDocument_Refer == 20))).ToList();
+                       false || w.ChequeBeginingDocument_Recycle == null) && w.ChequeBeginingDocument_Refer == 20).ToList();
 
 
                    
@@ -481,7 +479,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                    // Takes Refer 20 and 23 cheques but reports every row as Refer 20. A null back
                    // number becomes an empty string.
                    lstCheque = dbCon.ChequeBeginingDocuments.Where(w => (w.ChequeBeginingDocument_Recycle ==
-                       false || (w.ChequeBeginingDocument_Recycle == null && (w.ChequeBeginingDocument_Refer == 20 || w.ChequeBeginingDocument_Refer == 23)))).ToList();
+                       false || w.ChequeBeginingDocument_Recycle == null) && (w.ChequeBeginingDocument_Refer == 20 || w.ChequeBeginingDocument_Refer == 23)).ToList();
 
                    AllBankMem = dbCon.AllBanks.ToList();
                    int row = 1;
