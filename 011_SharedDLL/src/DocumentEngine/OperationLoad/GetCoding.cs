@@ -192,9 +192,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         // empty list is already false.
                         if (cudCoding.Any(w => w.Coding == Parent) == false || cudCoding.Count == 0)
                         {
-                            // Unlike the other queries, this one requires Coding_Recycle to be
-                            // exactly false, so a parent whose flag is null gets a null Title.
-                            string Title = Acc.Codings.Where(w => w.Coding_Recycle == false && w.Coding_Coding == Parent).Select(w => w.Coding_Title).FirstOrDefault();
+                            // Like the other queries, this one treats a null Coding_Recycle as
+                            // not recycled.
+                            string Title = Acc.Codings.Where(w => (w.Coding_Recycle == false || w.Coding_Recycle == null) && w.Coding_Coding == Parent).Select(w => w.Coding_Title).FirstOrDefault();
 
                             csCoding c_Coding = new csCoding();
                             c_Coding.Coding = Parent;
