@@ -132,10 +132,10 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                                    fld_ReferralReferenceNo = a.Referral1_ReferenceNo,
                                                    fld_Referrals1_Value = a.Referral1_Value,
                                                    fld_ReferralReferencetypeID = a.Referral1_ReferenceTypeID,
-                                                   fld_ReferralReferencetypeName = dbCon.Referrals1.FirstOrDefault(w => w.Referral1_ReferenceTypeID == w.Referral1_ReferenceID
+                                                   fld_ReferralReferencetypeName = dbCon.Referrals1.FirstOrDefault(w => a.Referral1_ReferenceTypeID == w.Referral1_ReferenceID
                                                                                                                  && w.Referral1_Recycle == false).Referral1_Desc,
                                                    fld_Referrals1_Visible = a.Referral1_Visible
-                                               }),
+                                               }).ToList(),
                         tbl_Factors1 = dbCon.Factors1.Where(w => w.Factor1_Recycle == false && w.Factor1_ParentID == s.Factor_ID)
                                     .Select(a => new SharedDLL.fld_ControlClass.fld_Havale.FldFactors1()
                                     {
@@ -169,7 +169,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                         fld_Hav1_TedadVahed1 = a.Factor1_TedadVahed1,
                                         fld_Hav1_TedadVahed2 = a.Factor1_TedadVahed2,
                                         fld_Hav1_TedadVahed3 = a.Factor1_TedadVahed3
-                                    }),
+                                    }).ToList(),
                     });
 
                     // ToList builds the outer list before the context is disposed.
