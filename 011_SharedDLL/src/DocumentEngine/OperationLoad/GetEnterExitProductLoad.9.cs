@@ -212,7 +212,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                     using (TransactionScope transactionScope = new TransactionScope())
                     {
 
-                        Factor factorPrev = dbConNew.Factors.Where(w => w.Factor_ID == factorPrevID).FirstOrDefault();
+                        Factor factorPrev = dbConNew.Factors.Where(w => w.Factor_ID == factorPrevID && (w.Factor_Recycle == null || w.Factor_Recycle == false)).FirstOrDefault();
                         if (factorPrev != null)
                         {
 
@@ -238,7 +238,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                     {
                         using (TransactionScope transactionScope = new TransactionScope())
                         {
-                            Factor factorPrev = dbCon.Factors.Where(w =>w.Factor_ID == factorPrevID).FirstOrDefault();
+                            Factor factorPrev = dbCon.Factors.Where(w =>w.Factor_ID == factorPrevID && (w.Factor_Recycle == null || w.Factor_Recycle == false)).FirstOrDefault();
 
                             if (factorPrev != null)
                             {
