@@ -225,7 +225,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                     decimal? Equity = SharedClassStatic.gartevel_dbGartevel7_Shared.sp_FinancialRatio(Equity_Num).FirstOrDefault().TotalAmount;
                     EquityLaw = Equity ?? 0;
                     Equity = SharedClassStatic.gartevel_dbGartevel7_Shared.sp_FinancialRatio(Equity_Num).FirstOrDefault().TotalAmount;
-                    EquityLaw = Equity ?? 0 + SharedClassStatic.gartevel_dbGartevel7_Shared.sp_FinancialRatio(Liabilities_Num).FirstOrDefault().TotalAmount ?? 0 + SharedClassStatic.gartevel_dbGartevel7_Shared.sp_FinancialRatio(NonCurrent_Num).FirstOrDefault().TotalAmount ?? 0;
+                    EquityDebtLaw = (Equity ?? 0) + (SharedClassStatic.gartevel_dbGartevel7_Shared.sp_FinancialRatio(Liabilities_Num).FirstOrDefault().TotalAmount ?? 0) + (SharedClassStatic.gartevel_dbGartevel7_Shared.sp_FinancialRatio(NonCurrent_Num).FirstOrDefault().TotalAmount ?? 0);
 
                     Division = (EquityDebtLaw == 0 ? 0 : (EquityLaw ?? 0) / (EquityDebtLaw ?? 1));
                 }
