@@ -275,8 +275,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 var newCheque = lstNewCheck.Where(p => p.Check_OldID == item.Check_ID).FirstOrDefault();
 
                                 // A carried-over copy not yet counted takes over the old cheque's
-                                // current refer id. Either way the old record itself is what gets
-                                // added, so amounts come from the old database.
+                                // current refer id. Unless the copy is already counted, the old
+                                // record itself is what gets added, so amounts come from the old
+                                // database.
                                 if (newCheque != null && !lstChqueDB.Any(p => p.Check_ID == newCheque.Check_ID))
                                 {
                                     // This only changes the attached entity and nothing calls
@@ -285,7 +286,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                     item.Check_ReferID = newCheque.Check_ReferID;
                                     lstChqueDB.Add(item);
                                 }
-                                else
+                                else if (newCheque == null)
                                     lstChqueDB.Add(item);
                             }
                         }
