@@ -204,8 +204,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
             {
 
                 ClassExceptions.exeption(exd, "");
+                return false;
             }
-            // Any exception is logged and still ends here, so a failed check returns true.
+            // Reaching here means every serial passed the check.
             return true;
         }
 
