@@ -56,7 +56,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         // IsRead value is.
                         newListReminder = (from dr in lstReminderHeaderDB
                                                join rimd in lstReminderDetailDB on dr.ID equals rimd.ReminderDetail_HeaderID into newremind
-                                               from viss in newremind.DefaultIfEmpty()
+                                               let viss = newremind.FirstOrDefault()
                                                join vis in Db.UsersGroups on dr.ReminderHeader_GroupUser equals vis.UsersGroup_ID into newvis
                                                from visgroup in newvis.DefaultIfEmpty()
                                                join visuser in Db.Users on dr.ReminderHeader_User equals visuser.Users_ID into newvisuser
@@ -81,7 +81,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                     else if (IsSelectType == 2)
                     {
                         // بررسی نشده توسط خودم
-                        newListReminder = (from dr in lstReminderHeaderDB.ToList().Where(a => lstReminderDetailDB.Any(b => b.ReminderDetail_HeaderID == a.ID) == false)
+                        newListReminder = (from dr in lstReminderHeaderDB.ToList().Where(a => lstReminderDetailDB.Any(b => b.ReminderDetail_HeaderID == a.ID && b.ReminderDetail_USID == SharedClassStatic.USID) == false)
                                                join vis in Db.UsersGroups on dr.ReminderHeader_GroupUser equals vis.UsersGroup_ID into newvis
                                                from visgroup in newvis.DefaultIfEmpty()
                                                where dr.USID == SharedClassStatic.USID
@@ -211,8 +211,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                                                                                             (w.Recycled == false || w.Recycled == null) &&
                                                                                                             (w.ReminderHeader_User == SharedClassStatic.USID || w.ReminderHeader_User == null)
                                                                                                             ).ToList()
-                                                          join d in Db.ReminderDetails.Where(w => !(w.ReminderDetail_Date >= StartDatedaily && w.ReminderDetail_Date <= EndDatedaily)) 
+                                                          join d in Db.ReminderDetails.Where(w => w.ReminderDetail_Date >= StartDatedaily && w.ReminderDetail_Date <= EndDatedaily) 
                                                                                                      on r.ID equals d.ReminderDetail_HeaderID into newvis
+                                                          where !newvis.Any()
                                                           select new csReminder()
                                                           {
                                                               ReminderHeader_Customer = r.ReminderHeader_Customer,
@@ -245,10 +246,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                     foreach (csReminder item in lstReminderLoop)
                     {
-                        // A weekly reminder is added only when it has no detail row dated on any
-                        // day other than today. Any detail from an earlier day keeps it out of the
-                        // result.
-                        List<AccountingDataContext.ReminderDetail> lstDetail = Db.ReminderDetails.Where(w => w.ReminderDetail_Date.Value.Date != DateTime.Now.Date && w.ReminderDetail_HeaderID == item.ReminderHeader_ID).ToList();
+                        // A weekly reminder is added only when it has no detail row dated today.
+                        // Any detail from today keeps it out of the result.
+                        List<AccountingDataContext.ReminderDetail> lstDetail = Db.ReminderDetails.Where(w => w.ReminderDetail_Date.Value.Date == DateTime.Now.Date && w.ReminderDetail_HeaderID == item.ReminderHeader_ID).ToList();
                         if (lstDetail.Count == 0)
                         {
                             // DayOfWeek is cast to its integer value (Sunday is 0, Saturday is 6)
@@ -277,7 +277,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                     Reminder.Add(item);
                                 }
                             }
-                            else if (item.ReminderHeader_GroupUser != null)
+                            else if (!string.IsNullOrEmpty(item.ReminderHeader_GroupUser))
                             {
                                 AccountingDataContext.User pr = Db.Users.Where(w => w.Users_GroupID.ToString() == item.ReminderHeader_GroupUser && w.Users_ID == SharedClassStatic.USID).FirstOrDefault();
                                 if (pr != null)
