@@ -569,8 +569,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             }
                         else if (AttT1.Attribute_StoreProductAttributeOrder == 3 && AttT2.Attribute_StoreProductAttributeOrder == 2)
                             {
-                            av3 = av2;
-                            av2 = 0;
+                            av3 = av1;
+                            av1 = 0;
                             }
                         }
                     else if (av1 > 0 && av2 > 0 && av3 > 0)
@@ -608,7 +608,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             }
                         if (AttT1.Attribute_StoreProductAttributeOrder == 2 && AttT2.Attribute_StoreProductAttributeOrder == 3)
                             {
-                            int T = Convert.ToInt32(av2);
+                            int T = Convert.ToInt32(av3);
                             av3 = av2;
                             av2 = av1;
                             av1 = T;
@@ -616,16 +616,17 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             }
                         else if (AttT1.Attribute_StoreProductAttributeOrder == 3 && AttT2.Attribute_StoreProductAttributeOrder == 2)
                             {
-                            int T = Convert.ToInt32(av2);
+                            int T = Convert.ToInt32(av3);
 
-                            av2 = av3;
-                            av2 = T;
+                            av3 = av1;
+                            av1 = T;
                             }
                         else if (AttT1.Attribute_StoreProductAttributeOrder == 3 && AttT2.Attribute_StoreProductAttributeOrder == 1)
                             {
-                            int T = Convert.ToInt32(av3);
-                            av3 = av1;
-                            av1 = T;
+                            int T = Convert.ToInt32(av1);
+                            av1 = av2;
+                            av2 = av3;
+                            av3 = T;
                             }
                         }
 
