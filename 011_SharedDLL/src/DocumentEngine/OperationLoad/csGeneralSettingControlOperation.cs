@@ -237,13 +237,18 @@ namespace SharedDLL.DocumentEngine.OperationLoad
         }
 
         /// <summary>
-        /// Unlike the TableView overload, this one runs no access check before the preview and
+        /// Like the TableView overload, this one runs an access check before the preview and
         /// logging.
         /// </summary>
         public void PrintDev(GridControl grdSaleBuy1, TreeListView viewdev, int eventID)
         {
             try
             {               
+                if (fld_ControlClass.onDemandClass.csForSetting.CheckAccessUser(eventID) == false)
+                {
+                    AsanMessageBox.csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+                    return;
+                }
                 viewdev.ShowPrintPreview(grdSaleBuy1);
                 fld_ControlClass.onDemandClass.csForSetting cs = new fld_ControlClass.onDemandClass.csForSetting();
                 cs.SaveLog(eventID);
