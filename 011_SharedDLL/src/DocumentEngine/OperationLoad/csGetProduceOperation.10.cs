@@ -153,7 +153,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
         {
             List<csSelectUnit> lstPU = SetUnitList(product, lstAllUnit);
             if (product.Product_DefaultUnitShow <= 0)
-                return lstPU[0];
+                return lstPU.FirstOrDefault();
             // A positive DefaultUnitShow is matched against unit ids, not list positions. The
             // result is null when no offered unit has that id.
             return lstPU.Where(p => p.idUnit == product.Product_DefaultUnitShow).FirstOrDefault();
