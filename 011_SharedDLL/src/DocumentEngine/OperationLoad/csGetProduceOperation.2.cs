@@ -147,8 +147,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 x.SelectedStore = new csProduceDetail.StoreProduct();
                                 // The name comes from the active-warehouse list. A stored id that
                                 // points to a recycled or missing warehouse finds no match and
-                                // throws.
-                                x.SelectedStore.StoreName = x.StroePr.Where(w => w.StoreID == (int)temp.ListDt[i].ProduceDetail_StoreID).FirstOrDefault().StoreName;
+                                // leaves the name null.
+                                x.SelectedStore.StoreName = x.StroePr.Where(w => w.StoreID == (int)temp.ListDt[i].ProduceDetail_StoreID).Select(w => w.StoreName).FirstOrDefault();
                                 x.SelectedStore.StoreID = (int)temp.ListDt[i].ProduceDetail_StoreID;
                             }
                             list.Add(x);
