@@ -126,13 +126,14 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         {
                             csListMultiProduc.Parentlist temp = new csListMultiProduc.Parentlist();
                             // A null source stage id is stored as 0, which then matches no stage,
-                            // so parentObj is null and the title read on the next lines throws.
+                            // so parentObj is null and no title is appended for it.
                             temp.PerentCodeItem = _N.MultiProduceNavigation_FromMulProDetailID ?? 0;
                             liee.ParantCodeItem.Add(temp);
                             var parentObj = multiProduceDetails.Where(u => (int)(u.MultiProduceDetail_ID) == temp.PerentCodeItem).FirstOrDefault();
                             // Parent titles are appended each followed by a comma, so two parents
                             // "A" and "B" give "A,B," with a trailing comma.
-                            liee.Descripion += parentObj.MultiProduceDetail_Title + ",";
+                            if (parentObj != null)
+                                liee.Descripion += parentObj.MultiProduceDetail_Title + ",";
                         }
 
                         LineProduceUse start = lineProduceuses.Where(w => w.LineProduceUse_MultiProdDetailID == item.MultiProduceDetail_ID).FirstOrDefault();
@@ -148,8 +149,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                         var produceHeader = producHedde.Where(w => w.ID == item.MultiProduceDetail_ProduceHeaderID).FirstOrDefault();
                         // If no produce header joined for this stage, produceHeader is null and
-                        // reading its ID throws, which aborts the whole list and returns null.
-                        liee.obj = GetlistProduceDetailSubLine(produceHeader.ID);
+                        // obj keeps its default.
+                        if (produceHeader != null)
+                            liee.obj = GetlistProduceDetailSubLine(produceHeader.ID);
                         lsReturn.Add(liee);
                     }
                     return lsReturn;
