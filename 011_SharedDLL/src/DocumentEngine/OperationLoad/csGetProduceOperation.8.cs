@@ -37,9 +37,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 // in this warehouse. No attribute row then matches, so stock
                                 // counts as zero.
                                 int _storeproductID = dc.StoreProducts.Where(w => w.StoreProduct_ProductID == item.ProduceDetail_ProductAndCustomerID && w.StoreProduct_StorageID == item.ProduceDetail_StoreID).Select(w => w.StoreProduct_ID).FirstOrDefault();
-                                int? AV1 = item.lstAttributeDynamic.Count == 1 ? item.lstAttributeDynamic[0].AttributeVauleID : 0;
-                                int? AV2 = item.lstAttributeDynamic.Count == 2 ? item.lstAttributeDynamic[1].AttributeVauleID : 0;
-                                int? AV3 = item.lstAttributeDynamic.Count == 3 ? item.lstAttributeDynamic[2].AttributeVauleID : 0;
+                                int? AV1 = item.lstAttributeDynamic.Count >= 1 ? item.lstAttributeDynamic[0].AttributeVauleID : 0;
+                                int? AV2 = item.lstAttributeDynamic.Count >= 2 ? item.lstAttributeDynamic[1].AttributeVauleID : 0;
+                                int? AV3 = item.lstAttributeDynamic.Count >= 3 ? item.lstAttributeDynamic[2].AttributeVauleID : 0;
                                 // The store slots attribute values by each attribute's
                                 // StoreProductAttributeOrder (1, 2 or 3), not by their position in
                                 // lstAttributeDynamic. The branches below move each value into the
@@ -127,7 +127,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                     if (vtrAV1.Attribute_StoreProductAttributeOrder == 2 && vtrAV2.Attribute_StoreProductAttributeOrder == 3)
                                     {
                                         int? _AV2 = AV2;
-                                        AV2 = AV1; AV3 = _AV2; AV1 = _AV2;
+                                        int? _AV3 = AV3;
+                                        AV2 = AV1; AV3 = _AV2; AV1 = _AV3;
                                     }
                                     else
                                         if (vtrAV1.Attribute_StoreProductAttributeOrder == 3 && vtrAV3.Attribute_StoreProductAttributeOrder == 1)
@@ -141,7 +142,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                     {
                                         int? _AV2 = AV2;
                                         AV2 = AV3;
-                                        AV2 = _AV2;
+                                        AV3 = _AV2;
                                     }
                                 }
                                 // Zero means an empty slot. The attribute order is only looked up
