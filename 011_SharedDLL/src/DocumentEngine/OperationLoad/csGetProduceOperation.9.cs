@@ -275,18 +275,18 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                factorDetail_SerialNo = d.PishProduceDetail_SerialNo,
                                factorDetail_UnitCount2 = d.PishProduceDetail_UnitCount2,
                                factorDetail_UnitCount3 = d.PishProduceDetail_UnitCount3,
-                               Store_Code = kk.Storage_Code,
-                               Store_Name = kk.Storage_Title,
-                               Store_ID = kk.Storage_ID,
+                               Store_Code = kk != null ? kk.Storage_Code : null,
+                               Store_Name = kk != null ? kk.Storage_Title : null,
+                               Store_ID = kk != null ? kk.Storage_ID : 0,
                                Product_Code = d.SubProductAndCustomer != null ? d.SubProductAndCustomer.SubProductAndCustomer_Code : "",
                                Product_Name = d.SubProductAndCustomer != null ? d.SubProductAndCustomer.SubProductAndCustomerTitle : "",
                                Product_ID = d.SubProductAndCustomer != null ? d.SubProductAndCustomer.SubProductAndCustomer_Id : (int?)null,
                                Product_TaxAmount = d.PishProduceDetail_TaxAmount,
                                Product_TaxValuePercentValue = d.PishProduceDetail_TaxValuePercent,
-                               factorDetail_UnitTitle = d.PishProduceDetail_UnitType == 1 ? (d.SubProductAndCustomer.unit != null ? d.SubProductAndCustomer.unit.Unit_Title : null) :
-                                              (d.PishProduceDetail_UnitType == 2 && d.SubProductAndCustomer.Product.Unit1 != null ? d.SubProductAndCustomer.Product.Unit1.Unit_Title :
-                                              (d.PishProduceDetail_UnitType == 3 && d.SubProductAndCustomer.Product.Unit2 != null ? d.SubProductAndCustomer.Product.Unit2.Unit_Title :
-                                              (d.PishProduceDetail_UnitType == 4 && d.SubProductAndCustomer.Product.Unit3 != null ? d.SubProductAndCustomer.Product.Unit3.Unit_Title : "")))
+                               factorDetail_UnitTitle = d.PishProduceDetail_UnitType == 1 ? (d.SubProductAndCustomer != null && d.SubProductAndCustomer.unit != null ? d.SubProductAndCustomer.unit.Unit_Title : null) :
+                                              (d.PishProduceDetail_UnitType == 2 && d.SubProductAndCustomer != null && d.SubProductAndCustomer.Product.Unit1 != null ? d.SubProductAndCustomer.Product.Unit1.Unit_Title :
+                                              (d.PishProduceDetail_UnitType == 3 && d.SubProductAndCustomer != null && d.SubProductAndCustomer.Product.Unit2 != null ? d.SubProductAndCustomer.Product.Unit2.Unit_Title :
+                                              (d.PishProduceDetail_UnitType == 4 && d.SubProductAndCustomer != null && d.SubProductAndCustomer.Product.Unit3 != null ? d.SubProductAndCustomer.Product.Unit3.Unit_Title : "")))
 
                            }).ToList();
                 }
