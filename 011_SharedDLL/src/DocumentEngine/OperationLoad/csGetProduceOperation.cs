@@ -104,9 +104,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             Prod_dt.ProduceDetail_ProductAndCustomerCode = prod.Product_Code ?? 0;
                             Prod_dt.ProduceDetail_ProductAndCustomerID = (int)garant.ListDt[i].ProduceDocDetail_ProductOrCustomerID;
                             Prod_dt.ProduceDetail_ProductAndCustomerName = prod.Product_Name;
-                            // CountOld is taken from the product code, not from the quantity as on
-                            // the customer row.
-                            Prod_dt.ProduceDetail_CountOld = decimal.Parse(prod.Product_Code.ToString());
+                            // CountOld is taken from the stored quantity, as on the customer row.
+                            Prod_dt.ProduceDetail_CountOld = decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.Value.ToString());
                             Prod_dt.ProduceDetail_Count = decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.Value.ToString());
                             // The unit shown is the highest level set: third, then second, then
                             // first. A value of 0 counts as not set. If the unit ID is missing
@@ -167,11 +166,11 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             if (garant.ListDt[i].ProduceDocDetail_StoreId != null)
                             {
                                 // The warehouse name comes from StroePr, which leaves out recycled
-                                // warehouses. A line that points to a recycled warehouse makes
-                                // FirstOrDefault return null and throws.
+                                // warehouses. A line that points to a recycled warehouse gets no
+                                // name.
                                 Prod_dt.SelectedStore = new csProduceDetail.StoreProduct
                                 {
-                                    StoreName = Prod_dt.StroePr.Where(q => q.StoreID == garant.ListDt[i].ProduceDocDetail_StoreId).FirstOrDefault().StoreName,
+                                    StoreName = Prod_dt.StroePr.Where(q => q.StoreID == garant.ListDt[i].ProduceDocDetail_StoreId).Select(q => q.StoreName).FirstOrDefault(),
                                     StoreID=(int)garant.ListDt[i].ProduceDocDetail_StoreId
 
                                 };
