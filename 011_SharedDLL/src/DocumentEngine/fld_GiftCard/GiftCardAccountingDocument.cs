@@ -15,7 +15,7 @@ namespace SharedDLL.DocumentEngine.fld_GiftCard
         /// <summary>
         /// Posts a voucher with one credit row on the gift card account and one debit row on the
         /// customer's account, both for amount. Returns the voucher number passed to doc.Insert, or
-        /// -1 if an exception occurs before the counter is read. DocumentID stays 0 if the insert
+        /// -1 if an exception occurs. DocumentID stays 0 if the insert
         /// never completes.
         /// </summary>
         public decimal ChargeGiftCardDocument(decimal amount, GiftCard giftCard, int giftCardReferID, long? GiftCardCoding,
@@ -69,6 +69,7 @@ namespace SharedDLL.DocumentEngine.fld_GiftCard
                 // Exceptions are logged and not rethrown. The caller must check the returned code
                 // and DocumentID instead.
                 ClassExceptions.exeption(ex, "");
+                nextIDCode = -1;
             }
             DocumentID = idDcument;
             return nextIDCode;
@@ -85,7 +86,7 @@ namespace SharedDLL.DocumentEngine.fld_GiftCard
                                                     AccountingDataContextDataContext DbCon, out int idDocument)
         {
             // If CodeConfig 43 is missing, reading its coding inside the loop throws. The
-            // exception is logged and the computed counter is returned.
+            // exception is logged and -1 is returned.
             CodeConfig recivefeild = DbCon.CodeConfigs.FirstOrDefault(w => w.CodeConfig_ID == 43);
             decimal nextIDCode = -1;
             idDocument = 0;
@@ -156,6 +157,7 @@ namespace SharedDLL.DocumentEngine.fld_GiftCard
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex, "");
+                nextIDCode = -1;
             }
             return nextIDCode;
         }
