@@ -193,6 +193,7 @@ namespace SharedDLL.DocumentEngine.fld_GiftCard
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex);
+                throw;
             }
         }
 
@@ -225,7 +226,7 @@ namespace SharedDLL.DocumentEngine.fld_GiftCard
                     var se2 = (terms.Length > 1 ? terms[1] : "");
                     var se3 = (terms.Length > 2 ? terms[2] : "");
                     var row = 0;
-                    var l = context.GiftCards.Join(context.Customers, Gift => Gift.CustomerID, cu => cu.Customer_ID, (Gift, cu) => new { Gift, cu }).ToList().Where(k => (k.Gift.SecurityCode + k.Gift.Serial + k.cu.Customer_Name + k.cu.Customer_family).ToUpper().Contains(se1) &&
+                    var l = context.GiftCards.Join(context.Customers, Gift => Gift.CustomerID, cu => cu.Customer_ID, (Gift, cu) => new { Gift, cu }).Where(h => h.Gift.Recycle == false || h.Gift.Recycle == null).ToList().Where(k => (k.Gift.SecurityCode + k.Gift.Serial + k.cu.Customer_Name + k.cu.Customer_family).ToUpper().Contains(se1) &&
                     (k.Gift.SecurityCode + k.Gift.Serial + k.Gift.Serial + (k.cu.Customer_Name + k.cu.Customer_family)).ToUpper().Contains(se2) &&
                     (k.Gift.SecurityCode + k.Gift.Serial + k.Gift.Serial + (k.cu.Customer_Name + k.cu.Customer_family)).ToUpper().Contains(se3)).ToList();
                     lstCard = l.Select(y =>
