@@ -75,9 +75,14 @@ namespace SharedDLL.GetFromSharedDLL
                                 {
                                     // Only numbers inside the group's start-to-end range count, so
                                     // other groups of the same type do not affect the result. When
-                                    // the group is exhausted, the result can exceed EndNumber,
-                                    // because there is no check against it.
+                                    // the group is exhausted, all numbers from StartNumber upwards
+                                    // count and the result can exceed EndNumber, because there is
+                                    // no check against it.
                                     decimal MaxInCurrGroup = dbCon.Factors.Where(w => (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_ReferID == ReferFactor && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber && w.Factor_FactorNum <= facGroup.FactorGroup_EndNumber).Max(s => s.Factor_FactorNum) ?? 0;
+                                    if (MaxInCurrGroup >= facGroup.FactorGroup_EndNumber)
+                                    {
+                                        MaxInCurrGroup = dbCon.Factors.Where(w => (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_ReferID == ReferFactor && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber).Max(s => s.Factor_FactorNum) ?? 0;
+                                    }
                                     // A group with no documents starts at its StartNumber. A real
                                     // maximum of 0 is treated the same way.
                                     if (MaxInCurrGroup == 0)
