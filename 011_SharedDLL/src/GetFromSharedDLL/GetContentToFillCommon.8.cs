@@ -35,9 +35,8 @@ namespace SharedDLL.GetFromSharedDLL
                            cPrimeryFloatCodingDetail.ParentCoding_Coding = item.PrimeryFloatCodingDetail_ParentCoding;
                            // Only parent accounts not in the recycle bin count; a null recycle
                            // flag is treated as not deleted. If no such account exists,
-                           // FirstOrDefault gives null and reading Coding_Title throws, so the
-                           // catch ends the loop and only the rows built so far are returned.
-                           cPrimeryFloatCodingDetail.ParentCoding_Title = dbContext.Codings.FirstOrDefault(w => w.Coding_Coding == item.PrimeryFloatCodingDetail_ParentCoding && (w.Coding_Recycle == null || w.Coding_Recycle == false)).Coding_Title;
+                           // the title is left null and the row is still added.
+                           cPrimeryFloatCodingDetail.ParentCoding_Title = dbContext.Codings.FirstOrDefault(w => w.Coding_Coding == item.PrimeryFloatCodingDetail_ParentCoding && (w.Coding_Recycle == null || w.Coding_Recycle == false))?.Coding_Title;
                            cPrimeryFloatCodingDetail.PrimeryFloadCodingDetail_ID = item.PrimeryFloatCodingDetail_ID;
                            // Pre-increment numbers rows from 1, e.g. three codes give rows 1, 2,
                            // 3.
