@@ -24,10 +24,9 @@ namespace SharedDLL.GetFromSharedDLL
                     var lstUnit = dbCon.Units.ToList();
                     if (factorLoad != null)
                     {
-                        // FirstOrDefault followed by the member access throws when the linked
-                        // accounting document is missing. The catch then returns a factor with
-                        // only its defaults set.
-                        factor.AccountingDocument_IDCode = dbCon.AccountingDocuments.Where(w => w.AccountingDocument_ID == factorLoad.Factor_AccountDocID).FirstOrDefault().AccountingDocument_IDCode;
+                        // When the linked accounting document is missing, the code is left at
+                        // its default value.
+                        factor.AccountingDocument_IDCode = dbCon.AccountingDocuments.Where(w => w.AccountingDocument_ID == factorLoad.Factor_AccountDocID).Select(s => s.AccountingDocument_IDCode).FirstOrDefault();
                         factor.CurrencyName = "";
                         // Customer is read with no null check, so an invoice without a customer
                         // ends in the catch.
