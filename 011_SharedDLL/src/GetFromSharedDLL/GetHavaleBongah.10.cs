@@ -189,14 +189,13 @@ namespace SharedDLL.GetFromSharedDLL
 
                // Negative or null defaults become index 0. For example, a default of 2 with only
                // two units falls back to the first unit, because 2 is not less than the count.
-               int DefaultUnit = product.Product_DefaultUnitShow < 0 ? 0 : (product.Product_DefaultUnitShow ?? 0) ;
+               int DefaultUnit = product?.Product_DefaultUnitShow < 0 ? 0 : (product?.Product_DefaultUnitShow ?? 0) ;
 
                List<SharedDLL.Model.Bongah.ReportBongah.csBongahDetail.csSelectUnit> UnitList = SetUnitList(product, lstAllUnit);
 
-               // Throws when the list is empty, which happens when the product is recycled,
-               // missing, or has no units. The dereference of product above already throws for a
-               // missing product.
-               return UnitList.Count() > DefaultUnit ? UnitList[DefaultUnit] : UnitList[0];
+               // Returns null when the list is empty, which happens when the product is recycled,
+               // missing, or has no units.
+               return UnitList.Count() > DefaultUnit ? UnitList[DefaultUnit] : UnitList.FirstOrDefault();
            }
        }
        /// <summary>
@@ -266,14 +265,14 @@ namespace SharedDLL.GetFromSharedDLL
        }
 
        /// <summary>
-       /// Comparing against a null id matches no row, so d is null and FullName throws.
+       /// Comparing against a null id matches no row, so d is null and null is returned.
        /// </summary>
        public String GetDriverName(int? _CarDriverID)
        {
            using (BongahDataContext db = new BongahDataContext())
            {
                CarDriver d = db.CarDriver.FirstOrDefault(y => y.CarDriverID == _CarDriverID);
-               return d.FullName;
+               return d?.FullName;
            }
        }
 
