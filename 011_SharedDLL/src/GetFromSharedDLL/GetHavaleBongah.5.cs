@@ -72,7 +72,7 @@ namespace SharedDLL.GetFromSharedDLL
                         (v, st) => new {
                             v,
                             st
-                        }).Where(a=>a.v.CustomerID==_customerID || _customerID==0).Select(p => new csPersonDetailbongah()
+                        }).Where(a=>a.v.CustomerID==_customerID || _customerID==null || _customerID==0).Select(p => new csPersonDetailbongah()
                         {
                           Date = p.v.Date,
                           TypeOperation = p.v.TypeOperation,
