@@ -205,9 +205,8 @@ namespace SharedDLL.GetFromSharedDLL
                     }
                     else
                     {
-                        // Either range list may be null. DeleteMarksRange_Mark2 treats null as
-                        // nothing to delete, but DeleteMarksRange reads Range.Count once a header
-                        // exists.
+                        // Either range list may be null, and both deletions treat null as nothing
+                        // to delete.
                         flag1 = DeleteMarksRange(Range, customerID, FormID, dbCon, _USIDMark);
                         flag2 = DeleteMarksRange_Mark2(Range2, customerID, FormID, dbCon, _USIDMark);
                     }
@@ -354,8 +353,8 @@ namespace SharedDLL.GetFromSharedDLL
             return false;
         }
         /// <summary>
-        /// Deletes the first detail with this document code for any customer, form or user.
-        /// customerID and FormID are not used in the filter.
+        /// Deletes the first detail with this document code under this customer, form and the
+        /// current user.
         /// </summary>
         public bool DeleteMarksBaseSelect(int customerID, int FormID, long MarkID)
         {
@@ -363,7 +362,7 @@ namespace SharedDLL.GetFromSharedDLL
             {
                 using (var dbCon = new DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
                 {
-                    var markDetail = dbCon.MarkDetails.Where(w => w.MarkDetail_DocumentCodeID == MarkID).FirstOrDefault();
+                    var markDetail = dbCon.MarkDetails.Where(w => w.MarkDetail_DocumentCodeID == MarkID && w.Mark.Mark_CustomerID == customerID && w.Mark.Mark_FormNumber == FormID && w.Mark.Mark_USID == SharedClassStatic.USID).FirstOrDefault();
                     // If no detail matches, null is passed to DeleteOnSubmit, which throws. The
                     // exception is logged and the method returns false.
                     dbCon.MarkDetails.DeleteOnSubmit(markDetail);
@@ -381,6 +380,9 @@ namespace SharedDLL.GetFromSharedDLL
         {
             try
             {
+                if (MarkRange == null)
+                    return true;
+
                 var FirstMark = dbCon.Marks.Where(w => w.Mark_CustomerID == customerID && w.Mark_FormNumber == FormID && w.Mark_USID == _MarkUSID && (w.Mark_Recycle == false || w.Mark_Recycle == null)).FirstOrDefault();
                 if (FirstMark != null)
                 {
