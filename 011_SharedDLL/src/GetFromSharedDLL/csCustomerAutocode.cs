@@ -25,7 +25,8 @@ namespace SharedDLL.GetFromSharedDLL
                     // Customers with no parent number are always included, so they also take up
                     // codes in every range. A non-numeric _Parent makes Convert.ToInt64 throw, and
                     // the call returns null.
-                    var q_Customers = dbCon.Customers.Where(w => ((w.Customer_ParentNum == null) || (w.Customer_ParentNum == Convert.ToInt64(_Parent))) && ((w.Customer_Recycle == false)|| (w.Customer_Recycle == null))).ToList();
+                    long parentNum = _Parent == string.Empty ? 0 : Convert.ToInt64(_Parent);
+                    var q_Customers = dbCon.Customers.Where(w => ((w.Customer_ParentNum == null) || (w.Customer_ParentNum == parentNum)) && ((w.Customer_Recycle == false)|| (w.Customer_Recycle == null))).ToList();
                     if (_Parent == "0" || _Parent == string.Empty)
                     {
                         // The top-level scan covers 101 to 9998. The count check only compares the
