@@ -84,7 +84,7 @@ namespace SharedDLL.Model.Bongah
                             if (PayAmountToCarDriver > 0 ||
                                 _Bongah.BonghahDetail.Sum(p => p.BonghahDetail_TotalAmount) - (PayAmountToCarDriver ?? 0) > 0)
                                 AccountDocID = insertBongahDocument(Context, _Document, _Bongah, PayAmountToCarDriver
-                                , CarDriverCoding, CustomerCoding, _CustomerName, CodingBongah, DocumenteditID, car.Customer_ID);
+                                , CarDriverCoding, CustomerCoding, _CustomerName, CodingBongah, DocumenteditID, car?.Customer_ID);
                         }
                     }
                     // insertBongahDocument returns 0 when no rows were posted or when it failed.
@@ -351,7 +351,8 @@ namespace SharedDLL.Model.Bongah
                 using (BongahDataContext DbCon = new BongahDataContext())
                 {
                     //حذف بارنامه مورد نظر از دیتا بیس
-                    DeleteBongahBase(IDBongah);
+                    if (!DeleteBongahBase(IDBongah))
+                        return 0;
                     var car = DbCon.CarDriver.Find(_Bongah.Bonghah_CarDeriverID);
                     if (car != null)
                     {
@@ -386,7 +387,7 @@ namespace SharedDLL.Model.Bongah
                         };
 
                         AccountDocID = insertBongahDocument(Context, _Document, _Bongah, PayAmountToCarDriver, CarDriverCoding
-                            , CustomerCoding, _CustomerName, CodingBongah, DocumenteditID , car.Customer_ID);
+                            , CustomerCoding, _CustomerName, CodingBongah, DocumenteditID , car?.Customer_ID);
                         Context.SubmitChanges();
                     }
 
