@@ -23,7 +23,7 @@ namespace SharedDLL.TranslateLanguage.Classes
         {
 
             // With an empty connection string the repository and translation list stay null, and
-            // ChangLanguage builds them again on the English path only.
+            // ChangLanguage builds them again when a lookup needs them.
             if (SharedClassStatic.BaseConnection.ConnectionString != "")
             {
 
@@ -45,6 +45,10 @@ namespace SharedDLL.TranslateLanguage.Classes
             // translation for it in the current language; an unknown key uses id 0.
             if (SharedClassStatic.LanguageId > 2)
             {
+                if (reposit == null)
+                {
+                    ConstructIt();
+                }
                 AccountingDataContext.TextValueTable vv = reposit.GetTextValueTables(TagKey.Trim().ToLower());
                 int IdCont = vv != null ? vv.TextValue_id : 0;
                 NwTxt = trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == SharedClassStatic.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault() ?? "";
