@@ -537,8 +537,8 @@ namespace SharedDLL.TranslateLanguage.Classes
                 }
             }
             // After translating the button, this walks the items of the button's owning Ribbon and
-            // handles every RibbonButton among them. It needs the button to belong to a Ribbon.
-            if ((item as RibbonButton).Ribbon.Items.Count > 0)
+            // handles every RibbonButton among them. A button in no Ribbon skips this walk.
+            if ((item as RibbonButton).Ribbon != null && (item as RibbonButton).Ribbon.Items.Count > 0)
             {
                 foreach (var item1 in (item as RibbonButton).Ribbon.Items)
                 {
@@ -552,11 +552,11 @@ namespace SharedDLL.TranslateLanguage.Classes
 
         private void Applacation(FrameworkElement item)
         {
-            if ((item as RibbonApplicationMenuItem).Name != null && (item as RibbonApplicationMenuItem).Tag != null)
+            if ((item as RibbonApplicationMenuItem).Header != null && (item as RibbonApplicationMenuItem).Tag != null)
             {
-                string TranslateText = ChangLanguage((item as RibbonApplicationMenuItem).Tag.ToString().ToLower().Trim(), (item as RibbonApplicationMenuItem).Name.ToString().ToLower().Trim());
+                string TranslateText = ChangLanguage((item as RibbonApplicationMenuItem).Tag.ToString().ToLower().Trim(), (item as RibbonApplicationMenuItem).Header.ToString().ToLower().Trim());
                 if (TranslateText != "")
-                    (item as RibbonApplicationMenuItem).Name = (TranslateText == (item as RibbonApplicationMenuItem).Tag.ToString().ToLower()) ? (item as RibbonApplicationMenuItem).Name : TranslateText;
+                    (item as RibbonApplicationMenuItem).Header = (TranslateText == (item as RibbonApplicationMenuItem).Tag.ToString().ToLower()) ? (item as RibbonApplicationMenuItem).Header : TranslateText;
             }
         }
 
@@ -564,9 +564,9 @@ namespace SharedDLL.TranslateLanguage.Classes
         {
             if ((item as RibbonQuickAccessToolBar).Name != null && (item as RibbonQuickAccessToolBar).Tag != null)
             {
-                string TranslateText = ChangLanguage((item as RibbonQuickAccessToolBar).Tag.ToString().ToLower().Trim(), (item as RibbonQuickAccessToolBar).Name.ToString().ToLower().Trim());
+                string TranslateText = ChangLanguage((item as RibbonQuickAccessToolBar).Tag.ToString().ToLower().Trim());
                 if (TranslateText != "")
-                    (item as RibbonQuickAccessToolBar).Name = (TranslateText == (item as RibbonQuickAccessToolBar).Tag.ToString().ToLower()) ? (item as RibbonQuickAccessToolBar).Name : TranslateText;
+                    (item as RibbonQuickAccessToolBar).ToolTip = (TranslateText == (item as RibbonQuickAccessToolBar).Tag.ToString().ToLower()) ? (item as RibbonQuickAccessToolBar).ToolTip : TranslateText;
             }
         }
 
@@ -1024,10 +1024,10 @@ namespace SharedDLL.TranslateLanguage.Classes
         {
             if ((item as RadTileViewItem).Header != null && (item as RadTileViewItem).Tag != null)
             {
-                // This path has no empty-result check. An empty lookup blanks the header, because
-                // "" never equals the lowercased tag.
+                // An empty lookup is skipped, so the header is kept.
                 string TranslateText = ChangLanguage((item as RadTileViewItem).Tag.ToString().ToLower());
-                (item as RadTileViewItem).Header = (TranslateText == (item as RadTileViewItem).Tag.ToString().ToLower()) ? (item as RadTileViewItem).Header : TranslateText;
+                if (TranslateText != "")
+                    (item as RadTileViewItem).Header = (TranslateText == (item as RadTileViewItem).Tag.ToString().ToLower()) ? (item as RadTileViewItem).Header : TranslateText;
             }
         }
 
@@ -1036,7 +1036,7 @@ namespace SharedDLL.TranslateLanguage.Classes
             // The children of LargeContent are translated before LargeContent itself may be
             // replaced by a string. Reversing the order would leave nothing to walk once the
             // string has been assigned.
-            List<FrameworkElement> logCollection = GetLogicalChildCollection<FrameworkElement>((item as RadFluidContentControl).LargeContent);
+            List<FrameworkElement> logCollection = ((item as RadFluidContentControl).LargeContent is DependencyObject) ? GetLogicalChildCollection<FrameworkElement>((item as RadFluidContentControl).LargeContent) : new List<FrameworkElement>();
             foreach (FrameworkElement item1 in logCollection)
             {
                 AllComponent(SharedClassStatic.LanguageId, item1);
@@ -1045,9 +1045,10 @@ namespace SharedDLL.TranslateLanguage.Classes
 
             if ((item as RadFluidContentControl).LargeContent != null && (item as RadFluidContentControl).Tag != null)
             {
-                // As in itemTile, an empty lookup is assigned too, so LargeContent becomes "".
+                // As in itemTile, an empty lookup is skipped, so LargeContent is kept.
                 string TranslateText = ChangLanguage((item as RadFluidContentControl).Tag.ToString().ToLower());
-                (item as RadFluidContentControl).LargeContent = (TranslateText == (item as RadFluidContentControl).Tag.ToString().ToLower()) ? (item as RadFluidContentControl).LargeContent : TranslateText;
+                if (TranslateText != "")
+                    (item as RadFluidContentControl).LargeContent = (TranslateText == (item as RadFluidContentControl).Tag.ToString().ToLower()) ? (item as RadFluidContentControl).LargeContent : TranslateText;
             }
         }
 
