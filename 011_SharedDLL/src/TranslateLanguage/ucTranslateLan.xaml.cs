@@ -87,17 +87,21 @@ namespace SharedDLL.TranslateLanguage
                 Language add = new Language();
                 add.Language_Title = txtName.Text;
                 // The id returned for the new language is kept in idlanguage, so rows edited after
-                // saving are stored under it; rows edited before saving use 0.
+                // saving are stored under it; rows edited before saving are inserted under it here.
                 idlanguage = new InsertEditDeleteLanguage().SaveLanguage(add);
                 if (idlanguage > 0)
+                {
+                    InsertOnTranslateTable(idlanguage);
+                    refer = 0;
                     csGartevelMessageBox.Show("زبان جدید به زبان های موجود اضافه گردید \n Insert Language Successful", "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                }
             }
             else
             {
-                // Only the title on the tracked entity is changed here; nothing in this method
-                // submits it.
-                var update = SharedClassStatic.gartevel_dbGartevel7_Shared.Languages.Where(p => p.Language_ID == lst.LanguageId).FirstOrDefault();
+                // The title on the tracked entity is changed and submitted here.
+                var update = SharedClassStatic.gartevel_dbGartevel7_Shared.Languages.Where(p => p.Language_ID == idlanguage).FirstOrDefault();
                 update.Language_Title = txtName.Text;
+                SharedClassStatic.gartevel_dbGartevel7_Shared.SubmitChanges();
 
                 csGartevelMessageBox.Show("ویرایش زبان با موفقییت انجام شد \n Edit Language Successful", "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
@@ -138,13 +142,15 @@ namespace SharedDLL.TranslateLanguage
         }
 
         /// <summary>
-        /// Each finished row edit is saved at once for the current idlanguage, so no bulk save is
-        /// needed.
+        /// Each finished row edit is saved at once for the current idlanguage; before a new
+        /// language is saved, rows are kept in the grid and inserted when it is saved.
         /// </summary>
         private void lstWizardMessage_RowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
         {
             try
             {
+                if (refer == 1)
+                    return;
                 LanguageOperation.LanguageEdit(idlanguage, (e.Row.Item as csManageLan).TextValueId, (e.Row.Item as csManageLan).TranslateNew);
 
             }
