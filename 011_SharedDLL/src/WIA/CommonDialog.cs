@@ -37,6 +37,13 @@ namespace WIA
         private const int NoDeviceAvailable = -2145320939;
 
         /// <summary>
+        /// The slot of the dialog's first method, which no caller uses.
+        /// </summary>
+        void ICommonDialog._VtblGap1_1()
+        {
+        }
+
+        /// <summary>
         /// Finds no scanner or camera, so no image is ever acquired.
         /// </summary>
         public ImageFile ShowAcquireImage(WiaDeviceType DeviceType = WiaDeviceType.UnspecifiedDeviceType, WiaImageIntent Intent = WiaImageIntent.UnspecifiedIntent, WiaImageBias Bias = WiaImageBias.MaximizeQuality, string FormatID = "{00000000-0000-0000-0000-000000000000}", bool AlwaysSelectDevice = false, bool UseCommonUI = true, bool CancelError = false)

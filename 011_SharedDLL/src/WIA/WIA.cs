@@ -45,6 +45,7 @@ namespace WIA
     [TypeIdentifier, Guid("B4760F13-D9F3-4DF8-94B5-D225F86EE9A1"), ComImport]
     public interface ICommonDialog
     {
+        void _VtblGap1_1();
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
         ImageFile ShowAcquireImage([In] WiaDeviceType DeviceType = WiaDeviceType.UnspecifiedDeviceType, [In] WiaImageIntent Intent = WiaImageIntent.UnspecifiedIntent, [In] WiaImageBias Bias = WiaImageBias.MaximizeQuality, [In, MarshalAs(UnmanagedType.BStr)] string FormatID = "{00000000-0000-0000-0000-000000000000}", [In] bool AlwaysSelectDevice = false, [In] bool UseCommonUI = true, [In] bool CancelError = false);
