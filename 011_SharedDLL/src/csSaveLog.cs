@@ -33,7 +33,15 @@ namespace SharedDLL
                     aEventLog.EventLog_Number2 = Number2;
                     aEventLog.EventLog_FishID = FishID;
                     dbCon1.EventLogs.InsertOnSubmit(aEventLog);
-                    dbCon1.SubmitChanges();
+                    try
+                    {
+                        dbCon1.SubmitChanges();
+                    }
+                    catch
+                    {
+                        dbCon1.EventLogs.DeleteOnSubmit(aEventLog);
+                        throw;
+                    }
                 }
                 else
                 {
@@ -57,8 +65,10 @@ namespace SharedDLL
             }
             catch (Exception ex)
             {
-                // Logging failures never reach the caller; they are only recorded and shown.
+                // Logging failures are recorded and shown; with a caller's context they also reach the caller.
                 ClassExceptions.exeption(ex);
+                if (dbCon1 != null)
+                    throw;
             }
         }
     }
