@@ -603,7 +603,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                     // 1001005 matches parent 1001 and 1001 matches 1. Rows in the recycle bin
                     // (true) are skipped. The selected account itself is left out because its
                     // coding is excluded.
-                    List<Customer> lscustomer = document.Customers.Where(p => p.Customer_CustomerCode.ToString().Substring(0, p.Customer_CustomerCode.ToString().Length - 3) == selectd.Code.ToString() && p.Customer_Coding != selectd.Customer_Coding && (p.Customer_Recycle == false || p.Customer_Recycle == null)).ToList();
+                    List<Customer> lscustomer = document.Customers.Where(p => (p.Customer_CustomerCode.ToString().Length >= 3 ? p.Customer_CustomerCode.ToString().Substring(0, p.Customer_CustomerCode.ToString().Length - 3) : "") == selectd.Code.ToString() && p.Customer_Coding != selectd.Customer_Coding && (p.Customer_Recycle == false || p.Customer_Recycle == null)).ToList();
 
                     Coding mycoding = document.Codings.Where(p => p.Coding_Coding == selectd.Customer_Coding).FirstOrDefault();
 
