@@ -360,7 +360,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
             // In this right-to-left layout, Left goes into the row, expanding it if needed and
             // moving to its first child, while Right collapses the row or else its parent.
             // Handling the key stops the grid from also moving the selection.
-            if (e.Key == Key.Left)
+            if (e.Key == Key.Left && treeDevSearchCoding.GetSelectedRowHandles().Any())
             {
                 if (Is_Expanded_Current_Row())
                 {
@@ -375,7 +375,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
 
                 e.Handled = true;
             }
-            else if (e.Key == Key.Right)
+            else if (e.Key == Key.Right && treeDevSearchCoding.GetSelectedRowHandles().Any())
             {
                 if (Is_Expanded_Current_Row())
                 {
