@@ -39,8 +39,8 @@ namespace SharedDLL.fld_Control.fld_SearchControl
         }
         public bool CurrencyPerson { get; set; }
         /// <summary>
-        /// Rows whose Select flag is set. It is rebuilt from the grid's list after every tick
-        /// change, so it holds the same csCustomer instances the grid shows.
+        /// Rows whose Select flag is set. It is rebuilt after every tick change and holds the
+        /// same csCustomer instances the grid shows.
         /// </summary>
         public List<csCustomer> lstSelectedCustomers = new List<csCustomer>();
         /// <summary>
@@ -475,7 +475,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                 (treeDevSearchCustomer as GridControl).ItemsSource = lst;
                 (treeDevSearchCustomer as GridControl).RefreshData();
                 (treeDevSearchCustomer as GridControl).UpdateLayout();
-                lstSelectedCustomers = ((treeDevSearchCustomer as GridControl).ItemsSource as List<csCustomer>).Where(y => y.Select).ToList();
+                lstSelectedCustomers = lstAllCustomer.Where(y => y.Select).ToList();
                 // Marks the click handled and stops sorting, so the header click does not also
                 // sort by the select column.
                 e.AllowSorting = false;
@@ -514,8 +514,9 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                 }
             }
 
-            // Rebuilt from the whole grid list, so ticks made by prefix spreading are included.
-            lstSelectedCustomers = ((treeDevSearchCustomer as GridControl).ItemsSource as List<csCustomer>).Where(y => y.Select).ToList();
+            // Rebuilt from the full cached list, so ticks made by prefix spreading and ticked rows
+            // hidden by the current filter are included.
+            lstSelectedCustomers = lstAllCustomer.Where(y => y.Select).ToList();
             (treeDevSearchCustomer as GridControl).RefreshData();
             (treeDevSearchCustomer as GridControl).UpdateLayout();
         }
@@ -537,6 +538,8 @@ namespace SharedDLL.fld_Control.fld_SearchControl
         private void Mi_Click(object sender, RoutedEventArgs e)
         {
             csCustomer selectd = (treeDevSearchCustomer as GridControl).SelectedItem as csCustomer;
+            if (selectd == null)
+                return;
 
             // Three warnings are shown one after another, each with OK only. Only the fourth
             // prompt, Yes/No, can stop the action.
@@ -647,7 +650,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                             if (new ClassUserOptions().CheckOption_BooleanValue((int)ClassTools.CalculationMethod.SearchCustomerWithTreeViewer, null))
                             {
                                 List<string> lstsearchText = txtSearchCuName.Text.Replace('ي', 'ی').Replace('ك', 'ک').ToUpper().Split(' ').ToList().Where(w => w != "").ToList();
-                                lstAllCustomer = lstAllCustomer.Where(
+                                List<csCustomer> lstLeafCustomer = lstAllCustomer.Where(
 
          p => !lstAllCustomer.Any(q => q.Parent == p.Code)).ToList();
                                 // Each word, up to the sixth, must appear somewhere in the joined
@@ -655,7 +658,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                                 // code, subscription code and group. Order does not matter.
                                 // Example: "ali 0912" matches a row containing both pieces. Words
                                 // after the sixth are ignored.
-                                List<csCustomer> list = lstAllCustomer.Where(
+                                List<csCustomer> list = lstLeafCustomer.Where(
 
                                     w => (w.Name + w.Family + w.Nickname + w.Code + w.Tel + w.Mobile + w.Address + w.NationalCode + w.SubscriptionCode + w.Group).ToUpper().Contains(lstsearchText[0]) &&
                                     (lstsearchText.Count < 2 || (w.Name + w.Family + w.Nickname + w.Code + w.Tel + w.Mobile + w.Address + w.NationalCode + w.SubscriptionCode + w.Group).ToUpper().Contains(lstsearchText[1])) &&
