@@ -60,11 +60,10 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                 {
                     var sq1 = txtSearchDriverName.Text.ToUpper().Split(' ').ToList();
                     var myDat = sq1.Where(w => w != "").ToList();
-                    // Matches the whole trimmed-case text as one substring of the four fields
-                    // glued together with no separator, so "ali 12" matches only where those
-                    // characters sit side by side in the joined string. The split word list above
-                    // is built but never used in the filter.
-                    var stTeticket = lstAllDriver.Where(w => (w.FullName + w.CarNumber + w.CellPhone + w.OfficeName).ToUpper().Contains(txtSearchDriverName.Text.ToUpper())).ToList();
+                    // Each word of the split list above must appear somewhere in the four fields
+                    // glued together with no separator, so "ali 12" matches a driver whose name
+                    // holds "ali" and whose car number holds "12".
+                    var stTeticket = lstAllDriver.Where(w => myDat.All(d => (w.FullName + w.CarNumber + w.CellPhone + w.OfficeName).ToUpper().Contains(d))).ToList();
                     // Clearing ItemsSource first makes the grid rebind even when the new list has
                     // the same contents.
                     treeDevSearchDriver.ItemsSource = null;
