@@ -117,7 +117,7 @@ namespace SharedDLL.fld_ControlClass.ChequAvrage
 
                     Result.Result = true;
                     Result.Message = "این چک ویرایش شده است ، دوباره صفحه را باز نمایید";
-
+                    return Result;
                 }
                 // The ResultMessage returned by the case below replaces Result.
                 switch (chequeOP)
