@@ -72,9 +72,9 @@ namespace SharedDLL.fld_ControlClass
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             decimal intValue = 0;
-            // A null value throws here. Text that cannot be parsed yields the boxed int 0, not
+            // A null value or text that cannot be parsed yields the boxed int 0, not
             // decimal 0, so the result type differs between the two paths.
-            var str = value.ToString();
+            var str = value == null ? null : value.ToString();
             if (decimal.TryParse(str, out intValue) == false)
             {
                 return 0;
