@@ -213,7 +213,7 @@ namespace SharedDLL.fld_ControlClass
                 Result = CodingList.Select(p => new csCoding
                 {
                     Coding = p.Coding_Coding,
-                    CurrencyName = currencyList.Where(q => q.CurrencyUnit_ID == (p.customer_currency ?? 1)).First()?.CurrencyUnit_Title,
+                    CurrencyName = currencyList.Where(q => q.CurrencyUnit_ID == (p.customer_currency ?? 1)).FirstOrDefault()?.CurrencyUnit_Title,
                     GroupID = p.Coding_GroupId,
                     ID = p.Coding_ID,
                     MahiatID = p.Coding_MahiatId,
@@ -632,6 +632,7 @@ namespace SharedDLL.fld_ControlClass
                 // its stream to stay open for as long as the image is used.
                 MemoryStream mstream = new MemoryStream();
                 mstream.Write(data, 0, data.Length);
+                mstream.Position = 0;
                 Result = System.Drawing.Image.FromStream(mstream);
 
                 return Result;
