@@ -190,9 +190,9 @@ namespace SharedDLL.fld_ControlClass.Product
             try
             {
 
-                // Passing null uses the far-future date inside AvgProductTotalAmount, so this is
-                // the remaining stock value over every document, whatever the _dateTimeCalc.
-                TotalAmountRemainCon = new ProductAveragePrice().AvgProductTotalAmount(null);
+                // Remaining stock value up to _dateTimeCalc; a null date uses the far-future date
+                // inside AvgProductTotalAmount, so every document is included.
+                TotalAmountRemainCon = new ProductAveragePrice().AvgProductTotalAmount(_dateTimeCalc);
 
                 // A null date means the stored procedure works up to the present moment.
                 var varAvgProductProfitBahaeeTamamShode = _dateTimeCalc ?? DateTime.Now;
