@@ -175,6 +175,12 @@ namespace DevExpress.Xpf.Grid
             return visibleIndex;
         }
 
+        /// <summary>Whether a row handle is a group row's (never: rows are not grouped).</summary>
+        public bool IsGroupRowHandle(int rowHandle)
+        {
+            return false;
+        }
+
         /// <summary>The ItemsSource row at a list index, or null.</summary>
         public object GetRowByListIndex(int listSourceRowIndex)
         {

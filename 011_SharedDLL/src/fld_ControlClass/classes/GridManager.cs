@@ -18,6 +18,8 @@ namespace SharedDLL.fld_ControlClass.classes
                 // Visible indexes are mapped to row handles so the result follows the grid's
                 // current filter and order.
                 int rowHandle = grid.GetRowHandleByVisibleIndex(i);
+                if (grid.IsGroupRowHandle(rowHandle))
+                    continue;
                 list.Add((T)grid.GetRow(rowHandle));
             }
             return list;
