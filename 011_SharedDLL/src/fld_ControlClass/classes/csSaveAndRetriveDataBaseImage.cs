@@ -21,8 +21,9 @@ namespace SharedDLL.fld_ControlClass.classes
             {
                 using (var binaryReader = new BinaryReader(stream))
                 {
-                    // The whole stream is read, so its position is assumed to be at the start; the
+                    // The whole stream is read, so its position is moved to the start first; the
                     // using block then disposes the reader.
+                    stream.Seek(0, SeekOrigin.Begin);
                     buffer = binaryReader.ReadBytes((Int32)stream.Length);
                 }
             }
@@ -118,9 +119,9 @@ namespace SharedDLL.fld_ControlClass.classes
         //-------------------------------
         public static BitmapFrame FastResize(BitmapFrame photo, int width, int height)
         {
-            // Scale factor is target size over source size, times 200 over the source DPI. For a
-            // 300x200 frame at 96 DPI resized to 150x100 it is 0.5 * 200 / 96, about 1.04.
-            var scaleTransform = new TransformedBitmap(photo, new ScaleTransform(width / photo.Width * 200 / photo.DpiX, height / photo.Height * 200 / photo.DpiY, 0, 0));
+            // Scale factor is target size over source size, times 96 over the source DPI. For a
+            // 300x200 frame at 96 DPI resized to 150x100 it is 0.5 * 96 / 96, which is 0.5.
+            var scaleTransform = new TransformedBitmap(photo, new ScaleTransform(width / photo.Width * 96 / photo.DpiX, height / photo.Height * 96 / photo.DpiY, 0, 0));
             return BitmapFrame.Create(scaleTransform);
         }
         //-------------------------------
