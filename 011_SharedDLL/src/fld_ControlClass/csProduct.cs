@@ -323,8 +323,8 @@ namespace SharedDLL.fld_ControlClass
             
         }
         /// <summary>
-        /// Builds a csProduct from the database row with this id. The result goes into a local
-        /// variable, so this instance's own properties stay at their defaults.
+        /// Builds a csProduct from the database row with this id. The result is built in a local
+        /// variable and its values are copied onto this instance's properties.
         /// </summary>
         public csProduct(int idProduct)
         {
@@ -345,7 +345,7 @@ namespace SharedDLL.fld_ControlClass
                
 
                 // Arabic yeh and kaf in the names are replaced with the Persian letters, so
-                // searches and comparisons match. Unit lookup throws if no unit matches the
+                // searches and comparisons match. UnitDefault is null if no unit matches the
                 // default unit id.
                 var CC = (new csProduct
                 {
@@ -368,7 +368,7 @@ namespace SharedDLL.fld_ControlClass
                     Product_MaxOrderPoint = _Product.Product_MaxOrderPoint,
                     Product_MinOrderPoint = _Product.Product_MinOrderPoint,
                     Product_PrimerySerial = _Product.Product_PrimerySerial,
-                    UnitDefault = cnn.Units.FirstOrDefault(q => q.Unit_ID == _Product.Product_DefaultUnitShow).Unit_Unit,
+                    UnitDefault = cnn.Units.FirstOrDefault(q => q.Unit_ID == _Product.Product_DefaultUnitShow)?.Unit_Unit,
                     Product_ParentCode = _Product.Product_ParentCode,
                     Product_Company_ID = _Product.Product_Company_ID,
                     Product_DateSet = _Product.Product_DateSet,
@@ -405,6 +405,8 @@ namespace SharedDLL.fld_ControlClass
                     Product_Packing_unit1_str = _Product.Product_PackingUnitOne,
                     Product_Packing_unit2_str = _Product.Product_PackingUnitTwo,
                 });
+                foreach (var p in typeof(csProduct).GetProperties())
+                    if (p.CanWrite) p.SetValue(this, p.GetValue(CC, null), null);
             }
         }
         public int NewFeeSale { get; set; }
