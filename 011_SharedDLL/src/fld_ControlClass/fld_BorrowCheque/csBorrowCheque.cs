@@ -105,17 +105,18 @@ namespace SharedDLL.fld_ControlClass.fld_BorrowCheque
                           borrowChequeModel1.BorrowCheque_USID = uSID;
                           borrowChequeModel1.BorrowCheque_CalenderDate = borrowCheque.CalendarDate;
                        dbCon.BorrowCheques.InsertOnSubmit(borrowChequeModel1);
+                       dbCon.SubmitChanges();
 
                        BorrowChequePerformance borrowChequePerformance = new BorrowChequePerformance();
 
-                          // This reads BorrowCheque_ID before SubmitChanges, so it holds whatever
-                          // the new entity has at that moment rather than a key assigned by the
-                          // database.
+                          // This reads BorrowCheque_ID after the cheque has been submitted, so it
+                          // holds the key assigned by the database.
                           borrowChequePerformance.BorrowChequePerformance_BorrowChequeID = borrowChequeModel1.BorrowCheque_ID;
                           borrowChequePerformance.BorrowChequePerformance_BankID = borrowCheque.BankID;
                           borrowChequePerformance.BorrowChequePerformance_CustomerID = customer_ID;
                           borrowChequePerformance.BorrowChequePerformance_DateSet = DateTime.Now;
                           borrowChequePerformance.BorrowChequePerformance_ReferId = borrowCheque.ReferID;
+                          dbCon.BorrowChequePerformances.InsertOnSubmit(borrowChequePerformance);
                           // A single SubmitChanges writes every pending insert on dbCon, so any
                           // changes already pending on this context go out in the same
                           // transaction.
