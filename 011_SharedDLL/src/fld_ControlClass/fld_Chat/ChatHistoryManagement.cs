@@ -62,8 +62,8 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
         }
 
         /// <summary>
-        /// The sender and receiver ids are not used in the query, so this returns recent non-wall
-        /// messages from all users.
+        /// Returns recent non-wall messages exchanged between the sender and the receiver, in
+        /// either direction.
         /// </summary>
         public List<ChatHistory> GetListPrivetChatHistory(int senderUserID ,int  receiverUserId)
         {
@@ -72,12 +72,13 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
             {
                 using (AccountingDataContextDataContext context = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
                 {
-                    // Takes the newest 200 by id, drops the very newest one, keeps the remaining
-                    // 199, then re-sorts oldest first for display.
+                    // Takes the newest 200 by id, then re-sorts oldest first for display.
                     _ListChat = (from iItem in context.ChatHistories
                                  where iItem.IsWall == false
+                                 && ((iItem.UserID == senderUserID && iItem.ReceiverUserID == receiverUserId)
+                                     || (iItem.UserID == receiverUserId && iItem.ReceiverUserID == senderUserID))
                                  orderby iItem.ChatHistoryID descending
-                                 select iItem).Take(200).Skip(1).Take(199).OrderBy(x => x.ChatHistoryID).ToList();
+                                 select iItem).Take(200).OrderBy(x => x.ChatHistoryID).ToList();
 
                 return _ListChat;
                 }
