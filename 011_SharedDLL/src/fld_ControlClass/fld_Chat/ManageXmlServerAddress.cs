@@ -87,9 +87,8 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
               else
               {
                   XElement xElement2 = xDocument.Descendants("Connection").First();
-                  // Compares against the static value, not the argument, to decide whether the
-                  // file needs rewriting.
-                  if (xElement2.Element("ServerUrl").Value.ToString() != SharedClassStatic.ChatServerUrl)
+                  // Compares against the argument to decide whether the file needs rewriting.
+                  if (xElement2.Element("ServerUrl").Value.ToString() != ServerUrl)
                   {
                       xElement2.Element("ServerUrl").Value = ServerUrl;
                       xDocument.Save(Environment.CurrentDirectory + "\\Server.xml");
