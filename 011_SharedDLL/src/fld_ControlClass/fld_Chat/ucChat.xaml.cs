@@ -231,7 +231,7 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
                     }));
                     txbUserName.Text = SharedClassStatic.UserFullName;
                 }
-                catch (HttpRequestException ex) /* <<< handle failure to connect */
+                catch (Exception ex) /* <<< handle failure to connect */
                 {
                     this.Dispatcher.Invoke(() => { ClassExceptions.exeption(ex, ""); });
                     lsvUsers.Items.Clear();
@@ -297,6 +297,10 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
             try
             {
                 var lstHistory = new ChatHistoryManagement().GetListPrivetChatHistory(senderID, receiverUserID);
+                // A window opened by an incoming message adds that message itself below; the sender
+                // stored it before sending, so its stored copy, the newest, is left out here.
+                if (IsSend && lstHistory.Count > 0)
+                    lstHistory.RemoveAt(lstHistory.Count - 1);
                 // Private windows are keyed by the other side's connection ID, so a reconnect with
                 // a new ID opens a second window for the same person.
                 if (!lstPvChat.Any(y => y.UserConnectionID == UserConnectionID))
@@ -347,11 +351,9 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
                     {
                         //----------------------Save MessageChat--------------------
                         var NewChatHistoryManagement = new ChatHistoryManagement();
-                        // The "now" captured when the window was created is saved for every
-                        // message sent from it, so all stored private messages from one window
-                        // share one timestamp.
+                        // Each stored private message gets the time at which it is sent.
                         NewChatHistoryManagement.SaveMessage(senderID, receiverUserID, SharedClassStatic.UserFullName,
-                            pvChat.txtPrivateMessage.Text.Trim(), false, WindowsUserName, IPAddress, MacAddress,now);
+                            pvChat.txtPrivateMessage.Text.Trim(), false, WindowsUserName, IPAddress, MacAddress, DateTime.Now);
                         //----------------------------------------------------------
                         PrivateSendMessage(UserConnectionID, pvChat, senderID);
                         if (!pvChat.lsvPrivateMessages.Items.IsEmpty)
@@ -375,7 +377,7 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
                             //----------------------Save MessageChat--------------------
                             var NewChatHistoryManagement = new ChatHistoryManagement();
                             NewChatHistoryManagement.SaveMessage(senderID, receiverUserID, SharedClassStatic.UserFullName,
-                                pvChat.txtPrivateMessage.Text.Trim(), false, WindowsUserName, IPAddress, MacAddress,now);
+                                pvChat.txtPrivateMessage.Text.Trim(), false, WindowsUserName, IPAddress, MacAddress, DateTime.Now);
                             //----------------------------------------------------------
                             PrivateSendMessage(UserConnectionID, pvChat, senderID);
                         }
@@ -433,7 +435,7 @@ namespace SharedDLL.fld_ControlClass.fld_Chat
                             // widthSizePvChat is one field shared by all private windows, so
                             // resizing one changes the bubble width used for new messages in every
                             // other window.
-                            widthSizePvChat = int.Parse(pvChat.Width.ToString());
+                            widthSizePvChat = (int)pvChat.Width;
                         }
                         else
                         {
