@@ -41,10 +41,8 @@ namespace SharedDLL.fld_ControlClass.fld_Cheque
                     LogairsShelfActionItem.LogCheque_USID_TahvilGirande = _usIdTahvilGirande;
 
                     LogairsShelfActionItem.LogCheque_SerialIdOld = Item.SerialID;
-                    // A cheque with no calendar date falls back to new DateTime(0, 0, 0); that
-                    // constructor throws for a zero year, which lands in the catch and fails the
-                    // whole batch.
-                    LogairsShelfActionItem.LogCheque_OldCalenderDate = Item.CalendarDate ?? new DateTime(0, 0, 0);
+                    // A cheque with no calendar date is logged with no old calendar date.
+                    LogairsShelfActionItem.LogCheque_OldCalenderDate = Item.CalendarDate;
                     LogairsShelfActionItem.LogCheque_OldAmount = Item.Amount;
                     LogairsShelfActionItem.LogCheque_ChequeId = Item.CheckID;
                     // DateSet is the moment of logging, while LogCheque_Date below is the handover
