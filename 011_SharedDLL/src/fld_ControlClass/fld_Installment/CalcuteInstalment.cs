@@ -21,11 +21,11 @@ namespace SharedDLL.fld_ControlClass.fld_Installment
             {
                 decimal profit = 0;
                 // With Weekend set, the count is first turned into a month count of
-                // CountInstalment * 7 / 30. That is integer division done before the conversion to
-                // decimal, so 10 installments give 70 / 30 = 2, and 4 installments give 0.
+                // CountInstalment * 7 / 30. The division is done in decimal, so 10 installments
+                // give 70 / 30 (about 2.33), and 4 installments give 28 / 30.
                 if (Weekend == true)
                 {
-                    decimal weekend = CountInstalment * 7 / 30;
+                    decimal weekend = CountInstalment * 7 / 30m;
                     profit = TotoalRemainAmount * (ProfitPercent * ((weekend + 1) / 2)) / 100;
                 }
                 else
@@ -87,9 +87,9 @@ namespace SharedDLL.fld_ControlClass.fld_Installment
                 decimal profit = 0;
                 if (Weekend == true)
                 {
-                    // Integer division happens here as well, so any count below 5 gives a month
-                    // count of 0 and the profit becomes ProfitPercent / 2 percent of the remain.
-                    decimal weekend = CountInstalment * 7 / 30;
+                    // The division is done in decimal here as well, so the month count keeps its
+                    // fractional part.
+                    decimal weekend = CountInstalment * 7 / 30m;
                     profit = TotoalRemainAmount * (ProfitPercent * ((weekend + 1) / 2)) / 100;
                 }
                 else
