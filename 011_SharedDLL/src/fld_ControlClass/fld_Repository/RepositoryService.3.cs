@@ -85,7 +85,6 @@ namespace SharedDLL.fld_ControlClass.fld_Repository
                 optID = db.Options.Where(w => w.Option_Code == 441).FirstOrDefault();
                 if (optID == null)
                 {
-                    Opt.Clear();
                     Option OP12 = new Option();
                     OP12.Option_Code = 441;
                     OP12.Option_Description = "در چاپ فاکتور ردیف کالاهای همنام در یک سطر باشد";
