@@ -137,7 +137,7 @@ namespace SharedDLL.fld_ControlClass.fld_Repository
                     var activeInFaals = from p in db.ProduceHeaders
                                         join pd in db.ProduceDetails
                                         on p.ID equals pd.ProduceDetail_HeaderID
-                                        where (p.ProduceHeader_Recycle == false || pd.ProduceDetail_Recycle == null) &&
+                                        where (p.ProduceHeader_Recycle == false || p.ProduceHeader_Recycle == null) &&
                                         (p.ProduceHeader_isActive == null || p.ProduceHeader_isActive == true) &&
                             pd.ProduceDetail_ProductOrCustomerID == productID &&
                             pd.ProduceDetail_Type == 3 &&
