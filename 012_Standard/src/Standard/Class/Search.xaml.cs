@@ -149,10 +149,12 @@ namespace Standard.Class
 
                 String srcSTR = srcNPERSSONAL + srcAND + srcFAMILY + srcAND1 + srcNAME;
 
-                // Unlike the parameterless overload this always applies Where, so all three
-                // arguments being empty makes srcSTR empty; arguments must be non-null for the
+                // As in the parameterless overload, Where is applied only when srcSTR is not
+                // empty; arguments must be non-null for the
                 // empty-string checks to behave.
-                List<PayRollPersonal> V = (from w in DataBase.ClassDataBaseAsan7.asan_dbAsan7.PayRollPersonals where w.PERSONAL_STATE == false select w).ToList().AsQueryable().Where(srcSTR, _personal, _family, _name).ToList();
+                List<PayRollPersonal> V = (from w in DataBase.ClassDataBaseAsan7.asan_dbAsan7.PayRollPersonals where w.PERSONAL_STATE == false select w).ToList();
+                if (srcSTR != string.Empty)
+                    V = V.AsQueryable().Where(srcSTR, _personal, _family, _name).ToList();
                 dataGrid1.ItemsSource = V;
 
             }
