@@ -443,6 +443,10 @@ namespace Standard.Class
                             TimingContent hld = new TimingContent(this, dtMultiSelect,1,0, tooltip.X, tooltip.Y);
                             hld.Title = Lang.ChangLanguage("PayRoll.CommentOnSchedule", "شرح زمانبندی به تاریخ") + " :"+dayname;
                             hld.ShowDialog();
+                            if (!hld.Flag)
+                            {
+                                dtMultiSelect.Remove(dayclick.Date);
+                            }
 
                             if (hld.Flag)
                             {
@@ -476,8 +480,8 @@ namespace Standard.Class
 
 
                                     // The selection is cleared only on success. If the dialog is
-                                    // cancelled, the clicked day stays in dtMultiSelect and is
-                                    // sent again with the next dialog.
+                                    // cancelled, the clicked day is taken back out of
+                                    // dtMultiSelect right after the dialog closes.
                                     dtMultiSelect = new List<DateTime>();
                                 }
                                 catch (Exception ex)
@@ -509,6 +513,10 @@ namespace Standard.Class
                             TimingContent hld = new TimingContent(this, dtMultiSelect, 2, personalid, tooltip.X, tooltip.Y);
                             hld.Title = Lang.ChangLanguage("PayRoll.CommentOnSchedule", "شرح زمانبندی به تاریخ") + " :"+ dayname;
                             hld.ShowDialog();
+                            if (!hld.Flag)
+                            {
+                                dtMultiSelect.Remove(dayclick.Date);
+                            }
 
                             if (hld.Flag)
                             {
