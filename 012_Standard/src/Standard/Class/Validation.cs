@@ -32,7 +32,7 @@ namespace Standard.Class
             if (valueAsString == string.Empty)
                 return new ValidationResult(true, null);
 
-            else if (!int.TryParse(valueAsString, out num))
+            else if (!int.TryParse(valueAsString, out num) || num <= 0)
                 return new ValidationResult(false, "تنها مقدار عددی وارد نمایید");
             else
                 return new ValidationResult(true, null);
