@@ -709,6 +709,7 @@ namespace Standard.FolderStandardPrivate
                         // filter.
                         List<PayRollTax> nobog = db.PayRollTaxes.ToList();
                         stackpanelTax.Children.Clear();
+                        stpTaxEnd.Children.Clear();
                         if (nobog.Count() != 0)
                         {
                             for (int i = 0; i < nobog.Count; i++)
@@ -1284,17 +1285,24 @@ namespace Standard.FolderStandardPrivate
         }
 
         /// <summary>
-        /// Capped at 30 like leave. This handler has no try, so text with "/" throws from the
-        /// event.
+        /// Capped at 30 like leave. Text that is not a number, such as "1/2", shows the
+        /// message.
         /// </summary>
         private void TxtMABSENCE_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (TxtMABSENCE.Text != "")
+            try
             {
-                if (Convert.ToDouble(TxtMABSENCE.Text) > 30)
+                if (TxtMABSENCE.Text != "")
                 {
-                    TxtMABSENCE.Text = "30";
+                    if (Convert.ToDouble(TxtMABSENCE.Text) > 30)
+                    {
+                        TxtMABSENCE.Text = "30";
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا");
             }
         }
 
@@ -1437,9 +1445,10 @@ namespace Standard.FolderStandardPrivate
                             bimeall.BIMEHPRIVATE_ASHIFT = reportBimehGlobal.BIMEHPUBLIC_ASHIFT == null ? false : reportBimehGlobal.BIMEHPUBLIC_ASHIFT.Value;
                             bimeall.BIMEHPRIVATE_DLAW = reportBimehGlobal.BIMEHPUBLIC_DLAW == null ? false : reportBimehGlobal.BIMEHPUBLIC_DLAW.Value;
                             bimeall.BIMEHPRIVATE_AAD = reportBimehGlobal.BIMEHPUBLIC_AAD == null ? false : reportBimehGlobal.BIMEHPUBLIC_AAD.Value;
-                            // For OTHERS, only the check box is set, not bimeall. Once loadischeck
-                            // is true, its Checked event copies the value.
+                            // For OTHERS, both the check box and bimeall are set here.
                             chkSayer.IsChecked = reportBimehGlobal.BIMEHPUBLIC_OTHERS == null ? false : reportBimehGlobal.BIMEHPUBLIC_OTHERS.Value;
+                            bimeall.BIMEHPRIVATE_OTHERS = reportBimehGlobal.BIMEHPUBLIC_OTHERS == null ? false : reportBimehGlobal.BIMEHPUBLIC_OTHERS.Value;
+                            chkRefahAndAngize.IsChecked = reportBimehGlobal.BIMEHPUBLIC_RefahAndAngize == null ? false : reportBimehGlobal.BIMEHPUBLIC_RefahAndAngize.Value;
                             bimeall.BIMEHPRIVATE_RefahAndAngize = reportBimehGlobal.BIMEHPUBLIC_RefahAndAngize == null ? false : reportBimehGlobal.BIMEHPUBLIC_RefahAndAngize.Value;
 
 
@@ -1482,6 +1491,8 @@ namespace Standard.FolderStandardPrivate
                             bimeall.BIMEHPRIVATE_DLAWtax = reportBimehGlobal.BIMEHPUBLIC_DLAWtax == null ? false : reportBimehGlobal.BIMEHPUBLIC_DLAWtax.Value;
                             bimeall.BIMEHPRIVATE_AADtax = reportBimehGlobal.BIMEHPUBLIC_AADtax == null ? false : reportBimehGlobal.BIMEHPUBLIC_AADtax.Value;
                             chkSayertax.IsChecked = reportBimehGlobal.BIMEHPUBLIC_OTHERStax == null ? false : reportBimehGlobal.BIMEHPUBLIC_OTHERStax.Value;
+                            bimeall.BIMEHPRIVATE_OTHERStax = reportBimehGlobal.BIMEHPUBLIC_OTHERStax == null ? false : reportBimehGlobal.BIMEHPUBLIC_OTHERStax.Value;
+                            chkRefahAndAngizetax.IsChecked = reportBimehGlobal.BIMEHPUBLIC_RefahAndAngizetax == null ? false : reportBimehGlobal.BIMEHPUBLIC_RefahAndAngizetax.Value;
                             bimeall.BIMEHPRIVATE_RefahAndAngizetax = reportBimehGlobal.BIMEHPUBLIC_RefahAndAngizetax == null ? false : reportBimehGlobal.BIMEHPUBLIC_RefahAndAngizetax.Value;
                             loadischeck = true;
                         }
