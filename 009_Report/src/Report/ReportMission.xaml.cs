@@ -615,6 +615,10 @@ namespace Report
                         {
                             path.Add(new HeaderAndPathClass() { Header = item.Header.ToString(), Binding = "TELL_TELL" });
                         }
+                        else if (item.Header.ToString() == "ردیف")
+                        {
+                            continue;
+                        }
                         else
                             path.Add(new HeaderAndPathClass() { Header = item.Header.ToString(), Binding = ((item.DisplayMemberBinding as Binding).Path.Path).ToString() });
                     }
