@@ -780,6 +780,8 @@ namespace Report
                 // given fixed data paths in place of their grid bindings.
                 if (item.Header.ToString() == Lang.ChangLanguage("PayRoll.Picture", "عکس"))
                     continue;
+                if (item.Header.ToString() == Lang.ChangLanguage("General.Row", "ردیف"))
+                    continue;
                 if (item.Header.ToString() == Lang.ChangLanguage("PayRoll.MobileNumber", "شماره موبایل"))
                     lst1.Add(new Class.HeaderAndPathClass { Header = item.Header.ToString(), Binding = "MOBILE_MOBILE" });
                 else if (item.Header.ToString() == Lang.ChangLanguage("General.Tell", "تلفن"))
