@@ -144,10 +144,10 @@ namespace ReportPayroll.FolderReportUserControls
                         double FestiveDayNumber = (enddate.Date - lastSanavat.Date).TotalDays + 1;
 
                       
-                        // The ?? applies to the whole product, so a missing festive-day count
-                        // makes the factor exactly 2, not 2 days scaled by time worked. Example:
+                        // A missing festive-day count is taken as 2 days, still scaled by time
+                        // worked. Example:
                         // 180 days with 60 festive days gives 180/365*60 ≈ 29.59 bonus days.
-                        double fstTotalDayIndex = (FestiveDayNumber / 365.0) * hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2;
+                        double fstTotalDayIndex = (FestiveDayNumber / 365.0) * (hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2);
 
                         txtEIDI.Text = (fstTotalDayIndex * daySalary).ToString("n0");
                     }
@@ -162,7 +162,7 @@ namespace ReportPayroll.FolderReportUserControls
                             FestiveStartDate = s;
                             double x = (enddate.Date - s.Date).TotalDays + 1;
 
-                            double rrr = (x / 365.0) * hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2;
+                            double rrr = (x / 365.0) * (hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2);
 
                             txtEIDI.Text = (rrr * daySalary).ToString("n0");
                         }
@@ -171,7 +171,7 @@ namespace ReportPayroll.FolderReportUserControls
                             FestiveStartDate = s2;
                             double x = (enddate.Date - s2.Date).TotalDays + 1;
 
-                            double rrr = (x / 365.0) * hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2;
+                            double rrr = (x / 365.0) * (hok.LEGALSTATUSPRIVATE_FESTIVE_DAY ?? 2);
 
                             txtEIDI.Text = (rrr * daySalary).ToString("n0");
                         }
