@@ -128,7 +128,7 @@ namespace ReportPayroll.FolderReportUserControls
                         {
                             jobnam = person.PERSONAL_JOB;
                         }
-                        txtPersuetive1.Text = (dr1.LEGALSTATUSPRIVATE_PERSUASIVE.Value + tashvigh).ToString("n0");
+                        txtPersuetive1.Text = (dr1.LEGALSTATUSPRIVATE_PERSUASIVE.GetValueOrDefault() + tashvigh).ToString("n0");
                         txtReperimand.Text = tobikh.ToString("n0");
 
                         // Allowances are prorated only when the period is not exactly 30 days and
