@@ -555,7 +555,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                     // selected code. Example: with 1001 selected, 1001005 matches and 10010050
                     // does not. Rows in the recycle bin, where the flag is true, are left out; a
                     // null flag counts as live.
-                    List<AccountingDataContext.Customer> itemcustmer = TccContext.Customers.Where(p => p.Customer_CustomerCode.ToString().Substring(0, p.Customer_CustomerCode.ToString().Length - 3) == selectd.Code.ToString() && p.Customer_Coding != selectd.Customer_Coding && (p.Customer_Recycle == false || p.Customer_Recycle == null)).ToList();
+                    List<AccountingDataContext.Customer> itemcustmer = TccContext.Customers.Where(p => (p.Customer_CustomerCode.ToString().Length >= 3 ? p.Customer_CustomerCode.ToString().Substring(0, p.Customer_CustomerCode.ToString().Length - 3) : "") == selectd.Code.ToString() && p.Customer_Coding != selectd.Customer_Coding && (p.Customer_Recycle == false || p.Customer_Recycle == null)).ToList();
                     // Nature and group for the new codes are copied from the selected account's
                     // own Coding row.
                     var FthCoding = TccContext.Codings.Where(p => p.Coding_Coding == selectd.Customer_Coding).FirstOrDefault();
