@@ -587,6 +587,8 @@ namespace SharedDLL.fld_Control.fld_SearchControl
             // exists in the working folder. It rewrites the accounting codings of every
             // sub-account of the selected row in one context.
             csCustomer selectd = (treeDevSearchCustomer as GridControl).SelectedItem as csCustomer;
+            if (selectd == null)
+                return;
 
             //این قسمت به معنی مرتب سازی کدینگ حسابداری میباشد با صلاحدید شرکت پشتیان اینکار صورت گرفته است
 
@@ -715,15 +717,13 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                             // ["ALI","123"].
                             List<string> lstsearchText = txtSearchCuName.Text.Replace('ي', 'ی').Replace('ك', 'ک').ToUpper().Split(' ').ToList().Where(w => w != "").ToList();
                             // In this mode, every customer that is some other row's Parent is
-                            // removed, and lstAllCustomer itself is overwritten. Group rows
-                            // therefore stay gone until the next reload from the database, which
-                            // happens when the box is cleared.
-                            lstAllCustomer = lstAllCustomer.Where(p => !lstAllCustomer.Any(q => q.Parent == p.Code)).ToList();
+                            // left out of the search; lstAllCustomer itself keeps the group rows.
+                            List<csCustomer> lstLeafCustomer = lstAllCustomer.Where(p => !lstAllCustomer.Any(q => q.Parent == p.Code)).ToList();
                             // Every typed word must appear somewhere in one joined string of the
                             // customer's fields, so all words must match (AND). Only the first six
                             // words are tested and any further words are ignored. Null fields join
                             // as empty text. Address is left out when setting 1522 is on.
-                            List<csCustomer> lstAllCustomer1 = lstAllCustomer.Where(w =>
+                            List<csCustomer> lstAllCustomer1 = lstLeafCustomer.Where(w =>
                             ((w.Name + w.Family + w.Nickname + w.Code + w.Tel + w.Mobile + (isNOTSearchAddress ? "" : w.Address) + w.NationalCode + w.SubscriptionCode + w.Group).ToUpper().Contains(lstsearchText[0])
                             && (lstsearchText.Count < 2 ? true : (w.Name + w.Family + w.Nickname + w.Code + w.Tel + w.Mobile + (isNOTSearchAddress ? "" : w.Address) + w.NationalCode + w.SubscriptionCode + w.Group).ToUpper().Contains(lstsearchText[1]))
                             && (lstsearchText.Count < 3 ? true : (w.Name + w.Family + w.Nickname + w.Code + w.Tel + w.Mobile + (isNOTSearchAddress ? "" : w.Address) + w.NationalCode + w.SubscriptionCode + w.Group).ToUpper().Contains(lstsearchText[2]))
