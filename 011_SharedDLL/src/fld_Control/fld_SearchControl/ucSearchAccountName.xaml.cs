@@ -79,8 +79,8 @@ namespace SharedDLL.fld_Control.fld_SearchControl
 
         public csCoding SelectTreeGridWithCoding(long _coding)
         {
-            // This lookup searches only lstAllCoding. A code that a search or the leaf-only option
-            // has trimmed away returns null and leaves the selection unchanged.
+            // This lookup searches only lstAllCoding. A code that is not in it returns null and
+            // leaves the selection unchanged.
             csCoding _item = lstAllCoding.Where(w => w.Coding == _coding).FirstOrDefault();
             try
             {
@@ -148,17 +148,16 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                         if (new ClassUserOptions().CheckOption_BooleanValue(470, null))
                         {
                             // Option 470 keeps only leaf accounts, that is, rows that no other row
-                            // names as Parent. The result is written back into lstAllCoding, so
-                            // the full list stays trimmed until the search box is cleared and the
-                            // chart is reloaded.
-                            lstAllCoding = lstAllCoding.Where(p => !lstAllCoding.Any(q => q.Parent == p.Coding)).ToList();
+                            // names as Parent, for this search; lstAllCoding itself keeps the
+                            // full chart.
+                            List<csCoding> lstLeafCoding = lstAllCoding.Where(p => !lstAllCoding.Any(q => q.Parent == p.Coding)).ToList();
 
                             // Each search term must occur somewhere in the code, title and
                             // customer code joined with no separator, so "1101 cash" matches an
                             // account whose code contains 1101 and whose title contains cash. Only
                             // the first three space-separated terms are checked; a fourth or later
                             // term is ignored.
-                            List<csCoding> _Data = lstAllCoding.Where(w => $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[0]) &&
+                            List<csCoding> _Data = lstLeafCoding.Where(w => $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[0]) &&
                                 (splt.Count() < 2 || $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[1])) &&
                                 (splt.Count() < 3 || $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[2]))).ToList();
 
@@ -209,9 +208,9 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                             // The same leaf-only trimming as the unsorted branch, except that here
                             // the matches are then ordered by title and then by code instead of
                             // keeping the loaded order.
-                            lstAllCoding = lstAllCoding.Where(p => !lstAllCoding.Any(q => q.Parent == p.Coding)).ToList();
+                            List<csCoding> lstLeafCoding = lstAllCoding.Where(p => !lstAllCoding.Any(q => q.Parent == p.Coding)).ToList();
 
-                            List<csCoding> _Data = lstAllCoding.Where(w => $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[0]) &&
+                            List<csCoding> _Data = lstLeafCoding.Where(w => $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[0]) &&
                             (splt.Count() < 2 || $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[1])) &&
                             (splt.Count() < 3 || $"{w.Coding}{w.Title}{w.Customer_CustomerCode}".ToLower().Contains(splt[2]))).OrderBy(p => p.Title).ThenBy(p => p.Coding).ToList();
 
