@@ -197,7 +197,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
         /// <summary>
         /// Each row moves stock: its count is taken out of FactorDetail_StoreID and added to
-        /// FinalStoreID, then the row is saved. Exceptions are caught here and do not reach the
+        /// FinalStoreID, then the row is saved. Exceptions are logged here and passed on to the
         /// caller.
         /// </summary>
         public int SaveRelocationBase(AccountingDataContextDataContext dbCon, Factor factorL, List<ClassFactorDetail> lstDeatail)
@@ -256,6 +256,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex);
+                throw;
             }
             return _factorid;
         }
@@ -345,6 +346,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex);
+                throw;
             }
             return _factorDetailID;
         }
