@@ -184,9 +184,9 @@ namespace SharedDLL.DocumentEngine.OperationLoad
         {
             List<ClassFactorDetail.csSelectUnit> list = SetUnitList(product, lstAllUnit);
             // A default of zero or less means no default was chosen, so the first unit is used.
-            // This throws on an empty list. A default that is not in the list returns null.
+            // An empty list gives null. A default that is not in the list returns null.
             if (product.Product_DefaultUnitShow <= 0)
-                return list[0];
+                return list.FirstOrDefault();
             return list.FirstOrDefault(p => p.idUnit == product.Product_DefaultUnitShow);
         }
         #endregion
