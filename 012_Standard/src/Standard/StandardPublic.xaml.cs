@@ -549,9 +549,10 @@ namespace Standard
                                 // with a null TO amount is the open-ended top bracket, which goes
                                 // into stpTaxEnd with no close button and a read-only upper bound.
                                 var queryCall = db.PayRollTaxes.ToList();
-                                // Only the editable list is cleared. stpTaxEnd is not cleared, so
-                                // a second Load would add another top bracket.
+                                // Both lists are cleared, so a second Load does not add another
+                                // top bracket.
                                 stackpanelTax.Children.Clear();
+                                stpTaxEnd.Children.Clear();
                                 if (queryCall.Count() != 0)
                                 {
                                     foreach (var item in queryCall)
