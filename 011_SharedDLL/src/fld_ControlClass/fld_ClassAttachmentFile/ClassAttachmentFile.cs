@@ -251,9 +251,8 @@ namespace SharedDLL.fld_ControlClass.fld_ClassAttachmentFile
                     ReportFile repTemp = dbCon.ReportFiles.Where(p => p.Report_Active == true && p.Report_Referid == Convert.ToInt32(ReferId) && p.Report_FileName == FileName).OrderBy(p => p.Report_Pri).FirstOrDefault();
                     if (repTemp != null)
                     {
-                        // Deletes the first report with this file name in any refer ID, which need
-                        // not be repTemp.
-                        if (DeleteFileReportImport(FileName, dbCon))
+                        // Deletes repTemp, the matching report for this refer ID.
+                        if (DeleteReportImport(repTemp, dbCon))
                         {
                             ReportFile rep = new ReportFile();
                             rep.Report_Active = Active;
@@ -389,6 +388,20 @@ namespace SharedDLL.fld_ControlClass.fld_ClassAttachmentFile
             }
             return false;
         }
+        private bool DeleteReportImport(ReportFile rep, SharedAttachmentDataBaseDataContext dbCon)
+        {
+            try
+            {
+                dbCon.ReportFiles.DeleteOnSubmit(rep);
+                dbCon.SubmitChanges();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ClassExceptions.exeption(ex, "");
+            }
+            return false;
+        }
         /// <summary>
         /// Renumbers priorities within one refer ID so the chosen report lands at _Pri and the
         /// others fill 1..n around it, keeping their current order, with ties broken by ID.
@@ -408,7 +421,7 @@ namespace SharedDLL.fld_ControlClass.fld_ClassAttachmentFile
                     for (int i = 0; i < ListReport.Count; i++)
                     {
                         // If _Pri is greater than the count of other reports, the chosen report's
-                        // priority is never set.
+                        // priority is set after the loop.
                         if (i + 1 == _Pri)
                         {
                             TempReport.Report_Pri = _Pri;
@@ -416,6 +429,8 @@ namespace SharedDLL.fld_ControlClass.fld_ClassAttachmentFile
                         }
                         ListReport[i].Report_Pri = i + temp;
                     }
+                    if (_Pri > ListReport.Count)
+                        TempReport.Report_Pri = _Pri;
                     dbCon.SubmitChanges();
                 }
             }
