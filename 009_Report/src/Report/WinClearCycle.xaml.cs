@@ -102,8 +102,7 @@ namespace Report
                         flagRoundDay = flagConig.SETTINGSYSTEM_FLAG.Value;
                     var cal=dbAccounting.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "flowYearLeavAndYears"&& (w.SETTINGSYSTEM_Recycle ==false||w.SETTINGSYSTEM_Recycle==null)).FirstOrDefault();
                     // This is the start date returned by the stored procedure for this employee.
-                    // It is read with .Value below, so a null result throws and nothing gets
-                    // filled in.
+                    // Without one, the current year's start is used.
                     DateTime? bigining = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.usp_beginig_calc_date_of_leave_sanavat_eidi(null, 1, personalId).ToList().FirstOrDefault()?.bigining_Date_for_calculate;
                     // A false flag keeps the procedure's start date as it is. In the other branch
                     // the start date is never earlier than the current year's start.
@@ -116,7 +115,7 @@ namespace Report
                         personal = dbAccounting.PayRollPersonals.Where(w => w.PERSONALID == personalId).FirstOrDefault();
                         if (clearcycle.Count > 0)
                         {
-                            start = bigining.Value;
+                            start = bigining ?? DTconvert.Getyearstarts(DateTime.Now);
                             
                             DatePickerStart.SelectedDateTime = start.Date;
                             // The end date must be at least one day after the start date. Only the
@@ -142,7 +141,7 @@ namespace Report
                             // hire-date test has no effect on the result.
                             if (personal.PERSONAL_WBDATE.Value.Date < yearstart.Date && cal != null && cal.SETTINGSYSTEM_FLAG == true)
                             {
-                                start = bigining.Value;
+                                start = bigining ?? yearstart;
                                 DatePickerStart.SelectedDateTime = start;
                                 DatePickerEnd.MinDate = start.Date.AddDays(1);
                                
@@ -157,7 +156,7 @@ namespace Report
                             }
                             else
                             {
-                                start = bigining.Value;
+                                start = bigining ?? yearstart;
                                 DatePickerStart.SelectedDateTime = start;
                                 DatePickerEnd.MinDate = start.Date.AddDays(1);
                                
@@ -183,12 +182,10 @@ namespace Report
                         if (clearcycle.Count > 0)
                         {
                             DateTime yearstart = DTconvert.Getyearstarts(DateTime.Now);
-                            // A null start date compares as false here, and the .Value in the else
-                            // branch then throws.
                             if (bigining < yearstart)
                                 start = yearstart;
                             else
-                                start = bigining.Value;
+                                start = bigining ?? yearstart;
                             DatePickerStart.SelectedDateTime = start.Date;
                             DatePickerEnd.MinDate = start.Date.AddDays(1);
                            
@@ -207,7 +204,7 @@ namespace Report
                             if (bigining < yearstart)
                                 start = yearstart;
                             else
-                                start = bigining.Value;
+                                start = bigining ?? yearstart;
                             DatePickerStart.SelectedDateTime = start;
                             DatePickerEnd.MinDate = start.Date;
                             if (DateTime.Now.Date > start.Date)
