@@ -237,8 +237,8 @@ namespace Report.FolderReportUserControls
             {
                 using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
-                    // This is the date leave counting begins for this employee. It is used below
-                    // through .Value, so a null result throws and ends up in the catch.
+                    // This is the date leave counting begins for this employee. Without one, the
+                    // current year's start is used.
                     DateTime? OpenDate = SharedDLL.SharedClassStatic.gartevel_dbGartevel7_Shared.usp_beginig_calc_date_of_leave_sanavat_eidi(null, 3, personalId).ToList().FirstOrDefault()?.bigining_Date_for_calculate;
                     PayRollSettingSystem pp = (from w in db.PayRollSettingSystems where w.SETTINGSYSTEM_ENGLISHNAME == "flowYearLeavAndYears" && (w.SETTINGSYSTEM_Recycle == null || w.SETTINGSYSTEM_Recycle == false) select w).FirstOrDefault();
                     // With the flowYearLeavAndYears flag false, the start is always OpenDate. In
@@ -265,7 +265,7 @@ namespace Report.FolderReportUserControls
                                     select w).FirstOrDefault();
                         if (clearcycle.Count > 0)
                         {
-                            start = OpenDate.Value;
+                            start = OpenDate ?? DTconvert.Getyearstarts(DateTime.Now);
                             DatePickerStart.SelectedDateTime = start;
                             // The end date must fall at least one day after the start.
                             DatePickerEnd.MinDate = start.Date.AddDays(1);
@@ -289,7 +289,7 @@ namespace Report.FolderReportUserControls
                             // to OpenDate either way.
                             if (personal.PERSONAL_WBDATE.Value.Date < yearstatus.Date && pp.SETTINGSYSTEM_FLAG == true)
                             {
-                                start = OpenDate.Value;
+                                start = OpenDate ?? yearstatus;
                                 DatePickerStart.SelectedDateTime = start;
                                 DatePickerEnd.MinDate = start.Date.AddDays(1);
 
@@ -304,7 +304,7 @@ namespace Report.FolderReportUserControls
                             }
                             else
                             {
-                                start = OpenDate.Value;
+                                start = OpenDate ?? yearstatus;
                                 DatePickerStart.SelectedDateTime = start;
                                 DatePickerEnd.MinDate = start.Date.AddDays(1);
 
@@ -356,7 +356,7 @@ namespace Report.FolderReportUserControls
                             if (OpenDate != null && OpenDate < yearstatus)
                                 start = yearstatus;
                             else
-                                start = OpenDate.Value;
+                                start = OpenDate ?? yearstatus;
 
                             DatePickerStart.SelectedDateTime = start;
                             DatePickerEnd.MinDate = start.Date.AddDays(1);
@@ -377,7 +377,7 @@ namespace Report.FolderReportUserControls
                             if (OpenDate != null && OpenDate < yearstatus)
                                 start = yearstatus;
                             else
-                                start = OpenDate.Value;
+                                start = OpenDate ?? yearstatus;
                             DatePickerStart.SelectedDateTime = start;
                             DatePickerEnd.MinDate = start.Date.AddDays(1);
 
