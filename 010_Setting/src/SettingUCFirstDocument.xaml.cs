@@ -162,7 +162,7 @@ namespace Setting
                                 return;
                             }
 
-                            double durationinmin = int.Parse(averageDaySpan.TotalMinutes.ToString());
+                            double durationinmin = (int)averageDaySpan.TotalMinutes;
 
                             // Converts days, hours and minutes into total minutes, with one day
                             // equal to the average daily working time. For example, an average of
@@ -222,7 +222,7 @@ namespace Setting
                                 return;
                             }
 
-                            double durationinmin = int.Parse(averageDaySpan.TotalMinutes.ToString());
+                            double durationinmin = (int)averageDaySpan.TotalMinutes;
 
                             double totalmin = durationinmin * double.Parse((txtLeavHoursDay.Text != "" ? txtLeavHoursDay.Text : "0")) + double.Parse((txtLeavHoursHours.Text != "" ? txtLeavHoursHours.Text : "0")) * 60 + double.Parse((txtLeavHoursMinute.Text != "" ? txtLeavHoursMinute.Text : "0"));
 
