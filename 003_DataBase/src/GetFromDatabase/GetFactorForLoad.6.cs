@@ -17,8 +17,8 @@ namespace DataBase.GetFromDatabase
         ClassFactorDetail.csSelectUnit GetDefaultUnit(Product product, List<Unit> lstAllUnit)
         {
             var lstProductUnitNumber = SetUnitList(product, lstAllUnit);
-            // An empty unit list makes the indexer throw when no default is set.
-            return product.Product_DefaultUnitShow <= 0 ? lstProductUnitNumber[0] : lstProductUnitNumber.FirstOrDefault(p => p.idUnit == product.Product_DefaultUnitShow);
+            // An empty unit list gives no unit when no default is set.
+            return product.Product_DefaultUnitShow <= 0 ? lstProductUnitNumber.FirstOrDefault() : lstProductUnitNumber.FirstOrDefault(p => p.idUnit == product.Product_DefaultUnitShow);
         }
 
         /// <summary>
