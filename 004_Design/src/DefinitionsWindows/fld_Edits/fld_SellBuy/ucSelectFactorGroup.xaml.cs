@@ -216,6 +216,11 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                                     // Only numbers inside [StartNumber, EndNumber] count. For
                                     // example, a range of 100–199 with 100–104 used gives 105.
                                     res = LinqDB_ACC.Factors.Where(w => (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_ReferID == ReferFactor && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber && w.Factor_FactorNum <= facGroup.FactorGroup_EndNumber).Max(s => s.Factor_FactorNum);
+                                    // An exhausted group counts every number from StartNumber upwards.
+                                    if (res >= facGroup.FactorGroup_EndNumber)
+                                    {
+                                        res = LinqDB_ACC.Factors.Where(w => (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_ReferID == ReferFactor && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber).Max(s => s.Factor_FactorNum);
+                                    }
                                     // An empty range starts at StartNumber. A stored number of 0
                                     // is treated the same way.
                                     if ((res ?? 0) == 0)
