@@ -1095,6 +1095,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
                 System.Drawing.Image img;
                 MemoryStream ms = new MemoryStream();
                 ms.Write(byteBLOBData, 0, byteBLOBData.Length);
+                ms.Position = 0;
                 img = System.Drawing.Image.FromStream(ms);
                 return img;
             }
