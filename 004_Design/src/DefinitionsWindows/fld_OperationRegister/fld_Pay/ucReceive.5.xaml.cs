@@ -567,7 +567,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                 System.Drawing.Image sig; MemoryStream stream = new MemoryStream();
                 // The stream is not disposed, because System.Drawing.Image needs its source stream
                 // to stay open for the life of the image.
-                stream.Write(blob, 0, blob.Length); sig = System.Drawing.Image.FromStream(stream);
+                stream.Write(blob, 0, blob.Length); stream.Position = 0; sig = System.Drawing.Image.FromStream(stream);
                 return sig;
             }
 
