@@ -1437,6 +1437,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_OrderProduce
                     byte[] img = image.ToArray();
                     MemoryStream ms = new MemoryStream();
                     ms.Write(img, 0, img.Length);
+                    ms.Position = 0;
                     System.Drawing.Image newImage = System.Drawing.Image.FromStream(ms);
                     return newImage;
                 }
