@@ -1870,6 +1870,7 @@ namespace Report.FolderReportUserControls
                 // for as long as the image is used.
                 MemoryStream memorystream = new MemoryStream();
                 memorystream.Write(buffer, 0, buffer.Length);
+                memorystream.Position = 0;
                 imageConvirte = System.Drawing.Image.FromStream(memorystream);
                 return imageConvirte;
             }
