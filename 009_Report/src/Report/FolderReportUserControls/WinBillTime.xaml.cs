@@ -1520,6 +1520,7 @@ debar.Add(new SharedDLL.DocumentEngine.RowDoc()
                 System.Drawing.Image img;
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 ms.Write(data, 0, data.Length);
+                ms.Position = 0;
                 img = System.Drawing.Image.FromStream(ms);
                 return img;
             }
