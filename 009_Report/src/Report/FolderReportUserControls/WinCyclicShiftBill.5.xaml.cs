@@ -367,6 +367,7 @@ namespace Report.FolderReportUserControls
                 // to stay open for as long as the image is in use.
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 ms.Write(data, 0, data.Length);
+                ms.Position = 0;
                 img = System.Drawing.Image.FromStream(ms);
                 return img;
             }
