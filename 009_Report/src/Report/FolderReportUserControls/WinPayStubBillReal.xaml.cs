@@ -79,6 +79,7 @@ namespace Report.FolderReportUserControls
                 System.Drawing.Image newImage = null;
                 MemoryStream mStream = new MemoryStream();
                 mStream.Write(imageByte, 0, imageByte.Length);
+                mStream.Position = 0;
                 newImage = System.Drawing.Image.FromStream(mStream);
                 return newImage;
             }
