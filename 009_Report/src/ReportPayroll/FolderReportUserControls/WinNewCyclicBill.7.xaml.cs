@@ -273,6 +273,7 @@ namespace ReportPayroll.FolderReportUserControls
             // stream for as long as the image is used.
             MemoryStream ms = new MemoryStream();
             ms.Write(data, 0, data.Length);
+            ms.Position = 0;
             img =  System.Drawing.Image.FromStream(ms);
             return img;
         }
