@@ -65,7 +65,7 @@ namespace SharedDLL.DocumentEngine
                     RowDoc DocDeb = new RowDoc();
                     DocDeb.CodingID = CustomerCoding;
                     DocDeb.Customer_ID = _customer_ID;
-                    DocDeb.CreditorAmount = TotalAmount + TotalDiscount - TotalDues - TotalTax;
+                    DocDeb.CreditorAmount = TotalAmount;
                     DocDeb.CurrencyID = CurrencyID;
                     DocDeb.Currencyfee = CurrencyPrice;
                     DocDeb.Description = Descriptionxx;
@@ -398,11 +398,7 @@ namespace SharedDLL.DocumentEngine
                         DocDeb.Description = Descriptionxx;
                         RowDebtor.Add(DocDeb);
 
-                        // A negative item posts the rows gathered so far right away, before the
-                        // final posting after the loop, so with the same document these rows can
-                        // be inserted more than once.
-                        result = doc.Insert(Documenta, RowDebtor, RowCreditor, 52, CostCurrencyId, IDCodeDocument, DateCostCurrency, DateTime.Now, _Description, out idDocument, EditID, 1, DbCon);
-                        Documenta.AccountingDocument_ReferID = 52;
+                        // The rows of a negative item are posted with the rest after the loop.
                     }
                 }
                 // This runs even for an empty list or one where all prices are zero, passing empty
