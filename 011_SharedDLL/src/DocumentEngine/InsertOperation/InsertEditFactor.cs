@@ -406,6 +406,10 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         // The next number is read with Max and is not reserved, so two saves
                         // running at the same moment can get the same number.
                         decimal f = count != null ? (decimal)count : 0;
+                        // An exhausted group counts every number from StartNumber upwards.
+                        if (f >= facGroup.FactorGroup_EndNumber)
+                            f = dbCon.Factors.Where(w => (w.Factor_Recycle == false || w.Factor_Recycle == null) && w.Factor_ReferID == ReferFactor
+                                && w.Factor_FactorNum >= facGroup.FactorGroup_StartNumber).Max(s => s.Factor_FactorNum) ?? 0;
                         if (f == 0)
                         {
                             var d = facGroup.FactorGroup_StartNumber;
