@@ -434,17 +434,9 @@ namespace Report
                             DatePickerStartLeav.IsReadOnly = true;
                             DatePickerEndLeav.SelectedDateTime = clear.CLEARING_ELEAVEDATE;
                             DatePickerEndLeav.IsReadOnly = true;
-                            // Either branch adds the stored amount with its sign. For example,
+                            // The stored amount is added with its sign. For example,
                             // +500 adds 500 and -500 takes 500 away.
-                            if (clear.CLEARING_LEAVE.Value > 0)
-                            {
-                                amountAdvanced += clear.CLEARING_LEAVE.Value;
-
-                            }
-                            else
-                            {
-                                amountAdvanced += clear.CLEARING_LEAVE.Value;
-                            }
+                            amountAdvanced += clear.CLEARING_LEAVE.Value;
                             txtAdvancedAmount.Text = amountAdvanced.ToString("n0");
                             if (amountAdvanced > 0)
                             {
