@@ -830,12 +830,10 @@ namespace Report
 
         private void ButtonPrint_Click(object sender, RoutedEventArgs e)
         {
-            int previousPrinttype = modelPrinttype;
             modelPrinttype = 1;
             PrintOverAndAbsentdetail();
             modelPrinttype = 2;
             PrintOverAndAbsent();
-            modelPrinttype = previousPrinttype;
         }
 
         private void ComboBoxTypePrintDay_SelectionChanged(object sender, SelectionChangedEventArgs e)
