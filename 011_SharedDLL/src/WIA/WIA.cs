@@ -40,7 +40,8 @@ namespace WIA
 
     /// <summary>
     /// The ComImport interface is matched to the COM object by its Guid. ShowAcquireImage is called
-    /// through DispId 2, so neither may change.
+    /// through the second vtable slot, after the gap for the dialog's first method, so neither the
+    /// Guid nor that order may change.
     /// </summary>
     [TypeIdentifier, Guid("B4760F13-D9F3-4DF8-94B5-D225F86EE9A1"), ComImport]
     public interface ICommonDialog
