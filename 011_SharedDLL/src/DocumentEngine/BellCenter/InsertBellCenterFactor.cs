@@ -166,7 +166,7 @@ namespace SharedDLL.DocumentEngine.BellCenter
 
             #region تخفیف
             // Discount is posted as a debit only when it is non-null and non-zero, matching the
-            // amount added back into the goods credit.
+            // amount taken off the customer debit below.
             if (_Factor.Factor_TotalDiscount!=null &&_Factor.Factor_TotalDiscount!=0)
             {
                 
