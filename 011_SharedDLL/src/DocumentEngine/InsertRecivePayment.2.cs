@@ -222,7 +222,6 @@ namespace SharedDLL.DocumentEngine
                         #endregion
 
                         //ثبت سند مستقیم هزینه کارمزد بانک
-                        bool IsSave = false;
 
                         // One separate accounting document is written for each row with Refer 12,
                         // booked as a debit to the primary Cost code and a credit to the row's own
@@ -287,14 +286,11 @@ namespace SharedDLL.DocumentEngine
                                     // Adding to _LstPayBank here depends on SavePayment having set
                                     // it to a list. At the top of this method it was set to null.
                                     _LstPayBank.Add(ItemPayBank);
-
-                                    IsSave = true;
                                 }
                                 #endregion
 
                                 else
                                 {
-                                    IsSave = false;
                                     return 0;
                                 }
 
@@ -302,10 +298,7 @@ namespace SharedDLL.DocumentEngine
 
                             // A failed fee document returns 0 above without completing the scope,
                             // so the scope completes only when every fee document is saved.
-                            if (IsSave)
-                            {
-                                myscop.Complete();
-                            }
+                            myscop.Complete();
                         }
                         else
                         {
