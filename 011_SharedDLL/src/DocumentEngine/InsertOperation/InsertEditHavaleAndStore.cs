@@ -848,17 +848,13 @@ namespace SharedDLL.DocumentEngine.InsertOperation
 
                             }
                            
+                            scope.Complete();
 
+                            Havale_ID = havalenew.Havale_ID;
                         }
                         else
                         {
                             GartevelMessageBox.csGartevelMessageBox.Show("خطا در حذف فاکتور", "توجه", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
-                        }
-                        if (IfCanEdit)
-                        {
-                            scope.Complete();
-
-                            Havale_ID = havalenew.Havale_ID;
                         }
                     }
                 }
