@@ -417,7 +417,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         if (_IsHavaleFinishCancel)
                         {
                             HavaleFactorProduce HavaleFactorProduce = dbCon.HavaleFactorProduces.Where(w => w.HavaleFactorProduce_FactorID == _Havale_Pre.Havale_FactorID && w.HavaleFactorProduce_Type == 2).FirstOrDefault();
-                            dbCon.HavaleFactorProduces.DeleteOnSubmit(HavaleFactorProduce);
+                            if (HavaleFactorProduce != null)
+                                dbCon.HavaleFactorProduces.DeleteOnSubmit(HavaleFactorProduce);
                         }
                         if (checkICanEdit > 0)
                         {
