@@ -504,6 +504,7 @@ public partial class WinNewCyclicBill : Window
 
                     // The taxable base is the taxable components plus one base pay. The insurance
                     // base pay is used when BimehBroWork is positive, and BasePaeyment otherwise.
+                    // None is added when the public BRWORKRStax flag already put it in NewTax.
                     TaxBaseTotal = NewTax;
 
                     if (PLegalStatus.LEGALSTATUSPRIVATE_BimehBroWork > 0)
