@@ -379,7 +379,7 @@ namespace Setting
                 }
             }
 
-            // Runs whether or not the insert was attempted, so the grid always reflects the
+            // Runs whether or not the insert succeeded, so the grid always reflects the
             // database after a click.
             datagridLoad();
 
