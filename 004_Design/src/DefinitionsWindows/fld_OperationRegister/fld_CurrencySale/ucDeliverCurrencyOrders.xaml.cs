@@ -56,7 +56,6 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 this.lsvTahvil.ItemsSource = null;
                 this.lsvTahvil.ItemsSource = list;
                 ucSearchCurrencyOrderbase.SearchOrders(ucSearchCurrencyOrderbase.ucPaging.PageIndex, ucSearchCurrencyOrderbase.ucPaging.PageSize);
-                ucSearchCurrencyOrderbase.LoadMark();
             }
             catch (System.Exception ex) { ClassExceptions.exeption(ex, ""); }
         }

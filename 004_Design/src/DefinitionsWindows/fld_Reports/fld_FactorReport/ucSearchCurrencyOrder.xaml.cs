@@ -76,10 +76,9 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             LoadPage();
 
             changedIndex = new RoutedUICommand("ChangedIndex", "ChangedIndex", typeof(ucSearchCurrencyOrder));
-            // PagingInitial runs the first search and fills the grid. LoadMark runs after it
-            // because it reads the grid's ItemsSource to tick the marked rows.
+            // PagingInitial runs the first search and fills the grid; the search then runs
+            // LoadMark, which reads the grid's ItemsSource to tick the marked rows.
             PagingInitial();
-            LoadMark();
         }
 
         private void LoadPage()
@@ -179,7 +178,6 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             var pageIndex = ucPaging.PageIndex;
             var pageSize = ucPaging.PageSize;
             ucPaging.TotalCount = SearchOrders(pageIndex, pageSize);
-            LoadMark();
         }
         #endregion
         #endregion
@@ -325,6 +323,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
 
                 ClassExceptions.exeption(ex, "");
             }
+            finally
+            {
+                // Every search, including the early returns above, ticks the saved marks on the
+                // rows now in the grid.
+                LoadMark();
+            }
 
             return cnt;
         }
@@ -338,7 +342,6 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             // Otherwise the old index could point past the new result.
             ucPaging.ResetPageIndex();
             ucPaging.TotalCount = SearchOrders(1, ucPaging.PageSize);
-            LoadMark();
         }
         #endregion
 
@@ -671,7 +674,6 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             {
                 ucPaging.ResetPageIndex();
                 ucPaging.TotalCount = SearchOrders(1, ucPaging.PageSize);
-                LoadMark();
             }
         }
 
@@ -908,7 +910,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         #endregion
 
         #region Sum
-        public void LoadMark()
+        private void LoadMark()
         {
             try
             {
