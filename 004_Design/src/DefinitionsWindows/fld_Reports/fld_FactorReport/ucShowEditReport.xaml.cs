@@ -162,24 +162,16 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
         {
             try
             {
-                if (sender == scvPrev)
-                {
-                    // Offsets are copied as absolute values, so when the views differ in size the
-                    // same offset can show different parts.
-                    // An offset clamped at the end of the shorter view is not written back to a view
-                    // scrolled further down or across.
-                    if (!(e.VerticalOffset >= scvPrev.ScrollableHeight && scvNext.VerticalOffset > e.VerticalOffset))
-                        scvNext.ScrollToVerticalOffset(e.VerticalOffset);
-                    if (!(e.HorizontalOffset >= scvPrev.ScrollableWidth && scvNext.HorizontalOffset > e.HorizontalOffset))
-                        scvNext.ScrollToHorizontalOffset(e.HorizontalOffset);
-                }
-                else
-                {
-                    if (!(e.VerticalOffset >= scvNext.ScrollableHeight && scvPrev.VerticalOffset > e.VerticalOffset))
-                        scvPrev.ScrollToVerticalOffset(e.VerticalOffset);
-                    if (!(e.HorizontalOffset >= scvNext.ScrollableWidth && scvPrev.HorizontalOffset > e.HorizontalOffset))
-                        scvPrev.ScrollToHorizontalOffset(e.HorizontalOffset);
-                }
+                ScrollViewer source = sender == scvPrev ? scvPrev : scvNext;
+                ScrollViewer target = sender == scvPrev ? scvNext : scvPrev;
+                // Offsets are copied as absolute values, so when the views differ in size the
+                // same offset can show different parts.
+                // An offset clamped at the end of the shorter view is not written back to a view
+                // scrolled further down or across.
+                if (!(e.VerticalOffset >= source.ScrollableHeight && target.VerticalOffset > e.VerticalOffset))
+                    target.ScrollToVerticalOffset(e.VerticalOffset);
+                if (!(e.HorizontalOffset >= source.ScrollableWidth && target.HorizontalOffset > e.HorizontalOffset))
+                    target.ScrollToHorizontalOffset(e.HorizontalOffset);
             }
             catch (Exception ex)
             {
