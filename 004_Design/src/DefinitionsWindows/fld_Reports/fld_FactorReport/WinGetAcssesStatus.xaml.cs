@@ -272,10 +272,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             try
             {
                 // Reads the row whose radio button raised the event, falling back to the grid's current row.
-                object rowContext = (sender as FrameworkElement) != null ? (sender as FrameworkElement).DataContext : null;
-                csImportProductStatusDetails chosen = rowContext as csImportProductStatusDetails;
-                if (chosen == null && rowContext is GridCellData && ((GridCellData)rowContext).RowData != null)
-                    chosen = ((GridCellData)rowContext).RowData.Row as csImportProductStatusDetails;
+                object rowContext = (sender as FrameworkElement)?.DataContext;
+                csImportProductStatusDetails chosen = rowContext as csImportProductStatusDetails ?? (rowContext as GridCellData)?.RowData?.Row as csImportProductStatusDetails;
                 SelectedAccess = chosen ?? grdStatusDetails.SelectedItem as csImportProductStatusDetails;
 
             }
