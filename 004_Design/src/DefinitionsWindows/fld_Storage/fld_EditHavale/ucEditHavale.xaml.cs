@@ -1365,9 +1365,9 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                                 case 4://save and print factor of havale
                                     // FactorID is null when there is no invoice. Such a slip
                                     // is only closed, since it has no invoice to print.
+                                    Classes.StaticVariable.mainWindows.closeWin(this, false);
                                     if (FactorID != null)
                                     {
-                                        Classes.StaticVariable.mainWindows.closeWin(this, false);
                                         if (!new ClassUserOptions().CheckOption_BooleanValue(1532))
                                         {
                                             ucEditHavale _ucEditHavale1 = new ucEditHavale(ReferID);
@@ -1375,8 +1375,6 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_EditHavale
                                         }
                                         PrintFactorInHavale((FactorID ?? 0), _Sender);
                                     }
-                                    else
-                                        Classes.StaticVariable.mainWindows.closeWin(this, false);
                                     break;
                             }
 
