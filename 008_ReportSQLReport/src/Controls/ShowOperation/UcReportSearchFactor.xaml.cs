@@ -1062,8 +1062,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                 if (e.Key == Key.Return)
                 {
                     // Like the search button, resets the page index and updates the pager count.
-                    ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = SearchBuyFactor(false);
+                    btnSearch_Click(sender, e);
                 }
             }
             catch (Exception ex)
@@ -1140,8 +1139,7 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Return)
                 {
-                    ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = SearchBuyFactor(false);
+                    btnSearch_Click(sender, e);
                 }
             }
             catch (Exception ex)
