@@ -1638,8 +1638,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                 if (e.Key == Key.Enter)
                 {
                     // Like the search button, resets the page and updates the pager total.
-                    ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = SearchDocument();
+                    btnSearch_Click(sender, e);
                 }
             }
             catch (Exception ex)
@@ -1675,8 +1674,7 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Enter)
                 {
-                    ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = SearchDocument();
+                    btnSearch_Click(sender, e);
                 }
             }
             catch (Exception ex)
