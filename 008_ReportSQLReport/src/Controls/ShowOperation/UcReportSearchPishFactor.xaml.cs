@@ -1391,8 +1391,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                 if (e.Key == Key.Return)
                 {
                     // Like the search button, starts again from the first page.
-                    ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = this.SearchPishFactor();
+                    btnSearch_Click(sender, e);
                 }
             }
             catch (Exception ex)
@@ -1424,8 +1423,7 @@ namespace Report.SQLReport.Controls.ShowOperation
             {
                 if (e.Key == Key.Return)
                 {
-                    ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = this.SearchPishFactor();
+                    btnSearch_Click(sender, e);
                 }
             }
             catch (Exception ex)
