@@ -706,8 +706,7 @@ namespace Report.SQLReport.Controls
                 {
                     // Like the search button, Enter here starts again from page 1 and updates the
                     // pager's total count.
-                    ucPaging.PageIndex = 1;
-                    ucPaging.TotalCount = SearchFactorDetail();
+                    btnSearch_Click_1(sender, e);
                 }
             }
             catch (Exception ex)
@@ -738,8 +737,7 @@ namespace Report.SQLReport.Controls
             {
                 if (e.Key == Key.Return)
                 {
-                    ucPaging.PageIndex = 1;
-                    ucPaging.TotalCount = SearchFactorDetail();
+                    btnSearch_Click_1(sender, e);
                 }
             }
             catch (Exception ex)
