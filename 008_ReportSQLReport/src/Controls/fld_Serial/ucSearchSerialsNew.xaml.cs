@@ -587,8 +587,7 @@ namespace Report.SQLReport.Controls.fld_Serial {
                 if (e.Key == System.Windows.Input.Key.F2)
                 {
 
-                    ucPaging.ResetPageIndex();
-                    ucPaging.TotalCount = this.Search();
+                    btn1_Click(sender, e);
                 }
 
             }
