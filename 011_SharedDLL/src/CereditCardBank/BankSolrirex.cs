@@ -147,7 +147,6 @@ namespace SharedDLL.CereditCardBank
         {
            
             int port = (int)C;
-            while (true)
             {
                 lock (kk)
                 {
@@ -203,7 +202,6 @@ namespace SharedDLL.CereditCardBank
                     Coms[port].Close();
                     ComStatus[port] = false;
                 }
-                return;
             }
         }
 
