@@ -79,9 +79,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                    // each send their own query through dbCon for every row. The ToList below must
                    // run while the context is still open.
                    lstAccont = (from c in lstBegining
-                                join co in lstProduct on c.DefinitionBeginingDocument_ProductID equals co.Product_ID into dd
-                                   from z in dd.DefaultIfEmpty()
-                                   where z != null
+                                join z in lstProduct on c.DefinitionBeginingDocument_ProductID equals z.Product_ID
                                    select new ClassFactorDetail()
                                    {
                                        // Every product row is tagged with ReferFactoDetailID 41
