@@ -1059,10 +1059,8 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             {
                 foreach (var item in _accessUser)
                 {
-                    {
-                        item.Customer = EditCustomer;
-                        dbCon.CustomerAccessUsers.InsertOnSubmit(item);
-                    }
+                    item.Customer = EditCustomer;
+                    dbCon.CustomerAccessUsers.InsertOnSubmit(item);
                 }
             }
             catch (Exception ex) { ClassExceptions.exeption(ex, ""); }
