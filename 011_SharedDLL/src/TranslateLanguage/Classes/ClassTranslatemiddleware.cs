@@ -41,14 +41,14 @@ namespace SharedDLL.TranslateLanguage.Classes
                 return Text;
             }
             NwTxt = "";
+            if (reposit == null)
+            {
+                ConstructIt();
+            }
             // Ids above 2 look the key up by its trimmed lower-case form and take the first cached
             // translation for it in the current language; an unknown key uses id 0.
             if (SharedClassStatic.LanguageId > 2)
             {
-                if (reposit == null)
-                {
-                    ConstructIt();
-                }
                 AccountingDataContext.TextValueTable vv = reposit.GetTextValueTables(TagKey.Trim().ToLower());
                 int IdCont = vv != null ? vv.TextValue_id : 0;
                 NwTxt = trans.Where(t => t.TranslateTable_TextValueId == IdCont && t.TranslateTable_LanguageId == SharedClassStatic.LanguageId).Select(z => z.TranslateTable_Translate).FirstOrDefault() ?? "";
@@ -58,10 +58,6 @@ namespace SharedDLL.TranslateLanguage.Classes
             {
                 // Id 2 reads the English text from the text table instead of the translation
                 // table.
-                if (reposit == null)
-                {
-                    ConstructIt();
-                }
                 AccountingDataContext.TextValueTable vt = reposit.GetTextValueTables(TagKey.Trim().ToLower());
                 NwTxt = vt != null ? (vt.TextValue_EnglishTranslateText != null ? vt.TextValue_EnglishTranslateText : "") : "";
             }
