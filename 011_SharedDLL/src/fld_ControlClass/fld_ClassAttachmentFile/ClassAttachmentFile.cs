@@ -378,9 +378,7 @@ namespace SharedDLL.fld_ControlClass.fld_ClassAttachmentFile
             try
             {
                 ReportFile rep = dbCon.ReportFiles.Where(p => p.Report_FileName == filename).FirstOrDefault();
-                dbCon.ReportFiles.DeleteOnSubmit(rep);
-                dbCon.SubmitChanges();
-                return true;
+                return DeleteReportImport(rep, dbCon);
             }
             catch (Exception ex)
             {
