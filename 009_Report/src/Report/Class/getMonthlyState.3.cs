@@ -97,61 +97,57 @@ namespace Report.Class
                 // in full in the last branch below.
                 if (_InOutList.Any(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT > _ShiftIn))
                 {
-                    var InOutConnectShift = _InOutList.Where(w => w.INOUTCTCLE_IN.Value < _ShiftOut && w.INOUTCTCLE_OUT > _ShiftIn).FirstOrDefault();
-                    if (InOutConnectShift != null)
+                    foreach (var item in _Leavhoroly)
                     {
-                        foreach (var item in _Leavhoroly)
+
+                        // Case where the leave sits wholly inside one attendance record; it is
+                        // marked as an overlap.
+                        var InOutConnect = _InOutList.Where(w => w.INOUTCTCLE_IN.Value <= item.LEAVE_DATEIN.Value &&
+
+                        w.INOUTCTCLE_OUT >= item.LEAVE_DATEOUT.Value).FirstOrDefault();//مرخصی درون ساعات ورود و خروج
+                        if (InOutConnect != null)
                         {
-
-                            // Case where the leave sits wholly inside one attendance record; it is
-                            // marked as an overlap.
-                            var InOutConnect = _InOutList.Where(w => w.INOUTCTCLE_IN.Value <= item.LEAVE_DATEIN.Value &&
-
-                            w.INOUTCTCLE_OUT >= item.LEAVE_DATEOUT.Value).FirstOrDefault();//مرخصی درون ساعات ورود و خروج
-                            if (InOutConnect != null)
-                            {
-                                description += "تداخل در مرخصی و ورود خروج ,";
-                            }
-                            // Case where a record ends inside the leave; the part from the leave
-                            // start to that record's end comes off the not-absent time. For
-                            // example, leave 10:00 to 12:00 with a record ending at 11:00 takes
-                            // off 1:00.
-                            var LeaveOut = _InOutList.Where(w => w.INOUTCTCLE_OUT.Value > item.LEAVE_DATEIN.Value && w.INOUTCTCLE_OUT.Value < item.LEAVE_DATEOUT.Value).FirstOrDefault();
-                            if (LeaveOut != null)
-                            {
-                                description += "تداخل در مرخصی و ورود خروج ,";
-                                // TimeSpan? arithmetic gives null when either side is null, and
-                                // null stays null through later additions.
-                                _leavNorAbsent = _leavNorAbsent - (LeaveOut.INOUTCTCLE_OUT - item.LEAVE_DATEIN);
-                            }
-                            // Case where a record starts inside the leave; the part from that
-                            // record's start to the leave end comes off the not-absent time.
-                            var LeaveIN = _InOutList.Where(w => w.INOUTCTCLE_IN.Value > item.LEAVE_DATEIN.Value && w.INOUTCTCLE_IN.Value < item.LEAVE_DATEOUT.Value).FirstOrDefault();
-                            if (LeaveIN != null)
-                            {
-                                description += "تداخل در مرخصی و ورود خروج , ";
-                                _leavNorAbsent = _leavNorAbsent - (item.LEAVE_DATEOUT - LeaveIN.INOUTCTCLE_IN);
-                            }
-                            // The leave is added to its kind total in full, whether it sits wholly
-                            // inside one record, overlaps one in part, or overlaps none.
-                            if (item.LEAVE_TYPELEAVE == 1)
-                            {
-                                _Leav += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-                            }
-                            else if (item.LEAVE_TYPELEAVE == 2)
-                            {
-                                _LeavEstelaji += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-                            }
-                            else if (item.LEAVE_TYPELEAVE == 3)
-                            {
-                                _LeavBedoneHoghog += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
-
-                            }
-
-                            // The full leave length is always added to the not-absent time, after
-                            // any partial overlap has been taken off above.
-                            _leavNorAbsent += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
+                            description += "تداخل در مرخصی و ورود خروج ,";
                         }
+                        // Case where a record ends inside the leave; the part from the leave
+                        // start to that record's end comes off the not-absent time. For
+                        // example, leave 10:00 to 12:00 with a record ending at 11:00 takes
+                        // off 1:00.
+                        var LeaveOut = _InOutList.Where(w => w.INOUTCTCLE_OUT.Value > item.LEAVE_DATEIN.Value && w.INOUTCTCLE_OUT.Value < item.LEAVE_DATEOUT.Value).FirstOrDefault();
+                        if (LeaveOut != null)
+                        {
+                            description += "تداخل در مرخصی و ورود خروج ,";
+                            // TimeSpan? arithmetic gives null when either side is null, and
+                            // null stays null through later additions.
+                            _leavNorAbsent = _leavNorAbsent - (LeaveOut.INOUTCTCLE_OUT - item.LEAVE_DATEIN);
+                        }
+                        // Case where a record starts inside the leave; the part from that
+                        // record's start to the leave end comes off the not-absent time.
+                        var LeaveIN = _InOutList.Where(w => w.INOUTCTCLE_IN.Value > item.LEAVE_DATEIN.Value && w.INOUTCTCLE_IN.Value < item.LEAVE_DATEOUT.Value).FirstOrDefault();
+                        if (LeaveIN != null)
+                        {
+                            description += "تداخل در مرخصی و ورود خروج , ";
+                            _leavNorAbsent = _leavNorAbsent - (item.LEAVE_DATEOUT - LeaveIN.INOUTCTCLE_IN);
+                        }
+                        // The leave is added to its kind total in full, whether it sits wholly
+                        // inside one record, overlaps one in part, or overlaps none.
+                        if (item.LEAVE_TYPELEAVE == 1)
+                        {
+                            _Leav += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
+                        }
+                        else if (item.LEAVE_TYPELEAVE == 2)
+                        {
+                            _LeavEstelaji += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
+                        }
+                        else if (item.LEAVE_TYPELEAVE == 3)
+                        {
+                            _LeavBedoneHoghog += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
+
+                        }
+
+                        // The full leave length is always added to the not-absent time, after
+                        // any partial overlap has been taken off above.
+                        _leavNorAbsent += item.LEAVE_DATEOUT.Value - item.LEAVE_DATEIN.Value;
                     }
                 }
 
