@@ -71,26 +71,9 @@ namespace Report.FolderReportUserControls
         private void ChoosenTitle1_Loaded(object sender, RoutedEventArgs e)
         {
             // ایت قسمت هشدار را میبیند بعد از آنکه تیک همه را روشن نمود
-            TextBlockAlert.Text = "تعداد عنوان ها بیشتر از 10 ستون می باشد";
-            TextBlockAlert.Background = System.Windows.Media.Brushes.Red;
-            foreach (var item in WrapPanelChoosenTitile.Children)
-            {
-                // The panel holds only the CheckBoxes added in the constructor, so the cast is
-                // expected to succeed.
-                if ((item as CheckBox).IsChecked == true)
-                {
-                    DataGridTextColumn col = new DataGridTextColumn();
-                    col.Header = (item as CheckBox).Content;
-                    DataGridChoosen.Columns.Add(col);
-                }
-
-            }
-            LabelChooseFirst.Content = " انتخاب (" + DataGridChoosen.Columns.Count.ToString() + ")"; // نمایش تعداد ستون انتخاب شده 
-            if (DataGridChoosen.Columns.Count <= 10)
-            {
-                TextBlockAlert.Text = "تعداد عنوان ها مورد تایید است";
-                TextBlockAlert.Background = System.Windows.Media.Brushes.Green;
-            }
+            // The grid has no columns yet, so the Checked handler's rebuild fills it and sets the
+            // label and the alert.
+            checkbox_Checked(sender, e);
         }
 
         private void checkbox_Unchecked(object sender, RoutedEventArgs e)
