@@ -539,7 +539,7 @@ namespace Report
                 {
                     // The clicked drop-down button's Tag is used; the main button uses the first's
                     // Tag.
-                    Button btn = ((((Microsoft.Windows.Controls.DropDownButton)ButtonPrint).DropDownContent as System.Windows.Controls.StackPanel).Children.Contains(sender as UIElement) ? sender : (((Microsoft.Windows.Controls.DropDownButton)ButtonPrint).DropDownContent as System.Windows.Controls.StackPanel).Children[0]) as Button;
+                    Button btn = (stpPrint.Children.Contains(sender as UIElement) ? sender : stpPrint.Children[0]) as Button;
                     PrintSet(btn, null);
                 }
             }
