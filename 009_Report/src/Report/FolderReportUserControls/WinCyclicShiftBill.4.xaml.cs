@@ -812,11 +812,10 @@ namespace Report.FolderReportUserControls
                                     // With no punches and no full-day cover, type 0 missions are
                                     // handled here.
                                     var missNobatkari0 = missToday.Where(w => w.MISSION_TYPE == 0).ToList();
-                                    var levNobatkari0 = levToday.Where(w => w.LEAVE_FULLTIME == false).ToList();
                                     // levTodayGheryeNoBat above holds these same hourly leaves and
                                     // has already booked them and credited them as work, so here
                                     // they only keep the day out of the absence branch below.
-                                    if (missNobatkari0.Count > 0 || levNobatkari0.Count > 0)
+                                    if (missNobatkari0.Count > 0 || leavcit.Count > 0)
                                     {
                                         if (missNobatkari0.Count > 0)
                                         {
