@@ -443,10 +443,6 @@ namespace Standard.Class
                             TimingContent hld = new TimingContent(this, dtMultiSelect,1,0, tooltip.X, tooltip.Y);
                             hld.Title = Lang.ChangLanguage("PayRoll.CommentOnSchedule", "شرح زمانبندی به تاریخ") + " :"+dayname;
                             hld.ShowDialog();
-                            if (!hld.Flag)
-                            {
-                                dtMultiSelect.Remove(dayclick.Date);
-                            }
 
                             if (hld.Flag)
                             {
@@ -481,13 +477,17 @@ namespace Standard.Class
 
                                     // The selection is cleared only on success. If the dialog is
                                     // cancelled, the clicked day is taken back out of
-                                    // dtMultiSelect right after the dialog closes.
+                                    // dtMultiSelect in the else below.
                                     dtMultiSelect = new List<DateTime>();
                                 }
                                 catch (Exception ex)
                                 {
                                     MessageBox.Show(ex.Message + " خطا در ورود اطلاعات زمانبندی");
                                 }
+                            }
+                            else
+                            {
+                                dtMultiSelect.Remove(dayclick.Date);
                             }
                         }
                         
@@ -513,10 +513,6 @@ namespace Standard.Class
                             TimingContent hld = new TimingContent(this, dtMultiSelect, 2, personalid, tooltip.X, tooltip.Y);
                             hld.Title = Lang.ChangLanguage("PayRoll.CommentOnSchedule", "شرح زمانبندی به تاریخ") + " :"+ dayname;
                             hld.ShowDialog();
-                            if (!hld.Flag)
-                            {
-                                dtMultiSelect.Remove(dayclick.Date);
-                            }
 
                             if (hld.Flag)
                             {
@@ -550,6 +546,10 @@ namespace Standard.Class
                                 {
                                     MessageBox.Show(ex.Message + " خطا در ورود اطلاعات زمانبندی");
                                 }
+                            }
+                            else
+                            {
+                                dtMultiSelect.Remove(dayclick.Date);
                             }
                         }
                         
