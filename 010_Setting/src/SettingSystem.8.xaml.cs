@@ -673,7 +673,6 @@ namespace Setting
             else
             {
                 txtAbsentEfficencyMinute.Text = "00:00";
-                rdoAbsentEfficency.IsChecked = rdoAbsentEfficency.IsChecked == true;
             }
         }
         /// <summary>
