@@ -329,19 +329,16 @@ namespace DataBase.GetFromDatabase
                 IEnumerable<Installment> lstInsAll;
                 using (AccountingDataContextDataContext dbcon = new DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
+                    // This lists deleted plans that are not themselves edit copies, meaning an
+                    // edit id of 0 or null.
+                    lstInsAll = (from w in dbcon.Installments
+                        where (w.Installment_Recycle == true) && ((w.Installment_EditID == 0) || (w.Installment_EditID == null))
+                        select w).ToList<Installment>();
                     if ((lstNoAccessCustomerID != null) && !ShowNoAccessOption)
                     {
-                        // This lists deleted plans that are not themselves edit copies, meaning an
-                        // edit id of 0 or null.
-                        lstInsAll = from w in dbcon.Installments.Where<Installment>(i => (i.Installment_Recycle == true) && ((i.Installment_EditID == 0) || (i.Installment_EditID == null))).ToList<Installment>()
+                        lstInsAll = from w in lstInsAll
                             where !lstNoAccessCustomerID.Contains(w.Installment_CustomerID ?? 0)
                             select w;
-                    }
-                    else
-                    {
-                        lstInsAll = (from w in dbcon.Installments
-                            where (w.Installment_Recycle == true) && ((w.Installment_EditID == 0) || (w.Installment_EditID == null))
-                            select w).ToList<Installment>();
                     }
                     List<Installment> lstInsRecy;
                     if (dtpStart.HasValue && dtpEnd.HasValue)
@@ -516,17 +513,14 @@ namespace DataBase.GetFromDatabase
                     System.Collections.Generic.List<csInstalment> lstfinal = new System.Collections.Generic.List<csInstalment>();
                     // Passing null for the restricted customer list means no customer is hidden
                     // from the edit search.
+                    lstInsAll = dbcon.Installments.Where<Installment>(w => (w.Installment_Recycle == false) || (w.Installment_Recycle == null)).ToList<Installment>();
+                    lstfac = dbcon.Factors.Where<Factor>(w => (w.Factor_ReferID == 40) && ((w.Factor_Recycle == false) || (w.Factor_Recycle == null))).ToList<Factor>();
                     if (lstNoAccessCustomerID != null)
                     {
-                        lstInsAll = dbcon.Installments.Where<Installment>(w => (w.Installment_Recycle == false) || (w.Installment_Recycle == null)).AsEnumerable().Where<Installment>(w => !lstNoAccessCustomerID.Contains(w.Installment_CustomerID ?? 0)).ToList<Installment>();
+                        lstInsAll = lstInsAll.Where<Installment>(w => !lstNoAccessCustomerID.Contains(w.Installment_CustomerID ?? 0)).ToList<Installment>();
                         // Invoices are filtered by the same restriction so a hidden customer's
                         // invoice number never appears in a description.
-                        lstfac = dbcon.Factors.Where<Factor>(w => (w.Factor_ReferID == 40) && ((w.Factor_Recycle == false) || (w.Factor_Recycle == null))).AsEnumerable().Where<Factor>(w => !lstNoAccessCustomerID.Contains(w.Factor_CustomerID ?? 0)).ToList<Factor>();
-                    }
-                    else
-                    {
-                        lstInsAll = dbcon.Installments.Where<Installment>(w => (w.Installment_Recycle == false) || (w.Installment_Recycle == null)).ToList<Installment>();
-                        lstfac = dbcon.Factors.Where<Factor>(w => (w.Factor_ReferID == 40) && ((w.Factor_Recycle == false) || (w.Factor_Recycle == null))).ToList<Factor>();
+                        lstfac = lstfac.Where<Factor>(w => !lstNoAccessCustomerID.Contains(w.Factor_CustomerID ?? 0)).ToList<Factor>();
                     }
                     if (txtSearch != "")
                     {
