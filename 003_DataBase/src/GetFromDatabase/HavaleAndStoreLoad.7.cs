@@ -108,22 +108,13 @@ namespace DataBase.GetFromDatabase
                 using (AccountingDataContext.AccountingDataContextDataContext db =
                     new GetContaxt().GetContaxta(1) as AccountingDataContext.AccountingDataContextDataContext)
                 {
-                    List<AccountingDataContext.Havale> lstHavale;
+                    List<AccountingDataContext.Havale> lstHavale = db.Havales.Where(w => w.Havale_Recycle == false || w.Havale_Recycle == null).ToList();
                     // Restricted customers are filtered out, in memory, only when the caller
                     // does not ask to show them. Otherwise every slip is kept, and the name is
                     // masked further down.
                     if (_lstNoAccessCustomer_ID != null && _ShowNoAccess_Option == false)
                     {
-                        lstHavale =
-                            db.Havales.Where(
-                                w =>
-                                    (w.Havale_Recycle == false || w.Havale_Recycle == null)).AsEnumerable().Where(w =>
-                                    (!_lstNoAccessCustomer_ID.Contains(w.Havale_CustomerID ?? 0)))
-                                .ToList();
-                    }
-                    else
-                    {
-                        lstHavale = db.Havales.Where(w => w.Havale_Recycle == false || w.Havale_Recycle == null).ToList();
+                        lstHavale = lstHavale.Where(w => !_lstNoAccessCustomer_ID.Contains(w.Havale_CustomerID ?? 0)).ToList();
                     }
                     // _Query is a System.Linq.Dynamic predicate run in memory after loading.
                     // _Start_Date and _End_Date fill its @0 and @1 placeholders. Only an empty
