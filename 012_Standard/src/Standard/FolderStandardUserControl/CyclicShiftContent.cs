@@ -110,7 +110,8 @@ namespace Standard.FolderStandardUserControl
                     DateTime dtNow = DateTime.Now;
                     // Each picker index selects a fixed reference instant. Only its year position
                     // matters, because convertDT turns it into the start and end of the year that
-                    // contains it. Index 0 is the "choose year" prompt and keeps the current date.
+                    // contains it. Index 0 is the "choose year" prompt and keeps the current date,
+                    // except that an employee's year follows the year of the company default.
                     if (cmbYear.SelectedIndex == 1)
                     {
                         dtNow = DateTime.ParseExact("2017-01-31 14:40:52,531", "yyyy-MM-dd HH:mm:ss,fff", System.Globalization.CultureInfo.InvariantCulture);
@@ -134,6 +135,12 @@ namespace Standard.FolderStandardUserControl
                     else if (cmbYear.SelectedIndex == 6)
                     {
                         dtNow = DateTime.ParseExact("2022-01-31 14:40:52,531", "yyyy-MM-dd HH:mm:ss,fff", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (_PERSONALID != 0)
+                    {
+                        PayRollSetShiftCyclic publicFirst = dbBasic.PayRollSetShiftCyclics.Where(w => w.PERSONALID == 0 && (w.RECYCLED == false || w.RECYCLED == null)).OrderBy(w => w.SETSHIFTCICLIC_DATETIMEIN).FirstOrDefault();
+                        if (publicFirst != null && publicFirst.SETSHIFTCICLIC_DATETIMEIN != null)
+                            dtNow = publicFirst.SETSHIFTCICLIC_DATETIMEIN.Value;
                     }
                     DateTime yearstarts = convertDT.Getyearstarts(dtNow);
                     DateTime yearEnd = convertDT.GetyearEnd(dtNow);
