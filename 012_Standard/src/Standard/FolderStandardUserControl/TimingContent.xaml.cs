@@ -110,14 +110,19 @@ namespace Standard.FolderStandardUserControl
                                     csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.PleaseCheckYourEntryAndExitFirst", "لطفا ورود و خروج اول را بررسی کنید"), "", System.Windows.MessageBoxButton.OK);
                                     return;
                                 }
+                                if (TpTimeEnterq2.Value != null && TpTimeExitq2.Value != null)
+                                {
+                                    cc.TIMINGPUBLIC_ENTER2 = TpTimeEnterq2.Value.Value.TimeOfDay;
+                                    cc.TIMINGPUBLIC_EXIT2 = TpTimeExitq2.Value.Value.TimeOfDay;
+                                }
                                 cc.DATESET = DateTime.Now.Date;
                                 cc.USID = ClassDataBaseAsan7.USID.ToString();
                                 db.PayRollTimingPublics.InsertOnSubmit(cc);
                             }
 
                         }
-                        // The second shift is checked once, outside the date loop, and queued as a
-                        // row of its own.
+                        // The second shift is set on each date's row and checked once, outside the
+                        // date loop.
                         if (TpTimeEnterq2.Value != null && TpTimeExitq2.Value != null)
                         {
                             PayRollTimingPublic cc = new PayRollTimingPublic();
@@ -142,7 +147,6 @@ namespace Standard.FolderStandardUserControl
                             }
                             cc.DATESET = DateTime.Now.Date;
                             cc.USID = ClassDataBaseAsan7.USID.ToString();
-                            db.PayRollTimingPublics.InsertOnSubmit(cc);
                         }
 
                         // A single submit writes all queued rows together.
