@@ -137,7 +137,8 @@ namespace Standard.FolderStandardUserControl
                 {
                     // The table reloads only when the upper amount strictly exceeds the lower one.
                     // Equal amounts, e.g. 5,000 and 5,000, get the warning instead.
-                    if (double.Parse(Txtamontto.Text.Trim()) > double.Parse(Txtamontfrom.Text.Trim()))
+                    double amountFrom;
+                    if (double.TryParse(Txtamontfrom.Text.Trim(), out amountFrom) && double.Parse(Txtamontto.Text.Trim()) > amountFrom)
                     {
                         if (formname == "editprivate")
                         {
@@ -166,7 +167,8 @@ namespace Standard.FolderStandardUserControl
             {
                 // Caps the rate at 99, so 100 becomes 99. Assigning Text raises this handler
                 // again, which then finds 99 and stops.
-                if (double.Parse(Txtpercent.Text) > 99)
+                double percent;
+                if (double.TryParse(Txtpercent.Text, out percent) && percent > 99)
                 {
                     Txtpercent.Text = "99";
                 }
