@@ -224,6 +224,11 @@ namespace Standard
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            if (continueCalculating)
+            {
+                return;
+            }
+            continueCalculating = true;
             port_DataReceived();
             countermt = 1;
             
