@@ -161,6 +161,13 @@ namespace Standard
             else
                 CbDefualt.IsChecked = false;
         }
+        private static void RemoveMonths(params Panel[] grids)
+        {
+            foreach (Panel grid in grids)
+                foreach (UCvacation old in grid.Children.OfType<UCvacation>().ToList())
+                    grid.Children.Remove(old);
+        }
+
         public delegate void NextPrimeDelegate();
 
         private void port_DataReceived()
@@ -209,6 +216,8 @@ namespace Standard
                         Context.PayRollConfigs.InsertOnSubmit(db);
                     }
                     Context.SubmitChanges();
+                    if (cmbYear.SelectedIndex > 0)
+                        yearselect = int.Parse((cmbYear.SelectedItem as ComboBoxItem).Content.ToString());
 
 
 
@@ -260,6 +269,7 @@ namespace Standard
                         // DateTime.Parse reads this "year/1/1" string under the current culture.
                         // It gives a Persian-calendar date only when the thread culture uses that
                         // calendar.
+                        RemoveMonths(FarGrid, OrdGrid, KhorGrid, TirGrid, MordGrid, ShahrivGrid, MehrGrid, AbanGrid, AzarGrid, DeyGrid, BahGrid, EsfGrid);
                         DateTime startingDate = DateTime.Parse(yearnow + "/" + "1" + "/" + "1");
                         UCvacation f1 = new UCvacation(this, startingDate, 31);
                         FarGrid.Children.Add(f1);
