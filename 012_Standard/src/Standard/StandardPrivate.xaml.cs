@@ -49,17 +49,16 @@ namespace Standard
                 if (flagisForlag && _flagTypeEdite)
                 {
                     var qrpcs = context.PayRollLegalStatusPrivates.FirstOrDefault(w => w.LEGALSTATUSPRIVATE_RecycleID == idEdite);
-                    if (qrpcs != null)
+                    if (qrpcs != null && qrpcs.PERSONALID.HasValue)
                     {
-                        // PERSONALID is nullable; .Value throws when the matched record has no
-                        // employee, and nothing in the constructor catches that.
+                        // PERSONALID is nullable; a record with no employee opens no tab.
                         addRowDataGrid(qrpcs.PERSONALID.Value);
                     }
                 }
                 else if (flagisForlag && !_flagTypeEdite)
                 {
                     var qrpcs = context.PayRollLegalStatusPrivates.FirstOrDefault(w => w.ID == idEdite);
-                    if (qrpcs != null)
+                    if (qrpcs != null && qrpcs.PERSONALID.HasValue)
                     {
                         addRowDataGrid(qrpcs.PERSONALID.Value);
                     }
