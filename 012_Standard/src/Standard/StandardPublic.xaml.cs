@@ -405,7 +405,7 @@ namespace Standard
                             TxtMREWARD.Text = legal.LEGALSTATUSPUBLIC_MREWARD == null ? "0" : legal.LEGALSTATUSPUBLIC_MREWARD.Value.ToString("N0");
                             TxtJazb.Text = legal.LEGALSTATUSPUBLIC_EFFICIENCY == null ? "0" : legal.LEGALSTATUSPUBLIC_EFFICIENCY.Value.ToString("N0");
                             TxtBimehBro.Text = legal.LEGALSTATUSPUBLIC_BimehBroWork == null ? "0" : legal.LEGALSTATUSPUBLIC_BimehBroWork.Value.ToString("N0");
-                            TxtAHOUSING.Text = legal.LEGALSTATUSPUBLIC_AHOUSING.Value.ToString("N0");
+                            TxtAHOUSING.Text = legal.LEGALSTATUSPUBLIC_AHOUSING == null ? "0" : legal.LEGALSTATUSPUBLIC_AHOUSING.Value.ToString("N0");
                             TxtInsurance.Text = legal.LEGALSTATUSPUBLIC_Insurance == null ? "0" : legal.LEGALSTATUSPUBLIC_Insurance.Value.ToString("N0");
                             TxtAFOOD.Text = legal.LEGALSTATUSPUBLIC_AFOOD == null ? "0" : legal.LEGALSTATUSPUBLIC_AFOOD.Value.ToString("N0");
                             TxtALUNCH.Text = legal.LEGALSTATUSPUBLIC_ALUNCH == null ? "0" : legal.LEGALSTATUSPUBLIC_ALUNCH.Value.ToString("N0");
@@ -445,8 +445,8 @@ namespace Standard
                             // The stored time is turned to text and parsed back. A value like
                             // 22:00:00 becomes today's date at 22:00, which is all the TimePicker
                             // uses.
-                            TxtSTNSHIFT.Value = DateTime.Parse(legal.LEGALSTATUSPUBLIC_STNSHIFT.Value.ToString());
-                            TxtETNSHIFT.Value = DateTime.Parse(legal.LEGALSTATUSPUBLIC_ETNSHIFT.Value.ToString());
+                            if (legal.LEGALSTATUSPUBLIC_STNSHIFT != null) TxtSTNSHIFT.Value = DateTime.Parse(legal.LEGALSTATUSPUBLIC_STNSHIFT.Value.ToString());
+                            if (legal.LEGALSTATUSPUBLIC_ETNSHIFT != null) TxtETNSHIFT.Value = DateTime.Parse(legal.LEGALSTATUSPUBLIC_ETNSHIFT.Value.ToString());
                             TxtPERSUASIVE.Text = legal.LEGALSTATUSPUBLIC_PERSUASIVE == null ? "0" : legal.LEGALSTATUSPUBLIC_PERSUASIVE.Value.ToString("N0");
                             TxtMADVANCE.Text = legal.LEGALSTATUSPUBLIC_MADVANCE == null ? "0" : legal.LEGALSTATUSPUBLIC_MADVANCE.Value.ToString("N0");
                             TxtBON.Text = legal.LEGALSTATUSPUBLIC_BON == null ? "0" : legal.LEGALSTATUSPUBLIC_BON.Value.ToString("N0");
@@ -815,9 +815,9 @@ namespace Standard
                     TxtMADVANCE.Text = Convert.ToString(queryAll.SETTINGMANAGER_MADVANCE.Value.ToString("N0"));
                     TxtBON.Text = Convert.ToString(queryAll.SETTINGMANAGER_BON.Value.ToString("N0"));
                     TxtTRANSPOTATION.Text = Convert.ToString(queryAll.SETTINGMANAGER_TRANSPORTATION.Value.ToString("N0"));
-                    // TxtMABSENCE is assigned twice. The MEABSENTEEISM value written here is the
+                    // TxtMEABSENTEEISM is assigned twice. The value written here is the
                     // one that stays.
-                    TxtMABSENCE.Text = queryAll.SETTINGMANAGER_MEABSENTEEISM.ToString();
+                    TxtMEABSENTEEISM.Text = queryAll.SETTINGMANAGER_MEABSENTEEISM.ToString();
                     TxtFestiveNum.Text = queryAll.SETTINGMANAGER_FESTIVE_DAY.Value.ToString();
                     TxtYEARSNum.Text = queryAll.SETTINGMANAGER_YEARS_DAY.Value.ToString();
                     TxtFamilyFavorates.Text = Convert.ToString(queryAll.SETTINGMANAGER_FAMILYFAVORATES.Value.ToString("N0"));
