@@ -275,9 +275,12 @@ namespace StandardPayroll
             {
                 using (Gartevel_dbGartevel7 AccountingDB = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
-                    // The row is matched by BILL_ID, which holds the settlement's own ID. If the
-                    // row no longer exists, item is null and the next line throws.
-                    var item = AccountingDB.PayRollClearCycles.Where(w => w.ID == (dtglistpersonal.SelectedItem as PersonalTableNew).BILL_ID).FirstOrDefault();
+                    // The row is matched by BILL_ID, which holds the settlement's own ID. If no
+                    // row is selected or the row no longer exists, nothing is changed.
+                    var selectedRow = dtglistpersonal.SelectedItem as PersonalTableNew;
+                    if (selectedRow == null) return;
+                    var item = AccountingDB.PayRollClearCycles.Where(w => w.ID == selectedRow.BILL_ID).FirstOrDefault();
+                    if (item == null) return;
                     item.CLEARCYCLE_Recycle = true;
                     item.CLEARCYCLE_RecycleDateSet = DateTime.Now;
                     item.CLEARCYCLE_RecycleUSID = ClassDataBaseGartevel7.USID;
@@ -320,12 +323,13 @@ namespace StandardPayroll
 
                 if (passWhere != "" || DatePickerStart.SelectedDateTime != null || DatePickerEnd.SelectedDateTime != null)
                 {
+                    var lstSearch = Source;
                     if (passWhere != "")
-                        Source = Source.AsQueryable().Where(passWhere, TxtNPERSONAL.Text, TxtFAMILY.Text, TxtNAME.Text).ToList();
+                        lstSearch = Source.AsQueryable().Where(passWhere, TxtNPERSONAL.Text, TxtFAMILY.Text, TxtNAME.Text).ToList();
 
                     // A missing start or end date leaves that side of the range open. Records with
                     // null dates fail the comparison whenever that side is set.
-                    var lstFiltered = Source.Where(a => (DatePickerStart.SelectedDateTime == null || a.InCycle_DATETIME >= DatePickerStart.SelectedDateTime)
+                    var lstFiltered = lstSearch.Where(a => (DatePickerStart.SelectedDateTime == null || a.InCycle_DATETIME >= DatePickerStart.SelectedDateTime)
                         && (DatePickerEnd.SelectedDateTime == null || a.OutCycle_DATETIME <= DatePickerEnd.SelectedDateTime)).ToList();
 
                     dtglistpersonal.ItemsSource = null;
