@@ -107,10 +107,11 @@ namespace TranslateLanguage
             {
                 foreach (var item in lstWizardMessage.ItemsSource)
                 {
-                    // This path writes only the English source text. Persian edits are not saved,
+                    // This path writes the English and Persian source texts.
                     // TranslateTable is untouched, and the language-name check is skipped.
                     TextValueTable ss = DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.TextValueTables.Where(p => p.TextValue_id == (item as TranslateLanguage.Classes.csManageLan).TextValueId).FirstOrDefault();
                     ss.TextValue_EnglishTranslateText = (item as TranslateLanguage.Classes.csManageLan).TranslateEnglish;
+                    ss.TextValue_PersianTranslateText = (item as TranslateLanguage.Classes.csManageLan).TranslatePersian;
                 }
 
                 DataBase.ClassDataBaseGartevel7.gartevel_dbGartevel7.SubmitChanges();
