@@ -11,6 +11,7 @@ namespace TranslateLanguage
         public static MessageBoxResult rs = MessageBoxResult.None;
         public static MessageBoxResult Show(string messageBoxText)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox w = new winGartevelMessageBox(messageBoxText);
             // ShowDialog blocks until the window closes, so rs is read only after the dialog ends.
             w.ShowDialog();
@@ -18,18 +19,21 @@ namespace TranslateLanguage
         }
         public static MessageBoxResult Show(string messageBoxText, string caption)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox w = new winGartevelMessageBox(messageBoxText, caption);
             w.ShowDialog();
             return rs;
         }
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox w = new winGartevelMessageBox(messageBoxText, caption, button);
             w.ShowDialog();
             return rs;
         }
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox w = new winGartevelMessageBox(messageBoxText, caption, button, icon);
             w.ShowDialog();
             return rs;
