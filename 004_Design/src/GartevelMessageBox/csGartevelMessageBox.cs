@@ -8,30 +8,34 @@ namespace Design.GartevelMessageBox
     public static class csGartevelMessageBox
     {
         /// <summary>
-        /// Every overload returns this value once the window closes. Nothing here resets it between
-        /// calls, so a value from an earlier box stays unless the window sets a new one.
+        /// Every overload resets this value to None and returns it once the window closes, so a box
+        /// closed without a button gives None.
         /// </summary>
         public static MessageBoxResult rs = MessageBoxResult.None;
         public static MessageBoxResult Show(string messageBoxText)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox win = new winGartevelMessageBox(messageBoxText);
             win.ShowDialog();
             return rs;
         }
         public static MessageBoxResult Show(string messageBoxText, string caption)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox win = new winGartevelMessageBox(messageBoxText, caption);
             win.ShowDialog();
             return rs;
         }
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox win = new winGartevelMessageBox(messageBoxText, caption, button);
             win.ShowDialog();
             return rs;
         }
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
         {
+            rs = MessageBoxResult.None;
             winGartevelMessageBox win = new winGartevelMessageBox(messageBoxText, caption, button, icon);
             win.ShowDialog();
             return rs;

@@ -146,8 +146,8 @@ namespace Design.GartevelMessageBox
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
             // The answer goes to a field shared through csGartevelMessageBox for the caller to
-            // read after the dialog closes. Closing without a button leaves it at its previous
-            // value.
+            // read after the dialog closes. Closing without a button leaves it at None, as Show
+            // set it.
             csGartevelMessageBox.rs = MessageBoxResult.OK;
             this.Close();
         }
