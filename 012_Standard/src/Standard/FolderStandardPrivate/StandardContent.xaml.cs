@@ -611,7 +611,7 @@ namespace Standard.FolderStandardPrivate
                     TxtAPLEAVE.Text = longcomManage.LEGALSTATUSPUBLIC_APLEAVE.ToString();
                     TxtMREWARD.Text = longcomManage.LEGALSTATUSPUBLIC_MREWARD.Value.ToString("N0");
                     TxtJazb.Text = longcomManage.LEGALSTATUSPUBLIC_EFFICIENCY.Value.ToString("N0");
-                    TxtAHOUSING.Text = longcomManage.LEGALSTATUSPUBLIC_AHOUSING.Value.ToString("N0");
+                    TxtAHOUSING.Text = longcomManage.LEGALSTATUSPUBLIC_AHOUSING == null ? "0" : longcomManage.LEGALSTATUSPUBLIC_AHOUSING.Value.ToString("N0");
                     TxtInsurance.Text = longcomManage.LEGALSTATUSPUBLIC_Insurance == null ? "0" : longcomManage.LEGALSTATUSPUBLIC_Insurance.Value.ToString("N0");
                     TxtAFOOD.Text = longcomManage.LEGALSTATUSPUBLIC_AFOOD.Value.ToString("N0");
                     TxtALUNCH.Text = longcomManage.LEGALSTATUSPUBLIC_ALUNCH.Value.ToString("N0");
@@ -621,8 +621,8 @@ namespace Standard.FolderStandardPrivate
                     TxtYEARS.Text = longcomManage.LEGALSTATUSPUBLIC_YEARS.Value.ToString("N0");
                     TxtYEARSTaxPercent.Text = longcomManage.LEGALSTATUSPUBLIC_YearsTaxPercentMonthly == null ? "0" : longcomManage.LEGALSTATUSPUBLIC_YearsTaxPercentMonthly.Value.ToString("N0");
                     TxtAGIFT.Text = longcomManage.LEGALSTATUSPUBLIC_AGIFT == null ? "0" : longcomManage.LEGALSTATUSPUBLIC_AGIFT.Value.ToString("N0");
-                    TxtSTNSHIFT.Value = (DateTime.Parse(longcomManage.LEGALSTATUSPUBLIC_STNSHIFT.Value.ToString()));
-                    TxtETNSHIFT.Value = (DateTime.Parse(longcomManage.LEGALSTATUSPUBLIC_ETNSHIFT.Value.ToString()));
+                    if (longcomManage.LEGALSTATUSPUBLIC_STNSHIFT != null) TxtSTNSHIFT.Value = (DateTime.Parse(longcomManage.LEGALSTATUSPUBLIC_STNSHIFT.Value.ToString()));
+                    if (longcomManage.LEGALSTATUSPUBLIC_ETNSHIFT != null) TxtETNSHIFT.Value = (DateTime.Parse(longcomManage.LEGALSTATUSPUBLIC_ETNSHIFT.Value.ToString()));
                     TxtPERSUASIVE.Text = longcomManage.LEGALSTATUSPUBLIC_PERSUASIVE.Value.ToString("N0");
                     TxtMADVANCE.Text = longcomManage.LEGALSTATUSPUBLIC_MADVANCE.Value.ToString("N0");
                     TxtBON.Text = longcomManage.LEGALSTATUSPUBLIC_BON.Value.ToString("N0");
