@@ -125,7 +125,6 @@ namespace Standard.FolderStandardUserControl
                         // date loop.
                         if (TpTimeEnterq2.Value != null && TpTimeExitq2.Value != null)
                         {
-                            PayRollTimingPublic cc = new PayRollTimingPublic();
                             // The second entry may not come before the first exit, but equal times
                             // pass. For example, a first exit of 12:00 with a second entry of
                             // 12:00 is accepted.
@@ -135,18 +134,11 @@ namespace Standard.FolderStandardUserControl
                                 return;
                             }
                             // The second entry must be strictly earlier than the second exit.
-                            if (TpTimeEnterq2.Value != null && TpTimeExitq2.Value != null && TpTimeEnterq2.Value < TpTimeExitq2.Value)
-                            {
-                                cc.TIMINGPUBLIC_ENTER2 = TpTimeEnterq2.Value.Value.TimeOfDay;
-                                cc.TIMINGPUBLIC_EXIT2 = TpTimeExitq2.Value.Value.TimeOfDay;
-                            }
-                            else
+                            if (TpTimeEnterq2.Value >= TpTimeExitq2.Value)
                             {
                                 csAsanMessageBox.Show(Lang.ChangLanguage("PayRoll.TheFirstEntryShouldLessTheFirstExit", "ورود اول باید کمتر از خروج اول باشد"), "", System.Windows.MessageBoxButton.OK);
                                 return;
                             }
-                            cc.DATESET = DateTime.Now.Date;
-                            cc.USID = ClassDataBaseAsan7.USID.ToString();
                         }
 
                         // A single submit writes all queued rows together.
