@@ -815,9 +815,6 @@ namespace Standard
                     TxtMADVANCE.Text = Convert.ToString(queryAll.SETTINGMANAGER_MADVANCE.Value.ToString("N0"));
                     TxtBON.Text = Convert.ToString(queryAll.SETTINGMANAGER_BON.Value.ToString("N0"));
                     TxtTRANSPOTATION.Text = Convert.ToString(queryAll.SETTINGMANAGER_TRANSPORTATION.Value.ToString("N0"));
-                    // TxtMEABSENTEEISM is assigned twice. The value written here is the
-                    // one that stays.
-                    TxtMEABSENTEEISM.Text = queryAll.SETTINGMANAGER_MEABSENTEEISM.ToString();
                     TxtFestiveNum.Text = queryAll.SETTINGMANAGER_FESTIVE_DAY.Value.ToString();
                     TxtYEARSNum.Text = queryAll.SETTINGMANAGER_YEARS_DAY.Value.ToString();
                     TxtFamilyFavorates.Text = Convert.ToString(queryAll.SETTINGMANAGER_FAMILYFAVORATES.Value.ToString("N0"));
