@@ -295,7 +295,7 @@ namespace StandardPayroll
                     // recycled, with the time and user recorded.
                     AccountingDB.SubmitChanges();
 
-                    lstclearcycle.Where(w => w.ID == (dtglistpersonal.SelectedItem as PersonalTableNew).BILL_ID).FirstOrDefault().CLEARCYCLE_Recycle = true;
+                    lstclearcycle.Where(w => w.ID == selectedRow.BILL_ID).FirstOrDefault().CLEARCYCLE_Recycle = true;
 
                     // Reloading rebuilds Source from the database, so any text or date filters
                     // stop being applied until the user next types or changes a date.
