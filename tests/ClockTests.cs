@@ -35,7 +35,7 @@ namespace AccountingTests
         [Fact]
         public void Unknown_card_save_links_only_the_unlinked_unsaved_punches()
         {
-            string text = File.ReadAllText(Path.Combine(CreateDBTextTests.Folder, "002_Clock", "src", "FolderClockDataGrids", "WinUnkoenEmployee.xaml.cs"));
+            string text = File.ReadAllText(Path.Combine(CreateDBTextTests.Folder, "Clock", "src", "FolderClockDataGrids", "WinUnkoenEmployee.xaml.cs"));
             string save = Regex.Replace(Regex.Match(text, @"void btnSave_Click.*?SubmitChanges", RegexOptions.Singleline).Value, @"\s+", " ");
             Assert.Contains("where d.DEVICE_ISSAVE == false && d.DEVICE_PersonalId == 0 && d.DEVICE_CARDID == CardId", save);
         }

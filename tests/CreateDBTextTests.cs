@@ -17,9 +17,9 @@ namespace AccountingTests
         private static string FindFolder()
         {
             for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-                if (Directory.Exists(Path.Combine(dir.FullName, "004_Design", "CreateDBText")))
+                if (Directory.Exists(Path.Combine(dir.FullName, "Design", "CreateDBText")))
                     return dir.FullName;
-            throw new DirectoryNotFoundException("004_Design/CreateDBText");
+            throw new DirectoryNotFoundException("Design/CreateDBText");
         }
 
         // Reads a data file the way its BULK INSERT does: the format file's fields in order, each
@@ -29,7 +29,7 @@ namespace AccountingTests
         {
             var columns = new AttributeMappingSource().GetModel(typeof(AccountingDataContextDataContext)).GetTable(typeof(T))
                 .RowType.PersistentDataMembers.Where(m => !m.IsAssociation).Select(m => m.MappedName).ToList();
-            string[] fmt = File.ReadAllLines(Path.Combine(Folder, "004_Design", "CreateDBText", formatFile));
+            string[] fmt = File.ReadAllLines(Path.Combine(Folder, "Design", "CreateDBText", formatFile));
             Assert.Equal(columns.Count, int.Parse(fmt[1]));
             var fields = fmt.Skip(2).Where(l => l.Trim() != "").Select(l => Regex.Match(l, @"^(\d+)\s+SQLCHAR\s+0\s+0\s+""([^""]*)""\s+(\d+)\s+(\S+)\s+(\S+)$")).ToList();
             Assert.All(fields, f => Assert.True(f.Success));
@@ -39,7 +39,7 @@ namespace AccountingTests
             string separator = Regex.Unescape(fields[0].Groups[2].Value);
             Assert.All(fields.Take(fields.Count - 1), f => Assert.Equal(separator, Regex.Unescape(f.Groups[2].Value)));
 
-            string text = Encoding.GetEncoding(1256).GetString(File.ReadAllBytes(Path.Combine(Folder, "004_Design", "CreateDBText", dataFile)));
+            string text = Encoding.GetEncoding(1256).GetString(File.ReadAllBytes(Path.Combine(Folder, "Design", "CreateDBText", dataFile)));
             Assert.EndsWith("\r\n", text);
             var rows = new List<Dictionary<string, string>>();
             foreach (string line in text.Substring(0, text.Length - 2).Split(new[] { "\r\n" }, StringSplitOptions.None))
@@ -51,20 +51,20 @@ namespace AccountingTests
             return rows;
         }
 
-        // The .cs files of the numbered parts.
+        // The .cs files of the 14 parts (the folders holding a src folder).
         internal static IEnumerable<string> PartSources()
         {
-            return Directory.GetDirectories(Folder, "0*_*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories));
+            return Directory.GetDirectories(Folder).Where(d => Directory.Exists(Path.Combine(d, "src"))).SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories));
         }
 
-        // The types of these assemblies of the built program (004_Design's output, which the README's
+        // The types of these assemblies of the built program (Design's output, which the README's
         // command builds), less the ones Mono can't load (WPF's).
         internal static List<Type> ProgramTypes(IEnumerable<string> assemblies)
         {
             var types = new List<Type>();
             foreach (string assembly in assemblies)
             {
-                try { types.AddRange(System.Reflection.Assembly.LoadFrom(Path.Combine(Folder, "004_Design", "bin", "Debug", "net48", assembly)).GetTypes()); }
+                try { types.AddRange(System.Reflection.Assembly.LoadFrom(Path.Combine(Folder, "Design", "bin", "Debug", "net48", assembly)).GetTypes()); }
                 catch (System.Reflection.ReflectionTypeLoadException e) { types.AddRange(e.Types.Where(t => t != null)); }
             }
             return types;
@@ -83,7 +83,7 @@ namespace AccountingTests
 
             Assert.All(rows, r => Assert.True(r["Coding_Parent"] == "0" || codes.Contains(long.Parse(r["Coding_Parent"])), r["Coding_Coding"]));
             Assert.All(rows, r => Assert.Equal("0", r["Coding_Recycle"]));
-            var posted = Regex.Matches(Source("003_DataBase/src/CreateDataBase.cs"), @"\b(?:CodeConfig_Coding|Cash_Coding|Bank_Coding|CurrencyUnit_CostCoding) = *(\d+)")
+            var posted = Regex.Matches(Source("DataBase/src/CreateDataBase.cs"), @"\b(?:CodeConfig_Coding|Cash_Coding|Bank_Coding|CurrencyUnit_CostCoding) = *(\d+)")
                 .Cast<Match>().Select(m => long.Parse(m.Groups[1].Value)).Where(c => c > 0).Distinct().ToList();
             Assert.NotEmpty(posted);
             Assert.Empty(posted.Where(c => !codes.Contains(c)));
@@ -101,7 +101,7 @@ namespace AccountingTests
             Assert.All(controls, r => Assert.True(r["Control_Name"] != "" && r["Control_Assembly"] != "" && r["Control_Title"] != ""));
             // The repair's control settings item (ucAutoTarmim.Update_AllControl) writes to these rows
             // without checking that they exist.
-            var repaired = Regex.Matches(Source("004_Design/src/DefinitionsWindows/fld_Settings/fld_Standard/ucAutoTarmim.xaml.cs"),
+            var repaired = Regex.Matches(Source("Design/src/DefinitionsWindows/fld_Settings/fld_Standard/ucAutoTarmim.xaml.cs"),
                 @"var (\w+) = ControlAll\.Where\(q => q\.Control_ID == (\d+)\)\.FirstOrDefault\(\);\s*\1\.").Cast<Match>().Select(m => m.Groups[2].Value).ToList();
             Assert.NotEmpty(repaired);
             Assert.Empty(repaired.Where(id => !controls.Any(r => r["Control_ID"] == id)));
@@ -120,7 +120,7 @@ namespace AccountingTests
         // their last argument) names through a number, an enum member or a constant (also under an
         // (int) or (Int32) cast), or through a variable or field that the class's files give such a
         // value before the call (a compared refer is no id, a number 0 logs nothing); the members'
-        // values read from the built program (004_Design's output, which the README's command builds).
+        // values read from the built program (Design's output, which the README's command builds).
         [Fact]
         public void Every_event_the_code_logs_or_checks_by_name_has_an_event_row()
         {

@@ -20,7 +20,7 @@ namespace AccountingTests
         public void Every_pack_uri_in_the_built_program_names_a_resource_of_its_assemblies()
         {
             string output = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(PackResourceTests).Assembly.Location),
-                "..", "..", "..", "..", "004_Design", "bin", "Debug", "net48"));
+                "..", "..", "..", "..", "Design", "bin", "Debug", "net48"));
             var assemblies = Directory.GetFiles(output).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe")).ToList();
 
             var uris = new SortedSet<string>();

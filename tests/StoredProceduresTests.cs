@@ -11,18 +11,18 @@ using Xunit;
 
 namespace AccountingTests
 {
-    // 004_Design/CreateDBText/sp.sql against the [Function] methods the code calls (parameters,
+    // Design/CreateDBText/sp.sql against the [Function] methods the code calls (parameters,
     // result class columns) and the tables of the AccountingDataContext model.
     public class StoredProceduresTests
     {
-        // Every [Function] of the model and of each data context in the built program (004_Design's
+        // Every [Function] of the model and of each data context in the built program (Design's
         // output, which the README's command builds) that the code calls (".Name(" in a part's source).
         static readonly string Root = CreateDBTextTests.Folder;
         static readonly Lazy<Dictionary<string, MethodInfo>> Called = new Lazy<Dictionary<string, MethodInfo>>(FindCalled);
 
         static Dictionary<string, MethodInfo> FindCalled()
         {
-            string output = Path.Combine(Root, "004_Design", "bin", "Debug", "net48");
+            string output = Path.Combine(Root, "Design", "bin", "Debug", "net48");
             IEnumerable<string> files = Directory.GetFiles(Root, "*.csproj", SearchOption.AllDirectories)
                 .SelectMany(project => new[] { ".dll", ".exe" }.Select(e => Path.GetFileNameWithoutExtension(project) + e))
                 .Where(file => File.Exists(Path.Combine(output, file)));
@@ -38,7 +38,7 @@ namespace AccountingTests
 
         public static IEnumerable<object[]> Names() { return Called.Value.Keys.OrderBy(n => n).Select(n => new object[] { n }); }
 
-        static readonly string SqlPath = Path.Combine(Root, "004_Design", "CreateDBText", "sp.sql");
+        static readonly string SqlPath = Path.Combine(Root, "Design", "CreateDBText", "sp.sql");
         static readonly Lazy<string> Sql = new Lazy<string>(() => File.ReadAllText(SqlPath));
         static readonly Lazy<TSqlFragment> Script = new Lazy<TSqlFragment>(Parse);
         static readonly Lazy<Dictionary<string, HashSet<string>>> Model = new Lazy<Dictionary<string, HashSet<string>>>(ReadModel);
