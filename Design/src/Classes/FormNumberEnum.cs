@@ -2,7 +2,7 @@ namespace Design
 {
     /// <summary>
     /// Form numbers passed to report screens. The order screens open UcReportSearchPishFactor with
-    /// form number 46 (MainWindowsDev.8: order confirmation and order finalization).
+    /// form number 46 (MainWindowsDev.NoteReports: order confirmation and order finalization).
     /// </summary>
     public enum FormNumberEnum
     {

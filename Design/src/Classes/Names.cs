@@ -6,7 +6,7 @@ namespace Design
     /// </summary>
     public static class Names
     {
-        // A key without a group, as MainWindowsDev.8 passes it as a literal.
+        // A key without a group, as MainWindowsDev.NoteReports passes it as a literal.
         public const string OfficesAndOtherLedgerReports = "OfficesAndOtherLedgerReports";
 
         public static class Main

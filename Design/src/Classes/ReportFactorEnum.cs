@@ -1,7 +1,7 @@
 namespace Design
 {
     /// <summary>
-    /// Kind of currency-order list ucSearchCurrencyOrder shows. ListCurrencyOrders is 1: MainWindowsDev.10
+    /// Kind of currency-order list ucSearchCurrencyOrder shows. ListCurrencyOrders is 1: MainWindowsDev.MessagesCurrencyOrders
     /// opens the same "ListCurrencyOrders" screen (title General.AllCurrencyOrders) with 1. No file gives
     /// the value of ListCurrencyOrdersGroupByCustomer: it follows in order, without a value.
     /// </summary>
