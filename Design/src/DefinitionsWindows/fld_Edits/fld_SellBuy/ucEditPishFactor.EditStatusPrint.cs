@@ -20,7 +20,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
 {
     /// <summary>
     /// The members of the pre-invoice / order edit screen that the other pieces call or wire and
-    /// no piece holds: the handlers of the layout built in ucEditPishFactor.7, the grid helpers
+    /// no piece holds: the handlers of the layout built in ucEditPishFactor.Layout, the grid helpers
     /// (UpdateLayoutDataGrid, CalcuteCount, CalcVisitorAmount), the visitor and float-coding
     /// loaders, and the save / status / delete / print actions of the buttons. They follow the
     /// invoice edit screen (ucEditFactor) and the register screens of the same folder tree.
@@ -65,7 +65,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
         /// The Tools menu offers the buy price to orders (46, posted as purchases) and the sale
         /// price and the sale price at average buy price to pre-invoices (33, posted as sales).
         /// The two buy-price based items stay hidden from a user for whom option 420 hides buy
-        /// prices (the rule the row fill of ucEditPishFactor.6 uses).
+        /// prices (the rule the row fill of ucEditPishFactor.ProductFill uses).
         /// </summary>
         private void VisibilityForToolsMenu()
         {
