@@ -7,7 +7,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
     public partial class ucPeople
     {
         /// <summary>
-        /// ucPeople.4.xaml.cs declares the screen's named controls itself and attaches their
+        /// ucPeople.ControlsAndEvents.xaml.cs declares the screen's named controls itself and attaches their
         /// handlers in HookEvents, so the view ucPeople.xaml carries no x:Class. This loads that
         /// view, points each declared control field at the element of the same name, and then
         /// runs HookEvents (before the control enters the visual tree, so its Loaded runs).
