@@ -7,7 +7,7 @@ namespace DataBase.Document
         /// <summary>
         /// Queues one journal line on dbCon; nothing is written until the caller submits the
         /// context. Moved as written from DocumentEngine.4.cs (kept out with the older
-        /// engine); InserJournal (DocumentEngine.2.cs) calls it.
+        /// engine); InserJournal (DocumentEngine.InsertJournal.cs) calls it.
         /// </summary>
         void InsertJournalDetail(JournalDocument _JourDocument, long? _CodingID, string _Description, decimal? _DebtorAmount, decimal? _CreditorAmount, AccountingDataContextDataContext dbCon)
         {
