@@ -13,7 +13,7 @@ namespace DataBase.GetFromDatabase
     /// GetPishFactorNumber and GetFactorNumber(int?) are moved here as written from
     /// GetFactorForLoad.6.cs (the rest of it stays out as another version); their read-only
     /// context is the view context 1. The two grid loaders fill one row per stored line the way the currency
-    /// order loader (GetCurrencyorderLoad.7.cs) fills its rows.
+    /// order loader (GetCurrencyorderLoad.GetCurrencyorder.cs) fills its rows.
     /// </summary>
     public partial class GetFactorForLoad
     {
