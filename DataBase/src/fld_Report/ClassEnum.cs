@@ -12,7 +12,7 @@ namespace DataBase.fld_Report
         /// 9 cash out, 10 discount paid, 5 cash to the bank, 8 paid from the bank, 11 the bank
         /// draft, 20 a received cheque, 21 a customer cheque handed on, 22 an own cheque, 26/27
         /// returned cheques), the miscellaneous bank lines 13/14, 500 the bank line of the bank
-        /// cardex (CreateCardex.7), instalment 45, currency cost 52, currency purchase 51, payroll
+        /// cardex (CreateCardex.BankOpCardex), instalment 45, currency cost 52, currency purchase 51, payroll
         /// slip 54 and personnel loan 57. The currency order and the three settlement documents
         /// have no number in the code: each has its own, used for no other refer (69, 549-551).
         /// </summary>
