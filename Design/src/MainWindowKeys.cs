@@ -1,10 +1,10 @@
 namespace Design
 {
     /// <summary>
-    /// Names of main-window menu entries and their access event ids, which Factor.6 compares with the
+    /// Names of main-window menu entries and their access event ids, which Factor.CellsPrintCustomer compares with the
     /// stored user-access rows (AccessUsers_KeyName, AccessUsers_TabName, AccessUsers_EventID) before it
     /// opens a report or an edit screen. Written nowhere in the shipped files: the names are the ones
-    /// Factor.6 uses, and the ids are those the sibling screens check for the same entries.
+    /// Factor.CellsPrintCustomer uses, and the ids are those the sibling screens check for the same entries.
     /// </summary>
     public static class MainWindow
     {

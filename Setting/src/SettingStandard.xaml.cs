@@ -1,4 +1,4 @@
-// Never shipped: the main window opens it (MainWindowsDev.11.xaml.cs, "RMIPayRollSettingLeagal",
+// Never shipped: the main window opens it (MainWindowsDev.PayRollSettingsCheques.xaml.cs, "RMIPayRollSettingLeagal",
 // "تنظیمات حکم استاندارد مدیر"). Built from that caller, the sibling settings screens and
 // StandardPublic, which fills a new standard legal order from the first PayRollSettingManagers
 // row: this screen edits that row (the manager's standard order values).

@@ -8,7 +8,7 @@ namespace SharedDLL
         /// <summary>
         /// Kind of the document a stock line comes from. The form codes of TypeOfForm give the
         /// purchase (1) and sale (2) invoices and their returns (sale 31, purchase 32). The store
-        /// slips are the refers the serial readers use (ucAllSerialProduct, GetFactorForLoad.7):
+        /// slips are the refers the serial readers use (ucAllSerialProduct, GetFactorForLoad.HavaleAndSerial):
         /// entry 34, exit 35, return from entry 36, return from exit 37, relocation 38 and the
         /// goods a production uses 49.
         /// </summary>

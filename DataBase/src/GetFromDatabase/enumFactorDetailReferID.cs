@@ -3,7 +3,7 @@ namespace DataBase.GetFromDatabase
     /// <summary>
     /// Refer codes of invoice detail rows (FactorDetail_ReferFactoDetailID). The values are the
     /// ones the invoice screens compare with: 42 condition discount, 43 duties, 44 tax rows
-    /// (Factor.4/Factor.5); 45 is the remaining invoice-level calculation row those screens
+    /// (Factor.GridSelectionKeys/Factor.ChecksAndAmount); 45 is the remaining invoice-level calculation row those screens
     /// add to the total as a fixed amount.
     /// </summary>
     public enum enumFactorDetailReferID

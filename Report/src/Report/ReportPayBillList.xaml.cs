@@ -1,5 +1,5 @@
 // Never shipped: the main window opens it (MainWindowsDev.cs, "RMIPayRollReportBillList") and
-// the user-action log shows it for an issued list (ucActionUser.2, case 1676, with the
+// the user-action log shows it for an issued list (ucActionUser.LoadUserPerformance, case 1676, with the
 // constructor ReportBankFile has). Built from those callers and the siblings
 // ReportListBillPrint / ReportBankFile: the list of the pay slips issued for a month.
 using System;

@@ -1,4 +1,4 @@
-// Never shipped: the main window opens it (MainWindowsDev.11.xaml.cs, "RMIPayRollTaxFile",
+// Never shipped: the main window opens it (MainWindowsDev.PayRollSettingsCheques.xaml.cs, "RMIPayRollTaxFile",
 // new ReportTax(true)). Built from its caller and the sibling payroll reports (ReportFile:
 // the same bool flag and month/year boxes; ReportListBillPrint: the pay slips of a month):
 // it lists the tax withheld on each pay slip of the chosen month.

@@ -1,4 +1,4 @@
-// Never shipped: the main window opens it (MainWindowsDev.13.xaml.cs, "ReportMonthlyRemainCustomer",
+// Never shipped: the main window opens it (MainWindowsDev.BackgroundAndStorage.xaml.cs, "ReportMonthlyRemainCustomer",
 // "مانده حساب ماهیانه اشخاص"). Built from that caller and the sibling cardex reports
 // (ucCustomerCardexWithMonthlyRemain: a person's postings with a monthly remain): for every
 // person, the debtor and creditor postings on the person's coding per Persian month and the

@@ -478,7 +478,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         PishFactor_ClearingDate = fa.Factor_ClearingDate, PishFactor_Status = (int)SharedDLL.DocumentEngine.InsertFishFactor.StatusPishFactor.New, PishFactor_Recycle = false
                     }, rows, currencyId, currencyPrice, dtpDate.SelectedDateTime.Value.AddDays(clearingDay));
                 // Currency orders (51) go to the table their number, search, edit and print read,
-                // built as the order edit (ucEditFactor.8) builds them; status 0 is "not delivered".
+                // built as the order edit (ucEditFactor.EditCurrencyOrder) builds them; status 0 is "not delivered".
                 else if (ReferFactor == 51)
                     FactorID = new InsertEditDeleteCurrency().SaveCurrencyOrders(new CurrencyOrder
                     {
