@@ -6,7 +6,7 @@ namespace Report.SQLReport.Classess
     public static class Options
     {
         /// <summary>
-        /// The "do not show purchase price" option; 420 as read in ClassFillMyForm.13.cs.
+        /// The "do not show purchase price" option; 420 as read in ClassFillMyForm.AccountCardexTaraz.cs.
         /// </summary>
         public const int opi_DoNotShowBuyPrice = 420;
     }

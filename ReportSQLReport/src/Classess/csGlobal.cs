@@ -4,7 +4,7 @@
 public static class csGlobal
 {
     /// <summary>
-    /// DontShowBuyPrice is option 420: the other report pieces (ClassFillMyForm.13.cs, the stock
+    /// DontShowBuyPrice is option 420: the other report pieces (ClassFillMyForm.AccountCardexTaraz.cs, the stock
     /// ledger in DataBase) read the "do not show purchase price" option with that number.
     /// </summary>
     public enum option
