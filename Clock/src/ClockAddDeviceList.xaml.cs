@@ -457,7 +457,7 @@ namespace Clock
                 {
                     ClockRecord record = (ClockRecord)_clock.GetRecord();
                     ClassGetDeviceContent item = new ClassGetDeviceContent();
-                    item.CardId = (long)record.ID;
+                    item.CardId = record.ID;
                     item.DatetimeIO = record.DateTime;
                     item.IORecType2 = record.RecType2;
                     item.IsLeaveOfAbsence = record.IsLeaveOfAbsence;

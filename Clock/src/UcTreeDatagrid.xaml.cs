@@ -154,7 +154,7 @@ namespace Clock
                         // true marks the row as one that Save should process.
                         Source.Add(new PersonalTableNew()
                         {
-                            PERSONALID = (int)items.PERSONALID,
+                            PERSONALID = items.PERSONALID,
                             BILL_DATESET = items.DEVICE_DATETIME.Value.Date,
                             TIMINGPRIVATE_EXIT1 = items.DEVICE_Time,
                             TIMINGPRIVATE_DESCRIPTION = (items.PCStuts1),
@@ -815,7 +815,7 @@ namespace Clock
                     {
                         Source.Add(new PersonalTableNew()
                         {
-                            PERSONALID = (int)items.PERSONALID,
+                            PERSONALID = items.PERSONALID,
                             BILL_DATESET = items.DEVICE_DATETIME.Value.Date,
                             TIMINGPRIVATE_EXIT1 = items.DEVICE_Time,
                             TIMINGPRIVATE_DESCRIPTION = (items.PCStuts1),

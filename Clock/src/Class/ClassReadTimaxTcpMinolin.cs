@@ -229,7 +229,7 @@ namespace Clock.Class
                 /// کد
                 GetData.personaCode = SearchPersonnel.PERSONAL_NPERSSONAL;
                 ///ای دی
-                GetData.PersonalId = (int)SearchPersonnel.PERSONALID;
+                GetData.PersonalId = SearchPersonnel.PERSONALID;
                 GetData.stutus = false;
             }
             else                        /// در صورت یافت نشدن کارت شرح داده شود 

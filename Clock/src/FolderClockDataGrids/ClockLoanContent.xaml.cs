@@ -198,7 +198,7 @@ namespace Clock.FolderClockDataGrids
         /// </summary>
         private decimal GetIDCode()
         {
-            decimal refmaster = (decimal)1;
+            decimal refmaster = 1;
             try
             {
 
@@ -210,10 +210,10 @@ namespace Clock.FolderClockDataGrids
                         // A null IDCode in the list makes .Value throw, which the catch turns into
                         // the fallback of 1.
                         refmaster = mataStiff.OrderByDescending(o => o.Value).First().Value;
-                        refmaster += (decimal)1;
+                        refmaster += 1;
                     }
                     else
-                        refmaster = (decimal)1;
+                        refmaster = 1;
                 }
 
             }

@@ -157,7 +157,7 @@ namespace Clock.FolderClockDataGrids
 
 
                     //این مرج است
-                    var lst3 = dQ1.Join(Q2, one => one.DEVICE_PersonalId, two => (int?)two.PERSONALID, (one, two) => new
+                    var lst3 = dQ1.Join(Q2, one => one.DEVICE_PersonalId, two => two.PERSONALID, (one, two) => new
                     { one.DEVICE_DATETIME, one.DEVICE_CARDID, one.DEVICE_stutus, one.DEVICE_Time, one.DEVICE_TYPEREC1, one.DEVICE_TYPEREC2, one.DEVICE_ID, two.PERSONALID, two.PERSONAL_NAME, two.PERSONAL_NPERSSONAL, two.PERSONAL_FAMILY });
 
 
@@ -208,7 +208,7 @@ namespace Clock.FolderClockDataGrids
                                 {
                                     // TotalHours gives fractional hours, so 23h30m counts as
                                     // greater than 23 and restarts the pairing.
-                                    TimeSpan A1 = ((TimeSpan)(dPerson[u].InCycle_DATETIME.Value - dPerson[u - 1].InCycle_DATETIME.Value));
+                                    TimeSpan A1 = dPerson[u].InCycle_DATETIME.Value - dPerson[u - 1].InCycle_DATETIME.Value;
                                     Double Cal = A1.TotalHours;
                                     if (Cal > 23)
                                     {
@@ -1024,7 +1024,7 @@ namespace Clock.FolderClockDataGrids
                             {
                                 // Uses the same 23-hour gap rule as in loadpersons, so a manual
                                 // edit labels rows the same way a fresh load would.
-                                TimeSpan A1 = ((TimeSpan)(dPerson[u].InCycle_DATETIME.Value - dPerson[u - 1].InCycle_DATETIME.Value));
+                                TimeSpan A1 = dPerson[u].InCycle_DATETIME.Value - dPerson[u - 1].InCycle_DATETIME.Value;
                                 Double Cal = A1.TotalHours;
                                 if (Cal > 23)
                                 {

@@ -517,7 +517,7 @@ namespace Clock.FolderClockDataGrids
             // Skips text changes raised while the window is still loading, before the user has
             // typed anything.
             if (!this.IsLoaded) return;
-            validout = ((MaskedTextBox.Control.MaskedTextBox)txtmaskout).IsTextValid();
+            validout = txtmaskout.IsTextValid();
 
             txtmaskout.Foreground = (validout == true) ?
                          System.Windows.Media.Brushes.Green : System.Windows.Media.Brushes.Red;
@@ -545,7 +545,7 @@ namespace Clock.FolderClockDataGrids
         {
             if (!this.IsLoaded) return;
 
-            validin = ((MaskedTextBox.Control.MaskedTextBox)txtmaskin).IsTextValid();
+            validin = txtmaskin.IsTextValid();
 
             txtmaskin.Foreground = (validin == true) ?
                           System.Windows.Media.Brushes.Green : System.Windows.Media.Brushes.Red;
