@@ -391,7 +391,7 @@ namespace DataBase
             // The context is built on the caller's open connection and replaces any earlier value
             // of FileAttachDataBaseGartevel. The connection belongs to the caller and is not
             // closed here.
-            FileAttachDataBaseGartevel = new Gartevel_dbAttachmentDataContext((System.Data.IDbConnection)_ConnectionAttach);
+            FileAttachDataBaseGartevel = new Gartevel_dbAttachmentDataContext(_ConnectionAttach);
             // InsertAllOnSubmit only queues the rows. Nothing reaches the database until
             // SubmitChanges. Refer_ID is set explicitly on every row, so the stored numbers match
             // the ones in this method.

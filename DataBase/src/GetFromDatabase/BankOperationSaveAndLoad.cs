@@ -150,9 +150,9 @@ namespace DataBase.GetFromDatabase
                         Query = from c in dbCon.Checks
                                 where
                                     ((c.Check_Recycle == false || c.Check_Recycle == null || c.Check_Recycle == true) &&
-                                     c.Check_EditID == (int?)c.Check_ID) ||
+                                     c.Check_EditID == c.Check_ID) ||
                                     ((c.Check_Recycle == false || c.Check_Recycle == null) &&
-                                     !dbCon.Checks.Any(a => a.Check_EditID == (int?)c.Check_ID))
+                                     !dbCon.Checks.Any(a => a.Check_EditID == c.Check_ID))
                                 select c;
                     }
                     else

@@ -62,7 +62,7 @@ namespace DataBase.GetFromDatabase
                 using (var db = new GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     return (from c in db.Checks
-                            join p in db.CheckPerformances on (int?)c.Check_ID equals p.CheckPerformance_CheckID
+                            join p in db.CheckPerformances on c.Check_ID equals p.CheckPerformance_CheckID
                             where p.CheckPerformance_ID == db.CheckPerformances.Where(w => w.CheckPerformance_CheckID == c.Check_ID && (w.CheckPerformance_Recycle == null || w.CheckPerformance_Recycle == false)).Max(m => (int?)m.CheckPerformance_ID)
                                   && c.Check_ReferID == referId
                                   && (c.Check_Recycle == null || c.Check_Recycle == false)
@@ -108,7 +108,7 @@ namespace DataBase.GetFromDatabase
                 using (var db = new GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     return (from c in db.Checks
-                            join p in db.CheckPerformances on (int?)c.Check_ID equals p.CheckPerformance_CheckID
+                            join p in db.CheckPerformances on c.Check_ID equals p.CheckPerformance_CheckID
                             where p.CheckPerformance_ID == db.CheckPerformances.Where(w => w.CheckPerformance_CheckID == c.Check_ID && (w.CheckPerformance_Recycle == null || w.CheckPerformance_Recycle == false)).Max(m => (int?)m.CheckPerformance_ID)
                                   && c.Check_ID == checkId
                             select p.CheckPerformance_AccountingDocID).FirstOrDefault();

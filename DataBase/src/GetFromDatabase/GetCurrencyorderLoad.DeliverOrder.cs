@@ -122,7 +122,7 @@ namespace DataBase.GetFromDatabase
                                                                           FactorDetail_Count = neworder.Sum(s => s.Sum(m => m.DeliverDetail_Fee ?? 0)),
                                                                           FactorDetail_Price = d.CurrencyOrderDetail_Count??0,
 
-                                                                          FactorDetail_TotalAmount = (decimal)neworder.Sum(s => s.Sum(m => (m.DeliverDetail_Fee ?? 0) * (m.DeliverDetail_price ?? 0))),
+                                                                          FactorDetail_TotalAmount = neworder.Sum(s => s.Sum(m => (m.DeliverDetail_Fee ?? 0) * (m.DeliverDetail_price ?? 0))),
                                                                           FactorDetail_GoesUnit = d.UnitGoesID,
                                                                           FactorDetail_UnitID = d.UnitGoesID,
 
@@ -206,7 +206,7 @@ namespace DataBase.GetFromDatabase
                                                           FactorDetail_Count = d.Count,
 
                                                           FactorDetail_Price = d.price??0,
-                                                          FactorDetail_TotalAmount = (decimal)(d.price ?? 0),
+                                                          FactorDetail_TotalAmount = d.price ?? 0,
                                                           FactorDetail_GoesUnit = d.unitGoesID,
                                                           FactorDetail_UnitID = d.unitGoesID,
 
@@ -267,7 +267,7 @@ namespace DataBase.GetFromDatabase
                 using (var dbCon = getContaxt.GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     // The nullable Max is cast to decimal, with 0 used when there are no rows.
-                    decimal Max = (decimal)(dbCon.Factors.Where(w => w.Factor_ReferID == 1 || w.Factor_ReferID == 51 && (w.Factor_Recycle == false || w.Factor_Recycle == null)).Max(m => m.Factor_FactorNum) ?? 0);
+                    decimal Max = dbCon.Factors.Where(w => w.Factor_ReferID == 1 || w.Factor_ReferID == 51 && (w.Factor_Recycle == false || w.Factor_Recycle == null)).Max(m => m.Factor_FactorNum) ?? 0;
                     // The next invoice number is the largest stored number plus 1, or 1 when no
                     // invoices match.
                     return Max + 1;

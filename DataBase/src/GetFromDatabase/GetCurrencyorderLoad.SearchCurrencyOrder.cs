@@ -57,7 +57,7 @@ namespace DataBase.GetFromDatabase
                 // This is a left join, so an order with no tax rows still appears, with SumTaxDues
                 // left null rather than 0.
                 lsSearchCurrencyOrder = (from f in lsorder
-                                         join subgj in dbquery on (int?)f.CurrencyOrder_ID equals subgj.currencyOrderID into jg
+                                         join subgj in dbquery on f.CurrencyOrder_ID equals subgj.currencyOrderID into jg
                                          from subgj in jg.DefaultIfEmpty()
                                          select new ClassFactor
                                          {

@@ -24,7 +24,7 @@ namespace DataBase.GetFromDatabase
                 using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
                     Product p = (from s in dbCon.SubProductSerials
-                                 join pr in dbCon.Products on s.SubProductSerial_ProductID equals (int?)pr.Product_ID
+                                 join pr in dbCon.Products on s.SubProductSerial_ProductID equals pr.Product_ID
                                  where s.SubProductSerial_Serial == serial && (pr.Product_Recycle == null || pr.Product_Recycle == false)
                                  select pr).FirstOrDefault();
                     if (p == null)

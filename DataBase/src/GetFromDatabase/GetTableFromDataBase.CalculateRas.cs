@@ -285,7 +285,7 @@ namespace DataBase.GetFromDatabase
 
                      for (int i = 0; i < _lstSaveCheck.Count; i++)
                      {
-                         sumOfValue += (decimal)ارز[i] * price[i];
+                         sumOfValue += ارز[i] * price[i];
                          sumOfValue1 += price[i];
                      }
 
@@ -360,7 +360,7 @@ namespace DataBase.GetFromDatabase
 
                     for (int i = 0; i < _lstSaveCheck.Count; i++)
                     {
-                        sumOfValue += (decimal)ارز[i] * price[i];
+                        sumOfValue += ارز[i] * price[i];
                         sumOfValue1 += price[i];
                     }
                     decimal avg = 0;
@@ -424,7 +424,7 @@ namespace DataBase.GetFromDatabase
 
                 for (int i = 0; i < _lstSaveCheck.Count; i++)
                 {
-                    sumOfValue += (decimal)ارز[i] * price[i];
+                    sumOfValue += ارز[i] * price[i];
                     sumOfValue1 += price[i];
                 }
                 decimal avg = 0;

@@ -148,7 +148,7 @@ namespace DataBase.GetFromDatabase
                             lstClassRecivePay =
                                 (from f in tmpLstRecivePayment
                                  join c in dbCon.Customers.Where(x => x.Customer_Recycle == false || x.Customer_Recycle == null)
-                                     on f.RecivePayment_CustomerID equals (int?)c.Customer_ID
+                                     on f.RecivePayment_CustomerID equals c.Customer_ID
                                  select CopyClassRecivePayWihoutChild(f, c)).ToList();
                         }
                         else
@@ -162,7 +162,7 @@ namespace DataBase.GetFromDatabase
                             lstClassRecivePay =
                                 (from f in tmpLstRecivePayment
                                  join c in dbCon.Customers.Where(x => x.Customer_Recycle == false || x.Customer_Recycle == null)
-                                     on f.RecivePayment_CustomerID equals (int?)c.Customer_ID
+                                     on f.RecivePayment_CustomerID equals c.Customer_ID
                                  select CopyClassRecivePayWihoutChild(f, c)).ToList();
                         }
 
@@ -202,7 +202,7 @@ namespace DataBase.GetFromDatabase
                             lstClassRecivePay =
                                 (from f in tmpLstRecivePayment
                                  join c in dbCon.Customers.Where(x => x.Customer_Recycle == false || x.Customer_Recycle == null)
-                                     on f.RecivePayment_CustomerID equals (int?)c.Customer_ID
+                                     on f.RecivePayment_CustomerID equals c.Customer_ID
                                  select CopyClassRecivePayWihoutChild(f, c)).ToList();
 
                         }
@@ -215,7 +215,7 @@ namespace DataBase.GetFromDatabase
                             lstClassRecivePay =
                                 (from f in tmpLstRecivePayment
                                  join c in dbCon.Customers.Where(x => x.Customer_Recycle == false || x.Customer_Recycle == null)
-                                     on f.RecivePayment_CustomerID equals (int?)c.Customer_ID
+                                     on f.RecivePayment_CustomerID equals c.Customer_ID
                                  select CopyClassRecivePayWihoutChild(f, c)).ToList();
 
                         }

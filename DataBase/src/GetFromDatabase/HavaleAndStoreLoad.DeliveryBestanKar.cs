@@ -134,7 +134,7 @@ namespace DataBase.GetFromDatabase
                                 // example, 10 from refer IDs 1 and 32, minus 3 from 2 and 31, plus
                                 // 4 from remittance 35, minus 1 from 34, gives Bedehkar 10, so
                                 // CreditorCount becomes -10.
-                                item.CreditorCount = (decimal)-1 * (from g in _Result0 select g.Bedehkar).FirstOrDefault();
+                                item.CreditorCount = -1 * (from g in _Result0 select g.Bedehkar).FirstOrDefault();
                             }
                         }
                     }
@@ -164,10 +164,10 @@ namespace DataBase.GetFromDatabase
             {
                 using (var db = new GetContaxt().GetContaxta(1) as AccountingDataContext.AccountingDataContextDataContext)
                 {
-                        decimal _MainID = (decimal)db.Havales.Where(
+                        decimal _MainID = db.Havales.Where(
                           w => (w.Havale_Recycle == false || w.Havale_Recycle == null)
                           && w.Havale_isTransfer == true
-                        && w.Havale_FishID == (decimal?)_Fish_Id).Select(s => s.Havale_ID).FirstOrDefault();
+                        && w.Havale_FishID == _Fish_Id).Select(s => s.Havale_ID).FirstOrDefault();
                         // The decimal ID is narrowed to int for the caller.
                         return (int)_MainID;
                 }

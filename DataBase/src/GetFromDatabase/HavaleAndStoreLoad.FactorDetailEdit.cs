@@ -246,7 +246,7 @@ namespace DataBase.GetFromDatabase
                             // no stock show a count of 0.
                             _lstHavale[index].StroePr = db.Storages.Where(w => w.Storage_Receyle == false || w.Storage_Receyle == null)
                            .GroupJoin(db.StoreProductAnbardaris.Where(w => w.StoreProduct_ProductID == _Product_Search.Product_ID),
-                                                    s => (int?)s.Storage_ID, p => p.StoreProduct_StorageID,
+                                                    s => s.Storage_ID, p => p.StoreProduct_StorageID,
                                                     (s, sr) => new { s, sr }).SelectMany(z => z.sr.DefaultIfEmpty(), (s, z) => new ClassFactorDetail.StoreProduct { Count = z.StoreProduct_Count ?? 0, StoreID = s.s.Storage_ID, StoreName = s.s.Storage_Name }).ToList();
                         }
                     }

@@ -64,14 +64,14 @@ namespace DataBase.GetFromDatabase
                                 CountEnetrExit = 0,
                                 RatioSecondTofirst = d.Product.Product_RatioSecondTofirst ?? 1,
                                 RatioThirdToSecond = d.Product.Product_RatioThirdToSecond ?? 1,
-                                Unit = (d.Product.Product_UnitThird != null && d.Product.Product_UnitThird != (int?)0) ? (from s in dbCon.Units where s.Unit_ID == d.Product.Product_UnitThird select s.Unit_Unit).FirstOrDefault() : ((d.Product.Product_UnitSecond != null && d.Product.Product_UnitSecond != (int?)0) ? (from s in dbCon.Units where s.Unit_ID == d.Product.Product_UnitSecond select s.Unit_Unit).FirstOrDefault() : ((d.Product.Product_UnitFirst_ID != null && d.Product.Product_UnitFirst_ID != (int?)0) ? (from s in dbCon.Units where s.Unit_ID == d.Product.Product_UnitFirst_ID select s.Unit_Unit).FirstOrDefault() : Lang.ChangLanguage("Message.Error", "خطا"))),
+                                Unit = (d.Product.Product_UnitThird != null && d.Product.Product_UnitThird != 0) ? (from s in dbCon.Units where s.Unit_ID == d.Product.Product_UnitThird select s.Unit_Unit).FirstOrDefault() : ((d.Product.Product_UnitSecond != null && d.Product.Product_UnitSecond != 0) ? (from s in dbCon.Units where s.Unit_ID == d.Product.Product_UnitSecond select s.Unit_Unit).FirstOrDefault() : ((d.Product.Product_UnitFirst_ID != null && d.Product.Product_UnitFirst_ID != 0) ? (from s in dbCon.Units where s.Unit_ID == d.Product.Product_UnitFirst_ID select s.Unit_Unit).FirstOrDefault() : Lang.ChangLanguage("Message.Error", "خطا"))),
                                 unit1 = d.Product.Product_UnitFirst_ID ?? 0,
                                 unit2 = d.Product.Product_UnitSecond ?? 0,
                                 unit3 = d.Product.Product_UnitThird ?? 0,
                                 StoreName = d.Storage.Storage_Name,
                                 StroePr = (from s in dbCon.Storages
-                                           join p in dbCon.StoreProductAnbardaris.Where(w => w.StoreProduct_ProductID == (int?)d.Product.Product_ID)
-                                           on (int?)s.Storage_ID equals p.StoreProduct_StorageID
+                                           join p in dbCon.StoreProductAnbardaris.Where(w => w.StoreProduct_ProductID == d.Product.Product_ID)
+                                           on s.Storage_ID equals p.StoreProduct_StorageID
                                            into sr
                                            from z in sr.DefaultIfEmpty()
                                            select new csHavaleFactor.StoreProduct

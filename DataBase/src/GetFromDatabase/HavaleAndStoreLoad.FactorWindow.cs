@@ -113,7 +113,7 @@ namespace DataBase.GetFromDatabase
                 {
                     // An invoice that is missing or has no number gives 0, which matches the value
                     // returned on failure.
-                    decimal _number = _AccountingContractor.Factors.Where(w => (int)w.Factor_ID == _FactorDetail_FactorID).Select(s => s.Factor_FactorNum).FirstOrDefault() ?? 0;
+                    decimal _number = _AccountingContractor.Factors.Where(w => w.Factor_ID == _FactorDetail_FactorID).Select(s => s.Factor_FactorNum).FirstOrDefault() ?? 0;
                     return _number;
                 }
 

@@ -60,7 +60,7 @@ namespace DataBase.GetFromDatabase
                             // Only warehouses whose Storage_Receyle is false or null are listed; a
                             // null flag counts as active.
                             lstFactor[i].StroePr = (from s in Contaxt.Storages.Where(w => w.Storage_Receyle == false || w.Storage_Receyle == null)
-                                                    join p in Contaxt.StoreProductAnbardaris.Where(w => w.StoreProduct_ProductID == csproductsearch.Product_ID) on (int?)s.Storage_ID equals p.StoreProduct_StorageID into sr
+                                                    join p in Contaxt.StoreProductAnbardaris.Where(w => w.StoreProduct_ProductID == csproductsearch.Product_ID) on s.Storage_ID equals p.StoreProduct_StorageID into sr
                                                     from z in sr.DefaultIfEmpty()
                                                     select new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail.StoreProduct
                                                     {

@@ -1142,7 +1142,7 @@ namespace DataBase.SaveToDatabase
                         if (row % 2 == 0)
                         {
                             accountingDoc.AccountingDocument_USID = ClassDataBaseAsan7.USID;
-                            accountingDoc.AccountingDocument_ReferID = (int)referID;
+                            accountingDoc.AccountingDocument_ReferID = referID;
                             accountingDoc.AccountingDocument_DocumentType = (DocumentTypeid > 0 ? DocumentTypeid : 1);
                             accountingDoc.AccountingDocument_DateDoc = Date;
                             accountingDoc.AccountingDocument_DateSet = DateSet;
@@ -1412,7 +1412,7 @@ namespace DataBase.SaveToDatabase
 
 
                         accountingDoc.AccountingDocument_USID = ClassDataBaseAsan7.USID;
-                        accountingDoc.AccountingDocument_ReferID = (int)referID;
+                        accountingDoc.AccountingDocument_ReferID = referID;
                         accountingDoc.AccountingDocument_DocumentType = (DocumentTypeid > 0 ? DocumentTypeid : 1);
                         accountingDoc.AccountingDocument_DateDoc = Date;
                         accountingDoc.AccountingDocument_DateSet = DateSet;

@@ -377,7 +377,7 @@ namespace DataBase.SaveToDatabase
                     for (int i = 101; i < 998; i++)
                     {
                         //برای 100های معمولی
-                        if (!dbCon.Customers.Any(a => a.Customer_CustomerCode == (long)i && (a.Customer_Recycle == false || a.Customer_Recycle == null)))
+                        if (!dbCon.Customers.Any(a => a.Customer_CustomerCode == i && (a.Customer_Recycle == false || a.Customer_Recycle == null)))
                         {
                             CustomerCode = i.ToString();
                             ParentNum = "0";
@@ -387,7 +387,7 @@ namespace DataBase.SaveToDatabase
                     if (CustomerCode == "")
                         for (int i = 101001; i < 101999; i++)//برای 1000های جدیدی که باز شده 
                         {
-                            if (!dbCon.Customers.Any(a => a.Customer_CustomerCode == (long)i && (a.Customer_Recycle == false || a.Customer_Recycle == null)))
+                            if (!dbCon.Customers.Any(a => a.Customer_CustomerCode == i && (a.Customer_Recycle == false || a.Customer_Recycle == null)))
                             {
                                 CustomerCode = i.ToString();
                                 ParentNum = "0";
@@ -646,7 +646,7 @@ namespace DataBase.SaveToDatabase
                     lstDeatail.Where(w => w.SelectVisitor != null).Select(v => new VisitorKala()
                     {
                         CodingIDVisitor = v.SelectVisitor.VisitorCoding,
-                        AmountVisitor = ((decimal)v.FactorDetail_VisitorAmount)
+                        AmountVisitor = v.FactorDetail_VisitorAmount
                     }).ToList();
                 // A header visitor, when set, is added as one more commission line at the factor
                 // level. This assumes that visitor and its customer both exist.

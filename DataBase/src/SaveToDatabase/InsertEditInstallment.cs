@@ -610,7 +610,7 @@ namespace DataBase.SaveToDatabase
                                 AccDocument.AccountingDocument_Recycle = false;
 
                                 SharedDLL.DocumentEngine.DocumentEngin1 documentEngin1 = new SharedDLL.DocumentEngine.DocumentEngin1();
-                                idCodePay = documentEngin1.DifferenceInstallment(AccDocument, sanadAdd, (long?)(Update.Customer.Customer_Coding) ?? 0, Update.Installment_ID, DateTime.Now, "بابت تسویه قسط شماره " + Update.Installment_FishID.Value.ToString("#.##"), dbCon, null, null);
+                                idCodePay = documentEngin1.DifferenceInstallment(AccDocument, sanadAdd, Update.Customer.Customer_Coding ?? 0, Update.Installment_ID, DateTime.Now, "بابت تسویه قسط شماره " + Update.Installment_FishID.Value.ToString("#.##"), dbCon, null, null);
 
                                 csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccountingDocumentNumberForPayment", "شماره سند حسابداری بابت اختلاف قسط") + "  " + idCodePay.ToString("#.##") + Lang.ChangLanguage("Message.Is", "می باشد"), Lang.ChangLanguage("Header.Message", "پیام"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                             }

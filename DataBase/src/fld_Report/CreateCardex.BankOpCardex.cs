@@ -36,7 +36,7 @@ namespace DataBase.fld_Report
                                 w.BankOperationDetail_ReferID == 13 ||
                                 w.BankOperationDetail_ReferID == 14) &&
                                  w.BankOperationDetail_CustomerID == CustomerID),
-                    b => (int?)b.BankOperation_ID, bd => bd.BankOperationDetail_BankOperationID, (b, bd) => new
+                    b => b.BankOperation_ID, bd => bd.BankOperationDetail_BankOperationID, (b, bd) => new
                     {
                      BankOperation_ID=b.BankOperation_ID,
                      BankOperation_Date=b.BankOperation_Date,

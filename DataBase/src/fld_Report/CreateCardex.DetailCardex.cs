@@ -49,7 +49,7 @@ namespace DataBase.fld_Report
                 {
                     // With no end date, the bound is the latest document date plus 100 years. If
                     // there are no documents at all, it is the current time plus 100 years.
-                    DateTime? max = ClassDataBaseGartevel7.gartevel_dbGartevel7.AccountingDocuments.Max(m => (DateTime?)m.AccountingDocument_DateDoc);
+                    DateTime? max = ClassDataBaseGartevel7.gartevel_dbGartevel7.AccountingDocuments.Max(m => m.AccountingDocument_DateDoc);
                     EndDate = max.HasValue ? max.Value.AddYears(100) : DateTime.Now.AddYears(100);
                 }
                 #endregion ------------------------------------------

@@ -306,7 +306,7 @@ namespace DataBase.fld_Report
 
                             // Rounded to a whole amount only for the first unit; the second-unit
                             // result keeps its fractions.
-                            AmountProduct = Math.Round(FeeFirst * (decimal)C);
+                            AmountProduct = Math.Round(FeeFirst * C);
                         }
                     }
 

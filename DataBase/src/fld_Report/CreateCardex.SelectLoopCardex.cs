@@ -21,7 +21,7 @@ namespace DataBase.fld_Report
             row.Count = detail.FactorDetail_Count;
             row.fee = detail.FactorDetail_FeeAmount;
             row.TotalAmount = detail.FactorDetail_TotalAmount;
-            row.DiscountPer = (double?)(detail.FactorDetail_DiscountPercent1 + detail.FactorDetail_DiscountPercent12);
+            row.DiscountPer = detail.FactorDetail_DiscountPercent1 + detail.FactorDetail_DiscountPercent12;
             row.DiscountAmount = detail.FactorDetail_DiscountAmount1 + detail.FactorDetail_DiscountAmount12;
             row.Number = detail.Factor != null ? detail.Factor.Factor_FactorNum : null;
             return row;

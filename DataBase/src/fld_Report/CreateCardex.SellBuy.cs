@@ -25,7 +25,7 @@ namespace DataBase.fld_Report
                             from f in ClassDataBaseAsan7.asan_dbAsan7.Factors
                                 .Where(w => w.Factor_CustomerID == CustomerID && (w.Factor_Recycle == false || w.Factor_Recycle == null) && (w.Factor_FactorDate >= startDate && w.Factor_FactorDate <= endDate) && (w.Factor_ReferID == 1 || w.Factor_ReferID == 2 || w.Factor_ReferID == 31 || w.Factor_ReferID == 32))
                             join fd in ClassDataBaseAsan7.asan_dbAsan7.FactorDetails
-                            on (int?)f.Factor_ID equals fd.FactorDetail_FactorID into cc
+                            on f.Factor_ID equals fd.FactorDetail_FactorID into cc
                             from gj in cc.DefaultIfEmpty()
                             select new
                             {

@@ -269,8 +269,8 @@ namespace DataBase.fld_Report
                     Customerid = b.Key,
                     CustomerName = b.First().CustomerName,
                     CustomerCode = b.First().CustomerCode,
-                    Benefit = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit > (decimal)0).Sum(s => s.Benefit),
-                    Loss = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit < (decimal)0).Sum(s => s.Benefit),
+                    Benefit = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit > 0).Sum(s => s.Benefit),
+                    Loss = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit < 0).Sum(s => s.Benefit),
                     NetAmount = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date).Sum(s => s.Benefit),
                     lstChilds = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date).ToList()
                 }).ToList();
@@ -384,8 +384,8 @@ namespace DataBase.fld_Report
                     Customerid = b.Key,
                     CustomerName = b.First().CustomerName,
                     CustomerCode = b.First().CustomerCode,
-                    Benefit = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit > (decimal)0).Sum(s => s.Benefit),
-                    Loss = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit < (decimal)0).Sum(s => s.Benefit),
+                    Benefit = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit > 0).Sum(s => s.Benefit),
+                    Loss = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date && w.Benefit < 0).Sum(s => s.Benefit),
                     NetAmount = b.Where(w => w.FactorDate.Date >= (StartDate ?? new DateTime(1800, 1, 1)).Date).Sum(s => s.Benefit),
                     VisitorID = b.First().VisitorID,
                     VisitorName = b.First().VisitorName,

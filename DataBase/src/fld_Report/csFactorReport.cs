@@ -91,15 +91,15 @@ namespace DataBase.fld_Report
                     }
                     // Detail rows whose product type is 43 are duty lines themselves; the per-row
                     // duty amounts of all rows are added on top for the overall duty.
-                    this.Avarez = Factor.FactorDetails.Where(w => w.Product.Product_Type == 43).Sum(s => (decimal?)s.FactorDetail_TotalAmount) ?? 0;
-                    this.AvarezKol = this.Avarez + (Factor.FactorDetails.Sum(s => (decimal?)s.FactorDetail_DuesAmount) ?? 0);
+                    this.Avarez = Factor.FactorDetails.Where(w => w.Product.Product_Type == 43).Sum(s => s.FactorDetail_TotalAmount) ?? 0;
+                    this.AvarezKol = this.Avarez + (Factor.FactorDetails.Sum(s => s.FactorDetail_DuesAmount) ?? 0);
                     // Same split as duties, using product type 44 for tax lines and the per-row
                     // tax amounts.
-                    this.Maliat = Factor.FactorDetails.Where(w => w.Product.Product_Type == 44).Sum(s => (decimal?)s.FactorDetail_TotalAmount) ?? 0;
-                    this.MaliyatKol = this.Maliat + (Factor.FactorDetails.Sum(s => (decimal?)s.FactorDetail_TaxAmount) ?? 0);
+                    this.Maliat = Factor.FactorDetails.Where(w => w.Product.Product_Type == 44).Sum(s => s.FactorDetail_TotalAmount) ?? 0;
+                    this.MaliyatKol = this.Maliat + (Factor.FactorDetails.Sum(s => s.FactorDetail_TaxAmount) ?? 0);
                     // Discount rows may be stored as negatives, so the absolute value of their sum
                     // is taken; a sum of -500 gives 500.
-                    this.Takhfif = Math.Abs(Factor.FactorDetails.Where(w => w.Product.Product_Type == 42).Sum(s => (decimal?)s.FactorDetail_TotalAmount) ?? 0);
+                    this.Takhfif = Math.Abs(Factor.FactorDetails.Where(w => w.Product.Product_Type == 42).Sum(s => s.FactorDetail_TotalAmount) ?? 0);
                     // Both per-row discount amounts are summed with nulls as zero, and only the
                     // combined total is made positive.
                     this.TakhfifKol = this.Takhfif + Math.Abs(Factor.FactorDetails.Sum(s => (s.FactorDetail_DiscountAmount1 ?? 0) + (s.FactorDetail_DiscountAmount12 ?? 0)));
@@ -118,7 +118,7 @@ namespace DataBase.fld_Report
                         var Days = (Factor.Factor_ClearingDate.Value.Subtract(Factor.Factor_FactorDate.Value));
                         // Whole days only; a settlement date ten days and some hours after the
                         // invoice date gives 10.
-                        this.RoozeTasviye =(int)Days.Days;
+                        this.RoozeTasviye = Days.Days;
                     }
                     var clsCardex = new CreateCardex();
                     // The balance before this invoice is taken as of the invoice date for the
