@@ -45,7 +45,7 @@ namespace Design
                 // button to its list entry.
                 listItem.Tagobj = CountObjectform;
                 listItem.userId = ClassDataBaseAsan7.USID;
-                listItem.obj = myobject as UserControl;
+                listItem.obj = myobject;
 
                 objectListsnew.Add(listItem);
 

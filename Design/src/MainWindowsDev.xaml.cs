@@ -597,9 +597,9 @@ namespace Design
                 {
                     for (int i = 1; i < RadRibbonViewTop.Items.Count; i++)
                     {
-                        if ((RadRibbonViewTop.Items[i] as DevExpress.Xpf.Ribbon.RibbonPage).IsVisible && (RadRibbonViewTop.Items[i] as DevExpress.Xpf.Ribbon.RibbonPage).IsEnabled)
+                        if (RadRibbonViewTop.Items[i].IsVisible && RadRibbonViewTop.Items[i].IsEnabled)
                         {
-                            (RadRibbonViewTop.Items[i] as DevExpress.Xpf.Ribbon.RibbonPage).IsSelected = true;
+                            RadRibbonViewTop.Items[i].IsSelected = true;
                             return;
                         }
                     }

@@ -80,7 +80,7 @@ namespace Design.Classes
 			try
 			{
 				decimal reultConvert;
-				if (Text == "") return (decimal)0;
+				if (Text == "") return 0;
 				// Thousands separators are removed before parsing, so "1,250,000" becomes 1250000.
 				// The other converters do not do this and return null for such text.
 				Text = System.Text.RegularExpressions.Regex.Replace(Text, ",", "");

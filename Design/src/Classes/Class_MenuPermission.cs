@@ -38,7 +38,7 @@ namespace Design.Classes
                 // its parent's row in Parent. A page has Parent 0, so 0 marks the root level.
                 // Example: page row 1, its first group row 2 with Parent 1, a button in that group
                 // row 3 with Parent 2.
-                foreach (RibbonPage itemtab in (lstRadRibbontab as RibbonDefaultPageCategory).Pages)
+                foreach (RibbonPage itemtab in lstRadRibbontab.Pages)
                 {
 
                     // The chained assignment advances the shared counter and stores the new value
@@ -46,10 +46,10 @@ namespace Design.Classes
                     lstAllEventAccess.Add(new AllEventAccess
                     {
                         row = row = row + 1,
-                        Content = itemtab as RibbonPage,
-                        Description = (itemtab as RibbonPage).Caption.ToString(),
-                        KeyName = (itemtab as RibbonPage).Name,
-                        TabName = (itemtab as RibbonPage).Name,
+                        Content = itemtab,
+                        Description = itemtab.Caption.ToString(),
+                        KeyName = itemtab.Name,
+                        TabName = itemtab.Name,
                         lstAccess = Createlstaccess(true),
                         SelectedAccess = 0,
                         Parent = 0
@@ -60,7 +60,7 @@ namespace Design.Classes
                     // keep their own counters.
                     rowtab = row;
 
-                    foreach (RibbonPageGroup itemgroup in (itemtab as RibbonPage).Groups)
+                    foreach (RibbonPageGroup itemgroup in itemtab.Groups)
                     {
                         // The foreach already casts each element to RibbonPageGroup, so a null
                         // entry is the only thing this check filters out.
@@ -69,10 +69,10 @@ namespace Design.Classes
                             lstAllEventAccess.Add(new AllEventAccess
                             {
                                 row = row = row + 1,
-                                Content = itemgroup as RibbonPageGroup,
-                                Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption,
-                                KeyName = (itemgroup as RibbonPageGroup).Name,
-                                TabName = (itemtab as RibbonPage).Name,
+                                Content = itemgroup,
+                                Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption,
+                                KeyName = itemgroup.Name,
+                                TabName = itemtab.Name,
                                 lstAccess = Createlstaccess(true),
                                 SelectedAccess = 0,
                                 Parent = rowtab,
@@ -82,7 +82,7 @@ namespace Design.Classes
                             // their own counters (rowsplititem, rowsubitem), so rowgroup stays
                             // unchanged.
                             rowgroup = row;
-                            foreach (IBarItem item in (itemgroup as RibbonPageGroup).Items)
+                            foreach (IBarItem item in itemgroup.Items)
                             {
                                 // The order of these checks matters if one bar item type derives
                                 // from another. Whichever check matches first decides how the item
@@ -93,9 +93,9 @@ namespace Design.Classes
                                     {
                                         row = row = row + 1,
                                         Content = (item as BarSplitButtonItem),
-                                        Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption + "--->" + (item as BarSplitButtonItem).Content,
+                                        Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption + "--->" + (item as BarSplitButtonItem).Content,
                                         KeyName = (item as BarSplitButtonItem).Name,
-                                        TabName = (itemtab as RibbonPage).Name,
+                                        TabName = itemtab.Name,
                                         lstAccess = Createlstaccess(true),
                                         SelectedAccess = 0,
                                         Parent = rowgroup,
@@ -115,9 +115,9 @@ namespace Design.Classes
                                             {
                                                 row = row = row + 1,
                                                 Content = (subitem as BarButtonItem),
-                                                Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption + "--->" + (item as BarSplitButtonItem).Content + "--->" + (subitem as BarButtonItem).Content,
+                                                Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption + "--->" + (item as BarSplitButtonItem).Content + "--->" + (subitem as BarButtonItem).Content,
                                                 KeyName = (subitem as BarButtonItem).Name,
-                                                TabName = (itemtab as RibbonPage).Name,
+                                                TabName = itemtab.Name,
                                                 lstAccess = Createlstaccess(true),
                                                 SelectedAccess = 0,
                                                 Parent = rowsplititem,
@@ -132,9 +132,9 @@ namespace Design.Classes
                                     {
                                         row = row = row + 1,
                                         Content = (item as BarSubItem),
-                                        Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption + "--->" + (item as BarSubItem).Content,
+                                        Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption + "--->" + (item as BarSubItem).Content,
                                         KeyName = (item as BarSubItem).Name,
-                                        TabName = (itemtab as RibbonPage).Name,
+                                        TabName = itemtab.Name,
                                         lstAccess = Createlstaccess(true),
                                         SelectedAccess = 0,
                                         Parent = rowgroup,
@@ -152,9 +152,9 @@ namespace Design.Classes
                                             {
                                                 row = row = row + 1,
                                                 Content = (subitem as BarSubItem),
-                                                Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption + "--->" + (item as BarSubItem).Content + "--->" + (subitem as BarSubItem).Content,
+                                                Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption + "--->" + (item as BarSubItem).Content + "--->" + (subitem as BarSubItem).Content,
                                                 KeyName = (subitem as BarSubItem).Name,
-                                                TabName = (itemtab as RibbonPage).Name,
+                                                TabName = itemtab.Name,
                                                 lstAccess = Createlstaccess(true),
                                                 SelectedAccess = 0,
                                                 Parent = rowsubitem,
@@ -171,9 +171,9 @@ namespace Design.Classes
                                                     {
                                                         row = row = row + 1,
                                                         Content = (subitem2 as BarButtonItem),
-                                                        Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption + "--->" + (item as BarSubItem).Content + "--->" + (subitem as BarSubItem).Content + "--->" + (subitem2 as BarButtonItem).Content,
+                                                        Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption + "--->" + (item as BarSubItem).Content + "--->" + (subitem as BarSubItem).Content + "--->" + (subitem2 as BarButtonItem).Content,
                                                         KeyName = (subitem2 as BarButtonItem).Name,
-                                                        TabName = (itemtab as RibbonPage).Name,
+                                                        TabName = itemtab.Name,
                                                         lstAccess = Createlstaccess(true),
                                                         SelectedAccess = 0,
                                                         Parent = rowsubsubitem,
@@ -187,9 +187,9 @@ namespace Design.Classes
                                             {
                                                 row = row = row + 1,
                                                 Content = (subitem as BarButtonItem),
-                                                Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption + "--->" + (item as BarSubItem).Content + "--->" + (subitem as BarButtonItem).Content,
+                                                Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption + "--->" + (item as BarSubItem).Content + "--->" + (subitem as BarButtonItem).Content,
                                                 KeyName = (subitem as BarButtonItem).Name,
-                                                TabName = (itemtab as RibbonPage).Name,
+                                                TabName = itemtab.Name,
                                                 lstAccess = Createlstaccess(true),
                                                 SelectedAccess = 0,
                                                 Parent = rowsubitem,
@@ -203,9 +203,9 @@ namespace Design.Classes
                                     {
                                         row = row = row + 1,
                                         Content = (item as BarButtonItem),
-                                        Description = (itemtab as RibbonPage).Caption.ToString() + "--->" + (itemgroup as RibbonPageGroup).Caption + "--->" + (item as BarButtonItem).Content,
+                                        Description = itemtab.Caption.ToString() + "--->" + itemgroup.Caption + "--->" + (item as BarButtonItem).Content,
                                         KeyName = (item as BarButtonItem).Name,
-                                        TabName = (itemtab as RibbonPage).Name,
+                                        TabName = itemtab.Name,
                                         lstAccess = Createlstaccess(true),
                                         SelectedAccess = 0,
                                         Parent = rowgroup,

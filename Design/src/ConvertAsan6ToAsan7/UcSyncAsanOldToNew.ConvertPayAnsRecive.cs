@@ -65,7 +65,7 @@ namespace Design.ConvertAsan6ToAsan7
                         AllBank AB = new AllBank();
                         // The old bank code is kept as the new ID and, lacking a real name, also
                         // used as the name text. This keeps the ChkBank = AllBank_ID join valid.
-                        AB.AllBank_ID = (int)idXb;
+                        AB.AllBank_ID = idXb;
                         AB.AllBank_Name = idXb.ToString();
                         DataBase.ClassDataBaseAsan7.asan_dbAsan7.AllBanks.InsertOnSubmit(AB);
                     }

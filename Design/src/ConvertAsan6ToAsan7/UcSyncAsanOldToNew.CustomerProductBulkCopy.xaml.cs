@@ -20,7 +20,7 @@ namespace Design.ConvertAsan6ToAsan7
             // A typed null lets the conditional expressions below produce a nullable date when a
             // customer has no contact row.
             DateTime? dtnull = null;
-            long codingstart = CustomercCoding((long)_codingcoding);
+            long codingstart = CustomercCoding(_codingcoding);
 
             var Jcusphm = (from a in _customerc
                            join h in lstAsan6Phm on a.Code equals h.Code into JPerPhm
@@ -98,7 +98,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         // Level rows are created before the customers, so they take the first
                         // account numbers counted up from codingstart.
-                        CsCovertPersonAsan cs = new CsCovertPersonAsan() { Code = codecu, FullName = "مشتری سطح  " + (i + 1), Name = "", Gender = 0, Group = 1, Parent = parentcustomer, UserId = DataBase.ClassDataBaseAsan7.USID, AccountRemainShoInFactor = true, ParentCoding = (long)_codingcoding, dateset = DateTime.Now, CompanyId = DataBase.ClassDataBaseAsan7.CompanyID, Coding_Recycle = false, Codingperson = codingstart++, CurrencyId = 1 };
+                        CsCovertPersonAsan cs = new CsCovertPersonAsan() { Code = codecu, FullName = "مشتری سطح  " + (i + 1), Name = "", Gender = 0, Group = 1, Parent = parentcustomer, UserId = DataBase.ClassDataBaseAsan7.USID, AccountRemainShoInFactor = true, ParentCoding = _codingcoding, dateset = DateTime.Now, CompanyId = DataBase.ClassDataBaseAsan7.CompanyID, Coding_Recycle = false, Codingperson = codingstart++, CurrencyId = 1 };
 
                         listperson.Add(cs);
                     }
@@ -141,7 +141,7 @@ namespace Design.ConvertAsan6ToAsan7
                                          Tell2 = (a.JPerPhm != null) ? a.JPerPhm.Tell2 : "",
                                          UserId = DataBase.ClassDataBaseAsan7.USID,
                                          AccountRemainShoInFactor = true,
-                                         ParentCoding = (long)_codingcoding,
+                                         ParentCoding = _codingcoding,
                                          dateset = DateTime.Now,
                                          CompanyId = DataBase.ClassDataBaseAsan7.CompanyID,
                                          Coding_Recycle = false,
@@ -184,7 +184,7 @@ namespace Design.ConvertAsan6ToAsan7
                                          Tell2 = (a.JPerPhm != null) ? a.JPerPhm.Tell2 : "",
                                          UserId = DataBase.ClassDataBaseAsan7.USID,
                                          AccountRemainShoInFactor = true,
-                                         ParentCoding = (long)_codingcoding,
+                                         ParentCoding = _codingcoding,
                                          dateset = DateTime.Now,
                                          CompanyId = DataBase.ClassDataBaseAsan7.CompanyID,
                                          Coding_Recycle = false,

@@ -50,7 +50,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 Emp_no = (uint)t1.Emp_no,
                                 ActionDate = t1.ActionDate
                             } into g
-                            join P in lstRoznameDescription6 on (long)g.Key.Emp_no equals (long)P.Emp_no into newtbl_dsc
+                            join P in lstRoznameDescription6 on g.Key.Emp_no equals (long)P.Emp_no into newtbl_dsc
                             select new
                             {
                                 Reciveid = g.Key,

@@ -80,12 +80,12 @@ namespace Design.ConvertAsan6ToAsan7
                 {
                     // A cheque bank that is not yet known is inserted with its number as both ID
                     // and name. For example, bank number 7 becomes AllBank_ID 7 with the name "7".
-                    if (lstAllBank7.Where(p => p.AllBank_ID == (byte)item).FirstOrDefault() == null)
+                    if (lstAllBank7.Where(p => p.AllBank_ID == item).FirstOrDefault() == null)
                     {
                         isadd = true;
                         AccountingDataContext.AllBank objallBank = new AccountingDataContext.AllBank();
-                        objallBank.AllBank_ID = (byte)item;
-                        objallBank.AllBank_Name = (byte)item + "";
+                        objallBank.AllBank_ID = item;
+                        objallBank.AllBank_Name = item + "";
                         DataBase.ClassDataBaseAsan7.asan_dbAsan7.AllBanks.InsertOnSubmit(objallBank);
                     }
                 }
@@ -232,7 +232,7 @@ namespace Design.ConvertAsan6ToAsan7
                         // count, not the document ID.
                         itemAccountingDoc.AccountingDocument_Number = operationcount;
                         itemAccountingDoc.AccountingDocument_ReferID = 3;
-                        itemAccountingDoc.AccountingDocument_IDCode = (decimal)accdocid;
+                        itemAccountingDoc.AccountingDocument_IDCode = accdocid;
                         itemAccountingDoc.AccountingDocument_Recycle = false;
                         itemAccountingDoc.AccountingDocument_DateDoc = item.ActionDate;
                         itemAccountingDoc.AccountingDocument_DateSet = DateTime.Now;
@@ -337,7 +337,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 AccountingDataContext.Check itemCheck = new AccountingDataContext.Check();
                                 // Only the first matching cheque is used, even when the row
                                 // matched several.
-                                itemCheck.Check_AllBankID =(int) item.chkall.FirstOrDefault().IdBank;
+                                itemCheck.Check_AllBankID = item.chkall.FirstOrDefault().IdBank;
                                 itemCheck.Check_ReferID = 20;//20: چک وارده       21: پرداخت شده      22: چک دریافتی
                                 itemCheck.Check_Recycle = false;
                                 itemCheck.Check_RowID = "";
@@ -435,7 +435,7 @@ namespace Design.ConvertAsan6ToAsan7
                         // Receipt documents are numbered by the receipt counter.
                         itemAccountingDoc.AccountingDocument_Number = revicePaymentcount;
                         itemAccountingDoc.AccountingDocument_ReferID = 3;
-                        itemAccountingDoc.AccountingDocument_IDCode = (decimal)revicePaymentcount;
+                        itemAccountingDoc.AccountingDocument_IDCode = revicePaymentcount;
                         itemAccountingDoc.AccountingDocument_Recycle = false;
                         itemAccountingDoc.AccountingDocument_DateDoc = iteminvoice.ArroznameAll.FirstOrDefault().ActionDate;
                         itemAccountingDoc.AccountingDocument_DateSet = DateTime.Now;
@@ -451,7 +451,7 @@ namespace Design.ConvertAsan6ToAsan7
                     objreviceepayment.RecivePayment_CustomerID = iteminvoice.customerid;
                     objreviceepayment.RecivePayment_VisitorID = null;
                     objreviceepayment.RecivePayment_USID = ClassDataBaseAsan7.USID;
-                    objreviceepayment.RecivePayment_FishID = (decimal)accdocid;
+                    objreviceepayment.RecivePayment_FishID = accdocid;
                     objreviceepayment.RecivePayment_AccountDoc_ID = accdocid;
                     objreviceepayment.RecivePayment_Date = iteminvoice.ArroznameAll.FirstOrDefault().ActionDate;
                     objreviceepayment.RecivePayment_ReferID = 3;
@@ -492,7 +492,7 @@ namespace Design.ConvertAsan6ToAsan7
                         // This is numbered by the latest bank operation count.
                         itemAccountingDoc.AccountingDocument_Number = operationcount;
                         itemAccountingDoc.AccountingDocument_ReferID = 11;
-                        itemAccountingDoc.AccountingDocument_IDCode = (decimal)revicePaymentcount;
+                        itemAccountingDoc.AccountingDocument_IDCode = revicePaymentcount;
                         itemAccountingDoc.AccountingDocument_Recycle = false;
                         itemAccountingDoc.AccountingDocument_DateDoc = iteminvoice.ArroznameAll.FirstOrDefault().ActionDate;
                         itemAccountingDoc.AccountingDocument_DateSet = DateTime.Now;
@@ -807,7 +807,7 @@ namespace Design.ConvertAsan6ToAsan7
                         itemAccountingDoc2.AccountingDocument_Number = revicePaymentcount;
                         // Payment documents and records use ReferID 4, while receipts use 3.
                         itemAccountingDoc2.AccountingDocument_ReferID = 4;
-                        itemAccountingDoc2.AccountingDocument_IDCode = (decimal)revicePaymentcount;
+                        itemAccountingDoc2.AccountingDocument_IDCode = revicePaymentcount;
                         itemAccountingDoc2.AccountingDocument_Recycle = false;
                         itemAccountingDoc2.AccountingDocument_DateDoc = iteminvoice.ArroznameAll.FirstOrDefault().ActionDate;
                         itemAccountingDoc2.AccountingDocument_DateSet = DateTime.Now;
@@ -822,7 +822,7 @@ namespace Design.ConvertAsan6ToAsan7
                     objreviceepayment.RecivePayment_CustomerID = iteminvoice.customerid;
                     objreviceepayment.RecivePayment_VisitorID = null;
                     objreviceepayment.RecivePayment_USID = ClassDataBaseAsan7.USID;
-                    objreviceepayment.RecivePayment_FishID = (decimal)accdocid;
+                    objreviceepayment.RecivePayment_FishID = accdocid;
                     objreviceepayment.RecivePayment_AccountDoc_ID = accdocid;
                     objreviceepayment.RecivePayment_Date = iteminvoice.ArroznameAll.FirstOrDefault().ActionDate;
                     objreviceepayment.RecivePayment_ReferID = 4;
@@ -861,7 +861,7 @@ namespace Design.ConvertAsan6ToAsan7
                         itemAccountingDoc = new AccountingDataContext.AccountingDocument();
                         itemAccountingDoc.AccountingDocument_Number = operationcount;
                         itemAccountingDoc.AccountingDocument_ReferID = 8;
-                        itemAccountingDoc.AccountingDocument_IDCode = (decimal)revicePaymentcount;
+                        itemAccountingDoc.AccountingDocument_IDCode = revicePaymentcount;
                         itemAccountingDoc.AccountingDocument_Recycle = false;
                         itemAccountingDoc.AccountingDocument_DateDoc = iteminvoice.ArroznameAll.FirstOrDefault().ActionDate;
                         itemAccountingDoc.AccountingDocument_DateSet = DateTime.Now;

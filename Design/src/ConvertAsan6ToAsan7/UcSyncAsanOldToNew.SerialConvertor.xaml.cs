@@ -126,7 +126,7 @@ namespace Design.ConvertAsan6ToAsan7
                                 // lines with counts 2 and 3 give indexes 0-1 to the first line and
                                 // 2-4 to the second. The cast to decimal lets a fractional count
                                 // compare directly; a count of 2.5 takes indexes 0, 1 and 2.
-                                if (i >= col && i < (decimal)(sum) + s.CountofSerial)
+                                if (i >= col && i < sum + s.CountofSerial)
                                 {
                                     col++;
                                     ProductSerial product = new ProductSerial();
@@ -177,7 +177,7 @@ namespace Design.ConvertAsan6ToAsan7
                             y = col;
                             for (int i = 0; i < lsn.Count; i++)
                             {
-                                if (i >= col && i < (decimal)(y) + s.CountofSerial)
+                                if (i >= col && i < y + s.CountofSerial)
                                 {
                                     col++;
                                     ProductSerial product = new ProductSerial();

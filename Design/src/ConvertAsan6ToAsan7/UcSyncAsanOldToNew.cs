@@ -125,8 +125,8 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdocitems.Add(new DocumentEngine.RowDoc { 
                             AccDocumentID = new int?(accdocmainid),
                             CodingID = c17TaxBuy,
-                            Count = (int?) null,
-                            DebtorAmount = (decimal?) null,
+                            Count = null,
+                            DebtorAmount = null,
                             CreditorAmount = new decimal?(decimal.Parse(DiscountBuyse.Price.ToString())),
                             Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 2) ? ("فاکتور خرید شماره  " + itemall.factorid.Factor) : ("برگشت از فروش شماره " + itemall.factorid.Factor + " ")
                         });
@@ -138,7 +138,7 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdocitems.Add(new DocumentEngine.RowDoc { 
                             AccDocumentID = new int?(accdocmainid),
                             CodingID = c2Seler,
-                            CreditorAmount = (decimal?) null,
+                            CreditorAmount = null,
                             DebtorAmount = new decimal?(decimal.Parse(itemall.d.Sum<Asan.Rozname>(p => p.Price).ToString())),
                             Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 2) ? ("خرید فاکتور شماره " + itemall.factorid.Factor) : ("برگشت از فروش شماره " + itemall.factorid.Factor + " ")
                         });
@@ -148,7 +148,7 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdocitems.Add(new DocumentEngine.RowDoc { 
                             AccDocumentID = new int?(accdocmainid),
                             CodingID = c13DistCostBuy,
-                            CreditorAmount = (decimal?) null,
+                            CreditorAmount = null,
                             DebtorAmount = new decimal?(decimal.Parse(itemall.d.Sum<Asan.Rozname>(p => p.Price).ToString())),
                             Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 2) ? ("خرید فاکتور شماره " + itemall.factorid.Factor) : ("برگشت از فروش شماره " + itemall.factorid.Factor + " ")
                         });
@@ -157,7 +157,7 @@ namespace Design.ConvertAsan6ToAsan7
                         AccDocumentID = new int?(accdocmainid),
                         CodingID = itemall.CustomercodingsL,
                         CreditorAmount = new decimal?(decimal.Parse(itemall.d.Sum<Asan.Rozname>(p => p.Price).ToString())),
-                        DebtorAmount = (decimal?) null,
+                        DebtorAmount = null,
                         Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 2) ? ("خرید فاکتور شماره " + itemall.factorid.Factor) : ("برگشت از فروش شماره " + itemall.factorid.Factor + " ")
                     });
                 }
@@ -170,9 +170,9 @@ namespace Design.ConvertAsan6ToAsan7
                         rowdocitems.Add(new DocumentEngine.RowDoc { 
                             AccDocumentID = new int?(accdocmainid),
                             CodingID = c17TaxBuy,
-                            Count = (int?) null,
+                            Count = null,
                             DebtorAmount = new decimal?(decimal.Parse(DiscountSalese.Price.ToString())),
-                            CreditorAmount = (decimal?) null,
+                            CreditorAmount = null,
                             Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 1) ? ("فاکتور فروش شماره  " + itemall.factorid.Factor) : ("برگشت از خرید شماره " + itemall.factorid.Factor + " ")
                         });
                     }
@@ -185,7 +185,7 @@ namespace Design.ConvertAsan6ToAsan7
                             AccDocumentID = new int?(accdocmainid),
                             CodingID = c3Byer,
                             CreditorAmount = new decimal?(decimal.Parse(itemall.d.Where<Asan.Rozname>(w => !(w.KalaID.ToString().StartsWith("999123"))).Sum<Asan.Rozname>(p => p.Price).ToString())),
-                            DebtorAmount = (decimal?) null,
+                            DebtorAmount = null,
                             Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 1) ? ("فاکتور فروش شماره  " + itemall.factorid.Factor) : ("برگشت از خرید شماره " + itemall.factorid.Factor + " ")
                         });
                     }
@@ -195,14 +195,14 @@ namespace Design.ConvertAsan6ToAsan7
                             AccDocumentID = new int?(accdocmainid),
                             CodingID = c14DistCostSell,
                             CreditorAmount = new decimal?(decimal.Parse(itemall.d.Where<Asan.Rozname>(w => !(w.KalaID.ToString().StartsWith("999123"))).Sum<Asan.Rozname>(p => p.Price).ToString())),
-                            DebtorAmount = (decimal?) null,
+                            DebtorAmount = null,
                             Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 1) ? ("فروش فاکتور شماره " + itemall.factorid.Factor) : ("برگشت از خرید شماره " + itemall.factorid.Factor + " ")
                         });
                     }
                     rowdocitems.Add(new DocumentEngine.RowDoc { 
                         AccDocumentID = new int?(accdocmainid),
                         CodingID = itemall.CustomercodingsL,
-                        CreditorAmount = (decimal?) null,
+                        CreditorAmount = null,
                         DebtorAmount = new decimal?(decimal.Parse(itemall.d.Where<Asan.Rozname>(w => !(w.KalaID.ToString().StartsWith("999123"))).Sum<Asan.Rozname>(p => p.Price).ToString())),
                         Description = (itemall.d.FirstOrDefault<Asan.Rozname>().Atf == 1) ? ("فروش فاکتور شماره " + itemall.factorid.Factor) : ("برگشت از خرید شماره " + itemall.factorid.Factor + " ")
                     });
@@ -213,7 +213,7 @@ namespace Design.ConvertAsan6ToAsan7
                         FactorDetail_Count = decimal.Parse(item.Tedad.ToString()),
                         FactorDetail_Fee = decimal.Parse((item.Price / item.Tedad).ToString()),
                         FeeLastUnit = decimal.Parse((item.Price / item.Tedad).ToString()),
-                        FactorDetail_ProductCode = new long?((long) item.KalaID)
+                        FactorDetail_ProductCode = new long?(item.KalaID)
                     };
                     // Maps the old warehouse to the new one, or falls back to anbarAsan7 when no
                     // mapping exists.
@@ -225,7 +225,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         clfd.FactorDetail_StoreID = new int?(anbarAsan7);
                     }
-                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == ((long?) item.KalaID)).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
+                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == item.KalaID).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
                     clfd.FactorDetail_ReferFactoDetailID = new int?(this.referDetailIdFactor(item.KalaID));
                     clfd.FactorDetail_TotalAmount = decimal.Parse(item.Price.ToString());
                     clfd.FactorDetail_VisitorPercent = (double) item.VisitorPercent;
@@ -260,7 +260,7 @@ namespace Design.ConvertAsan6ToAsan7
                     clfd.FactorDetail_Count = decimal.Parse(DiscountBuyse.Tedad.ToString());
                     clfd.FactorDetail_Fee = decimal.Parse(DiscountBuyse.Price.ToString());
                     clfd.FeeLastUnit = decimal.Parse(DiscountBuyse.Price.ToString());
-                    clfd.FactorDetail_ProductCode = new long?((long) DiscountBuyse.KalaID);
+                    clfd.FactorDetail_ProductCode = new long?(DiscountBuyse.KalaID);
                     if (lstAnbar7.Where<AnbarMoadel>(w => w.AnbarAs6 == DiscountBuyse.AnbarID).FirstOrDefault<AnbarMoadel>() != null)
                     {
                         clfd.FactorDetail_StoreID = new int?(lstAnbar7.Where<AnbarMoadel>(w => w.AnbarAs6 == DiscountBuyse.AnbarID).FirstOrDefault<AnbarMoadel>().AnbarAs7);
@@ -269,7 +269,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         clfd.FactorDetail_StoreID = new int?(anbarAsan7);
                     }
-                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == ((long?) DiscountBuyse.KalaID)).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
+                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == DiscountBuyse.KalaID).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
                     // Discount lines use a fixed refer-detail ID instead of referDetailIdFactor.
                     clfd.FactorDetail_ReferFactoDetailID = 0x2a;
                     clfd.FactorDetail_TotalAmount = -decimal.Parse(DiscountBuyse.Price.ToString());
@@ -293,7 +293,7 @@ namespace Design.ConvertAsan6ToAsan7
                     clfd.FactorDetail_Count = decimal.Parse(DiscountSalese.Tedad.ToString());
                     clfd.FactorDetail_Fee = decimal.Parse(DiscountSalese.Price.ToString());
                     clfd.FeeLastUnit = decimal.Parse(DiscountSalese.Price.ToString());
-                    clfd.FactorDetail_ProductCode = new long?((long) DiscountSalese.KalaID);
+                    clfd.FactorDetail_ProductCode = new long?(DiscountSalese.KalaID);
                     clfd.FactorDetail_ClearingDuration = double.Parse((this.DateTimeConvert(DiscountSalese.Date_tasvie.ToString()).Value.Date - DiscountSalese.ActionDate.Date).TotalDays.ToString());
                     if (lstAnbar7.Where<AnbarMoadel>(w => w.AnbarAs6 == DiscountSalese.AnbarID).FirstOrDefault<AnbarMoadel>() != null)
                     {
@@ -303,7 +303,7 @@ namespace Design.ConvertAsan6ToAsan7
                     {
                         clfd.FactorDetail_StoreID = new int?(anbarAsan7);
                     }
-                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == ((long?) DiscountSalese.KalaID)).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
+                    clfd.FactorDetail_ProductID = lstProductAsan7.Where<AccountingDataContext.Product>(w => w.Product_Code == DiscountSalese.KalaID).FirstOrDefault<AccountingDataContext.Product>().Product_ID;
                     clfd.FactorDetail_ReferFactoDetailID = 0x2a;
                     clfd.FactorDetail_TotalAmount = -decimal.Parse(DiscountSalese.Price.ToString());
                     clfd.FactorDetail_VisitorPercent = (double) DiscountSalese.VisitorPercent;

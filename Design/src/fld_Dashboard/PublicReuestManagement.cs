@@ -205,13 +205,13 @@ namespace Design.fld_Dashboard
                     var rows = (from request in dataBase.DashboardRequesHelps
                                 where request.Recycle != true
                                 join user in dataBase.Users on request.UserID equals user.Users_ID
-                                join confirm in dataBase.Users on request.ConfirmUserID equals (int?)confirm.Users_ID into confirms
+                                join confirm in dataBase.Users on request.ConfirmUserID equals confirm.Users_ID into confirms
                                 from confirm in confirms.DefaultIfEmpty()
-                                join definite in dataBase.Users on request.DefiniteUserID equals (int?)definite.Users_ID into definites
+                                join definite in dataBase.Users on request.DefiniteUserID equals definite.Users_ID into definites
                                 from definite in definites.DefaultIfEmpty()
-                                join failed in dataBase.Users on request.FailedVerifiedUserID equals (int?)failed.Users_ID into faileds
+                                join failed in dataBase.Users on request.FailedVerifiedUserID equals failed.Users_ID into faileds
                                 from failed in faileds.DefaultIfEmpty()
-                                join manager in dataBase.Users on request.GroupManagementID equals (int?)manager.Users_ID into managers
+                                join manager in dataBase.Users on request.GroupManagementID equals manager.Users_ID into managers
                                 from manager in managers.DefaultIfEmpty()
                                 orderby request.CreateDate descending
                                 select new

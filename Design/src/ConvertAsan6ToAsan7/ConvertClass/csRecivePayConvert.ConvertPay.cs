@@ -150,7 +150,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 // whose key matches several customers is emitted once per match.
                 var q1 = lstRozname7
                          .GroupBy(i => new { customerid = i.customerid, date = i.ActionDate.Date, posid = i.posid })
-                         .Join(lstCustomerAsan7, c1 => (long?)c1.Key.customerid, c2 => (long?)c2.Customer_Coding, (c1, customer7) => new
+                         .Join(lstCustomerAsan7, c1 => c1.Key.customerid, c2 => c2.Customer_Coding, (c1, customer7) => new
                          {
                              d = c1,
                              customerid = c1.Key.customerid.Value,
@@ -179,7 +179,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         {
                             // A codeBank with no matching bank leaves bank null, and the row is
                             // skipped.
-                            var bank = BanksAsan7.Where(b => b.Bank_Coding == (long)Payn.codeBank).FirstOrDefault();
+                            var bank = BanksAsan7.Where(b => b.Bank_Coding == Payn.codeBank).FirstOrDefault();
                             if (bank == null) continue;
                             codding = (long)bank.Bank_Coding;
                             BankOperation _BankOperation = new BankOperation();
@@ -297,7 +297,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         else if (Payn.Atf == 6)
                         {
                             // A row with a missing bank or without a matched cheque is skipped.
-                            var bankAsan7 = BanksAsan7.Where(b => b.Bank_Coding == (long)Payn.codeBank).FirstOrDefault();
+                            var bankAsan7 = BanksAsan7.Where(b => b.Bank_Coding == Payn.codeBank).FirstOrDefault();
                             if (bankAsan7 == null || Payn.chkall.FirstOrDefault() == null) continue;
                             AccountingDataContext.Check _Check = new AccountingDataContext.Check();
                             _Check.Check_AllBankID = bankAsan7.Bank_ID;

@@ -37,12 +37,12 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 // their code as name. This lets later lookups against lstAllBank7 find them.
                 foreach (var item in lstgroupbankid)
                 {
-                    var bankasan7 = lstAllBank7.Where(x => x.AllBank_ID.Equals((int)item)).FirstOrDefault();
+                    var bankasan7 = lstAllBank7.Where(x => x.AllBank_ID.Equals(item)).FirstOrDefault();
                     if (bankasan7 == null)
                     {
                         changbankadd = true;
                         AllBank AllBankAsan7 = new AllBank();
-                        AllBankAsan7.AllBank_ID = (int)item;
+                        AllBankAsan7.AllBank_ID = item;
                         AllBankAsan7.AllBank_Name = item + "";
                         ClassDataBaseAsan7.asan_dbAsan7.AllBanks.InsertOnSubmit(AllBankAsan7);
                     }

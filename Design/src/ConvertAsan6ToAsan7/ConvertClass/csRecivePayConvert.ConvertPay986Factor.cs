@@ -141,7 +141,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 // cheque are dropped entirely. An invoice row with several cheques appears once,
                 // and carries the full cheque group as chkall.
                 var result = from obj in lstRozname.Where(c => (c.Factor_V_S == 1 || c.Factor_V_S == 2) && (c.Factor_FromTemp == false || c.Factor_FromTemp == null))
-                             join pay in nnn on (double)obj.Factor_Shomare equals (double)pay.factorFrom into jx
+                             join pay in nnn on obj.Factor_Shomare equals (double)pay.factorFrom into jx
                              where jx.Any()
                              select new
                              {
@@ -167,7 +167,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                     x.ActionDate,
                                     x.customerCode
                                 } into g
-                                join cust in lstCustomerAsan7 on (long?)g.Key.customerCode equals (long?)cust.Customer_ID
+                                join cust in lstCustomerAsan7 on g.Key.customerCode equals (long?)cust.Customer_ID
                                 select new
                                 {
                                     g.Key,
@@ -206,7 +206,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     if (unionFactor.amountFactor > item.d.Sum(c => c.Price))
                     {
                         RecivePaymentDetail r1 = new RecivePaymentDetail();
-                        r1.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
+                        r1.RecivePaymentDetail_RecivePaymentID = IdStartRecivePay;
                         r1.RecivePaymentDetail_Amount = Convert.ToDecimal(unionFactor.amountFactor - item.d.Sum(c => c.Price));
                         r1.RecivePaymentDetail_ReferID = 9;
                         r1.RecivePaymentDetail_CashID = cash.Cash_ID;
@@ -214,7 +214,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         lstRecivePaymentDetail.Add(r1);
 
                         RowDoc r11 = new RowDoc();
-                        r11.AccDocumentID = (int)IdStartDocument;
+                        r11.AccDocumentID = IdStartDocument;
                         r11.CodingID = cash.Cash_Coding;
                         r11.Count = null;
                         r11.DebtorAmount = null;
@@ -242,10 +242,10 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             bko.BankOperation_Date = paym.ActionDate;
                             bko.BankOperation_USID = ClassDataBaseAsan7.USID;
                             bko.BankOperation_DateSet = DateTime.Now;
-                            bko.BankOperation_RecivePaymentID = (int)IdStartRecivePay;
+                            bko.BankOperation_RecivePaymentID = IdStartRecivePay;
                             // This refers to the document id the bank document block below takes:
                             // two past the current one when the general document is built.
-                            bko.BankOperation_AccDocumentID = (int)IdStartDocument + (generalDoc ? 2 : 0);
+                            bko.BankOperation_AccDocumentID = IdStartDocument + (generalDoc ? 2 : 0);
                             bko.BankOperation_Recycle = false;
                             lstBankOperation.Add(bko);
                             #endregion
@@ -254,7 +254,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             BankOperationDetail bkod = new BankOperationDetail();
                             // The bank operation id is incremented before use, and the receipt
                             // detail right after reuses that same value.
-                            bkod.BankOperationDetail_BankOperationID = (int)++IdStartBankOperation;
+                            bkod.BankOperationDetail_BankOperationID = ++IdStartBankOperation;
                             bkod.BankOperationDetail_Amount = Convert.ToDecimal(paym.Price);
                             bkod.BankOperationDetail_CustomerID = item.customerid;
                             bkod.BankOperationDetail_TransactionNumber = paym.AnbarID.ToString();
@@ -266,11 +266,11 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                             #region RcpDetail
                             RecivePaymentDetail rd = new RecivePaymentDetail();
-                            rd.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
+                            rd.RecivePaymentDetail_RecivePaymentID = IdStartRecivePay;
                             rd.RecivePaymentDetail_Amount = Convert.ToDecimal(paym.Price);
                             rd.RecivePaymentDetail_ReferID = 8;
                             rd.RecivePaymentDetail_BankID = bankAsan7.Bank_ID;
-                            rd.RecivePaymentDetail_BankOperationID = (int)IdStartBankOperation;
+                            rd.RecivePaymentDetail_BankOperationID = IdStartBankOperation;
                             rd.RecivePaymentDetail_Description = paym.SHR11;
                             lstRecivePaymentDetail.Add(rd);
                             #endregion
@@ -295,14 +295,14 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             chp.CheckPerformance_USID = ClassDataBaseAsan7.USID;
                             chp.CheckPerformance_Recycle = false;
                             chp.CheckPerformance_CustomerID = item.customerid;
-                            chp.CheckPerformance_AccountingDocID = (int)IdStartDocument;
+                            chp.CheckPerformance_AccountingDocID = IdStartDocument;
                             chp.CheckPerformance_BankID = chk.Check_AllBankID;
                             lstCheckPerformance.Add(chp);
                             #endregion
 
                             #region RcpDetail
                             RecivePaymentDetail rd = new RecivePaymentDetail();
-                            rd.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
+                            rd.RecivePaymentDetail_RecivePaymentID = IdStartRecivePay;
                             rd.RecivePaymentDetail_Amount = Convert.ToDecimal(paym.Price);
                             rd.RecivePaymentDetail_ReferID = 21;
                             rd.RecivePaymentDetail_CheckID = chk.Check_ID;
@@ -331,13 +331,13 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             chp.CheckPerformance_Recycle = false;
                             chp.CheckPerformance_CustomerID = item.customerid;
                             chp.CheckPerformance_BankID = chk.Check_AllBankID;
-                            chp.CheckPerformance_AccountingDocID = (int)IdStartDocument;
+                            chp.CheckPerformance_AccountingDocID = IdStartDocument;
                             lstCheckPerformance.Add(chp);
                             #endregion
 
                             #region RcpDetail
                             RecivePaymentDetail rd = new RecivePaymentDetail();
-                            rd.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
+                            rd.RecivePaymentDetail_RecivePaymentID = IdStartRecivePay;
                             rd.RecivePaymentDetail_Amount = Convert.ToDecimal(paym.Price);
                             rd.RecivePaymentDetail_ReferID = 21;
                             rd.RecivePaymentDetail_CheckID = chk.Check_ID;
@@ -383,7 +383,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                             chp.CheckPerformance_USID = ClassDataBaseAsan7.USID;
                             chp.CheckPerformance_Recycle = false;
                             chp.CheckPerformance_CustomerID = item.customerid;
-                            chp.CheckPerformance_AccountingDocID = (int)IdStartDocument;
+                            chp.CheckPerformance_AccountingDocID = IdStartDocument;
                             chp.CheckPerformance_BankID = null;
                             lstCheckPerformance.Add(chp);
                             #endregion
@@ -391,7 +391,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                             #region RcpDetail
                             RecivePaymentDetail rd = new RecivePaymentDetail();
-                            rd.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
+                            rd.RecivePaymentDetail_RecivePaymentID = IdStartRecivePay;
                             rd.RecivePaymentDetail_Amount = Convert.ToDecimal(paym.Price);
                             rd.RecivePaymentDetail_ReferID = 22;
                             rd.RecivePaymentDetail_CheckID = IdStartcheck;
@@ -406,14 +406,14 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         {
                             #region RcpDetail
                             RecivePaymentDetail rd = new RecivePaymentDetail();
-                            rd.RecivePaymentDetail_RecivePaymentID = (int)IdStartRecivePay;
+                            rd.RecivePaymentDetail_RecivePaymentID = IdStartRecivePay;
                             rd.RecivePaymentDetail_Amount = Convert.ToDecimal(paym.Price);
                             rd.RecivePaymentDetail_ReferID = 10;
                             rd.RecivePaymentDetail_Description = paym.SHR11;
                             lstRecivePaymentDetail.Add(rd);
                             #endregion
                             RowDoc rado9Tasvir = new RowDoc();
-                            rado9Tasvir.AccDocumentID = (int)IdStartDocument;
+                            rado9Tasvir.AccDocumentID = IdStartDocument;
                             rado9Tasvir.CodingID = 8020200002;
                             rado9Tasvir.Count = null;
                             rado9Tasvir.DebtorAmount = null;
@@ -435,7 +435,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         if (item.d.Count(c => c.Atf == 9) > 0)
                         {
                             RowDoc raw9 = new RowDoc();
-                            raw9.AccDocumentID = (int)IdStartDocument;
+                            raw9.AccDocumentID = IdStartDocument;
                             raw9.CodingID = 10302;
                             raw9.Count = null;
                             raw9.DebtorAmount = null;
@@ -446,7 +446,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         if (item.d.Count(c => c.Atf == 35) > 0)
                         {
                             RowDoc raw35 = new RowDoc();
-                            raw35.AccDocumentID = (int)IdStartDocument;
+                            raw35.AccDocumentID = IdStartDocument;
                             raw35.CodingID = 30301;
                             raw35.Count = null;
                             raw35.DebtorAmount = null;
@@ -457,7 +457,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         if (item.d.Count(c => c.Atf == 8) > 0)
                         {
                             RowDoc raw8 = new RowDoc();
-                            raw8.AccDocumentID = (int)IdStartDocument;
+                            raw8.AccDocumentID = IdStartDocument;
                             raw8.CodingID = 10303;
                             raw8.Count = null;
                             raw8.DebtorAmount = null;
@@ -469,7 +469,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         // the handled types. For example, with a total of 1000 and a 200
                         // new-cheque row, the amount is 800.
                         RowDoc rao = new RowDoc();
-                        rao.AccDocumentID = (int)IdStartDocument;
+                        rao.AccDocumentID = IdStartDocument;
                         rao.CodingID = item.CustomercodingsL;
                         rao.Count = null;
                         rao.DebtorAmount = decimal.Parse((unionFactor.amountFactor - item.d.Where(c => c.Atf != 8 && c.Atf != 9 && c.Atf != 35 && c.Atf != 58).Sum(c => c.Price)).ToString());
@@ -477,7 +477,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         rao.Description = "";
                         lstDocument.Add(rao);
                         AccountingDocument acco = new AccountingDocument();
-                        acco.AccountingDocument_Number = (int)IdStartRecivePay;
+                        acco.AccountingDocument_Number = IdStartRecivePay;
                         acco.AccountingDocument_ReferID = 4;
                         acco.AccountingDocument_IDCode = IdStartRecivePay;
                         acco.AccountingDocument_Recycle = false;
@@ -490,7 +490,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         // amount between cash and customer.
                         IdStartDocument++;
                         RowDoc rao2 = new RowDoc();
-                        rao2.AccDocumentID = (int)IdStartDocument;
+                        rao2.AccDocumentID = IdStartDocument;
                         rao2.CodingID = cash.Cash_Coding;
                         rao2.Count = null;
                         rao2.DebtorAmount = decimal.Parse((unionFactor.amountFactor - item.d.Where(c => c.Atf != 8 && c.Atf != 9 && c.Atf != 35 && c.Atf != 58).Sum(c => c.Price)).ToString());
@@ -498,7 +498,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         rao2.Description = "";
                         lstDocument.Add(rao2);
                         RowDoc rao3 = new RowDoc();
-                        rao3.AccDocumentID = (int)IdStartDocument;
+                        rao3.AccDocumentID = IdStartDocument;
                         rao3.CodingID = item.CustomercodingsL;
                         rao3.Count = null;
                         rao3.DebtorAmount = null;
@@ -526,7 +526,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                     // The receipt points at its own document: the general document (refer 4), one
                     // before the current id when it was built, else the bank document to come.
                     rc.RecivePayment_FishID = IdStartDocument - (generalDoc ? 1 : 0);
-                    rc.RecivePayment_AccountDoc_ID = (int)IdStartDocument - (generalDoc ? 1 : 0);
+                    rc.RecivePayment_AccountDoc_ID = IdStartDocument - (generalDoc ? 1 : 0);
                     rc.RecivePayment_Date = item.d.FirstOrDefault().ActionDate;
                     rc.RecivePayment_ReferID = 4;
                     rc.RecivePayment_DateSet = DateTime.Now;
@@ -546,7 +546,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         foreach (var row58 in item.d.Where(c => c.Atf == 58))
                         {
                             RowDoc rao = new RowDoc();
-                            rao.AccDocumentID = (int)IdStartDocument;
+                            rao.AccDocumentID = IdStartDocument;
                             rao.CodingID = (long)lstBanks.Where(c => c.Bank_Coding == row58.Code).FirstOrDefault().Bank_Coding;
                             rao.Count = null;
                             rao.DebtorAmount = null;
@@ -556,7 +556,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         }
 
                         RowDoc rao2 = new RowDoc();
-                        rao2.AccDocumentID = (int)IdStartDocument;
+                        rao2.AccDocumentID = IdStartDocument;
                         rao2.CodingID = item.CustomercodingsL;
                         rao2.Count = null;
                         rao2.DebtorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).Sum(c => c.Price));
@@ -565,7 +565,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         lstDocument.Add(rao2);
 
                         AccountingDocument acco = new AccountingDocument();
-                        acco.AccountingDocument_Number = (int)IdStartBankOperation;
+                        acco.AccountingDocument_Number = IdStartBankOperation;
                         acco.AccountingDocument_ReferID = 8;
                         acco.AccountingDocument_IDCode = IdStartRecivePay;
                         acco.AccountingDocument_Recycle = false;
@@ -577,7 +577,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
 
                         IdStartDocument++;
                         RowDoc rao3 = new RowDoc();
-                        rao3.AccDocumentID = (int)IdStartDocument;
+                        rao3.AccDocumentID = IdStartDocument;
                         rao3.CodingID = cash.Cash_Coding;
                         rao3.Count = null;
                         rao3.DebtorAmount = Convert.ToDecimal(item.d.Where(c => c.Atf == 58).Sum(c => c.Price));
@@ -586,7 +586,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                         lstDocument.Add(rao3);
 
                         RowDoc rao4 = new RowDoc();
-                        rao4.AccDocumentID = (int)IdStartDocument;
+                        rao4.AccDocumentID = IdStartDocument;
                         rao4.CodingID = item.CustomercodingsL;
                         rao4.Count = null;
                         rao4.DebtorAmount = null;

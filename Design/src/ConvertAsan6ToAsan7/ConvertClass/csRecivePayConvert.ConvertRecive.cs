@@ -124,7 +124,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 //گروه بندی کلی
                 var lstlinq = lstLinqRozCode.
                         GroupBy(a => new { a.SND, a.ActionDate, a.PersonID, a.Factor }).
-                     Join(lstCustomerAsan7, d => (long?)d.FirstOrDefault().PersonID, per => per.Customer_CustomerCode
+                     Join(lstCustomerAsan7, d => d.FirstOrDefault().PersonID, per => per.Customer_CustomerCode
                          , (d, per) => new
                          {
                              d.Key,

@@ -97,7 +97,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                 // inner join matches PersonID to Customer_CustomerCode, so a group whose person
                 // has no customer in the new database is dropped and produces no records.
                 var lstgroupAll = lstgroup.GroupBy(d => new { d.SND, d.ActionDate, d.PersonID, d.Factor }).
-                                                Join(lstCustomerAsan7, d => (long?)d.FirstOrDefault().PersonID, per => per.Customer_CustomerCode,
+                                                Join(lstCustomerAsan7, d => d.FirstOrDefault().PersonID, per => per.Customer_CustomerCode,
                                                  (d, per) => new
                                                  {
                                                      d.Key,

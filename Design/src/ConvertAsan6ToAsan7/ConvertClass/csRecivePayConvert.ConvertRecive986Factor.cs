@@ -117,7 +117,7 @@ namespace Design.ConvertAsan6ToAsan7.ConvertClass
                                   r.UserName,
                                   r.shr15
                               } into rg
-                              join c in lstCustomerAsan7 on (long?)rg.FirstOrDefault().CardCustomer equals (long?)c.Customer_CartNo
+                              join c in lstCustomerAsan7 on rg.FirstOrDefault().CardCustomer equals c.Customer_CartNo
                               select new
                               {
                                   rg.Key,

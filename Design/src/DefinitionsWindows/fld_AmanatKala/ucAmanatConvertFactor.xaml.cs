@@ -174,7 +174,7 @@ namespace Design.DefinitionsWindows.fld_AmanatKala
                     // Whole hours are truncated while the minutes are only the remainder within
                     // the hour, so 2h35m shows as minutes 35 and hours 2.
                     var myHour = (int)myResult.TotalHours;
-                    var myMinet = (int)myResult.Minutes;
+                    var myMinet = myResult.Minutes;
                     // TotalMinutes is rounded to whole minutes before the range lookup, so a
                     // 90-minute stay gives 90 and a range covering 90 is looked up.
                     var totalamuont = CalcTotalAmount((int)Math.Round(myResult.TotalMinutes));
@@ -295,14 +295,14 @@ namespace Design.DefinitionsWindows.fld_AmanatKala
                 // built in SplbtnPrint_OnLoaded are.
                 string printname = (sender as Button).Tag.ToString();
 
-                new csPrintPrepare().factorPrint((int)FactorID, 2, printname,
+                new csPrintPrepare().factorPrint(FactorID, 2, printname,
                    SharedClassStatic.USID, "بازگشت کالا",
                    ReciveID, true);
 
                 // myPrintId is a constant 10, so the log is always written after printing.
                 if (myPrintId != 0)
-                    new DataBase.ClassSettings().SaveLog((int)myPrintId,
-                           (int)FactorID, FishID);
+                    new DataBase.ClassSettings().SaveLog(myPrintId,
+                           FactorID, FishID);
             }
             catch (Exception ex)
             {

@@ -342,7 +342,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
                 }
                 // EditRefer remembers which of the two header kinds was opened. Any other ReferID
                 // leaves both IDs unchanged.
-                EditRefer = (int)(Bongah.ReferID ?? 0);
+                EditRefer = Bongah.ReferID ?? 0;
 
                 txtTotalAmountPure.Text = Bongah.TotalAmount != null ? Bongah.TotalAmount.Value.ToString("#.##") : "";
                 txtTotalCount.Text = Bongah.TotalCount != null ? Bongah.TotalCount.Value.ToString("#.##") : "";
@@ -1591,7 +1591,7 @@ namespace Design.DefinitionsWindows.fld_Bongah
             try
             {
                 stpEditPrint.Children.Clear();
-                var files = new Report.fld_Report.csReportFilePrint().GetPrintFile((int)atf, "");
+                var files = new Report.fld_Report.csReportFilePrint().GetPrintFile(atf, "");
                 foreach (var item in files)
                 {
                     stpEditPrint.Children.Add(item.pButton);

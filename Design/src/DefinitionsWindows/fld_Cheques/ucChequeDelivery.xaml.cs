@@ -524,7 +524,7 @@ namespace Design.DefinitionsWindows.fld_Cheques
                     _Header.TahvilGirande = (cmbTahvilGirande.SelectedItem as ComboBoxItem).Content.ToString();
                     _Header.TahviDahande = (cmbTahvilDahande.SelectedItem as ComboBoxItem).Content.ToString();
                     _Header.Description = txtDescription.Text;
-                    new Report.fld_Report.csPrintPrepare().PrintChequeDelivery(FileName, (int?)SharedClassStatic.USID, lstCheckGrid, _Header);
+                    new Report.fld_Report.csPrintPrepare().PrintChequeDelivery(FileName, SharedClassStatic.USID, lstCheckGrid, _Header);
                     new DataBase.ClassSettings().SaveLog(996, 0, null, null, null, null, null);
                 }
             }

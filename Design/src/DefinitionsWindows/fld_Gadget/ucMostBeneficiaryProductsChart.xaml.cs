@@ -58,7 +58,7 @@ namespace Design.DefinitionsWindows.fld_Gadget
 
             BarSideBySideSeries2D series = new BarSideBySideSeries2D();
             series.Points.AddRange(Result);
-            (series as XYSeries).ColorEach = true;
+            series.ColorEach = true;
             xydiagram3d.Series.Add(series);
             series.ShowInLegend = false;
             series.LabelsVisibility = false;

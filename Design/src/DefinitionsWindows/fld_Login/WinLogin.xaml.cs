@@ -341,7 +341,7 @@ namespace Design.DefinitionsWindows.fld_Login
                 SetRemember(caid, chkremember.IsChecked.Value);
                 new Design.fld_DashBoardSetting.DashBoardSettingManagement().UpdateServerSetting(GenerateUrl(txtServerUrl.Text.Trim(), SharedClassStatic.LockPort), user.Users_ID);
 
-                ((System.Data.Linq.DataContext)SharedClassStatic.gartevel_dbGartevel7_Shared).CommandTimeout = 300;
+                SharedClassStatic.gartevel_dbGartevel7_Shared.CommandTimeout = 300;
                 ClassDataBaseGartevel7.USID = user.Users_ID;
                 SharedClassStatic.USID = user.Users_ID;
                 ClassDataBaseGartevel7.UserName = user.Users_UserName;

@@ -48,10 +48,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject
             lstMeesage = csAllMethod.LoadMessage(null, 9).Where(p => p.PollId == PollDetail.Id).ToList();
 
             LoadAnswerPoll(lstMeesage);
-            IChartArea.DataContext = (object)valueList;
-            IChartLine.DataContext = (object)valueList;
-            IChartColumnV.DataContext = (object)valueList;
-            IChartColumnH.DataContext = (object)valueList;
+            IChartArea.DataContext = valueList;
+            IChartLine.DataContext = valueList;
+            IChartColumnV.DataContext = valueList;
+            IChartColumnH.DataContext = valueList;
         }
         /// <summary>
         /// Option is read as "answer,label;answer,label;" entries; empty entries from a trailing

@@ -551,10 +551,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
             txtFax.PreviewKeyDown += NextPrv_PreviewKeyDown;
             txtFax.PreviewTextInput += txt_All_Convert_ToInt_PreviewTextInput;
 
-            ((UIElement)txtCustomer_BedFirst).PreviewKeyDown += NextPrv_PreviewKeyDown;
-            ((UIElement)txtCustomer_BedFirst).GotFocus += txtCustomer_BedFirst_GotFocus;
-            ((UIElement)txtCustomer_BesFirst).PreviewKeyDown += NextPrv_PreviewKeyDown;
-            ((UIElement)txtCustomer_BesFirst).GotFocus += txtCustomer_BesFirst_GotFocus;
+            txtCustomer_BedFirst.PreviewKeyDown += NextPrv_PreviewKeyDown;
+            txtCustomer_BedFirst.GotFocus += txtCustomer_BedFirst_GotFocus;
+            txtCustomer_BesFirst.PreviewKeyDown += NextPrv_PreviewKeyDown;
+            txtCustomer_BesFirst.GotFocus += txtCustomer_BesFirst_GotFocus;
 
             cmbPostRegion.DropDownClosed += cmbPostRegion_DropDownClosed;
             cmbPostRegion.PreviewKeyDown += cmbopenClose_PreviewKeyDown;
@@ -597,8 +597,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
             // The credit amount boxes that follow are cast to UIElement in the same way as the
             // opening balance boxes, to attach the WPF PreviewKeyDown event.
             txtGuaranteeDocument.PreviewKeyDown += NextPrv_PreviewKeyDown;
-            ((UIElement)txtCustomer_Credit_ByDocument).PreviewKeyDown += NextPrv_PreviewKeyDown;
-            ((UIElement)txtCustomer_Credit_NoDocument).PreviewKeyDown += NextPrv_PreviewKeyDown;
+            txtCustomer_Credit_ByDocument.PreviewKeyDown += NextPrv_PreviewKeyDown;
+            txtCustomer_Credit_NoDocument.PreviewKeyDown += NextPrv_PreviewKeyDown;
 
             cmbCurrencyUnit_CurrencyName.PreviewKeyDown += cmbopenClose_PreviewKeyDown;
             cmbCurrencyUnit_CurrencyName.DropDownClosed += cmbCurrencyUnit_CurrencyName_DropDownClosed;
@@ -709,9 +709,9 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
             // handlers also reaches these two controls.
             lblWebSite.PreviewKeyDown += dtpDurationDate_PreviewKeyDown;
             cmbMarital.PreviewKeyDown += cmbopenClose_PreviewKeyDown;
-            ((UIElement)dtpBirthDate).PreviewKeyDown += dtpBirthDate_PreviewKeyDown;
+            dtpBirthDate.PreviewKeyDown += dtpBirthDate_PreviewKeyDown;
             txtDurationTitle.PreviewKeyDown += NextPrv_PreviewKeyDown;
-            ((UIElement)dtpDurationDate).PreviewKeyDown += dtpDurationDate_PreviewKeyDown;
+            dtpDurationDate.PreviewKeyDown += dtpDurationDate_PreviewKeyDown;
             txtWebSite.PreviewKeyDown += NextPrv_PreviewKeyDown;
             cmbPriceList.PreviewKeyDown += dtpBirthDate_PreviewKeyDown;
 

@@ -264,7 +264,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_People
                     new InsertEditDeleteCoding().SaveCoding(ClassDataBaseGartevel7.USID,
                                                             1,
                                                             string.Format(Lang.ChangLanguage("General.CurrencyCost", "هزینه های ارزی") + " ({0}) ", txtNewCurrencyUnit.Text),
-                                                            (long)CostCoding,
+                                                            CostCoding,
                                                             parentCoding,
                                                             DateTime.Now,
                                                             parentC.Coding_MahiatId,

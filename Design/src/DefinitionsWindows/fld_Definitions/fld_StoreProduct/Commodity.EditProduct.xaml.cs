@@ -348,7 +348,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                         }
                         if(productList != null)
                         {
-                            Commodity win = new Commodity(productList.Product_ID, (ucSearchProduct)null, (ucEditCommodity)null, true);
+                            Commodity win = new Commodity(productList.Product_ID, null, null, true);
                             Classes.StaticVariable.mainWindows.closeWin(this, true);
                             Classes.StaticVariable.mainWindows.openWindowModel(win);
                         }

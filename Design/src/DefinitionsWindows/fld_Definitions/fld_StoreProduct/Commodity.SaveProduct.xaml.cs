@@ -52,7 +52,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                 var e = new JpegBitmapEncoder();
                 // The image is re-encoded as JPEG whatever its source format, so PNG transparency
                 // is not kept.
-                e.Frames.Add(BitmapFrame.Create(_Image as BitmapSource));
+                e.Frames.Add(BitmapFrame.Create(_Image));
                 e.Save(ms);
                 image.Product_Picture = ms.GetBuffer();
                 image.ProductPicture_Product_ID = productid;
@@ -252,7 +252,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                     // This is a left join, so every non-recycled store gets one row and stores
                     // without an order point show null min and max with id 0.
                     grdOrderPoint.ItemsSource = lstStore.GroupJoin(lstOrderPoint
-                            , s => (int?)s.Storage_ID, o => o.OrderPoint_StoreID, (s, o) => new { s, o })
+                            , s => s.Storage_ID, o => o.OrderPoint_StoreID, (s, o) => new { s, o })
                          .SelectMany(a => a.o.DefaultIfEmpty(), (a, p) => new csOrderPoint
                          {
                              Row = ++rows,

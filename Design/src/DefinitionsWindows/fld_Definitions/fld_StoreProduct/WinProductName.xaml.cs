@@ -91,7 +91,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
 
                 // Invoice number 0 and null visitor fields are passed as they stand. SaveFactor
                 // fills factorNum, FactorDetailID and editid.
-                result = Convert.ToDecimal(new InsertEditFactor().SaveFactor(tblFactor, 0L, 0L, lstClassFactorDetail, lstcsCodingfloatRefer, 1, "", FeeBuyeAmount * Countpr, 1, 1, out factorNum, out FactorDetailID, out editid, null, 1, 0, 0, false, (List<cslstShowReceive>)null, 0, (AccountingDataContext.AccountingDataContextDataContext)null));
+                result = Convert.ToDecimal(new InsertEditFactor().SaveFactor(tblFactor, 0L, 0L, lstClassFactorDetail, lstcsCodingfloatRefer, 1, "", FeeBuyeAmount * Countpr, 1, 1, out factorNum, out FactorDetailID, out editid, null, 1, 0, 0, false, null, 0, null));
 
             }
             catch (Exception ex)

@@ -106,7 +106,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
             {
                 if ((sender as TextBox).Text != "")
                 {
-                    String Text = (sender as TextBox).Text as string;
+                    String Text = (sender as TextBox).Text;
                    
                         InsertEditDeleteCustomer insert = new InsertEditDeleteCustomer();
                         Hamel obj = new SharedDLL.fld_ControlClass.fld_Repository.RepositoryService().GetTitleHamel().FirstOrDefault(w => w.Hamel_Id == HamelId) ?? new Hamel();
@@ -115,7 +115,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                         int result = insert.EditHamel(HamelId, Text, obj.Hamel_Size, obj.Hamel_Wieght);
                         if (result != -1)
                         {
-                            string str = (sender as TextBox).Text as string;
+                            string str = (sender as TextBox).Text;
                             lbl.Content = str;
                             lbl.Visibility = Visibility.Visible;
                             txtCon.Visibility = Visibility.Hidden;

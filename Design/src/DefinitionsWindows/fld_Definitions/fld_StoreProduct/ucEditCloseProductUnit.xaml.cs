@@ -139,7 +139,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                         bool result = new InsertEditProduct().EditProductUnit(AccountTypeID,(sender as TextBox).Text);
                         if (result)
                         {
-                            string str = (sender as TextBox).Text as string;
+                            string str = (sender as TextBox).Text;
                             
 
                             // Child 0 is the edit TextBox added in btnEdit_Click_1; removing it

@@ -193,7 +193,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
                 // A bank with no currency counts as currency 1, so it passes the filter when
                 // CurrencyID is 1.
-                lstComboBank = (lstBank.Where(w => (w.Bank_CurrencyID ?? 1) == CurrencyID).Select(b => new ComboBoxItem() { Content = b.Bank_Name + " " + Lang.ChangLanguage("Message.Branch", "شعبه") + " " + b.Bank_Branch, Tag = b.Bank_ID }) as IEnumerable<ComboBoxItem>).ToList();
+                lstComboBank = lstBank.Where(w => (w.Bank_CurrencyID ?? 1) == CurrencyID).Select(b => new ComboBoxItem() { Content = b.Bank_Name + " " + Lang.ChangLanguage("Message.Branch", "شعبه") + " " + b.Bank_Branch, Tag = b.Bank_ID }).ToList();
             }
             catch (Exception ex)
             {

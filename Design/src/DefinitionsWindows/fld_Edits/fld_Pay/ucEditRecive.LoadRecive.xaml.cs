@@ -324,7 +324,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                 // with no matching cheque drops out, and its amount is then left out of the count,
                 // the sum and the average date.
                 Receive.lstSaveCheck = lstReceivedetail.Where(w => w.RecivePaymentDetail_ReferID == 20 || w.RecivePaymentDetail_ReferID == 27 || w.RecivePaymentDetail_ReferID == 26)
-                    .Join(lstchk, c => c.RecivePaymentDetail_CheckID, ch => (int?)ch.Check_ID,
+                    .Join(lstchk, c => c.RecivePaymentDetail_CheckID, ch => ch.Check_ID,
                         (c, ch) => new csListCheckDocument
                         {
 

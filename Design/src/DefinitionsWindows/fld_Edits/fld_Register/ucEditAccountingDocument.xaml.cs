@@ -778,8 +778,8 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Register
                             Row = (item1 as AccontCoding).Row,
                             CreditorAmountShow =
                                 (item1 as AccontCoding).creditorAmountsShow,
-                            DebtorAmountShow = (Decimal?)0,
-                            DebtorAmount = (Decimal?)0,
+                            DebtorAmountShow = 0,
+                            DebtorAmount = 0,
                             CreditorAmount =
                                 (item1 as AccontCoding).creditorAmountsShow / ((item1 as AccontCoding).Currencyfee ?? 1),
                             Count = 0,

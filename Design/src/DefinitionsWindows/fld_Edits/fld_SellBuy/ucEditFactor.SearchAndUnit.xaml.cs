@@ -323,7 +323,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     // A left join on visitor: details with no matching visitor get a null
                     // SelectVisitor. The unit shown is the most specific one the product defines,
                     // from third to second to first, falling back to a "none" label.
-                    List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> lstFactorDetail = factorEdit.FactorDetails.GroupJoin(lstVisitor, d => d.FactorDetail_VisitorID, v => (int?)v.Visitor_Id, (d, newvis) => new { d, newvis }).SelectMany(a => a.newvis.DefaultIfEmpty(),
+                    List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail> lstFactorDetail = factorEdit.FactorDetails.GroupJoin(lstVisitor, d => d.FactorDetail_VisitorID, v => v.Visitor_Id, (d, newvis) => new { d, newvis }).SelectMany(a => a.newvis.DefaultIfEmpty(),
                (a, vis) => new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail()
                {
                    FactorDetail_FactorID = a.d.Factor.Factor_ID,

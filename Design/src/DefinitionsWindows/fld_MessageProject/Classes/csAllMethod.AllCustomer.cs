@@ -31,7 +31,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     // coding is dropped, and one matching two codings appears twice.
                     Cus = Conaxt.Customers.Where(a => a.Customer_Recycle == false || a.Customer_Recycle == null).Join(Conaxt.Codings.Where(w => w.Coding_Recycle == false || w.Coding_Recycle == null), a => a.Customer_Coding, b => b.Coding_Coding, (a, b) => new csManageMessage
                     {
-                        Id = (int?)a.Customer_ID,
+                        Id = a.Customer_ID,
                         CustomerMob2 = a.CustomerTells != null && a.CustomerTells.Any(w => w.CustomerTell_Type == 1) ? a.CustomerTells.Where(w => w.CustomerTell_Type == 1).First().CustomerTell_Tell : "",
                         CustomerJender = a.CustomerType != null ? a.CustomerType.CustomerType_Title : "",
                         CustomerBirthDate = a.Customer_BirthDate,

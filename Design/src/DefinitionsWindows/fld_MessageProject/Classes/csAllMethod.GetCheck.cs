@@ -47,8 +47,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                            CustomerTell = h.a.Customer_Tell,
                            Remain = (b.Coding_Remained != null ? b.Coding_Remained : new decimal(0)),
                            CustomerRemain = (b.Coding_Remained != null ? Math.Abs(b.Coding_Remained ?? 0) : new decimal(0)),
-                           CustomerVaziatHesab = (b.Coding_Remained > (decimal)0 ?
-                                            Lang.ChangLanguage("General.Bed", "بدهکار") : (b.Coding_Remained < (decimal)0 ?
+                           CustomerVaziatHesab = (b.Coding_Remained > 0 ?
+                                            Lang.ChangLanguage("General.Bed", "بدهکار") : (b.Coding_Remained < 0 ?
                                             Lang.ChangLanguage("General.Bes", "بستانکار") : Lang.ChangLanguage("Message.Settlement", "تسویه"))),
                            Active = true,
                            Mobile = h.a.Customer_Mobile,

@@ -334,14 +334,14 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     if (Message.Status == Lang.ChangLanguage("Message.MessageSent", "پیام ارسال شد"))
                     {
                         Message.Result = true;
-                        Message.Refer = (int)0;
+                        Message.Refer = 0;
                     }
                     else
                     {
                         Message.Result = false;
                         // A failed send is still saved with Result false and Refer 90. It is not
                         // retried here.
-                        Message.Refer = (int)90;
+                        Message.Refer = 90;
                     }
                     SaveSendMessage(Message);
                 }
@@ -367,12 +367,12 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     if (Message.Status == Lang.ChangLanguage("Message.MessageSent", "پیام ارسال شد"))
                     {
                         Message.Result = true;
-                        Message.Refer = (int)0;
+                        Message.Refer = 0;
                     }
                     else
                     {
                         Message.Result = false;
-                        Message.Refer = (int)90;
+                        Message.Refer = 90;
                     }
                     SaveSendMessage(Message);
                 }

@@ -31,7 +31,7 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                                                                   : ""),
                                               Id = cc.Customer_ID,
                                               CustomerName = (cc.Customer_Name ?? "") + " " + (cc.Customer_family ?? ""),
-                                              Remain = (decimal) (cc.Customer_Remained ?? 0),
+                                              Remain = cc.Customer_Remained ?? 0,
                                               CustomerJender =
                                                   cc.CustomerType != null ? cc.CustomerType.CustomerType_Title.ToString() : "",
                                               Title =

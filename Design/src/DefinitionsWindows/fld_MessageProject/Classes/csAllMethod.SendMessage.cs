@@ -301,10 +301,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject.Classes
                     {
                         (uiel as fld_MessageProject.ucCustomerListSend).lstWizardMessage.ItemsSource = null;
                         (uiel as fld_MessageProject.ucCustomerListSend).lstWizardMessage.ItemsSource = lstWizard;
-                        (uiel as fld_MessageProject.ucCustomerListSend).txtEndRow.Maximum = (decimal)(lstWizard.Count == 0 ? 1 : lstWizard.Count);
-                        (uiel as fld_MessageProject.ucCustomerListSend).txtStartRow.Maximum = (decimal)(lstWizard.Count - 1);
-                        (uiel as fld_MessageProject.ucCustomerListSend).txtStartRow.Value = (decimal)count;
-                        (uiel as fld_MessageProject.ucCustomerListSend).txtEndRow.Value = (decimal)lstWizard.Count;
+                        (uiel as fld_MessageProject.ucCustomerListSend).txtEndRow.Maximum = lstWizard.Count == 0 ? 1 : lstWizard.Count;
+                        (uiel as fld_MessageProject.ucCustomerListSend).txtStartRow.Maximum = lstWizard.Count - 1;
+                        (uiel as fld_MessageProject.ucCustomerListSend).txtStartRow.Value = count;
+                        (uiel as fld_MessageProject.ucCustomerListSend).txtEndRow.Value = lstWizard.Count;
 
 
                     }

@@ -816,7 +816,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                             Product_SizeFirstID = null,
                             Product_SizeSecondID = null,
                             Product_SizeThirdID = null,
-                            Product_Name = (item as ClassFactorDetail).FactorDetail_ProductName,
+                            Product_Name = item.FactorDetail_ProductName,
                             Product_RatioSecondTofirst = null,
                             Product_RatioThirdToSecond = null,
                             Product_Code = Convert.ToInt64(valueCodeCommodity),
@@ -905,7 +905,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                 add.lstUnit = new List<ClassFactorDetail.csSelectUnit>();
                 foreach (var item in unitMem)
                 {
-                    add.lstUnit.Add(new ClassFactorDetail.csSelectUnit() { idUnit = (item as Unit).Unit_ID, unitTitle = (item as Unit).Unit_Unit });
+                    add.lstUnit.Add(new ClassFactorDetail.csSelectUnit() { idUnit = item.Unit_ID, unitTitle = item.Unit_Unit });
                 }
                 List<ClassFactorDetail.StoreProduct> listStore = new List<ClassFactorDetail.StoreProduct>();
                 this.UserOprionDb.SetUserOptionStor(2, 1, ref listStore, add.FactorDetail_ProductID ?? 0);

@@ -31,7 +31,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
             // The save state is read once, when the control is constructed, and every tab is given
             // that same value.
             IsSaveOK = LoadOperation.GeSaveDocument();
-            new ClassSettings().SaveLog(711, 0, null, null, null, null, (AccountingDataContextDataContext)null);
+            new ClassSettings().SaveLog(711, 0, null, null, null, null, null);
         }
 
         private void tbcOperation_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -540,7 +540,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         _chk.ChequeBeginingDocument_Amount = Convert.ToDecimal(item.Price);
                         // The cast to int throws if BankID is out of range, and that aborts the
                         // whole import.
-                        _chk.ChequeBeginingDocument_BankID = (int)item.BankID;
+                        _chk.ChequeBeginingDocument_BankID = item.BankID;
                         // Every imported row gets refer 22. Rows entered on this screen take their
                         // refer from the row item instead.
                         _chk.ChequeBeginingDocument_Refer = 22;

@@ -196,9 +196,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
             {
                 // The main part of the split button prints with the first template in the
                 // drop-down. It does nothing when no template was loaded.
-                if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrintCustomer).DropDownContent as StackPanel).Children.Count > 0)
+                if ((splbtnPrintCustomer.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button button = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrintCustomer).DropDownContent as StackPanel).Children[0] as Button;
+                    Button button = (splbtnPrintCustomer.DropDownContent as StackPanel).Children[0] as Button;
                     // The event arguments are passed as null, which works because the print
                     // handler reads only the sender.
                     ucPrintCustomer_Click(button, null);
@@ -254,9 +254,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrintProduct).DropDownContent as StackPanel).Children.Count > 0)
+                if ((splbtnPrintProduct.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button button = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrintProduct).DropDownContent as StackPanel).Children[0] as Button;
+                    Button button = (splbtnPrintProduct.DropDownContent as StackPanel).Children[0] as Button;
                     ucPrintProduct_Click(button, null);
                 }
             }
@@ -305,9 +305,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrintCashBank).DropDownContent as StackPanel).Children.Count > 0)
+                if ((splbtnPrintCashBank.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button button = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrintCashBank).DropDownContent as StackPanel).Children[0] as Button;
+                    Button button = (splbtnPrintCashBank.DropDownContent as StackPanel).Children[0] as Button;
                     ucPrintCashBank_Click(button, null);
                 }
             }
@@ -354,9 +354,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrintRecieveCheque).DropDownContent as StackPanel).Children.Count > 0)
+                if ((splbtnPrintRecieveCheque.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button button = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrintRecieveCheque).DropDownContent as StackPanel).Children[0] as Button;
+                    Button button = (splbtnPrintRecieveCheque.DropDownContent as StackPanel).Children[0] as Button;
                     ucPrintRecieveCheque_Click(button, null);
                 }
             }
@@ -403,9 +403,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrintOwnerCheque).DropDownContent as StackPanel).Children.Count > 0)
+                if ((splbtnPrintOwnerCheque.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button button = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrintOwnerCheque).DropDownContent as StackPanel).Children[0] as Button;
+                    Button button = (splbtnPrintOwnerCheque.DropDownContent as StackPanel).Children[0] as Button;
                     ucPrintOwnerCheque_Click(button, null);
                 }
             }
@@ -454,9 +454,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrintInAccountCheque).DropDownContent as StackPanel).Children.Count > 0)
+                if ((splbtnPrintInAccountCheque.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button button = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrintInAccountCheque).DropDownContent as StackPanel).Children[0] as Button;
+                    Button button = (splbtnPrintInAccountCheque.DropDownContent as StackPanel).Children[0] as Button;
                     ucPrintInAccountCheque_Click(button, null);
                 }
             }
@@ -505,9 +505,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
         {
             try
             {
-                if ((((Microsoft.Windows.Controls.DropDownButton)splbtnPrintALL).DropDownContent as StackPanel).Children.Count > 0)
+                if ((splbtnPrintALL.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button button = (((Microsoft.Windows.Controls.DropDownButton)splbtnPrintALL).DropDownContent as StackPanel).Children[0] as Button;
+                    Button button = (splbtnPrintALL.DropDownContent as StackPanel).Children[0] as Button;
                     ucPrintALL_Click(button, null);
                 }
             }

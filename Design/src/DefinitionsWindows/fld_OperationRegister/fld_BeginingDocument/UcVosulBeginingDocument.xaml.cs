@@ -294,7 +294,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         aps.ChequeBeginingDocument_Amount = Convert.ToDecimal(item.Price);
                         // These casts throw if BankID is null or ReceiverName is not numeric
                         // within Int16 range, and that aborts the whole import.
-                        aps.ChequeBeginingDocument_AllBankID = (int)item.BankID;
+                        aps.ChequeBeginingDocument_AllBankID = item.BankID;
                         aps.ChequeBeginingDocument_Branch = item.BankBranch;
                         aps.ChequeBeginingDocument_CalenderDate = DateTimeConvert(item.Date_sar.ToString());
                         aps.ChequeBeginingDocument_Checking = item.Jari.ToString();

@@ -641,7 +641,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_BeginingDocument
                         {
                             ChequeBeginingDocument_Serial = item.Number.ToString(),
                             ChequeBeginingDocument_Amount = Convert.ToDecimal(item.Price),
-                            ChequeBeginingDocument_AllBankID = (int?)item.BankID,
+                            ChequeBeginingDocument_AllBankID = item.BankID,
                             ChequeBeginingDocument_Branch = item.BankBranch,
                             ChequeBeginingDocument_CalenderDate = DateTimeConvert(item.Date_sar.ToString()),
                             ChequeBeginingDocument_Checking = item.Jari.ToString(),

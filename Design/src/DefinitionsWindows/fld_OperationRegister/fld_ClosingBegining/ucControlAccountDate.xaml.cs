@@ -160,7 +160,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 
                 // The name is built as database_year_MM_DD___HH_mm_ss.bak. For example, database
                 // Db, year 1402, month 3, day 7, 9:05:01 gives Db_1402_03_07___09_05_01.bak.
-                filePath = txtPathAddressBackup.Text + "\\" + con.Database.ToString() + "_" + ((System.Globalization.Calendar)pc).GetYear(DateTime.Now) + "_" + Month + "_" + Day + "___" + Hour + "_" + Minute + "_" + Second + ".bak";
+                filePath = txtPathAddressBackup.Text + "\\" + con.Database.ToString() + "_" + pc.GetYear(DateTime.Now) + "_" + Month + "_" + Day + "___" + Hour + "_" + Minute + "_" + Second + ".bak";
                 databaseAsliPath = filePath;
 
                 // Both the database name and the target path are parameters, so they are never
@@ -197,7 +197,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
 
                 // The main and attachment files reuse the same month-to-second parts, so both
                 // backups from one run share a timestamp and differ only by database name.
-                filePathAttach = txtPathAddressBackup.Text + "\\" + con.Database.ToString() + "_" + ((System.Globalization.Calendar)pc).GetYear(DateTime.Now) + "_" + Month + "_" + Day + "___" + Hour + "_" + Minute + "_" + Second + ".bak";
+                filePathAttach = txtPathAddressBackup.Text + "\\" + con.Database.ToString() + "_" + pc.GetYear(DateTime.Now) + "_" + Month + "_" + Day + "___" + Hour + "_" + Minute + "_" + Second + ".bak";
                 databaseAttachmentPath = filePathAttach;
 
                 cmd = new SqlCommand("Backup database @dbName to  DISK= @filePath", con);

@@ -83,7 +83,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 for (int i = 0; i < SetPercentsales.Count; i++)
                 {
                     csCurrencyOrderAmar result = SetPercentsales[i];
-                    (result as csCurrencyOrderAmar).FeeSale =
+                    result.FeeSale =
                           ((SetPercentsales[i].PrimeryFeeSale * Percent) / delim
                                           +
                                           SetPercentsales[i].PrimeryFeeSale) ?? 0;

@@ -239,7 +239,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
 
                 //ثبت لاگ
                 DataBase.ClassSettings setting = new DataBase.ClassSettings();
-                setting.SaveLog(554, 0, default(decimal?), default(int?), default(DateTime?), default(DateTime?), (AccountingDataContext.AccountingDataContextDataContext)null);
+                setting.SaveLog(554, 0, default(decimal?), default(int?), default(DateTime?), default(DateTime?), null);
                 // The window closes only when the save returns a positive id. The log entry above
                 // is written whether the save succeeded or not.
                 if (Cost_lastID > 0)

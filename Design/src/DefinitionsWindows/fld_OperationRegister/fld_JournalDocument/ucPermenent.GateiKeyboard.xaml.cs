@@ -113,7 +113,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
                             {
                                 AccDocumentID =
 
-                              (int?)null,
+                              null,
                                 CodingID =
                                    (long?)(Convert.ToInt64(Convert.ToInt64(
                                        bed
@@ -128,11 +128,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
                                         .Sum(s =>
                                                  s
                                                   .AccountingDocDetail_DebtorAmount),
-                                Count = (int?)null,
-                                CreditorAmount = (decimal?)null,
+                                Count = null,
+                                CreditorAmount = null,
                                 Description =
                                     bed.Select(s => s.AccountingDocDetail_Description).FirstOrDefault(),
-                                Row = (int?)null
+                                Row = null
                             }
                                     ).ToList();
                             // Groups whose debit sum is 0 are removed here, so a group that has
@@ -147,7 +147,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
                             documentRowCreditor = acd.Select(bes => new RowDoc()
                             {
                                 AccDocumentID =
-                                    (int?)null,
+                                    null,
                                 CodingID =
                                     (long?)
                                         (Convert.ToInt64(Convert.ToInt64(
@@ -156,8 +156,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
                                                         s.AccountingDocDetail_Coding)
                                                 .FirstOrDefault()))),
                                 DebtorAmount =
-                                    (decimal?)null,
-                                Count = (int?)null,
+                                    null,
+                                Count = null,
                                 CreditorAmount =
                                     bes
                                         .Where(c =>
@@ -167,7 +167,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_JournalDocument
                                 Description =
                                     bes.Select(s => s.AccountingDocDetail_Description).FirstOrDefault(),
                                 Row =
-                                    (int?)null
+                                    null
                             }
                                     ).ToList();
                             // Groups with no credits are removed, as on the debtor side; a group

@@ -99,14 +99,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                             {
                                 CodingID = (long)(cmbFinalCash.SelectedItem as ComboBoxItem).Tag,
                                 DebtorAmount = amount,
-                                Row = (int?)1,
+                                Row = 1,
                                 Description = txtFinalDesc.Text
                             });
                             lstBes.Add(new SharedDLL.DocumentEngine.RowDoc()
                             {
                                 CodingID = (long)(cmbFirstCash.SelectedItem as ComboBoxItem).Tag,
                                 CreditorAmount = amount,
-                                Row = (int?)1,
+                                Row = 1,
                                 Description = txtFirstDesc.Text
                             });
                             // The document type defaults to 1. When user option 1431 is on, the
@@ -172,14 +172,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                             {
                                 CodingID = (long)(cmbFinalCash.SelectedItem as ComboBoxItem).Tag,
                                 DebtorAmount = amount,
-                                Row = (int?)1,
+                                Row = 1,
                                 Description = txtFinalDesc.Text
                             });
                             lstBes.Add(new SharedDLL.DocumentEngine.RowDoc()
                             {
                                 CodingID = (long)(cmbFirstCash.SelectedItem as ComboBoxItem).Tag,
                                 CreditorAmount = amount,
-                                Row = (int?)1,
+                                Row = 1,
                                 Description = txtFirstDesc.Text
                             });
                             int DocType = 1;

@@ -458,7 +458,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     {
                         var lt1 = new csListCheckDocument();
                         lt1.Amount = lt.Price;
-                        lt1.ReferID = (int)lt.Refer;
+                        lt1.ReferID = lt.Refer;
                         lt1.CalendarDate = DateTime.Now;
 
                         lstRasCheck.Add(lt1);

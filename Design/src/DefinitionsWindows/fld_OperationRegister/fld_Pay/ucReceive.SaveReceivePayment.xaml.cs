@@ -306,7 +306,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                                 // -9 mean the person, visitor, bank, cash box or cheque was
                                 // deleted or edited meanwhile.
                                 ReceivePaymentID = new SharedDLL.DocumentEngine.InsertRecivePayment().SaveReciveAndPay(out mahiatID, out lstMessageAccounting, CodingRecievePay
-                                    , _RecivePayment, Convert.ToInt32(txtDocumentNumber.Text), (List<SharedDLL.DocumentEngine.cslstShowReceive>)lstReceive, null, null, lstSaveCheck, CustomerFrm.CustomerCode.Currency_ID ?? 1, CurrencyPrice, 3, lstClearFactor, intType, out Description, IsCodingFloat, lstcsCodingfloatRefer, null, otherCustomerId,"");
+                                    , _RecivePayment, Convert.ToInt32(txtDocumentNumber.Text), lstReceive, null, null, lstSaveCheck, CustomerFrm.CustomerCode.Currency_ID ?? 1, CurrencyPrice, 3, lstClearFactor, intType, out Description, IsCodingFloat, lstcsCodingfloatRefer, null, otherCustomerId,"");
                                 idSaveRecivePayment = ReceivePaymentID;
 
                                 if (ReceivePaymentID > 0)

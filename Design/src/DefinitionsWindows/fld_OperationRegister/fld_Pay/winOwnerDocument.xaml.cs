@@ -406,7 +406,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
                     decimal SumPayment = 0;
                     for (int i = 0; i < _lstSaveCheck.Count; i++)
                     {
-                        SumDaysPayment += (decimal)DaysDiff[i] * Payment[i];
+                        SumDaysPayment += DaysDiff[i] * Payment[i];
                         SumPayment += Payment[i];
                     }
                     decimal result = 0;

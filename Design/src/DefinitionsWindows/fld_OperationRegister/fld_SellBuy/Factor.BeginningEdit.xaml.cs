@@ -199,8 +199,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
 
                                 }
-                                (e.Row.Item as ClassFactorDetail).Displaycount_unit1_PackingDetail = (decimal)packingwarelist.Sum(p => p.Count);
-                                lstFactor[grdFactorSale.SelectedIndex].Displaycount_unit1_PackingDetail = (decimal)packingwarelist.Sum(p => p.Count);
+                                (e.Row.Item as ClassFactorDetail).Displaycount_unit1_PackingDetail = packingwarelist.Sum(p => p.Count);
+                                lstFactor[grdFactorSale.SelectedIndex].Displaycount_unit1_PackingDetail = packingwarelist.Sum(p => p.Count);
                                 (e.Row.Item as ClassFactorDetail).Displaycount_unit2_PackingDetail = (decimal)packingwarelist.Sum(p => p.MetrazhKol);
                                 lstFactor[grdFactorSale.SelectedIndex].Displaycount_unit2_PackingDetail = (decimal)packingwarelist.Sum(p => p.MetrazhKol);
                                 (e.Row.Item as ClassFactorDetail).FactorDetail_PackingList = packingwarelist.ToList();
@@ -228,8 +228,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
 
 
                                 }
-                                (e.Row.Item as ClassFactorDetail).Displaycount_unit1_PackingDetail = (decimal)packingwarelist.Sum(p => p.Count);
-                                lstFactor[grdFactorSale.SelectedIndex].Displaycount_unit1_PackingDetail = (decimal)packingwarelist.Sum(p => p.Count);
+                                (e.Row.Item as ClassFactorDetail).Displaycount_unit1_PackingDetail = packingwarelist.Sum(p => p.Count);
+                                lstFactor[grdFactorSale.SelectedIndex].Displaycount_unit1_PackingDetail = packingwarelist.Sum(p => p.Count);
                                 (e.Row.Item as ClassFactorDetail).Displaycount_unit2_PackingDetail = (decimal)packingwarelist.Sum(p => p.MetrazhKol);
                                 lstFactor[grdFactorSale.SelectedIndex].Displaycount_unit2_PackingDetail = (decimal)packingwarelist.Sum(p => p.MetrazhKol);
                                 (e.Row.Item as ClassFactorDetail).FactorDetail_PackingList = packingwarelist.ToList();
@@ -300,14 +300,14 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                             {
                                 // Rows without detail entry have their dimensions zeroed, so
                                 // values from an earlier product on this row are not kept.
-                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_Length = (decimal)0;
-                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_Height = (decimal)0;
-                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_Width = (decimal)0;
-                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_DetailCount = (decimal)0;
-                                (e.Row.Item as ClassFactorDetail).FactorDetail_Length = (decimal)0;
-                                (e.Row.Item as ClassFactorDetail).FactorDetail_Height = (decimal)0;
-                                (e.Row.Item as ClassFactorDetail).FactorDetail_Width = (decimal)0;
-                                (e.Row.Item as ClassFactorDetail).FactorDetail_DetailCount = (decimal)0;
+                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_Length = 0;
+                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_Height = 0;
+                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_Width = 0;
+                                lstFactor[grdFactorSale.SelectedIndex].FactorDetail_DetailCount = 0;
+                                (e.Row.Item as ClassFactorDetail).FactorDetail_Length = 0;
+                                (e.Row.Item as ClassFactorDetail).FactorDetail_Height = 0;
+                                (e.Row.Item as ClassFactorDetail).FactorDetail_Width = 0;
+                                (e.Row.Item as ClassFactorDetail).FactorDetail_DetailCount = 0;
                             }
                         }
                         grdFactorSale.UpdateLayout();

@@ -647,7 +647,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         return;
                     }
                 }
-                Commodity com = new Commodity((int)(grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, (ucSearchProduct)null, (ucEditCommodity)null);
+                Commodity com = new Commodity((int)(grdFactorSale.SelectedItem as ClassFactorDetail).FactorDetail_ProductID, null, null);
                 Window wine = new Window();
                 wine.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 wine.FontSize = Classes.StaticVariable.mainWindows.FontSize;

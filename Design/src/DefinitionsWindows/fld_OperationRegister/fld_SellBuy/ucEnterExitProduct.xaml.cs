@@ -84,7 +84,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 // A new row is added only when the last row already has a store chosen, so the
                 // user cannot stack empty rows; with an empty lstFactor this index throws and the
                 // catch below swallows it.
-                if ((lstFactor[lstFactor.Count - 1] as ClassFactorDetail).FactorDetail_StoreID != null)
+                if (lstFactor[lstFactor.Count - 1].FactorDetail_StoreID != null)
                 {
                     ClassFactorDetail fd = new ClassFactorDetail();
                     lstFactor.Add(fd);
@@ -94,7 +94,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // setting it here affects the quantity applied when the unit window next
                     // closes.
                     Factor.MegdarKala = 1;
-                    (lstFactor[lstFactor.Count - 2] as ClassFactorDetail).visible = Visibility.Collapsed;
+                    lstFactor[lstFactor.Count - 2].visible = Visibility.Collapsed;
                     grdFactor.Focus();
                     // The "+" button is hidden on the previous last row so that only the final row
                     // ever shows it; DeleteRow, the Escape branch and grdFactor_UnloadingRow_1
@@ -1429,7 +1429,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                     // instance, passing user option 401 and AvarezPer.
                     fdClass.CalcForFactor(
                          lstFactor[_selectIndex],
-                         (bool)new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue(401, null), Percent_Amount_Factor.AvarezPer, false);
+                         new SharedDLL.fld_ControlClass.classes.ClassUserOptions().CheckOption_BooleanValue(401, null), Percent_Amount_Factor.AvarezPer, false);
                 }
             }
             catch (Exception ex)

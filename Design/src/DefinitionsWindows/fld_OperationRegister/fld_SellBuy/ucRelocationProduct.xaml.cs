@@ -201,8 +201,8 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                                 lstFactor[grdFactor.SelectedIndex].FactorDetail_DisplayCount = (decimal)all.Sum(p=>p.MetrazhKol);//baes mishe dar besteh bandi sath e kala taeen shavad
                                 lstFactor[grdFactor.SelectedIndex].DisplayCount = (decimal)all.Sum(p=>p.MetrazhKol);//baes mishe dar besteh bandi sath e kala taeen shavad
                             }
-                            (e.Row.Item as ClassFactorDetail).Displaycount_unit1_PackingDetail = (decimal)all.Sum(p => p.Count);//masraf tedad dar nazar gerefte shode
-                            lstFactor[grdFactor.SelectedIndex].Displaycount_unit1_PackingDetail = (decimal)all.Sum(p => p.Count);// masraf tedad
+                            (e.Row.Item as ClassFactorDetail).Displaycount_unit1_PackingDetail = all.Sum(p => p.Count);//masraf tedad dar nazar gerefte shode
+                            lstFactor[grdFactor.SelectedIndex].Displaycount_unit1_PackingDetail = all.Sum(p => p.Count);// masraf tedad
                             (e.Row.Item as ClassFactorDetail).Displaycount_unit2_PackingDetail = (decimal)all.Sum(p => p.MetrazhKol);//baes mishe dar besteh bandi sath e kala taeen shavad
                             lstFactor[grdFactor.SelectedIndex].Displaycount_unit2_PackingDetail = (decimal)all.Sum(p => p.MetrazhKol);
                             (e.Row.Item as ClassFactorDetail).FactorDetail_PackingList = all.ToList();// yek kopy azin list dare baraye bad e sakhte shodan database factor pakcing

@@ -37,7 +37,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                         // count of 250: 250 / 120 = 2 large, remainder 10, 10 / 10 = 1 middle, 0
                         // small. A zero ratio product here throws and the rest of the list is not
                         // built.
-                        g.Qty1 = (int)((decimal)item.FactorDetail_Count / (decimal)(item.RatioSecondTofirst * item.RatioThirdToSecond));
+                        g.Qty1 = (int)(item.FactorDetail_Count / (decimal)(item.RatioSecondTofirst * item.RatioThirdToSecond));
                         double qty2 = (double)item.FactorDetail_Count % (item.RatioSecondTofirst * item.RatioThirdToSecond);
                         g.Qty2 = (int)(qty2 / item.RatioThirdToSecond);
                         g.Qty3 = qty2 % item.RatioThirdToSecond;

@@ -18,7 +18,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_EditeProduce
 
         public object Data
         {
-            get { return (object)GetValue(DataProperty); }
+            get { return GetValue(DataProperty); }
             set { SetValue(DataProperty, value); }
         }
 

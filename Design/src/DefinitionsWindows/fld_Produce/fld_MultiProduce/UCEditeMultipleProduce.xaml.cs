@@ -78,7 +78,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
         {
             try
             {
-                dtgListProduce.ItemsSource = (System.Collections.IEnumerable)produceList;
+                dtgListProduce.ItemsSource = produceList;
             }
             catch (System.Exception ex)
             {

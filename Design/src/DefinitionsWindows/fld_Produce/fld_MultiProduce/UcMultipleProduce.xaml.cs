@@ -890,21 +890,21 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_MultiProduce
                     // Loads all produce headers and details into memory before joining with the
                     // lists already fetched.
                     List<AccountingDataContext.ProduceHeader> getheaderproduce = (from ph in gartevel_dbGartevel7.ProduceHeaders.ToList()
-                                                                     join m in lsMultiProduceDetail on (int?)ph.ID equals m.MultiProduceDetail_ProduceHeaderID
+                                                                     join m in lsMultiProduceDetail on ph.ID equals m.MultiProduceDetail_ProduceHeaderID
                                                                      select ph).ToList();
                     List<AccountingDataContext.ProduceDetail> getdetailproduce = (from pd in gartevel_dbGartevel7.ProduceDetails.ToList()
-                                                                     join phd in getheaderproduce on pd.ProduceDetail_HeaderID equals (int?)phd.ID
-                                                                     select pd).ToList();
+                                                                     join phd in getheaderproduce on pd.ProduceDetail_HeaderID equals phd.ID
+                                                                                  select pd).ToList();
                     foreach (var item in lsMultiProduceDetail)
                     {
                         List<csProduceDetail> clme = (from ph in getheaderproduce
-                                                      join mph in lsMultiProduceDetail.Where(w => w.MultiProduceDetail_ID == item.MultiProduceDetail_ID).ToList() on (int?)ph.ID equals mph.MultiProduceDetail_ProduceHeaderID
+                                                      join mph in lsMultiProduceDetail.Where(w => w.MultiProduceDetail_ID == item.MultiProduceDetail_ID).ToList() on ph.ID equals mph.MultiProduceDetail_ProduceHeaderID
                                                       select new
                                                       {
                                                           ph,
                                                           mph
                                                       } into a
-                                                      join pd in getdetailproduce on (int?)a.ph.ID equals pd.ProduceDetail_HeaderID
+                                                      join pd in getdetailproduce on a.ph.ID equals pd.ProduceDetail_HeaderID
                                                       select new csProduceDetail()
                                                       {
                                                           ProduceDetail_ProductAndCustomerCode = pd.ProduceDetail_Code ?? 0,

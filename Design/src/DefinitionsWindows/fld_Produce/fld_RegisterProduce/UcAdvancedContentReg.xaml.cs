@@ -237,7 +237,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                 if (r != null)
                 {
                     Title = r.ProduceDocHeader_Description;
-                    ((FXDatePicker)dtpset).SelectedDateTime = r.ProduceDocHeader_Date;
+                    dtpset.SelectedDateTime = r.ProduceDocHeader_Date;
                 }
 
                 IdDocHeader = _IdDocHeader;
@@ -258,7 +258,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                     txtAdvancedtitle.IsEnabled = false;
                     txtNumberForm.IsEnabled = false;
                     grdListProduceProduct.IsEnabled = false;
-                    ((UIElement)dtpset).IsEnabled = false;
+                    dtpset.IsEnabled = false;
 
                     btnCustomeradd.Visibility = Visibility.Collapsed;
                     btnProductadd.Visibility = Visibility.Collapsed;
@@ -328,7 +328,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                 txbAdvancedConNum.Visibility = System.Windows.Visibility.Collapsed;
                 txtAdvancedConNum.Visibility = System.Windows.Visibility.Collapsed;
                 txbAdvancedConNum.Visibility = System.Windows.Visibility.Collapsed;
-                ((UIElement)dtpset).Visibility = System.Windows.Visibility.Collapsed;
+                dtpset.Visibility = System.Windows.Visibility.Collapsed;
                 txbdate.Visibility = System.Windows.Visibility.Collapsed;
 
                 btnProductadd.Visibility = System.Windows.Visibility.Collapsed;
@@ -343,7 +343,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                     btnCustomeradd.Visibility = System.Windows.Visibility.Visible;
                     txtAdvancedtitle.Visibility = System.Windows.Visibility.Visible;
                     txbAdvancedtitle.Visibility = System.Windows.Visibility.Visible;
-                    ((UIElement)dtpset).Visibility = System.Windows.Visibility.Visible;
+                    dtpset.Visibility = System.Windows.Visibility.Visible;
                     txbdate.Visibility = System.Windows.Visibility.Visible;
                 }
 
@@ -531,7 +531,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                     var produceDoc = new ProduceDocHeader();
                     // Value is read without a check. UserControl_Loaded sets today's date when
                     // none was chosen.
-                    produceDoc.ProduceDocHeader_Date = ((FXDatePicker)dtpset).SelectedDateTime.Value;
+                    produceDoc.ProduceDocHeader_Date = dtpset.SelectedDateTime.Value;
                     produceDoc.ProduceDocHeader_DateSet = (DateTime?)DateTime.Now;
                     produceDoc.ProduceDocHeader_Recycle = false;
                     // The header starts with no accounting document linked.
@@ -596,7 +596,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
 
                     // The total passed here is the unrounded sum of debits. The done message is
                     // shown without checking any result.
-                    chp.SaveProduceDocumentLine(Prdetail, txtAdvancedtitle.Text, ((FXDatePicker)dtpset).SelectedDateTime.Value,
+                    chp.SaveProduceDocumentLine(Prdetail, txtAdvancedtitle.Text, dtpset.SelectedDateTime.Value,
                         Prdetail.Where(w => w.ProduceDetail_TotalAmountBed > 0).Sum(p => p.ProduceDetail_TotalAmountBed), res, LineProduceID, producqty);
 
                     GartevelMessageBox.csGartevelMessageBox.Show(Lang.ChangLanguage("Message.WasRecorded", "ثبت انجام گردید"), "", MessageBoxButton.OK, MessageBoxImage.None);
@@ -1518,7 +1518,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
                 CheckProduct(Prdetail);
 
                 var produceDoc = new ProduceDocHeader();
-                produceDoc.ProduceDocHeader_Date = ((FXDatePicker)dtpset).SelectedDateTime.Value;
+                produceDoc.ProduceDocHeader_Date = dtpset.SelectedDateTime.Value;
                 produceDoc.ProduceDocHeader_DateSet = (DateTime?)DateTime.Now;
                 produceDoc.ProduceDocHeader_Recycle = false;
                 produceDoc.ProduceDocHeader_AccountingDocId = 0;
@@ -1552,8 +1552,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_RegisterProduce
         {
             try
             {
-                if (!((FXDatePicker)dtpset).SelectedDateTime.HasValue)
-                    ((FXDatePicker)dtpset).SelectedDateTime = DateTime.Now;
+                if (!dtpset.SelectedDateTime.HasValue)
+                    dtpset.SelectedDateTime = DateTime.Now;
 
             }
             catch (Exception ex)

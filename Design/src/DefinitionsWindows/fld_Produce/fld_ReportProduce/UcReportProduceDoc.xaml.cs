@@ -185,7 +185,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                     // warehouse with no stock row for this product gets a Count of 0.
                     dt.StroePr = (from s in storlist
                               join sr in StoreProductlist.Where(w => w.StoreProduct_ProductID == prod.Product_ID).ToList()
-                                 on (int?)s.Storage_ID equals sr.StoreProduct_StorageID into sr1
+                                 on s.Storage_ID equals sr.StoreProduct_StorageID into sr1
                               from sr in sr1.DefaultIfEmpty()
                               select new csProduceDetail.StoreProduct
                               {
@@ -274,7 +274,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
 
                         dt.StroePr = (from s in ClassDataBaseAsan7.asan_dbAsan7.Storages
                                   join sr in ClassDataBaseAsan7.asan_dbAsan7.StoreProducts.Where(w => w.StoreProduct_ProductID == prod.Product_ID)
-                                   on (int?)s.Storage_ID equals sr.StoreProduct_StorageID into sr1
+                                   on s.Storage_ID equals sr.StoreProduct_StorageID into sr1
                                   from sr in sr1.DefaultIfEmpty()
                                   select new csProduceDetail.StoreProduct
                                   {
@@ -349,7 +349,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
                         // The detail lines built during paging are passed as they are, together
                         // with the row title. The dialog is modal, so the list stays blocked until
                         // it closes.
-                        WinShowProduceDtRep winRh = new WinShowProduceDtRep(csP.ObjectList as List<csProduceDetail>, csP.Title);
+                        WinShowProduceDtRep winRh = new WinShowProduceDtRep(csP.ObjectList, csP.Title);
                         winRh.ShowDialog();
                     }
                 }

@@ -66,7 +66,7 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_ReportProduce
             {
                 stpPrint.Children.Clear();
                 // The number 97 selects which report files this screen offers for printing.
-                var lstPrintvar = new Report.fld_Report.csReportFilePrint().GetPrintFile((int)atf);
+                var lstPrintvar = new Report.fld_Report.csReportFilePrint().GetPrintFile(atf);
 
                 foreach (Report.fld_Report.csReportFilePrint item in lstPrintvar)
                 {

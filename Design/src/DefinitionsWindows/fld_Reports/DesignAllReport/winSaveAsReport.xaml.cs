@@ -48,7 +48,7 @@ namespace Design.DefinitionsWindows.fld_Reports.DesignAllReport
         {
             InitializeComponent();
             csLanguageManage Lang = new csLanguageManage();
-            Lang.ConvertLanguage(this, (int)csEnumLanguageTranslate.FormLanguage.winSaveAsReport.GetHashCode());
+            Lang.ConvertLanguage(this, csEnumLanguageTranslate.FormLanguage.winSaveAsReport.GetHashCode());
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Design.DefinitionsWindows.fld_Reports.DesignAllReport
             RepDet = _RepDet;
             InitializeComponent();
             csLanguageManage Lang = new csLanguageManage();
-            Lang.ConvertLanguage(this, (int)csEnumLanguageTranslate.FormLanguage.winSaveAsReport.GetHashCode());
+            Lang.ConvertLanguage(this, csEnumLanguageTranslate.FormLanguage.winSaveAsReport.GetHashCode());
         }
 
 

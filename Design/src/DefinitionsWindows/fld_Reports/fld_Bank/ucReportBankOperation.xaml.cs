@@ -695,7 +695,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bank
 				// This is a left join with customers, so rows that are not for customers keep
 				// their data. BankID in this projection holds the detail's CustomerID, and it is
 				// used below as a cash or customer id.
-				var newlst = lstBOD.GroupJoin(LstCustomer, b => b.BankOperationDetail_CustomerID, c => (int?)c.Customer_ID, (b, subj) => new { b, subj })
+				var newlst = lstBOD.GroupJoin(LstCustomer, b => b.BankOperationDetail_CustomerID, c => c.Customer_ID, (b, subj) => new { b, subj })
 					.SelectMany(a => a.subj.DefaultIfEmpty(),
 			(a, s) => new
 			{

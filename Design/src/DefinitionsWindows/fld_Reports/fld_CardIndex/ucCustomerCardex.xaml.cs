@@ -167,13 +167,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                             w.ShowDialog();
                             break;
                         case 0:
-                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
+                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d4.btnCancel.IsEnabled = true;
                             w.Content = d4;
                             w.ShowDialog();
                             break;
                         default:
-                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
+                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d5.btnCancel.IsEnabled = true;
                             w.Content = d5;
                             w.ShowDialog();
@@ -216,7 +216,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                     var w = new System.Windows.Window();
                     w.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
 
-                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
+                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                     d4.btnCancel.IsEnabled = true;
                     w.Content = d4;
                     w.ShowDialog();
@@ -363,7 +363,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
             // Report_Pri; with no templates it does nothing.
             if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
             {
-                Button btn = (Button)((splbtnPrint.DropDownContent as StackPanel).Children[0] as Button);
+                Button btn = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
                 // The handler reads only the sender's Tag, so passing null event arguments is
                 // enough.
                 ucCustomerCardex_Click(btn, null);
@@ -487,13 +487,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                             break;
                         case 0:
                             // The cast throws when DocumentID is null; the catch below reports it.
-                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
+                            var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d4.btnCancel.IsEnabled = true;
                             w.Content = d4;
                             w.ShowDialog();
                             break;
                         default:
-                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
+                            var d5 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                             d5.btnCancel.IsEnabled = true;
                             w.Content = d5;
                             w.ShowDialog();
@@ -516,7 +516,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_CardIndex
                     var w = new System.Windows.Window();
                     w.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
 
-                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((int)(grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
+                    var d4 = new DefinitionsWindows.fld_Edits.fld_Register.ucEditAccountingDocument((grdCardex.SelectedItem as csCardex).DocumentID, Convert.ToDecimal((grdCardex.SelectedItem as csCardex).Number ?? 0));
                     d4.btnCancel.IsEnabled = true;
                     w.Content = d4;
                     w.ShowDialog();

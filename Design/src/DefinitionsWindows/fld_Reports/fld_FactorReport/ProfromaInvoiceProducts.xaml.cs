@@ -27,12 +27,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
             try
             {
                 decimal UnitPrice;
-                bool n = decimal.TryParse((txtUnitPrice as TextBox).Text, out UnitPrice);
+                bool n = decimal.TryParse(txtUnitPrice.Text, out UnitPrice);
                 decimal Qty;
                 // A failed parse leaves zero, making the total "0". A price of 2.5 and a quantity
                 // of 4 give "10", with up to four decimals kept.
                 bool m = decimal.TryParse(txbQuantity.Text, out Qty);
-                (txttotallamountFOB as TextBox).Text = (UnitPrice * Qty).ToString("0.####");
+                txttotallamountFOB.Text = (UnitPrice * Qty).ToString("0.####");
             }
             catch (Exception ex)
             {

@@ -76,8 +76,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 // 1234.567 as "1,234.57".
                 txtDarsadPishPardakht.Text = result.PersentPishPardakht == null ? string.Empty : result.PersentPishPardakht.Value.ToString("#,##0.##");
                 txtDarsadPardakht.Text = result.PersentPardakht == null ? string.Empty : result.PersentPardakht.Value.ToString("#,##0.##");
-                ((TextBox)txtResultRial).Text = result.ResultRial == null ? string.Empty : result.ResultRial.Value.ToString("#,##0.##");
-                ((TextBox)txtKolMablaghPardakhti).Text = result.TotalPrace == null ? string.Empty : result.TotalPrace.Value.ToString("#,##0.##");
+                txtResultRial.Text = result.ResultRial == null ? string.Empty : result.ResultRial.Value.ToString("#,##0.##");
+                txtKolMablaghPardakhti.Text = result.TotalPrace == null ? string.Empty : result.TotalPrace.Value.ToString("#,##0.##");
                 // A stored 1 selects the first item. Any other non-null value selects the second,
                 // and null leaves nothing selected. The save maps index 0 to 1 and index 1 to 2,
                 // so a stored 2 round-trips unchanged.
@@ -94,16 +94,16 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                
                 txbFeeRial.Text = Summary.AmountRial == null ? string.Empty : Summary.AmountRial.Value.ToString("#,##0.##");
                 txtBarNumber.Text =result.BarNumber;
-                ((TextBox)txtClearing).Text = result.ClearingNew == null ? null : result.ClearingNew.Value.ToString("#,##0.##");
-                ((TextBox)txtCustomsvalue).Text = result.Customsvalue;
+                txtClearing.Text = result.ClearingNew == null ? null : result.ClearingNew.Value.ToString("#,##0.##");
+                txtCustomsvalue.Text = result.Customsvalue;
                 txtDescription.Text = result.Description;
                 txtFileNumber.Text = result.FileNumber;
                 txtInspectionNUmber.Text = result.InspectionNUmber;
                 txtKutazh.Text = result.Kutazh;
-                ((TextBox)txtPishPardakht).Text = result.PishPardakht;
+                txtPishPardakht.Text = result.PishPardakht;
                 txtPartProduct.Text = result.PartProduct;
                 txtPoroufourmNumber.Text = result.PoroufourmNumber;
-                ((TextBox)txtPriceExchange).Text = result.PriceExchange == null ? string.Empty : result.PriceExchange.Value.ToString("#,##0.##");
+                txtPriceExchange.Text = result.PriceExchange == null ? string.Empty : result.PriceExchange.Value.ToString("#,##0.##");
                 txtRemittanceNamber.Text = result.RemittanceNamber;
                 txtSataCode.Text = result.SataCode;
                 txtYummyNUmber.Text = result.YummyNUmber;
@@ -242,11 +242,11 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
 
                 // If TryParse fails, for example on empty or unparsable text, the value becomes 0.
                 // Empty numeric boxes are therefore saved as 0, not null.
-                decimal.TryParse(((TextBox)txtPriceExchange).Text.Trim(), out PriceExchange);
+                decimal.TryParse(txtPriceExchange.Text.Trim(), out PriceExchange);
                 decimal ResultRial;
-                decimal.TryParse(((TextBox)txtResultRial).Text.Trim(), out ResultRial);
+                decimal.TryParse(txtResultRial.Text.Trim(), out ResultRial);
                 decimal TotalPrace;
-                decimal.TryParse(((TextBox)txtKolMablaghPardakhti).Text.Trim(), out TotalPrace);
+                decimal.TryParse(txtKolMablaghPardakhti.Text.Trim(), out TotalPrace);
                 double DarsadPardakht = default(double);
                 decimal Clearing = default(decimal);
 
@@ -255,7 +255,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 // decimal separator, and it falls back to 0 otherwise.
                 txtDarsadPardakht.Text = txtDarsadPardakht.Text.Trim().Replace('.', '/');
                 double.TryParse(txtDarsadPardakht.Text.Trim(), out DarsadPardakht);
-                decimal.TryParse(((TextBox)txtClearing).Text, out Clearing);
+                decimal.TryParse(txtClearing.Text, out Clearing);
                 txtDarsadPishPardakht.Text = txtDarsadPishPardakht.Text.Trim().Replace('.', '/');
                 double DarsadPisPardakht = default(double);
                 double.TryParse(txtDarsadPishPardakht.Text.Trim(), out DarsadPisPardakht);
@@ -276,12 +276,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 aa.BarNumber = txtBarNumber.Text.Trim();
                 aa.PartProduct = txtPartProduct.Text.Trim();
                 aa.ClearingNew = Clearing;
-                aa.Customsvalue = ((TextBox)txtCustomsvalue).Text.Trim();
+                aa.Customsvalue = txtCustomsvalue.Text.Trim();
                 aa.Description = txtDescription.Text.Trim();
                 aa.FileNumber = txtFileNumber.Text.Trim();
                 aa.InspectionNUmber = txtInspectionNUmber.Text.Trim();
                 aa.Kutazh = txtKutazh.Text.Trim();
-                aa.PishPardakht = ((TextBox)txtPishPardakht).Text.Trim();
+                aa.PishPardakht = txtPishPardakht.Text.Trim();
                 aa.RemittanceNamber = txtRemittanceNamber.Text.Trim();
                 aa.PoroufourmNumber = txtPoroufourmNumber.Text.Trim();
                 aa.SataCode = txtSataCode.Text.Trim();
@@ -326,7 +326,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     float ConversionRate;
                     bool pars = float.TryParse(UserContrlDetail.txtConversionRate.Text.Trim(), out ConversionRate);
                     decimal PriseUSD;
-                    bool parsprise = decimal.TryParse(((TextBox)UserContrlDetail.txtPriceUSD).Text.Trim(), out PriseUSD);
+                    bool parsprise = decimal.TryParse(UserContrlDetail.txtPriceUSD.Text.Trim(), out PriseUSD);
 
                     UserContrlDetail.txtWeight.Text = UserContrlDetail.txtWeight.Text.Replace('.', '/');
                     float Weight;

@@ -376,7 +376,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                     tbcMain.Items.Add(tbcItem);
                     // Focus is set after the tab has been added and laid out, so it is queued on
                     // the dispatcher.
-                    Dispatcher.BeginInvoke((Action)(() => { ((TabItem)tbcItem).Focus(); }));
+                    Dispatcher.BeginInvoke((Action)(() => { tbcItem.Focus(); }));
                 }
             }
             catch (Exception ex)
@@ -413,7 +413,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                         tbcItem.Content = ucCost;
                         tbcItem.IsSelected = true;
                         tbcMain.Items.Add(tbcItem);
-                        Dispatcher.BeginInvoke((Action)(() => { ((TabItem)tbcItem).Focus(); }));
+                        Dispatcher.BeginInvoke((Action)(() => { tbcItem.Focus(); }));
                     }
                     else
                     {

@@ -267,8 +267,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 // replaced by an edit from appearing next to its replacement.
                 if (this.chkShowDeleted.IsChecked == true)
 
-                    lstQueryFactor = ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_ReferID == (int?)this.ReferID
-                    && ((w.Factor_Recycle == false || (bool?)null == w.Factor_Recycle) || (w.Factor_Recycle == true && !ClassDataBaseAsan7.asan_dbAsan7.Factors.Any(a => a.Factor_EditID == (int?)w.Factor_ID))));
+                    lstQueryFactor = ClassDataBaseAsan7.asan_dbAsan7.Factors.Where(w => w.Factor_ReferID == ReferID
+                    && ((w.Factor_Recycle == false || (bool?)null == w.Factor_Recycle) || (w.Factor_Recycle == true && !ClassDataBaseAsan7.asan_dbAsan7.Factors.Any(a => a.Factor_EditID == w.Factor_ID))));
 
                 else
 
@@ -421,8 +421,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
 
                 if (this.chkShowDeleted.IsChecked == true)
 
-                    lstQueryOrder = ClassDataBaseAsan7.asan_dbAsan7.CurrencyOrders.Where(w => w.CurrencyOrder_ReferID == (int?)this.ReferID
-                    && ((w.CurrencyOrder_Recycle == false || (bool?)null == w.CurrencyOrder_Recycle) || (w.CurrencyOrder_Recycle == true && !ClassDataBaseAsan7.asan_dbAsan7.CurrencyOrders.Any(a => a.CurrencyOrder_EditID == (int?)w.CurrencyOrder_ID))));
+                    lstQueryOrder = ClassDataBaseAsan7.asan_dbAsan7.CurrencyOrders.Where(w => w.CurrencyOrder_ReferID == ReferID
+                    && ((w.CurrencyOrder_Recycle == false || (bool?)null == w.CurrencyOrder_Recycle) || (w.CurrencyOrder_Recycle == true && !ClassDataBaseAsan7.asan_dbAsan7.CurrencyOrders.Any(a => a.CurrencyOrder_EditID == w.CurrencyOrder_ID))));
 
                 else
 

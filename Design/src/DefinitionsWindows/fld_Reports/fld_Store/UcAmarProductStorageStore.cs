@@ -277,12 +277,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                         {
                             // A column with no saved entry gets FirstOrDefault's default, so its
                             // width becomes 0 and it is hidden.
-                            item.Width = Convert.ToDouble((object)lststting.Where(w => w.GridSettings_ColumnName == item.Header.ToString()).Select(s => s.GridSettings_With).FirstOrDefault());
+                            item.Width = Convert.ToDouble(lststting.Where(w => w.GridSettings_ColumnName == item.Header.ToString()).Select(s => s.GridSettings_With).FirstOrDefault());
                             item.Visible = (lststting.Where(w => w.GridSettings_ColumnName == item.Header.ToString()).Select(s => s.GridSettings_Visible).FirstOrDefault() == true) ? true : false;
                         }
                         else
                         {
-                            item.Width = Convert.ToDouble((object)lststting.Where(w => w.GridSettings_ColumnName == DataGridUtil.GetName(item)).Select(s => s.GridSettings_With).FirstOrDefault());
+                            item.Width = Convert.ToDouble(lststting.Where(w => w.GridSettings_ColumnName == DataGridUtil.GetName(item)).Select(s => s.GridSettings_With).FirstOrDefault());
                             item.Visible = (lststting.Where(w => w.GridSettings_ColumnName == DataGridUtil.GetName(item)).Select(s => s.GridSettings_Visible).FirstOrDefault() == true) ? true : false;
                         }
                     }

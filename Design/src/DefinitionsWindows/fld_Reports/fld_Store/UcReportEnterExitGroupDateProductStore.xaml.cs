@@ -227,7 +227,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 // The current grid page is passed as a List of csHavaleDetail. If the source is
                 // another type, the cast yields null.
                 new csPrintPrepare().PrintReportDetailEnterExit(winName, Design.Classes.StaticVariable.mainWindows.txbTitleOpenForm.Text,
-                    FromDate, TodDate, (int)SharedDLL.SharedClassStatic.USID, (grdHavale.ItemsSource as List<csHavaleDetail>));
+                    FromDate, TodDate, SharedClassStatic.USID, (grdHavale.ItemsSource as List<csHavaleDetail>));
                 new ClassSettings().SaveLog(360, 0, null, null, null, null, null);
             }
             catch (Exception ex)

@@ -324,7 +324,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
             // clicking it does nothing.
             if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
             {
-                Button btn = (Button)((splbtnPrint.DropDownContent as StackPanel).Children[0] as Button);
+                Button btn = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
                 ucReportEnterExitGroupDateProduct_Click(btn, null);
             }       
         }

@@ -246,8 +246,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
 
                         ctrl.txtDesc.Text = item.Description;
 
-                        tbItem.Header = ucId as object;
-                        tbItem.Content = ctrl as object;
+                        tbItem.Header = ucId;
+                        tbItem.Content = ctrl;
                         tbItem.IsSelected = true;
                         tbcMain.Items.Add(tbItem);
                     }
@@ -258,8 +258,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                         fld_Definitions.fld_StoreProduct.ucClosableTab ucId = new fld_Definitions.fld_StoreProduct.ucClosableTab(tbcMain, tbItem);
                         ucId.lblName.Content = Lang.ChangLanguage("Message.GoodsNumber", "انتقال کالا شماره") + " " + item.HavaleNum.Value.ToString("#.##");
 
-                        tbItem.Header = ucId as object;
-                        tbItem.Content = ctrl as object;
+                        tbItem.Header = ucId;
+                        tbItem.Content = ctrl;
                         tbItem.IsSelected = true;
                         tbcMain.Items.Add(tbItem);
                     }

@@ -1095,7 +1095,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                         var codings = dbConNew.Codings.Where(p => p.Coding_Coding.ToString().StartsWith(codingParentLoan.ToString()) && p.Coding_Coding != codingParentLoan).ToList();
                         if (codings.Any())
                         {
-                            var max = codings.Max(p => (long?)p.Coding_Coding);
+                            var max = codings.Max(p => p.Coding_Coding);
                             codingtree = max.Value + 1;
                         }
                         else
@@ -1200,7 +1200,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Period
                     pp.AccountingDocument_USID =1;
                     pp.AccountingDocument_Number = loan.ID;
                     var queryResult = new DocumentEngin1().InsertDocumentDirect(pp, dtl, dtc, 57,
-                                      loan.ID, (decimal)0, DateTime.Now, DateTime.Now, "وام پرسنلی " + customer.Customer_Name + ' ' + customer.Customer_family, out int AccDocID, null, 1, dbConNew);
+                                      loan.ID, 0, DateTime.Now, DateTime.Now, "وام پرسنلی " + customer.Customer_Name + ' ' + customer.Customer_family, out int AccDocID, null, 1, dbConNew);
 
                 }
 

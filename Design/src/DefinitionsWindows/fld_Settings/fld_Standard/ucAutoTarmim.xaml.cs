@@ -435,7 +435,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                     {
                         // Transfers (type 38) are renumbered 1, 2, 3… in their existing number
                         // order, so gaps and duplicates disappear but the relative order is kept.
-                        fr.Factor_FactorNum = (decimal?)0; fr.Factor_FactorNum = o;
+                        fr.Factor_FactorNum = 0; fr.Factor_FactorNum = o;
                         o++;
                     }
                     tmp.SubmitChanges();
@@ -625,7 +625,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                 // ID instead of by coding.
                 var sumCustomerAccount = (from ac in customer
                                           join dc in accountingDoc
-                                                                           on (int?)ac.Customer_ID equals dc.AccountingDocDetail_Customer_ID into lst
+                                                                           on ac.Customer_ID equals dc.AccountingDocDetail_Customer_ID into lst
                                           select new { ID = ac.Customer_ID, customerID = ac.Customer_ID, RemindAcc = lst != null ? lst.Sum(s => ((s.AccountingDocDetail_DebtorAmount ?? 0) * (s.AccountingDocDetail_CurrencyID > 1 ? s.AccountingDocDetail_CurrencyPrice ?? 1 : 1)) - ((s.AccountingDocDetail_CreditorAmount ?? 0) * (s.AccountingDocDetail_CurrencyID > 1 ? s.AccountingDocDetail_CurrencyPrice ?? 1 : 1))) : sumValue }).ToList();
 
                 // As with accounts, the Remind assignment updates Customer_Remained on the tracked

@@ -293,7 +293,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                 }
 
                 s += " + ";
-                if ((int?)ShortCut_KeyCode < 200) { s += ((char)ShortCut_KeyCode).ToString(); }
+                if (ShortCut_KeyCode < 200) { s += ((char)ShortCut_KeyCode).ToString(); }
                 else { s += "F" + (ShortCut_KeyCode ?? 0) % 200; }
 
 
@@ -380,7 +380,7 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_SystemSettings
                 }
 
                 s += " + ";
-                if ((int?)ShortCut_KeyCode < 200) { s += ((char)ShortCut_KeyCode).ToString(); }
+                if (ShortCut_KeyCode < 200) { s += ((char)ShortCut_KeyCode).ToString(); }
                 else { s += "F" + (ShortCut_KeyCode ?? 0) % 200; }
                 return s;
             }

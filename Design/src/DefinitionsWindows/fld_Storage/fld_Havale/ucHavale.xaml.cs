@@ -2048,8 +2048,8 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Havale
             var selectedProduct = lstHavale.Where(w => w.FactorDetail_ProductID == _ProductID);
             if (selectedProduct.Any())
             {
-                selectedProduct.First().DisplayCount = selectedProduct.First().DisplayCount + (decimal)Count;
-                selectedProduct.First().FactorDetail_Count = selectedProduct.First().FactorDetail_Count + (decimal)Count;
+                selectedProduct.First().DisplayCount = selectedProduct.First().DisplayCount + Count;
+                selectedProduct.First().FactorDetail_Count = selectedProduct.First().FactorDetail_Count + Count;
 
                 if (chkActive.IsChecked == true)
                 {

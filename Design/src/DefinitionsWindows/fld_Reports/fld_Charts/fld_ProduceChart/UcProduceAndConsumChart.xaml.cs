@@ -141,14 +141,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProduceChart
                 // The total is the number of distinct product codes with matching rows in the
                 // range, not the number of rows. The paging control uses it as its total count.
                 intCount = (from p in ClassDataBaseAsan7.asan_dbAsan7.ProduceDocDetails.Where(w => w.ProduceDocDetail_Recycle == false && w.ProduceDocDetail_TypeBedBes == TypeContent && w.ProduceDocDetail_Date.Value.Date >= dateStartMin.Date && w.ProduceDocDetail_Date.Value.Date <= dateEndMax.Date).AsQueryable()
-                            join s in ClassDataBaseAsan7.asan_dbAsan7.Products on (long?)p.ProduceDocDetail_Code equals s.Product_Code
+                            join s in ClassDataBaseAsan7.asan_dbAsan7.Products on p.ProduceDocDetail_Code equals s.Product_Code
                             select p).GroupBy(p => p.ProduceDocDetail_Code).Count();
 
 
                 // This uses the same filter and join as the count above, so the page slices and
                 // the total agree. Change both together.
                 var ListDt = (from p in ClassDataBaseAsan7.asan_dbAsan7.ProduceDocDetails.Where(w => w.ProduceDocDetail_Recycle == false && w.ProduceDocDetail_TypeBedBes == TypeContent && w.ProduceDocDetail_Date.Value.Date >= dateStartMin.Date && w.ProduceDocDetail_Date.Value.Date <= dateEndMax.Date).AsQueryable()
-                              join s in ClassDataBaseAsan7.asan_dbAsan7.Products on (long?)p.ProduceDocDetail_Code equals s.Product_Code
+                              join s in ClassDataBaseAsan7.asan_dbAsan7.Products on p.ProduceDocDetail_Code equals s.Product_Code
                               select p).GroupBy(p => p.ProduceDocDetail_Code).Skip(intStart).Take(_CountRow).ToList();
 
                 // The point list is shared with FillAndLoadChart, which only reads it. It must be

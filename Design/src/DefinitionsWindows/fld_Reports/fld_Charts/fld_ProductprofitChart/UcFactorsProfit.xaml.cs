@@ -87,13 +87,13 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
             {
 
                 var bar = new BarSideBySideSeries2D();
-                ((Series)bar).Points.AddRange(lstpointSeries);
+                bar.Points.AddRange(lstpointSeries);
 
-                ((XYSeries)bar).ColorEach = true;
+                bar.ColorEach = true;
                 diagram3d.Series.Add(bar);
-                ((Series)bar).ShowInLegend = false;
-                ((Series)bar).DisplayName = SetDisplayName;
-                ((Series)bar).LabelsVisibility = false;
+                bar.ShowInLegend = false;
+                bar.DisplayName = SetDisplayName;
+                bar.LabelsVisibility = false;
                 DevChartMain.Diagram = diagram3d;
 
 
@@ -103,35 +103,35 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
             {
 
                 var linser = new LineSeries2D();
-                ((Series)linser).Points.AddRange(lstpointSeries);
-                ((XYSeries)linser).ColorEach = true;
+                linser.Points.AddRange(lstpointSeries);
+                linser.ColorEach = true;
                 diagram3d.Series.Add(linser);
-                ((Series)linser).ShowInLegend = false;
-                ((Series)linser).DisplayName =SetDisplayName;
-                ((Series)linser).LabelsVisibility = false;
+                linser.ShowInLegend = false;
+                linser.DisplayName =SetDisplayName;
+                linser.LabelsVisibility = false;
                 DevChartMain.Diagram = diagram3d;
             }
             else if (cmbChartModel.SelectedIndex==2)
             {
 
                 var pointser = new PointSeries2D();
-                ((Series)pointser).Points.AddRange(lstpointSeries);
-                ((XYSeries)pointser).ColorEach = true;
+                pointser.Points.AddRange(lstpointSeries);
+                pointser.ColorEach = true;
                 diagram3d.Series.Add(pointser);
-                ((Series)pointser).ShowInLegend = false;
-                ((Series)pointser).DisplayName =SetDisplayName;
-                ((Series)pointser).LabelsVisibility = false;
+                pointser.ShowInLegend = false;
+                pointser.DisplayName =SetDisplayName;
+                pointser.LabelsVisibility = false;
                 DevChartMain.Diagram = diagram3d;
             }
             else if (cmbChartModel.SelectedIndex==3)
             {
                 var pieser = new PieSeries2D();
-                ((Series)pieser).Points.AddRange(lstpointSeries);
+                pieser.Points.AddRange(lstpointSeries);
                 SimpleDiagram2D pieDiagram = new SimpleDiagram2D();
                 pieDiagram.Series.Add(pieser);
-                ((Series)pieser).ShowInLegend = false;
-                ((Series)pieser).DisplayName =SetDisplayName;
-                ((Series)pieser).LabelsVisibility = false;
+                pieser.ShowInLegend = false;
+                pieser.DisplayName =SetDisplayName;
+                pieser.LabelsVisibility = false;
                 DevChartMain.Diagram = pieDiagram;
             }
 
@@ -167,12 +167,12 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
                 else if (dtpStart.SelectedDateTime != null && dtpEnd.SelectedDateTime == null)
                 {
                     dateStartMin = (DateTime)dtpStart.SelectedDateTime;
-                    dateEndchoices = (DateTime)maxdate;
+                    dateEndchoices = maxdate;
                 }
                 else
                 {
                     dateStartMin = mingdate;
-                    dateEndchoices = (DateTime)maxdate;
+                    dateEndchoices = maxdate;
                 }
                 int cnt = 0;
 
@@ -226,7 +226,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
 
 
                         // With a number filter the profit is also looked up by Factor_ID.
-                        decimal? price = avgpor.Get_FactorBenefit((decimal)goods.Factor_ID);
+                        decimal? price = avgpor.Get_FactorBenefit(goods.Factor_ID);
                         lstpointSeries.Add(new SeriesPoint(goods.Factor_FactorNum.Value.ToString("N0") + " فاکتور ", Math.Round(Convert.ToDouble(price.ToString()), 0)));
                     }
                 }
@@ -243,7 +243,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Charts.fld_ProductprofitChar
 
                         // Without a number filter the profit is looked up by Factor_ID instead of
                         // the invoice number.
-                        decimal? price = avgpor.Get_FactorBenefit((decimal)goods.Factor_ID);
+                        decimal? price = avgpor.Get_FactorBenefit(goods.Factor_ID);
                         lstpointSeries.Add(new SeriesPoint(goods.Factor_FactorNum.Value.ToString("N0") + " فاکتور ", Math.Round(Convert.ToDouble(price.ToString()), 0)));
                     }
                 }
