@@ -114,10 +114,10 @@ namespace Personals
                 // The day and month numbers are used directly as combo-box indexes.
                 if (personal.PERSONAL_WBDATE.HasValue)
                 {
-                    persPointFM.CmbDaySTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Day;
-                    persPointFM.CmbMounthSTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Month;
+                    persPointFM.CmbDaySTARTWORK.SelectedIndex = personal.PERSONAL_WBDATE.Value.Day;
+                    persPointFM.CmbMounthSTARTWORK.SelectedIndex = personal.PERSONAL_WBDATE.Value.Month;
                     // The year index is the year minus 1340. For example, 1365 gives index 25.
-                    persPointFM.CmbYearSTARTWORK.SelectedIndex = (int)personal.PERSONAL_WBDATE.Value.Year - 1340;
+                    persPointFM.CmbYearSTARTWORK.SelectedIndex = personal.PERSONAL_WBDATE.Value.Year - 1340;
                 }
 
                 PayRollPerson fpersonal = db.PayRollPersons.Where(w => w.PERSONALID == Personalid).FirstOrDefault();
@@ -128,9 +128,9 @@ namespace Personals
                     persPointFM.TxtFNAME.Text = fpersonal.PERSON_FNAME;
                     if (fpersonal.PERSON_BDATE.HasValue)
                     {
-                        persPointFM.CmbDayBDate.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Day;
-                        persPointFM.CmbMounthBDate.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Month;
-                        persPointFM.CmbYearBDATE.SelectedIndex = (int)fpersonal.PERSON_BDATE.Value.Year - 1340;
+                        persPointFM.CmbDayBDate.SelectedIndex = fpersonal.PERSON_BDATE.Value.Day;
+                        persPointFM.CmbMounthBDate.SelectedIndex = fpersonal.PERSON_BDATE.Value.Month;
+                        persPointFM.CmbYearBDATE.SelectedIndex = fpersonal.PERSON_BDATE.Value.Year - 1340;
                     }
                     persPointFM.TxtRELIGION.Text = fpersonal.PERSON_RELIGION;
                     persPointFM.TxtGILDER.Text = fpersonal.PERSON_GILDER;

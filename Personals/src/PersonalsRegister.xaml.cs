@@ -336,7 +336,7 @@ namespace Personals
                                             // CreateImage it is already 100x100, so the stored
                                             // picture holds the reduced image, not the original
                                             // file.
-                                            encoder.Frames.Add(BitmapFrame.Create((BitmapSource)(this.IMAGE.Source as BitmapImage)));
+                                            encoder.Frames.Add(BitmapFrame.Create(this.IMAGE.Source as BitmapImage));
                                             encoder.Save(memstream);
                                             // GetBuffer returns the stream's whole internal array,
                                             // which can be larger than the bytes actually written.
@@ -1601,7 +1601,7 @@ namespace Personals
 
             MemoryStream memstream = new MemoryStream();
             JpegBitmapEncoder encoder = new JpegBitmapEncoder();
-            encoder.Frames.Add(BitmapFrame.Create((BitmapSource)imageSource));
+            encoder.Frames.Add(BitmapFrame.Create(imageSource));
             encoder.Save(memstream);
 
             byte[] buffer = memstream.GetBuffer();

@@ -74,7 +74,7 @@ namespace Personals.Class
             SharedDLL.TranslateLanguage.Classes.csLanguageManage xx = new SharedDLL.TranslateLanguage.Classes.csLanguageManage();
 
             // Translates the control's labels. The 2 is passed through as given.
-            xx.ConvertLanguage((object)this, 2);
+            xx.ConvertLanguage(this, 2);
             personalid = personalId;
             pedit = _personaledit;
             TxtNAME.IsReadOnly = true;
