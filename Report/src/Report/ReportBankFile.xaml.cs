@@ -535,7 +535,7 @@ namespace Report
         {
             try
             {
-                if ((((Microsoft.Windows.Controls.DropDownButton)ButtonPrint).DropDownContent as System.Windows.Controls.StackPanel).Children.Count > 0)
+                if ((ButtonPrint.DropDownContent as System.Windows.Controls.StackPanel).Children.Count > 0)
                 {
                     // The clicked drop-down button's Tag is used; the main button uses the first's
                     // Tag.

@@ -293,7 +293,7 @@ namespace Report
                 {
                     // The clicked column is found by its header text. A column without a
                     // DisplayMemberBinding ends the handler here.
-                    var gridView = ((BindingBase)grdPersonalList.Columns.Where(c=> c.Header.ToString() == filterMember).FirstOrDefault().DisplayMemberBinding);
+                    var gridView = grdPersonalList.Columns.Where(c => c.Header.ToString() == filterMember).FirstOrDefault().DisplayMemberBinding;
                     if (gridView == null)
                         return;
                     string  nameColum = ((Binding)gridView).Path.Path;
@@ -372,7 +372,7 @@ namespace Report
                   
                     // Selected items are read from the list as currently shown, so whatever sort
                     // is on screen does not change which rows are printed.
-                    IList items = (IList)lstPersonalList.SelectedItems;
+                    IList items = lstPersonalList.SelectedItems;
                     List<ClassPrintClearingList> selected = new List<ClassPrintClearingList>();
                     foreach (var v in items)
                     {

@@ -133,15 +133,15 @@ namespace Report
                                     // MISSION, 7 OTHERMAZAYA, 8 NOMOUNTH. LINQ's Sum over nullable
                                     // values skips nulls and gives 0 for an empty list, so .Value
                                     // does not throw when there are no bills.
-                                    double[] p = new double[]{(double) Lbills.Sum(c1 => c1.BILL_NPAYMENT).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_PERSUADE).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_TTOVERTIME).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_REWARD).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_EFFICIENCY).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_OFRIDAY).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_MISSION).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_OTHERMAZAYA).Value,
-                                                        (double) Lbills.Sum(c1 => c1.BILL_NOMOUNTH).Value,};
+                                    double[] p = new double[]{ Lbills.Sum(c1 => c1.BILL_NPAYMENT).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_PERSUADE).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_TTOVERTIME).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_REWARD).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_EFFICIENCY).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_OFRIDAY).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_MISSION).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_OTHERMAZAYA).Value,
+                                                         Lbills.Sum(c1 => c1.BILL_NOMOUNTH).Value,};
                                     // One series is built, and each ticked checkbox adds one bar
                                     // to it. When every box is unticked, the series is added with
                                     // no points.
@@ -210,7 +210,7 @@ namespace Report
                                         Barcharts.ToolTip = "تشویقی";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[1, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_PERSUADE.Value);
+                                            per[1, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_PERSUADE.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[1, i]));
                                         }
                                         Barcharts.DisplayName = "تشویقی";
@@ -227,7 +227,7 @@ namespace Report
                                         {
                                             // The yearly overtime bars sum BILL_NOVERTIME, while
                                             // the monthly overtime bar uses BILL_TTOVERTIME.
-                                            per[2, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_NOVERTIME.Value);
+                                            per[2, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_NOVERTIME.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[2, i]));
                                         }
                                         Barcharts.DisplayName = "اضافه کاری";
@@ -242,7 +242,7 @@ namespace Report
                                         Barcharts.ToolTip = "پاداش";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[3, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_REWARD.Value);
+                                            per[3, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_REWARD.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[3, i]));
                                         }
                                         Barcharts.DisplayName = "پاداش";
@@ -256,7 +256,7 @@ namespace Report
                                         Barcharts.ToolTip = "حق جذب";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[4, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_EFFICIENCY.Value);
+                                            per[4, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_EFFICIENCY.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[4, i]));
                                         }
                                         Barcharts.DisplayName = "حق جذب";
@@ -269,7 +269,7 @@ namespace Report
                                         Barcharts.ToolTip = "اضافه کاری تعطیلات";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[5, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_OFRIDAY.Value);
+                                            per[5, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_OFRIDAY.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[5, i]));
                                         }
                                         Barcharts.DisplayName = "اضافه کاری تعطیلات";
@@ -282,7 +282,7 @@ namespace Report
                                         Barcharts.ToolTip = "ماموریت";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[6, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_MISSION.Value);
+                                            per[6, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_MISSION.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[6, i]));
                                         }
                                         Barcharts.DisplayName = "ماموریت";
@@ -297,7 +297,7 @@ namespace Report
                                         Barcharts.ToolTip = "سایر مزایا";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[7, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_OTHERMAZAYA.Value);
+                                            per[7, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_OTHERMAZAYA.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[7, i]));
                                         }
                                         Barcharts.DisplayName = "سایر مزایا";
@@ -311,7 +311,7 @@ namespace Report
                                         Barcharts.ToolTip = "حقوق و مزایای ناخالص";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[8, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_NOMOUNTH.Value);
+                                            per[8, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_NOMOUNTH.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[8, i]));
                                         }
                                         Barcharts.DisplayName = "حقوق و مزایای ناخالص";
@@ -351,11 +351,11 @@ namespace Report
                                     // The order is fixed and the indexes below depend on it: 0
                                     // ABSENCE, 1 SPINSURNCE, 2 TAX, 3 REBUK, 4 DEDUCTIONS. Here
                                     // the values go to the chart as doubles, with no int cast.
-                                    double[] data = new double[]{(double) Lbills.Sum(c1 => c1.BILL_ABSENCE).Value,
-                                                                 (double) Lbills.Sum(c1 => c1.BILL_SPINSURNCE).Value,
-                                                                 (double) Lbills.Sum(c1 => c1.BILL_TAX).Value,
-                                                                 (double) Lbills.Sum(c1 => c1.BILL_REBUK).Value,
-                                                                 (double) Lbills.Sum(c1 => c1.BILL_DEDUCTIONS).Value};
+                                    double[] data = new double[]{ Lbills.Sum(c1 => c1.BILL_ABSENCE).Value,
+                                                                  Lbills.Sum(c1 => c1.BILL_SPINSURNCE).Value,
+                                                                  Lbills.Sum(c1 => c1.BILL_TAX).Value,
+                                                                  Lbills.Sum(c1 => c1.BILL_REBUK).Value,
+                                                                  Lbills.Sum(c1 => c1.BILL_DEDUCTIONS).Value};
 
                                     BarSeries3D Barcharts = new BarSeries3D();
                                     if (CheckBoxAbsent.IsChecked.Value)
@@ -393,7 +393,7 @@ namespace Report
                                         Barcharts.ToolTip = " غیبت";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[0, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_ABSENCE.Value);
+                                            per[0, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_ABSENCE.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[0, i]));
                                         }
                                         Barcharts.DisplayName = " غیبت";
@@ -407,7 +407,7 @@ namespace Report
                                         Barcharts.ToolTip = "حق بیمه";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[1, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_SPINSURNCE.Value);
+                                            per[1, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_SPINSURNCE.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[1, i]));
                                         }
                                         Barcharts.DisplayName = "حق بیمه";
@@ -421,7 +421,7 @@ namespace Report
                                         Barcharts.ToolTip = "مالیات";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[2, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_TAX.Value);
+                                            per[2, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_TAX.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[2, i]));
                                         }
                                         Barcharts.DisplayName = "مالیات";
@@ -435,7 +435,7 @@ namespace Report
                                         Barcharts.ToolTip = "توبیخی";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[3, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_REBUK.Value);
+                                            per[3, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_REBUK.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[3, i]));
                                         }
                                         Barcharts.DisplayName = "توبیخی";
@@ -449,7 +449,7 @@ namespace Report
                                         Barcharts.ToolTip = "کل کسری";
                                         for (int i = 0; i < 12; i++)
                                         {
-                                            per[4, i] = (double)Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_DEDUCTIONS.Value);
+                                            per[4, i] = Lbills.Where(c0 => c0.BILL_MONTHNUM.Value == i + 1).Sum(c1 => c1.BILL_DEDUCTIONS.Value);
                                             Barcharts.Points.Add(new SeriesPoint(Month(i + 1), per[4, i]));
                                         }
                                         Barcharts.DisplayName = "کل کسری";

@@ -83,7 +83,7 @@ namespace Report
                     // would sort by the first one.
                     Binding columnBinding = (Binding)grdPersonalList.Columns.Where(c => c.Header.ToString() == header).FirstOrDefault().DisplayMemberBinding;
                     if (columnBinding == null) return;
-                    string bindingPath = (columnBinding as Binding).Path.Path;
+                    string bindingPath = columnBinding.Path.Path;
                     // OrderType is shared by header clicks and the sort combo, so each sort flips
                     // the direction of the next one, whichever control triggered it. The first
                     // sort is descending.
@@ -562,7 +562,7 @@ namespace Report
                     // on the headers being unique strings.
                     Binding columnBinding = (Binding)grdPersonalList.Columns.Where(c => c.Header.ToString() == cmbSort1.SelectedValue.ToString()).FirstOrDefault().DisplayMemberBinding;
                     if (columnBinding == null) return;
-                    string bindingPath = (columnBinding as Binding).Path.Path;
+                    string bindingPath = columnBinding.Path.Path;
                     string d = OrderType ? " desc " : " ";
                     lstPersonalList.ItemsSource = DataBase.Class.DynamicQueryable.OrderBy(lstPersonalList.ItemsSource.AsQueryable(), bindingPath + d);
 

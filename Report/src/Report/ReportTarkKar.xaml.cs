@@ -103,7 +103,7 @@ namespace Report
                         }
                         // Entitlement accrues per 30-day month. For example, 90 days at 2.5 per
                         // month gives 90 / 30 * 2.5 = 7.5.
-                        currentmount = (allday / (double)30) * leavinmonth;
+                        currentmount = (allday / 30) * leavinmonth;
 
                     }
                     else
@@ -117,8 +117,8 @@ namespace Report
                     // Entitlement minus hours taken, rounded to a whole number. For example, 7.5 -
                     // (120 / 60) = 5.5, which Math.Round turns into 6 (ties go to the even
                     // number). A negative result means more was taken than earned.
-                    double currentmountHour = Math.Round(currentmount - (sumleavhours / (double)60), 0);
-                    txtDaysLeav.Text = Math.Round(currentmount - (sumleavhours / (double)60), 0).ToString();
+                    double currentmountHour = Math.Round(currentmount - (sumleavhours / 60), 0);
+                    txtDaysLeav.Text = Math.Round(currentmount - (sumleavhours / 60), 0).ToString();
                     // A negative balance is marked in pink. Nothing in this method resets the
                     // background, so the pink stays after a later positive result.
                     if (currentmountHour < 0)
@@ -158,7 +158,7 @@ namespace Report
                     List<PayRollLoanName> loannames = db.PayRollLoanNames.ToList();
                     var query = from one in loans
                                 join n in db.PayRollLoanNames on one.LOAN_NAMEID equals n.LOAN_NAME_ID
-                                select new Report.FolderReportUserControls.ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, (int)one.ID, n.LOAN_NAME, (long?)one.LOAN_CodingID);
+                                select new Report.FolderReportUserControls.ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, one.LOAN_CodingID);
 
                     foreach (var item in query)
                     {
@@ -248,13 +248,13 @@ namespace Report
                     var alldayofcalcleyear = (DatePickerEndYear.SelectedDateTime.Value.Date - DatePickerStartYear.SelectedDateTime.Value.Date).TotalDays + 1;
                     // Days are prorated by 365 per year of service. For example, 730 days at 30
                     // days per year gives 730 / 365 * 30 = 60.
-                    var dayofyears = Math.Round(alldayofcalcleyear, 0) / (double)365 * double.Parse(txtDayPeryear.Text);
+                    var dayofyears = Math.Round(alldayofcalcleyear, 0) / 365 * double.Parse(txtDayPeryear.Text);
                     txtDaysYear.Text = Math.Round(dayofyears, 0).ToString();
                     // The base is a 30-day amount, so its daily share is base / 30. For example, a
                     // base of 30,000,000 and 60 days gives 1,000,000 * 60 = 60,000,000.
                     // double.Parse throws on an empty box, and the catch below then stops the rest
                     // of calcall.
-                    txtAmountYear.Text = (double.Parse(txtBaseYear.Text) / (double)30 * Math.Round(dayofyears, 0)).ToString("n0");
+                    txtAmountYear.Text = (double.Parse(txtBaseYear.Text) / 30 * Math.Round(dayofyears, 0)).ToString("n0");
 
 
                 }
@@ -1007,8 +1007,8 @@ namespace Report
                     classPerson.PrintDate = System.DateTime.Now;
                     classPerson.string1 = Personalt.PERSONAL_JOB;
                     classPerson.string2 = Personalt.PERSONAL_INSNUMBER;
-                    classPerson.Todate = (DateTime)Personalt.PERSONAL_DATEENDEMPLOY.Value.Date;
-                    classPerson.FromDate = (DateTime)Personalt.PERSONAL_WBDATE.Value.Date;
+                    classPerson.Todate = Personalt.PERSONAL_DATEENDEMPLOY.Value.Date;
+                    classPerson.FromDate = Personalt.PERSONAL_WBDATE.Value.Date;
                     classPerson.string3 = Personals.PERSON_NCODE;
                     classPerson.PersonName = name;
 
@@ -1045,11 +1045,11 @@ namespace Report
                     // (owed), otherwise as credit.
                     if (amountAdvanced > 0)
                     {
-                        Merg.Bedehkar = (double)amountAdvanced;
+                        Merg.Bedehkar = amountAdvanced;
                     }
                     else
                     {
-                        Merg.bestankar = (double)amountAdvanced;
+                        Merg.bestankar = amountAdvanced;
                     }
 
                     // Rows are added in the order they appear on the form: severance, bonus,

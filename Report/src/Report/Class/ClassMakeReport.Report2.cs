@@ -191,7 +191,7 @@ namespace Report.Class
                     StiTableCell2.GetValue += TableTitile2;
                     StiTableCell2.VertAlignment = StiVertAlignment.Center;
                     StiTableCell2.Border =
-                        new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                        new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                     StiTableCell2.Brush = new StiSolidBrush(System.Drawing.Color.Lavender);
                     StiTableCell2.Font = new System.Drawing.Font("Arial", 9F);
                     StiTableCell2.Guid = null;
@@ -235,7 +235,7 @@ namespace Report.Class
                 StiTableCell8.GetValue += TableTitile2;
                 StiTableCell8.VertAlignment = StiVertAlignment.Center;
                 StiTableCell8.Border =
-                    new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                    new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                 StiTableCell8.Brush = new StiSolidBrush(System.Drawing.Color.Lavender);
                 StiTableCell8.Font = new System.Drawing.Font("Arial", 9F);
                 StiTableCell8.Guid = null;
@@ -379,7 +379,7 @@ namespace Report.Class
                         StiTableCell2.GetValue += TableValue2;
                         StiTableCell2.VertAlignment = StiVertAlignment.Center;
                         StiTableCell2.Border =
-                            new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                            new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                         StiTableCell2.Brush = new StiSolidBrush(System.Drawing.Color.Lavender);
                         StiTableCell2.Font = new System.Drawing.Font("Arial", 9F);
                         StiTableCell2.Guid = null;
@@ -420,7 +420,7 @@ namespace Report.Class
                     StiTableCell8.GetValue += TableTitile2;
                     StiTableCell8.VertAlignment = StiVertAlignment.Center;
                     StiTableCell8.Border =
-                        new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                        new StiBorder(StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105))), 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                     StiTableCell8.Brush = new StiSolidBrush(System.Drawing.Color.Lavender);
                     StiTableCell8.Font = new System.Drawing.Font("Arial", 9F);
                     StiTableCell8.Guid = null;

@@ -166,7 +166,7 @@ namespace Report.Class
                                     // header text in Name.
                                     TablePrimitiveCell5.GetValue += TableValue5;
                                     TablePrimitiveCell5.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
-                                    TablePrimitiveCell5.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                                    TablePrimitiveCell5.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                                     TablePrimitiveCell5.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.White);
                                     TablePrimitiveCell5.Font = new System.Drawing.Font("Arial", 9F);
                                     TablePrimitiveCell5.Guid = null;
@@ -191,7 +191,7 @@ namespace Report.Class
                                     TablePrimitiveCell5_1.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
                                     TablePrimitiveCell5_1.GetValue += TableTitile5;
                                     TablePrimitiveCell5_1.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
-                                    TablePrimitiveCell5_1.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                                    TablePrimitiveCell5_1.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                                     TablePrimitiveCell5_1.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Lavender);
                                     TablePrimitiveCell5_1.Font = new System.Drawing.Font("Arial", 9F);
                                     TablePrimitiveCell5_1.Guid = null;
@@ -280,7 +280,7 @@ namespace Report.Class
                                     TablePrimitive5DependenceCell.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
                                     TablePrimitive5DependenceCell.GetValue += TableTitile5;
                                     TablePrimitive5DependenceCell.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
-                                    TablePrimitive5DependenceCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                                    TablePrimitive5DependenceCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                                     TablePrimitive5DependenceCell.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Lavender);
                                     TablePrimitive5DependenceCell.Font = new System.Drawing.Font("Arial", 9F);
                                     TablePrimitive5DependenceCell.Guid = null;
@@ -331,7 +331,7 @@ namespace Report.Class
                                         TablePrimitive5DependenceCell.JoinCells = new int[0];
                                         TablePrimitive5DependenceCell.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
                                         TablePrimitive5DependenceCell.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
-                                        TablePrimitive5DependenceCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                                        TablePrimitive5DependenceCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                                         TablePrimitive5DependenceCell.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.White);
                                         TablePrimitive5DependenceCell.Font = new System.Drawing.Font("Arial", 9F);
                                         TablePrimitive5DependenceCell.Guid = null;
@@ -424,7 +424,7 @@ namespace Report.Class
                                     TablePrimitive5MAndZCell.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
                                     TablePrimitive5MAndZCell.GetValue += TableTitile5;
                                     TablePrimitive5MAndZCell.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
-                                    TablePrimitive5MAndZCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                                    TablePrimitive5MAndZCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                                     TablePrimitive5MAndZCell.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Lavender);
                                     TablePrimitive5MAndZCell.Font = new System.Drawing.Font("Arial", 9F);
                                     TablePrimitive5MAndZCell.Guid = null;
@@ -470,7 +470,7 @@ namespace Report.Class
                                         TablePrimitive5MAndZCell.Restrictions = StiRestrictions.AllowMove | StiRestrictions.AllowSelect | StiRestrictions.AllowChange;
                                         TablePrimitive5MAndZCell.GetValue += TableTitile5;
                                         TablePrimitive5MAndZCell.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
-                                        TablePrimitive5MAndZCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105))))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))))), false);
+                                        TablePrimitive5MAndZCell.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.All, System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105))), 1D, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(105)), ((byte)(105)), ((byte)(105)))), false);
                                         TablePrimitive5MAndZCell.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.White);
                                         TablePrimitive5MAndZCell.Font = new System.Drawing.Font("Arial", 9F);
                                         TablePrimitive5MAndZCell.Guid = null;

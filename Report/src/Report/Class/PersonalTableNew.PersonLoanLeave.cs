@@ -404,7 +404,7 @@ namespace Report.Class
                 // Both sides are lifted to int? before comparing, and the result is the same as
                 // comparing the bytes. Null against null skips the write, and null against any
                 // byte, including 0, stores.
-                if ((int?)_PERSONAL_AMOUNTWHPM != (int?)value)
+                if (_PERSONAL_AMOUNTWHPM != value)
                 {
                     _PERSONAL_AMOUNTWHPM = value;
                 }

@@ -358,13 +358,13 @@ namespace Report.FileStiReport
             /// </summary>
             public virtual object MOBILE_DATESET {
 			    get {
-				    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_DATESET"], typeof(object), true)));
+				    return Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_DATESET"], typeof(object), true);
 			    }
 		    }
             
             public virtual object MOBILE_MOBILE {
 			    get {
-				    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_MOBILE"], typeof(object), true)));
+				    return Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_MOBILE"], typeof(object), true);
 			    }
 		    }
             
@@ -698,13 +698,13 @@ namespace Report.FileStiReport
             /// </summary>
             public virtual object REAGENTANDTHESPONSOR_DATESET {
 			    get {
-				    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_DATESET"], typeof(object), true)));
+				    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_DATESET"], typeof(object), true);
 			    }
 		    }
             
             public virtual object REAGENTANDTHESPONSOR_FAMILY {
 			    get {
-				    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_FAMILY"], typeof(object), true)));
+				    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_FAMILY"], typeof(object), true);
 			    }
 		    }
             
@@ -720,13 +720,13 @@ namespace Report.FileStiReport
             
             public virtual object REAGENTANDTHESPONSOR_TELL {
 			    get {
-				    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TELL"], typeof(object), true)));
+				    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TELL"], typeof(object), true);
 			    }
 		    }
             
             public virtual object REAGENTANDTHESPONSOR_TITLE {
 			    get {
-				    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TITLE"], typeof(object), true)));
+				    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TITLE"], typeof(object), true);
 			    }
 		    }
             

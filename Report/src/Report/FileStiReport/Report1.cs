@@ -469,7 +469,7 @@ namespace Report.FileStiReport {
                 // expression that needs a date, number or text here has to convert or format it
                 // itself.
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_BDATE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_BDATE"], typeof(object), true);
                 }
             }
             
@@ -478,7 +478,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_BPLACE {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_BPLACE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_BPLACE"], typeof(object), true);
                 }
             }
             
@@ -487,7 +487,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_DATESET {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_DATESET"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_DATESET"], typeof(object), true);
                 }
             }
             
@@ -496,7 +496,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_DEPEND {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_DEPEND"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_DEPEND"], typeof(object), true);
                 }
             }
             
@@ -505,7 +505,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_FAMILY {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_FAMILY"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_FAMILY"], typeof(object), true);
                 }
             }
             
@@ -514,7 +514,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_FNAME {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_FNAME"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_FNAME"], typeof(object), true);
                 }
             }
             
@@ -523,7 +523,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_GENDER {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_GENDER"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_GENDER"], typeof(object), true);
                 }
             }
             
@@ -532,7 +532,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_IDNUM {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_IDNUM"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_IDNUM"], typeof(object), true);
                 }
             }
             
@@ -541,7 +541,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_NAME {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_NAME"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_NAME"], typeof(object), true);
                 }
             }
             
@@ -550,7 +550,7 @@ namespace Report.FileStiReport {
             /// </summary>
             public virtual object DEPENDENCE_NCODE {
                 get {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_NCODE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(base["DEPENDENCE_NCODE"], typeof(object), true);
                 }
             }
             

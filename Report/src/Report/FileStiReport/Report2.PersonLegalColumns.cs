@@ -449,7 +449,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_DATESET"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_DATESET"], typeof(object), true);
                 }
             }
             
@@ -461,7 +461,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_MOBILE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["MOBILE_MOBILE"], typeof(object), true);
                 }
             }
             
@@ -893,7 +893,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_DATESET"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_DATESET"], typeof(object), true);
                 }
             }
             
@@ -901,7 +901,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_FAMILY"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_FAMILY"], typeof(object), true);
                 }
             }
             
@@ -921,7 +921,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TELL"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TELL"], typeof(object), true);
                 }
             }
             
@@ -929,7 +929,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TITLE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TITLE"], typeof(object), true);
                 }
             }
             

@@ -538,7 +538,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["TELL_DATESET"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["TELL_DATESET"], typeof(object), true);
                 }
             }
             #endregion
@@ -551,7 +551,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["TELL_TELL"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["TELL_TELL"], typeof(object), true);
                 }
             }
             #endregion

@@ -429,7 +429,7 @@ namespace Report.FileStiReport
                     // Dependent fields are typed as object, so the report receives whatever
                     // ChangeType yields with no typed conversion. Date formatting or arithmetic on
                     // these needs an explicit conversion in the report expression.
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BDATE"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BDATE"], typeof(System.Object), true);
                 }
             }
 
@@ -437,7 +437,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BPLACE"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BPLACE"], typeof(System.Object), true);
                 }
             }
 
@@ -445,7 +445,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DATESET"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DATESET"], typeof(System.Object), true);
                 }
             }
 
@@ -453,7 +453,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DEPEND"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DEPEND"], typeof(System.Object), true);
                 }
             }
 
@@ -461,7 +461,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FAMILY"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FAMILY"], typeof(System.Object), true);
                 }
             }
 
@@ -469,7 +469,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FNAME"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FNAME"], typeof(System.Object), true);
                 }
             }
 
@@ -477,7 +477,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_GENDER"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_GENDER"], typeof(System.Object), true);
                 }
             }
 
@@ -485,7 +485,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_IDNUM"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_IDNUM"], typeof(System.Object), true);
                 }
             }
 
@@ -504,7 +504,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((System.Object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_NCODE"], typeof(System.Object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_NCODE"], typeof(System.Object), true);
                 }
             }
 

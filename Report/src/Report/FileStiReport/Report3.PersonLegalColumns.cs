@@ -848,7 +848,7 @@ namespace Report.FileStiReport
                     // column gets a concrete type later, change the typeof argument and the cast
                     // together. A cast that disagrees with the requested type fails at run time,
                     // not at compile time.
-                    return ((object)(StiReport.ChangeType(this["MOBILE_MOBILE"], typeof(object), true)));
+                    return StiReport.ChangeType(this["MOBILE_MOBILE"], typeof(object), true);
                 }
             }
 
@@ -858,7 +858,7 @@ namespace Report.FileStiReport
                 {
                     // This dateset is typed object, unlike the DateTime datesets elsewhere. Date
                     // formatting in the report must convert it first.
-                    return ((object)(StiReport.ChangeType(this["MOBILE_DATESET"], typeof(object), true)));
+                    return StiReport.ChangeType(this["MOBILE_DATESET"], typeof(object), true);
                 }
             }
 
@@ -866,7 +866,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TITLE"], typeof(object), true)));
+                    return StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TITLE"], typeof(object), true);
                 }
             }
 
@@ -878,7 +878,7 @@ namespace Report.FileStiReport
                     // indexer value exactly as stored. Its neighbours of type object still pass
                     // through ChangeType. Any conversion behaviour those neighbours get does not
                     // apply here, so the report sees whatever the data source put under this name.
-                    return ((object)(this["REAGENTANDTHESPONSOR_NAME"]));
+                    return this["REAGENTANDTHESPONSOR_NAME"];
                 }
             }
 
@@ -886,7 +886,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(StiReport.ChangeType(this["REAGENTANDTHESPONSOR_FAMILY"], typeof(object), true)));
+                    return StiReport.ChangeType(this["REAGENTANDTHESPONSOR_FAMILY"], typeof(object), true);
                 }
             }
 
@@ -894,7 +894,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TELL"], typeof(object), true)));
+                    return StiReport.ChangeType(this["REAGENTANDTHESPONSOR_TELL"], typeof(object), true);
                 }
             }
 
@@ -902,7 +902,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(StiReport.ChangeType(this["REAGENTANDTHESPONSOR_DATESET"], typeof(object), true)));
+                    return StiReport.ChangeType(this["REAGENTANDTHESPONSOR_DATESET"], typeof(object), true);
                 }
             }
 

@@ -435,7 +435,7 @@ namespace Report.FileStiReport
                     // Converting to object means no typed conversion takes place. The raw column
                     // value is passed through, so the report sees whatever runtime type the source
                     // supplies.
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["TELL_DATESET"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["TELL_DATESET"], typeof(object), true);
                 }
             }
             public virtual object TELL_TELL
@@ -444,7 +444,7 @@ namespace Report.FileStiReport
                 {
                     // Untyped like TELL_DATESET, so formatting or comparing phone entries in
                     // expressions must not assume they are strings.
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["TELL_TELL"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["TELL_TELL"], typeof(object), true);
                 }
             }
 

@@ -433,7 +433,7 @@ namespace Report.FileStiReport
                     // converted to object. The layout gets no type at design time, so any
                     // formatting of dates or numbers in dependant rows has to be done in the
                     // report expressions.
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BDATE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BDATE"], typeof(object), true);
                 }
             }
 
@@ -441,7 +441,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BPLACE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BPLACE"], typeof(object), true);
                 }
             }
 
@@ -449,7 +449,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DATESET"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DATESET"], typeof(object), true);
                 }
             }
 
@@ -457,7 +457,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DEPEND"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DEPEND"], typeof(object), true);
                 }
             }
 
@@ -465,7 +465,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FAMILY"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FAMILY"], typeof(object), true);
                 }
             }
 
@@ -473,7 +473,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FNAME"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FNAME"], typeof(object), true);
                 }
             }
 
@@ -481,7 +481,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_GENDER"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_GENDER"], typeof(object), true);
                 }
             }
 
@@ -489,7 +489,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_IDNUM"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_IDNUM"], typeof(object), true);
                 }
             }
 
@@ -501,7 +501,7 @@ namespace Report.FileStiReport
                     // without passing it through ChangeType. Whatever object the data source holds
                     // comes back unchanged, including any database null marker. Do not assume it
                     // behaves like its sibling DEPENDENCE_* fields.
-                    return ((object)(this["DEPENDENCE_NAME"]));
+                    return this["DEPENDENCE_NAME"];
                 }
             }
 
@@ -509,7 +509,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_NCODE"], typeof(object), true)));
+                    return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_NCODE"], typeof(object), true);
                 }
             }
 

@@ -490,7 +490,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(StiReport.ChangeType(this["TELL_DATESET"], typeof(object), true)));
+                    return StiReport.ChangeType(this["TELL_DATESET"], typeof(object), true);
                 }
             }
             
@@ -503,7 +503,7 @@ namespace Report.FileStiReport
             {
                 get
                 {
-                    return ((object)(StiReport.ChangeType(this["TELL_TELL"], typeof(object), true)));
+                    return StiReport.ChangeType(this["TELL_TELL"], typeof(object), true);
                 }
             }
             

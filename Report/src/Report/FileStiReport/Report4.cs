@@ -154,21 +154,21 @@ namespace Report.FileStiReport
             /// The dependant columns are typed as object, so the conversion only maps database
             /// nulls; reports receive the raw stored value and must format or cast it themselves.
             /// </summary>
-            public virtual object DEPENDENCE_BDATE { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BDATE"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_BDATE { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BDATE"], typeof(object), true); } }
 
-            public virtual object DEPENDENCE_BPLACE { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BPLACE"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_BPLACE { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_BPLACE"], typeof(object), true); } }
 
-            public virtual object DEPENDENCE_DATESET { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DATESET"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_DATESET { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DATESET"], typeof(object), true); } }
 
-            public virtual object DEPENDENCE_DEPEND { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DEPEND"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_DEPEND { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_DEPEND"], typeof(object), true); } }
 
-            public virtual object DEPENDENCE_FAMILY { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FAMILY"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_FAMILY { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FAMILY"], typeof(object), true); } }
 
-            public virtual object DEPENDENCE_FNAME { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FNAME"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_FNAME { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_FNAME"], typeof(object), true); } }
 
-            public virtual object DEPENDENCE_GENDER { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_GENDER"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_GENDER { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_GENDER"], typeof(object), true); } }
 
-            public virtual object DEPENDENCE_IDNUM { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_IDNUM"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_IDNUM { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_IDNUM"], typeof(object), true); } }
 
             /// <summary>
             /// This is the only property that returns the indexer value without ChangeType, so it
@@ -177,7 +177,7 @@ namespace Report.FileStiReport
             /// </summary>
             public virtual object DEPENDENCE_NAME { get { return this["DEPENDENCE_NAME"]; } }
 
-            public virtual object DEPENDENCE_NCODE { get { return ((object)(Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_NCODE"], typeof(object), true))); } }
+            public virtual object DEPENDENCE_NCODE { get { return Stimulsoft.Report.StiReport.ChangeType(this["DEPENDENCE_NCODE"], typeof(object), true); } }
 
             /// <summary>
             /// Text columns convert to string, and a null column gives a null reference, not an

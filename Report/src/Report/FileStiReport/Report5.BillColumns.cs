@@ -26,49 +26,49 @@ namespace Report.FileStiReport {
 				get {
 					// The key must match the source column name exactly. A renamed column has to
 					// be changed here and in the property together.
-					return ((object)(ChangeType(base["DEPENDENCE_BDATE"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_BDATE"], typeof(object), true);
 				}
 			}
 			
 			public virtual object DEPENDENCE_BPLACE {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_BPLACE"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_BPLACE"], typeof(object), true);
 				}
 			}
 			
 			public virtual object DEPENDENCE_DATESET {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_DATESET"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_DATESET"], typeof(object), true);
 				}
 			}
 			
 			public virtual object DEPENDENCE_DEPEND {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_DEPEND"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_DEPEND"], typeof(object), true);
 				}
 			}
 			
 			public virtual object DEPENDENCE_FAMILY {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_FAMILY"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_FAMILY"], typeof(object), true);
 				}
 			}
 			
 			public virtual object DEPENDENCE_FNAME {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_FNAME"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_FNAME"], typeof(object), true);
 				}
 			}
 			
 			public virtual object DEPENDENCE_GENDER {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_GENDER"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_GENDER"], typeof(object), true);
 				}
 			}
 			
 			public virtual object DEPENDENCE_IDNUM {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_IDNUM"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_IDNUM"], typeof(object), true);
 				}
 			}
 			
@@ -79,13 +79,13 @@ namespace Report.FileStiReport {
 			/// </summary>
 			public virtual object DEPENDENCE_NAME {
 				get {
-					return ((object)(base["DEPENDENCE_NAME"]));
+					return base["DEPENDENCE_NAME"];
 				}
 			}
 			
 			public virtual object DEPENDENCE_NCODE {
 				get {
-					return ((object)(ChangeType(base["DEPENDENCE_NCODE"], typeof(object), true)));
+					return ChangeType(base["DEPENDENCE_NCODE"], typeof(object), true);
 				}
 			}
 			

@@ -197,8 +197,8 @@ namespace Report.FolderReportUserControls
                     // Settlement amounts are added with their own sign, the same way the per-row
                     // split above treats them.
                     var Cmprm4 = listClearCycle.Where(w => w.CLEARCYCLE_DATEEND.Value.Date < startDate.Date).Sum(p => p.CLEARCYCLE_ALLAMOUNT.Value);
-                    var C1 = (double?)((Cmprm2 ?? 0) + Cmprm3) + (double?)Cmprm4;
-                    var C2 = (double?)C1 - (Cmprm ?? 0);
+                    var C1 = (Cmprm2 ?? 0) + Cmprm3 + (double?)Cmprm4;
+                    var C2 = C1 - (Cmprm ?? 0);
                     // The carried-over row is added even when C2 is zero, so the statement always
                     // opens with one.
                     if (C2 != null)
@@ -320,8 +320,8 @@ namespace Report.FolderReportUserControls
                     var BillAdvanced = Bill.Sum(p => p.BILL_NPAYMENT.Value);
                     var CycleAdvanced = listClearCycle.Sum(p => p.CLEARCYCLE_ALLAMOUNT.Value);
 
-                    var R = (double?)(RRecivAdvanced ?? 0) + (double?)BillAdvanced + (double?)CycleAdvanced;
-                    var remind = (double?)(RminAdvanced ?? 0) - (double?)R;
+                    var R = (RRecivAdvanced ?? 0) + (double?)BillAdvanced + CycleAdvanced;
+                    var remind = (RminAdvanced ?? 0) - R;
                     // The balance goes through its string form to turn the nullable into a double.
                     // A null result would make the parse throw, and the shared handler would catch
                     // it.

@@ -427,7 +427,7 @@ namespace Report.FolderReportUserControls
                     // The join with loan names drops any loan whose name id has no matching name
                     // row.
                     IEnumerable<ClassLoan> _loannameid = from one in templist
-                                                         join n in db.PayRollLoanNames on one.LOAN_NAMEID equals (int?)n.LOAN_NAME_ID
+                                                         join n in db.PayRollLoanNames on one.LOAN_NAMEID equals n.LOAN_NAME_ID
                                                          select new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value,
                                                              one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, one.LOAN_CodingID == null ? (long?)null : (long)one.LOAN_CodingID);
 
@@ -998,7 +998,7 @@ namespace Report.FolderReportUserControls
                     List<PayRollLoan> templist = db.PayRollLoans.Where(w => w.PERSONALID == personalID && w.LOAN_INSBDATE.Value.Date <= EndDate.Date).ToList();
                     List<PayRollLoanName> temploanename = db.PayRollLoanNames.ToList();
                     IEnumerable<ClassLoan> _loan = from one in templist
-                                                   join n in db.PayRollLoanNames on one.LOAN_NAMEID equals (int?)n.LOAN_NAME_ID
+                                                   join n in db.PayRollLoanNames on one.LOAN_NAMEID equals n.LOAN_NAME_ID
                                                    select new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value,
                                                        one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, one.LOAN_CodingID == null ? (long?)null : (long)one.LOAN_CodingID);
 

@@ -498,7 +498,7 @@ namespace Report.FolderReportUserControls
                     // for this bill are dropped in the loop below.
                     List<PayRollLoan> loanlist = dbdornelia1.PayRollLoans.Where(w => w.PERSONALID == personalID && w.LOAN_INSBDATE.Value.Date <= enddate.Date).ToList();
                     List<PayRollLoanName> loanName = dbdornelia1.PayRollLoanNames.ToList();
-                    IEnumerable<ClassLoan> dtgsource0 = loanlist.Join(dbdornelia1.PayRollLoanNames, one => one.LOAN_NAMEID, n => (int?)n.LOAN_NAME_ID, (one, n) => new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, (long?)one.LOAN_CodingID));
+                    IEnumerable<ClassLoan> dtgsource0 = loanlist.Join(dbdornelia1.PayRollLoanNames, one => one.LOAN_NAMEID, n => n.LOAN_NAME_ID, (one, n) => new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, one.LOAN_CodingID));
 
                     List<PayRollPayLoan> PayLoanList = dbdornelia1.PayRollPayLoans.Where(w => w.PAYLOAN_BILL_ID == _billId).ToList();
 

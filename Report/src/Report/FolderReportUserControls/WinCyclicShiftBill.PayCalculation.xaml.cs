@@ -1131,7 +1131,7 @@ namespace Report.FolderReportUserControls
                         // on overtime. For example, (240 + 60)/60 × 180,000 = 900,000.
                         txtNightWorkingPrice.Text = (((((NightTimeWorkingHour + NightTimeHourOnEzafe) / 60d)) * HWanghtPrice).ToString("n0"));
                         txtNightWorkingPrice.ToolTip = (((NightTimeWorkingHour + NightTimeHourOnEzafe) / 60d)).ToString() + "   " + Lang.ChangLanguage("General.Hour", "ساعت") + "   \n" + Lang.ChangLanguage("General.Hour", "ساعت") + "  * " + Lang.ChangLanguage("PayRoll.Coefficient", "ضریب") + " * " +Lang.ChangLanguage("PayRoll.BasicRights", "حقوق پایه") +"\n" + j.ToString("N0") + "  *  " +
-           ((NightTimeWorkingHour + NightTimeHourOnEzafe) / 60d).ToString() + "  *  " + double.Parse(((double)hok1.LEGALSTATUSPRIVATE_ANWORK).ToString()).ToString("n0") + " = " +  (((NightTimeWorkingHour + NightTimeHourOnEzafe) / 60d) * (double)HWanghtPrice).ToString("n0");
+           ((NightTimeWorkingHour + NightTimeHourOnEzafe) / 60d).ToString() + "  *  " + double.Parse(((double)hok1.LEGALSTATUSPRIVATE_ANWORK).ToString()).ToString("n0") + " = " +  (((NightTimeWorkingHour + NightTimeHourOnEzafe) / 60d) * HWanghtPrice).ToString("n0");
                         txtleavebedoonHoghoghPrice.Text = ((leaveBedoneHoghog.TotalMinutes / 60) * j).ToString("N0");
                         if (hok1.LEGALSTATUSPRIVATE_FLAGREGOVERMODEL == null || hok1.LEGALSTATUSPRIVATE_FLAGREGOVERMODEL == true)
                         {

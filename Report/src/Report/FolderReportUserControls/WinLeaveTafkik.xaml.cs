@@ -182,7 +182,7 @@ namespace Report.FolderReportUserControls
 
                     // Same accrued allowance in minutes as in FirstLoad. It is rounded months
                     // times apleave minutes.
-                    int Number = int.Parse(Math.Round((DateTime.Now.Date - person.FirstOrDefault().PERSONAL_WBDATE.Value.Date).TotalDays / (double)30, 0).ToString()) * int.Parse(Math.Round(apleave * (double)100 * (double)60 / (double)100, 0).ToString());
+                    int Number = int.Parse(Math.Round((DateTime.Now.Date - person.FirstOrDefault().PERSONAL_WBDATE.Value.Date).TotalDays / 30, 0).ToString()) * int.Parse(Math.Round(apleave * 100 * 60 / 100, 0).ToString());
                     int hour = Number / 60;
                     int mnt = Number % 60;
                     for (int i = 0; i < list.Count; i++)
@@ -197,10 +197,10 @@ namespace Report.FolderReportUserControls
                         int sumtime = int.Parse(Math.Round((list[i].LEAVE_ETIME.Value - list[i].LEAVE_STIME.Value + TimeSpan.FromDays(list[i].LEAVE_ETIME.Value < list[i].LEAVE_STIME.Value ? 1 : 0)).TotalMinutes).ToString());
                         int hourtime = sumtime / 60;
                         int mnttime = sumtime % 60;
-                        double minut = double.Parse(sumtime.ToString()) % (double)60 / 100;
+                        double minut = double.Parse(sumtime.ToString()) % 60 / 100;
                         kh.SumLeaveHoursTimespan = new TimeSpan(hourtime, mnttime, 0);
                         kh.SumLeaveHours = hourtime + minut;
-                        kh.allLeave = (double)Number;
+                        kh.allLeave = Number;
                         kh.allLeaveTimespan = new TimeSpan(hour, mnt, 0);
                         kh.Npersonal = person.FirstOrDefault().PERSONAL_NPERSSONAL;
                         kh.TypeLe = list[i].LEAVE_TYPELEAVE.Value;
@@ -320,10 +320,10 @@ namespace Report.FolderReportUserControls
                             int sumtime = int.Parse(Math.Round(Sumtimeall).ToString());
                             int hourtime = sumtime / 60;
                             int mnttime = sumtime % 60;
-                            double minut = double.Parse(sumtime.ToString()) % (double)60 / 100;
+                            double minut = double.Parse(sumtime.ToString()) % 60 / 100;
                             kh1.SumLeaveHoursTimespan = new TimeSpan(hourtime, mnttime, 0);
                             kh1.SumLeaveHours = hourtime + minut;
-                            kh1.allLeave = (double)Number;
+                            kh1.allLeave = Number;
                             kh1.allLeaveTimespan = new TimeSpan(Number / 60, Number % 60, 0);
                             kh1.TypeLe = leava[i].LEAVE_TYPELEAVE.Value;
                             kh1.leaveID = leava[i].ID;
@@ -452,7 +452,7 @@ namespace Report.FolderReportUserControls
                     // PERSONAL_WBDATE (rounded, counted to today rather than to the chosen period)
                     // times apleave hours turned into minutes. For example, 95 days gives 3
                     // months, and apleave 2.5 gives 150 minutes, so Number is 450.
-                    int Number = int.Parse(Math.Round((DateTime.Now.Date - person.PERSONAL_WBDATE.Value.Date).TotalDays / (double)30, 0).ToString()) * int.Parse(Math.Round(apleave * (double)100 * (double)60 / (double)100, 0).ToString());
+                    int Number = int.Parse(Math.Round((DateTime.Now.Date - person.PERSONAL_WBDATE.Value.Date).TotalDays / 30, 0).ToString()) * int.Parse(Math.Round(apleave * 100 * 60 / 100, 0).ToString());
                     int hour = Number / 60;
                     int mnt = Number % 60;
                     for (int i = 0; i < list.Count; i++)
@@ -473,10 +473,10 @@ namespace Report.FolderReportUserControls
                         // Minutes are kept as a hundredth fraction, not a decimal hour: 135
                         // minutes gives 2 + 0.15, shown as 2.15, not 2.25. SumLeaveHours is in
                         // this h.mm form, so it is not a true number of hours.
-                        double minut = double.Parse(sumtime.ToString()) % (double)60 / 100;
+                        double minut = double.Parse(sumtime.ToString()) % 60 / 100;
                         kh.SumLeaveHoursTimespan = new TimeSpan(hourtime, mnttime, 0);
                         kh.SumLeaveHours = hourtime + minut;
-                        kh.allLeave = (double)Number;
+                        kh.allLeave = Number;
                         kh.allLeaveTimespan = new TimeSpan(hour, mnt, 0);
                         kh.Npersonal = person.PERSONAL_NPERSSONAL;
                         kh.TypeLe = list[i].LEAVE_TYPELEAVE.Value;
@@ -511,10 +511,10 @@ namespace Report.FolderReportUserControls
                                 int sumtime = int.Parse(Math.Round(Sumtimeall).ToString());
                                 int hourtime = sumtime / 60;
                                 int mnttime = sumtime % 60;
-                                double minut = double.Parse(sumtime.ToString()) % (double)60 / 100;
+                                double minut = double.Parse(sumtime.ToString()) % 60 / 100;
                                 kh1.SumLeaveHoursTimespan = new TimeSpan(hourtime, mnttime, 0);
                                 kh1.SumLeaveHours = hourtime + minut;
-                                kh1.allLeave = (double)Number;
+                                kh1.allLeave = Number;
                                 kh1.allLeaveTimespan = new TimeSpan(Number / 60, Number % 60, 0);
                                 kh1.TypeLe = leava[i].LEAVE_TYPELEAVE.Value;
                                 kh1.leaveID = leava[i].ID;
@@ -534,10 +534,10 @@ namespace Report.FolderReportUserControls
                                 int sumtime = int.Parse(Math.Round(Sumtimeall).ToString());
                                 int hourtime = sumtime / 60;
                                 int mnttime = sumtime % 60;
-                                double minut = double.Parse(sumtime.ToString()) % (double)60 / 100;
+                                double minut = double.Parse(sumtime.ToString()) % 60 / 100;
                                 kh1.SumLeaveHoursTimespan = new TimeSpan(hourtime, mnttime, 0);
                                 kh1.SumLeaveHours = hourtime + minut;
-                                kh1.allLeave = (double)Number;
+                                kh1.allLeave = Number;
                                 kh1.allLeaveTimespan = new TimeSpan(Number / 60, Number % 60, 0);
                                 kh1.TypeLe = leava[i].LEAVE_TYPELEAVE.Value;
                                 kh1.leaveID = leava[i].ID;
@@ -711,7 +711,7 @@ namespace Report.FolderReportUserControls
                     // Months in the chosen period, counting both end days, divided by 30 without
                     // rounding. For example, 90 days gives 3, and 45 days gives 1.5.
                     double year = (double)(((endDate.Date - startdate.Date).TotalDays + 1) / 30);
-                    totalT = Math.Round(apleave * (double)100 * (double)60 / (double)100, 0);
+                    totalT = Math.Round(apleave * 100 * 60 / 100, 0);
                     totalT = year * int.Parse(totalT.ToString());
                     int totalLeave = (int)Math.Round(totalT);
                     // Entitlement for the period minus the minutes of type-0 leave.

@@ -354,7 +354,7 @@ namespace ReportPayroll.FolderReportUserControls
                     IEnumerable<ClassLoan> join = from one in td
                                                   join n in td2
                                                       on one.LOAN_NAMEID equals n.LOAN_NAME_ID
-                                                  select new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, (long)one.LOAN_CodingID.Value);
+                                                  select new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, one.LOAN_CodingID.Value);
 
                     foreach (var item in join)
                     {

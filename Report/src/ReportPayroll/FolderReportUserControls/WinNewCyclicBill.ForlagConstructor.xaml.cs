@@ -156,12 +156,12 @@ namespace ReportPayroll.FolderReportUserControls
                             if (item.ENCOURAGEANDREBUKE_TYPE.Value)
                             {
                                 itemrebukapersua.TypeR = "تشویق";
-                                tashvigh += (double)item.ENCOURAGEANDREBUKE_AMOUNT.Value;
+                                tashvigh += item.ENCOURAGEANDREBUKE_AMOUNT.Value;
                             }
                             else
                             {
                                 itemrebukapersua.TypeR = "توبیخ";
-                                tobikh += (double)item.ENCOURAGEANDREBUKE_AMOUNT.Value;
+                                tobikh += item.ENCOURAGEANDREBUKE_AMOUNT.Value;
                             }
                             itemrebukapersua.Amount = (double)item.ENCOURAGEANDREBUKE_AMOUNT.Value;
                             listrebukApersuadPrint.Add(itemrebukapersua);

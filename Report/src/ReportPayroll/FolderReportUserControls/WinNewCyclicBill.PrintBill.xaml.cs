@@ -290,7 +290,7 @@ namespace ReportPayroll.FolderReportUserControls
                     var list1 = dbms4.PayRollLoans.Where(w => w.PERSONALID == personalID && w.LOAN_INSBDATE.Value.Date <= enddate.Date).ToList();
                     var listname = dbms4.PayRollLoanNames.ToList();
                     // The join drops loans whose name id has no matching loan name.
-                    var list2 = list1.Join(dbms4.PayRollLoanNames, one => one.LOAN_NAMEID, n => n.LOAN_NAME_ID, (one, n) => new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, (long)one.LOAN_CodingID.Value));
+                    var list2 = list1.Join(dbms4.PayRollLoanNames, one => one.LOAN_NAMEID, n => n.LOAN_NAME_ID, (one, n) => new ClassLoan(one.PERSONALID.Value, (double)one.LOAN_INSAMOUNT.Value, one.LOAN_INSANUMBER.Value, one.LOAN_INSBDATE.Value, (double)one.LOAN_LAMOUNT.Value, one.LOAN_LRDATE.Value, one.LOAN_NAMEID.Value, one.ID, n.LOAN_NAME, one.LOAN_CodingID.Value));
                     var paylon = dbms4.PayRollPayLoans.Where(w => w.PAYLOAN_BILL_ID == _billId).ToList();
                     foreach (var item in list2)
                     {

@@ -137,7 +137,7 @@ namespace ReportPayroll.FolderReportUserControls
                             continue;
                         PayRollLoanName loanName = db.PayRollLoanNames.FirstOrDefault(w => w.LOAN_NAME_ID == loan.LOAN_NAMEID);
                         double paidBefore = db.PayRollPayLoans.Where(w => w.PAYLOAN_LOAN_ID == loan.ID && w.PAYLOAN_DATEMONTH.Value.Date < startDate.Date).Sum(s => s.PAYLOAN_AMOUNT) ?? 0;
-                        ClassLoan row = new ClassLoan(loan.PERSONALID ?? personalID, pay.PAYLOAN_AMOUNT ?? 0, loan.LOAN_INSANUMBER ?? 0, loan.LOAN_INSBDATE ?? startDate, (double)(loan.LOAN_LAMOUNT ?? 0), loan.LOAN_LRDATE ?? startDate, loan.LOAN_NAMEID ?? 0, loan.ID, loanName == null ? "" : loanName.LOAN_NAME, (long?)loan.LOAN_CodingID);
+                        ClassLoan row = new ClassLoan(loan.PERSONALID ?? personalID, pay.PAYLOAN_AMOUNT ?? 0, loan.LOAN_INSANUMBER ?? 0, loan.LOAN_INSBDATE ?? startDate, (double)(loan.LOAN_LAMOUNT ?? 0), loan.LOAN_LRDATE ?? startDate, loan.LOAN_NAMEID ?? 0, loan.ID, loanName == null ? "" : loanName.LOAN_NAME, loan.LOAN_CodingID);
                         row.LOAN_Remind = row.LOAN_LAMOUNT - paidBefore - row.LOAN_INSAMOUNT;
                         dtgsource.Add(row);
                     }

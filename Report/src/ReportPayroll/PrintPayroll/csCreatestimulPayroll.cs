@@ -39,7 +39,7 @@ namespace ReportPayroll.PrintPayroll
                 Directory.CreateDirectory(TEMP_PATH);
             }
 
-            byte[] myFile = new byte[(int)ReportFile.Length];
+            byte[] myFile = new byte[ReportFile.Length];
             myFile = ReportFile.ToArray();
             var path = Path.Combine(TEMP_PATH, name);
             // FileMode.Create truncates any existing file, so the earlier delete only matters if
