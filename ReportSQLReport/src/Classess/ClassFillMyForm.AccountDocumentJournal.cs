@@ -141,7 +141,7 @@ namespace Report.SQLReport.Classess
                 {
                     // The cast to long? makes FirstOrDefault yield null rather than 0 when no cash
                     // row matches _cashId.
-                    Cash_Coding = db.Cashes.Where(w => w.Cash_ID == _cashId).Select(w => (long?)w.Cash_Coding).FirstOrDefault();
+                    Cash_Coding = db.Cashes.Where(w => w.Cash_ID == _cashId).Select(w => w.Cash_Coding).FirstOrDefault();
                 }
             }
             // The foreign-currency path. The page and count calls must use the same filter

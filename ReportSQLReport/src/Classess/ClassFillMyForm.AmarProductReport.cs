@@ -84,7 +84,7 @@ namespace Report.SQLReport.Classess
                               ProductName = p.Product_Name,
                               Serial = p.Product_PrimerySerial,
                               Count = p.SumProduct_Count ?? 0,
-                              Product_ParentCode = (decimal?)(p.Product_ParentCode ?? 0),
+                              Product_ParentCode = p.Product_ParentCode ?? 0,
                               Product_ParentName = p.GroupHeaderName,
                               Product_MinOrderPoint = p.Product_MinOrderPoint,
                               Product_MaxOrderPoint = p.Product_MaxOrderPoint,
@@ -151,7 +151,7 @@ namespace Report.SQLReport.Classess
                               LastFeeBuy = (isDontShowBuyPrice) ? 0 : p.Product_LastFeeBuy ?? 0,
                               AverageFeeBuy = (isDontShowBuyPrice) ? 0 : p.Product_AvgFeeBuy ?? 0,
                               Unit = p.Product_UnitThirdName != null ? p.Product_UnitThirdName : p.Product_UnitSecondName != null ? p.Product_UnitSecondName : p.Product_UnitFirstNme,
-                              Product_ParentCode = (decimal?)(p.Product_ParentCode ?? 0),
+                              Product_ParentCode = p.Product_ParentCode ?? 0,
                               Product_ParentName = p.GroupHeaderName,
                               Product_TotalAmount = isDontShowBuyPrice ? 0 : (p.Product_AvgFeeBuy ?? 0) * (p.SumProduct_Count ?? 0),
 

@@ -29,7 +29,7 @@ namespace Report.SQLReport.Classess
             // When the description is an empty string, a caption is built from the document code
             // instead.
             _csCardexs = _listCardex.Select(c => new csCardex
-            { Bedehkar = c.DebtorAmount ?? 0, Bestankar = c.CreditorAmount ?? 0, Date = c.AccountingDocument_DateDoc, Description = (c.AccountingDocument_Description != "") ? c.AccountingDocument_Description : ("سند شماره " + (c.AccountingDocument_IDCode ?? 0).ToString("#.##")), Remain = c.RemainRunningTotal ?? 0, IdCode = c.AccountingDocument_IDCode ?? 0, Number = c.AccountingDocument_BillNumber, NumberID = c.AccountingDocument_Number ?? 0, RefertTitle = c.AccountingDocument_ReferID.ToString(), row = c.RowNum, AccountingDocID = (long)c.AccountingDocument_ID, Refer = c.AccountingDocument_ReferID }).ToList();
+            { Bedehkar = c.DebtorAmount ?? 0, Bestankar = c.CreditorAmount ?? 0, Date = c.AccountingDocument_DateDoc, Description = (c.AccountingDocument_Description != "") ? c.AccountingDocument_Description : ("سند شماره " + (c.AccountingDocument_IDCode ?? 0).ToString("#.##")), Remain = c.RemainRunningTotal ?? 0, IdCode = c.AccountingDocument_IDCode ?? 0, Number = c.AccountingDocument_BillNumber, NumberID = c.AccountingDocument_Number ?? 0, RefertTitle = c.AccountingDocument_ReferID.ToString(), row = c.RowNum, AccountingDocID = c.AccountingDocument_ID, Refer = c.AccountingDocument_ReferID }).ToList();
             PersianCalendar pc = new PersianCalendar();
             var _lsitCardexGroupRemain = SharedClassStatic.asan_dbAsan7_Shared.sp_CustomerCardexGroupRemainPerMonth(_USID, _users, _CustomerCoding, _CustomerID, _idInSide, _FromDate, _ToDate, _fromtime, _toTime, _referId).ToList();
             foreach (var item in _lsitCardexGroupRemain)
@@ -57,7 +57,7 @@ namespace Report.SQLReport.Classess
 
                 csCardexRemainCustomer _csCardexRemainCustomer = new csCardexRemainCustomer();
                 _csCardexRemainCustomer.CreditorAmount = item.CreditorAmount;
-                _csCardexRemainCustomer.DabtorAmount = (decimal)item.DebtorAmount;
+                _csCardexRemainCustomer.DabtorAmount = item.DebtorAmount;
                 _csCardexRemainCustomer.Float_MonthName = SetMonthName(item.Month ?? 0);
                 _csCardexRemainCustomer.MonthNum = item.Month ?? 0;
                 _csCardexRemainCustomer.Year = item.year ?? 0;
@@ -79,7 +79,7 @@ namespace Report.SQLReport.Classess
 
                 csCardexRemainCustomer _csCardexRemainCustomer = new csCardexRemainCustomer();
                 _csCardexRemainCustomer.CreditorAmount = item.CreditorAmount;
-                _csCardexRemainCustomer.DabtorAmount = (decimal)item.DebtorAmount;
+                _csCardexRemainCustomer.DabtorAmount = item.DebtorAmount;
                 _csCardexRemainCustomer.Float_MonthName = SetMonthName(item.Month ?? 0);
                 _csCardexRemainCustomer.MonthNum = item.Month ?? 0;
                 _csCardexRemainCustomer.Year = item.year ?? 0;

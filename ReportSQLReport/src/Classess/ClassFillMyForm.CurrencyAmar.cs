@@ -39,8 +39,8 @@ namespace Report.SQLReport.Classess
             using (AccountingDataContextDataContext db = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
             {
                 var lines = (from d in db.CurrencyOrderDetails
-                             join o in db.CurrencyOrders on d.CurrencyOrderDetail_OrderID equals (int?)o.CurrencyOrder_ID
-                             join p in db.Products on d.CurrencyOrderDetail_ProductID equals (int?)p.Product_ID
+                             join o in db.CurrencyOrders on d.CurrencyOrderDetail_OrderID equals o.CurrencyOrder_ID
+                             join p in db.Products on d.CurrencyOrderDetail_ProductID equals p.Product_ID
                              where (o.CurrencyOrder_Recycle == false || o.CurrencyOrder_Recycle == null)
                                    && o.CurrencyOrder_Date <= date
                                    && (StorageId == null || d.CurrencyOrderDetail_StoreID == StorageId)
@@ -50,7 +50,7 @@ namespace Report.SQLReport.Classess
 
                 List<int> detailIds = lines.Select(s => s.d.CurrencyOrderDetail_ID).ToList();
                 Dictionary<int, decimal> delivered = (from dd in db.DeliverDetails
-                                                      join h in db.DeliverCurrencyOrders on dd.DeliverDetail_HeaderID equals (int?)h.DeliverCurrencyOrder_ID
+                                                      join h in db.DeliverCurrencyOrders on dd.DeliverDetail_HeaderID equals h.DeliverCurrencyOrder_ID
                                                       where (h.DeliverCurrencyOrder_Recycle == false || h.DeliverCurrencyOrder_Recycle == null)
                                                             && dd.DeliverDetail_OrderDetailID != null
                                                       select new { dd.DeliverDetail_OrderDetailID, dd.DeliverDetail_Fee }).ToList()

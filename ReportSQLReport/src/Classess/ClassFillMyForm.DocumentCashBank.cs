@@ -129,11 +129,11 @@ namespace Report.SQLReport.Classess
                        Status = (c.AccountingDocument_DefinateStatus == 1
                        ? "دائم"
                        : (c.AccountingDocument_DefinateStatus == 2 ? "قطعی" : "موقت")),
-                       Vaziyat = (bool)(c.AccountingDocument_Recycle == true) ? "حذف شده" : "",
+                       Vaziyat = c.AccountingDocument_Recycle == true ? "حذف شده" : "",
                        Document_Type = c.DocumentType_Title,
                        TotalAmount = c.totalAmount,
                        DocumentReferID = c.AccountingDocument_ReferID,
-                       Number=(decimal?)c.AccountingDocument_Number
+                       Number= c.AccountingDocument_Number
 
                    }).ToList();
             }
@@ -211,11 +211,11 @@ namespace Report.SQLReport.Classess
                              Status = (c.AccountingDocument_DefinateStatus == 1
                              ? "دائم"
                              : (c.AccountingDocument_DefinateStatus == 2 ? "قطعی" : "موقت")),
-                             Vaziyat = (bool)(c.AccountingDocument_Recycle == true) ? "حذف شده" : "",
+                             Vaziyat = c.AccountingDocument_Recycle == true ? "حذف شده" : "",
                              Document_Type = c.DocumentType_Title,
                              TotalAmount = c.totalAmount,
                              DocumentReferID = c.AccountingDocument_ReferID,
-                             Number=(decimal?)c.AccountingDocument_Number
+                             Number= c.AccountingDocument_Number
 
                          }).ToList();
             }

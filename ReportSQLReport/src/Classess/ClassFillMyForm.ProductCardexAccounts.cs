@@ -377,7 +377,7 @@ namespace Report.SQLReport.Classess
                     Remain2 = p.Remain2 == null ? 0 : (decimal)p.Remain2,
                     Product_Name = p.Product_Name,
                     Product_ProductGroup = p.ProductGroup,
-                    Fee_Riali = (decimal)(p.Fee_Riali == null ? 0 : (decimal)p.Fee_Riali),
+                    Fee_Riali = p.Fee_Riali == null ? 0 : (decimal)p.Fee_Riali,
 
                 }).ToList();
 

@@ -144,11 +144,11 @@ namespace Report.SQLReport.Classess
 
                 selectrow3 = c.PishProduceDetail_RelocationID.GetValueOrDefault() > 0,
                 selectrow2 = c.PishProduceDetail_ProduceID != null && c.PishProduceDetail_ProduceID.GetValueOrDefault() > 0 ? true : false,
-                ProducePageNumber = (long)(c.ProducePageNumber != null ? c.ProducePageNumber.GetValueOrDefault() : 0),
-                RealocationPageNumber = (long)(c.realocationPageNumber != null ? c.realocationPageNumber.GetValueOrDefault() : 0),
+                ProducePageNumber = c.ProducePageNumber != null ? c.ProducePageNumber.GetValueOrDefault() : 0,
+                RealocationPageNumber = c.realocationPageNumber != null ? c.realocationPageNumber.GetValueOrDefault() : 0,
                 FactorNumber = c.PishProduce_FactorNum != null ? c.PishProduce_FactorNum.GetValueOrDefault() : 0,
                 PishProduce_ProduceID2 = c.PishProduceDetail_ProduceID2 != null ? c.PishProduceDetail_ProduceID2.GetValueOrDefault() : 0,
-                ProducePageNumber2 = (long)(c.ProducePageNumber2 != null ? c.ProducePageNumber2.GetValueOrDefault() : 0),
+                ProducePageNumber2 = c.ProducePageNumber2 != null ? c.ProducePageNumber2.GetValueOrDefault() : 0,
             }).ToList();
 
 

@@ -23,7 +23,7 @@ namespace Report.SQLReport.Classess
                     select new
                     {
                         ProductStoreName = p.Storage_Name, Row = p.radif, ProductCode = (long)(p.Product_Code == null ? 0 : p.Product_Code), ProductName = p.Product_Name,
-                        Serial = p.Product_PrimerySerial, Count = (decimal)(p.StoreProduct_Count == null ? 0 : p.StoreProduct_Count), ProductID = (int)p.Product_ID, ProductStoreID = (int?)p.Storage_ID,
+                        Serial = p.Product_PrimerySerial, Count = (decimal)(p.StoreProduct_Count == null ? 0 : p.StoreProduct_Count), ProductID = (int)p.Product_ID, ProductStoreID = p.Storage_ID,
                         AverageFeeBuy = (decimal)(p.Product_AvgFeeBuy == null ? 0 : p.Product_AvgFeeBuy), LastFeeBuy = (decimal) (p.LastFee == null ? 0 : p.LastFee),
                         Product_PrimeryFiSale = p.Product_PrimeryFiSale
                     }).ToList().Select(p => new fld_ControlClass.fld_ListClass.ClassAmarProduct
@@ -57,7 +57,7 @@ namespace Report.SQLReport.Classess
                 var List2 = List.Where(k => k.Storage_ID == item).Select(k => new
                 {
                     ProductStoreName = k.Storage_Name, Row = k.radif, ProductCode = (long)(k.Product_Code == null ? 0 : k.Product_Code), ProductName = k.Product_Name, Serial = k.Product_PrimerySerial,
-                    Count = (decimal)(k.StoreProduct_Count == null ? 0 : k.StoreProduct_Count), ProductID = (int)k.Product_ID, ProductStoreID = (int?)k.Storage_ID,
+                    Count = (decimal)(k.StoreProduct_Count == null ? 0 : k.StoreProduct_Count), ProductID = (int)k.Product_ID, ProductStoreID = k.Storage_ID,
                     AverageFeeBuy = (decimal)(k.Product_AvgFeeBuy == null ? 0 : k.Product_AvgFeeBuy), LastFeeBuy = (decimal)(k.LastFee == null ? 0 : k.LastFee),
                     Product_PrimeryFiSale = k.Product_PrimeryFiSale
                 }).ToList().Select(k => new fld_ControlClass.fld_ListClass.ClassAmarProduct
@@ -255,7 +255,7 @@ namespace Report.SQLReport.Classess
                     lstunit = dbCon.Units.ToList();
                    _List = _ListShow.Select(p => new fld_ControlClass.csProduct
                         {
-                            Product_Code = (long?)(p.Product_Code == null ? 0 : p.Product_Code),
+                            Product_Code = p.Product_Code == null ? 0 : p.Product_Code,
                             Product_Name = p.Product_Name,
                             Product_PrimerySerial = p.Product_PrimerySerial,
                             Product_PrimeryFiBuy = !_IsNew ? (decimal?)(p == null ? 0 : (p.ProductFeeBuyDetial_Amount ?? 0)) : 0,

@@ -217,7 +217,7 @@ namespace Report.SQLReport.Classess
                         QTY = c.ProduceDetail_QTY ?? 0,
 
                         QTYMinOrderPoint = c.Product_MinOrderPoint ?? 0,
-                        QTYRemain = (double)(c.RemainCount ?? 0),
+                        QTYRemain = c.RemainCount ?? 0,
                         Type = (c.ProduceDetail_Creditor ?? 0) > 0 ? 1 : 2
 
                     }).ToList();
@@ -235,7 +235,7 @@ namespace Report.SQLReport.Classess
                         Product_ID = c.Product_ID,
                         QTY = c.ProduceDetail_QTY ?? 0,
                         QTYMinOrderPoint = c.Product_MinOrderPoint ?? 0,
-                        QTYRemain = (double)(c.RemainCount ?? 0),
+                        QTYRemain = c.RemainCount ?? 0,
                         Type = (c.ProduceDetail_Creditor ?? 0) > 0 ? 1 : 2
                     }).ToList();
                 }

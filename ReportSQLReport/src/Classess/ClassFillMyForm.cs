@@ -196,7 +196,7 @@ namespace Report.SQLReport.Classess
                ).ToList();
             else
                 productAnbardari = SharedDLL.SharedClassStatic.asan_dbAsan7_Shared.sp_AmarProduct2(uSID, null, null, storeGroupID, null, null, null, true)
-                                      .Select(p => new csStoreProductAnbardari { ProductID = (int)p.Product_ID, Count = p.SumProduct_Count, ProductName = p.Product_Name, productCode = p.Product_Code }
+                                      .Select(p => new csStoreProductAnbardari { ProductID = p.Product_ID, Count = p.SumProduct_Count, ProductName = p.Product_Name, productCode = p.Product_Code }
                                              ).ToList();
 
             using (var db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContext.AccountingDataContextDataContext)

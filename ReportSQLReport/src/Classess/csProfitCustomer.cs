@@ -196,7 +196,7 @@ namespace Report.SQLReport.Classess
                                        factorID = 0,
                                        productID = pd.ProduceDocDetail_ProductOrCustomerID ?? 0,
                                        productFee = pd.ProduceDocDetail_Fee ?? 0,
-                                       count = (decimal)(pd.ProduceDocDetail_QTY ?? 0),
+                                       count = pd.ProduceDocDetail_QTY ?? 0,
                                        refer = 222,
                                        totalAmount = pd.ProduceDocDetail_Amount ?? 0,
                                    }).ToList();
@@ -329,12 +329,12 @@ namespace Report.SQLReport.Classess
                     // example, totalAmount 1000, AvgFee 30 and count 20 give 400; a refer 32 row
                     // gives -400. A missing average-cost record means the full amount counts as
                     // profit.
-                    i.benefit = (decimal)(s * q) * (item.totalAmount - (avgFeeRecord == null ? 0 : avgFeeRecord.AvgFee * item.count)) ?? 0;
+                    i.benefit = s * q * (item.totalAmount - (avgFeeRecord == null ? 0 : avgFeeRecord.AvgFee * item.count)) ?? 0;
 
                     i.productID = item.productID;
                     i.count = item.count;
-                    i.AvgFee = (decimal)(avgFeeRecord?.AvgFee ?? 0);
-                    i.totalSell = (decimal)(s * q) * item.totalAmount;
+                    i.AvgFee = avgFeeRecord?.AvgFee ?? 0;
+                    i.totalSell = s * q * item.totalAmount;
                     i.ProductCode = ProductRecord?.Product_Code ?? 0;
                     i.ProductName = ProductRecord?.Product_Name ?? "خطا در یافتن نام کالا";
                     i.ActionDate = item.factorDate;
@@ -434,13 +434,13 @@ namespace Report.SQLReport.Classess
 
                     // Same signed formula as the per-agent path. With s = -1 and q = -1 the signs
                     // cancel, so the row adds positively.
-                    i.benefit = (decimal)(s * q) * (item.totalAmount - (avgFeeRecord == null ? 0 : avgFeeRecord.AvgFee * item.count)) ?? 0;
+                    i.benefit = s * q * (item.totalAmount - (avgFeeRecord == null ? 0 : avgFeeRecord.AvgFee * item.count)) ?? 0;
 
                     i.customerID = item.customerID;
                     i.productID = item.productID;
                     i.count = item.count;
-                    i.AvgFee = (decimal)(avgFeeRecord?.AvgFee ?? 0);
-                    i.totalSell = (decimal)(s*q) * item.totalAmount;
+                    i.AvgFee = avgFeeRecord?.AvgFee ?? 0;
+                    i.totalSell = s * q * item.totalAmount;
                     i.ProductCode = ProductRecord?.Product_Code ?? 0;
                     i.ProductName = ProductRecord?.Product_Name ?? "خطا در یافتن نام کالا";
                     i.ActionDate = item.factorDate;

@@ -150,7 +150,7 @@ namespace Report.SQLReport.Classess
                           creditor = p.Sum(x => x.AccountingDocDetail_CreditorAmount), coding = p.Key }).ToList();
             // Codings are loaded into memory so the join on the string key runs in LINQ to
             // Objects.
-            var Codingcost = context.Codings.Where(p => p.Coding_Recycle == false || (bool?)p.Coding_Recycle == null).ToList();
+            var Codingcost = context.Codings.Where(p => p.Coding_Recycle == false || p.Coding_Recycle == null).ToList();
             var Q = list_cost.Join(Codingcost.ToList(), l => l.coding, c => c.Coding_Coding.ToString(), (l, c) => new { codingcost = c.Coding_Coding, c.Coding_Title
                 , l.Debtor,l.creditor});
             foreach (var item in Q)
@@ -177,10 +177,10 @@ namespace Report.SQLReport.Classess
                 (long)SharedClasses._Enum.enumCodeConfig.DaramadHayeJakara,
                 (long)SharedClasses._Enum.enumCodeConfig.DoreInkar
             };
-            var daramdCodings = context.CodeConfigs.Where(p => daramdCodingsID.Contains((long)p.CodeConfig_ID));
+            var daramdCodings = context.CodeConfigs.Where(p => daramdCodingsID.Contains(p.CodeConfig_ID));
             // ToList() loads every coding first, so the filter runs in memory, and each Any() on
             // daramdCodings queries the database again for every coding.
-            var codings = context.Codings.ToList().Where(p => p.Coding_Coding.ToString().StartsWith("6") && !daramdCodings.Any(q => q.CodeConfig_Coding == p.Coding_Coding) && (p.Coding_Recycle == false || (bool?)p.Coding_Recycle == null)).ToList();
+            var codings = context.Codings.ToList().Where(p => p.Coding_Coding.ToString().StartsWith("6") && !daramdCodings.Any(q => q.CodeConfig_Coding == p.Coding_Coding) && (p.Coding_Recycle == false || p.Coding_Recycle == null)).ToList();
             foreach (var item in codings)
             {
                 var res1 = context.AccountingDocDetails.Join(context.AccountingDocuments, acd => acd.AccountingDocDetail_AccDocumentID, ac => ac.AccountingDocument_ID,

@@ -513,7 +513,7 @@ namespace Report.SQLReport.Controls
             List<MarkDetail> mks = LoadOperationSelect.LoadMarks(0, TypeMark, SharedClassStatic.USID);
             foreach (var item in lst)
             {
-                if (mks.Any(w => w.MarkDetail_DocumentCodeID == (decimal?)item.Factor_AccountDocID)) item.selectrow1 = true;
+                if (mks.Any(w => w.MarkDetail_DocumentCodeID == item.Factor_AccountDocID)) item.selectrow1 = true;
             }
             // Binding a new list rather than the old instance makes the grid pick up the
             // selectrow1 flags set above.

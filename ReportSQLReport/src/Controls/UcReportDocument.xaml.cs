@@ -65,7 +65,7 @@ namespace Report.SQLReport.Controls
                 List<ComboBoxItem> ls = new LoadComboBoxes().LoadBankPayment();
                 // Index 0 is the placeholder with Tag 0. SearchDocument treats only SelectedIndex
                 // > 0 as a chosen bank and parses Tag as the bank ID.
-                ls.Insert(0, new ComboBoxItem() { Content = Lang.ChangLanguage("General.Select", "انتخاب کنید"), Tag = (int)0 });
+                ls.Insert(0, new ComboBoxItem() { Content = Lang.ChangLanguage("General.Select", "انتخاب کنید"), Tag = 0 });
                 cmbReciveBank.ItemsSource = null;
                 cmbReciveBank.ItemsSource = ls;
             }

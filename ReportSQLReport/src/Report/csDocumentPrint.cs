@@ -66,13 +66,13 @@ namespace Report
                                                                                                     (d, c) => new { d, c })
                                                                                 .GroupJoin(dbCon.floatCodes,
                                                                                             a => a.d.AccountingDocDetail_floatCodeID,
-                                                                                            fc => (int?)fc.ID,
+                                                                                            fc => fc.ID,
                                                                                             (a, nj1) => new { a, nj1 })
                                                                                 .SelectMany(a => a.nj1.DefaultIfEmpty(),
                                                                                             (a, njj1) => new { a, njj1 })
                                                                                 .GroupJoin(dbCon.Customers.Where(p => p.Customer_Recycle == false || p.Customer_Recycle == null),
                                                                                             a => a.a.a.d.AccountingDocDetail_Customer_ID,
-                                                                                            cu => (int?)cu.Customer_ID,
+                                                                                            cu => cu.Customer_ID,
                                                                                             (a, nj) => new { a, nj })
                                                                                 .SelectMany(a => a.nj.DefaultIfEmpty(),
                                                                                             (a, njj2) => new csDetailDocument()

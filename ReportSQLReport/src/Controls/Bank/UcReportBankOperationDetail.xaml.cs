@@ -649,7 +649,7 @@ namespace Report.SQLReport.Controls.Bank
                 // A row counts as marked if the mark's document code matches its DocumentID, or if
                 // its MarkID2 is non-null and equals the mark's unique ID. The null guard keeps
                 // rows without MarkID2 from matching marks whose unique ID is also null.
-                if (lstMark.Any(w => (w.MarkDetail_DocumentCodeID == (decimal)item.DocumentID) || (w.MarKDetail_uniqeID == item.MarkID2 && item.MarkID2 != null)))
+                if (lstMark.Any(w => (w.MarkDetail_DocumentCodeID == item.DocumentID) || (w.MarKDetail_uniqeID == item.MarkID2 && item.MarkID2 != null)))
                     item.selectrow1 = true;
             }
 

@@ -634,7 +634,7 @@ namespace Report.SQLReport.Controls.CardIndex
                 // entry.
                 if (csForSetting.CheckAccessUser(254, null) == false)
                 {
-                    csAsanMessageBox.Show((string)Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), (string)Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.AccessUser", "شما اجازه دسترسی به این قسمت را ندارید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
                 }
                 new csGeneralSettingControlOperation().PrintDev(grdCardex, viewdev, 254);
@@ -671,7 +671,7 @@ namespace Report.SQLReport.Controls.CardIndex
                 bool res = LoadOperation.SaveMarks(lst, customerid, TypeMark, MarkUSID, lstOrder, null, null);
                 if (res == true)
                 {
-                    csAsanMessageBox.Show((string)Lang.ChangLanguage("Message.CashNotRemovedPerformance", "ذخیره مارک ها با موفقیت انجام شد"), (string)Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    csAsanMessageBox.Show(Lang.ChangLanguage("Message.CashNotRemovedPerformance", "ذخیره مارک ها با موفقیت انجام شد"), Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
                 }
             }
@@ -692,7 +692,7 @@ namespace Report.SQLReport.Controls.CardIndex
                 // A row is marked when its document id appears in the saved marks. Marks are only
                 // added here, never cleared, so a caller that needs to replace them must first
                 // reset selectrow1.
-                if (lstmark.Any(w => w.MarkDetail_DocumentCodeID == (decimal?)item.AccountingDocID))
+                if (lstmark.Any(w => w.MarkDetail_DocumentCodeID == item.AccountingDocID))
                     item.selectrow1 = true;
             }
             grdCardex.ItemsSource = null;
@@ -740,7 +740,7 @@ namespace Report.SQLReport.Controls.CardIndex
         {
             try
             {
-                var r = new Report.SQLReport.Controls.Customer.UcMonitoringCustomer(customerid, (long)(customercoding ?? 0),frmPass);
+                var r = new Report.SQLReport.Controls.Customer.UcMonitoringCustomer(customerid, customercoding ?? 0, frmPass);
                 var win = new Window { Content = r, FontFamily = this.FontFamily, FontSize = this.FontSize, WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen, Height = 670, Width = 920 };
                 win.ShowDialog();
             }

@@ -167,7 +167,7 @@ namespace Report.SQLReport.Controls.CardIndex
                         var joinedItems = from d in lstcardex
                                           where d.Date.Value.Date == lst.First().Date.Value.Date
                                           && d.Refer == 52
-                                          join l in lst on (long?)d.DocumentID equals l.AccountingDocID
+                                          join l in lst on d.DocumentID equals l.AccountingDocID
                                           select d;
                         foreach (var v in joinedItems)
                         {

@@ -21,11 +21,11 @@ namespace Report.SQLReport.Classess
             {
                 var users = db.Users.ToDictionary(u => u.Users_ID, u => u.Users_Name + " " + u.Users_Family);
                 var rows = (from l in db.LogCheques
-                            join ch in db.Checks on l.LogCheque_ChequeId equals (int?)ch.Check_ID into chj
+                            join ch in db.Checks on l.LogCheque_ChequeId equals ch.Check_ID into chj
                             from ch in chj.DefaultIfEmpty()
-                            join b in db.AllBanks on ch.Check_AllBankID equals (int?)b.AllBank_ID into bj
+                            join b in db.AllBanks on ch.Check_AllBankID equals b.AllBank_ID into bj
                             from b in bj.DefaultIfEmpty()
-                            join c in db.Customers on l.LogCheque_ChequeOwnerID equals (int?)c.Customer_ID into cj
+                            join c in db.Customers on l.LogCheque_ChequeOwnerID equals c.Customer_ID into cj
                             from c in cj.DefaultIfEmpty()
                             orderby l.LogCheque_DateSet descending, l.LogCheque_Id descending
                             select new

@@ -43,10 +43,10 @@ namespace Report.SQLReport.Controls.Jurnals
                 using (AccountingDataContext.AccountingDataContextDataContext db = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta() as AccountingDataContext.AccountingDataContextDataContext)
                 {
                     List<csOtherCustomer> lst = (from o in db.OtherCustomers
-                                                 join f in db.Factors on o.OtherCustomer_FactorID equals (int?)f.Factor_ID
-                                                 join c in db.Customers on f.Factor_CustomerID equals (int?)c.Customer_ID into cj
+                                                 join f in db.Factors on o.OtherCustomer_FactorID equals f.Factor_ID
+                                                 join c in db.Customers on f.Factor_CustomerID equals c.Customer_ID into cj
                                                  from c in cj.DefaultIfEmpty()
-                                                 join r in db.Refers on f.Factor_ReferID equals (int?)r.Refer_ID into rj
+                                                 join r in db.Refers on f.Factor_ReferID equals r.Refer_ID into rj
                                                  from r in rj.DefaultIfEmpty()
                                                  where (f.Factor_Recycle == false || f.Factor_Recycle == null)
                                                  && (fromDate == null || f.Factor_FactorDate.Value.Date >= fromDate.Value.Date)

@@ -83,7 +83,7 @@ namespace Report.SQLReport.Controls.Jurnals
                 if (row.Coding > 0)
                 {
                     // With no parent or no radio state, all levels are shown by default.
-                    var _ucReportAllDucment = new Controls.UcReportAllDocument(row.Coding, EndDate, null, (TabControl)null, frmpass,true, frmParent?.rdbAllLevel?.IsChecked??true);
+                    var _ucReportAllDucment = new Controls.UcReportAllDocument(row.Coding, EndDate, null, null, frmpass,true, frmParent?.rdbAllLevel?.IsChecked??true);
                     var window = new Window();
                     window.Content = _ucReportAllDucment;
                     window.FontFamily = this.FontFamily;

@@ -138,9 +138,9 @@ namespace Report.SQLReport.Controls.Kardex
         {
             // Clicking the main part of the split button runs the first print option, if any
             // exist.
-            if ((((DropDownButton)splbtnPrint).DropDownContent as StackPanel).Children.Count > 0)
+            if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
             {
-                var btn = ((((DropDownButton)splbtnPrint).DropDownContent as StackPanel).Children[0]) as System.Windows.Controls.Button;
+                var btn = ((splbtnPrint.DropDownContent as StackPanel).Children[0]) as System.Windows.Controls.Button;
                 // The event args are null here; ProductCardexWithAllItemClick does not read them.
                 ProductCardexWithAllItemClick(btn, null);
             }

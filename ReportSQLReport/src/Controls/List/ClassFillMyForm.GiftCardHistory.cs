@@ -18,7 +18,7 @@ namespace Report.SQLReport.Classess
             using (AccountingDataContextDataContext db = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
             {
                 var rows = (from h in db.GiftCardHistories
-                            join c in db.Customers on h.CustomerID equals (int?)c.Customer_ID into cj
+                            join c in db.Customers on h.CustomerID equals c.Customer_ID into cj
                             from c in cj.DefaultIfEmpty()
                             where h.GiftCardID == giftCardId
                             orderby h.CreateDate, h.ID

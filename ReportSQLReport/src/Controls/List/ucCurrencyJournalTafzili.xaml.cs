@@ -88,7 +88,7 @@ namespace Report.SQLReport.Controls.List
                 this.stpPrint.Children.Clear();//مقدار دهی اتوماتیک دکمه های چاپ
                 // The drop-down is rebuilt on every Loaded event; clearing first stops duplicate
                 // layout buttons when the control is reloaded.
-                List<Report.fld_Report.csReportFilePrint> Listfilecs_rptFile = new Report.fld_Report.csReportFilePrint().GetPrintFile(atf, "", (int)0);
+                List<Report.fld_Report.csReportFilePrint> Listfilecs_rptFile = new Report.fld_Report.csReportFilePrint().GetPrintFile(atf, "", 0);
                 foreach (Report.fld_Report.csReportFilePrint model in Listfilecs_rptFile)
                 {
                     this.stpPrint.Children.Add(model.pButton);
@@ -114,7 +114,7 @@ namespace Report.SQLReport.Controls.List
             try
             {
                 // With no stored layouts the drop-down is empty and clicking does nothing.
-                if (((((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children.Count > 0))
+                if (((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0))
                 {
                     var btn = ((((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children.Contains(sender as System.Windows.UIElement) ? sender : (((Microsoft.Windows.Controls.SplitButton)this.splbtnPrint).DropDownContent as StackPanel).Children[0]) as System.Windows.Controls.Button;
                     // Tag of the chosen layout button picks print or mail.

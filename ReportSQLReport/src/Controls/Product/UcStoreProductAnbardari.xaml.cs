@@ -33,11 +33,11 @@ namespace Report.SQLReport.Controls.Product
 
                 var qrystoreProductAnbardari = _cStoreProductAnbardari.Join(_Product,
                                                                              m => m.StoreProduct_ProductID,
-                                                                             p => (int?)p.Product_ID,
+                                                                             p => p.Product_ID,
                                                                              (m, p) => new { m, p })
                                                                          .Join(_Storage,
                                                                                a => a.m.StoreProduct_StorageID,
-                                                                               s => (int?)s.Storage_ID,
+                                                                               s => s.Storage_ID,
                                                                                (a, s) => new csStoreProductAnbardari
                                                                                {
                                                                                    row = row++,

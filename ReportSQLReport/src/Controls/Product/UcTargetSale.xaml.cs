@@ -88,7 +88,7 @@ namespace Report.SQLReport.Controls.Product
                         _Target.Target_Count = decimal.TryParse(txtSumCount.Text, out _number) ? decimal.Parse(txtSumCount.Text) : decimal.Zero;
                         _Target.Target_Date = dtpDate.SelectedDateTime;
                         _Target.Target_ProductID = ProductID;
-                        _Target.Target_ProductCode = (decimal?)ProductCode;
+                        _Target.Target_ProductCode = ProductCode;
                         _Target.Target_DateSet = DateTime.Now;
                         _Target.Target_USID = SharedClassStatic.USID;
                         if (dtpDate.SelectedDateTime >= DateTime.Now)

@@ -55,8 +55,8 @@ namespace Report.SQLReport.Controls.Product
                                            // the axis treats days as labels rather than as a date
                                            // scale.
                                            Argument = gj.Key.ToString(),
-                                           Value = (double)((from p in gj select (((decimal?)(p.fd.FactorDetail_TotalAmount)) ?? 0)).Sum()) /
-                                                   (double)(from p in gj select (((decimal?)(p.fd.FactorDetail_Count)) ?? 0)).Sum(),
+                                           Value = (double)((from p in gj select (p.fd.FactorDetail_TotalAmount ?? 0)).Sum()) /
+                                                   (double)(from p in gj select (p.fd.FactorDetail_Count ?? 0)).Sum(),
                                        }).AsEnumerable());
 
                 lsSale.Animate();
@@ -75,8 +75,8 @@ namespace Report.SQLReport.Controls.Product
                                            {
 
                                                Argument = gj.Key.ToString(),
-                                               Value = (double)((from p in gj select (((decimal?)(p.fd.FactorDetail_TotalAmount)) ?? 0)).Sum()) /
-                                                       (double)(from p in gj select (((decimal?)(p.fd.FactorDetail_Count)) ?? 0)).Sum(),
+                                               Value = (double)((from p in gj select (p.fd.FactorDetail_TotalAmount ?? 0)).Sum()) /
+                                                       (double)(from p in gj select (p.fd.FactorDetail_Count ?? 0)).Sum(),
                                            }).AsEnumerable());
                 }
 

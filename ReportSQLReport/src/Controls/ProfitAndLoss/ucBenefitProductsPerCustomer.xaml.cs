@@ -167,7 +167,7 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                 var lst = (grdProfits.ItemsSource as List<SQLReport.Classess.ProfitProductCustomerClass>).ToList();
                 // Only the last sort column is applied, so with several sort columns the printout
                 // follows just the last one, not the grid's full multi-column order.
-                if ((grdProfits.SortInfo as DevExpress.Xpf.Grid.GridSortInfoCollection).Any())
+                if (grdProfits.SortInfo.Any())
                 {
                     var cses = grdProfits.SortInfo.Last();
                     var pi = typeof(SQLReport.Classess.ProfitProductCustomerClass).GetProperty(cses.FieldName);

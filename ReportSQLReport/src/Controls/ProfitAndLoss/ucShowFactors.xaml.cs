@@ -44,9 +44,9 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
         {
             try
             {
-                if (((DevExpress.Xpf.Grid.DataControlBase)(this.grdFactorList)).SelectedItem != null)
+                if (this.grdFactorList.SelectedItem != null)
                 {
-                    ProductBenefit1 prd = ((DevExpress.Xpf.Grid.DataControlBase)(this.grdFactorList)).SelectedItem as ProductBenefit1;
+                    ProductBenefit1 prd = this.grdFactorList.SelectedItem as ProductBenefit1;
                     // Overwrites the row's refer type with 2 on every call, so the check below
                     // always passes and the row object keeps the changed value.
                     prd.FactorReffer = 2;

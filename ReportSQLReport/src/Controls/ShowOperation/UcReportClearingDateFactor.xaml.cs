@@ -828,7 +828,7 @@ namespace Report.SQLReport.Controls.ShowOperation
             var lstMark = LoadOperationSelect.LoadMarks(0, 37, SharedClassStatic.USID);
             foreach (var item in lst)
             {
-                if (lstMark.Any(w => w.MarkDetail_DocumentCodeID == (decimal?)item.Factor_AccountDocID))
+                if (lstMark.Any(w => w.MarkDetail_DocumentCodeID == item.Factor_AccountDocID))
                     item.selectrow1 = true;
             }
             grdFactor.ItemsSource = null;

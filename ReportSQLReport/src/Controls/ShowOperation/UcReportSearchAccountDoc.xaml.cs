@@ -370,7 +370,7 @@ namespace Report.SQLReport.Controls.ShowOperation
 
                 foreach (Button _but in stpPrint.Children)
                 {
-                    (_but as Button).Click += ucSearchAccountDoc_Click;
+                    _but.Click += ucSearchAccountDoc_Click;
                 }
             }
             catch (Exception ex)

@@ -976,7 +976,7 @@ namespace Report.SQLReport.Controls.ShowOperation
             var lstmark = LoadOperationSelect.LoadMarks(0, TypeMark, SharedClassStatic.USID);
             foreach (var item in list)
             {
-                if (lstmark.Any(w => w.MarkDetail_DocumentCodeID == (decimal?)item.Factor_ID))
+                if (lstmark.Any(w => w.MarkDetail_DocumentCodeID == item.Factor_ID))
                     item.selectrow1 = true;
             }
 

@@ -114,7 +114,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                                 }
                                 else
                                 {
-                                    ts = new csNumerator().LoadRepeatGenerate(dt, (long)itemproduced.PishProduceDetail_NumeratorStartFrom.Value);
+                                    ts = new csNumerator().LoadRepeatGenerate(dt, itemproduced.PishProduceDetail_NumeratorStartFrom.Value);
                                 }
 
                                 new csPrintPrepare().PrintLabel(report, SharedClassStatic.USID, ts);

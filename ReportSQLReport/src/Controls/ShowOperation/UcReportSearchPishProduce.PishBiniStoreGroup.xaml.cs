@@ -52,7 +52,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                         {
                             //دریافت مشخصات سفارش تولید
                             res = _db.ProduceDetails.Where(w => w.ProduceDetail_ProductOrCustomerID == item2.PishProduceDetail_ProductID && w.ProduceDetail_Type == 3)
-                                .Join(_db.ProduceHeaders.Where(w => (w.ProduceHeader_Recycle == false || w.ProduceHeader_Recycle == null) && (w.ProduceHeader_isActive == true || w.ProduceHeader_isActive == null)), pd => pd.ProduceDetail_HeaderID, p => (int?)p.ID,
+                                .Join(_db.ProduceHeaders.Where(w => (w.ProduceHeader_Recycle == false || w.ProduceHeader_Recycle == null) && (w.ProduceHeader_isActive == true || w.ProduceHeader_isActive == null)), pd => pd.ProduceDetail_HeaderID, p => p.ID,
                                     (pd, p) => new csProduceList()
                                     {
                                         DateCreate = p.ProduceHeader_DateSet.Value.Date,

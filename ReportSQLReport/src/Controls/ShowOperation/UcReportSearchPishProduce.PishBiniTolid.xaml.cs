@@ -50,7 +50,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                                                                          && w.ProduceDetail_Type == 3)
                                   join p in db.ProduceHeaders.Where(w => (w.ProduceHeader_Recycle == false || w.ProduceHeader_Recycle == null)
                                                                          && (w.ProduceHeader_isActive == true || w.ProduceHeader_isActive == null))
-                                  on pd.ProduceDetail_HeaderID equals (int?)p.ID
+                                  on pd.ProduceDetail_HeaderID equals p.ID
                                   select new csProduceList
                                   {
                                       // Reading .Value throws if ProduceHeader_DateSet is null.

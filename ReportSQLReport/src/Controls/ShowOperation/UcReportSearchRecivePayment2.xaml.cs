@@ -726,7 +726,7 @@ namespace Report.SQLReport.Controls.ShowOperation
             List<MarkDetail> other = LoadOperationSelect.LoadMarks(0, 30, SharedDLL.SharedClassStatic.USID);
             foreach (ClassRecivePay item in list)
             {
-                if (other.Any(w => w.MarkDetail_DocumentCodeID == (decimal)item.RecivePayID))
+                if (other.Any(w => w.MarkDetail_DocumentCodeID == item.RecivePayID))
                     item.selectrow1 = true;
             }
             grdRecivePay.ItemsSource = null;

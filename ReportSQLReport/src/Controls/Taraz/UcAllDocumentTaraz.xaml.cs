@@ -129,7 +129,7 @@ namespace Report.SQLReport.Controls.Taraz
                 // it does nothing.
                 if ((splbtnPrint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    System.Windows.Controls.Button pbutton = (Button)((splbtnPrint.DropDownContent as StackPanel).Children[0] as Button);
+                    System.Windows.Controls.Button pbutton = (splbtnPrint.DropDownContent as StackPanel).Children[0] as Button;
                     UcReportcAllDocument_Click(pbutton, null);
                 }
             }
@@ -147,7 +147,7 @@ namespace Report.SQLReport.Controls.Taraz
                 // again.
                 stpPrint.Children.Clear();
                 List<csReportFilePrint> lstReport =
-                    new csReportFilePrint().GetPrintFile((int)atf, "", 0);
+                    new csReportFilePrint().GetPrintFile(atf, "", 0);
 
                 foreach (var item in lstReport)
                 {

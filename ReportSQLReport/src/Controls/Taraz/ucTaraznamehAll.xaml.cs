@@ -69,7 +69,7 @@ namespace Report.SQLReport.Controls.Taraz
                 // A picked date is widened to 23:59:59 so that whole day is included; with no
                 // date, DateTime.MaxValue applies no upper date limit.
                 if (dtpStart.SelectedDateTime != null)
-                    dt = new DateTime(dtpStart.SelectedDateTime.Value.Year, dtpStart.SelectedDateTime.Value.Month, (int)dtpStart.SelectedDateTime.Value.Day, 23, 59, 59);
+                    dt = new DateTime(dtpStart.SelectedDateTime.Value.Year, dtpStart.SelectedDateTime.Value.Month, dtpStart.SelectedDateTime.Value.Day, 23, 59, 59);
                 else
                     dt = DateTime.MaxValue;
 
@@ -351,7 +351,7 @@ namespace Report.SQLReport.Controls.Taraz
                 // list. If no layouts were loaded, it does nothing.
                 if ((splbtnprint.DropDownContent as StackPanel).Children.Count > 0)
                 {
-                    Button btn = (Button)((splbtnprint.DropDownContent as StackPanel).Children[0] as Button);
+                    Button btn = (splbtnprint.DropDownContent as StackPanel).Children[0] as Button;
                     PrintTaraz(btn, null);
                 }
             }
@@ -404,7 +404,7 @@ namespace Report.SQLReport.Controls.Taraz
                 // The date is passed at midnight here, while Search uses 23:59:59. The other
                 // grid's handler passes the picker value unchanged.
                 if (dtpStart.SelectedDateTime != null)
-                    newdate = new DateTime(dtpStart.SelectedDateTime.Value.Year, dtpStart.SelectedDateTime.Value.Month, (int)dtpStart.SelectedDateTime.Value.Day, 0, 0, 0);
+                    newdate = new DateTime(dtpStart.SelectedDateTime.Value.Year, dtpStart.SelectedDateTime.Value.Month, dtpStart.SelectedDateTime.Value.Day, 0, 0, 0);
 
                 // Codes up to 20 cover the header rows 1–5, and rows flagged SumCoding are
                 // subtotals or spacers. Neither kind opens a ledger tab.

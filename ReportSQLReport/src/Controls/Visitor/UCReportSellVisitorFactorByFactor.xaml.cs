@@ -367,7 +367,7 @@ namespace Report.SQLReport.Controls.Visitor
                     if (num == 51) isCatchedUser = true;//دفتر کل اشخاص
                     // These arguments must match the count, order and types of loadFactorConfirm's
                     // parameters exactly, or Invoke throws.
-                    var o = methodInfo.Invoke(frmPass, new object[] { (int)num, Convert.ToInt32(docID), isCatchedUser, (bool)true, (bool)true, (bool)false });
+                    var o = methodInfo.Invoke(frmPass, new object[] { num, Convert.ToInt32(docID), isCatchedUser, true, true, false });
                     Window ww = new Window
                     {
                         WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen,

@@ -322,7 +322,7 @@ try {
                     // The row counter is increased inside the projection, so rows are numbered 1,
                     // 2, 3 in the order the join produces them. The join runs in memory against
                     // the Products table.
-                    var result = ass.Join(Context.Products, fd => fd.ProduceDetail_ProductOrCustomerID, p => (int?)p.Product_ID, (fd, p) => new csProduct() {
+                    var result = ass.Join(Context.Products, fd => fd.ProduceDetail_ProductOrCustomerID, p => p.Product_ID, (fd, p) => new csProduct() {
                         Row = cnt++,
                         Product_ID = p.Product_ID,
                         Product_Name = p.Product_Name,

@@ -87,7 +87,7 @@ namespace Report.fld_Report
                         {
                             bankdoc =
                                 dbContext.BankOperations.Where(w => w.BankOperation_RecivePaymentID == idRecive).
-                                    Select(s => (int)s.BankOperation_ID).ToList();
+                                    Select(s => s.BankOperation_ID).ToList();
                             // The document is matched by number against the first bank operation
                             // ID, under bank or receipt/payment refer types; when none matches the
                             // number is 0.

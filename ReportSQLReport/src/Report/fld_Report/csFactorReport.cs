@@ -172,7 +172,7 @@ namespace Report.fld_Report
                             ShomareFactor = _CurrencyOrder.CurrencyOrder_FishID;
                             SharhFactor = _CurrencyOrder.CurrencyOrder_Description;
                             // When no accounting document matches, ShomareSanad stays null.
-                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _CurrencyOrder.CurrencyOrder_AccountDocID).Select(s => (decimal?)s.AccountingDocument_IDCode).FirstOrDefault();
+                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _CurrencyOrder.CurrencyOrder_AccountDocID).Select(s => s.AccountingDocument_IDCode).FirstOrDefault();
                             
                             // Currency orders always add their total to the balance, whatever
                             // their ReferID.
@@ -211,7 +211,7 @@ namespace Report.fld_Report
                             SharhFactor = _factor.Factor_Description;
                             // A missing accounting document leaves ShomareSanad null, as in the
                             // currency-order branch.
-                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _factor.Factor_AccountDocID).Select(s => (decimal?)s.AccountingDocument_IDCode).FirstOrDefault();
+                            ShomareSanad = db.AccountingDocuments.Where(w => w.AccountingDocument_ID == _factor.Factor_AccountDocID).Select(s => s.AccountingDocument_IDCode).FirstOrDefault();
                             if (_factor.Factor_ClearingDate != null)
                             {
                                 RoozeTasviye = ((DateTime)(_factor.Factor_ClearingDate)).Subtract((DateTime)_factor.Factor_FactorDate).Days;

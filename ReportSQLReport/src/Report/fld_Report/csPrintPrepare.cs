@@ -231,9 +231,9 @@ namespace Report.fld_Report
                     }
                     // From here the return value is the rendered page count rather than the copy
                     // count passed in, so the caller gets the number of images produced.
-                    countPage = ((System.Collections.CollectionBase)Stcontract.RenderedPages).Count;
+                    countPage = Stcontract.RenderedPages.Count;
 
-                    for (int i = 0; i < ((System.Collections.CollectionBase)Stcontract.RenderedPages).Count; i++)
+                    for (int i = 0; i < Stcontract.RenderedPages.Count; i++)
                     {
                         Stimulsoft.Report.Export.StiJpegExportSettings JpgSet = new Stimulsoft.Report.Export.StiJpegExportSettings();
                         Stimulsoft.Report.Export.StiJpegExportService Jpegexport = new Stimulsoft.Report.Export.StiJpegExportService();
