@@ -222,7 +222,7 @@ namespace Setting
                             payroll.IPADDRESS_IP = txtIpDevice.Text;
                             // Throws if nothing is selected in the device-name combo. The catch
                             // below shows the error message.
-                            payroll.IPADDRESS_NAME = ((cmbDeviselistname.SelectedItem as ComboBoxItem) as ComboBoxItem).Content.ToString();
+                            payroll.IPADDRESS_NAME = (cmbDeviselistname.SelectedItem as ComboBoxItem).Content.ToString();
                             // The code stored is the combo position plus one. Example: the third
                             // item is saved as code 3. Reordering the combo items changes the
                             // codes given to new entries.

@@ -54,7 +54,7 @@ namespace Setting
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
                     // IsChecked is a bool?, so an indeterminate checkbox is stored as a null flag,
                     // not as false.
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkCalcYearsMore1year.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkCalcYearsMore1year.IsChecked;
                     // The code and the English name together identify this setting. The English
                     // name here must match the string in the query above. If they differ, every
                     // save inserts another active row instead of replacing the last one.
@@ -107,7 +107,7 @@ namespace Setting
 
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
 
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkShowRemainInSaderShode.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkShowRemainInSaderShode.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1022;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "ShowRemainInSaderShodeh";
                     p1.SETTINGSYSTEM_PERSIANNAME = "نمایش مانده مبلغ شخص در فیش حقوقی";
@@ -152,7 +152,7 @@ namespace Setting
                     }
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
 
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkCalculateEstelagi.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkCalculateEstelagi.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1024;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "CalculateEstelagi";
                     p1.SETTINGSYSTEM_PERSIANNAME = "مرخصی استعلاجی تا سه روز در ماه برعهده کارفرما باشد";
@@ -196,7 +196,7 @@ namespace Setting
                     }
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
 
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkCalculateInsurance.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkCalculateInsurance.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1030;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "Calculate_Insurance_Manually";
                     p1.SETTINGSYSTEM_PERSIANNAME = "محاسبه حق بیمه در لیست بیمه براساس فیش حقوقی";
@@ -242,7 +242,7 @@ namespace Setting
                     }
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
 
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkOnlyChildernRight.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkOnlyChildernRight.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1031;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "Calculate_Insurance_Only_childernRight";
                     p1.SETTINGSYSTEM_PERSIANNAME = "در محاسبه لیست بیمه فقط حق اولاد ،مسکن و خواروبار به عنوان مشمول و غیر مشمول محاسبه گردد";
@@ -288,7 +288,7 @@ namespace Setting
                     }
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
 
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkCalculateTax.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkCalculateTax.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1032;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "Calculate_Tax_From_Base_InsuranceIncomes";
                     p1.SETTINGSYSTEM_PERSIANNAME = "محاسبه مالیات براساس پایه حقوق بیمه باشد.";
@@ -373,7 +373,7 @@ namespace Setting
 
                     // The flag switches the rule on or off. The earliest allowed clock-in time is
                     // saved in DateValue on the same row.
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkFirstIncome.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkFirstIncome.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1033;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "First_INCome_NotAllow_before";
                     p1.SETTINGSYSTEM_PERSIANNAME = "ساعت ورود صبح قبل از این ساعت مورد قبول نباشد،حتی در روز های تعطیل برای اضافه کاری تعطیلات";
@@ -436,7 +436,7 @@ namespace Setting
 
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
 
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chkEzafekariMoreThan.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chkEzafekariMoreThan.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1034;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "Ezafekari_Vacation_MoreThan";
                     p1.SETTINGSYSTEM_PERSIANNAME = "اضافه کاری تعطیلات بیش از n ساعت ، yساعت کسر شود";
@@ -498,7 +498,7 @@ namespace Setting
                     }
                     PayRollSettingSystem p1 = new PayRollSettingSystem();
 
-                    p1.SETTINGSYSTEM_FLAG = (bool?)chk31DaysForBime.IsChecked;
+                    p1.SETTINGSYSTEM_FLAG = chk31DaysForBime.IsChecked;
                     p1.SETTINGSYSTEM_Code = 1037;
                     p1.SETTINGSYSTEM_ENGLISHNAME = "CalcMashmolBime_with_RozKarkard";
                     p1.SETTINGSYSTEM_PERSIANNAME = "محاسبه ایتم های حکم مشمول بیمه بر اساس تعداد روز  کارکرد.";
