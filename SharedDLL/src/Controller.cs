@@ -39,7 +39,7 @@ namespace SharedDLL
                     reader.XmlResolver = null;
                     
                     var note1 = serializer.Deserialize(reader) as ExceptionList;
-                    aExceptionList = note1 as ExceptionList;
+                    aExceptionList = note1;
                 }
                
             }

@@ -455,7 +455,7 @@ namespace SharedDLL.DocumentEngine
                     //تعیین حسابی که باید به بدهکار برود
                     RowDoc DocBed = new RowDoc();
                     DocBed.CodingID = doc.GetPrimaryCode(DocumentEngin1.PrimaryCode.CurrencyBuy, DbCon);
-                    DocBed.CurrencyID = (int)1;
+                    DocBed.CurrencyID = 1;
                     DocBed.Currencyfee = 1;
                     DocBed.DebtorAmount = TotalCurrencyPrice;
                     DocBed.Description = Descriptionxx;
@@ -465,7 +465,7 @@ namespace SharedDLL.DocumentEngine
                     //تعیین حسابی که باید به بستانکار برود
                     RowDoc DocDeb = new RowDoc();
                     DocDeb.CodingID = doc.GetPrimaryCode(DocumentEngin1.PrimaryCode.CurrencyOrders, DbCon);
-                    DocDeb.CurrencyID = (int)1;
+                    DocDeb.CurrencyID = 1;
                     DocDeb.Currencyfee = 1;
                     // Costs are taken off in base-currency terms here, CostPrice × CurrencyPrice.
                     // Example: total 10000 with one cost of 10 at a rate of 50 gives 10000 − 500 =
@@ -482,7 +482,7 @@ namespace SharedDLL.DocumentEngine
                         // The cost rows credit CostPrice × CurrencyPrice too, so the two sides
                         // match.
                         DocDebCost.CreditorAmount = item.CostPrice * item.CurrencyPrice;
-                        DocDebCost.CurrencyID = (int)1;
+                        DocDebCost.CurrencyID = 1;
                         DocDebCost.Currencyfee = 1;
                         DocDebCost.Description = Descriptionxx;
                         RowCreditor.Add(DocDebCost);

@@ -288,7 +288,7 @@ namespace SharedDLL.DocumentEngine
                             foreach (var item in grProductItem)
                             {
                                 var person = new Person();
-                                person.Coding = (long)_PrimeryFloatCoding;
+                                person.Coding = _PrimeryFloatCoding;
                                 person.Customer_ID = _Customer.Customer_ID;
                                 person.Description = item.Description;
                                 person.Amount = item.Price;
@@ -382,7 +382,7 @@ namespace SharedDLL.DocumentEngine
                                     AccountingDataContext.RecivePaymentDetail _recivePaymentDetail =
                                     new AccountingDataContext.RecivePaymentDetail();
                                     this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, null,
-                                        (decimal)item.Price,
+                                        item.Price,
                                         9, null, null, item.CashID, null, item.Description, null, recivepay,
                                         CurrencyID, CurrencyPrice);
                                 }
@@ -403,7 +403,7 @@ namespace SharedDLL.DocumentEngine
                                     AccountingDataContext.RecivePaymentDetail _recivePaymentDetail =
                                     new AccountingDataContext.RecivePaymentDetail();
                                     this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, null,
-                                        (decimal)item.Price,
+                                        item.Price,
                                         10, null, null,
                                         null,
                                         null, item.Description, null, recivepay,
@@ -429,7 +429,7 @@ namespace SharedDLL.DocumentEngine
                                     AccountingDataContext.RecivePaymentDetail _recivePaymentDetail =
                                         new AccountingDataContext.RecivePaymentDetail();
                                     this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, null,
-                                        (decimal)item.Price,
+                                        item.Price,
                                         6, null, null, item.CashID, null, item.Description, null, recivepay,
                                         CurrencyID, CurrencyPrice);
                                 }
@@ -448,7 +448,7 @@ namespace SharedDLL.DocumentEngine
                                     AccountingDataContext.RecivePaymentDetail _recivePaymentDetail =
                                     new AccountingDataContext.RecivePaymentDetail();
                                     this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, null,
-                                        (decimal)item.Price,
+                                        item.Price,
                                         7, null, null,
                                         null,
                                         null, item.Description, null, recivepay,
@@ -526,7 +526,7 @@ namespace SharedDLL.DocumentEngine
                             dbCon.SubmitChanges();
 
                             AccountingDataContext.RecivePaymentDetail _recivePaymentDetail = new AccountingDataContext.RecivePaymentDetail();
-                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheck, (decimal)item.Amount, 21,
+                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheck, item.Amount, 21,
                                 null, _itemCheck.Check_ID, null, null, null, _newCheckPerform.CheckPerformance_ID, recivepay,
                                 CurrencyID, CurrencyPrice);
                             if (File.Exists(txtdeb))
@@ -650,7 +650,7 @@ namespace SharedDLL.DocumentEngine
                                             && itemperform.CheckPerformance_OrderID == maxOrderID)
                                         {
                                             AccountingDataContext.RecivePaymentDetail _recivePaymentDetail = new AccountingDataContext.RecivePaymentDetail();
-                                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheckedit, (decimal)item.Amount, 22,
+                                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheckedit, item.Amount, 22,
                                                 null, _itemCheckedit.Check_ID,
                                                  null, null, null, _newCheckPerform.CheckPerformance_ID,
                                         recivepay, CurrencyID, CurrencyPrice);
@@ -751,7 +751,7 @@ namespace SharedDLL.DocumentEngine
                             dbCon.CheckPerformances.InsertOnSubmit(_newCheckPerform);
                             dbCon.SubmitChanges();
                             AccountingDataContext.RecivePaymentDetail _recivePaymentDetail = new AccountingDataContext.RecivePaymentDetail();
-                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheck, (decimal)item.Amount,
+                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheck, item.Amount,
                                 22,
                                 null, _itemCheck.Check_ID,
                                  null, null, null, _newCheckPerform.CheckPerformance_ID, recivepay,
@@ -802,7 +802,7 @@ namespace SharedDLL.DocumentEngine
                                     if (itemperform.CheckPerformance_ReferID == 22)
                                     {
                                         AccountingDataContext.RecivePaymentDetail _recivePaymentDetail2 = new AccountingDataContext.RecivePaymentDetail();
-                                        this.SaveRecivePaymentDetail(_recivePaymentDetail2, dbCon, null, _itemCheck, (decimal)item.Amount,
+                                        this.SaveRecivePaymentDetail(_recivePaymentDetail2, dbCon, null, _itemCheck, item.Amount,
                                             22,
                                             null, _itemCheck.Check_ID,
                                              null, null, null, _newCheckPerform.CheckPerformance_ID, recivepay,
@@ -824,7 +824,7 @@ namespace SharedDLL.DocumentEngine
                         else if (HasPerformanceCheck == true && IsEdit == false)
                         {
                             AccountingDataContext.RecivePaymentDetail _recivePaymentDetail2 = new AccountingDataContext.RecivePaymentDetail();
-                            this.SaveRecivePaymentDetail(_recivePaymentDetail2, dbCon, null, _itemCheck, (decimal)item.Amount,
+                            this.SaveRecivePaymentDetail(_recivePaymentDetail2, dbCon, null, _itemCheck, item.Amount,
                                 22,
                                 null, _itemCheck.Check_ID,
                                  null, null, null, _itemCheckPerformance.CheckPerformance_ID,
@@ -1014,7 +1014,7 @@ namespace SharedDLL.DocumentEngine
                             if (itemperform.CheckPerformance_ReferID == 20)
                             {
                                 AccountingDataContext.RecivePaymentDetail _recivePaymentDetail = new AccountingDataContext.RecivePaymentDetail();
-                                this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheckUpdate, (decimal)item.Amount, 20,
+                                this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheckUpdate, item.Amount, 20,
                                     null, CheckPerformanceFromCheckAddBankID,
                                      null, null, null, _newCheckPerform.CheckPerformance_ID,
                                       recivepay, CurrencyID, CurrencyPrice);
@@ -1120,7 +1120,7 @@ namespace SharedDLL.DocumentEngine
                         dbCon.CheckPerformances.InsertOnSubmit(_newCheckPerform);
                         dbCon.SubmitChanges();
                         AccountingDataContext.RecivePaymentDetail _recivePaymentDetail = new AccountingDataContext.RecivePaymentDetail();
-                        this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheck, (decimal)item.Amount, 20,
+                        this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _itemCheck, item.Amount, 20,
                             null, _itemCheck.Check_ID,
                              null, null, null, _newCheckPerform.CheckPerformance_ID,
                               recivepay, CurrencyID, CurrencyPrice);
@@ -1158,7 +1158,7 @@ namespace SharedDLL.DocumentEngine
                             dbCon.CheckPerformances.InsertOnSubmit(_newCheckPerform);
                             dbCon.SubmitChanges();
                             AccountingDataContext.RecivePaymentDetail _recivePaymentDetail = new AccountingDataContext.RecivePaymentDetail();
-                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _AccCheck, (decimal)item.Amount, 27,
+                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _AccCheck, item.Amount, 27,
                                 null, _AccCheck.Check_ID,
                                  null, null, null, _newCheckPerform.CheckPerformance_ID,
                                   recivepay, CurrencyID, CurrencyPrice);
@@ -1195,7 +1195,7 @@ namespace SharedDLL.DocumentEngine
                             dbCon.CheckPerformances.InsertOnSubmit(_newCheckPerform);
                             dbCon.SubmitChanges();
                             AccountingDataContext.RecivePaymentDetail _recivePaymentDetail = new AccountingDataContext.RecivePaymentDetail();
-                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _AccCheck, (decimal)item.Amount, 26,
+                            this.SaveRecivePaymentDetail(_recivePaymentDetail, dbCon, null, _AccCheck, item.Amount, 26,
                                 null, _AccCheck.Check_ID,
                                  null, null, null, _newCheckPerform.CheckPerformance_ID,
                                   recivepay, CurrencyID, CurrencyPrice);
@@ -1301,7 +1301,7 @@ namespace SharedDLL.DocumentEngine
                             + " " + (recivepay.RecivePayment_FishID ?? 0).ToString("0.##") +
                             (recivepay.RecivePayment_Description != "" ? " به شرح " + recivepay.RecivePayment_Description : "");
                         var coding = dbCon.Customers.Where(c => c.Customer_ID == recivepay.RecivePayment_CustomerID
-                            && (c.Customer_Recycle == false || c.Customer_Recycle == null)).Select(c => (long)(c.Customer_Coding ?? 0)).FirstOrDefault();
+                            && (c.Customer_Recycle == false || c.Customer_Recycle == null)).Select(c => c.Customer_Coding ?? 0).FirstOrDefault();
                         _IdCodePay = _ins.InsertReceive(_AccDocument, _csCodingfloatRefer, _PrimeryFloatCoding, recivepay.RecivePayment_CustomerID,
                             coding, recivepay.RecivePayment_ID,
                             _cashs, _asnad, _discount, recivepay.RecivePayment_Date.Value,

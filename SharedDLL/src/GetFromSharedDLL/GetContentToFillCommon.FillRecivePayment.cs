@@ -70,7 +70,7 @@ namespace SharedDLL.GetFromSharedDLL
                                 // Cash_Name is read through the Cash navigation property, so a
                                 // cash row with no linked Cash record throws here. The catch block
                                 // then swallows the error, leaving the lists only partly filled.
-                                recivePaym.lstCash.Add(new ClassRecivePayment.ListeNaghdi((string)RecivePaymentdetails.Cash.Cash_Name, RecivePaymentdetails.RecivePaymentDetail_Amount ?? 0, (string)RecivePaymentdetails.RecivePaymentDetail_Description));
+                                recivePaym.lstCash.Add(new ClassRecivePayment.ListeNaghdi(RecivePaymentdetails.Cash.Cash_Name, RecivePaymentdetails.RecivePaymentDetail_Amount ?? 0, RecivePaymentdetails.RecivePaymentDetail_Description));
                                 recivePaym.lstDeatail.Add(new ClassRecivePayment.LstDetailPayAndRecive()
                                     {
                                         DescriptionDetail = RecivePaymentdetails.RecivePaymentDetail_ReferID == 6 ||
@@ -103,7 +103,7 @@ namespace SharedDLL.GetFromSharedDLL
                             else if (RecivePaymentdetails.RecivePaymentDetail_ReferID == 7 ||
                                      RecivePaymentdetails.RecivePaymentDetail_ReferID == 10)
                             {
-                                recivePaym.lstDiscount.Add(new ClassRecivePayment.ListeTakhfif(RecivePaymentdetails.RecivePaymentDetail_Amount ?? 0, (string)RecivePaymentdetails.RecivePaymentDetail_Description));
+                                recivePaym.lstDiscount.Add(new ClassRecivePayment.ListeTakhfif(RecivePaymentdetails.RecivePaymentDetail_Amount ?? 0, RecivePaymentdetails.RecivePaymentDetail_Description));
                                 recivePaym.lstDeatail.Add(new ClassRecivePayment.LstDetailPayAndRecive()
                                 {
                                     DescriptionDetail = "تخفیف",

@@ -284,7 +284,7 @@ namespace SharedDLL.GetFromSharedDLL
                       _csAccontDocument.DocumentDate = asd.AccountingDocument_DateDoc;
                       _csAccontDocument.DocumentDescription = asd.AccountingDocument_Description;
                       _csAccontDocument.DocumentID = asd.AccountingDocument_ID;
-                      _csAccontDocument.FishID = (decimal?)asd.AccountingDocument_Number;
+                      _csAccontDocument.FishID = asd.AccountingDocument_Number;
                       _csAccontDocument.IDCode = asd.AccountingDocument_IDCode;
                       _csAccontDocument.UserId = asd.AccountingDocument_USID;
                       _csAccontDocument.UserName = asd.User != null ? asd.User.Users_Name + " " + asd.User.Users_Family + " (" + asd.User.Users_UserName + ") " : "";

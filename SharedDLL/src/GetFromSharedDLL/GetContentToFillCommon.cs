@@ -45,7 +45,7 @@ namespace SharedDLL.GetFromSharedDLL
                         factor.Factor_ID = factorLoad.Factor_ID;
                         factor.Factor_RequestID = factorLoad.Factor_RequestID;
                         // A null or false recycle flag becomes 0, and true becomes 1.
-                        factor.Factor_Recycle = (decimal)((factorLoad.Factor_Recycle == true) ? 1 : 0);
+                        factor.Factor_Recycle = (factorLoad.Factor_Recycle == true) ? 1 : 0;
                         factor.Factor_USID = factorLoad.Factor_USID;
                         factor.Factor_VisitorAmount = factorLoad.Factor_VisitorAmount;
                         factor.Factor_VisitorID = factorLoad.Factor_VisitorID;

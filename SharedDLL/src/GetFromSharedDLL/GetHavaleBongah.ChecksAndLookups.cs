@@ -69,7 +69,7 @@ namespace SharedDLL.GetFromSharedDLL
                {
                    // The int id is widened to decimal to match the column type; it searches all
                    // rows, including recycled waybills.
-                   var q = db.Bongah.FirstOrDefault(w => w.Bonghah_PaymentIdDriver == (decimal)PayId);
+                   var q = db.Bongah.FirstOrDefault(w => w.Bonghah_PaymentIdDriver == PayId);
 
                    if (q != null)
                    {

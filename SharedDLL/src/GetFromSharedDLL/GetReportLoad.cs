@@ -241,7 +241,7 @@ namespace SharedDLL.GetFromSharedDLL
                             if (lstMark2 != null && lstMark2[i] != null && lstMark2[i] != "")
                                 markDetail.MarKDetail_uniqeID = lstMark2[i];
                             else
-                                markDetail.MarkDetail_DocumentCodeID = (decimal)lstmarks[i];
+                                markDetail.MarkDetail_DocumentCodeID = lstmarks[i];
                             markDetail.Mark = model;
                             mark2.Add(markDetail);
                         }

@@ -764,7 +764,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                     w.ChequeBeginingDocument_ID == customer.CheckID2 &&
                                     (w.ChequeBeginingDocument_Recycle == false || w.ChequeBeginingDocument_Recycle == null)).FirstOrDefault();
 
-                            row.ChequeBeginingDocument_RecieveBankID = (int?)bankID;
+                            row.ChequeBeginingDocument_RecieveBankID = bankID;
                             row.ChequeBeginingDocument_Refer = 23;
 
                         }
@@ -1019,7 +1019,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                     w.ChequeBeginingDocument_ID == customer.CheckID &&
                                     (w.ChequeBeginingDocument_Recycle == false || w.ChequeBeginingDocument_Recycle == null)).FirstOrDefault();
 
-                            row.ChequeBeginingDocument_RecieveBankID = (int?)bankID;
+                            row.ChequeBeginingDocument_RecieveBankID = bankID;
                             row.ChequeBeginingDocument_Refer = 23;
 
                         }

@@ -569,7 +569,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                     // For a brand-new group-1 row, a null level is stored as 0.
                                     // Groups 2 and 3, and updates of existing rows, store null as
                                     // null.
-                                    O.OrderPoint_MinPoint = (decimal?)(item.OrderPointGroup1 ?? 0);
+                                    O.OrderPoint_MinPoint = item.OrderPointGroup1 ?? 0;
 
                                     ctx.OrderPoints.InsertOnSubmit(O);
                                 }

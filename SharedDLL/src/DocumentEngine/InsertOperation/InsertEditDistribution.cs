@@ -241,7 +241,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
             {
                 using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta() as AccountingDataContextDataContext)
                 {
-                    var distribution = (Distribution)dbCon.Distributions.FirstOrDefault();
+                    var distribution = dbCon.Distributions.FirstOrDefault();
                     distribution.CompanyID = companyID;
                     distribution.UserName = userName;
                     distribution.Password = password;
@@ -265,7 +265,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     // The Any check runs a second query. FirstOrDefault alone would also return
                     // null when the table is empty.
                     if (dbCon.Distributions.Any())
-                        return (Distribution)dbCon.Distributions.FirstOrDefault();
+                        return dbCon.Distributions.FirstOrDefault();
                     return null;
                 }
 

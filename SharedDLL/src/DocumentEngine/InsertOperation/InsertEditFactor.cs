@@ -636,7 +636,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                                     // factor id is set to 0 so that the transaction below is not
                                     // completed and the whole save is rolled back.
                                     bool flaq = SetPishFactor_Status(PishFactorID,
-                   (int)InsertFishFactor.StatusPishFactor.FactoreRadifShode, (int)SharedClassStatic.USID, _factor.Factor_ID, dbCon);
+                   (int)InsertFishFactor.StatusPishFactor.FactoreRadifShode, SharedClassStatic.USID, _factor.Factor_ID, dbCon);
                                     if (!flaq)
                                         _factor.Factor_ID = 0;
                                 }

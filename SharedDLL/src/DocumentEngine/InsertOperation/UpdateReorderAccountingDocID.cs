@@ -56,7 +56,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                     // just one of those copies.
                     List<AccountingDocument> ListAccountdoc = Contaxt.AccountingDocuments.Where(w => w.AccountingDocument_Recycle == null || w.AccountingDocument_Recycle == false)
                                                                                         .Where(w => w.AccountingDocument_ReferID == 1 || w.AccountingDocument_ReferID == 2
-                                                                                        || w.AccountingDocument_ReferID == 31 || w.AccountingDocument_ReferID == 32).ToList().Join(Contaxt.AccountingDocDetails.ToList(),d=>(int?)d.AccountingDocument_ID,dt=>dt.AccountingDocDetail_AccDocumentID,(d,dt)=>d)
+                                                                                        || w.AccountingDocument_ReferID == 31 || w.AccountingDocument_ReferID == 32).ToList().Join(Contaxt.AccountingDocDetails.ToList(),d=> d.AccountingDocument_ID, dt=>dt.AccountingDocDetail_AccDocumentID,(d,dt)=>d)
                                                                                         .ToList();
                     // The primary account codes are read once before the loop, rather than once
                     // per factor.
@@ -187,14 +187,14 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         // comparing the voucher number with the manually entered document code.
                         // The first match wins, and a header that matches nothing is left
                         // unlinked.
-                        var ProduceHeader = ListProduceHeader.Where(w => w.ProduceDocHeader_CodeDocManually == (Decimal?)item.AccountingDocument_Number).FirstOrDefault();
+                        var ProduceHeader = ListProduceHeader.Where(w => w.ProduceDocHeader_CodeDocManually == item.AccountingDocument_Number).FirstOrDefault();
                         if (ProduceHeader != null)
                             ProduceHeader.ProduceDocHeader_AccountingDocId = item.AccountingDocument_ID;
                     }
 
                     foreach (var item in ListProduceHeader)
                     {
-                        var Accountdoc = ListAccountdoc.Where(w => (Decimal?)w.AccountingDocument_Number == item.ProduceDocHeader_CodeDocManually).FirstOrDefault();
+                        var Accountdoc = ListAccountdoc.Where(w => w.AccountingDocument_Number == item.ProduceDocHeader_CodeDocManually).FirstOrDefault();
                         var ListDetailProduce = item.ProduceDocDetails.Where(w => w.ProduceDocDetail_TypeContent == 2).ToList();
                         // Headers with only one customer-type line (TypeContent 2) are skipped.
                         // Only headers with two or more of these lines have their amounts copied.
@@ -204,7 +204,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             {
                                 if (Accountdoc != null)
                                 {
-                                    var Customer = ListCustomer.Where(w => w.Customer_CustomerCode == (Int64?)itemdt.ProduceDocDetail_Code).FirstOrDefault();
+                                    var Customer = ListCustomer.Where(w => w.Customer_CustomerCode == itemdt.ProduceDocDetail_Code).FirstOrDefault();
                                     if (Customer != null)
                                     {
                                         var AccountdocDetail = Accountdoc.AccountingDocDetails.Where(w => w.AccountingDocDetail_Coding == Customer.Customer_Coding).FirstOrDefault();
@@ -555,11 +555,11 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             // customer id, both looked up by code. When there is no match,
                             // FirstOrDefault returns the default id, which is stored instead of
                             // the old value.
-                            item.ProduceDetail_ProductOrCustomerID = ListProduct.Where(w => w.Product_Code == (Int64?)item.ProduceDetail_Code).Select(w => w.Product_ID).FirstOrDefault();
+                            item.ProduceDetail_ProductOrCustomerID = ListProduct.Where(w => w.Product_Code == item.ProduceDetail_Code).Select(w => w.Product_ID).FirstOrDefault();
                         }
                         else if (item.ProduceDetail_Type == 2)
                         {
-                            item.ProduceDetail_ProductOrCustomerID = ListCustomer.Where(w => w.Customer_CustomerCode == (Int64?)item.ProduceDetail_Code).Select(w => w.Customer_ID).FirstOrDefault();
+                            item.ProduceDetail_ProductOrCustomerID = ListCustomer.Where(w => w.Customer_CustomerCode == item.ProduceDetail_Code).Select(w => w.Customer_ID).FirstOrDefault();
                         }
                     }
                     foreach (var item in ListProductDocDetail)
@@ -568,11 +568,11 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         {
                             // Document lines follow the same rules as the definition lines above,
                             // using TypeContent in place of Type.
-                            item.ProduceDocDetail_ProductOrCustomerID = ListProduct.Where(w => w.Product_Code == (Int64?)item.ProduceDocDetail_Code).Select(w => w.Product_ID).FirstOrDefault();
+                            item.ProduceDocDetail_ProductOrCustomerID = ListProduct.Where(w => w.Product_Code == item.ProduceDocDetail_Code).Select(w => w.Product_ID).FirstOrDefault();
                         }
                         else if (item.ProduceDocDetail_TypeContent == 2)
                         {
-                            item.ProduceDocDetail_ProductOrCustomerID = ListCustomer.Where(w => w.Customer_CustomerCode == (Int64?)item.ProduceDocDetail_Code).Select(w => w.Customer_ID).FirstOrDefault();
+                            item.ProduceDocDetail_ProductOrCustomerID = ListCustomer.Where(w => w.Customer_CustomerCode == item.ProduceDocDetail_Code).Select(w => w.Customer_ID).FirstOrDefault();
                         }
                     }
                     Contaxt.SubmitChanges();
@@ -670,7 +670,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             // voucher, and the amount is compared after a round trip through a
                             // string.
                             var accountDoc = Contaxt.AccountingDocDetails.Where(p => p.AccountingDocDetail_Coding == customer.Customer_Coding
-                                                                                && (decimal?)decimal.Parse(item.LOAN_LAMOUNT.ToString()) == p.AccountingDocDetail_CreditorAmount
+                                                                                && decimal.Parse(item.LOAN_LAMOUNT.ToString()) == p.AccountingDocDetail_CreditorAmount
                                                                                 && (p.AccountingDocument.AccountingDocument_Recycle == null || p.AccountingDocument.AccountingDocument_Recycle == false)
                                                                                 && p.AccountingDocument.AccountingDocument_ReferID == 57).ToList();
                         // A voucher number is set only when exactly one line matches. When no line

@@ -720,7 +720,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                    {
                        Check newcheck = dbCon1.Checks.Where(w => w.Check_SerialID == item.SerialID && w.Check_AllBankID == item.BankID &&
                            (w.Check_Recycle == null || w.Check_Recycle == false)).FirstOrDefault();
-                       newcheck.Check_Recipient = (int?)item.BankRecieveID;
+                       newcheck.Check_Recipient = item.BankRecieveID;
                        CheckBank.Add(newcheck);
                    }
                    return CheckBank;
@@ -731,7 +731,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                    {
                        Check newcheck = dbCon.Checks.Where(w => w.Check_SerialID == item.SerialID && w.Check_AllBankID == item.BankID &&
                            (w.Check_Recycle == null || w.Check_Recycle == false)).FirstOrDefault();
-                       newcheck.Check_Recipient = (int?)item.BankRecieveID;
+                       newcheck.Check_Recipient = item.BankRecieveID;
                        CheckBank.Add(newcheck);
                    }
                      return CheckBank;

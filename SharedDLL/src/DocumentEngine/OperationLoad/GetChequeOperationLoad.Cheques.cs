@@ -213,7 +213,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
             {
                 var rows = (from g in dbCon.FactorGroups
                             where g.FactorGroup_ReferID == 21 && g.FactorGroup_BankID == bankId && (g.FactorGroup_Recycle == false || g.FactorGroup_Recycle == null)
-                            join b in dbCon.Banks on g.FactorGroup_BankID equals (int?)b.Bank_ID into bb
+                            join b in dbCon.Banks on g.FactorGroup_BankID equals b.Bank_ID into bb
                             from bank in bb.DefaultIfEmpty()
                             orderby g.FactorGroup_ID
                             select new { g, BankName = bank.Bank_Name + " " + bank.Bank_Branch }).ToList();

@@ -64,23 +64,23 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                 int chequeID = chequ.Check_ID;
                 var rows = (from p in dbCon.CheckPerformances
                             where p.CheckPerformance_CheckID == chequeID && (p.CheckPerformance_Recycle == false || p.CheckPerformance_Recycle == null)
-                            join r in dbCon.Refers on p.CheckPerformance_ReferID equals (int?)r.Refer_ID into rr
+                            join r in dbCon.Refers on p.CheckPerformance_ReferID equals r.Refer_ID into rr
                             from refer in rr.DefaultIfEmpty()
-                            join d in dbCon.AccountingDocuments on p.CheckPerformance_AccountingDocID equals (int?)d.AccountingDocument_ID into dd
+                            join d in dbCon.AccountingDocuments on p.CheckPerformance_AccountingDocID equals d.AccountingDocument_ID into dd
                             from doc in dd.DefaultIfEmpty()
-                            join c in dbCon.Customers on p.CheckPerformance_CustomerID equals (int?)c.Customer_ID into cc
+                            join c in dbCon.Customers on p.CheckPerformance_CustomerID equals c.Customer_ID into cc
                             from customer in cc.DefaultIfEmpty()
-                            join u in dbCon.Users on p.CheckPerformance_USID equals (int?)u.Users_ID into uu
+                            join u in dbCon.Users on p.CheckPerformance_USID equals u.Users_ID into uu
                             from user in uu.DefaultIfEmpty()
                             orderby p.CheckPerformance_OrderID, p.CheckPerformance_ID
                             select new
                             {
                                 p,
                                 ReferName = refer.Refer_Name,
-                                DocNumber = (int?)doc.AccountingDocument_Number,
+                                DocNumber = doc.AccountingDocument_Number,
                                 DocDescription = doc.AccountingDocument_Description,
-                                CustomerCode = (long?)customer.Customer_CustomerCode,
-                                CustomerCoding = (long?)customer.Customer_Coding,
+                                CustomerCode = customer.Customer_CustomerCode,
+                                CustomerCoding = customer.Customer_Coding,
                                 UserName = user.Users_UserName
                             }).ToList();
 
@@ -180,10 +180,10 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                                         && w.CheckPerformance_ReferID == referID
                                                         && (w.CheckPerformance_Recycle == false || w.CheckPerformance_Recycle == null));
                 var rows = (from p in performances
-                            join c in dbCon.Checks on p.CheckPerformance_CheckID equals (int?)c.Check_ID
-                            join b in dbCon.AllBanks on c.Check_AllBankID equals (int?)b.AllBank_ID into bb
+                            join c in dbCon.Checks on p.CheckPerformance_CheckID equals c.Check_ID
+                            join b in dbCon.AllBanks on c.Check_AllBankID equals b.AllBank_ID into bb
                             from bank in bb.DefaultIfEmpty()
-                            join o in dbCon.Customers on c.Check_CustomerID equals (int?)o.Customer_ID into oo
+                            join o in dbCon.Customers on c.Check_CustomerID equals o.Customer_ID into oo
                             from customer in oo.DefaultIfEmpty()
                             orderby p.CheckPerformance_ID
                             select new

@@ -41,7 +41,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                 var cheques = dbCon.Checks.Where(w => w.Check_Recycle == false || w.Check_Recycle == null).Where(filter);
                 if (date != null)
                     cheques = cheques.Where(w => w.Check_CalendarDate <= date);
-                var rows = cheques.GroupJoin(dbCon.Customers, c => c.Check_CustomerID, p => (int?)p.Customer_ID, (c, p) => new { c, p })
+                var rows = cheques.GroupJoin(dbCon.Customers, c => c.Check_CustomerID, p => p.Customer_ID, (c, p) => new { c, p })
                     .SelectMany(g => g.p.DefaultIfEmpty(), (g, p) => new { g.c, p })
                     .ToList();
                 int row = 0;

@@ -47,7 +47,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                 {
                     // If code 10401 is missing, kk is null and the next line throws; the exception
                     // is logged and nothing is saved.
-                    var kk = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == (long?)10401);
+                    var kk = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == 10401);
 
                     // The five titles are written only when 10401 is not yet in the simple list,
                     // so after the first successful run this method changes nothing.
@@ -57,19 +57,19 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         kk.Coding_SimpleTitle = "بدهکاران";
 
 
-                        var k1 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == (long?)5);
+                        var k1 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == 5);
                         k1.Coding_IsSimpleList = true;
                         k1.Coding_SimpleTitle = "سرمایه";
 
-                        var k2 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == (long?)8);
+                        var k2 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == 8);
                         k2.Coding_IsSimpleList = true;
                         k2.Coding_SimpleTitle = "هزینه";
 
-                        var k3 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == (long?)6);
+                        var k3 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == 6);
                         k3.Coding_IsSimpleList = true;
                         k3.Coding_SimpleTitle = "درآمد";
 
-                        var k4 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == (long?)30101);
+                        var k4 = Acc.Codings.FirstOrDefault(w => w.Coding_Coding == 30101);
                         k4.Coding_IsSimpleList = true;
                         k4.Coding_SimpleTitle = "بستانکاران";
 

@@ -209,14 +209,14 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         // throwing, and ?? turns that into 0. The != true test keeps rows whose
                         // Factor_Recycle is null.
                         decimal rowid = dbCon.Factors.Where(w => w.Factor_Recycle != true
-                                          && w.Factor_ReferID == 38).Max(s => (decimal?)s.Factor_FactorNum) ?? 0;
+                                          && w.Factor_ReferID == 38).Max(s => s.Factor_FactorNum) ?? 0;
 
                         return rowid + 1;
                     }
                 }
 
                 decimal rowid1 = dbCon1.Factors.Where(w => w.Factor_Recycle != true
-                 && w.Factor_ReferID == 38).Max(s => (decimal?)s.Factor_FactorNum) ?? 0;
+                 && w.Factor_ReferID == 38).Max(s => s.Factor_FactorNum) ?? 0;
 
                 return rowid1 + 1;
             }

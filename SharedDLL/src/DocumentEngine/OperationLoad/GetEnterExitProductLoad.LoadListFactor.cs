@@ -58,7 +58,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 p => p.StoreProduct_StorageID,
                            (s, dd) => new { s, dd }).SelectMany(h => h.dd.DefaultIfEmpty(), ((h, z) => new ClassFactorDetail.StoreProduct
                            {
-                               Count = z.StoreProduct_Count == null ? 0 : Convert.ToDecimal((object)z.StoreProduct_Count),
+                               Count = z.StoreProduct_Count == null ? 0 : Convert.ToDecimal(z.StoreProduct_Count),
                                StoreID = h.s.Storage_ID,
                                StoreName = h.s.Storage_Name,
                            })).ToList(),

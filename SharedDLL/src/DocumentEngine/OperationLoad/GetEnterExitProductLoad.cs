@@ -140,7 +140,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             }
                             // DisplayCount is set again from FactorDetail_Count, after the unit is
                             // chosen, so both stay equal at 1.
-                            lstFactor[i].DisplayCount = (decimal)lstFactor[i].FactorDetail_Count;
+                            lstFactor[i].DisplayCount = lstFactor[i].FactorDetail_Count;
                         }
                     }
 

@@ -988,7 +988,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                 {
                     var rows = (from d in dbCon.FactorDetails
                                 where d.FactorDetail_ProductID == productId && d.FactorDetail_FeeAmount != null
-                                join f in dbCon.Factors on d.FactorDetail_FactorID equals (int?)f.Factor_ID
+                                join f in dbCon.Factors on d.FactorDetail_FactorID equals f.Factor_ID
                                 where (f.Factor_ReferID == 1 || f.Factor_ReferID == 2) && (f.Factor_Recycle == false || f.Factor_Recycle == null)
                                 select new { f.Factor_ReferID, f.Factor_FactorDate, f.Factor_ID, Fee = d.FactorDetail_FeeAmount.Value }).ToList();
                     var buy = rows.Where(w => w.Factor_ReferID == 1).ToList();

@@ -109,8 +109,8 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                     // Both ProduceHeaders and ProduceDetails are loaded whole with ToList before
                     // the join, so the joins run in memory over every row of each table, not in
                     // SQL.
-                    var producHedde = l.ProduceHeaders.ToList().Join(multiProduceDetails,ph=>(int?)ph.ID,m=>m.MultiProduceDetail_ProduceHeaderID,(ph,m)=>ph).ToList();
-                    var produceDetail = l.ProduceDetails.ToList().Join(producHedde,pd=>pd.ProduceDetail_HeaderID,ph=>(int?)ph.ID,(pd,ph)=>pd).ToList();
+                    var producHedde = l.ProduceHeaders.ToList().Join(multiProduceDetails,ph=> ph.ID, m=>m.MultiProduceDetail_ProduceHeaderID,(ph,m)=>ph).ToList();
+                    var produceDetail = l.ProduceDetails.ToList().Join(producHedde,pd=>pd.ProduceDetail_HeaderID,ph=> ph.ID, (pd,ph)=>pd).ToList();
                     foreach (var item in multiProduceDetails)
                     {
                         csListMultiProduc liee = new csListMultiProduc();
@@ -121,7 +121,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                         // Navigation rows whose target is this stage give its parents; one stage
                         // can have several, so ParantCodeItem gets one entry per incoming
                         // navigation.
-                        var lstNav = multiProduceDetails.Where(w => w.MultiProduceDetail_ID == item.MultiProduceDetail_ID).ToList().Join(multiProduceNavigation, pd => (int?)pd.MultiProduceDetail_ID, N => N.MultiProduceNavigation_ToMulProDetsailID, (pd, N) => N).ToList();
+                        var lstNav = multiProduceDetails.Where(w => w.MultiProduceDetail_ID == item.MultiProduceDetail_ID).ToList().Join(multiProduceNavigation, pd => pd.MultiProduceDetail_ID, N => N.MultiProduceNavigation_ToMulProDetsailID, (pd, N) => N).ToList();
                         foreach (MultiProduceNavigation _N in lstNav)
                         {
                             csListMultiProduc.Parentlist temp = new csListMultiProduc.Parentlist();
@@ -129,7 +129,7 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                             // so parentObj is null and no title is appended for it.
                             temp.PerentCodeItem = _N.MultiProduceNavigation_FromMulProDetailID ?? 0;
                             liee.ParantCodeItem.Add(temp);
-                            var parentObj = multiProduceDetails.Where(u => (int)(u.MultiProduceDetail_ID) == temp.PerentCodeItem).FirstOrDefault();
+                            var parentObj = multiProduceDetails.Where(u => u.MultiProduceDetail_ID == temp.PerentCodeItem).FirstOrDefault();
                             // Parent titles are appended each followed by a comma, so two parents
                             // "A" and "B" give "A,B," with a trailing comma.
                             if (parentObj != null)

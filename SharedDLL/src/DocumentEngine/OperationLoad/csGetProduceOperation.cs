@@ -79,15 +79,15 @@ namespace SharedDLL.DocumentEngine.OperationLoad
                                 // Fee is the amount divided by the quantity, with a quantity of 0
                                 // treated as 1. Amount 1500 and quantity 3 give a fee of 500;
                                 // amount 1500 and quantity 0 give 1500.
-                                cus_dt.ProduceDetail_Fee = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
-                                cus_dt.ProduceDetail_TotalAmountBed = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value;
+                                cus_dt.ProduceDetail_Fee = garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
+                                cus_dt.ProduceDetail_TotalAmountBed = garant.ListDt[i].ProduceDocDetail_Amount.Value;
 
                             }
                             else
 
                             {
-                                cus_dt.ProduceDetail_Fee = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
-                                cus_dt.ProduceDetail_TotalAmountBes = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value;
+                                cus_dt.ProduceDetail_Fee = garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
+                                cus_dt.ProduceDetail_TotalAmountBes = garant.ListDt[i].ProduceDocDetail_Amount.Value;
                             }
                             // Count and CountOld both start at the stored quantity, so a later
                             // edit can be compared with the loaded value.
@@ -146,14 +146,14 @@ namespace SharedDLL.DocumentEngine.OperationLoad
 
                             if (garant.ListDt[i].ProduceDocDetail_TypeBedBes == (int)BedOrBs.bed)
                             {
-                                Prod_dt.ProduceDetail_Fee = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
-                                Prod_dt.ProduceDetail_TotalAmountBed = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value;
+                                Prod_dt.ProduceDetail_Fee = garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
+                                Prod_dt.ProduceDetail_TotalAmountBed = garant.ListDt[i].ProduceDocDetail_Amount.Value;
                             }
                             else
 
                             {
-                                Prod_dt.ProduceDetail_Fee = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
-                                Prod_dt.ProduceDetail_TotalAmountBes = (decimal)garant.ListDt[i].ProduceDocDetail_Amount.Value;
+                                Prod_dt.ProduceDetail_Fee = garant.ListDt[i].ProduceDocDetail_Amount.Value / (decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) != 0 ? decimal.Parse(garant.ListDt[i].ProduceDocDetail_QTY.ToString()) : 1);
+                                Prod_dt.ProduceDetail_TotalAmountBes = garant.ListDt[i].ProduceDocDetail_Amount.Value;
                             }
                             // Serials and attributes are read through the line's associations
                             // while the context is still open. They must be loaded before the

@@ -408,7 +408,7 @@ namespace SharedDLL.Model.Bongah
                         decimal Coding;
                         var CodingText = "";
                         int PaymentID = new DocumentEngine.InsertRecivePayment().EditReciveAndPay(out Coding, out LstMessageShow,
-                                                                                                (long)(CarDriverCoding ?? 0),
+                                                                                                CarDriverCoding ?? 0,
                                                                                                 recivepay,
             DocumentNum,
                                                                                                 _LstPay

@@ -527,7 +527,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                 {
                     if (gridColumn.FieldName == "Remain")
                     {
-                        GridColumn MycrtGridColumn = gridColumn as GridColumn;
+                        GridColumn MycrtGridColumn = gridColumn;
                         DevExpress.Xpf.Grid.LookUp.LookUpEditSettings ecrtLookUpEditSettings = new DevExpress.Xpf.Grid.LookUp.LookUpEditSettings();
                         // For example, "#,0.###" shows 1234.5 as 1,234.5 and 0 as 0, keeping up to
                         // three decimals.

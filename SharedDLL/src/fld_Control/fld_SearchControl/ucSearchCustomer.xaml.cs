@@ -145,7 +145,7 @@ namespace SharedDLL.fld_Control.fld_SearchControl
                         }
 
                     }
-                    (lsbColumns as System.Windows.Controls.ListBox).ItemsSource = (treeDevSearchCustomer as GridControl).Columns;
+                    lsbColumns.ItemsSource = (treeDevSearchCustomer as GridControl).Columns;
 
                 }
                 // On the first call the search text is empty, so this takes the full-reload

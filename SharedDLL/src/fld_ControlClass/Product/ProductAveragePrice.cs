@@ -210,9 +210,9 @@ namespace SharedDLL.fld_ControlClass.Product
 
                     // Net purchases are real purchases minus real purchase returns minus the
                     // absolute discount total. For example, 1000 - 100 - 20 gives 880.
-                    var paianDoreh = (decimal)
-                        ((avgProductProfitBahaeeTamamShode.SumBuyReal ?? 0) -
-                         (avgProductProfitBahaeeTamamShode.SumBuyReturnReal ?? 0)) - SumBuyTaftalBaForosh;
+                    var paianDoreh =
+                        (avgProductProfitBahaeeTamamShode.SumBuyReal ?? 0) -
+                         (avgProductProfitBahaeeTamamShode.SumBuyReturnReal ?? 0) - SumBuyTaftalBaForosh;
 
                     // AmountDarAmdAhali is always 0 at this point, so the permanent figure is net
                     // purchases minus remaining stock value.
@@ -545,8 +545,8 @@ namespace SharedDLL.fld_ControlClass.Product
 
                     if (avalDoreh != null)
                     {
-                        itemEmdad.MojodiPayanDorehAmount = (decimal)avalDoreh.bahaTamamShodeh.Value;
-                        itemEmdad.MojodiPayanDorehCount = (decimal)avalDoreh.SumCount.Value;
+                        itemEmdad.MojodiPayanDorehAmount = avalDoreh.bahaTamamShodeh.Value;
+                        itemEmdad.MojodiPayanDorehCount = avalDoreh.SumCount.Value;
                         itemEmdad.MojodiPayanDorehFee = avalDoreh.AvgFee;
                     }
 

@@ -95,7 +95,7 @@ namespace SharedDLL.fld_ControlClass.classes
             lstCash = Use(db, con => (from c in con.Cashes
                                       where c.Cash_Recycle == false || c.Cash_Recycle == null
                                       join o in con.UserOptionDetails.Where(w => w.UserId == SharedClassStatic.USID && w.UserOptionDetail_Code == optionCode && w.UserOptionDetail_State == true)
-                                          on (int?)c.Cash_ID equals o.UserOptionDetail_IntValue
+                                          on c.Cash_ID equals o.UserOptionDetail_IntValue
                                       select c).Distinct().ToList());
         }
 

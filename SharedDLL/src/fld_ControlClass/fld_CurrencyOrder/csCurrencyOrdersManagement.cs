@@ -1384,11 +1384,11 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                     int i = 0;
                     calendars = (from c in dbcon2.CommerceProductCalendars
                                  where c.CommerceProductCalendar_CreatDate >= day && c.CommerceProductCalendar_CreatDate < nextDay
-                                 join p in dbcon2.Products on c.CommerceProductCalendar_ProductId equals (int?)p.Product_ID into pp
+                                 join p in dbcon2.Products on c.CommerceProductCalendar_ProductId equals p.Product_ID into pp
                                  from product in pp.DefaultIfEmpty()
-                                 join u in dbcon2.CurrencyUnits on c.CommerceProductCalendar_CurrncyId equals (int?)u.CurrencyUnit_ID into uu
+                                 join u in dbcon2.CurrencyUnits on c.CommerceProductCalendar_CurrncyId equals u.CurrencyUnit_ID into uu
                                  from currency in uu.DefaultIfEmpty()
-                                 join m in dbcon2.Customers on c.CommerceProductCalendar_CustomeridComboBox equals (int?)m.Customer_ID into mm
+                                 join m in dbcon2.Customers on c.CommerceProductCalendar_CustomeridComboBox equals m.Customer_ID into mm
                                  from customer in mm.DefaultIfEmpty()
                                  orderby c.CommerceProductCalendar_ID
                                  select new csProductCalendar
@@ -1535,7 +1535,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                 {
                     var rows = (from o in dbcon2.CurrencyOrders
                                 where o.CurrencyOrder_Recycle == false || o.CurrencyOrder_Recycle == null
-                                join c in dbcon2.Customers on o.CurrencyOrder_CustomerID equals (int?)c.Customer_ID into cc
+                                join c in dbcon2.Customers on o.CurrencyOrder_CustomerID equals c.Customer_ID into cc
                                 from customer in cc.DefaultIfEmpty()
                                 orderby o.CurrencyOrder_ID descending
                                 select new
@@ -1547,7 +1547,7 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                                     CustomerName = customer.Customer_Name + " " + customer.Customer_family,
                                     Product = (from d in dbcon2.CurrencyOrderDetails
                                                where d.CurrencyOrderDetail_OrderID == o.CurrencyOrder_ID
-                                               join p in dbcon2.Products on d.CurrencyOrderDetail_ProductID equals (int?)p.Product_ID
+                                               join p in dbcon2.Products on d.CurrencyOrderDetail_ProductID equals p.Product_ID
                                                orderby d.CurrencyOrderDetail_ID
                                                select new { p.Product_ID, p.Product_Name }).FirstOrDefault(),
                                     Import = (from i in dbcon2.CommercImportProducts

@@ -25,8 +25,8 @@ namespace SharedDLL.fld_ControlClass.fld_Installment
                 using (AccountingDataContextDataContext dbCon = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
                 {
                     var rows = (from d in dbCon.InstallmentDetails
-                                join i in dbCon.Installments on d.InstallmentDetail_InstallmentID equals (int?)i.Installment_ID
-                                join c in dbCon.Customers on i.Installment_CustomerID equals (int?)c.Customer_ID
+                                join i in dbCon.Installments on d.InstallmentDetail_InstallmentID equals i.Installment_ID
+                                join c in dbCon.Customers on i.Installment_CustomerID equals c.Customer_ID
                                 where (d.InstallmentDetail_Recycle == null || d.InstallmentDetail_Recycle == false)
                                       && (i.Installment_Recycle == null || i.Installment_Recycle == false)
                                       && (d.InstallmentDetail_ReciveAmount ?? 0) < (d.InstallmentDetail_Amount ?? 0)

@@ -195,7 +195,7 @@ namespace SharedDLL.fld_ControlClass.fld_Repository
             {
                 // The int argument is cast to decimal to match the type of the FishID column.
                 // Detail lines are kept only when their parent order is not recycled.
-                _getOrderDetails = db.CurrencyOrderDetails.Where(a => a.CurrencyOrder.CurrencyOrder_FishID == (decimal)ShomareBarge && (a.CurrencyOrder.CurrencyOrder_Recycle == false || a.CurrencyOrder.CurrencyOrder_Recycle == null)).ToList();
+                _getOrderDetails = db.CurrencyOrderDetails.Where(a => a.CurrencyOrder.CurrencyOrder_FishID == ShomareBarge && (a.CurrencyOrder.CurrencyOrder_Recycle == false || a.CurrencyOrder.CurrencyOrder_Recycle == null)).ToList();
             }
             return _getOrderDetails;
         }
