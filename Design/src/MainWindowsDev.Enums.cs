@@ -3,7 +3,7 @@ namespace Design
     public partial class MainWindowsDev : System.Windows.Window
     {
         /// <summary>
-        /// Enumerations main.xaml.cs names through "Enums.". Nested in the window so that the name does
+        /// Enumerations MainWindowsDev.DistributionAndCurrency.xaml.cs names through "Enums.". Nested in the window so that the name does
         /// not hide the other "Enums" namespaces the screens under Design import.
         /// </summary>
         public static class Enums
@@ -21,7 +21,7 @@ namespace Design
         }
 
         /// <summary>
-        /// Event ids MainWindows2 passes straight to ClassSettings.SaveLog(int) when a storage, edit
+        /// Event ids MainWindowsDev.ConfirmScreens passes straight to ClassSettings.SaveLog(int) when a storage, edit
         /// or user screen is opened. Nested in the window so that the name does not hide the
         /// SharedDLL Operation enum the screens use. No file gives the numbers: each has its own
         /// (2221-2242), used for no other event, with its event seed row.

@@ -1,4 +1,4 @@
-// Never shipped: the main window opens it (MainWindow.ProduceDistributionDocuments.xaml.cs, "SendProduct", "ارسال کالا").
+// Never shipped: the main window opens it (MainWindowsDev.ProduceDistributionDocuments.xaml.cs, "SendProduct", "ارسال کالا").
 // Built from that caller and the sibling ucReceiveFactors (same service client: Setting.ApiUrl,
 // the visitor Token, the request body as one JSON string in ObjectSerialized.Result, a line per
 // item in lstResult) and ProductViewModel (a product with the token), which nothing else sends.

@@ -1,4 +1,4 @@
-// Never shipped: the main window opens it (MainWindow.ProduceDistributionDocuments.xaml.cs, "ReportMonitoringProduct",
+// Never shipped: the main window opens it (MainWindowsDev.ProduceDistributionDocuments.xaml.cs, "ReportMonitoringProduct",
 // "گزارش پایش - پایش کالا"). Built from that caller and its siblings: the product counterpart
 // of UcReportMonitoringCustomer (a search tab; each chosen item opens a closeable tab) showing
 // Product.UcMonitoringProduct, the product follow-up the storage screens open for one product.
