@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace Report.FolderReportUserControls
 {
     /// <summary>
-    /// The controls that InitializeComponent (FrmCyclicShiftBill.xaml.cs) creates in code.
+    /// The controls that InitializeComponent (WinCyclicShiftBill.ConstructorAndLayout.xaml.cs) creates in code.
     /// </summary>
     public partial class WinCyclicShiftBill : Window
     {
