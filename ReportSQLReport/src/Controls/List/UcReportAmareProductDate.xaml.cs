@@ -136,7 +136,7 @@ namespace Report.SQLReport.Controls.List
             {
                 // Index 0 is the inserted "select" entry, meaning no warehouse filter; any other
                 // entry's Tag holds the storage id.
-                int? storageID = cmbStore.SelectedIndex > 0 ? int.Parse((cmbStore.SelectedItem as ComboBoxItem).Tag.ToString()) : null;
+                int? storageID = cmbStore.SelectedIndex > 0 ? int.Parse((cmbStore.SelectedItem as ComboBoxItem).Tag.ToString()) as int? : null;
 
                 // The positive-count box is passed inverted to the query, and a null check state
                 // counts as checked, so only an explicitly unchecked box passes true.
