@@ -165,13 +165,6 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                     }
                     #endregion
 
-                    // The edit controls are enabled here, after the blocking checks, so a denied
-                    // user leaves without them being turned on.
-                    grdFactorSale.IsEnabled = true;
-                    btnEdit.IsEnabled = true;
-                    splbtnPrint.IsEnabled = true;
-                    btnDelete.IsEnabled = true;
-
                     #region User Option
                     bool canEditUserVisitor = false;
                     // The flag set by this check being true means the user lacks access to the
@@ -194,6 +187,13 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_SellBuy
                         return;
                     }
                     #endregion
+
+                    // The edit controls are enabled here, after the blocking checks, so a denied
+                    // user leaves without them being turned on.
+                    grdFactorSale.IsEnabled = true;
+                    btnEdit.IsEnabled = true;
+                    splbtnPrint.IsEnabled = true;
+                    btnDelete.IsEnabled = true;
 
 
                     customerCoding = ex.PishFactor_CustomerCoding;
