@@ -86,9 +86,8 @@ namespace Clock.FolderClockDataGrids
                 using (Gartevel_dbGartevel7 db = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
                     // Only the names are bound, so the combo box holds strings and not entities.
-                    // The query is left deferred after its context is disposed, so its evaluation
-                    // is tied to when the binding enumerates it.
-                    this.cmbOvertimeName.ItemsSource = db.PayRollovertimedescripts.Where(w => w.OVERTIMEDESCRIPT_Recycled == false && w.TypeOverTimeOrAbsent == TypeOverTimeAndAbsent && w.TypeOverTimeOrAbsent == TypeOverTimeAndAbsent).Select(w => w.OVERTIMEDESCRIPT_NAME);
+                    // The list is read before its context is disposed.
+                    this.cmbOvertimeName.ItemsSource = db.PayRollovertimedescripts.Where(w => w.OVERTIMEDESCRIPT_Recycled == false && w.TypeOverTimeOrAbsent == TypeOverTimeAndAbsent && w.TypeOverTimeOrAbsent == TypeOverTimeAndAbsent).Select(w => w.OVERTIMEDESCRIPT_NAME).ToList();
                 }
             }
             catch (Exception ex)
