@@ -106,9 +106,7 @@ namespace Clock
                             }
                         }
                     }
-                    // Each loan name fills only the first employee row carrying that LOAN_NAMEID,
-                    // because of the break below. Other rows with the same id keep an empty
-                    // LOAN_NAME.
+                    // Each loan name fills every employee row carrying that LOAN_NAMEID.
                     var B = dataAsan7.PayRollLoanNames.Select(lo => lo).ToList();
                     for (int i = 0; i < B.Count(); i++)
                     {
@@ -119,7 +117,6 @@ namespace Clock
                             if (LoanNameId == UserLoanNameId)
                             {
                                 ClassPersoanlTable[j].LOAN_NAME = B[i].LOAN_NAME;
-                                break;
                             }
                         }
                     }
