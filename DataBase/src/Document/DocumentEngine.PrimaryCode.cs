@@ -145,9 +145,8 @@ namespace DataBase.Document
                             {
                                 // This reverses the line's original effect: a debit of 500 lowers
                                 // Coding_Remained by 500, and a credit of 500 raises it by 500.
-                                // When a debit is present, the credit is ignored, even if it is
-                                // zero.
-                                if (item.AccountingDocDetail_DebtorAmount != null)
+                                // When a nonzero debit is present, the credit is ignored.
+                                if (item.AccountingDocDetail_DebtorAmount != null && item.AccountingDocDetail_DebtorAmount != 0)
                                     coding.Coding_Remained -= (item.AccountingDocDetail_DebtorAmount ?? 0);
                                 else
                                 {
