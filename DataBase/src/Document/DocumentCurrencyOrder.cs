@@ -134,7 +134,7 @@ namespace DataBase.Document
                         Coding coding = DbCon.Codings.FirstOrDefault(w => w.Coding_Coding == item.AccountingDocDetail_Coding && (w.Coding_Recycle == false || w.Coding_Recycle == null));
                         if (coding != null)
                         {
-                            if (item.AccountingDocDetail_DebtorAmount != null)
+                            if (item.AccountingDocDetail_DebtorAmount != null && item.AccountingDocDetail_DebtorAmount != 0)
                                 coding.Coding_Remained = coding.Coding_Remained - (item.AccountingDocDetail_DebtorAmount ?? 0);
                             else if (item.AccountingDocDetail_CreditorAmount != null)
                                 coding.Coding_Remained = coding.Coding_Remained + (item.AccountingDocDetail_CreditorAmount ?? 0);
