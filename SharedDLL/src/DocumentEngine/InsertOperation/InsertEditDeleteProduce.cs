@@ -1264,7 +1264,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                             var coding = dbCon.Codings.Where(w => w.Coding_Coding == item.AccountingDocDetail_Coding && (w.Coding_Recycle == false || w.Coding_Recycle == null)).FirstOrDefault();
                             if (coding != null)
                             {
-                                if (item.AccountingDocDetail_DebtorAmount != null)
+                                if (item.AccountingDocDetail_DebtorAmount != null && item.AccountingDocDetail_DebtorAmount != 0)
                                 {
                                     coding.Coding_Remained -= item.AccountingDocDetail_DebtorAmount ?? 0;
                                 }
