@@ -1561,7 +1561,7 @@ namespace SharedDLL.DocumentEngine.InsertOperation
                         var codef = dbCon.Codings.Where(w => w.Coding_Coding == item.AccountingDocDetail_Coding && (w.Coding_Recycle == false || w.Coding_Recycle == null)).FirstOrDefault();
                         if (codef != null)
                         {
-                            if (item.AccountingDocDetail_DebtorAmount != null)
+                            if (item.AccountingDocDetail_DebtorAmount != null && item.AccountingDocDetail_DebtorAmount != 0)
                                 codef.Coding_Remained = codef.Coding_Remained - (item.AccountingDocDetail_DebtorAmount ?? 0);
                             else if (item.AccountingDocDetail_CreditorAmount != null)
                                 codef.Coding_Remained = codef.Coding_Remained + (item.AccountingDocDetail_CreditorAmount ?? 0);
