@@ -479,7 +479,7 @@ namespace SharedDLL.Model.Bongah
                                     // Each line is reversed on its non-recycled coding. For
                                     // example, a balance of 500 with a debit line of 200 becomes
                                     // 300, and with a credit line of 200 it becomes 700.
-                                    if (item.AccountingDocDetail_DebtorAmount != null)
+                                    if (item.AccountingDocDetail_DebtorAmount != null && item.AccountingDocDetail_DebtorAmount != 0)
                                         Coding.Coding_Remained = Coding.Coding_Remained - (item.AccountingDocDetail_DebtorAmount ?? 0);
                                     else if (item.AccountingDocDetail_CreditorAmount != null)
                                         Coding.Coding_Remained = Coding.Coding_Remained + (item.AccountingDocDetail_CreditorAmount ?? 0);
@@ -612,7 +612,7 @@ namespace SharedDLL.Model.Bongah
                                         && ((bool?)w.Coding_Recycle == false || w.Coding_Recycle == null)).FirstOrDefault();
                                 if (Coding != null)
                                 {
-                                    if (item.AccountingDocDetail_DebtorAmount != null)
+                                    if (item.AccountingDocDetail_DebtorAmount != null && item.AccountingDocDetail_DebtorAmount != 0)
                                         Coding.Coding_Remained = Coding.Coding_Remained - (item.AccountingDocDetail_DebtorAmount ?? 0);
                                     else if (item.AccountingDocDetail_CreditorAmount != null)
                                         Coding.Coding_Remained = Coding.Coding_Remained + (item.AccountingDocDetail_CreditorAmount ?? 0);
