@@ -191,8 +191,8 @@ namespace DataBase.Document
                         // voucher, its rows and the balances are committed together or not at all.
                         dbCon.SubmitChanges();
                         // AccountingDocument_ID is read after submit because the database assigns
-                        // it on insert.
-                        idDocument = Documnet.AccountingDocument_ID;
+                        // it on insert; an unbalanced voucher inserts nothing and keeps 0.
+                        idDocument = result == -1 ? 0 : Documnet.AccountingDocument_ID;
 
                     }
 
@@ -335,7 +335,7 @@ namespace DataBase.Document
                     // This submits every pending change in the caller's context, including changes
                     // the caller made before this call.
                     dbCon1.SubmitChanges();
-                    idDocument = Documnet.AccountingDocument_ID;
+                    idDocument = result == -1 ? 0 : Documnet.AccountingDocument_ID;
 
                 }
 
