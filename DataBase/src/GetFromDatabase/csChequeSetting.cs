@@ -72,14 +72,14 @@ namespace DataBase.GetFromDatabase
                     if (states.Where(w => w == 24).FirstOrDefault() != null) //پاس شده
                     {
                         msg = "این چک پاس گردیده است . تاریخ و مبلغ غیر قابل تغییر می باشد";
-                        ret = (int) ErrorMessageCode.CustomerChequeReturn;
+                        ret = (int) ErrorMessageCode.OwnChequePassed;
                         editPer = (int) EditeChequPermission.DoNotEditAmountAndDate;
                     }
                     else
                     if (states.Where(w => w == 27).FirstOrDefault() != null) //برگشت چک ازبانک
                     {
                         msg = "این چک برگشتی است . مبلغ غیر قابل تغییر می باشد";
-                        ret = (int)ErrorMessageCode.CustomerChequeToAcount;
+                        ret = (int)ErrorMessageCode.OwnChequeReturn;
                         editPer = (int)EditeChequPermission.DoNotEditAmount;
                     }
                     else
@@ -87,28 +87,28 @@ namespace DataBase.GetFromDatabase
                     {
                         msg = "چک مشتری وصول گردیده است . تاریخ و مبلغ غیر قابل تغییر می باشد";
                         editPer = (int)EditeChequPermission.DoNotEditAmountAndDate;
-                        ret = (int)ErrorMessageCode.CustomerChequeVagouzari;
+                        ret = (int)ErrorMessageCode.CustomerChequeVosol;
                     }
                     else
                     if (states.Where(w => w == 23).FirstOrDefault() != null) // به حساب گذاشته شده
                     {
                         msg = "این چک به حساب گذاشته شده است . مبلغ غیر قابل تغییر می باشد";
                         editPer = (int)EditeChequPermission.DoNotEditAmount;
-                        ret = (int)ErrorMessageCode.CustomerChequeVosol;
+                        ret = (int)ErrorMessageCode.CustomerChequeToAcount;
                     }
                     else
                     if (states.Where(w => w == 21).FirstOrDefault() != null) // واگذار شده
                     {
                         msg = "این چک واگذار گردیده است . مبلغ غیر قابل تغییر می باشد";
                         editPer = (int)EditeChequPermission.DoNotEditAmount;
-                        ret = (int)ErrorMessageCode.OwnChequePassed;
+                        ret = (int)ErrorMessageCode.CustomerChequeVagouzari;
                     }
                     else
                     if (states.Where(w => w == 26).FirstOrDefault() != null) // برگشت چک از کاربر
                     {
                         msg = "این چک برگشتی است . مبلغ غیر قابل تغییر می باشد";
                         editPer = (int)EditeChequPermission.DoNotEditAmount;
-                        ret = (int)ErrorMessageCode.OwnChequeReturn;
+                        ret = (int)ErrorMessageCode.CustomerChequeReturn;
                     }
                 }
             }
