@@ -51,9 +51,11 @@ namespace DataBase.fld_Report
                 CodeMoshtari = CustomerDetail.Customer_CustomerCode;
                 // The balance is stored as an absolute value, so its sign is dropped. A missing
                 // coding row or a null remainder gives 0.
-                MandeHesab = Math.Abs(CodingDatail == null ? 0 : CodingDatail.Coding_Remained??0);
-                // A positive balance gives the first label and zero gives the second.
-                VaziatHesab = MandeHesab > 0 ? "بدهکار" : (MandeHesab == 0 ? "تسویه" : "بستانکار");
+                decimal remained = CodingDatail == null ? 0 : CodingDatail.Coding_Remained ?? 0;
+                MandeHesab = Math.Abs(remained);
+                // The signed balance gives the label: positive the first, zero the second,
+                // negative the third.
+                VaziatHesab = remained > 0 ? "بدهکار" : (remained == 0 ? "تسویه" : "بستانکار");
                 Mahiat = CustomerDetail.CustomerType != null ? CustomerDetail.CustomerType.CustomerType_Title : "";
                 CodeMeli = CustomerDetail.Customer_National_Code;
                 ShenaseMeli = CustomerDetail.Customer_NationalNumber;
