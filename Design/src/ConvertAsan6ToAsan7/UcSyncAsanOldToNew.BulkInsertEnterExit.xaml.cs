@@ -329,6 +329,7 @@ namespace Design.ConvertAsan6ToAsan7
                     AccDocumentId =accoundocid,
                     UserId = ClassDataBaseAsan7.USID,
                     visitorId =visitorid,
+                    Companyid = ClassDataBaseAsan7.CompanyID,
                     VisitorPercent = pnn.FirstOrDefault().VisitorPercent
                 };
                 lstFactorMain.Add(cs);

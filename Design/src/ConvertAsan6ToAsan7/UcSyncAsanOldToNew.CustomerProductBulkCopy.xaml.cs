@@ -472,7 +472,7 @@ namespace Design.ConvertAsan6ToAsan7
             bulkCopy.ColumnMappings.Add("FacturNumber", "Factor_FactorNum");
             bulkCopy.ColumnMappings.Add("Recycle", "Factor_Recycle");
             bulkCopy.ColumnMappings.Add("amount", "Factor_TotalAmount");
-            bulkCopy.ColumnMappings.Add("Customer_ID", "Factor_CompanyID");
+            bulkCopy.ColumnMappings.Add("Companyid", "Factor_CompanyID");
             bulkCopy.ColumnMappings.Add("AccDocumentId", "Factor_AccountDocID");
 
             using (DataBase.Class.ObjectDataReader<CsFactormainconvert> reader = new DataBase.Class.ObjectDataReader<CsFactormainconvert>(_Factor))

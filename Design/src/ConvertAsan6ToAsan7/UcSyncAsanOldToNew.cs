@@ -343,6 +343,7 @@ namespace Design.ConvertAsan6ToAsan7
                     AccDocumentId = accdocmainid,
                     UserId = DataBase.ClassDataBaseAsan7.USID,
                     visitorId = visitorID,
+                    Companyid = DataBase.ClassDataBaseAsan7.CompanyID,
                     VisitorPercent = itemall.d.FirstOrDefault<Asan.Rozname>().VisitorPercent
                 });
                 // The voucher header takes its ID from accdocmainid, the same value the rows and
