@@ -107,14 +107,12 @@ namespace Design.ConvertAsan6ToAsan7
                             select (new { dateSar = cheque.cZohrSanadDate, cheque.jari, cheque.numCheck, IdBank = d != null ? d.AllBank_ID : 0 })).ToList();
 
                 // This keeps the old journal rows for AnbarID 1, 2, 4, 5 and 10, which are the
-                // receipt side, and attaches the cheques that share their Jari. Because of the
-                // DefaultIfEmpty expansion, a row that matches n cheques appears n times, each
-                // copy carrying the whole chkall set. A row with no matching cheque appears once,
-                // with an empty chkall.
+                // receipt side, and attaches the cheques that share their Jari. Each row appears
+                // once, carrying the whole chkall set; a row with no matching cheque has an empty
+                // chkall.
                 var lst = (from item in lstRozname
                            where item.AnbarID == 1 || item.AnbarID == 2 || item.AnbarID == 4 || item.AnbarID == 5 || item.AnbarID == 10
                            join chk in list1 on item.Jari equals chk.jari into chkall
-                           from c in chkall.DefaultIfEmpty()
                            select (new
                            {
                                item.ActionDate,
