@@ -65,9 +65,9 @@ namespace Design.DefinitionsWindows.fld_Coding
                         // removed person.
                         Boolean Save = new InsertEditDeleteCoding().ChangeOperationCustomer(OldCustomer, NewCustomer, OldCustomersCoding, NewCustomersCoding, NewCustomersCode,OldCustomersCode);
 
-                        // The delete is attempted even if the transfer returned false. The two
+                        // The old person is deleted only after a successful transfer. The two
                         // results are reported separately.
-                        Boolean DeleteCustomer = new InsertEditDeleteCustomer().DeleteCustomer(OldCustomer, ucCustomer.CustomerCode.NameFamily, false);
+                        Boolean DeleteCustomer = Save && new InsertEditDeleteCustomer().DeleteCustomer(OldCustomer, ucCustomer.CustomerCode.NameFamily, false);
 
 
                         if (DeleteCustomer)
