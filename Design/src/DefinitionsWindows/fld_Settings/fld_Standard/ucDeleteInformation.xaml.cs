@@ -74,10 +74,11 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Standard
                                 txt.ToolTip = "کلمه عبور را وارد کرده و پنجره را ببندید";
                                 extpass.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
                                 extpass.ShowDialog();
-                                // Only an exact match of the typed text lets the rebuild go on.
-                                // The text is read after the window closes, so the user types and
+                                // Only an exact match of the typed text with the
+                                // DeleteInformationPassword setting lets the rebuild go on. The
+                                // text is read after the window closes, so the user types and
                                 // then closes it.
-                                if (txt.Text == "33127166")
+                                if (txt.Text == System.Configuration.ConfigurationManager.AppSettings["DeleteInformationPassword"])
                                 {
                                     DataBase.CreateDatabaseForCirculationInformation _crete = new CreateDatabaseForCirculationInformation();
                                     // The keep-flags must be filled from the checkboxes before
