@@ -77,9 +77,9 @@ namespace SettingPayroll
         private void btnstart_Click(object sender, RoutedEventArgs e)
         {
             
-                // The transfer runs only when the entered code matches exactly; otherwise no
-                // connection is built or opened.
-                if (txtsargrouh.Text != "123456")
+                // The transfer runs only when the entered code matches the ConvertPayRollCode
+                // setting exactly; otherwise no connection is built or opened.
+                if (txtsargrouh.Text != System.Configuration.ConfigurationManager.AppSettings["ConvertPayRollCode"])
                     {
                         SharedDLL.AsanMessageBox.csAsanMessageBox.Show(" کد وارد شده صحیح نیست ", "", MessageBoxButton.OK);
                         return;
