@@ -70,10 +70,17 @@ namespace DataBase.fld_Report
                                           select isDefaultUnit == true ? (decimal?)((w.AccountingDocDetail_CreditorAmount ?? 0) * ((w.AccountingDocDetail_CurrencyPrice ?? 1))) : w.AccountingDocDetail_CreditorAmount).Sum();
                 // The carried-over row appears only on the first page (StartIndex 0) and only when
                 // the net of debits minus credits is nonzero. On later pages the running balance
-                // starts from zero.
+                // starts from that balance plus the detail rows of the earlier pages.
+                TotaReamin += (RemainValueBedebkar ?? 0) - (RemainValueBedhkar ?? 0);
+                if (StartIndex > 0)
+                    TotaReamin += (from w in ClassDataBaseGartevel7.gartevel_dbGartevel7.AccountingDocDetails
+                                   where (ShowChildOp == false && w.AccountingDocDetail_Coding == CustomerCoding || lstCustomerCoding.Contains(w.AccountingDocDetail_Coding ?? 0)) && (w.AccountingDocument.AccountingDocument_Recycle == false || w.AccountingDocument.AccountingDocument_Recycle == null)
+                                   && w.AccountingDocument.AccountingDocument_DateDoc >= StartDate && w.AccountingDocument.AccountingDocument_DateDoc <= EndDate
+                                   orderby w.AccountingDocument.AccountingDocument_DateDoc
+                                   select w).Take(StartIndex).ToList()
+                                   .Sum(s => isDefaultUnit == true ? ((s.AccountingDocDetail_DebtorAmount ?? 0) - (s.AccountingDocDetail_CreditorAmount ?? 0)) * (s.AccountingDocDetail_CurrencyPrice ?? 1) : ((s.AccountingDocDetail_DebtorAmount ?? 0) - (s.AccountingDocDetail_CreditorAmount ?? 0)));
                 if (((RemainValueBedebkar ?? 0) - (RemainValueBedhkar ?? 0)) != 0 && StartIndex == 0)
                 {
-                    TotaReamin += (RemainValueBedebkar ?? 0) - (RemainValueBedhkar ?? 0);
                     lstCardex.Add(new SharedDLL.fld_ControlClass.fla_CardIndex.csCardex() { Description = Lang.ChangLanguage("Message.FromTheLast", "مانده از قبل"), Remain = TotaReamin, Children = lstCardexPreDoc });
                 }
                 // TotalRow counts accounting detail rows in the period. It does not count the
