@@ -29,17 +29,18 @@ namespace DataBase.fld_Report
             try
             {
                 // A dynamic LINQ string predicate filters by store. It is only added when a
-                // non-zero store is given, so null and 0 both mean every warehouse.
+                // non-zero store is given, so null and 0 both mean every warehouse. A move (38)
+                // into the store matches by its destination, Factor_FinalStoreID.
                 string ctt = "";
                 if (Storeid.HasValue && Storeid != 0)
-                    ctt += "(FactorDetail_StoreID = " + Storeid + ")";
+                    ctt += "(FactorDetail_StoreID = @0 or (Factor.Factor_ReferID = 38 and Factor_FinalStoreID = @0))";
 
                 List<FactorDetail> fff;
                 // Both branches load all matching detail lines into memory. Every later filter,
                 // sum and average works on this one list, so they all see the same warehouse scope
                 // and ignore lines whose invoice is in the recycle bin.
                 if (ctt != "")
-                    fff = ClassDataBaseAsan7.asan_dbAsan7.FactorDetails.AsQueryable().Where(ctt)
+                    fff = ClassDataBaseAsan7.asan_dbAsan7.FactorDetails.AsQueryable().Where(ctt, Storeid.Value)
                             .Where(w => (w.FactorDetail_ProductID == ProductID) && ((w.Factor.Factor_Recycle == false) || (w.Factor.Factor_Recycle == null))).ToList();
                 else
                     fff = ClassDataBaseAsan7.asan_dbAsan7.FactorDetails
@@ -76,13 +77,15 @@ namespace DataBase.fld_Report
                         }).ToList();
 
                     // Each move adds one out row for the source storage and one in row for the
-                    // destination. Net stock over both stores is unchanged. These counts are raw
-                    // FactorDetail_Count, not converted through CalcuteCountProduct.
+                    // destination; with a store chosen, only the row for that store. Net stock over
+                    // both stores is unchanged. These counts are raw FactorDetail_Count, not
+                    // converted through CalcuteCountProduct.
                     if (NotShowRelocation == false)
                     {
                         List<FactorDetail> ll = fff.Where(w => w.Factor.Factor_FactorDate >= (StartDate ?? DateTime.Now).Date && w.Factor.Factor_FactorDate <= (EndDate ?? DateTime.Now).Date && (w.Factor.Factor_ReferID == 38)).ToList();
                         foreach (FactorDetail item in ll)
                         {
+                            if (ctt == "" || item.FactorDetail_StoreID == Storeid)
                             li.Add(new csProductCardex() { 
                                 Date = item.Factor.Factor_FactorDate, 
                                 Description = Lang.ChangLanguage("DataBase.SignOut", "خروج از") + " " + item.Storage.Storage_Name + " " + Lang.ChangLanguage("Message.To", "به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault(), 
@@ -90,6 +93,7 @@ namespace DataBase.fld_Report
                                 FactorNum = item.Factor.Factor_FactorNum == null ? 0 : (decimal)item.Factor.Factor_FactorNum, 
                                 storage = item.Storage.Storage_Name 
                             });
+                            if (ctt == "" || item.Factor_FinalStoreID == Storeid)
                             li.Add(new csProductCardex() { 
                                 Date = item.Factor.Factor_FactorDate, 
                                 Description = Lang.ChangLanguage("DataBase.Login", "ورود به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault() + " " + Lang.ChangLanguage("General.As", "از") + " " + item.Storage.Storage_Name, 
@@ -125,6 +129,7 @@ namespace DataBase.fld_Report
                         {
                             // Factor_FactorDate.Value throws if the date is null, but such a line
                             // is already dropped by the date comparison above.
+                            if (ctt == "" || item.FactorDetail_StoreID == Storeid)
                             li.Add(new csProductCardex() { 
                                 Date = item.Factor.Factor_FactorDate.Value.Date, 
                                 Description = Lang.ChangLanguage("DataBase.SignOut", "خروج از") + " " + item.Storage.Storage_Name + " " + Lang.ChangLanguage("Message.To", "به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault(), 
@@ -132,6 +137,7 @@ namespace DataBase.fld_Report
                                 FactorNum = item.Factor.Factor_FactorNum == null ? 0 : (decimal)item.Factor.Factor_FactorNum, 
                                 storage = item.Storage.Storage_Name 
                             });
+                            if (ctt == "" || item.Factor_FinalStoreID == Storeid)
                             li.Add(new csProductCardex() {
                                 Date = item.Factor.Factor_FactorDate.Value.Date, 
                                 Description = Lang.ChangLanguage("DataBase.Login", "ورود به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault() + " " + Lang.ChangLanguage("General.As", "از") + " " + item.Storage.Storage_Name, 
@@ -161,6 +167,7 @@ namespace DataBase.fld_Report
                         List<FactorDetail> lc = fff.Where(w => (w.Factor.Factor_ReferID == 38) && w.Factor.Factor_FactorDate <= (EndDate ?? DateTime.Now).Date).ToList();
                         foreach (FactorDetail item in lc)
                         {
+                            if (ctt == "" || item.FactorDetail_StoreID == Storeid)
                             li.Add(new csProductCardex() { 
                                 Date = item.Factor.Factor_FactorDate.Value.Date, 
                                 Description = Lang.ChangLanguage("DataBase.SignOut", "خروج از") + " " + item.Storage.Storage_Name + " " + Lang.ChangLanguage("Message.To", "به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault(), 
@@ -168,6 +175,7 @@ namespace DataBase.fld_Report
                                 FactorNum = item.Factor.Factor_FactorNum == null ? 0 : (decimal)item.Factor.Factor_FactorNum,
                                 storage = item.Storage.Storage_Name 
                             });
+                            if (ctt == "" || item.Factor_FinalStoreID == Storeid)
                             li.Add(new csProductCardex() {
                                 Date = item.Factor.Factor_FactorDate.Value.Date, 
                                 Description = Lang.ChangLanguage("DataBase.Login", "ورود به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault() + " " + Lang.ChangLanguage("General.As", "از") + " " + item.Storage.Storage_Name, 
@@ -199,6 +207,7 @@ namespace DataBase.fld_Report
                         {
                             // With no date filter a move with a null Factor_FactorDate reaches
                             // .Value here and throws. The catch then ends the ledger early.
+                            if (ctt == "" || item.FactorDetail_StoreID == Storeid)
                             li.Add(new csProductCardex() { 
                                 Date = item.Factor.Factor_FactorDate.Value.Date, 
                                 Description = Lang.ChangLanguage("DataBase.SignOut", "خروج از") + " " + item.Storage.Storage_Name + " " + Lang.ChangLanguage("Message.To", "به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault(), 
@@ -206,6 +215,7 @@ namespace DataBase.fld_Report
                                 FactorNum = item.Factor.Factor_FactorNum == null? 0 : (decimal)item.Factor.Factor_FactorNum, 
                                 storage = item.Storage.Storage_Name 
                             });
+                            if (ctt == "" || item.Factor_FinalStoreID == Storeid)
                             li.Add(new csProductCardex() {
                                 Date = item.Factor.Factor_FactorDate.Value.Date, 
                                 Description = Lang.ChangLanguage("DataBase.Login", "ورود به") + " " + l.Where(w => w.Storage_ID == item.Factor_FinalStoreID).Select(s => s.Storage_Name).FirstOrDefault() + " " + Lang.ChangLanguage("General.As", "از") + " " + item.Storage.Storage_Name, 
