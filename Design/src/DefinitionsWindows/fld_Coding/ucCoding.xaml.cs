@@ -759,9 +759,9 @@ namespace Design.DefinitionsWindows.fld_Coding
                     // parent 101 gives "01". The code cannot be changed while editing.
                     ddd.txtCode.Text = (lsvChild.SelectedItem as csCoding).Coding.ToString().Substring((lsvChild.SelectedItem as csCoding).Parent.ToString().Length);
                     ddd.txtCode.IsReadOnly = true;
-                    // Stored group and nature IDs start at 1, and dialog indexes start at 0. A
-                    // missing value maps to index 0.
-                    ddd.txbGroup.Tag = (lsvChild.SelectedItem as csCoding).GroupID.HasValue ? (lsvChild.SelectedItem as csCoding).GroupID.Value - 1 : 1 - 1;
+                    // The group tag holds the stored group ID, which the dialog saves as is. Nature
+                    // IDs start at 1 and dialog indexes at 0. A missing value maps to 1, index 0.
+                    ddd.txbGroup.Tag = (lsvChild.SelectedItem as csCoding).GroupID.HasValue ? (lsvChild.SelectedItem as csCoding).GroupID.Value : 1;
                     ddd.cmbMahiat.SelectedIndex = (lsvChild.SelectedItem as csCoding).MahiatID.HasValue ? (lsvChild.SelectedItem as csCoding).MahiatID.Value - 1 : 1 - 1;
                     ddd.txtRowOrder.Text = ((lsvChild.SelectedItem as csCoding).RowOrder.HasValue ? (lsvChild.SelectedItem as csCoding).RowOrder.Value : 0).ToString();
                     ddd.txtTitle.Text = (lsvChild.SelectedItem as csCoding).Title;
