@@ -35,7 +35,57 @@ namespace DataBase.GetFromDatabase
                            from vis in newvis.DefaultIfEmpty()
                            join k in dbCon.Storages on d.PishFactorDetail_StoreID equals k.Storage_ID into kk
                            from k in kk.DefaultIfEmpty()
-                           select new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail()).ToList();
+                           let units = d.Product != null ? SetUnitList(d.Product, lstUnitq) : new List<SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail.csSelectUnit>()
+                           let unit = units.FirstOrDefault(u => u.idUnit == d.PishFactorDetail_ProductUnit) ?? units.LastOrDefault()
+                           // The fee is the per-smallest-unit fee the save stores; the screen's
+                           // CalcuteCount and CalcuteFeeAmount scale count and fee to the chosen unit.
+                           select new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail()
+                           {
+                               FactorDetail_FactorID = d.PishFactorDetail_FactorID,
+                               FactorDetail_ID = d.PishFactorDetail_ID,
+                               FactorDetail_ProductID = d.PishFactorDetail_ProductID,
+                               FactorDetail_ProductCode = d.Product?.Product_Code,
+                               FactorDetail_ProductName = d.Product?.Product_Name,
+                               FactorDetail_ReferFactoDetailID = d.PishFactorDetail_ReferFactoDetailID,
+                               FactorDetail_Fee = d.PishFactorDetail_FeeAmount ?? 0,
+                               FactorDetail_StoreID = d.PishFactorDetail_StoreID,
+                               FactorDetail_StoreName = k != null ? k.Storage_Name : "",
+                               StroePr = d.Product != null ? GetStroeProductContent(d.Product.Product_ID) : null,
+                               FactorDetail_VisitorAmount = d.PishFactorDetail_VisitorAmount ?? 0,
+                               FactorDetail_VisitorPercent = d.PishFactorDetail_VisitorPercent ?? 0,
+                               FactorDetail_Count = d.PishFactorDetail_Count ?? 0,
+                               DisplayCount = d.PishFactorDetail_DisplayCount ?? d.PishFactorDetail_Count ?? 0,
+                               FactorDetail_Count2 = d.PishFactorDetail_Count2,
+                               FactorDetail_TotalCurrencyAmount = d.PishFactorDetail_TotalCurrencyAmount ?? 0,
+                               FactorDetail_DiscountPercent = d.PishFactorDetail_DiscountPercent1 ?? 0,
+                               FactorDetail_DiscountAmount = d.PishFactorDetail_DiscountAmount1 ?? 0,
+                               FactorDetail_DiscountPercent2 = d.PishFactorDetail_DiscountPercent12 ?? 0,
+                               FactorDetail_DiscountAmount2 = d.PishFactorDetail_DiscountAmount12 ?? 0,
+                               FactorDetail_ClearingDuration = d.PishFactorDetail_ClearingDuration ?? 0,
+                               FactorDetail_TotalAmount = d.PishFactorDetail_TotalAmount ?? 0,
+                               FactorDetail_Description = d.PishFactorDetail_Description,
+                               FactorDetail_RowStore = d.PishFactorDetail_RowStore,
+                               FactorDetail_HavaleStore = d.PishFactorDetail_HavaleStore,
+                               FactorDetail_TaxAmount = d.PishFactorDetail_TaxAmount ?? 0,
+                               FactorDetail_TaxPercent = d.PishFactorDetail_TaxPercent ?? 0,
+                               FactorDetail_DuesAmount = d.PishFactorDetail_DuesAmount ?? 0,
+                               FactorDetail_DuesPercent = d.PishFactorDetail_DuesPercent ?? 0,
+                               FactorDetail_ProductUnit = d.PishFactorDetail_ProductUnit,
+                               ExpireDate = d.PishFactorDetail_ExpireDate,
+                               CurrencyId = d.PishFactorDetail_CurrencyID ?? 0,
+                               CurrencyPrice = (int)(d.PishFactorDetail_CurrencyPrice ?? 0),
+                               visible = System.Windows.Visibility.Collapsed,
+                               unit1 = d.Product != null ? d.Product.Product_UnitFirst_ID ?? 0 : 0,
+                               unit2 = d.Product != null ? d.Product.Product_UnitSecond ?? 0 : 0,
+                               unit3 = d.Product != null ? d.Product.Product_UnitThird ?? 0 : 0,
+                               RatioSecondTofirst = d.Product?.Product_RatioSecondTofirst ?? 1,
+                               RatioThirdToSecond = d.Product?.Product_RatioThirdToSecond ?? 1,
+                               lstUnit = units,
+                               selectUnit = unit,
+                               FactorDetail_Unit = unit?.unitTitle,
+                               SelectVisitor = vis == null ? null : new SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail.csVisitor() { VisitorName = vis.Visitor_Name + " " + vis.Visitor_Family, VisitorID = vis.Visitor_Id },
+                               lstAttributeDynamic = d.PishFactorDetailAttributes.Select(s => new SharedDLL.fld_ControlClass.fld_JournalClass.csDynamicAttributeProduct { AttributeVauleID = s.PishFactorDetailAttribute_AttributeValueID, FactorDetailID = d.PishFactorDetail_ID }).ToList()
+                           }).ToList();
                     foreach (SharedDLL.fld_ControlClass.fld_JournalClass.ClassFactorDetail item in lst)
                     {
                         foreach (SharedDLL.fld_ControlClass.fld_JournalClass.csDynamicAttributeProduct attrib in item.lstAttributeDynamic)
