@@ -45,15 +45,13 @@ namespace DataBase.GetFromDatabase
                         }).ToList<csGuarantyHistory>();
                     lsvEstelamHistory = (from e in list2
                         select new csGuarantyHistory { Row = ++num2, Description = e.EstelamGuaranty_Description, StartDate = e.EstelamGuaranty_Date ?? DateTime.Now, price = e.EstelamGuaranty_Price ?? 0M }).ToList<csGuarantyHistory>();
-                    // This picks the newest guaranty that has an invoice detail across the whole
-                    // table, not one filtered by SerialID. productID comes from that row. If no
-                    // such row exists, the resulting null reference is caught and null is
-                    // returned.
+                    // The newest guaranty of this serial that has an invoice detail; productID
+                    // comes from that row. A serial with no such row gives null and productID 0.
                     Guaranty guaranty = (from w in context.Guaranties
-                        where w.FactorDetail != null
+                        where (w.Guaranty_SerialID == SerialID) && (w.FactorDetail != null)
                         orderby w.Guaranty_ID descending
                         select w).FirstOrDefault<Guaranty>();
-                    productID = guaranty.FactorDetail.Product.Product_ID;
+                    productID = guaranty?.FactorDetail.Product.Product_ID ?? 0;
                     return guaranty;
                 }
             }
