@@ -184,10 +184,10 @@ namespace DataBase.GetFromDatabase
             decimal? _FactorNUmber2;
             try
             {
-                // A return invoice numbers alongside sell invoices; every other type, including
-                // buy, numbers alongside buy invoices. Example: with sell invoices up to 41, a
-                // return gets 42.
-                int referid = ReferFactor == (int)ReferenceFactor.Factor_Return ? (int)ReferenceFactor.Factor_Sell : (int)ReferenceFactor.Factor_Buy;
+                // Sell and return invoices number alongside sell invoices; every other type,
+                // including buy, numbers alongside buy invoices. Example: with sell invoices up
+                // to 41, a sell or a return gets 42.
+                int referid = ReferFactor == (int)ReferenceFactor.Factor_Return || ReferFactor == (int)ReferenceFactor.Factor_Sell ? (int)ReferenceFactor.Factor_Sell : (int)ReferenceFactor.Factor_Buy;
                 // Only a waiting-buy-return also shares the waiting-buy sequence; for other types
                 // referid2 is 0, so invoices whose refer id is 0 also count toward the maximum.
                 int referid2 = ReferFactor == (int)ReferenceFactor.Factor_WaitingBuyReturn ? (int)ReferenceFactor.Factor_WaitingBuy : 0;
@@ -239,9 +239,9 @@ namespace DataBase.GetFromDatabase
             Factor factor = new Factor();
             try
             {
-                // Return uses the sell sequence and every other type the buy sequence, as in
-                // GetFishID, but waiting-buy numbers are not searched here.
-                int referid = ReferFactor == (int)ReferenceFactor.Factor_Return ? (int)ReferenceFactor.Factor_Sell : (int)ReferenceFactor.Factor_Buy;
+                // Sell and return use the sell sequence and every other type the buy sequence, as
+                // in GetFishID, but waiting-buy numbers are not searched here.
+                int referid = ReferFactor == (int)ReferenceFactor.Factor_Return || ReferFactor == (int)ReferenceFactor.Factor_Sell ? (int)ReferenceFactor.Factor_Sell : (int)ReferenceFactor.Factor_Buy;
                 using (AccountingDataContextDataContext Context = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1) as AccountingDataContextDataContext)
                 {
                     // FirstOrDefault gives null when no live invoice has that number, replacing
