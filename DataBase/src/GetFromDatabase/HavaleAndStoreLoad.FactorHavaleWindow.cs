@@ -22,8 +22,9 @@ namespace DataBase.GetFromDatabase
                     // Only lines of a non-deleted invoice are selected; a null recycle flag counts
                     // as not deleted.
                     var dbFactorDetail = from w in dbCon.FactorDetails where w.FactorDetail_FactorID == _Factor.Factor_ID && w.FactorDetail_ReferFactoDetailID == 41 && (w.Factor.Factor_Recycle == null || w.Factor.Factor_Recycle == false) select w;
-                    // Delivered quantities are summed per product, not per invoice line, across
-                    // all non-deleted dispatch notes of this invoice.
+                    // Delivered quantities across all non-deleted dispatch notes of this invoice:
+                    // HavaleFactor per product, Allsendedhavale per invoice line (each dispatch
+                    // line keeps the id of the invoice line it delivers).
                     var HavaleFactor = from s in dbHavaleDetail
                                        group s by s.HavaleDetail_ProductID into g
                                        select new
@@ -32,7 +33,7 @@ namespace DataBase.GetFromDatabase
                                            productID = g.Key
                                        };
                     var Allsendedhavale = from s in dbHavaleDetail
-                                          group s by s.HavaleDetail_ProductID into g
+                                          group s by s.HavaleDetail_FactorDetailID into g
                                           select new
                                           {
                                               Sum = g.Sum(ss => ss.HavaleDetail_Count),
@@ -40,15 +41,15 @@ namespace DataBase.GetFromDatabase
                                           };
 
                     // The left join keeps every selected invoice line, whether or not anything has
-                    // been dispatched for it.
+                    // been dispatched for it; each line gets only what was dispatched for it.
                     var q = from d in dbFactorDetail
-                            join h in HavaleFactor
-                            on d.FactorDetail_ProductID equals h.productID
+                            join h in Allsendedhavale
+                            on (int?)d.FactorDetail_ID equals h.FactorDetailid
                             into hj
                             from h0 in hj.DefaultIfEmpty()
                             select new csHavaleFactor
                             {
-                                // A product with no delivery is absent from the grouped totals, so
+                                // A line with no delivery is absent from the grouped totals, so
                                 // the left join yields null here and the delivered count falls
                                 // back to 0. The remaining count then equals the ordered count.
                                 CountTahvil = h0 != null ? (h0.Sum ?? 0) : 0,
