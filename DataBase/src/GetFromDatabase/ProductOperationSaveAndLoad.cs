@@ -933,8 +933,8 @@ namespace DataBase.GetFromDatabase
                 using (var dbCon = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta() as AccountingDataContextDataContext)
                 {
                     var data = (from f in dbCon.Factors.Where(w => w.Factor_Recycle == null || w.Factor_Recycle == false).ToList()
-                                join d in dbCon.FactorDetails on f.Factor_ID equals d.FactorDetail_FactorID into dd
-                                from z in dd.DefaultIfEmpty()
+                                join d in dbCon.FactorDetails.Where(w => w.FactorDetail_ProductID == productID) on f.Factor_ID equals d.FactorDetail_FactorID into dd
+                                from z in dd
                                 select z.FactorDetail_FactorID).FirstOrDefault();
 
                     return data;
