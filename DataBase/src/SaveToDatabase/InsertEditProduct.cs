@@ -2372,11 +2372,13 @@ namespace DataBase.SaveToDatabase
 
                             #region checkduplicatedproductCode
                             // This checks whether the code is already used by a live product, and
-                            // if so computes a replacement code from the parent code into Code.
+                            // if so gives the item a free code under its parent: the parent code
+                            // followed by the computed suffix, or the suffix alone at root level.
                             product = dbCon.Products.Where(w => w.Product_Code == item.Product_Code && (w.Product_Recycle == false || w.Product_Recycle == null)).FirstOrDefault();
                             if (product != null)
                             {
                                 Code = new GetFromDatabase.ProductOperationSaveAndLoad().CalcuteCommodityCode((item.Product_ParentCode.ToString()) ?? "0");
+                                item.Product_Code = Convert.ToInt64((item.Product_ParentCode ?? 0) == 0 ? Code : item.Product_ParentCode + Code);
                             }
                             #endregion
 
