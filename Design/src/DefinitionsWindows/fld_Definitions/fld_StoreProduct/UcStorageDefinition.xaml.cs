@@ -241,9 +241,10 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                         // delete leaves no log entry.
                         ClassSetting.SaveLog((int)SharedDLL.Enumerations.TypeAccess.StoreValues, storeID, null, (int)SharedDLL.Enumerations.Operation.Delete);
                         int k = -1;
-                        // The entry at indexlsv is removed from the shared list before the tab is
-                        // looked up. If this throws, the catch below reports it and the tab is
-                        // left open.
+                        // The deleted warehouse's entry is removed from the shared list before the
+                        // tab is looked up. If this throws, the catch below reports it and the tab
+                        // is left open.
+                        indexlsv = LstStoragee.FindIndex(s => s.ID == storeID);
                         LstStoragee.RemoveAt(indexlsv);
                         // When several tabs share TabName, the loop keeps the index of the last
                         // one, so only that tab is removed.
