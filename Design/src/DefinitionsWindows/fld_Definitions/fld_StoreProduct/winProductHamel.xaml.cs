@@ -168,9 +168,8 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
         {
             try
             {
-                Edit = true;
                 // If the double-click lands where no item is selected, hamel is null and the
-                // exception is handled by the catch below.
+                // exception is handled by the catch below, before the form enters edit mode.
                 var hamel = lsvHamel.SelectedItem as csHamel;
                 txtHamelTitle.Text = hamel.HamelTitle;
                 // With the "#.##" format, 12.50 shows as "12.5" and 0 shows as an empty string, so
@@ -178,6 +177,7 @@ namespace Design.DefinitionsWindows.fld_Definitions.fld_StoreProduct
                 txtSize.Text = hamel.HamelSize == null ? "" : hamel.HamelSize.Value.ToString("#.##");
                 txtWeight.Text = hamel.HamelWight == null ? "" : hamel.HamelWight.Value.ToString("#.##");
                 HamelId = hamel.HamelId;
+                Edit = true;
                 // Double-clicking switches the form to edit mode and enables Delete for the chosen
                 // HamelId.
                 btnAdd.Content = "ویرایش";
