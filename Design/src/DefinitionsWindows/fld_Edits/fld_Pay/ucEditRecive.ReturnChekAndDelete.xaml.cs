@@ -343,16 +343,17 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
                 // user is asked to confirm that first.
                 if (csAsanMessageBox.Show(Lang.ChangLanguage("Message.ErrDeleteReciveReturnOunerDoc", "در صورت حذف دریافت ، چک برگشتی به یک عملیات قبل برمیگردد آیا ادامه می دهید؟"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
-                    RepositoryService r = new RepositoryService();
-
-                    // Only the first id in CheckID is looked up. A null id is turned into 0 by
-                    // GetValueOrDefault.
-                    Check update_Check = r.Getcheck(CheckID.First().GetValueOrDefault());
+                    // The cheque is read in a context of its own, so that its change is saved
+                    // once the receipt is deleted. Only the first id in CheckID is looked up. A
+                    // null id is turned into 0 by GetValueOrDefault.
+                    AccountingDataContextDataContext chequeContext = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta() as AccountingDataContextDataContext;
+                    int chequeID = CheckID.First().GetValueOrDefault();
+                    Check update_Check = chequeContext.Checks.Where(w => w.Check_ID == chequeID && (w.Check_Recycle == null || w.Check_Recycle == false)).FirstOrDefault();
                     
                     if (update_Check != null)
                     {
-                        // This marks the cheque with ReferID 22 and clears its return date on the
-                        // fetched object.
+                        // This marks the cheque with ReferID 22 and clears its return date; the
+                        // delete below still reads the cheque's stored state.
                         update_Check.Check_ReferID = 22;
                         update_Check.Check_ReturnsDate = null;
                     }
@@ -362,6 +363,7 @@ namespace Design.DefinitionsWindows.fld_Edits.fld_Pay
 
                     if (deleteRecive)
                     {
+                        chequeContext.SubmitChanges();
                         new ClassSettings().SaveLog(103, ReciveID, FishID);
                         csAsanMessageBox.Show(Lang.ChangLanguage("Message.ReciveNumber", "دریافت شماره") + " " + FishID.ToString("#.##") + " " + Lang.ChangLanguage("Message.WasRemoved", "حذف گردید"), Lang.ChangLanguage("Header.Message", "پیام"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
