@@ -43,12 +43,12 @@ namespace Design.DefinitionsWindows.fld_Gadget
                 }
                 else if (MainAvg_1_Fifo_2 == 1)
                 {
-                    // This branch also calls the FIFO method, inside the UI-context task, so its
+                    // This branch calls the average-cost method inside the UI-context task, so its
                     // query runs on the UI thread.
                     var task2 = Task.Factory.StartNew(() =>
                     {
                         Name = "ucMostBeneficiaryProducts1";
-                        GrdTopSalesList1.ItemsSource = temp.Get_Product_Price_and_BenefitFiFO(RowCount);
+                        GrdTopSalesList1.ItemsSource = temp.Get_Product_Price_and_Benefit(RowCount);
                     }, Task.Factory.CancellationToken, TaskCreationOptions.None, context);
                 }
             });
