@@ -118,6 +118,8 @@ namespace Design.DefinitionsWindows.fld_MessageProject
 
                         Context.SubmitChanges();
                         tranScope.Complete();
+                        // Committed here, before the message waits on the user.
+                        tranScope.Dispose();
                         csGartevelMessageBox.Show(Lang.ChangLanguage("Message.GroupName was Saved", "گروه با موفقیت ذخیره شد."),
                         Lang.ChangLanguage("Message.Warning", "پیام"), MessageBoxButton.OK, MessageBoxImage.Information);
 
