@@ -59,14 +59,14 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                     // Only groups not already recycled match. A null flag counts as active.
                     AccountingDataContext.SMSCustomerGroup SmsCGEdit = contex.SMSCustomerGroups.Where(a => a.SMSCustomerGroup_Id == SMSGroupID
                    && (a.SMSCustomerGroup_Recycle == null || a.SMSCustomerGroup_Recycle == false)).FirstOrDefault();
-                    // The old group is retired and submitted before the transaction scope below is
-                    // opened.
+                    using (System.Transactions.TransactionScope Tran = new System.Transactions.TransactionScope())
+                    {
+                    // The old group is retired and submitted inside the transaction scope, so it
+                    // rolls back with the new group if the rest fails.
                     SmsCGEdit.SMSCustomerGroup_Recycle = true;
                     SmsCGEdit.SMSCustomerGroup_RecycleDateSet = DateTime.Now;
                     SmsCGEdit.SMSCustomerGroup_RecycleUSID = SharedDLL.SharedClassStatic.USID;
                     contex.SubmitChanges();
-                    using (System.Transactions.TransactionScope Tran = new System.Transactions.TransactionScope())
-                    {
                         AccountingDataContext.SMSCustomerGroup SmsCGInsert = new AccountingDataContext.SMSCustomerGroup();
                         SmsCGInsert.SMSCustomerGroup_Title = txtGroupName.Text;
                         contex.SMSCustomerGroups.InsertOnSubmit(SmsCGInsert);
@@ -91,8 +91,10 @@ namespace Design.DefinitionsWindows.fld_MessageProject
                             ucEditSMSGroupParent.Search();
                         ((this.Parent as TabItem).Parent as TabControl).Items.Remove(this.Parent as TabItem);
                         // Completing after the tab is closed means any exception before this point
-                        // disposes the scope without committing the inserts.
+                        // disposes the scope without committing the retire or the inserts. It is
+                        // committed before the message waits on the user.
                         Tran.Complete();
+                        Tran.Dispose();
 
                         csGartevelMessageBox.Show(Lang.ChangLanguage("Message.SMSGroup was Edited", "ویرایش با موفقیت انجام شد."), Lang.ChangLanguage("Message.Information", "پیام"),
                                            MessageBoxButton.OK, MessageBoxImage.Asterisk);
