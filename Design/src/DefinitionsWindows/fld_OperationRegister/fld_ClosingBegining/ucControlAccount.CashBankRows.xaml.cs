@@ -150,8 +150,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                         IsCashOrBank = false,
                         DeptorAmount = dbCon.Codings.Where(e => e.Coding_Coding == p.Cash_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained > 0 ? dbCon.Codings.Where(e => e.Coding_Coding == p.Cash_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0 : 0,
                         CreditorAmount = dbCon.Codings.Where(e => e.Coding_Coding == p.Cash_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained < 0 ? Math.Abs(dbCon.Codings.Where(e => e.Coding_Coding == p.Cash_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0) : 0,
-                        CurrencyPrice = deleted.Where(q => q.Coding == p.Cash_Coding).FirstOrDefault().DeptorAmount > 0 ? deleted.Where(q => q.Coding == p.Cash_Coding).FirstOrDefault().DeptorAmount : deleted.Where(q => q.Coding == p.Cash_Coding).FirstOrDefault().CreditorAmount,
-                        Currencyfee = Math.Abs((dbCon.Codings.Where(e => e.Coding_Coding == p.Cash_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0) / (deleted.Where(q => q.Coding == p.Cash_Coding).FirstOrDefault().DeptorAmount > 0 ? deleted.Where(q => q.Coding == p.Cash_Coding).FirstOrDefault().DeptorAmount : deleted.Where(q => q.Coding == p.Cash_Coding).FirstOrDefault().CreditorAmount))
+                        // The entry's own amount (its debit or its credit, the balance's absolute
+                        // value), and the balance over that amount, 1. The entry is not in deleted
+                        // while it is built, so it cannot be looked up there.
+                        CurrencyPrice = Math.Abs(dbCon.Codings.Where(e => e.Coding_Coding == p.Cash_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0),
+                        Currencyfee = 1
                     });
                 }
             }
@@ -178,8 +181,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_ClosingBegining
                         IsCashOrBank = false,
                         DeptorAmount = dbCon.Codings.Where(e => e.Coding_Coding == p.Bank_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained > 0 ? dbCon.Codings.Where(e => e.Coding_Coding == p.Bank_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0 : 0,
                         CreditorAmount = dbCon.Codings.Where(e => e.Coding_Coding == p.Bank_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained < 0 ? Math.Abs(dbCon.Codings.Where(e => e.Coding_Coding == p.Bank_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0) : 0,
-                        CurrencyPrice = deleted.Where(q => q.Coding == p.Bank_Coding).FirstOrDefault().DeptorAmount > 0 ? deleted.Where(q => q.Coding == p.Bank_Coding).FirstOrDefault().DeptorAmount : deleted.Where(q => q.Coding == p.Bank_Coding).FirstOrDefault().CreditorAmount,
-                        Currencyfee = Math.Abs((dbCon.Codings.Where(e => e.Coding_Coding == p.Bank_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0) / (deleted.Where(q => q.Coding == p.Bank_Coding).FirstOrDefault().DeptorAmount > 0 ? deleted.Where(q => q.Coding == p.Bank_Coding).FirstOrDefault().DeptorAmount : deleted.Where(q => q.Coding == p.Bank_Coding).FirstOrDefault().CreditorAmount))
+                        // The entry's own amount (its debit or its credit, the balance's absolute
+                        // value), and the balance over that amount, 1. The entry is not in deleted
+                        // while it is built, so it cannot be looked up there.
+                        CurrencyPrice = Math.Abs(dbCon.Codings.Where(e => e.Coding_Coding == p.Bank_Coding && (e.Coding_Recycle == false || e.Coding_Recycle == null)).FirstOrDefault().Coding_Remained ?? 0),
+                        Currencyfee = 1
                     });
                 }
             }
