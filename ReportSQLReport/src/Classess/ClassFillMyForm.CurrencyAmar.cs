@@ -14,12 +14,12 @@ namespace Report.SQLReport.Classess
         /// currency order dated up to date, with the ordered count, the count delivered by live
         /// deliveries (the DeliverDetail_Fee sums the delivery loader reads as counts) and the
         /// rest. FeeRial is the currency fee at the line's rate; PrimeryFeeSale is the product's
-        /// base sale fee, which the screen raises by its sale percent. StorageId and
-        /// Product_Group_ID narrow the lines when given.
+        /// base sale fee, which the screen raises by its sale percent. StorageId,
+        /// Product_Group_ID and Product_Code narrow the lines when given.
         /// </summary>
-        public List<csCurrencyOrderAmar> CurrencyAmarProduct(int? USID, DateTime date, int? StorageId = null, int? Product_Group_ID = null)
+        public List<csCurrencyOrderAmar> CurrencyAmarProduct(int? USID, DateTime date, int? StorageId = null, int? Product_Group_ID = null, long? Product_Code = null)
         {
-            return CurrencyOrderAmarRows(date, StorageId, Product_Group_ID, false);
+            return CurrencyOrderAmarRows(date, StorageId, Product_Group_ID, false, Product_Code);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace Report.SQLReport.Classess
             return CurrencyOrderAmarRows(date, StorageId, Product_Group_ID, true);
         }
 
-        private List<csCurrencyOrderAmar> CurrencyOrderAmarRows(DateTime date, int? StorageId, int? Product_Group_ID, bool notify)
+        private List<csCurrencyOrderAmar> CurrencyOrderAmarRows(DateTime date, int? StorageId, int? Product_Group_ID, bool notify, long? Product_Code = null)
         {
             List<csCurrencyOrderAmar> rows = new List<csCurrencyOrderAmar>();
             using (AccountingDataContextDataContext db = new GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
@@ -45,6 +45,7 @@ namespace Report.SQLReport.Classess
                                    && o.CurrencyOrder_Date <= date
                                    && (StorageId == null || d.CurrencyOrderDetail_StoreID == StorageId)
                                    && (Product_Group_ID == null || p.Product_GroupID == Product_Group_ID)
+                                   && (Product_Code == null || p.Product_Code == Product_Code)
                              orderby o.CurrencyOrder_Date, o.CurrencyOrder_ID, d.CurrencyOrderDetail_ID
                              select new { d, o, p }).ToList();
 

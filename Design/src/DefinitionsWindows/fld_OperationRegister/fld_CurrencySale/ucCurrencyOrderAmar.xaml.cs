@@ -150,9 +150,7 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_CurrencySale
                 {
                     Code = ucParentProduct.SelectedProduct.Product_Code;
                 }
-                // Code is worked out above but is not passed in, so the product picker does not
-                // narrow the results. Only the group filter reaches this query.
-                lstAmareResult = new ClassFillMyForm().CurrencyAmarProduct(SharedClassStatic.USID, DateTime.Now, StorageId: null, Product_Group_ID: groupId);
+                lstAmareResult = new ClassFillMyForm().CurrencyAmarProduct(SharedClassStatic.USID, DateTime.Now, StorageId: null, Product_Group_ID: groupId, Product_Code: Code);
                 grdAmareProduct.ItemsSource = null;
                 grdAmareProduct.ItemsSource = lstAmareResult;
             }
