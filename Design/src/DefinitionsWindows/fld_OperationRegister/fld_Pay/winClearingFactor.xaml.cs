@@ -55,10 +55,12 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_Pay
 
                     foreach (var item in lstClearingFactor)
                     {
-                        // Copies earlier ticks onto the freshly loaded rows by FactorID. Every
-                        // earlier FactorID must still be among the unsettled invoices, since a
-                        // missing one yields null here and the catch below ends the load.
-                        lstFactor.Where(w => w.FactorID == item.FactorID).FirstOrDefault().isSelect = item.isSelect;
+                        // Copies earlier ticks onto the freshly loaded rows by FactorID. An
+                        // earlier invoice that has been settled since is no longer loaded, and its
+                        // tick is dropped.
+                        var factor = lstFactor.Where(w => w.FactorID == item.FactorID).FirstOrDefault();
+                        if (factor != null)
+                            factor.isSelect = item.isSelect;
                     }
                 }
 
