@@ -162,9 +162,9 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 txtSearchCuName.Focus();
                 LoadComboBoxes load = new LoadComboBoxes();
                 // The search runs after lstCus is replaced, so the grid reflects the new set and
-                // the typed text together.
-                SearchCustomer();
+                // the typed text together. flagLoad is set first so that the search keeps this set.
                 flagLoad = true;
+                SearchCustomer();
             }
             catch (Exception ex)
             {
@@ -242,10 +242,11 @@ namespace Design.DefinitionsWindows.fld_OperationRegister.fld_SellBuy
                 else
                 {
                     // With an empty box the customer list is read again from the database,
-                    // filtered only by the recycle flag and currency. It replaces whatever
-                    // LoadAgain stored in lstCus.
-                    lstCus = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w => (w.Customer_Recycle == false || w.Customer_Recycle == null)
-                        && (CurrencyPerson ? w.Customer_CurrencyUnit_ID > 1 : true)).ToList();
+                    // filtered only by the recycle flag and currency, until LoadAgain has stored
+                    // its own set in lstCus, which is then kept.
+                    if (!flagLoad)
+                        lstCus = ClassDataBaseGartevel7.gartevel_dbGartevel7.Customers.Where(w => (w.Customer_Recycle == false || w.Customer_Recycle == null)
+                            && (CurrencyPerson ? w.Customer_CurrencyUnit_ID > 1 : true)).ToList();
                     lsvCustomerSearchList.ItemsSource = null;
                     lsvCustomerSearchList.ItemsSource = lstCus
                         .Join(ClassDataBaseGartevel7.gartevel_dbGartevel7.Codings.Where(w => w.Coding_Recycle == false || w.Coding_Recycle == null),
