@@ -100,8 +100,10 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
 
                         if (StaticVariable.mainWindows.ObjextAllSetting != null)
                         {
-                            // Type-3 entries stay in the list but are not shown in the consumed
-                            // grid.
+                            // The chooser's result replaces the consumed list, as with the choose
+                            // button. Type-3 entries stay in the list but are not shown in the
+                            // consumed grid.
+                            ListProductAndCustomer = StaticVariable.mainWindows.ObjextAllSetting as List<csProduceDetail>;
                             List<csProduceDetail> r = (StaticVariable.mainWindows.ObjextAllSetting as List<csProduceDetail>).Where(w => w.ProduceDetail_ProductAndCustomerType * 1 != 3).ToList();
                             if (r.Count > 0)
                             {
@@ -115,6 +117,8 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                                 grdListConsumeProduct.ItemsSource = r;
                                 grdListConsumeProduct.Items.Refresh();
                             }
+                            gtgloadf();
+                            setSum();
                         }
                     }
                 }
@@ -188,6 +192,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_Forms
                         if (StaticVariable.mainWindows.ObjextAllSetting != null)
                         {
                             List<csProduceDetail> UIs = (StaticVariable.mainWindows.ObjextAllSetting as List<csProduceDetail>).ToList();
+                            // The chooser's result replaces the produced list, as with the
+                            // produce button.
+                            ListPruduceall = UIs;
 
                             if (UIs.Count > 0)
                             {
