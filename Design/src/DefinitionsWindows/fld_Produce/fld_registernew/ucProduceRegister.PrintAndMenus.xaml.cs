@@ -550,9 +550,9 @@ namespace Design.DefinitionsWindows.fld_Produce.fld_registernew
                             // For every debit row but the last, the new amount is the new credit
                             // total scaled by the row's old share of the old credit total, e.g.
                             // old credits 1000, row debit 400, new credits 1200 gives 480. The
-                            // last row takes the new total minus its own old amount, not minus
-                            // what the earlier rows received.
-                            decimal val = lt == list.Where(p => p.ProduceDetail_ProductAndCustomerType == 3).Last() ? (sumtotalExchange - lt.ProduceDetail_TotalAmountBed) : (sumtotalExchange * (lt.ProduceDetail_TotalAmountBed / SumTotalBes));
+                            // last row takes the new total minus what the earlier rows received,
+                            // so the debit rows sum to the credit total.
+                            decimal val = lt == list.Where(p => p.ProduceDetail_ProductAndCustomerType == 3).Last() ? (sumtotalExchange - list.Where(p => p.ProduceDetail_ProductAndCustomerType == 3 && p != lt).Sum(p => p.ProduceDetail_TotalAmountBed)) : (sumtotalExchange * (lt.ProduceDetail_TotalAmountBed / SumTotalBes));
                             lt.ProduceDetail_TotalAmountBed = val;
                             // A debit row with a zero count throws here, and nothing in this
                             // method catches it.
