@@ -157,9 +157,10 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bongah
             // the pager.
             List<csBongahHeader> lst = new ClassFillMyForm().ReportHavaleBongah(SharedClassStatic.USID, cmbCustomer.SelectedIndex == 1 ? (int?)ucCustomer.CustomerCode.Customer_ID : nullint, cmbDriver.SelectedIndex == 1 ? (int?)ucDriver.DriverCode.CarDriverID : nullint, dtpStart.SelectedDateTime, dtpEnd.SelectedDateTime, ReferIDTypeHavale, out Total);
             // Clearing ItemsSource first makes the grid rebind even when the repository hands back
-            // the same list instance.
+            // the same list instance. The procedure returns every row, so the grid gets the
+            // pager's current page (1-based) of them.
             grdHavale.ItemsSource = null;
-            grdHavale.ItemsSource = lst;
+            grdHavale.ItemsSource = lst.Skip((ucPaging.PageIndex - 1) * ucPaging.PageSize).Take(ucPaging.PageSize).ToList();
             return Total;
         }
         #region Event
@@ -346,6 +347,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Bongah
         }
         private void btnSearch_Click_1(object sender, RoutedEventArgs e)
         {
+            // A new search starts again from the first page.
+            ucPaging.ResetPageIndex();
             ucPaging.TotalCount = SearchBongah();
         }
 
