@@ -247,7 +247,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_FactorReport
                 DateTime endDateTime = new DateTime(endDate.Year, endDate.Month, endDate.Day, this.tpkEnd.Value == null ? 23 : this.tpkEnd.Value.Value.Hour, this.tpkEnd.Value == null ? 59 : this.tpkEnd.Value.Value.Minute, 59);
 
                 this.lsvFactor.ItemsSource = null;
-                this.lsvFactor.ItemsSource = LoadOperation.Search_Currency(lstNoAccessCustomerID, this.ShowNoAccessOption, whereClause, fromRowIndex, RowCount, startDateTime, endDateTime, out OutTotalCount);
+                lst = LoadOperation.Search_Currency(lstNoAccessCustomerID, this.ShowNoAccessOption, whereClause, fromRowIndex, RowCount, startDateTime, endDateTime, out OutTotalCount);
+                this.lsvFactor.ItemsSource = lst;
                 if (lst.Any(a => a.CurrencyName != "..."))
                     colCurrency.Width = 100;
                 else
