@@ -112,9 +112,11 @@ namespace DataBase.GetFromDatabase
         /// <summary>
         /// جستجوی محصولات ورود و خروج با گروه بندی برروی کالا ، تاریخ ، نوع عملیات
         /// </summary>
-        public List<csHavaleDetail> Search_Report_Enter_Exit_Group_Date_Product(List<int> _List_No_Access_Customer_ID, bool _Show_No_Access_Option, String _Query, int _initialRow, int _RowCount, DateTime? _Start_Date, DateTime? _End_Date, string Product_Search)
+        public List<csHavaleDetail> Search_Report_Enter_Exit_Group_Date_Product(List<int> _List_No_Access_Customer_ID, bool _Show_No_Access_Option, String _Query, int _initialRow, int _RowCount, DateTime? _Start_Date, DateTime? _End_Date, string Product_Search, out int TotalRow)
         {
-
+            // TotalRow is the number of groups before paging, for the pager; it stays 0 if an
+            // exception is caught.
+            TotalRow = 0;
             try
             {
 
@@ -158,6 +160,7 @@ namespace DataBase.GetFromDatabase
                                    h.Havale.Havale_Date,
                                    h.Havale.Havale_ReferID
                                };
+                    TotalRow = q1_2.Count();
 
 
 

@@ -93,8 +93,8 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
 
         /// <summary>
         /// Runs one page of the report and binds it to the grid. StartIndex is 1-based: page 3 with
-        /// 20 rows skips 40. The returned total is the local ToTalRowCount, which nothing in this
-        /// method assigns, so callers always receive 0.
+        /// 20 rows skips 40. The returned total is the number of rows before paging, for the
+        /// pager.
         /// </summary>
         private int SearchHavale(int StartIndex, int RowCount)
         {
@@ -151,7 +151,7 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 // Clearing the source first makes the grid rebind even if the loader returns the
                 // same list instance.
                 grdHavale.ItemsSource = null;
-                grdHavale.ItemsSource = LoadOperation.Search_Report_Enter_Exit_Group_Date_Product(lstNoAccessCustomerID,ShowNoAccessOption, strWhere, skip, RowCount, fromDate, toDate, txtProductSearch.Text);
+                grdHavale.ItemsSource = LoadOperation.Search_Report_Enter_Exit_Group_Date_Product(lstNoAccessCustomerID,ShowNoAccessOption, strWhere, skip, RowCount, fromDate, toDate, txtProductSearch.Text, out ToTalRowCount);
             }
             catch (Exception ex)
             {

@@ -175,13 +175,14 @@ namespace Design.DefinitionsWindows.fld_Reports.fld_Store
                 // The source is cleared before it is reassigned, so the list rebuilds even if the
                 // same list instance comes back.
                 lsvHavale.ItemsSource = null;
-                lsvHavale.ItemsSource = LoadOperation.Search_Report_Enter_Exit_Group_Date_Product(lstNoAccessCustomerID, ShowNoAccessOption, whStrSearch, Start, RowCount, From, End, txtProductSearch.Text);
+                lsvHavale.ItemsSource = LoadOperation.Search_Report_Enter_Exit_Group_Date_Product(lstNoAccessCustomerID, ShowNoAccessOption, whStrSearch, Start, RowCount, From, End, txtProductSearch.Text, out Result);
             }
             catch (Exception ex)
             {
                 ClassExceptions.exeption(ex);
             }
-            // Result never changes from 0, so every caller sets TotalCount to 0.
+            // Result is the number of rows before paging, for the pager; 0 when the search
+            // failed or was refused.
             return Result;
         }
 
