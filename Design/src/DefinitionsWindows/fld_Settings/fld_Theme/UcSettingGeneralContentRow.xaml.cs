@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using SharedDLL.AsanMessageBox;
@@ -51,15 +52,19 @@ namespace Design.DefinitionsWindows.fld_Settings.fld_Theme
         {
             try
             {
-                // Reloads the record and changes its fields, but nothing in this method writes it
-                // back to storage.
-                SettingsGeneral SettingsItem = LoadOperation.LoadGeneralSettingCode(codeSettiong);
+                // Reloads the record in a context of its own, changes its fields and writes it
+                // back.
+                using (var dbCon = new SharedDLL.DatabaseContext.GetContaxt().GetContaxta(1, "") as AccountingDataContextDataContext)
+                {
+                SettingsGeneral SettingsItem = dbCon.SettingsGenerals.Where(w => w.SettingsGeneral_Code == codeSettiong).FirstOrDefault();
                 if (SettingsItem != null)
                 {
                     SettingsItem.SettingsGeneral_Description = "عنوان پروژه بعد از هر عملیات مالی پرسیده شود";
                     SettingsItem.SettingsGeneral_boolValue = false;
                     // IsChecked is a bool?, so an indeterminate checkbox sets the value to null.
                     SettingsItem.SettingsGeneral_boolValue = chkPermite.IsChecked;
+                    dbCon.SubmitChanges();
+                }
                 }
             }
             catch (Exception ex)
