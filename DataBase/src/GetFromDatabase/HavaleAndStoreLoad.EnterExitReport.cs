@@ -152,15 +152,15 @@ namespace DataBase.GetFromDatabase
 
                     // Grouping uses the full voucher date value, so the same product on the same
                     // day with different times gives separate rows if the stored dates carry a
-                    // time.
-                    var q1_2 = from h in q1
+                    // time. The groups are built once, in memory, for both the count and the page.
+                    var q1_2 = (from h in q1
                                group h by new
                                {
                                    h.HavaleDetail_ProductID,
                                    h.Havale.Havale_Date,
                                    h.Havale.Havale_ReferID
-                               };
-                    TotalRow = q1_2.Count();
+                               }).ToList();
+                    TotalRow = q1_2.Count;
 
 
 
