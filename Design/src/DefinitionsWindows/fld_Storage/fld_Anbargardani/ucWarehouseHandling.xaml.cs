@@ -89,6 +89,10 @@ namespace Design.DefinitionsWindows.fld_Storage.fld_Anbargardani
                     {
                         FillGrid(storeid);
                     }
+                    else
+                    {
+                        cmbStorage.SelectedItem = Selected_Storage;
+                    }
                 }
             }
             else
