@@ -138,7 +138,7 @@ namespace Design
                 OpenNewUc();
                 Setting.SettingSystem itm = new Setting.SettingSystem();
                 openWindowModel(itm);
-                new ClassSettings().SaveLog(1543, 0);
+                new ClassSettings().SaveLog(1544, 0);
             }
             catch (Exception ex)
             {
@@ -156,7 +156,7 @@ namespace Design
                 OpenNewUc();
                 Setting.SettingStandard itm = new Setting.SettingStandard();
                 openWindowModel(itm);
-                new ClassSettings().SaveLog(1544, 0);
+                new ClassSettings().SaveLog(1545, 0);
             }
             catch (Exception ex)
             {
@@ -173,7 +173,7 @@ namespace Design
                 OpenNewUc();
                 Setting.SettingCompany itm = new Setting.SettingCompany();
                 openWindowModel(itm);
-                new ClassSettings().SaveLog(1545, 0);
+                new ClassSettings().SaveLog(1546, 0);
             }
             catch (Exception ex)
             {
@@ -190,7 +190,7 @@ namespace Design
                 OpenNewUc();
                 Setting.SettingBoss itm = new Setting.SettingBoss();
                 openWindowModel(itm);
-                new ClassSettings().SaveLog(1546, 0);
+                new ClassSettings().SaveLog(1547, 0);
             }
             catch (Exception ex)
             {
@@ -211,7 +211,7 @@ namespace Design
                 OpenNewUc();
                 Setting.SettingUCFirstDocument itm = new Setting.SettingUCFirstDocument();
                 openWindowModel(itm);
-                new ClassSettings().SaveLog(1547, 0);
+                new ClassSettings().SaveLog(1548, 0);
             }
             catch (Exception ex)
             {
