@@ -36,6 +36,23 @@ namespace AccountingTests
             Assert.Equal(code, (string)sms["ID"]);
             Assert.Equal("09120000000", (string)sms["ToNumber"]);
             Assert.Equal("salam", (string)sms["Body"]);
+
+            // Two quick sends on one PrintClasses sender each reach the gateway with their own text
+            // and number, though each is sent on its own thread.
+            var quick = (PrintClasses.SMS.SendSMS)FormatterServices.GetUninitializedObject(typeof(PrintClasses.SMS.SendSMS));
+            foreach (var field in new[] { Tuple.Create("line", (object)"3000"), Tuple.Create("userName", (object)"u"), Tuple.Create("password", (object)"p"), Tuple.Create("obj", new object()) })
+                typeof(PrintClasses.SMS.SendSMS).GetField(field.Item1, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(quick, field.Item2);
+            quick.Send("first", "09120000001");
+            quick.Send("second", "09120000002");
+            string[] sent = new string[0];
+            for (int i = 0; i < 100 && sent.Length < 3; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                try { sent = JObject.Parse(File.ReadAllText(data))["SmsMessages"].Select(m => (string)m["ToNumber"] + " " + (string)m["Body"]).ToArray(); }
+                catch (Exception) { }
+            }
+            Assert.Contains("09120000001 first", sent);
+            Assert.Contains("09120000002 second", sent);
         }
 
         [Fact]

@@ -21,13 +21,12 @@ namespace PrintClasses.SMS
         {
             try
             {
-                // The lock only covers storing the text and receiver and starting the thread; the
-                // thread reads the fields later, so two quick calls on one instance can both send
-                // the second message.
+                // The thread is handed this call's text and receiver, so a second quick call on
+                // the same instance cannot change the message the first one sends.
                 lock (obj)
                 {
                     this.text_to_send = _text_to_send; this.Receiver = _Receiver;
-                    Thread myThread = new Thread(mySend);
+                    Thread myThread = new Thread(() => mySend(_text_to_send, _Receiver));
                     myThread.Start();
                 }
             }
@@ -41,7 +40,7 @@ namespace PrintClasses.SMS
         /// Runs on its own thread; the response content is read but never returned, and an
         /// exception thrown here is outside the try in Send.
         /// </summary>
-        void mySend()
+        void mySend(string text_to_send, String Receiver)
         {
             RestClient restClient;
             restClient = new RestClient(System.Configuration.ConfigurationManager.AppSettings["SmsApiUrl"]);
