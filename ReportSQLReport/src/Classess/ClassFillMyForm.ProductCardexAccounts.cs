@@ -92,14 +92,14 @@ namespace Report.SQLReport.Classess
                     , _toTime, _referId, _StartPagt, _PageCount, _bed, _bes, _CityCode == null ? (Decimal?)null : ((Decimal)_CityCode), _CustomerVisitor == null ? (Decimal?)null : ((Decimal)_CustomerVisitor), _FloatCode).FirstOrDefault();
 
             RowCountAll = rowcount.RowCountAll;
-            // Exclusion is a prefix match on the code text. An excluded code 12 also removes 120,
-            // 1234 and so on.
+            // Each excluded customer's own code is removed; other codes that merely start with
+            // its digits stay.
             var getExeption = new RepositoryService().GetExceptionCustomerWithCustomerType();
             if (getExeption.Any())
             {
                 foreach (var item in getExeption)
                 {
-                    get_CustomerAccountListWithSearchItemResult.RemoveAll(p => p.Customer_CustomerCode.ToString().StartsWith(item.Customer_CustomerCode.ToString()));
+                    get_CustomerAccountListWithSearchItemResult.RemoveAll(p => p.Customer_CustomerCode.ToString() == item.Customer_CustomerCode.ToString());
                 }
                 // RowCountAll keeps the server total, so paging (and the caller's reload of all
                 // rows) still reaches every page; removal only drops rows from this page.
