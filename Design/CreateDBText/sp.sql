@@ -10702,6 +10702,7 @@ GO
 CREATE OR ALTER PROCEDURE dbo.usp_ReportEditAllDocument
 	@myUSID INT,
 	@myUsers INT,
+	@myCustomerID INT,
 	@myFromDate DATE,
 	@myToDate DATE,
 	@myFromNumber INT,
@@ -10730,7 +10731,7 @@ BEGIN
 	SELECT x.RowNum, x.AccountingDocument_ID, x.AccountingDocument_ReferID, x.AccountingDocument_USID, x.AccountingDocument_DateDoc,
 		x.AccountingDocument_Description, x.AccountingDocument_IDCode, x.AccountingDocument_RecycleID, x.AccountingDocument_RecycleUSID,
 		x.AccountingDocument_DateSet, x.AccountingDocument_RecycleDateSet
-	FROM dbo.EditAllDocumentRows(@myUsers, NULL, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) x
+	FROM dbo.EditAllDocumentRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime) x
 	WHERE ISNULL(@myPageSize, 0) <= 0
 		OR x.RowNum BETWEEN (ISNULL(@myStartRow, 1) - 1) * @myPageSize + 1 AND ISNULL(@myStartRow, 1) * @myPageSize;
 	SELECT [RowNum], [AccountingDocument_ID], [AccountingDocument_ReferID], [AccountingDocument_USID], [AccountingDocument_DateDoc], [AccountingDocument_Description], [AccountingDocument_IDCode], [AccountingDocument_RecycleID], [AccountingDocument_RecycleUSID], [AccountingDocument_DateSet], [AccountingDocument_RecycleDateSet] FROM @Result ORDER BY [RowNum];

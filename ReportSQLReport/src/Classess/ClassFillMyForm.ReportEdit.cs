@@ -62,9 +62,9 @@ namespace Report.SQLReport.Classess
            }
            List<csDocument> lst = new List<csDocument>();
            int row = 1;
-           var res = DB.usp_ReportEditAllDocument(_USID, _users, _FromDate, _ToDate, _FromNumber, _ToNumber, _fromtime, _toTime, _StartPage, _PageCount);
-           // The row-count procedure takes the customer ID but the page procedure does not, so
-           // with a customer filter the total count and the listed page can disagree.
+           var res = DB.usp_ReportEditAllDocument(_USID, _users, _CustomerId, _FromDate, _ToDate, _FromNumber, _ToNumber, _fromtime, _toTime, _StartPage, _PageCount);
+           // The page and row-count procedures take the same filters, customer included, so the
+           // total count matches the listed pages.
            var res2 = DB.usp_ReportEditAllDocumentRowCount(_USID , _users , _CustomerId, _FromDate , _ToDate , _FromNumber , _ToNumber , _fromtime , _toTime ).FirstOrDefault();
            RowCountAll = res2.CountAllRow ?? 0;
            lst = res.Select(c => new csDocument
