@@ -5356,11 +5356,12 @@ RETURN
 GO
 
 -- The live invoices' lines the sale/buy detail report filters (user, person, dates, numbers,
--- times, visitor, refer, product, product group, parent product code, taxed (1) or untaxed (0)
--- lines, accounting document type), numbered by date with the running total of their amounts.
+-- times, visitor, refer, product, product group, parent product code, the dues/tax check of
+-- dbo.SaleBuyLines, accounting document type, every attribute value id in
+-- @myListOfAttributeID), numbered by date with the running total of their amounts.
 CREATE OR ALTER FUNCTION dbo.SaleBuyDetailRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
 	@myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT, @myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT,
-	@myDocumentTypeID INT)
+	@myDocumentTypeID INT, @myListOfAttributeID NVARCHAR(100))
 RETURNS TABLE
 AS
 RETURN
@@ -5384,10 +5385,19 @@ RETURN
 		AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)
 		AND (@myProductGroupID IS NULL OR p.Product_GroupID = @myProductGroupID)
 		AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
-		AND (@myAvarezMalitCheck IS NULL OR (@myAvarezMalitCheck = 1 AND fd.FactorDetail_TaxAmount > 0)
-			OR (@myAvarezMalitCheck = 0 AND ISNULL(fd.FactorDetail_TaxAmount, 0) = 0))
+		AND (ISNULL(@myAvarezMalitCheck, 0) = 0
+			OR (@myAvarezMalitCheck = 1 AND ISNULL(f.Factor_TotalDues, 0) <> 0)
+			OR (@myAvarezMalitCheck = 2 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+			OR (@myAvarezMalitCheck = 3 AND ISNULL(f.Factor_TotalDues, 0) <> 0 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+			OR (@myAvarezMalitCheck = 4 AND ISNULL(f.Factor_TotalDues, 0) = 0)
+			OR (@myAvarezMalitCheck = 5 AND ISNULL(f.Factor_TotalTax, 0) = 0)
+			OR (@myAvarezMalitCheck = 6 AND ISNULL(f.Factor_TotalDues, 0) = 0 AND ISNULL(f.Factor_TotalTax, 0) = 0))
 		AND (@myDocumentTypeID IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocument ad
-			WHERE ad.AccountingDocument_ID = f.Factor_AccountDocID AND ad.AccountingDocument_DocumentType = @myDocumentTypeID));
+			WHERE ad.AccountingDocument_ID = f.Factor_AccountDocID AND ad.AccountingDocument_DocumentType = @myDocumentTypeID))
+		AND (ISNULL(@myListOfAttributeID, '') = '' OR (SELECT COUNT(*) FROM dbo.FactorDetailAttribute fa
+			WHERE fa.FactorDetailAttribute_FacrorDetailID = fd.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
+				AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(fa.FactorDetailAttribute_AttributeValueID AS VARCHAR(12)) + ',%')
+			= LEN(@myListOfAttributeID) - LEN(REPLACE(@myListOfAttributeID, ',', '')) + 1);
 GO
 
 -- One page of dbo.ReturnChequeRows with the cheque, its owner and bank.
@@ -5516,6 +5526,7 @@ CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyDetail
 	@myProductParentCode NVARCHAR(18),
 	@myAvarezMalitCheck INT,
 	@myDocumentTypeID INT,
+	@myListOfAttributeID NVARCHAR(100),
 	@myStartRow INT,
 	@myPageSize INT
 AS
@@ -5593,7 +5604,7 @@ BEGIN
 		fd.FactorDetail_ReferFactoDetailID, p.Product_Name, ISNULL(fd.FactorDetail_ProductID, 0), p.Product_Code, fd.FactorDetail_ID, f.Factor_ID, f.Factor_FactorNum,
 		cu.Customer_family, cu.Customer_Name, cu.Customer_Postal_Code, r.RowNum, cu.Customer_Coding, cu.Customer_CustomerCode
 	FROM dbo.SaleBuyDetailRows(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myVisitorID, @myReferID,
-		@myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID) r
+		@myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, @myListOfAttributeID) r
 	INNER JOIN dbo.FactorDetail fd ON fd.FactorDetail_ID = r.FactorDetail_ID
 	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
 	LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
@@ -6133,6 +6144,7 @@ CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyDetailRowCount
 	@myProductParentCode NVARCHAR(18),
 	@myAvarezMalitCheck INT,
 	@myDocumentTypeID INT,
+	@myListOfAttributeID NVARCHAR(100),
 	@myStartRow INT,
 	@myPageSize INT
 AS
@@ -6145,7 +6157,11 @@ BEGIN
 	INSERT INTO @Result ([CountAllRow], [TotalAmountAll])
 	SELECT COUNT(*), ISNULL(SUM(s.LineAmount), 0)
 	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
-		@myVisitorID, @myReferID, @myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, NULL, NULL) s;
+		@myVisitorID, @myReferID, @myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, NULL, NULL) s
+	WHERE (ISNULL(@myListOfAttributeID, '') = '' OR (SELECT COUNT(*) FROM dbo.FactorDetailAttribute fa
+		WHERE fa.FactorDetailAttribute_FacrorDetailID = s.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
+			AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(fa.FactorDetailAttribute_AttributeValueID AS VARCHAR(12)) + ',%')
+		= LEN(@myListOfAttributeID) - LEN(REPLACE(@myListOfAttributeID, ',', '')) + 1);
 	SELECT [CountAllRow], [TotalAmountAll] FROM @Result;
 END
 GO

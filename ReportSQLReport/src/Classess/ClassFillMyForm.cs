@@ -71,7 +71,7 @@ namespace Report.SQLReport.Classess
                   _productGroupID,
                   _ProductParentCode != null ? _ProductParentCode.ToString() : null,
                   _AvarezMaliatStatus,
-                  TypeDocumentId,
+                  TypeDocumentId, lstSearchAttribute,
                   _StartPagt, _PageCount
 
                   ).ToList();
@@ -93,7 +93,7 @@ namespace Report.SQLReport.Classess
                   _productGroupID,
                   _ProductParentCode != null ? _ProductParentCode.ToString() : null,
                   _AvarezMaliatStatus,
-                  TypeDocumentId,
+                  TypeDocumentId, lstSearchAttribute,
                   _StartPagt, _PageCount
                 ).ToList();
 

@@ -83,7 +83,7 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                     end, null,
                     null, null, null, null, 2, null, null,
                     myProduct != null ? myProduct.Product_Code.ToString() : null,
-                    null, null,
+                    null, null, null,
                     1, 100000).ToList();
 
 
