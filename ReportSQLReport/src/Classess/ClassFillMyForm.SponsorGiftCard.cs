@@ -67,7 +67,7 @@ namespace Report.SQLReport.Classess
         /// <param name="_EndDate"></param>
         /// <param name="length"></param>
         /// <param name="dbCon"></param>
-        private static void CalcRemain_inGroup(DateTime? _startDate, DateTime? _EndDate, int length,
+        private static List<csCustomer> CalcRemain_inGroup(DateTime? _startDate, DateTime? _EndDate, int length,
            AccountingDataContext.AccountingDataContextDataContext dbCon)
         {
             Table<AccountingDataContext.AccountingDocument> ac = dbCon.AccountingDocuments;
@@ -99,12 +99,12 @@ namespace Report.SQLReport.Classess
 
             // A failure for one customer is logged and the loop goes on with the next, so one bad
             // row does not stop the rest.
+            List<csCustomer> lstRemain = new List<csCustomer>();
             foreach (var item in TafsilGroup)
             {
                 try
                 {
-                    // The csCustomer built here is never stored or returned, so the computed
-                    // balances leave no trace outside this method.
+                    // Each customer's balance is returned in its csCustomer.
                     csCustomer csc = new csCustomer()
                     {
                         Customer_ID = item.Customer_ID,
@@ -127,12 +127,14 @@ namespace Report.SQLReport.Classess
                                               && (co.Coding_Parent == item.Customer_Coding || co.Coding_Coding == item.Customer_Coding)
 
                                               select (d.debtor - (d.creditor))).Sum();
+                    lstRemain.Add(csc);
                 }
                 catch (Exception ex)
                 {
                     ClassExceptions.exeption(ex, "");
                 }
             }
+            return lstRemain;
         }
 
         /// <summary>
