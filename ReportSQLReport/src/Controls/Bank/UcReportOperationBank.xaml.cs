@@ -104,11 +104,13 @@ namespace Report.SQLReport.Controls.Bank
                 }
                 else
                 {
-                    // Both values fetched here are left unused by this method.
+                    // Row 0 carries the bank's balance brought forward and cannot be edited (see
+                    // grdOperation_BeginningEdit); the empty row after it takes the first operation.
                     var Bank = reposit.GetBank().Where(w => w.Bank_ID == BankID).FirstOrDefault();
 
                     decimal? remained = reposit.GetCoding().Where(w => w.Coding_Coding == Bank.Bank_Coding).Select(s => s.Coding_Remained).FirstOrDefault();
 
+                    lstOperations.Add(new csOperation() { ReferName = SharedDLL.Lang.ChangLanguage("Message.QuotedAgo", "نقل از قبل"), Remind = remained, BankID = Bank.Bank_ID, Coding = Bank.Bank_Coding, Visible = System.Windows.Visibility.Hidden });
                     lstOperations.Add(new csOperation());
                     grdOperation.ItemsSource = lstOperations;
                     grdOperation.SelectedIndex = lstOperations.Count - 1;
