@@ -45,9 +45,9 @@ namespace Report.SQLReport.Controls.FinancialRatio
                 // itself instead of throwing. For example, netProfit 500 with NetSale 0 shows 500.
                 txtResultRandemanSale.Text = activity.ResultRandemanSale = (profitLoss.taraz.netProfit / (profitLoss.taraz.NetSale == 0 ? 1 : profitLoss.taraz.NetSale)).ToString("0.#,##");
 
-                txtUpOperationBenefit.Text = activity.UpOperationBenefit = profitLoss.taraz.NetSale.ToString("#,##.###");
+                txtUpOperationBenefit.Text = activity.UpOperationBenefit = profitLoss.taraz.benefit.ToString("#,##.###");
                 txtDownOperationBenefit.Text = activity.DownOperationBenefit = profitLoss.taraz.NetSale.ToString("#,##.###");
-                txtResultOperationBenefit.Text = activity.ResultOperationBenefit = (profitLoss.taraz.NetSale / (profitLoss.taraz.NetSale == 0 ? 1 : profitLoss.taraz.NetSale)).ToString("0.#,##");
+                txtResultOperationBenefit.Text = activity.ResultOperationBenefit = (profitLoss.taraz.benefit / (profitLoss.taraz.NetSale == 0 ? 1 : profitLoss.taraz.NetSale)).ToString("0.#,##");
 
                 txtUpRandeman.Text = activity.UpRandeman = profitLoss.taraz.netProfit.ToString("#,##.###");
                 txtDownRandeman.Text = activity.DownRandeman = amount.ToString("#,##.###");
