@@ -47,9 +47,6 @@ namespace Report.SQLReport.Controls.ProfitAndLoss
                 if (this.grdFactorList.SelectedItem != null)
                 {
                     ProductBenefit1 prd = this.grdFactorList.SelectedItem as ProductBenefit1;
-                    // Overwrites the row's refer type with 2 on every call, so the check below
-                    // always passes and the row object keeps the changed value.
-                    prd.FactorReffer = 2;
                     if (prd.FactorReffer == 1 || prd.FactorReffer == 2 ||
                         prd.FactorReffer == 31 || prd.FactorReffer == 32 ||
                         prd.FactorReffer == 40)
