@@ -909,7 +909,7 @@ namespace Report.SQLReport.Controls.ShowOperation
                             //Set Produce In PishProduce To Zero
                             (from p in tempContext.PishProduceDetails
                              where p.PishProduceDetail_ID == (grdFactor.SelectedItem as ClassFactorDetail).FactorDetail_PishProduceDetailID
-                             select p).FirstOrDefault().PishProduceDetail_ProduceID = 0;
+                             select p).FirstOrDefault().PishProduceDetail_ProduceID2 = 0;
                             tempContext.SubmitChanges();
                         }
                     }
