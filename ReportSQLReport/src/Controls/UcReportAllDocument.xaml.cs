@@ -434,7 +434,7 @@ namespace Report.SQLReport.Controls
 
                     // The account title passed to the print is the combo box item's text, not the
                     // account name.
-                    new csPrintPrepare().AllDocumentPrint((sender as Button).Tag.ToString(), SharedClassStatic.USID, dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime, cmbAccountingCode.SelectedIndex > 0 ? (cmbAccountingCode.SelectedItem as ComboBoxItem).Content.ToString() : null, el);
+                    new csPrintPrepare().AllDocumentPrint((sender as Button).Tag.ToString(), SharedClassStatic.USID, dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime, cmbAccountingCode.SelectedIndex > 0 ? (cmbAccountingCode.SelectedItem as ComboBoxItem).Content.ToString() : null, el, coding);
 
 
                     new csSaveLog().SaveLog(279, 0, null, null, dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime);
@@ -492,7 +492,7 @@ namespace Report.SQLReport.Controls
                     string reportPath = (sender as Button).Tag.ToString();
 
 
-                     new csPrintPrepare().AllDocumentPrint(reportPath, SharedClassStatic.USID, dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime, cmbAccountingCode.SelectedIndex > 0 ? (cmbAccountingCode.SelectedItem as ComboBoxItem).Content.ToString() : null, grdAllDocumentReport.ItemsSource as List<ClassAllDocument>);
+                     new csPrintPrepare().AllDocumentPrint(reportPath, SharedClassStatic.USID, dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime, cmbAccountingCode.SelectedIndex > 0 ? (cmbAccountingCode.SelectedItem as ComboBoxItem).Content.ToString() : null, grdAllDocumentReport.ItemsSource as List<ClassAllDocument>, coding);
 
 
                     new csForSetting().SaveLog(279, 0, null, null, dtpStartDate.SelectedDateTime, dtpEndDate.SelectedDateTime);

@@ -387,13 +387,14 @@ namespace Report.fld_Report
             }
         }
 
-        public void AllDocumentPrint(string FileName, int? USID, DateTime? StartDate, DateTime? EndDate, string CashName, List<ClassAllDocument> lstCash1)
+        public void AllDocumentPrint(string FileName, int? USID, DateTime? StartDate, DateTime? EndDate, string CashName, List<ClassAllDocument> lstCash1, long? _Coding)
         {
             try
             {
-                // Coding is created fresh for this call. Its title and code go straight into the
-                // header, and the code length selects the label below.
-                AccountingDataContext.Coding coding = new AccountingDataContext.Coding();
+                // The chosen account is read by its code (an empty one when none is chosen). Its
+                // title and code go straight into the header, and the code length selects the
+                // label below.
+                AccountingDataContext.Coding coding = new SharedDLL.fld_ControlClass.fld_Repository.RepositoryService().GetCoding().Where(w => w.Coding_Coding == _Coding).FirstOrDefault() ?? new AccountingDataContext.Coding();
                 csCompanyReport csCompany = new csCompanyReport();
                 string _NameHeaderCoding = "";
                 // The header label depends only on how many characters the account code has once
