@@ -45,16 +45,15 @@ namespace Report.Class
     /// <param name="_month">
     /// The _month.
     /// </param>
-    public void billCallCalculate(int _personalid, int _month, string Npersonal, string NameFamily, string AccountNumber, string _namemonth)
+    public void billCallCalculate(int _personalid, int _month, int _year, string Npersonal, string NameFamily, string AccountNumber, string _namemonth)
     {
       // The whole PayRollBills table is loaded into memory with ToList, so the personal id and
       // month filter below runs in LINQ to Objects, not in SQL.
       var Bill = ClassDataBaseAsan7.asan_dbAsan7.PayRollBills.ToList();
-      // Only the month number of BILL_MONTH is compared, so bills for the same month in different
-      // years all match, and First() takes whichever comes first in table order. A null BILL_MONTH
-      // throws on .Value.
+      // The month and year of BILL_MONTH are both compared, so only the slip of that month in
+      // that year matches. A null BILL_MONTH throws on .Value.
       var itembill = Bill.Where(
-        w => w.PERSONALID == _personalid && (w.BILL_MONTH.Value.Date.Month == _month));
+        w => w.PERSONALID == _personalid && (w.BILL_MONTH.Value.Date.Month == _month) && (w.BILL_MONTH.Value.Date.Year == _year));
       /////بازپرداخت
       string nullvalue = "0";
       // First() throws InvalidOperationException when the employee has no bill for the month, so
