@@ -174,6 +174,20 @@ namespace AccountingTests
         }
 
         [Fact]
+        public void Early_overtime_of_a_morning_cycle_is_kept_when_a_later_cycle_starts_inside_the_shift()
+        {
+            TimeSpan pure, early, late, all;
+            TimeSpan? night;
+
+            // Shift 08:00-16:00, margins 30m and 1h: 07:00-12:00 then 13:00-18:00 give 30m + 1h allowed of 3h worked over.
+            state.CalcOverTimeRegular(At(8), At(16), Punches(7, 12, 13, 18), TimeSpan.FromMinutes(30), TimeSpan.FromHours(1), 0,
+                out pure, out early, out late, out all, At(22), At(30), false, out night, false, new List<PayRollOverTimepermission>());
+            Assert.Equal(TimeSpan.FromMinutes(30), early);
+            Assert.Equal(TimeSpan.FromMinutes(90), pure);
+            Assert.Equal(TimeSpan.FromHours(3), all);
+        }
+
+        [Fact]
         public void Holiday_overtime_sums_every_punched_cycle()
         {
             Assert.Equal(TimeSpan.FromMinutes(330), state.GetholidayOvertime(Punches(9, 12, 13, 15.5)));

@@ -79,11 +79,8 @@ namespace Report.Class
                         }
                         else if (itemInOut.INOUTCTCLE_IN >= _ShiftIn)
                         {
-                            // This resets ineffti and overtimeallti to zero, discarding totals
-                            // gathered from earlier cycles in the list. So the order of _InOutList
-                            // changes the result.
-                            ineffti = new TimeSpan(0, 0, 0);
-                            overtimeallti = new TimeSpan(0, 0, 0);
+                            // A cycle that starts at or after the shift start adds no early
+                            // time; the totals gathered from earlier cycles are kept.
                         }
                 }
 
