@@ -16,11 +16,13 @@ namespace Report.FolderReportUserControls
         #region Constructor
 
         /// <summary>
-        /// The _BillID argument is not read here; the constructor only builds the layout.
+        /// Builds the layout and opens issued bill _BillID (billState 1), which Window_Loaded_1 loads.
         /// </summary>
         public WinCyclicShiftBill(int _BillID)
         {
             InitializeComponent();
+            billState = 1;
+            billIdDel = _BillID;
         }
         #endregion
 
