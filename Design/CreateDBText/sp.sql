@@ -5355,49 +5355,90 @@ RETURN
 		AND (@myToDate IS NULL OR CAST(cp.CheckPerformance_PerformanceDate AS DATE) <= @myToDate);
 GO
 
--- The live invoices' lines the sale/buy detail report filters (user, person, dates, numbers,
--- times, visitor, refer, product, product group, parent product code, the dues/tax check of
--- dbo.SaleBuyLines, accounting document type, every attribute value id in
--- @myListOfAttributeID), numbered by date with the running total of their amounts.
+-- The invoice lines the sale/buy reports filter (UcReportSaleBuy2, UcJReportSaleBuy1): user,
+-- person, dates, times, invoice and request numbers, visitor, refer, product, its group and
+-- parent code, the document type of the invoice's accounting document, every attribute value id
+-- in @myListOfAttributeID, and the dues/tax check of the report's boxes (1 with dues, 2 with tax,
+-- 3 with both, 4 without dues, 5 without tax, 6 without either, 0 all). Lines are numbered in
+-- invoice order (RowNum) and each invoice is ranked (FactorNum) with the running total of the
+-- invoices' amounts.
+CREATE OR ALTER FUNCTION dbo.SaleBuyLines(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT,
+	@myToNumber INT, @myFromtime TIME, @myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT,
+	@myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT, @myDocumentTypeID INT, @myRequestNumberStart DECIMAL(18,0),
+	@myRequestNumberEnd DECIMAL(18,0), @myListOfAttributeID NVARCHAR(100))
+RETURNS TABLE
+AS
+RETURN
+	WITH lines AS (
+		SELECT f.Factor_ID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_DateSet, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_USID,
+			f.Factor_ReferID, f.Factor_TotalTax, f.Factor_TotalDues, f.Factor_TotalDiscount, f.Factor_TotalAmount, f.Factor_RequestID,
+			f.Factor_HavaleID, f.Factor_EditID, f.Factor_Description, f.Factor_CompanyID, f.Factor_ClearStatus, f.Factor_ClearingDate,
+			f.Factor_AccountDocID, f.Factor_RequestNumber, f.Factor_VisitorPercent AS FactorVisitorPercent, f.Factor_VisitorAmount AS FactorVisitorAmount,
+			fd.FactorDetail_ID, fd.FactorDetail_ReferFactoDetailID, fd.FactorDetail_ProductID, fd.FactorDetail_StoreID, fd.FactorDetail_Count,
+			fd.FactorDetail_TotalCurrencyAmount, fd.FactorDetail_DiscountPercent1, fd.FactorDetail_DiscountAmount1, fd.FactorDetail_ClearingDuration,
+			fd.FactorDetail_FeeAmount, fd.FactorDetail_TotalAmount, fd.FactorDetail_Description, fd.FactorDetail_ExpireDate,
+			fd.FactorDetail_DiscountPercent12, fd.FactorDetail_DiscountAmount12, fd.FactorDetail_TaxPercent, fd.FactorDetail_TaxAmount,
+			fd.Factor_VisitorPercent, fd.Factor_VisitorAmount, fd.FactorDetail_DuesPercent, fd.FactorDetail_DuesAmount, fd.FactorDetail_CurrencyID,
+			fd.FactorDetail_CurrencyPrice, fd.FactorDetail_ProductUnit,
+			ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END AS LineAmount,
+			d.AccountingDocument_IDCode, d.AccountingDocument_DocumentType
+		FROM dbo.FactorDetail fd
+		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
+		LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
+		LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
+		WHERE ISNULL(f.Factor_Recycle, 0) = 0
+			AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
+			AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
+			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
+			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
+			AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
+			AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
+			AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
+			AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
+			AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
+			AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
+			AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)
+			AND (@myProductGroupID IS NULL OR p.Product_GroupID = @myProductGroupID)
+			AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
+			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
+			AND (@myRequestNumberStart IS NULL OR f.Factor_RequestNumber >= @myRequestNumberStart)
+			AND (@myRequestNumberEnd IS NULL OR f.Factor_RequestNumber <= @myRequestNumberEnd)
+			AND (ISNULL(@myAvarezMalitCheck, 0) = 0
+				OR (@myAvarezMalitCheck = 1 AND ISNULL(f.Factor_TotalDues, 0) <> 0)
+				OR (@myAvarezMalitCheck = 2 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+				OR (@myAvarezMalitCheck = 3 AND ISNULL(f.Factor_TotalDues, 0) <> 0 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
+				OR (@myAvarezMalitCheck = 4 AND ISNULL(f.Factor_TotalDues, 0) = 0)
+				OR (@myAvarezMalitCheck = 5 AND ISNULL(f.Factor_TotalTax, 0) = 0)
+				OR (@myAvarezMalitCheck = 6 AND ISNULL(f.Factor_TotalDues, 0) = 0 AND ISNULL(f.Factor_TotalTax, 0) = 0))
+			AND (ISNULL(@myListOfAttributeID, '') = '' OR (SELECT COUNT(*) FROM dbo.FactorDetailAttribute fa
+				WHERE fa.FactorDetailAttribute_FacrorDetailID = fd.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
+					AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(fa.FactorDetailAttribute_AttributeValueID AS VARCHAR(12)) + ',%')
+				= LEN(@myListOfAttributeID) - LEN(REPLACE(@myListOfAttributeID, ',', '')) + 1)
+	), ranked AS (
+		SELECT l.*,
+			ROW_NUMBER() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID, l.FactorDetail_ID) AS RowNum,
+			DENSE_RANK() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID) AS FactorRank,
+			ROW_NUMBER() OVER (PARTITION BY l.Factor_ID ORDER BY l.FactorDetail_ID) AS LineOfFactor
+		FROM lines l
+	)
+	SELECT r.*,
+		SUM(CASE WHEN r.LineOfFactor = 1 THEN ISNULL(r.Factor_TotalAmount, 0) ELSE 0 END)
+			OVER (ORDER BY r.FactorRank, r.LineOfFactor ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM ranked r;
+GO
+
+-- The invoice lines of dbo.SaleBuyLines (no request numbers) that the sale/buy detail report
+-- pages through, in its order, with the running total of the lines' amounts.
 CREATE OR ALTER FUNCTION dbo.SaleBuyDetailRows(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT, @myToNumber INT, @myFromtime TIME,
 	@myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT, @myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT,
 	@myDocumentTypeID INT, @myListOfAttributeID NVARCHAR(100))
 RETURNS TABLE
 AS
 RETURN
-	SELECT fd.FactorDetail_ID, fd.FactorDetail_TotalAmount,
-		ROW_NUMBER() OVER (ORDER BY f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ID, fd.FactorDetail_ID) AS RowNum,
-		SUM(ISNULL(fd.FactorDetail_TotalAmount, 0)) OVER (ORDER BY f.Factor_FactorDate, f.Factor_FactorNum, f.Factor_ID, fd.FactorDetail_ID ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
-	FROM dbo.FactorDetail fd
-	INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
-	LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
-	WHERE ISNULL(f.Factor_Recycle, 0) = 0
-		AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
-		AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
-		AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
-		AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
-		AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
-		AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
-		AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
-		AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
-		AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
-		AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
-		AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)
-		AND (@myProductGroupID IS NULL OR p.Product_GroupID = @myProductGroupID)
-		AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
-		AND (ISNULL(@myAvarezMalitCheck, 0) = 0
-			OR (@myAvarezMalitCheck = 1 AND ISNULL(f.Factor_TotalDues, 0) <> 0)
-			OR (@myAvarezMalitCheck = 2 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
-			OR (@myAvarezMalitCheck = 3 AND ISNULL(f.Factor_TotalDues, 0) <> 0 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
-			OR (@myAvarezMalitCheck = 4 AND ISNULL(f.Factor_TotalDues, 0) = 0)
-			OR (@myAvarezMalitCheck = 5 AND ISNULL(f.Factor_TotalTax, 0) = 0)
-			OR (@myAvarezMalitCheck = 6 AND ISNULL(f.Factor_TotalDues, 0) = 0 AND ISNULL(f.Factor_TotalTax, 0) = 0))
-		AND (@myDocumentTypeID IS NULL OR EXISTS (SELECT 1 FROM dbo.AccountingDocument ad
-			WHERE ad.AccountingDocument_ID = f.Factor_AccountDocID AND ad.AccountingDocument_DocumentType = @myDocumentTypeID))
-		AND (ISNULL(@myListOfAttributeID, '') = '' OR (SELECT COUNT(*) FROM dbo.FactorDetailAttribute fa
-			WHERE fa.FactorDetailAttribute_FacrorDetailID = fd.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
-				AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(fa.FactorDetailAttribute_AttributeValueID AS VARCHAR(12)) + ',%')
-			= LEN(@myListOfAttributeID) - LEN(REPLACE(@myListOfAttributeID, ',', '')) + 1);
+	SELECT s.FactorDetail_ID, s.FactorDetail_TotalAmount, s.RowNum,
+		SUM(ISNULL(s.FactorDetail_TotalAmount, 0)) OVER (ORDER BY s.RowNum ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
+	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime, @myVisitorID, @myReferID,
+		@myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, NULL, NULL, @myListOfAttributeID) s;
 GO
 
 -- One page of dbo.ReturnChequeRows with the cheque, its owner and bank.
@@ -6058,74 +6099,6 @@ BEGIN
 END
 GO
 
-
--- The invoice lines the sale/buy reports filter (UcReportSaleBuy2, UcJReportSaleBuy1): user,
--- person, dates, times, invoice and request numbers, visitor, refer, product, its group and
--- parent code, the document type of the invoice's accounting document, and the dues/tax check
--- of the report's boxes (1 with dues, 2 with tax, 3 with both, 4 without dues, 5 without tax,
--- 6 without either, 0 all). Lines are numbered in invoice order (RowNum) and each invoice is
--- ranked (FactorNum) with the running total of the invoices' amounts.
-CREATE OR ALTER FUNCTION dbo.SaleBuyLines(@myUsers INT, @myCustomerID INT, @myFromDate DATE, @myToDate DATE, @myFromNumber INT,
-	@myToNumber INT, @myFromtime TIME, @myToTime TIME, @myVisitorID INT, @myReferID INT, @myProductID INT, @myProductGroupID INT,
-	@myProductParentCode NVARCHAR(18), @myAvarezMalitCheck INT, @myDocumentTypeID INT, @myRequestNumberStart DECIMAL(18,0),
-	@myRequestNumberEnd DECIMAL(18,0))
-RETURNS TABLE
-AS
-RETURN
-	WITH lines AS (
-		SELECT f.Factor_ID, f.Factor_FactorNum, f.Factor_FactorDate, f.Factor_DateSet, f.Factor_CustomerID, f.Factor_VisitorID, f.Factor_USID,
-			f.Factor_ReferID, f.Factor_TotalTax, f.Factor_TotalDues, f.Factor_TotalDiscount, f.Factor_TotalAmount, f.Factor_RequestID,
-			f.Factor_HavaleID, f.Factor_EditID, f.Factor_Description, f.Factor_CompanyID, f.Factor_ClearStatus, f.Factor_ClearingDate,
-			f.Factor_AccountDocID, f.Factor_RequestNumber, f.Factor_VisitorPercent AS FactorVisitorPercent, f.Factor_VisitorAmount AS FactorVisitorAmount,
-			fd.FactorDetail_ID, fd.FactorDetail_ReferFactoDetailID, fd.FactorDetail_ProductID, fd.FactorDetail_StoreID, fd.FactorDetail_Count,
-			fd.FactorDetail_TotalCurrencyAmount, fd.FactorDetail_DiscountPercent1, fd.FactorDetail_DiscountAmount1, fd.FactorDetail_ClearingDuration,
-			fd.FactorDetail_FeeAmount, fd.FactorDetail_TotalAmount, fd.FactorDetail_Description, fd.FactorDetail_ExpireDate,
-			fd.FactorDetail_DiscountPercent12, fd.FactorDetail_DiscountAmount12, fd.FactorDetail_TaxPercent, fd.FactorDetail_TaxAmount,
-			fd.Factor_VisitorPercent, fd.Factor_VisitorAmount, fd.FactorDetail_DuesPercent, fd.FactorDetail_DuesAmount, fd.FactorDetail_CurrencyID,
-			fd.FactorDetail_CurrencyPrice, fd.FactorDetail_ProductUnit,
-			ISNULL(fd.FactorDetail_TotalAmount, 0) * CASE WHEN fd.FactorDetail_CurrencyID > 1 THEN ISNULL(fd.FactorDetail_CurrencyPrice, 1) ELSE 1 END AS LineAmount,
-			d.AccountingDocument_IDCode, d.AccountingDocument_DocumentType
-		FROM dbo.FactorDetail fd
-		INNER JOIN dbo.Factor f ON f.Factor_ID = fd.FactorDetail_FactorID
-		LEFT JOIN dbo.Product p ON p.Product_ID = fd.FactorDetail_ProductID
-		LEFT JOIN dbo.AccountingDocument d ON d.AccountingDocument_ID = f.Factor_AccountDocID
-		WHERE ISNULL(f.Factor_Recycle, 0) = 0
-			AND (@myUsers IS NULL OR f.Factor_USID = @myUsers)
-			AND (@myCustomerID IS NULL OR f.Factor_CustomerID = @myCustomerID)
-			AND (@myFromDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) >= @myFromDate)
-			AND (@myToDate IS NULL OR CAST(f.Factor_FactorDate AS DATE) <= @myToDate)
-			AND (@myFromNumber IS NULL OR f.Factor_FactorNum >= @myFromNumber)
-			AND (@myToNumber IS NULL OR f.Factor_FactorNum <= @myToNumber)
-			AND (@myFromtime IS NULL OR CAST(f.Factor_DateSet AS TIME) >= @myFromtime)
-			AND (@myToTime IS NULL OR CAST(f.Factor_DateSet AS TIME) <= @myToTime)
-			AND (@myVisitorID IS NULL OR f.Factor_VisitorID = @myVisitorID)
-			AND (@myReferID IS NULL OR f.Factor_ReferID = @myReferID)
-			AND (@myProductID IS NULL OR fd.FactorDetail_ProductID = @myProductID)
-			AND (@myProductGroupID IS NULL OR p.Product_GroupID = @myProductGroupID)
-			AND (ISNULL(@myProductParentCode, '') = '' OR CAST(p.Product_ParentCode AS NVARCHAR(18)) = @myProductParentCode)
-			AND (@myDocumentTypeID IS NULL OR d.AccountingDocument_DocumentType = @myDocumentTypeID)
-			AND (@myRequestNumberStart IS NULL OR f.Factor_RequestNumber >= @myRequestNumberStart)
-			AND (@myRequestNumberEnd IS NULL OR f.Factor_RequestNumber <= @myRequestNumberEnd)
-			AND (ISNULL(@myAvarezMalitCheck, 0) = 0
-				OR (@myAvarezMalitCheck = 1 AND ISNULL(f.Factor_TotalDues, 0) <> 0)
-				OR (@myAvarezMalitCheck = 2 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
-				OR (@myAvarezMalitCheck = 3 AND ISNULL(f.Factor_TotalDues, 0) <> 0 AND ISNULL(f.Factor_TotalTax, 0) <> 0)
-				OR (@myAvarezMalitCheck = 4 AND ISNULL(f.Factor_TotalDues, 0) = 0)
-				OR (@myAvarezMalitCheck = 5 AND ISNULL(f.Factor_TotalTax, 0) = 0)
-				OR (@myAvarezMalitCheck = 6 AND ISNULL(f.Factor_TotalDues, 0) = 0 AND ISNULL(f.Factor_TotalTax, 0) = 0))
-	), ranked AS (
-		SELECT l.*,
-			ROW_NUMBER() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID, l.FactorDetail_ID) AS RowNum,
-			DENSE_RANK() OVER (ORDER BY l.Factor_FactorDate, l.Factor_FactorNum, l.Factor_ID) AS FactorRank,
-			ROW_NUMBER() OVER (PARTITION BY l.Factor_ID ORDER BY l.FactorDetail_ID) AS LineOfFactor
-		FROM lines l
-	)
-	SELECT r.*,
-		SUM(CASE WHEN r.LineOfFactor = 1 THEN ISNULL(r.Factor_TotalAmount, 0) ELSE 0 END)
-			OVER (ORDER BY r.FactorRank, r.LineOfFactor ROWS UNBOUNDED PRECEDING) AS RemainRunningTotal
-	FROM ranked r;
-GO
-
 -- Count and total (in base currency) of the invoice lines sp_SaleBuyDetail pages through.
 CREATE OR ALTER PROCEDURE dbo.sp_SaleBuyDetailRowCount
 	@myUSID INT,
@@ -6157,11 +6130,7 @@ BEGIN
 	INSERT INTO @Result ([CountAllRow], [TotalAmountAll])
 	SELECT COUNT(*), ISNULL(SUM(s.LineAmount), 0)
 	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
-		@myVisitorID, @myReferID, @myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, NULL, NULL) s
-	WHERE (ISNULL(@myListOfAttributeID, '') = '' OR (SELECT COUNT(*) FROM dbo.FactorDetailAttribute fa
-		WHERE fa.FactorDetailAttribute_FacrorDetailID = s.FactorDetail_ID AND ISNULL(fa.FactorDetailAttribute_Recycle, 0) = 0
-			AND ',' + REPLACE(@myListOfAttributeID, ' ', '') + ',' LIKE '%,' + CAST(fa.FactorDetailAttribute_AttributeValueID AS VARCHAR(12)) + ',%')
-		= LEN(@myListOfAttributeID) - LEN(REPLACE(@myListOfAttributeID, ',', '')) + 1);
+		@myVisitorID, @myReferID, @myProductID, @myProductGroupID, @myProductParentCode, @myAvarezMalitCheck, @myDocumentTypeID, NULL, NULL, @myListOfAttributeID) s;
 	SELECT [CountAllRow], [TotalAmountAll] FROM @Result;
 END
 GO
@@ -6262,7 +6231,7 @@ BEGIN
 		s.Factor_Description, s.Factor_CustomerID, s.Factor_CompanyID, s.Factor_ClearStatus, s.Factor_ClearingDate, s.AccountingDocument_IDCode,
 		s.Factor_AccountDocID
 	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
-		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) s
+		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, NULL) s
 	LEFT JOIN dbo.Product p ON p.Product_ID = s.FactorDetail_ProductID
 	LEFT JOIN dbo.Customer c ON c.Customer_ID = s.Factor_CustomerID
 	LEFT JOIN dbo.Visitor v ON v.Visitor_Id = s.Factor_VisitorID
@@ -6305,7 +6274,7 @@ BEGIN
 	INSERT INTO @Result ([TotalAmountAll], [CountAllRow])
 	SELECT ISNULL(SUM(CASE WHEN s.LineOfFactor = 1 THEN ISNULL(s.Factor_TotalAmount, 0) ELSE 0 END), 0), COUNT(DISTINCT s.Factor_ID)
 	FROM dbo.SaleBuyLines(@myUsers, @myCustomerID, @myFromDate, @myToDate, @myFromNumber, @myToNumber, @myFromtime, @myToTime,
-		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd) s;
+		@myVisitorID, @myReferID, @myProductID, NULL, NULL, @myAvarezMalitCheck, @myDocumentTypeID, @myRequestNumberStart, @myRequestNumberEnd, NULL) s;
 	SELECT [TotalAmountAll], [CountAllRow] FROM @Result;
 END
 GO
