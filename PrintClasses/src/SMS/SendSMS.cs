@@ -14,7 +14,6 @@ namespace PrintClasses.SMS
         string line = ClassDataBaseAsan7.smsLine;
         string userName = ClassDataBaseAsan7.smsUserName;
         string password = ClassDataBaseAsan7.smsPassword;
-        string text_to_send, Receiver;
         Object obj = new Object();
 
         public void Send(string _text_to_send, String _Receiver)
@@ -25,7 +24,6 @@ namespace PrintClasses.SMS
                 // the same instance cannot change the message the first one sends.
                 lock (obj)
                 {
-                    this.text_to_send = _text_to_send; this.Receiver = _Receiver;
                     Thread myThread = new Thread(() => mySend(_text_to_send, _Receiver));
                     myThread.Start();
                 }
