@@ -99,7 +99,7 @@ namespace Report.SQLReport.Classess
             {
                 foreach (var item in getExeption)
                 {
-                    get_CustomerAccountListWithSearchItemResult.RemoveAll(p => p.Customer_CustomerCode.ToString() == item.Customer_CustomerCode.ToString());
+                    get_CustomerAccountListWithSearchItemResult.RemoveAll(p => p.Customer_CustomerCode == item.Customer_CustomerCode);
                 }
                 // RowCountAll keeps the server total, so paging (and the caller's reload of all
                 // rows) still reaches every page; removal only drops rows from this page.
