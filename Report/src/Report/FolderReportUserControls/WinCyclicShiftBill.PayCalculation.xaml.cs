@@ -44,10 +44,10 @@ namespace Report.FolderReportUserControls
                     // to sum the amount already received.
                     var advancedclear = dc.PayRollAdvanceds.Where(w => w.PERSONALID == personalID && w.ADVANCED_DATE.Value.Date <= enddate.Date).ToList();
                     double advancedclearSum = advancedclear.Sum(p => p.ADVANCED_RECIVEAMOUNT.Value);
-                    // Bills are matched by month number alone, with no year in the filter. Every
-                    // bill with a month number at or below the end month counts, whatever year it
-                    // belongs to.
-                    var advViahBill = dc.PayRollBills.Where(w => w.PERSONALID == personalID && w.BILL_MONTHNUM.Value <= pCal.GetMonth(enddate.Date)).ToList();
+                    // Bills are matched by their period date (BILL_MONTH), which holds month and
+                    // year. Every bill of a period ending on or before the end date counts, like
+                    // the advances above.
+                    var advViahBill = dc.PayRollBills.Where(w => w.PERSONALID == personalID && w.BILL_MONTH.Value.Date <= enddate.Date).ToList();
                     double sumadv = 0;
                     if (advViahBill.Count > 0)
                     {
