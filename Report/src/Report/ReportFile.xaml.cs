@@ -201,10 +201,10 @@ namespace Report
                     {
                         perss.Remove(w);
                     }
-                    // Bills are matched on month number only. The year box does not narrow them,
-                    // so a bill for the same month of another year also joins in. Recycled bills
+                    // Bills are matched on month number and on the Persian year of BILL_MONTH, so
+                    // only bills of the chosen month in the chosen year join in. Recycled bills
                     // are excluded whether the flag is false or null.
-                    List<PayRollBill> bills = Creditentites.PayRollBills.Where(w => w.BILL_MONTHNUM == int.Parse(txtmonth.Text) && (w.BILL_Recycle == false || w.BILL_Recycle == null)).ToList();
+                    List<PayRollBill> bills = Creditentites.PayRollBills.Where(w => w.BILL_MONTHNUM == int.Parse(txtmonth.Text) && (w.BILL_Recycle == false || w.BILL_Recycle == null)).ToList().Where(w => pct.GetYear(w.BILL_MONTH.Value) == year).ToList();
                     if (bills == null)
                     {
                         this.Grdfile.ItemsSource = null;
