@@ -737,8 +737,9 @@ namespace ReportPayroll.FolderReportUserControls
                 docrow.DocRow_RowDescription = type8.CodeConfig_ShortName;
                 rows.Add(docrow);
             }
-            // The rows built above are collected in a local list only. This call adds a single new
+            // The rows built above become the table's rows. This call then adds a single new
             // row to the form's table with the argument "0".
+            this.tableRow.Rows = rows;
             this.tableRow.NewRow("0");
         }
 
