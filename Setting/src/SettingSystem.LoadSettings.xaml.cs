@@ -383,10 +383,8 @@ namespace Setting
                         {
                             if (DirkardJarimeh.SETTINGSYSTEM_FLAG == true)
                             {
-                                // This writes chkTwoInOutBetweenAll, the same checkbox as the
-                                // block above, so a true DirkardJarimeh flag also checks it. The
-                                // per-minute fee text is filled only when the flag is true.
-                                chkTwoInOutBetweenAll.IsChecked = DirkardJarimeh.SETTINGSYSTEM_FLAG;
+                                // The per-minute fee text is filled only when the flag is true.
+                                chkDirkardJarimeh.IsChecked = DirkardJarimeh.SETTINGSYSTEM_FLAG;
                                 txtDirkardJarimehfeePerMin.Text = DirkardJarimeh.SETTINGSYSTEM_SHARH;
 
                             }

@@ -449,7 +449,8 @@ namespace Setting
                     item2.SETTINGSYSTEM_Code = 1028;
                     item2.SETTINGSYSTEM_ENGLISHNAME = "DirkardJarimeh";
                     item2.SETTINGSYSTEM_PERSIANNAME = "محاسبه جریمه برای دیرکرد";
-                    item2.SETTINGSYSTEM_FLAG = chkTwoInOutBetweenAll.IsChecked;
+                    item2.SETTINGSYSTEM_SHARH = txtDirkardJarimehfeePerMin.Text;
+                    item2.SETTINGSYSTEM_FLAG = chkDirkardJarimeh.IsChecked;
 
                     if (item != null)
                         item2.SETTINGSYSTEM_RecycleID = item.ID;
