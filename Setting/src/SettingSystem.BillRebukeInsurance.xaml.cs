@@ -156,9 +156,7 @@ namespace Setting
                     }
 
                     PayRollSettingSystem MyPayRollSettingSystem = new PayRollSettingSystem();
-                    // The flag is always stored as true here, no matter what the screen shows, so
-                    // each click saves a new active row that has the option turned on.
-                    MyPayRollSettingSystem.SETTINGSYSTEM_FLAG = true;
+                    MyPayRollSettingSystem.SETTINGSYSTEM_FLAG = chkrebukAndReword.IsChecked;
                     // Code 1006 and the name "RebukAndPersuadeDetailInbill" identify this setting.
                     // The lookup above depends on the name.
                     MyPayRollSettingSystem.SETTINGSYSTEM_Code = 1006;

@@ -188,7 +188,7 @@ namespace Report.FolderReportUserControls
 	        {
                 using (Asan_dbAsan7 dbrp = new Asan_dbAsan7(ClassDataBaseAsan7.ConnectionString))
                 {
-                    PayRollSettingSystem statusPrint = dbrp.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill").FirstOrDefault();
+                    PayRollSettingSystem statusPrint = dbrp.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill" && (w.SETTINGSYSTEM_Recycle == false || w.SETTINGSYSTEM_Recycle == null)).FirstOrDefault();
                     // Encouragements and reprimands dated within the month, with both ends
                     // inclusive by date.
                     List<PayRollEncourageAndRebuke> dtgrp = dbrp.PayRollEncourageAndRebukes.Where(w => w.PERSONALID == personalID && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= StartDate.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date <= EndDate.Date).ToList();

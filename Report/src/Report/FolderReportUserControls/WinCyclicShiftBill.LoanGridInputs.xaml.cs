@@ -342,7 +342,7 @@ namespace Report.FolderReportUserControls
                 {
                     // Whether the grid is shown depends on the RebukAndPersuadeDetailInbill
                     // setting. If the setting row is missing, the grid is hidden.
-                    PayRollSettingSystem settingsystem = AsanDB.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill").FirstOrDefault();
+                    PayRollSettingSystem settingsystem = AsanDB.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill" && (w.SETTINGSYSTEM_Recycle == false || w.SETTINGSYSTEM_Recycle == null)).FirstOrDefault();
                     var listrebukpe = AsanDB.PayRollEncourageAndRebukes.Where(w => w.PERSONALID == personalID && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= startDate.Date&&w.ENCOURAGEANDREBUKE_DATE.Value.Date<=enddate.Date).ToList();
                     if (listrebukpe.Count >0)
                     {

@@ -426,7 +426,7 @@ namespace Report.FolderReportUserControls
             {
                 using (Gartevel_dbGartevel7 dbdornelia1 = new Gartevel_dbGartevel7(ClassDataBaseGartevel7.ConnectionString))
                 {
-                    PayRollSettingSystem tblSettingSystem = dbdornelia1.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill").FirstOrDefault();
+                    PayRollSettingSystem tblSettingSystem = dbdornelia1.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill" && (w.SETTINGSYSTEM_Recycle == false || w.SETTINGSYSTEM_Recycle == null)).FirstOrDefault();
 
                     // Both period bounds are inclusive and compared by date only, so entries on
                     // the first and last day are included.

@@ -577,7 +577,7 @@ namespace Report.FolderReportUserControls
             try
             {
                 // The grid is allowed only by the "RebukAndPersuadeDetailInbill" system setting.
-                var setting = DataBase.ClassDataBaseAsan7.asan_dbAsan7.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill").FirstOrDefault(); ;
+                var setting = DataBase.ClassDataBaseAsan7.asan_dbAsan7.PayRollSettingSystems.Where(w => w.SETTINGSYSTEM_ENGLISHNAME == "RebukAndPersuadeDetailInbill" && (w.SETTINGSYSTEM_Recycle == false || w.SETTINGSYSTEM_Recycle == null)).FirstOrDefault(); ;
                 // Comparing only the Date parts includes entries at any time on the end date.
                 var q = DataBase.ClassDataBaseAsan7.asan_dbAsan7.PayRollEncourageAndRebukes.Where(w => w.PERSONALID == personalID && w.ENCOURAGEANDREBUKE_DATE.Value.Date >= StartDate.Date && w.ENCOURAGEANDREBUKE_DATE.Value.Date <= EndDate.Date).ToList();
                 if (q.Count > 0)
