@@ -766,7 +766,7 @@ namespace SharedDLL.DocumentEngine
                             itemasnad.ReferID = item.ReferID;
                             _asnad.Add(itemasnad);
                         }
-                        else if ((HasPerformanceCheck == false && IsEdit == false) || IsEdit == true)
+                        else if ((HasPerformanceCheck == false && IsEdit == false) || (IsEdit == true && item.ReferID != 27 && item.ReferID != 24))
                         {
                             // History is rebuilt only while the cheque has never reached 24 or 27.
                             // After either of those, its steps are left unchanged.
