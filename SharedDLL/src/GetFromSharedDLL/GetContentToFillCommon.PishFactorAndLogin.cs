@@ -50,6 +50,14 @@ namespace SharedDLL.GetFromSharedDLL
                             FactorDetail_ReferFactoDetailDate = s.PishFactorDetail_ReferFactoDetailDate,
                             FactorDetail_ReferPishFactorNum = s.PishFactorDetail_ReferPishFactorNum,
                             FactorDetail_ReferPishFactorDate = s.PishFactorDetail_ReferPishFactorDate,
+                            FactorDetail_Fee = s.PishFactorDetail_FeeAmount ?? 0,
+                            FactorDetail_Count = s.PishFactorDetail_Count ?? 0,
+                            FactorDetail_DiscountAmount = s.PishFactorDetail_DiscountAmount1 ?? 0,
+                            FactorDetail_DiscountAmount2 = s.PishFactorDetail_DiscountAmount12 ?? 0,
+                            FactorDetail_TotalAmount = s.PishFactorDetail_TotalAmount ?? 0,
+                            FactorDetail_TaxAmount = s.PishFactorDetail_TaxAmount ?? 0,
+                            FactorDetail_DuesAmount = s.PishFactorDetail_DuesAmount ?? 0,
+                            lstAttributeDynamic = s.PishFactorDetailAttributes.Select(a => new csDynamicAttributeProduct { AttributeVauleID = a.PishFactorDetailAttribute_AttributeValueID, FactorDetailID = s.PishFactorDetail_ID }).ToList(),
                         }).ToList();
                         var lstAttrib = dbCon.AttributeValues.Where(w => w.Attribute.Attribute_Type == 0 && (w.Attribute.Attribute_Recycle == null || w.Attribute.Attribute_Recycle == false)).ToList();
                         foreach (var item in lstFactor.FactorDetailList)
