@@ -174,18 +174,19 @@ namespace SharedDLL.Model.Bongah
                     _txtFullName = _custmer.Customer_Name + " " + _custmer.Customer_family;
                 }
 
-                // The driver is looked at only when the customer delete reports success.
-                var c = new InsertEditDeleteCustomer().DeleteCustomer(customerId, _txtFullName, true);
+                // A delivery note counts as using the driver when Bonghah_Recycle is false
+                // or null, so notes in the recycle bin do not block the delete.
+                var checkUsed =
+                    _bongahContext.Bongah.Any(
+                        w => (w.Bonghah_Recycle == false || w.Bonghah_Recycle == null) && w.Bonghah_CarDeriverID == CarDriverID);
+                // The customer is deleted only for an unused driver; the driver is looked at
+                // when it is used or when the customer delete reports success.
+                var c = checkUsed || new InsertEditDeleteCustomer().DeleteCustomer(customerId, _txtFullName, true);
                 if (c)
                 {
                     var _item = _bongahContext.CarDriver.FirstOrDefault(w => w.CarDriverID == CarDriverID);
                     if (_item != null)
                     {
-                        // A delivery note counts as using the driver when Bonghah_Recycle is false
-                        // or null, so notes in the recycle bin do not block the delete.
-                        var checkUsed =
-                            _bongahContext.Bongah.Any(
-                                w => (w.Bonghah_Recycle == false || w.Bonghah_Recycle == null) && w.Bonghah_CarDeriverID == CarDriverID);
                         if (checkUsed)
                         {
                             csGartevelMessageBox.Show(
