@@ -761,9 +761,9 @@ namespace SharedDLL.fld_ControlClass.fld_CurrencyOrder
                         importProduct.RepresentationShipyardID = importProduct2.ImportProduct_AccountBalanceShipID;
                         importProduct.BankID = importProduct2.ImportProduct_BankID;
                         importProduct.BarNumber = importProduct2.ImportProduct_barNumber;
-                        // typeClearance is read from ImportProduct_Clearing, while
-                        // UpdateImportProduct saves it to ImportProduct_ClearanceType.
-                        importProduct.typeClearance = importProduct2.ImportProduct_Clearing;
+                        // typeClearance is read from ImportProduct_ClearanceType, where
+                        // UpdateImportProduct saves it.
+                        importProduct.typeClearance = importProduct2.ImportProduct_ClearanceType;
                         importProduct.CommercialCardsID = importProduct2.ImportProduct_CommerceCardID;
                         importProduct.TypeCurrencyID = importProduct2.ImportProduct_CurrencyAllocatedTypeID;
                         importProduct.CurrncyUnitProufourmID = importProduct2.ImportProduct_CurrencyProufourmTypeID;
