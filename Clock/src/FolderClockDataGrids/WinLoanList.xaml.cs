@@ -319,8 +319,8 @@ namespace Clock.FolderClockDataGrids
                             int doc = dbCon.AccountingDocuments.FirstOrDefault(y => y.AccountingDocument_ReferID == 57
                                 && y.AccountingDocument_Number == loan.ID && (y.AccountingDocument_Recycle == false || y.AccountingDocument_Recycle == null)).AccountingDocument_ID;
                             // The document is recycled and its balances reversed before the loan
-                            // row is removed. Both use the same context.
-                            Delete_LoanDocument(doc, dbCon);
+                            // row is removed. Both use the same context; a failed reversal keeps the loan.
+                            if (!Delete_LoanDocument(doc, dbCon)) return;
                             dbCon.PayRollLoans.DeleteOnSubmit(loan);
                             dbCon.SubmitChanges();
                             // Once the employee has no loans left, the loan's coding is also
@@ -365,9 +365,10 @@ namespace Clock.FolderClockDataGrids
         /// account balances. A debit line lowers the matching coding's Coding_Remained and a credit
         /// line raises it. For example, a remained of 1,000 with a debit of 400 becomes 600. Only
         /// lines whose coding is not recycled are adjusted. The changes are submitted here, so the
-        /// caller's later SubmitChanges only carries the loan deletion.
+        /// caller's later SubmitChanges only carries the loan deletion. Returns false when the
+        /// reversal fails, after reporting the error.
         /// </summary>
-        private void Delete_LoanDocument(int AccountDocID, Asan_dbAsan7 dbCon)
+        private bool Delete_LoanDocument(int AccountDocID, Asan_dbAsan7 dbCon)
         {
             try
             {
@@ -406,8 +407,7 @@ namespace Clock.FolderClockDataGrids
 
                     }
 
-                    // Errors are caught inside this method, so the caller goes on and deletes the
-                    // loan even when the document reversal fails.
+                    // Errors are caught inside this method and reported; the caller then keeps the loan.
                     dbCon.SubmitChanges();
 
 
@@ -417,7 +417,9 @@ namespace Clock.FolderClockDataGrids
             catch (Exception ex)
             {
                 SharedDLL.ClassExceptions.exeption(ex, "");
+                return false;
             }
+            return true;
         }
     }
 
