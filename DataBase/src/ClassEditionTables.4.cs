@@ -211,6 +211,9 @@ namespace DataBase
                 catch (Exception ex)
                 {
                   ClassExceptions.exeption(ex, "");
+                  // The header may already be saved, but a failed receipt returns 0 like the
+                  // other save methods here.
+                  Reslut = 0;
                 }
 
 

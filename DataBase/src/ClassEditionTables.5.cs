@@ -49,7 +49,8 @@ namespace DataBase
         /// <summary>
         /// Edits a performance by replacing it: the old record is recycled, its accounting document
         /// is deleted, and a new performance and document are written with the new date. Returns
-        /// false if the record is missing, has no accounting document, or an exception is caught.
+        /// false if the record is missing, has no accounting document, its receipt cannot be
+        /// written again, or an exception is caught.
         /// </summary>
         public bool EditCheckPerformance(int idPerformance, DateTime DatePerformance , int BankID)
         {
@@ -94,9 +95,10 @@ namespace DataBase
                             // description, currency and document code are copied from the old
                             // receipt. Currency comes from the first detail, so the receipt must
                             // have at least one detail.
-                            EditRecive(out lstMessageAccounting, accouting.RecivePayment_CustomerID ?? 0, accouting.RecivePayment_VisitorID, ClassDataBaseAsan7.USID, accouting.RecivePayment_FishID ?? 0, DatePerformance,
+                            if (EditRecive(out lstMessageAccounting, accouting.RecivePayment_CustomerID ?? 0, accouting.RecivePayment_VisitorID, ClassDataBaseAsan7.USID, accouting.RecivePayment_FishID ?? 0, DatePerformance,
                                 accouting.RecivePayment_ReferID ?? 3 , DateTime.Now, accouting.RecivePayment_Description, new List<cslstShowReceive>()
-                            , lstChecksDiff, accouting.RecivePayment_ID,obj.AccountingDocument.AccountingDocument_IDCode, accouting.RecivePaymentDetails[0].RecivePaymentDetail_CurrencyID ?? 1, accouting.RecivePaymentDetails[0].RecivePaymentDetail_CurrencyPrice ?? 1, obj.CheckPerformance_AccountingDocID);
+                            , lstChecksDiff, accouting.RecivePayment_ID,obj.AccountingDocument.AccountingDocument_IDCode, accouting.RecivePaymentDetails[0].RecivePaymentDetail_CurrencyID ?? 1, accouting.RecivePaymentDetails[0].RecivePaymentDetail_CurrencyPrice ?? 1, obj.CheckPerformance_AccountingDocID) == 0)
+                                return flag;
                             asan_dbAsan7.SubmitChanges();
                             flag = true;
                             return flag;
