@@ -22,6 +22,8 @@ namespace Design.DefinitionsWindows.fld_Login
         winLogin login;
 
         List<csActiveAccount> lstActiveAccount = new List<csActiveAccount>();
+        // Set when connection.xml holds accounts that could not be read; saving would overwrite them.
+        bool connectionUnreadable = false;
 
         int _languageId = 1;
 
@@ -165,7 +167,7 @@ namespace Design.DefinitionsWindows.fld_Login
             {
                 // This acts on the combo's current selection, and does nothing when no item is
                 // selected.
-                if (login.cmbActiveAccount.SelectedIndex > -1)
+                if (login.cmbActiveAccount.SelectedIndex > -1 && !RefuseUnreadableConnection())
                 {
 
                     if (csAsanMessageBox.Show("آیا میخواهید حساب " + (login.cmbActiveAccount.SelectedItem as ComboBoxItem).Content + " از لیست حسابهای فعال حذف گردد؟ ", "پیام", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
@@ -236,8 +238,14 @@ namespace Design.DefinitionsWindows.fld_Login
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // An empty file (first run) has no root element and holds no accounts.
+                    if (doc.DocumentElement != null)
+                    {
+                        connectionUnreadable = true;
+                        ClassExceptions.exeption(ex, "");
+                    }
                 }
 
             }
@@ -282,6 +290,7 @@ namespace Design.DefinitionsWindows.fld_Login
                     csAsanMessageBox.Show("این حساب در لیست حسابهای فعال موجود است", "خطا", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
+                if (RefuseUnreadableConnection()) return;
 
                 csActiveAccount activeAccount = new csActiveAccount()
                 {
@@ -316,6 +325,17 @@ namespace Design.DefinitionsWindows.fld_Login
             {
                 ClassExceptions.exeption(ex, "");
             }
+        }
+
+        /// <summary>
+        /// Tells the user and returns true when connection.xml could not be read, so no writer
+        /// overwrites the accounts it holds.
+        /// </summary>
+        private bool RefuseUnreadableConnection()
+        {
+            if (connectionUnreadable)
+                csAsanMessageBox.Show("فایل حسابهای فعال خوانده نشد", "خطا", MessageBoxButton.OK, MessageBoxImage.Error);
+            return connectionUnreadable;
         }
 
         /// <summary>
@@ -473,6 +493,7 @@ namespace Design.DefinitionsWindows.fld_Login
         /// <param name="e"></param>
         private void btnNew_Click_1(object sender, RoutedEventArgs e)
         {
+            if (RefuseUnreadableConnection()) return;
             var n = new winAddNewDataBase(langId);
             n.ShowDialog();
             // A new account is added only when the dialog returned both a non-empty connection
