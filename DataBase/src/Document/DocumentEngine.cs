@@ -288,6 +288,10 @@ namespace DataBase.Document
                                 else
                                     cod.Coding_Remained = cod.Coding_Remained + item.DebtorAmount;
                             }
+                            if (cod != null)
+                            {
+                                cod.Coding_Remained_N = cod.Coding_Remained_N + item.Currencyfee * item.Count;
+                            }
                             if (item.Customer_ID > 0)
                             {
                                 var Customer = dbCon1.Customers.Where(p => p.Customer_ID == item.Customer_ID).FirstOrDefault();
@@ -297,6 +301,7 @@ namespace DataBase.Document
                                     // adding amount times Count.
                                     Customer.Customer_Remained = (Customer.Customer_Remained ?? 0) + item.DebtorAmount * item.Count;
 
+                                    Customer.Customer_Remained_N = (Customer.Customer_Remained_N ?? 0) + item.Currencyfee * item.Count;
                                 }
                             }
                         }
