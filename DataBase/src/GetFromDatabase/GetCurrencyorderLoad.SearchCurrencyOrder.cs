@@ -27,7 +27,7 @@ namespace DataBase.GetFromDatabase
                 List<ClassFactor> lsSearchCurrencyOrder = new List<ClassFactor>();
                 List<CurrencyOrder> lsorder;
                 TotalRowCount = 0;
-                IEnumerable<CurrencyOrder> dbQuery1 = (from w in dbCon.CurrencyOrders where w.CurrencyOrder_Recycle == false || w.CurrencyOrder_Recycle == null select w);
+                IEnumerable<CurrencyOrder> dbQuery1 = (from w in dbCon.CurrencyOrders where w.CurrencyOrder_Recycle == false || w.CurrencyOrder_Recycle == null || (_chkShowDeleted == true && w.CurrencyOrder_Recycle == true && !dbCon.CurrencyOrders.Any(a => a.CurrencyOrder_EditID == w.CurrencyOrder_ID)) select w);
                 if (lstNoAccessCustomerID != null)
                     if (!ShowNoAccessOption)
                         dbQuery1 = dbQuery1.ToList().Where(w => !lstNoAccessCustomerID.Contains(w.CurrencyOrder_CustomerID ?? 0));
